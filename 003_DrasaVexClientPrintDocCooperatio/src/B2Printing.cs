@@ -1,0 +1,550 @@
+using System.Collections.ObjectModel;
+using System.IO;
+using DebenuPDFLibraryDLL1811;
+using Microsoft.VisualBasic;
+using RENBERIO.DQP;
+using RENBERIO.Report;
+using DrasaVex.Client.PrintDoc.Visual;
+
+namespace DrasaVex.Client.PrintDoc.Cooperation;
+
+public class B2Printing
+{
+	private string fLastErrorText;
+
+	public bool ImportAndPreviewDocument(string aFileName)
+	{
+		var flag = false;
+		VPDX vPDX;
+		DocPrnEngine docPrnEngine;
+		object obj;
+		var xMLTemplateFileName = "";
+		docPrnEngine = new DocPrnEngine();
+		var fileFormat = "";
+		// CanCreateDocument must return 1 and supply the template name; any other value means this
+		// file has no print form.
+		if (docPrnEngine.CanCreateDocument(aFileName, ref xMLTemplateFileName, ref fileFormat) == 1)
+		{
+			vPDX = new VPDX();
+			vPDX.SilentLastError = true;
+			obj = vPDX.SilentCreateOIPEx(aFileName, xMLTemplateFileName, "");
+			// Errors are collected in silent mode and kept as text instead of being thrown; a
+			// document may still be returned and previewed.
+			if (vPDX.IsLastError())
+			{
+				fLastErrorText = vPDX.LastErrorText();
+			}
+
+			if (obj != null)
+			{
+				((OiXMLDoc)obj).GetReport().PreView("");
+				flag = true;
+			}
+		}
+		else
+		{
+			fLastErrorText = "Для файла [" + aFileName + "] печатных форм не реализовано.";
+		}
+
+		return flag;
+	}
+
+	/// <summary>
+	/// Returns the paths of the created print forms; an empty collection means nothing was created.
+	/// </summary>
+	public Collection<string> ImportAndCreateDocument(string aFileName, int aType = 8)
+	{
+		DocCreate docCreate;
+		var collection = new Collection<string>();
+		DocPrnEngine docPrnEngine;
+		var xMLTemplateFileName = "";
+		docPrnEngine = new DocPrnEngine();
+		var fileFormat = "";
+		if (docPrnEngine.CanCreateDocument(aFileName, ref xMLTemplateFileName, ref fileFormat) == 1)
+		{
+			docCreate = new DocCreate();
+			docCreate.fXmlTemplateFileName = xMLTemplateFileName;
+			collection = docCreate.CreateEx(aFileName, aType);
+			fLastErrorText = docCreate.LastErrorText;
+		}
+
+		return collection;
+	}
+
+	public string GetErrorText() => fLastErrorText;
+
+	/// <summary>
+	/// Accepts a PDF or an XML file; XML is first rendered into a temporary print form that is
+	/// always deleted afterwards. Returns false and sets rErrorMessage on failure.
+	/// </summary>
+	public bool ToPdfFileWithInfoSign(string aSourceFile, string aTargetFile,
+		Collection<string[]> aSignatureData, ref string rErrorMessage)
+	{
+		bool flag;
+		var errorText = "";
+		string sourceFile;
+		var targetFile2 = "";
+		string text;
+		Collection<string> printFormsPath;
+		var flag2 = false;
+		sourceFile = aSourceFile;
+		var targetFile = aTargetFile;
+		text = Path.GetExtension(aSourceFile);
+		text = Strings.LCase(text);
+		if (text.Length > 0 && Strings.Left(text, 1) == ".")
+		{
+			text = Strings.Mid(text, 2);
+		}
+
+		switch (text)
+		{
+			case "pdf":
+				break;
+			case "xml":
+				printFormsPath = ImportAndCreateDocument(sourceFile);
+				if (printFormsPath != null && printFormsPath.Count > 0)
+				{
+					targetFile2 = printFormsPath[0];
+					sourceFile = targetFile2;
+					if (targetFile == "")
+					{
+						// With no target given, the target is the source path without its
+						// extension, then ".pdf" is appended, so "a.xml" gives "a.pdf".
+						targetFile = Strings.Left(aSourceFile, aSourceFile.Length - text.Length - 1);
+					}
+
+					if (targetFile.Length > 4)
+					{
+						if (Strings.LCase(Strings.Right(targetFile, 4)) != ".pdf")
+						{
+							targetFile += ".pdf";
+						}
+					}
+					else
+					{
+						targetFile += ".pdf";
+					}
+				}
+
+				if (targetFile2 == "")
+				{
+					errorText = GetErrorText();
+					if (errorText == "")
+					{
+						errorText = "Сформировать печатную форму из Файла \"" + aSourceFile + "\" не удалось.";
+					}
+				}
+
+				break;
+			default:
+				errorText = "Недопустимый формат исходного файла \"" + aSourceFile +
+				            "\". Допустимы расширения файлов .doc, .docx, .docm, .xls, .xlsx, .xlsm, .pdf, .xml, .htm, .html, .mht, .mhtml.";
+				break;
+		}
+
+		if (errorText == "")
+		{
+			flag = true;
+			// A PDF source with no signature data is left untouched and still counts as success; a
+			// generated print form is always saved, so it reaches the target.
+			if (targetFile2 != "")
+			{
+				flag2 = true;
+			}
+			else if (aSignatureData != null)
+			{
+				flag2 = aSignatureData.Count > 0;
+			}
+
+			if (flag2)
+			{
+				flag = AppendToPdfFileInfoSign(sourceFile, targetFile, aSignatureData, ref rErrorMessage);
+			}
+		}
+		else
+		{
+			flag = false;
+			rErrorMessage = errorText;
+		}
+
+		if (targetFile2 != "")
+		{
+			try
+			{
+				// Errors while deleting the temporary form are ignored so that they cannot change
+				// the result already computed.
+				File.Delete(targetFile2);
+			}
+			catch
+			{
+			}
+		}
+
+		return flag;
+	}
+
+	/// <summary>
+	/// Loads the source, adds the stamps and saves to aTargetFile, or back over the source when the
+	/// target is empty.
+	/// </summary>
+	public bool AppendToPdfFileInfoSign(string aSourceFile, string aTargetFile, dynamic aSignatureData,
+		ref string rErrorMessage)
+	{
+		bool flag;
+		string text;
+		PDFLibrary pDFLibrary;
+		double num;
+		double num2 = 0;
+		double num3;
+		string index;
+		var flag2 = false;
+		pDFLibrary = OIDebenuQuickPDF.GetDQP();
+		if (pDFLibrary != null)
+		{
+			if (pDFLibrary.LoadFromFile(aSourceFile, "") == 1)
+			{
+				double num5;
+				double num6;
+				double num7;
+				double num8;
+				int num9;
+				if (aSignatureData != null)
+				{
+					// Each of the four page and side slots keeps its own running y, starting 32
+					// points from the bottom, so several stamps in one slot stack without
+					// overlapping.
+					num5 = 32d;
+					num6 = 32d;
+					num7 = 32d;
+					num8 = 32d;
+					// Each entry is a string array: [0] is the stamp type and, for type "3", [1]
+					// the page, [2] the side and [3]..[9] the stamp text; other types are ignored.
+					for (num9 = 0; num9 <= aSignatureData.Count - 1; num9++)
+					{
+						index = aSignatureData[num9][0];
+						switch (index)
+						{
+							case "1":
+							case "2":
+								if (!flag2)
+								{
+									// Types "1" and "2" only add one blank A4 page at the end,
+									// once, and move a cursor 50 points below its top; nothing is
+									// drawn on it.
+									pDFLibrary.NewPage();
+									pDFLibrary.SelectPage(pDFLibrary.PageCount());
+									pDFLibrary.SetPageSize("A4");
+									num = 50d;
+									num2 = pDFLibrary.PageHeight() - num;
+									flag2 = true;
+									// Adding a page changes which page is last, so the last-page
+									// slots restart at 32.
+									num7 = 32d;
+									num8 = 32d;
+								}
+
+								num3 = 0.0;
+								num2 = num2 - num3 - 10.0;
+								break;
+							case "3":
+								if (aSignatureData[num9][1] == "FirstPage")
+								{
+									if (aSignatureData[num9][2] == "Left")
+									{
+										num5 = DrawStampStyle3(pDFLibrary, num5, aSignatureData[num9]);
+									}
+									else if (aSignatureData[num9][2] == "Right")
+									{
+										num6 = DrawStampStyle3(pDFLibrary, num6, aSignatureData[num9]);
+									}
+								}
+								else if (aSignatureData[num9][1] == "LastPage")
+								{
+									if (aSignatureData[num9][2] == "Left")
+									{
+										num7 = DrawStampStyle3(pDFLibrary, num7, aSignatureData[num9]);
+									}
+									else if (aSignatureData[num9][2] == "Right")
+									{
+										num8 = DrawStampStyle3(pDFLibrary, num8, aSignatureData[num9]);
+									}
+								}
+
+								break;
+						}
+					}
+				}
+
+				text = aTargetFile;
+				if (text == "")
+				{
+					text = aSourceFile;
+				}
+
+				if (pDFLibrary.SaveToFile(text) == 1)
+				{
+					flag = true;
+				}
+				else
+				{
+					var num12 = pDFLibrary.LastErrorCode();
+					rErrorMessage = "Файл \"" + text + "\" не может быть записан. Код причины " +
+					                num12 + ". " + DebenuPDF_LastErrorText(num12) + ".";
+					flag = false;
+				}
+			}
+			else
+			{
+				var num13 = pDFLibrary.LastErrorCode();
+				rErrorMessage = "Не удалось загрузить (открыть) файл \"" + aSourceFile + "\". Код причины " +
+				                num13 + ". " + DebenuPDF_LastErrorText(num13) + ".";
+				flag = false;
+			}
+		}
+		else
+		{
+			rErrorMessage =
+				"Не удалось создать DebenuPDFLibraryAX1811.PDFLibrary. Вероятно на компьютере не установлен Foxit Quick PDF Library.";
+			flag = false;
+		}
+
+		return flag;
+	}
+
+	private string DebenuPDF_LastErrorText(int aCode)
+	{
+		string result;
+		switch (aCode)
+		{
+			case 101:
+				result = "The Strength parameter passed to the Encrypt function was invalid";
+				break;
+			case 102:
+				result =
+					"The Permissions parameter passed to the Encrypt function was invalid. Use the EncodePermissions function to construct a value for this parameter";
+				break;
+			case 103:
+				result = "The Encrypt function was used on a document that was already encrypted";
+				break;
+			case 104:
+				result = "The Encrypt function failed for an unknown reason";
+				break;
+			case 201:
+				result = "The SetInformation function failed because the document is encrypted";
+				break;
+			case 202:
+				result = "The Key parameter passed to the SetInformation function was out of range";
+				break;
+			case 301:
+				result = "An invalid combination of barcode and option was sent to the DrawBarcode function";
+				break;
+			case 302:
+				result = "Non-numeric characters were sent to DrawBarcode using EAN-13";
+				break;
+			case 303:
+				result = "The EAN-13 barcode has an invalid checksum character";
+				break;
+			case 401:
+				result = "Не удалось открыть входной файл";
+				break;
+			case 402:
+				result = "Выходной файл уже существует и не может быть удален";
+				break;
+			case 403:
+				result = "Не удалось открыть выходной файл";
+				break;
+			case 404:
+				result = "Неверный пароль";
+				break;
+			case 405:
+				result = "Документ не зашифрован";
+				break;
+			case 406:
+				result = "Документ уже зашифрован";
+				break;
+			case 407:
+				result = "Invalid encryption strength";
+				break;
+			case 408:
+				result = "Invalid Permissions";
+				break;
+			case 409:
+				result = "Неверная файловая структура, файл поврежден";
+				break;
+			case 410:
+				result = "Один из входных файлов зашифрован";
+				break;
+			case 411:
+				result = "Файл не найден";
+				break;
+			case 412:
+				result = "Неверный список диапазонов страниц";
+				break;
+			case 501:
+				result = "Указанный FileHandle недействителен";
+				break;
+			case 999:
+				result = "Функция не может быть использована, потому что библиотека не разблокирована";
+				break;
+			default:
+				result = "Иные ошибки";
+				break;
+		}
+
+		return result;
+	}
+
+	/// <summary>
+	/// Draws one style-3 stamp on the first or last page and returns the y coordinate at which the
+	/// next stamp on the same page and side should start.
+	/// </summary>
+	private double DrawStampStyle3(PDFLibrary aQP, double aTop, dynamic aArray)
+	{
+		double result;
+		int num;
+		double num2;
+		var pagePosition = aArray[1];
+		if (pagePosition == "FirstPage")
+		{
+			num = aQP.SelectPage(1);
+		}
+		else if (pagePosition == "LastPage")
+		{
+			num = aQP.SelectPage(aQP.PageCount());
+		}
+
+		// Normalizing the page and putting the origin at the bottom-left makes every coordinate
+		// below independent of the page's own rotation or origin.
+		num = aQP.NormalizePage(0);
+		num = aQP.SetOrigin(0);
+		var sidePosition = aArray[2];
+		if (sidePosition == "Left")
+		{
+			num2 = 30.0;
+		}
+		else if (sidePosition == "Right")
+		{
+			// Right stamps end 20 points from the right edge: on a 595-point A4 page the left edge
+			// is 595 - 20 - 266 = 309.
+			num2 = aQP.PageWidth() - 20.0 - 266.0;
+		}
+		else
+		{
+			num2 = -1.0;
+		}
+
+		// num holds only the result of SetOrigin, so a failed page selection does not stop
+		// drawing; an unknown side gives num2 = -1 and the stamp is skipped, returning aTop
+		// unchanged.
+		if (num == 1 && num2 >= 0.0)
+		{
+			result = DrawStampForStyle3(aQP, aArray, num2, aTop, 266.0);
+		}
+		else
+		{
+			result = aTop;
+		}
+
+		return result;
+	}
+
+	private double DrawStampForStyle3(PDFLibrary aQP, string[] aArray, double aLeft, double aTop, double aWidth = 266.0)
+	{
+		string bottomLabel = aArray[3];
+		string boldLine2 = aArray[4];
+		string boldLine1 = aArray[5];
+		string infoLine = aArray[6];
+		string certificateNumber = aArray[7];
+		string validFrom = aArray[8];
+		string validTo = aArray[9];
+		// Two named styles are saved so the regular and bold lines can be switched with
+		// ApplyStyle; the {1251} suffix selects the Cyrillic code page for the Russian text.
+		aQP.AddTrueTypeFont("Arial {1251}", 0);
+		aQP.SetTextSize(7.0);
+		aQP.SetTextAlign(0);
+		aQP.SetTextSpacing(-1.5);
+		aQP.SetTextColor(0.0, 0.269, 0.609);
+		aQP.SaveStyle("SignStamp");
+		aQP.AddTrueTypeFont("Arial [Bold] {1251}", 0);
+		aQP.SetTextSize(7.0);
+		aQP.SetTextAlign(0);
+		aQP.SetTextSpacing(-1.5);
+		aQP.SetTextColor(0.0, 0.269, 0.609);
+		aQP.SaveStyle("SignStampBold");
+		aQP.ApplyStyle("SignStamp");
+		aQP.SetTransparency(12);
+		var num2 = DrawWrappedText(aQP, "Действует с " + validFrom + " по " + validTo, aLeft + 17.0,
+			aTop + aQP.GetTextHeight() * 0.2, aWidth - 17.0 - 4.0);
+		num2 = DrawWrappedText(aQP, "Сертификат № " + certificateNumber, aLeft + 17.0, num2, aWidth - 17.0 - 4.0);
+		num2 = DrawWrappedText(aQP, infoLine, aLeft + 17.0, num2, aWidth - 17.0 - 4.0);
+		aQP.SetTransparency(0);
+		// The certificate icon is drawn opaque, between the transparent regular and bold blocks,
+		// at the current cursor.
+		DrawCertificateImage(aQP, aLeft + 7.0, num2);
+		aQP.ApplyStyle("SignStampBold");
+		aQP.SetTransparency(12);
+		num2 = DrawWrappedText(aQP, boldLine1, aLeft + 7.0, num2, aWidth - 7.0 - 4.0, 0.075);
+		num2 = DrawWrappedText(aQP, boldLine2, aLeft + 7.0, num2, aWidth - 7.0 - 4.0);
+		num2 = DrawWrappedText(aQP, bottomLabel, aLeft + 7.0, num2, aWidth - 7.0 - 4.0);
+		aQP.SetLineWidth(1.2);
+		aQP.SetLineColor(0.0, 0.269, 0.609);
+		// The frame's bottom line sits slightly below the last text line and leaves a gap under
+		// bottomLabel, so the label appears to sit in a break in the border.
+		num2 -= aQP.GetTextHeight() * 0.375;
+		aQP.StartPath(aLeft + 7.0 - 3.0, num2);
+		aQP.AddLineToPath(aLeft, num2);
+		aQP.AddLineToPath(aLeft, aTop);
+		aQP.AddLineToPath(aLeft + aWidth, aTop);
+		aQP.AddLineToPath(aLeft + aWidth, num2);
+		aQP.AddLineToPath(aLeft + 7.0 + aQP.GetTextWidth(bottomLabel) + 3.0, num2);
+		aQP.DrawPath(0);
+		// The next stamp begins a little above this frame's lower line.
+		return num2 + aQP.GetTextHeight() * 0.875;
+	}
+
+	/// <summary>
+	/// Draws a small filled ribbon with two circles, about 6 points wide, hanging below aTop.
+	/// </summary>
+	private void DrawCertificateImage(PDFLibrary aQP, double aLeft, double aTop, double aWidth = 6.0)
+	{
+		aQP.SetLineWidth(0.6);
+		aQP.SetLineColor(0.0, 0.269, 0.609);
+		aQP.SetFillColor(0.0, 0.269, 0.609);
+		aQP.StartPath(aLeft + 3.0, aTop - 0.5);
+		aQP.AddLineToPath(aLeft, aTop - 6.0 - 2.0);
+		aQP.AddLineToPath(aLeft + 2.0, aTop - 6.0 - 2.0);
+		aQP.AddLineToPath(aLeft + 3.0, aTop - 3.0);
+		aQP.AddLineToPath(aLeft + 4.0, aTop - 6.0 - 2.0);
+		aQP.AddLineToPath(aLeft + 6.0, aTop - 6.0 - 2.0);
+		aQP.ClosePath();
+		aQP.DrawPath(2);
+		aQP.SetLineWidth(0.8);
+		aQP.SetFillColor(1.0, 1.0, 1.0);
+		aQP.DrawArc(aLeft + 3.0, aTop - 3.0, 3.0, 0.0, 360.0, 0, 2);
+		aQP.SetFillColor(0.0, 0.269, 0.609);
+		aQP.DrawArc(aLeft + 3.0, aTop - 3.0, 1.5, 0.0, 360.0, 0, 2);
+	}
+
+	private double DrawWrappedText(PDFLibrary aQP, string aText, double aLeft, double aTop, double aWidth,
+		double aPlusH = 0.0)
+	{
+		double result;
+		if (aText != "")
+		{
+			// Spaces become non-breaking (char 160) so the text is wrapped by width rather than
+			// split at words.
+			var text = Strings.Replace(aText, " ", Strings.ChrW(160).ToString(), 1, -1, CompareMethod.Binary);
+			var num = aTop + aQP.GetWrappedTextHeight(aWidth, text);
+			aQP.DrawWrappedText(aLeft, num - aQP.GetTextHeight() * (0.5 - aPlusH), aWidth, text);
+			// Returns the new cursor just above the drawn block; aPlusH shifts both the baseline
+			// and the returned cursor, with 2x weight on the cursor.
+			result = num - aQP.GetTextHeight() * (0.15 - 2.0 * aPlusH);
+		}
+		else
+		{
+			result = aTop;
+		}
+
+		return result;
+	}
+}

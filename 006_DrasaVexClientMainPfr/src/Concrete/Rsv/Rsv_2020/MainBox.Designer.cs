@@ -1,0 +1,641 @@
+using DevExpress.XtraEditors;
+namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
+{
+    partial class MainBox
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components;
+
+        private System.Windows.Forms.BindingSource theRecordBS;
+        private System.Windows.Forms.BindingSource theControlBS;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theMain1;
+        private LabelControl labelControl13;
+        private LabelControl labelControl1;
+        private LabelControl labelControl2;
+        private LabelControl labelControl3;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theBase1;
+        private DevExpress.XtraEditors.SimpleButton theFeesCopy;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theCivilBase1;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theTax1;
+        private LabelControl labelControl4;
+        private LabelControl labelControl5;
+        private LabelControl labelControl6;
+        private LabelControl labelControl7;
+        private LabelControl labelControl8;
+        private LabelControl labelControl9;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theTax2;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theCivilBase2;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theBase2;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theMain2;
+        private LabelControl labelControl10;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theTax3;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theCivilBase3;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theBase3;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theMain3;
+        private LabelControl labelControl11;
+        private SimpleButton theFeesScatter;
+        private SeparatorControl theBottomSeparator;
+        private SeparatorControl separatorControl1;
+        private SeparatorControl separatorControl2;
+        private SeparatorControl separatorControl3;
+        private SeparatorControl separatorControl4;
+        private SeparatorControl separatorControl5;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainBox));
+            this.theRecordBS = new System.Windows.Forms.BindingSource(this.components);
+            this.theControlBS = new System.Windows.Forms.BindingSource(this.components);
+            this.theMain1 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.labelControl13 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl3 = new DevExpress.XtraEditors.LabelControl();
+            this.theBase1 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theFeesCopy = new DevExpress.XtraEditors.SimpleButton();
+            this.theCivilBase1 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theTax1 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.labelControl4 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl5 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl7 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl8 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
+            this.theTax2 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theCivilBase2 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theBase2 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theMain2 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.labelControl10 = new DevExpress.XtraEditors.LabelControl();
+            this.theTax3 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theCivilBase3 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theBase3 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theMain3 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
+            this.theFeesScatter = new DevExpress.XtraEditors.SimpleButton();
+            this.theBottomSeparator = new DevExpress.XtraEditors.SeparatorControl();
+            this.separatorControl1 = new DevExpress.XtraEditors.SeparatorControl();
+            this.separatorControl2 = new DevExpress.XtraEditors.SeparatorControl();
+            this.separatorControl3 = new DevExpress.XtraEditors.SeparatorControl();
+            this.separatorControl4 = new DevExpress.XtraEditors.SeparatorControl();
+            this.separatorControl5 = new DevExpress.XtraEditors.SeparatorControl();
+            ((System.ComponentModel.ISupportInitialize)(this.theRecordBS)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theControlBS)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theBase1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theCivilBase1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax2.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theCivilBase2.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theBase2.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain2.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax3.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theCivilBase3.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theBase3.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain3.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theBottomSeparator)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl3)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl4)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl5)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // theRecordBS
+            // 
+            this.theRecordBS.DataSource = typeof(DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020.MainRec);
+            // 
+            // theControlBS
+            // 
+            this.theControlBS.DataSource = typeof(DrasaVex.Client.Main.Pfr.SDCore.BindableRecordBoxBase);
+            // 
+            // theMain1
+            // 
+            this.theMain1.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theMain1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Fees1", true));
+            this.theMain1.Location = new System.Drawing.Point(106, 114);
+            this.theMain1.Name = "theMain1";
+            // 
+            // theMain1.Properties
+            // 
+            this.theMain1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theMain1.Properties.Appearance.Options.UseTextOptions = true;
+            this.theMain1.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theMain1.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theMain1.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theMain1.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theMain1.Size = new System.Drawing.Size(120, 20);
+            this.theMain1.TabIndex = 0;
+            // 
+            // labelControl13
+            // 
+            this.labelControl13.Appearance.Options.UseTextOptions = true;
+            this.labelControl13.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.labelControl13.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl13.Location = new System.Drawing.Point(0, 117);
+            this.labelControl13.Name = "labelControl13";
+            this.labelControl13.Size = new System.Drawing.Size(100, 13);
+            this.labelControl13.TabIndex = 72;
+            this.labelControl13.Text = "1-й месяц:";
+            // 
+            // labelControl1
+            // 
+            this.labelControl1.Appearance.Options.UseTextOptions = true;
+            this.labelControl1.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl1.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Top;
+            this.labelControl1.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl1.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl1.Location = new System.Drawing.Point(593, 0);
+            this.labelControl1.Name = "labelControl1";
+            this.labelControl1.Size = new System.Drawing.Size(120, 84);
+            this.labelControl1.TabIndex = 73;
+            this.labelControl1.Text = "Сумма исчисленных страховых взносов с базы исчисления страховых взносов, не прев" +
+    "ышающих предельную величину";
+            // 
+            // labelControl2
+            // 
+            this.labelControl2.Appearance.Options.UseTextOptions = true;
+            this.labelControl2.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl2.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Top;
+            this.labelControl2.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl2.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl2.Location = new System.Drawing.Point(106, 10);
+            this.labelControl2.Name = "labelControl2";
+            this.labelControl2.Size = new System.Drawing.Size(120, 38);
+            this.labelControl2.TabIndex = 74;
+            this.labelControl2.Text = "Сумма выплат и иных вознаграждений";
+            // 
+            // labelControl3
+            // 
+            this.labelControl3.Appearance.Options.UseTextOptions = true;
+            this.labelControl3.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl3.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Top;
+            this.labelControl3.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl3.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl3.Location = new System.Drawing.Point(271, 0);
+            this.labelControl3.Name = "labelControl3";
+            this.labelControl3.Size = new System.Drawing.Size(296, 31);
+            this.labelControl3.TabIndex = 75;
+            this.labelControl3.Text = "База для исчисления страховых взносов на ОПС в пределах предельной величины";
+            // 
+            // theBase1
+            // 
+            this.theBase1.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theBase1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Base1", true));
+            this.theBase1.Location = new System.Drawing.Point(286, 114);
+            this.theBase1.Name = "theBase1";
+            // 
+            // theBase1.Properties
+            // 
+            this.theBase1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theBase1.Properties.Appearance.Options.UseTextOptions = true;
+            this.theBase1.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theBase1.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theBase1.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theBase1.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theBase1.Size = new System.Drawing.Size(120, 20);
+            this.theBase1.TabIndex = 2;
+            // 
+            // theFeesCopy
+            // 
+            this.theFeesCopy.Image = ((System.Drawing.Image)(resources.GetObject("theFeesCopy.Image")));
+            this.theFeesCopy.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.theFeesCopy.Location = new System.Drawing.Point(232, 114);
+            this.theFeesCopy.Name = "theFeesCopy";
+            this.theFeesCopy.Size = new System.Drawing.Size(34, 34);
+            this.theFeesCopy.TabIndex = 1;
+            this.theFeesCopy.ToolTip = "Скопировать сумму во 2-й и 3-й месяцы";
+            this.theFeesCopy.Click += new System.EventHandler(this.theFeesCopy_Click);
+            // 
+            // theCivilBase1
+            // 
+            this.theCivilBase1.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theCivilBase1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "CivilBase1", true));
+            this.theCivilBase1.Location = new System.Drawing.Point(433, 114);
+            this.theCivilBase1.Name = "theCivilBase1";
+            // 
+            // theCivilBase1.Properties
+            // 
+            this.theCivilBase1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theCivilBase1.Properties.Appearance.Options.UseTextOptions = true;
+            this.theCivilBase1.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theCivilBase1.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theCivilBase1.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theCivilBase1.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theCivilBase1.Size = new System.Drawing.Size(120, 20);
+            this.theCivilBase1.TabIndex = 3;
+            // 
+            // theTax1
+            // 
+            this.theTax1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Tax1", true));
+            this.theTax1.Location = new System.Drawing.Point(593, 114);
+            this.theTax1.Name = "theTax1";
+            // 
+            // theTax1.Properties
+            // 
+            this.theTax1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theTax1.Properties.Appearance.Options.UseTextOptions = true;
+            this.theTax1.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theTax1.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theTax1.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theTax1.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theTax1.Size = new System.Drawing.Size(120, 20);
+            this.theTax1.TabIndex = 4;
+            // 
+            // labelControl4
+            // 
+            this.labelControl4.Appearance.Options.UseTextOptions = true;
+            this.labelControl4.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl4.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
+            this.labelControl4.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl4.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl4.Location = new System.Drawing.Point(286, 33);
+            this.labelControl4.Name = "labelControl4";
+            this.labelControl4.Size = new System.Drawing.Size(120, 42);
+            this.labelControl4.TabIndex = 80;
+            this.labelControl4.Text = "всего";
+            // 
+            // labelControl5
+            // 
+            this.labelControl5.Appearance.Options.UseTextOptions = true;
+            this.labelControl5.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl5.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
+            this.labelControl5.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl5.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl5.Location = new System.Drawing.Point(423, 33);
+            this.labelControl5.Name = "labelControl5";
+            this.labelControl5.Size = new System.Drawing.Size(144, 42);
+            this.labelControl5.TabIndex = 81;
+            this.labelControl5.Text = "в т.ч. по гражданско-правовым договорам";
+            // 
+            // labelControl6
+            // 
+            this.labelControl6.Appearance.Options.UseTextOptions = true;
+            this.labelControl6.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl6.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Bottom;
+            this.labelControl6.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl6.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl6.Location = new System.Drawing.Point(106, 92);
+            this.labelControl6.Name = "labelControl6";
+            this.labelControl6.Size = new System.Drawing.Size(120, 16);
+            this.labelControl6.TabIndex = 82;
+            this.labelControl6.Text = "140";
+            // 
+            // labelControl7
+            // 
+            this.labelControl7.Appearance.Options.UseTextOptions = true;
+            this.labelControl7.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl7.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Bottom;
+            this.labelControl7.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl7.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl7.Location = new System.Drawing.Point(286, 92);
+            this.labelControl7.Name = "labelControl7";
+            this.labelControl7.Size = new System.Drawing.Size(120, 16);
+            this.labelControl7.TabIndex = 83;
+            this.labelControl7.Text = "150";
+            // 
+            // labelControl8
+            // 
+            this.labelControl8.Appearance.Options.UseTextOptions = true;
+            this.labelControl8.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl8.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Bottom;
+            this.labelControl8.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl8.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl8.Location = new System.Drawing.Point(433, 92);
+            this.labelControl8.Name = "labelControl8";
+            this.labelControl8.Size = new System.Drawing.Size(120, 16);
+            this.labelControl8.TabIndex = 84;
+            this.labelControl8.Text = "160";
+            // 
+            // labelControl9
+            // 
+            this.labelControl9.Appearance.Options.UseTextOptions = true;
+            this.labelControl9.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl9.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Bottom;
+            this.labelControl9.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl9.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl9.Location = new System.Drawing.Point(593, 92);
+            this.labelControl9.Name = "labelControl9";
+            this.labelControl9.Size = new System.Drawing.Size(120, 16);
+            this.labelControl9.TabIndex = 85;
+            this.labelControl9.Text = "170";
+            // 
+            // theTax2
+            // 
+            this.theTax2.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Tax2", true));
+            this.theTax2.Location = new System.Drawing.Point(593, 140);
+            this.theTax2.Name = "theTax2";
+            // 
+            // theTax2.Properties
+            // 
+            this.theTax2.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theTax2.Properties.Appearance.Options.UseTextOptions = true;
+            this.theTax2.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theTax2.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theTax2.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theTax2.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theTax2.Size = new System.Drawing.Size(120, 20);
+            this.theTax2.TabIndex = 9;
+            // 
+            // theCivilBase2
+            // 
+            this.theCivilBase2.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theCivilBase2.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "CivilBase2", true));
+            this.theCivilBase2.Location = new System.Drawing.Point(433, 140);
+            this.theCivilBase2.Name = "theCivilBase2";
+            // 
+            // theCivilBase2.Properties
+            // 
+            this.theCivilBase2.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theCivilBase2.Properties.Appearance.Options.UseTextOptions = true;
+            this.theCivilBase2.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theCivilBase2.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theCivilBase2.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theCivilBase2.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theCivilBase2.Size = new System.Drawing.Size(120, 20);
+            this.theCivilBase2.TabIndex = 8;
+            // 
+            // theBase2
+            // 
+            this.theBase2.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theBase2.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Base2", true));
+            this.theBase2.Location = new System.Drawing.Point(286, 140);
+            this.theBase2.Name = "theBase2";
+            // 
+            // theBase2.Properties
+            // 
+            this.theBase2.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theBase2.Properties.Appearance.Options.UseTextOptions = true;
+            this.theBase2.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theBase2.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theBase2.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theBase2.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theBase2.Size = new System.Drawing.Size(120, 20);
+            this.theBase2.TabIndex = 7;
+            // 
+            // theMain2
+            // 
+            this.theMain2.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theMain2.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Fees2", true));
+            this.theMain2.Location = new System.Drawing.Point(106, 140);
+            this.theMain2.Name = "theMain2";
+            // 
+            // theMain2.Properties
+            // 
+            this.theMain2.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theMain2.Properties.Appearance.Options.UseTextOptions = true;
+            this.theMain2.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theMain2.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theMain2.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theMain2.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theMain2.Size = new System.Drawing.Size(120, 20);
+            this.theMain2.TabIndex = 5;
+            // 
+            // labelControl10
+            // 
+            this.labelControl10.Appearance.Options.UseTextOptions = true;
+            this.labelControl10.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.labelControl10.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl10.Location = new System.Drawing.Point(0, 143);
+            this.labelControl10.Name = "labelControl10";
+            this.labelControl10.Size = new System.Drawing.Size(100, 13);
+            this.labelControl10.TabIndex = 87;
+            this.labelControl10.Text = "2-й месяц:";
+            // 
+            // theTax3
+            // 
+            this.theTax3.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Tax3", true));
+            this.theTax3.Location = new System.Drawing.Point(593, 166);
+            this.theTax3.Name = "theTax3";
+            // 
+            // theTax3.Properties
+            // 
+            this.theTax3.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theTax3.Properties.Appearance.Options.UseTextOptions = true;
+            this.theTax3.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theTax3.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theTax3.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theTax3.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theTax3.Size = new System.Drawing.Size(120, 20);
+            this.theTax3.TabIndex = 13;
+            // 
+            // theCivilBase3
+            // 
+            this.theCivilBase3.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theCivilBase3.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "CivilBase3", true));
+            this.theCivilBase3.Location = new System.Drawing.Point(433, 166);
+            this.theCivilBase3.Name = "theCivilBase3";
+            // 
+            // theCivilBase3.Properties
+            // 
+            this.theCivilBase3.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theCivilBase3.Properties.Appearance.Options.UseTextOptions = true;
+            this.theCivilBase3.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theCivilBase3.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theCivilBase3.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theCivilBase3.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theCivilBase3.Size = new System.Drawing.Size(120, 20);
+            this.theCivilBase3.TabIndex = 12;
+            // 
+            // theBase3
+            // 
+            this.theBase3.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theBase3.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Base3", true));
+            this.theBase3.Location = new System.Drawing.Point(286, 166);
+            this.theBase3.Name = "theBase3";
+            // 
+            // theBase3.Properties
+            // 
+            this.theBase3.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theBase3.Properties.Appearance.Options.UseTextOptions = true;
+            this.theBase3.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theBase3.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theBase3.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theBase3.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theBase3.Size = new System.Drawing.Size(120, 20);
+            this.theBase3.TabIndex = 11;
+            // 
+            // theMain3
+            // 
+            this.theMain3.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
+            this.theMain3.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Fees3", true));
+            this.theMain3.Location = new System.Drawing.Point(106, 166);
+            this.theMain3.Name = "theMain3";
+            // 
+            // theMain3.Properties
+            // 
+            this.theMain3.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theMain3.Properties.Appearance.Options.UseTextOptions = true;
+            this.theMain3.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theMain3.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theMain3.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theMain3.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theMain3.Size = new System.Drawing.Size(120, 20);
+            this.theMain3.TabIndex = 10;
+            // 
+            // labelControl11
+            // 
+            this.labelControl11.Appearance.Options.UseTextOptions = true;
+            this.labelControl11.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.labelControl11.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.Vertical;
+            this.labelControl11.Location = new System.Drawing.Point(0, 169);
+            this.labelControl11.Name = "labelControl11";
+            this.labelControl11.Size = new System.Drawing.Size(100, 13);
+            this.labelControl11.TabIndex = 92;
+            this.labelControl11.Text = "3-й месяц:";
+            // 
+            // theFeesScatter
+            // 
+            this.theFeesScatter.Image = ((System.Drawing.Image)(resources.GetObject("theFeesScatter.Image")));
+            this.theFeesScatter.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.theFeesScatter.Location = new System.Drawing.Point(232, 154);
+            this.theFeesScatter.Name = "theFeesScatter";
+            this.theFeesScatter.Size = new System.Drawing.Size(34, 34);
+            this.theFeesScatter.TabIndex = 6;
+            this.theFeesScatter.ToolTip = "Рассчитать базу страховых взносов (сразу по всем категориям)";
+            this.theFeesScatter.Click += new System.EventHandler(this.theFeesScatter_Click);
+            // 
+            // theBottomSeparator
+            // 
+            this.theBottomSeparator.Location = new System.Drawing.Point(233, 31);
+            this.theBottomSeparator.Name = "theBottomSeparator";
+            this.theBottomSeparator.Padding = new System.Windows.Forms.Padding(0);
+            this.theBottomSeparator.Size = new System.Drawing.Size(339, 2);
+            this.theBottomSeparator.TabIndex = 107;
+            this.theBottomSeparator.TabStop = false;
+            // 
+            // separatorControl1
+            // 
+            this.separatorControl1.LineOrientation = System.Windows.Forms.Orientation.Vertical;
+            this.separatorControl1.Location = new System.Drawing.Point(232, 0);
+            this.separatorControl1.Name = "separatorControl1";
+            this.separatorControl1.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl1.Size = new System.Drawing.Size(2, 110);
+            this.separatorControl1.TabIndex = 108;
+            this.separatorControl1.TabStop = false;
+            // 
+            // separatorControl2
+            // 
+            this.separatorControl2.LineOrientation = System.Windows.Forms.Orientation.Vertical;
+            this.separatorControl2.Location = new System.Drawing.Point(573, -1);
+            this.separatorControl2.Name = "separatorControl2";
+            this.separatorControl2.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl2.Size = new System.Drawing.Size(2, 110);
+            this.separatorControl2.TabIndex = 109;
+            this.separatorControl2.TabStop = false;
+            // 
+            // separatorControl3
+            // 
+            this.separatorControl3.LineOrientation = System.Windows.Forms.Orientation.Vertical;
+            this.separatorControl3.Location = new System.Drawing.Point(415, 35);
+            this.separatorControl3.Name = "separatorControl3";
+            this.separatorControl3.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl3.Size = new System.Drawing.Size(2, 75);
+            this.separatorControl3.TabIndex = 110;
+            this.separatorControl3.TabStop = false;
+            // 
+            // separatorControl4
+            // 
+            this.separatorControl4.LineOrientation = System.Windows.Forms.Orientation.Vertical;
+            this.separatorControl4.Location = new System.Drawing.Point(98, 0);
+            this.separatorControl4.Name = "separatorControl4";
+            this.separatorControl4.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl4.Size = new System.Drawing.Size(2, 110);
+            this.separatorControl4.TabIndex = 111;
+            this.separatorControl4.TabStop = false;
+            // 
+            // separatorControl5
+            // 
+            this.separatorControl5.Location = new System.Drawing.Point(0, 86);
+            this.separatorControl5.Name = "separatorControl5";
+            this.separatorControl5.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl5.Size = new System.Drawing.Size(718, 2);
+            this.separatorControl5.TabIndex = 112;
+            this.separatorControl5.TabStop = false;
+            // 
+            // MainBox
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.separatorControl4);
+            this.Controls.Add(this.separatorControl3);
+            this.Controls.Add(this.separatorControl2);
+            this.Controls.Add(this.separatorControl1);
+            this.Controls.Add(this.theBottomSeparator);
+            this.Controls.Add(this.theFeesScatter);
+            this.Controls.Add(this.theTax3);
+            this.Controls.Add(this.theCivilBase3);
+            this.Controls.Add(this.theBase3);
+            this.Controls.Add(this.theMain3);
+            this.Controls.Add(this.labelControl11);
+            this.Controls.Add(this.theTax2);
+            this.Controls.Add(this.theCivilBase2);
+            this.Controls.Add(this.theBase2);
+            this.Controls.Add(this.theMain2);
+            this.Controls.Add(this.labelControl10);
+            this.Controls.Add(this.labelControl9);
+            this.Controls.Add(this.labelControl8);
+            this.Controls.Add(this.labelControl7);
+            this.Controls.Add(this.labelControl6);
+            this.Controls.Add(this.labelControl5);
+            this.Controls.Add(this.labelControl4);
+            this.Controls.Add(this.theTax1);
+            this.Controls.Add(this.theCivilBase1);
+            this.Controls.Add(this.theFeesCopy);
+            this.Controls.Add(this.theBase1);
+            this.Controls.Add(this.labelControl3);
+            this.Controls.Add(this.labelControl2);
+            this.Controls.Add(this.labelControl1);
+            this.Controls.Add(this.theMain1);
+            this.Controls.Add(this.labelControl13);
+            this.Controls.Add(this.separatorControl5);
+            this.Name = "MainBox";
+            this.Size = new System.Drawing.Size(718, 195);
+            ((System.ComponentModel.ISupportInitialize)(this.theRecordBS)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theControlBS)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theBase1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theCivilBase1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax2.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theCivilBase2.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theBase2.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain2.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax3.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theCivilBase3.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theBase3.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain3.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theBottomSeparator)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl5)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

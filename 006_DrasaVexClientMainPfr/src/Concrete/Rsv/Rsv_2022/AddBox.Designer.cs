@@ -1,0 +1,348 @@
+namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
+{
+    partial class AddBox
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AddBox));
+            this.RecordBS = new System.Windows.Forms.BindingSource(this.components);
+            this.ControlBS = new System.Windows.Forms.BindingSource(this.components);
+            this.separatorControl4 = new DevExpress.XtraEditors.SeparatorControl();
+            this.separatorControl2 = new DevExpress.XtraEditors.SeparatorControl();
+            this.separatorControl1 = new DevExpress.XtraEditors.SeparatorControl();
+            this.theTax3 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theMain3 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.labelControl11 = new DevExpress.XtraEditors.LabelControl();
+            this.theTax2 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theMain2 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.labelControl10 = new DevExpress.XtraEditors.LabelControl();
+            this.theTax1 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.theFeesCopy = new DevExpress.XtraEditors.SimpleButton();
+            this.labelControl2 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl1 = new DevExpress.XtraEditors.LabelControl();
+            this.theMain1 = new DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit();
+            this.labelControl13 = new DevExpress.XtraEditors.LabelControl();
+            this.separatorControl5 = new DevExpress.XtraEditors.SeparatorControl();
+            this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
+            this.labelControl6 = new DevExpress.XtraEditors.LabelControl();
+            ((System.ComponentModel.ISupportInitialize)(this.RecordBS)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ControlBS)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl4)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax3.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain3.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax2.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain2.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain1.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl5)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // RecordBS
+            // 
+            this.RecordBS.DataSource = typeof(DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022.AddRec);
+            // 
+            // ControlBS
+            // 
+            this.ControlBS.DataSource = typeof(DrasaVex.Client.Main.Pfr.SDCore.BindableRecordBoxBase);
+            // 
+            // separatorControl4
+            // 
+            this.separatorControl4.LineOrientation = System.Windows.Forms.Orientation.Vertical;
+            this.separatorControl4.Location = new System.Drawing.Point(98, 0);
+            this.separatorControl4.Name = "separatorControl4";
+            this.separatorControl4.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl4.Size = new System.Drawing.Size(2, 87);
+            this.separatorControl4.TabIndex = 153;
+            this.separatorControl4.TabStop = false;
+            // 
+            // separatorControl2
+            // 
+            this.separatorControl2.LineOrientation = System.Windows.Forms.Orientation.Vertical;
+            this.separatorControl2.Location = new System.Drawing.Point(573, -1);
+            this.separatorControl2.Name = "separatorControl2";
+            this.separatorControl2.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl2.Size = new System.Drawing.Size(2, 87);
+            this.separatorControl2.TabIndex = 151;
+            this.separatorControl2.TabStop = false;
+            // 
+            // separatorControl1
+            // 
+            this.separatorControl1.LineOrientation = System.Windows.Forms.Orientation.Vertical;
+            this.separatorControl1.Location = new System.Drawing.Point(232, 0);
+            this.separatorControl1.Name = "separatorControl1";
+            this.separatorControl1.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl1.Size = new System.Drawing.Size(2, 87);
+            this.separatorControl1.TabIndex = 150;
+            this.separatorControl1.TabStop = false;
+            // 
+            // theTax3
+            // 
+            this.theTax3.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.RecordBS, "Tax3", true));
+            this.theTax3.Location = new System.Drawing.Point(593, 144);
+            this.theTax3.Name = "theTax3";
+            this.theTax3.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theTax3.Properties.Appearance.Options.UseTextOptions = true;
+            this.theTax3.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theTax3.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theTax3.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theTax3.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theTax3.Size = new System.Drawing.Size(120, 20);
+            this.theTax3.TabIndex = 137;
+            // 
+            // theMain3
+            // 
+            this.theMain3.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.ControlBS, "IsReadOnly", true));
+            this.theMain3.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.RecordBS, "Fees3", true));
+            this.theMain3.Location = new System.Drawing.Point(106, 144);
+            this.theMain3.Name = "theMain3";
+            this.theMain3.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theMain3.Properties.Appearance.Options.UseTextOptions = true;
+            this.theMain3.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theMain3.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theMain3.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theMain3.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theMain3.Size = new System.Drawing.Size(120, 20);
+            this.theMain3.TabIndex = 133;
+            // 
+            // labelControl11
+            // 
+            this.labelControl11.Appearance.Options.UseTextOptions = true;
+            this.labelControl11.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.labelControl11.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.labelControl11.Location = new System.Drawing.Point(0, 147);
+            this.labelControl11.Name = "labelControl11";
+            this.labelControl11.Size = new System.Drawing.Size(100, 13);
+            this.labelControl11.TabIndex = 134;
+            this.labelControl11.Text = "3-й месяц:";
+            // 
+            // theTax2
+            // 
+            this.theTax2.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.RecordBS, "Tax2", true));
+            this.theTax2.Location = new System.Drawing.Point(593, 118);
+            this.theTax2.Name = "theTax2";
+            this.theTax2.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theTax2.Properties.Appearance.Options.UseTextOptions = true;
+            this.theTax2.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theTax2.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theTax2.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theTax2.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theTax2.Size = new System.Drawing.Size(120, 20);
+            this.theTax2.TabIndex = 132;
+            // 
+            // theMain2
+            // 
+            this.theMain2.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.ControlBS, "IsReadOnly", true));
+            this.theMain2.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.RecordBS, "Fees2", true));
+            this.theMain2.Location = new System.Drawing.Point(106, 118);
+            this.theMain2.Name = "theMain2";
+            this.theMain2.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theMain2.Properties.Appearance.Options.UseTextOptions = true;
+            this.theMain2.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theMain2.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theMain2.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theMain2.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theMain2.Size = new System.Drawing.Size(120, 20);
+            this.theMain2.TabIndex = 128;
+            // 
+            // labelControl10
+            // 
+            this.labelControl10.Appearance.Options.UseTextOptions = true;
+            this.labelControl10.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.labelControl10.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.labelControl10.Location = new System.Drawing.Point(0, 121);
+            this.labelControl10.Name = "labelControl10";
+            this.labelControl10.Size = new System.Drawing.Size(100, 13);
+            this.labelControl10.TabIndex = 129;
+            this.labelControl10.Text = "2-й месяц:";
+            // 
+            // theTax1
+            // 
+            this.theTax1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.RecordBS, "Tax1", true));
+            this.theTax1.Location = new System.Drawing.Point(593, 92);
+            this.theTax1.Name = "theTax1";
+            this.theTax1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theTax1.Properties.Appearance.Options.UseTextOptions = true;
+            this.theTax1.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theTax1.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theTax1.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theTax1.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theTax1.Size = new System.Drawing.Size(120, 20);
+            this.theTax1.TabIndex = 121;
+            // 
+            // theFeesCopy
+            // 
+            this.theFeesCopy.Image = ((System.Drawing.Image)(resources.GetObject("theFeesCopy.Image")));
+            this.theFeesCopy.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
+            this.theFeesCopy.Location = new System.Drawing.Point(232, 92);
+            this.theFeesCopy.Name = "theFeesCopy";
+            this.theFeesCopy.Size = new System.Drawing.Size(34, 34);
+            this.theFeesCopy.TabIndex = 119;
+            this.theFeesCopy.ToolTip = "Скопировать сумму во 2-й и 3-й месяцы";
+            this.theFeesCopy.Click += new System.EventHandler(this.theFeesCopy_Click);
+            // 
+            // labelControl2
+            // 
+            this.labelControl2.Appearance.Options.UseTextOptions = true;
+            this.labelControl2.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl2.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Top;
+            this.labelControl2.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl2.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.labelControl2.Location = new System.Drawing.Point(106, 2);
+            this.labelControl2.Name = "labelControl2";
+            this.labelControl2.Size = new System.Drawing.Size(120, 58);
+            this.labelControl2.TabIndex = 116;
+            this.labelControl2.Text = "База для исчисления страховых взносов по дополнительному тарифу";
+            // 
+            // labelControl1
+            // 
+            this.labelControl1.Appearance.Options.UseTextOptions = true;
+            this.labelControl1.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl1.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Center;
+            this.labelControl1.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl1.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.labelControl1.Location = new System.Drawing.Point(593, 0);
+            this.labelControl1.Name = "labelControl1";
+            this.labelControl1.Size = new System.Drawing.Size(120, 60);
+            this.labelControl1.TabIndex = 115;
+            this.labelControl1.Text = "Сумма исчисленных страховых взносов";
+            // 
+            // theMain1
+            // 
+            this.theMain1.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.ControlBS, "IsReadOnly", true));
+            this.theMain1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.RecordBS, "Fees1", true));
+            this.theMain1.Location = new System.Drawing.Point(106, 92);
+            this.theMain1.Name = "theMain1";
+            this.theMain1.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
+            this.theMain1.Properties.Appearance.Options.UseTextOptions = true;
+            this.theMain1.Properties.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.theMain1.Properties.Mask.EditMask = "###,###,###,###,##0.00";
+            this.theMain1.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.Numeric;
+            this.theMain1.Properties.Mask.UseMaskAsDisplayFormat = true;
+            this.theMain1.Size = new System.Drawing.Size(120, 20);
+            this.theMain1.TabIndex = 113;
+            // 
+            // labelControl13
+            // 
+            this.labelControl13.Appearance.Options.UseTextOptions = true;
+            this.labelControl13.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
+            this.labelControl13.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.labelControl13.Location = new System.Drawing.Point(0, 95);
+            this.labelControl13.Name = "labelControl13";
+            this.labelControl13.Size = new System.Drawing.Size(100, 13);
+            this.labelControl13.TabIndex = 114;
+            this.labelControl13.Text = "1-й месяц:";
+            // 
+            // separatorControl5
+            // 
+            this.separatorControl5.Location = new System.Drawing.Point(0, 64);
+            this.separatorControl5.Name = "separatorControl5";
+            this.separatorControl5.Padding = new System.Windows.Forms.Padding(0);
+            this.separatorControl5.Size = new System.Drawing.Size(718, 2);
+            this.separatorControl5.TabIndex = 154;
+            this.separatorControl5.TabStop = false;
+            // 
+            // labelControl9
+            // 
+            this.labelControl9.Appearance.Options.UseTextOptions = true;
+            this.labelControl9.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl9.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Bottom;
+            this.labelControl9.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl9.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.labelControl9.Location = new System.Drawing.Point(593, 71);
+            this.labelControl9.Name = "labelControl9";
+            this.labelControl9.Size = new System.Drawing.Size(120, 16);
+            this.labelControl9.TabIndex = 158;
+            this.labelControl9.Text = "210";
+            // 
+            // labelControl6
+            // 
+            this.labelControl6.Appearance.Options.UseTextOptions = true;
+            this.labelControl6.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Center;
+            this.labelControl6.Appearance.TextOptions.VAlignment = DevExpress.Utils.VertAlignment.Bottom;
+            this.labelControl6.Appearance.TextOptions.WordWrap = DevExpress.Utils.WordWrap.Wrap;
+            this.labelControl6.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
+            this.labelControl6.Location = new System.Drawing.Point(106, 71);
+            this.labelControl6.Name = "labelControl6";
+            this.labelControl6.Size = new System.Drawing.Size(120, 16);
+            this.labelControl6.TabIndex = 155;
+            this.labelControl6.Text = "200";
+            // 
+            // AddBox
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.labelControl9);
+            this.Controls.Add(this.labelControl6);
+            this.Controls.Add(this.separatorControl4);
+            this.Controls.Add(this.separatorControl2);
+            this.Controls.Add(this.separatorControl1);
+            this.Controls.Add(this.theTax3);
+            this.Controls.Add(this.theMain3);
+            this.Controls.Add(this.labelControl11);
+            this.Controls.Add(this.theTax2);
+            this.Controls.Add(this.theMain2);
+            this.Controls.Add(this.labelControl10);
+            this.Controls.Add(this.theTax1);
+            this.Controls.Add(this.theFeesCopy);
+            this.Controls.Add(this.labelControl2);
+            this.Controls.Add(this.labelControl1);
+            this.Controls.Add(this.theMain1);
+            this.Controls.Add(this.labelControl13);
+            this.Controls.Add(this.separatorControl5);
+            this.Name = "AddBox";
+            this.Size = new System.Drawing.Size(717, 169);
+            ((System.ComponentModel.ISupportInitialize)(this.RecordBS)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ControlBS)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax3.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain3.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax2.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain2.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theTax1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.theMain1.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.separatorControl5)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.BindingSource RecordBS;
+        private System.Windows.Forms.BindingSource ControlBS;
+
+        private DevExpress.XtraEditors.SeparatorControl separatorControl4;
+        private DevExpress.XtraEditors.SeparatorControl separatorControl2;
+        private DevExpress.XtraEditors.SeparatorControl separatorControl1;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theTax3;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theMain3;
+        private DevExpress.XtraEditors.LabelControl labelControl11;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theTax2;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theMain2;
+        private DevExpress.XtraEditors.LabelControl labelControl10;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theTax1;
+        private DevExpress.XtraEditors.SimpleButton theFeesCopy;
+        private DevExpress.XtraEditors.LabelControl labelControl2;
+        private DevExpress.XtraEditors.LabelControl labelControl1;
+        private DrasaVex.Client.Main.Pfr.SDCore.SDTextEdit theMain1;
+        private DevExpress.XtraEditors.LabelControl labelControl13;
+        private DevExpress.XtraEditors.SeparatorControl separatorControl5;
+        private DevExpress.XtraEditors.LabelControl labelControl9;
+        private DevExpress.XtraEditors.LabelControl labelControl6;
+    }
+}

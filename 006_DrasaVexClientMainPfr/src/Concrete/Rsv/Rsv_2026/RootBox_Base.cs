@@ -1,0 +1,15 @@
+using DrasaVex.Client.Main.Pfr.SDCore;
+using DrasaVex.Core;
+using Form = DrasaVex.Client.Main.Pfr.Base.Common.Form;
+
+namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026 {
+    /// <summary>
+    /// Root container of the form's document model, typed to RootRec records.
+    /// </summary>
+    class RootBox_Base : SDRootBox<RootRec>
+    {
+        public RootBox_Base()
+        {
+        }
+    }
+}

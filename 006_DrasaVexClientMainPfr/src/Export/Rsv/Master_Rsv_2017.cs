@@ -1,0 +1,96 @@
+using System.Collections.Generic;
+using DrasaVex.Client.Main.Common.Records;
+using DrasaVex.Client.Main.Export;
+using DrasaVex.Client.Main.Export.ExchangeSubjects;
+using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017;
+using DrasaVex.Client.Main.Pfr.SDCore;
+using DrasaVex.Client.Main.Pfr.Utils;
+using DrasaVex.Client.UserInterface;
+using DrasaVex.Domain.Enums;
+
+namespace DrasaVex.Client.Main.Pfr.Export.Rsv
+{
+    /// <summary>
+    /// Prepares report sheets for the 2017 form version: one sheet per main subdocument allowed by
+    /// the solver, or a single empty sheet when there are none.
+    /// </summary>
+    class Master_Rsv_2017 : PfrExportMasterBase
+    {
+        public IReadOnlyCollection<SubDocBaseItem> MainSubDocs { get; protected set; }
+        public RootRec OptionsRec { get; protected set; }
+
+        protected int fPeriodYear;
+        protected bool fIsUnleashed;
+
+        protected override void DoExport()
+        {
+            fProgressBlock.StopEnabled = true;
+
+            fPeriodYear = Doc.Period.Year;
+            fIsUnleashed = Doc.Status == EnDocStatus.Unleashed;
+
+            LoadSubDocsList();
+
+            EnsureKprCellsLoaded();
+            // Stays true only when no main subdocument was scattered. In that case a blank sheet
+            // is created so the output is never empty.
+            bool isCreating = true;
+
+            var items = MainSubDocs.IterateWithProgressInRange(fProgressBlock, 0.1, 0.9).WhereAllowedBySolver(this, Doc);
+            foreach (var item in items)
+            {
+                switch (item.SubDocType)
+                {
+                    case PfrSubDocType.Rsv_2017_main:
+                        Scatter_RsvData_2017(item);
+                        isCreating = false;
+                        break;
+                }
+            }
+
+            if (fProgressBlock.IsStopPressed())
+            {
+                BreakExport();
+                // Returns before the blank-sheet step, so a stopped export creates nothing more.
+                return;
+            }
+
+            if (isCreating)
+            {
+                Sheafs.GetSheafForNewSheet(PfrEndFormType.Rsv, "_", "Файл сведений РСВ");
+            }
+        }
+
+        protected override void InitializeProgressBlock()
+        {
+            fProgressBlock.IsProgressBarVisible = true;
+        }
+
+        private void LoadSubDocsList()
+        {
+            var aSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.Rsv_2017_main }, true);
+            MainSubDocs = aSubDocs;
+            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.Rsv_2017_static) as RootRec;
+        }
+
+        private void Scatter_RsvData_2017(SubDocBaseItem aSubDoc)
+        {
+            // For an unleashed document, the record is read in a mode tied to that status and
+            // recalculated before export. Any changes are saved back after the sheet is filled.
+            var record = DocContext.ReadSubDoc(aSubDoc.ID, fIsUnleashed) as RootRec;
+            if (fIsUnleashed)
+            {
+                record.CalculateAfterLoading(DocContext.CalcCache);
+            }
+            // All sheets share the key "_", so each subdocument requests a new sheet under the
+            // same key.
+            string cellKey = "_";
+            var sheaf = Sheafs.GetSheafForNewSheet(PfrEndFormType.Rsv, cellKey, "Файл сведений РСВ");
+            sheaf.ExportSheet(record, aSubDoc.ID, aSubDoc.SubDocType, aSubDoc.PersonID, null);
+            if (fIsUnleashed)
+            {
+                DocContext.SaveExistingSubDocIfChanged(aSubDoc.ID, record);
+            }
+        }
+    }
+}

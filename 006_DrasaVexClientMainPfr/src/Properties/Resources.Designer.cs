@@ -1,0 +1,137 @@
+namespace DrasaVex.Client.Main.Pfr.Properties
+{
+	/// <summary>
+	///   Класс ресурса со строгой типизацией для поиска локализованных строк и т.д.
+	/// </summary>
+	// Этот класс создан автоматически классом StronglyTypedResourceBuilder
+	// с помощью такого средства, как ResGen или Visual Studio.
+	// Чтобы добавить или удалить член, измените файл .ResX и снова запустите ResGen
+	// с параметром /str или перестройте свой проект VS.
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
+	[global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+	internal class Resources
+	{
+		private static global::System.Resources.ResourceManager resourceMan;
+		
+		private static global::System.Globalization.CultureInfo resourceCulture;
+		
+		[global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
+		internal Resources()
+		{
+		}
+		
+		/// <summary>
+		///  Возвращает кэшированный экземпляр ResourceManager, использованный этим классом.
+		/// </summary>
+		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static global::System.Resources.ResourceManager ResourceManager
+		{
+			get
+			{
+				if (object.ReferenceEquals(resourceMan, null))
+				{
+					global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("DrasaVex.Client.Main.Pfr.Properties.Resources", typeof(Resources).Assembly);
+					resourceMan = temp;
+				}
+				return resourceMan;
+			}
+		}
+		
+		/// <summary>
+		///   Перезаписывает свойство CurrentUICulture текущего потока для всех
+		///   обращений к ресурсу с помощью этого класса ресурса со строгой типизацией.
+		/// </summary>
+		[global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+		internal static global::System.Globalization.CultureInfo Culture
+		{
+			get
+			{
+				return resourceCulture;
+			}
+			set
+			{
+				resourceCulture = value;
+			}
+		}
+		
+		internal static global::System.Drawing.Bitmap DictBroken_16
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("DictBroken_16", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		internal static global::System.Drawing.Bitmap Edit_Pen4_16
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("Edit_Pen4_16", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		internal static global::System.Drawing.Bitmap empty_16
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("empty_16", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		internal static global::System.Drawing.Bitmap IsAdjusted_16
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("IsAdjusted_16", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		internal static global::System.Drawing.Bitmap light_warning_16
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("light_warning_16", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		internal static global::System.Drawing.Bitmap ok_check_16
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("ok_check_16", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		internal static string PassportBoxDescr
+		{
+			get
+			{
+				return ResourceManager.GetString("PassportBoxDescr", resourceCulture);
+			}
+		}
+		
+		internal static global::System.Drawing.Bitmap severe_warning_16
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("severe_warning_16", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+		
+		internal static global::System.Drawing.Bitmap warning_16
+		{
+			get
+			{
+				object obj = ResourceManager.GetObject("warning_16", resourceCulture);
+				return ((global::System.Drawing.Bitmap)(obj));
+			}
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace RENBERIO.Report
+{
+    /// <summary>
+    /// Empty class.
+    /// </summary>
+    class mRegistryTools
+    {
+    }
+}

@@ -1,0 +1,48 @@
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraGrid.Columns;
+using Microsoft.Practices.Unity;
+using NLog;
+using DrasaVex.Client.Main.Common;
+using DrasaVex.Client.Main.Export;
+using DrasaVex.Client.Main.Module.Interface;
+using DrasaVex.CoreLib;
+using DrasaVex.Domain;
+using DrasaVex.Domain.BankSpr2629.Info;
+using DrasaVex.Domain.BankSpr2678.Info;
+using DrasaVex.Domain.Common;
+using DrasaVex.Domain.Common.Criteria;
+using DrasaVex.Domain.Common.Info;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.FileImport.Info;
+using DrasaVex.Domain.FileImport.List;
+using DrasaVex.Domain.FileImport.Param;
+using DrasaVex.Domain.NavigatorFileSlot;
+using DrasaVex.Domain.NavigatorFileSlot.Criteria;
+using DrasaVex.Domain.NavigatorFileSlot.Info;
+using DrasaVex.Domain.NavigatorReportSlot.Criteria;
+using DrasaVex.Domain.NavigatorReportSlot.Info;
+using DrasaVex.Domain.NavigatorReportSlot.List;
+using RENBERIO.SysLib.Utils;
+using RENBERIO.SysLib.Utils.Settings;
+
+namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
+{
+    #region declaration
+    /// <summary>
+    /// Список справочников
+    /// </summary>
+    public class ListRef
+    {
+        /// <summary>
+        /// Code, name and description of one reference book in the list.
+        /// </summary>
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public string Desc { get; set; }
+    }
+    #endregion
+}

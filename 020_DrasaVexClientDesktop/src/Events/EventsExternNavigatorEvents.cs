@@ -1,0 +1,17 @@
+using DrasaVex.Domain.Navigator.Info;
+using Prism.Events;
+
+namespace DrasaVex.Client.Desktop.Events {
+
+    /// <summary>
+    /// EEVENT - ФЛТР. Выполнен двойной клик на строке филиала в навигаторе, подключенном к избранному
+    /// </summary>
+    public class NavigatorBranchOfficeDoubleClickEvent : PubSubEvent<NavigatorBranchOfficeDoubleClickEventArgs> {
+    }
+
+    /// <summary>
+    /// EARGS - ФЛТР. Выполнен двойной клик на строке филиала в навигаторе, подключенном к избранному - Аргументы
+    /// </summary>
+    public class NavigatorBranchOfficeDoubleClickEventArgs {
+    }
+}

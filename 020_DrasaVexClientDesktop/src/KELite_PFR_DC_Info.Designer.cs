@@ -1,0 +1,6 @@
+namespace DrasaVex.Client.Desktop
+{
+	partial class KELite_PFR_DC_Info
+	{
+	}
+}

@@ -1,0 +1,186 @@
+namespace DrasaVex.Client.Desktop.Navigator
+{
+    partial class TaxPayerDetailsViewModel
+    {
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.BindingSource bindingSource;
+        private DevExpress.Utils.ImageCollection ColumnImages;
+        private DevExpress.XtraGrid.GridControl gridControl;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView;
+        private DevExpress.XtraGrid.Columns.GridColumn ItemName;
+        private DevExpress.XtraGrid.Columns.GridColumn Id;
+        private DevExpress.XtraGrid.Columns.GridColumn ImageIndex;
+        private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox repositoryItemImageComboBox1;
+
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(TaxPayerDetailsViewModel));
+            this.bindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.ColumnImages = new DevExpress.Utils.ImageCollection(this.components);
+            this.gridControl = new DevExpress.XtraGrid.GridControl();
+            this.gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            this.ImageIndex = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.repositoryItemImageComboBox1 = new DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox();
+            this.ItemName = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.Id = new DevExpress.XtraGrid.Columns.GridColumn();
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ColumnImages)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox1)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // ColumnImages
+            // 
+            this.ColumnImages.ImageStream = ((DevExpress.Utils.ImageCollectionStreamer)(resources.GetObject("ColumnImages.ImageStream")));
+            this.ColumnImages.InsertImage(global::DrasaVex.Client.Desktop.Properties.Resources.ArrowUp, "ArrowUp", typeof(global::DrasaVex.Client.Desktop.Properties.Resources), 0);
+            this.ColumnImages.Images.SetKeyName(0, "ArrowUp");
+            this.ColumnImages.InsertImage(global::DrasaVex.Client.Desktop.Properties.Resources.Books, "Books", typeof(global::DrasaVex.Client.Desktop.Properties.Resources), 1);
+            this.ColumnImages.Images.SetKeyName(1, "Books");
+            this.ColumnImages.InsertImage(global::DrasaVex.Client.Desktop.Properties.Resources.Employee, "Employee", typeof(global::DrasaVex.Client.Desktop.Properties.Resources), 2);
+            this.ColumnImages.Images.SetKeyName(2, "Employee");
+            this.ColumnImages.InsertImage(global::DrasaVex.Client.Desktop.Properties.Resources.Construction, "Construction", typeof(global::DrasaVex.Client.Desktop.Properties.Resources), 3);
+            this.ColumnImages.Images.SetKeyName(3, "Construction");
+            this.ColumnImages.InsertImage(global::DrasaVex.Client.Desktop.Properties.Resources.ClosedBranches, "ClosedBranches", typeof(global::DrasaVex.Client.Desktop.Properties.Resources), 4);
+            this.ColumnImages.Images.SetKeyName(4, "ClosedBranches");
+            // 
+            // gridControl
+            // 
+            this.gridControl.DataSource = this.bindingSource;
+            this.gridControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridControl.Location = new System.Drawing.Point(0, 0);
+            this.gridControl.MainView = this.gridView;
+            this.gridControl.Name = "gridControl";
+            this.gridControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+            this.repositoryItemImageComboBox1});
+            this.gridControl.Size = new System.Drawing.Size(661, 615);
+            this.gridControl.TabIndex = 1;
+            this.gridControl.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gridView});
+            this.gridControl.Load += new System.EventHandler(this.gridControl1_Load);
+            // 
+            // gridView
+            // 
+            this.gridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.ImageIndex,
+            this.ItemName,
+            this.Id});
+            this.gridView.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFocus;
+            this.gridView.GridControl = this.gridControl;
+            this.gridView.Name = "gridView";
+            this.gridView.OptionsBehavior.Editable = false;
+            this.gridView.OptionsBehavior.ReadOnly = true;
+            this.gridView.OptionsCustomization.AllowColumnMoving = false;
+            this.gridView.OptionsCustomization.AllowFilter = false;
+            this.gridView.OptionsCustomization.AllowGroup = false;
+            this.gridView.OptionsCustomization.AllowQuickHideColumns = false;
+            this.gridView.OptionsCustomization.AllowSort = false;
+            this.gridView.OptionsFind.FindNullPrompt = "Ведите текст для поиска";
+            this.gridView.OptionsMenu.EnableColumnMenu = false;
+            this.gridView.OptionsSelection.EnableAppearanceFocusedCell = false;
+            this.gridView.OptionsView.ColumnAutoWidth = false;
+            this.gridView.OptionsView.EnableAppearanceEvenRow = true;
+            this.gridView.OptionsView.ShowGroupPanel = false;
+            this.gridView.OptionsView.ShowHorizontalLines = DevExpress.Utils.DefaultBoolean.False;
+            this.gridView.OptionsView.ShowVerticalLines = DevExpress.Utils.DefaultBoolean.False;
+            this.gridView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.gvOnelTaxPayers_PopupMenuShowing);
+            this.gridView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(this.gvOnelTaxPayers_FocusedRowChanged);
+            this.gridView.KeyDown += new System.Windows.Forms.KeyEventHandler(this.gvOnelTaxPayers_KeyDown);
+            this.gridView.MouseDown += new System.Windows.Forms.MouseEventHandler(this.gvOnelTaxPayers_MouseDown);
+            this.gridView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.gvOnelTaxPayers_MouseUp);
+            this.gridView.MouseMove += new System.Windows.Forms.MouseEventHandler(this.gvOnelTaxPayers_MouseMove);
+            this.gridView.DoubleClick += new System.EventHandler(this.gvOnelTaxPayers_DoubleClick);
+            this.gridView.GotFocus += new System.EventHandler(this.gvOnelTaxPayers_GotFocus);
+            // 
+            // ImageIndex
+            // 
+            this.ImageIndex.Caption = "gridColumn1";
+            this.ImageIndex.ColumnEdit = ((DevExpress.XtraEditors.Repository.RepositoryItem)(this.repositoryItemImageComboBox1));
+            this.ImageIndex.FieldName = "ImageIndex";
+            this.ImageIndex.Name = "ImageIndex";
+            this.ImageIndex.OptionsColumn.AllowEdit = false;
+            this.ImageIndex.OptionsColumn.AllowSize = false;
+            this.ImageIndex.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
+            this.ImageIndex.OptionsColumn.FixedWidth = true;
+            this.ImageIndex.OptionsColumn.ReadOnly = true;
+            this.ImageIndex.OptionsColumn.ShowCaption = false;
+            this.ImageIndex.OptionsFilter.AllowAutoFilter = false;
+            this.ImageIndex.OptionsFilter.AllowFilter = false;
+            this.ImageIndex.Visible = true;
+            this.ImageIndex.VisibleIndex = 0;
+            this.ImageIndex.Width = 20;
+            // 
+            // repositoryItemImageComboBox1
+            // 
+            this.repositoryItemImageComboBox1.AutoHeight = false;
+            this.repositoryItemImageComboBox1.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
+            this.repositoryItemImageComboBox1.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 2, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 3, 3),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 4, 4)});
+            this.repositoryItemImageComboBox1.Name = "repositoryItemImageComboBox1";
+            this.repositoryItemImageComboBox1.SmallImages = this.ColumnImages;
+            // 
+            // ItemName
+            // 
+            this.ItemName.Caption = "Наименование";
+            this.ItemName.FieldName = "ItemName";
+            this.ItemName.Name = "ItemName";
+            this.ItemName.Visible = true;
+            this.ItemName.VisibleIndex = 1;
+            this.ItemName.Width = 300;
+            // 
+            // Id
+            // 
+            this.Id.Caption = "gridColumn1";
+            this.Id.FieldName = "Id";
+            this.Id.Name = "Id";
+            // 
+            // TaxPayerDetailsViewModel
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.gridControl);
+            this.Name = "TaxPayerDetailsViewModel";
+            this.Size = new System.Drawing.Size(661, 615);
+            this.Load += new System.EventHandler(this.OneTaxPayerViewModel_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.bindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ColumnImages)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridControl)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.gridView)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.repositoryItemImageComboBox1)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Windows.Forms;
+using Csla;
+using Csla.Data;
+using Csla.DataPortalClient;
+using NLog;
+using DrasaVex.Client.Desktop.Events;
+using DrasaVex.Client.Interface;
+using DrasaVex.Domain.TaxPayer.Collection;
+using Prism.Events;
+
+namespace DrasaVex.Client.Desktop.TotalRefresh
+{
+  public class TotalRefresh : ITotalRefresh
+  {
+    public void Refresh()
+    {
+      Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<NavigatorRefreshEvent>().Publish(new NavigatorRefreshEventArgs());
+    }
+
+    public void Refresh(Guid navigatorId)
+    {
+      Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>()
+          .GetEvent<NavigatorRefreshEvent>().Publish(new NavigatorRefreshEventArgs { NavigatorId = navigatorId });
+    }
+  }
+}

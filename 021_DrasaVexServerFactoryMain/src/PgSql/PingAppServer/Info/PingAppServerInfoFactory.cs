@@ -1,0 +1,20 @@
+namespace DrasaVex.Server.Factory.Main.PgSql.PingAppServer.Info
+{
+    using Csla;
+    using Csla.Server;
+    using DrasaVex.Domain.PingAppServer;
+    using DrasaVex.Domain.PingAppServer.Info;
+    using B2Next.Server.Factory.Main.PgSql;
+    using ParameterTypes = B2Next.Server.Factory.Main.PgSql.ParameterTypes;
+
+    /// <summary>
+    /// Answers a connectivity check; it returns an empty info object without touching the database.
+    /// </summary>
+    public class PingAppServerInfoFactory : ObjectFactory
+        {
+            public PingAppServerInfo Fetch()
+            {
+                return new PingAppServerInfo();
+            }
+        }
+}

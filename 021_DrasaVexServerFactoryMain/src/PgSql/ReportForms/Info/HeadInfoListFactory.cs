@@ -1,0 +1,20 @@
+using Csla;
+using Csla.Data.EF6;
+using Csla.Server;
+using System.Data.Entity;
+using DrasaVex.CoreLib.NLog;
+using DrasaVex.Domain.ReportForms.Criteria;
+using DrasaVex.Domain.ReportForms.Info;
+
+namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
+{
+  /// <summary>
+  /// Factory class with no fetch methods defined yet.
+  /// </summary>
+  public class HeadInfoListFactory : ObjectFactory
+  {
+    #region factory methods
+
+    #endregion
+  }
+}

@@ -1,0 +1,16 @@
+using System;
+using Microsoft.Practices.Unity;
+using Prism.Events;
+
+namespace DrasaVex.Client.Main.Controller.Event
+{
+    /// <summary>
+    /// Payload naming the report and sheet of the deactivated group.
+    /// </summary>
+    public class B2ReportPartGroupDeactivatedEventArgs : EventArgs
+    {
+        public string ReportId { get; set; }
+        public string ReportPartId { get; set; }
+    }
+
+}

@@ -1,0 +1,16 @@
+using DrasaVex.Client.Main.ViewModel;
+
+namespace DrasaVex.Client.Main.Controller.MockRepo
+{
+    public class TobaccoExciseFactory
+    {
+        /// <summary>
+        /// Returns a new report with nothing filled in.
+        /// </summary>
+        public static B2Report GetTobaccoExciseReport()
+        {
+            var rep = new B2Report();
+            return rep;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using Csla;
+
+namespace DrasaVex.Domain.CertificateType.Info
+{
+    /// <summary>
+    /// Read-only list of certificate types filtered by group.
+    /// </summary>
+    [Serializable()]
+    public class CertificateTypeInfoList : ReadOnlyListBase<CertificateTypeInfoList, CertificateTypeInfo>
+    {
+        public static CertificateTypeInfoList GetRecordsByGroup(int groupId)
+        {
+            // The group id is the only fetch criteria; the list cannot be changed after loading.
+            return DataPortal.Fetch<CertificateTypeInfoList>(groupId);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace DrasaVex.Domain.Enums
+{
+	public enum B2WObjectType
+	{
+		/// <summary>
+		/// The numbering starts at 1, so a default of 0 matches no object type.
+		/// </summary>
+		TaxPayer = 1, // Налогоплательщик
+		Employe = 2, // Работник
+		Envoy = 3, // Полномочный представитель
+		Warrant = 4, // Доверенность
+		ReportStream = 5, // Отчётный поток
+		NaturalPerson = 6, // Физическое лицо
+		LegalPerson = 7, // Юридическое лицо
+		Document = 8 // Отчетный документ
+	}
+}

@@ -1,0 +1,11 @@
+namespace DrasaVex.Domain.Enums
+{
+	public enum BigDataDbType
+	{
+		/// <summary>
+		/// The numbering starts at 1, so a default of 0 matches no member.
+		/// </summary>
+		OneDataBase = 1, // он же "шардинг", одна база данных в которой все клиентские данные
+		ManyDataBase = 2 // у каждого клиента своя база данных
+	}
+}

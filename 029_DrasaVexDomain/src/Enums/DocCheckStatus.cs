@@ -1,0 +1,33 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Результат проверки документа в основном по сочетанию ошибки/предупреведения
+    /// </summary>
+    public enum DocCheckStatus
+    {
+        /// <summary>
+        /// Не выставлять статус
+        /// </summary>
+        DontChange = -1,
+        /// <summary>
+        /// Не проверялся
+        /// </summary>
+        No = 0,
+        /// <summary>
+        /// Проверка выполнена без ошибок и предупреждений
+        /// </summary>
+        YesOk = 1,
+        /// <summary>
+        /// Проверка выполнена с предупреждениями
+        /// </summary>
+        YesWarning = 2,
+        /// <summary>
+        /// Проверка выполнена с ошибками
+        /// </summary>
+        YesError = 3,
+        /// <summary>
+        /// Не проверялся. Схема не найдена
+        /// </summary>
+        NoXsd = 4
+    }
+}

@@ -1,0 +1,15 @@
+namespace DrasaVex.Domain.Enums
+{
+	public enum DocumentStatus
+	{
+		/// <summary>
+		/// The values are ordered as a progression from 0 to 4, so code may compare them
+		/// numerically.
+		/// </summary>
+		NotExist = 0,
+		InProgress = 1,
+		Ready = 2,
+		Passed = 3,
+		Corrected = 4
+	}
+}

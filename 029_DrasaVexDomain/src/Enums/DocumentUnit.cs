@@ -1,0 +1,29 @@
+namespace DrasaVex.Domain.Enums
+{
+	/// <summary>
+	/// Единый прикладной справочник для перечислений
+	/// </summary>
+	/// <remarks>
+	/// Обновлять только после согласования
+	/// Версия прикладного перечня: 2012 г.
+	/// </remarks>
+	public enum DocumentUnit
+	{
+		/// <summary>
+		/// Рубли
+		/// </summary>
+		Rubles,
+		/// <summary>
+		/// Тыс. руб.
+		/// </summary>
+		ThousandRubles,
+		/// <summary>
+		/// Млн. руб.
+		/// </summary>
+		MillionRubles,
+		/// <summary>
+		/// Пустое значение
+		/// </summary>
+		Empty
+	}
+}

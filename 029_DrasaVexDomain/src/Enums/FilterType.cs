@@ -1,0 +1,13 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Для отдельных запросов. Тут несколько значений для одного енама, поскольку все они проходят по одной модели.
+    /// </summary>
+    public enum FilterType
+    {
+        /// <summary>
+        /// Входящие заявки ИНО Лайт СМ
+        /// </summary>
+        InoLight = 1,
+    }
+}

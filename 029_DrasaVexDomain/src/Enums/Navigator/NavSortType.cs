@@ -1,0 +1,13 @@
+namespace DrasaVex.Domain.Enums.Navigator
+{
+    /// <summary>
+    /// Navigator sort order. Unlike NavigatorSlotSortTypeEnum, this one starts at 0.
+    /// </summary>
+    public enum NavSortType
+    {
+        ByName = 0,
+        ByInnKpp = 1,
+        ByKpp = 2,
+        ByReceiverCode = 3,
+    }
+}

@@ -1,0 +1,178 @@
+namespace DrasaVex.Domain.Enums
+{
+	/// <summary>
+	/// Тип узла навигатора
+	/// </summary>
+	public enum NavigatorItemType
+	{
+		/// <summary>
+		/// Корневой элемент
+		/// </summary>
+		Root = 0,
+
+		/// <summary>
+		/// Общие налогоплательщики
+		/// </summary>
+		GlobalTaxPayers = 1,
+		
+		/// <summary>
+		/// Один налогоплательщик
+		/// </summary>
+		OneTaxPayer = 2,
+
+		/// <summary>
+		/// Все отчетные потоки
+		/// </summary>
+		AllReportStreams = 3,
+		
+		/// <summary>
+		/// Один отчетный поток
+		/// </summary>
+		OneReportStream = 4,
+		
+		/// <summary>
+		/// Физические лица
+		/// </summary>
+		AllExecutive = 5,
+		
+		/// <summary>
+		/// Юридические лица
+		/// </summary>
+		AllBranches = 6,
+
+		/// <summary>
+		/// Год
+		/// </summary>
+		Year = 7,
+		
+		/// <summary>
+		/// Полугодие
+		/// </summary>
+		Semester = 8,
+		
+		/// <summary>
+		/// Месяц
+		/// </summary>
+		Month = 9,
+		
+		/// <summary>
+		/// Квартал
+		/// </summary>
+		Quarter = 10,
+		
+		/// <summary>
+		/// Остальные
+		/// </summary>
+		Others = 11,
+		
+		/// <summary>
+		/// Отчетный период
+		/// </summary>
+		Navigation = 12,
+		
+		/// <summary>
+		/// Все сданные документы
+		/// </summary>
+		Else = 13,
+		
+		/// <summary>
+		/// НП и сообщения об ошибке
+		/// </summary>
+		RequestsAndLetters = 14,
+		
+		/// <summary>
+		/// Слот отчетности
+		/// </summary>
+		ReportSlot = 15,
+		
+		/// <summary>
+		/// Один руководитель
+		/// </summary>
+		OneExecutive = 16,
+		
+		/// <summary>
+		/// Файловая папка
+		/// </summary>
+		ReportFolder = 17,
+		
+		/// <summary>
+		/// Одно юридическое лицо
+		/// </summary>
+		OneBranch = 18,
+		
+		/// <summary>
+		/// Папка с дополнительными документами
+		/// </summary>
+		AddDoc = 19,
+
+		/// <summary>
+		/// Общие отчетные потоки
+		/// </summary>
+		GlobalReportStreams = 20,
+		
+		/// <summary>
+		/// Отчеты налоговой
+		/// </summary>
+		FnsReports = 21,
+		
+		/// <summary>
+		/// Отчеты пфр
+		/// </summary>
+		PfrReports = 22,
+		
+		/// <summary>
+		/// Отчеты фсс
+		/// </summary>
+		FssReports = 23,
+		
+		/// <summary>
+		/// Отчеты росстат
+		/// </summary>
+		RosstatReports = 24,
+
+		/// <summary>
+		/// Отчеты фсрар
+		/// </summary>
+		FsrarReports = 25,
+		
+		/// <summary>
+		/// Отчеты рпн
+		/// </summary>
+		RpnReports = 26,
+		
+		/// <summary>
+		/// Отчеты офр
+		/// </summary>
+		OfrReports = 27,
+		
+		/// <summary>
+		/// Отчеты чфм
+		/// </summary>
+		FsfmReports = 28,
+		
+		/// <summary>
+		/// Все закрытые юридические лица
+		/// </summary>
+		AllClosedBranches = 29,
+		
+		/// <summary>
+		/// Выгрузка в росстат
+		/// </summary>
+		GotoRosstat = 30,
+		
+		/// <summary>
+		/// Отчеты В2В
+		/// </summary>
+		B2BReports = 31,
+		
+		/// <summary>
+		/// Отчеты Трастовый УГМЦД
+		/// </summary>
+		TrustMcdReports = 32,
+		
+		/// <summary>
+		/// Документы (доборы и обеспечительные меры) организации
+		/// </summary>
+		Documents = 33
+	}
+}

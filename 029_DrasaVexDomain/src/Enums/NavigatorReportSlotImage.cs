@@ -1,0 +1,34 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Indexes into the report slot icon list; values are stored as numbers, so renumbering changes
+    /// which icon is shown.
+    /// </summary>
+    public enum NavigatorReportSlotImage
+    {
+        ToParentFolder                = 0,
+        /// <summary>
+        /// Values one to five are the formalized document states in order; keep them contiguous.
+        /// </summary>
+        FormalizeDocumentNotExist     = 1,
+        FormalizeDocumentInProgress   = 2,
+        FormalizeDocumentReady        = 3,
+        FormalizeDocumentPassed       = 4,
+        FormalizeDocumentUpdated      = 5,
+
+        NonformalizeDocument          = 6,
+
+        Edocument                     = 7,
+
+        ReportFolder                  = 8,
+
+        AddDocument                   = 9,
+
+        /// <summary>
+        /// Ten is a separate icon for a slot with no formalized document, distinct from state one.
+        /// </summary>
+        EmptySlotFormalizeDocument    = 10,
+
+        GotoRosstat                   = 11
+    }//enum NavigatorReportSlotImage
+}

@@ -1,0 +1,12 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Zero is the back-to-parent entry shared by all navigator icon sets.
+    /// </summary>
+    public enum NavigatorReportStreamDetailsImage
+    {
+        ToParentFolder = 0,
+        Year           = 1,
+        Others         = 2
+    }//enum NavigatorReportStreamDetailsImage
+}

@@ -1,0 +1,11 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Sort order for navigator slots; values start at 1, so an unset field (0) matches no member.
+    /// </summary>
+    public enum NavigatorSlotSortTypeEnum
+    {
+        ByName = 1,
+        ByNum = 2
+    }
+}

@@ -1,0 +1,70 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Bulk operations that can be applied to a group of documents. Members have implicit values
+    /// from 0 in declaration order, so inserting a member in the middle renumbers every later one
+    /// and breaks stored or serialized values.
+    /// </summary>
+    public enum OperationGroupTypeEnum
+    {
+        /// <summary>
+        /// Изменение статуса документа - В работе
+        /// </summary>
+        ChangeStatusWork,
+
+        /// <summary>
+        /// Изменение статуса документа - Готов
+        /// </summary>
+        ChangeStatusReady,
+
+        /// <summary>
+        /// Изменение статуса документа - Сдан
+        /// </summary>
+        ChangeStatusSend,
+
+        /// <summary>
+        /// Передать документа на диск
+        /// </summary>
+        ExportToDisk,
+
+        /// <summary>
+        /// Печать документа
+        /// </summary>
+        Print,
+
+        /// <summary>
+        /// Проверить документ на соответсвия структуре КС
+        /// </summary>
+        VerifyToKs,
+
+        /// <summary>
+        /// Проверить документ на соответсвия структуре XSD
+        /// </summary>
+        VerifyToXsd,
+
+        /// <summary>
+        /// Проверить документ на соответствие структуре K-Lite
+        /// </summary>             
+        VerifyToKLite,
+
+        /// <summary>
+        /// Отправить документ в K-Lite на портал
+        /// </summary>
+        SendToKLite,
+
+        /// <summary>
+        /// Удалить документ(ы)
+        /// </summary>
+        DeleteDocs,
+
+        /// <summary>
+        /// Сохранить схему обработки документа
+        /// </summary>
+        SaveWorkflow,
+
+        /// <summary>
+        /// Создание консолидированного отчета для ФАТКА у контрагентов
+        /// </summary>
+        CreateConsolidatedFatca
+    }
+}

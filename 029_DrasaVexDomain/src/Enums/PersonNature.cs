@@ -1,0 +1,21 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// None = 0 is the default for an unset field; note that SubjectType uses the same two kinds
+    /// with different numbers.
+    /// </summary>
+    public enum PersonNature
+    {
+        None = 0,
+
+        /// <summary>
+        /// Юридическое лицо
+        /// </summary>
+        LegalPerson = 1,     
+
+        /// <summary>
+        /// Частное лицо
+        /// </summary>
+        PrivatePerson = 2    
+    }
+}

@@ -1,0 +1,532 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Field keys for form attributes. Many members share a number because each group (passport,
+    /// address, NDFL2, RSV1, SZV-STAGE, EFS-1) is its own key space, so a key only has meaning
+    /// together with its form. For the same reason, converting a value back to a name or calling
+    /// ToString can give a different member with the same number.
+    /// </summary>
+    public enum PfrKey
+    {
+        /// <summary>
+        /// None and Zero are aliases for 0, which is also the value of PassportCertType,
+        /// AddrAddressType and the source-type keys.
+        /// </summary>
+        None =                              0,
+        Zero =                              0,
+        /// <summary>
+        /// Special value standing for all keys at once; it is negative so it cannot clash with a
+        /// real field key.
+        /// </summary>
+        __AllKeys =                         -1,
+
+        //--- Passport
+
+        PassportCertType =                  000,  // PfrDocumentType 
+        /// <summary>
+        /// Passport keys are relative offsets from 0 to 5 and are added to a group base such as
+        /// NdflPassport.
+        /// </summary>
+        PassportSeries =                    001,   
+        PassportNumber =                    002,
+        PassportIssueDate =                 003,
+        PassportIssueOrg =                  004,
+        PassportIssueCode =                 005,
+
+        //--- Address       
+
+        AddrAddressType =                   000,  // PfrAddressType
+
+        /// <summary>
+        /// Address keys are offsets from 0 to 19 and are added to a base such as NdflRusAddress.
+        /// Example: NdflRusAddress + AddrStreet = 220 + 8 = 228.
+        /// </summary>
+        AddrKladrCode =                     001,   
+        AddrCountryID =                     002,
+        AddrZipCode =                       003,
+        AddrRegionID =                      004,
+        AddrArea =                          005,
+        AddrCity =                          006,
+        AddrLocality =                      007,
+        AddrStreet =                        008,
+        AddrHouse =                         009,
+        AddrBuild =                         010,
+        AddrApartment =                     011,
+
+        /// <summary>
+        /// Ab-prefixed items repeat Area through Apartment at offsets 12 to 18, after the matching
+        /// entries 5 to 11.
+        /// </summary>
+        AddrAbArea =                        012,
+        AddrAbCity =                        013,
+        AddrAbLocality =                    014,
+        AddrAbStreet =                      015,
+        AddrAbHouse =                       016,
+        AddrAbBuild =                       017,
+        AddrAbApartment =                   018,
+
+        AddrNonStruct =                     019,
+
+        //--- Source address 
+
+        RusAddrSrcSourceType =              000,  // Тип источника данных адреса (OKSM, отсутствует для РФ)
+
+        /// <summary>
+        /// Source-address offsets for Russian and foreign addresses overlap with the Addr offsets
+        /// and with each other; the base that is used decides which set applies.
+        /// </summary>
+        RusAddrSrcCustomAddress =           001,  // Собственный адрес на территории РФ (zero adr.: не OKSM, отсутствует для иностранных)
+
+        FgnAddrSrcSourceType =              000,  // Тип источника данных адреса (OKSM, отсутствует для иностранных)
+ 
+        /// <summary>
+        /// Offsets 0 to 2 are added to NdflForeignAddress (300), so foreign address keys fall
+        /// between 300 and 302.
+        /// </summary>
+        FgnAddrSrcCountryID =               001,  // Код страны (двухсимвольный код согласно ОКИН, используется для преобразования) (zero adr.: OKSM, отсутствует для иностранных)
+
+        FgnAddrSrcNonStruct =               002,  // Собственный адрес на территории иностранного государства (zero adr.: не OKSM, отсутствует для РФ, обязательно)
+
+        //--- NDFL2 
+
+        NdflInn =                           201,                             
+        /// <summary>
+        /// NDFL2 person attributes, numbered from 201 upward.
+        /// </summary>
+        NdflBirthDate =                     202,                             
+        NdflCitizenshipID =                 203,      
+        NdflResidentStatus =                204,
+        NdflForeignInn =                    205,
+
+        /// <summary>
+        /// Base for the NDFL2 passport block; the keys below are 210 plus a passport offset, so 210
+        /// to 212.
+        /// </summary>
+        NdflPassport=                       210,
+        /// <summary>
+        /// Equals 210 + 0 = 210, the same value as NdflPassport itself.
+        /// </summary>
+        NdflPassportCertType =              NdflPassport + PassportCertType,
+        NdflPassportSeries =                NdflPassport + PassportSeries,
+        NdflPassportNumber =                NdflPassport + PassportNumber,
+        
+        /// <summary>
+        /// Base for the Russian address block, which takes keys 220 to 239 for address offsets 0 to
+        /// 19. That range overlaps the RSV1 keys 221 to 223, which belong to another form.
+        /// </summary>
+        NdflRusAddress=                     220,
+        // address attribute indexes = NdflRusAddress + AddrKladrCode
+       
+        NdflForeignAddress=                 300,
+        // address attribute indexes = NdflForeignAddress + FgnAddrSrcSourceType
+
+        NdflSheetNum =                      400,
+        /// <summary>
+        /// Correction data for the sheet, kept next to NdflSheetNum (400).
+        /// </summary>
+        NdflCorrType =                      401,
+        NdflCorrNum =                       402,                             
+        NdflPaymentIndicator =              403,
+
+        /// <summary>
+        /// A Count key opens a repeating group; the item keys follow it directly (501, 502). The
+        /// same pattern is used at 550, 580, 600 and 650.
+        /// </summary>
+        NdflSheetsCount =                   500,
+
+        NdflShRate =                        501,
+        NdflShKbk =                         502,
+
+        /// <summary>
+        /// Income rows per sheet; item keys are 551 to 553.
+        /// </summary>
+        NdflShIncomesCount =                550,
+
+        NdflShIncomeMonth =                 551,
+        NdflShIncomeIncomeID =              552,
+        NdflShIncomeSum =                   553,
+
+        /// <summary>
+        /// Monthly deductions inside an income row; item keys are 581 and 582.
+        /// </summary>
+        NdflShIncomeDeductsCount =          580,
+
+        NdflShMDeductDeductID =             581,
+        NdflShMDeductSum =                  582,
+
+        /// <summary>
+        /// Yearly deductions; item keys are 601 and 602.
+        /// </summary>
+        NdflShYDeductsCount =               600,
+        NdflShYDeductDeductID =             601,
+        NdflShYDeductSum =                  602,
+
+        /// <summary>
+        /// Notifications; item keys are 651 to 654.
+        /// </summary>
+        NdflShNotifsCount =                 650,
+
+        NdflShNotifDocType =                651,
+        NdflShNotifNumber =                 652,
+        NdflShNotifIssueDate =              653,
+        NdflShNotifImnsNum =                654,
+
+        /// <summary>
+        /// Sheet totals from 701 to 714. These repeat numbers used by the RSV1 additional keys,
+        /// which is allowed because the key spaces are separate.
+        /// </summary>
+        NdflShTotalIncomes =                701,                                                        
+        NdflShTaxingIncome =                702,                                                        
+        NdflShCalculTax =                   703,                                                         
+        NdflShTakenTax =                    704,                                                        
+        NdflShOvertakenTax =                705,
+        NdflShTransferredTax =              706,
+        NdflShNonTakenTax =                 707,
+        NdflShAdvancePayment =              708,
+        NdflShAutoCalcTax =                 709,
+        NdflShTakenTaxSameAsCalc =          710,
+        NdflShTransferredSameAsTaken =      711,
+        NdflShNonTakenIncome =              712,
+        NdflShProfitTaxCredit =             713,
+        NdflShForeignTax =                  714,
+
+        /// <summary>
+        /// Form-wide NDFL options start at 1001, above every per-sheet key.
+        /// </summary>
+        NdflOptIsReorg =                    1001,
+        NdflOptReorgType =                  1002,
+        NdflOptReorgName =                  1003,
+        NdflOptReorgInn =                   1004,
+        NdflOptReorgKpp =                   1005,
+        NdflOptReorgOktmo =                 1006,
+        NdflOptAutoCalcTax =                1007,     
+        NdflOptTakenTaxSameAsCalc =         1008,
+        NdflOptTransferredTaxSameAsTaken =  1009,
+        NdflOptAddOneRate =                 1010,
+
+        //--- RSV1
+
+        RsvSnils =                          200,
+        /// <summary>
+        /// RSV1 person keys reuse the NDFL2 numbers 201 to 203 for the same attributes.
+        /// </summary>
+        RsvInn =                            201,
+        RsvBirthDate =                      202,
+        RsvCitizenshipID =                  203,
+        RsvGender =                         206,
+
+        /// <summary>
+        /// RSV1 document keys use 210 and 211 and do not take passport offsets.
+        /// </summary>
+        RsvCertType =                       210,
+        RsvSeriesNumber =                   211,
+
+        /// <summary>
+        /// Active-insurance flags 221 to 223 fall inside the range NdflRusAddress uses for address
+        /// keys.
+        /// </summary>
+        RsvActiveOPS =                      221,
+        RsvActiveOMS =                      222,
+        RsvActiveOSS =                      223,
+
+        RsvAutoCalc =                       290,
+
+        /// <summary>
+        /// Main records start at 500; the item keys are declared out of numeric order.
+        /// </summary>
+        RsvMainRecsCount =                  500,
+
+        RsvMainCode =                       501,
+
+        /// <summary>
+        /// The suffixes 1 to 3 stand for three parallel columns. Values are not in declaration
+        /// order: Fees 502 to 504, Base 505 to 507, CivilBase 508 to 510, Tax 511 to 513, CivilFees
+        /// 518 to 520.
+        /// </summary>
+        RsvMainFees1 =                      502,
+        RsvMainFees2 =                      503,
+        RsvMainFees3 =                      504,
+
+        RsvMainCivilFees1 =                 518,
+        RsvMainCivilFees2 =                 519,
+        RsvMainCivilFees3 =                 520,
+
+        RsvMainBase1 =                      505,
+        RsvMainBase2 =                      506,
+        RsvMainBase3 =                      507,
+
+        RsvMainCivilBase1 =                 508,
+        RsvMainCivilBase2 =                 509,
+        RsvMainCivilBase3 =                 510,
+
+        RsvMainTax1 =                       511,
+        RsvMainTax2 =                       512,
+        RsvMainTax3 =                       513,
+
+        /// <summary>
+        /// Disabled flags come last at 522 to 524; together with the rest, main-record item keys
+        /// take 501 to 524.
+        /// </summary>
+        RsvMainIsDisabled1 =                522,
+        RsvMainIsDisabled2 =                523,
+        RsvMainIsDisabled3 =                524,
+
+        RsvMainFeesPast =                   514,
+        RsvMainCivilFeesPast =              521,
+
+        RsvMainBasePast =                   515,
+        RsvMainCivilBasePast =              516,
+
+        RsvMainTaxPast =                    517,
+    
+        //--- RSV1 Additionals
+    
+        RsvAddRecsCount =                   700,
+
+        /// <summary>
+        /// Additional records follow the same pattern from 700, with item keys 701 to 712.
+        /// </summary>
+        RsvAddCode =                        701,
+
+        RsvAddFees1 =                       702,
+        RsvAddFees2 =                       703,
+        RsvAddFees3 =                       704,
+
+        RsvAddTax1 =                        705,
+        RsvAddTax2 =                        706,
+        RsvAddTax3 =                        707,
+
+        RsvAddIsDisabled1 =                 710,
+        RsvAddIsDisabled2 =                 711,
+        RsvAddIsDisabled3 =                 712,
+
+        /// <summary>
+        /// The Past values (708, 709) sit between Tax3 and IsDisabled1.
+        /// </summary>
+        RsvAddFeesPast =                    708,
+        RsvAddTaxPast =                     709,
+
+        //--- RSV1 Waypoint options
+        
+        RsvCopyCorrOrigin =                 281,
+        RsvExportAllMonths =                282,
+
+        //--- SZV-STAGE
+
+        SzvStageSnils =                     200,
+        /// <summary>
+        /// SZV-STAGE person keys reuse RSV1 numbers; 200 has the same meaning in both.
+        /// </summary>
+        SzvStageIsDismiss1231 =             230,
+        SzvStageMakeupDate =                240,
+        SzvStagePensionMainCharges =        241,
+        SzvStagePensionAddCharges =         242,
+
+        /// <summary>
+        /// Stage periods start at 500, and each period's benefit records start at 600.
+        /// </summary>
+        SzvStageStageRecsCount =            500,
+        SzvStageRecBegDate =                501,
+        SzvStageRecEndDate =                502,
+
+        /// <summary>
+        /// Benefit subkeys are grouped in tens: 601 to 604 for conditions, 610 to 615 for stage
+        /// amounts, 620 to 628 for early retirement. 621 is skipped here but used as EfStLhEarlyAdd
+        /// in the EFS-1 block.
+        /// </summary>
+        SzvStageRecLhotaRecsCount =         600,
+        SzvStageLhTerrCond =                601,
+        SzvStageLhSpecCond =                602,
+        SzvStageLhTerrFactor =              603,
+        SzvStageLhListPos =                 604,
+        SzvStageLhStageCond =               610,
+        SzvStageLhStageAdd =                611,
+        SzvStageLhStageMonths =             612,
+        SzvStageLhStageDays =               613,
+        SzvStageLhStageHours =              614,
+        SzvStageLhStageMins =               615,
+        SzvStageLhEarlyCond =               620,
+        SzvStageLhEarlyMonths =             622,
+        SzvStageLhEarlyDays =               623,
+        SzvStageLhEarlyHours =              624,
+        SzvStageLhEarlyMins =               625,
+        SzvStageLhEarlyRate =               626,
+        SzvStageLhEarlyJumps =              627,
+        SzvStageLhEarlyDescents =           628,
+
+        /// <summary>
+        /// Pension-fund records start at 700 and use 701 to 703.
+        /// </summary>
+        SzvStageNpfRecsCount =              700,
+        SzvStageNpfRecBegDate =             701,
+        SzvStageNpfRecEndDate =             702,
+        SzvStageNpfRecIsPayed =             703,
+
+        //--- SZV-M
+
+        SzvMIncome =                        801,        
+        /// <summary>
+        /// SZV-M keys 801 and 802 are also used by the EFS-1 application keys.
+        /// </summary>
+        SzvMIsCancelling =                  802,
+
+        //--- EFS-1
+
+        // Дополнительные реквизиты
+        EfsIsSbd =                          213,
+        /// <summary>
+        /// Day, month and year parts that belong with the EfsIsSbd flag.
+        /// </summary>
+        EfsSbdDay =                         214,
+        EfsSbdMonth =                       215,
+        EfsSbdYear =                        216,
+
+        // Те же, что и для СЗВ-М
+        EfsCitizenshipID =                  203,
+        /// <summary>
+        /// Same value (204) as NdflResidentStatus, so the status keeps one number in both forms.
+        /// </summary>
+        EfsStatusCode =                     204,
+
+        // Техническая информация. Заявления от работника
+        EfsTd_ContAppIsPresent =            801,
+        /// <summary>
+        /// Employee application data is at 801 to 803 and employer application data at 811 to 813.
+        /// </summary>
+        EfsTd_ContAppDate =                 802,
+        EfsTd_ContAppStatus =               803,
+
+        // Техническая информация. Заявления от работодателя
+        EfsTd_GetAppIsPresent =             811,
+        EfsTd_GetAppDate =                  812,
+        EfsTd_GetAppStatus =                813,
+
+        /// <summary>
+        /// Work-history events start at 900; event item keys are 902 to 962.
+        /// </summary>
+        EfsTd_EventsCount =                 900,
+
+        /// <summary>
+        /// Event item keys are grouped in tens: 910 to 920 general, 921 to 931 dismissal basis, 941
+        /// to 944 and 951 to 954 two documents, 961 and 962 source and cancellation.
+        /// </summary>
+        EfEvEvRecType =                     902,
+        EfEvUuid =                          910,
+        EfEvEvDate =                        911,
+        EfEvKind =                          912,
+        EfEvDetails =                       913,
+        EfEvNorthCode =                     914,
+
+        EfEvPost =                          915,
+        /// <summary>
+        /// EfEvPartTime and EfEvIsPartTime are aliases for 916.
+        /// </summary>
+        EfEvPartTime =                      916,
+        EfEvIsPartTime =                    916,
+        EfEvDivision =                      917,
+        EfEvJobDescription =                918,
+        EfEvFuncCode =                      919,
+        EfEvFuncCodeGpc =                   920,
+
+        EfEvDismBType =                     921,
+        /// <summary>
+        /// Value 931 comes after EfEvEndDate (930), even though it is declared with the dismissal
+        /// group.
+        /// </summary>
+        EfEvDismBasisName =                 931,
+        EfEvDismBSect =                     922,
+        EfEvDismBPart =                     923,
+        EfEvDismBPara =                     924,
+        EfEvDismBSubPara =                  925,
+        EfEvDismBMiniPara =                 926,
+        EfEvDismReason =                    927,
+        EfEvDismReasonCode =                928,    
+        EfEvBegDate =                       929,
+        EfEvEndDate =                       930,
+
+        EfEvBd1_Name =                      941,
+        EfEvBd1_Series =                    942,
+        EfEvBd1_Number =                    943,
+        EfEvBd1_IssueDate =                 944,
+
+        EfEvBd2_Name =                      951,
+        EfEvBd2_Series =                    952,
+        EfEvBd2_Number =                    953,
+        EfEvBd2_IssueDate =                 954,
+
+        EfEvSrcDate =                       961,
+        EfEvCancellerUuid =                 962,
+        
+        /// <summary>
+        /// Stage blocks start at 550. Each block's stage records (500) and benefit records (600)
+        /// use the same numbers as SZV-STAGE.
+        /// </summary>
+        EfsStageBlocksCount =               550,
+
+        EfStBPeriodYear =                   551,
+        EfStBCorrType =                     552,
+        EfStBCorrYear =                     553,
+
+        EfStBStageRecsCount =               500,
+        EfStgBegDate =                      501,
+        EfStgEndDate =                      502,
+
+        EfStgLhotaRecsCount =               600,
+        EfStLhTerrCond =                    601,
+        EfStLhSpecCond =                    602,
+        EfStLhTerrFactor =                  603,
+        /// <summary>
+        /// 629 comes after the early-retirement keys 620 to 628, although it is declared next to
+        /// EfStLhTerrFactor.
+        /// </summary>
+        EfStLhTerrRate =                    629,    // Понижающий коэффициент, с вещественной точностью
+        EfStLhListPos =                     604,
+        EfStLhStageCond =                   610,
+        EfStLhStageAdd =                    611,
+        EfStLhStageMonths =                 612,
+        EfStLhStageDays =                   613,
+        EfStLhStageHours =                  614,
+        EfStLhStageMins =                   615,
+        EfStLhEarlyCond =                   620,
+        EfStLhEarlyAdd =                    621,
+        EfStLhEarlyMonths =                 622,
+        EfStLhEarlyDays =                   623,
+        EfStLhEarlyHours =                  624,
+        EfStLhEarlyMins =                   625,
+        EfStLhEarlyRate =                   626,
+        EfStLhEarlyJumps =                  627,
+        EfStLhEarlyDescents =               628,
+
+        /// <summary>
+        /// Keys 630 and 631 add to the benefit-record subkeys used in SZV-STAGE.
+        /// </summary>
+        EfStLhSoutNumber =                  630,
+        EfStLhSoutClassCode =               631,
+
+        /// <summary>
+        /// Entries start at 1300 and orders at 1200; their Worker and Employer sum keys end in the
+        /// same digits (08 and 09).
+        /// </summary>
+        EfsDsvEntriesCount =                1300,
+
+        EfDEntOrderID =                     1301,
+        EfDEntWorkerSum =                   1308,
+        EfDEntEmployerSum =                 1309,
+
+        EfsOrdOrdersCount =                 1200,
+
+        /// <summary>
+        /// Order item keys are 1201 to 1210.
+        /// </summary>
+        EfDOrdOrderID =                     1201,
+        EfDOrdDate =                        1202,
+        EfDOrdNumber =                      1203,
+        EfDOrdExecDate =                    1204,
+        EfDOrdSum =                         1205,
+        EfDOrdPeriodYear =                  1206,
+        EfDOrdReestrNumber =                1207,
+        EfDOrdWorkerSum =                   1208,
+        EfDOrdEmployerSum =                 1209,
+        EfDOrdPersonsCount =                1210,
+    }
+}

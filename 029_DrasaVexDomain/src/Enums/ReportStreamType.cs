@@ -1,0 +1,30 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Most values are taken from StateAgencyType, so a stream and its agency can be cast into each
+    /// other.
+    /// </summary>
+    public enum ReportStreamType
+    {
+        Fns         = (int)StateAgencyType.Fns,
+        Fss         = (int)StateAgencyType.Fss,
+        Pfr         = (int)StateAgencyType.Pfr,
+        RosStat     = (int)StateAgencyType.RosStat,
+        Rpn         = (int)StateAgencyType.Rpn,
+        FsRar       = (int)StateAgencyType.Fsrar,
+        FinMarket   = (int)StateAgencyType.Cbr,
+        /// <summary>
+        /// Region (7) and TaxMon (11) have no agency link; 7 is also the value of
+        /// StateAgencyType.MinJust.
+        /// </summary>
+        Region      = 7,
+        RosFinMon   = (int)StateAgencyType.RosFinMon,
+        TaxMon      = 11,       // Только для ключей
+        B2B         = (int)StateAgencyType.B2B,
+        TrustMcd    = (int)StateAgencyType.TrustMcd,
+        /// <summary>
+        /// 99 is kept apart from all agency values.
+        /// </summary>
+        None        = 99,
+    }
+}

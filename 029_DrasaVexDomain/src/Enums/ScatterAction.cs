@@ -1,0 +1,20 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Records how distribution handled a document; 0 means it was not distributed.
+    /// </summary>
+    public enum ScatterAction
+    {
+        // не распределялось 
+        NoScatter = 0,
+
+        // создан
+        Create = 1,
+
+        // заменен
+        Replace = 2,
+
+        // создан с признаком корректировки
+        CreateCorrect = 3,
+    }
+}

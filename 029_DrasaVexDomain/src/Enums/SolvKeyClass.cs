@@ -1,0 +1,13 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Licence key class; 0 means none.
+    /// </summary>
+    public enum SolvKeyClass
+    {
+        None = 0,
+        Production = 1,
+        Developers = 2,
+        Stronghold = 3,
+    }
+}

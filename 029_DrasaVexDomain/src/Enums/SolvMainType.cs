@@ -1,0 +1,25 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Main type of a licence tool. The comments give the matching old numbers, which differ from
+    /// the values here.
+    /// </summary>
+    public enum SolvMainType
+    {
+        None = 0,               // Аналог 99-го: неявное средство, только Legacy-поведение
+
+        Imns = 1,              // Аналог 0-го: ИМНС
+        /// <summary>
+        /// Members after Imns are implicit: Ind = 2, PermSystem = 3, Fuoks = 4, BigNds = 5,
+        /// BigProfit = 6, Ofr = 7, Taxmon = 8. Inserting a member shifts all of these.
+        /// </summary>
+        Ind,                   // Аналог 12-го: ЗНИ
+        PermSystem,            // Аналог 11-го: ЕРС
+        Fuoks,                 // Аналог 7-го:  УФО (ЕГРЮЛ, ЕГРИП)
+                               // 8-й тип не используется
+        BigNds,                // Аналог 10-го: БольшойНДС
+        BigProfit,             // 6-й тип не используется
+        Ofr,                   // Аналог 4-го: ПС ЭД
+        Taxmon,                // 11-й тип не используется            
+    }
+}

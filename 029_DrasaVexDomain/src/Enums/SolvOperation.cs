@@ -1,0 +1,53 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Перечень операций которые контролируются лицензионным ключом
+    /// </summary>
+    public enum SolvOperation
+    {
+        /// <summary>
+        /// Не заполнено /не распознано
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// Пересчет
+        /// </summary>
+        RecalcDoc = 3,
+
+        /// <summary>
+        /// Проверка
+        /// </summary>
+        VerifyDoc = 4,
+
+        /// <summary>
+        /// Проверка соответствия структуре описания xsd
+        /// </summary>
+        XsdVerifyDoc = 5,
+
+        /// <summary>
+        /// Получение предварительных данных
+        /// </summary>
+        LoadPrevData = 6,
+
+        /// <summary>
+        /// Заполнение вручную
+        /// </summary>
+        FillingManual = 7,
+
+        /// <summary>
+        ///  Заполнение из файла excel
+        /// </summary>
+        ImportExcel = 8,
+
+        /// <summary>
+        /// Поворот таблиц
+        /// </summary>
+        RotateTable = 9,
+
+        /// <summary>
+        /// Экспорт
+        /// </summary>
+        Export = 10,
+    }
+}

@@ -1,0 +1,12 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Licence level; 0 means none.
+    /// </summary>
+    public enum SolvPower
+    {
+        None = 0,
+        Gray = 1,
+        Prof = 2,
+    }
+}

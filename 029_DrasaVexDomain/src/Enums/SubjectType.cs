@@ -1,0 +1,18 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary> Тип субьекта </summary>
+    public enum SubjectType
+    {
+        /// <summary> Частное лицо </summary>
+        PrivatePerson = 0,
+
+        /// <summary> Юридическое лицо </summary>
+        LegalPerson = 1,
+
+        /// <summary> Государственный орган </summary>
+        StateAgency = 2,
+
+        /// <summary> Представитель </summary>
+        Envoy = 3,
+    }
+}

@@ -1,0 +1,20 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Numbers are not in declaration order and None = 0 sits in the middle; new members need the
+    /// next free value, 10.
+    /// </summary>
+    public enum TreeContainerNodeTypes
+    {
+        BranchOfficeDocs = 1,
+        AnalogProfitDocs = 2,
+        GroupDocs = 3,
+        TaxPayerDocs = 4,
+        AllDocs = 5,
+        ReportStreamDocs = 6,
+        None = 0,
+        GroupDocsMcd = 7,
+        AnalogTaxPayerDocs = 8,
+        TaxPayerMchd = 9
+    }
+}

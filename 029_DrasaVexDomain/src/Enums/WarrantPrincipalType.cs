@@ -1,0 +1,14 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Implicit values from 0; inserting a member renumbers all later ones.
+    /// </summary>
+    public enum WarrantPrincipalType
+    {
+        NoPrincipal, 
+        LHolderOfPower, 
+        NHolderOfPower, 
+        LGeneralAgent, 
+        NGeneralAgent
+    }
+}

@@ -1,0 +1,12 @@
+namespace DrasaVex.Domain.Enums
+{
+    /// <summary>
+    /// Absent is 0 and is the default.
+    /// </summary>
+    public enum WarrantWitnessType
+    {
+        Absent, 
+        LegalPerson, 
+        NaturalPerson
+    }
+}

@@ -1,0 +1,101 @@
+namespace DrasaVex.Domain.EventLog
+{
+    /// <summary>
+    /// Logged event codes. Values are not in declaration order and new ones must take an unused
+    /// value.
+    /// </summary>
+    public enum EventType
+    {
+        LogNone = 0,
+
+        LogLogin = 1,
+
+        /// <summary>
+        /// Logout is 101, not the next free number.
+        /// </summary>
+        LogLogout = 101,
+
+        LogLoginFailed = 2,               
+
+        LogApplicationStarted = 3,
+
+        LogApplicationEnded = 4,
+
+        LogOpenDocForViewing = 5,
+
+        LogOpenDocForEditing = 6,
+
+        LogSaveDoc = 7,
+
+        LogStartDocChanging = 8,
+
+        LogCloseModifiedDoc = 9,
+
+        LogDeleteDoc = 10,
+
+        LogNewUser = 11,
+
+        LogChangeUser = 12,
+
+        LogAdminControlPasswordChange = 13,
+
+        LogAdminControlConnectOnff = 14,
+
+        LogAdminControlConnectUserAdd = 15,
+
+        LogAdminControlConnectUserEdit = 16,
+
+        LogAdminControlConnectUserDelete = 17,
+
+        LogAdminControlPeriodChange = 18,
+
+        LogAdminControlLogin = 19,
+
+        LogDeleteUser = 20,
+
+        /// <summary>
+        /// 21 to 29 are declared out of numeric order.
+        /// </summary>
+        LogSendDocKLite = 21,
+
+        LogSendDocApiKe = 26,
+
+        LogExportXml = 25,
+
+        LogShipContCrs = 22,
+
+        LogShipContFatca = 23,
+
+        LogShipContFns = 24,
+
+        LogShipContUofr = 27,
+
+        LogSendVerifyDocApiKe = 28,
+
+        LogReceiveVerifyDocApiKe = 29,
+
+        LogSearchStarted = 30,
+
+        LogSearchEnded = 31,
+
+        LogPfrDeleteSubdoc = 32,
+
+        LogPfrMassAppend = 33,
+
+        LogPfrMassChange = 34,
+
+        LogPfrMassDelete = 35,
+
+        LogPfrMerging = 36,
+
+        LogPfrAppendSubdoc = 37,
+
+        LogStateOfficeDelivered = 38,
+
+        LogStateOfficeAccepted = 39,
+
+        LogStateOfficeNotAccepted = 40,
+
+        LogStateOfficeAcceptedWarning = 41
+    }
+}

@@ -1,0 +1,21 @@
+using Csla;
+using System;
+
+namespace DrasaVex.Domain.NsiOkei.Info
+{
+    /// <summary>
+    /// Read-only list of all measurement units.
+    /// </summary>
+    [Serializable]
+    public class OkeiInfoList : ReadOnlyListBase<OkeiInfoList, OkeiInfo>
+    {
+        #region Factory Methods
+
+        public static OkeiInfoList GetAllOkei()
+        {
+            return DataPortal.Fetch<OkeiInfoList>();
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using Csla;
+
+namespace DrasaVex.Domain.NsiOkved.Info
+{
+    /// <summary>
+    /// Список сведений о о классификаторе ОКВЭД
+    /// </summary>
+    [Serializable]
+    public class OkvedInfoList : ReadOnlyListBase<OkvedInfoList, OkvedInfo>
+    {
+        /// <summary>
+        /// Получить все классификаторы ОКВЭД
+        /// </summary>
+        /// <returns>ОКВЭД</returns>
+        public static OkvedInfoList GetAllOkved()
+        {
+            // Fetches the full activity list on every call; nothing here caches it.
+            return DataPortal.Fetch<OkvedInfoList>();
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using Csla;
+
+namespace DrasaVex.Domain.NsiRegion.Info
+{
+    /// <summary>
+    /// Список сведений о регионах
+    /// </summary>
+    [Serializable]
+    public class RegionInfoList : ReadOnlyListBase<RegionInfoList, RegionInfo>
+    {
+        /// <summary>
+        /// Получить все регионы
+        /// </summary>
+        /// <returns>Регионы</returns>
+        public static RegionInfoList GetAllRegions()
+        {
+            // Fetches every region on each call with no caching in this class.
+            return DataPortal.Fetch<RegionInfoList>();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using Csla;
+
+using Csla.Server;
+using DrasaVex.Core.BusinessObject;
+namespace DrasaVex.Domain.PgTest.Info
+{
+	//class declaration
+    [Serializable]
+    [ObjectFactory("DrasaVex.Server.Factory.Main.PgSql.PgTest.Info.PgTestInfoListFactory, DrasaVex.Server.Factory.Main.PgSql")]
+    public class PgTestInfoList : Csla.ReadOnlyListBase<PgTestInfoList, PgTestInfo>
+    {
+
+    }// class end
+
+
+}// namespace end

@@ -1,0 +1,9 @@
+namespace DrasaVex.Domain.QueryRecords.Pfr
+{
+    public enum EnPfrLink_Action
+    {
+        None,
+        CreateNew,
+        LinkToExisting
+    }
+}

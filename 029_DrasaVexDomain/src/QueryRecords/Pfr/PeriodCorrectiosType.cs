@@ -1,0 +1,11 @@
+namespace DrasaVex.Domain.QueryRecords.Pfr
+{
+    public enum PeriodCorrectiosType
+    {
+        All,
+        BeforeDoc,
+        BeforeAndThisDoc,
+        AfterAndThisDoc,
+        AfterDoc
+    }
+}

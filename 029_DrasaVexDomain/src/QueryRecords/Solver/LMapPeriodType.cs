@@ -1,0 +1,18 @@
+namespace DrasaVex.Domain.QueryRecords.Solver
+{
+    public enum LMapPeriodType
+    {
+        None,
+        Gray,
+        Prof,
+    }
+
+    public enum LMapSpecType
+    {
+        None,
+        BigNds,
+        OfrCrs,
+        OfrFatca,
+        BigProfit,
+    }
+}

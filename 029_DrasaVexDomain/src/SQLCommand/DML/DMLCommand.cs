@@ -1,0 +1,47 @@
+using System;
+using System.Security;
+using Csla;
+
+namespace DrasaVex.Domain.SQLCommand.DML
+{
+	[Serializable]
+	public class DMLCommand : CommandBase<DMLCommand>
+	{
+		public static bool CanExecuteCommand()
+		{
+			return true;
+		}
+
+        public static readonly PropertyInfo<string> TextProperty = RegisterProperty<string>(c => c.Text);
+
+	    public string Text
+	    {
+	        get { return ReadProperty(TextProperty); }
+            set { LoadProperty(TextProperty, value);  }
+	    }
+
+		public static void Execute(string text)
+		{
+			if (!CanExecuteCommand())
+				throw new SecurityException("Недостаточно прав для выполнения команды");
+
+            var command = new DMLCommand(text);
+			command.BeforeServer();
+			command = DataPortal.Execute(command);
+			command.AfterServer();
+		}
+
+	    private DMLCommand(string text)
+	    {
+            LoadProperty(TextProperty, text);
+	    }
+
+	    private void BeforeServer()
+		{
+		}
+
+		private void AfterServer()
+		{
+		}
+	}
+}

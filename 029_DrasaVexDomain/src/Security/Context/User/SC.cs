@@ -1,0 +1,141 @@
+using Csla;
+using Csla.Serialization;
+using Microsoft.Practices.ServiceLocation;
+using DrasaVex.Core.ErrorHandler.Log;
+using DrasaVex.Domain.Security.Context.Command;
+using DrasaVex.Domain.Security.Context.Role.Info;
+using DrasaVex.Domain.Security.Context.Role.List;
+using DrasaVex.Domain.Security.PermBlock.Info;
+using DrasaVex.Domain.Security.PermBlock.List;
+using System;
+using System.Collections.Concurrent;
+using System.Security.Principal;
+using DrasaVex.Csla.Data;
+using DrasaVex.Domain.Engine.B2NSgo;
+using DrasaVex.Domain.Engine.B2NSgo.List;
+using DrasaVex.Domain.Security.Context.ReportStream.List;
+using DrasaVex.Domain.Security.Context.TaxPayer.List;
+using DrasaVex.Domain.Security.Enum;
+using DrasaVex.Domain.Security.Repo;
+
+namespace DrasaVex.Domain.Security.Context.User
+{
+    [Serializable]
+    public class SC : ReadOnlyBase<SC>, ISecurityContext
+    {
+
+        /// <summary>
+        /// Reads User directly, so this throws if User has not been loaded, as on the empty
+        /// instance from Obj.
+        /// </summary>
+        public bool IsAdmin => User.UserType == UserType.Admin;
+        #region Business Properties
+
+        public static readonly PropertyInfo<B2NIdentity> UserProperty = RegisterProperty<B2NIdentity>(c => c.User);
+        /// <summary> 
+        /// Denotes the Logged In Users information
+        /// </summary>
+        public B2NIdentity User => GetProperty(UserProperty);
+
+        /// <summary>
+        /// Denotes if the security is on or off
+        /// </summary>
+        public bool IsSecurityOn => global::Csla.ApplicationContext.ClientContext.GetSecurityMode() == SecurityMode.SecurityOn;
+
+        /// <summary>
+        /// Denotes whether the client has sent its login information
+        /// </summary>
+        public bool IsUserAuth => User.IsAuthenticated;
+
+        public static readonly PropertyInfo<PermBlockInfo> BasePbProperty = RegisterProperty<PermBlockInfo>(c => c.BasePb);
+        /// <summary>
+        /// Denotes the Users Base PB Information
+        /// </summary>
+        public PermBlockInfo BasePb => GetProperty(BasePbProperty);
+
+        public static readonly PropertyInfo<ConcurrentDictionary<Guid, RoleInfo>> RolesProperty = RegisterProperty<ConcurrentDictionary<Guid, RoleInfo>>(c => c.Roles);
+        /// <summary>
+        /// Denotes the collection of the Roles the User has in the System
+        /// </summary>
+        public ConcurrentDictionary<Guid, RoleInfo> Roles => GetProperty(RolesProperty);
+
+        public bool IsGrantForGlobal(GlobalPermissions perms)
+        {
+            return _controller.IsGrantForGlobal(perms);
+        }
+
+        /// <summary>
+        /// Taxpayer and branch checks share one path; both enums are passed to the controller as
+        /// plain integers.
+        /// </summary>
+        private bool IsGrantForTaxPayer(int perms, Guid id)
+        {
+            return _controller.IsGrantForTaxPayer(perms, id);
+        }
+
+        public bool IsGrantForTaxPayer(TaxPayerPermissions perms, Guid id)
+        {
+            return IsGrantForTaxPayer((int) perms, id);
+        }
+
+        public bool IsGrantForTaxPayer(BranchPermissions perms, Guid id)
+        {
+            return IsGrantForTaxPayer((int)perms, id);
+        }
+        public bool IsGrantForReportStream(ReportStreamPermissions perms, Guid id)
+        {
+            return _controller.IsGrantForReportStream(perms, id);
+        }
+
+        public bool IsGrantForDoc(DocPermissions perms, Guid id)
+        {
+            return _controller.IsGrantForDoc(perms, id);
+        }
+        public bool IsGrantForDocType(DocPermissions perms, Guid docTypeId, Guid reportStreamId)
+        {
+            return _controller.IsGrantForDocType(perms, docTypeId, reportStreamId);
+        }
+        #endregion
+
+        #region Common Properties
+
+        private readonly SecController _controller;
+        /// <summary>
+        /// Private so instances come only from Obj or the load command; every instance gets its own
+        /// controller bound to itself.
+        /// </summary>
+        private SC()
+        {
+            _controller = new SecController(this);
+        }
+
+        private static SC _obj;
+        /// <summary>
+        /// Lazily creates an empty context on first access; the check-then-assign is not
+        /// synchronized, so concurrent first calls can each build an instance and the last write
+        /// wins.
+        /// </summary>
+        public static SC Obj => _obj ?? (_obj = new SC());
+
+        #endregion
+
+        #region Common Methods
+
+
+        /// <summary>
+        /// Does nothing for an unauthenticated user, so Obj keeps whatever context it held before.
+        /// </summary>
+        public static void InitClientSc(B2NIdentity user)
+        {
+            if (!user.IsAuthenticated)
+                return;
+
+            var cmd = LoadUserContextCommand.Execute(user);
+            // Replaces the shared instance wholesale with the one built by the load command, so
+            // callers holding an earlier reference keep the old permissions.
+            _obj = cmd.UserSc;
+        }
+
+        #endregion
+    }
+}

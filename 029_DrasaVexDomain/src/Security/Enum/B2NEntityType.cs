@@ -1,0 +1,10 @@
+namespace DrasaVex.Domain.Security.Enum
+{
+    public enum B2NEntityType
+    {
+        None,
+        TaxPayer,
+        ReportStream,
+        Document
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace DrasaVex.Domain.Security.Enum
+{
+    [Flags]
+    public enum BranchPermissions
+    {
+        None              = 0x0,
+        See               = 0x1,
+        EditProps         = 0x2,
+        AddDelStreams     = 0x4,
+        ManageWorkers     = 0x8,
+        ManagePfrPersons  = 0x10,
+
+        All = 0x1F
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+
+namespace DrasaVex.Domain.Security.Enum
+{
+    /// <summary>
+    /// Набор битовых флагов разрешений для типа Документ
+    /// </summary>
+    [Flags]
+    public enum DocPermissions
+    {
+        None         = 0x0,
+        See          = 0x1,
+        CreateDoc    = 0x2,
+        CreateAdjust = 0x4,
+        Edit         = 0x8,
+        ChangeStatus = 0x10,
+        Send         = 0x20,
+        Delete       = 0x40,
+        ObuCharge    = 0x80,
+
+        All = 0xFF
+    }
+}

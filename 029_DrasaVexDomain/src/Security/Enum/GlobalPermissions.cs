@@ -1,0 +1,19 @@
+using System;
+
+namespace DrasaVex.Domain.Security.Enum
+{
+    /// <summary>
+    /// Набор битовых флагов разрешений "Глобального" типа
+    /// </summary>
+    [Flags]
+    public enum GlobalPermissions
+    {
+        None = 0x0,
+        SpecOps = 0x1,
+        AddDelTaxpayers = 0x2,
+        ReceiveFromComm = 0x4,
+        ImportFromFns30 = 0x8,
+        ReadEventLog = 0x10,
+        All = 0xF
+    }
+}

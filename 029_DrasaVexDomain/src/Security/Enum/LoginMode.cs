@@ -1,0 +1,18 @@
+namespace DrasaVex.Domain.Security.Enum
+{
+    /// <summary>
+    /// Тип аутентификации пользователя: доменный или парольный
+    /// </summary>
+    public enum LoginMode
+    {
+        /// <summary>
+        /// Использовать пароль для аутентификации 
+        /// </summary>
+        Password = 0,
+
+        /// <summary>
+        /// Использовать доменную аутентификацию
+        /// </summary>
+        Domain = 1
+    }
+}

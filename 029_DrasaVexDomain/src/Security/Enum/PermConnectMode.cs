@@ -1,0 +1,8 @@
+namespace DrasaVex.Domain.Security.Enum
+{
+    public enum PermConnectMode
+    {
+        Off,
+        On
+    }
+}

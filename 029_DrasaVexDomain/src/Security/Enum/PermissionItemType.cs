@@ -1,0 +1,11 @@
+namespace DrasaVex.Domain.Security.Enum
+{
+    public enum PermissionItemType
+    {
+        Global = 1,
+        TaxPayer = 2,
+        Branch = 3,
+        ReportStream = 4,
+        Docs = 5
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace DrasaVex.Domain.Security.Enum
+{
+    [Flags]
+    public enum ReportStreamPermissions
+    {
+        None        = 0x0,
+        See         = 0x1,
+        EditProps   = 0x2,
+        ReceiveFromCourier = 0x4,
+
+        All = 0x7
+    }
+}

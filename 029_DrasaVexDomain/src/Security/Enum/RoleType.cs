@@ -1,0 +1,8 @@
+namespace DrasaVex.Domain.Security.Enum
+{
+    public enum RoleType
+    {
+        Explicit = 0,
+        Implicit = 1,
+    }
+}

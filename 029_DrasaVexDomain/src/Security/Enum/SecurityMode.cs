@@ -1,0 +1,8 @@
+namespace DrasaVex.Domain.Security.Enum
+{
+    public enum SecurityMode
+    {
+        SecurityOff, 
+        SecurityOn
+    }
+}

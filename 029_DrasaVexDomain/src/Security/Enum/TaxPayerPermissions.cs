@@ -1,0 +1,21 @@
+using System;
+
+namespace DrasaVex.Domain.Security.Enum
+{
+    /// <summary>
+    /// Набор битовых флагов разрешений для типа Плательщик
+    /// </summary>
+    [Flags]
+    public enum TaxPayerPermissions
+    {
+        None           = 0x0,
+        See            = 0x1,
+        EditProps      = 0x2,
+        AddDelBranches = 0x4,
+        AddDelStreams  = 0x8,
+        ManageWorkers  = 0x10,
+        ManagePfrPersons = 0x20,
+
+        All = 0x3F
+    }
+}

@@ -1,0 +1,9 @@
+namespace DrasaVex.Domain.Security.Enum
+{
+    public enum UserType
+    {
+        User,
+        Admin,
+        AccountAdmin,
+    }
+}

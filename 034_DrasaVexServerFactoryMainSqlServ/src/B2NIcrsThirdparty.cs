@@ -1,0 +1,36 @@
+namespace DrasaVex.Server.Factory.Main.SqlServer
+{
+    using System.CodeDom.Compiler;
+    
+    // ReSharper disable InconsistentNaming
+    // ReSharper disable DoNotCallOverridableMethodsInConstructor
+    #pragma warning disable 1591
+    [GeneratedCodeAttribute("EF.Reverse.POCO.Generator", "2.19.1.0")]
+    public class B2NIcrsThirdparty
+    {
+        public int Id { get; set; } // Id (Primary key)
+        public int? LegalPersonId { get; set; } // LegalPersonId
+        public int? PrivatePersonId { get; set; } // PrivatePersonId
+        public string Inn { get; set; } // Inn
+        public string Kpp { get; set; } // Kpp
+        public string ShortName { get; set; } // ShortName
+
+        // Foreign keys
+
+        /// <summary>
+        /// Parent B2NIcrsLegalPerson pointed by [B2NIcrsThirdparty].([LegalPersonId]) (FK_B2NIcrsThirdparty_B2NIcrsLegalPerson)
+        /// </summary>
+        public virtual B2NIcrsLegalPerson B2NIcrsLegalPerson { get; set; } // FK_B2NIcrsThirdparty_B2NIcrsLegalPerson
+
+        /// <summary>
+        /// Parent B2NIcrsPrivatePerson pointed by [B2NIcrsThirdparty].([PrivatePersonId]) (FK_B2NIcrsThirdparty_B2NIcrsPrivatePerson)
+        /// </summary>
+        public virtual B2NIcrsPrivatePerson B2NIcrsPrivatePerson { get; set; } // FK_B2NIcrsThirdparty_B2NIcrsPrivatePerson
+
+        public B2NIcrsThirdparty()
+        {
+        }
+    }
+    #pragma warning restore 1591
+}
+// </auto-generated>

@@ -1,0 +1,56 @@
+namespace DrasaVex.Server.Factory.Main.SqlServer
+{
+    using System;
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("EF.Reverse.POCO.Generator", "2.19.1.0")]
+    public partial class B2NVBranchReportSlot
+    {
+        public System.Guid ReportStreamId { get; set; }
+        public System.Guid LevelId { get; set; }
+        public string LevelType { get; set; }
+        public string LevelName { get; set; }
+        public Nullable<short> PeriodIndex { get; set; }
+        public string PeriodAlias { get; set; }
+        public System.Guid TaxPayerId { get; set; }
+        public Nullable<System.Guid> ReportPeriodId { get; set; }
+        public string SlotName { get; set; }
+        public Nullable<int> InstanceNumber { get; set; }
+        public Nullable<int> CorrectionNumber { get; set; }
+        public Nullable<short> DocStatus { get; set; }
+        public string KonDcGuid { get; set; }
+        public Nullable<short> KonStatus { get; set; }
+        public Nullable<short> FssStatus { get; set; }
+        public Nullable<int> DocNumber { get; set; }
+        public Nullable<System.DateTime> SigningDate { get; set; }
+        public Nullable<System.Guid> DocId { get; set; }
+        public System.Guid DocFormId { get; set; }
+        public Nullable<System.DateTime> DateOfReport { get; set; }
+        public Nullable<System.DateTime> DateOfReportFl { get; set; }
+        public int ReportStreamTypeCode { get; set; }
+        public bool CanCorrect { get; set; }
+        public bool CanInstantiate { get; set; }
+        public string ExportFormatType { get; set; }
+        public Nullable<System.Guid> ScatterToDocTypeId { get; set; }
+        public Nullable<bool> IsHeadSign { get; set; }
+        public Nullable<bool> IsAccGeneralSign { get; set; }
+        public string DocFormNum { get; set; }
+        public System.Guid DocTypeId { get; set; }
+        public string DocTypeName { get; set; }
+        public string Knd { get; set; }
+        public string FolderName { get; set; }
+        public Nullable<System.DateTime> PeriodEndDate { get; set; }
+        public string DeliveryKpp { get; set; }
+        public string ReceiverCode { get; set; }
+        public System.Guid TpSubjectId { get; set; }
+        public string TpShortName { get; set; }
+        public string TpKpp { get; set; }
+        public string ReportStreamName { get; set; }
+        public System.Guid BranchParentId { get; set; }
+        public string DocNote { get; set; }
+        public bool RsArchived { get; set; }
+        public bool TpArchived { get; set; }
+        public int OrderNum { get; set; }
+        public Nullable<short> TaxPayerType { get; set; }
+        public Nullable<int> DocNumberB2W { get; set; }
+    }
+}

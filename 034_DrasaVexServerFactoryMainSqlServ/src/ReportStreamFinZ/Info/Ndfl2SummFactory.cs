@@ -1,0 +1,17 @@
+using System;
+using Csla.Server;
+using Csla.Data.EF6;
+using DrasaVex.Domain.ReportStreamFinZ.Info;
+using DrasaVex.CoreLib.Constants.FormItem;
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamFinZ.Info
+{
+    /// <summary>
+    /// Factory with no data operations; only a parameterless constructor is defined.
+    /// </summary>
+    [Serializable]
+    public class Ndfl2SummFactory : ObjectFactory
+    {
+        public Ndfl2SummFactory() { }
+    }
+}

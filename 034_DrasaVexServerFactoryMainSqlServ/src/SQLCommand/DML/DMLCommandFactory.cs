@@ -1,0 +1,34 @@
+using System.ComponentModel;
+using System.Data;
+using System.Data.SqlClient;
+using Csla;
+using Csla.Server;
+using Csla.Data;
+using DrasaVex.Domain;
+using DrasaVex.Domain.SQLCommand.DML;
+
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.SQLCommand.DML
+{
+    public class DMLCommandFactory : ObjectFactory
+    {
+        [RunLocal]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public DMLCommand Execute(DMLCommand cmd)
+        {
+            using (TransactionManager<SqlConnection, SqlTransaction> man = TransactionManager<SqlConnection, SqlTransaction>.GetManager("B2SqlDbContext"))
+            {
+                using (SqlCommand sqlCommand = man.Connection.CreateCommand())
+                {
+                    sqlCommand.CommandType = CommandType.Text;
+                    sqlCommand.CommandText = cmd.Text;
+                    sqlCommand.CommandTimeout = 0; // infinity
+                    sqlCommand.Transaction = man.Transaction;
+                    sqlCommand.ExecuteNonQuery();
+                }
+                man.Commit();
+            }
+            return cmd;
+        }
+    }
+}

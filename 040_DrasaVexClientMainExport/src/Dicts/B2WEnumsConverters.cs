@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using DrasaVex.CoreLib.Data;
+using DrasaVex.Domain;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.Queries;
+using DrasaVex.Domain.ReportStream.Info;
+using DrasaVex.Domain.StateAgencyOffice.Info;
+
+namespace DrasaVex.Client.Main.Export.Dicts
+{
+    /// <summary>
+    /// Maps between the B2W stream and office enums and the domain ones. Unmapped values get
+    /// sentinels: -1, None, or the empty Guid.
+    /// </summary>
+    public static class B2WEnumsConverters
+    {
+        /// <summary>
+        /// -1 marks "no agency". The methods below test for it instead of using a nullable value.
+        /// </summary>
+        public const StateAgencyType StateAgencyType_None = (StateAgencyType)(-1);
+
+        static Dictionary<B2WAccStreamType, Guid> fB2WAccStreamType_To_ReportStreamTypeID_Dict;
+
+
+        public static ReportStreamType B2WAccStreamType_To_ReportStreamType(B2WAccStreamType aValue)
+        {
+            switch (aValue)
+            {
+                case B2WAccStreamType.Nalogovaya: return ReportStreamType.Nalogovaya;
+                case B2WAccStreamType.FSSSvoda: return ReportStreamType.FSSSvoda;
+                case B2WAccStreamType.PFRSvoda: return ReportStreamType.PFRSvoda;
+                case B2WAccStreamType.Statistika: return ReportStreamType.Statistika;
+                case B2WAccStreamType.Pribrodnadzor: return ReportStreamType.Pribrodnadzor;
+                case B2WAccStreamType.Alcocontrol: return ReportStreamType.Alcocontrol;
+                case B2WAccStreamType.Ofr: return ReportStreamType.Ofr;
+
+                case B2WAccStreamType.Edo: return ReportStreamType.Edo;
+                case B2WAccStreamType.TnoMonitoring: return ReportStreamType.TnoMonitoring;
+
+                case B2WAccStreamType.Edo_B2B: return ReportStreamType.B2BDoc;
+                case B2WAccStreamType.MCh: return ReportStreamType.MChDoc;
+
+
+                // Registraciya and None have no stream type here and fall to -1. So the round trip
+                // through the reverse map is not complete.
+                default: return (ReportStreamType)(-1);
+
+            }
+        }
+
+        public static B2WAccStreamType ReportStreamType_To_B2WAccStreamType(ReportStreamType aValue)
+        {
+            switch (aValue)
+            {
+                case ReportStreamType.Nalogovaya: return B2WAccStreamType.Nalogovaya;
+                case ReportStreamType.FSSSvoda: return B2WAccStreamType.FSSSvoda;
+                case ReportStreamType.PFRSvoda: return B2WAccStreamType.PFRSvoda;
+                case ReportStreamType.Statistika: return B2WAccStreamType.Statistika;
+                case ReportStreamType.Pribrodnadzor: return B2WAccStreamType.Pribrodnadzor;
+                case ReportStreamType.Alcocontrol: return B2WAccStreamType.Alcocontrol;
+                case ReportStreamType.Ofr: return B2WAccStreamType.Ofr;
+
+                case ReportStreamType.Edo: return B2WAccStreamType.Edo;
+                case ReportStreamType.TnoMonitoring: return B2WAccStreamType.TnoMonitoring;
+                case ReportStreamType.B2BDoc: return B2WAccStreamType.Edo_B2B;
+                case ReportStreamType.MChDoc: return B2WAccStreamType.MCh;
+
+
+                default: return B2WAccStreamType.None;
+
+            }
+        }
+
+        /// <summary>
+        /// If the server gives no row for the type, TryGetValue leaves rez as Guid.Empty, and that
+        /// is the value returned.
+        /// </summary>
+        public static Guid B2WAccStreamType_To_ReportStreamTypeID(B2WAccStreamType aValue)
+        {
+            Needs_ReportStreamDicts();
+            Guid rez;
+            rez = new Guid();
+            fB2WAccStreamType_To_ReportStreamTypeID_Dict.TryGetValue(aValue, out rez);
+            return rez;
+        }
+
+        /// <summary>
+        /// Lazy one-time load from the server. The null check is not locked, so concurrent first
+        /// calls can build the dictionary twice. Add throws if the server returns two rows whose
+        /// codes map to the same B2W type.
+        /// </summary>
+        static void Needs_ReportStreamDicts()
+        {
+            if (fB2WAccStreamType_To_ReportStreamTypeID_Dict == null)
+            {
+                fB2WAccStreamType_To_ReportStreamTypeID_Dict = new Dictionary<B2WAccStreamType, Guid>();
+
+                var aTypes = WcfReportStreamQueries.GetAllReportStreamTypes_Solo();
+
+                foreach (OiDataRow aType in aTypes.Rows)
+                {
+                    ReportStreamType code = (ReportStreamType)aType.GetInt32("Code");
+                    Guid id = aType.GetGuid("ID");
+
+
+                    B2WAccStreamType B2WAccStreamType = B2WEnumsConverters.ReportStreamType_To_B2WAccStreamType(code);
+                    // Server codes with no B2W counterpart are skipped rather than stored under
+                    // None.
+                    if (B2WAccStreamType != B2WAccStreamType.None)
+                        fB2WAccStreamType_To_ReportStreamTypeID_Dict.Add(B2WAccStreamType, id);
+                }
+            }
+        }
+
+        public static string GetReportStreamTypeName(B2WAccStreamType aValue)
+        {
+            switch (aValue)
+            {
+                case B2WAccStreamType.None: return "";
+                case B2WAccStreamType.Nalogovaya: return "Отчетность в ФНС";
+                case B2WAccStreamType.FSSSvoda: return "Страховые взносы в ФСС";
+                case B2WAccStreamType.PFRSvoda: return "РСВ, НДФЛ и отчетность в СФР";
+                case B2WAccStreamType.Statistika: return "Отчетность в Росстат";
+                case B2WAccStreamType.Pribrodnadzor: return "Отчетность в Росприроднадзор";
+                case B2WAccStreamType.Alcocontrol: return "Отчетность в ФСРАР";
+                case B2WAccStreamType.Registraciya: return "Госрегистрация";
+                case B2WAccStreamType.Ofr: return "Отчетность организаций финансового рынка (ОФР)";
+                case B2WAccStreamType.Edo: return "Сообщения в Росфинмониторинг";
+                case B2WAccStreamType.TnoMonitoring: return "Документы для налогового мониторинга";
+                case B2WAccStreamType.Edo_B2B: return "Документы ЭДО B2B (между контрагентами)";
+                case B2WAccStreamType.MCh: return "Доверенности (МЧД)";
+
+                // Unknown values show their numeric code so they can be spotted in the UI. For
+                // example, 42 gives "??? (42)".
+                default: return "??? (" + (int)aValue + ")";
+
+            }
+        }
+
+        public static StateAgencyType B2WContoraType_To_StateAgencyType(B2WContoraType aContoraType)
+        {
+            switch (aContoraType)
+            {
+                case B2WContoraType.FNS: return StateAgencyType.FederalTaxService;
+                case B2WContoraType.FSS: return StateAgencyType.OtherStatePensionFund;
+                case B2WContoraType.FSSRAseson: return StateAgencyType.RSA;
+                case B2WContoraType.PF: return StateAgencyType.FsinRussia;
+                case B2WContoraType.Rosstat: return StateAgencyType.Rosstat;
+                case B2WContoraType.Rosprirodnadzor: return StateAgencyType.Rosprirodnadzor;
+                case B2WContoraType.Fsrar: return StateAgencyType.Fsrar;
+                // Financial monitoring has no agency type, so it returns the same sentinel as
+                // unknown values.
+                case B2WContoraType.FinmonitoringRussia: return StateAgencyType_None;
+                default: return StateAgencyType_None;
+            }
+        }
+
+        public static Guid B2WContoraType_To_StateAgencyID(B2WContoraType aContoraType)
+        {
+            StateAgencyType stateAgencyType = B2WContoraType_To_StateAgencyType(aContoraType);
+
+            // Stops the sentinel before the GUID lookup and returns the empty Guid directly.
+            if (stateAgencyType == StateAgencyType_None) return default(Guid);
+
+            return StateAgencyType_To_StateAgencyID(stateAgencyType);
+        }
+
+        /// <summary>
+        /// Fixed agency identifiers. Types not listed return the empty Guid.
+        /// </summary>
+        public static Guid StateAgencyType_To_StateAgencyID(StateAgencyType aType)
+        {
+            switch (aType)
+            {
+                case StateAgencyType.FsinRussia: return new Guid("42C476BD-9BA8-4689-ACDD-EB70CF3C75AD");
+                case StateAgencyType.FederalTaxService: return new Guid("20489780-B09E-4B1C-BEC9-619804C49385");
+                case StateAgencyType.OtherStatePensionFund: return new Guid("5B7B5772-EA80-4239-9EA8-DEEEACD31500");
+                case StateAgencyType.RSA: return new Guid("FEA240C4-1C84-47CA-9351-77AFE9831CEC");
+                case StateAgencyType.Rosstat: return new Guid("A5EC82AD-715F-4997-ABDC-A5E7F8219621");
+                case StateAgencyType.Fsrar: return new Guid("F69F6701-7DE4-4198-BC4A-E1F71836C453");
+                case StateAgencyType.Rospotrebnadzor: return new Guid("96B552B2-1C5D-4976-9E3D-8874E6B872F0");
+                case StateAgencyType.MRIFNS: return new Guid("0AA40DBF-92DC-4B09-B03E-F6C42E5C2E15");
+                case StateAgencyType.Rosprirodnadzor: return new Guid("0D252635-E2F1-4349-88E5-470BC4616B92");
+                default: return default(Guid);
+
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,18 @@
+using DrasaVex.Client.Main.Export.StdDict;
+
+namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
+    internal class Import223 : ExtraImport {
+
+        /// <summary>
+        /// ДокПредст from the header is written into this fixed 28-character cell.
+        /// </summary>
+        protected override string docPredstCell {
+            get { return "6000061000020000000000000000"; }
+        }
+
+        protected override DictExpImp FillDict() {
+            var p = new dictExpImp223();
+            return p;
+        }
+    }
+}

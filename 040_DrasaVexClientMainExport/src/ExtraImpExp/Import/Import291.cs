@@ -1,0 +1,17 @@
+using DrasaVex.Client.Main.Export.StdDict;
+
+namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
+    class Import291 : ExtraImport {
+
+        /// <summary>
+        /// ДокПредст is written to the same cell as in form 223.
+        /// </summary>
+        protected override string docPredstCell {
+            get { return "6000061000020000000000000000"; }
+        }
+        protected override DictExpImp FillDict() {
+            var p = new dictExpImp291();
+            return p;
+        }
+    }
+}

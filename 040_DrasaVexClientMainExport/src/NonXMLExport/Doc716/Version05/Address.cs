@@ -1,0 +1,23 @@
+using DrasaVex.Client.UserInterface.ModuleUI;
+using DrasaVex.Client.Main.Module.Interface;
+using DrasaVex.Client.Solver;
+using DrasaVex.Client.Exchange.DataManager;
+using RENBERIO.SysLib;
+using DrasaVex.Client.Main.Export;
+using B2Next.OwnUtils;
+using DrasaVex.Client.Main.Module.Interface.Result;
+using ExtL = DrasaVex.Client.Main.Export.NonXMLExport.Common.utilsNonXML.Extension.Legal;
+using ExtР = DrasaVex.Client.Main.Export.NonXMLExport.Common.utilsNonXML.Extension.ИмяСубъектаРФ;
+using Header = DrasaVex.Client.Main.Export.NonXMLExport.Common.utilsNonXML.Header;
+
+namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
+{
+    #region Address 716 0.5
+    /// <summary>
+    /// Address element for this version; all behaviour comes from Address_Type.
+    /// </summary>
+    public class Address : Address_Type
+    {
+    }
+    #endregion
+}

@@ -1,0 +1,7 @@
+namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
+{
+    // 00X_ConfirmCountryCode
+    public class ConfirmCountryCode : TextOnlyStringer
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using DrasaVex.Client.UserInterface.ModuleUI;
+using DrasaVex.Client.Main.Module.Interface;
+using DrasaVex.Client.Solver;
+using DrasaVex.Client.Exchange.DataManager;
+using RENBERIO.SysLib;
+using DrasaVex.Client.Main.Export;
+using B2Next.OwnUtils;
+using DrasaVex.Client.Main.Module.Interface.Result;
+using DrasaVex.Client.Main.Export.NonXMLExport.Common;
+
+namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
+{
+    #region NamePerson_Type.FirstName
+    /// <summary>
+    /// 716.xsd - FirstName простого типа StringMax140_Type; 
+    /// 716_Corr.xsd - FirstName простого типа StringMax128_Type
+    /// </summary>
+    public class FirstName : NameInfo
+    {
+        #region Attribs
+
+        /// <summary>
+        /// Name-type attribute of this part, taken from the attribute slot of the values passed to
+        /// setProps.
+        /// </summary>
+        xmlString _xnlnametype;
+        public xmlString xnlNameType { get { return _xnlnametype; } }
+        protected override void fillAttribs()
+        {
+            AddAttrib("xnlNameType", xnlNameType, false);
+        }
+        #endregion
+        /// <summary>
+        /// A missing attribute slot yields an empty string, so the optional attribute is simply
+        /// left out.
+        /// </summary>
+        protected override void setProps(string[] values)
+        {
+            thenStrProp(ref _xnlnametype,
+                utilsNonXML.extractValue(values, (int)Subelement.AttributeProp, ""));
+        }
+    }
+    #endregion
+}

@@ -1,0 +1,5 @@
+namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
+{
+    // 00X_ResCountryCode 
+    public class ResCountryCode : TextOnlyStringer { }
+}
