@@ -10,12 +10,13 @@ namespace EntityFramework6.Npgsql
     internal sealed class PgManifest : DbXmlEnabledProviderManifest
     {
         const string Str = "<MaxLength Minimum=\"1\" Maximum=\"10485760\" DefaultValue=\"10485760\" Constant=\"false\"/><Unicode DefaultValue=\"true\" Constant=\"true\"/><FixedLength DefaultValue=\"{0}\" Constant=\"true\"/>";
+        const string Prec = "<Precision Minimum=\"0\" Maximum=\"6\" DefaultValue=\"6\" Constant=\"false\"/>";
         static readonly string Xml = "<ProviderManifest Namespace=\"Npgsql\" xmlns=\"http://schemas.microsoft.com/ado/2006/04/edm/providermanifest\"><Types>"
             + T("bool", "Boolean") + T("int2", "Int16") + T("int4", "Int32") + T("int8", "Int64") + T("float4", "Single") + T("float8", "Double")
             + T("numeric", "Decimal", "<Precision Minimum=\"1\" Maximum=\"1000\" DefaultValue=\"28\" Constant=\"false\"/><Scale Minimum=\"0\" Maximum=\"1000\" DefaultValue=\"0\" Constant=\"false\"/>")
             + T("varchar", "String", string.Format(Str, "false")) + T("bpchar", "String", string.Format(Str, "true"))
-            + T("text", "String", "<Unicode DefaultValue=\"true\" Constant=\"true\"/><FixedLength DefaultValue=\"false\" Constant=\"true\"/>")
-            + T("uuid", "Guid") + T("date", "DateTime") + T("timestamp", "DateTime") + T("timestamptz", "DateTimeOffset") + T("bytea", "Binary",
+            + T("text", "String", string.Format(Str, "false"))
+            + T("uuid", "Guid") + T("date", "DateTime", Prec) + T("timestamp", "DateTime", Prec) + T("timestamptz", "DateTimeOffset", Prec) + T("bytea", "Binary",
                 "<MaxLength Minimum=\"1\" Maximum=\"2147483647\" DefaultValue=\"2147483647\" Constant=\"false\"/><FixedLength DefaultValue=\"false\" Constant=\"true\"/>")
             + "</Types><Functions/></ProviderManifest>";
 
