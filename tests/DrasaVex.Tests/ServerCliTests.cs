@@ -1,0 +1,61 @@
+using System.IO;
+using System.Xml.Linq;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>043, the server's console tool, run from a folder that holds the service's config.</summary>
+    public class ServerCliTests
+    {
+        const string Exe = "DrasaVex.Server.Cli.exe";
+
+        static string ServiceFolder(string connectionString)
+        {
+            var dir = Programs.TempDir();
+            new XDocument(new XElement("configuration",
+                new XElement("appSettings", new XElement("add", new XAttribute("key", "RdbmsServer"), new XAttribute("value", "mssql"))),
+                new XElement("connectionStrings", new XElement("add", new XAttribute("name", "B2PgDbContext"), new XAttribute("connectionString", connectionString))),
+                new XElement("system.serviceModel", new XElement("services", new XElement("service", new XAttribute("name", "Csla.Server.Hosts.WcfPortal"),
+                    new XElement("endpoint", new XAttribute("address", "net.tcp://localhost:9910/server/WcfPortal")))))))
+                .Save(Path.Combine(dir, "B2NWindowsService.exe.config"));
+            return dir;
+        }
+
+        [Fact]
+        public void SetConfigWritesAppSettingConnectionStringAndEndpoint()
+        {
+            var dir = ServiceFolder("Server=nowhere");
+            var run = Programs.Run(Exe, dir, "-sc", "RdbmsServer=pgsql", "-sc", "connectionStrings.B2PgDbContext=Server=127.0.0.1;Port=5432",
+                "-sc", "service.Csla.Server.Hosts.WcfPortal.address=net.tcp://127.0.0.1:9910/server/WcfPortal");
+            var config = File.ReadAllText(Path.Combine(dir, "B2NWindowsService.exe.config"));
+            Assert.Contains("value=\"pgsql\"", config);
+            Assert.Contains("connectionString=\"Server=127.0.0.1;Port=5432\"", config);
+            Assert.Contains("address=\"net.tcp://127.0.0.1:9910/server/WcfPortal\"", config);
+            Assert.Contains("[OK]", run.Output);
+        }
+
+        [Fact]
+        public void ShowConfigListsTheSettings()
+        {
+            var run = Programs.Run(Exe, ServiceFolder("Server=nowhere"), "-c");
+            Assert.Contains("RdbmsServer", run.Output);
+            Assert.Contains("mssql", run.Output);
+        }
+
+        [Fact]
+        public void TestDbConnectsToPostgreSqlAndReportsAFailure()
+        {
+            Assert.Contains("SUCCESS", Programs.Run(Exe, ServiceFolder(Programs.PgConnectionString()), "-t").Output);
+            var failed = Programs.Run(Exe, ServiceFolder("Server=127.0.0.1;Port=5432;Database=postgres;User Id=nobody;Password=wrong;"), "-t").Output;
+            Assert.Contains("FAILED", failed);
+        }
+
+        [Fact]
+        public void UnknownOptionAndNoArgumentsPrintHelp()
+        {
+            Assert.Contains("Usage:", Programs.Run(Exe, null).Output);
+            var run = Programs.Run(Exe, null, "-x");
+            Assert.Contains("Unknown option: -x", run.Output);
+        }
+    }
+}
