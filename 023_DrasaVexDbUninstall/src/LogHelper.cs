@@ -11,15 +11,13 @@ namespace DrasaVex.DbUninstall
 		/// </summary>
 		public static void LogError(StreamWriter stream, string msg)
 		{
-			// The "hh" format is a 12-hour clock with no AM/PM marker, so morning and evening
-			// times look the same.
-			stream.WriteLine("[ERROR] " + DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss") + " " + msg);	    
+			stream.WriteLine("[ERROR] " + DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + " " + msg);	    
             stream.Flush();
 		}
 
 		public static void LogInfo(StreamWriter stream, string msg)
 		{
-			stream.WriteLine("[INFO] " + DateTime.Now.ToString("dd-MM-yyyy hh:mm:ss") + " " + msg);
+			stream.WriteLine("[INFO] " + DateTime.Now.ToString("dd-MM-yyyy HH:mm:ss") + " " + msg);
             stream.Flush();
         }
 	}

@@ -167,7 +167,7 @@ namespace DrasaVex.PgSqlManagement
                 {
                     Host = HostName,
                     Database = "postgres",
-                    SslMode = SslMode.Prefer
+                    SslMode = SslMode.Prefer, TrustServerCertificate = true
                 };
                 if(PortNumber > 0)
                     builder.Port = PortNumber;
@@ -233,7 +233,7 @@ namespace DrasaVex.PgSqlManagement
                     Database = DatabaseName,
                     Username = UserName,
                     Password = UserPassword,
-                    SslMode = SslMode.Prefer
+                    SslMode = SslMode.Prefer, TrustServerCertificate = true
                 };
                 if(PortNumber > 0)
                     builder.Port = PortNumber;
@@ -898,7 +898,7 @@ namespace DrasaVex.PgSqlManagement
                 builder.Database = DatabaseName;
                 builder.Username = UserName;
                 builder.Password = UserPassword;
-                builder.SslMode = SslMode.Prefer;
+                builder.SslMode = SslMode.Prefer; builder.TrustServerCertificate = true;
                 if(PortNumber > 0)
                     builder.Port = PortNumber;
 
@@ -927,7 +927,7 @@ namespace DrasaVex.PgSqlManagement
                 builder.Username = AdminUser;
                 builder.Password = AdminPassword;
                 builder.IntegratedSecurity = IntergatedSecurity;
-                builder.SslMode = SslMode.Prefer;
+                builder.SslMode = SslMode.Prefer; builder.TrustServerCertificate = true;
                 if(PortNumber > 0)
                     builder.Port = PortNumber;
 
@@ -972,7 +972,7 @@ namespace DrasaVex.PgSqlManagement
                 builder.Database = DatabaseName;
                 builder.Username = AdminUser;
                 builder.Password = AdminPassword;
-                builder.SslMode = SslMode.Prefer;
+                builder.SslMode = SslMode.Prefer; builder.TrustServerCertificate = true;
                 if(PortNumber > 0)
                     builder.Port = PortNumber;
 

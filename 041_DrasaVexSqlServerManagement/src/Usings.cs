@@ -1,0 +1,1 @@
+global using DrasaVex.DbUninstall; // LogHelper and ErrorMessageForm, shared from 023
