@@ -1,0 +1,61 @@
+-- Report slots: every form a stream must file for a period (stream type profile), with its document if one exists.
+create or replace view b2n_v_branch_report_slot as select
+  md5(rs.id::text || pd.id::text || coalesce(d.id::text, ''))::uuid::uuid as id,
+  rs.id::uuid as report_stream_id,
+  lvl.id::uuid as level_id,
+  lvl.level_type::varchar as level_type,
+  lvl.name::varchar as level_name,
+  per.period_index::int2 as period_index,
+  per.period_alias::varchar as period_alias,
+  tp.id::uuid as tax_payer_id,
+  per.id::uuid as report_period_id,
+  coalesce(df.alt_name, dt.type_name)::varchar as slot_name,
+  d.instance_number::int4 as instance_number,
+  d.correction_number::int4 as correction_number,
+  d.status::int2 as doc_status,
+  d.kondc_guid::varchar as kondc_guid,
+  d.kon_status::int2 as kon_status,
+  d.fss_status::int2 as fss_status,
+  d.doc_number::int4 as doc_number,
+  d.signing_date::date as signing_date,
+  d.id::uuid as doc_id,
+  df.id::uuid as doc_form_id,
+  pd.date_of_report::date as date_of_report,
+  pd.date_of_report_fl::date as date_of_report_fl,
+  rst.code::int4 as report_stream_type_code,
+  df.can_correct::bool as can_correct,
+  df.can_instantiate::bool as can_instantiate,
+  df.export_format_type::varchar as export_format_type,
+  df.scatter_to_doc_type_id::uuid as scatter_to_doc_type_id,
+  coalesce(d.is_head_sign, rs.is_head_sign)::bool as is_head_sign,
+  coalesce(d.is_acc_general_sign, rs.is_acc_general_sign)::bool as is_acc_general_sign,
+  df.doc_form_num::varchar as doc_form_num,
+  dt.id::uuid as doc_type_id,
+  dt.type_name::varchar as doc_type_name,
+  dt.knd::varchar as knd,
+  pd.full_path::varchar as folder_name,
+  per.end_date::date as period_end_date,
+  rs.kpp::varchar as delivery_kpp,
+  null::varchar as receiver_code,
+  s.id::uuid as tp_subject_id,
+  s.short_name::varchar as tp_short_name,
+  s.kpp::varchar as tp_kpp,
+  rs.name::varchar as report_stream_name,
+  null::uuid as branch_parent_id,
+  d.doc_note::varchar as doc_note,
+  rs.archived::bool as rs_archived,
+  tp.archived::bool as tp_archived,
+  dt.order_num::int4 as order_num,
+  tp.tax_payer_type::int2 as tax_payer_type,
+  d.doc_number_b2w::int4 as doc_number_b2w
+from b2n_report_stream rs
+join b2n_report_stream_type rst on rst.id = rs.report_stream_type_id
+join b2n_tax_payer tp on tp.id = rs.sender_id
+join b2n_subject s on s.id = tp.subject_id
+join b2n_report_profile rp on rp.report_stream_type_id = rs.report_stream_type_id
+join b2n_report_prof_details pd on pd.report_profile_id = rp.id
+join b2n_report_period per on per.id = pd.report_period_id
+join b2n_report_level lvl on lvl.id = per.report_level_id
+join b2n_doc_form df on df.id = pd.doc_form_id
+join b2n_doc_type dt on dt.id = df.doc_type_id
+left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_form_id = df.id;
