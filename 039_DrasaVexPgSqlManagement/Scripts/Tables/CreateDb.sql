@@ -117,7 +117,8 @@ create table b2n_wrnt_power (id uuid not null, wrnt_power_type_id int4 not null,
 create table b2n_wrnt_power_place (id uuid not null, warrant_id uuid, inn varchar(12), kpp varchar(9), okato varchar(11), primary key (id));
 create table b2n_wrnt_power_type (id int4 not null, code varchar(50), name varchar(255), primary key (id));
 create table b2n_wrnt_subject (id uuid not null, persontype int4, fullname varchar(250), inn varchar(50), kpp varchar(50), ogrn varchar(50), addressid uuid, leadersurname varchar(250), leadername varchar(250), leaderpatronymic varchar(250), leaderinn varchar(50), leaderpost varchar(250), surname varchar(250), name varchar(250), patronymic varchar(250), citizenshipid int4, birthdate date, passportid uuid, primary key (id));
--- Used only by raw SQL in 021.
+-- Used only by raw SQL in 021 (isedited: RowInfoListFactory, CellOperationFactory).
+alter table b2n_big_data_cell add column isedited bool;
 create table b2n_ifatca_group_type_account (group_type varchar(50), account_count int2, amount_total numeric(18,2), amount_balance numeric(18,2), currency_code varchar(3));
 create table b2n_big_data_calculate (list_name varchar(100), list_value1 varchar, list_value2 varchar, list_value3 varchar, list_value4 varchar, list_value5 varchar, list_value6 varchar, list_value7 varchar, list_value8 varchar, list_value9 varchar, list_value10 varchar, list_value11 varchar, list_value12 varchar, list_value13 varchar, list_value14 varchar, list_value15 varchar, list_value16 varchar, list_value17 varchar, list_value18 varchar, list_value19 varchar, list_value20 varchar, list_value21 varchar, list_value22 varchar, list_value23 varchar, list_value24 varchar, list_value25 varchar, list_value26 varchar, list_value27 varchar, list_value28 varchar, list_value29 varchar, list_value30 varchar, list_value31 varchar);
 create index b2n_big_data_calculate_list on b2n_big_data_calculate (list_name);
