@@ -117,6 +117,8 @@ create table b2n_wrnt_power (id uuid not null, wrnt_power_type_id int4 not null,
 create table b2n_wrnt_power_place (id uuid not null, warrant_id uuid, inn varchar(12), kpp varchar(9), okato varchar(11), primary key (id));
 create table b2n_wrnt_power_type (id int4 not null, code varchar(50), name varchar(255), primary key (id));
 create table b2n_wrnt_subject (id uuid not null, persontype int4, fullname varchar(250), inn varchar(50), kpp varchar(50), ogrn varchar(50), addressid uuid, leadersurname varchar(250), leadername varchar(250), leaderpatronymic varchar(250), leaderinn varchar(50), leaderpost varchar(250), surname varchar(250), name varchar(250), patronymic varchar(250), citizenshipid int4, birthdate date, passportid uuid, primary key (id));
+-- Licence records the licence list reads and the licence editor adds and removes through EF (so a table, not a view).
+create table b2n_vlic (id uuid not null, contex varchar(200) not null, ltype int2 not null, lsubtype int4 not null, inn varchar(50), kpp varchar(50), tax_payer_type int4, lyear int4 not null, lmonth int4 not null, lkey varchar(20) not null, worker_count int4 not null, user_count int4 not null, kpp_count int4 not null, stream_count int4 not null, lsid varchar(50), primary key (id));
 -- Used only by raw SQL in 021 (isedited: RowInfoListFactory, CellOperationFactory).
 alter table b2n_big_data_cell add column isedited bool;
 create table b2n_ifatca_group_type_account (group_type varchar(50), account_count int2, amount_total numeric(18,2), amount_balance numeric(18,2), currency_code varchar(3));
