@@ -126,3 +126,16 @@ create table b2n_big_data_calculate (list_name varchar(100), list_value1 varchar
 create index b2n_big_data_calculate_list on b2n_big_data_calculate (list_name);
 -- The KLADR import defers this constraint by name while it loads parents after children.
 alter table b2n_kladr_objects add constraint b2n_kladr_objects_parent_fk foreign key (parent_id) references b2n_kladr_objects (id) on delete cascade deferrable initially immediate;
+-- Lookups by owner that the server and the procedures make on every document.
+create index b2n_doc_key_value_doc on b2n_doc_key_value (doc_id, key_cell);
+create index b2n_dynamic_sheet_doc on b2n_dynamic_sheet (doc_id);
+create index b2n_dynamic_row_doc on b2n_dynamic_row (doc_id);
+create index b2n_crs_sheet_doc on b2n_crs_sheet (doc_id, num_sheet);
+create index b2n_document_slot on b2n_document (report_stream_id, report_period_id);
+create index b2n_document_tax_payer on b2n_document (tax_payer_id);
+create index b2n_pfr_volume_doc on b2n_pfr_volume (doc_id);
+create index b2n_pfr_subdoc_volume on b2n_pfr_subdoc (volume_id);
+create index b2n_big_data_part_doc on b2n_big_data_part (document_id);
+create index b2n_big_data_row_part on b2n_big_data_row (part_id);
+create index b2n_big_data_cell_row on b2n_big_data_cell (row_id);
+create index b2n_report_prof_details_profile on b2n_report_prof_details (report_profile_id);
