@@ -12,7 +12,7 @@ begin
   delete from b2n_favorite where tax_payer_id = p_id;
   delete from b2n_tax_payer where id = p_id;
   if v_subject is null or exists (select 1 from b2n_tax_payer where subject_id = v_subject)
-     or exists (select 1 from b2n_report_stream where receiver_id = v_subject or receiver2_id = v_subject) then
+     or exists (select 1 from b2n_state_agency where subject_id = v_subject) or exists (select 1 from b2n_state_agency_office where subject_id = v_subject) then
     return;
   end if;
   delete from b2n_branch_office where parent_id = v_subject or child_id = v_subject;

@@ -36,12 +36,12 @@ create or replace view b2n_v_branch_report_slot as select
   pd.full_path::varchar as folder_name,
   per.end_date::date as period_end_date,
   rs.kpp::varchar as delivery_kpp,
-  null::varchar as receiver_code,
+  o1.code::varchar as receiver_code,
   s.id::uuid as tp_subject_id,
   s.short_name::varchar as tp_short_name,
   s.kpp::varchar as tp_kpp,
   rs.name::varchar as report_stream_name,
-  null::uuid as branch_parent_id,
+  (select b.parent_id from b2n_branch_office b where b.child_id = s.id limit 1)::uuid as branch_parent_id,
   d.doc_note::varchar as doc_note,
   rs.archived::bool as rs_archived,
   tp.archived::bool as tp_archived,
@@ -58,4 +58,10 @@ join b2n_report_period per on per.id = pd.report_period_id
 join b2n_report_level lvl on lvl.id = per.report_level_id
 join b2n_doc_form df on df.id = pd.doc_form_id
 join b2n_doc_type dt on dt.id = df.doc_type_id
-left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_form_id = df.id;
+left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_form_id = df.id
+left join b2n_state_agency_office o1 on o1.id = rs.receiver_id left join b2n_state_agency a1 on a1.id = o1.state_agency_id left join b2n_subject r1 on r1.id = o1.subject_id
+left join b2n_state_agency_office o2 on o2.id = rs.receiver2_id left join b2n_state_agency a2 on a2.id = o2.state_agency_id left join b2n_subject r2 on r2.id = o2.subject_id
+left join b2n_employee eh on eh.id = coalesce(d.head_sign_id, rs.head_sign_id) left join b2n_private_person ph on ph.id = eh.private_person_id left join b2n_subject sh on sh.id = ph.subject_id
+left join b2n_employee ea on ea.id = coalesce(d.acc_general_sign_id, rs.acc_general_sign_id) left join b2n_private_person pa on pa.id = ea.private_person_id left join b2n_subject sa on sa.id = pa.subject_id
+left join b2n_employee ee on ee.id = coalesce(d.executor_sign_id, rs.executor_sign_id) left join b2n_private_person pe on pe.id = ee.private_person_id left join b2n_subject se on se.id = pe.subject_id
+left join b2n_envoy ev on ev.id = coalesce(d.envoy_sign_id, rs.envoy_sign_id) left join b2n_subject sv on sv.id = ev.subject_id;

@@ -29,10 +29,10 @@ create or replace view b2n_v_nav_report_slot_ok as select
   df.scatter_to_doc_type_id::uuid as scatter_to_doc_type_id,
   coalesce(d.is_head_sign, rs.is_head_sign)::bool as is_head_sign,
   coalesce(d.is_acc_general_sign, rs.is_acc_general_sign)::bool as is_acc_general_sign,
-  null::varchar as head_sign,
-  null::text as acc_sign,
-  null::varchar as exec_sign,
-  null::text as envoy_sign,
+  sh.short_name::varchar as head_sign,
+  sa.short_name::text as acc_sign,
+  se.short_name::varchar as exec_sign,
+  sv.short_name::text as envoy_sign,
   df.doc_form_num::varchar as doc_form_num,
   dt.id::uuid as doc_type_id,
   dt.type_name::varchar as doc_type_name,
@@ -41,8 +41,8 @@ create or replace view b2n_v_nav_report_slot_ok as select
   pd.full_path::varchar as folder_name,
   per.end_date::date as period_end_date,
   rs.kpp::varchar as delivery_kpp,
-  null::varchar as receiver_code,
-  null::varchar as receiver_code2,
+  o1.code::varchar as receiver_code,
+  o2.code::varchar as receiver_code2,
   s.id::uuid as tp_subject_id,
   coalesce(d.is_envoy_sign, rs.is_envoy_sign)::bool as is_envoy_sign,
   coalesce(d.is_executor_sign, rs.is_executor_sign)::bool as is_executor_sign,
@@ -56,12 +56,12 @@ create or replace view b2n_v_nav_report_slot_ok as select
   rs.archived::bool as rs_archived,
   tp.archived::bool as tp_archived,
   dt.order_num::int4 as order_num,
-  true::bool as allowed_head,
-  true::bool as allowed_branch,
+  coalesce((select fp.allowed_head from b2n_doc_form_profile fp where fp.doc_form_id = df.id and fp.tax_payer_type = tp.tax_payer_type limit 1), true)::bool as allowed_head,
+  coalesce((select fp.allowed_branch from b2n_doc_form_profile fp where fp.doc_form_id = df.id and fp.tax_payer_type = tp.tax_payer_type limit 1), true)::bool as allowed_branch,
   false::bool as is_error,
   pd.id::uuid as prof_detail_id,
   d.obsolete_form_notify::bool as obsolete_form_notify,
-  true::bool as is_actual_doc_form,
+  not df.disabled and df.begin_date <= per.end_date and (df.end_date is null or df.end_date >= per.end_date)::bool as is_actual_doc_form,
   tp.tax_payer_type::int2 as tax_payer_type,
   d.calc_status::int2 as calc_status,
   d.check_status::int2 as check_status,
@@ -83,4 +83,10 @@ join b2n_report_level lvl on lvl.id = per.report_level_id
 join b2n_doc_form df on df.id = pd.doc_form_id
 join b2n_doc_type dt on dt.id = df.doc_type_id
 left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_form_id = df.id
+left join b2n_state_agency_office o1 on o1.id = rs.receiver_id left join b2n_state_agency a1 on a1.id = o1.state_agency_id left join b2n_subject r1 on r1.id = o1.subject_id
+left join b2n_state_agency_office o2 on o2.id = rs.receiver2_id left join b2n_state_agency a2 on a2.id = o2.state_agency_id left join b2n_subject r2 on r2.id = o2.subject_id
+left join b2n_employee eh on eh.id = coalesce(d.head_sign_id, rs.head_sign_id) left join b2n_private_person ph on ph.id = eh.private_person_id left join b2n_subject sh on sh.id = ph.subject_id
+left join b2n_employee ea on ea.id = coalesce(d.acc_general_sign_id, rs.acc_general_sign_id) left join b2n_private_person pa on pa.id = ea.private_person_id left join b2n_subject sa on sa.id = pa.subject_id
+left join b2n_employee ee on ee.id = coalesce(d.executor_sign_id, rs.executor_sign_id) left join b2n_private_person pe on pe.id = ee.private_person_id left join b2n_subject se on se.id = pe.subject_id
+left join b2n_envoy ev on ev.id = coalesce(d.envoy_sign_id, rs.envoy_sign_id) left join b2n_subject sv on sv.id = ev.subject_id
 where not rs.archived and not tp.archived;

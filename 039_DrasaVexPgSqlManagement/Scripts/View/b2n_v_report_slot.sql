@@ -45,20 +45,20 @@ create or replace view b2n_v_report_slot as select
   coalesce(df.alt_name, dt.type_name)::varchar as slot_name,
   df.can_correct::bool as can_correct,
   df.can_instantiate::bool as can_instantiate,
-  null::varchar as state_agency_code,
-  null::varchar as report_stream_receiver_inn,
-  null::varchar as report_stream_receiver_kpp,
-  null::int2 as report_stream_receiver_type,
-  null::varchar as report_stream_receiver_short_name,
-  null::varchar as report_stream_receiver_full_name,
-  null::varchar as state_agency_office_short_name,
-  null::varchar as state_agency2_code,
-  null::varchar as report_stream_receiver2_inn,
-  null::varchar as report_stream_receiver2_kpp,
-  null::int2 as report_stream_receiver2_type,
-  null::varchar as report_stream_receiver2_short_name,
-  null::varchar as report_stream_receiver2_full_name,
-  null::varchar as state_agency2_office_short_name,
+  a1.code::varchar as state_agency_code,
+  r1.inn::varchar as report_stream_receiver_inn,
+  r1.kpp::varchar as report_stream_receiver_kpp,
+  r1.type::int2 as report_stream_receiver_type,
+  r1.short_name::varchar as report_stream_receiver_short_name,
+  r1.full_name::varchar as report_stream_receiver_full_name,
+  r1.short_name::varchar as state_agency_office_short_name,
+  a2.code::varchar as state_agency2_code,
+  r2.inn::varchar as report_stream_receiver2_inn,
+  r2.kpp::varchar as report_stream_receiver2_kpp,
+  r2.type::int2 as report_stream_receiver2_type,
+  r2.short_name::varchar as report_stream_receiver2_short_name,
+  r2.full_name::varchar as report_stream_receiver2_full_name,
+  r2.short_name::varchar as state_agency2_office_short_name,
   s.id::uuid as stream_sender_subject_id,
   s.inn::varchar as stream_sender_inn,
   s.kpp::varchar as stream_sender_kpp,
@@ -96,14 +96,14 @@ create or replace view b2n_v_report_slot as select
   d.calc_status::int2 as calc_status,
   d.check_status::int2 as check_status,
   d.xsd_check_status::int2 as xsd_check_status,
-  null::uuid as doc_head_sign_subject_id,
-  null::varchar as doc_head_sign_short_name,
-  null::uuid as doc_acc_general_sign_subject_id,
-  null::varchar as doc_acc_general_sign_short_name,
-  null::uuid as doc_executor_sign_subject_id,
-  null::varchar as doc_executor_sign_short_name,
-  null::uuid as doc_envoy_sign_subject_id,
-  null::varchar as doc_envoy_sign_short_name
+  sh.id::uuid as doc_head_sign_subject_id,
+  sh.short_name::varchar as doc_head_sign_short_name,
+  sa.id::uuid as doc_acc_general_sign_subject_id,
+  sa.short_name::varchar as doc_acc_general_sign_short_name,
+  se.id::uuid as doc_executor_sign_subject_id,
+  se.short_name::varchar as doc_executor_sign_short_name,
+  sv.id::uuid as doc_envoy_sign_subject_id,
+  sv.short_name::varchar as doc_envoy_sign_short_name
 from b2n_report_stream rs
 join b2n_report_stream_type rst on rst.id = rs.report_stream_type_id
 join b2n_tax_payer tp on tp.id = rs.sender_id
@@ -114,4 +114,10 @@ join b2n_report_period per on per.id = pd.report_period_id
 join b2n_report_level lvl on lvl.id = per.report_level_id
 join b2n_doc_form df on df.id = pd.doc_form_id
 join b2n_doc_type dt on dt.id = df.doc_type_id
-left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_form_id = df.id;
+left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_form_id = df.id
+left join b2n_state_agency_office o1 on o1.id = rs.receiver_id left join b2n_state_agency a1 on a1.id = o1.state_agency_id left join b2n_subject r1 on r1.id = o1.subject_id
+left join b2n_state_agency_office o2 on o2.id = rs.receiver2_id left join b2n_state_agency a2 on a2.id = o2.state_agency_id left join b2n_subject r2 on r2.id = o2.subject_id
+left join b2n_employee eh on eh.id = coalesce(d.head_sign_id, rs.head_sign_id) left join b2n_private_person ph on ph.id = eh.private_person_id left join b2n_subject sh on sh.id = ph.subject_id
+left join b2n_employee ea on ea.id = coalesce(d.acc_general_sign_id, rs.acc_general_sign_id) left join b2n_private_person pa on pa.id = ea.private_person_id left join b2n_subject sa on sa.id = pa.subject_id
+left join b2n_employee ee on ee.id = coalesce(d.executor_sign_id, rs.executor_sign_id) left join b2n_private_person pe on pe.id = ee.private_person_id left join b2n_subject se on se.id = pe.subject_id
+left join b2n_envoy ev on ev.id = coalesce(d.envoy_sign_id, rs.envoy_sign_id) left join b2n_subject sv on sv.id = ev.subject_id;
