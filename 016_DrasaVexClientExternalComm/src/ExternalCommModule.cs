@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Core;
 
 namespace DrasaVex.Client.ExternalComm

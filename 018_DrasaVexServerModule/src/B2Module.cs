@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Core;
 using DrasaVex.Server.AppService;
 using Csla.Server.Hosts;

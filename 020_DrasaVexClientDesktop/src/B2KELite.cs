@@ -29,8 +29,8 @@ using DrasaVex.Domain.ReportSlot;
 using DrasaVex.Domain.ReportSlot.Info;
 using DrasaVex.Domain.EventLog;
 using DrasaVex.Client.Desktop.Module.Interface;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 
 using Prism.Events;
 using DevExpress.XtraNavBar;

@@ -15,10 +15,10 @@ using static System.Convert;
 using static System.Environment;
 using System.Drawing.Design;
 using System.Xml;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.CoreLib;
 
 

@@ -18,8 +18,8 @@ using System.Xml.Linq;
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Controller.Export;
 using DrasaVex.Client.Main.ViewModel.Enums;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace DrasaVex.Client.Desktop
 {

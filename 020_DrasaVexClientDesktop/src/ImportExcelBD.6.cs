@@ -5,7 +5,7 @@ using System.Linq;
 using System.Security;
 using System.Windows.Forms;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Layout;

@@ -6,7 +6,7 @@ using System.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.CoreLib;

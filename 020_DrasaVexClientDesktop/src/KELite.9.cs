@@ -9,7 +9,7 @@ using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraPrinting;
-using Microsoft.Practices.Unity;
+using Unity;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace DrasaVex.Client.Desktop

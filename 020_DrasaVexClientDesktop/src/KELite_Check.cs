@@ -20,8 +20,8 @@ using DrasaVex.Client.Main.Export.Controls;
 using System.IO;
 using DrasaVex.Domain.EventLog;
 using DrasaVex.Client.Desktop.Module.Interface;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace DrasaVex.Client.Desktop
 {

@@ -14,7 +14,7 @@ using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraVerticalGrid.Rows;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Client.Main.ViewModel.PfrKo;
 using DrasaVex.Domain.NavigatorReportSlot.Info;

@@ -21,7 +21,7 @@ using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.CoreLib;
 using Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Csla;
 using B2Next;
 

@@ -22,7 +22,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraDataLayout;
 using DevExpress.XtraGrid.Views.BandedGrid;
  using DrasaVex.Client.UserInterface.Menu;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Regions;
 using DrasaVex.Client.Interface.Security;
 using DrasaVex.Client.Security;

@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Desktop.Module.Interface;
 using System.Security.Cryptography.X509Certificates;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Core;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;

@@ -49,7 +49,7 @@ using DrasaVex.Domain.SQLCommand.Select;
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Controller.Event;
 using Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 
 namespace DrasaVex.Client.Desktop

@@ -5,7 +5,7 @@ using DrasaVex.Client.Main.PrintDoc;
 using DrasaVex.Client.Security;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Desktop.Hints;
 using DrasaVex.Client.Desktop.Hints.Model;
 using DrasaVex.Client.Main.Common;

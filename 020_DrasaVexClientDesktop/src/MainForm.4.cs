@@ -2,7 +2,7 @@ using System;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.CoreLib;
 using DrasaVex.Client.Desktop.Code;
 using DrasaVex.Client.Desktop.View.DataManager;

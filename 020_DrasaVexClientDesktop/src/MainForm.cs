@@ -13,7 +13,7 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.WinExplorer;
 using DevExpress.XtraSplashScreen;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Desktop.Events;
 using DrasaVex.Client.Desktop.Navigator;
 using DrasaVex.Client.Main.Controller.StandardReport;

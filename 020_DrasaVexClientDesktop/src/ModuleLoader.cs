@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Injection;
 using DrasaVex.Client.Desktop.Document.ChangeDocFormNum;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.X509Cert2UI;

@@ -17,8 +17,8 @@ using DrasaVex.Domain.ReportForms.UserInteractions.SearchVReportSlot;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Exceptions;
 
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using DevExpress.XtraGrid.Views.Grid;
 using System.Collections;
 using System.IO;

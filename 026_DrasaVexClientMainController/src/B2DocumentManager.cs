@@ -15,7 +15,7 @@ using DevExpress.XtraTreeList.Data;
 using Csla;
 using Csla.Data;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using NLog;
 
@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Controller
   public class B2DocumentManager : Module.Interface.IB2DocumentManager
   {
     readonly Logger _logger = LogManager.GetCurrentClassLogger();
-    readonly Microsoft.Practices.Unity.IUnityContainer _container = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Microsoft.Practices.Unity.IUnityContainer>();
+    readonly Unity.IUnityContainer _container = CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
 
     #region B2NDictionary and etc
     public IB2NDictionary GetB2NDictionary(int docFormNum, string dictName)
@@ -616,7 +616,7 @@ namespace DrasaVex.Client.Main.Controller
           }
 
           #region Обновление информации об отчете в окне "Открыто" в главном окне.
-          var aggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+          var aggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
           var slotRefreshEvent = aggregator.GetEvent<Event.B2NodeChildRefreshEvent>();
           slotRefreshEvent.Publish(new Event.B2NodeChildRefreshEventArgs { NavigatorId = report.ReportPar.NavigatorId,
                                                                            Details = new Event.StructSlotDetailsRefresh { stdReport = report, docLifeCycleState = Event.DocLifeCycleState.IsNew },
@@ -1070,7 +1070,7 @@ namespace DrasaVex.Client.Main.Controller
                   // document with the rebound form.
                   slot = NavigatorReportSlotInfo.GetObject(slot.DocumentId.Value);
                   // Событие для обновления дерева при обработке устаревших отчетов.
-                  var aggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+                  var aggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
                   var slotRefreshEvent = aggregator.GetEvent<Event.B2NodeChildRefreshEvent>();
                   slotRefreshEvent.Publish(new Event.B2NodeChildRefreshEventArgs { ItemType =  NavigatorItemType.Slot });
                 } finally {
@@ -1396,7 +1396,7 @@ namespace DrasaVex.Client.Main.Controller
                         // forms that need a raw file. The status change does not wait for it.
                         if (newDocStatus == DocumentStatus.WithChecks)
                         {
-                          var container = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Microsoft.Practices.Unity.IUnityContainer>();
+                          var container = CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
                           var docManager = container.Resolve<IB2DocumentManager>();
                           if (TemplateUtils.IsNeedCreateRawFile(_nfo.DocFormNum))
                             docManager.CreateDbDocRawSnapshot(_nfo.DocumentId.Value);

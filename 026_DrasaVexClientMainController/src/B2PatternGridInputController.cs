@@ -26,7 +26,7 @@ using DrasaVex.Client.Main.ViewModel.Constants;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.Controller.BigData.Utils;
 using DrasaVex.Domain.Util;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DrasaVex.Client.Main.Controller
 {
@@ -357,7 +357,7 @@ namespace DrasaVex.Client.Main.Controller
                 // the dialog can start from the existing value.
                 var patInput = B2PatternManager.GetPatternInput(pat, ReportId, colInfo.PatternName, (edit.EditValue ?? "").ToString());
 
-                var dialogService = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<IPatternInputDialogService>();
+                var dialogService = CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<IPatternInputDialogService>();
                 PatternInputDialogServiceResult result = dialogService.ShowDialog(patInput);
 
                 // A null result means the dialog was dismissed, and the cell is left unchanged.

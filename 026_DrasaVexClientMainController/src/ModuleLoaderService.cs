@@ -23,7 +23,7 @@ using DrasaVex.Client.Main.Module.Interface.SelectFromBDDictionary;
 using DrasaVex.Client.Main.Module.Interface.SelectFromTreeListBdDictionary;
 using DrasaVex.Client.Main.Module.Interface.WizardStep;
 using DrasaVex.Client.Main.Controller.BigData;
-using Microsoft.Practices.Unity;
+using Unity; using Unity.Injection;
 using DrasaVex.Client.Main.Controller.OverridedUIC;
 using DrasaVex.Client.Main.Controller.Wrapper;
 using DrasaVex.Core;

@@ -2,7 +2,7 @@ using System;
 using System.Configuration;
 using System.Text.RegularExpressions;
 using Csla.Server;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace DrasaVex.Server.Factory.Base
 {

@@ -1,4 +1,4 @@
-using System;using System.Collections.Generic;using System.Configuration;using System.Configuration.Install;using System.Diagnostics;using System.Linq;using System.Reflection;using System.ServiceProcess;using System.Text;using System.Threading.Tasks;using Microsoft.Practices.Unity;using NLog;using DrasaVex.Core;using DrasaVex.Server.Module;namespace DrasaVex.Server.WindowsService
+using System;using System.Collections.Generic;using System.Configuration;using System.Configuration.Install;using System.Diagnostics;using System.Linq;using System.Reflection;using System.ServiceProcess;using System.Text;using System.Threading.Tasks;using Unity;using NLog;using DrasaVex.Core;using DrasaVex.Server.Module;namespace DrasaVex.Server.WindowsService
 {
     /// <summary>
     /// Windows service host for the server side; also handles install, uninstall and restore when

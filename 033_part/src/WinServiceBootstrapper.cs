@@ -1,4 +1,4 @@
-using System;using System.Collections.Generic;using System.ComponentModel;using System.Configuration.Install;using System.Linq;using System.Threading.Tasks;using Microsoft.Practices.Unity;using DrasaVex.Core;using DrasaVex.Server.Module;namespace DrasaVex.Server.WindowsService
+using System;using System.Collections.Generic;using System.ComponentModel;using System.Configuration.Install;using System.Linq;using System.Threading.Tasks;using Unity;using DrasaVex.Core;using DrasaVex.Server.Module;namespace DrasaVex.Server.WindowsService
 {
     /// <summary>
     /// Bootstrapper that configures the single B2Module and then waits for every module loader to

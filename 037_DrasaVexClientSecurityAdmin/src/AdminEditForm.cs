@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using NLog;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Core;

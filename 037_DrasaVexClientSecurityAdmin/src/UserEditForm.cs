@@ -15,8 +15,8 @@ using DrasaVex.Core;
 using DrasaVex.Domain.Security.Enum;
 using NLog;
 using Csla;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace DrasaVex.Client.Security.Admin {
     public partial class UserEditForm : XtraForm {

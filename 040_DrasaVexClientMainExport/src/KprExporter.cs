@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using DrasaVex.Core;
 using DrasaVex.CoreLib;

@@ -1,5 +1,5 @@
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Domain.CertificateType.Info;
 using DrasaVex.Domain.NsiCountry.Info;

@@ -4,8 +4,8 @@ using System.Linq;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.DataGrid;
 using DocumentFormat.OpenXml.Spreadsheet;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using DrasaVex.Client.Main.Module.Interface;
 
 namespace DrasaVex.Client.Exchange.Excel.BigData

@@ -5,7 +5,7 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain;
 using System.Data.SqlClient;
 using DrasaVex.Core;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Main.Common;
 using RENBERIO.SysLib;
 using DrasaVex.Client.Exchange.Excel.ColoredLog;

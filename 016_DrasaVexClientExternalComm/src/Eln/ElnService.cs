@@ -6,8 +6,8 @@ namespace DrasaVex.Client.ExternalComm.Eln
     using DrasaVex.Client.ExternalComm.ElnServiceReference;
     using DrasaVex.Client.ExternalComm.Module.Interface.Eln;
     using DrasaVex.Core.Utils;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using NLog;
     using System.Collections.Generic;
 

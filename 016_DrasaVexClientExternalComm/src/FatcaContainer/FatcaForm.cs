@@ -18,8 +18,8 @@ using System.Runtime.InteropServices;
 using DevExpress.XtraEditors;
 using NLog;
 using DrasaVex.Client.ExternalComm.FatcaContainer.Helpers;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 
 namespace DrasaVex.Client.ExternalComm.FatcaContainer
 {

@@ -1,7 +1,7 @@
 #pragma warning disable IDE0009 // Member access should be qualified.
 using DevExpress.XtraEditors;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using NLog;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;

@@ -2,8 +2,8 @@ namespace DrasaVex.Client.ExternalComm.Helpers
 {
     using System.Security.Cryptography.X509Certificates;
 
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
 
     using DrasaVex.Core;
     using DrasaVex.Client.Desktop.Module.Interface;

@@ -1,13 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Domain.Document.Criteria;
 using DrasaVex.Domain.Document.Info;
 using Csla;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Main.Module.Interface;
 using Microsoft.Practices.ObjectBuilder2;
 using DrasaVex.Domain.Document.Command;

@@ -16,7 +16,7 @@ namespace DrasaVex.Client.Desktop.Favorite
     using Domain.Favorite.Edit;
     using Domain.Favorite.Info;
     using Events;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Module.Interface.LocalSettings;
     using Navigator;
     using Prism.Events;

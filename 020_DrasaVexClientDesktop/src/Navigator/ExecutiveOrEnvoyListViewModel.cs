@@ -4,7 +4,7 @@ using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Domain.NavigatorExecutiveOrEnvoy.Criteria;
 using DrasaVex.Domain.NavigatorExecutiveOrEnvoy.Info;
 using Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Desktop.Events;
 using DrasaVex.Client.Desktop.Events.Navigator;
 using DrasaVex.Client.Main.Controller.Event;

@@ -13,8 +13,8 @@ using DevExpress.XtraTreeList.Nodes;
 
 using DrasaVex.Domain.Addressing.TaxAuthority.Info;
 
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 
 using Csla;
 

@@ -9,7 +9,7 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Common.Commands;
 using DrasaVex.Client.Components;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;

@@ -4,7 +4,7 @@ using DevExpress.XtraBars.Localization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Desktop.Events;
 using DrasaVex.Client.Desktop.Events.Navigator;
 using DrasaVex.Client.Desktop.Navigator.Helper;

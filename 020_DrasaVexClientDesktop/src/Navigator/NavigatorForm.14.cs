@@ -10,7 +10,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraVerticalGrid.Rows;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 using DrasaVex.Client.Interface;
 using DrasaVex.Client.Main.Common.Common;

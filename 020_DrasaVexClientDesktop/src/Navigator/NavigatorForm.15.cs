@@ -4,8 +4,8 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using DrasaVex.Client.Main.Controller.Command.Connectors.RegCard;
 using DrasaVex.Client.Main.Controller.Command.Export;
 using DrasaVex.Client.Main.Controller.Command.Global.Backup;

@@ -5,7 +5,7 @@ using System.ServiceProcess;
 using System.Windows.Forms;
 using Csla;
 using DevExpress.XtraGrid.Columns;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Desktop.Navigator.EventArgs;
 using DrasaVex.Client.Desktop.Events;
 using DrasaVex.Client.Desktop.Properties;
@@ -641,7 +641,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                 // Other navigators listen for this event so their trees match the deletion;
                 // NavigatorId identifies where it came from.
-                Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<NavigatorRefreshEvent>().Publish(new NavigatorRefreshEventArgs() { NavigatorId = _navigatorId });
+                CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<NavigatorRefreshEvent>().Publish(new NavigatorRefreshEventArgs() { NavigatorId = _navigatorId });
             }
         }
 
@@ -686,7 +686,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                 OnRefreshTree();
 
-                Microsoft.Practices.ServiceLocation.ServiceLocator.Current
+                CommonServiceLocator.ServiceLocator.Current
                     .GetInstance<EventAggregator>()
                     .GetEvent<NavigatorRefreshEvent>()
                     .Publish(new NavigatorRefreshEventArgs() { NavigatorId = _navigatorId });
@@ -827,7 +827,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // обновляем список документов
                 RefreshGrid();
                 // синхронизируем деревья навигатора
-                Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>().GetEvent<DrasaVex.Client.Desktop.Events.NavigatorRefreshEvent>().Publish
+                CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>().GetEvent<DrasaVex.Client.Desktop.Events.NavigatorRefreshEvent>().Publish
                     (new DrasaVex.Client.Desktop.Events.NavigatorRefreshEventArgs() { NavigatorId = _navigatorId });
             }
         }

@@ -24,7 +24,7 @@ using DevExpress.XtraSplashScreen;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using dBASE.NET;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using NLog;
 using Prism.Events;
 using DrasaVex.Client.Desktop.AskViewModels;

@@ -8,7 +8,7 @@ using Csla;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Prism.Events;
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Common;
 using DrasaVex.Client.Interface.Desktop.Navigator;
 using DrasaVex.Client.Main.Navigator.Controllers;

@@ -4,7 +4,7 @@ using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Security.Context.User;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DrasaVex.Client.Desktop.Navigator {
 	public partial class NavigatorForm : XtraForm {

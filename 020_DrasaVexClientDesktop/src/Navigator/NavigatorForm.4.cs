@@ -1,6 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Desktop.ConvertExcelXml.Forms;
 using DrasaVex.Client.Desktop.Document.ChangeDocFormNum;
 using DrasaVex.Client.Desktop.Forms.OperationGroup;

@@ -8,8 +8,8 @@ using System.Windows.Forms;
 using Csla;
 using Prism.Commands;
 using Prism.Events;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;

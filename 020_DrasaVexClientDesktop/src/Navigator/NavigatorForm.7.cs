@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 using Prism.Commands;
 using Prism.Events;
 using DrasaVex.Client.Desktop.Utils;

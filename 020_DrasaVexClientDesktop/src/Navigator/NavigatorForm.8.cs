@@ -12,7 +12,7 @@ using DrasaVex.Client.Desktop.Events;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Domain.Enums;
 using Prism.Events;
 using Csla;

@@ -13,8 +13,8 @@ namespace DrasaVex.Client.Desktop.Navigator
 
     using global::B2Next;
 
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
 
     using NLog;
 

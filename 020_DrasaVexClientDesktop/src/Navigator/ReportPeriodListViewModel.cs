@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList.Nodes;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Desktop.Events;
 using DrasaVex.Client.Desktop.Navigator;
 using DrasaVex.Domain.Enums;

@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 return;
             }
 
-            var eventAggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>();
+            var eventAggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>();
             var doubleClickEvent = eventAggregator.GetEvent<NavigatorReportStreamDetailsDoubleClickEvent>();
             // Id must parse as a Guid. Tag carries the row's PeriodIndex.
             doubleClickEvent.Publish(new NavigatorReportStreamDetailsDoubleClickEventArgs
@@ -223,7 +223,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     if (focusedReportStreamDetailsInfo == null) 
                         return;
 
-                    var eventAggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>();
+                    var eventAggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>();
                     var doubleClickEvent = eventAggregator.GetEvent<NavigatorReportStreamDetailsDoubleClickEvent>();
                     doubleClickEvent.Publish(new NavigatorReportStreamDetailsDoubleClickEventArgs
                     {
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     // navigator receives the key through the event instead.
                     e.Handled = true;
 
-                    var eventAggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>();
+                    var eventAggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>();
                     var keyDownEvent = eventAggregator.GetEvent<NavigatorListKeyDownEvent>();
                     keyDownEvent.Publish(new NavigatorListKeyDownEventArgs{KeyCode = Keys.Tab, NavigatorId = _navigatorId});
                 }
@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 return;
             }
 
-            var eventAggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>();
+            var eventAggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>();
             var doubleClickEvent = eventAggregator.GetEvent<NavigatorDetailsFocusedRowChangeEvent>();
             doubleClickEvent.Publish(new NavigatorDetailsFocusedRowChangeEventArgs
             {
@@ -362,14 +362,14 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         public void SubscibeToEvents()
         {
-            var eventAggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>();
+            var eventAggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>();
             var reportContentPftModelTextChangedEvent = eventAggregator.GetEvent<B2NodeChildRefreshEvent>();
             reportContentPftModelTextChangedEvent.Subscribe(RefreshDataEventHandler);
         }
 
         public void UnsubscribeFromEvents()
         {
-            var eventAggregator = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>();
+            var eventAggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>();
             var reportContentPftModelTextChangedEvent = eventAggregator.GetEvent<B2NodeChildRefreshEvent>();
             reportContentPftModelTextChangedEvent.Unsubscribe(RefreshDataEventHandler);
         }

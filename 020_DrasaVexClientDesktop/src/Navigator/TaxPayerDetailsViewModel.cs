@@ -14,7 +14,7 @@ namespace DrasaVex.Client.Desktop.Navigator
     using DevExpress.XtraTreeList.Nodes;
     using Events;
     using Main.Controller.Event;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Domain.NavigatorTaxPayerDetails.Criteria;
     using Domain.NavigatorTaxPayerDetails.Info;
     using AppDomain = Domain.Enums.NavigatorItemType;

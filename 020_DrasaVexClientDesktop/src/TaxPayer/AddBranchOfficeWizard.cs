@@ -12,8 +12,8 @@ namespace DrasaVex.Client.Desktop.TaxPayer {
     using DevExpress.XtraLayout;
     using DevExpress.XtraLayout.Utils;
     using DevExpress.XtraWizard;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using NLog;
     using DrasaVex.Domain;
     using DrasaVex.Domain.BranchOffice.Edit;

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.TaxPayer.Dlg;
 using DrasaVex.Domain.Country.Info;

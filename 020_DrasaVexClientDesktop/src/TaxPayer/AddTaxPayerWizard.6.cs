@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Desktop.TaxPayer;
 using B2Next;
 using DrasaVex.Client.Core;

@@ -23,8 +23,8 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraWizard;
 
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 using NLog;
 

@@ -13,7 +13,7 @@ using System.Linq.Expressions;
 using DevExpress.XtraEditors.Repository;
 using DrasaVex.CoreLib.Dal;
 using DrasaVex.Client.Interface.Services;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Interface;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.LazyLoad;

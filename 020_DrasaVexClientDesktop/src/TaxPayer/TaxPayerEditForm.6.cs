@@ -5,7 +5,7 @@ using System.Xml.Linq;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using JetBrains.Annotations;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Desktop.TaxPayer.Banks;
 using DrasaVex.Client.Desktop.TaxPayer.Budget;
 using DrasaVex.Client.Desktop.TaxPayer.ForeignOrg;

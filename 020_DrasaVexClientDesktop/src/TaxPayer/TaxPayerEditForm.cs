@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
-using Microsoft.Practices.Unity;
+using Unity;
 using NLog;
 using DrasaVex.Client.Desktop.TaxPayer.Actualize;
 using DrasaVex.Client.Main.Common.UserControls;
@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 		/// construction fails here.
 		/// </summary>
 		private readonly Logger _logger = LogManager.GetCurrentClassLogger();
-		private readonly IUnityContainer _container = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnityContainer>();
+		private readonly IUnityContainer _container = CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnityContainer>();
 
 		/// <summary>
 		/// Builds the controls with no taxpayer bound. TaxPayer stays null and the read-only and

@@ -15,12 +15,12 @@ namespace DrasaVex.Client.Desktop.TotalRefresh
   {
     public void Refresh()
     {
-      Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<NavigatorRefreshEvent>().Publish(new NavigatorRefreshEventArgs());
+      CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<NavigatorRefreshEvent>().Publish(new NavigatorRefreshEventArgs());
     }
 
     public void Refresh(Guid navigatorId)
     {
-      Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EventAggregator>()
+      CommonServiceLocator.ServiceLocator.Current.GetInstance<EventAggregator>()
           .GetEvent<NavigatorRefreshEvent>().Publish(new NavigatorRefreshEventArgs { NavigatorId = navigatorId });
     }
   }

@@ -13,8 +13,8 @@ namespace DrasaVex.Client.Desktop.Update
     using System.Windows.Forms;
     using DevExpress.XtraEditors;
     using DevExpress.XtraSplashScreen;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using NLog;
     using DrasaVex.Client.Main.Module.Interface;
     using DrasaVex.Core;
@@ -170,7 +170,7 @@ namespace DrasaVex.Client.Desktop.Update
                         // update before the process exits.
                         if (_explicit)
                         {
-                            var unity = ServiceLocator.Current.GetInstance<Microsoft.Practices.Unity.IUnityContainer>();
+                            var unity = ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
                             var mainController = unity.Resolve<IB2DocumentManager>();
                             var canUpdate = mainController.RequestCloseUnsavedOpenDocuments();
                             if (!canUpdate)

@@ -15,7 +15,7 @@ using Prism.Commands;
 using System.Windows;
 using System.Collections.Generic;
 using DrasaVex.Client.UserInterface.WaitFormInternal;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace DrasaVex.Client.Main.Controller.Bindings
 {
@@ -35,7 +35,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         public bool IsActive;
         private readonly NLog.Logger _logger = NLog.LogManager.GetCurrentClassLogger();
         private readonly Prism.Events.EventAggregator _eventAggregator =
-            Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+            CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
 
         /// <summary>
         /// The binding of reports to which this binding is belonged by containment.

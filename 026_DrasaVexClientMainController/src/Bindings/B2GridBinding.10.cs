@@ -15,7 +15,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.BandedGrid;
     using DevExpress.XtraGrid.Views.Grid;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using NLog;
     using Prism.Commands;
     using Prism.Events;

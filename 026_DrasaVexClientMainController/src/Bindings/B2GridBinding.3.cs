@@ -30,7 +30,7 @@ using DrasaVex.Domain.Annotations;
 using Prism.Regions;
 using Prism.Commands;
 using Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DrasaVex.Client.Main.Controller.Helpers;

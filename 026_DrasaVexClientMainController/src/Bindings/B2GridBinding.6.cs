@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Main.Controller.Bindings.CommandBar;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.Formula;

@@ -15,7 +15,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using DevExpress.XtraPrinting.Native;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using NLog;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Main.Controller.Calculate;

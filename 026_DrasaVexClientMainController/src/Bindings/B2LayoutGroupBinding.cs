@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using DevExpress.XtraLayout;
-using Microsoft.Practices.Unity;
+using Unity;
 using NLog;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.ViewModel;
@@ -75,7 +75,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     /// </summary>
     public class B2DynamicReportPartBinding : IB2Binding, IB2ReportPartBinding
     {
-        private IUnityContainer _container = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnityContainer>();
+        private IUnityContainer _container = CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnityContainer>();
         private readonly Logger _logger = LogManager.GetCurrentClassLogger();
         private readonly DevExpress.XtraBars.Docking2010.Views.Tabbed.Document _document;
 
@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             // Subscriptions go through the shared event aggregator. UnsubscribeFromEvents must
             // release the same handlers.
-            var ea = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+            var ea = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
 
             var activatedEvent = ea.GetEvent<Event.B2ReportPartGroupActivatedEvent>();
             activatedEvent.Subscribe(this.ActivatedAction);
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             if (_document != null && _document.Parent == null && _document.Control != null)
             {
                 UnsubscribeFromKeyEvents();
-                var ea = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+                var ea = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
                 var docKeyDownEvent = ea.GetEvent<Event.B2KeyDownInFloatDocEvent>();
                 docKeyDownEvent.Subscribe(this.KeyDownInFloatDocHandler);
             }
@@ -222,7 +222,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             if (_document != null && this._document.Parent == null && _document.Control != null)
             {
-                var ea = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+                var ea = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
                 var docKeyDownEvent = ea.GetEvent<Event.B2KeyDownInFloatDocEvent>();
                 docKeyDownEvent.Unsubscribe(this.KeyDownInFloatDocHandler);
             }
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             }
 
 
-            var ea = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+            var ea = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
 
             var activatedEvent = ea.GetEvent<Event.B2ReportPartGroupActivatedEvent>();
             activatedEvent.Unsubscribe(this.ActivatedAction);
@@ -404,7 +404,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     itemGroupId = Guid.Parse(b2Control.ReportPartGroupId);
                 }
             }
-            var ea = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+            var ea = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
             var reportPartRefreshEvent = ea.GetEvent<Event.B2ReportPartRefreshEvent>();
             // ReportId and ReportPartId must be GUID strings, otherwise Guid.Parse throws before
             // anything is published.

@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         private DelegateCommand _importFromBookToNdsCommand;
         private DelegateCommand _setFilterCommand;
         private DelegateCommand _cancelFilterCommand;
-        private readonly Prism.Events.EventAggregator _ea = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
+        private readonly Prism.Events.EventAggregator _ea = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
 
         #endregion
 
@@ -468,7 +468,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
         private void SetTextFilter(bool isEmpty = false) 
         {
-            var ev = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>().GetEvent<B2StatusBarMessageEvent>();
+            var ev = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>().GetEvent<B2StatusBarMessageEvent>();
             // isEmpty hides the filter note even when a filter is on; it is used when this tab is
             // deactivated.
             ev.Publish(new B2StatusBarMessageEventArgs { TextFilter = IsFiltered && !isEmpty ? "Фильтр включен" : "", TextFilterColor = Color.OrangeRed, ReportId = new Guid(ReportId), NotClear = true});

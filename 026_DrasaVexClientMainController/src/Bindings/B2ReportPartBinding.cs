@@ -27,7 +27,7 @@ using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.CompositeCommands;
 using Prism.Commands;
 using Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace DrasaVex.Client.Main.Controller.Bindings
 {

@@ -14,7 +14,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using NLog;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;

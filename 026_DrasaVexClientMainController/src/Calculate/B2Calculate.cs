@@ -32,8 +32,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate
     using DrasaVex.Domain.Util;
     using RENBERIO.SysLib;
 
-    using Microsoft.Practices.Unity;
-    using Microsoft.Practices.ServiceLocation;
+    using Unity;
+    using CommonServiceLocator;
 
     /// <summary>
     /// Класс содержащий выражения,функции и переменные для расчета отчёта

@@ -13,8 +13,8 @@ using DrasaVex.Core;
 using System.Text.RegularExpressions;
 using System.Globalization;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace DrasaVex.Client.Main.Controller.Crs
 {

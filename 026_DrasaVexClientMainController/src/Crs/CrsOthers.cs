@@ -1,7 +1,7 @@
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Controller.Bindings;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 using DrasaVex.Domain.CrsDocument.Edit;
 using System.Collections.Generic;
 

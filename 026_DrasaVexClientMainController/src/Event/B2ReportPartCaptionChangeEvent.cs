@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Events;
 
 namespace DrasaVex.Client.Main.Controller.Event

@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.Unity;
+using Unity;
 using Prism.Events;
 
 namespace DrasaVex.Client.Main.Controller.Event

@@ -1,5 +1,5 @@
 using System;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Client.Main.Controller.Properties;
 using DrasaVex.Client.Main.Module.Interface;

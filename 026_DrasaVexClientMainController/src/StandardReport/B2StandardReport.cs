@@ -46,7 +46,7 @@ using DrasaVex.Domain.Document.Info.Dynamic;
 using DrasaVex.Domain.Document.Select;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Solver;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Main.Controller.Cloner;
 using DrasaVex.Client.Main.Controller.Connection;
 using DrasaVex.Client.Main.Controller.Security;

@@ -67,8 +67,8 @@ using DrasaVex.Client.Connectors.Controler.Service.Note.Command.ServerSideComman
 using DrasaVex.Client.Exchange.Excel;
 using DrasaVex.Client.Main.Controller.DataPortal.DataPortalCommand.FinState.Command;
 using DrasaVex.Client.Main.Controller.UnifiedForm;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using NLog;
 using Prism.Events;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Windows.Threading;
 using DevExpress.XtraEditors;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.ExternalComm.Module.Interface.GnivcTester;
 using DrasaVex.Client.ExternalComm.Module.Interface.PoPd;
 using DrasaVex.Client.Main.Controller.Bindings;

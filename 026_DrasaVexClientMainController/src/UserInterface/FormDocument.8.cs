@@ -12,7 +12,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using DrasaVex.Client.Desktop.ModuleStorageExcel.Dao;
 using DrasaVex.Client.Interface.Verify;

@@ -1,5 +1,5 @@
 using Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Csla;
 
 namespace DrasaVex.Domain.Events

@@ -8,7 +8,7 @@ using Csla.Server;
 using System.Runtime.Caching;
 using DrasaVex.Core;
 using DrasaVex.Localization;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace DrasaVex.Domain.WcfServer
 {

@@ -1,7 +1,7 @@
 using DrasaVex.CoreLib;
 using DrasaVex.Client.Main.Module.Interface;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using System;
 using System.Xml.Linq;
 

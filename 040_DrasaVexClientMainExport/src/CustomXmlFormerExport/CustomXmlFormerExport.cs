@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Exchange.DataManager;
 using DrasaVex.Client.Exchange.Validator.Exchanger;
 using DrasaVex.Client.Interface.Forms;

@@ -7,8 +7,8 @@ using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Core;
 using DrasaVex.Client.Main.Common.Records.Core;
 using DrasaVex.Domain.Services;
-using Microsoft.Practices.Unity;
-using Microsoft.Practices.ServiceLocation;
+using Unity;
+using CommonServiceLocator;
 using DevExpress.XtraPdfViewer;
 using DrasaVex.CoreLib;
 

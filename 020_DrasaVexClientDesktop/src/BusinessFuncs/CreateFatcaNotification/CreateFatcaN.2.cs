@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Bindings.Dictionary;
 using DrasaVex.Client.Main.Controller.Bindings.NotFilled;

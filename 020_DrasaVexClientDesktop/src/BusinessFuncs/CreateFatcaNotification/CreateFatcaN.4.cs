@@ -10,7 +10,7 @@ using DevExpress.Utils.Frames;
 using DevExpress.XtraEditors;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraSplashScreen;
-using Microsoft.Practices.Unity;
+using Unity;
 using NLog;
 using DrasaVex.Client.Desktop.BusinessFuncs.DynamicReports;
 using DrasaVex.Client.Main.Controller;

@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Columns;
-using Microsoft.Practices.Unity;
+using Unity;
 using NLog;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Export;

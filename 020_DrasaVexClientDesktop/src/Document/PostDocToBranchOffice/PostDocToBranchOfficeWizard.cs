@@ -8,7 +8,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraSplashScreen;
-using Microsoft.Practices.Unity;
+using Unity;
 using NLog;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 	public partial class PostDocToBranchOfficeWizard: XtraForm
 	{
 		#region Поля
-		private readonly IUnityContainer _container = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnityContainer>();
+		private readonly IUnityContainer _container = CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnityContainer>();
 
         private readonly Logger _logger = LogManager.GetCurrentClassLogger();
 
@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 				
 				WriteToLog("Документ в " + info, Color.Black, true);
 
-                var dm = Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
+                var dm = Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
 				
 				WriteToLog("    Подготовка к переносу данных ... ", Color.Black, false);
 				LockDocumentCommand cmd = null;
@@ -451,7 +451,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                 WriteToLog("Документ в " + info, Color.Black, true);
                 
 				var reportId = Guid.Empty;
-                var dm = Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
+                var dm = Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
 
                 WriteToLog("    Создание нового документа в комплекте отчетности ... ", Color.Black, false);
 
@@ -590,7 +590,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                 string reportId = Guid.NewGuid().ToString();
                 ReportParams reportParam = new ReportParams(item.DocId.ToString(),reportId , false);
 
-				var dm = Microsoft.Practices.Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
+				var dm = Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
 
 				WriteToLog("    Подготовка к переносу данных ... ", Color.Black, false);
 				LockDocumentCommand cmd = null;

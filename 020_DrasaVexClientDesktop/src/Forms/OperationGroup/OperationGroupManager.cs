@@ -14,7 +14,7 @@ using DrasaVex.Domain.DocumentGroup.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using DevExpress.XtraEditors;
 

@@ -9,7 +9,7 @@ using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using DrasaVex.Client.Solver;
 using DrasaVex.CoreLib;

@@ -62,7 +62,7 @@ using ContainerGroup = DrasaVex.Client.Desktop.Navigator.Group.ContainerGroup;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Printing;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DocumentMode = DrasaVex.Client.Main.Controller.DocumentMode;
 using ReportIndVM = DrasaVex.Client.Desktop.Document.Report.PFR.IND.ReportIndVM;
 namespace DrasaVex.Client.Desktop.Forms.TreeContainer

@@ -1,6 +1,6 @@
 #region using directives
 
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Interface.ExtensionServices;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Controller.AppData;

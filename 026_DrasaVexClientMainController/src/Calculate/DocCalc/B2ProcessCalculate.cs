@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using NLog;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.Context;
@@ -621,7 +621,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.DocCalc
         return true;
       }
 
-      var container = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<Microsoft.Practices.Unity.IUnityContainer>();
+      var container = CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
       var wizardStepService = container.Resolve<Main.Module.Interface.WizardStep.IWizardStepService>();
 
       var options = new Main.Module.Interface.WizardStep.WizardStepOptions

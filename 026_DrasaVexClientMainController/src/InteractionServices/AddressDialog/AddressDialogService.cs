@@ -1,5 +1,5 @@
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using DrasaVex.Client.Desktop.Module.Interface.KladrFormInterface;
 using DrasaVex.Client.Main.Module.Interface.AddressDialog;
 using DrasaVex.Client.Main.ViewModel;

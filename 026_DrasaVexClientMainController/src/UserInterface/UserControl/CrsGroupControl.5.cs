@@ -16,7 +16,7 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib.Names;
 using DrasaVex.Domain.CrsDocument.Edit;
 using DrasaVex.Domain.CrsDocument.Massive;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Prism.Events;
 using Prism.Regions;
 

@@ -9,7 +9,7 @@ using DrasaVex.Domain.NsiCountry.Info;
 using DrasaVex.Domain.NsiCountry.List;
 using DrasaVex.Domain.B2WMasterImport.B2WConnection;
 using DrasaVex.Domain.NsiCountry.SingletonList;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace DrasaVex.Domain.B2WMasterImport.B2WNaturalPerson
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Csla;
-using Microsoft.Practices.Unity;
+using Unity;
 using NLog;
 using DrasaVex.Client.Exchange.DataManager;
 using DrasaVex.Client.Exchange.Validator.Exchanger;
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Export.CustomXmlFormerExport.Exp1078
 
         public CustomXmlFormerExport1078()
         {
-            _unityContainer = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<IUnityContainer>();
+            _unityContainer = CommonServiceLocator.ServiceLocator.Current.GetInstance<IUnityContainer>();
             _docMan = _unityContainer.Resolve<IB2DocumentManager>();
             _dictContainer = _unityContainer.Resolve<IB2DictionaryContainer>();
         }

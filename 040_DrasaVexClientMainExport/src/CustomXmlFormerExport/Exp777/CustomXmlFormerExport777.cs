@@ -21,8 +21,8 @@ using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.ExportedDocuments;
 using DrasaVex.Client.Main.Module.Interface;
 
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using DevExpress.Utils;
 using DevExpress.XtraGrid;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;

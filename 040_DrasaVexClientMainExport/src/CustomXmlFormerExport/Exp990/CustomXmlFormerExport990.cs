@@ -13,8 +13,8 @@
     using DrasaVex.Domain.TaxPayer;
     using DrasaVex.Domain.TaxPayer.Info;
     using Csla;
-    using Microsoft.Practices.ServiceLocation;
-    using Microsoft.Practices.Unity;
+    using CommonServiceLocator;
+    using Unity;
     using NLog;
     using Application = System.Windows.Forms.Application;
     using DrasaVex.Domain.Enums;

@@ -1,6 +1,6 @@
 using Csla;
 using Csla.Data;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Main.Common.Accessors;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Common.Records.Filter;

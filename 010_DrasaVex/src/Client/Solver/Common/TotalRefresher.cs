@@ -1,6 +1,6 @@
 using DrasaVex.Client.Interface;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace DrasaVex.Client.Solver.Common
 {

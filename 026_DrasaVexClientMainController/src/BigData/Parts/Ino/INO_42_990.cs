@@ -6,7 +6,7 @@ using DrasaVex.Client.Main.ViewModel.Constants;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Exceptions;
 using DrasaVex.Client.Main.ViewModel.Utils;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Main.Controller.BigData.B2PartsFactory.Interfaces.Dictionary;
 using DrasaVex.Client.Main.Controller.BigData.B2PartsFactory.MenuProvider;
 using DrasaVex.Client.Main.ViewModel.BackgroundTasks;

@@ -1,6 +1,6 @@
 using Csla;
 using DevExpress.Data;
-using Microsoft.Practices.Unity;
+using Unity;
 using DrasaVex.Client.Interface.Desktop;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Export.Excel;

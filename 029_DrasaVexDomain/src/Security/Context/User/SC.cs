@@ -1,6 +1,6 @@
 using Csla;
 using Csla.Serialization;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DrasaVex.Core.ErrorHandler.Log;
 using DrasaVex.Domain.Security.Context.Command;
 using DrasaVex.Domain.Security.Context.Role.Info;
