@@ -7,7 +7,7 @@ namespace DrasaVex.Domain.Events
     /// Base for self-typed notices: TEvent names the concrete event class so the static helpers
     /// fetch that exact event from the shared aggregator.
     /// </summary>
-    public class PubSubEventEx<TEvent, TPayload> : PubSubEvent<TPayload>
+    public class PubSubEventEx<TEvent, TPayload> : Prism.Events.PubSubEvent<TPayload>
         where TEvent : PubSubEventEx<TEvent, TPayload>, new()
     {
         public static TEvent GetEvent()
@@ -19,7 +19,7 @@ namespace DrasaVex.Domain.Events
         /// Prism holds the action weakly by default, so the subscriber must stay referenced
         /// elsewhere to keep receiving notices.
         /// </summary>
-        public static SubscriptionToken SubscribeToMe(Action<TPayload> aAction)
+        public static Prism.Events.SubscriptionToken SubscribeToMe(Action<TPayload> aAction)
         {
             TEvent ev = EventUtils.GetEventAggregator().GetEvent<TEvent>();
             return ev.Subscribe(aAction);
