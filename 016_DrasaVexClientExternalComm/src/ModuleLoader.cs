@@ -2,7 +2,7 @@ namespace DrasaVex.Client.ExternalComm
 {
     using Module.Interface;
 
-    using Unity;
+    using global::Unity;
 
     using DrasaVex.Client.ExternalComm.Module.Interface.B2ApiPdf;
     using DrasaVex.Client.ExternalComm.Module.Interface.Eln;

@@ -640,7 +640,7 @@ namespace DrasaVex.Client.Desktop
                         KELite.SplashManager1.CloseWaitForm();
                         return;
                     }
-                    DrasaVex.Client.Desktop.Module.Interface.INewEvent evt = Unity.UnityContainerExtensions.Resolve<DrasaVex.Client.Desktop.Module.Interface.INewEvent>(CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>(), new Unity.Resolution.ResolverOverride[0]);
+                    DrasaVex.Client.Desktop.Module.Interface.INewEvent evt = global::Unity.UnityContainerExtensions.Resolve<DrasaVex.Client.Desktop.Module.Interface.INewEvent>(CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>(), new global::Unity.Resolution.ResolverOverride[0]);
                     evt.Create(DrasaVex.Domain.EventLog.EventType.ElectronicRegistersNDFL6, Doc_Slot.DocumentId.Value, "ID сессии: " + KELite.ke_account_id + "_" + KELite.ke_draft_id + " Время = " + dTimer.Elapsed.TotalSeconds.ToString() + " TraceId = " + KELite.ke_trace_id);
                     allerrors = KELite.ke_check_errors();
                     // Blocking check errors are written to a temp file only so KELite_Check_Errors
@@ -678,7 +678,7 @@ namespace DrasaVex.Client.Desktop
                     // The stored flow id is "<account>_<task id>". This is a different shape from
                     // the bare id stored on the non-API path.
                     DrasaVex.Domain.DocumentLight.Command.UpdateDocKonGUIDCommand.Execute((System.Guid)Doc_Slot.DocumentId, KELite.ke_account_id + "_" + draft_uuid);
-                    evt = Unity.UnityContainerExtensions.Resolve<DrasaVex.Client.Desktop.Module.Interface.INewEvent>(CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>(), new Unity.Resolution.ResolverOverride[0]);
+                    evt = global::Unity.UnityContainerExtensions.Resolve<DrasaVex.Client.Desktop.Module.Interface.INewEvent>(CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>(), new global::Unity.Resolution.ResolverOverride[0]);
                     evt.Create(DrasaVex.Domain.EventLog.EventType.ElectronicDICsSent, Doc_Slot.DocumentId.Value, "ID сессии: " + KELite.ke_account_id + "_" + draft_uuid + " Время = " + dTimer.Elapsed.TotalSeconds.ToString() + " TraceId = " + KELite.ke_trace_id);
                     // Moves the status from NotSent to OK. This relies on
                     // UpdateDocKonStatusCommand taking the expected old status as its second

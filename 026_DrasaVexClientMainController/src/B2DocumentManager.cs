@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Controller
   public class B2DocumentManager : Module.Interface.IB2DocumentManager
   {
     readonly Logger _logger = LogManager.GetCurrentClassLogger();
-    readonly Unity.IUnityContainer _container = CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
+    readonly global::Unity.IUnityContainer _container = CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>();
 
     #region B2NDictionary and etc
     public IB2NDictionary GetB2NDictionary(int docFormNum, string dictName)
@@ -1396,7 +1396,7 @@ namespace DrasaVex.Client.Main.Controller
                         // forms that need a raw file. The status change does not wait for it.
                         if (newDocStatus == DocumentStatus.WithChecks)
                         {
-                          var container = CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
+                          var container = CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>();
                           var docManager = container.Resolve<IB2DocumentManager>();
                           if (TemplateUtils.IsNeedCreateRawFile(_nfo.DocFormNum))
                             docManager.CreateDbDocRawSnapshot(_nfo.DocumentId.Value);

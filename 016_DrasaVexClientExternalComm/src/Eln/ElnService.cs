@@ -7,7 +7,7 @@ namespace DrasaVex.Client.ExternalComm.Eln
     using DrasaVex.Client.ExternalComm.Module.Interface.Eln;
     using DrasaVex.Core.Utils;
     using CommonServiceLocator;
-    using Unity;
+    using global::Unity;
     using NLog;
     using System.Collections.Generic;
 

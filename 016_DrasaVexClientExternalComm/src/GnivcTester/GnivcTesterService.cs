@@ -8,7 +8,7 @@ namespace DrasaVex.Client.ExternalComm.GnivcTester
 
     using DevExpress.XtraEditors;
 
-    using Unity;
+    using global::Unity;
     using Microsoft.Win32;
 
     using DrasaVex.Client.ExternalComm.Module.Interface.GnivcTester;

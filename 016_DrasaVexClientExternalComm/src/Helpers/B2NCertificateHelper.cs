@@ -3,7 +3,7 @@ namespace DrasaVex.Client.ExternalComm.Helpers
     using System.Security.Cryptography.X509Certificates;
 
     using CommonServiceLocator;
-    using Unity;
+    using global::Unity;
 
     using DrasaVex.Core;
     using DrasaVex.Client.Desktop.Module.Interface;

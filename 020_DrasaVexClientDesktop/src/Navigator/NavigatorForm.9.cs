@@ -14,7 +14,7 @@ namespace DrasaVex.Client.Desktop.Navigator
     using global::B2Next;
 
     using CommonServiceLocator;
-    using Unity;
+    using global::Unity;
 
     using NLog;
 

@@ -13,7 +13,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer {
     using DevExpress.XtraLayout.Utils;
     using DevExpress.XtraWizard;
     using CommonServiceLocator;
-    using Unity;
+    using global::Unity;
     using NLog;
     using DrasaVex.Domain;
     using DrasaVex.Domain.BranchOffice.Edit;

@@ -14,7 +14,7 @@ namespace DrasaVex.Client.Desktop.Update
     using DevExpress.XtraEditors;
     using DevExpress.XtraSplashScreen;
     using CommonServiceLocator;
-    using Unity;
+    using global::Unity;
     using NLog;
     using DrasaVex.Client.Main.Module.Interface;
     using DrasaVex.Core;
@@ -170,7 +170,7 @@ namespace DrasaVex.Client.Desktop.Update
                         // update before the process exits.
                         if (_explicit)
                         {
-                            var unity = ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
+                            var unity = ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>();
                             var mainController = unity.Resolve<IB2DocumentManager>();
                             var canUpdate = mainController.RequestCloseUnsavedOpenDocuments();
                             if (!canUpdate)

@@ -8,7 +8,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     using DevExpress.XtraGrid.Columns;
     using DevExpress.XtraGrid.Views.Base;
     using DevExpress.XtraGrid.Views.BandedGrid;
-    using Unity;
+    using global::Unity;
     using Module.Interface;
     using Module.Interface.AddressDialog;
     using Module.Interface.CompositeCommands;

@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
     using DrasaVex.Domain.Util;
     using RENBERIO.SysLib;
 
-    using Unity;
+    using global::Unity;
     using CommonServiceLocator;
 
     /// <summary>

@@ -439,7 +439,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
             TurnAfterProcess(isNeedRebuild: true,oldTurnMode: curTurn);
 
             if (needLog)
-                Unity.UnityContainerExtensions.Resolve<INewEvent>(CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>()).Create(DrasaVex.Domain.EventLog.EventType.AddNewDoc, _document.Id);
+                global::Unity.UnityContainerExtensions.Resolve<INewEvent>(CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>()).Create(DrasaVex.Domain.EventLog.EventType.AddNewDoc, _document.Id);
 
             return ViewModel.Enums.SaveDocumentResult.Success;
         }

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             var patternInput = B2PatternManager.GetPatternInput(pattern, reportId, keyPattern, val);
             // The dialog service is fetched from the Unity container through the service locator
             // on every call, not held by the form.
-            var dlg = Unity.UnityContainerExtensions.Resolve<IPatternInputDialogService>(CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>());
+            var dlg = global::Unity.UnityContainerExtensions.Resolve<IPatternInputDialogService>(CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>());
             var r = dlg.ShowDialog(patternInput, null);
             // A null result means the dialog was dismissed without a value; the field must stay
             // untouched in that case.

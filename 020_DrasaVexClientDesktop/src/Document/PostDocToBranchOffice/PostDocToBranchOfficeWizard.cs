@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 				
 				WriteToLog("Документ в " + info, Color.Black, true);
 
-                var dm = Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
+                var dm = global::Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
 				
 				WriteToLog("    Подготовка к переносу данных ... ", Color.Black, false);
 				LockDocumentCommand cmd = null;
@@ -451,7 +451,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                 WriteToLog("Документ в " + info, Color.Black, true);
                 
 				var reportId = Guid.Empty;
-                var dm = Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
+                var dm = global::Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
 
                 WriteToLog("    Создание нового документа в комплекте отчетности ... ", Color.Black, false);
 
@@ -590,7 +590,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                 string reportId = Guid.NewGuid().ToString();
                 ReportParams reportParam = new ReportParams(item.DocId.ToString(),reportId , false);
 
-				var dm = Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
+				var dm = global::Unity.UnityContainerExtensions.Resolve<IB2DocumentManager>(_container);
 
 				WriteToLog("    Подготовка к переносу данных ... ", Color.Black, false);
 				LockDocumentCommand cmd = null;

@@ -621,7 +621,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.DocCalc
         return true;
       }
 
-      var container = CommonServiceLocator.ServiceLocator.Current.GetInstance<Unity.IUnityContainer>();
+      var container = CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>();
       var wizardStepService = container.Resolve<Main.Module.Interface.WizardStep.IWizardStepService>();
 
       var options = new Main.Module.Interface.WizardStep.WizardStepOptions

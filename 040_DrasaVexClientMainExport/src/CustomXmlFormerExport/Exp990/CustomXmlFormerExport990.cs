@@ -14,7 +14,7 @@
     using DrasaVex.Domain.TaxPayer.Info;
     using Csla;
     using CommonServiceLocator;
-    using Unity;
+    using global::Unity;
     using NLog;
     using Application = System.Windows.Forms.Application;
     using DrasaVex.Domain.Enums;
