@@ -8,7 +8,7 @@ using System.Windows.Input;
 namespace Prism.Commands
 {
     // Raises CanExecuteChanged on the context the command was made on (the UI thread in WinForms).
-    public abstract class CommandBase : ICommand
+    public abstract class NotifyingCommand : ICommand
     {
         private readonly SynchronizationContext _context = SynchronizationContext.Current;
 
@@ -35,7 +35,7 @@ namespace Prism.Commands
         protected abstract void ExecuteCore(object parameter);
     }
 
-    public class DelegateCommand : CommandBase
+    public class DelegateCommand : NotifyingCommand
     {
         private readonly Action _execute;
         private readonly Func<bool> _canExecute;
@@ -53,7 +53,7 @@ namespace Prism.Commands
         protected override void ExecuteCore(object parameter) { Execute(); }
     }
 
-    public class DelegateCommand<T> : CommandBase
+    public class DelegateCommand<T> : NotifyingCommand
     {
         private readonly Action<T> _execute;
         private readonly Func<T, bool> _canExecute;
@@ -72,7 +72,7 @@ namespace Prism.Commands
     }
 
     // Runs every registered command; can execute when at least one is registered and all can.
-    public class CompositeCommand : CommandBase
+    public class CompositeCommand : NotifyingCommand
     {
         private readonly List<ICommand> _commands = new List<ICommand>();
 
