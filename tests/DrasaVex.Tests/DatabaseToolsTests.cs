@@ -1,0 +1,62 @@
+using Npgsql;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>039 creates and updates the PostgreSQL database from its scripts, 023 removes it; 041 (SQL Server) only starts.</summary>
+    public class DatabaseToolsTests
+    {
+        const string PgTool = "B2NextPgSqlManagement.exe";
+        // The tools exit 20000 on a mistake; a Linux process keeps its low byte.
+        const int Refused = 20000 & 0xFF;
+
+        static string[] Admin(string db, params string[] rest)
+        {
+            var args = new System.Collections.Generic.List<string> { "-h", "127.0.0.1", "-d", db, "-U", db + "_app", "-W", "app-secret",
+                "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent" };
+            args.AddRange(rest);
+            return args.ToArray();
+        }
+
+        static object Scalar(string db, string sql)
+        {
+            using (var c = new NpgsqlConnection(Programs.PgConnectionString(db) + "Pooling=false;"))
+            {
+                c.Open();
+                using (var cmd = new NpgsqlCommand(sql, c)) return cmd.ExecuteScalar();
+            }
+        }
+
+        [Fact]
+        public void ToolsRefuseToStartWithoutArguments()
+        {
+            Assert.Equal(Refused, Programs.Run(PgTool, null).Code);
+            Assert.Equal(Refused, Programs.Run("DrasaVex.SqlServerManagement.exe", null).Code);
+        }
+
+        [Fact]
+        public void WrongAdminPasswordIsRefused()
+        {
+            var args = Admin("dvt_wrongpw");
+            args[args.Length - 6] = "wrong";
+            Assert.Equal(Refused, Programs.Run(PgTool, null, args).Code);
+            Assert.Null(Scalar("postgres", "SELECT 1 FROM pg_database WHERE datname = 'dvt_wrongpw'"));
+        }
+
+        [Fact]
+        public void CreateUpdateAndRemoveTheDatabase()
+        {
+            const string db = "dvt_tools";
+            Programs.Run("DrasaVex.DbUninstall.exe", null, "/b2_rdbms=pgsql", "-s", "127.0.0.1", "-db", db, "-u", db + "_app", "-AU", "drasavex", "-AP", "drasavex");
+
+            Assert.Equal(0, Programs.Run(PgTool, null, Admin(db)).Code);
+            Assert.True((long)Scalar(db, "SELECT count(*) FROM information_schema.tables WHERE table_schema = 'balance2n'") > 100);
+            Assert.NotNull(Scalar(db, "SELECT version_number FROM balance2n.b2n_version LIMIT 1"));
+            // A second run finds the database populated and updates it.
+            Assert.Equal(0, Programs.Run(PgTool, null, Admin(db)).Code);
+
+            Assert.Equal(0, Programs.Run("DrasaVex.DbUninstall.exe", null, "/b2_rdbms=pgsql", "-s", "127.0.0.1", "-db", db, "-u", db + "_app", "-AU", "drasavex", "-AP", "drasavex").Code);
+            Assert.Null(Scalar("postgres", $"SELECT 1 FROM pg_database WHERE datname = '{db}'"));
+        }
+    }
+}
