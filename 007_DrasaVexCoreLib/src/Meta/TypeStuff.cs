@@ -7,6 +7,7 @@ using System.Reflection;
 
 namespace DrasaVex.CoreLib.Meta
 {
+#if DUPLICATE_ENSTDTYPE // second copy of EnStdType; Meta/IMeta_TypeInfo.cs holds the one in the build
   /// <summary>
   /// Типы перечислений, отображаемых в стандартные числовые типы .NET.
   /// </summary>
@@ -209,6 +210,7 @@ namespace DrasaVex.CoreLib.Meta
     /// </summary>
     NuEnumUInt8
   }
+#endif
 
   ///<summary>
   ///Класс TypeStuff предоставляет вспомогательные методы

@@ -6,7 +6,7 @@ namespace DrasaVex.CoreLib.Data.Columns
 	/// Nullable column of 16-bit signed integers; each getter converts the stored short to the
 	/// requested type, and each setter narrows its input to a short.
 	/// </summary>
-	class Column_NuInt16 : Data.NullableColumn<System.Int16>
+	class Column_NuInt16 : NullableColumn<System.Int16>
 		{
 		public override OiDataType Type
 			{

@@ -6,7 +6,7 @@ namespace DrasaVex.CoreLib.Data.Columns
 	/// Nullable column of 64-bit signed integers; widening setters keep their value exactly, while
 	/// narrowing getters can lose bits.
 	/// </summary>
-	class Column_NuInt64 : Data.NullableColumn<Int64>
+	class Column_NuInt64 : NullableColumn<Int64>
 		{
 		public override OiDataType Type
 			{
