@@ -2,31 +2,37 @@ using System;
 namespace DrasaVex.CoreLib.Meta
 {
 	/// <summary>
-	/// Immutable description of a type, where DenullType and DenullStdType describe the underlying
-	/// type of a Nullable, as the names suggest; every flag is taken as given by the caller, and
-	/// none is worked out here.
+	/// Description of a type, where DenullType and DenullStdType describe the underlying
+	/// type of a Nullable, as the names suggest; every flag is taken as given by the caller (the
+	/// constructor or an initializer), and none is worked out here.
 	/// </summary>
 	public class GenericTypeInfoBase
     {
-        public readonly Type Type;
-        public readonly Type DenullType;
-        public readonly EnStdType StdType;
-        public readonly EnStdType DenullStdType;
-        public readonly bool IsValueType;
-        public readonly bool IsNullableType;
-        public readonly bool IsReferenceType;
-        public readonly bool IsIntegerType;
-        public readonly bool IsIntegralType;
-        public readonly bool IsUnsignedType;
-        public readonly bool IsFloatType;
-        public readonly bool IsEnumType;
-        public readonly bool IsBool;
-        public readonly bool IsDecimal;
-        public readonly bool IsNumbericType;
-        public readonly bool IsString;
-        public readonly bool IsDateTime;
-        public readonly bool IsGuid;
-        public readonly int Size;
+        public Type Type;
+        public Type DenullType;
+        public EnStdType StdType;
+        public EnStdType DenullStdType;
+        public bool IsValueType;
+        public bool IsNullableType;
+        public bool IsReferenceType;
+        public bool IsIntegerType;
+        public bool IsIntegralType;
+        public bool IsUnsignedType;
+        public bool IsFloatType;
+        public bool IsEnumType;
+        public bool IsBool;
+        public bool IsDecimal;
+        public bool IsNumbericType;
+        public bool IsString;
+        public bool IsDateTime;
+        public bool IsGuid;
+        public int Size;
+        public Type EnumUndelyingType;
+        public EnStdType EnumUndelyingStdType;
+        public string TypeName;
+        public bool CanBeNull;
+
+        public GenericTypeInfoBase() { }
 
         public GenericTypeInfoBase(Type aType, Type aDenullType, EnStdType aStdType, EnStdType aDenullStdType, bool aIsValueType, bool aIsNullableType
             , bool aIsReferenceType, bool aIsIntegerType, bool aIsIntegralType, bool aIsUnsignedType, bool aIsFloatType, bool aIsEnumType, bool aIsBool

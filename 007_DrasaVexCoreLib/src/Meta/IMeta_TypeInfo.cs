@@ -22,6 +22,7 @@ namespace DrasaVex.CoreLib.Meta
 		UInt8 = 9,
 		Double = 10,
 		Single = 11,
+		Float = Single,
 		Decimal = 12,
 		Char = 13,
 		Bool = 14,

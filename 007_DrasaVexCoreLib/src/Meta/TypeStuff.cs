@@ -599,7 +599,7 @@ namespace DrasaVex.CoreLib.Meta
     ///</summary>
     ///<param name="aType"></param>
     ///<returns></returns>
-    public static bool IsNullableType(Type aType)
+    public static bool IsNullableType(this Type aType)
     {
       // Compares the open generic definition so that every Nullable<T> matches, whatever T is.
       return aType.IsGenericType
