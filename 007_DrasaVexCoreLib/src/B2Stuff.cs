@@ -263,7 +263,7 @@ namespace DrasaVex.CoreLib {
         /// tokens determine how 'm' is read. For example, "DD.MM.YYYY hh:nn:ss" becomes "dd.MM.yyyy
         /// HH:mm:ss".
         /// </summary>
-        public static string ConvertDateFormatFromVB6(string aFormat)
+        public static string ConvertDateFormatFromVB6(this string aFormat)
         {
 
             char[] chars = aFormat.ToCharArray();

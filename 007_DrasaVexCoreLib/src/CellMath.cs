@@ -90,7 +90,7 @@ namespace DrasaVex.CoreLib
         /// Leaves aValue1 unchanged when aValue2 is null and no rounding is asked for; with
         /// rounding, an existing aValue1 is still rounded.
         /// </summary>
-        public static void IncreaseBy(ref decimal? aValue1, decimal? aValue2, int aRoundDecimals = cNoRound)
+        public static void IncreaseBy(this ref decimal? aValue1, decimal? aValue2, int aRoundDecimals = cNoRound)
         {
             if (aRoundDecimals == cNoRound)
             {
@@ -128,7 +128,7 @@ namespace DrasaVex.CoreLib
         /// A non-nullable increment always leaves aValue1 with a value, starting from aValue2 when
         /// aValue1 was null.
         /// </summary>
-        public static void IncreaseBy(ref decimal? aValue1, decimal aValue2, int aRoundDecimals = cNoRound)
+        public static void IncreaseBy(this ref decimal? aValue1, decimal aValue2, int aRoundDecimals = cNoRound)
         {
             if (aRoundDecimals == cNoRound)
             {
@@ -139,12 +139,12 @@ namespace DrasaVex.CoreLib
             if (aValue1.HasValue) { aValue1 = Math.Round(aValue1.Value + aValue2, aRoundDecimals); return; }
             aValue1 = Math.Round(aValue2, aRoundDecimals);
         }
-        public static void IncreaseBy(ref int? aValue1, int? aValue2)
+        public static void IncreaseBy(this ref int? aValue1, int? aValue2)
         {
             if (aValue1.HasValue && aValue2.HasValue) { aValue1 = aValue1.Value + aValue2.Value; return; }
             if (aValue2.HasValue) { aValue1 = aValue2.Value; return; }
         }
-        public static void IncreaseBy(ref int? aValue1, int aValue2)
+        public static void IncreaseBy(this ref int? aValue1, int aValue2)
         {
             if (aValue1.HasValue)
             {

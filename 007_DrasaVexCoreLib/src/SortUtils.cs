@@ -298,7 +298,7 @@ namespace DrasaVex.CoreLib
         /// <summary>
         /// Case is ignored using the current culture's rules.
         /// </summary>
-        public static int CompareIgnoreCase(String x, String y,
+        public static int CompareIgnoreCase(this String x, String y,
 			bool aReverse = false)
         {
             if (!aReverse) return String.Compare(x, y, true);
@@ -315,7 +315,7 @@ namespace DrasaVex.CoreLib
         /// <summary>
         /// Case is ignored using the rules of the given culture.
         /// </summary>
-        public static int CompareIgnoreCase(String x, String y,
+        public static int CompareIgnoreCase(this String x, String y,
             System.Globalization.CultureInfo aCulture,
 			bool aReverse = false)
         {

@@ -154,7 +154,7 @@ namespace DrasaVex.CoreLib
 		/// Сравнивает две переменные с учетом Nullable - возвращается true, если значения не равны или
 		/// одна равна null, а вторая нет. Сравнение с учетом того, что def эквивалентно null
 		/// </summary>
-		public static bool AreNotEqualDenulled<T>(T? aValue1, T? aValue2) where T : struct // Nullable
+		public static bool AreNotEqualDenulled<T>(this T? aValue1, T? aValue2) where T : struct // Nullable
 		{
 		if(aValue1 != null)
 			{
@@ -187,7 +187,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Создает строку типа Фамилия Имя(.Отчество)
 		/// </summary>
-		public static string Fio(string aSurname, string aName, string aPatronymic)
+		public static string Fio(this string aSurname, string aName, string aPatronymic)
 		{
 		if(!string.IsNullOrWhiteSpace(aSurname))
 			{
@@ -548,21 +548,21 @@ namespace DrasaVex.CoreLib
 		/// Возвращает элемент по его числовому положению, определенному путем перебора целых чисел
 		/// (в операторе switch)
 		/// </summary>
-		public static T SwitchConvert<T>(int aValue,
+		public static T SwitchConvert<T>(this int aValue,
 			int aSrc1, T aDest1, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
@@ -570,7 +570,7 @@ namespace DrasaVex.CoreLib
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
@@ -579,7 +579,7 @@ namespace DrasaVex.CoreLib
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
@@ -589,7 +589,7 @@ namespace DrasaVex.CoreLib
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
@@ -600,7 +600,7 @@ namespace DrasaVex.CoreLib
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, int aSrc7, T aDest7, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, int aSrc7, T aDest7, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
@@ -612,7 +612,7 @@ namespace DrasaVex.CoreLib
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, int aSrc7, T aDest7, int aSrc8, T aDest8, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, int aSrc7, T aDest7, int aSrc8, T aDest8, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
@@ -625,7 +625,7 @@ namespace DrasaVex.CoreLib
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, int aSrc7, T aDest7, int aSrc8, T aDest8, int aSrc9, T aDest9, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, int aSrc7, T aDest7, int aSrc8, T aDest8, int aSrc9, T aDest9, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
@@ -639,7 +639,7 @@ namespace DrasaVex.CoreLib
 		return aDestDefault;
 		}
 
-		public static T SwitchConvert<T>(int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, int aSrc7, T aDest7, int aSrc8, T aDest8, int aSrc9, T aDest9, int aSrc10, T aDest10, T aDestDefault)
+		public static T SwitchConvert<T>(this int aValue, int aSrc1, T aDest1, int aSrc2, T aDest2, int aSrc3, T aDest3, int aSrc4, T aDest4, int aSrc5, T aDest5, int aSrc6, T aDest6, int aSrc7, T aDest7, int aSrc8, T aDest8, int aSrc9, T aDest9, int aSrc10, T aDest10, T aDestDefault)
 		{
 		if(aValue == aSrc1) return aDest1;
 		if(aValue == aSrc2) return aDest2;
@@ -1911,7 +1911,7 @@ namespace DrasaVex.CoreLib
 
 		#region String
 
-		public static string SplitFileName(string aFileName, EnSplitFilePart aPart)
+		public static string SplitFileName(this string aFileName, EnSplitFilePart aPart)
 		{
 		switch(aPart)
 			{
@@ -1943,7 +1943,7 @@ namespace DrasaVex.CoreLib
 			}
 		}
 
-		public static string AddFolderToFileNameIfAnsent(string aDefaultFolder, string aFileName)
+		public static string AddFolderToFileNameIfAnsent(this string aDefaultFolder, string aFileName)
 		{
 		if(IsNullOrEmpty(aFileName)) return aFileName;
 		string vFolder = SplitFileName(aFileName, EnSplitFilePart.Path);
@@ -2119,7 +2119,7 @@ namespace DrasaVex.CoreLib
 		/// Возвращает длину файла в байтах, или aDefault, если имя файла не указано
 		/// или если не будет возможности узнать размер файла.
 		/// </summary>
-		public static long SafeFileLength(string aFileName, out string rErrorMessage, long aDefault = 0)
+		public static long SafeFileLength(this string aFileName, out string rErrorMessage, long aDefault = 0)
 		{
 		rErrorMessage = null;
 		long vResult = aDefault;
@@ -2144,7 +2144,7 @@ namespace DrasaVex.CoreLib
 		/// Возвращает длину файла в байтах, или aDefault, если имя файла не указано
 		/// или если не будет возможности узнать размер файла.
 		/// </summary>
-		public static long SafeFileLength(string aFileName, long aDefault = 0)
+		public static long SafeFileLength(this string aFileName, long aDefault = 0)
 		{
 		string vErrorMessage;
 		return SafeFileLength(aFileName, out vErrorMessage, aDefault);
@@ -2153,7 +2153,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Выполняет сравнение двух имен файлов с приведением их к полному пути, без учета регистра.
 		/// </summary>
-		public static bool AreSameFiles(string aFileName1, string aFileName2)
+		public static bool AreSameFiles(this string aFileName1, string aFileName2)
 		{
 		if(IsNullOrEmpty(aFileName1))
 			{
@@ -2483,7 +2483,7 @@ namespace DrasaVex.CoreLib
 
 		private static readonly char[] cZ_EndWithTrimChars = new char[] { ' ', '\r', '\n', '\t' };
 
-		public static decimal RussRound(decimal aValue, int aDigits)
+		public static decimal RussRound(this decimal aValue, int aDigits)
 		{
 		// AwayFromZero sends midpoints outward: 2.5 becomes 3 and -2.5 becomes -3. BankRound below
 		// gives 2 and -2. For double, the binary representation may keep a value like 2.675 from
@@ -2491,7 +2491,7 @@ namespace DrasaVex.CoreLib
 		return Math.Round(aValue, aDigits, MidpointRounding.AwayFromZero);
 		}
 
-		public static double RussRound(double aValue, int aDigits)
+		public static double RussRound(this double aValue, int aDigits)
 		{
 		return Math.Round(aValue, aDigits, MidpointRounding.AwayFromZero);
 		}
@@ -2509,7 +2509,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Извлечение дробного остатка от деления (аналог fmod из C++) для модулей значений
 		/// </summary>
-		public static decimal FPModulus(decimal aValue, decimal aDividor)
+		public static decimal FPModulus(this decimal aValue, decimal aDividor)
 		{
 		if(aValue < 0)
 			{
@@ -2529,7 +2529,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Извлечение дробного остатка от деления (аналог fmod из C++) для модулей значений
 		/// </summary>
-		public static double FPModulus(double aValue, double aDividor)
+		public static double FPModulus(this double aValue, double aDividor)
 		{
 		if(aValue < 0)
 			{
@@ -2546,7 +2546,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Получение расстояния до ближайшего целого
 		/// </summary>
-		public static decimal DistanceToRounded(decimal aValue)
+		public static decimal DistanceToRounded(this decimal aValue)
 		{
 		if(aValue < 0)
 			{
@@ -2589,7 +2589,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Сложение значений Nullable: null считается отсутствием слагаемого
 		/// </summary>
-		public static Decimal? NullableAdd(Decimal? v1, Decimal? v2)
+		public static Decimal? NullableAdd(this Decimal? v1, Decimal? v2)
 		{
 		if(v1 != null && v2 != null)
 			{
@@ -2605,7 +2605,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Сложение значений Nullable: null - только если все слагаемые равны null
 		/// </summary>
-		public static Decimal? NullableAdd(Decimal? v1, Decimal? v2, Decimal? v3)
+		public static Decimal? NullableAdd(this Decimal? v1, Decimal? v2, Decimal? v3)
 		{
 		if(v1 == null && v2 == null && v3 == null) return null;
 
@@ -2617,7 +2617,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Сложение значений Nullable: null - только если все слагаемые равны null
 		/// </summary>
-		public static Decimal? NullableAdd(Decimal? v1, Decimal? v2, Decimal? v3, Decimal? v4)
+		public static Decimal? NullableAdd(this Decimal? v1, Decimal? v2, Decimal? v3, Decimal? v4)
 		{
 		if(v1 == null && v2 == null && v3 == null && v4 == null)
 			return null;
@@ -2631,7 +2631,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Сложение значений Nullable: null считается отсутствием слагаемого
 		/// </summary>
-		public static Int32? NullableAdd(Int32? v1, Int32? v2)
+		public static Int32? NullableAdd(this Int32? v1, Int32? v2)
 		{
 		if(v1 != null && v2 != null)
 			{
@@ -2647,7 +2647,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Сложение значений Nullable: null - только если все слагаемые равны null
 		/// </summary>
-		public static Int32? NullableAdd(Int32? v1, Int32? v2, Int32? v3)
+		public static Int32? NullableAdd(this Int32? v1, Int32? v2, Int32? v3)
 		{
 		if(v1 == null && v2 == null && v3 == null) return null;
 
@@ -2659,7 +2659,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Сложение значений Nullable: null - только если все слагаемые равны null
 		/// </summary>
-		public static Int32? NullableAdd(Int32? v1, Int32? v2, Int32? v3, Int32? v4)
+		public static Int32? NullableAdd(this Int32? v1, Int32? v2, Int32? v3, Int32? v4)
 		{
 		if(v1 == null && v2 == null && v3 == null && v4 == null)
 			return null;
@@ -3353,7 +3353,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Возвращает число, которое лежит на границе указанного диапазона, если число выходит за границу
 		/// </summary>
-		public static int LimitToRange(int aValue, int aMin, int aMax)
+		public static int LimitToRange(this int aValue, int aMin, int aMax)
 		{
 		if(aValue < aMin) return aMin;
 		if(aValue > aMax) return aMax;
@@ -3363,7 +3363,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Возвращает число, которое лежит на границе указанного диапазона, если число выходит за границу
 		/// </summary>
-		public static double LimitToRange(double aValue, double aMin, double aMax)
+		public static double LimitToRange(this double aValue, double aMin, double aMax)
 		{
 		if(aValue < aMin) return aMin;
 		if(aValue > aMax) return aMax;
@@ -4067,7 +4067,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Сравнивает строки; null и пустая строка считаются равными
 		/// </summary>
-		public static bool AreEqual(string aValue1, string aValue2)
+		public static bool AreEqual(this string aValue1, string aValue2)
 		{
 		if(IsNullOrEmpty(aValue1))
 			{
@@ -4079,7 +4079,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Сравнивает строки; null и пустая строка считаются равными
 		/// </summary>
-		public static bool AreEqual(string aValue1, string aValue2, StringComparison aStringComparison)
+		public static bool AreEqual(this string aValue1, string aValue2, StringComparison aStringComparison)
 		{
 		if(IsNullOrEmpty(aValue1))
 			{
@@ -4088,12 +4088,12 @@ namespace DrasaVex.CoreLib
 		return string.Equals(aValue1, aValue2, aStringComparison);
 		}
 
-		public static bool AreNotEqual(string aValue1, string aValue2)
+		public static bool AreNotEqual(this string aValue1, string aValue2)
 		{
 		return !AreEqual(aValue1, aValue2);
 		}
 
-		public static bool AreNotEqual(string aValue1, string aValue2, StringComparison aStringComparison)
+		public static bool AreNotEqual(this string aValue1, string aValue2, StringComparison aStringComparison)
 		{
 		return !AreEqual(aValue1, aValue2, aStringComparison);
 		}
@@ -4558,7 +4558,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Возвращает число разделителей aDelimiter в строке
 		/// </summary>
-		public static int TokensCount(string aText, char aDelimiter)
+		public static int TokensCount(this string aText, char aDelimiter)
 		{
 		int vCount = 0;
 		// Returns the number of delimiters, which is one less than the number of tokens; a null
@@ -4576,7 +4576,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Разбивает строку на две части по первому (или последнему) разделителю
 		/// </summary>
-		public static bool SplitTwoTokens(string aText, char aDelimiter, out string rToken1, out string rToken2, bool aScanFromEnd = false)
+		public static bool SplitTwoTokens(this string aText, char aDelimiter, out string rToken1, out string rToken2, bool aScanFromEnd = false)
 		{
 		if(string.IsNullOrEmpty(aText))
 			{
@@ -4702,7 +4702,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Соединяет непустые строки через разделитель
 		/// </summary>
-		public static string Combine(string aStr1, string aDelimiter, string aStr2)
+		public static string Combine(this string aStr1, string aDelimiter, string aStr2)
 		{
 		if(!IsNullOrEmpty(aStr1) && !IsNullOrEmpty(aStr2))
 			{
@@ -4722,7 +4722,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Соединяет непустые строки через разделитель
 		/// </summary>
-		public static string Combine(string aStr1, string aDelimiter, string aStr2, string aStr3)
+		public static string Combine(this string aStr1, string aDelimiter, string aStr2, string aStr3)
 		{
 		// Bit i is set when string i+1 is non-empty, so each of the 8 cases lists exactly the
 		// non-empty strings, in their original order, joined by the delimiter.
@@ -4753,7 +4753,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Соединяет непустые строки через разделитель
 		/// </summary>
-		public static string Combine(string aStr1, string aDelimiter, string aStr2, string aStr3, string aStr4)
+		public static string Combine(this string aStr1, string aDelimiter, string aStr2, string aStr3, string aStr4)
 		{
 		int vMask = (IsNullOrEmpty(aStr1) ? 0 : 1) | (IsNullOrEmpty(aStr2) ? 0 : 2) | (IsNullOrEmpty(aStr3) ? 0 : 4);
 		if(IsNullOrEmpty(aStr4))
@@ -4806,7 +4806,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Соединяет непустые строки через разделитель
 		/// </summary>
-		public static string Combine(string aStr1, string aDelimiter, params string[] aStrs)
+		public static string Combine(this string aStr1, string aDelimiter, params string[] aStrs)
 		{
 		if(aStrs == null)
 			{
@@ -4832,7 +4832,7 @@ namespace DrasaVex.CoreLib
 		/// <summary>
 		/// Преобразует число в код заданной длины с ведущими нулями
 		/// </summary>
-		public static string NumToCode(int aNum, int aLength)
+		public static string NumToCode(this int aNum, int aLength)
 		{
 		string vResult = Stable.IntToStr(aNum);
 		// A negative number is padded before its sign: -5 with length 3 becomes "0-5".
