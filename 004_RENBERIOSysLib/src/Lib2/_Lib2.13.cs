@@ -1,20 +1,14 @@
 using System;
 using System.Data.Common;
-using RENBERIO.DQP;
 using static Microsoft.VisualBasic.Constants;
-using RENBERIO.SysLib.SysTable;
-using RENBERIO.SysLib.Lib;
-using RENBERIO.SysLib.DataLib;
 using Microsoft.VisualBasic;
 using System.Windows.Forms.VisualStyles;
-using static RENBERIO.SysLib.Const3;
 using System.IO.Pipes;
 using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Security.AccessControl;
 using System.Web;
-using RENBERIO.SysLib.SysForms;
 namespace RENBERIO.SysLib.Lib2
 {
     public partial class _Lib2

@@ -1,5 +1,4 @@
 using System;
-using RENBERIO.DQP;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 

@@ -3,7 +3,7 @@ using Microsoft.VisualBasic;
 
 namespace RENBERIO.SysLib.Lib2
 {
-    public class _Lib2
+    public partial class _Lib2
     {
         /// <summary>
         /// Returns false instead of throwing for any value that fails: a null Value throws at

@@ -1,13 +1,8 @@
-using B = RENBERIO.SysLib._Basa;
-using DQP = RENBERIO.Quik.DQP_CS;
-using DB = RENBERIO.SL.DB;
 using RENBERIO.SysLib;
 using System;
 using System.Dynamic;
 using System.Linq;
-using D = RENBERIO.DQP.DQP_CS;
 using E = System.Linq.Enumerable;
-using Z = RENBERIO.SL.Zzz;
 
 namespace RENBERIO.SysLib.Lib2 {
     public partial class _Lib2 {

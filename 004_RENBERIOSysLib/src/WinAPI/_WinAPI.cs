@@ -1,0 +1,175 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+
+namespace RENBERIO.SysLib.WinAPI
+{
+	/// <summary>GDI, USER and KERNEL declarations the drawing and printing code calls.</summary>
+	public static class _WinAPI
+	{
+		#region Structures
+		[StructLayout(LayoutKind.Sequential)]
+		public struct TRect { public int Left, Top, Right, Bottom; }
+		[StructLayout(LayoutKind.Sequential)]
+		public struct TSize { public int cX, cY; }
+
+		public const int LF_FACESIZE = 32;
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+		public struct LOGFONT
+		{
+			public int lfHeight, lfWidth, lfEscapement, lfOrientation, lfWeight;
+			public byte lfItalic, lfUnderline, lfStrikeOut, lfCharSet, lfOutPrecision, lfClipPrecision, lfQuality, lfPitchAndFamily;
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = LF_FACESIZE)]
+			public char[] lfFaceName;
+			/// <summary>Zeroes the fields and allocates the face name buffer.</summary>
+			public void Init() { this = default(LOGFONT); lfFaceName = new char[LF_FACESIZE]; }
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		public struct LOGBRUSH
+		{
+			public uint lbStyle; public int lbColor; public IntPtr lbHatch;
+			public LOGBRUSH(uint aStyle, int aColor, int aHatch) { lbStyle = aStyle; lbColor = aColor; lbHatch = (IntPtr)aHatch; }
+		}
+
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+		public class DOCINFO
+		{
+			public int cbSize = Marshal.SizeOf(typeof(DOCINFO));
+			public string lpszDocName, lpszOutput, lpszDatatype;
+			public int fwType;
+			public int Length => cbSize;
+		}
+
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+		public class MONITORINFOEX
+		{
+			public int cbSize = Marshal.SizeOf(typeof(MONITORINFOEX));
+			public TRect rcMonitor, rcWork;
+			public int dwFlags;
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
+			public char[] szDevice = new char[32];
+		}
+
+		/// <summary>The public part of DEVMODE (printer and display fields as one layout).</summary>
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+		public struct DEVMODE
+		{
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string dmDeviceName;
+			public short dmSpecVersion, dmDriverVersion, dmSize, dmDriverExtra;
+			public int dmFields;
+			public short dmOrientation, dmPaperSize, dmPaperLength, dmPaperWidth, dmScale, dmCopies, dmDefaultSource, dmPrintQuality;
+			public short dmColor, dmDuplex, dmYResolution, dmTTOption, dmCollate;
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string dmFormName;
+			public short dmLogPixels;
+			public int dmBitsPerPel, dmPelsWidth, dmPelsHeight, dmDisplayFlags, dmDisplayFrequency;
+			public int dmICMMethod, dmICMIntent, dmMediaType, dmDitherType, dmReserved1, dmReserved2, dmPanningWidth, dmPanningHeight;
+		}
+		/// <summary>DEVMODE as read back from a printer driver (same layout; the driver bytes follow it in memory).</summary>
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+		public struct ExDEVMODE
+		{
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string dmDeviceName;
+			public short dmSpecVersion, dmDriverVersion, dmSize, dmDriverExtra;
+			public int dmFields;
+			public short dmOrientation, dmPaperSize, dmPaperLength, dmPaperWidth, dmScale, dmCopies, dmDefaultSource, dmPrintQuality;
+			public short dmColor, dmDuplex, dmYResolution, dmTTOption, dmCollate;
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string dmFormName;
+			public short dmLogPixels;
+			public int dmBitsPerPel, dmPelsWidth, dmPelsHeight, dmDisplayFlags, dmDisplayFrequency;
+			public int dmICMMethod, dmICMIntent, dmMediaType, dmDitherType, dmReserved1, dmReserved2, dmPanningWidth, dmPanningHeight;
+			public int Length => Marshal.SizeOf(typeof(ExDEVMODE));
+		}
+		#endregion
+
+		#region Constants
+		public const uint DT_TOP = 0, DT_CENTER = 1, DT_RIGHT = 2, DT_VCENTER = 4, DT_BOTTOM = 8, DT_WORDBREAK = 0x10,
+			DT_SINGLELINE = 0x20, DT_TABSTOP = 0x80, DT_NOCLIP = 0x100, DT_CALCRECT = 0x400, DT_NOPREFIX = 0x800, DT_EDITCONTROL = 0x2000;
+		public const uint OBJ_FONT = 6;
+		public const int WHITE_BRUSH = 0, BLACK_BRUSH = 4, NULL_BRUSH = 5, BLACK_PEN = 7;
+		public const int COLOR_WINDOW = 5, COLOR_WINDOWTEXT = 8;
+		public const int LOGPIXELSX = 88, LOGPIXELSY = 90, PHYSICALOFFSETX = 112, PHYSICALOFFSETY = 113;
+		public const uint GHND = 0x42;
+		public const int DM_ORIENTATION = 1;
+		public const short DMORIENT_PORTRAIT = 1, DMORIENT_LANDSCAPE = 2, DMDUP_SIMPLEX = 1;
+		public const int ENUM_CURRENT_SETTINGS = -1;
+		public const uint MONITOR_DEFAULTTOPRIMARY = 1;
+
+		public enum BkMode { TRANSPARENT = 1, OPAQUE = 2 }
+		public enum GetDeviceCapsConstants { HORZRES = 8, VERTRES = 10, LOGPIXELSX = 88, LOGPIXELSY = 90 }
+		public enum CharSets { ANSI_CHARSET = 0, DEFAULT_CHARSET = 1, SYMBOL_CHARSET = 2, RUSSIAN_CHARSET = 204, OEM_CHARSET = 255 }
+		public enum OutPrecisions { OUT_DEFAULT_PRECIS = 0, OUT_TT_PRECIS = 4, OUT_TT_ONLY_PRECIS = 7 }
+		public enum ClipPrecisions { CLIP_DEFAULT_PRECIS = 0 }
+		public enum FontQualityConstants { DEFAULT_QUALITY = 0, DRAFT_QUALITY = 1, PROOF_QUALITY = 2, NONANTIALIASED_QUALITY = 3, ANTIALIASED_QUALITY = 4 }
+		[Flags] public enum PitchAndFamilyFlags { DEFAULT_PITCH = 0, FIXED_PITCH = 1, VARIABLE_PITCH = 2, FF_DONTCARE = 0, FF_ROMAN = 0x10, FF_SWISS = 0x20, FF_MODERN = 0x30 }
+		#endregion
+
+		#region CallApi: the result of a call, or a Win32Exception naming the call when it failed (zero)
+		public static IntPtr CallApi(IntPtr aResult, string aCall) { if (aResult == IntPtr.Zero) Fail(aCall); return aResult; }
+		public static int CallApi(int aResult, string aCall) { if (aResult == 0) Fail(aCall); return aResult; }
+		public static uint CallApi(uint aResult, string aCall) { if (aResult == 0) Fail(aCall); return aResult; }
+		public static bool CallApi(bool aResult, string aCall) { if (!aResult) Fail(aCall); return aResult; }
+		private static void Fail(string aCall) { throw new Win32Exception(Marshal.GetLastWin32Error(), aCall); }
+		public static int GetLastError() { return Marshal.GetLastWin32Error(); }
+		#endregion
+
+		#region gdi32
+		[DllImport("gdi32.dll", SetLastError = true)] public static extern IntPtr SelectObject(IntPtr hdc, IntPtr h);
+		[DllImport("gdi32.dll", SetLastError = true)] public static extern bool DeleteObject(IntPtr ho);
+		[DllImport("gdi32.dll", SetLastError = true)] public static extern bool DeleteDC(IntPtr hdc);
+		[DllImport("gdi32.dll", SetLastError = true)] public static extern IntPtr CreateCompatibleDC(IntPtr hdc);
+		[DllImport("gdi32.dll", CharSet = CharSet.Unicode, SetLastError = true)] public static extern IntPtr CreateDC(string lpszDriver, string lpszDevice, string lpszOutput, IntPtr lpInitData);
+		[DllImport("gdi32.dll", EntryPoint = "CreateDCW", CharSet = CharSet.Unicode, SetLastError = true)] public static extern IntPtr CreateDC_Any(string lpszDriver, string lpszDevice, string lpszOutput, HandleRef lpInitData);
+		[DllImport("gdi32.dll", EntryPoint = "ResetDCW", SetLastError = true)] public static extern IntPtr ResetDC(HandleRef hdc, HandleRef lpInitData);
+		[DllImport("gdi32.dll")] public static extern bool GdiFlush();
+		[DllImport("gdi32.dll")] public static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
+		[DllImport("gdi32.dll")] public static extern IntPtr GetStockObject(int fnObject);
+		[DllImport("gdi32.dll")] public static extern IntPtr GetCurrentObject(IntPtr hdc, uint uObjectType);
+		[DllImport("gdi32.dll", EntryPoint = "GetObjectW")] public static extern int GetObject(IntPtr hgdiobj, int cbBuffer, ref LOGFONT lpvObject);
+		[DllImport("gdi32.dll", EntryPoint = "CreateFontIndirectW")] public static extern IntPtr CreateFontIndirect(ref LOGFONT lplf);
+		[DllImport("gdi32.dll")] public static extern int SetTextColor(IntPtr hdc, int crColor);
+		[DllImport("gdi32.dll")] public static extern int SetBkColor(IntPtr hdc, int crColor);
+		[DllImport("gdi32.dll")] public static extern int SetBkMode(IntPtr hdc, BkMode iBkMode);
+		[DllImport("gdi32.dll")] public static extern bool MoveToEx(IntPtr hdc, int X, int Y, IntPtr lpPoint);
+		[DllImport("gdi32.dll")] public static extern bool LineTo(IntPtr hdc, int nXEnd, int nYEnd);
+		[DllImport("gdi32.dll")] public static extern bool Rectangle(IntPtr hdc, int nLeftRect, int nTopRect, int nRightRect, int nBottomRect);
+		[DllImport("gdi32.dll")] public static extern IntPtr ExtCreatePen(uint dwPenStyle, uint dwWidth, ref LOGBRUSH lplb, uint dwStyleCount, uint[] lpStyle);
+		[DllImport("gdi32.dll")] public static extern int SaveDC(IntPtr hdc);
+		[DllImport("gdi32.dll")] public static extern bool RestoreDC(IntPtr hdc, int nSavedDC);
+		[DllImport("gdi32.dll")] public static extern bool OffsetViewportOrgEx(IntPtr hdc, int nXOffset, int nYOffset, IntPtr lpPoint);
+		[DllImport("gdi32.dll", EntryPoint = "StartDocW", CharSet = CharSet.Unicode, SetLastError = true)] public static extern int StartDoc(IntPtr hdc, [In] DOCINFO lpdi);
+		public static int StartDoc(IntPtr hdc, ref DOCINFO lpdi) { return StartDoc(hdc, lpdi); }
+		[DllImport("gdi32.dll", SetLastError = true)] public static extern int EndDoc(IntPtr hdc);
+		[DllImport("gdi32.dll", SetLastError = true)] public static extern int AbortDoc(IntPtr hdc);
+		[DllImport("gdi32.dll", SetLastError = true)] public static extern int StartPage(IntPtr hdc);
+		[DllImport("gdi32.dll", SetLastError = true)] public static extern int EndPage(IntPtr hdc);
+		#endregion
+
+		#region user32
+		[DllImport("user32.dll", EntryPoint = "DrawTextW", CharSet = CharSet.Unicode)] public static extern int DrawText(IntPtr hdc, string lpString, int nCount, ref TRect lpRect, uint uFormat);
+		/// <summary>DrawText used to measure: callers pass DT_CALCRECT, and lpRect receives the text's extent.</summary>
+		public static int CalcText(IntPtr hdc, string lpString, int nCount, ref TRect lpRect, uint uFormat) { return DrawText(hdc, lpString, nCount, ref lpRect, uFormat | DT_CALCRECT); }
+		[DllImport("user32.dll")] public static extern int FillRect(IntPtr hDC, ref TRect lprc, IntPtr hbr);
+		[DllImport("user32.dll")] public static extern bool DrawFocusRect(IntPtr hDC, ref TRect lprc);
+		[DllImport("user32.dll")] public static extern int GetSysColor(int nIndex);
+		[DllImport("user32.dll")] public static extern IntPtr GetSysColorBrush(int nIndex);
+		[DllImport("user32.dll")] public static extern int GetSystemMetrics(uint nIndex);
+		public static int GetSystemMetrics(int nIndex) { return GetSystemMetrics((uint)nIndex); }
+		[DllImport("user32.dll")] public static extern IntPtr GetDC(IntPtr hWnd);
+		[DllImport("user32.dll")] public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+		[DllImport("user32.dll")] public static extern IntPtr MonitorFromWindow(HandleRef hwnd, uint dwFlags);
+		[DllImport("user32.dll", EntryPoint = "GetMonitorInfoW", CharSet = CharSet.Unicode)] public static extern bool GetMonitorInfo(HandleRef hmonitor, [In, Out] MONITORINFOEX info);
+		[DllImport("user32.dll", EntryPoint = "EnumDisplaySettingsW", CharSet = CharSet.Unicode)] public static extern bool EnumDisplaySettings(string deviceName, int modeNum, ref DEVMODE devMode);
+		#endregion
+
+		#region kernel32
+		[DllImport("kernel32.dll", SetLastError = true)] public static extern IntPtr GlobalAlloc(uint uFlags, int dwBytes);
+		[DllImport("kernel32.dll", SetLastError = true)] public static extern IntPtr GlobalLock(HandleRef hMem);
+		[DllImport("kernel32.dll", SetLastError = true)] public static extern bool GlobalUnlock(IntPtr hMem);
+		[DllImport("kernel32.dll", SetLastError = true)] public static extern IntPtr GlobalFree(IntPtr hMem);
+		[DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory")] public static extern void CopyMemoryAA(IntPtr dest, ref ExDEVMODE src, int count);
+		/// <summary>Copies aCount characters of aSrc into aDest.</summary>
+		public static void CopyMemory(char[] aDest, string aSrc, int aCount) { aSrc.CopyTo(0, aDest, 0, aCount); }
+		#endregion
+	}
+}
