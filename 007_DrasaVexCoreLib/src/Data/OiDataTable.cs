@@ -355,7 +355,7 @@ namespace DrasaVex.CoreLib.Data
 				System.Data.DataColumn col1 = new System.Data.DataColumn
 				{
 					ColumnName = col.Name,
-					DataType = col.DataTypeInfo,
+					DataType = Nullable.GetUnderlyingType( col.DataTypeInfo ) ?? col.DataTypeInfo,
 					Caption = col.Name
 				};
 				//
@@ -369,9 +369,8 @@ namespace DrasaVex.CoreLib.Data
 				for( int i = 0; i < this.fColsCount; i++ )
 				{
 					var val = row.GetValue( i );
-					// Null cells are passed as null. DataRow may need DBNull.Value for them,
-					// depending on the column type.
-					row1[i] = val;
+					// DataTable holds no Nullable types: a null cell goes in as DBNull.
+					row1[i] = val ?? DBNull.Value;
 				}
 				//
 				result.Rows.Add( row1 );
