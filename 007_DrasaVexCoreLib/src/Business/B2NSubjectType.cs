@@ -1,7 +1,7 @@
 namespace DrasaVex.CoreLib.Business
 {
-	/// <summary>B2NSubject.Type values the server queries filter representatives by (as the PostgreSQL factories compare them).</summary>
-	public enum B2NSubjectType : byte
+	/// <summary>B2NSubject.Type (short) values the server queries filter representatives by (as the PostgreSQL factories compare them).</summary>
+	public enum B2NSubjectType : short
 	{
 		/// <summary>Private person (type 0).</summary>
 		Individual = 0,
