@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DrasaVex.Client.UserInterface.ProgressInternal;
-using DrasaVex.Client.UserInterface.ProgressInternal.ProgressIterators;
+using static DrasaVex.Client.UserInterface.ProgressInternal.ProgressIterators;
 using DrasaVex.CoreLib;
 
 namespace DrasaVex.Client.UserInterface

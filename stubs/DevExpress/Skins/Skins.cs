@@ -184,4 +184,3 @@ namespace DevExpress.BonusSkins
 	}
 }
 
-namespace DevExpress.UserSkins { }

@@ -89,6 +89,3 @@ namespace DevExpress.Utils.Drawing
 	}
 }
 
-namespace DevExpress.Utils.Drawing.Helpers { }
-namespace DevExpress.LookAndFeel.Helpers { }
-namespace DevExpress.XtraEditors.Popup { }

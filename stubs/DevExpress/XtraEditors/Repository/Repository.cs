@@ -409,6 +409,7 @@ namespace DevExpress.XtraEditors.Repository
 		public Image PictureUnchecked { get; set; }
 		public Image PictureGrayed { get; set; }
 		public bool FullFocusRect { get; set; }
+		public bool AutoWidth { get; set; }
 		public event EventHandler CheckedChanged, CheckStateChanged;
 		internal void RaiseCheckedChanged(object s) { CheckedChanged?.Invoke(s, EventArgs.Empty); CheckStateChanged?.Invoke(s, EventArgs.Empty); }
 		public override BaseEdit CreateEditor() { var e = new CheckEdit(); e.SetProperties(this); return e; }
