@@ -38,7 +38,7 @@ namespace RENBERIO.SysLib.WinAPI
 			public int cbSize = Marshal.SizeOf(typeof(DOCINFO));
 			public string lpszDocName, lpszOutput, lpszDatatype;
 			public int fwType;
-			public int Length => cbSize;
+			public int Length() { return Marshal.SizeOf(typeof(DOCINFO)); }
 		}
 
 		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
@@ -65,8 +65,9 @@ namespace RENBERIO.SysLib.WinAPI
 			public int dmBitsPerPel, dmPelsWidth, dmPelsHeight, dmDisplayFlags, dmDisplayFrequency;
 			public int dmICMMethod, dmICMIntent, dmMediaType, dmDitherType, dmReserved1, dmReserved2, dmPanningWidth, dmPanningHeight;
 		}
-		/// <summary>DEVMODE as read back from a printer driver (same layout; the driver bytes follow it in memory).</summary>
-		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+		/// <summary>Printer DEVMODE in ANSI form (as PrintDlgExA and CreateDCA use it), followed by room for the
+		/// driver-private bytes (dmDriverExtra of them).</summary>
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
 		public struct ExDEVMODE
 		{
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 32)] public string dmDeviceName;
@@ -78,7 +79,39 @@ namespace RENBERIO.SysLib.WinAPI
 			public short dmLogPixels;
 			public int dmBitsPerPel, dmPelsWidth, dmPelsHeight, dmDisplayFlags, dmDisplayFrequency;
 			public int dmICMMethod, dmICMIntent, dmMediaType, dmDitherType, dmReserved1, dmReserved2, dmPanningWidth, dmPanningHeight;
-			public int Length => Marshal.SizeOf(typeof(ExDEVMODE));
+			[MarshalAs(UnmanagedType.ByValArray, SizeConst = 4096)] public byte[] dmDriverData;
+			/// <summary>Size in bytes of the whole structure, driver room included.</summary>
+			public int Length() { return Marshal.SizeOf(typeof(ExDEVMODE)); }
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		public struct DEVNAMES
+		{
+			public ushort wDriverOffset, wDeviceOffset, wOutputOffset, wDefault;
+			public int Length() { return Marshal.SizeOf(typeof(DEVNAMES)); }
+		}
+
+		[StructLayout(LayoutKind.Sequential)]
+		public struct TPrintPageRange { public uint nFromPage, nToPage; }
+
+		/// <summary>PRINTDLGEX for PrintDlgExA.</summary>
+		[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi)]
+		public struct TPrintDlgEx
+		{
+			public int lStructSize;
+			public IntPtr hwndOwner, hDevMode, hDevNames, hDC;
+			public uint Flags, Flags2, ExclusionFlags, nPageRanges, nMaxPageRanges;
+			public IntPtr lpPageRanges;
+			public uint nMinPage, nMaxPage, nCopies;
+			public IntPtr hInstance;
+			public string lpPrintTemplateName;
+			public IntPtr lpCallback;
+			public uint nPropertyPages;
+			public IntPtr lphPropertyPages;
+			public uint nStartPage;
+			public PD_RESULT dwResultAction;
+			public void Init() { this = default(TPrintDlgEx); }
+			public int Length() { return Marshal.SizeOf(typeof(TPrintDlgEx)); }
 		}
 		#endregion
 
@@ -89,7 +122,10 @@ namespace RENBERIO.SysLib.WinAPI
 		public const int WHITE_BRUSH = 0, BLACK_BRUSH = 4, NULL_BRUSH = 5, BLACK_PEN = 7;
 		public const int COLOR_WINDOW = 5, COLOR_WINDOWTEXT = 8;
 		public const int LOGPIXELSX = 88, LOGPIXELSY = 90, PHYSICALOFFSETX = 112, PHYSICALOFFSETY = 113;
-		public const uint GHND = 0x42;
+		[Flags] public enum GMEM : uint { GMEM_FIXED = 0, GMEM_MOVEABLE = 2, GMEM_ZEROINIT = 0x40 }
+		public const GMEM GHND = GMEM.GMEM_MOVEABLE | GMEM.GMEM_ZEROINIT;
+		public enum PD_RESULT : uint { PD_RESULT_CANCEL = 0, PD_RESULT_PRINT = 1, PD_RESULT_APPLY = 2 }
+		public const uint START_PAGE_GENERAL = 0xFFFFFFFF;
 		public const int DM_ORIENTATION = 1;
 		public const short DMORIENT_PORTRAIT = 1, DMORIENT_LANDSCAPE = 2, DMDUP_SIMPLEX = 1;
 		public const int ENUM_CURRENT_SETTINGS = -1;
@@ -109,6 +145,15 @@ namespace RENBERIO.SysLib.WinAPI
 		public static int CallApi(int aResult, string aCall) { if (aResult == 0) Fail(aCall); return aResult; }
 		public static uint CallApi(uint aResult, string aCall) { if (aResult == 0) Fail(aCall); return aResult; }
 		public static bool CallApi(bool aResult, string aCall) { if (!aResult) Fail(aCall); return aResult; }
+		/// <summary>For calls whose failure value is not zero (SetTextColor gives CLR_INVALID).</summary>
+		public static int CallApi(int aResult, string aCall, int aFailValue) { if (aResult == aFailValue) Fail(aCall); return aResult; }
+		/// <summary>Runs aCall; its result equal to aFailValue counts as failure.</summary>
+		public static T CallApi<T>(Func<T> aCall, string aCallName, T aFailValue = default(T))
+		{
+			T lResult = aCall();
+			if (System.Collections.Generic.EqualityComparer<T>.Default.Equals(lResult, aFailValue)) Fail(aCallName);
+			return lResult;
+		}
 		private static void Fail(string aCall) { throw new Win32Exception(Marshal.GetLastWin32Error(), aCall); }
 		public static int GetLastError() { return Marshal.GetLastWin32Error(); }
 		#endregion
@@ -119,8 +164,8 @@ namespace RENBERIO.SysLib.WinAPI
 		[DllImport("gdi32.dll", SetLastError = true)] public static extern bool DeleteDC(IntPtr hdc);
 		[DllImport("gdi32.dll", SetLastError = true)] public static extern IntPtr CreateCompatibleDC(IntPtr hdc);
 		[DllImport("gdi32.dll", CharSet = CharSet.Unicode, SetLastError = true)] public static extern IntPtr CreateDC(string lpszDriver, string lpszDevice, string lpszOutput, IntPtr lpInitData);
-		[DllImport("gdi32.dll", EntryPoint = "CreateDCW", CharSet = CharSet.Unicode, SetLastError = true)] public static extern IntPtr CreateDC_Any(string lpszDriver, string lpszDevice, string lpszOutput, HandleRef lpInitData);
-		[DllImport("gdi32.dll", EntryPoint = "ResetDCW", SetLastError = true)] public static extern IntPtr ResetDC(HandleRef hdc, HandleRef lpInitData);
+		[DllImport("gdi32.dll", EntryPoint = "CreateDCA", CharSet = CharSet.Ansi, SetLastError = true)] public static extern IntPtr CreateDC_Any(string lpszDriver, string lpszDevice, string lpszOutput, HandleRef lpInitData);
+		[DllImport("gdi32.dll", EntryPoint = "ResetDCA", SetLastError = true)] public static extern IntPtr ResetDC(HandleRef hdc, HandleRef lpInitData);
 		[DllImport("gdi32.dll")] public static extern bool GdiFlush();
 		[DllImport("gdi32.dll")] public static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
 		[DllImport("gdi32.dll")] public static extern IntPtr GetStockObject(int fnObject);
@@ -133,7 +178,8 @@ namespace RENBERIO.SysLib.WinAPI
 		[DllImport("gdi32.dll")] public static extern bool MoveToEx(IntPtr hdc, int X, int Y, IntPtr lpPoint);
 		[DllImport("gdi32.dll")] public static extern bool LineTo(IntPtr hdc, int nXEnd, int nYEnd);
 		[DllImport("gdi32.dll")] public static extern bool Rectangle(IntPtr hdc, int nLeftRect, int nTopRect, int nRightRect, int nBottomRect);
-		[DllImport("gdi32.dll")] public static extern IntPtr ExtCreatePen(uint dwPenStyle, uint dwWidth, ref LOGBRUSH lplb, uint dwStyleCount, uint[] lpStyle);
+		[DllImport("gdi32.dll", EntryPoint = "ExtCreatePen")] private static extern IntPtr ExtCreatePenApi(int dwPenStyle, int dwWidth, ref LOGBRUSH lplb, int dwStyleCount, int[] lpStyle);
+		public static IntPtr ExtCreatePen(int aPenStyle, int aWidth, LOGBRUSH aBrush, int aStyleCount, int[] aStyle) { return ExtCreatePenApi(aPenStyle, aWidth, ref aBrush, aStyleCount, aStyle); }
 		[DllImport("gdi32.dll")] public static extern int SaveDC(IntPtr hdc);
 		[DllImport("gdi32.dll")] public static extern bool RestoreDC(IntPtr hdc, int nSavedDC);
 		[DllImport("gdi32.dll")] public static extern bool OffsetViewportOrgEx(IntPtr hdc, int nXOffset, int nYOffset, IntPtr lpPoint);
@@ -144,6 +190,8 @@ namespace RENBERIO.SysLib.WinAPI
 		[DllImport("gdi32.dll", SetLastError = true)] public static extern int StartPage(IntPtr hdc);
 		[DllImport("gdi32.dll", SetLastError = true)] public static extern int EndPage(IntPtr hdc);
 		#endregion
+
+		[DllImport("comdlg32.dll", CharSet = CharSet.Ansi)] public static extern int PrintDlgExA(ref TPrintDlgEx lppd);
 
 		#region user32
 		[DllImport("user32.dll", EntryPoint = "DrawTextW", CharSet = CharSet.Unicode)] public static extern int DrawText(IntPtr hdc, string lpString, int nCount, ref TRect lpRect, uint uFormat);
@@ -163,11 +211,18 @@ namespace RENBERIO.SysLib.WinAPI
 		#endregion
 
 		#region kernel32
-		[DllImport("kernel32.dll", SetLastError = true)] public static extern IntPtr GlobalAlloc(uint uFlags, int dwBytes);
+		[DllImport("kernel32.dll", SetLastError = true)] public static extern IntPtr GlobalAlloc(GMEM uFlags, int dwBytes);
+		[DllImport("kernel32.dll", SetLastError = true)] public static extern int GlobalSize(IntPtr hMem);
 		[DllImport("kernel32.dll", SetLastError = true)] public static extern IntPtr GlobalLock(HandleRef hMem);
+		public static IntPtr GlobalLock(IntPtr hMem) { return GlobalLock(new HandleRef(null, hMem)); }
 		[DllImport("kernel32.dll", SetLastError = true)] public static extern bool GlobalUnlock(IntPtr hMem);
 		[DllImport("kernel32.dll", SetLastError = true)] public static extern IntPtr GlobalFree(IntPtr hMem);
 		[DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory")] public static extern void CopyMemoryAA(IntPtr dest, ref ExDEVMODE src, int count);
+		[DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory")] public static extern void CopyMemoryAA(ref ExDEVMODE dest, IntPtr src, int count);
+		[DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory")] public static extern void CopyMemoryAA(ref ExDEVMODE dest, ref ExDEVMODE src, int count);
+		[DllImport("kernel32.dll", EntryPoint = "RtlMoveMemory")] public static extern void CopyMemoryAA(ref DEVNAMES dest, IntPtr src, int count);
+		[DllImport("kernel32.dll", EntryPoint = "RtlZeroMemory")] public static extern void ZeroMemory(ref ExDEVMODE dest, int count);
+		[DllImport("kernel32.dll", EntryPoint = "RtlZeroMemory")] public static extern void ZeroMemory(ref TPrintPageRange dest, int count);
 		/// <summary>Copies aCount characters of aSrc into aDest.</summary>
 		public static void CopyMemory(char[] aDest, string aSrc, int aCount) { aSrc.CopyTo(0, aDest, 0, aCount); }
 		#endregion
