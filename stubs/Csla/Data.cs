@@ -72,17 +72,6 @@ namespace Csla.Data
             finally { Transaction.Dispose(); Connection.Dispose(); }
         }
     }
-
-    /// <summary>Same sharing as DbContextManager, for the few callers that use this name.</summary>
-    public class ContextManager<C> : SharedManager where C : class, IDisposable
-    {
-        public static ContextManager<C> GetManager(string database)
-            => Get("cx:" + typeof(C).FullName + ":" + database, () => new ContextManager<C>(database));
-        private ContextManager(string database) { DbContext = (C)Activator.CreateInstance(typeof(C), database); }
-        public C DbContext { get; }
-        public C DataContext => DbContext;
-        protected override void Close() => DbContext.Dispose();
-    }
 }
 
 namespace Csla.Data.EF6
@@ -98,6 +87,17 @@ namespace Csla.Data.EF6
             DbContext = database == null ? (C)Activator.CreateInstance(typeof(C)) : (C)Activator.CreateInstance(typeof(C), database);
         }
         public C DbContext { get; }
+        protected override void Close() => DbContext.Dispose();
+    }
+
+    /// <summary>Same sharing as DbContextManager, for the few callers that use this name.</summary>
+    public class ContextManager<C> : SharedManager where C : class, IDisposable
+    {
+        public static ContextManager<C> GetManager(string database)
+            => Get("cx:" + typeof(C).FullName + ":" + database, () => new ContextManager<C>(database));
+        private ContextManager(string database) { DbContext = (C)Activator.CreateInstance(typeof(C), database); }
+        public C DbContext { get; }
+        public C DataContext => DbContext;
         protected override void Close() => DbContext.Dispose();
     }
 }
