@@ -113,4 +113,3 @@ namespace Csla.Threading { internal static class Placeholder { } }
 namespace Csla.Validation { internal static class Placeholder { } }
 namespace Csla.Properties { internal static class Placeholder { } }
 namespace Csla.Core.FieldManager { internal static class Placeholder { } }
-namespace Csla.Server.Hosts.WcfChannel { internal static class Placeholder { } }

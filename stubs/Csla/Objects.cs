@@ -47,7 +47,7 @@ namespace Csla.Core
         protected bool IsBypassing => _bypass;
 
         protected P ReadProperty<P>(PropertyInfo<P> p)
-            => _fields.TryGetValue(p.Name, out var v) ? (P)Util.Coerce(typeof(P), v) : p.DefaultValue;
+            => !_fields.TryGetValue(p.Name, out var v) ? p.DefaultValue : v == null ? default(P) : (P)Util.Coerce(typeof(P), v);
         protected object ReadProperty(IPropertyInfo p) => _fields.TryGetValue(p.Name, out var v) ? v : p.DefaultValue;
         protected P GetProperty<P>(PropertyInfo<P> p) => ReadProperty(p);
         protected object GetProperty(IPropertyInfo p) => ReadProperty(p);
