@@ -279,10 +279,10 @@ namespace Csla.DataPortalClient
     [ServiceContract(Name = "IWcfPortal", Namespace = Wire.Ns)]
     public interface IWcfPortal
     {
-        [OperationContract] byte[] Call(byte[] request);
+        [OperationContract] Stream Call(Stream request);
     }
 
-    /// <summary>Sends each call (BinaryFormatter-packed) over a fresh WCF channel to Csla.Server.Hosts.WcfPortal.</summary>
+    /// <summary>Sends each call (BinaryFormatter-packed, as a stream body) over a fresh WCF channel to Csla.Server.Hosts.WcfPortal.</summary>
     public class WcfProxy : IDataPortalProxy
     {
         public static string DefaultEndPoint { get; set; } = "WcfDataPortal";
@@ -304,9 +304,10 @@ namespace Csla.DataPortalClient
                 var channel = factory.CreateChannel();
                 try
                 {
-                    var response = channel.Call(request);
+                    object response;
+                    using (var s = channel.Call(new MemoryStream(request))) response = Wire.Unpack(Wire.ReadAll(s));
                     ((IClientChannel)channel).Close();
-                    return (DataPortalResult)Wire.Unpack(response);
+                    return (DataPortalResult)response;
                 }
                 catch { ((IClientChannel)channel).Abort(); throw; }
                 finally { try { factory.Close(); } catch { factory.Abort(); } }
@@ -326,6 +327,10 @@ namespace Csla.DataPortalClient
         {
             using (var ms = new MemoryStream(data)) return new BinaryFormatter().Deserialize(ms);
         }
+        public static byte[] ReadAll(Stream s)
+        {
+            using (var ms = new MemoryStream()) { s.CopyTo(ms); return ms.ToArray(); }
+        }
     }
 }
 
@@ -336,14 +341,16 @@ namespace Csla.Server.Hosts
     [ServiceContract(Name = "IWcfPortal", Namespace = Wire.Ns)]
     public interface IWcfPortal
     {
-        [OperationContract] byte[] Call(byte[] request);
+        [OperationContract] Stream Call(Stream request);
     }
 
     /// <summary>The WCF service the application server hosts; runs each request through the local portal.</summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class WcfPortal : IWcfPortal
     {
-        public byte[] Call(byte[] request)
+        public Stream Call(Stream request) => new MemoryStream(Run(Wire.ReadAll(request)));
+
+        private static byte[] Run(byte[] request)
         {
             DataPortalResult result;
             try
