@@ -235,11 +235,10 @@ namespace Csla.Server
                 return arg;
             }
             var obj = Activator.CreateInstance(type, true);
-            var method = op == "Create" ? Find(type, "DataPortal_Create", arg) : Need(type, MethodName(op, arg, false), arg);
+            var method = op == "Create" && arg is EmptyCriteria ? Find(type, "DataPortal_Create", arg) : Need(type, MethodName(op, arg, false), arg);
+            if (obj is IPortalTarget pt && op != "Delete") { if (op == "Create") pt.MarkNewCore(); else pt.MarkOldCore(); }
             if (method != null) Invoke(method, obj, arg);
-            if (op == "Delete") return null;
-            if (obj is IPortalTarget pt) { if (op == "Create") pt.MarkNewCore(); else pt.MarkOldCore(); }
-            return obj;
+            return op == "Delete" ? null : obj;
         }
     }
 
