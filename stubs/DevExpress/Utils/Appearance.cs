@@ -25,6 +25,7 @@ namespace DevExpress.Utils
 		public bool UseTextOptions { get { return useTextOptions; } set { useTextOptions = value; Changed?.Invoke(); } }
 		public bool UseBorderColor { get { return useBorderColor; } set { useBorderColor = value; } }
 		public bool UseImage { get { return useImage; } set { useImage = value; } }
+		public bool UseImageAlign { get; set; }
 	}
 
 	public class TextOptions
@@ -84,6 +85,7 @@ namespace DevExpress.Utils
 		public Color BorderColor { get { return borderColor; } set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
 		public Font Font { get { return font ?? Control.DefaultFont; } set { font = value; Options.UseFont = value != null; } }
 		public Image Image { get; set; }
+		public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
 		public LinearGradientMode GradientMode { get; set; }
 		public float FontSizeDelta { get; set; }
 		public FontStyle FontStyleDelta { get; set; }

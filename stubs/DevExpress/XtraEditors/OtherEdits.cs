@@ -72,6 +72,7 @@ namespace DevExpress.XtraEditors
 			if (!(base.Properties is RepositoryItemCheckEdit p)) return;
 			box.Text = p.Caption;
 			box.Appearance = Appearance.Normal;
+			if (p.AutoWidth) Width = box.GetPreferredSize(Size.Empty).Width + 4;
 			box.CheckAlign = p.GlyphAlignment == HorzAlignment.Far ? ContentAlignment.MiddleRight : p.GlyphAlignment == HorzAlignment.Center ? ContentAlignment.MiddleCenter : ContentAlignment.MiddleLeft;
 		}
 

@@ -551,13 +551,14 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A colour editor: the drop-down button opens a colour dialog.</summary>
-	public class ColorPickEdit : ButtonEdit
+	public class ColorPickEdit : PopupBaseEdit
 	{
-		public ColorPickEdit() { Properties.Buttons.Clear(); Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo)); Properties.TextEditStyle = TextEditStyles.DisableTextEditor; }
+		public ColorPickEdit() { Properties.TextEditStyle = TextEditStyles.DisableTextEditor; }
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemColorPickEdit();
+		public new RepositoryItemColorPickEdit Properties => (RepositoryItemColorPickEdit)base.Properties;
 		public Color Color { get => EditValue is Color c ? c : Color.Empty; set => EditValue = value; }
-		protected override void OnClickButton(ButtonPressedEventArgs e)
+		public override void ShowPopup()
 		{
-			base.OnClickButton(e);
 			using (var d = new ColorDialog { Color = Color })
 				if (d.ShowDialog(FindForm()) == DialogResult.OK) SetEditValue(d.Color, true);
 		}

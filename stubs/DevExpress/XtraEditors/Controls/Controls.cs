@@ -19,6 +19,7 @@ namespace DevExpress.XtraEditors.Controls
 	public enum BestFitMode { None, BestFit, BestFitResizePopup }
 	public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
 	public enum PictureStoreMode { Default, Image, ByteArray }
+	public enum StyleIndeterminate { Grayed, Checked, Unchecked, Inactive }
 	public enum PopupCloseMode { Normal, Immediate, Cancel, CloseUpKey, ButtonClick }
 
 	public class EditorButton

@@ -410,6 +410,7 @@ namespace DevExpress.XtraEditors.Repository
 		public Image PictureGrayed { get; set; }
 		public bool FullFocusRect { get; set; }
 		public bool AutoWidth { get; set; }
+		public StyleIndeterminate NullStyle { get; set; }
 		public event EventHandler CheckedChanged, CheckStateChanged;
 		internal void RaiseCheckedChanged(object s) { CheckedChanged?.Invoke(s, EventArgs.Empty); CheckStateChanged?.Invoke(s, EventArgs.Empty); }
 		public override BaseEdit CreateEditor() { var e = new CheckEdit(); e.SetProperties(this); return e; }
@@ -494,6 +495,12 @@ namespace DevExpress.XtraEditors.Repository
 	}
 
 	public class RepositoryItemCalcEdit : RepositoryItemPopupBase { }
+
+	public class RepositoryItemColorEdit : RepositoryItemPopupBase
+	{
+		public Color AutomaticColor { get; set; } = Color.Black;
+	}
+	public class RepositoryItemColorPickEdit : RepositoryItemColorEdit { }
 
 	public class RepositoryItemBreadCrumbEdit : RepositoryItemButtonEdit
 	{
