@@ -187,8 +187,7 @@ namespace DevExpress.XtraEditors
 			{
 				if (!b.Visible) continue;
 				var eb = b;
-				var btn = new Button { Text = b.GlyphText, Image = b.Image, Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 20, Height = 20, Margin = Padding.Empty, FlatStyle = FlatStyle.Flat, TabStop = false, Tag = b };
-				btn.FlatAppearance.BorderSize = 0;
+				var btn = new EditorButtonControl(b) { Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 18, Height = 20, Margin = Padding.Empty, TabStop = false };
 				btn.Click += (s, e) => PerformClick(eb);
 				if (!string.IsNullOrEmpty(b.ToolTip)) BaseControl.SetTip(btn, b.ToolTip);
 				buttons.Controls.Add(btn);
@@ -216,6 +215,29 @@ namespace DevExpress.XtraEditors
 		protected virtual void OnTextAreaClick() { }
 		protected override BaseEditViewInfo CreateViewInfo() => new ButtonEditViewInfo(this);
 		public new ButtonEditViewInfo GetViewInfo() => (ButtonEditViewInfo)CreateViewInfo();
+	}
+
+	/// <summary>The WinForms button showing an EditorButton: its caption or image, else a glyph for its kind.</summary>
+	class EditorButtonControl : Button
+	{
+		readonly EditorButton button;
+		public EditorButtonControl(EditorButton b) { button = b; Text = b.Caption; Image = b.Image; }
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (!string.IsNullOrEmpty(button.Caption) || button.Image != null) return;
+			var r = ClientRectangle;
+			var k = button.Kind;
+			if (k == ButtonPredefines.Combo || k == ButtonPredefines.DropDown || k == ButtonPredefines.Down || k == ButtonPredefines.SpinDown || k == ButtonPredefines.Up || k == ButtonPredefines.SpinUp)
+			{
+				int cx = r.Width / 2, cy = r.Height / 2;
+				var pts = k == ButtonPredefines.Up || k == ButtonPredefines.SpinUp ? new[] { new Point(cx - 4, cy + 2), new Point(cx + 4, cy + 2), new Point(cx, cy - 2) } : new[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) };
+				using (var br = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText)) e.Graphics.FillPolygon(br, pts);
+				return;
+			}
+			string t = k == ButtonPredefines.Delete || k == ButtonPredefines.Close || k == ButtonPredefines.Clear ? "x" : k == ButtonPredefines.Plus ? "+" : k == ButtonPredefines.Minus ? "-" : k == ButtonPredefines.OK ? "OK" : "...";
+			TextRenderer.DrawText(e.Graphics, t, Font, r, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+		}
 	}
 
 	/// <summary>A button editor whose drop-down button opens a popup control under it.</summary>
@@ -261,6 +283,7 @@ namespace DevExpress.XtraEditors
 			if (ce.Cancel) return;
 			popupContent = CreatePopupControl();
 			if (popupContent == null) return;
+			if (!(popupContent is PopupContainerControl)) popupContent.Font = Font;
 			var size = Properties.PopupFormSize;
 			if (size.Width <= 0) size.Width = Math.Max(Width, popupContent.Width);
 			if (size.Height <= 0) size.Height = popupContent.Height > 0 ? popupContent.Height : 200;

@@ -113,11 +113,13 @@ namespace DevExpress.XtraLayout
 		internal virtual Size PreferredSize(int width) => designed && !size.IsEmpty ? size : new Size(width, Math.Max(MinSize.Height, 20));
 		internal virtual void Arrange(Rectangle r, bool show) { Bounds = r; }
 		internal virtual void Paint(Graphics g) { }
+		internal int AlignedCaptionWidth;
 		internal int CaptionWidth
 		{
 			get
 			{
 				if (!TextVisible || string.IsNullOrEmpty(text)) return 0;
+				if (AlignedCaptionWidth > 0) return AlignedCaptionWidth;
 				if (TextAlignMode == TextAlignModeItem.CustomSize || (TextSize.Width > 0 && TextAlignMode != TextAlignModeItem.AutoSize)) return TextSize.Width;
 				return TextRenderer.MeasureText(text, Font).Width;
 			}
@@ -370,6 +372,10 @@ namespace DevExpress.XtraLayout
 			}
 			int y = c.Y;
 			var shown = Items.Where(i => !i.Hidden).ToList();
+			var aligned = shown.OfType<LayoutControlItem>().Where(i => i.TextLocation != Locations.Top && i.TextAlignMode == TextAlignModeItem.UseParentOptions).ToList();
+			foreach (var i in aligned) i.AlignedCaptionWidth = 0;
+			int capW = aligned.Select(i => i.CaptionWidth).DefaultIfEmpty(0).Max();
+			foreach (var i in aligned) if (i.CaptionWidth > 0) i.AlignedCaptionWidth = capW;
 			foreach (var i in shown)
 			{
 				var s = i.PreferredSize(c.Width);

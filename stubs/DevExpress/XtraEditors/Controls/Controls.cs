@@ -46,27 +46,6 @@ namespace DevExpress.XtraEditors.Controls
 		public object Tag { get; set; }
 		public SuperToolTip SuperTip { get; set; }
 		public int Index => Collection == null ? -1 : Collection.IndexOf(this);
-
-		/// <summary>The text a WinForms button shows for this kind.</summary>
-		public string GlyphText
-		{
-			get
-			{
-				if (!string.IsNullOrEmpty(Caption)) return Caption;
-				switch (Kind)
-				{
-					case ButtonPredefines.Combo: case ButtonPredefines.DropDown: case ButtonPredefines.Down: case ButtonPredefines.SpinDown: return "▾";
-					case ButtonPredefines.Delete: case ButtonPredefines.Close: case ButtonPredefines.Clear: return "×";
-					case ButtonPredefines.Up: case ButtonPredefines.SpinUp: return "▴";
-					case ButtonPredefines.Plus: return "+";
-					case ButtonPredefines.Minus: return "−";
-					case ButtonPredefines.OK: return "✓";
-					case ButtonPredefines.Search: return "?";
-					case ButtonPredefines.Glyph: return Image == null ? "…" : "";
-					default: return "…";
-				}
-			}
-		}
 	}
 
 	public class EditorButtonCollection : CollectionBase
