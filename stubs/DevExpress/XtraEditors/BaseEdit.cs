@@ -230,8 +230,8 @@ namespace DevExpress.XtraEditors.ViewInfo
 	}
 	public class TextEditViewInfo : BaseEditViewInfo
 	{
-		public TextEditViewInfo(BaseEdit edit) : base(edit) { }
-		public Image ContextImage => (Edit.Properties as RepositoryItemTextEdit)?.ContextImage;
+		public TextEditViewInfo(BaseEdit edit) : base(edit) { ContextImage = (edit.Properties as RepositoryItemTextEdit)?.ContextImage; }
+		public Image ContextImage { get; set; }
 		public Rectangle ContextImageBounds { get; set; }
 		public Rectangle MaskBoxRect => Edit.ClientRectangle;
 	}
