@@ -42,7 +42,9 @@ namespace DevExpress.XtraWizard
 	public class WelcomeWizardPage : BaseWizardPage
 	{
 		readonly Label intro = new Label { Dock = DockStyle.Fill, Padding = new Padding(12) };
-		public WelcomeWizardPage() { Controls.Add(intro); AllowBack = false; }
+		readonly Label title = new Label { Dock = DockStyle.Top, Height = 44, Padding = new Padding(12, 12, 12, 0), Font = new Font(Control.DefaultFont.FontFamily, 13f, FontStyle.Bold) };
+		public WelcomeWizardPage() { Controls.Add(intro); Controls.Add(title); AllowBack = false; }
+		protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); title.Text = Text; }
 		public string IntroductionText { get => intro.Text; set => intro.Text = value; }
 		public string ProceedText { get; set; } = "";
 	}
@@ -50,7 +52,9 @@ namespace DevExpress.XtraWizard
 	public class CompletionWizardPage : BaseWizardPage
 	{
 		readonly Label finish = new Label { Dock = DockStyle.Fill, Padding = new Padding(12) };
-		public CompletionWizardPage() { Controls.Add(finish); }
+		readonly Label title = new Label { Dock = DockStyle.Top, Height = 44, Padding = new Padding(12, 12, 12, 0), Font = new Font(Control.DefaultFont.FontFamily, 13f, FontStyle.Bold) };
+		public CompletionWizardPage() { Controls.Add(finish); Controls.Add(title); }
+		protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); title.Text = Text; }
 		public string FinishText { get => finish.Text; set => finish.Text = value; }
 		public string ProceedText { get; set; } = "";
 	}

@@ -34,7 +34,8 @@ namespace DevExpress.XtraEditors.Repository
 		public bool AllowFocused { get; set; } = true;
 		public bool AllowMouseWheel { get; set; } = true;
 		public bool UseReadOnlyAppearance { get; set; } = true;
-		public BorderStyles BorderStyle { get; set; }
+		BorderStyles borderStyle;
+		public BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; OnPropertiesChanged(); } }
 		public string NullText { get; set; } = "";
 		public DefaultBoolean AllowHtmlDraw { get; set; }
 		public ExportMode ExportMode { get; set; }
@@ -138,8 +139,9 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemTextEdit : RepositoryItem
 	{
 		public MaskProperties Mask { get; } = new MaskProperties();
-		public int MaxLength { get; set; }
-		public char PasswordChar { get; set; }
+		int maxLength; char passwordChar;
+		public int MaxLength { get => maxLength; set { maxLength = value; OnPropertiesChanged(); } }
+		public char PasswordChar { get => passwordChar; set { passwordChar = value; OnPropertiesChanged(); } }
 		public bool UseSystemPasswordChar { get; set; }
 		public CharacterCasing CharacterCasing { get; set; }
 		public string NullValuePrompt { get; set; }
@@ -192,7 +194,8 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		public RepositoryItemButtonEdit() { Buttons.Add(new EditorButton()); }
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
-		public TextEditStyles TextEditStyle { get; set; }
+		TextEditStyles textEditStyle;
+		public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnPropertiesChanged(); } }
 		public BorderStyles ButtonsStyle { get; set; }
 		public event ButtonPressedEventHandler ButtonClick, ButtonPressed;
 		internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonClick?.Invoke(sender, e); }
@@ -396,7 +399,8 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemCheckEdit : RepositoryItem
 	{
-		public string Caption { get; set; } = "";
+		string caption = "";
+		public string Caption { get => caption; set { caption = value ?? ""; OnPropertiesChanged(); } }
 		public CheckStyles CheckStyle { get; set; }
 		public int RadioGroupIndex { get; set; } = -1;
 		public object ValueChecked { get; set; } = true;
