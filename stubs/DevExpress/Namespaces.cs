@@ -12,7 +12,6 @@ namespace DevExpress.Printing.Core.Native { static class NamespaceMark { } }
 namespace DevExpress.Services { static class NamespaceMark { } }
 namespace DevExpress.Spreadsheet { static class NamespaceMark { } }
 namespace DevExpress.Spreadsheet.Export { static class NamespaceMark { } }
-namespace DevExpress.Utils.Controls { static class NamespaceMark { } }
 namespace DevExpress.Utils.Design { static class NamespaceMark { } }
 namespace DevExpress.Utils.DragDrop { static class NamespaceMark { } }
 namespace DevExpress.Utils.Extensions { static class NamespaceMark { } }

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
+using DevExpress.Utils.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout.Utils;
 using Padding = DevExpress.XtraLayout.Utils.Padding;
@@ -40,7 +41,6 @@ namespace DevExpress.XtraLayout
 	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
 	public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, UseParentOptions2 }
 	public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren, AutoSize, CustomSize }
-	public enum ExpandButtonMode { Normal, Inverted }
 
 	public interface ILayoutControl { LayoutControlScroller Scroller { get; } LayoutControlGroup Root { get; } }
 
@@ -91,7 +91,7 @@ namespace DevExpress.XtraLayout
 		public LayoutVisibility Visibility { get => visibility; set { visibility = value; Changed(); } }
 		public LayoutGroup Parent { get; internal set; }
 		public virtual LayoutControl Owner => Parent?.Owner;
-		internal bool Designed => designed;
+		internal bool Designed => designed && !size.IsEmpty;
 		internal bool Hidden => visibility == LayoutVisibility.Never || visibility == LayoutVisibility.OnlyInCustomization || (Owner != null && Owner.HiddenItems.Contains(this));
 		public bool IsHidden => Hidden;
 		public virtual void BeginInit() { }
@@ -664,6 +664,11 @@ namespace DevExpress.XtraLayout
 		protected override void OnScroll(ScrollEventArgs se) { base.OnScroll(se); PerformLayout(); Invalidate(); }
 		protected override void OnMouseWheel(MouseEventArgs e) { base.OnMouseWheel(e); PerformLayout(); Invalidate(); }
 	}
+}
+
+namespace DevExpress.Utils.Controls
+{
+	public enum ExpandButtonMode { Normal, Inverted }
 }
 
 namespace DevExpress.XtraLayout.Converter
