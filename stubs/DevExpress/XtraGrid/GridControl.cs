@@ -1,0 +1,190 @@
+// Stand-in for DevExpress WinForms (XtraGrid): the grid control, a DataGridView in virtual mode shows its main view.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Registrator;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace DevExpress.XtraGrid
+{
+    public class ViewRepositoryCollection : Collection<BaseView>
+    {
+        public void AddRange(BaseView[] views) { foreach (var v in views) if (!Contains(v)) Add(v); }
+    }
+
+    public class GridLevelNode
+    {
+        public string RelationName { get; set; }
+        public BaseView LevelTemplate { get; set; }
+        public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection();
+    }
+
+    public class GridLevelNodeCollection : Collection<GridLevelNode>
+    {
+        public void AddRange(GridLevelNode[] nodes) { foreach (var n in nodes) Add(n); }
+    }
+
+    public class GridLevelTree : GridLevelNode { }
+
+    public class ControlNavigatorButtons
+    {
+        public bool Append { get; set; } = true;
+        public bool Remove { get; set; } = true;
+        public bool Edit { get; set; } = true;
+        public bool EndEdit { get; set; } = true;
+        public bool CancelEdit { get; set; } = true;
+    }
+
+    public class ControlNavigator
+    {
+        public ControlNavigatorButtons Buttons { get; } = new ControlNavigatorButtons();
+    }
+
+    // The DataGridView that draws the main view; it hands keys to the grid first.
+    internal class GridDataView : DataGridView
+    {
+        readonly GridControl _grid;
+        public GridDataView(GridControl grid) { _grid = grid; DoubleBuffered = true; }
+        protected override bool ProcessDialogKey(Keys keyData) => _grid.ProcessGridKey(keyData) || base.ProcessDialogKey(keyData);
+    }
+
+    [ToolboxItem(true)]
+    public class GridControl : UserControl, ISupportInitialize
+    {
+        public const int InvalidRowHandle = int.MinValue;
+        public const int AutoFilterRowHandle = -2147483646;
+        public const int NewItemRowHandle = -2147483647;
+
+        internal readonly DataGridView Dgv;
+        readonly InfoCollection _available = new InfoCollection();
+        object _dataSource;
+        BaseView _mainView;
+        int _init, _update;
+
+        public GridControl()
+        {
+            Dgv = new GridDataView(this)
+            {
+                Dock = DockStyle.Fill, VirtualMode = true, AutoGenerateColumns = false, AllowUserToAddRows = false,
+                AllowUserToDeleteRows = false, AllowUserToResizeRows = false, RowHeadersWidth = 24,
+                SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false,
+                BackgroundColor = SystemColors.Window, BorderStyle = BorderStyle.None,
+                ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize,
+            };
+            Controls.Add(Dgv);
+            RegisterAvailableViewsCore(_available);
+        }
+
+        public object DataSource
+        {
+            get => _dataSource;
+            set
+            {
+                if (ReferenceEquals(_dataSource, value)) return;
+                _dataSource = value;
+                DataSourceChanged?.Invoke(this, EventArgs.Empty);
+                if (_init == 0) MainViewOrDefault()?.OnDataSourceChanged();
+            }
+        }
+
+        public string DataMember { get; set; }
+        public event EventHandler DataSourceChanged;
+
+        public BaseView MainView
+        {
+            get => _mainView;
+            set
+            {
+                if (_mainView == value) return;
+                _mainView?.Detach();
+                _mainView = value;
+                if (value == null) return;
+                if (!ViewCollection.Contains(value)) ViewCollection.Add(value);
+                if (value.GridControl != this) value.SetGridControl(this);
+                if (_init == 0) value.Attach(Dgv);
+            }
+        }
+
+        BaseView MainViewOrDefault()
+        {
+            if (_mainView == null) MainView = CreateDefaultView();
+            return _mainView;
+        }
+
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        public ViewRepositoryCollection Views => ViewCollection;
+        public BaseView DefaultView => MainView;
+        public BaseView FocusedView { get => MainView; set { } }
+        public GridLevelTree LevelTree { get; } = new GridLevelTree();
+        public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
+        public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
+        public bool UseEmbeddedNavigator { get; set; }
+        public ToolTipController ToolTipController { get; set; }
+        public IDXMenuManager MenuManager { get; set; }
+        public object ExternalRepository { get; set; }
+        public bool ShowOnlyPredefinedDetails { get; set; }
+        public bool IsLoaded { get; private set; }
+        public bool IsPrintingAvailable => true;
+
+        protected virtual void RegisterAvailableViewsCore(InfoCollection collection)
+        {
+            collection.Add(new GridInfoRegistrator());
+            collection.Add(new BandedGridInfoRegistrator());
+            collection.Add(new AdvBandedGridInfoRegistrator());
+        }
+
+        protected virtual BaseView CreateDefaultView() => CreateView("GridView");
+
+        public BaseView CreateView(string name)
+        {
+            for (int i = _available.Count - 1; i >= 0; i--)
+                if (_available[i].ViewName == name) return _available[i].CreateView(this);
+            return new GridView(this);
+        }
+
+        public void BeginInit() => _init++;
+
+        public void EndInit()
+        {
+            if (--_init > 0) return;
+            var v = MainViewOrDefault();
+            v.Attach(Dgv);
+        }
+
+        public void BeginUpdate() { _update++; Dgv.SuspendLayout(); }
+
+        public void EndUpdate()
+        {
+            if (_update > 0) _update--;
+            Dgv.ResumeLayout();
+            if (_update == 0) MainView?.RefreshData();
+        }
+
+        public void RefreshDataSource() => MainView?.RefreshData();
+        public void ForceInitialize() { if (_init == 0) MainViewOrDefault(); }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            if (_init == 0) MainViewOrDefault()?.Attach(Dgv);
+        }
+
+        protected override void OnLoad(EventArgs e) { base.OnLoad(e); IsLoaded = true; }
+
+        // Keys reach the grid before the view; a derived grid may take them.
+        protected internal virtual bool ProcessGridKey(Keys keyData) => false;
+        protected bool ProcessGridKey(KeyEventArgs e) => ProcessGridKey(e.KeyData);
+
+        public void ExportToXlsx(string fileName) => (MainView as ColumnView)?.ExportToXlsx(fileName);
+        public void ExportToCsv(string fileName) => (MainView as ColumnView)?.ExportToCsv(fileName);
+        public void ShowPrintPreview() => (MainView as ColumnView)?.ShowPrintPreview();
+        public void Print() => (MainView as ColumnView)?.Print();
+    }
+}
