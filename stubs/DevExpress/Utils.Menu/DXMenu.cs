@@ -35,6 +35,7 @@ namespace DevExpress.Utils.Menu
         public Image Image { get; set; }
         public Shortcut Shortcut { get; set; }
         public object Tag { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public event EventHandler Click;
         public void PerformClick() => OnClick();
         protected internal virtual void OnClick() => Click?.Invoke(this, EventArgs.Empty);

@@ -41,6 +41,8 @@ namespace DevExpress.XtraBars
         public bool AllowLinkLighting { get; set; } = true;
         public BarItemPaintStyle DefaultBarItemPaintStyle { get; set; }
         public bool LargeButtons { get; set; }
+        public Size DefaultGlyphSize { get; set; } = new Size(16, 16);
+        public Size DefaultLargeGlyphSize { get; set; } = new Size(32, 32);
         public StateAppearances Appearance { get; } = new StateAppearances();
     }
 
@@ -250,10 +252,12 @@ namespace DevExpress.XtraBars
         public object LargeImages { get; set; }
         public BarAndDockingController Controller { get; set; }
         public DevExpress.XtraBars.Docking.DockManager DockManager { get; set; }
-        public MdiMenuMergeStyle MdiMenuMergeStyle { get; set; }
+        public BarMdiMenuMergeStyle MdiMenuMergeStyle { get; set; }
         public BarManagerOptionsLayout OptionsLayout { get; } = new BarManagerOptionsLayout();
         public object HideBarsWhenMerging { get; set; }
         public bool IsDesignMode => false;
+        public BarEditItemLink ActiveEditItemLink { get; internal set; }
+        public DevExpress.XtraEditors.BaseEdit ActiveEditor { get; internal set; }
 
         public event ItemClickEventHandler ItemClick, ItemPress;
         public event KeyEventHandler EditorKeyDown;

@@ -21,19 +21,20 @@ namespace DevExpress.XtraBars
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
     [Flags] public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8, KeyTip = 16, UserDefinedImage = 32 }
     public enum BarItemEventFireMode { Default, Immediate, Postponed }
-    public enum BarAutoPopupMode { Default, All, OnlyMenu, None }
+    public enum BarAutoPopupMode { Default, All, OnlyMenus, None }
     public enum BarCheckStyles { Standard, Radio }
     public enum BarStaticItemSize { None, Content, Spring }
     public enum BarItemLinkAlignment { Default, Left, Right }
     public enum BarItemBorderStyle { None, Raised, Lowered, Single }
-    public enum MdiMenuMergeStyle { Always, Never, OnlyWhenChildMaximized, WhenChildActivated }
+    public enum BarMdiMenuMergeStyle { Always, Never, OnlyWhenChildMaximized, WhenChildActivated }
 
     public class BarShortcut
     {
+        public BarShortcut() { }
         public BarShortcut(Keys key) { Key = key; }
         public BarShortcut(Shortcut shortcut) { Key = (Keys)shortcut; }
         public BarShortcut(Keys key1, Keys key2) { Key = key1; }
-        public Keys Key { get; }
+        public Keys Key { get; set; }
         public static readonly BarShortcut Empty = new BarShortcut(Keys.None);
         public bool IsExist => Key != Keys.None;
     }
@@ -131,8 +132,6 @@ namespace DevExpress.XtraBars
         public BarItemEventFireMode ItemClickFireMode { get; set; }
         public int Width { get; set; }
         public Size Size { get; set; }
-        public bool AutoSize { get; set; } = true;
-        public BarItemBorderStyle Border { get; set; }
         public StringAlignment TextAlignment { get; set; }
         public List<BarItemLink> Links { get; } = new List<BarItemLink>();
         public bool IsVisible => Visibility == BarItemVisibility.Always || Visibility == BarItemVisibility.OnlyInRuntime;
@@ -302,10 +301,11 @@ namespace DevExpress.XtraBars
     {
         public BarStaticItem() { }
         public BarStaticItem(BarManager manager, string caption) : base(manager, caption) { }
+        public new BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
+        public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
         public int LeftIndent { get; set; }
         public int RightIndent { get; set; }
         public bool AllowRightClickInMenu { get; set; }
-        public BarStaticItemSize AutoSizeMode { get; set; }
         public bool ShowImageInToolbar { get; set; }
 
         protected internal override ToolStripItem CreateStripItem(BarItemLink link, bool inMenu, bool inStatus)
@@ -319,8 +319,8 @@ namespace DevExpress.XtraBars
         {
             base.UpdateView(v);
             v.TextAlign = TextAlignment == StringAlignment.Center ? ContentAlignment.MiddleCenter : TextAlignment == StringAlignment.Far ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
-            if (!AutoSize && Width > 0) { v.AutoSize = false; v.Width = Width; }
-            if (v is ToolStripStatusLabel sl && AutoSizeMode == BarStaticItemSize.Spring) sl.Spring = true;
+            if (AutoSize == BarStaticItemSize.None && Width > 0) { v.AutoSize = false; v.Width = Width; }
+            if (v is ToolStripStatusLabel sl && AutoSize == BarStaticItemSize.Spring) sl.Spring = true;
         }
     }
 
@@ -360,7 +360,8 @@ namespace DevExpress.XtraBars
             ed.EditValue = _value;
             ed.Width = Width > 0 ? Width : EditWidth;
             ed.EditValueChanged += (s, e) => EditValue = ed.EditValue;
-            ed.KeyDown += (s, e) => Manager?.RaiseEditorKeyDown(ed, e);
+            ed.KeyDown += (s, e) => { if (Manager != null) { Manager.ActiveEditItemLink = link as BarEditItemLink; Manager.ActiveEditor = ed; Manager.RaiseEditorKeyDown(Manager, e); } };
+            ed.Enter += (s, e) => { if (Manager != null) { Manager.ActiveEditItemLink = link as BarEditItemLink; Manager.ActiveEditor = ed; } };
             var host = new ToolStripControlHost(ed) { AutoSize = false, Width = ed.Width };
             if (inStatus && AutoFillWidth && host is ToolStripItem) host.Width = Math.Max(ed.Width, 200);
             return host;
@@ -399,6 +400,17 @@ namespace DevExpress.XtraBars
         public void OpenMenu() { if (View is ToolStripDropDownItem d) d.ShowDropDown(); }
     }
 
+    public class BarEditItemLink : BarItemLink
+    {
+        internal BarEditItemLink(BarEditItem item, object owner) : base(item, owner) { }
+        public new BarEditItem Item => (BarEditItem)base.Item;
+        public RepositoryItem Edit => Item.Edit;
+        public object EditValue { get => Item.EditValue; set => Item.EditValue = value; }
+        public void ShowEditor() { if (View is ToolStripControlHost h) h.Control.Focus(); }
+        public void CloseEditor() { }
+        public void HideEditor() { }
+    }
+
     internal interface IBarLinksOwner { void LinksChanged(); }
 
     public class BarItemLinkCollection : IEnumerable
@@ -415,7 +427,7 @@ namespace DevExpress.XtraBars
         public BarItemLink Add(BarItem item, bool beginGroup) { var l = Add(item); l.BeginGroup = beginGroup; return l; }
         public BarItemLink Insert(int index, BarItem item)
         {
-            var l = item is BarSubItem s ? new BarSubItemLink(s, _owner) : new BarItemLink(item, _owner);
+            var l = item is BarSubItem s ? new BarSubItemLink(s, _owner) : item is BarEditItem be ? new BarEditItemLink(be, _owner) : new BarItemLink(item, _owner);
             _links.Insert(Math.Min(index, _links.Count), l);
             item.Links.Add(l);
             _owner.LinksChanged();

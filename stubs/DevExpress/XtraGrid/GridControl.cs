@@ -45,6 +45,8 @@ namespace DevExpress.XtraGrid
     public class ControlNavigator
     {
         public ControlNavigatorButtons Buttons { get; } = new ControlNavigatorButtons();
+        public System.Windows.Forms.Padding Margin { get; set; }
+        public bool Visible { get; set; }
     }
 
     // The DataGridView that draws the main view; it hands keys to the grid first.

@@ -84,6 +84,8 @@ namespace DevExpress.XtraTreeList
         public bool AllowFilter { get; set; } = true;
         public bool AllowColumnResizing { get; set; } = true;
         public bool AllowBandMoving { get; set; } = true;
+        public bool AllowBandResizing { get; set; } = true;
+        public bool ShowBandsInCustomizationForm { get; set; } = true;
     }
 
     public class TreeListOptionsMenu
@@ -124,6 +126,8 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
         public AppearanceObject TreeLine { get; } = new AppearanceObject();
+        public AppearanceObject HorzLine { get; } = new AppearanceObject();
+        public AppearanceObject VertLine { get; } = new AppearanceObject();
     }
 
     public class FocusedNodeChangedEventArgs : EventArgs
@@ -203,6 +207,13 @@ namespace DevExpress.XtraTreeList
         internal TreeListViewInfo(TreeList tl) { TreeList = tl; }
         public TreeList TreeList { get; }
         public Rectangle Bounds => TreeList.ClientRectangle;
+        public RowInfo GetRowInfoByPoint(Point pt) { var n = TreeList.GetNodeAt(pt); return n == null ? null : new RowInfo { Node = n.Tag as TreeListNode, Bounds = n.Bounds }; }
+    }
+
+    public class RowInfo
+    {
+        public TreeListNode Node { get; set; }
+        public Rectangle Bounds { get; set; }
     }
 
     public class TreeListMultiSelection : IEnumerable<TreeListNode>

@@ -13,6 +13,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 
 namespace DevExpress.XtraGrid.Views.BandedGrid
 {
@@ -166,12 +167,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     }
     public delegate void BandHeaderCustomDrawEventHandler(object sender, BandHeaderCustomDrawEventArgs e);
 
-    public class BandedGridHitInfo : GridHitInfo
-    {
-        public GridBand Band { get; set; }
-        public bool InBandPanel => HitTest == GridHitTest.Band || HitTest == GridHitTest.BandPanel;
-    }
-
     public class BandedGridView : GridView
     {
         public BandedGridView() { Bands = CreateBands(); }
@@ -284,5 +279,20 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
 namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
 {
-    public enum BandedGridHitTest { None, Band, BandEdge, BandPanel, Column, RowCell }
+    using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+    public enum BandedGridHitTest
+    {
+        None, ColumnButton, ColumnEdge, Column, ColumnPanel, ColumnFilterButton, RowIndicator, RowGroupButton, Row, RowCell,
+        RowEdge, EmptyRow, GroupPanel, GroupPanelColumn, GroupPanelColumnFilterButton, Footer, CellButton, RowDetail, RowPreview,
+        VScrollBar, HScrollBar, FilterPanel, MasterTabPageHeader, RowFooter, CustomizationForm, FixedLeftDiv, FixedRightDiv,
+        ViewCaption, Band, BandEdge, BandPanel
+    }
+
+    public class BandedGridHitInfo : GridHitInfo
+    {
+        public GridBand Band { get; set; }
+        public new BandedGridHitTest HitTest { get => (BandedGridHitTest)(int)base.HitTest; set => base.HitTest = (GridHitTest)(int)value; }
+        public bool InBandPanel => HitTest == BandedGridHitTest.Band || HitTest == BandedGridHitTest.BandPanel;
+    }
 }

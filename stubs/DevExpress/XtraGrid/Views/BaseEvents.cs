@@ -118,6 +118,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Cell { get; set; }
         public bool Handled { get; set; }
         public void DefaultDraw() { }
+        public void SetImage(Image image) { }
+        public void SetColor(Color color) => Appearance.BackColor = color;
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
@@ -128,6 +130,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public Graphics Graphics => Cache.Graphics;
         public int RowHandle { get; }
         public object Info { get; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool Handled { get; set; }
     }
     public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
@@ -177,6 +180,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; }
         public GridColumn Column { get; }
         public RepositoryItem RepositoryItem { get; set; }
+        public object Editor => RepositoryItem;
     }
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 

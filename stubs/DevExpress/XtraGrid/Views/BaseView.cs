@@ -51,6 +51,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public void EndDataUpdate() => EndUpdate();
         public void CancelUpdate() { if (UpdateLocks > 0) UpdateLocks--; }
         public virtual void RefreshData() { }
+        public virtual object GetRow(int rowHandle) => null;
+        public virtual int RowCount => 0;
         public virtual void LayoutChanged() => RefreshData();
         public virtual void Invalidate() { }
         public void Focus() => _grid?.Focus();
@@ -279,7 +281,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         // ---- values ----
-        public int RowCount => _rows.Count;
+        public override int RowCount => _rows.Count;
         public int DataRowCount => _rows.Count;
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count;
         public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
@@ -292,7 +294,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? _rows[rowHandle] : GridControl.InvalidRowHandle;
         public int GetRowHandle(int dataSourceIndex) { int h = _rows.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
         public int GetFocusedDataSourceRowIndex() => GetDataSourceRowIndex(FocusedRowHandle);
-        public object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
+        public override object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
         public DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
@@ -870,6 +872,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public void Clear() { }
         public bool IsEmpty => true;
         public object Criteria { get; set; }
+        public object NonColumnFilterCriteria { get; set; }
         public override string ToString() => "";
     }
 }

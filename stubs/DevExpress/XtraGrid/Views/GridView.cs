@@ -136,19 +136,13 @@ namespace DevExpress.XtraGrid.Views.Grid
     }
     public delegate void ColumnHeaderCustomDrawEventHandler(object sender, ColumnHeaderCustomDrawEventArgs e);
 
-    public class RowObjectCustomDrawEventArgs : DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs
+    public class EditFormValidateEditorEventArgs : DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs
     {
-        public RowObjectCustomDrawEventArgs(GraphicsCache cache, int rowHandle, object info) : base(cache, rowHandle, info) { }
+        public EditFormValidateEditorEventArgs(GridColumn column, object value) : base(value) { Column = column; }
+        public GridColumn Column { get; }
     }
-    public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
 
-    public class EditFormValidateEditorEventArgs : EventArgs
-    {
-        public GridColumn Column { get; set; }
-        public object Value { get; set; }
-        public bool Valid { get; set; } = true;
-        public string ErrorText { get; set; }
-    }
+    public enum GridEditingMode { Default, Inplace, EditForm, EditFormInplace, EditFormInplaceHideCurrentRow }
 
     public class RowHeightEventArgs : EventArgs
     {
@@ -203,6 +197,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int FooterPanelHeight { get; set; }
         public int IndicatorWidth { get; set; } = -1;
         public int GroupCount => 0;
+        public bool IsOneRowSelected => SelectedRowsCount == 1;
         public string GroupFormat { get; set; }
         public string PreviewFieldName { get; set; }
         public int HorzScrollStep { get; set; }
@@ -232,7 +227,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event CustomRowCellEditEventHandler CustomRowCellEdit, CustomRowCellEditForEditing;
         public event RowCellAlignmentEventHandler RowCellDefaultAlignment;
         public event RowHeightEventHandler CalcRowHeight;
-        public event CustomColumnGroupEventHandler CustomColumnGroup;
+        public event CustomColumnSortEventHandler CustomColumnGroup;
         public event ColumnEventHandler ColumnWidthChanged;
         public event RowAllowEventHandler GroupRowCollapsing, GroupRowExpanding;
         public event EventHandler LeftCoordChanged, TopRowChanged;
@@ -268,7 +263,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 var r = Dgv.GetRowDisplayRectangle(h.RowIndex, false);
                 int w = Dgv.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
-                hi.RowInfo = new GridRowInfo { RowHandle = h.RowIndex, Bounds = r, DataBounds = new Rectangle(r.X + Dgv.RowHeadersWidth, r.Y, w, r.Height) };
+                hi.RowInfo = new GridRowInfo { RowHandle = h.RowIndex, RowKey = GetRow(h.RowIndex), Bounds = r, DataBounds = new Rectangle(r.X + Dgv.RowHeadersWidth, r.Y, w, r.Height) };
             }
             return hi;
         }
@@ -446,6 +441,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public Rectangle Bounds { get; set; }
         public Rectangle DataBounds { get; set; }
         public Rectangle TotalBounds => Bounds;
+        public object RowKey { get; set; }
     }
 
     public class GridHitInfo
@@ -475,6 +471,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
         public object ViewInfo { get; set; }
         public object Editor { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
         public GridRowInfo RowInfo => new GridRowInfo { RowHandle = RowHandle, Bounds = Bounds, DataBounds = Bounds };
     }
 
@@ -486,12 +483,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int IndicatorWidth { get; set; }
     }
 
-    public class GridColumnsInfo : List<GridColumnInfoArgs> { }
+    public class GridColumnsInfo : List<GridColumnInfoArgs>
+    {
+        public GridColumnInfoArgs this[DevExpress.XtraGrid.Columns.GridColumn column] => Find(c => c.Column == column);
+    }
 
     public class GridColumnInfoArgs
     {
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
         public Rectangle Bounds { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
     public class GridViewInfo

@@ -93,7 +93,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     using DevExpress.XtraGrid.Views.Base;
 
     public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus, Row = RowFocus }
     public enum NewItemRowPosition { None, Top, Bottom }
 
     public class GridOptionsView : ColumnViewOptionsView
@@ -146,7 +146,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool PopulateServiceColumns { get; set; }
         public bool FieldAutoHeight { get; set; }
         public bool AutoExpandAllGroups { get; set; }
-        public int EditingMode { get; set; }
+        public GridEditingMode EditingMode { get; set; }
     }
 
     public class GridOptionsCustomization
