@@ -31,3 +31,8 @@ namespace DevExpress.XtraEditors
 {
     public enum FindMode { Default, Always, FindClick }
 }
+
+namespace DevExpress.Utils.Drawing
+{
+    public enum ImageLayoutMode { Default, Stretch, MiddleCenter, TopLeft, ZoomInside, ZoomOutside, Squeeze, StretchHorizontal, StretchVertical }
+}
