@@ -71,6 +71,7 @@ namespace DevExpress.XtraGrid.Views.Layout
 namespace DevExpress.XtraGrid.Views.WinExplorer
 {
     public enum WinExplorerViewStyle { Default, ExtraLarge, Large, Medium, Small, Tiles, List, Content }
+    public enum SelectionDrawMode { Default, AroundItem, AroundImage }
 
     public class WinExplorerViewOptionsView : ColumnViewOptionsView
     {
@@ -86,7 +87,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
         public int HorizontalIndent { get; set; }
         public int VerticalIndent { get; set; }
         public bool ShowDescription { get; set; }
-        public int SelectionDrawMode { get; set; }
+        public SelectionDrawMode SelectionDrawMode { get; set; }
         public Padding ContentMargins { get; set; }
     }
 
