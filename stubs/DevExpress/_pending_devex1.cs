@@ -36,3 +36,4 @@ namespace DevExpress.Utils.Drawing
 {
     public enum ImageLayoutMode { Default, Stretch, MiddleCenter, TopLeft, ZoomInside, ZoomOutside, Squeeze, StretchHorizontal, StretchVertical }
 }
+
