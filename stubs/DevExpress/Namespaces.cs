@@ -1,54 +1,43 @@
-// Stand-in for DevExpress WinForms: namespaces the code imports without naming a type in them; one marker each.
-namespace DevExpress.XtraGrid.Localization { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Blending { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Selection { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Commands { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Controls { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Columns.States { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Skins { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Helpers { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Repository { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Views.Printing { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Views.Base.ViewInfo { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Views.BandedGrid.Drawing { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTreeList.Localization { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTreeList.Data { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTreeList.StyleFormatConditions { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraTreeList.Nodes.Operations { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraBars.Alerter { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraBars.Helpers { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraBars.Localization { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraBars.Docking2010.Animation { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraBars.Docking2010.Views.WindowsUI { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraPrintingLinks { internal static class NamespaceMarker { } }
-namespace DevExpress.Printing { internal static class NamespaceMarker { } }
-namespace DevExpress.Printing.Core.Native { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraRichEdit { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraRichEdit.API.Native { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraRichEdit.Commands { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraRichEdit.Model { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraRichEdit.Layout { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraRichEdit.Events { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraRichEdit.Tables { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraSpellChecker { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraPivotGrid { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraNavBar { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraDataLayout { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraExport { internal static class NamespaceMarker { } }
-namespace DevExpress.XtraExport.Xls { internal static class NamespaceMarker { } }
-namespace DevExpress.Spreadsheet { internal static class NamespaceMarker { } }
-namespace DevExpress.Spreadsheet.Export { internal static class NamespaceMarker { } }
-namespace DevExpress.Pdf { internal static class NamespaceMarker { } }
-namespace DevExpress.Emf { internal static class NamespaceMarker { } }
-namespace DevExpress.Emf.Native { internal static class NamespaceMarker { } }
-namespace DevExpress.Compression { internal static class NamespaceMarker { } }
-namespace DevExpress.CompressionEncoding { internal static class NamespaceMarker { } }
-namespace DevExpress.CompressionEncoding.LZMA { internal static class NamespaceMarker { } }
-namespace DevExpress.CodeParser { internal static class NamespaceMarker { } }
-namespace DevExpress.CodeParser.CSharp.Ast { internal static class NamespaceMarker { } }
-namespace DevExpress.Charts { internal static class NamespaceMarker { } }
-namespace DevExpress.Charts.ReportAdapter { internal static class NamespaceMarker { } }
-namespace DevExpress.BarCodes { internal static class NamespaceMarker { } }
-namespace DevExpress.Services { internal static class NamespaceMarker { } }
-namespace DevExpress.Xpf { internal static class NamespaceMarker { } }
-namespace DevExpress.Xpf.Core { internal static class NamespaceMarker { } }
+// Stand-in for DevExpress WinForms (not served): namespaces the callers import without using a type from them.
+namespace DevExpress.BarCodes { static class NamespaceMark { } }
+namespace DevExpress.Charts.ReportAdapter { static class NamespaceMark { } }
+namespace DevExpress.CodeParser.CSharp.Ast { static class NamespaceMark { } }
+namespace DevExpress.Compression { static class NamespaceMark { } }
+namespace DevExpress.CompressionEncoding.LZMA { static class NamespaceMark { } }
+namespace DevExpress.Data.Utils { static class NamespaceMark { } }
+namespace DevExpress.Emf.Native { static class NamespaceMark { } }
+namespace DevExpress.Pdf { static class NamespaceMark { } }
+namespace DevExpress.Printing { static class NamespaceMark { } }
+namespace DevExpress.Printing.Core.Native { static class NamespaceMark { } }
+namespace DevExpress.Services { static class NamespaceMark { } }
+namespace DevExpress.Spreadsheet { static class NamespaceMark { } }
+namespace DevExpress.Spreadsheet.Export { static class NamespaceMark { } }
+namespace DevExpress.Utils.Controls { static class NamespaceMark { } }
+namespace DevExpress.Utils.Design { static class NamespaceMark { } }
+namespace DevExpress.Utils.DragDrop { static class NamespaceMark { } }
+namespace DevExpress.Utils.Extensions { static class NamespaceMark { } }
+namespace DevExpress.Utils.Frames { static class NamespaceMark { } }
+namespace DevExpress.Utils.MVVM { static class NamespaceMark { } }
+namespace DevExpress.Utils.Text { static class NamespaceMark { } }
+namespace DevExpress.Utils.Win { static class NamespaceMark { } }
+namespace DevExpress.Xpf.Core { static class NamespaceMark { } }
+namespace DevExpress.XtraDataLayout { static class NamespaceMark { } }
+namespace DevExpress.XtraEditors.ButtonPanel { static class NamespaceMark { } }
+namespace DevExpress.XtraEditors.Container { static class NamespaceMark { } }
+namespace DevExpress.XtraEditors.Services { static class NamespaceMark { } }
+namespace DevExpress.XtraExport.Xls { static class NamespaceMark { } }
+namespace DevExpress.XtraLayout.Customization { static class NamespaceMark { } }
+namespace DevExpress.XtraLayout.Helpers { static class NamespaceMark { } }
+namespace DevExpress.XtraLayout.Scrolling { static class NamespaceMark { } }
+namespace DevExpress.XtraNavBar { static class NamespaceMark { } }
+namespace DevExpress.XtraPivotGrid { static class NamespaceMark { } }
+namespace DevExpress.XtraRichEdit.API.Native { static class NamespaceMark { } }
+namespace DevExpress.XtraRichEdit.Commands { static class NamespaceMark { } }
+namespace DevExpress.XtraRichEdit.Events { static class NamespaceMark { } }
+namespace DevExpress.XtraRichEdit.Layout { static class NamespaceMark { } }
+namespace DevExpress.XtraRichEdit.Model { static class NamespaceMark { } }
+namespace DevExpress.XtraRichEdit.Tables { static class NamespaceMark { } }
+namespace DevExpress.Utils.Drawing.Helpers { static class NamespaceMark { } }
+namespace DevExpress.LookAndFeel.Helpers { static class NamespaceMark { } }
+namespace DevExpress.XtraEditors.Popup { static class NamespaceMark { } }
+namespace DevExpress.UserSkins { static class NamespaceMark { } }
