@@ -29,3 +29,8 @@ namespace DevExpress.CompressionEncoding { internal static class NamespaceMarker
 namespace DevExpress.CodeParser { internal static class NamespaceMarker { } }
 namespace DevExpress.Charts { internal static class NamespaceMarker { } }
 namespace DevExpress.Xpf { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraVerticalGrid.Events { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraVerticalGrid.Editors { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraVerticalGrid.ViewInfo { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraVerticalGrid.ColorScheme { internal static class NamespaceMarker { } }
+namespace DevExpress.XtraVerticalGrid.Views { internal static class NamespaceMarker { } }

@@ -21,7 +21,7 @@ namespace DevExpress.XtraBars
     public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
     [Flags] public enum BarLinkUserDefines { None = 0, Caption = 1, Glyph = 2, PaintStyle = 4, Width = 8, KeyTip = 16, UserDefinedImage = 32 }
     public enum BarItemEventFireMode { Default, Immediate, Postponed }
-    public enum BarAutoPopupMode { Default, All, OnlyMenus, None }
+    public enum BarAutoPopupMode { Default, All, OnlyMenus, None, OnlyMenu = OnlyMenus }
     public enum BarCheckStyles { Standard, Radio }
     public enum BarStaticItemSize { None, Content, Spring }
     public enum BarItemLinkAlignment { Default, Left, Right }

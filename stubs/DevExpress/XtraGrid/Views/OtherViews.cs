@@ -131,6 +131,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
     {
         public int RowHandle { get; set; }
         public object Row { get; set; }
+        public bool IsFocused { get; set; }
     }
 
     public class WinExplorerViewItemClickEventArgs : EventArgs
@@ -178,7 +179,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
         WinExplorerItemViewInfo ItemAt(Point p)
         {
             var h = Dgv?.HitTest(p.X, p.Y);
-            return h == null || h.RowIndex < 0 ? null : new WinExplorerItemViewInfo { RowHandle = h.RowIndex, Row = GetRow(h.RowIndex) };
+            return h == null || h.RowIndex < 0 ? null : new WinExplorerItemViewInfo { RowHandle = h.RowIndex, Row = GetRow(h.RowIndex), IsFocused = h.RowIndex == FocusedRowHandle };
         }
 
         protected internal override void OnViewMouseUp(MouseEventArgs e)
