@@ -119,6 +119,7 @@ namespace DevExpress.XtraBars
         {
             Strip = IsMainMenu ? new MenuStrip() : IsStatusBar || DockStyle == BarDockStyle.Bottom && OptionsBar.UseWholeRow ? new StatusStrip { SizingGrip = OptionsBar.DrawSizeGrip } : new ToolStrip { GripStyle = ToolStripGripStyle.Hidden };
             Strip.Text = Text;
+            Strip.Tag = this;
             Strip.Visible = Visible;
             Strip.Dock = DockStyle == BarDockStyle.Left ? System.Windows.Forms.DockStyle.Left : DockStyle == BarDockStyle.Right ? System.Windows.Forms.DockStyle.Right
                 : DockStyle == BarDockStyle.Bottom ? System.Windows.Forms.DockStyle.Bottom : System.Windows.Forms.DockStyle.Top;
@@ -193,7 +194,7 @@ namespace DevExpress.XtraBars
 
         internal void FitToStrips()
         {
-            var strips = Controls.OfType<ToolStrip>().Where(s => s.Visible).ToList();
+            var strips = Controls.OfType<ToolStrip>().Where(s => !(s.Tag is Bar b) || b.Visible).ToList();
             bool vertical = Dock == System.Windows.Forms.DockStyle.Left || Dock == System.Windows.Forms.DockStyle.Right;
             if (vertical) Width = strips.Sum(s => s.Width);
             else if (Dock == System.Windows.Forms.DockStyle.Top || Dock == System.Windows.Forms.DockStyle.Bottom) Height = strips.Sum(s => s.PreferredSize.Height);

@@ -296,7 +296,7 @@ namespace DevExpress.XtraTreeList
         public new void BeginUpdate() => base.BeginUpdate();
         public new void EndUpdate() => base.EndUpdate();
         public void BeginUnboundLoad() { _unbound++; base.BeginUpdate(); }
-        public void EndUnboundLoad() { if (_unbound > 0) _unbound--; base.EndUpdate(); }
+        public void EndUnboundLoad() { if (_unbound > 0) _unbound--; base.EndUpdate(); if (_unbound == 0 && FocusedNode == null && Nodes.Count > 0) FocusedNode = Nodes[0]; }
         public void ForceInitialize() { if (_dataSource != null && Nodes.Count == 0) RefreshDataSource(); }
         public void ClearNodes() { Nodes.Clear(); SetFocus(null); }
         public void PostEditor() { }

@@ -212,6 +212,19 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             }
         }
 
+        // Below the band rows, the column caption in the rest of the header cell.
+        protected internal override bool PaintHeader(DataGridViewCellPaintingEventArgs e, GridColumn c)
+        {
+            int levels = Levels;
+            if (levels == 0) return false;
+            e.PaintBackground(e.CellBounds, false);
+            var r = Rectangle.FromLTRB(e.CellBounds.Left, e.CellBounds.Top + levels * BandRowHeight, e.CellBounds.Right, e.CellBounds.Bottom);
+            var font = Appearance.HeaderPanel.Options.UseFont ? Appearance.HeaderPanel.Font : e.CellStyle.Font ?? Control.DefaultFont;
+            TextRenderer.DrawText(e.Graphics, Dgv.Columns[e.ColumnIndex].HeaderText, font, Rectangle.Inflate(r, -2, 0), SystemColors.ControlText,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.WordBreak | TextFormatFlags.EndEllipsis);
+            return true;
+        }
+
         internal override void AttachMore(DataGridView dgv, bool attach)
         {
             base.AttachMore(dgv, attach);

@@ -729,6 +729,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (_syncing > 0) return;
             var a = Dgv.CurrentCellAddress;
+            if (a.Y < 0 && _rows.Count > 0) return;
             var col = ColOf(Dgv, a.X) ?? _focusedColumn;
             _syncing++;
             try { SetFocus(a.Y >= 0 ? a.Y : GridControl.InvalidRowHandle, col, false); }

@@ -372,7 +372,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (c == null) return;
             if (e.RowIndex < 0)
             {
-                if (CustomDrawColumnHeader == null) return;
+                if (CustomDrawColumnHeader == null) { e.Handled = PaintHeader(e, c); return; }
                 var he = new ColumnHeaderCustomDrawEventArgs(new GraphicsCache(e.Graphics), c, new HeaderObjectInfoArgs { Bounds = e.CellBounds, Graphics = e.Graphics });
                 CustomDrawColumnHeader(this, he);
                 e.Handled = he.Handled;
@@ -392,6 +392,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 a.ForeColor.IsEmpty ? e.CellStyle.ForeColor : a.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             e.Handled = true;
         }
+
+        protected internal virtual bool PaintHeader(DataGridViewCellPaintingEventArgs e, GridColumn c) => false;
 
         // ---- rows and groups ----
         public void MakeRowVisible(int rowHandle) => MakeRowVisible(rowHandle, false);
