@@ -219,6 +219,7 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
 
         public GridColumn Add() { var c = CreateColumn(); Add(c); return c; }
+        public GridColumn Insert(int index) { var c = CreateColumn(); Insert(index, c); return c; }
         public GridColumn AddField(string fieldName) { var c = CreateColumn(); c.FieldName = fieldName; Add(c); return c; }
         public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
         public GridColumn AddVisible(string fieldName, string caption) { var c = AddVisible(fieldName); c.Caption = caption; return c; }

@@ -54,7 +54,12 @@ namespace DevExpress.XtraGrid
     {
         readonly GridControl _grid;
         public GridDataView(GridControl grid) { _grid = grid; DoubleBuffered = true; }
-        protected override bool ProcessDialogKey(Keys keyData) => _grid.ProcessGridKey(keyData) || base.ProcessDialogKey(keyData);
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+        {
+            var e = new KeyEventArgs(keyData);
+            _grid.RaiseProcessGridKey(e);
+            return e.Handled || base.ProcessCmdKey(ref msg, keyData);
+        }
     }
 
     [ToolboxItem(true)]
@@ -180,9 +185,9 @@ namespace DevExpress.XtraGrid
 
         protected override void OnLoad(EventArgs e) { base.OnLoad(e); IsLoaded = true; }
 
-        // Keys reach the grid before the view; a derived grid may take them.
-        protected internal virtual bool ProcessGridKey(Keys keyData) => false;
-        protected bool ProcessGridKey(KeyEventArgs e) => ProcessGridKey(e.KeyData);
+        // Keys reach the grid's handlers before the view.
+        public event KeyEventHandler ProcessGridKey;
+        internal void RaiseProcessGridKey(KeyEventArgs e) => ProcessGridKey?.Invoke(this, e);
 
         public void ExportToXlsx(string fileName) => (MainView as ColumnView)?.ExportToXlsx(fileName);
         public void ExportToCsv(string fileName) => (MainView as ColumnView)?.ExportToCsv(fileName);

@@ -550,7 +550,12 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode ParentNode => N.Parent?.Tag as TreeListNode;
         public TreeListNode RootNode => ParentNode == null ? this : ParentNode.RootNode;
         public int Level => N.Level;
-        public bool HasChildren => Nodes.Count > 0;
+        // A node may show an expand button before its children are loaded (on BeforeExpand).
+        public bool HasChildren
+        {
+            get => Nodes.Count > 0 || N.Nodes.Count > 0;
+            set { if (value && N.Nodes.Count == 0) N.Nodes.Add(new TreeNode()); else if (!value) foreach (var t in N.Nodes.Cast<TreeNode>().Where(x => !(x.Tag is TreeListNode)).ToList()) N.Nodes.Remove(t); }
+        }
         public bool Expanded { get => N.IsExpanded; set { if (value) N.Expand(); else N.Collapse(); } }
         public bool Selected { get => TreeList?.FocusedNode == this; set { if (value && TreeList != null) TreeList.FocusedNode = this; } }
         public bool Focused => Selected;
@@ -641,14 +646,19 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNodes(TreeList treeList, TreeListNode parent, TreeNodeCollection coll) { TreeList = treeList; ParentNode = parent; _coll = coll; }
         public TreeList TreeList { get; }
         public TreeListNode ParentNode { get; }
-        public int Count => _coll.Count;
-        public TreeListNode this[int index] => (TreeListNode)_coll[index].Tag;
+        IEnumerable<TreeListNode> Items => _coll.Cast<TreeNode>().Select(n => n.Tag as TreeListNode).Where(n => n != null);
+        public int Count => Items.Count();
+        public TreeListNode this[int index] => Items.ElementAt(index);
         public TreeListNode FirstNode => Count > 0 ? this[0] : null;
         public TreeListNode LastNode => Count > 0 ? this[Count - 1] : null;
-        public IEnumerator<TreeListNode> GetEnumerator() => _coll.Cast<TreeNode>().Select(n => (TreeListNode)n.Tag).ToList().GetEnumerator();
+        public IEnumerator<TreeListNode> GetEnumerator() => Items.ToList().GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-        public int IndexOf(TreeListNode node) => _coll.IndexOf(node.N);
-        internal void AddNode(TreeListNode n) { n.Owner = this; _coll.Add(n.N); n.UpdateText(); }
+        public int IndexOf(TreeListNode node) => Items.ToList().IndexOf(node);
+        internal void AddNode(TreeListNode n)
+        {
+            foreach (var t in _coll.Cast<TreeNode>().Where(x => !(x.Tag is TreeListNode)).ToList()) _coll.Remove(t);
+            n.Owner = this; _coll.Add(n.N); n.UpdateText();
+        }
         internal void Insert(int index, TreeListNode n) { n.Owner = this; _coll.Insert(Math.Min(index, _coll.Count), n.N); }
         public TreeListNode Add(object nodeData) => TreeList.AppendNode(nodeData, ParentNode);
         public void Remove(TreeListNode node) { _coll.Remove(node.N); node.Owner = null; }

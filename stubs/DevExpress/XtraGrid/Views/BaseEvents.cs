@@ -180,7 +180,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; }
         public GridColumn Column { get; }
         public RepositoryItem RepositoryItem { get; set; }
-        public object Editor => RepositoryItem;
+        public RepositoryItem Editor { get => RepositoryItem; set => RepositoryItem = value; }
     }
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 

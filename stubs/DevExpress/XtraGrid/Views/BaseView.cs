@@ -305,7 +305,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public string GetFocusedRowCellDisplayText(GridColumn column) => GetRowCellDisplayText(FocusedRowHandle, column);
         public object GetListSourceRowCellValue(int listSourceRowIndex, GridColumn column) => InList(listSourceRowIndex) ? GetListValue(listSourceRowIndex, column) : null;
         public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName) => InList(listSourceRowIndex) ? GetListValue(listSourceRowIndex, fieldName) : null;
-        public string GetRowCellDisplayText(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) && column != null ? GetDisplayText(_rows[rowHandle], column) : "";
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) && column != null ? GetDisplayText(_rows[rowHandle], column, rowHandle) : "";
         public string GetRowCellDisplayText(int rowHandle, string fieldName) => GetRowCellDisplayText(rowHandle, Columns.ColumnByFieldName(fieldName));
         bool InList(int i) => _list != null && i >= 0 && i < _list.Count;
 
@@ -376,10 +376,12 @@ namespace DevExpress.XtraGrid.Views.Base
             catch { return TypeDescriptor.GetConverter(u).ConvertFrom(value); }
         }
 
-        string GetDisplayText(int listIndex, GridColumn c)
+        protected internal virtual RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column) => column.ColumnEdit;
+
+        string GetDisplayText(int listIndex, GridColumn c, int rowHandle = -1)
         {
             object v = GetListValue(listIndex, c);
-            string text = FormatValue(c, v);
+            string text = FormatValue(c, v, GetRowCellRepositoryItem(rowHandle, c));
             if (CustomColumnDisplayText != null)
             {
                 var e = new CustomColumnDisplayTextEventArgs(c, listIndex, v, text);
@@ -389,10 +391,10 @@ namespace DevExpress.XtraGrid.Views.Base
             return text;
         }
 
-        static string FormatValue(GridColumn c, object v)
+        static string FormatValue(GridColumn c, object v, RepositoryItem edit)
         {
             if (v == null || v is DBNull) return "";
-            if (c.ColumnEdit != null) return c.ColumnEdit.GetDisplayText(v);
+            if (edit != null) return edit.GetDisplayText(v);
             var f = c.DisplayFormat.FormatString;
             if (!string.IsNullOrEmpty(f) && v is IFormattable fm)
                 return f.Contains("{") ? string.Format(f, v) : fm.ToString(f, null);
@@ -508,6 +510,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn[] GetSelectedCells(int rowHandle) => GetSelectedCells().Where(c => c.RowHandle == rowHandle).Select(c => c.Column).ToArray();
         public void SelectCell(int rowHandle, GridColumn column) { var c = CellOf(rowHandle, column); if (c != null) c.Selected = true; }
         public void UnselectCell(int rowHandle, GridColumn column) { var c = CellOf(rowHandle, column); if (c != null) c.Selected = false; }
+        public void UnselectCell(GridCell cell) => UnselectCell(cell.RowHandle, cell.Column);
+        public void SelectCell(GridCell cell) => SelectCell(cell.RowHandle, cell.Column);
         public void SelectCells(int startRow, GridColumn startColumn, int endRow, GridColumn endColumn) { for (int h = startRow; h <= endRow; h++) SelectCell(h, startColumn); }
 
         DataGridViewCell CellOf(int rowHandle, GridColumn column)
@@ -721,7 +725,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (c == null || !IsValidRowHandle(e.RowIndex)) return;
             StyleCell(e.RowIndex, c, e.CellStyle);
             if (Dgv.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) return;
-            e.Value = GetDisplayText(_rows[e.RowIndex], c);
+            e.Value = GetDisplayText(_rows[e.RowIndex], c, e.RowIndex);
             e.FormattingApplied = true;
         }
 

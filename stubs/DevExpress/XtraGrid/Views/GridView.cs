@@ -196,8 +196,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GroupRowHeight { get; set; } = -1;
         public int FooterPanelHeight { get; set; }
         public int IndicatorWidth { get; set; } = -1;
-        public int GroupCount => 0;
-        public bool IsOneRowSelected => SelectedRowsCount == 1;
+        public int GroupCount { get; set; }
+        public bool IsOneRowSelected() => SelectedRowsCount == 1;
         public string GroupFormat { get; set; }
         public string PreviewFieldName { get; set; }
         public int HorzScrollStep { get; set; }
@@ -391,6 +391,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             TextRenderer.DrawText(e.Graphics, ce.DisplayText, a.Options.UseFont ? a.Font : e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, 0),
                 a.ForeColor.IsEmpty ? e.CellStyle.ForeColor : a.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             e.Handled = true;
+        }
+
+        protected internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
+        {
+            if (CustomRowCellEdit == null || rowHandle < 0) return column.ColumnEdit;
+            var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEdit(this, e);
+            return e.RepositoryItem;
         }
 
         protected internal virtual bool PaintHeader(DataGridViewCellPaintingEventArgs e, GridColumn c) => false;
