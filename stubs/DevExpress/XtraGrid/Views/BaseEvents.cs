@@ -180,7 +180,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int RowHandle { get; }
         public GridColumn Column { get; }
         public RepositoryItem RepositoryItem { get; set; }
-        public RepositoryItem Editor { get => RepositoryItem; set => RepositoryItem = value; }
+        public DevExpress.XtraEditors.BaseEdit Editor { get; set; }
     }
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 

@@ -398,7 +398,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (CustomRowCellEdit == null || rowHandle < 0) return column.ColumnEdit;
             var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
             CustomRowCellEdit(this, e);
-            return e.RepositoryItem;
+            return e.Editor?.Properties ?? e.RepositoryItem;
         }
 
         protected internal virtual bool PaintHeader(DataGridViewCellPaintingEventArgs e, GridColumn c) => false;
