@@ -114,7 +114,10 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ActiveFilterEnabled { get; set; } = true;
         public string ActiveFilterString { get; set; }
         public object DataController => this;
-        public BaseEdit ActiveEditor => null;
+        public BaseEdit ActiveEditor => _editor;
+        BaseEdit _editor;
+        int _editorRow;
+        GridColumn _editorCol;
         public string EditingValue => Dgv?.EditingControl?.Text;
         public bool IsEditing => Dgv != null && Dgv.IsCurrentCellInEditMode;
 
@@ -524,8 +527,43 @@ namespace DevExpress.XtraGrid.Views.Base
         // ---- editing ----
         public virtual void ShowEditor() { if (Dgv != null && Dgv.CurrentCell != null && !Dgv.CurrentCell.ReadOnly) Dgv.BeginEdit(true); }
         public virtual void HideEditor() => Dgv?.CancelEdit();
-        public virtual bool PostEditor() { if (Dgv != null && Dgv.IsCurrentCellInEditMode) return Dgv.CommitEdit(DataGridViewDataErrorContexts.Commit); return true; }
-        public void CloseEditor() { PostEditor(); if (Dgv != null && Dgv.IsCurrentCellInEditMode) Dgv.EndEdit(); }
+        public virtual bool PostEditor()
+        {
+            if (_editor != null) { var v = _editor.EditValue; if (!Equals(v, GetRowCellValue(_editorRow, _editorCol))) SetRowCellValue(_editorRow, _editorCol, v); return true; }
+            if (Dgv != null && Dgv.IsCurrentCellInEditMode) return Dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            return true;
+        }
+
+        public void CloseEditor() { PostEditor(); DropEditor(); if (Dgv != null && Dgv.IsCurrentCellInEditMode) Dgv.EndEdit(); }
+
+        // Cells with a repository item are edited by that item's editor, placed over the cell.
+        void ShowOverlayEditor(RepositoryItem item, int row, GridColumn col, int colIndex)
+        {
+            DropEditor();
+            var ed = item.CreateEditor();
+            _editor = ed; _editorRow = row; _editorCol = col;
+            ed.EditValue = GetRowCellValue(row, col);
+            ed.Bounds = Dgv.GetCellDisplayRectangle(colIndex, row, false);
+            ed.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Enter) { CloseEditor(); Dgv?.Focus(); e.Handled = true; }
+                else if (e.KeyCode == Keys.Escape) { DropEditor(); Dgv?.Focus(); e.Handled = true; }
+            };
+            ed.Leave += (s, e) => { if (_editor == ed) CloseEditor(); };
+            Dgv.Controls.Add(ed);
+            ed.Focus();
+            ShownEditor?.Invoke(this, EventArgs.Empty);
+        }
+
+        void DropEditor()
+        {
+            var ed = _editor;
+            if (ed == null) return;
+            _editor = null;
+            ed.Parent?.Controls.Remove(ed);
+            ed.Dispose();
+            HiddenEditor?.Invoke(this, EventArgs.Empty);
+        }
         public virtual bool UpdateCurrentRow() { CloseEditor(); return true; }
         public bool ValidateEditor() => PostEditor();
         public void ShowFindPanel() { }
@@ -666,6 +704,8 @@ namespace DevExpress.XtraGrid.Views.Base
             dgv.KeyPress += OnDgvKeyPress;
             dgv.Enter += OnDgvEnter;
             dgv.Leave += OnDgvLeave;
+            dgv.Scroll += OnDgvScroll;
+            dgv.CellMouseClick += OnCellClick;
             AttachMore(dgv, true);
             RefreshData();
         }
@@ -697,6 +737,8 @@ namespace DevExpress.XtraGrid.Views.Base
             dgv.KeyPress -= OnDgvKeyPress;
             dgv.Enter -= OnDgvEnter;
             dgv.Leave -= OnDgvLeave;
+            dgv.Scroll -= OnDgvScroll;
+            dgv.CellMouseClick -= OnCellClick;
             AttachMore(dgv, false);
             Dgv = null;
         }
@@ -732,6 +774,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnCurrentCellChanged(object s, EventArgs e)
         {
             if (_syncing > 0) return;
+            if (_editor != null) CloseEditor();
             var a = Dgv.CurrentCellAddress;
             if (a.Y < 0 && _rows.Count > 0) return;
             var col = ColOf(Dgv, a.X) ?? _focusedColumn;
@@ -753,7 +796,10 @@ namespace DevExpress.XtraGrid.Views.Base
             var ce = new CancelEventArgs();
             ShowingEditor?.Invoke(this, ce);
             e.Cancel = ce.Cancel;
-            if (!e.Cancel) ShownEditor?.Invoke(this, EventArgs.Empty);
+            if (e.Cancel || c == null) return;
+            var item = GetRowCellRepositoryItem(e.RowIndex, c);
+            if (item != null && !(item is RepositoryItemCheckEdit)) { e.Cancel = true; ShowOverlayEditor(item, e.RowIndex, c, e.ColumnIndex); return; }
+            ShownEditor?.Invoke(this, EventArgs.Empty);
         }
 
         void OnCellEndEdit(object s, DataGridViewCellEventArgs e) => HiddenEditor?.Invoke(this, EventArgs.Empty);
@@ -822,6 +868,15 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnDgvKeyUp(object s, KeyEventArgs e) => RaiseKeyUp(e);
         void OnDgvKeyPress(object s, KeyPressEventArgs e) => RaiseKeyPress(e);
         void OnDgvEnter(object s, EventArgs e) => RaiseGotFocus();
+        void OnDgvScroll(object s, ScrollEventArgs e) => CloseEditor();
+
+        void OnCellClick(object s, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left || e.RowIndex < 0 || e.ColumnIndex < 0 || !IsEditable || Dgv.IsCurrentCellInEditMode || _editor != null) return;
+            var cell = Dgv[e.ColumnIndex, e.RowIndex];
+            if (cell.ReadOnly || cell is DataGridViewCheckBoxCell || Dgv.CurrentCell != cell) return;
+            Dgv.BeginEdit(true);
+        }
         void OnDgvLeave(object s, EventArgs e) => RaiseLostFocus();
         protected internal virtual void OnViewMouseDown(MouseEventArgs e) { }
         protected internal virtual void OnViewMouseUp(MouseEventArgs e) { }
