@@ -70,6 +70,7 @@ namespace DevExpress.XtraGrid
         public const int NewItemRowHandle = -2147483647;
 
         internal readonly DataGridView Dgv;
+        internal readonly Panel Footer;
         readonly InfoCollection _available = new InfoCollection();
         object _dataSource;
         BaseView _mainView;
@@ -85,7 +86,10 @@ namespace DevExpress.XtraGrid
                 BackgroundColor = SystemColors.Window, BorderStyle = BorderStyle.None,
                 ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize,
             };
+            Footer = new Panel { Dock = DockStyle.Bottom, Height = 22, Visible = false, BackColor = SystemColors.Control };
+            Footer.Paint += (s, e) => (MainView as GridView)?.PaintFooter(e.Graphics);
             Controls.Add(Dgv);
+            Controls.Add(Footer);
             RegisterAvailableViewsCore(_available);
         }
 

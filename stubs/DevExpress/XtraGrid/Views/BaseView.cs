@@ -360,6 +360,7 @@ namespace DevExpress.XtraGrid.Views.Base
             else if (!pd.IsReadOnly)
                 pd.SetValue(row, ConvertTo(value, pd.PropertyType));
             Dgv?.InvalidateRow(rowHandle);
+            OnRowsChanged();
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
         }
 
@@ -657,6 +658,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 Dgv.Invalidate();
             }
             finally { _syncing--; }
+            OnRowsChanged();
         }
 
         internal static void ApplyAppearance(DataGridViewCellStyle s, AppearanceObject a)
@@ -744,6 +746,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         internal virtual void AttachMore(DataGridView dgv, bool attach) { }
+        protected internal virtual void OnRowsChanged() { }
 
         static GridColumn ColOf(DataGridView d, int index) => index >= 0 && index < d.Columns.Count ? d.Columns[index].Tag as GridColumn : null;
 

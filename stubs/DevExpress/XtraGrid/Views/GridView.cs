@@ -351,18 +351,21 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         internal override void AttachMore(DataGridView dgv, bool attach)
         {
-            if (attach) { dgv.CellPainting += OnCellPainting; dgv.ColumnWidthChanged += OnColumnWidthChanged; dgv.Scroll += OnScroll; }
+            if (attach) { dgv.CellPainting += OnCellPainting; dgv.ColumnWidthChanged += OnColumnWidthChanged; dgv.Scroll += OnScroll; OnRowsChanged(); }
+            else if (GridControl?.Footer != null) GridControl.Footer.Visible = false;
             else { dgv.CellPainting -= OnCellPainting; dgv.ColumnWidthChanged -= OnColumnWidthChanged; dgv.Scroll -= OnScroll; }
         }
 
         void OnScroll(object s, ScrollEventArgs e)
         {
+            GridControl?.Footer.Invalidate();
             if (e.ScrollOrientation == ScrollOrientation.HorizontalScroll) LeftCoordChanged?.Invoke(this, EventArgs.Empty);
             else TopRowChanged?.Invoke(this, EventArgs.Empty);
         }
 
         void OnColumnWidthChanged(object s, DataGridViewColumnEventArgs e)
         {
+            GridControl?.Footer.Invalidate();
             if (e.Column.Tag is GridColumn c) ColumnWidthChanged?.Invoke(this, new ColumnEventArgs(c));
         }
 
@@ -399,6 +402,67 @@ namespace DevExpress.XtraGrid.Views.Grid
             var e = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
             CustomRowCellEdit(this, e);
             return e.Editor?.Properties ?? e.RepositoryItem;
+        }
+
+        // ---- footer: the column summaries under the rows ----
+        protected internal override void OnRowsChanged()
+        {
+            var footer = GridControl?.Footer;
+            if (footer == null || GridControl.MainView != this) return;
+            footer.Visible = OptionsView.ShowFooter;
+            if (!OptionsView.ShowFooter) return;
+            foreach (var c in Columns)
+                foreach (var s in c.Summary) s.SummaryValue = CalcSummary(c, s);
+            footer.Invalidate();
+        }
+
+        object CalcSummary(GridColumn c, GridSummaryItem s)
+        {
+            var field = string.IsNullOrEmpty(s.FieldName) ? c.FieldName : s.FieldName;
+            var values = Enumerable.Range(0, RowCount).Select(h => GetRowCellValue(h, field)).ToList();
+            var nums = values.Where(v => v != null && !(v is DBNull) && !(v is string) && v is IConvertible).Select(v => Convert.ToDecimal(v)).ToList();
+            switch (s.SummaryType)
+            {
+                case DevExpress.Data.SummaryItemType.Sum: return nums.Sum();
+                case DevExpress.Data.SummaryItemType.Count: return RowCount;
+                case DevExpress.Data.SummaryItemType.Min: return nums.Count > 0 ? nums.Min() : (object)null;
+                case DevExpress.Data.SummaryItemType.Max: return nums.Count > 0 ? nums.Max() : (object)null;
+                case DevExpress.Data.SummaryItemType.Average: return nums.Count > 0 ? nums.Average() : (object)null;
+                case DevExpress.Data.SummaryItemType.Custom:
+                    if (CustomSummaryCalculate == null) return null;
+                    var start = new DevExpress.Data.CustomSummaryEventArgs(GridControl.InvalidRowHandle, true, DevExpress.Data.CustomSummaryProcess.Start, s, null);
+                    CustomSummaryCalculate(this, start);
+                    object total = start.TotalValue;
+                    for (int h = 0; h < RowCount && !start.TotalValueReady; h++)
+                    {
+                        var e = new DevExpress.Data.CustomSummaryEventArgs(h, true, DevExpress.Data.CustomSummaryProcess.Calculate, s, values[h]) { TotalValue = total };
+                        CustomSummaryCalculate(this, e);
+                        total = e.TotalValue;
+                        if (e.TotalValueReady) break;
+                    }
+                    var fin = new DevExpress.Data.CustomSummaryEventArgs(GridControl.InvalidRowHandle, true, DevExpress.Data.CustomSummaryProcess.Finalize, s, null) { TotalValue = total };
+                    CustomSummaryCalculate(this, fin);
+                    return fin.TotalValue;
+                default: return null;
+            }
+        }
+
+        internal void PaintFooter(Graphics g)
+        {
+            var d = Dgv;
+            if (d == null) return;
+            foreach (DataGridViewColumn dc in d.Columns)
+            {
+                if (!(dc.Tag is GridColumn c) || c.Summary.Count == 0 || !dc.Displayed) continue;
+                var r = d.GetColumnDisplayRectangle(dc.Index, false);
+                var s = c.Summary[0];
+                string text;
+                try { text = s.SummaryType == DevExpress.Data.SummaryItemType.Custom && s.SummaryValue == null ? s.DisplayFormat : string.Format(string.IsNullOrEmpty(s.DisplayFormat) ? "{0}" : s.DisplayFormat, s.SummaryValue); }
+                catch (FormatException) { text = Convert.ToString(s.SummaryValue); }
+                var rect = new Rectangle(r.X, 2, r.Width, 18);
+                g.DrawRectangle(SystemPens.ControlDark, rect);
+                TextRenderer.DrawText(g, text, d.Font, Rectangle.Inflate(rect, -2, 0), SystemColors.ControlText, TextFormatFlags.Right | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+            }
         }
 
         protected internal virtual bool PaintHeader(DataGridViewCellPaintingEventArgs e, GridColumn c) => false;
