@@ -207,7 +207,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             if (levels > 0 && d.ColumnHeadersVisible)
             {
                 d.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
-                d.ColumnHeadersHeight = Math.Max(d.ColumnHeadersHeight, 24) + levels * BandRowHeight;
+                d.ColumnHeadersHeight = (ColumnPanelRowHeight > 0 ? ColumnPanelRowHeight : 24) + levels * BandRowHeight;
                 foreach (DataGridViewColumn dc in d.Columns) dc.HeaderCell.Style.Alignment = DataGridViewContentAlignment.BottomCenter;
             }
         }

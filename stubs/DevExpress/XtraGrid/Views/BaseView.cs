@@ -169,6 +169,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
             if (UpdateLocks > 0) return;
+            if (e.ListChangedType == ListChangedType.Reset) { RefreshData(); return; }
             if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0)
             {
                 int h = _rows.IndexOf(e.NewIndex);
@@ -650,8 +651,8 @@ namespace DevExpress.XtraGrid.Views.Base
                         ApplyAppearance(dc.HeaderCell.Style, c.AppearanceHeader);
                         Dgv.Columns.Add(dc);
                     }
-                    ApplyViewOptions(Dgv);
                 }
+                ApplyViewOptions(Dgv);
                 Dgv.ReadOnly = !IsEditable;
                 Dgv.MultiSelect = OptionsSelection.MultiSelect;
                 if (Dgv.RowCount != _rows.Count) { Dgv.RowCount = 0; Dgv.RowCount = _rows.Count; }
