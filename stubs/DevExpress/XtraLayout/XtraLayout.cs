@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
+using DevExpress.Utils.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout.Utils;
 using Padding = DevExpress.XtraLayout.Utils.Padding;
@@ -40,7 +41,6 @@ namespace DevExpress.XtraLayout
 	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
 	public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, UseParentOptions2 }
 	public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren, AutoSize, CustomSize }
-	public enum ExpandButtonMode { Normal, Inverted }
 
 	public interface ILayoutControl { LayoutControlScroller Scroller { get; } LayoutControlGroup Root { get; } }
 
@@ -91,7 +91,7 @@ namespace DevExpress.XtraLayout
 		public LayoutVisibility Visibility { get => visibility; set { visibility = value; Changed(); } }
 		public LayoutGroup Parent { get; internal set; }
 		public virtual LayoutControl Owner => Parent?.Owner;
-		internal bool Designed => designed;
+		internal bool Designed => designed && !size.IsEmpty;
 		internal bool Hidden => visibility == LayoutVisibility.Never || visibility == LayoutVisibility.OnlyInCustomization || (Owner != null && Owner.HiddenItems.Contains(this));
 		public bool IsHidden => Hidden;
 		public virtual void BeginInit() { }
@@ -113,11 +113,13 @@ namespace DevExpress.XtraLayout
 		internal virtual Size PreferredSize(int width) => designed && !size.IsEmpty ? size : new Size(width, Math.Max(MinSize.Height, 20));
 		internal virtual void Arrange(Rectangle r, bool show) { Bounds = r; }
 		internal virtual void Paint(Graphics g) { }
+		internal int AlignedCaptionWidth;
 		internal int CaptionWidth
 		{
 			get
 			{
 				if (!TextVisible || string.IsNullOrEmpty(text)) return 0;
+				if (AlignedCaptionWidth > 0) return AlignedCaptionWidth;
 				if (TextAlignMode == TextAlignModeItem.CustomSize || (TextSize.Width > 0 && TextAlignMode != TextAlignModeItem.AutoSize)) return TextSize.Width;
 				return TextRenderer.MeasureText(text, Font).Width;
 			}
@@ -370,6 +372,10 @@ namespace DevExpress.XtraLayout
 			}
 			int y = c.Y;
 			var shown = Items.Where(i => !i.Hidden).ToList();
+			var aligned = shown.OfType<LayoutControlItem>().Where(i => i.TextLocation != Locations.Top && i.TextAlignMode == TextAlignModeItem.UseParentOptions).ToList();
+			foreach (var i in aligned) i.AlignedCaptionWidth = 0;
+			int capW = aligned.Select(i => i.CaptionWidth).DefaultIfEmpty(0).Max();
+			foreach (var i in aligned) if (i.CaptionWidth > 0) i.AlignedCaptionWidth = capW;
 			foreach (var i in shown)
 			{
 				var s = i.PreferredSize(c.Width);
@@ -658,6 +664,11 @@ namespace DevExpress.XtraLayout
 		protected override void OnScroll(ScrollEventArgs se) { base.OnScroll(se); PerformLayout(); Invalidate(); }
 		protected override void OnMouseWheel(MouseEventArgs e) { base.OnMouseWheel(e); PerformLayout(); Invalidate(); }
 	}
+}
+
+namespace DevExpress.Utils.Controls
+{
+	public enum ExpandButtonMode { Normal, Inverted }
 }
 
 namespace DevExpress.XtraLayout.Converter
