@@ -12,6 +12,10 @@ namespace DrasaVex.Core
         /// <summary>Group separator of the machine's own culture, as typed by the user or pasted from elsewhere.</summary>
         public static readonly string MachineNumberGroupSeparator = Thread.CurrentThread.CurrentCulture.NumberFormat.NumberGroupSeparator;
 
+        // An explicit static constructor makes the first call of any member (in Main, GetAppClientCulture,
+        // before the thread's culture is replaced) read the machine's separator above.
+        static B2Culture() { }
+
         public static CultureInfo ClientCulture { get; } = CultureInfo.ReadOnly(GetAppClientCulture());
 
         /// <summary>The server writes calculated values in the same form the client reads them.</summary>
