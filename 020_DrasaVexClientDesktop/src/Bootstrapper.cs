@@ -335,7 +335,7 @@ namespace DrasaVex.Client.Desktop
             try
             {
                 string errMessage = null;
-                var reportFileFullName = AppReportEdit.GetArchived(ref errMessage);
+                var reportFileFullName = AppReportEdit.GetArchived(out errMessage);
                 if (string.IsNullOrEmpty(errMessage))
                 {
                     if (File.Exists(reportFileFullName))

@@ -313,7 +313,7 @@ namespace DrasaVex.Client.Desktop
       try
       {
         string errMsg = null;
-        string archFileName = AppReportEdit.GetArchived(ref errMsg);
+        string archFileName = AppReportEdit.GetArchived(out errMsg);
         // GetArchived reports failure through errMsg, and only an empty errMsg counts as success.
         if (string.IsNullOrEmpty(errMsg))
         {

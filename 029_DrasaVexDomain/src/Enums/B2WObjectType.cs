@@ -7,7 +7,9 @@ namespace DrasaVex.Domain.Enums
 		/// </summary>
 		TaxPayer = 1, // Налогоплательщик
 		Employe = 2, // Работник
+		Executive = Employe,
 		Envoy = 3, // Полномочный представитель
+		Representative = Envoy,
 		Warrant = 4, // Доверенность
 		ReportStream = 5, // Отчётный поток
 		NaturalPerson = 6, // Физическое лицо

@@ -4,6 +4,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.FormInspector
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Тип отчетного потока по выбранной формой.
     /// </summary>

@@ -6,6 +6,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.FormInspector
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Editable report stream type, used as the child of both stream type lists.
     /// </summary>

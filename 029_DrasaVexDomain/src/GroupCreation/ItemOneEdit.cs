@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Server;
-using DrasaVex.Domain.GroupCreation.Criteria;
 using System.ComponentModel.DataAnnotations;
 
 namespace DrasaVex.Domain.GroupCreation

@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Server;
-using DrasaVex.Domain.GroupCreation.Criteria;
 
 namespace DrasaVex.Domain.GroupCreation
 {

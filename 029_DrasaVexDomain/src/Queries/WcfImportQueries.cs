@@ -6,6 +6,7 @@ using DrasaVex.Domain.WcfQueries.Base;
 
 namespace DrasaVex.Domain.Queries
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
   /// <summary>
   /// Every method here is static, so a client passed to the constructor has no effect on these
   /// calls.

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 
 using DrasaVex.CoreLib.Data;
-using DrasaVex.Domain.ComplexTypes;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.GenericQueries;
 using DrasaVex.Domain.WcfQueries.Base;
 
 namespace DrasaVex.Domain.Queries
 {
+	using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
 	/// <summary>
 	/// Client wrappers over the remote report stream queries.
 	/// </summary>

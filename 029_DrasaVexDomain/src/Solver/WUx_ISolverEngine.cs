@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Database;
-using DrasaVex.CoreLib.Shared.UToken;
 using DrasaVex.Domain.QueryRecords.Solver;
 
 namespace DrasaVex.Domain.Solver

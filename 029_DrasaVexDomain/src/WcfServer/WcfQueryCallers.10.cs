@@ -1,12 +1,6 @@
-using DrasaVex.CoreLib.Common;
-using DrasaVex.Core.Config;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Workflows;
-using DrasaVex.Core.Domain;
 using Csla;
 using Csla.Configuration;
-using DrasaVex.Core.Common;
-using DrasaVex.Domain.Client;
 
 namespace DrasaVex.Domain.WcfServer
 {

@@ -1,5 +1,4 @@
 using DrasaVex.Domain.QueryRecords;
-using DrasaVex.Domain.QueryRecords.Staff;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.WcfServer

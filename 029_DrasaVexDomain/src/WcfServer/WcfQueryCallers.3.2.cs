@@ -1,4 +1,3 @@
-using DrasaVex.Core.DataServicesContracts;
 
 namespace DrasaVex.Domain.WcfServer
 {

@@ -1,4 +1,3 @@
-using DrasaVex.Core.DataServicesContracts;
 
 namespace DrasaVex.Domain.WcfServer
 {
@@ -25,11 +24,6 @@ namespace DrasaVex.Domain.WcfServer
 
 		public delegate void TActionA11_R8<A1, A2, A3, A4, A5, A6, A7, A8, A9, A10, A11, R1, R2, R3, R4, R5, R6, R7, R8>(TContext aContext, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, A10 a10, A11 a11, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7, out R8 r8);
 
-		/// <summary>
-		/// Unlike the action shapes, this handler returns its one result instead of using an out
-		/// parameter.
-		/// </summary>
-		public delegate R TFuncA11_R<A1, A2, A3, A4, A5, A6, A7, A8, A9, A10, A11, R>(TContext aContext, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, A10 a10, A11 a11);
 
 		/// <summary>
 		/// Adapter for eleven inputs and no outputs. It requires at least eleven elements in

@@ -1,4 +1,3 @@
-using DrasaVex.Core.DataServicesContracts;
 
 namespace DrasaVex.Domain.WcfServer
 {
@@ -26,11 +25,6 @@ namespace DrasaVex.Domain.WcfServer
 
 		public delegate void TActionA12_R8<A1, A2, A3, A4, A5, A6, A7, A8, A9, A10, A11, A12, R1, R2, R3, R4, R5, R6, R7, R8>(TContext aContext, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, A10 a10, A11 a11, A12 a12, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7, out R8 r8);
 
-		/// <summary>
-		/// Variant with a return value and twelve inputs. It pairs with the adapter that returns a
-		/// one-element array.
-		/// </summary>
-		public delegate R TFuncA12_R<A1, A2, A3, A4, A5, A6, A7, A8, A9, A10, A11, A12, R>(TContext aContext, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, A10 a10, A11 a11, A12 a12);
 
 		/// <summary>
 		/// Adapter for twelve inputs and no outputs. aParams must have at least twelve elements.

@@ -1,4 +1,3 @@
-using RSg = DrasaVex.Core.ResourceSecurity.ResourceSecurityData;
 
 namespace DrasaVex.Domain.WcfServer
 {

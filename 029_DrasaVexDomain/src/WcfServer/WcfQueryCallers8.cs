@@ -7,7 +7,6 @@ using DrasaVex.CoreLib;
 using Csla.Server;
 using System.Runtime.Caching;
 using DrasaVex.Core;
-using DrasaVex.Localization;
 using Unity;
 
 namespace DrasaVex.Domain.WcfServer

@@ -2,9 +2,6 @@ using System;
 using Csla;
 using Csla.Serialization;
 using Csla.Data;
-using DrasaVex.Core.Infrastructure;
-using DrasaVex.Core.Common.Data;
-using DrasaVex.Core.Common.Utils;
 
 namespace DrasaVex.Domain.Address.Info
 {

@@ -3,9 +3,6 @@ using Csla;
 using Csla.Serialization;
 using Csla.Server;
 using Csla.Data;
-using DrasaVex.Core.Infrastructure;
-using DrasaVex.Core.Common.Data;
-using DrasaVex.Core.Common.Utils;
 
 namespace DrasaVex.Domain.Address.Info
 {

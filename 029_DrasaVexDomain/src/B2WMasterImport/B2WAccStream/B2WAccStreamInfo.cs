@@ -1,9 +1,8 @@
+using DrasaVex.Domain.B2WMasterImport.Criteria;
 using System;
 using System.Data.OleDb;
 using DrasaVex.Domain.B2WMasterImport.B2WConnection;
 using Csla;
-using DrasaVex.Domain.B2WMasterImport.B2WConverters;
-using DrasaVex.Domain.B2WMasterImport.Criteria;
 
 namespace DrasaVex.Domain.B2WMasterImport.B2WAccStream
 {

@@ -1,12 +1,7 @@
 using System;
 using Csla;
-using DrasaVex.Domain.Services.B2N.NomenclatureReferenceService;
-using DrasaVex.DAOService.Domain.Models;
 using NLog;
 using NLog.Targets;
-using RENBERIO.CoreLib.BaseMapper;
-using RENBERIO.CoreLib.Decorator;
-using RENBERIO.CoreLib.Decorator.Interface;
 using System.Data.OleDb;
 using DrasaVex.Domain.B2WMasterImport.B2WConnection;
 using DrasaVex.Domain.B2WMasterImport.Criteria;

@@ -4,11 +4,8 @@ using System.Linq;
 using Csla;
 using DrasaVex.Domain.B2WMasterImport.Criteria;
 using System.Data.OleDb;
-using RENBERIO.Core;
 using DrasaVex.Domain.NsiCountry.Info;
-using DrasaVex.Domain.NsiCountry.List;
 using DrasaVex.Domain.B2WMasterImport.B2WConnection;
-using DrasaVex.Domain.NsiCountry.SingletonList;
 using CommonServiceLocator;
 
 namespace DrasaVex.Domain.B2WMasterImport.B2WNaturalPerson

@@ -6,7 +6,6 @@ using Csla.Serialization;
 using Csla.Server;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Core;
 
 
 namespace DrasaVex.Domain.BigData.Command

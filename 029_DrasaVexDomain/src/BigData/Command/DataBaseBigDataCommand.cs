@@ -3,7 +3,6 @@ using Csla;
 using Csla.Serialization;
 using Csla.Server;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Core;
 
 namespace DrasaVex.Domain.BigData.Command
 {

@@ -4,9 +4,7 @@ using Csla.Core;
 using Csla.Serialization;
 using Csla.Server;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Utils;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Core;
 
 
 namespace DrasaVex.Domain.BigData.Command

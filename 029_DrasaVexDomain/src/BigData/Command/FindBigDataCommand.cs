@@ -2,12 +2,9 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using Csla;
 using Csla.Server;
-using DrasaVex.Domain.Core;
 using Csla.Serialization;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.Domain.BigData.ExportList;
-using DrasaVex.Domain.BigData.Models;
-using DrasaVex.Domain.BigData.MobilePort;
 
 namespace DrasaVex.Domain.BigData.Command
 {

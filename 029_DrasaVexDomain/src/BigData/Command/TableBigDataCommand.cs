@@ -4,10 +4,6 @@ using Csla;
 using Csla.Security;
 using Csla.Serialization;
 using Csla.Server;
-using DrasaVex.CoreLib.Law;
-using DrasaVex.CoreLib.Security;
-using DrasaVex.CoreLib.Utils;
-using DrasaVex.Domain.Data;
 
 namespace DrasaVex.Domain.BigData.Command
 {

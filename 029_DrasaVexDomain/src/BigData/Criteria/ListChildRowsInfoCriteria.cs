@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Serialization;
-using DrasaVex.CoreLib.Образец.Классификатор;
 
 namespace DrasaVex.Domain.BigData.Criteria
 {

@@ -2,7 +2,6 @@ using System;
 using Csla;
 using Csla.Serialization;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Образец.Классификатор;
 using DrasaVex.Domain.BigData.ExportList;
 
 namespace DrasaVex.Domain.BigData.Criteria

@@ -1,13 +1,7 @@
 using System;
 using Csla;
 using Csla.Server;
-using DrasaVex.Core.Contracts.Services;
-using DrasaVex.Core.Context;
-using DrasaVex.Domain.Common;
-using DrasaVex.Domain.Common.Criteria;
 using Csla.Serialization;
-using DrasaVex.Core.Managers.Data;
-using DrasaVex.Core.Context.UserData;
 
 namespace DrasaVex.Domain.BranchOffice.Edit
 {

@@ -2,8 +2,6 @@ using System;
 using Csla;
 using Csla.Server;
 using DrasaVex.Domain.LegalPerson.Info;
-using DrasaVex.Interfaces;
-using DrasaVex.Interfaces.Interfaces;
 
 namespace DrasaVex.Domain.BranchOffice.Info
 {

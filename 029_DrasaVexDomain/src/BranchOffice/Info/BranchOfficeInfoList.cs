@@ -1,8 +1,6 @@
 using System;
 using Csla;
 using Csla.Server;
-using DrasaVex.Interfaces;
-using DrasaVex.Interfaces.Interfaces;
 
 
 namespace DrasaVex.Domain.BranchOffice.Info

@@ -2,9 +2,6 @@ using System;
 using Csla;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.LegalPerson.Edit;
-using DrasaVex.Domain.Template.Info;
-using DrasaVex.Interfaces;
-using DrasaVex.Interfaces.Interfaces;
 using DrasaVex.Domain.Interfaces;
 
 

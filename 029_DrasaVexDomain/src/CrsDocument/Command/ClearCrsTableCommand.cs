@@ -4,8 +4,6 @@ namespace DrasaVex.Domain.CrsDocument.Command
     using System.Security;
     using Csla;
     using Csla.Server;
-    using DrasaVex.CoreLib.Helpers;
-    using Properties;
 
     /// <summary>
     /// Runs on the server through the data portal; the ObjectFactory attribute names the server

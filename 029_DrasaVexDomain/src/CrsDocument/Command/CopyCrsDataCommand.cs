@@ -5,12 +5,9 @@ namespace DrasaVex.Domain.CrsDocument.Command
     using System.Security;
     using Csla;
     using Csla.Server;
-    using Serializer;
 
-    using DrasaVex.CoreLib.Helpers;
-    using B2Next.Domain.CrsDocument.List;
+    using DrasaVex.Domain.CrsDocument.List;
 
-    using Properties;
 
     /// <summary>
     /// The ObjectFactory attribute binds this command to a server factory by type name; both must

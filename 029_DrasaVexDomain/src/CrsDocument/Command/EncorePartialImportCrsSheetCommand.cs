@@ -6,10 +6,7 @@ namespace DrasaVex.Domain.CrsDocument.Command
     using System.Security;
     using Csla;
     using Csla.Server;
-    using DrasaVex.CoreLib.Helpers;
-    using B2Next.Domain.CrsDocument.List;
-    using Serializer;
-    using Properties;
+    using DrasaVex.Domain.CrsDocument.List;
 
     /// <summary>
     /// The ObjectFactory attribute names the server factory that stores each batch; it is called

@@ -12,7 +12,7 @@ namespace DrasaVex.Domain.CrsDocument.Command
     /// attribute, one batch of row numbers per round trip.
     /// </summary>
     [Serializable]
-    [Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command.PartialImportDynamicSheetCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command.PartialImportDynamicSheetCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class PartialImportDynamicSheetCommand : CommandBase<PartialImportDynamicSheetCommand>
     {
         /// <summary>

@@ -10,7 +10,7 @@ namespace DrasaVex.Domain.CrsDocument.Command
     /// attribute.
     /// </summary>
     [Serializable]
-    [Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command.SelectCrsDocCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command.SelectCrsDocCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class SelectCrsDocCommand : CommandBase<SelectCrsDocCommand>
     {
         public static readonly PropertyInfo<Guid> DocumentIdProperty =

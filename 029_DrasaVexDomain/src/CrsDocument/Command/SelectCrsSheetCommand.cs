@@ -11,7 +11,7 @@ namespace DrasaVex.Domain.CrsDocument.Command
     /// the attribute.
     /// </summary>
     [Serializable]
-    [Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command.SelectCrsSheetCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command.SelectCrsSheetCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class SelectCrsSheetCommand : CommandBase<SelectCrsSheetCommand>
     {
         public static readonly PropertyInfo<int> SheetIdProperty =

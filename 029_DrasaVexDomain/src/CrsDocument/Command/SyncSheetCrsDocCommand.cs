@@ -10,7 +10,7 @@ namespace DrasaVex.Domain.CrsDocument.Command
     /// in the attribute; Mode selects the action.
     /// </summary>
     [Serializable]
-    [Server.ObjectFactory(
+    [Csla.Server.ObjectFactory(
         "DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command.SyncSheetCrsDocCommandFactory, DrasaVex.Server.Factory.Main.SqlServer"
         )]
     public class SyncSheetCrsDocCommand : CommandBase<SyncSheetCrsDocCommand>

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Reflection;
 using Csla;
 using Csla.Server;
-using DrasaVex.Domain.Annotations;
 using DrasaVex.Domain.Util;
 
 namespace DrasaVex.Domain.CrsDocument.Edit

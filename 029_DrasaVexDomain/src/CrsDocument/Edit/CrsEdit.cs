@@ -289,12 +289,12 @@ namespace DrasaVex.Domain.CrsDocument.Edit
                 {
                     // Dates are written with the client culture so ToEntity can read them back
                     // with the same culture.
-                    cells[CellKey.ConvertCellNumber(cellId, numMainTable: numSheet)] =
+                    cells[CellKey.ConvertCellNumber(cellId, numsheet: numSheet)] =
                         ((DateTime)value).ToString(B2Culture.ClientCulture);
                 }
                 else
                 {
-                    cells[CellKey.ConvertCellNumber(cellId, numMainTable: numSheet)] = value.ToString();
+                    cells[CellKey.ConvertCellNumber(cellId, numsheet: numSheet)] = value.ToString();
                 }
             }
 

@@ -6,9 +6,6 @@ using System.Linq;
 using DrasaVex.Core;
 using Csla;
 using System.ComponentModel.DataAnnotations;
-using DrasaVex.Data;
-using DrasaVex.Domain.CoreDictionaries.ReportStreamOfrLicType;
-using DrasaVex.Domain.LicensedInstitution.LicensedInstReport.Edit;
 using DrasaVex.Domain.ReportStreamOfrLicense.Edit;
 
 #endregion

@@ -168,10 +168,10 @@ namespace DrasaVex.Domain.CrsDocument.Massive
         {
             // если не передали, берём из ключа
             if (ns == -1)
-                ns = Convert.ToInt32(key.GetSheet_N());
+                ns = Convert.ToInt32(CellKey.GetSheet_N(key));
 
             if (nr == -1)
-                nr = Convert.ToInt32(key.GetRow_N());
+                nr = Convert.ToInt32(CellKey.GetRow_N(key));
 
             key = CellKey.ConvertCellNumber(key.Substring(0, 12), null, ns, nr);
 

@@ -3,7 +3,6 @@ using Csla;
 using Csla.Serialization;
 using Csla.Server;
 using DrasaVex.Domain.DocForm.Info;
-using DrasaVex.Domain.Exceptions;
 
 namespace DrasaVex.Domain.DocForm.Command {
     /// <summary>

@@ -5,6 +5,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.DocForm.Criteria
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Данные для поиска форм 
     /// </summary>

@@ -6,6 +6,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.DocFormReceiver.Info
 {
+	using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
 	/// <summary>
 	/// Lookup of receiver names by document form id, fetched once per process through the object
 	/// factory and then reused.

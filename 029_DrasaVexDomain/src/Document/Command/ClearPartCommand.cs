@@ -3,7 +3,6 @@
   using Csla;
   using Csla.Server;
   using DrasaVex.CoreLib;
-  using DrasaVex.RepositoryAbstractions;
 
   namespace DrasaVex.Domain.Document.Command
   {

@@ -1,9 +1,7 @@
   using System;
   using Csla;
   using Csla.Server;
-  using DrasaVex.Domain.DomainEntityBaseTypes;
   using DrasaVex.Domain.Events;
-  using DrasaVex.RepositoryAbstractions;
 
   namespace DrasaVex.Domain.Document.Command
   {

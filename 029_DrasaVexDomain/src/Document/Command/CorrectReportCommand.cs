@@ -3,8 +3,6 @@
   using Csla;
   using Csla.Server;
   using DrasaVex.Domain.Document.Edit;
-  using DrasaVex.Domain.Document.ReadOnly;
-  using DrasaVex.RepositoryAbstractions;
 
   namespace DrasaVex.Domain.Document.Command
   {

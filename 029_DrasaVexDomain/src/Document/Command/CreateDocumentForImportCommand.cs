@@ -5,7 +5,6 @@
   using DrasaVex.CoreLib;
   using DrasaVex.Domain.Document.Edit;
   using DrasaVex.Domain.Events;
-  using DrasaVex.RepositoryAbstractions;
 
   namespace DrasaVex.Domain.Document.Command
   {

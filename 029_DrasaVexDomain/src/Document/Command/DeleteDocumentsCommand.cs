@@ -6,7 +6,6 @@
   using DrasaVex.Domain.EventLog.Command;
   using DrasaVex.Domain.Events;
   using DrasaVex.Domain.Security;
-  using DrasaVex.RepositoryAbstractions;
 
   namespace DrasaVex.Domain.Document.Command
   {

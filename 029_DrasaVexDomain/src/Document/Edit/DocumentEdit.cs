@@ -5,21 +5,12 @@ using System.Linq.Expressions;
 using Csla;
 using Csla.Serialization;
 using Csla.Server;
-using DrasaVex.Core.Helpers;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Helpers;
-using DrasaVex.Domain.Access.Period.Criteria;
-using DrasaVex.Domain.Access.TemplateForm.Criteria;
-using DrasaVex.Domain.Access.TemplateSchema.Criteria;
 using DrasaVex.Domain.Document.Edit.Cell;
 using DrasaVex.Domain.Document.Edit.Dynamic;
-using DrasaVex.Domain.Document.Info.ChildListInfo;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Events;
 using DrasaVex.Domain.NavigatorTaxPayerDetails.Info;
-using DrasaVex.Domain.Staging.Info.ChildListInfo;
-using DrasaVex.Domain.Stream.Info.ChildListInfo;
-using TaxAuthorityParticularCodeChoice.Domain.Shared;
 
 namespace DrasaVex.Domain.Document.Edit
 {

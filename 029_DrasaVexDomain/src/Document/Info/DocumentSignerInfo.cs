@@ -1,6 +1,7 @@
 using System;
 using DrasaVex.Domain.Document.Info;
 using Csla;
+using Csla.Server;
 using Csla.Serialization;
 
 using System.Data.SqlClient;

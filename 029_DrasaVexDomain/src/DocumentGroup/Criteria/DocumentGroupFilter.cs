@@ -6,6 +6,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.DocumentGroup.Criteria
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Критерий для фильтрации документов в основном окне реестра документов документов
     /// </summary>

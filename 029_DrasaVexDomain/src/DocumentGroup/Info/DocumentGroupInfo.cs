@@ -3,11 +3,11 @@ using System;
 using Csla;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.GlobalEnums;
 using DrasaVex.Domain.Workflow.Info;
 
 namespace DrasaVex.Domain.DocumentGroup.Info
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Описывает связанную группу документов
     /// </summary>

@@ -1,9 +1,7 @@
-using DrasaVex.Domain.Localization;
 using System;
 using Csla;
 using Csla.Server;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Permissions;
 using Csla.Reflection;
 using System.Data.SqlClient;
 using System.Transactions;

@@ -1,9 +1,8 @@
 using System;
-using DrasaVex.Common.SecurityAttribute;
 using Csla;
+using Csla.Server;
 
 using System.Data.SqlClient;
-using CSLADalWrapper = DrasaVex.Common.CSLADalWrapper;
 
 namespace DrasaVex.Domain.EmployeePosition.Edit
 {

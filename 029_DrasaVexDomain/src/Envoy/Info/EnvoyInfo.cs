@@ -1,5 +1,4 @@
 using System;
-using DrasaVex.Core.Law;
 using DrasaVex.Domain.Envoy.Command;
 
 namespace DrasaVex.Domain.Envoy.Info

@@ -1,7 +1,6 @@
 using System;
 using System.Security;
 using Csla;
-using DrasaVex.Core.Law;
 
 namespace DrasaVex.Domain.EventLog.Command
 {

@@ -1,9 +1,7 @@
 using Csla;
 using Csla.Server;
 using System;
-using DrasaVex.Core.Common.ErrorToken;
 using System.Linq.Expressions;
-using DrasaVex.Core.Resource;
 
 namespace DrasaVex.Domain.Favorite.Edit
 {

@@ -1,8 +1,6 @@
 using Csla;
 using System;
-using DrasaVex.Core.Common.ErrorToken;
 using System.Linq.Expressions;
-using DrasaVex.Core.Resource;
 
 namespace DrasaVex.Domain.Favorite.Info
 {

@@ -1,7 +1,5 @@
 using Csla;
 using Csla.Server;
-using DrasaVex.Core.Common.ErrorToken;
-using DrasaVex.Core.Resource;
 using DrasaVex.Domain.Enums;
 using System;
 using System.Security;

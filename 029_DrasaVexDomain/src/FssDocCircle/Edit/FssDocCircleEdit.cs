@@ -5,8 +5,6 @@ namespace DrasaVex.Domain.FssDocCircle.Edit
     using Csla.Serialization;
     using Csla.Server;
 
-    using DrasaVex.Domain.Core.BusinessCore;
-    using DrasaVex.Domain.Core.BusinessCore.Base;
 
     /// <summary>
     /// The data portal sends this object across the wire, so the type must stay serializable. The

@@ -5,8 +5,6 @@ namespace DrasaVex.Domain.FssDocCircle.Info
     using Csla.Serialization;
     using Csla.Server;
 
-    using DrasaVex.Domain.Core.BusinessCore;
-    using DrasaVex.Domain.Core.BusinessCore.Base;
 
     /// <summary>
     /// This type is loaded through the factory named in the attribute string. Its type name must

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Csla;
-using DrasaVex.Domain.Dictionary.Enumeration;
 
 namespace DrasaVex.Domain.ICRS.Info
 {

@@ -1,7 +1,5 @@
 using System;
 using Csla;
-using DrasaVex.Domain.Client.Edit;
-using DrasaVex.Domain.ClientAccount.Edit;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.LegalPerson.Criteria;
 using DrasaVex.Domain.LegalPerson.Edit;

@@ -21,8 +21,13 @@ namespace DrasaVex.Domain.License.Enum
 
         [Description("Отчетность организаций финансового рынка")]
         Ofr = 9,
+        FnsXmlVal = Ofr,
 
         [Description("Декларация по НДС (с 2015 года)")]
-        Nds = 7
+        Nds = 7,
+        VatSvkVal = Nds,
+        // Лицензия на буфер файлов; категория контрагента НДС
+        FileBufferVal = 3,
+        VatCounterPartyVal = 5
     }
 }

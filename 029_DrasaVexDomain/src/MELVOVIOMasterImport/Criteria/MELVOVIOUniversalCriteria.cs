@@ -1,14 +1,14 @@
 using System;
 using Csla;
 
-namespace DrasaVex.Domain.MELVOVIOMasterImport.Criteria
+namespace DrasaVex.Domain.B2WMasterImport.Criteria
 {
     /// <summary>
     /// Serializable and CriteriaBase let CSLA carry this criteria to the data portal; with getters
     /// only, values are set once in the constructor.
     /// </summary>
     [Serializable]
-    public class MELVOVIOUniversalCriteria : CriteriaBase<MELVOVIOUniversalCriteria>
+    public class B2WUniversalCriteria : CriteriaBase<B2WUniversalCriteria>
     {
         #region Propriedades
 
@@ -21,11 +21,11 @@ namespace DrasaVex.Domain.MELVOVIOMasterImport.Criteria
             get { return ReadProperty(IdB2NProperty); }
         }
 
-        public static readonly PropertyInfo<int> IdMELVOVIOProperty = 
-            RegisterProperty<int>(c => c.IdMELVOVIO);
-        public int IdMELVOVIO
+        public static readonly PropertyInfo<int> IdB2WProperty = 
+            RegisterProperty<int>(c => c.IdB2W);
+        public int IdB2W
         {
-            get { return ReadProperty(IdMELVOVIOProperty); }
+            get { return ReadProperty(IdB2WProperty); }
         }
 
         public static readonly PropertyInfo<String> ContoraCodeProperty = 
@@ -51,15 +51,15 @@ namespace DrasaVex.Domain.MELVOVIOMasterImport.Criteria
         #endregion
 
         /// <summary>
-        /// Defaults mark "not supplied": -1 for IdMELVOVIO, an empty Guid, a null code, type 0 and
+        /// Defaults mark "not supplied": -1 for IdB2W, an empty Guid, a null code, type 0 and
         /// no merge.
         /// </summary>
-        public MELVOVIOUniversalCriteria(int idMELVOVIO = -1, Guid idB2N = default(Guid), String contoraCode = null, int contoraType = 0, bool isMerge = false)
+        public B2WUniversalCriteria(int idB2W = -1, Guid idB2N = default(Guid), String contoraCode = null, int contoraType = 0, bool isMerge = false)
         {
             // LoadProperty stores values without rules or change tracking, which suits a read-only
             // object.
             LoadProperty(IdB2NProperty,idB2N);
-            LoadProperty(IdMELVOVIOProperty, idMELVOVIO);
+            LoadProperty(IdB2WProperty, idB2W);
             LoadProperty(ContoraCodeProperty, contoraCode);
             LoadProperty(ContoraTypeProperty, contoraType);
             LoadProperty(IsMergeProperty, isMerge);

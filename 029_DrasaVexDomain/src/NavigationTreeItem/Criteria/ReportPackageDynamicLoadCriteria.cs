@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Taxpayer.Criteria;
 
 namespace DrasaVex.Domain.NavigationTreeItem.Criteria
 {

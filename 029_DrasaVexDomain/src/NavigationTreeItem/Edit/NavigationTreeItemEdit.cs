@@ -1,6 +1,5 @@
 using System;
 using Csla;
-using DrasaVex.Domain.DataWrappers.TaxPayerView;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
 using DrasaVex.Domain.Interfaces;

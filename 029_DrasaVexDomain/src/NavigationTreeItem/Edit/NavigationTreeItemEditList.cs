@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Core;
-using DrasaVex.Domain.DataWrappers.TaxPayerView;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.Enums.Navigator;

@@ -2,7 +2,6 @@ using System;
 using Csla;
 using Csla.Serialization;
 using DrasaVex.Domain.Enums;
-using RENBERIO.CSLAExtension.eCommon;
 
 namespace DrasaVex.Domain.NavigatorReportPeriod.Info
 {

@@ -1,5 +1,4 @@
 using System;
-using RENBERIO.CSLAExtension.eCommon;
 using DrasaVex.Domain.NavigatorReportPeriod.Criteria;
 using Csla;
 using Csla.Serialization;

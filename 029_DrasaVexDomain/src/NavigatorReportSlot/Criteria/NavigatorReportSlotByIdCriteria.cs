@@ -1,5 +1,4 @@
 using System;
-using RENBERIO.CSLAExtension.eCommon;
 using Csla;
 using Csla.Serialization;
 

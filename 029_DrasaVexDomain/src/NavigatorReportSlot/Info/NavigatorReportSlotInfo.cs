@@ -9,6 +9,7 @@ using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 
 namespace DrasaVex.Domain.NavigatorReportSlot.Info
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Read-only CSLA object: every field is filled by the server factory named in the
     /// ObjectFactory attribute, which is given as a type name string, so renaming or moving that

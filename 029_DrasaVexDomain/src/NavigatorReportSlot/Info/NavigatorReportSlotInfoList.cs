@@ -3,8 +3,6 @@ using Csla;
 using Csla.Serialization;
 using Csla.Server;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
-using DrasaVex.ServerHandler.Helpers;
-using DrasaVex.ServerHandler.Navigator.Helpers;
 
 namespace DrasaVex.Domain.NavigatorReportSlot.Info
 {

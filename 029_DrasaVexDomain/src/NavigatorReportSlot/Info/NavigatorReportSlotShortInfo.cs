@@ -1,8 +1,5 @@
 using System;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
-using DrasaVex.Domain.Reports;
-using DrasaVex.ServerHandler.Helpers;
-using DrasaVex.ServerHandler.Navigator.Helpers;
 using Csla.Serialization;
 using Csla.Core;
 using Csla;

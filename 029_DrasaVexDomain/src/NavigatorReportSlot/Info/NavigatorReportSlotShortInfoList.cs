@@ -2,10 +2,7 @@ using System;
 using Csla;
 using Csla.Serialization;
 using Csla.Server;
-using DrasaVex.Domain.DocumentStreams.Criterias;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
-using DrasaVex.ServerHandler.Helpers;
-using DrasaVex.ServerHandler.Navigator.Helpers;
 
 namespace DrasaVex.Domain.NavigatorReportSlot.Info
 {

@@ -5,6 +5,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.NavigatorReportStream.Info
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Read-only CSLA entry for one report stream in the navigator. Its fields are loaded by the
     /// server-side data factory. Nothing here changes them after loading, and the class declares no

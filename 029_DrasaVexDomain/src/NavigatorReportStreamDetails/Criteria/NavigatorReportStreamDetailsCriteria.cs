@@ -1,7 +1,6 @@
 using System;
 using Csla.Serialization;
 using DrasaVex.Domain.Enums;
-using DrasaVex.ServerHandler.Helpers;
 
 namespace DrasaVex.Domain.NavigatorReportStreamDetails.Criteria
 {

@@ -1,14 +1,8 @@
 using System;
 using DrasaVex.Domain.NavigatorReportStreamDetails.Criteria;
-using DrasaVex.ServerHandler.Helpers;
-using DrasaVex.Domain.Reports;
-using DrasaVex.Domain.Documents;
-using DrasaVex.Domain.Documents.Info;
 using Csla.Serialization;
 using Csla.Core;
 using Csla;
-using DrasaVex.ServerHandler.Navigator.Helpers;
-using DrasaVex.Domain.Calendars;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.NavigatorReportStreamDetails.Info

@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Server;
-using DrasaVex.ServerHandler.Helpers;
 using DrasaVex.Domain.NavigatorReportStreamDetails.Criteria;
 using Csla.Serialization;
 

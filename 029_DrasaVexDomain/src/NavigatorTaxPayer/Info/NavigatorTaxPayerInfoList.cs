@@ -9,7 +9,7 @@ namespace DrasaVex.Domain.NavigatorTaxPayer.Info
     /// Список налогоплательщиков.
     /// </summary>
     [Serializable]
-    [Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayer.Info.NavigatorTaxPayerInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayer.Info.NavigatorTaxPayerInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NavigatorTaxPayerInfoList : ReadOnlyListBase<NavigatorTaxPayerInfoList, NavigatorTaxPayerInfo>
     {
         /// <summary>

@@ -9,7 +9,7 @@ namespace DrasaVex.Domain.NavigatorTaxPayerDetails.Info
     /// Список узлов навигатора по налогоплательщику.
     /// </summary>
     [Serializable]
-    [Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayerDetails.Info.NavigatorTaxPayerDetailsInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayerDetails.Info.NavigatorTaxPayerDetailsInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NavigatorTaxPayerDetailsInfoList : ReadOnlyListBase<NavigatorTaxPayerDetailsInfoList, NavigatorTaxPayerDetailsInfo>
     {
         /// <summary>

@@ -1,8 +1,5 @@
 using System;
 using Csla;
-using DrasaVex.Core.Domain;
-using DrasaVex.Core.Domain.Interface;
-using DrasaVex.Domain.Attributes;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.LegalPerson.Edit;
 using DrasaVex.Domain.Enums;

@@ -2,7 +2,6 @@ using System;
 using Csla;
 using Csla.Serialization;
 using System.ComponentModel.DataAnnotations;
-using DrasaVex.Core.Domain;
 using System.Reflection;
 using System.Security ;
 using DrasaVex.Domain;

@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Data;
-using DrasaVex.Domain.Localizers;
 using System.Security;
 
 namespace DrasaVex.Domain.PfrPerson.Command {

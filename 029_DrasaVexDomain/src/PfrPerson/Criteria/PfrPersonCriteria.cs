@@ -1,7 +1,6 @@
 using System;
 using Csla;
 using Csla.Serialization;
-using DrasaVex.Domain.Localizers;
 
 namespace DrasaVex.Domain.PfrPerson.Criteria {
     /// <summary>

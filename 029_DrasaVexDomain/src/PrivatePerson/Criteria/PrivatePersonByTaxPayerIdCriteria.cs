@@ -12,9 +12,7 @@ using Csla.Rules;
 using Csla.Rules.CommonRules;
 using Csla.Validation;
 using DrasaVex.Core;
-using DrasaVex.Core.BusinessObject;
 using DrasaVex.Core.Properties;
-using DrasaVex.Core.BusinessRules;
 
 namespace DrasaVex.Domain.PrivatePerson.Criteria
 {

@@ -4,6 +4,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.QueryRecords.Solver
 {
+	using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
 
 /// <summary>
 /// One accounting stream with taxpayer details, the last year and month, and its periods.

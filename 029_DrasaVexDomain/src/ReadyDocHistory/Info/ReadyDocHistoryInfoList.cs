@@ -1,6 +1,5 @@
 using System;
 using Csla;
-using DrasaVex.Domain.SQLLibrary;
 
 namespace DrasaVex.Domain.ReadyDocHistory.Info
 {

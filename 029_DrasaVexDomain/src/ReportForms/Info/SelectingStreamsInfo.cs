@@ -16,73 +16,73 @@ namespace DrasaVex.Domain.ReportForms.Info
 
         #region Registered Properties
 
-   		public static readonly PropertyInfo<Guid> pID = RegisterProperty<Guid>(p => Id, "ID комплекта отчетности");
+   		public static readonly PropertyInfo<Guid> pID = RegisterProperty<Guid>(p => p.Id, "ID комплекта отчетности");
         public Guid Id
         {
             get { return GetProperty<Guid>(pID); }
         }
 
-        public static readonly PropertyInfo<Guid> pReportStreamTypeId = RegisterProperty<Guid>(p => ReportStreamTypeId, "ID типа комплекта отчетности");
+        public static readonly PropertyInfo<Guid> pReportStreamTypeId = RegisterProperty<Guid>(p => p.ReportStreamTypeId, "ID типа комплекта отчетности");
         public Guid ReportStreamTypeId
         {
             get { return GetProperty<Guid>(pReportStreamTypeId); }
         }
 
-        public static readonly PropertyInfo<Guid> pStateAgencyID = RegisterProperty<Guid>(p => StateAgencyID, "ID гос. органа");
+        public static readonly PropertyInfo<Guid> pStateAgencyID = RegisterProperty<Guid>(p => p.StateAgencyID, "ID гос. органа");
         public Guid StateAgencyID
         {
             get { return GetProperty<Guid>(pStateAgencyID); }
         }
 
-        public static readonly PropertyInfo<int> pStateAgencyType = RegisterProperty<int>(p => StateAgencyType, "Тип гос. органа");
+        public static readonly PropertyInfo<int> pStateAgencyType = RegisterProperty<int>(p => p.StateAgencyType, "Тип гос. органа");
         public int StateAgencyType
         {
             get { return GetProperty<int>(pStateAgencyType); }
         }
 
-        public static readonly PropertyInfo<string> pStateAgencyCode = RegisterProperty<string>(p => StateAgencyCode, "Код гос. органа");
+        public static readonly PropertyInfo<string> pStateAgencyCode = RegisterProperty<string>(p => p.StateAgencyCode, "Код гос. органа");
         public string StateAgencyCode
         {
             get { return GetProperty<string>(pStateAgencyCode); }
         }
 
-        public static readonly PropertyInfo<int> pStateAgencyType2 = RegisterProperty<int>(p => StateAgencyType2, "Тип гос. органа - 2");
+        public static readonly PropertyInfo<int> pStateAgencyType2 = RegisterProperty<int>(p => p.StateAgencyType2, "Тип гос. органа - 2");
         public int StateAgencyType2
         {
             get { return GetProperty<int>(pStateAgencyType2); }
         }
 
-        public static readonly PropertyInfo<string> pStateAgencyCode2 = RegisterProperty<string>(p => StateAgencyCode2, "Код гос. органа - 2");
+        public static readonly PropertyInfo<string> pStateAgencyCode2 = RegisterProperty<string>(p => p.StateAgencyCode2, "Код гос. органа - 2");
         public string StateAgencyCode2
         {
             get { return GetProperty<string>(pStateAgencyCode2); }
         }
 
-        public static readonly PropertyInfo<string> pReportStreamName = RegisterProperty<string>(p => ReportStreamName, "Наименование комплекта отчетности");
+        public static readonly PropertyInfo<string> pReportStreamName = RegisterProperty<string>(p => p.ReportStreamName, "Наименование комплекта отчетности");
         public string ReportStreamName
         {
             get { return GetProperty<string>(pReportStreamName); }
         }
 
-        public static readonly PropertyInfo<string> pReportStreamSenderINN = RegisterProperty<string>(p => ReportStreamSenderINN, "ИНН Отправителя");
+        public static readonly PropertyInfo<string> pReportStreamSenderINN = RegisterProperty<string>(p => p.ReportStreamSenderINN, "ИНН Отправителя");
         public string ReportStreamSenderINN
         {
             get { return GetProperty<string>(pReportStreamSenderINN); }
         }
 
-        public static readonly PropertyInfo<string> pReportStreamSenderKPP = RegisterProperty<string>(p => ReportStreamSenderKPP, "КПП Отправителя");
+        public static readonly PropertyInfo<string> pReportStreamSenderKPP = RegisterProperty<string>(p => p.ReportStreamSenderKPP, "КПП Отправителя");
         public string ReportStreamSenderKPP
         {
             get { return GetProperty<string>(pReportStreamSenderKPP); }
         }
 
-        public static readonly PropertyInfo<string> pReportStreamSenderShortName = RegisterProperty<string>(p => ReportStreamSenderShortName, "Наименование отправителя");
+        public static readonly PropertyInfo<string> pReportStreamSenderShortName = RegisterProperty<string>(p => p.ReportStreamSenderShortName, "Наименование отправителя");
         public string ReportStreamSenderShortName
         {
             get { return GetProperty<string>(pReportStreamSenderShortName); }
         }
 
-		public static readonly PropertyInfo<Guid> pTaxPayerID = RegisterProperty<Guid>(p => taxPayerID, "ID налогоплатильщика ");
+		public static readonly PropertyInfo<Guid> pTaxPayerID = RegisterProperty<Guid>(p => p.taxPayerID, "ID налогоплатильщика ");
         public Guid taxPayerID
         {
             get { return GetProperty<Guid>(pTaxPayerID); }

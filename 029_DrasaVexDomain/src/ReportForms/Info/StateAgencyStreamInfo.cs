@@ -16,37 +16,37 @@ namespace DrasaVex.Domain.ReportForms.Info
 	
         #region  Registred Properties
 
-        public static readonly PropertyInfo<int> propType = RegisterProperty<int>(p => Type, "Тип контролирующего органа");
+        public static readonly PropertyInfo<int> propType = RegisterProperty<int>(p => p.Type, "Тип контролирующего органа");
         public Int32 Type
         {
             get { return GetProperty<int>(propType); }
         }
 
-        public static readonly PropertyInfo<Guid> propReceiverID = RegisterProperty<Guid>(p => ReceiverID, "ID получателя");
+        public static readonly PropertyInfo<Guid> propReceiverID = RegisterProperty<Guid>(p => p.ReceiverID, "ID получателя");
         public Guid ReceiverID
         {
             get { return GetProperty<Guid>(propReceiverID); }
         }
 
-        public static readonly PropertyInfo<Guid> propStateAgencyID = RegisterProperty<Guid>(p=>StateAgencyID, "ID вида  контролирующего органа ");
+        public static readonly PropertyInfo<Guid> propStateAgencyID = RegisterProperty<Guid>(p=>p.StateAgencyID, "ID вида  контролирующего органа ");
         public Guid StateAgencyID
         {
             get { return GetProperty<Guid>(propStateAgencyID); }
         }
 
-        public static readonly PropertyInfo<string> propStateAgencyCode = RegisterProperty<string>(p=>StateAgencyCode, "Код госОргана");
+        public static readonly PropertyInfo<string> propStateAgencyCode = RegisterProperty<string>(p=>p.StateAgencyCode, "Код госОргана");
         public string StateAgencyCode
         {
             get { return GetProperty<string>(propStateAgencyCode); }
         }
 
-        public static readonly PropertyInfo<string> propShortName = RegisterProperty<string>(p => ShortName, "Наименование госОргана");
+        public static readonly PropertyInfo<string> propShortName = RegisterProperty<string>(p => p.ShortName, "Наименование госОргана");
         public string ShortName
         {
             get { return GetProperty<string>(propShortName); }
         }
 
-        public static readonly PropertyInfo<Guid> propID = RegisterProperty<Guid>(p => Id, "ID ");
+        public static readonly PropertyInfo<Guid> propID = RegisterProperty<Guid>(p => p.Id, "ID ");
         public Guid Id
         {
             get { return GetProperty<Guid>(propID); }

@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using DrasaVex.Domain.TaxPayer.Info;
 
 namespace DrasaVex.Domain.ReportForms.Info
 {

@@ -5,7 +5,6 @@ using Csla.Server;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportPeriod.Criteria;
 using DrasaVex.Domain.ReportPeriod.Info;
-using DrasaVex.Domain.LevelGRLinking.Criteria;
 using System.Security;
 
 namespace DrasaVex.Domain.ReportPeriod.Command

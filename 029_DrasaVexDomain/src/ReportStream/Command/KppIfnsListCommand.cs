@@ -7,6 +7,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.ReportStream.Command
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Runs through the named server-side factory type, resolved by its assembly-qualified string,
     /// so renaming or moving that class breaks the command at run time.

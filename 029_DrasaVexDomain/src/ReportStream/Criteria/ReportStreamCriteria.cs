@@ -5,6 +5,7 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.ReportStream.Criteria
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     /// <summary>
     /// Criteria for selecting a taxpayer's report streams of one type, narrowed optionally by two
     /// receivers, registration code and territory code.

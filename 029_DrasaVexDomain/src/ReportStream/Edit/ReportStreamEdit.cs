@@ -10,6 +10,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace DrasaVex.Domain.ReportStream.Edit
 {
+	using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
 	/// <summary>
 	/// Комплект отчетности.
 	/// </summary>

@@ -2,17 +2,10 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using DrasaVex.Domain.Enums;
-using DrasaVex.CoreLib.Domain.Base;
-using DrasaVex.CoreLib.Domain.BusinessRules.Core;
-using DrasaVex.CoreLib.Domain.BusinessRules.Extensions;
-using DrasaVex.CoreLib.Core.Exceptions;
-using DrasaVex.Domain.Reference.Info;
-using DrasaVex.Domain.Reference.NonPersistent.Common;
 using Csla;
 using Csla.Serialization;
 using Csla.Data;
 using Csla.Rules;
-using DrasaVex.CoreLib.Domain.Extensions;
 using Csla.Core.FieldManager;
 using DrasaVex.Domain.ReportStream.Criteria;
 

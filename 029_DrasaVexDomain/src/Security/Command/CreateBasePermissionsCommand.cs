@@ -1,7 +1,6 @@
 using Csla;
 using Csla.Server;
 using System;
-using DrasaVex.Core.CommonClient.Interface;
 using System.Security;
 
 namespace DrasaVex.Domain.Security.Command

@@ -3,7 +3,6 @@ using Csla;
 using Csla.Server;
 using DrasaVex.Core;
 using Csla.Security;
-using DrasaVex.Core.CommonClient.Interface;
 using DrasaVex.Domain.Security.Enum;
 using System.Security;
 

@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.Security.Enum
     {
         None         = 0x0,
         See          = 0x1,
+        Access = See,
         CreateDoc    = 0x2,
         CreateAdjust = 0x4,
         Edit         = 0x8,

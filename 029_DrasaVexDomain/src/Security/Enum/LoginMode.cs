@@ -9,6 +9,7 @@ namespace DrasaVex.Domain.Security.Enum
         /// Использовать пароль для аутентификации 
         /// </summary>
         Password = 0,
+        Native = Password,
 
         /// <summary>
         /// Использовать доменную аутентификацию

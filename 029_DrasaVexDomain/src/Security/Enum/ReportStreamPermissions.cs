@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.Security.Enum
     {
         None        = 0x0,
         See         = 0x1,
+        Access = See,
         EditProps   = 0x2,
         ReceiveFromCourier = 0x4,
 

@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.Security.Enum
     {
         None           = 0x0,
         See            = 0x1,
+        Access = See,
         EditProps      = 0x2,
         AddDelBranches = 0x4,
         AddDelStreams  = 0x8,

@@ -3,8 +3,6 @@ using System.Security;
 using Csla;
 using Csla.Server;
 using DrasaVex.Domain.Signers.Criteria;
-using DrasaVex.Domain.SignerUsers;
-using DrasaVex.Domain.TaxPayers;
 
 namespace DrasaVex.Domain.Signers.Command
 {

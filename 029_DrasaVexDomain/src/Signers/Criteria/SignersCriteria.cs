@@ -1,8 +1,6 @@
 using System;
 using Csla;
 using DrasaVex.Domain.Signers.Command;
-using DrasaVex.Domain.SignerUsers;
-using DrasaVex.Domain.TaxPayers;
 
 namespace DrasaVex.Domain.Signers.Criteria
 {

@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using Csla.Server;
 
 namespace DrasaVex.Domain.Signers.Info
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Security;
 using Csla;
-using DevExpress.Data.Filtering.Helpers;
+using Csla.Server;
 using DrasaVex.CoreLib.Data;
 
 namespace DrasaVex.Domain.StateAgencyOffice.Command

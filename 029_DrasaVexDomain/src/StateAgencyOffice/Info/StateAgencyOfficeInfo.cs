@@ -1,5 +1,6 @@
 using System;
 using Csla;
+using Csla.Server;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.StateAgencyOffice.Criteria;
 

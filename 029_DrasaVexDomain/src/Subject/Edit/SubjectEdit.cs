@@ -3,7 +3,6 @@ using Csla;
 using Csla.Serialization;
 using Csla.Core;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Subject.Validate;
 
 namespace DrasaVex.Domain.Subject.Edit
 {

@@ -2,7 +2,6 @@ using System;
 
 using Csla;
 
-using DrasaVex.Domain.ComplexTypes;
 using DrasaVex.Domain.Enums;
 
 

@@ -3,7 +3,6 @@ using System;
 using Csla;
 
 using DrasaVex.Core;
-using DrasaVex.Domain.Common;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.LegalPerson;

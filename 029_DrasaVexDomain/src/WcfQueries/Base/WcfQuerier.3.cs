@@ -1,5 +1,4 @@
 using DrasaVex.Domain.GenericQueries;
-using DrasaVex.Domain.WcfQueries.WcfQueriesService;
 
 namespace DrasaVex.Domain.WcfQueries.Base
 {

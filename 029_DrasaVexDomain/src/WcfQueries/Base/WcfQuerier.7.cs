@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using DrasaVex.Domain.GenericQueries;
-using DrasaVex.Domain.WcfQueries.Contracts;
 
 namespace DrasaVex.Domain.WcfQueries.Base
 {

@@ -19,7 +19,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
             // The call's return value is dropped here. Use this overload only for queries whose
             // result the caller does not need. Value-type arguments are boxed into the array, and
             // a null argument is sent as a null element.
-            B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
         }
 
         /// <summary>
@@ -34,7 +34,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
             object[] result;
             // The enum is sent as its int value. Renumbering QueryType members changes which query
             // the service runs, unless the service side uses the same numbering.
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
 
             // This cast unboxes when R1 is a value type. The boxed element must then be exactly R1
             // or its nullable form. For example, an element holding a boxed int read as long
@@ -50,7 +50,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, R1, R2>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, out R1 r1, out R2 r2)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
 
             // Outs are written one by one straight into the caller's variables. If a later index
             // is missing or has the wrong type, the earlier outs keep their new values while the
@@ -64,7 +64,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, R1, R2, R3>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, out R1 r1, out R2 r2, out R3 r3)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -76,7 +76,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, R1, R2, R3, R4>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, out R1 r1, out R2 r2, out R3 r3, out R4 r4)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -89,7 +89,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, R1, R2, R3, R4, R5>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -103,7 +103,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, R1, R2, R3, R4, R5, R6>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -118,7 +118,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, R1, R2, R3, R4, R5, R6, R7>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -136,7 +136,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, R1, R2, R3, R4, R5, R6, R7, R8>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7, out R8 r8)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -155,7 +155,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         /// </summary>
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5)
         {
-            B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, R1>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, out R1 r1)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
 
             r1 = (R1)result[0];
         }
@@ -174,7 +174,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, R1, R2>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, out R1 r1, out R2 r2)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -185,7 +185,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, R1, R2, R3>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, out R1 r1, out R2 r2, out R3 r3)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -197,7 +197,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, R1, R2, R3, R4>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, out R1 r1, out R2 r2, out R3 r3, out R4 r4)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -211,7 +211,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, R1, R2, R3, R4, R5>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -225,7 +225,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, R1, R2, R3, R4, R5, R6>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -240,7 +240,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, R1, R2, R3, R4, R5, R6, R7>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -256,7 +256,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, R1, R2, R3, R4, R5, R6, R7, R8>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7, out R8 r8)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -273,7 +273,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         /// </summary>
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6)
         {
-            B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, R1>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, out R1 r1)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
 
             r1 = (R1)result[0];
         }
@@ -292,7 +292,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, R1, R2>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, out R1 r1, out R2 r2)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -303,7 +303,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, R1, R2, R3>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, out R1 r1, out R2 r2, out R3 r3)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -315,7 +315,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, R1, R2, R3, R4>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, out R1 r1, out R2 r2, out R3 r3, out R4 r4)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -328,7 +328,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, R1, R2, R3, R4, R5>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -342,7 +342,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, R1, R2, R3, R4, R5, R6>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -357,7 +357,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, R1, R2, R3, R4, R5, R6, R7>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -373,7 +373,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, R1, R2, R3, R4, R5, R6, R7, R8>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7, out R8 r8)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -390,7 +390,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         /// </summary>
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7)
         {
-            B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
         }
 
         /// <summary>
@@ -399,7 +399,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, R1>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, out R1 r1)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
 
             r1 = (R1)result[0];
         }
@@ -409,7 +409,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, R1, R2>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, out R1 r1, out R2 r2)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -420,7 +420,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, R1, R2, R3>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, out R1 r1, out R2 r2, out R3 r3)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -432,7 +432,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, R1, R2, R3, R4>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, out R1 r1, out R2 r2, out R3 r3, out R4 r4)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -445,7 +445,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, R1, R2, R3, R4, R5>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -459,7 +459,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, R1, R2, R3, R4, R5, R6>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -474,7 +474,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, R1, R2, R3, R4, R5, R6, R7>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -490,7 +490,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, R1, R2, R3, R4, R5, R6, R7, R8>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7, out R8 r8)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -507,7 +507,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         /// </summary>
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8)
         {
-            B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
         }
 
         /// <summary>
@@ -516,7 +516,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, R1>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, out R1 r1)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
 
             r1 = (R1)result[0];
         }
@@ -526,7 +526,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, R1, R2>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, out R1 r1, out R2 r2)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -537,7 +537,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, R1, R2, R3>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, out R1 r1, out R2 r2, out R3 r3)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -549,7 +549,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, R1, R2, R3, R4>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, out R1 r1, out R2 r2, out R3 r3, out R4 r4)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -562,7 +562,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, R1, R2, R3, R4, R5>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -576,7 +576,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, R1, R2, R3, R4, R5, R6>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -591,7 +591,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, R1, R2, R3, R4, R5, R6, R7>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -607,7 +607,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, R1, R2, R3, R4, R5, R6, R7, R8>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6, out R7 r7, out R8 r8)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -627,7 +627,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         /// </summary>
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, A9>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9)
         {
-            B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
+            StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
         }
 
         /// <summary>
@@ -636,7 +636,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, A9, R1>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, out R1 r1)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
 
             r1 = (R1)result[0];
         }
@@ -646,7 +646,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, A9, R1, R2>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, out R1 r1, out R2 r2)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -658,7 +658,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, A9, R1, R2, R3>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, out R1 r1, out R2 r2, out R3 r3)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -670,7 +670,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, A9, R1, R2, R3, R4>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, out R1 r1, out R2 r2, out R3 r3, out R4 r4)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -684,7 +684,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, A9, R1, R2, R3, R4, R5>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];
@@ -699,7 +699,7 @@ namespace DrasaVex.Domain.WcfQueries.Base
         public new static void StaticSolverMethodCall<A1, A2, A3, A4, A5, A6, A7, A8, A9, R1, R2, R3, R4, R5, R6>(QueryType aType, A1 a1, A2 a2, A3 a3, A4 a4, A5 a5, A6 a6, A7 a7, A8 a8, A9 a9, out R1 r1, out R2 r2, out R3 r3, out R4 r4, out R5 r5, out R6 r6)
         {
             object[] result;
-            result = (object[])B2WcfQueriesClient.StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
+            result = (object[])StaticSingleSolverCall((int)aType, new object[] { a1, a2, a3, a4, a5, a6, a7, a8, a9 });
 
             r1 = (R1)result[0];
             r2 = (R2)result[1];

@@ -1,7 +1,6 @@
 using System.Net.NetworkInformation;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using DrasaVex.CoreLib.GlobalHelpers;
 using DrasaVex.Domain.GenericQueries;
 using DrasaVex.Domain.WcfQueries.Base;
 

@@ -4,7 +4,6 @@ using Csla.Serialization;
 using System.Text;
 using System.IO;
 using System.ComponentModel.DataAnnotations;
-using DrasaVex.CoreLib.Resources;
 using DrasaVex.Domain.App.AppReport.Client.Edit;
 using DrasaVex.Domain.App.AppReport.Server.Info;
 
@@ -93,7 +92,7 @@ namespace DrasaVex.Domain.App.AppReport.Edit
                             // Each file is copied in its own try, so one failure does not stop the
                             // rest. WriteAllBytes throws on null content; that is swallowed, and
                             // the file is simply left out of the archive.
-                            File.WriteAllBytes(Path.Combine(dir.FullName, "Client.config"), Client.Config);
+                            System.IO.File.WriteAllBytes(Path.Combine(dir.FullName, "Client.config"), Client.Config);
                         }
                         catch (Exception) { }
                         // Копируем файл лога в папку отчета (файл всегда сжимается - у лог файлов расширения нет)
@@ -101,13 +100,13 @@ namespace DrasaVex.Domain.App.AppReport.Edit
                         {
                             // The bytes are written as they arrive under a .zip name, so the
                             // client side must already supply compressed log content.
-                            File.WriteAllBytes(Path.Combine(dir.FullName, "ClientLog.zip"), Client.Log);
+                            System.IO.File.WriteAllBytes(Path.Combine(dir.FullName, "ClientLog.zip"), Client.Log);
                         }
                         catch (Exception) { }
                         // Копируем файл b2n.config (пользовательские настройки) в папку отчета
                         try
                         {
-                            File.WriteAllBytes(Path.Combine(dir.FullName, "B2n.config"), Client.LocalSettingsFile);
+                            System.IO.File.WriteAllBytes(Path.Combine(dir.FullName, "B2n.config"), Client.LocalSettingsFile);
                         }
                         catch (Exception) { }
 
@@ -236,13 +235,13 @@ namespace DrasaVex.Domain.App.AppReport.Edit
                         // Копируем конфиг в папку отчета
                         try
                         {
-                            File.WriteAllBytes(Path.Combine(dir.FullName, "Server.config"), this.Server.Config);
+                            System.IO.File.WriteAllBytes(Path.Combine(dir.FullName, "Server.config"), this.Server.Config);
                         }
                         catch (Exception) { }
                         // Копируем файл лога по работе сервера в папку отчета (файл всегда сжимается - у лог файлов расширения нет)
                         try
                         {
-                            File.WriteAllBytes(Path.Combine(dir.FullName, "ServerLog.zip"), Server.Log);
+                            System.IO.File.WriteAllBytes(Path.Combine(dir.FullName, "ServerLog.zip"), Server.Log);
                         }
                         catch (Exception) { }
 
@@ -331,7 +330,7 @@ namespace DrasaVex.Domain.App.AppReport.Edit
                     }
 
                     // Копируем текстовый файл с отчетом в папку отчета
-                    File.WriteAllText(Path.Combine(dir.FullName, "report.txt"), report.ToString());
+                    System.IO.File.WriteAllText(Path.Combine(dir.FullName, "report.txt"), report.ToString());
 
                     // Архивируем папку с отчетом
                     string archName = Path.Combine(Path.GetTempPath(), "Balance2N_Report_" + DateTime.Now.ToString("ddMMyyyyHHmmss") + "-" + Guid.NewGuid().ToString() + ".zip");

@@ -4,7 +4,6 @@ namespace DrasaVex.Domain.B2WMasterImport.B2NImportContora.Command
     using System.Security;
     using Csla;
     using Csla.Server;
-    using Global;
     using Security;
 
     /// <summary>

@@ -5,7 +5,6 @@ namespace DrasaVex.Domain.B2WMasterImport.B2NImportLinkB2W.Command
     using Csla;
     using Csla.Server;
     using Enums;
-    using Global;
     using Security;
 
     /// <summary>

@@ -1,15 +1,8 @@
 using System;
 using System.Collections.Generic;
 using Csla;
-using DrasaVex.Core.Contracts.Services;
-using DrasaVex.Core.Context;
-using DrasaVex.Domain.Common;
-using DrasaVex.Domain.Common.Criteria;
 using Csla.Serialization;
-using DrasaVex.Core.Managers.Data;
-using DrasaVex.Core.Context.UserData;
 using DrasaVex.Domain.BranchOffice.DocumentToPost.Criteria;
-using DrasaVex.LocalData;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.BranchOffice.DocumentToPost.Edit

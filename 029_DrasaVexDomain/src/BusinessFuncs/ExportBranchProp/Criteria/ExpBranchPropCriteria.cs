@@ -1,7 +1,5 @@
 using System;
 using Csla;
-using DrasaVex.Interfaces;
-using DrasaVex.Interfaces.Interfaces;
 
 namespace DrasaVex.Domain.BusinessFuncs.ExportBranchProp.Criteria
 {

@@ -2,8 +2,6 @@ using System;
 using Csla;
 using DrasaVex.Domain.Document.Info;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Interfaces;
-using DrasaVex.Interfaces.Interfaces;
 
 namespace DrasaVex.Domain.BusinessFuncs.ExportBranchProp.Edit
 {

@@ -4,9 +4,6 @@ using Csla.Server;
 using DrasaVex.Domain.BusinessFuncs.ExportBranchProp.Criteria;
 using DrasaVex.Domain.Document.Info;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Template.Info;
-using DrasaVex.Interfaces;
-using DrasaVex.Interfaces.Interfaces;
 
 
 namespace DrasaVex.Domain.BusinessFuncs.ExportBranchProp.Edit

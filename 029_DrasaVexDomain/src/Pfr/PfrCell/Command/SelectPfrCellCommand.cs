@@ -10,7 +10,6 @@ using Csla.Rules.CommonRules;
 
 using DrasaVex.Domain.Pfr.PfrCell.Info;
 using System.Security.Permissions;
-using DrasaVex.Domain.EditConnection;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Pfr.PfrSubdoc.Criteria;
 

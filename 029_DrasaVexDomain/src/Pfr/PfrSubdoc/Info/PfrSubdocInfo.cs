@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using DrasaVex.Core.Data.Db;
 using DrasaVex.Core.Properties;
 using Csla;
 using Csla.Serialization;

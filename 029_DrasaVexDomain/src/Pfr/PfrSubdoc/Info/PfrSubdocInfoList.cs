@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using Csla;
 
 using Csla.Server;
-using DrasaVex.Core.BusinessObject;
 using System.Data.SqlTypes;
 namespace DrasaVex.Domain.Pfr.PfrSubdoc.Info
 {

@@ -1,6 +1,5 @@
 using System;
 using Csla;
-using DrasaVex.Core.BusinessObject;
 using DrasaVex.Core.Properties;
 
 namespace DrasaVex.Domain.Pfr.PfrVolume.Info

@@ -2,7 +2,6 @@ using System;
 using Csla;
 
 using Csla.Server;
-using DrasaVex.Core.BusinessObject;
 namespace DrasaVex.Domain.Pfr.PfrVolume.Info
 {
 	//class declaration

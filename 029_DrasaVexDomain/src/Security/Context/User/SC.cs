@@ -1,22 +1,13 @@
 using Csla;
 using Csla.Serialization;
 using CommonServiceLocator;
-using DrasaVex.Core.ErrorHandler.Log;
 using DrasaVex.Domain.Security.Context.Command;
 using DrasaVex.Domain.Security.Context.Role.Info;
-using DrasaVex.Domain.Security.Context.Role.List;
 using DrasaVex.Domain.Security.PermBlock.Info;
-using DrasaVex.Domain.Security.PermBlock.List;
 using System;
 using System.Collections.Concurrent;
 using System.Security.Principal;
-using DrasaVex.Csla.Data;
-using DrasaVex.Domain.Engine.B2NSgo;
-using DrasaVex.Domain.Engine.B2NSgo.List;
-using DrasaVex.Domain.Security.Context.ReportStream.List;
-using DrasaVex.Domain.Security.Context.TaxPayer.List;
 using DrasaVex.Domain.Security.Enum;
-using DrasaVex.Domain.Security.Repo;
 
 namespace DrasaVex.Domain.Security.Context.User
 {

@@ -3,7 +3,6 @@ using Csla;
 using Csla.Serialization;
 using DrasaVex.Domain.Security.BranchOffice.Criteria;
 using DrasaVex.Domain.Security.BranchOffice.Info;
-using DrasaVex.Domain.Security.DocPermission.Edit;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Security.PermBlock.Criteria;
 using DrasaVex.Domain.Security.PermMultiBlock.Edit;

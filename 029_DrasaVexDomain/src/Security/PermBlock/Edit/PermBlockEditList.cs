@@ -10,9 +10,7 @@ namespace DrasaVex.Domain.Security.PermBlock.Edit
   using Csla.Core;
 
 
-  using B2NTAFService.Client;
 
-  using DrasaVex.Domain.Core.EditableTree;
   using DrasaVex.Domain.Security.Enum;
   using DrasaVex.Domain.Security.PermMultiBlock.Edit;
 

@@ -11,9 +11,7 @@ namespace DrasaVex.Domain.Security.PermBlock.Info
   using Csla.Core;
 
 
-  using B2NTAFService.Client;
 
-  using DrasaVex.Domain.Core.EditableTree;
   using DrasaVex.Domain.Security.Enum;
   using DrasaVex.Domain.Security.PermMultiBlock.Info;
   using DrasaVex.Domain.Security.PermBlock.Criteria;

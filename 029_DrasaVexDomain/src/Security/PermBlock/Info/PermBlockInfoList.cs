@@ -9,9 +9,7 @@ namespace DrasaVex.Domain.Security.PermBlock.Info
   using Csla.Core;
 
 
-  using B2NTAFService.Client;
 
-  using DrasaVex.Domain.Core.EditableTree;
   using DrasaVex.Domain.Security.Enum;
 
   /// <summary>

@@ -9,9 +9,7 @@ namespace DrasaVex.Domain.Security.PermDocType.Edit
   using Csla.Core;
 
 
-  using B2NTAFService.Client;
 
-  using DrasaVex.Domain.Core.EditableTree;
   using DrasaVex.Domain.Security.PermMultiBlock.Edit;
 
   /// <summary>

@@ -437,7 +437,7 @@ namespace DrasaVex.Domain.App.AppReport.Client.Edit
                     ZipFile.CreateFromDirectory(currDirectory, archPath);
                     // The temporary archive is read into memory but never deleted here, so each
                     // report leaves one zip in the temp folder.
-                    Log = File.ReadAllBytes(archPath);
+                    Log = System.IO.File.ReadAllBytes(archPath);
                 }
             }
             catch (Exception)
@@ -535,7 +535,7 @@ namespace DrasaVex.Domain.App.AppReport.Client.Edit
             {
                 // This read comes first in the block. If it throws, the screen resolution and DPI
                 // are not collected either, because they share the catch.
-                Config = File.ReadAllBytes(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+                Config = System.IO.File.ReadAllBytes(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
 
                 // Разрешение
                 System.Drawing.Rectangle r = System.Windows.Forms.Screen.PrimaryScreen.Bounds;
@@ -657,7 +657,7 @@ namespace DrasaVex.Domain.App.AppReport.Client.Edit
                     KeLiteRootDir = Path.GetDirectoryName(path2);
 
                     // Получаем версию файла
-                    if (File.Exists(path2))
+                    if (System.IO.File.Exists(path2))
                     {
                         KeLiteVersion = FileVersionInfo.GetVersionInfo(path2).FileVersion;
                     }
@@ -822,13 +822,13 @@ namespace DrasaVex.Domain.App.AppReport.Client.Edit
             // returns null and leaves LocalSettingsFile empty.
             var path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"WELLAREN INFORM\Balance2npg\Client\B2n.config");
 
-            if (File.Exists(path))
+            if (System.IO.File.Exists(path))
             {
                 try
                 {
                     // A read failure such as a locked file also yields null, so the caller cannot
                     // tell a missing file from an unreadable one.
-                    result = File.ReadAllBytes(path);
+                    result = System.IO.File.ReadAllBytes(path);
                 }
                 catch (Exception) { }
             }

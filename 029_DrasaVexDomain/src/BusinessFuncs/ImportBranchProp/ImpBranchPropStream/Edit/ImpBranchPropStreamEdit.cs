@@ -1,6 +1,5 @@
 using System;
 using Csla;
-using DrasaVex.Domain.BusinessRules.ImportBranchPropFilterItem;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Edit

@@ -1,6 +1,5 @@
 using System;
 using Csla;
-using DrasaVex.Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Get;
 
 namespace DrasaVex.Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Edit
 {
