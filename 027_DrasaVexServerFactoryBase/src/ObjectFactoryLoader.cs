@@ -14,7 +14,7 @@ namespace DrasaVex.Server.Factory.Base
             // DrasaVex.Server.Factory namespace and the assembly ending in a module and an
             // RDBMS segment.
             var match = Regex.Match(factoryName, 
-                @"^(?<businessType>RENBERIO\.B2Next\.Server\.Factory\.(?<businessTypeSuffix>\S+)),?\s?(?<asmPrefix>RENBERIO\.B2Next\.Server\.Factory\.(?<asmModule>\w+)(?:\.)(?<asmRdbms>\w+))$",
+                @"^(?<businessType>DrasaVex\.Server\.Factory\.(?<businessTypeSuffix>\S+)),?\s?(?<asmPrefix>DrasaVex\.Server\.Factory\.(?<asmModule>\w+)(?:\.)(?<asmRdbms>\w+))$",
                 RegexOptions.Compiled | RegexOptions.Singleline);
             string typeName = factoryName;
             if (match.Success)
