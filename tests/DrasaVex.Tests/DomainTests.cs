@@ -1,0 +1,92 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Csla;
+using Csla.Rules;
+using Csla.Server;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.PrivatePerson.Edit;
+using DrasaVex.Domain.Util;
+using DrasaVex.Domain.Version.Command;
+using DrasaVex.Server.Factory.Base;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>029 business objects: a rule refusing a bad value; period and status logic of report streams; factory names (027).</summary>
+    public class DomainTests
+    {
+        [Fact]
+        public void PrivatePersonInnRuleRefusesBadMaskAndWarnsOnChecksum()
+        {
+            var p = DataPortal.Create<PrivatePersonEdit>();
+            p.LastName = "Иванов";
+            p.Inn = "12345";
+            Assert.False(p.IsValid);
+            Assert.Contains(p.GetBrokenRules(), r => r.Property == "Inn" && r.Severity == RuleSeverity.Error);
+
+            p.Inn = "500100732258";
+            Assert.True(p.IsValid);
+            Assert.Contains(p.GetBrokenRules(), r => r.Property == "Inn" && r.Severity == RuleSeverity.Warning);
+
+            p.Inn = "500100732259";
+            Assert.True(p.IsValid);
+            Assert.DoesNotContain(p.GetBrokenRules(), r => r.Property == "Inn");
+
+            p.LastName = "Иванов2";
+            Assert.Contains(p.GetBrokenRules(), r => r.Property == "LastName" && r.Severity == RuleSeverity.Warning);
+        }
+
+        [Fact]
+        public void ReportPeriodCodes()
+        {
+            Assert.Equal("37", B2NConvert.ConvertPeriodB2NB2W(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31), false, "Month"));
+            Assert.Equal("31", B2NConvert.ConvertPeriodB2NB2W(new DateTime(2024, 4, 1), new DateTime(2024, 6, 30), false, "Quarter"));
+            Assert.Equal("34", B2NConvert.ConvertPeriodB2NB2W(new DateTime(2024, 10, 1), new DateTime(2024, 12, 31), false, "Quarter"));
+            Assert.Equal("50", B2NConvert.ConvertPeriodB2NB2W(new DateTime(2024, 4, 1), new DateTime(2024, 6, 30), true, "Quarter"));
+            Assert.Equal("", B2NConvert.ConvertPeriodB2NB2W(new DateTime(2023, 12, 1), new DateTime(2024, 1, 31), false, "Month"));
+        }
+
+        [Fact]
+        public void ReportStreamStatusTexts()
+        {
+            Assert.Equal("Сдан", B2NConvert.DocumentStatusDictionary[DocumentStatus.Passed]);
+            Assert.Equal("Отправлен", B2NConvert.TksStatusToString(TKSDocStatusEnum.Sent));
+            Assert.Equal("Принят", B2NConvert.TksStatusToString(TKSDocStatusEnum.Accepted));
+            Assert.Equal("", B2NConvert.TksStatusToString(0));
+            Assert.Equal(StateAgencyType.Pfr, B2NConvert.StateAgencyStringToEnum(B2NConvert.StateAgencyEnumToString(StateAgencyType.Pfr)));
+            Assert.Throws<ArgumentException>(() => B2NConvert.StateAgencyStringToEnum("fns"));
+        }
+
+        /// <summary>Runs the 027 loader in a domain whose config file sets RdbmsServer = pgsql.</summary>
+        public class LoaderProbe : MarshalByRefObject
+        {
+            public string Resolve(string name)
+            {
+                var t = new ObjectFactoryLoader().GetFactoryType(name);
+                return t == null ? null : t.FullName + ", " + t.Assembly.GetName().Name;
+            }
+        }
+
+        [Fact]
+        public void FactoryNameResolvesToPgSqlFactory()
+        {
+            var name = typeof(GetAppServerVersionCommand).GetCustomAttribute<ObjectFactoryAttribute>().FactoryTypeName;
+            var config = Path.GetTempFileName();
+            File.WriteAllText(config, "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"RdbmsServer\" value=\"pgsql\"/></appSettings></configuration>");
+            var domain = AppDomain.CreateDomain("pgsql", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                var probe = (LoaderProbe)domain.CreateInstanceAndUnwrap(typeof(LoaderProbe).Assembly.FullName, typeof(LoaderProbe).FullName);
+                Assert.Equal("DrasaVex.Server.Factory.Main.PgSql.Version.GetAppServerVersionCommandFactory, DrasaVex.Server.Factory.Main.PgSql", probe.Resolve(name));
+                Assert.Throws<ArgumentException>(() => probe.Resolve("RENBERIO.Other.Factory, Other"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
+        }
+    }
+}
