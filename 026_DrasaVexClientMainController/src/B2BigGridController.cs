@@ -18,7 +18,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using CommonServiceLocator;
 using Unity;
 using DrasaVex.Client.Main.Controller.Bindings;
-using DrasaVex.Client.Main.Controller.DataGrid;
 using DrasaVex.Client.Main.Controller.Properties;
 using DrasaVex.Client.Main.Controller.Utils;
 using DrasaVex.Client.Main.Module.Interface;

@@ -19,17 +19,14 @@ using Unity;
 
 using NLog;
 
-using DrasaVex.Client.Connectors.Controler;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Exchange.Excel;
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
-using DrasaVex.Client.Main.Controller.ExcelDict;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.UserInterface;
-using DrasaVex.Client.Main.Controller.UserInterface.Dialog.ValidateBySchemeDialog;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;

@@ -16,7 +16,6 @@ using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.ViewModel.Pattern;
 using DrasaVex.Client.Main.ViewModel.Pfr;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.StyleController.DevEx;
 using System;
 using System.Drawing;
 using System.Linq;

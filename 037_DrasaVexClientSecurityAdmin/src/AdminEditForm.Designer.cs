@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Security.Admin
             // 
             // userEditBindingSource
             // 
-            this.userEditBindingSource.DataSource = typeof(B2Next.Domain.Security.User.Edit.UserEdit);
+            this.userEditBindingSource.DataSource = typeof(DrasaVex.Domain.Security.User.Edit.UserEdit);
             // 
             // labelControl5
             // 

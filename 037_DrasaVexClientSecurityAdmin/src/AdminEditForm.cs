@@ -12,7 +12,6 @@ using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Security.User.Criteria;
 using DrasaVex.Domain.Security.User.Edit;
 using DrasaVex.Domain.Security.User.Info;
-using DrasaVex.Domain.Security.User.Property;
 
 namespace DrasaVex.Client.Security.Admin
 {
@@ -96,7 +95,7 @@ namespace DrasaVex.Client.Security.Admin
                     var repoService = ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<INewEvent>();
                     // IsNew is read after Save, so the event type depends on what Save leaves in
                     // IsNew.
-                    repoService.Create(_edit.IsNew ? EventType.AdminCreate : EventType.AdminEdit, editInfo: _edit.GetInfoForView());
+                    repoService.Create(_edit.IsNew ? EventType.AdminCreate : EventType.AdminEdit, othersInfo: _edit.GetInfoForView());
                 }
                 catch (Csla.DataPortalException ex)
                 {

@@ -121,8 +121,8 @@ namespace DrasaVex.Client.Security.Admin {
                     var eventLog = ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<INewEvent>();
                     eventLog.Create(
                         _edit.IsNew ? EventType.UserCreate : EventType.UserEdit, 
-                        userId: null,
-                        message: _edit.GetInfoForView());
+                        docId: null,
+                        othersInfo: _edit.GetInfoForView());
                 }
                 catch (DataPortalException dpe) {
                     _logger.Error(dpe.BusinessException, error);

@@ -20,7 +20,6 @@ using DrasaVex.Client.ExternalComm.Module.Interface;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.Calculate.Enums;
 using DrasaVex.Client.Main.Controller.Calculate.Formula;
-using DrasaVex.Client.Main.Controller.Calculate.ObjectModel;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Client.Main.Controller.Helpers;
 using DrasaVex.Client.Main.Controller.InteractionServices.SelectFromBDDictionary;
@@ -60,7 +59,6 @@ using DrasaVex.Domain.NsiOkpd2.Info;
 using DrasaVex.Domain.NsiTnved.Info;
 using DrasaVex.Domain.StateAgencyOffice.Info;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
-using DrasaVex.Client.Main.Controller.Services.B2Formator;
 
 namespace DrasaVex.Client.Main.Controller.Bindings
 {

@@ -19,31 +19,21 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     using NLog;
     using Prism.Commands;
     using Prism.Events;
-    using B2Next.Client.Main.Controller.Calculate;
-    using B2Next.Client.Main.Controller.Calculate.Enums;
-    using B2Next.Client.Main.Controller.Calculate.Formula;
-    using B2Next.Client.Main.Controller.Dictionary;
-    using B2Next.Client.Main.Controller.Event;
-    using B2Next.Client.Main.Controller.Interfaces;
-    using B2Next.Client.Main.Controller.Reference;
-    using B2Next.Client.Main.Controller.Repository;
-    using B2Next.Client.Main.Core.Interface.Events;
-    using B2Next.Client.Main.Module.Interface;
-    using B2Next.Client.Main.RepositoryEditor;
-    using B2Next.Client.Main.ViewModel;
-    using B2Next.Client.Main.ViewModel.Constants;
-    using B2Next.Client.Main.ViewModel.DataGrid;
-    using B2Next.Client.Main.ViewModel.DataGridSource;
-    using B2Next.Client.Main.ViewModel.Enums;
-    using B2Next.Client.Main.ViewModel.Utils;
-    using B2Next.Core;
-    using B2Next.CoreLib;
-    using B2Next.CoreLib.Utils;
-    using B2Next.CoreLib.Watcher.Event;
-    using B2Next.Domain.B2Integration;
-    using B2Next.Domain.Core;
-    using B2Next.Domain.Enums;
-    using B2Next.Domain.Util;
+    using DrasaVex.Client.Main.Controller.Calculate;
+    using DrasaVex.Client.Main.Controller.Calculate.Enums;
+    using DrasaVex.Client.Main.Controller.Calculate.Formula;
+    using DrasaVex.Client.Main.Controller.Event;
+    using DrasaVex.Client.Main.Module.Interface;
+    using DrasaVex.Client.Main.ViewModel;
+    using DrasaVex.Client.Main.ViewModel.Constants;
+    using DrasaVex.Client.Main.ViewModel.DataGrid;
+    using DrasaVex.Client.Main.ViewModel.DataGridSource;
+    using DrasaVex.Client.Main.ViewModel.Enums;
+    using DrasaVex.Client.Main.ViewModel.Utils;
+    using DrasaVex.Core;
+    using DrasaVex.CoreLib;
+    using DrasaVex.Domain.Enums;
+    using DrasaVex.Domain.Util;
 
     /// <summary>
     /// Связь между визуальным табличным элементов и бизнес-объектом.

@@ -13,19 +13,14 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Utils;
 
 using DrasaVex.Client.Main.ViewModel;
-using DrasaVex.Client.Main.ViewModel.Helpers;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
-using DrasaVex.Client.Main.ViewModel.Structure;
 using DrasaVex.Client.Main.ViewModel.Constants;
 using DrasaVex.Client.Main.ViewModel.DataGrid;
-using DrasaVex.Client.Main.Common.Services;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.Formula;
-using DrasaVex.Client.Main.Controller.Unity;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Domain.Annotations;
 
 using Prism.Regions;
 using Prism.Commands;
@@ -36,12 +31,10 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DrasaVex.Client.Main.Controller.Helpers;
 using DrasaVex.Core;
 using DrasaVex.Domain.Util;
-using DrasaVex.Client.Main.Controller.Calculate.MathFormulaParser;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Client.Main.Controller.PatternDialog;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.UserInterface.Dialog.InputNumber;
-using DrasaVex.Client.Main.Controller.UserInterface.XWorks;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;
 using DrasaVex.Client.Main.PrintDoc;
@@ -49,8 +42,6 @@ using DrasaVex.Client.Main.ViewModel.DataGridSource;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Parsing.B2W.PatternRow;
 using DrasaVex.Client.PrintDoc.Visual;
-using DrasaVex.Domain.Models;
-using DrasaVex.Domain.StandardReport;
 using DrasaVex.Client.Main.Controller.Helpers.CellMergeHelper;
 
 namespace DrasaVex.Client.Main.Controller.Bindings

@@ -11,7 +11,6 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     using global::Unity;
     using Module.Interface;
     using Module.Interface.AddressDialog;
-    using Module.Interface.CompositeCommands;
     using Module.Interface.MemoDialog;
     using Module.Interface.PatternInputDialog;
     using Module.Interface.SelectFromTreeListBdDictionary;
@@ -21,14 +20,11 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     using DrasaVex.Client.Main.ViewModel.DataGrid;
     using DrasaVex.Client.Main.ViewModel.DataGridSource;
     using DrasaVex.Client.Main.ViewModel.Pattern;
-    using DrasaVex.Client.Main.ViewModel.Validation;
     using DrasaVex.Domain;
-    using DrasaVex.Domain.EventSourcing.Bd;
     using DrasaVex.Domain.NsiOkp.Info;
     using DrasaVex.Domain.NsiOkpd2.Info;
     using DrasaVex.Domain.NsiTnved.Info;
     using DrasaVex.Domain.Util;
-    using RENBERIO.SysLib.Extensions;
     using System;
     using System.Collections.Generic;
     using System.Data;

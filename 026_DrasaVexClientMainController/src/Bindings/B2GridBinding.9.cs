@@ -30,7 +30,6 @@ using DrasaVex.Client.Main.ViewModel.DataGrid;
 using DrasaVex.Client.Main.ViewModel.DataGridSource;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
-using DrasaVex.CoreDb.Controller.BDDictionary;
 using Prism.Events;
 using Point = System.Drawing.Point;
 

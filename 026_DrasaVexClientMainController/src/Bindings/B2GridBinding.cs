@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Forms;
 using System.Windows.Input;
-using B2TinChecker.Lib;
 using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using DevExpress.Utils.Drawing.Helpers;
@@ -28,29 +27,12 @@ using DevExpress.XtraLayout;
 using CommonServiceLocator;
 using Unity;
 using NLog;
-using DrasaVex.Client.Connectors.Controler;
-using DrasaVex.Client.Desktop.Module.Interface.ConnectorJobServices;
 using DrasaVex.Client.Exchange.Excel;
 using DrasaVex.Client.Interface;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.DataGrid;
-using DrasaVex.Client.Main.Common.Import;
-using DrasaVex.Client.Main.Common.Import.Base;
-using DrasaVex.Client.Main.Common.Import.DictionaryGrid;
-using DrasaVex.Client.Main.Common.Import.ExcelAttachment;
-using DrasaVex.Client.Main.Common.Import.Parsing.B2W;
-using DrasaVex.Client.Main.Common.Import.SpecialImport;
-using DrasaVex.Client.Main.Common.Import.SpecialImport.B2W;
-using DrasaVex.Client.Main.Common.Import.SpecialImport.Base;
-using DrasaVex.Client.Main.Common.Import.SpecialImport.Base.WebSearch;
-using DrasaVex.Client.Main.Common.Utils;
-using DrasaVex.Client.Main.Common.Utils.Dictionary;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.Helpers.CellMergeHelper;
 using DrasaVex.Client.Main.Controller.Helpers;
-using DrasaVex.Client.Main.Controller.ReportPart;
-using DrasaVex.Client.Main.Controller.Resource;
-using DrasaVex.Client.Main.Controller.Services;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.UserInterface;
 using DrasaVex.Client.Main.Module.Interface;
@@ -68,7 +50,6 @@ using ExportType = DrasaVex.Client.Main.Common.Utils.PrinterProperties.ExportTyp
 using Exporter = DrasaVex.Client.Main.Common.Utils.PrinterProperties.Exporter;
 using SearchResult = DrasaVex.Client.Main.Common.Import.Base.WebSearch.SearchResult;
 using SearchState = DrasaVex.Client.Main.Common.Import.Base.WebSearch.SearchState;
-using DrasaVex.Client.Main.Controller.Tooltip;
 
 namespace DrasaVex.Client.Main.Controller.Bindings
 {

@@ -2,7 +2,6 @@ using System;
 using DevExpress.XtraEditors;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.ViewModel.Enums;
-using DrasaVex.Client.Main.ViewModel.Helpers;
 
 namespace DrasaVex.Client.Main.Controller.Bindings
 {

@@ -31,7 +31,6 @@ using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.ViewModel.Parsing.B2W.PatternGrid;
 using DrasaVex.Client.Main.ViewModel.Parsing.Others;
 using DrasaVex.Client.Main.ViewModel.Utils;
-using DrasaVex.Client.UserInterface.ControlViewModel;
 using DrasaVex.Core;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Util;

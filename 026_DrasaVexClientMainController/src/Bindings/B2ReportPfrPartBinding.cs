@@ -9,7 +9,6 @@ using DrasaVex.Client.Main.Module.Interface.DocEditor;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.ViewModel.Pfr;
-using DrasaVex.Client.ReportModels;
 
 namespace DrasaVex.Client.Main.Controller.Bindings
 {

@@ -13,7 +13,6 @@ using DrasaVex.Client.Main.Controller.Calculate.List;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Core;
-using DrasaVex.CoreDb.Common.DB;
 using DrasaVex.Domain.Document.Command;
 using RENBERIO.SysLib;
 

@@ -1,8 +1,5 @@
 using System;
-using DrasaVex.Client.Connectors.Controler;
-using DrasaVex.Client.Main.Controller.Clipboard;
 using DrasaVex.Client.Main.Controller.ReportContext;
-using DrasaVex.Domain.ITraceable;
 
 namespace DrasaVex.Client.Main.Controller.Connector
 {

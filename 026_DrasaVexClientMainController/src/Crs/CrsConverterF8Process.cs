@@ -6,8 +6,6 @@ using DrasaVex.Client.Interface;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.CrsDocument.Edit;
-using DrasaVex.Domain.InternalExchange.Import.FormatConverter;
-using DrasaVex.Domain.util;
 using DrasaVex.Domain.Util;
 namespace DrasaVex.Client.Main.Controller.Crs
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Controller.BigData.Enums;
-using DrasaVex.Client.Main.Controller.BigData.Manager.FilterManager;
 
 namespace DrasaVex.Client.Main.Controller.ResourceList
 {

@@ -12,7 +12,6 @@ using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Document.CompareDocument;
 using DrasaVex.Domain.Document.Edit;
 using DrasaVex.Domain.Document.Edit.Cell;
 using DrasaVex.Domain.Document.Edit.Dynamic;

@@ -11,11 +11,8 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using Microsoft.Practices.ObjectBuilder2;
-using DrasaVex.Client.Connectors.Controler;
-using DrasaVex.Client.Connectors.Module.Interface;
 using DrasaVex.Client.Interface;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.Constants;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.Calculate.Enums;
 using DrasaVex.Client.Main.Controller.Calculate.Formula;
@@ -25,16 +22,12 @@ using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.PrintDoc;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.Constants;
-using DrasaVex.Client.Main.ViewModel.Controller;
 using DrasaVex.Client.Main.ViewModel.DataGrid;
 using DrasaVex.Client.Main.ViewModel.DataGridSource;
-using DrasaVex.Client.Main.ViewModel.Helps;
 using DrasaVex.Client.Main.ViewModel.Utils;
-using DrasaVex.Client.Solver.Calculation.Context;
 using DrasaVex.Core.Utils;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Util;
-using DrasaVex.Export;
 using FontUtils = DrasaVex.Core.Utils.FontUtils;
 
 namespace DrasaVex.Client.Main.Controller.StandardReport 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using RENBERIO.SysLib.Comparator;
 
 namespace DrasaVex.Client.Main.Controller.UserInterface
 {

@@ -18,7 +18,6 @@ using DrasaVex.Client.Main.Controller.UserInterface.UserControl;
 using DrasaVex.Client.Main.Controller.Wrapper;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Interfaces;
-using DrasaVex.Client.Main.Export.Xlsx.CoincidenceRows;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.CompositeCommands;
 using DrasaVex.Client.Main.ViewModel.Enums;

@@ -2,7 +2,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraSplashScreen;
-using DrasaVex.Client.Main.Controller.UserInterface.FormDocumentPresenter;
 using DrasaVex.Client.Main.Controller.UserInterface.SpecialForm;
 
 namespace DrasaVex.Client.Main.Controller.UserInterface

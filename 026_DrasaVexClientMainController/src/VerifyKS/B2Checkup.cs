@@ -1,7 +1,5 @@
 using System;
 using System.Xml.Linq;
-using DrasaVex.Client.Main.ViewModel.Parsing.B2W.Cells;
-using DrasaVex.Client.Main.ViewModel.Parsing.B2W.Sheets;
 using DrasaVex.CoreLib.Xml;
 using System.Windows;
 

@@ -46,6 +46,7 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Индивидуальный предприниматель
         /// </summary>
-        Individual = 8
+        Individual = 8,
+        Person = Individual,
     }
 }

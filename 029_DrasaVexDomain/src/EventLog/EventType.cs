@@ -96,6 +96,11 @@ namespace DrasaVex.Domain.EventLog
 
         LogStateOfficeNotAccepted = 40,
 
-        LogStateOfficeAcceptedWarning = 41
+        LogStateOfficeAcceptedWarning = 41,
+        UserCreate = LogNewUser,
+        UserEdit = LogChangeUser,
+        DeleteUser = LogDeleteUser,
+        AdminCreate = LogAdminControlConnectUserAdd,
+        AdminEdit = LogAdminControlConnectUserEdit,
     }
 }

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DrasaVex.Client.Security.Properties;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Security.PermBlock.Edit;
-using DrasaVex.Domain.Security.PermObject.Criteria;
 using DrasaVex.Domain.Security.PermObject.Edit;
 using DrasaVex.Domain.Security.TaxPayer.Criteria;
 using DrasaVex.Domain.Security.TaxPayer.Info;

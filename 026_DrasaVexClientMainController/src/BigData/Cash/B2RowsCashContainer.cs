@@ -12,7 +12,6 @@ using DrasaVex.Domain.BigData.Criteria;
 using DrasaVex.Domain.BigData.Info;
 using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Domain.Enums;
-using RENBERIO.SysLib.Helper;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Cash
 {

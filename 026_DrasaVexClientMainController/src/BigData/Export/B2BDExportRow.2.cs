@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using DrasaVex.CoreLib.Xml;
-using RENBERIO.SysLib.BigData.DataControls;
 using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Client.Main.ViewModel.Enums;
 

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using DrasaVex.CoreLib.Text;
 using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Client.Main.Controller.BigData.Enums;
-using DrasaVex.Client.Main.Controller.BigData.SupplClasses;
 using System.Linq;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.CoreLib;

@@ -3,7 +3,6 @@ using DrasaVex.Client.Main.Controller.BigData.Enums;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.Domain.BigData.Grid;
 using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Export

@@ -10,9 +10,6 @@ using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.BigData;
-using DrasaVex.Domain.BigData.ClassifControl;
-using DrasaVex.Domain.BigData.Complex;
-using DrasaVex.Domain.BigData.Data;
 using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Export

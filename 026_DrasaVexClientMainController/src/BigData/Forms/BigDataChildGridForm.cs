@@ -21,7 +21,6 @@ using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.Module.Interface.BigData.ChildGrid;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.Controls.CommonEditors;
 using DrasaVex.Client.UserInterface.WaitFormInternal;
 using DrasaVex.Client.Main.Controller.BigData.Utils;
 using CsvHelper;

@@ -1,5 +1,4 @@
 using DevExpress.Utils;
-using DrasaVex.Client.Main.Controller.BigData.Parts.Fields;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.AllProperties;

@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.Export.StandardReports;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.BigData.ChildGrid;
 using DrasaVex.Client.Main.ViewModel.BigData;
@@ -8,7 +7,6 @@ using DevExpress.Utils;
 using DrasaVex.Client.Main.Controller.InteractionServices.BigData.ChildGrid;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.DataGrid;
-using DrasaVex.SimpleType;
 using DrasaVex.Client.Main.ViewModel;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts

@@ -1,7 +1,6 @@
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel.BigData;
-using DrasaVex.Client.Main.ViewModel.BigData.Support;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using System;

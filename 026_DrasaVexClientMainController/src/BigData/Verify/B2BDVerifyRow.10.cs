@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Client.Export.Excel.Library.Tag2BD;
-using DrasaVex.Client.Export.Excel.Library;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.Controller.VerifyKS;

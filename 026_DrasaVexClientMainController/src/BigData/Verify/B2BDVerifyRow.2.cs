@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Domain.BigData.Conformity;
 using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.BigData.Enums;
 using DrasaVex.Client.Main.Controller.Calculate.BaseFunctions;
 using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Domain.BigData;
-using DrasaVex.Client.Main.Controller.BigData.ExcelDocType;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Verify
 {

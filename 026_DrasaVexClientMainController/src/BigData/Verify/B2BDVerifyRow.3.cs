@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
-using DrasaVex.Client.Connectors.Controler.Verify;
 using DrasaVex.Client.Main.Controller.BigData.Enums;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.BaseFunctions;
 using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Domain.BigData.RowCell;
-using DrasaVex.Domain.Const;
-using DrasaVex.Domain.Dto;
-using DrasaVex.Domain.Helpers;
 
 
 namespace DrasaVex.Client.Main.Controller.BigData.Verify

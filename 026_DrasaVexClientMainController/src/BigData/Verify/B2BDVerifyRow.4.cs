@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Client.Main.Controller.BigData.Enums;
-using DrasaVex.Client.Main.Controller.BigData.Exceptions;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.BaseFunctions;
 using DrasaVex.Client.Main.Controller.VerifyKS;

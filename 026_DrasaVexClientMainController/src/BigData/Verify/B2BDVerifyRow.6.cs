@@ -11,7 +11,6 @@ using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Domain;
-using DrasaVex.Domain.ARM;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Domain.Enums;

@@ -1,28 +1,16 @@
-using DrasaVex.Client.Main.Controller.BigData.Services;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.Controller.Utilits;
 using DrasaVex.Client.Main.ViewModel.BigData;
-using DrasaVex.Domain.BigData.CellXml;
 using DrasaVex.Domain.BigData.RowCell;
-using DrasaVex.Domain.Const;
-using DrasaVex.Service.Log;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Client.Main.Controller.BigData.Inspection.A;
 using DrasaVex.Client.Main.Controller.Calculate.BaseFunctions;
 using DrasaVex.Domain;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.BigData.Enums;
-using DrasaVex.Domain.Const.Section4_1;
-using DrasaVex.Domain.Const.Section4_2;
-using DrasaVex.Domain.Const.Section3_3;
 using DrasaVex.Client.Main.Controller.VerifyKS;
-using DrasaVex.Client.Main.Controller.StandardRepotDescriptionControllers;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Service.LogClient;
-using DrasaVex.Client.Main.Controller.BigData.Function;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Verify
 {

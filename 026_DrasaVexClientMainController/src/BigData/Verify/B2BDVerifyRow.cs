@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DrasaVex.Client.Main.Controller.BigData.B2BDFixPart;
 using DrasaVex.Client.Main.Controller.BigData.Enums;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.CoreLib.Data;
@@ -8,7 +7,6 @@ using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.Calculate.BaseFunctions;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Connectors.Controler;
 using DrasaVex.Client.Main.Common; using RENBERIO.SysLib.Utils;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Verify

@@ -6,8 +6,6 @@ using DrasaVex.Client.Main.Controller.Calculate.Context;
 using DrasaVex.Client.Main.Controller.Calculate.Enums;
 using DrasaVex.Core;
 using DrasaVex.Core.Utils;
-using DrasaVex.Client.Main.Controller.Calculate.Parser;
-using DrasaVex.Client.Main.Controller.Calculate.Stuff;
 using DrasaVex.Domain.WorkDays;
 using RENBERIO.SysLib;
 

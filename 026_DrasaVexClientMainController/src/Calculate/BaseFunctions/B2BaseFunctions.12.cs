@@ -1,25 +1,17 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Client.Connectors.Controler;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.Args;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.Formula;
-using DrasaVex.Client.Main.Controller.Modules.Reports;
-using DrasaVex.Client.Main.Controller.ViewBinding;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Parsing.Others;
-using DrasaVex.Client.Main.ViewModel.Reporters;
 using DrasaVex.Client.PrintDoc.Visual;
-using DrasaVex.Client.UserInterface.Grid;
 using DrasaVex.Domain;
-using DrasaVex.Domain.TaxPayerData;
 using DrasaVex.Domain.Util;
-using RENBERIO.SysLib.Gui;
-using RENBERIO.SysLib.Gui.Grid;
 using Convert = System.Convert;
 
 namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions

@@ -6,7 +6,6 @@ using DrasaVex.Client.Main.Controller.Calculate.Args;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.Enums;
 using DrasaVex.Client.Main.Controller.Calculate.List;
-using DrasaVex.Client.Main.Controller.Calculate.Util;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.DataGrid;

@@ -8,10 +8,8 @@ using DrasaVex.Client.Main.Controller.Calculate.Args;
 using DrasaVex.Client.Main.Controller.Calculate.Context;
 using DrasaVex.Client.Main.Controller.Calculate.Enums;
 using DrasaVex.Client.Main.Controller.Calculate.List;
-using DrasaVex.Client.Main.Controller.Notification;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Core;
-using DrasaVex.Domain.B2NextEntity;
 #endregion
 
 namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions {

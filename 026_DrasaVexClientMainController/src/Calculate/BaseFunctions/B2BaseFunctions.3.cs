@@ -7,21 +7,14 @@ using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.List;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS;
-using DrasaVex.Client.Main.View.ListForm;
-using DrasaVex.Client.Main.ViewModel.Print;
 using DrasaVex.Core;
 using DrasaVex.Core.Exceptions;
-using DrasaVex.Core.Formatters;
 using DrasaVex.Core.Utils;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Extensions;
-using DrasaVex.CoreLib.Logging;
-using DrasaVex.CoreLib.Utils;
 using DrasaVex.Domain;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.BigData.Command;
 using DrasaVex.Domain.WorkDays;
-using DrasaVex.Domain.Year;
 using DevExpress.XtraEditors.Controls;
 
 namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions

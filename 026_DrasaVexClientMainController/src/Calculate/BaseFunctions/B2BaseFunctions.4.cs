@@ -7,13 +7,11 @@ using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.List;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS;
-using DrasaVex.Client.Main.Module.Interface.Interface;
 using DrasaVex.Core;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.BigData.Command;
 using DrasaVex.Domain.Util;
-using DrasaVex.CoreLib.Main;
 
 namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 {

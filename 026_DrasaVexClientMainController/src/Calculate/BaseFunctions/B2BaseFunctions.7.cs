@@ -8,7 +8,6 @@ using DrasaVex.Client.Main.Controller.Calculate.Context;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.Enums;
 using DrasaVex.Client.Main.Controller.Calculate.List;
-using DrasaVex.Client.Main.Controller.Calculate.Value;
 using DrasaVex.Core;
 using DrasaVex.Domain;
 using DrasaVex.Domain.BigData;

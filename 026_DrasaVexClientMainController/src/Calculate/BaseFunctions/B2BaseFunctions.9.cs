@@ -16,7 +16,6 @@ using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Core;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Util;
-using DrasaVex.CoreLib.Logger;
 using B2Grid = DrasaVex.Client.Main.ViewModel.DataGrid.B2Grid;
 
 namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions

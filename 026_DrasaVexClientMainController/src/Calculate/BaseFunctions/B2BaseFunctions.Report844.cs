@@ -6,15 +6,12 @@ using System.Linq;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.List;
-using DrasaVex.Client.Main.Controller.Common;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Core;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.BigData.Command;
-using DrasaVex.Domain.BigData.Context;
-using DrasaVex.Domain.BigData.DTO;
 using RENBERIO.SysLib;
 
 namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions

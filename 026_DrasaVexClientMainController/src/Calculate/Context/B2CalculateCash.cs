@@ -1,5 +1,4 @@
 using Csla;
-using DrasaVex.Client.Main.Common.AccreditedProvider;
 using DrasaVex.Domain.Employee.Info;
 using DrasaVex.Domain.NsiCountry.Info;
 using DrasaVex.Domain.NsiRegion.Info;

@@ -9,7 +9,6 @@ using DrasaVex.Domain.Address.Info;
 using DrasaVex.Domain.Employee.Criteria;
 using DrasaVex.Domain.Employee.Info;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Enums.CurrentOrder;
 using DrasaVex.Domain.LegalPerson.Criteria;
 using DrasaVex.Domain.LegalPerson.Info;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;

@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DrasaVex.Client.Exchange.Excel;
-using DrasaVex.Client.Main.Controller.Excel;
 using Microsoft.Practices.ObjectBuilder2;
 
 namespace DrasaVex.Client.Main.Controller.UserInterface.Excel

@@ -1,9 +1,5 @@
 using DevExpress.XtraEditors;
 using DrasaVex.Client.Exchange.Excel;
-using DrasaVex.Client.Main.Common.Excel;
-using DrasaVex.Client.Main.Common.Log;
-using DrasaVex.Client.UserInterface.Common;
-using DrasaVex.Client.UserInterface.PopUp;
 using DrasaVex.Domain;
 using RENBERIO.SysLib;
 using System;

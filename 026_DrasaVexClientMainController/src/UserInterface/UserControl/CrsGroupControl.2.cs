@@ -6,17 +6,13 @@ using Csla;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using B2BindingContainer = DrasaVex.Client.Main.Controller.Bindings.B2BindingContainer;
-using DrasaVex.Client.Main.Controller.Crs.Consts;
 using DrasaVex.Client.Main.Controller.Crs.Enum;
-using DrasaVex.Client.Main.Controller.InfoMessage;
 using DrasaVex.Client.Main.Controller.OverridedUIC;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.ValidationRules.Crs;
 using DrasaVex.Domain.CrsDocument.Command;
 using DrasaVex.Domain.CrsDocument.Edit;
 using DrasaVex.Domain.CrsDocument.Massive;
 using DrasaVex.Domain.TaxPayer.Info;
-using DrasaVex.Domain.TaxPayer.Selection;
 using DialogResult = System.Windows.Forms.DialogResult;
 
 namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl

@@ -19,9 +19,6 @@ using Csla;
 using DrasaVex.Domain.CrsDocument.Edit;
 using DevExpress.Utils;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Core.Domain.Reference.Edit;
-using DrasaVex.Domain.CrsDocument.Query;
-using DrasaVex.SysLib;
 
 
 namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl

@@ -8,11 +8,9 @@ using DrasaVex.Client.Main.Common;
 using DevExpress.XtraEditors.DXErrorProvider;
 
 
-using DrasaVex.Client.Main.ViewModel.Edit;
 using DrasaVex.Client.Main.Controller.Properties;
 using DrasaVex.Domain.CrsDocument.Edit;
 using DrasaVex.Core;
-using DrasaVex.CoreLib.UtilCrypto;
 
 namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
 {

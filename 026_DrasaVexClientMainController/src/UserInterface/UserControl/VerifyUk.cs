@@ -18,7 +18,6 @@ using Unity; using Unity.Resolution;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.ExcelStuff.GridToExcel;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.StandardReport;

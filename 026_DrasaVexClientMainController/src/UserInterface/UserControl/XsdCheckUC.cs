@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.Controls.Base;
 using DrasaVex.Client.Main.Controller.Properties;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Html;

@@ -16,6 +16,6 @@ namespace DrasaVex.Domain.Security.Enum
         /// Группа однотипных записей
         /// </summary>
         Group = 3,
-
+        AllInBlock = Group,
     }
 }

@@ -6,6 +6,20 @@ namespace DrasaVex.Domain.Security.Enum
         UserRoot = 2,
         TaxPayerBlock = 3,
         BranchBlock = 4,
-        ReportStreamBlock = 5
+        ReportStreamBlock = 5,
+        Global = GlobalRoot,
+        GlobalRights = GlobalRoot,
+        Role = UserRoot,
+        General = UserRoot,
+        TaxPayers = UserRoot,
+        User_TaxPayer = TaxPayerBlock,
+        ByTaxPayer = TaxPayerBlock,
+        TaxPayerRelated = TaxPayerBlock,
+        User_BranchOffice = BranchBlock,
+        ByDepartment = BranchBlock,
+        BranchOfficeRelated = BranchBlock,
+        User_ReportStream = ReportStreamBlock,
+        ByReportPack = ReportStreamBlock,
+        ReportStreamRelated = ReportStreamBlock,
     }
 }

@@ -16,5 +16,8 @@ namespace DrasaVex.Domain.Security.Enum
         /// Все записи, кроме указанных в разрешении
         /// </summary>
         AllExceptList = 3,
+        ByChecked = All,
+        ByUnChecked = List,
+        ByUncheckedAll = AllExceptList,
     }
 }

@@ -4,5 +4,6 @@ namespace DrasaVex.Domain.Security.Enum
     {
         Explicit = 0,
         Implicit = 1,
+        UserRole = Explicit,
     }
 }

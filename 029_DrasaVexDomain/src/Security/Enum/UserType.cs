@@ -5,5 +5,6 @@ namespace DrasaVex.Domain.Security.Enum
         User,
         Admin,
         AccountAdmin,
+        Standart = User,
     }
 }

@@ -451,7 +451,7 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemPictureEdit : RepositoryItem
 	{
 		public PictureSizeMode SizeMode { get; set; }
-		public int ZoomAccelerationFactor { get; set; } = 1;
+		public double ZoomAccelerationFactor { get; set; } = 1;
 		public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
 		public PictureStoreMode PictureStoreMode { get; set; }
 		public bool ShowMenu { get; set; } = true;

@@ -1,5 +1,3 @@
-using DrasaVex.Client.Main.Controller.Export.SpecialFormat;
-using DrasaVex.Client.Main.Controller.Infrastructure;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
@@ -9,8 +7,6 @@ using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.ViewModel.Utils;
 using DrasaVex.Core;
-using DrasaVex.Core.Db.AccountingTables.B2Core;
-using DrasaVex.Core.PrintDoc;
 using System;
 using System.Drawing;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 
-using DrasaVex.Core.ServiceModel.Project;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.ViewModel.Enums;
@@ -14,7 +13,6 @@ using DrasaVex.Client.Main.ViewModel.AllProperties;
 
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel.Utils;
-using DrasaVex.Client.UserInterface.Controller;
 using DrasaVex.Client.Main.Export;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {

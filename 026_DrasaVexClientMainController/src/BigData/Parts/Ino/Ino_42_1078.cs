@@ -4,22 +4,15 @@ using System.Linq;
 
 using DrasaVex.CoreDb;
 using DrasaVex.Client.Main.Common; 
-using DrasaVex.Client.Main.Controller.BigData.Parts.Enums; 
-using DrasaVex.Client.UserInterface.Utils; 
 
 using DrasaVex.Client.Main.ViewModel.Constants; 
 using DrasaVex.Client.Main.ViewModel.Utils; 
-using DrasaVex.Client.UserInterface.Globals;
-using DrasaVex.CoreLib.B2Logger; 
-using DrasaVex.Client.Main.ViewModel.BigData.B2DataAdaptersNS; 
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.AllProperties; 
 using DrasaVex.Client.Main.ViewModel; 
 using DrasaVex.Client.Main.ViewModel.Enums; 
 using DrasaVex.Client.Main.ViewModel.Interfaces; 
-using DrasaVex.Client.Main.Controller.BigData.Parts.Utils; 
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.CoreLib.Utils;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
     public class Ino_42_1078 {

@@ -1,12 +1,8 @@
-using DrasaVex.Client.Desktop.Module.Interface.Interfaces;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.Export.BigData;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.BigData;
-using DrasaVex.Client.Main.ViewModel.BigData.B2Fields;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
-using DrasaVex.Client.Main.ViewModel.MultyMain;
 using System;
 using System.Collections.Generic;
 using System.Linq;

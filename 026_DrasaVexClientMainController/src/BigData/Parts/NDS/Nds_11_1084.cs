@@ -4,7 +4,6 @@ using System.Linq;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
-using DrasaVex.Client.Main.ViewModel.Supporting;
 using DrasaVex.Client.Main.ViewModel.Enums;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS

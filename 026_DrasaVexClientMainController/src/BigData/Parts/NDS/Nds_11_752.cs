@@ -1,6 +1,4 @@
-using DrasaVex.Client.Main.Controller.BigData.Parts.AttachmentParts;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.ModelData;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;

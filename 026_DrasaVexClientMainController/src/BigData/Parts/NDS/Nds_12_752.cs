@@ -1,14 +1,10 @@
 using System;
 using System.Linq;
-using DrasaVex.Client.Common.AllControls;
-using DrasaVex.Client.Common.AllDataSources;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
-using DrasaVex.Client.Main.ViewModel.NonData;
-using DrasaVex.CoreDb.Eds;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 {

@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.ViewModel.AllProperties;
-using DrasaVex.Client.Main.ViewModel.Attributes;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using System.Collections.Generic;

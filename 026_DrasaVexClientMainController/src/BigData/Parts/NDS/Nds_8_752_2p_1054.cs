@@ -3,10 +3,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
     using System;
     using System.Linq;
 
-    using DrasaVex.Client.Main.Common.Services.Tuning;
-    using DrasaVex.Client.Main.Controller.BigData.PartBuilders;
     using DrasaVex.Client.Main.Controller.StandardReport;
-    using DrasaVex.Client.Main.ViewModel.Adapters;
     using DrasaVex.Client.Main.ViewModel.AllProperties;
     using DrasaVex.Client.Main.ViewModel.BigData;
     using DrasaVex.Client.Main.ViewModel.Enums;

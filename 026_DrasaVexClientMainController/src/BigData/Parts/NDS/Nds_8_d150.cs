@@ -3,7 +3,6 @@ using System.Linq;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.ViewModel.Grids;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS

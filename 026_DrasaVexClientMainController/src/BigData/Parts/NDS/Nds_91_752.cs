@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Client.Main.Controller.Lib.BD;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.ViewModel.Add;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;

@@ -1,7 +1,5 @@
 using System.Linq;
-using DrasaVex.Client.Main.Controller.Lib.BD;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.ViewModel.Add;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;

@@ -1,10 +1,8 @@
 using Csla;
 using DevExpress.Data;
 using Unity;
-using DrasaVex.Client.Interface.Desktop;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Export.Excel;
-using DrasaVex.Client.Main.Export.Interface;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;

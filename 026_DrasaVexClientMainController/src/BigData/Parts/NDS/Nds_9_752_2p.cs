@@ -2,7 +2,6 @@ using System.Linq;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
-using DrasaVex.Client.Main.ViewModel.Actions;
 using DrasaVex.Client.Main.Controller.StandardReport;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS

@@ -5,8 +5,6 @@ using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.AllProperties;
-using DrasaVex.Client.Main.ViewModel.Helpers;
-using DrasaVex.Domain.CustomerKnowledge;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS

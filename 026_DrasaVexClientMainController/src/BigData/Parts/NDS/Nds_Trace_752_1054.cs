@@ -5,8 +5,6 @@ using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
-using DrasaVex.CoreLib.Adapters;
-using DrasaVex.CoreLib.Adapters.Enums;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 {

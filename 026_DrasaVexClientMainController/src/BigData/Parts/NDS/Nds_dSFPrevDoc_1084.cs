@@ -3,7 +3,6 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
     using System.Collections.Generic;
     using System.Linq;
 
-    using DrasaVex.Client.Main.Common.Services.Tuning;
     using DrasaVex.Client.Main.Controller.StandardReport;
     using DrasaVex.Client.Main.ViewModel.AllProperties;
     using DrasaVex.Client.Main.ViewModel.BigData;
