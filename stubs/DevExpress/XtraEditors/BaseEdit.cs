@@ -107,6 +107,8 @@ namespace DevExpress.XtraEditors
 			return new DXMouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta);
 		}
 
+		// Mono lays out docked children of a plain Control only once it exists.
+		protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (inner != null && inner.CanFocus && !inner.Focused) inner.Focus(); }
 		public override bool Focused => base.Focused || (inner != null && inner.ContainsFocus);
 		public Control InnerControl => inner;

@@ -24,10 +24,12 @@ namespace DevExpress.XtraEditors
 
 	public class TextEdit : BaseEdit
 	{
-		readonly TextBoxMaskBox box = new TextBoxMaskBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle };
+		readonly TextBoxMaskBox box;
 
 		public TextEdit()
 		{
+			box = CreateMaskBox();
+			box.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			Host(box);
 			box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); };
 			box.Leave += (s, e) => { if (!updating && EditValue != null) UpdateDisplay(); };
@@ -35,6 +37,7 @@ namespace DevExpress.XtraEditors
 		}
 
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
+		protected virtual TextBoxMaskBox CreateMaskBox() => new TextBoxMaskBox();
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
 		public TextBoxMaskBox MaskBox => box;
 
@@ -70,6 +73,7 @@ namespace DevExpress.XtraEditors
 		{
 			base.OnPropertiesChanged(sender, e);
 			var p = Properties;
+			if (box == null) return;
 			box.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
 			if (p.PasswordChar != '\0') box.PasswordChar = p.PasswordChar;
 			box.UseSystemPasswordChar = p.UseSystemPasswordChar;
@@ -124,20 +128,14 @@ namespace DevExpress.XtraEditors
 
 	public class MemoEdit : TextEdit
 	{
-		public MemoEdit()
-		{
-			MaskBox.Multiline = true;
-			MaskBox.AcceptsReturn = true;
-			MaskBox.ScrollBars = ScrollBars.Vertical;
-			MaskBox.WordWrap = true;
-			Size = new Size(100, 96);
-		}
+		public MemoEdit() { Size = new Size(100, 96); }
+		protected override TextBoxMaskBox CreateMaskBox() => new TextBoxMaskBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, WordWrap = true };
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMemoEdit();
 		public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 		protected override void OnPropertiesChanged(object sender, EventArgs e)
 		{
 			base.OnPropertiesChanged(sender, e);
-			if (!(base.Properties is RepositoryItemMemoEdit p)) return;
+			if (!(base.Properties is RepositoryItemMemoEdit p) || MaskBox == null) return;
 			MaskBox.ScrollBars = p.ScrollBars; MaskBox.WordWrap = p.WordWrap; MaskBox.AcceptsReturn = p.AcceptsReturn; MaskBox.AcceptsTab = p.AcceptsTab;
 		}
 		public string[] Lines { get => MaskBox.Lines; set => MaskBox.Lines = value; }

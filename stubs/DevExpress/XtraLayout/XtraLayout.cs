@@ -172,6 +172,7 @@ namespace DevExpress.XtraLayout
 	public class LayoutControlItem : LayoutItem
 	{
 		Control control;
+		internal Size ControlSize;
 		public LayoutControlItem() { }
 		public LayoutControlItem(LayoutControl owner, Control control) { Control = control; }
 		public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
@@ -179,7 +180,7 @@ namespace DevExpress.XtraLayout
 		public Control Control
 		{
 			get => control;
-			set { control = value; if (value != null && Owner != null && value.Parent != Owner) Owner.Controls.Add(value); Changed(); }
+			set { control = value; if (value != null) ControlSize = value.Size; if (value != null && Owner != null && value.Parent != Owner) Owner.Controls.Add(value); Changed(); }
 		}
 
 		bool TextOnTop => TextLocation == Locations.Top;
@@ -187,7 +188,7 @@ namespace DevExpress.XtraLayout
 		internal override Size PreferredSize(int width)
 		{
 			if (Designed && !Size.IsEmpty) return Size;
-			int h = control == null ? 20 : (control is BaseEdit || control is SimpleButton || control is LabelControl ? control.Height : control.Height);
+			int h = control == null ? 20 : ControlSize.Height;
 			if (SizeConstraintsType == SizeConstraintsType.Custom) { if (MinSize.Height > 0) h = Math.Max(h, MinSize.Height - Padding.Height); if (MaxSize.Height > 0) h = Math.Min(h, MaxSize.Height - Padding.Height); }
 			if (TextOnTop && CaptionWidth > 0) h += Font.Height + TextToControlDistance;
 			int w = width;
@@ -220,7 +221,7 @@ namespace DevExpress.XtraLayout
 			var c = control.Bounds;
 			Rectangle r = TextOnTop ? new Rectangle(c.X, c.Y - Font.Height - TextToControlDistance, c.Width, Font.Height)
 				: TextLocation == Locations.Right ? new Rectangle(c.Right + TextToControlDistance, c.Y, cw, c.Height)
-				: new Rectangle(c.X - TextToControlDistance - cw, c.Y, cw, Math.Max(c.Height, Font.Height));
+				: new Rectangle(c.X - TextToControlDistance - cw, c.Y, cw, c.Height > 2 * Font.Height + 8 ? Font.Height + 6 : Math.Max(c.Height, Font.Height));
 			DrawCaption(g, r, StringAlignment.Near);
 		}
 	}
@@ -411,12 +412,11 @@ namespace DevExpress.XtraLayout
 			{
 				if (cols[k].SizeType == SizeType.Absolute) ws[k] = (int)cols[k].Width;
 				else if (cols[k].SizeType == SizeType.AutoSize)
-					foreach (var i in Items.OfType<LayoutControlItem>()) if (i.OptionsTableLayoutItem.ColumnIndex == k && i.OptionsTableLayoutItem.ColumnSpan == 1 && i.Control != null) ws[k] = Math.Max(ws[k], i.Control.Width + i.CaptionWidth + i.TextToControlDistance + i.Padding.Width);
+					foreach (var i in Items.OfType<LayoutControlItem>()) if (i.OptionsTableLayoutItem.ColumnIndex == k && i.OptionsTableLayoutItem.ColumnSpan == 1 && i.Control != null) ws[k] = Math.Max(ws[k], i.ControlSize.Width + i.CaptionWidth + i.TextToControlDistance + i.Padding.Width);
 				if (cols[k].SizeType == SizeType.Percent) pct += cols[k].Width; else used += ws[k];
 			}
 			int rest = Math.Max(0, width - used);
 			for (int k = 0; k < cols.Count; k++) if (cols[k].SizeType == SizeType.Percent) ws[k] = pct > 0 ? (int)(rest * cols[k].Width / pct) : 0;
-			if (pct == 0 && cols.Count > 0 && used < width) ws[cols.Count - 1] += width - used;
 			return ws.ToList();
 		}
 

@@ -178,6 +178,7 @@ namespace DevExpress.XtraWizard
 		public event CancelEventHandler FinishClick, CancelClick;
 		public event WizardCommandButtonClickEventHandler NextClick, PrevClick, HelpClick;
 
+		protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
 		public void BeginInit() { initLock++; }
 		public void EndInit() { if (--initLock <= 0 && selected == null && Pages.Count > 0) SelectedPage = Pages[0]; }
 
