@@ -13,8 +13,10 @@ namespace DevExpress.Utils
 		public List<Image> Images = new List<Image>();
 	}
 
-	public class ImageCollection : Component
+	public class ImageCollection : Component, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public ImageCollection() { }
 		public ImageCollection(IContainer container) { container?.Add(this); }
 		public List<Image> Images { get; } = new List<Image>();

@@ -42,8 +42,10 @@ namespace DevExpress.XtraEditors
 	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
 
 	/// <summary>An editor: Properties (a repository item) and EditValue; the hosted WinForms control shows the value.</summary>
-	public class BaseEdit : BaseControl
+	public class BaseEdit : BaseControl, ISupportInitialize
 	{
+		public virtual void BeginInit() { }
+		public virtual void EndInit() { OnPropertiesChanged(properties, EventArgs.Empty); }
 		RepositoryItem properties;
 		object editValue;
 		protected bool updating;

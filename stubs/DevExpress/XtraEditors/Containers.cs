@@ -39,7 +39,7 @@ namespace DevExpress.XtraEditors
 
 	public class XtraForm : Form
 	{
-		public XtraForm() { AutoScaleMode = AutoScaleMode.None; }
+		public XtraForm() { AutoScaleMode = AutoScaleMode.None; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public FormBorderEffect FormBorderEffect { get; set; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -61,6 +61,7 @@ namespace DevExpress.XtraEditors
 
 	public class XtraUserControl : UserControl
 	{
+		public XtraUserControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 	}
@@ -241,8 +242,10 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	public class PanelControl : Panel
+	public class PanelControl : Panel, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		BorderStyles borderStyle;
 		public PanelControl()
 		{
@@ -264,7 +267,7 @@ namespace DevExpress.XtraEditors
 	/// <summary>A panel with a caption strip (Text) at its top or side.</summary>
 	public interface IPanelControlOwner { }
 
-	public class GroupControl : PanelControl, ISupportInitialize, IPanelControlOwner
+	public class GroupControl : PanelControl, IPanelControlOwner
 	{
 		bool showCaption = true;
 		Locations captionLocation = Locations.Top;
@@ -277,8 +280,6 @@ namespace DevExpress.XtraEditors
 		public ArrayList CustomHeaderButtons { get; } = new ArrayList();
 		public bool ShowCaption { get => showCaption; set { showCaption = value; UpdatePadding(); Invalidate(); } }
 		public Locations CaptionLocation { get => captionLocation; set { captionLocation = value; UpdatePadding(); Invalidate(); } }
-		public void BeginInit() { }
-		public void EndInit() { }
 		protected virtual DevExpress.Utils.Drawing.ObjectPainter CreatePainter() => new DevExpress.Utils.Drawing.ObjectPainter();
 
 		void UpdatePadding()
@@ -313,8 +314,10 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	public class SeparatorControl : Control
+	public class SeparatorControl : Control, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		Orientation orientation = Orientation.Horizontal;
 		public SeparatorControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true); Padding = new Padding(9); Size = new Size(100, 19); }
 		public Orientation LineOrientation { get => orientation; set { orientation = value; Invalidate(); } }
@@ -354,8 +357,10 @@ namespace DevExpress.XtraEditors
 
 	public class SplitterControl : Splitter { }
 
-	public class ListBoxControl : ListBox
+	public class ListBoxControl : ListBox, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public IStyleController StyleController { get; set; }
@@ -365,8 +370,10 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A checked list; ItemCheck reports the new state after it changed.</summary>
-	public class CheckedListBoxControl : CheckedListBox
+	public class CheckedListBoxControl : CheckedListBox, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		public CheckedListBoxControl() { IntegralHeight = false; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); base.ItemCheck += (s, e) => { var idx = e.Index; var st = e.NewValue; BeginInvoke((Action)(() => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(idx, st)))); }; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public new event Controls.ItemCheckEventHandler ItemCheck;

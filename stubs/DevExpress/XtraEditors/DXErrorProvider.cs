@@ -25,8 +25,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	}
 
 	/// <summary>Shows errors next to controls: set by SetError, or read from a bound IDXDataErrorInfo source for each bound editor.</summary>
-	public class DXErrorProvider : Component
+	public class DXErrorProvider : Component, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { UpdateBinding(); }
 		readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
 		readonly Dictionary<Control, string> errors = new Dictionary<Control, string>();
 		object dataSource;
@@ -119,8 +121,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 	public delegate void ValidationSucceededEventHandler(object sender, ValidationSucceededEventArgs e);
 
 	/// <summary>Checks controls against the rules set for them and marks the invalid ones.</summary>
-	public class DXValidationProvider : Component
+	public class DXValidationProvider : Component, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
 		readonly ErrorProvider provider = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
 		readonly Dictionary<Control, ValidationRuleBase> rules = new Dictionary<Control, ValidationRuleBase>();
 		readonly List<Control> invalid = new List<Control>();
