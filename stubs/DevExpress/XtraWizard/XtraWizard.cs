@@ -178,7 +178,13 @@ namespace DevExpress.XtraWizard
 		public event CancelEventHandler FinishClick, CancelClick;
 		public event WizardCommandButtonClickEventHandler NextClick, PrevClick, HelpClick;
 
-		protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
+		protected override void OnCreateControl()
+		{
+			base.OnCreateControl();
+			if (selected == null && Pages.Count > 0) SelectedPage = Pages[0];
+			foreach (BaseWizardPage p in Pages) p.Visible = p == selected;
+			PerformLayout();
+		}
 		public void BeginInit() { initLock++; }
 		public void EndInit() { if (--initLock <= 0 && selected == null && Pages.Count > 0) SelectedPage = Pages[0]; }
 

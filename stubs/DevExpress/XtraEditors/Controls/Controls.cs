@@ -34,6 +34,7 @@ namespace DevExpress.XtraEditors.Controls
 			Image = image; Shortcut = shortcut; ToolTip = toolTip; Tag = tag; SuperTip = superTip;
 		}
 		internal EditorButtonCollection Collection;
+		internal bool IsDefault;
 		public ButtonPredefines Kind { get; set; }
 		public string Caption { get; set; } = "";
 		public int Width { get; set; } = -1;
@@ -53,7 +54,14 @@ namespace DevExpress.XtraEditors.Controls
 		public event EventHandler Changed;
 		public EditorButton this[int index] => (EditorButton)List[index];
 		public int Add(EditorButton b) { b.Collection = this; int i = List.Add(b); Changed?.Invoke(this, EventArgs.Empty); return i; }
-		public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) { b.Collection = this; List.Add(b); } Changed?.Invoke(this, EventArgs.Empty); }
+		/// <summary>Adds buttons; a designer's list replaces the default button a new editor starts with.</summary>
+		public void AddRange(EditorButton[] buttons)
+		{
+			if (List.Count > 0 && ((EditorButton)List[List.Count - 1]).IsDefault) { List.Clear(); }
+			foreach (var b in buttons) { b.Collection = this; List.Add(b); }
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
+		internal void AddDefault(EditorButton b) { b.IsDefault = true; Add(b); }
 		public void Insert(int index, EditorButton b) { b.Collection = this; List.Insert(index, b); Changed?.Invoke(this, EventArgs.Empty); }
 		public void Remove(EditorButton b) { List.Remove(b); Changed?.Invoke(this, EventArgs.Empty); }
 		public int IndexOf(EditorButton b) => List.IndexOf(b);

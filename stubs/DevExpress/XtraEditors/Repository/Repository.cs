@@ -192,7 +192,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemButtonEdit : RepositoryItemTextEdit
 	{
-		public RepositoryItemButtonEdit() { Buttons.Add(new EditorButton()); }
+		public RepositoryItemButtonEdit() { Buttons.AddDefault(new EditorButton()); }
 		public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
 		TextEditStyles textEditStyle;
 		public TextEditStyles TextEditStyle { get => textEditStyle; set { textEditStyle = value; OnPropertiesChanged(); } }
@@ -206,7 +206,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemPopupBase : RepositoryItemButtonEdit
 	{
-		public RepositoryItemPopupBase() { Buttons.Clear(); Buttons.Add(new EditorButton(ButtonPredefines.Combo)); }
+		public RepositoryItemPopupBase() { Buttons.Clear(); Buttons.AddDefault(new EditorButton(ButtonPredefines.Combo)); }
 		public Size PopupFormSize { get; set; }
 		public Size PopupFormMinSize { get; set; }
 		public bool ShowPopupCloseButton { get; set; } = true;
