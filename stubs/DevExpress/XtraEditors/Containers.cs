@@ -308,9 +308,18 @@ namespace DevExpress.XtraEditors
 			var fore = AppearanceCaption.Options.UseForeColor ? AppearanceCaption.ForeColor : ForeColor;
 			var sf = AppearanceCaption.GetStringFormat();
 			if (!AppearanceCaption.Options.UseTextOptions) { sf.Alignment = StringAlignment.Near; sf.LineAlignment = StringAlignment.Center; }
-			if (captionLocation == Locations.Left || captionLocation == Locations.Right) sf.FormatFlags |= StringFormatFlags.DirectionVertical;
-			r.Inflate(-4, 0);
-			using (var b = new SolidBrush(fore)) e.Graphics.DrawString(Text, font, b, r, sf);
+			using (var b = new SolidBrush(fore))
+				if (captionLocation == Locations.Left || captionLocation == Locations.Right)
+				{
+					var st = e.Graphics.Save();
+					bool left = captionLocation == Locations.Left;
+					e.Graphics.TranslateTransform(left ? r.Left : r.Right, left ? r.Bottom : r.Top);
+					e.Graphics.RotateTransform(left ? -90 : 90);
+					sf.Alignment = StringAlignment.Center;
+					e.Graphics.DrawString(Text, font, b, new RectangleF(0, 0, r.Height, r.Width), sf);
+					e.Graphics.Restore(st);
+				}
+				else { r.Inflate(-4, 0); e.Graphics.DrawString(Text, font, b, r, sf); }
 		}
 	}
 
