@@ -42,8 +42,10 @@ namespace DevExpress.XtraEditors
 	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
 
 	/// <summary>An editor: Properties (a repository item) and EditValue; the hosted WinForms control shows the value.</summary>
-	public class BaseEdit : BaseControl
+	public class BaseEdit : BaseControl, ISupportInitialize
 	{
+		public virtual void BeginInit() { }
+		public virtual void EndInit() { OnPropertiesChanged(properties, EventArgs.Empty); }
 		RepositoryItem properties;
 		object editValue;
 		protected bool updating;
@@ -107,6 +109,8 @@ namespace DevExpress.XtraEditors
 			return new DXMouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta);
 		}
 
+		// Mono lays out docked children of a plain Control only once it exists.
+		protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (inner != null && inner.CanFocus && !inner.Focused) inner.Focus(); }
 		public override bool Focused => base.Focused || (inner != null && inner.ContainsFocus);
 		public Control InnerControl => inner;
