@@ -70,7 +70,8 @@ namespace DevExpress.XtraGrid
         public const int NewItemRowHandle = -2147483647;
 
         internal readonly DataGridView Dgv;
-        internal readonly Panel Footer;
+        internal readonly Panel Footer, FindPanel;
+        internal readonly TextBox FindBox;
         readonly InfoCollection _available = new InfoCollection();
         object _dataSource;
         BaseView _mainView;
@@ -88,7 +89,19 @@ namespace DevExpress.XtraGrid
             };
             Footer = new Panel { Dock = DockStyle.Bottom, Height = 22, Visible = false, BackColor = SystemColors.Control };
             Footer.Paint += (s, e) => (MainView as GridView)?.PaintFooter(e.Graphics);
+            // The find panel: typed text filters the rows of the main view.
+            FindPanel = new Panel { Dock = DockStyle.Top, Height = 28, Visible = false, Padding = new Padding(4) };
+            FindBox = new TextBox { Dock = DockStyle.Fill };
+            var close = new Button { Text = "X", Dock = DockStyle.Right, Width = 24, FlatStyle = FlatStyle.Flat };
+            FindPanel.Controls.Add(FindBox);
+            FindPanel.Controls.Add(close);
+            var timer = new Timer { Interval = 400 };
+            timer.Tick += (s, e) => { timer.Stop(); if (MainView is ColumnView cv) cv.FindFilterText = FindBox.Text; };
+            FindBox.TextChanged += (s, e) => { timer.Stop(); timer.Start(); };
+            close.Click += (s, e) => { FindBox.Text = ""; (MainView as ColumnView)?.HideFindPanel(); };
+            Dgv.KeyDown += (s, e) => { if (e.Control && e.KeyCode == Keys.F && MainView is ColumnView cv) cv.ShowFindPanel(); };
             Controls.Add(Dgv);
+            Controls.Add(FindPanel);
             Controls.Add(Footer);
             RegisterAvailableViewsCore(_available);
         }

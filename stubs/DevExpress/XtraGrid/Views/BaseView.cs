@@ -252,8 +252,9 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void SortRows()
         {
-            var keys = SortInfo.Count > 0 ? SortInfo.Select(s => s.Column).ToList()
-                : Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex).ToList();
+            // Grouped columns come first, so the rows of a group stay together.
+            var keys = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList();
+            keys.AddRange((SortInfo.Count > 0 ? SortInfo.Select(s => s.Column) : Columns.Where(c => c.SortOrder != ColumnSortOrder.None).OrderBy(c => c.SortIndex)).Where(c => !keys.Contains(c)));
             if (keys.Count == 0) return;
             var sorted = _rows.ToList();
             sorted.Sort((a, b) =>
@@ -568,10 +569,10 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         public virtual bool UpdateCurrentRow() { CloseEditor(); return true; }
         public bool ValidateEditor() => PostEditor();
-        public void ShowFindPanel() { }
-        public void HideFindPanel() { }
-        public bool IsFindPanelVisible => false;
-        public string FindFilterText { get => _findText; set { _findText = value; RebuildRows(); } }
+        public void ShowFindPanel() { if (GridControl != null && OptionsFind.AllowFindPanel) { GridControl.FindPanel.Visible = true; GridControl.FindBox.Focus(); } }
+        public void HideFindPanel() { if (GridControl != null && !OptionsFind.AlwaysVisible) { GridControl.FindPanel.Visible = false; if (OptionsFind.ClearFindOnClose) FindFilterText = null; } }
+        public bool IsFindPanelVisible => GridControl != null && GridControl.FindPanel.Visible;
+        public string FindFilterText { get => _findText; set { if (_findText == value) return; _findText = value; RebuildRows(); if (GridControl != null && GridControl.FindBox.Text != (value ?? "")) GridControl.FindBox.Text = value ?? ""; } }
         public void ApplyFindFilter(string text) => FindFilterText = text;
         public void ClearColumnsFilter() => RebuildRows();
         public void ClearSorting() => SortInfo.ClearGroupAndSorting();
@@ -653,6 +654,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     }
                 }
                 ApplyViewOptions(Dgv);
+                if (GridControl != null && GridControl.MainView == this && OptionsFind.AlwaysVisible && OptionsFind.AllowFindPanel) GridControl.FindPanel.Visible = true;
                 Dgv.ReadOnly = !IsEditable;
                 Dgv.MultiSelect = OptionsSelection.MultiSelect;
                 if (Dgv.RowCount != _rows.Count) { Dgv.RowCount = 0; Dgv.RowCount = _rows.Count; }
