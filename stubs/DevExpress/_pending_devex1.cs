@@ -1,6 +1,4 @@
-// Stand-in for DevExpress WinForms: types of the other half (Data, XtraEditors.FindMode) until that half lands them; drop on merge.
-using System;
-using System.ComponentModel;
+// Stand-in for DevExpress WinForms: two enums of the editors/drawing half (FindMode, ImageLayoutMode) the grid options need; they move to that half when it has them.
 
 namespace DevExpress.XtraEditors
 {
