@@ -156,6 +156,7 @@ namespace DevExpress.XtraGrid
         public bool ShowOnlyPredefinedDetails { get; set; }
         public bool IsLoaded { get; private set; }
         public bool IsPrintingAvailable => true;
+        public DevExpress.XtraGrid.Drawing.EditorHelper EditorHelper { get; } = new DevExpress.XtraGrid.Drawing.EditorHelper();
 
         protected virtual void RegisterAvailableViewsCore(InfoCollection collection)
         {

@@ -155,11 +155,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
     public class BandHeaderCustomDrawEventArgs : EventArgs
     {
-        public BandHeaderCustomDrawEventArgs(GraphicsCache cache, GridBand band, HeaderObjectInfoArgs info) { Cache = cache; Band = band; Info = info; }
+        public BandHeaderCustomDrawEventArgs(GraphicsCache cache, GridBand band, DevExpress.XtraGrid.Drawing.GridBandInfoArgs info) { Cache = cache; Band = band; Info = info; }
         public GraphicsCache Cache { get; }
         public Graphics Graphics => Cache.Graphics;
         public GridBand Band { get; }
-        public HeaderObjectInfoArgs Info { get; }
+        public DevExpress.XtraGrid.Drawing.GridBandInfoArgs Info { get; }
         public Rectangle Bounds => Info?.Bounds ?? Rectangle.Empty;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool Handled { get; set; }
@@ -260,9 +260,10 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
                 bool handled = false;
                 if (CustomDrawBandHeader != null)
                 {
-                    var a = new BandHeaderCustomDrawEventArgs(new GraphicsCache(g), b, new HeaderObjectInfoArgs { Bounds = r, Graphics = g });
+                    var a = new BandHeaderCustomDrawEventArgs(new GraphicsCache(g), b, new DevExpress.XtraGrid.Drawing.GridBandInfoArgs { Band = b, Bounds = r, Graphics = g, Caption = b.Caption, Type = DevExpress.XtraGrid.Drawing.GridColumnInfoType.Column });
                     CustomDrawBandHeader(this, a);
                     handled = a.Handled;
+                    if (!handled && a.Info.AllowColoring && !b.AppearanceHeader.BackColor.IsEmpty) { using (var br = new SolidBrush(b.AppearanceHeader.BackColor)) g.FillRectangle(br, r); }
                 }
                 if (!handled)
                 {

@@ -123,11 +123,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class ColumnHeaderCustomDrawEventArgs : EventArgs
     {
-        public ColumnHeaderCustomDrawEventArgs(GraphicsCache cache, GridColumn column, HeaderObjectInfoArgs info) { Cache = cache; Column = column; Info = info; }
+        public ColumnHeaderCustomDrawEventArgs(GraphicsCache cache, GridColumn column, DevExpress.XtraGrid.Drawing.GridColumnInfoArgs info) { Cache = cache; Column = column; Info = info; }
         public GraphicsCache Cache { get; }
         public Graphics Graphics => Cache.Graphics;
         public GridColumn Column { get; }
-        public HeaderObjectInfoArgs Info { get; }
+        public DevExpress.XtraGrid.Drawing.GridColumnInfoArgs Info { get; }
         public Rectangle Bounds => Info?.Bounds ?? Rectangle.Empty;
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool Handled { get; set; }
@@ -376,7 +376,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.RowIndex < 0)
             {
                 if (CustomDrawColumnHeader == null) { e.Handled = PaintHeader(e, c); return; }
-                var he = new ColumnHeaderCustomDrawEventArgs(new GraphicsCache(e.Graphics), c, new HeaderObjectInfoArgs { Bounds = e.CellBounds, Graphics = e.Graphics });
+                var he = new ColumnHeaderCustomDrawEventArgs(new GraphicsCache(e.Graphics), c, new DevExpress.XtraGrid.Drawing.GridColumnInfoArgs { Column = c, Bounds = e.CellBounds, Graphics = e.Graphics, Caption = Dgv.Columns[e.ColumnIndex].HeaderText });
                 CustomDrawColumnHeader(this, he);
                 e.Handled = he.Handled;
                 return;
@@ -385,7 +385,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var a = new AppearanceObject();
             if (e.CellStyle != null) { a.BackColor = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor; a.ForeColor = e.CellStyle.ForeColor; a.Font = e.CellStyle.Font; }
             var ce = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, a, e.RowIndex, c, GetRowCellValue(e.RowIndex, c), Convert.ToString(e.FormattedValue));
-            ce.Cell = new GridCellInfo { Bounds = e.CellBounds, CellValueRect = e.CellBounds, RowHandle = e.RowIndex, Column = c };
+            ce.Cell = new GridCellInfo { Bounds = e.CellBounds, CellValueRect = e.CellBounds, RowHandle = e.RowIndex, Column = c, ViewInfo = ce.DisplayText };
             CustomDrawCell(this, ce);
             if (ce.Handled) { e.Handled = true; return; }
             e.PaintBackground(e.CellBounds, true);
@@ -557,17 +557,11 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int IndicatorWidth { get; set; }
     }
 
-    public class GridColumnsInfo : List<GridColumnInfoArgs>
+    public class GridColumnsInfo : List<DevExpress.XtraGrid.Drawing.GridColumnInfoArgs>
     {
-        public GridColumnInfoArgs this[DevExpress.XtraGrid.Columns.GridColumn column] => Find(c => c.Column == column);
+        public DevExpress.XtraGrid.Drawing.GridColumnInfoArgs this[DevExpress.XtraGrid.Columns.GridColumn column] => Find(c => c.Column == column);
     }
 
-    public class GridColumnInfoArgs
-    {
-        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
-        public Rectangle Bounds { get; set; }
-        public AppearanceObject Appearance { get; } = new AppearanceObject();
-    }
 
     public class GridViewInfo
     {
@@ -598,7 +592,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             {
                 var r = new GridColumnsInfo();
                 var d = Dgv;
-                if (d != null) foreach (DataGridViewColumn dc in d.Columns) r.Add(new GridColumnInfoArgs { Column = dc.Tag as DevExpress.XtraGrid.Columns.GridColumn, Bounds = d.GetCellDisplayRectangle(dc.Index, -1, false) });
+                if (d != null) foreach (DataGridViewColumn dc in d.Columns) r.Add(new DevExpress.XtraGrid.Drawing.GridColumnInfoArgs { Column = dc.Tag as DevExpress.XtraGrid.Columns.GridColumn, Bounds = d.GetCellDisplayRectangle(dc.Index, -1, false) });
                 return r;
             }
         }

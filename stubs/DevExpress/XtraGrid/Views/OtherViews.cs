@@ -11,6 +11,7 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraGrid.Views.Grid.Drawing;
 
 namespace DevExpress.XtraGrid.Views.Card
 {
@@ -229,6 +230,31 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
 
 namespace DevExpress.XtraGrid.Drawing
 {
+    public enum GridColumnInfoType { Column, EmptyColumn, Indicator, BehindColumn }
+
+    public class GridColumnInfoArgs : HeaderObjectInfoArgs
+    {
+        public GridColumn Column { get; set; }
+        public GridColumnInfoType Type { get; set; }
+        public bool AllowColoring { get; set; }
+    }
+
+    public class GridBandInfoArgs : GridColumnInfoArgs
+    {
+        public DevExpress.XtraGrid.Views.BandedGrid.GridBand Band { get; set; }
+    }
+
+    // Draws a cell's text (the view info the grid gives for the cell) at its place.
+    public class EditorHelper
+    {
+        public void DrawCellEdit(GridViewDrawArgs e, object editor, object viewInfo, AppearanceObject appearance, Point location)
+        {
+            var r = new Rectangle(location, new Size(Math.Max(0, e.Bounds.Right - location.X), Math.Max(0, e.Bounds.Bottom - location.Y)));
+            TextRenderer.DrawText(e.Graphics, Convert.ToString(viewInfo), appearance?.Font ?? Control.DefaultFont, r,
+                appearance == null || appearance.ForeColor.IsEmpty ? SystemColors.WindowText : appearance.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
+        }
+    }
+
     public class GridSkinElementsPainter
     {
         public GridSkinElementsPainter(BaseView view) { View = view; }
