@@ -118,8 +118,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Cell { get; set; }
         public bool Handled { get; set; }
         public void DefaultDraw() { }
-        public void SetImage(Image image) { }
-        public void SetColor(Color color) => Appearance.BackColor = color;
     }
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 

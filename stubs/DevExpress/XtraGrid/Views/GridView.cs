@@ -197,7 +197,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int FooterPanelHeight { get; set; }
         public int IndicatorWidth { get; set; } = -1;
         public int GroupCount { get; set; }
-        public bool IsOneRowSelected() => SelectedRowsCount == 1;
         public string GroupFormat { get; set; }
         public string PreviewFieldName { get; set; }
         public int HorzScrollStep { get; set; }
