@@ -46,8 +46,10 @@ namespace DevExpress.XtraBars
         public StateAppearances Appearance { get; } = new StateAppearances();
     }
 
-    public class BarAndDockingController : Component
+    public class BarAndDockingController : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public BarAndDockingController() { }
         public BarAndDockingController(IContainer container) { container?.Add(this); }
         public BarManagerProperties PropertiesBar { get; } = new BarManagerProperties();
@@ -334,8 +336,10 @@ namespace DevExpress.XtraBars
     }
 
     [DesignTimeVisible(false)]
-    public class PopupMenu : Component, IBarLinksOwner, IDXDropDownControl
+    public class PopupMenu : Component, IBarLinksOwner, IDXDropDownControl, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         ContextMenuStrip _strip;
         public PopupMenu() { ItemLinks = new BarItemLinkCollection(this); LinksPersistInfo = new LinksInfo(ItemLinks); }
         public PopupMenu(IContainer container) : this() { container?.Add(this); }
@@ -389,8 +393,10 @@ namespace DevExpress.XtraBars
     }
 
     [ToolboxItem(true)]
-    public class PopupControlContainer : Panel
+    public class PopupControlContainer : Panel, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         ToolStripDropDown _drop;
         public PopupControlContainer() { Visible = false; base.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle; }
         public PopupControlContainer(IContainer container) : this() { container?.Add(this); }

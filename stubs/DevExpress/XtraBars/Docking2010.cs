@@ -94,8 +94,10 @@ namespace DevExpress.XtraBars.Docking2010.Views
 
     public class DocumentCollection : Collection<BaseDocument> { }
 
-    public abstract class BaseView : Component
+    public abstract class BaseView : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public DocumentManager Manager { get; internal set; }
         public DocumentCollection Documents { get; } = new DocumentCollection();
         public virtual BaseDocument ActiveDocument { get; protected set; }

@@ -107,8 +107,10 @@ namespace DevExpress.XtraReports.UI
         public void AddRange(Band[] bands) { foreach (var b in bands) Add(b); }
     }
 
-    public class XtraReport : Band
+    public class XtraReport : Band, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public BandCollection Bands { get; } = new BandCollection();
         public Margins Margins { get; set; } = new Margins(100, 100, 100, 100);
         public int PageHeight { get; set; } = 1100;

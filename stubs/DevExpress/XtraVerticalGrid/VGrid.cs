@@ -39,8 +39,10 @@ namespace DevExpress.XtraVerticalGrid
         public AppearanceObject VertLine { get; } = new AppearanceObject();
     }
 
-    public class VGridControl : UserControl
+    public class VGridControl : UserControl, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() => Rebuild();
         readonly DataGridView _dgv;
         public VGridControl()
         {
