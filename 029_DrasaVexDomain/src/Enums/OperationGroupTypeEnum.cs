@@ -11,60 +11,75 @@ namespace DrasaVex.Domain.Enums
         /// Изменение статуса документа - В работе
         /// </summary>
         ChangeStatusWork,
+        ChangeStatusUnFinishedGroup = ChangeStatusWork,
 
         /// <summary>
         /// Изменение статуса документа - Готов
         /// </summary>
         ChangeStatusReady,
+        ChangeStatusMakedGroup = ChangeStatusReady,
 
         /// <summary>
         /// Изменение статуса документа - Сдан
         /// </summary>
         ChangeStatusSend,
+        ChangeStatusToSendGroup = ChangeStatusSend,
 
         /// <summary>
         /// Передать документа на диск
         /// </summary>
         ExportToDisk,
+        Export = ExportToDisk,
+        Save = ExportToDisk,
 
         /// <summary>
         /// Печать документа
         /// </summary>
         Print,
+        PrintingGroup = Print,
 
         /// <summary>
         /// Проверить документ на соответсвия структуре КС
         /// </summary>
         VerifyToKs,
+        VerifyKS = VerifyToKs,
+        Check = VerifyToKs,
 
         /// <summary>
         /// Проверить документ на соответсвия структуре XSD
         /// </summary>
         VerifyToXsd,
+        XsdCheck = VerifyToXsd,
 
         /// <summary>
         /// Проверить документ на соответствие структуре K-Lite
         /// </summary>             
         VerifyToKLite,
+        VerifyKE = VerifyToKLite,
 
         /// <summary>
         /// Отправить документ в K-Lite на портал
         /// </summary>
         SendToKLite,
+        SendDocumentKE = SendToKLite,
 
         /// <summary>
         /// Удалить документ(ы)
         /// </summary>
         DeleteDocs,
+        Delete = DeleteDocs,
+        DeleteDocsGroup = DeleteDocs,
 
         /// <summary>
         /// Сохранить схему обработки документа
         /// </summary>
         SaveWorkflow,
+        SaveWorkflowKE = SaveWorkflow,
 
         /// <summary>
         /// Создание консолидированного отчета для ФАТКА у контрагентов
         /// </summary>
-        CreateConsolidatedFatca
+        CreateConsolidatedFatca,
+        CreateFatcaConsolidatedDoc = CreateConsolidatedFatca
     }
 }

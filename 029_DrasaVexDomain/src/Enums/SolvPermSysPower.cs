@@ -6,7 +6,14 @@ namespace DrasaVex.Domain.Enums
     public enum SolvPermSysPower
     {
         No = 0,
+        Nothing = No,
+        Unknown = No,
+        LicenseIsAbsent = No,
         Active = 1,
+        LicensedAndRunning = Active,
+        Full = Active,
         ActiveButExpired = 2,
+        LicensedButAfterLimits = ActiveButExpired,
+        LicenseIsOverdue = ActiveButExpired,
     }
 }

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.Enums
         /// None = 0 is the default for an unset field.
         /// </summary>
         None = 0,
+        Empty = None,
 
         /// <summary>
         /// Общеустановленный режим налогообложения
@@ -17,21 +18,27 @@ namespace DrasaVex.Domain.Enums
         /// Кредитная организация
         /// </summary>
         Credit = 2,
+        Bank = Credit,
 
         /// <summary>
         /// Страхователь
         /// </summary>
         Insurance = 3,
+        InsuranceOrg = Insurance,
 
         /// <summary>
         /// Бюджетная организация
         /// </summary>
         Budget = 4,
+        BudgetOrg = Budget,
+        BudgetOrganization = Budget,
 
         /// <summary>
         /// Представительство иностранной организации
         /// </summary>
         ForeignOrgRep = 5,
+        ForeignOrgRepresent = ForeignOrgRep,
+        ForeignOrgRepresentation = ForeignOrgRep,
 
         /// <summary>
         /// Упрощенная система налогообложения
@@ -42,10 +49,18 @@ namespace DrasaVex.Domain.Enums
         /// Негосударственный пенсионный фонд
         /// </summary>
         NongovPf = 7,
+        Nongov = NongovPf,
+        NonGovPensionFund = NongovPf,
+        NonGovernmentPensionFund = NongovPf,
 
         /// <summary>
         /// Индивидуальный предприниматель
         /// </summary>
-        Individual = 8
+        Individual = 8,
+        Ip = Individual,
+        IP = Individual,
+        PhysicalPersonBusinessman = Individual,
+        // Самозанятый (налог на профессиональный доход)
+        SelfEmployed = 9
     }
 }

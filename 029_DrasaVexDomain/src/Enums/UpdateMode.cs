@@ -6,7 +6,15 @@ namespace DrasaVex.Domain.Enums
     public enum UpdateMode
     {
         DoNotUpd = 0,
+        None = DoNotUpd,
         LocalNetUpd = 1,
+        Dir = LocalNetUpd,
+        Local = LocalNetUpd,
+        CommonDirectory = LocalNetUpd,
         WebUpd = 2,
+        Web = WebUpd,
+        WWW = WebUpd,
+        WebSite = WebUpd,
+        ForceStart = 3,
     }
 }

@@ -19,6 +19,11 @@ namespace DrasaVex.Domain.Enums
         AgentPerson, 
 
         WitnessLegal, 
-        WitnessPerson
+        WitnessPerson,
+        // Codes of the principal type column: 1/3 legal entity or branch, 2/4 person or entrepreneur
+        UL = 1,
+        FL = 2,
+        BR = 3,
+        IP = 4
     }
 }

@@ -14,6 +14,8 @@ namespace DrasaVex.Domain.EventLog
         /// Logout is 101, not the next free number.
         /// </summary>
         LogLogout = 101,
+        // Не записывается в журнал: только отмечает отчёт изменённым
+        DocumentModified = 102,
 
         LogLoginFailed = 2,               
 
@@ -26,10 +28,14 @@ namespace DrasaVex.Domain.EventLog
         LogOpenDocForEditing = 6,
 
         LogSaveDoc = 7,
+        AddNewDoc = LogSaveDoc,
 
         LogStartDocChanging = 8,
+        Change = LogStartDocChanging,
+        Edit = LogStartDocChanging,
 
         LogCloseModifiedDoc = 9,
+        OpenDocumentWithChanges = LogCloseModifiedDoc,
 
         LogDeleteDoc = 10,
 

@@ -11,6 +11,8 @@ namespace DrasaVex.Domain.Security.Enum
         None = 0x0,
         SpecOps = 0x1,
         AddDelTaxpayers = 0x2,
+        CreateTaxPayer = AddDelTaxpayers,
+        TaxpayerCanCreate = AddDelTaxpayers,
         ReceiveFromComm = 0x4,
         ImportFromFns30 = 0x8,
         ReadEventLog = 0x10,

@@ -10,6 +10,8 @@ namespace DrasaVex.Domain.Security.Enum
         /// </summary>
         Password = 0,
         Native = Password,
+        None = Password,
+        Classic = Password,
 
         /// <summary>
         /// Использовать доменную аутентификацию

@@ -3,6 +3,10 @@ namespace DrasaVex.Domain.Security.Enum
     public enum PermConnectMode
     {
         Off,
-        On
+        Blacklist = Off,
+        On,
+        Whitelist = On,
+        IndividualList = On,
+        ServerPower = On
     }
 }

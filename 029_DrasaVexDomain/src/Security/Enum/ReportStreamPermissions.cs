@@ -8,6 +8,8 @@ namespace DrasaVex.Domain.Security.Enum
         None        = 0x0,
         See         = 0x1,
         Access = See,
+        View = See,
+        Show = See,
         EditProps   = 0x2,
         ReceiveFromCourier = 0x4,
 

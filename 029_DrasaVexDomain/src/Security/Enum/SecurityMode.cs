@@ -3,6 +3,9 @@ namespace DrasaVex.Domain.Security.Enum
     public enum SecurityMode
     {
         SecurityOff, 
-        SecurityOn
+        Off = SecurityOff,
+        SecurityOn,
+        On = SecurityOn,
+        SecurityBase = SecurityOn
     }
 }

@@ -11,6 +11,8 @@ namespace DrasaVex.Domain.Security.Enum
         None           = 0x0,
         See            = 0x1,
         Access = See,
+        View = See,
+        Show = See,
         EditProps      = 0x2,
         AddDelBranches = 0x4,
         AddDelStreams  = 0x8,
