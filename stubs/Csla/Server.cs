@@ -235,11 +235,10 @@ namespace Csla.Server
                 return arg;
             }
             var obj = Activator.CreateInstance(type, true);
-            var method = op == "Create" ? Find(type, "DataPortal_Create", arg) : Need(type, MethodName(op, arg, false), arg);
+            var method = op == "Create" && arg is EmptyCriteria ? Find(type, "DataPortal_Create", arg) : Need(type, MethodName(op, arg, false), arg);
+            if (obj is IPortalTarget pt && op != "Delete") { if (op == "Create") pt.MarkNewCore(); else pt.MarkOldCore(); }
             if (method != null) Invoke(method, obj, arg);
-            if (op == "Delete") return null;
-            if (obj is IPortalTarget pt) { if (op == "Create") pt.MarkNewCore(); else pt.MarkOldCore(); }
-            return obj;
+            return op == "Delete" ? null : obj;
         }
     }
 
@@ -279,10 +278,10 @@ namespace Csla.DataPortalClient
     [ServiceContract(Name = "IWcfPortal", Namespace = Wire.Ns)]
     public interface IWcfPortal
     {
-        [OperationContract] byte[] Call(byte[] request);
+        [OperationContract] Stream Call(Stream request);
     }
 
-    /// <summary>Sends each call (BinaryFormatter-packed) over a fresh WCF channel to Csla.Server.Hosts.WcfPortal.</summary>
+    /// <summary>Sends each call (BinaryFormatter-packed, as a stream body) over a fresh WCF channel to Csla.Server.Hosts.WcfPortal.</summary>
     public class WcfProxy : IDataPortalProxy
     {
         public static string DefaultEndPoint { get; set; } = "WcfDataPortal";
@@ -304,9 +303,10 @@ namespace Csla.DataPortalClient
                 var channel = factory.CreateChannel();
                 try
                 {
-                    var response = channel.Call(request);
+                    object response;
+                    using (var s = channel.Call(new MemoryStream(request))) response = Wire.Unpack(Wire.ReadAll(s));
                     ((IClientChannel)channel).Close();
-                    return (DataPortalResult)Wire.Unpack(response);
+                    return (DataPortalResult)response;
                 }
                 catch { ((IClientChannel)channel).Abort(); throw; }
                 finally { try { factory.Close(); } catch { factory.Abort(); } }
@@ -326,6 +326,10 @@ namespace Csla.DataPortalClient
         {
             using (var ms = new MemoryStream(data)) return new BinaryFormatter().Deserialize(ms);
         }
+        public static byte[] ReadAll(Stream s)
+        {
+            using (var ms = new MemoryStream()) { s.CopyTo(ms); return ms.ToArray(); }
+        }
     }
 }
 
@@ -336,14 +340,16 @@ namespace Csla.Server.Hosts
     [ServiceContract(Name = "IWcfPortal", Namespace = Wire.Ns)]
     public interface IWcfPortal
     {
-        [OperationContract] byte[] Call(byte[] request);
+        [OperationContract] Stream Call(Stream request);
     }
 
     /// <summary>The WCF service the application server hosts; runs each request through the local portal.</summary>
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.PerCall, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class WcfPortal : IWcfPortal
     {
-        public byte[] Call(byte[] request)
+        public Stream Call(Stream request) => new MemoryStream(Run(Wire.ReadAll(request)));
+
+        private static byte[] Run(byte[] request)
         {
             DataPortalResult result;
             try
