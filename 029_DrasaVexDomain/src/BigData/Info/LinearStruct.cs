@@ -98,13 +98,4 @@ namespace DrasaVex.Domain.BigData.Info
     public class RowInfoList : ReadOnlyListBase<RowInfoList, RowInfo>
     {
     }
-
-    /// <summary>Rows of a big-data part as B2BgRow objects.</summary>
-    [Serializable]
-    [ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.BigData.Info.RowListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
-    public class RowList : ReadOnlyBase<RowList>
-    {
-        public static readonly PropertyInfo<List<B2BgRow>> RowsProperty = RegisterProperty<List<B2BgRow>>(c => c.Rows);
-        public List<B2BgRow> Rows { get { return ReadProperty(RowsProperty); } }
-    }
 }
