@@ -8,5 +8,7 @@ namespace DrasaVex.Domain.Enums
         DoNotUpd = 0,
         LocalNetUpd = 1,
         WebUpd = 2,
+        // no source stored yet (the settings' default); the options form shows the web for it
+        ForceStart = 3,
     }
 }

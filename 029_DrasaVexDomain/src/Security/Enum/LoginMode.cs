@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.Security.Enum
         /// </summary>
         Password = 0,
         Native = Password,
+        Classic = Password,
 
         /// <summary>
         /// Использовать доменную аутентификацию
