@@ -296,6 +296,8 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Std,
         Big,
         Pfr,
-        Crs
+        Crs,
+        DynamicGrid,
+        ExecuteEngine
     }
 }

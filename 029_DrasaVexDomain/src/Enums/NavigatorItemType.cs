@@ -173,6 +173,10 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Документы (доборы и обеспечительные меры) организации
 		/// </summary>
-		Documents = 33
+		Documents = 33,
+
+		// refresh scopes, combined by callers into one default value
+		DocumentVersion = 0x100,
+		Navigator = 0x200
 	}
 }

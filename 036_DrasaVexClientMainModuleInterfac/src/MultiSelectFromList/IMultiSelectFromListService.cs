@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using DrasaVex.Client.Main.Behaviors.Interaction.DialogService;
-using DrasaVex.Client.Main.ViewModel.MultiSelectFromList;
 
 
 namespace DrasaVex.Client.Main.Module.Interface.MultiSelectFromList

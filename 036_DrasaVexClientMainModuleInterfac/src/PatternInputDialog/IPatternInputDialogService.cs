@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DrasaVex.Client.Main.Behaviors.Interaction.DialogService;
 using DrasaVex.Client.Main.ViewModel.Pattern;
 
 namespace DrasaVex.Client.Main.Module.Interface.PatternInputDialog

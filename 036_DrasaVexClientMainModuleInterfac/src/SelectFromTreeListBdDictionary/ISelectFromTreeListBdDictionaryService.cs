@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Behaviors.Interaction.DialogService;
 
 namespace DrasaVex.Client.Main.Module.Interface.SelectFromTreeListBdDictionary
 {
