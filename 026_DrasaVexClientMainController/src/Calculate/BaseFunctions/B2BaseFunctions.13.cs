@@ -1,5 +1,6 @@
 namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 {
+    using B2TinChecker.Lib;
     using DevExpress.XtraEditors;
     using DrasaVex.Client.Main.Controller.Bindings;
     using DrasaVex.Client.Main.Controller.Calculate.Args;

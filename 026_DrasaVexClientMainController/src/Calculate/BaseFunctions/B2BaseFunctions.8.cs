@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using B2TinChecker.Lib;
 using Csla;
 using NLog;
 using DrasaVex.Client.Main.Controller.Calculate.Args;
