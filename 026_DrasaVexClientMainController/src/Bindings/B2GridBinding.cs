@@ -45,11 +45,6 @@ using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.ViewModel.Parsing.B2W.PatternGrid;
 using Prism.Commands;
 using Prism.Events;
-using DBStandard = DrasaVex.Client.Desktop.Module.Interface.ConnectorJobServices.DBStandard;
-using ExportType = DrasaVex.Client.Main.Common.Utils.PrinterProperties.ExportType;
-using Exporter = DrasaVex.Client.Main.Common.Utils.PrinterProperties.Exporter;
-using SearchResult = DrasaVex.Client.Main.Common.Import.Base.WebSearch.SearchResult;
-using SearchState = DrasaVex.Client.Main.Common.Import.Base.WebSearch.SearchState;
 
 namespace DrasaVex.Client.Main.Controller.Bindings
 {

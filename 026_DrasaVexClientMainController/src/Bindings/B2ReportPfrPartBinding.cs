@@ -41,6 +41,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             
         }
         public object UiControl { get { return fUiControl; } }
+        public bool IsFloat { get { return ((DevExpress.XtraBars.Docking2010.Views.Tabbed.Document)fUiControl).Parent == null; } }
         public IB2Control B2Control { get { return fB2Control; } }
         public string Id { get; set; }
         public string ReportId { get; set; }

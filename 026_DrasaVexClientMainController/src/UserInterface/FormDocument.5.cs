@@ -48,7 +48,6 @@ using DrasaVex.Client.Main.Controller.BigData;
 using DrasaVex.Client.Main.Controller.BigData.Cash;
 using DrasaVex.Core;
 using DrasaVex.Core.Utils;
-using SolverRef = DrasaVex.Client.Main.Controller.Solver.SolverRef;
 
 
 using DrasaVex.Enums;

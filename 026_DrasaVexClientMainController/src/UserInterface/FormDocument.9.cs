@@ -45,99 +45,6 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
     /// </summary>
     public partial class FormDocument : XtraForm, IImportToEditorHost, IFormDocument, IFormDocument2
     {
-        #region Поля
-
-        private bool _isForceClose;
-        private B2StandardReport _report;
-        private IPfrEditorSide _pfrEditorSide;
-        private readonly IMainMenuForm _mainMenuForm;
-        private readonly Logger _logger;
-
-        #endregion
-        #region Компоненты
-
-        private BarStaticItem barStaticItem3;
-        private BarStaticItem sbiTaxPayerInnKpp;
-        private BarStaticItem sbiStateAgencyOffice;
-        private BarStaticItem sbiTaxPayerName;
-        private BarButtonItem biSaveDocument;
-        private BarButtonItem biPrintDocument;
-        private BarButtonItem biCalculateDocument;
-        private BarButtonItem biValidateDocument;
-        private BarButtonItem biXsdValidateDocument;
-        private BarButtonItem biMoveDocumentData;
-        private BarStaticItem sbiDocumentUnit;
-        private BarSubItem biClear;
-        private BarCheckItem ciHorizontal;
-        private BarCheckItem ciVertical;
-        private BarCheckItem ciOnlyData;
-        private BarCheckItem ciIncludeCalc;
-        private BarButtonItem biMoveUtochDocumentData;
-        private BarStaticItem barFilter;
-        private BarButtonItem biTestXml;
-
-        #endregion
-
-        #region Свойства
-
-        /// <summary>
-        /// Ссылка на стандартный отчет 
-        /// </summary>
-        public B2StandardReport Report
-        {
-            get { return _report; }
-        }
-
-        /// <summary>
-        /// Ссылка на стандартный отчет через интерфейс
-        /// </summary>
-        public IB2StandardReport StandardReport
-        {
-            get { return _report; }
-        }
-
-        /// <summary>
-        /// Command - Turn columns and rows
-        /// </summary>
-        public DelegateCommand<bool?> TurnDataCommand { get; }
-
-        /// <summary>
-        /// Command - Show thousands separator
-        /// </summary>
-        public DelegateCommand<bool?> ShowThousandsSepCommand { get; }
-
-        /// <summary>
-        /// Command - Tab multi line mode
-        /// </summary>
-        public DelegateCommand<bool?> TabMultiLineCommand { get; }
-
-        /// <summary>
-        /// Command - Minimum row height
-        /// </summary>
-        public DelegateCommand<bool?> MinRowHeightCommand { get; }
-
-        /// <summary>
-        /// Command - Check by PO PD
-        /// </summary>
-        public DelegateCommand CheckByPoPdCommand { get; }
-
-        /// <summary>
-        /// Command - Check by GNIVC Tester
-        /// </summary>
-        public DelegateCommand CheckByGnivcTesterCommand { get; }
-
-        /// <summary>
-        /// Настройки поиска
-        /// </summary>
-        public FindSettings FindSettings { get; set; }
-
-        /// <summary>
-        /// Pilot Выгрузка в XML
-        /// </summary>
-        public DelegateCommand PilotExportToXmlCommand { get; }
-
-        #endregion
-
         #region Обработчики событий команд
 
         private void MoveDataCommandOnCanExecuteChanged(object sender, EventArgs eventArgs)
@@ -192,23 +99,6 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         {
             biTestXml.Enabled = DocumentCommands.PilotExportToXmlCommand.CanExecute(null);
         }
-
-        #endregion
-
-        #region Clear
-
-        /// <summary>
-        /// Delete row command
-        /// </summary>
-        public CompositeCommand DeleteRowCommand;
-        /// <summary>
-        /// Очистка страницы
-        /// </summary>
-        public CompositeCommand ClearPageCommand;
-        /// <summary>
-        /// Очистка строки
-        /// </summary>
-        public CompositeCommand ClearRowCommand;
 
         #endregion
 

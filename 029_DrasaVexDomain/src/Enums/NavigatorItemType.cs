@@ -177,6 +177,7 @@ namespace DrasaVex.Domain.Enums
 
 		// refresh scopes, combined by callers into one default value
 		DocumentVersion = 0x100,
-		Navigator = 0x200
+		Navigator = 0x200,
+		ALL = DocumentVersion | Navigator
 	}
 }

@@ -8,9 +8,6 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
 {
     public partial class B2BDExportRow
     {
-        private bool _includeKcf10;
-        private bool _val9;
-        private bool _val10;
 
         /// <summary>
         /// Older format: writes one complete ЖУчВыстСчФСтр per grid row and takes seller invoices

@@ -557,7 +557,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
         /// <param name="sfInn">инн продавца</param>
         /// <param name="mess">сообщение об ошибках</param>
         /// <returns>результат проверки</returns>
-        public bool CheckUniqueAtrr(Parts part, int rowNum, string sfNo, string sfDate, string sfInn, out string mess)
+        public bool CheckUniqueAtrr(Enums.Parts part, int rowNum, string sfNo, string sfDate, string sfInn, out string mess)
         {
             mess = "";
             DateTime dt;

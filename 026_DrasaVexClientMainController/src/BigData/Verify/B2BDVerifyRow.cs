@@ -7,7 +7,7 @@ using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.Calculate.BaseFunctions;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.Common; using RENBERIO.SysLib.Utils;
+using DrasaVex.Client.Main.Common;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Verify
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DrasaVex.Client.Main.Module.Interface.WizardStep;
-using DialogResult = DrasaVex.Client.Main.Module.Interface.WizardStep.DialogResult;
 
 namespace DrasaVex.Client.Main.Controller.InteractionServices.WizardStep
 {

@@ -21,6 +21,7 @@ using DrasaVex.Domain.CrsDocument.Edit;
 using DrasaVex.Domain.CrsDocument.Massive;
 using DrasaVex.Domain.TaxPayer.Info;
 using DrasaVex.Client.Main.Common.Controls;
+using OiDateEdit = DrasaVex.Client.Main.Controller.OverridedUIC.OiDateEdit;
 using DrasaVex.Client.Main.Common.UiExtention;
 using Prism.Commands;
 using Prism.Regions;
