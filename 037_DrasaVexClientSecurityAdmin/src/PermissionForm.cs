@@ -147,8 +147,8 @@ namespace DrasaVex.Client.Security.Admin
 			// least eight characters exist, and the reversal puts the least significant bit at
 			// index 0. For example, v=5 and m=7 give "10100000" and "11100000", so the rows become
 			// Grant, Revoke, Grant.
-			char[] vc = Convert.ToString(v, 2).PadLeft(8, '0').ToCharArray().Reverse().ToArray();
-			char[] mc = Convert.ToString(m, 2).PadLeft(8, '0').ToCharArray().Reverse().ToArray();
+			char[] vc = Convert.ToString(v, 2).PadLeft(8, '0').ToCharArray().AsEnumerable().Reverse().ToArray();
+			char[] mc = Convert.ToString(m, 2).PadLeft(8, '0').ToCharArray().AsEnumerable().Reverse().ToArray();
 
 			// Rows beyond the shorter of the bit string and the list are left untouched. Bits
 			// beyond the list are ignored.
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Security.Admin
 			var ms = new StringBuilder();
 			// The rows are reversed so that the last row becomes the leftmost, most significant
 			// character of the binary string.
-			foreach (var pd in from.ToArray().Reverse())
+			foreach (var pd in from.ToArray().AsEnumerable().Reverse())
 			{
 				// The mask bit is set when either box is ticked. Only a row with both boxes clear
 				// is stored as unset.
