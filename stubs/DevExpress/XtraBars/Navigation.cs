@@ -40,8 +40,8 @@ namespace DevExpress.XtraBars.Navigation
     public class NavigationPageProperties
     {
         public ItemShowMode ShowMode { get; set; }
-        public DefaultBoolean ShowExpandButton { get; set; }
-        public DefaultBoolean ShowCollapseButton { get; set; }
+        public bool ShowExpandButton { get; set; } = true;
+        public bool ShowCollapseButton { get; set; } = true;
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
         public AppearanceObject ActualAppearanceCaption => AppearanceCaption;
         public bool AllowBorderColorBlending { get; set; }

@@ -82,7 +82,7 @@ namespace DevExpress.XtraGrid.Columns
 
     public class OptionsColumnEditForm
     {
-        public bool Visible { get; set; } = true;
+        public DefaultBoolean Visible { get; set; }
         public int ColumnSpan { get; set; } = 1;
         public int RowSpan { get; set; } = 1;
         public bool StartNewRow { get; set; }

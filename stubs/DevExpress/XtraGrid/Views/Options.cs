@@ -24,6 +24,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ImmediateUpdateRowPosition { get; set; } = true;
         public bool KeepFocusedRowOnUpdate { get; set; } = true;
         public bool CacheValuesOnRowUpdating { get; set; }
+        public DefaultBoolean AllowAddRows { get; set; }
+        public DefaultBoolean AllowDeleteRows { get; set; }
     }
 
     public class ColumnViewOptionsSelection
@@ -138,11 +140,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class GridOptionsBehavior : ColumnViewOptionsBehavior
     {
-        public DefaultBoolean AllowAddRows { get; set; }
-        public DefaultBoolean AllowDeleteRows { get; set; }
-        public bool AllowFixedGroups { get; set; }
-        public bool AllowPartialGroups { get; set; }
-        public bool AlignGroupSummaryInGroupRow { get; set; }
+        public DefaultBoolean AllowFixedGroups { get; set; }
+        public DefaultBoolean AllowPartialGroups { get; set; }
+        public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
         public bool PopulateServiceColumns { get; set; }
         public bool FieldAutoHeight { get; set; }
         public bool AutoExpandAllGroups { get; set; }
