@@ -9,6 +9,9 @@ namespace DrasaVex.Domain.Security.Enum
         /// Использовать пароль для аутентификации 
         /// </summary>
         Password = 0,
+        Native = Password,
+        None = Password,
+        Classic = Password,
 
         /// <summary>
         /// Использовать доменную аутентификацию
