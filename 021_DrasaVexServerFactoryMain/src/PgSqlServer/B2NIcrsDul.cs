@@ -1,4 +1,3 @@
-using DrasaVex.CoreLib.Interfaces;
 namespace DrasaVex.Server.Factory.Main.PgSqlServer
 {
     /// <summary>

@@ -2,12 +2,6 @@ using System.Collections.Generic;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Validation;
-using DomainLib;
-using DomainLib.ParamCfg.Contract;
-using DrasaVex.CoreLib.Common;
-using DrasaVex.CoreLib.Entity;
-using DrasaVex.Framework;
-using DrasaVex.Framework.Db;
 using DrasaVex.Server.Solver;
 
 namespace DrasaVex.Server.Factory.Main.PgSqlServer {

@@ -4,8 +4,6 @@ using System.Data.Entity.ModelConfiguration;
 using System.Configuration;
 
 using Csla.Configuration;
-using DrasaVex.POCO;
-using DrasaVex.Server.DataAccess;
 
 namespace DrasaVex.Server.Factory.Main.PgSqlServer
 {

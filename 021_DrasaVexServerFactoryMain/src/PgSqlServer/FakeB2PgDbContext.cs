@@ -658,6 +658,21 @@ namespace DrasaVex.Server.Factory.Main.PgSqlServer
                 return this._database;
             }
         }
+
+        public DbEntityEntry<TEntity> Entry<TEntity>(TEntity entity) where TEntity : class { throw new NotSupportedException("FakeB2PgDbContext tracks no entries"); }
+
+        public DbEntityEntry Entry(object entity) { throw new NotSupportedException("FakeB2PgDbContext tracks no entries"); }
+
+        public System.Collections.Generic.IEnumerable<DbEntityValidationResult> GetValidationErrors() { return new DbEntityValidationResult[0]; }
+
+        public DbSet<TEntity> Set<TEntity>() where TEntity : class
+        {
+            foreach (var p in GetType().GetProperties())
+                if (p.PropertyType == typeof(DbSet<TEntity>)) return (DbSet<TEntity>)p.GetValue(this);
+            return null;
+        }
+
+        public DbSet Set(Type entityType) { throw new NotSupportedException("FakeB2PgDbContext has only typed sets"); }
     }
 
 }

@@ -11,7 +11,6 @@ using Csla.Data.EF6;
 using DrasaVex.Server.Factory.Main.PgSql.WcfQueries;
 
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.NomenclatureItems.General;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.Util

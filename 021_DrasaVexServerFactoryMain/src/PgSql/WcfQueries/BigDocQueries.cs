@@ -11,7 +11,6 @@ using DrasaVex.CoreLib.Data;
 using DrasaVex.Server.Factory.Main.PgSql.Util;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Csla.Data.EF6;
-using DrasaVex.CoreLib.OtherQueriesLib.BigData;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries {
   /// <summary> Длинные таблицы документа </summary>

@@ -5,9 +5,7 @@ using DrasaVex.CoreLib.Data;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using System.Data.Entity;
-using DrasaVex.Domain.Main.Query;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.QueryRecords.Pfr.Form;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 {

@@ -4,13 +4,8 @@ using System.Data.Entity;
 using System.Linq;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Errors;
-using DrasaVex.CoreLib.Extensions;
-using DrasaVex.CoreLib.Helpers;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Server.Factory.Main.PgSql.WcfQueryDispatcher;
-using DrasaVex.Server.Factory.Main.PgSqlExtensions;
-using DrasaVex.Server.Factory.Main.PgSqlQueries;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries

@@ -8,15 +8,10 @@ using Npgsql;
 using NpgsqlTypes;
 
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Classes;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.Domain;
-using DrasaVex.Domain.BusinessObject;
-using DrasaVex.Domain.BusinessObject.UserInterface;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Pfr;
-using DrasaVex.Domain.Records;
-using DrasaVex.Domain.Records.Pfr;
 using DrasaVex.Server.Factory.Main.PgSql;
 using DrasaVex.Server.Factory.Main.PgSql.Util;
 using DrasaVex.Server.Factory.Main.PgSql.WcfQueries.PfrUtils;

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using DrasaVex.Domain.Journal.Query;
 using DrasaVex.Server.Factory.Main.PgSql.Util;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 

@@ -3,7 +3,6 @@ using Npgsql;
 using Csla;
 using Csla.Data;
 using Csla.Data.EF6;
-using DrasaVex.Domain.QueryRecords.Journal;
 using DrasaVex.Domain.WcfServer;
 using DrasaVex.Server.Factory.Main.PgSql.WcfQueries;
 using DrasaVex.Server.Factory.Main.PgSql.Util;

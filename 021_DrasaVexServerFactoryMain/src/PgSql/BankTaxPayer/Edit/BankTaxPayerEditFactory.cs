@@ -6,7 +6,6 @@ using Csla.Server;
 using DrasaVex.Domain.BankTaxPayer.Edit;
 using DrasaVex.Domain.LegalPerson.Edit;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.Server.Factory.Main.PgSql.Utils;
 using DrasaVex.Server.Factory.Main.PgSql.Subject.Edit;
 using DrasaVex.Domain.BankTaxPayer;
 using DrasaVex.Domain.Enums;

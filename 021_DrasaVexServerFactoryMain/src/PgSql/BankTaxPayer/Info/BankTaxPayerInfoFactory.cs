@@ -2,7 +2,6 @@ using Csla;
 using Csla.Server;
 using DrasaVex.Domain.BankTaxPayer.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.Server.Factory.Main.PgSql.Utils;
 using DrasaVex.Domain.Enums;
 using System.Data.Entity;
 using System.Linq;

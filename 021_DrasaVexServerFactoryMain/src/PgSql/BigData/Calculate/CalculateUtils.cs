@@ -4,8 +4,6 @@ using Csla.Data;
 using Npgsql;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Factory;
-using DrasaVex.CoreLib.Factory.Calculate;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Calculate
 {    

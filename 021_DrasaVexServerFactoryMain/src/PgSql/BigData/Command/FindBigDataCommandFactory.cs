@@ -3,7 +3,6 @@ using Csla.Data;
 using Csla.Server;
 using NpgsqlTypes;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.B2Doc.Criteria;
 using DrasaVex.Domain.BigData.Command;
 using System.Data;
 using System.Linq;

@@ -8,11 +8,8 @@ using Csla.Server;
 using NLog;
 using Npgsql;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Utils;
 using DrasaVex.Domain.BigData.Criteria;
 using DrasaVex.Domain.BigData.ExportList;
-using DrasaVex.Domain.BigData.Info;
-using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info
 {

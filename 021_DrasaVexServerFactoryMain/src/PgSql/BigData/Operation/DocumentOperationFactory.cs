@@ -1,4 +1,3 @@
-using DrasaVex.Domain.BigData.Operation;
 using System;
 using System.Linq;
 using System.Data;

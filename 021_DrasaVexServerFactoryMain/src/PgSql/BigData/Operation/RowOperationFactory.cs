@@ -6,7 +6,6 @@ using Csla.Data;
 using NLog;
 using Npgsql;
 using NpgsqlTypes;
-using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Operation
 {

@@ -9,14 +9,12 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Certificate.Edit;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Extensions;
 using Csla.Core;
 using Csla.Rules;
 using Npgsql;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.Certificate.Edit
 {
-  using DrasaVex.CoreLib.B2Next;
   using Csla.Data;
   using System.Data.Entity;
 

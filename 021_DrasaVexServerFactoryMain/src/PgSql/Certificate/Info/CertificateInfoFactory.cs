@@ -9,7 +9,6 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Certificate.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Extensions;
 using Csla.Core;
 using Csla.Rules;
 using Csla.Data;
@@ -17,7 +16,6 @@ using System.Data.Entity;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.Certificate.Info
 {
-  using DrasaVex.CoreLib.B2Next;
 
 
   /// <summary> Серверный метод класса CertificateInfoFactory. </summary>

@@ -9,14 +9,12 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.CertificateType.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Extensions;
 using Csla.Core;
 using Csla.Rules;
 using Csla.Data;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.CertificateType.Info
 {
-  using DrasaVex.CoreLib.B2Next;
 
   /// <summary> Серверный метод класса CertificateTypeInfoFactory. </summary>
   public class CertificateTypeInfoFactory : Csla.Server.ObjectFactory

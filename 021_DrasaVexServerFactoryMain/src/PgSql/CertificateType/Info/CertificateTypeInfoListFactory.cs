@@ -9,7 +9,6 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.CertificateType.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Extensions;
 using Csla.Core;
 using Csla.Rules;
 using Npgsql;
@@ -17,7 +16,6 @@ using System.Data;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.CertificateType.Info
 {
-  using DrasaVex.CoreLib.B2Next;
   using Csla.Data;
   using System.Data.Entity;
 

@@ -8,7 +8,6 @@ using DrasaVex.CoreLib;
 using DrasaVex.Domain;
 using DrasaVex.Domain.CrsDocument.Command;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Extensions;
 using Csla.Rules;
 using Csla.Data;
 using Npgsql;
@@ -16,8 +15,6 @@ using System.Data.Common;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
 {
-  using DrasaVex.CoreLib.B2Next;
-  using DrasaVex.CoreLib.DataAccess;
 
 
   /// <summary> Серверный метод класса ClearCrsDocCommandFactory. </summary>

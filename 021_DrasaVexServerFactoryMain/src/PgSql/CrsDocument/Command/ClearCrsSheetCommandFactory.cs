@@ -7,7 +7,6 @@ using DrasaVex.CoreLib;
 using DrasaVex.Domain;
 using DrasaVex.Domain.CrsDocument.Command;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Extensions;
 using Csla.Rules;
 using DrasaVex.Domain.CrsDocument.List;
 using Npgsql;
@@ -16,9 +15,7 @@ using Csla.Data;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
 {
-  using DrasaVex.CoreLib.B2Next;
 
-  using DrasaVex.CoreLib.DataAccess;
 
   /// <summary> Серверный метод класса ClearCrsSheetCommandFactory. </summary>
   public class ClearCrsSheetCommandFactory : Csla.Server.ObjectFactory

@@ -8,7 +8,6 @@ using Csla.Server;
 using Csla.Data.EF6;
 using DrasaVex.Domain;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.Server.Factory.Main.Utils;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.DocForm.Info 
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using DrasaVex.Domain.DocType.Info;
-using DrasaVex.Domain.DocType.Rule;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Csla.Data.EF6;

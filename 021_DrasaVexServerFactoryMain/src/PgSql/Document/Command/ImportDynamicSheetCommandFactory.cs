@@ -9,7 +9,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
     using Csla.Data.EF6;
     using Csla.Server;
 
-    using B2Next.Domain.Document.Command;
+    using DrasaVex.Domain.Document.Command;
     using PgSqlServer;
 
     using Npgsql;

@@ -7,8 +7,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
     using Csla.Data.EF6;
     using Csla.Server;
 
-    using B2Next.Domain.Document.Command;
-    using B2Next.Domain.Document;
+    using DrasaVex.Domain.Document.Command;
+    using DrasaVex.Domain.Document;
     using PgSqlServer;
     using NpgsqlTypes;
     using Npgsql;

@@ -9,8 +9,6 @@ using System.Linq.Expressions;
 using DrasaVex.Domain.Envoy.Criteria;
 using DrasaVex.Domain.Document.Info;
 using DrasaVex.Domain.Employee.Info;
-using DrasaVex.Domain.ProcessO.Info;
-using DrasaVex.Domain.ProcessO.Criteria;
 using DrasaVex.Domain.Employee.Criteria;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;

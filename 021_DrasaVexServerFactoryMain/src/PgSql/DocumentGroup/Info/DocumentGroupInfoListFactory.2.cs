@@ -9,10 +9,8 @@ using DrasaVex.Domain.DocumentGroup.Criteria;
 using DrasaVex.Domain.DocumentGroup.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.ReportPeriod.Info;
-using DrasaVex.Domain.ReportPeriodForm.Info;
 using DrasaVex.Domain.TaxPayer.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.Server.Solver.DataMap;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.DocumentGroup.Info
 {

@@ -9,7 +9,6 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 
 using DrasaVex.Domain.EmployeePosition.Edit;
-using DrasaVex.Server.Solver.DataSolvers;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

@@ -1,7 +1,6 @@
 using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.CoreLib.Security;
 using DrasaVex.Domain.EventLog.Command;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using System.Linq;

@@ -3,18 +3,13 @@ using Csla.Data.EF6;
 using Csla.Server;
 using System;
 using System.Linq;
-using DrasaVex.CoreLib.Security;
 using DrasaVex.Domain.DocumentLight.Info;
 using DrasaVex.Domain.EventLog.Command;
-using DrasaVex.Domain.Main.Factory;
-using DrasaVex.Domain.Period.Info;
 using DrasaVex.Domain.ReportPeriod.Info;
 using DrasaVex.Domain.ReportStream.Info;
-using DrasaVex.Domain.TaxInsp.Info;
 using DrasaVex.Domain.TaxPayer.Info;
 using DrasaVex.Domain.Workflow.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Extensions;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.EventLog.Command
 {

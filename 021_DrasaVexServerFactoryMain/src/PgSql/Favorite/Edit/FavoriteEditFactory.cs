@@ -15,7 +15,6 @@ using NpgsqlTypes;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using DrasaVex.Domain.Favorite.Edit;
 using DrasaVex.Domain.Favorite.Info;
-using DrasaVex.Domain.Documents.Info;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.Favorite.Edit
 {

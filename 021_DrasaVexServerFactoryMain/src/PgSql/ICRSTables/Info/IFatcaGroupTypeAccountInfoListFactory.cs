@@ -8,7 +8,6 @@ using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Csla.Configuration;
 
 using Csla.Security;
-using DrasaVex.CoreLib.Security;
 using Csla.Core;
 using Csla.Data;
 

@@ -6,7 +6,6 @@ using System.Linq;
 using DrasaVex.Domain.NavigatorBranchOffice.Criteria;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Address.Info;
-using DrasaVex.Domain.Security.Context.Shared;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Enums.Navigator;
 using Csla;

@@ -8,7 +8,6 @@ using DrasaVex.Domain.NavigatorReportStreamDetails.Info;
 using DrasaVex.Domain.NavigatorReportStreamDetails.Criteria;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using DrasaVex.Domain.Security;
-using DrasaVex.Server.Factory.Main.PgSql.TaxPayers;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStreamDetails.Info

@@ -12,7 +12,6 @@ using DrasaVex.Domain.NavigatorTaxPayer;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
 using DrasaVex.Domain.Security.Enum;
-using DrasaVex.Domain.Security.Context.Shared;
 using DrasaVex.Domain.Address.Info;
 
 

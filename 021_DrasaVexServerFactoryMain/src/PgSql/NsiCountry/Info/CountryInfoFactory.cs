@@ -5,7 +5,6 @@ using System.Linq;
 using Csla.Data.EF6;
 using DrasaVex.Domain.NsiCountry.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Logger;
 using Csla.Data;
 using Npgsql;
 

@@ -4,7 +4,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PingAppServer.Info
     using Csla.Server;
     using DrasaVex.Domain.PingAppServer;
     using DrasaVex.Domain.PingAppServer.Info;
-    using B2Next.Server.Factory.Main.PgSql;
+    using DrasaVex.Server.Factory.Main.PgSql;
     using ParameterTypes = B2Next.Server.Factory.Main.PgSql.ParameterTypes;
 
     /// <summary>

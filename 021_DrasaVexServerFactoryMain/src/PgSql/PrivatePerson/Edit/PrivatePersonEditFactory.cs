@@ -6,14 +6,13 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
     using Csla;
     using Csla.Server;
     using Csla.Data.EF6;
-    using DrasaVex.Domain.B2Exception;
     using DrasaVex.Domain.Enums;
     using DrasaVex.Domain.PrivatePerson;
-    using B2Next.Domain.PrivatePerson.Criteria;
+    using DrasaVex.Domain.PrivatePerson.Criteria;
     using DrasaVex.Domain.PrivatePerson.Edit;
     using DrasaVex.Domain.Address.Edit;
     using DrasaVex.Domain.Certificate.Edit;
-    using B2Next.Server.Factory.Main.PgSql.Address.Edit;
+    using DrasaVex.Server.Factory.Main.PgSql.Address.Edit;
     using DrasaVex.Server.Factory.Main.PgSql.Certificate.Edit;
     using DrasaVex.Server.Factory.Main.PgSql.Subject.Edit;
     using DrasaVex.Server.Factory.Main.PgSqlServer;

@@ -4,10 +4,7 @@ using System.Linq;
 using Csla;
 using Csla.Server;
 using DrasaVex.Domain.ReadyDocHistory.Info;
-using DrasaVex.Server.Factory.Commands;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.Server.Factory.Main.Base;
-using DrasaVex.Server.Factory.Main.Common;
 using Csla.Data.EF6;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReadyDocHistory.Info {

@@ -1,7 +1,6 @@
 using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.CoreLib.NLog;
 using System.Data.Entity;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;

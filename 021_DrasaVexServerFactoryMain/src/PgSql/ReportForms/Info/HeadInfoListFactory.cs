@@ -2,7 +2,6 @@ using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
 using System.Data.Entity;
-using DrasaVex.CoreLib.NLog;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 

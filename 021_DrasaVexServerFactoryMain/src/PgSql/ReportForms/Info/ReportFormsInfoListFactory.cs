@@ -5,9 +5,7 @@ using DrasaVex.Domain.ReportForms.Info;
 using Csla.Server;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using DrasaVex.Domain.ReportForms.Criteria;
-using DrasaVex.Domain.Directory.Exceptions;
 using Csla.Data.EF6;
-using DrasaVex.Domain.Directory.Criteria;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
 {

@@ -5,7 +5,6 @@ using Csla.Server;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Domain.ReportForms.Criteria;
 using Csla.Data.EF6;
-using DrasaVex.Server.Factory.Main.PgSql.Directory.Info;
 using System.Data.Entity;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info

@@ -1,6 +1,5 @@
 using System.Linq;
 using Csla.Server;
-using DrasaVex.Server.Factory.Main.Common;
 using Csla.Data.EF6;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

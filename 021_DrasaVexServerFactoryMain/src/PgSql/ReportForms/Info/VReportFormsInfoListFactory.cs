@@ -2,7 +2,6 @@ using Csla;
 using Csla.Server;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
-using DrasaVex.Server.Factory.Main.Common;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Csla.Data.EF6;
 

@@ -9,7 +9,6 @@ using Csla.Server;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.Domain.Security.Context.Shared;
 using DrasaVex.Domain.Security.Enum;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info

@@ -6,17 +6,14 @@ using Csla.Data;
 using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Core;
-using DrasaVex.Domain.ReportForms.Command;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 using System.Data.SqlClient;
 using System.Data;
 using System.Data.Entity;
 using Csla.Server.Hosts;
-using DrasaVex.Server.CoreLib.SysMessages;
 using DrasaVex.CoreLib;
 using System.Data.Entity.Core.Objects;
-using DrasaVex.Domain.Common.Command;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 

@@ -4,7 +4,6 @@ using System.Linq;
 using Csla;
 using Csla.Server;
 using DrasaVex.Domain.ReportForms.Info;
-using DrasaVex.Server.Factory.Main.Common;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Csla.Data.EF6;
 using DrasaVex.Domain.ReportForms.Criteria;

@@ -6,8 +6,6 @@ using DrasaVex.Domain;
 using DrasaVex.CoreLib;
 using System.Data.SqlClient;
 
-using DrasaVex.Domain.ReportLevel.Command;
-using DrasaVex.Domain.ReportLevel.Criteria;
 using DrasaVex.Domain.ReportLevel.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Csla.Server.Hosts;

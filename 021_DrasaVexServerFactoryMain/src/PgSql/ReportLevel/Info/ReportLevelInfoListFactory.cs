@@ -6,8 +6,6 @@ using Csla.Server;
 using DrasaVex.Domain;
 using DrasaVex.CoreLib;
 
-using DrasaVex.Domain.ReportLevel.Command;
-using DrasaVex.Domain.ReportLevel.Criteria;
 using DrasaVex.Domain.ReportLevel.Info;
 using System.Data.SqlClient;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

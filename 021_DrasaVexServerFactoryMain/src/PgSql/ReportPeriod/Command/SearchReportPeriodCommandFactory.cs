@@ -10,10 +10,8 @@ using DrasaVex.Server.Factory.Main.PgSqlServer;
 using DrasaVex.Core;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.ReportPeriod.Command;
-using DrasaVex.Server.CoreLib.Security;
 using System.Data.Entity.Infrastructure;
 using System.Data.Entity.Validation;
-using DrasaVex.CoreLib.SapResolver;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportPeriod.Command
 {

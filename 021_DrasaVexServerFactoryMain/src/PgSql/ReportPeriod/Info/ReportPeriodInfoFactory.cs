@@ -7,7 +7,6 @@ using Csla.Data.EF6;
 
 using DrasaVex.Domain.ReportPeriod.Criteria;
 using DrasaVex.Domain.ReportPeriod.Info;
-using DrasaVex.Domain.ReportPeriod.Edit;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Server.Factory.Main.PgSql.ReportPeriod.Utils;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

@@ -9,7 +9,6 @@ using Csla.Serialization;
 using Csla.Core;
 
 using DrasaVex.Domain.ReportPeriod.Criteria;
-using DrasaVex.Domain.ReportPeriod.Get;
 using DrasaVex.Domain.ReportPeriod.Info;
 using DrasaVex.Server.Factory.Main.PgSql.ReportPeriod.Utils;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

@@ -10,7 +10,6 @@ using System.Data.Common;
 using System.Data.SqlClient;
 
 
-using DrasaVex.Domain.ReportProfileDetails.Edit;
 using DrasaVex.Domain.ReportProfileDetails.Info;
 using DrasaVex.Domain.ReportProfileDetails.Criterias;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

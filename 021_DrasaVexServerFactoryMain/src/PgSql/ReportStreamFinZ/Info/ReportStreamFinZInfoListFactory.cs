@@ -7,7 +7,6 @@ using Csla.Data.EF6;
 using Csla.Data;
 
 using DrasaVex.Domain;
-using DrasaVex.Domain.Common;
 using DrasaVex.Domain.ReportStreamFinZ;
 using DrasaVex.Domain.ReportStreamFinZ.Info;
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportStreamFinZ.Info

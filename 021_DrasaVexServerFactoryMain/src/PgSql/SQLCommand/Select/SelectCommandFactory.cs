@@ -2,7 +2,6 @@ using Csla;
 using Csla.Server;
 using Csla.Data.EF6;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Exceptions;
 using DrasaVex.Server;
 using DrasaVex.Domain.SQLCommand.Select;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

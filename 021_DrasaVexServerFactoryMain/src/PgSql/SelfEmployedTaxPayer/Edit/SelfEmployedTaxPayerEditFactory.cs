@@ -7,7 +7,6 @@ using Csla.Data.EF6;
 
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Server.Common;
 using DrasaVex.Domain.PrivatePerson.Edit;
 using DrasaVex.Domain.SelfEmployedTaxPayer.Edit;
 

@@ -5,7 +5,6 @@ using Csla;
 using Csla.Server;
 using Csla.Data.EF6;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Exceptions;
 using DrasaVex.Server;
 using DrasaVex.Domain.StateAgencyOffice.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

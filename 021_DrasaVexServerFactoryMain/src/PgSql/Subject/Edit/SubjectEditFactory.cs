@@ -5,7 +5,6 @@ using DrasaVex.Domain.Subject.Edit;
 using Csla;
 using Csla.Server;
 using Csla.Data.EF6;
-using DrasaVex.Server.Factory.Main.Utils;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.Subject.Edit 

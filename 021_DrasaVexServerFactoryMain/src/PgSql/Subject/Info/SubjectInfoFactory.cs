@@ -4,7 +4,6 @@ using DrasaVex.Domain.Subject.Info;
 using Csla;
 using Csla.Server;
 using Csla.Data.EF6;
-using DrasaVex.Server.Factory.Main.Utils;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.Subject.Info

@@ -6,7 +6,6 @@ using Csla.Data.EF6;
 using DrasaVex.Core;
 using DrasaVex.Domain;
 using System.Xml.Linq;
-using DrasaVex.Domain.Person;
 using DrasaVex.Domain.Address;
 using System.Collections.Generic;
 using DrasaVex.Domain.Address.Edit;

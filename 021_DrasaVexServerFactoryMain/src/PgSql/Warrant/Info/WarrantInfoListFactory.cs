@@ -7,8 +7,6 @@ using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Core;
-using DrasaVex.Domain.Infrastructure;
-using DrasaVex.Domain.Infrastructure.Criteria;
 using DrasaVex.Domain.Warrant.Criteria;
 using DrasaVex.Domain.Warrant.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;

@@ -1,6 +1,5 @@
 using System;
 using Csla.Data.EF6;
-using DrasaVex.Domain.B2WMasterImport.B2NImportLinkB2W.Enum;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Convert = System.Convert;
 

@@ -4,7 +4,6 @@ using System.Linq;
 using Csla;
 using Csla.Data;
 using Csla.Server;
-using DrasaVex.Domain.Common.SubDoc;
 using DrasaVex.Domain.Pfr.PfrSubdoc.Criteria;
 using DrasaVex.Domain.Pfr.PfrSubdoc.Info;
 using DrasaVex.Server.Factory.Main.PgSql.Util;

@@ -4,15 +4,9 @@ using System.Linq;
 using Csla;
 using Csla.Server;
 using DrasaVex.Domain.Security.Context.Command;
-using DrasaVex.Domain.Security.Context.Permission.Info;
-using DrasaVex.Domain.Security.Context.Permission.List;
 using DrasaVex.Domain.Security.Context.Role.Info;
-using DrasaVex.Domain.Security.Context.Shared;
-using DrasaVex.Domain.Security.Context.Role.List;
-using DrasaVex.Domain.Security.Firm;
 using DrasaVex.Domain.Security.PermBlock.Info;
 using DrasaVex.Domain.Security.PermMultiBlock.Info;
-using DrasaVex.Domain.Security.PermMultiBlock.List;
 
 
 

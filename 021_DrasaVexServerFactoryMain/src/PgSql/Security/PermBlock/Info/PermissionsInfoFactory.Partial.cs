@@ -7,17 +7,10 @@ using Csla;
 using Csla.Data.EF6;
 using Csla.Serialization;
 using NLog;
-using DrasaVex.Domain.Directory.DocType;
-using DrasaVex.Domain.Directory.DocType.Info;
-using DrasaVex.Domain.EAV.EavTable.Info;
-using DrasaVex.Domain.Security.Complex.Full;
-using DrasaVex.Domain.Security.Complex.Min;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Security.PermBlock.Criteria;
 using DrasaVex.Domain.Security.PermBlock.Info;
 using DrasaVex.Domain.Security.PermMultiBlock.Info;
-using DrasaVex.Domain.Security.PermObject.Info;
-using DrasaVex.Domain.Security.Spravochnik;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.Security.PermBlock.Info

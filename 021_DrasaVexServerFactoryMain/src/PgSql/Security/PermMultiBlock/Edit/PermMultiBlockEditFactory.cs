@@ -1,6 +1,5 @@
 using System;
 using System.Data.Entity;
-using System.Ext;
 
 using Csla;
 using Csla.Data.EF6;

@@ -1,5 +1,4 @@
 using System.Data.Entity;
-using System.Ext;
 
 using Csla;
 using Csla.Data.EF6;

@@ -6,7 +6,6 @@ using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropDoc.Criteria;
 using DrasaVex.Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropDoc.Edit;
-using DrasaVex.Domain.Common;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 

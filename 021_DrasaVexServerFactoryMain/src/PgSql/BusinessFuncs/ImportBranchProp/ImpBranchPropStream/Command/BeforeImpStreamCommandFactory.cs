@@ -8,14 +8,12 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Edit;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using DrasaVex.CoreLib.Extensions;
 using Csla.Core;
 using Csla.Rules;
 using System.Data.Entity;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Command
 {
-  using DrasaVex.CoreLib.B2Next;
 
   public class BeforeImpStreamCommandFactory : Csla.Server.ObjectFactory
   {

@@ -4,7 +4,6 @@ using System.Linq;
 using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.Domain.B2N;
 using DrasaVex.Domain.Security.Context.B2NEntity.Criteria;
 using DrasaVex.Domain.Security.Context.B2NEntity.Info;
 using DrasaVex.Domain.Security.Enum;
