@@ -7,15 +7,12 @@ using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 
 using System.Security.Cryptography;
-using DrasaVex.Domain.Data;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Solver;
 using DrasaVex.Domain.Util;
 using System.Xml.Linq;
 using DrasaVex.Server.Solver.Server.SolverToServerPortal;
-using DrasaVex.Domain.Filters.Solver;
 using DrasaVex.Solver.Signing;
-using DrasaVex.Solver.Signing.SolverTasks;
 using DrasaVex.Server.Solver.Server;
 
 namespace DrasaVex.Solver.LicsCommon

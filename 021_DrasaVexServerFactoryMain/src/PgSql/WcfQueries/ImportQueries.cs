@@ -8,6 +8,7 @@ using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
     internal static class ImportQueries
     {
         public static OiDataTable FindExistingReportStream(IWcfQueryContext aCtx, ReportStreamType aType, string aInn, string aKpp, string aReceiverCode)

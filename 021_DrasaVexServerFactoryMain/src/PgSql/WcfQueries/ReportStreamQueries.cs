@@ -13,6 +13,7 @@ using DrasaVex.Domain.QueryRecords;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
 	/// <summary>
 	/// Report stream queries return rows as OiDataTable, whose column order must match the AddRow
 	/// argument order.

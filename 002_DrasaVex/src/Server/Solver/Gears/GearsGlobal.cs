@@ -1,5 +1,4 @@
 using System;
-using DrasaVex.Solver.TempGears;
 using System.Threading;
 
 namespace DrasaVex.Server.Solver.Gears

@@ -38,7 +38,7 @@ namespace DrasaVex.Server.Solver.Server
             public int OrderNum;
 
             // -------
-            public B2Next.Domain.Enums.DocFormFolder Folder;
+            public DrasaVex.Domain.Enums.DocFormFolder Folder;
         } // TemplType
 
         // ------------------
@@ -64,7 +64,7 @@ namespace DrasaVex.Server.Solver.Server
             public int? ReceiverType;
 
             // -------
-            public B2Next.Domain.Enums.DocFormFolder Folder;
+            public DrasaVex.Domain.Enums.DocFormFolder Folder;
             public TemplType TemplType;
 
         } // Template
@@ -79,7 +79,7 @@ namespace DrasaVex.Server.Solver.Server
             // -------
             public Guid ID;
             public int Year;
-            public B2Next.Domain.Enums.B2WMonth MonthID;
+            public DrasaVex.Domain.Enums.B2WMonth MonthID;
             public DateTime? BegDate;
             public DateTime? EndDate;
             public Guid LevelID;
@@ -162,13 +162,13 @@ namespace DrasaVex.Server.Solver.Server
         } // GetTemplate
 
         // Получить шаблоны с заданной папкой
-        public static List<Template> GetTemplatesWithFolder(B2Next.Domain.Enums.DocFormFolder aFolder)
+        public static List<Template> GetTemplatesWithFolder(DrasaVex.Domain.Enums.DocFormFolder aFolder)
         {
             return Instance.fTemplates_ByID.Values.Where(x => x.Folder == aFolder).ToList();
         } // GetTemplatesWithFolder
 
         // Получить типы шаблонов шаблоны с заданной папкой
-        public static List<TemplType> GetTemplTypesWithFolder(B2Next.Domain.Enums.DocFormFolder aFolder)
+        public static List<TemplType> GetTemplTypesWithFolder(DrasaVex.Domain.Enums.DocFormFolder aFolder)
         {
             return Instance.fTemplTypes_ByID.Values.Where(x => x.Folder == aFolder).ToList();
         } // GetTemplTypesWithFolder
@@ -180,11 +180,11 @@ namespace DrasaVex.Server.Solver.Server
         } // GetPeriod
 
         // Получить отчетный период по году и месяцу
-        public static Period GetPeriod(int aYear, B2Next.Domain.Enums.B2WMonth aMonthID)
+        public static Period GetPeriod(int aYear, DrasaVex.Domain.Enums.B2WMonth aMonthID)
         {
             // The "other indicators" month is kept out of the year-month index, so it is answered
             // from the single global period regardless of aYear.
-            if (aMonthID == B2Next.Domain.Enums.B2WMonth.OtherPokazateli)
+            if (aMonthID == DrasaVex.Domain.Enums.B2WMonth.OtherPokazateli)
                 return Instance.fGlobalOtherPeriod;
             else
                 return Instance.fPeriods_ByYearMonth.GetValueDef(new Tuple<int, int>(aYear, (int)aMonthID), fEmptyPeriod);
@@ -216,8 +216,8 @@ namespace DrasaVex.Server.Solver.Server
             var vR = new Dictionary<Guid, Period>();
 
             //  Запрос к БД
-            B2Next.CoreLib.Data.OiDataTable vTbl = SolverToServerPortal.Server.GetAllPeriodsList();
-            B2Next.CoreLib.Data.OiDataColumn
+            DrasaVex.CoreLib.Data.OiDataTable vTbl = SolverToServerPortal.Server.GetAllPeriodsList();
+            DrasaVex.CoreLib.Data.OiDataColumn
                 col_ID = vTbl.FindColumn("ID"),
                 col_Year = vTbl.FindColumn("Year"),
                 col_MonthID = vTbl.FindColumn("MonthID"),
@@ -235,7 +235,7 @@ namespace DrasaVex.Server.Solver.Server
                 // rather than on Dictionary.Add.
                 vOne.ID = vRow.GetGuid(col_ID);
                 vOne.Year = vRow.GetInt32(col_Year);
-                vOne.MonthID = vRow.GetEnum32<B2Next.Domain.Enums.B2WMonth>(col_MonthID);
+                vOne.MonthID = vRow.GetEnum32<DrasaVex.Domain.Enums.B2WMonth>(col_MonthID);
                 vOne.BegDate = vRow.GetNuDateTime(col_BegDate);
                 vOne.EndDate = vRow.GetNuDateTime(col_EndDate);
                 vOne.LevelID = vRow.GetGuid(col_LevelID);
@@ -257,7 +257,7 @@ namespace DrasaVex.Server.Solver.Server
             // Periods with Year 0 or the OtherPokazateli month are skipped; only real calendar
             // months are indexed, keyed e.g. (2020, 3).
             foreach (var x in aPeriods)
-                if (x.MonthID != B2Next.Domain.Enums.B2WMonth.OtherPokazateli && x.Year != 0)
+                if (x.MonthID != DrasaVex.Domain.Enums.B2WMonth.OtherPokazateli && x.Year != 0)
                     vR.Enrich(new Tuple<int, int>(x.Year, (int)x.MonthID), x);
             return vR;
         } // IndexPeriodsMyYearAndMonth
@@ -269,7 +269,7 @@ namespace DrasaVex.Server.Solver.Server
         Period FindGlobalOtherPeriod(IEnumerable<Period> aPeriods)
         {
             // If several periods carry OtherPokazateli, the first in load order wins.
-            return aPeriods.FirstOrDefault(x => x.MonthID == B2Next.Domain.Enums.B2WMonth.OtherPokazateli);
+            return aPeriods.FirstOrDefault(x => x.MonthID == DrasaVex.Domain.Enums.B2WMonth.OtherPokazateli);
         } // FindGlobalOtherPeriod
 
 
@@ -284,8 +284,8 @@ namespace DrasaVex.Server.Solver.Server
             #region Добавление шаблонов
             {
                 // Запрос к БД
-                B2Next.CoreLib.Data.OiDataTable vTbl = SolverToServerPortal.Server.GetTemplatesList();
-                B2Next.CoreLib.Data.OiDataColumn
+                DrasaVex.CoreLib.Data.OiDataTable vTbl = SolverToServerPortal.Server.GetTemplatesList();
+                DrasaVex.CoreLib.Data.OiDataColumn
                     col_ID = vTbl.FindColumn("ID"),
                     col_TemplTypeID = vTbl.FindColumn("TemplTypeID"),
                     col_BegDate = vTbl.FindColumn("BegDate"),
@@ -309,8 +309,8 @@ namespace DrasaVex.Server.Solver.Server
                     vOne.TemplTypeID = vRow.GetGuid(col_TemplTypeID);
                     // Missing dates are widened to open bounds, so BegDate and EndDate are never
                     // null after loading.
-                    vOne.BegDate = vRow.GetNuDateTime(col_BegDate).Denull(B2Next.CoreLib.Stuff.AncientDate);
-                    vOne.EndDate = vRow.GetNuDateTime(col_EndDate).Denull(B2Next.CoreLib.Stuff.ForeverDate);
+                    vOne.BegDate = vRow.GetNuDateTime(col_BegDate).Denull(DrasaVex.CoreLib.Stuff.AncientDate);
+                    vOne.EndDate = vRow.GetNuDateTime(col_EndDate).Denull(DrasaVex.CoreLib.Stuff.ForeverDate);
                     vOne.DocFormNum = vRow.GetInt32(col_DocFormNum);
                     vOne.CanCorrect = vRow.GetBool(col_CanCorrect);
                     vOne.CanInstantiate = vRow.GetBool(col_CanInstantiate);
@@ -341,15 +341,15 @@ namespace DrasaVex.Server.Solver.Server
         void ReadTemplateFoldersFromDB(Dictionary<Guid, Template> aTemplates)
         {
             // Заполняем свойство папки для шаблонов (просто по его ID)
-            B2Next.CoreLib.Data.OiDataTable vTbl = SolverToServerPortal.Server.GetTemplatesFoldersList();
-            B2Next.CoreLib.Data.OiDataColumn
+            DrasaVex.CoreLib.Data.OiDataTable vTbl = SolverToServerPortal.Server.GetTemplatesFoldersList();
+            DrasaVex.CoreLib.Data.OiDataColumn
                 col_TemplID = vTbl.FindColumn("TemplateID"),
                 col_FolderID = vTbl.FindColumn("FolderID");
 
             foreach (var vRow in vTbl.Rows)
             {
                 var vTemplID = vRow.GetGuid(col_TemplID);
-                var vFolder = (B2Next.Domain.Enums.DocFormFolder)vRow.GetInt32(col_FolderID);
+                var vFolder = (DrasaVex.Domain.Enums.DocFormFolder)vRow.GetInt32(col_FolderID);
                 // Folder rows for templates not in the template list are ignored.
                 var vTempl = aTemplates.GetValueDef(vTemplID);
                 if (vTempl != null)
@@ -367,7 +367,7 @@ namespace DrasaVex.Server.Solver.Server
             {
                 // Must run after both dictionaries exist; an empty or unknown TemplTypeID leaves
                 // the template pointing to fEmptyTemplType, never null.
-                if (B2Next.CoreLib.Stuff.NotEmpty(x.TemplTypeID))
+                if (DrasaVex.CoreLib.Stuff.NotEmpty(x.TemplTypeID))
                     x.TemplType = aTemplTypes.GetValueDef(x.TemplTypeID);
                 if (x.TemplType == null)
                     x.TemplType = fEmptyTemplType;
@@ -379,8 +379,8 @@ namespace DrasaVex.Server.Solver.Server
                 // The folder is copied onto the type only for real types and non-zero folders;
                 // when several templates of one type have folders, the last one in enumeration
                 // order wins.
-                if (B2Next.CoreLib.Stuff.NotEmpty(vTempl.TemplTypeID) && vTempl.TemplType != null
-                && !ReferenceEquals(vTempl.TemplType, fEmptyTemplType) && vTempl.Folder != (B2Next.Domain.Enums.DocFormFolder)0)
+                if (DrasaVex.CoreLib.Stuff.NotEmpty(vTempl.TemplTypeID) && vTempl.TemplType != null
+                && !ReferenceEquals(vTempl.TemplType, fEmptyTemplType) && vTempl.Folder != (DrasaVex.Domain.Enums.DocFormFolder)0)
                 {
                     // This mutates the shared TemplType object, so GetTemplTypesWithFolder sees
                     // folders that come only from templates.
@@ -401,8 +401,8 @@ namespace DrasaVex.Server.Solver.Server
             #region Добавление справочников
             {
                 // Запрос к БД
-                B2Next.CoreLib.Data.OiDataTable vTbl = SolverToServerPortal.Server.GetTemplTypesList();
-                B2Next.CoreLib.Data.OiDataColumn
+                DrasaVex.CoreLib.Data.OiDataTable vTbl = SolverToServerPortal.Server.GetTemplTypesList();
+                DrasaVex.CoreLib.Data.OiDataColumn
                     col_ID = vTbl.FindColumn("ID"),
                     col_TypeName = vTbl.FindColumn("TypeName"),
                     col_Description = vTbl.FindColumn("Description"),

@@ -4,14 +4,12 @@ using DrasaVex.Domain.QueryRecords.Solver;
 using System.Collections.Generic;
 using DrasaVex.CoreLib.Data;
 using SolverToServerPortal = DrasaVex.Server.Solver.Server.SolverToServerPortal;
-using DrasaVex.Domain.QueryRecords.Solver.Calc;
 using DrasaVex.Server.Solver.Gears;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.QueryRecords.Solver.Orgs;
 
 namespace DrasaVex.Server.Solver.Server {
 	/// <summary>
-	/// Фабрика для вызова интерфейса модуля солвера из сервера B2Next.
+	/// Фабрика для вызова интерфейса модуля солвера из сервера DrasaVex.
 	/// </summary>
 	public class SolvFactory : ISolverFactory {
 

@@ -45,7 +45,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Info
 
         }
 
-        private EnvoyInfo LoadFromDto(B2Next.Server.Factory.Main.PgSqlServer.B2NEnvoy aDto)
+        private EnvoyInfo LoadFromDto(DrasaVex.Server.Factory.Main.PgSqlServer.B2NEnvoy aDto)
         {
             // A missing row gives null, not an empty object.
             if (aDto == null) return null;

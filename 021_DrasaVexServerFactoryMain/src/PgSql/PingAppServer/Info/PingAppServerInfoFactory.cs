@@ -5,7 +5,6 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PingAppServer.Info
     using DrasaVex.Domain.PingAppServer;
     using DrasaVex.Domain.PingAppServer.Info;
     using DrasaVex.Server.Factory.Main.PgSql;
-    using ParameterTypes = B2Next.Server.Factory.Main.PgSql.ParameterTypes;
 
     /// <summary>
     /// Answers a connectivity check; it returns an empty info object without touching the database.

@@ -16,9 +16,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
     using DrasaVex.Server.Factory.Main.PgSql.Certificate.Edit;
     using DrasaVex.Server.Factory.Main.PgSql.Subject.Edit;
     using DrasaVex.Server.Factory.Main.PgSqlServer;
-    using ParameterTypes = B2Next.Server.Factory.Main.PgSql.ParameterTypes;
-    using Address = B2Next.Domain.Address;
-    using Certificate = B2Next.Domain.Certificate;
+    using Address = DrasaVex.Domain.Address;
+    using Certificate = DrasaVex.Domain.Certificate;
 
     public partial class PrivatePersonEditFactory : ObjectFactory
     {
@@ -184,7 +183,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
         [RunLocal]
         public PrivatePersonEdit Fetch(PrivatePersonBySubjectID criteria)
         {
-            B2Next.Server.Factory.Main.PgSqlServer.B2NPrivatePerson data;
+            DrasaVex.Server.Factory.Main.PgSqlServer.B2NPrivatePerson data;
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 data =
@@ -204,7 +203,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
         public PrivatePersonEdit Fetch(Guid id)
         {
             PrivatePersonEdit result = null;
-            B2Next.Server.Factory.Main.PgSqlServer.B2NPrivatePerson data;
+            DrasaVex.Server.Factory.Main.PgSqlServer.B2NPrivatePerson data;
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 // Subject, address and certificate are loaded eagerly because the mapping below
@@ -256,7 +255,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
         /// certificate navigations.
         /// </summary>
         [RunLocal]
-        public PrivatePersonEdit Fetch(B2Next.Server.Factory.Main.PgSqlServer.B2NPrivatePerson dto)
+        public PrivatePersonEdit Fetch(DrasaVex.Server.Factory.Main.PgSqlServer.B2NPrivatePerson dto)
         {
             PrivatePersonEdit result = null;
             if (dto != null)

@@ -29,9 +29,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Co
                     // Falls back to matching by context alone, ignoring the external id; employee,
                     // envoy and report stream links never take this path.
                     if (dto == null && !string.IsNullOrWhiteSpace(cmd.Context)
-                        && cmd.ObjectType != B2Next.Domain.Enums.B2WObjectType.B2NEmployee
-                        && cmd.ObjectType != B2Next.Domain.Enums.B2WObjectType.B2NEnvoy
-                        && cmd.ObjectType != B2Next.Domain.Enums.B2WObjectType.B2NReportStream)
+                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.B2NEmployee
+                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.B2NEnvoy
+                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.B2NReportStream)
                     {
                         dto = ctx.DbContext.B2NImportLinkB2W.FirstOrDefault(i => i.ObjectContext == cmd.Context && i.ObjectType == (int)cmd.ObjectType);
                     }

@@ -26,7 +26,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Pfr.PfrVolume.Info
                 // The connection string is picked by the base name in the criteria, so each
                 // database is queried separately.
                 var connectionString = ServerUtils.GetConnectionString(criteria.BaseName);
-                List<B2Next.Server.Factory.Main.PgSqlServer.B2NPfrVolume> dtoList;
+                List<DrasaVex.Server.Factory.Main.PgSqlServer.B2NPfrVolume> dtoList;
                 // The list stays writable only while it is filled and is locked again before it is
                 // returned.
                 using (var ctx = DbContextManager<B2PgDbContext>.GetManager(connectionString))
