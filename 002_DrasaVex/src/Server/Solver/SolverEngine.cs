@@ -2,7 +2,6 @@ using System.Linq.Expressions;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
 using Microsoft.Win32;
-using XL = DrasaVex.CoreLib.Data.ExtLinq;
 
 using DrasaVex.Server.Solver.Gears;
 

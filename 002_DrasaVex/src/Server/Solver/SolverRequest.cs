@@ -4,9 +4,6 @@ using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Solver;
 using DrasaVex.Server.Solver.Gears;
-using DVT = DrasaVex.CoreLib.Data.DataVariantTypeExtCorelib;
-using FVT = DrasaVex.Domain.Enums.FieldValueType;
-using OVER = DrasaVex.Domain.Enums.FactOperVariant;
 using DrasaVex.Domain.QueryRecords.Solver;
 
 namespace DrasaVex.Server.Solver

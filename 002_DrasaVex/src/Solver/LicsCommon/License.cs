@@ -11,7 +11,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Solver;
 using DrasaVex.Domain.Util;
 using System.Xml.Linq;
-using DrasaVex.Server.Solver.Server.SolverToServerPortal;
 using DrasaVex.Solver.Signing;
 using DrasaVex.Server.Solver.Server;
 

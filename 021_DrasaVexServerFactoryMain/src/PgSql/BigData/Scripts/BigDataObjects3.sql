@@ -1,0 +1,4 @@
+create schema if not exists @DBNAME@;
+drop table if exists @DBNAME@.b2n_big_data_calculate;
+create table @DBNAME@.b2n_big_data_calculate (list_name varchar(100), list_value1 varchar, list_value2 varchar, list_value3 varchar, list_value4 varchar, list_value5 varchar, list_value6 varchar, list_value7 varchar, list_value8 varchar, list_value9 varchar, list_value10 varchar, list_value11 varchar, list_value12 varchar, list_value13 varchar, list_value14 varchar, list_value15 varchar, list_value16 varchar, list_value17 varchar, list_value18 varchar, list_value19 varchar, list_value20 varchar, list_value21 varchar, list_value22 varchar, list_value23 varchar, list_value24 varchar, list_value25 varchar, list_value26 varchar, list_value27 varchar, list_value28 varchar, list_value29 varchar, list_value30 varchar, list_value31 varchar);
+create index b2n_big_data_calculate_list on @DBNAME@.b2n_big_data_calculate (list_name);
