@@ -10,6 +10,8 @@ using Npgsql;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.Domain.BigData.Criteria;
 using DrasaVex.Domain.BigData.ExportList;
+using DrasaVex.Domain.BigData.Info;
+using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info
 {

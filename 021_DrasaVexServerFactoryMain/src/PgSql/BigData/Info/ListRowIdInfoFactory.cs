@@ -7,6 +7,7 @@ using Csla.Server;
 using NLog;
 using Npgsql;
 using DrasaVex.Domain.BigData.Criteria;
+using DrasaVex.Domain.BigData.Info;
 using DrasaVex.Server.Factory.Main.PgSql.Filter;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info

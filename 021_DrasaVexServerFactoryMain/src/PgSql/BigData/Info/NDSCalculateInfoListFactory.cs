@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using Npgsql;
 using DrasaVex.Domain.BigData;
+using DrasaVex.Domain.BigData.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Csla;
 using Csla.Data;

@@ -4,10 +4,12 @@ using System.Data;
 using System.Linq;
 using Npgsql;
 using DrasaVex.Domain.BigData;
+using DrasaVex.Domain.BigData.Info;
 using Csla;
 using Csla.Data;
 using Csla.Server;
 using DrasaVex.Domain.BigData.Criteria;
+using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info
 {

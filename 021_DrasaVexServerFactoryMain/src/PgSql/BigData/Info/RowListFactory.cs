@@ -5,7 +5,9 @@ using System.Data.SqlClient;
 using Csla.Server;
 using Csla.Data;
 using System.Data;
+using DrasaVex.Domain.BigData.Info;
 using DrasaVex.Domain.BigData.Criteria;
+using DrasaVex.Domain.BigData.RowCell;
 using Npgsql;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info

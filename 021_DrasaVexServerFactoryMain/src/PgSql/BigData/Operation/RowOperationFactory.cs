@@ -6,6 +6,7 @@ using Csla.Data;
 using NLog;
 using Npgsql;
 using NpgsqlTypes;
+using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Operation
 {

@@ -1,3 +1,4 @@
+using Csla;
 using System.Linq;
 using DrasaVex.Domain.DocForm.Changer;
 using DrasaVex.Domain.DocForm.Criteria;

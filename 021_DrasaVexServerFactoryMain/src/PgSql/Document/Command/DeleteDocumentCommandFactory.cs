@@ -1,3 +1,4 @@
+using Csla.Server;
 using Csla;
 using Csla.Data;
 using Csla.Data.EF6;

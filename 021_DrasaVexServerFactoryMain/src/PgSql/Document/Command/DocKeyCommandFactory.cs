@@ -1,3 +1,4 @@
+using Csla.Server;
 using Csla;
 using Csla.Data.EF6;
 using DrasaVex.Domain.Document.Command;

@@ -1,3 +1,4 @@
+using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain.Document.Command;

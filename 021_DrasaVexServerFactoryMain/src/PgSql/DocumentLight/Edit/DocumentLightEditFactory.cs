@@ -13,6 +13,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentLight.Edit
     using DrasaVex.Domain.DocumentLight.Edit;
     using DrasaVex.Domain.BigData.Command;
     using DrasaVex.Core.Utils;
+    using DrasaVex.Domain.BigData.Utils;
     using DrasaVex.Domain.BigData.Criteria;
     using DrasaVex.Domain.Employee.Info;
     using DrasaVex.Domain.Warrant.Criteria;

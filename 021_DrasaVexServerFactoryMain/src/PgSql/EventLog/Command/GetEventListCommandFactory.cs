@@ -5,7 +5,6 @@ using DrasaVex.Domain.EventLog;
 using DrasaVex.Domain.EventLog.Event;
 using DrasaVex.Domain.EventLog.Command;
 using DrasaVex.CoreLib.Data;
-using omf=DrasaVex.Domain.Main.Factory;
 using Csla.Data.EF6;
 using System.Linq;
 using DrasaVex.Domain.DocumentLight.Info;

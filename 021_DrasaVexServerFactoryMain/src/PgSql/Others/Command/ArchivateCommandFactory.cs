@@ -5,8 +5,6 @@ using DrasaVex.Domain.Others.Command;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using System.Linq;
 using System.Data.Entity.Core.Metadata.Edm;
-using B2NIndividualEntrepreneur = DrasaVex.Server.Factory.Main.PgSqlServer.B2NIndividualEntrepreneur;
-using B2NTaxGroupMember = DrasaVex.Server.Factory.Main.PgSqlServer.B2NTaxGroupMember;
 using DrasaVex.Domain.Subject.Edit;
 using DrasaVex.Server.Factory.Main.PgSql.Subject.Edit;
 using Csla;

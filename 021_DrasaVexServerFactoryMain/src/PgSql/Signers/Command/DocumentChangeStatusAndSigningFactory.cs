@@ -8,7 +8,6 @@ using DrasaVex.Domain.Signers.Command;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
-using Document = DrasaVex.Domain.Document.Document;
 using System.Data.Entity;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.Signers.Command
@@ -81,9 +80,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Signers.Command
                         dto.SigningDate = cmd.SignDate;
 
                         // Удаляем трассу, так как документ изменен
-                        if (dto.FssStatus != (int)Document.FssDocStatus.NotSent)
+                        if (dto.FssStatus != (int)DocumentFssStatus.NotSent)
                         {
-                            dto.FssStatus = (int)Document.FssDocStatus.NotSent;
+                            dto.FssStatus = (int)DocumentFssStatus.NotSent;
                             var fssCircles = ctx.DbContext.B2NFssDocCircles.Where(f => f.DocId == dto.Id);
 
                             ctx.DbContext.B2NFssDocCircles.RemoveRange(fssCircles);

@@ -1,7 +1,6 @@
 namespace DrasaVex.Server.Factory.Main.PgSql.Pfr.PfrSubdoc.Info {
     using System;
     using Csla;
-    using ParameterTypes = DrasaVex.Server.Factory.Main.PgSql.ParameterTypes;
     
     /// <summary>
     /// Flat record holding pension sub-document fields together with the person's name, INN, birth

@@ -11,7 +11,6 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Pfr.PfrVolume.Info
     using DrasaVex.Server.Factory.Main.PgSql;
     using DrasaVex.Server.Factory.Main.PgSql.Util;
     using DrasaVex.Server.Factory.Main.PgSqlServer;
-    using ParameterTypes = DrasaVex.Server.Factory.Main.PgSql.ParameterTypes;
 
     /// <summary>
     /// Builds the read-only list of volumes that belong to one pension-fund document.

@@ -168,9 +168,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.PermBlock.Edit
         /// </summary>
         /// <param name="dto">B2NPermBlock.</param>
         /// <returns>Коллекция.</returns>
-        private PermMultiBlock.Edit.PermMultiBlockEditList LoadMultiBlockList(B2NPermBlock dto)
+        private Domain.Security.PermMultiBlock.Edit.PermMultiBlockEditList LoadMultiBlockList(B2NPermBlock dto)
         {
-            var result = new PermMultiBlock.Edit.PermMultiBlockEditList {RaiseListChangedEvents = false};
+            var result = new Domain.Security.PermMultiBlock.Edit.PermMultiBlockEditList {RaiseListChangedEvents = false};
             if (dto != null && dto.B2NPermMultiBlock != null)
             {
                 // Multi-blocks are listed from highest OrderNum to lowest.
@@ -263,7 +263,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.PermBlock.Edit
                     // Save returns the saved list instance, which is assigned back so the object
                     // holds the list with updated states.
                     obj.MultiBlocks =
-                        (PermMultiBlock.Edit.PermMultiBlockEditList)obj.MultiBlocks.Save();
+                        (Domain.Security.PermMultiBlock.Edit.PermMultiBlockEditList)obj.MultiBlocks.Save();
                     obj.PermObjects = (PermObjectEditList) obj.PermObjects.Save();
                     // Only the outermost holder of the context commits. When this runs inside a
                     // larger save, that caller's SaveChanges writes these changes along with its
