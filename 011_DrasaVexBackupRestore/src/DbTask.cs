@@ -276,6 +276,7 @@ namespace DrasaVex.Backup_Restore {
 					if (!string.IsNullOrWhiteSpace(script)) {
 						script = script.Replace("@@@BackupPath@@@", "'"+(backupFilePath ?? "").Replace("'", "''")+"'");
 						script = script.Replace("@@@DbPath@@@", "'"+(restorePath ?? "").Replace("'", "''")+"'");
+						script = script.Replace("@@@DbName@@@", (restoreAs ?? "").Replace("]", "]]").Replace("'", "''"));
 						SqlServerEngine.DoExecuteBatchNonQuery(script, ctx);
 					}
 				}finally{

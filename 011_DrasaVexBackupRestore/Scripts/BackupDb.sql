@@ -1,0 +1,3 @@
+BACKUP DATABASE [@@@DbName@@@] TO DISK = N'@@@BakFolder@@@@@@DbName@@@_@@@BakFileNameSuffix@@@'
+WITH INIT, NAME = N'@@@DbName@@@';
+GO

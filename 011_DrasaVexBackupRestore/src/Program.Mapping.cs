@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace DrasaVex.Backup_Restore
+{
+    internal static partial class Program
+    {
+        static partial void ShowMapping(string server, string db, string user)
+        {
+            Application.EnableVisualStyles();
+            Application.Run(new AdditionallyForm(server, db, user));
+        }
+    }
+}
