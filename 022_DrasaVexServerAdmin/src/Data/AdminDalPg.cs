@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using Npgsql;
-using DrasaVex.Server.Admin.Models;
 using DrasaVex.Server.Admin.Security;
 using System.Data.Entity.Validation;
 using System.ComponentModel.DataAnnotations.Schema;
