@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer
 {
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("EF.Reverse.POCO.Generator", "2.19.1.0")]
 	public partial class B2SqlDbContext : DbContext, IB2SqlDbContext
 	{
 		public int ImportBigDataCells(string dbname, string tbname, bool? onlymark, System.Data.DataTable list){

@@ -7,7 +7,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
     using System.Data.Entity.Infrastructure;
     using System.CodeDom.Compiler;
 
-    [GeneratedCodeAttribute("EF.Reverse.POCO.Generator", "2.19.1.0")]
     public partial class B2SqlDbContext : DbContext, IB2SqlDbContext
     {
 		[System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1800:DoNotCastUnnecessarily")]

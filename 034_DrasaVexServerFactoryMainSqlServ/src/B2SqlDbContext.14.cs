@@ -7,7 +7,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
 	using System.ComponentModel.DataAnnotations.Schema;
 
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("EF.Reverse.POCO.Generator", "2.19.1.0")]
 	public partial class B2SqlDbContext : DbContext, IB2SqlDbContext
 	{
 		public int UpdReportProfDetail(System.Guid? id, System.Guid? reportProfileId, System.Guid? reportPeriodId, System.Guid? docFormId, System.DateTime? dateOfReport, string fullPath, System.DateTime? dateOfReportFl)

@@ -4,8 +4,6 @@ using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
 using System.Runtime.CompilerServices;
-using DrasaVex.Core.Contract;
-using DrasaVex.Core.Settings;
 using NLog;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer

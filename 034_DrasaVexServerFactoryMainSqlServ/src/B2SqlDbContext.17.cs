@@ -189,7 +189,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         /// Partial-method hook for the generated context; its only work here is to set the command
         /// timeout.
         /// </summary>
-        private void InitializePartial()
+        partial void InitializePartial()
         {
             // The timeout is in seconds, so every command on this context may run for up to five
             // minutes before it fails with a timeout. This includes the procedure calls above,

@@ -11,7 +11,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
     using System.Data.Entity.Infrastructure.Interception;
     using System.Data.SqlClient;
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("EF.Reverse.POCO.Generator", "2.19.1.0")]
     public partial class B2SqlDbContext : System.Data.Entity.DbContext, IB2SqlDbContext
     {
         public int BdCalcDeleteList(string dbName, string tbNo, string listName)

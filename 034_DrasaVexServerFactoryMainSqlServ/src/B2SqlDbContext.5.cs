@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Entity;
 using System.Data.Entity.Infrastructure;
 using System.Data.SqlClient;
-using DrasaVex.Domain.Abstractions;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer
 {

@@ -8,7 +8,6 @@ using Csla.Data;
 using DrasaVex.Domain;
 namespace DrasaVex.Server.Factory.Main.SqlServer
 {
-	[System.CodeDom.Compiler.GeneratedCode("EF.Reverse.POCO.Generator", "2.19.1.0")]
 	public partial class B2SqlDbContext : DbContext, IB2SqlDbContext
 	{
 		#region ExecuteSqlCommand

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer
 {
-    [System.CodeDom.Compiler.GeneratedCode("EF.Reverse.POCO.Generator", "2.19.1.0")]
     public partial class B2SqlDbContext : DbContext, IB2SqlDbContext
     {
         public int CreateReportStream(System.Guid? id, string name, System.Guid? senderId, System.Guid? receiverId, System.Guid? receiverId2, string kpp, int? reportStreamTypeCode, string okato, string oktmo, string fssSubcode, string tfomsNumber, System.DateTime? clientTodate, bool? isHeadSign, System.Guid? headSignId, bool? isEnvoySign, System.Guid? envoySignId, bool? isAccGeneralSign, System.Guid? accGeneralSignId, bool? isExecutorSign, System.Guid? executorSignId, bool? autoName, string ofrAbonentCode, byte? ofrDeclarantType, string swiftCode, string ofrNationalBic, string ofrForeignTaxCode, string tfomsNumberSelf, string ofrForeignName, bool? issecondreceiver, string rfmidentifier, int? lastMonth, int? lastYear)

@@ -8,7 +8,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueryDispatcher
         {
             // NotSpecified is rejected before lookup, so it never reaches a caller even if one is
             // registered for it.
-            if (aQueryType == (int)B2Next.Domain.GenericQueries.QueryType.NotSpecified)
+            if (aQueryType == (int)DrasaVex.Domain.GenericQueries.QueryType.NotSpecified)
                 throw new InvalidOperationException("MsSql: Не указан вид запроса.");
             Domain.WcfServer.IWcfQueryCaller<WcfQueries.IWcfQueryContext> rq = null;
             if (!WcfQueries.Catalogue.GetWcfQueryCallers().TryGetValue((Domain.GenericQueries.QueryType)aQueryType, out rq))

@@ -39,9 +39,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportPeriod.Info
             // When no period has this identifier an empty read-only object is returned, not null.
             if (reportPeriod != null)
             {
-                LoadProperty(result, B2Next.Domain.ReportPeriod.Info.ReportPeriodInfo.IdProperty, reportPeriod.Id);
+                LoadProperty(result, DrasaVex.Domain.ReportPeriod.Info.ReportPeriodInfo.IdProperty, reportPeriod.Id);
                 if (reportPeriod.BeginDate != null)
-                    LoadProperty(result, B2Next.Domain.ReportPeriod.Info.ReportPeriodInfo.BeginDateProperty,
+                    LoadProperty(result, DrasaVex.Domain.ReportPeriod.Info.ReportPeriodInfo.BeginDateProperty,
                         reportPeriod.BeginDate);
                 if (reportPeriod.EndDate != null)
                     LoadProperty(result, ReportPeriodInfo.EndDateProperty, reportPeriod.EndDate);
@@ -115,9 +115,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportPeriod.Info
 
             if (reportPeriod != null)
             {
-                LoadProperty(result, B2Next.Domain.ReportPeriod.Info.ReportPeriodInfo.IdProperty, reportPeriod.Id);
+                LoadProperty(result, DrasaVex.Domain.ReportPeriod.Info.ReportPeriodInfo.IdProperty, reportPeriod.Id);
                 if (reportPeriod.BeginDate != null)
-                    LoadProperty(result, B2Next.Domain.ReportPeriod.Info.ReportPeriodInfo.BeginDateProperty,
+                    LoadProperty(result, DrasaVex.Domain.ReportPeriod.Info.ReportPeriodInfo.BeginDateProperty,
                         reportPeriod.BeginDate);
                 if (reportPeriod.EndDate != null)
                     LoadProperty(result, ReportPeriodInfo.EndDateProperty, reportPeriod.EndDate);

@@ -14,7 +14,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Info
     public class TaxPayerInfoFactory : ObjectFactory
     {
         [RunLocal]
-        public B2Next.Domain.TaxPayer.Info.TaxPayerInfo Fetch(TaxPayerInfoCriteria c)
+        public DrasaVex.Domain.TaxPayer.Info.TaxPayerInfo Fetch(TaxPayerInfoCriteria c)
         {
             B2NTaxPayer taxPayerDto;
 
@@ -45,9 +45,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Info
             }
         }
 
-        public B2Next.Domain.TaxPayer.Info.TaxPayerInfo LoadInfo(B2NTaxPayer dto)
+        public DrasaVex.Domain.TaxPayer.Info.TaxPayerInfo LoadInfo(B2NTaxPayer dto)
         {
-            var t = new B2Next.Domain.TaxPayer.Info.TaxPayerInfo();
+            var t = new DrasaVex.Domain.TaxPayer.Info.TaxPayerInfo();
             t.SetIsReadOnly(false);
             if (dto != null)
             {

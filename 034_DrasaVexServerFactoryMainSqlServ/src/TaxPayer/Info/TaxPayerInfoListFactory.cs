@@ -13,7 +13,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Info
         [RunLocal]
         public TaxPayerInfoList Fetch()
         {
-            var tplist = new B2Next.Domain.TaxPayer.Info.TaxPayerInfoList();
+            var tplist = new DrasaVex.Domain.TaxPayer.Info.TaxPayerInfoList();
             tplist.SetIsReadOnly(false);
             tplist.RaiseListChangedEvents = false;
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))

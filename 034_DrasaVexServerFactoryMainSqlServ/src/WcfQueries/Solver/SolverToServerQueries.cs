@@ -11,7 +11,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries.Solver
     /// </remarks>
     // ReSharper disable once UnusedMember.Global
 
-    public class SolverToServerQueries : B2Next.Domain.Solver.ISolverToServerQueries
+    public class SolverToServerQueries : DrasaVex.Domain.Solver.ISolverToServerQueries
     { // класс один на все возможные соединения, не храним
         // reSharper restore InconsistentNaming
         #region private
@@ -31,102 +31,102 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries.Solver
         /// Interface members are implemented explicitly, so they are reachable only through
         /// ISolverToServerQueries, not through a SolverToServerQueries reference.
         /// </summary>
-        List<Domain.QueryRecords.Solver.SolvRecord> B2Next.Domain.Solver.ISolverToServerQueries.GetAllRecords()
+        List<Domain.QueryRecords.Solver.SolvRecord> DrasaVex.Domain.Solver.ISolverToServerQueries.GetAllRecords()
         {
             return SolverQueries.GetAllRecords(CreateWcfQueryContext());
         }
 
-        bool B2Next.Domain.Solver.ISolverToServerQueries.AddRecord(Domain.QueryRecords.Solver.SolvRecord aRecord)
+        bool DrasaVex.Domain.Solver.ISolverToServerQueries.AddRecord(Domain.QueryRecords.Solver.SolvRecord aRecord)
         {
             return SolverQueries.AddRecord(CreateWcfQueryContext(), aRecord);
         }
 
-        int B2Next.Domain.Solver.ISolverToServerQueries.AddRecords(List<Domain.QueryRecords.Solver.SolvRecord> aRecords)
+        int DrasaVex.Domain.Solver.ISolverToServerQueries.AddRecords(List<Domain.QueryRecords.Solver.SolvRecord> aRecords)
         {
             return SolverQueries.AddRecords(CreateWcfQueryContext(), aRecords);
         }
 
-        void B2Next.Domain.Solver.ISolverToServerQueries.DeleteRecord(Guid aID)
+        void DrasaVex.Domain.Solver.ISolverToServerQueries.DeleteRecord(Guid aID)
         {
             SolverQueries.DeleteRecord(CreateWcfQueryContext(), aID);
         }
 
-        void B2Next.Domain.Solver.ISolverToServerQueries.DeleteRecords(List<Guid> aIDs)
+        void DrasaVex.Domain.Solver.ISolverToServerQueries.DeleteRecords(List<Guid> aIDs)
         {
             SolverQueries.DeleteRecords(CreateWcfQueryContext(), aIDs);
         }
 
-        bool B2Next.Domain.Solver.ISolverToServerQueries.HasUniqueHash(string aUniqueHash)
+        bool DrasaVex.Domain.Solver.ISolverToServerQueries.HasUniqueHash(string aUniqueHash)
         {
             return SolverQueries.HasUniqueHash(CreateWcfQueryContext(), aUniqueHash);
         }
 
-        int B2Next.Domain.Solver.ISolverToServerQueries.GetSharingCount(Guid aReportStreamID, int aYear, int aMonthID, int aGrp, string aExcludeToken, double aSeekRange)
+        int DrasaVex.Domain.Solver.ISolverToServerQueries.GetSharingCount(Guid aReportStreamID, int aYear, int aMonthID, int aGrp, string aExcludeToken, double aSeekRange)
         {
             return SolverQueries.GetSharingCount(CreateWcfQueryContext(), aReportStreamID, aYear, aMonthID, aGrp, aExcludeToken, aSeekRange);
         }
 
-        void B2Next.Domain.Solver.ISolverToServerQueries.RegisterSharingEvent(Guid aReportStreamID, int aYear, int aMonthID, int aGrp, string aToken)
+        void DrasaVex.Domain.Solver.ISolverToServerQueries.RegisterSharingEvent(Guid aReportStreamID, int aYear, int aMonthID, int aGrp, string aToken)
         {
             SolverQueries.RegisterSharingEvent(CreateWcfQueryContext(), aReportStreamID, aYear, aMonthID, aGrp, aToken);
         }
 
-        List<Tuple<string, DateTime>> B2Next.Domain.Solver.ISolverToServerQueries.GetSharingList(Guid aReportStreamID, int aYear, int aMonthID, int aGrp, double aSeekRange)
+        List<Tuple<string, DateTime>> DrasaVex.Domain.Solver.ISolverToServerQueries.GetSharingList(Guid aReportStreamID, int aYear, int aMonthID, int aGrp, double aSeekRange)
         {
             return SolverQueries.GetSharingList(CreateWcfQueryContext(), aReportStreamID, aYear, aMonthID, aGrp, aSeekRange);
         }
 
-        List<Tuple<string, DateTime>> B2Next.Domain.Solver.ISolverToServerQueries.GetAllSharingTokensList()
+        List<Tuple<string, DateTime>> DrasaVex.Domain.Solver.ISolverToServerQueries.GetAllSharingTokensList()
         {
             return SolverQueries.GetAllSharingTokensList(CreateWcfQueryContext());
         }
 
-        void B2Next.Domain.Solver.ISolverToServerQueries.DeleteSharingToken(string aToken)
+        void DrasaVex.Domain.Solver.ISolverToServerQueries.DeleteSharingToken(string aToken)
         {
             SolverQueries.DeleteSharingToken(CreateWcfQueryContext(), aToken);
         }
 
-        DateTime B2Next.Domain.Solver.ISolverToServerQueries.GetUnifiedTime(bool aDateOnly)
+        DateTime DrasaVex.Domain.Solver.ISolverToServerQueries.GetUnifiedTime(bool aDateOnly)
         {
             // Only time source the solver gets from the server; aDateOnly true returns the unified
             // date, false the unified date and time, so all clients share the server's clock.
             return aDateOnly ? Util.CommonQueries.UnifiedTodayDate() : Util.CommonQueries.UnifiedNowDateTime();
         }
 
-        CoreLib.Data.OiDataTable B2Next.Domain.Solver.ISolverToServerQueries.GetAccStreamsForSolver()
+        CoreLib.Data.OiDataTable DrasaVex.Domain.Solver.ISolverToServerQueries.GetAccStreamsForSolver()
         {
             return SolverQueries.GetAccStreamsForSolver(CreateWcfQueryContext());
         }
 
-        CoreLib.Data.OiDataTable B2Next.Domain.Solver.ISolverToServerQueries.GetAccStreamsForMapSolver()
+        CoreLib.Data.OiDataTable DrasaVex.Domain.Solver.ISolverToServerQueries.GetAccStreamsForMapSolver()
         {
             return SolverQueries.GetAccStreamsForMapSolver(CreateWcfQueryContext());
         }
 
-        CoreLib.Data.OiDataTable B2Next.Domain.Solver.ISolverToServerQueries.GetMainOrgsForMapSolver()
+        CoreLib.Data.OiDataTable DrasaVex.Domain.Solver.ISolverToServerQueries.GetMainOrgsForMapSolver()
         {
             return SolverQueries.GetMainOrgsForMapSolver(CreateWcfQueryContext());
         }
 
-        B2Next.Domain.Solver.PeriodInfo B2Next.Domain.Solver.ISolverToServerQueries.GetPeriodInfo(Guid aPeriodID)
+        DrasaVex.Domain.Solver.PeriodInfo DrasaVex.Domain.Solver.ISolverToServerQueries.GetPeriodInfo(Guid aPeriodID)
         {
             // Period lookups pass a null context, unlike the other queries here; PeriodQueries is
             // left to decide what it does with it.
             return ToPeriodInfo(PeriodQueries.GetPeriodInfo(null, aPeriodID));
         }
 
-        B2Next.Domain.Solver.PeriodInfo B2Next.Domain.Solver.ISolverToServerQueries.GetPeriodByYearAndMonth(int aYear, Domain.Enums.B2WMonth aMonthID)
+        DrasaVex.Domain.Solver.PeriodInfo DrasaVex.Domain.Solver.ISolverToServerQueries.GetPeriodByYearAndMonth(int aYear, Domain.Enums.B2WMonth aMonthID)
         {
             return ToPeriodInfo(PeriodQueries.GetPeriodByYearAndMonth(null, aYear, aMonthID));
         }
 
-        B2Next.Domain.Solver.PeriodInfo B2Next.Domain.Solver.ISolverToServerQueries.GetGlobalOtherPeriod()
+        DrasaVex.Domain.Solver.PeriodInfo DrasaVex.Domain.Solver.ISolverToServerQueries.GetGlobalOtherPeriod()
         {
             return ToPeriodInfo(PeriodQueries.GetGlobalOtherPeriod(null));
         }
 
         /// <summary> Преобразует аргумент в значение; null-input дает null-output </summary>
-        private static B2Next.Domain.Solver.PeriodInfo ToPeriodInfo(PeriodQueries.TPeriodItem aSrc)
+        private static DrasaVex.Domain.Solver.PeriodInfo ToPeriodInfo(PeriodQueries.TPeriodItem aSrc)
         {
             // A period that is not found comes back as null, and the solver receives null rather
             // than an empty PeriodInfo.
@@ -134,7 +134,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries.Solver
                 return null;
             else
             {
-                return new B2Next.Domain.Solver.PeriodInfo()
+                return new DrasaVex.Domain.Solver.PeriodInfo()
                 {
                     ID = aSrc.ID,
                     Year = aSrc.Year,
@@ -145,43 +145,43 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries.Solver
             }
         }
 
-        CoreLib.Data.OiDataTable B2Next.Domain.Solver.ISolverToServerQueries.GetTemplTypesList()
+        CoreLib.Data.OiDataTable DrasaVex.Domain.Solver.ISolverToServerQueries.GetTemplTypesList()
         {
             return DocFormQueries.GetTemplTypesList(CreateWcfQueryContext());
         }
 
-        CoreLib.Data.OiDataTable B2Next.Domain.Solver.ISolverToServerQueries.GetTemplatesList()
+        CoreLib.Data.OiDataTable DrasaVex.Domain.Solver.ISolverToServerQueries.GetTemplatesList()
         {
             return DocFormQueries.GetTemplatesList(CreateWcfQueryContext());
         }
 
-        CoreLib.Data.OiDataTable B2Next.Domain.Solver.ISolverToServerQueries.GetTemplatesFoldersList()
+        CoreLib.Data.OiDataTable DrasaVex.Domain.Solver.ISolverToServerQueries.GetTemplatesFoldersList()
         {
             return DocFormQueries.GetTemplatesFoldersList(CreateWcfQueryContext());
         }
 
-        CoreLib.Data.OiDataTable B2Next.Domain.Solver.ISolverToServerQueries.GetAllPeriodsList()
+        CoreLib.Data.OiDataTable DrasaVex.Domain.Solver.ISolverToServerQueries.GetAllPeriodsList()
         {
             return PeriodQueries.GetAllPeriodsList(CreateWcfQueryContext());
         }
 
-        int B2Next.Domain.Solver.ISolverToServerQueries.GetDocTypesCountInPeriod(Guid aReportStreamID, Guid aPeriodID, Guid? aExcludeDocTypeID)
+        int DrasaVex.Domain.Solver.ISolverToServerQueries.GetDocTypesCountInPeriod(Guid aReportStreamID, Guid aPeriodID, Guid? aExcludeDocTypeID)
         {
             // aExcludeDocTypeID null means nothing is excluded from the count.
             return SolverQueries.GetDocTypesCountInPeriod(CreateWcfQueryContext(), aReportStreamID, aPeriodID, aExcludeDocTypeID);
         }
 
-        string B2Next.Domain.Solver.ISolverToServerQueries.GetDbAnchor(bool aCreateIfNotExists)
+        string DrasaVex.Domain.Solver.ISolverToServerQueries.GetDbAnchor(bool aCreateIfNotExists)
         {
             return SolverQueries.GetDbAnchor(CreateWcfQueryContext(), aCreateIfNotExists);
         }
 
-        bool B2Next.Domain.Solver.ISolverToServerQueries.GetDocInfo(
+        bool DrasaVex.Domain.Solver.ISolverToServerQueries.GetDocInfo(
             Guid aDocID, 
             out Guid rAccStreamID, 
             out Guid rPeriodID, 
             out int rPeriodYear, 
-            out B2Next.Domain.Enums.B2WMonth rPeriodMonth,
+            out DrasaVex.Domain.Enums.B2WMonth rPeriodMonth,
             out Guid rTemplateID, 
             out Guid rTemplTypeID)
         {
@@ -190,17 +190,17 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries.Solver
             return SolverQueries.GetDocInfo(CreateWcfQueryContext(), aDocID, out rAccStreamID, out rPeriodID, out rPeriodYear, out rPeriodMonth, out rTemplateID, out rTemplTypeID);
         }
 
-        void B2Next.Domain.Solver.ISolverToServerQueries.SetActivationOfPermSystem(bool aActivate)
+        void DrasaVex.Domain.Solver.ISolverToServerQueries.SetActivationOfPermSystem(bool aActivate)
         {
             SolverQueries.SetActivationOfPermSystem(CreateWcfQueryContext(), aActivate);
         }
 
-        bool B2Next.Domain.Solver.ISolverToServerQueries.IsPermSystemActive()
+        bool DrasaVex.Domain.Solver.ISolverToServerQueries.IsPermSystemActive()
         {
             return SolverQueries.IsPermSystemActive(CreateWcfQueryContext());
         }
 
-        int B2Next.Domain.Solver.ISolverToServerQueries.GetDocTypesCountForTaxmon(Guid aAccStreamID, Guid aPeriodID, Guid? aExcludeTemplTypeID, bool aForImnsFolder)
+        int DrasaVex.Domain.Solver.ISolverToServerQueries.GetDocTypesCountForTaxmon(Guid aAccStreamID, Guid aPeriodID, Guid? aExcludeTemplTypeID, bool aForImnsFolder)
         {
             return SolverQueries.GetDocTypesCountForTaxmon(CreateWcfQueryContext(), aAccStreamID, aPeriodID, aExcludeTemplTypeID, aForImnsFolder);
         }

@@ -1,23 +1,23 @@
 using Csla;
-using OI.B2Next.Domain.Address.Info;
-using OI.B2Next.Domain.Enums;
-using OI.B2Next.Domain.NavigationTreeItem.Criteria;
-using OI.B2Next.Domain.NavigatorTaxPayer.Info;
+using DrasaVex.Domain.Address.Info;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.NavigationTreeItem.Criteria;
+using DrasaVex.Domain.NavigatorTaxPayer.Info;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Csla.Data;
 using Csla.Data.EF6;
-using OI.B2Next.CoreLib.DB;
-using OI.B2Next.CoreLib.Extensions;
+using DrasaVex.CoreLib.DB;
+using DrasaVex.CoreLib.Extensions;
 using Csla.Server;
-using OI.B2Next.CoreLib.DataAccess;
+using DrasaVex.CoreLib.DataAccess;
 using System.Data.Entity;
-using OI.B2Next.Domain.Security.Context.Shared;
-using OI.B2Next.Domain.Security.Enum;
+using DrasaVex.Domain.Security.Context.Shared;
+using DrasaVex.Domain.Security.Enum;
 
-namespace OI.B2Next.Server.Factory.Main.SqlServer.NavigatorTaxPayer.Info
+namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayer.Info
 {
     /// <summary>
     /// Класс содержит методы для получения списка списков НП.
