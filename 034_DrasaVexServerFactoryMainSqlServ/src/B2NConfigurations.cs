@@ -19,7 +19,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.RowId).HasColumnName("RowId").IsRequired().HasColumnType("int");
             Property(x => x.ColNum).HasColumnName("ColNum").IsRequired().HasColumnType("smallint");
             Property(x => x.CellValue).HasColumnName("CellValue").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NBigDataRow);
+            HasRequired(a => a.B2NBigDataRow).WithMany(b => b.B2NBigDataCell).HasForeignKey(c => c.RowId).WillCascadeOnDelete(false);
         }
     }
 
@@ -73,8 +73,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.ParentId).HasColumnName("ParentId").IsRequired().HasColumnType("uniqueidentifier");
             Property(x => x.ChildId).HasColumnName("ChildId").IsRequired().HasColumnType("uniqueidentifier");
-            HasRequired(a => a.B2NSubject_ChildId).WithMany().HasForeignKey(c => c.ChildId).WillCascadeOnDelete(false);
-            HasRequired(a => a.B2NSubject_ParentId).WithMany().HasForeignKey(c => c.ParentId).WillCascadeOnDelete(false);
+            HasRequired(a => a.B2NSubject_ChildId).WithMany(b => b.B2NBranchOffice_ChildId).HasForeignKey(c => c.ChildId).WillCascadeOnDelete(false);
+            HasRequired(a => a.B2NSubject_ParentId).WithMany(b => b.B2NBranchOffice_ParentId).HasForeignKey(c => c.ParentId).WillCascadeOnDelete(false);
         }
     }
 
@@ -93,7 +93,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.LegalPersonId).HasColumnName("LE_ID").IsRequired().HasColumnType("uniqueidentifier");
             Property(x => x.RbsName).HasColumnName("RBS_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.RbsCode).HasColumnName("RBS_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NLegalPerson);
+            HasRequired(a => a.B2NLegalPerson).WithMany(b => b.B2NBudgetOrg).HasForeignKey(c => c.LegalPersonId).WillCascadeOnDelete(false);
         }
     }
 
@@ -119,7 +119,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Ignore(x => x.B2NLegalPerson);
             Ignore(x => x.B2NPfrPersons);
             Ignore(x => x.B2NPrivatePerson);
-            Ignore(x => x.B2NWrntSubject);
             HasOptional(a => a.B2NCertificateType).WithMany(b => b.B2NCertificate).HasForeignKey(c => c.TypeId).WillCascadeOnDelete(false);
         }
     }
@@ -599,7 +598,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.ClientNo).HasColumnName("ClientNo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.ClientCurator).HasColumnName("ClientCurator").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.ClientCategory).HasColumnName("ClientCategory").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NIfatcaTin);
         }
     }
 
@@ -618,7 +616,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.SubjectId).HasColumnName("SubjectId").IsOptional().HasColumnType("int");
             Property(x => x.TinCode).HasColumnName("TinCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.TinCountry).HasColumnName("TinCountry").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NIfatcaSubject);
+            HasOptional(a => a.B2NIfatcaSubject).WithMany(b => b.B2NIfatcaTin).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
 
@@ -654,7 +652,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.LegalPersonId).HasColumnName("LegalPersonId").IsOptional().HasColumnType("uniqueidentifier");
             Property(x => x.RegNumber).HasColumnName("RegNumber").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NLegalPerson);
+            HasOptional(a => a.B2NLegalPerson).WithMany(b => b.B2NInsurance).HasForeignKey(c => c.LegalPersonId).WillCascadeOnDelete(false);
         }
     }
 
@@ -736,7 +734,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("smallint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.FullName).HasColumnName("FullName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NKladrObjects);
         }
     }
 
@@ -759,9 +756,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.PostIndex).HasColumnName("PostIndex").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.GniNum).HasColumnName("GniNum").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.Okato).HasColumnName("Okato").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NKladrObjects2);
-            Ignore(x => x.B2NKladrAbbrevs);
-            Ignore(x => x.B2NKladrObjects1);
+            HasOptional(a => a.B2NKladrAbbrevs).WithMany(b => b.B2NKladrObjects).HasForeignKey(c => c.AbbrevId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NKladrObjects1).WithMany(b => b.B2NKladrObjects2).HasForeignKey(c => c.ParentId).WillCascadeOnDelete(false);
         }
     }
 
@@ -804,11 +800,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.BookRegNum).HasColumnName("BookRegNum").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.BookOrderNum).HasColumnName("BookOrderNum").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Ignore(x => x.B2NBudgetOrg);
-            Ignore(x => x.B2NInsurance);
-            Ignore(x => x.B2NAddress_PostAddressId);
-            Ignore(x => x.B2NAddress_RegAddressId);
-            Ignore(x => x.B2NCertificate);
-            Ignore(x => x.B2NSubject);
+            HasOptional(a => a.B2NAddress_PostAddressId).WithMany(b => b.B2NLegalPerson_PostAddressId).HasForeignKey(c => c.PostAddressId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NAddress_RegAddressId).WithMany(b => b.B2NLegalPerson_RegAddressId).HasForeignKey(c => c.RegAddressId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NCertificate).WithMany(b => b.B2NLegalPerson).HasForeignKey(c => c.InnRegCertificateId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NSubject).WithMany(b => b.B2NLegalPerson).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
 
@@ -861,7 +856,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.BeginDate).HasColumnName("BeginDate").IsOptional().HasColumnType("datetime");
             Property(x => x.EndDate).HasColumnName("EndDate").IsOptional().HasColumnType("datetime");
-            Ignore(x => x.B2NNsiCbcHistory);
         }
     }
 
@@ -882,7 +876,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Bqcrb2WId).HasColumnName("BQCRB2W_ID").IsOptional().HasColumnType("int");
             Property(x => x.Bqdsb2WId).HasColumnName("BQDSB2W_ID").IsOptional().HasColumnType("int");
             Property(x => x.BudgetCode).HasColumnName("BudgetCode").IsOptional().HasColumnType("smallint");
-            Ignore(x => x.B2NNsiCbc);
+            HasOptional(a => a.B2NNsiCbc).WithMany(b => b.B2NNsiCbcHistory).HasForeignKey(c => c.IdCbc).WillCascadeOnDelete(false);
         }
     }
 
@@ -907,11 +901,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Comment).HasColumnName("Comment").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.OrderNum).HasColumnName("OrderNum").IsRequired().HasColumnType("int");
             Property(x => x.EngName).HasColumnName("EngName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NNsiFatcaCountryCurrency);
             Ignore(x => x.B2NPfrPersons_CitizenshipId);
             Ignore(x => x.B2NPfrPersons_ForeignCountryId);
             Ignore(x => x.B2NPrivatePerson);
-            Ignore(x => x.B2NWrntSubject);
         }
     }
 
@@ -931,7 +923,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.IsoCode).HasColumnName("IsoCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.CurrName).HasColumnName("CurrName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.EngCurrName).HasColumnName("EngCurrName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Ignore(x => x.B2NNsiFatcaCountryCurrency);
         }
     }
 
@@ -950,8 +941,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.CurrencyId).HasColumnName("CurrencyId").IsOptional().HasColumnType("int");
             Property(x => x.CountryId).HasColumnName("CountryId").IsOptional().HasColumnType("int");
             Property(x => x.CrsInfoExchange).HasColumnName("CrsInfoExchange").IsRequired().HasColumnType("bit");
-            Ignore(x => x.B2NNsiCountry);
-            Ignore(x => x.B2NNsiCurrency);
+            HasOptional(a => a.B2NNsiCountry).WithMany(b => b.B2NNsiFatcaCountryCurrency).HasForeignKey(c => c.CountryId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NNsiCurrency).WithMany(b => b.B2NNsiFatcaCountryCurrency).HasForeignKey(c => c.CurrencyId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1140,8 +1131,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.ParentId).HasColumnName("ParentId").IsOptional().HasColumnType("int");
-            Ignore(x => x.B2NNsiTnved2);
-            Ignore(x => x.B2NNsiTnved1);
+            HasOptional(a => a.B2NNsiTnved1).WithMany(b => b.B2NNsiTnved2).HasForeignKey(c => c.ParentId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1171,7 +1161,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.V4).HasColumnName("V4").IsOptional().HasColumnType("int");
             Property(x => x.M5).HasColumnName("M5").IsOptional().HasColumnType("int");
             Property(x => x.V5).HasColumnName("V5").IsOptional().HasColumnType("int");
-            Ignore(x => x.B2NRole);
+            HasOptional(a => a.B2NRole).WithMany(b => b.B2NPermBlock).HasForeignKey(c => c.RoleId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1207,7 +1197,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.PermMultiBlockId).HasColumnName("PermMultiBlockId").IsRequired().HasColumnType("uniqueidentifier");
             Property(x => x.DocTypeId).HasColumnName("DocTypeId").IsRequired().HasColumnType("uniqueidentifier");
-            Ignore(x => x.B2NDocType);
+            HasRequired(a => a.B2NDocType).WithMany(b => b.B2NPermDocType).HasForeignKey(c => c.DocTypeId).WillCascadeOnDelete(false);
+            HasRequired(a => a.B2NPermMultiBlock).WithMany(b => b.B2NPermDocType).HasForeignKey(c => c.PermMultiBlockId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1254,11 +1245,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.UName).HasColumnName("UName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
             Property(x => x.UPatronymic).HasColumnName("UPatronymic").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
             Property(x => x.CustomId).HasColumnName("CustomID").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Ignore(x => x.B2NCertificate);
-            Ignore(x => x.B2NNsiCountry_CitizenshipId);
-            Ignore(x => x.B2NNsiCountry_ForeignCountryId);
-            Ignore(x => x.B2NPfrAddress_ActualAddressId);
-            Ignore(x => x.B2NPfrAddress_RegAddressId);
+            HasOptional(a => a.B2NCertificate).WithMany(b => b.B2NPfrPersons).HasForeignKey(c => c.PassportId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NNsiCountry_CitizenshipId).WithMany(b => b.B2NPfrPersons_CitizenshipId).HasForeignKey(c => c.CitizenshipId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NNsiCountry_ForeignCountryId).WithMany(b => b.B2NPfrPersons_ForeignCountryId).HasForeignKey(c => c.ForeignCountryId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NPfrAddress_ActualAddressId).WithMany(b => b.B2NPfrPersons_ActualAddressId).HasForeignKey(c => c.ActualAddressId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NPfrAddress_RegAddressId).WithMany(b => b.B2NPfrPersons_RegAddressId).HasForeignKey(c => c.RegAddressId).WillCascadeOnDelete(false);
+            HasRequired(a => a.B2NTaxPayer).WithMany(b => b.B2NPfrPersons).HasForeignKey(c => c.EmployerTpId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1294,7 +1286,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.PaspSeries).HasColumnName("PaspSeries").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
             Property(x => x.PaspNumber).HasColumnName("PaspNumber").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
             Property(x => x.CustomId).HasColumnName("CustomID").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Ignore(x => x.B2NPfrVolume);
+            HasRequired(a => a.B2NPfrVolume).WithMany(b => b.B2NPfrSubdoc).HasForeignKey(c => c.VolumeId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1312,7 +1304,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.DocId).HasColumnName("DocID").IsRequired().HasColumnType("uniqueidentifier");
             Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
-            Ignore(x => x.B2NPfrSubdoc);
         }
     }
 
@@ -1343,10 +1334,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.ForeignAddress).HasColumnName("ForeignAddress").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(300);
             Property(x => x.Email).HasColumnName("Email").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
             Property(x => x.Snils).HasColumnName("Snils").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(20);
-            Ignore(x => x.B2NSelfEmployed);
-            Ignore(x => x.B2NCertificate);
-            Ignore(x => x.B2NNsiCountry);
-            Ignore(x => x.B2NSubject);
+            HasOptional(a => a.B2NAddress).WithMany(b => b.B2NPrivatePerson).HasForeignKey(c => c.HomeAdressId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NCertificate).WithMany(b => b.B2NPrivatePerson).HasForeignKey(c => c.IdentityCardId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NNsiCountry).WithMany(b => b.B2NPrivatePerson).HasForeignKey(c => c.CitizenshipId).WillCascadeOnDelete(false);
+            HasRequired(a => a.B2NSubject).WithMany(b => b.B2NPrivatePerson).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1368,7 +1359,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.EndDate).HasColumnName("EndDate").IsOptional().HasColumnType("datetime");
             Property(x => x.LicenseIssuer).HasColumnName("LicenseIssuer").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
             Property(x => x.ReportStreamOfrlictypeId).HasColumnName("ReportStreamOFRLICTYPEID").IsOptional().HasColumnType("int");
-            Ignore(x => x.B2NReportStreamOfrlictype);
+            HasOptional(a => a.B2NReportStream).WithMany(b => b.B2NReportStreamLicense).HasForeignKey(c => c.ReportStreamId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NReportStreamOfrlictype).WithMany(b => b.B2NReportStreamLicense).HasForeignKey(c => c.ReportStreamOfrlictypeId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1387,7 +1379,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
             Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
             Property(x => x.FullName).HasColumnName("FullName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
-            Ignore(x => x.B2NReportStreamLicense);
         }
     }
 
@@ -1424,7 +1415,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.Comment).HasColumnName("Comment").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
             Property(x => x.RoleType).HasColumnName("RoleType").IsOptional().HasColumnType("int");
             Property(x => x.Disabled).HasColumnName("disabled").IsOptional().HasColumnType("bit");
-            Ignore(x => x.B2NPermBlock);
         }
     }
 
@@ -1456,7 +1446,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.BookRegNum).HasColumnName("BookRegNum").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
             Property(x => x.BookOrderNum).HasColumnName("BookOrderNum").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
             Property(x => x.Oktmo).HasColumnName("OKTMO").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(11);
-            Ignore(x => x.B2NPrivatePerson);
+            HasOptional(a => a.B2NPrivatePerson).WithMany(b => b.B2NSelfEmployed).HasForeignKey(c => c.PrivatePersonId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1511,8 +1501,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.SubjectId).HasColumnName("SubjectID").IsRequired().HasColumnType("uniqueidentifier");
             Property(x => x.Type).HasColumnName("Type").IsRequired().HasColumnType("int");
             Property(x => x.Alias).HasColumnName("Alias").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
-            Ignore(x => x.B2NStateAgencyOffice);
-            Ignore(x => x.B2NSubject);
+            HasRequired(a => a.B2NSubject).WithMany(b => b.B2NStateAgency).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1537,8 +1526,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.EndDate).HasColumnName("EndDate").IsOptional().HasColumnType("datetime");
             Property(x => x.ShowOrder).HasColumnName("ShowOrder").IsOptional().HasColumnType("int");
             Property(x => x.Islocal).HasColumnName("islocal").IsRequired().HasColumnType("bit");
-            Ignore(x => x.B2NStateAgency);
-            Ignore(x => x.B2NSubject);
+            HasRequired(a => a.B2NStateAgency).WithMany(b => b.B2NStateAgencyOffice).HasForeignKey(c => c.StateAgencyId).WillCascadeOnDelete(false);
+            HasRequired(a => a.B2NSubject).WithMany(b => b.B2NStateAgencyOffice).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
 
@@ -1646,8 +1635,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             Property(x => x.CitizenshipId).HasColumnName("CitizenshipId").IsOptional().HasColumnType("int");
             Property(x => x.BirthDate).HasColumnName("BirthDate").IsOptional().HasColumnType("datetime");
             Property(x => x.PassportId).HasColumnName("PassportId").IsOptional().HasColumnType("uniqueidentifier");
-            Ignore(x => x.B2NCertificate);
-            Ignore(x => x.B2NNsiCountry);
+            HasOptional(a => a.B2NAddress).WithMany(b => b.B2NWrntSubject).HasForeignKey(c => c.AddressId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NCertificate).WithMany(b => b.B2NWrntSubject).HasForeignKey(c => c.PassportId).WillCascadeOnDelete(false);
+            HasOptional(a => a.B2NNsiCountry).WithMany(b => b.B2NWrntSubject).HasForeignKey(c => c.CitizenshipId).WillCascadeOnDelete(false);
         }
     }
 
