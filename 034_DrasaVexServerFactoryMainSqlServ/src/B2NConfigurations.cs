@@ -1176,10 +1176,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_PERM_CONNECT");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.UserName).HasColumnName("UserName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DomainName).HasColumnName("DomainName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.GrantConnect).HasColumnName("GrantConnect").IsRequired().HasColumnType("bit");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.UserName).HasColumnName("USER_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(512);
+            Property(x => x.DomainName).HasColumnName("DOMAIN_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(512);
+            Property(x => x.GrantConnect).HasColumnName("GRANT_CONNECT").IsRequired().HasColumnType("bit");
         }
     }
 
@@ -1461,9 +1461,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_SETTINGS");
             HasKey(x => x.Key);
-            Property(x => x.Key).HasColumnName("Key").IsRequired().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Value).HasColumnName("Value").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(512);
-            Property(x => x.DisplayName).HasColumnName("DisplayName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(256);
+            Property(x => x.Key).HasColumnName("KEY").IsRequired().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100).HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Value).HasColumnName("VALUE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(500);
+            Property(x => x.DisplayName).HasColumnName("DISPLAY_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(500);
         }
     }
 

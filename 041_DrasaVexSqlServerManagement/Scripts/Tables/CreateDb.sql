@@ -958,11 +958,11 @@ CREATE TABLE [dbo].[B2N_PERM_BLOCK] (
     CONSTRAINT [PK_B2N_PERM_BLOCK] PRIMARY KEY ([Id])
 );
 CREATE TABLE [dbo].[B2N_PERM_CONNECT] (
-    [Id] uniqueidentifier NOT NULL,
-    [UserName] varchar(max) NULL,
-    [DomainName] varchar(max) NULL,
-    [GrantConnect] bit NOT NULL,
-    CONSTRAINT [PK_B2N_PERM_CONNECT] PRIMARY KEY ([Id])
+    [ID] uniqueidentifier NOT NULL,
+    [USER_NAME] varchar(512) NULL,
+    [DOMAIN_NAME] varchar(512) NULL,
+    [GRANT_CONNECT] bit NOT NULL,
+    CONSTRAINT [PK_B2N_PERM_CONNECT] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_PERM_MULTI_BLOCK] (
     [ID] uniqueidentifier NOT NULL,
@@ -1239,10 +1239,10 @@ CREATE TABLE [dbo].[B2N_SELF_EMPLOYED] (
     CONSTRAINT [PK_B2N_SELF_EMPLOYED] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_SETTINGS] (
-    [Key] varchar(50) NOT NULL,
-    [Value] varchar(512) NULL,
-    [DisplayName] varchar(256) NULL,
-    CONSTRAINT [PK_B2N_SETTINGS] PRIMARY KEY ([Key])
+    [KEY] varchar(100) NOT NULL,
+    [VALUE] varchar(500) NULL,
+    [DISPLAY_NAME] varchar(500) NULL,
+    CONSTRAINT [PK_B2N_SETTINGS] PRIMARY KEY ([KEY])
 );
 CREATE TABLE [dbo].[B2N_SLOB_OBJECT] (
     [ID] uniqueidentifier NOT NULL,
