@@ -1,0 +1,108 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Threading;
+using Csla.Server;
+using DrasaVex.Domain.Version.Command;
+using DrasaVex.Server.Factory.Base;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>The SQL Server edition (034 factories by name, 041 and 011 without a server) and the update downloader (014).</summary>
+    public class SqlServerToolsTests
+    {
+        public class LoaderProbe : MarshalByRefObject
+        {
+            public string Resolve(string name)
+            {
+                var t = new ObjectFactoryLoader().GetFactoryType(name);
+                return t == null ? null : t.FullName + ", " + t.Assembly.GetName().Name;
+            }
+        }
+
+        [Fact]
+        public void FactoryNameResolvesToSqlServerFactoryUnlessPgSql()
+        {
+            var name = typeof(GetAppServerVersionCommand).GetCustomAttribute<ObjectFactoryAttribute>().FactoryTypeName;
+            var config = Path.GetTempFileName();
+            File.WriteAllText(config, "<?xml version=\"1.0\"?><configuration><appSettings><add key=\"RdbmsServer\" value=\"mssql\"/></appSettings></configuration>");
+            var domain = AppDomain.CreateDomain("mssql", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                var probe = (LoaderProbe)domain.CreateInstanceAndUnwrap(typeof(LoaderProbe).Assembly.FullName, typeof(LoaderProbe).FullName);
+                Assert.Equal("DrasaVex.Server.Factory.Main.SqlServer.Version.GetAppServerVersionCommandFactory, DrasaVex.Server.Factory.Main.SqlServer", probe.Resolve(name));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+                File.Delete(config);
+            }
+        }
+
+        [Fact]
+        public void SqlServerToolsReportNoServer()
+        {
+            // Nothing listens on 127.0.0.1:1433 here.
+            Assert.Equal(20000 & 0xFF, Programs.Run("DrasaVex.SqlServerManagement.exe", null,
+                "-S", "127.0.0.1", "-AU", "sa", "-AP", "x", "-U", "b2app", "-P", "x", "-DB", "Balance2N", "-verysilent").Code);
+            var backup = Programs.Run("DrasaVex.Backup_Restore.exe", null, "-S", "127.0.0.1", "-DB", "Balance2N", "-U", "b2app", "-P", "x");
+            Assert.Equal(1, backup.Code);
+            Assert.Contains("Ошибка соединения с сервером базы данных", backup.Output);
+        }
+
+        [Fact]
+        public void DownloaderChecksTheHash()
+        {
+            var body = new byte[200000];
+            new Random(7).NextBytes(body);
+            string hash;
+            using (var sha = SHA256.Create()) hash = BitConverter.ToString(sha.ComputeHash(body)).Replace("-", "").ToLowerInvariant();
+            var port = 18000 + new Random().Next(1000);
+            var listener = new HttpListener();
+            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+            listener.Start();
+            var server = new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var ctx = listener.GetContext();
+                        ctx.Response.ContentLength64 = body.Length;
+                        ctx.Response.OutputStream.Write(body, 0, body.Length);
+                        ctx.Response.Close();
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true };
+            server.Start();
+            try
+            {
+                var url = $"http://127.0.0.1:{port}/Setup_B2N_PG.exe";
+                var right = Programs.TempDir();
+                Assert.Equal(0, Programs.Run("B2NUpdateDownloader.exe", null, "Setup_B2N_PG.exe", "2.1.0.0", hash, right, url, "1").Code);
+                Assert.Equal(body, File.ReadAllBytes(Path.Combine(right, "Setup_B2N_PG.exe")));
+
+                // A wrong hash: the file arrives, the downloader refuses it and waits on its error page instead of exiting 0.
+                var wrong = Programs.TempDir();
+                var info = new ProcessStartInfo("mono", $"\"{Path.Combine(Programs.Bin, "B2NUpdateDownloader.exe")}\" Setup_B2N_PG.exe 2.1.0.0 {new string('0', 64)} \"{wrong}\" {url} 1") { UseShellExecute = false };
+                using (var p = Process.Start(info))
+                {
+                    var file = Path.Combine(wrong, "Setup_B2N_PG.exe");
+                    for (int i = 0; i < 60 && !(File.Exists(file) && new FileInfo(file).Length == body.Length); i++) Thread.Sleep(500);
+                    Assert.False(p.WaitForExit(5000));
+                    p.Kill();
+                    Assert.Equal(body.Length, new FileInfo(file).Length);
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+    }
+}
