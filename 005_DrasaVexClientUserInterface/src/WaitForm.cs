@@ -30,6 +30,7 @@ namespace DrasaVex.Client.UserInterface
     x24 = 24,
     x32 = 32,
     x48 = 48,
+    Size16 = x16, Size24 = x24, DxSmall16 = x16,
   }
 
   [Flags]
@@ -39,7 +40,8 @@ namespace DrasaVex.Client.UserInterface
     /// <summary>
     /// стэп серой подложки под картинкой
     /// </summary>
-    GrayBackground = 1
+    GrayBackground = 1,
+    White = 2
   }
 
   [Flags]

@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.Enums
 		InProgress = 1,
 		Ready = 2,
 		Passed = 3,
-		Corrected = 4
+		Corrected = 4,
+		InWorking = InProgress, Completed = Ready, Delivered = Passed, Archived = Corrected,
 	}
 }

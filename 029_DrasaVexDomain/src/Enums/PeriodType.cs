@@ -32,6 +32,7 @@ namespace DrasaVex.Domain.Enums
         Else = 7,
 
         Documents = 8,
+        Day = 9, NoLimitC = 10, NoLimitE = 11, Semester_L = 12,
     }
 
     /// <summary>

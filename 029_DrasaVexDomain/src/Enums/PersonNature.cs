@@ -16,6 +16,7 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Частное лицо
         /// </summary>
-        PrivatePerson = 2    
+        PrivatePerson = 2,
+        LegallPerson = LegalPerson, Legal = LegalPerson, IndividualPerson = PrivatePerson, Private = PrivatePerson,
     }
 }

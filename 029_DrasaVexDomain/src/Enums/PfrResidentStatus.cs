@@ -18,6 +18,8 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// 20 is set apart from the contiguous range 0 to 8.
         /// </summary>
-        ForAgent = 20    
+        ForAgent = 20,
+        NotResident = NonResident, NotResidentSpecialist = NRSpecialist, NotResidentAssistant = NRAssistant, NotResidentRefugee = NRRefugee,
+        NotResidentPatent = Patent, ResidentHighQualifiedSpecialist = ResSpecialist, NotResidentRemoteWorker = Remote, NotResidentEAEU = NREaes, ForeignAgent = ForAgent,
     }
 }

@@ -45,6 +45,11 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         B2B = 12, 
 
-        TrustMcd = 14
+        TrustMcd = 14,
+        Ifns = Fns,
+        // any agency
+        NoMatter = -1,
+        // further receivers of the forms
+        Ffoms = 15, FSchet = 16, FGos = 17, Rrr = 18, Fsgrk = 19, Fmr = 20,
     }
 }

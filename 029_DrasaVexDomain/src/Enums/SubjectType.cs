@@ -14,5 +14,8 @@ namespace DrasaVex.Domain.Enums
 
         /// <summary> Представитель </summary>
         Envoy = 3,
+        PhysicalPerson = PrivatePerson, JuridicalPerson = LegalPerson,
+        // a branch (separate division) of a legal person
+        Branch = 4,
     }
 }

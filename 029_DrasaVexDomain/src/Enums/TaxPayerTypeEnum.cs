@@ -46,6 +46,9 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Индивидуальный предприниматель
         /// </summary>
-        Individual = 8
+        Individual = 8,
+        // other names callers use; the four "okaznajuwije" kinds are their own
+        BaseTaxPayer = Credit, Foreign = ForeignOrgRep, FizJiloeLizo = Individual,
+        OkaznajuwijePhysicalPerson = 9, OkaznajuwijeLegalPerson = 10, OkaznajuwijeBudgetInstitution = 11, OkaznajuwijePublicLegalPerson = 12,
     }
 }

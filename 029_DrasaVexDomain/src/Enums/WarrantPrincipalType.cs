@@ -9,6 +9,8 @@ namespace DrasaVex.Domain.Enums
         LHolderOfPower, 
         NHolderOfPower, 
         LGeneralAgent, 
-        NGeneralAgent
+        NGeneralAgent,
+        // L = legal person, N = individual; "Law" = acting as general agent
+        LegalEntity = LHolderOfPower, IndividualEntrepreneur = NHolderOfPower, LawLegalEntity = LGeneralAgent, LawIndividualEntrepreneur = NGeneralAgent,
     }
 }

@@ -10,8 +10,6 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.Utils;
 using DrasaVex.CoreLib;
-using DrasaVex.Client.Interface.Views;
-using DrasaVex.Client.Interface.Views.Controls;
 using DrasaVex.Client.UserInterface;
 
 namespace DrasaVex.Client.Main.Common.Controls

@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Main.Common.ExcelStuff
                 return aCellValue;
 
             double oaData = 0;
-            if (aCellValue.TryStrToDbl(ref oaData, 0))
+            if (aCellValue.TryStrToDbl(out oaData, 0))
             {
                 DateTime dt = DateTime.FromOADate(oaData).Date;
                 return dt.StableToString();
@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Common.ExcelStuff
 
             //спробуємо перетворити в десяткове число, а ід нього - значення дати
             double oaData = 0;
-            if (aValue.TryStrToDbl(ref oaData, 0))
+            if (aValue.TryStrToDbl(out oaData, 0))
             {
                 result = DateTime.FromOADate(oaData).Date;
                 return result;

@@ -125,7 +125,7 @@ namespace DrasaVex.Client.Main.Common.Records
 			aData.Set(PDocForm, doc.DocFormId);
 			aData.Set(PPeriod, doc.PeriodId);
 			aData.Set(PStream, doc.ReportStreamId);
-			aData.Set(PStatus, doc.Status);
+			aData.Set(PStatus, (EnDocStatus)doc.Status);
 			aData.Set(PSignDate, doc.SignDate);
 			aData.Set(PIsBossSigned, doc.IsHeadSign);
 			// Signer keys are always set even when the matching flag is false; Denull turns a

@@ -9,7 +9,6 @@ using DrasaVex.Domain.PrivatePerson.Info;
 using DrasaVex.Domain.LegalPerson.Info;
 using DrasaVex.Domain.TaxPayer.Info;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Subject.Criteria;
 using DrasaVex.Domain.Employee.Criteria;
 using DrasaVex.Domain.Employee.Info;
 using DrasaVex.Domain.LegalPerson.Criteria;

@@ -1,6 +1,5 @@
 using System;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Common;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Warrant.Edit;
 using Csla;

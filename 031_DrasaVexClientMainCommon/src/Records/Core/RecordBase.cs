@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Client.Interface.Core;
 using DrasaVex.CoreLib;
 
 namespace DrasaVex.Client.Main.Common.Records.Core
@@ -770,6 +769,29 @@ namespace DrasaVex.Client.Main.Common.Records.Core
             internal int ValueIndex
             {
                 get { return fValueIndex; }
+            }
+
+            /// <summary>
+            /// Gets the sub-record whose ID the owner's data holds, loading it on first use and again
+            /// when the ID changes; null when the ID is empty or the owner has no data.
+            /// </summary>
+            internal TSubRecord Get(RecordBase<TDerived, IdType> aThis)
+            {
+                var data = aThis.fData;
+                if (data == null)
+                    return null;
+                data.EnsureLoaded();
+                if (data.State != RecordDataState.Loaded)
+                    return null;
+                var id = data.Read<SubIdType>(fValueIndex);
+                var sub = (TSubRecord) aThis.fSubRecords[fSubRecordIndex];
+                if (sub == null || !EqualityComparer<SubIdType>.Default.Equals(sub.ID, id))
+                {
+                    if (sub != null) sub.Close();
+                    sub = EqualityComparer<SubIdType>.Default.Equals(id, default(SubIdType)) ? null : RecordBase<TSubRecord, SubIdType>.LoadRecord(id);
+                    aThis.fSubRecords[fSubRecordIndex] = sub;
+                }
+                return sub;
             }
 
             PropertyType IPropertyInfo.Type
