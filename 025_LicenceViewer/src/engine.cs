@@ -34,7 +34,7 @@ namespace LicenceViewer
                 conv.exec();
                 // The stylesheet is loaded only after the copy has been written, and the transform
                 // reads that temp copy, not the original licence.
-                transform.Load(typeof(xsltEDO));
+                transform.Load(LicenceStylesheet.Open(typeof(xsltEDO)));
 
                 return conv.saveFileName;
             }
@@ -42,7 +42,7 @@ namespace LicenceViewer
             {
                 reconfigDiadoc conv = new reconfigDiadoc(licence);
                 conv.exec();
-                transform.Load(typeof(xsltDiadoc));
+                transform.Load(LicenceStylesheet.Open(typeof(xsltDiadoc)));
                 
                 return conv.saveFileName;
             }
@@ -50,7 +50,7 @@ namespace LicenceViewer
             {
                 // Licences that match neither prefix are transformed as they are, with no
                 // certificate details added.
-                transform.Load(typeof(xsltB2N));
+                transform.Load(LicenceStylesheet.Open(typeof(xsltB2N)));
                 return licence;
             }
         }
