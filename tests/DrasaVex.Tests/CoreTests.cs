@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using CommonServiceLocator;
 using DrasaVex.Core;
+using DrasaVex.Client.Main.Module.Interface.CompositeCommands;
+using DrasaVex.Domain.Events;
+using Prism.Commands;
 using Prism.Events;
 using Unity;
 using Xunit;
@@ -48,6 +51,31 @@ namespace DrasaVex.Tests
             Assert.Equal(new[] { typeof(Loader).ToString() }, Loaded);
             Assert.Same(boot.Container, ServiceLocator.Current.GetInstance<IUnityContainer>());
             Assert.Same(ServiceLocator.Current.GetInstance<EventAggregator>(), ServiceLocator.Current.GetInstance<EventAggregator>());
+        }
+
+        [Fact]
+        public void ProgramEventsReachSubscribersAndCommandsFollowTheirDocument()
+        {
+            new Boot().Run();
+            int refreshed = 0;
+            System.Action<RefreshAllEvent.Args> onRefresh = a => refreshed++;
+            RefreshAllEvent.SubscribeToMe(onRefresh);
+            RefreshAllEvent.PublishMe();
+            RefreshAllEvent.UnsubscribeFromMe(onRefresh);
+            RefreshAllEvent.PublishMe();
+            Assert.Equal(1, refreshed);
+
+            // A document window registers its save command with the program's composite command.
+            bool canSave = false, saved = false;
+            var save = new DelegateCommand(() => saved = true, () => canSave);
+            DocumentCommands.SaveCommand.RegisterCommand(save);
+            Assert.False(DocumentCommands.SaveCommand.CanExecute(null));
+            canSave = true;
+            save.RaiseCanExecuteChanged();
+            Assert.True(DocumentCommands.SaveCommand.CanExecute(null));
+            DocumentCommands.SaveCommand.Execute(null);
+            DocumentCommands.SaveCommand.UnregisterCommand(save);
+            Assert.True(saved);
         }
 
         [Theory]
