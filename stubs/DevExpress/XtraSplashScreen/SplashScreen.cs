@@ -102,8 +102,6 @@ namespace DevExpress.XtraSplashScreen
 		public SplashScreenManager() { }
 		public SplashScreenManager(Type formType) { this.formType = formType; }
 		public SplashScreenManager(Form parent, Type formType, bool useFadeIn, bool useFadeOut) { this.parent = parent; this.formType = formType; }
-		public SplashScreenManager(UserControl parent, Type formType, bool useFadeIn, bool useFadeOut) { this.parent = parent?.FindForm(); this.formType = formType; }
-		public SplashScreenManager(Form parent, Type formType, bool useFadeIn, bool useFadeOut, bool allowGlowEffect) : this(parent, formType, useFadeIn, useFadeOut) { }
 
 		public static SplashScreenManager Default { get; private set; }
 		public int ClosingDelay { get; set; }
