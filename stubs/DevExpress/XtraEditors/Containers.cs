@@ -484,10 +484,6 @@ namespace DevExpress.XtraEditors
 		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => Show0(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton def) => MessageBox.Show(text, caption, buttons, icon, def);
 		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton def) => Show0(owner, text, caption, buttons, icon, def);
-		public static DialogResult Show(UserLookAndFeel lookAndFeel, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => MessageBox.Show(text, caption, buttons, icon);
-		public static DialogResult Show(UserLookAndFeel lookAndFeel, IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) => Show0(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1);
-		public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton def, DefaultBoolean allowHtml) => Show0(owner, text, caption, buttons, icon, def);
-		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, DefaultBoolean allowHtml) => MessageBox.Show(text, caption, buttons, icon);
 
 		static DialogResult Show0(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton def)
 			=> owner == null ? MessageBox.Show(text, caption, buttons, icon, def) : MessageBox.Show(owner, text, caption, buttons, icon, def);
