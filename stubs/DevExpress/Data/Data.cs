@@ -30,14 +30,12 @@ namespace DevExpress.Data
 		{ RowHandle = rowHandle; IsTotalSummary = isTotal; SummaryProcess = process; Item = item; FieldValue = fieldValue; }
 		public int RowHandle { get; }
 		public bool IsTotalSummary { get; }
-		public bool IsGroupSummary => !IsTotalSummary;
 		public CustomSummaryProcess SummaryProcess { get; }
 		public object Item { get; }
 		public object FieldValue { get; }
 		public object TotalValue { get; set; }
 		public bool TotalValueReady { get; set; }
 		public int GroupRowHandle { get; set; }
-		public int GroupLevel { get; set; }
 	}
 	public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
 }

@@ -19,17 +19,14 @@ namespace DevExpress.LookAndFeel
 		public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
 		LookAndFeelStyle style = LookAndFeelStyle.Skin;
 		string skinName = "DevExpress Style";
-		public event EventHandler StyleChanged;
 		public bool UseDefaultLookAndFeel { get; set; } = true;
-		public bool UseWindowsXPTheme { get; set; }
 		UserLookAndFeel Active => UseDefaultLookAndFeel && this != Default ? Default : this;
-		public LookAndFeelStyle Style { get => style; set { style = value; StyleChanged?.Invoke(this, EventArgs.Empty); } }
-		public string SkinName { get => skinName; set { skinName = value; StyleChanged?.Invoke(this, EventArgs.Empty); } }
+		public LookAndFeelStyle Style { get => style; set { style = value; } }
+		public string SkinName { get => skinName; set { skinName = value; } }
 		public ActiveLookAndFeelStyle ActiveStyle => (ActiveLookAndFeelStyle)(int)Active.style;
 		public string ActiveSkinName => Active.skinName;
 		public UserLookAndFeel ActiveLookAndFeel => Active;
 		public void SetSkinStyle(string name) { style = LookAndFeelStyle.Skin; SkinName = string.IsNullOrEmpty(name) ? skinName : name; }
-		public void SetStyle(LookAndFeelStyle s, bool useXp, bool useDefault) { style = s; UseWindowsXPTheme = useXp; UseDefaultLookAndFeel = useDefault; StyleChanged?.Invoke(this, EventArgs.Empty); }
 		public void Assign(UserLookAndFeel source) { style = source.style; skinName = source.skinName; UseDefaultLookAndFeel = source.UseDefaultLookAndFeel; }
 		string DevExpress.Skins.ISkinProvider.SkinName => ActiveSkinName;
 	}
@@ -65,7 +62,6 @@ namespace DevExpress.Skins
 		public static bool FormSkinsEnabled { get; private set; }
 		public static void EnableFormSkins() { FormSkinsEnabled = true; }
 		public static void EnableMdiFormSkins() { }
-		public static void DisableFormSkins() { FormSkinsEnabled = false; }
 
 		internal void Register(string name, Assembly a) { if (Skins[name] == null) Skins.Add(new SkinContainer(name, a)); }
 
@@ -100,14 +96,11 @@ namespace DevExpress.Skins
 	public class SkinElement
 	{
 		public SkinPaddingEdges ContentMargins { get; } = new SkinPaddingEdges();
-		public Color Color { get; set; } = SystemColors.Control;
-		public AppearanceDefault GetAppearanceDefault() => new AppearanceDefault(SystemColors.ControlText, SystemColors.Control);
 	}
 
 	public class SkinColors
 	{
 		public Color this[string key] => key == CommonColors.DisabledControl ? SystemColors.Control : key == CommonColors.DisabledText ? SystemColors.GrayText : key == CommonColors.Highlight ? SystemColors.Highlight : SystemColors.Window;
-		public Color GetColor(string key) => this[key];
 	}
 
 	public class Skin

@@ -86,14 +86,13 @@ namespace DevExpress.Utils
 		public Font Font { get { return font ?? Control.DefaultFont; } set { font = value; Options.UseFont = value != null; } }
 		public Image Image { get; set; }
 		public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
-		public LinearGradientMode GradientMode { get; set; }
 		public float FontSizeDelta { get; set; }
 		public FontStyle FontStyleDelta { get; set; }
 
 		public void Assign(AppearanceObject source)
 		{
 			backColor = source.backColor; backColor2 = source.backColor2; foreColor = source.foreColor;
-			borderColor = source.borderColor; font = source.font; Image = source.Image; GradientMode = source.GradientMode;
+			borderColor = source.borderColor; font = source.font; Image = source.Image;
 			Options.UseFont = source.Options.UseFont; Options.UseForeColor = source.Options.UseForeColor;
 			Options.UseBackColor = source.Options.UseBackColor; Options.UseBorderColor = source.Options.UseBorderColor;
 			Options.UseImage = source.Options.UseImage; Options.UseTextOptions = source.Options.UseTextOptions;
@@ -120,7 +119,6 @@ namespace DevExpress.Utils
 		}
 		public Font GetFont() { return Font; }
 		public Color GetForeColor() { return foreColor.IsEmpty ? SystemColors.ControlText : foreColor; }
-		public Color GetBackColor() { return backColor.IsEmpty ? SystemColors.Window : backColor; }
 
 		public Size CalcTextSizeInt(Graphics g, string text, int width)
 		{

@@ -14,8 +14,6 @@ namespace DevExpress.Utils.Drawing
 		public Graphics Graphics { get; set; }
 		public SizeF CalcTextSize(string text, Font font, StringFormat format, int maxWidth)
 			=> Graphics.MeasureString(text ?? "", font, maxWidth > 0 ? maxWidth : int.MaxValue, format);
-		public Brush GetSolidBrush(Color c) => new SolidBrush(c);
-		public Pen GetPen(Color c) => new Pen(c);
 		public void FillRectangle(Color c, Rectangle r) { using (var b = new SolidBrush(c)) Graphics.FillRectangle(b, r); }
 		public void DrawString(string s, Font f, Brush b, Rectangle r, StringFormat sf) { Graphics.DrawString(s, f, b, r, sf); }
 		public void Dispose() { }
@@ -54,7 +52,6 @@ namespace DevExpress.Utils.Drawing
 	public class HeaderObjectInfoArgs : StyleObjectInfoArgs
 	{
 		public string Caption { get; set; }
-		public Rectangle CaptionRect { get; set; }
 	}
 
 	public class GroupObjectInfoArgs : StyleObjectInfoArgs
@@ -70,7 +67,6 @@ namespace DevExpress.Utils.Drawing
 	{
 		public virtual Rectangle CalcObjectMinBounds(ObjectInfoArgs e) => Rectangle.Empty;
 		public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) => e.Bounds;
-		public virtual Rectangle CalcBoundsByClientRectangle(ObjectInfoArgs e, Rectangle client) => client;
 		public virtual void DrawObject(ObjectInfoArgs e) { }
 	}
 

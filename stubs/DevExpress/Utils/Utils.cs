@@ -36,7 +36,6 @@ namespace DevExpress.Utils
 		}
 
 		public void InsertGalleryImage(string name, string galleryName, Image image, int index) { InsertImage(image, name, null, index); }
-		public void AddImage(Image image) { Images.Add(image); }
 		public int Count => Images.Count;
 
 		/// <summary>A WinForms ImageList holding the same images, for the controls that take one.</summary>
@@ -61,7 +60,6 @@ namespace DevExpress.Utils
 	public class ToolTipItemCollection : List<BaseToolTipItem>
 	{
 		public ToolTipItem Add(string text) { var i = new ToolTipItem { Text = text }; Add(i); return i; }
-		public ToolTipTitleItem AddTitle(string text) { var i = new ToolTipTitleItem { Text = text }; Add(i); return i; }
 	}
 
 	public class SuperToolTip
@@ -106,8 +104,6 @@ namespace DevExpress.Utils
 		public ToolTipController() { }
 		public ToolTipController(IContainer container) { container?.Add(this); }
 		public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
-		public int InitialDelay { get => tip.InitialDelay; set => tip.InitialDelay = value; }
-		public int AutoPopDelay { get => tip.AutoPopDelay; set => tip.AutoPopDelay = value; }
 
 		/// <summary>Called by a control on mouse move; shows the text the handlers give.</summary>
 		public void ProcessMouseMove(Control control, Point p, object obj)
@@ -122,7 +118,6 @@ namespace DevExpress.Utils
 		}
 
 		public void SetToolTip(Control c, string text) { tip.SetToolTip(c, text); }
-		public void HideHint() { }
 		protected override void Dispose(bool disposing) { if (disposing) tip.Dispose(); base.Dispose(disposing); }
 	}
 
@@ -170,7 +165,6 @@ namespace DevExpress.Utils
 	{
 		public string Link { get; set; }
 		public string Text { get; set; }
-		public MouseEventArgs MouseArgs { get; set; }
 	}
 	public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 

@@ -31,15 +31,9 @@ namespace DevExpress.XtraEditors
 		public string ToolTip { get => toolTip; set { toolTip = value; SetTip(this, value); } }
 		public SuperToolTip SuperTip { get; set; }
 		public ToolTipController ToolTipController { get; set; }
-		public ToolTipAnchor ToolTipAnchor { get; set; }
-		public DefaultBoolean AllowHtmlTextInToolTip { get; set; }
-		public ToolTipIconType ToolTipIconType { get; set; }
-		public string ToolTipTitle { get; set; }
 		internal static void SetTip(Control c, string text) { tips.SetToolTip(c, text); foreach (Control ch in c.Controls) tips.SetToolTip(ch, text); }
 	}
 
-	public enum ToolTipAnchor { Default, Object, Cursor }
-	public enum ToolTipIconType { None, Application, Asterisk, Error, Exclamation, Hand, Information, Question, Warning, WindLogo }
 
 	/// <summary>An editor: Properties (a repository item) and EditValue; the hosted WinForms control shows the value.</summary>
 	public class BaseEdit : BaseControl, ISupportInitialize
@@ -113,7 +107,6 @@ namespace DevExpress.XtraEditors
 		protected override void OnCreateControl() { base.OnCreateControl(); PerformLayout(); }
 		protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (inner != null && inner.CanFocus && !inner.Focused) inner.Focus(); }
 		public override bool Focused => base.Focused || (inner != null && inner.ContainsFocus);
-		public Control InnerControl => inner;
 
 		[Bindable(true)]
 		public virtual object EditValue
@@ -124,9 +117,7 @@ namespace DevExpress.XtraEditors
 
 		public object OldEditValue { get; private set; }
 		public bool IsModified { get; set; }
-		public bool IsEditorActive => Focused;
 		public bool EnterMoveNextControl { get; set; }
-		public bool InplaceMode { get; set; }
 		public object MenuManager { get; set; }
 		public string ErrorText { get; set; }
 		public bool ReadOnly { get => properties.ReadOnly; set => properties.ReadOnly = value; }
@@ -212,9 +203,7 @@ namespace DevExpress.XtraEditors
 
 		protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); }
 		public void Reset() { EditValue = null; }
-		public virtual void SendKey(object message, KeyPressEventArgs e) { }
 		public virtual void SelectAll() { }
-		public bool CausesValidationOnEnter { get; set; }
 		public BaseEditViewInfo GetViewInfo() => CreateViewInfo();
 		protected virtual BaseEditViewInfo CreateViewInfo() => new BaseEditViewInfo(this);
 		public Size CalcBestSize() => GetPreferredSize(Size.Empty);

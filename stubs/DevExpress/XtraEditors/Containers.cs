@@ -101,7 +101,6 @@ namespace DevExpress.XtraEditors
 			UseVisualStyleBackColor = true;
 		}
 		public new AppearanceObject Appearance { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
 		public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public SimpleButtonImageOptions ImageOptions { get; }
@@ -152,7 +151,6 @@ namespace DevExpress.XtraEditors
 		bool isChecked;
 		public event EventHandler CheckedChanged;
 		public int GroupIndex { get; set; } = -1;
-		public bool AllowAllUnchecked { get; set; }
 		public bool Checked
 		{
 			get => isChecked;
@@ -170,7 +168,7 @@ namespace DevExpress.XtraEditors
 		}
 		protected override void OnClick(EventArgs e)
 		{
-			if (GroupIndex < 0 || !Checked || AllowAllUnchecked) Checked = !Checked;
+			if (GroupIndex < 0 || !Checked) Checked = !Checked;
 			base.OnClick(e);
 		}
 	}
@@ -186,7 +184,6 @@ namespace DevExpress.XtraEditors
 		}
 		public new AppearanceObject Appearance { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
 		public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
 		public IStyleController StyleController { get; set; }
 		public bool AllowHtmlString { get; set; }
@@ -254,8 +251,6 @@ namespace DevExpress.XtraEditors
 		}
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
-		public Image ContentImage { get; set; }
-		public ContentAlignment ContentImageAlignment { get; set; }
 		public bool AllowTouchScroll { get; set; }
 		public new BorderStyles BorderStyle
 		{
@@ -276,7 +271,6 @@ namespace DevExpress.XtraEditors
 		public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
 		public bool AllowBorderColorBlending { get; set; }
 		public GroupElementLocation CaptionImageLocation { get; set; }
-		public Image CaptionImage { get; set; }
 		public ArrayList CustomHeaderButtons { get; } = new ArrayList();
 		public bool ShowCaption { get => showCaption; set { showCaption = value; UpdatePadding(); Invalidate(); } }
 		public Locations CaptionLocation { get => captionLocation; set { captionLocation = value; UpdatePadding(); Invalidate(); } }
@@ -373,7 +367,6 @@ namespace DevExpress.XtraEditors
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public IStyleController StyleController { get; set; }
-		public bool HotTrackItems { get; set; }
 		public ListBoxControl() { IntegralHeight = false; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
 		public new object SelectedValue { get => base.SelectedValue ?? SelectedItem; set { if (DataSource != null) base.SelectedValue = value; else SelectedItem = value; } }
 	}

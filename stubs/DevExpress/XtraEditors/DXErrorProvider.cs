@@ -37,7 +37,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 		public DXErrorProvider(ContainerControl parent) { ContainerControl = parent; }
 
 		public ContainerControl ContainerControl { get => provider.ContainerControl; set => provider.ContainerControl = value; }
-		public string DataMember { get; set; } = "";
 
 		public object DataSource
 		{
@@ -83,7 +82,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 		}
 
 		public string GetError(Control control) => errors.TryGetValue(control, out var t) ? t : "";
-		public ErrorType GetErrorType(Control control) => errors.ContainsKey(control) ? ErrorType.Default : ErrorType.None;
 		public bool HasErrors => errors.Count > 0;
 		public IList<Control> GetControlsWithError() => new List<Control>(errors.Keys);
 		public IList<Control> GetControlsWithError(ErrorType type) => GetControlsWithError();

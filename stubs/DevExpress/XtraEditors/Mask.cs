@@ -17,7 +17,6 @@ namespace DevExpress.XtraEditors.Mask
 		public char PlaceHolder { get; set; } = '_';
 		public bool SaveLiteral { get; set; } = true;
 		public bool IgnoreMaskBlank { get; set; } = true;
-		public bool BeepOnError { get; set; }
 		public AutoCompleteType AutoComplete { get; set; }
 		public CultureInfo Culture { get; set; } = CultureInfo.CurrentCulture;
 

@@ -166,7 +166,6 @@ namespace DevExpress.XtraEditors
 		}
 
 		public void StartAnimation() { }
-		public void StopAnimation() { }
 	}
 
 	public class ProgressBarControl : BaseEdit

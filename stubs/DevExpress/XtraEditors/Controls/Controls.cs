@@ -204,7 +204,6 @@ namespace DevExpress.XtraEditors.Controls
 		public Exception Exception { get; }
 		public object Value { get; }
 		public ExceptionMode ExceptionMode { get; set; } = ExceptionMode.DisplayError;
-		public string WindowCaption { get; set; }
 	}
 	public delegate void InvalidValueExceptionEventHandler(object sender, InvalidValueExceptionEventArgs e);
 

@@ -24,14 +24,12 @@ namespace DevExpress.XtraEditors.Repository
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public AppearanceObject AppearanceFocused { get; } = new AppearanceObject();
-		public AppearanceObject AppearanceReadOnly { get; } = new AppearanceObject();
 		public FormatInfo DisplayFormat { get; } = new FormatInfo();
 		public FormatInfo EditFormat { get; } = new FormatInfo();
 		bool readOnly;
 		public bool ReadOnly { get => readOnly; set { readOnly = value; OnPropertiesChanged(); } }
 		public bool Enabled { get; set; } = true;
 		public bool AutoHeight { get; set; } = true;
-		public bool AllowFocused { get; set; } = true;
 		public bool AllowMouseWheel { get; set; } = true;
 		public bool UseReadOnlyAppearance { get; set; } = true;
 		BorderStyles borderStyle;
@@ -39,7 +37,6 @@ namespace DevExpress.XtraEditors.Repository
 		public string NullText { get; set; } = "";
 		public DefaultBoolean AllowHtmlDraw { get; set; }
 		public ExportMode ExportMode { get; set; }
-		public string AccessibleName { get; set; }
 		/// <summary>The editor showing these settings now (the one raising the events).</summary>
 		public BaseEdit OwnerEdit { get; internal set; }
 
@@ -53,7 +50,6 @@ namespace DevExpress.XtraEditors.Repository
 		public event CustomDisplayTextEventHandler CustomDisplayText;
 		public event ConvertEditValueEventHandler FormatEditValue, ParseEditValue;
 
-		public virtual string EditorTypeName => GetType().Name.Replace("RepositoryItem", "");
 
 		public virtual void BeginInit() { }
 		public virtual void EndInit() { OnPropertiesChanged(); }
@@ -186,7 +182,6 @@ namespace DevExpress.XtraEditors.Repository
 		public bool WordWrap { get; set; } = true;
 		public bool AcceptsReturn { get; set; } = true;
 		public bool AcceptsTab { get; set; }
-		public int LinesCount { get; set; }
 		public override BaseEdit CreateEditor() { var e = new MemoEdit(); e.SetProperties(this); return e; }
 	}
 
@@ -237,11 +232,9 @@ namespace DevExpress.XtraEditors.Repository
 		}
 		public DateTime NullDate { get; set; } = DateTime.MinValue;
 		public bool ShowToday { get; set; } = true;
-		public bool ShowClear { get; set; } = true;
 		public bool ShowWeekNumbers { get; set; }
 		public DateTime MinValue { get; set; } = DateTime.MinValue;
 		public DateTime MaxValue { get; set; } = DateTime.MinValue;
-		public DefaultBoolean VistaDisplayMode { get; set; }
 		public RepositoryItemTimeEdit CalendarTimeProperties { get; } = new RepositoryItemTimeEdit();
 		public override BaseEdit CreateEditor() { var e = new DateEdit(); e.SetProperties(this); return e; }
 
@@ -264,10 +257,8 @@ namespace DevExpress.XtraEditors.Repository
 		public ComboBoxItemCollection Items { get; protected set; } = new ComboBoxItemCollection();
 		public bool AutoComplete { get; set; } = true;
 		public int DropDownRows { get; set; } = 7;
-		public bool CycleOnDblClick { get; set; } = true;
 		public bool Sorted { get; set; }
 		public bool ImmediatePopup { get; set; }
-		public bool UseCtrlScroll { get; set; }
 		public event EventHandler SelectedIndexChanged, SelectedValueChanged;
 		internal void RaiseSelectedIndexChanged(object s) { SelectedIndexChanged?.Invoke(s, EventArgs.Empty); SelectedValueChanged?.Invoke(s, EventArgs.Empty); }
 		public override BaseEdit CreateEditor() { var e = new ComboBoxEdit(); e.SetProperties(this); return e; }
@@ -301,10 +292,8 @@ namespace DevExpress.XtraEditors.Repository
 		public string ValueMember { get; set; } = "";
 		public bool ShowClearButton { get; set; } = true;
 		public BestFitMode BestFitMode { get; set; }
-		public int PopupWidth { get; set; }
 		public DefaultBoolean AcceptEditorTextAsNewValue { get; set; }
 		public bool ImmediatePopup { get; set; }
-		public event EventHandler ProcessNewValue;
 
 		/// <summary>The rows of DataSource (a list, a list source or a DataTable).</summary>
 		public IList GetRows()
@@ -345,7 +334,6 @@ namespace DevExpress.XtraEditors.Repository
 	public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
 	{
 		public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
-		public bool ShowHeader { get; set; } = true;
 		public bool ShowFooter { get; set; } = true;
 		public int DropDownRows { get; set; } = 7;
 		public override BaseEdit CreateEditor() { var e = new LookUpEdit(); e.SetProperties(this); return e; }
@@ -408,11 +396,7 @@ namespace DevExpress.XtraEditors.Repository
 		public object ValueGrayed { get; set; }
 		public bool AllowGrayed { get; set; }
 		public HorzAlignment GlyphAlignment { get; set; }
-		public VertAlignment GlyphVAlignment { get; set; }
 		public Image PictureChecked { get; set; }
-		public Image PictureUnchecked { get; set; }
-		public Image PictureGrayed { get; set; }
-		public bool FullFocusRect { get; set; }
 		public bool AutoWidth { get; set; }
 		public StyleIndeterminate NullStyle { get; set; }
 		public event EventHandler CheckedChanged, CheckStateChanged;
@@ -455,8 +439,6 @@ namespace DevExpress.XtraEditors.Repository
 		public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
 		public PictureStoreMode PictureStoreMode { get; set; }
 		public bool ShowMenu { get; set; } = true;
-		public bool ShowZoomSubMenu { get; set; }
-		public ContentAlignment PictureAlignment { get; set; } = ContentAlignment.MiddleCenter;
 		public override BaseEdit CreateEditor() { var e = new PictureEdit(); e.SetProperties(this); return e; }
 	}
 
