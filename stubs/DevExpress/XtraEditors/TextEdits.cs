@@ -494,6 +494,11 @@ namespace DevExpress.XtraEditors
 	/// <summary>A lookup whose popup is a grid view (Properties.View, from the XtraGrid piece); a list shows the rows meanwhile.</summary>
 	public partial class GridLookUpEditBase : LookUpEditBase
 	{
+		/// <summary>Set by the XtraGrid piece: the grid shown as popup, and the key value chosen in it.</summary>
+		internal static Func<GridLookUpEditBase, Control> GridPopup;
+		internal static Func<GridLookUpEditBase, Control, object> GridPopupValue;
+		protected override Control CreatePopupControl() => GridPopup?.Invoke(this) ?? base.CreatePopupControl();
+		protected override object GetPopupValue(Control popup) => GridPopupValue != null && !(popup is ListBox) ? GridPopupValue(this, popup) : base.GetPopupValue(popup);
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemGridLookUpEditBase();
 		public new RepositoryItemGridLookUpEditBase Properties => (RepositoryItemGridLookUpEditBase)base.Properties;
 	}
