@@ -199,6 +199,7 @@ namespace DevExpress.XtraEditors
 		protected override void OnDoubleClick(EventArgs e) { base.OnDoubleClick(e); properties.RaiseDoubleClick(this); }
 		protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); properties.RaiseMouseDown(this, e); }
 		protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); properties.RaiseMouseUp(this, e); }
+		protected override void OnMouseMove(MouseEventArgs e) { base.OnMouseMove(e); ToolTipController?.ProcessMouseMove(this, e.Location, this); }
 		protected virtual bool AllowSmartMouseWheel => true;
 
 		protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); }
