@@ -22,6 +22,18 @@ namespace DevExpress.XtraEditors.Controls
 	public enum StyleIndeterminate { Grayed, Checked, Unchecked, Inactive }
 	public enum PopupCloseMode { Normal, Immediate, Cancel, CloseUpKey, ButtonClick }
 
+	/// <summary>Item values match when equal, or when both are integral numbers or enums of the same number.</summary>
+	static class ValueMatch
+	{
+		public static bool Same(object a, object b)
+		{
+			if (Equals(a, b)) return true;
+			if (a == null || b == null || a is DBNull || b is DBNull) return false;
+			return IsIntegral(a) && IsIntegral(b) && Convert.ToInt64(a) == Convert.ToInt64(b);
+		}
+		static bool IsIntegral(object o) { var t = o.GetType(); if (t.IsEnum) return true; switch (Type.GetTypeCode(t)) { case TypeCode.SByte: case TypeCode.Byte: case TypeCode.Int16: case TypeCode.UInt16: case TypeCode.Int32: case TypeCode.UInt32: case TypeCode.Int64: return true; default: return false; } }
+	}
+
 	public class EditorButton
 	{
 		public EditorButton() : this(ButtonPredefines.Ellipsis) { }
@@ -109,7 +121,7 @@ namespace DevExpress.XtraEditors.Controls
 		public void AddRange(ImageComboBoxItem[] items) { base.AddRange(items); }
 		public ImageComboBoxItem GetItem(object value)
 		{
-			foreach (ImageComboBoxItem i in List) if (Equals(i.Value, value) || (i.Value != null && value != null && i.Value.ToString() == value.ToString() && i.Value.GetType().IsEnum)) return i;
+			foreach (ImageComboBoxItem i in List) if (ValueMatch.Same(i.Value, value)) return i;
 			return null;
 		}
 		public void AddEnum(Type enumType) { foreach (var v in Enum.GetValues(enumType)) Add(new ImageComboBoxItem(v.ToString(), v)); }
@@ -135,7 +147,7 @@ namespace DevExpress.XtraEditors.Controls
 		public RadioGroupItem this[int index] => (RadioGroupItem)List[index];
 		public int Add(RadioGroupItem item) { int i = List.Add(item); Changed?.Invoke(this, EventArgs.Empty); return i; }
 		public void AddRange(RadioGroupItem[] items) { foreach (var i in items) List.Add(i); Changed?.Invoke(this, EventArgs.Empty); }
-		public int GetItemIndexByValue(object value) { for (int i = 0; i < List.Count; i++) if (Equals(this[i].Value, value)) return i; return -1; }
+		public int GetItemIndexByValue(object value) { for (int i = 0; i < List.Count; i++) if (ValueMatch.Same(this[i].Value, value)) return i; return -1; }
 		public int IndexOf(RadioGroupItem item) => List.IndexOf(item);
 		protected override void OnClearComplete() { Changed?.Invoke(this, EventArgs.Empty); }
 		public void BeginUpdate() { }
