@@ -4,8 +4,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PingAppServer.Info
     using Csla.Server;
     using DrasaVex.Domain.PingAppServer;
     using DrasaVex.Domain.PingAppServer.Info;
-    using B2Next.Server.Factory.Main.PgSql;
-    using ParameterTypes = B2Next.Server.Factory.Main.PgSql.ParameterTypes;
+    using DrasaVex.Server.Factory.Main.PgSql;
 
     /// <summary>
     /// Answers a connectivity check; it returns an empty info object without touching the database.

@@ -11,7 +11,6 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Pfr.PfrVolume.Info
     using DrasaVex.Server.Factory.Main.PgSql;
     using DrasaVex.Server.Factory.Main.PgSql.Util;
     using DrasaVex.Server.Factory.Main.PgSqlServer;
-    using ParameterTypes = DrasaVex.Server.Factory.Main.PgSql.ParameterTypes;
 
     /// <summary>
     /// Builds the read-only list of volumes that belong to one pension-fund document.
@@ -26,7 +25,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Pfr.PfrVolume.Info
                 // The connection string is picked by the base name in the criteria, so each
                 // database is queried separately.
                 var connectionString = ServerUtils.GetConnectionString(criteria.BaseName);
-                List<B2Next.Server.Factory.Main.PgSqlServer.B2NPfrVolume> dtoList;
+                List<DrasaVex.Server.Factory.Main.PgSqlServer.B2NPfrVolume> dtoList;
                 // The list stays writable only while it is filled and is locked again before it is
                 // returned.
                 using (var ctx = DbContextManager<B2PgDbContext>.GetManager(connectionString))
