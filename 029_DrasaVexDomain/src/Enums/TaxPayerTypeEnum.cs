@@ -61,6 +61,9 @@ namespace DrasaVex.Domain.Enums
         IP = Individual,
         PhysicalPersonBusinessman = Individual,
         // Самозанятый (налог на профессиональный доход)
-        SelfEmployed = 9
+        SelfEmployed = 9,
+        BaseTaxPayer = Credit, Foreign = ForeignOrgRep, FizJiloeLizo = Individual,
+        OkaznajuwijePhysicalPerson = 10, OkaznajuwijeLegalPerson = 11, OkaznajuwijeBudgetInstitution = 12, OkaznajuwijePublicLegalPerson = 13,
+        Person = Individual,
     }
 }
