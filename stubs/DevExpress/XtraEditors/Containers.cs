@@ -386,8 +386,8 @@ namespace DevExpress.XtraEditors
 		public IStyleController StyleController { get; set; }
 	}
 
-	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); }
-	public class VScrollBar : System.Windows.Forms.VScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); }
+	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
+	public class VScrollBar : System.Windows.Forms.VScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
 	public class ScrollBarBase : ScrollBar { }
 
 	public class NavigatorButton
