@@ -6,6 +6,7 @@ using System.Windows.Forms;
 namespace DevExpress.Utils.Drawing
 {
 	public enum ObjectState { Normal = 0, Hot = 1, Pressed = 2, Disabled = 4, Selected = 8 }
+	public enum ImageLayoutMode { Default, Stretch, MiddleCenter, TopLeft, ZoomInside, ZoomOutside, Squeeze, StretchHorizontal, StretchVertical }
 
 	public class GraphicsCache : IDisposable
 	{

@@ -17,6 +17,7 @@ namespace DevExpress.XtraEditors
 	public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 	public enum SplitFixedPanel { None, Panel1, Panel2 }
 	public enum FormBorderEffect { Default, None, Shadow, Glow }
+	public enum FindMode { Default, Always, FindClick }
 
 	static class Align
 	{
