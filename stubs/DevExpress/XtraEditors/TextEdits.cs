@@ -33,6 +33,8 @@ namespace DevExpress.XtraEditors
 			Host(box);
 			box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); };
 			box.Leave += (s, e) => { if (!updating && EditValue != null) UpdateDisplay(); };
+			box.ContextMenuStrip = new ContextMenuStrip();
+			box.ContextMenuStrip.Opening += (s, e) => { e.Cancel = true; ShowEditMenu(box.PointToClient(Control.MousePosition)); };
 			Size = new Size(100, 20);
 		}
 
@@ -110,6 +112,21 @@ namespace DevExpress.XtraEditors
 		{
 			base.OnKeyDown(e);
 			if (!e.Handled && !ReadOnly && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) && e.Modifiers == Keys.None && SpinsOnArrows) { DoSpin(e.KeyCode == Keys.Up); e.Handled = true; }
+		}
+
+		/// <summary>The right-click menu (cut, copy, paste, delete, select all) as BeforeShowMenu handlers leave it.</summary>
+		void ShowEditMenu(Point p)
+		{
+			var menu = new DevExpress.Utils.Menu.DXPopupMenu();
+			bool ro = ReadOnly || box.ReadOnly, sel = box.SelectionLength > 0;
+			menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Вырезать", (s, e) => box.Cut()) { Enabled = !ro && sel });
+			menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Копировать", (s, e) => box.Copy()) { Enabled = sel });
+			menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Вставить", (s, e) => box.Paste()) { Enabled = !ro && Clipboard.ContainsText() });
+			menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Удалить", (s, e) => box.SelectedText = "") { Enabled = !ro && sel });
+			menu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Выделить всё", (s, e) => box.SelectAll()) { BeginGroup = true });
+			var ev = new BeforeShowMenuEventArgs(menu, p);
+			Properties.RaiseBeforeShowMenu(this, ev);
+			if (menu.Items.Count > 0) menu.ShowAt(box, p);
 		}
 
 		protected virtual bool SpinsOnArrows => false;

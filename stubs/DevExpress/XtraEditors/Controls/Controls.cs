@@ -268,6 +268,15 @@ namespace DevExpress.XtraEditors.Controls
 	}
 	public delegate void SpinEventHandler(object sender, SpinEventArgs e);
 
+	public class BeforeShowMenuEventArgs : EventArgs
+	{
+		public BeforeShowMenuEventArgs(DevExpress.Utils.Menu.DXPopupMenu menu, Point location) { Menu = menu; Location = location; }
+		public DevExpress.Utils.Menu.DXPopupMenu Menu { get; }
+		public Point Location { get; }
+		public bool RestoreMenu { get; set; }
+	}
+	public delegate void BeforeShowMenuEventHandler(object sender, BeforeShowMenuEventArgs e);
+
 	public class CloseUpEventArgs : EventArgs
 	{
 		public CloseUpEventArgs(object value, bool accept) { Value = value; AcceptValue = accept; }

@@ -150,6 +150,8 @@ namespace DevExpress.XtraEditors.Repository
 		public EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
 		public HorzAlignment Alignment { get => Appearance.TextOptions.HAlignment; set => Appearance.TextOptions.HAlignment = value; }
 		public event SpinEventHandler Spin;
+		public event BeforeShowMenuEventHandler BeforeShowMenu;
+		internal void RaiseBeforeShowMenu(object sender, BeforeShowMenuEventArgs e) { BeforeShowMenu?.Invoke(sender, e); }
 		internal void RaiseSpin(object sender, SpinEventArgs e) { Spin?.Invoke(sender, e); }
 
 		protected override string FormatValue(object value)
