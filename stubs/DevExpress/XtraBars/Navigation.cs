@@ -9,6 +9,15 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
+namespace DevExpress.XtraBars.Helpers
+{
+    // A skin is a name here; its caption is that name.
+    public static class SkinHelper
+    {
+        public static string GetSkinCaptionBySkinName(string skinName) => skinName;
+    }
+}
+
 namespace DevExpress.XtraBars.Navigation
 {
     public enum ItemShowMode { Default, Image, Text, ImageAndText, ImageOrText, ImageAndTextWithoutHint }

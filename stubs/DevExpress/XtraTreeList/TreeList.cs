@@ -279,7 +279,8 @@ namespace DevExpress.XtraTreeList
         public event CellValueChangedEventHandler CellValueChanging, CellValueChanged;
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event PopupMenuShowingEventHandler PopupMenuShowing;
-        public event EventHandler DataSourceChanged;
+        public event EventHandler DataSourceChanged, Load;
+        protected override void OnCreateControl() { base.OnCreateControl(); Load?.Invoke(this, EventArgs.Empty); }
 
         public object DataSource
         {

@@ -260,7 +260,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
                 bool handled = false;
                 if (CustomDrawBandHeader != null)
                 {
-                    var a = new BandHeaderCustomDrawEventArgs(new GraphicsCache(g), b, new DevExpress.XtraGrid.Drawing.GridBandInfoArgs { Band = b, Bounds = r, Graphics = g, Caption = b.Caption, Type = DevExpress.XtraGrid.Drawing.GridColumnInfoType.Column });
+                    var a = new BandHeaderCustomDrawEventArgs(new GraphicsCache(g), b, new DevExpress.XtraGrid.Drawing.GridBandInfoArgs { Band = b, Bounds = r, Graphics = g, Caption = b.Caption, Type = DevExpress.XtraGrid.Views.Grid.Drawing.GridColumnInfoType.Column });
                     CustomDrawBandHeader(this, a);
                     handled = a.Handled;
                     if (!handled && a.Info.AllowColoring && !b.AppearanceHeader.BackColor.IsEmpty) { using (var br = new SolidBrush(b.AppearanceHeader.BackColor)) g.FillRectangle(br, r); }

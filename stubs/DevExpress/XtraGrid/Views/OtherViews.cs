@@ -205,6 +205,8 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 
 namespace DevExpress.XtraGrid.Views.Grid.Drawing
 {
+    public enum GridColumnInfoType { Column, EmptyColumn, Indicator, BehindColumn }
+
     public class GridViewDrawArgs
     {
         public GridViewDrawArgs(GraphicsCache cache, GridViewInfo viewInfo, Rectangle bounds) { Cache = cache; ViewInfo = viewInfo; Bounds = bounds; }
@@ -230,7 +232,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
 
 namespace DevExpress.XtraGrid.Drawing
 {
-    public enum GridColumnInfoType { Column, EmptyColumn, Indicator, BehindColumn }
+    using DevExpress.XtraGrid.Views.Grid.Drawing;
 
     public class GridColumnInfoArgs : HeaderObjectInfoArgs
     {
