@@ -471,6 +471,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (prevCol != col) FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prevCol, col));
         }
 
+        void BeginInvokeSafe(Action a) { if (Dgv != null && Dgv.IsHandleCreated) Dgv.BeginInvoke(a); }
+
         int FirstDisplayedColumn() { foreach (DataGridViewColumn c in Dgv.Columns) if (c.Visible) return c.Index; return -1; }
 
         public bool IsMultiSelect => OptionsSelection.MultiSelect;
@@ -784,6 +786,13 @@ namespace DevExpress.XtraGrid.Views.Base
             var a = Dgv.CurrentCellAddress;
             if (a.Y < 0 && _rows.Count > 0) return;
             var col = ColOf(Dgv, a.X) ?? _focusedColumn;
+            if (col != null && !col.OptionsColumn.AllowFocus)
+            {
+                // Columns that take no focus are stepped over to the next one that does.
+                var next = Dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Tag is GridColumn g && g.OptionsColumn.AllowFocus)
+                    .OrderBy(c => Math.Abs(c.Index - a.X)).FirstOrDefault();
+                if (next != null && a.Y >= 0) { BeginInvokeSafe(() => { if (Dgv != null && a.Y < Dgv.RowCount) Dgv.CurrentCell = Dgv[next.Index, a.Y]; }); }
+            }
             _syncing++;
             try { SetFocus(a.Y >= 0 ? a.Y : GridControl.InvalidRowHandle, col, false); }
             finally { _syncing--; }

@@ -337,6 +337,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 : (OptionsView.ShowHorizontalLines == DefaultBoolean.False ? DataGridViewCellBorderStyle.SingleVertical : DataGridViewCellBorderStyle.Single);
             d.SelectionMode = OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect ? DataGridViewSelectionMode.CellSelect : DataGridViewSelectionMode.FullRowSelect;
             d.AutoSizeRowsMode = OptionsView.RowAutoHeight ? DataGridViewAutoSizeRowsMode.AllCells : DataGridViewAutoSizeRowsMode.None;
+            if (OptionsView.RowAutoHeight) d.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
+            if (OptionsView.ColumnHeaderAutoHeight == DefaultBoolean.True) d.ColumnHeadersDefaultCellStyle.WrapMode = DataGridViewTriState.True;
             d.AllowUserToOrderColumns = OptionsCustomization.AllowColumnMoving;
             d.AllowUserToResizeColumns = OptionsCustomization.AllowColumnResizing;
             ApplyAppearance(d.ColumnHeadersDefaultCellStyle, Appearance.HeaderPanel);
