@@ -920,7 +920,7 @@ namespace DevExpress.XtraGrid.Views.Base
             foreach (var r in Table(true)) b.Append(RtfText(string.Join("\t", r))).Append(@"\par ");
             File.WriteAllText(fileName, b.Append('}').ToString());
         }
-        public void ExportToPdf(string fileName) => DevExpress.XtraPrinting.PrintingSystemBase.WriteSimplePdf(fileName, Table(true).Select(r => string.Join("  ", r)));
+        public void ExportToPdf(string fileName) => DevExpress.XtraPrinting.PrintingSystemBase.WriteSimplePdf(fileName, Table(true).ToList(), GetOrderedVisibleColumns().Count() > 6);
         public void ExportToXlsx(string fileName) => DevExpress.XtraPrinting.PrintingSystemBase.WriteSimpleXlsx(fileName, Table(true).ToList());
         public void ExportToXlsx(string fileName, object options) => ExportToXlsx(fileName);
 
