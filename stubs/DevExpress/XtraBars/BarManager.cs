@@ -283,7 +283,7 @@ namespace DevExpress.XtraBars
         {
             if (_built) { foreach (var b in Bars) b.Rebuild(); return; }
             _built = true;
-            foreach (var b in Bars) PlaceBar(b);
+            foreach (var b in Bars.OrderBy(x => x.DockRow).ThenBy(x => x.IsMainMenu ? 0 : 1).ThenBy(x => x.DockCol)) PlaceBar(b);
             LayoutDocks();
         }
 
