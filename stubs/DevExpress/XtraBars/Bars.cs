@@ -130,6 +130,8 @@ namespace DevExpress.XtraBars
         public BarItemPaintStyle PaintStyle { get; set; }
         public BarItemLinkAlignment Alignment { get; set; }
         public BarItemEventFireMode ItemClickFireMode { get; set; }
+        public DefaultBoolean ShowItemShortcut { get; set; }
+        public bool CausesValidation { get; set; }
         public int Width { get; set; }
         public Size Size { get; set; }
         public StringAlignment TextAlignment { get; set; }
@@ -339,7 +341,6 @@ namespace DevExpress.XtraBars
         public int EditWidth { get; set; } = 100;
         public int EditHeight { get; set; }
         public bool AutoFillWidth { get; set; }
-        public bool CausesValidation { get; set; }
         public event EventHandler EditValueChanged, ShownEditor, HiddenEditor;
 
         public object EditValue
@@ -552,6 +553,7 @@ namespace DevExpress.XtraBars
     // The open MDI child forms as menu items; a click activates the form.
     public class BarMdiChildrenListItem : BarItem
     {
+        public bool ShowNumbers { get; set; }
         protected internal override ToolStripItem CreateStripItem(BarItemLink link, bool inMenu, bool inStatus)
         {
             var v = inMenu ? new ToolStripMenuItem() : (ToolStripDropDownItem)new ToolStripDropDownButton();
@@ -564,7 +566,7 @@ namespace DevExpress.XtraBars
                 foreach (var child in form.MdiChildren)
                 {
                     var f = child;
-                    var mi = new ToolStripMenuItem(f.Text) { Checked = form.ActiveMdiChild == f };
+                    var mi = new ToolStripMenuItem((ShowNumbers ? (v.DropDownItems.Count + 1) + " " : "") + f.Text) { Checked = form.ActiveMdiChild == f };
                     mi.Click += (o, a) => f.Activate();
                     v.DropDownItems.Add(mi);
                 }

@@ -87,7 +87,10 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
         public Size ImageSize { get; set; }
         public int HorizontalIndent { get; set; }
         public int VerticalIndent { get; set; }
-        public bool ShowDescription { get; set; }
+        public DefaultBoolean ShowDescription { get; set; }
+        public int ImageToTextIndent { get; set; }
+        public Padding CheckBoxMargins { get; set; }
+        public Padding ImageMargins { get; set; }
         public SelectionDrawMode SelectionDrawMode { get; set; }
         public Padding ContentMargins { get; set; }
     }
