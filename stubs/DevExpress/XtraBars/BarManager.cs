@@ -136,7 +136,7 @@ namespace DevExpress.XtraBars
             Strip.SuspendLayout();
             foreach (ToolStripItem i in Strip.Items.Cast<ToolStripItem>().ToList()) i.Dispose();
             Strip.Items.Clear();
-            BarManager.Fill(Strip.Items, ItemLinks.All, false, Strip is StatusStrip);
+            BarManager.Fill(Strip.Items, ItemLinks.All, Strip is MenuStrip, Strip is StatusStrip);
             Strip.ResumeLayout();
             Manager?.LayoutDocks();
         }
