@@ -659,7 +659,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (GridControl != null && GridControl.MainView == this && OptionsFind.AlwaysVisible && OptionsFind.AllowFindPanel) GridControl.FindPanel.Visible = true;
                 Dgv.ReadOnly = !IsEditable;
                 Dgv.MultiSelect = OptionsSelection.MultiSelect;
-                if (Dgv.RowCount != _rows.Count) { Dgv.RowCount = 0; Dgv.RowCount = _rows.Count; }
+                int want = Dgv.ColumnCount == 0 ? 0 : _rows.Count;
+                if (Dgv.RowCount != want) { Dgv.RowCount = 0; Dgv.RowCount = want; }
                 Dgv.Invalidate();
             }
             finally { _syncing--; }
