@@ -5,6 +5,7 @@ using System.Reflection;
 using Csla;
 using Csla.Rules;
 using Csla.Server;
+using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PrivatePerson.Edit;
 using DrasaVex.Domain.Util;
@@ -57,6 +58,56 @@ namespace DrasaVex.Tests
             Assert.Equal("", B2NConvert.TksStatusToString(0));
             Assert.Equal(StateAgencyType.Pfr, B2NConvert.StateAgencyStringToEnum(B2NConvert.StateAgencyEnumToString(StateAgencyType.Pfr)));
             Assert.Throws<ArgumentException>(() => B2NConvert.StateAgencyStringToEnum("fns"));
+        }
+
+        [Fact]
+        public void WcfQueryArgumentsKeepTheirTypes()
+        {
+            var s = new DrasaVex.InternalServices.UseNetDataContractAttribute.TypedSerializer("aArgs", "http://tempuri.org/");
+            var args = new object[] { new TwoString("k", "v"), 5, Guid.Empty, null, new[] { "a", "b" } };
+            var ms = new MemoryStream();
+            s.WriteObject(ms, args);
+            ms.Position = 0;
+            var back = (object[])s.ReadObject(ms);
+            Assert.Equal("v", ((TwoString)back[0]).Value_V);
+            Assert.Equal(5, back[1]);
+            Assert.Equal(Guid.Empty, back[2]);
+            Assert.Null(back[3]);
+            Assert.Equal(new[] { "a", "b" }, back[4]);
+
+            ms = new MemoryStream();
+            s.WriteObject(ms, null);
+            ms.Position = 0;
+            Assert.Null(s.ReadObject(ms));
+        }
+
+        [System.ServiceModel.ServiceBehavior(InstanceContextMode = System.ServiceModel.InstanceContextMode.Single)]
+        public class EchoQueries : DrasaVex.InternalServices.IB2WcfQueries
+        {
+            public object SingleCall(int aQueryType, object aArgs) => new object[] { aQueryType, aArgs };
+            public object SingleSolverCall(int aQueryType, object aArgs) => aArgs;
+        }
+
+        [Fact]
+        public void WcfQueriesCarryTypedArgumentsOverNetTcp()
+        {
+            var address = "net.tcp://127.0.0.1:" + (20000 + new Random().Next(20000)) + "/q";
+            var binding = new System.ServiceModel.NetTcpBinding(System.ServiceModel.SecurityMode.None);
+            var host = new System.ServiceModel.ServiceHost(new EchoQueries());
+            host.AddServiceEndpoint(typeof(DrasaVex.InternalServices.IB2WcfQueries), binding, address);
+            host.Open();
+            try
+            {
+                var client = new DrasaVex.Domain.WcfQueries.Base.B2WcfQueriesClient(binding, new System.ServiceModel.EndpointAddress(address));
+                var r = (object[])client.SingleCall(7, new object[] { new TwoString("k", "v"), 3 });
+                client.Close();
+                Assert.Equal(7, r[0]);
+                Assert.Equal("k", ((TwoString)((object[])r[1])[0]).Value_K);
+            }
+            finally
+            {
+                host.Close();
+            }
         }
 
         /// <summary>Runs the 027 loader in a domain whose config file sets RdbmsServer = pgsql.</summary>
