@@ -24,10 +24,12 @@ namespace DevExpress.XtraEditors
 
 	public class TextEdit : BaseEdit
 	{
-		readonly TextBoxMaskBox box = new TextBoxMaskBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle };
+		readonly TextBoxMaskBox box;
 
 		public TextEdit()
 		{
+			box = CreateMaskBox();
+			box.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			Host(box);
 			box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); };
 			box.Leave += (s, e) => { if (!updating && EditValue != null) UpdateDisplay(); };
@@ -35,6 +37,7 @@ namespace DevExpress.XtraEditors
 		}
 
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemTextEdit();
+		protected virtual TextBoxMaskBox CreateMaskBox() => new TextBoxMaskBox();
 		public new RepositoryItemTextEdit Properties => (RepositoryItemTextEdit)base.Properties;
 		public TextBoxMaskBox MaskBox => box;
 
@@ -70,6 +73,7 @@ namespace DevExpress.XtraEditors
 		{
 			base.OnPropertiesChanged(sender, e);
 			var p = Properties;
+			if (box == null) return;
 			box.MaxLength = p.MaxLength > 0 ? p.MaxLength : 32767;
 			if (p.PasswordChar != '\0') box.PasswordChar = p.PasswordChar;
 			box.UseSystemPasswordChar = p.UseSystemPasswordChar;
@@ -124,20 +128,14 @@ namespace DevExpress.XtraEditors
 
 	public class MemoEdit : TextEdit
 	{
-		public MemoEdit()
-		{
-			MaskBox.Multiline = true;
-			MaskBox.AcceptsReturn = true;
-			MaskBox.ScrollBars = ScrollBars.Vertical;
-			MaskBox.WordWrap = true;
-			Size = new Size(100, 96);
-		}
+		public MemoEdit() { Size = new Size(100, 96); }
+		protected override TextBoxMaskBox CreateMaskBox() => new TextBoxMaskBox { Multiline = true, AcceptsReturn = true, ScrollBars = ScrollBars.Vertical, WordWrap = true };
 		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemMemoEdit();
 		public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
 		protected override void OnPropertiesChanged(object sender, EventArgs e)
 		{
 			base.OnPropertiesChanged(sender, e);
-			if (!(base.Properties is RepositoryItemMemoEdit p)) return;
+			if (!(base.Properties is RepositoryItemMemoEdit p) || MaskBox == null) return;
 			MaskBox.ScrollBars = p.ScrollBars; MaskBox.WordWrap = p.WordWrap; MaskBox.AcceptsReturn = p.AcceptsReturn; MaskBox.AcceptsTab = p.AcceptsTab;
 		}
 		public string[] Lines { get => MaskBox.Lines; set => MaskBox.Lines = value; }
@@ -187,8 +185,7 @@ namespace DevExpress.XtraEditors
 			{
 				if (!b.Visible) continue;
 				var eb = b;
-				var btn = new Button { Text = b.GlyphText, Image = b.Image, Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 20, Height = 20, Margin = Padding.Empty, FlatStyle = FlatStyle.Flat, TabStop = false, Tag = b };
-				btn.FlatAppearance.BorderSize = 0;
+				var btn = new EditorButtonControl(b) { Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 18, Height = 20, Margin = Padding.Empty, TabStop = false };
 				btn.Click += (s, e) => PerformClick(eb);
 				if (!string.IsNullOrEmpty(b.ToolTip)) BaseControl.SetTip(btn, b.ToolTip);
 				buttons.Controls.Add(btn);
@@ -216,6 +213,29 @@ namespace DevExpress.XtraEditors
 		protected virtual void OnTextAreaClick() { }
 		protected override BaseEditViewInfo CreateViewInfo() => new ButtonEditViewInfo(this);
 		public new ButtonEditViewInfo GetViewInfo() => (ButtonEditViewInfo)CreateViewInfo();
+	}
+
+	/// <summary>The WinForms button showing an EditorButton: its caption or image, else a glyph for its kind.</summary>
+	class EditorButtonControl : Button
+	{
+		readonly EditorButton button;
+		public EditorButtonControl(EditorButton b) { button = b; Text = b.Caption; Image = b.Image; }
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			if (!string.IsNullOrEmpty(button.Caption) || button.Image != null) return;
+			var r = ClientRectangle;
+			var k = button.Kind;
+			if (k == ButtonPredefines.Combo || k == ButtonPredefines.DropDown || k == ButtonPredefines.Down || k == ButtonPredefines.SpinDown || k == ButtonPredefines.Up || k == ButtonPredefines.SpinUp)
+			{
+				int cx = r.Width / 2, cy = r.Height / 2;
+				var pts = k == ButtonPredefines.Up || k == ButtonPredefines.SpinUp ? new[] { new Point(cx - 4, cy + 2), new Point(cx + 4, cy + 2), new Point(cx, cy - 2) } : new[] { new Point(cx - 4, cy - 2), new Point(cx + 4, cy - 2), new Point(cx, cy + 2) };
+				using (var br = new SolidBrush(Enabled ? ForeColor : SystemColors.GrayText)) e.Graphics.FillPolygon(br, pts);
+				return;
+			}
+			string t = k == ButtonPredefines.Delete || k == ButtonPredefines.Close || k == ButtonPredefines.Clear ? "x" : k == ButtonPredefines.Plus ? "+" : k == ButtonPredefines.Minus ? "-" : k == ButtonPredefines.OK ? "OK" : "...";
+			TextRenderer.DrawText(e.Graphics, t, Font, r, Enabled ? ForeColor : SystemColors.GrayText, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+		}
 	}
 
 	/// <summary>A button editor whose drop-down button opens a popup control under it.</summary>
@@ -261,6 +281,7 @@ namespace DevExpress.XtraEditors
 			if (ce.Cancel) return;
 			popupContent = CreatePopupControl();
 			if (popupContent == null) return;
+			if (!(popupContent is PopupContainerControl)) popupContent.Font = Font;
 			var size = Properties.PopupFormSize;
 			if (size.Width <= 0) size.Width = Math.Max(Width, popupContent.Width);
 			if (size.Height <= 0) size.Height = popupContent.Height > 0 ? popupContent.Height : 200;
@@ -551,13 +572,14 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A colour editor: the drop-down button opens a colour dialog.</summary>
-	public class ColorPickEdit : ButtonEdit
+	public class ColorPickEdit : PopupBaseEdit
 	{
-		public ColorPickEdit() { Properties.Buttons.Clear(); Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo)); Properties.TextEditStyle = TextEditStyles.DisableTextEditor; }
+		public ColorPickEdit() { Properties.TextEditStyle = TextEditStyles.DisableTextEditor; }
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemColorPickEdit();
+		public new RepositoryItemColorPickEdit Properties => (RepositoryItemColorPickEdit)base.Properties;
 		public Color Color { get => EditValue is Color c ? c : Color.Empty; set => EditValue = value; }
-		protected override void OnClickButton(ButtonPressedEventArgs e)
+		public override void ShowPopup()
 		{
-			base.OnClickButton(e);
 			using (var d = new ColorDialog { Color = Color })
 				if (d.ShowDialog(FindForm()) == DialogResult.OK) SetEditValue(d.Color, true);
 		}

@@ -19,6 +19,7 @@ namespace DevExpress.XtraEditors.Controls
 	public enum BestFitMode { None, BestFit, BestFitResizePopup }
 	public enum PictureSizeMode { Clip, Stretch, Zoom, StretchHorizontal, StretchVertical, Squeeze }
 	public enum PictureStoreMode { Default, Image, ByteArray }
+	public enum StyleIndeterminate { Grayed, Checked, Unchecked, Inactive }
 	public enum PopupCloseMode { Normal, Immediate, Cancel, CloseUpKey, ButtonClick }
 
 	public class EditorButton
@@ -33,6 +34,7 @@ namespace DevExpress.XtraEditors.Controls
 			Image = image; Shortcut = shortcut; ToolTip = toolTip; Tag = tag; SuperTip = superTip;
 		}
 		internal EditorButtonCollection Collection;
+		internal bool IsDefault;
 		public ButtonPredefines Kind { get; set; }
 		public string Caption { get; set; } = "";
 		public int Width { get; set; } = -1;
@@ -45,27 +47,6 @@ namespace DevExpress.XtraEditors.Controls
 		public object Tag { get; set; }
 		public SuperToolTip SuperTip { get; set; }
 		public int Index => Collection == null ? -1 : Collection.IndexOf(this);
-
-		/// <summary>The text a WinForms button shows for this kind.</summary>
-		public string GlyphText
-		{
-			get
-			{
-				if (!string.IsNullOrEmpty(Caption)) return Caption;
-				switch (Kind)
-				{
-					case ButtonPredefines.Combo: case ButtonPredefines.DropDown: case ButtonPredefines.Down: case ButtonPredefines.SpinDown: return "▾";
-					case ButtonPredefines.Delete: case ButtonPredefines.Close: case ButtonPredefines.Clear: return "×";
-					case ButtonPredefines.Up: case ButtonPredefines.SpinUp: return "▴";
-					case ButtonPredefines.Plus: return "+";
-					case ButtonPredefines.Minus: return "−";
-					case ButtonPredefines.OK: return "✓";
-					case ButtonPredefines.Search: return "?";
-					case ButtonPredefines.Glyph: return Image == null ? "…" : "";
-					default: return "…";
-				}
-			}
-		}
 	}
 
 	public class EditorButtonCollection : CollectionBase
@@ -73,7 +54,14 @@ namespace DevExpress.XtraEditors.Controls
 		public event EventHandler Changed;
 		public EditorButton this[int index] => (EditorButton)List[index];
 		public int Add(EditorButton b) { b.Collection = this; int i = List.Add(b); Changed?.Invoke(this, EventArgs.Empty); return i; }
-		public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) { b.Collection = this; List.Add(b); } Changed?.Invoke(this, EventArgs.Empty); }
+		/// <summary>Adds buttons; a designer's list replaces the default button a new editor starts with.</summary>
+		public void AddRange(EditorButton[] buttons)
+		{
+			if (List.Count > 0 && ((EditorButton)List[List.Count - 1]).IsDefault) { List.Clear(); }
+			foreach (var b in buttons) { b.Collection = this; List.Add(b); }
+			Changed?.Invoke(this, EventArgs.Empty);
+		}
+		internal void AddDefault(EditorButton b) { b.IsDefault = true; Add(b); }
 		public void Insert(int index, EditorButton b) { b.Collection = this; List.Insert(index, b); Changed?.Invoke(this, EventArgs.Empty); }
 		public void Remove(EditorButton b) { List.Remove(b); Changed?.Invoke(this, EventArgs.Empty); }
 		public int IndexOf(EditorButton b) => List.IndexOf(b);
