@@ -26,5 +26,6 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         DbSerial = 6,
         HwSerial = 7,
+        BoundToInn = Inn_Kpp, BoundToInn2 = Inn2,
     }
 }

@@ -20,6 +20,8 @@ namespace DrasaVex.Domain.Enums
         BigNds,                // Аналог 10-го: БольшойНДС
         BigProfit,             // 6-й тип не используется
         Ofr,                   // Аналог 4-го: ПС ЭД
-        Taxmon,                // 11-й тип не используется            
+        Taxmon,                // 11-й тип не используется
+        // legacy licence kinds read by the old-licence adapter
+        PBULServer = 100, PBULRent = 101, ConfigInstall = 102, Options = 103, OI2Next = 104,
     }
 }

@@ -8,5 +8,6 @@ namespace DrasaVex.Domain.Enums
         No = 0,
         Active = 1,
         ActiveButExpired = 2,
+        enNever = No,
     }
 }

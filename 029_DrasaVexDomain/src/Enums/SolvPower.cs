@@ -8,5 +8,7 @@ namespace DrasaVex.Domain.Enums
         None = 0,
         Gray = 1,
         Prof = 2,
+        // engine switched off: always full; no answer: never
+        enAlways = Prof, enNever = None, Licensed = Prof,
     }
 }
