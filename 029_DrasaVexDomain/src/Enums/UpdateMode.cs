@@ -6,9 +6,15 @@ namespace DrasaVex.Domain.Enums
     public enum UpdateMode
     {
         DoNotUpd = 0,
+        None = DoNotUpd,
         LocalNetUpd = 1,
+        Dir = LocalNetUpd,
+        Local = LocalNetUpd,
+        CommonDirectory = LocalNetUpd,
         WebUpd = 2,
-        // no source stored yet (the settings' default); the options form shows the web for it
+        Web = WebUpd,
+        WWW = WebUpd,
+        WebSite = WebUpd,
         ForceStart = 3,
     }
 }
