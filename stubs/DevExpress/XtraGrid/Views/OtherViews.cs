@@ -87,7 +87,10 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
         public Size ImageSize { get; set; }
         public int HorizontalIndent { get; set; }
         public int VerticalIndent { get; set; }
-        public bool ShowDescription { get; set; }
+        public DefaultBoolean ShowDescription { get; set; }
+        public int ImageToTextIndent { get; set; }
+        public Padding CheckBoxMargins { get; set; }
+        public Padding ImageMargins { get; set; }
         public SelectionDrawMode SelectionDrawMode { get; set; }
         public Padding ContentMargins { get; set; }
     }
@@ -205,6 +208,8 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 
 namespace DevExpress.XtraGrid.Views.Grid.Drawing
 {
+    public enum GridColumnInfoType { Column, EmptyColumn, Indicator, BehindColumn }
+
     public class GridViewDrawArgs
     {
         public GridViewDrawArgs(GraphicsCache cache, GridViewInfo viewInfo, Rectangle bounds) { Cache = cache; ViewInfo = viewInfo; Bounds = bounds; }
@@ -230,7 +235,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
 
 namespace DevExpress.XtraGrid.Drawing
 {
-    public enum GridColumnInfoType { Column, EmptyColumn, Indicator, BehindColumn }
+    using DevExpress.XtraGrid.Views.Grid.Drawing;
 
     public class GridColumnInfoArgs : HeaderObjectInfoArgs
     {
