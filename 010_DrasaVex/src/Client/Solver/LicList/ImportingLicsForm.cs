@@ -14,7 +14,6 @@ using DrasaVex.Client.UserInterface.Dx;
 
 namespace DrasaVex.Client.Solver.LicList
 {
-    using DrasaVex.Client.Interface.SolverObjects;
     using DrasaVex.Domain.QueryRecords.Solver;
     using DrasaVex.Solver.LicsCommon;
 

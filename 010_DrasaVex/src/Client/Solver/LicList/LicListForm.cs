@@ -17,6 +17,7 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.QueryRecords.Solver;
 using DrasaVex.Solver.LicsCommon;
+using License = DrasaVex.Solver.LicsCommon.License;
 
 namespace DrasaVex.Client.Solver.LicList
 {

@@ -9,7 +9,6 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Queries;
-using DrasaVex.Domain.QueryRecords.Common;
 using DrasaVex.Domain.QueryRecords.Solver;
 using DrasaVex.Domain.Util;
 using DrasaVex.Solver.LicsCommon;

@@ -12,7 +12,6 @@ using DrasaVex.CoreLib.Data;
 
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
-using DrasaVex.Client.UserInterface.WinForms;
 using DrasaVex.Client.Main.Common.Controls;
 
 using DrasaVex.Domain;
@@ -22,14 +21,10 @@ using DrasaVex.Domain.Queries;
 
 using DrasaVex.Solver.LicsCommon;
 using DrasaVex.Client.Main.Common.Dicts;
-using DrasaVex.CoreLib.Attributes.Caching;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
-using DrasaVex.CoreLib.Attributes;
-using OoxmlApi_Maker;
-using DrasaVex.CoreLib.Configurations.AppData;
 
 namespace DrasaVex.Client.Solver.LicList {
     internal partial class LicMapForm : XtraForm {
