@@ -17,7 +17,9 @@ namespace DrasaVex.Client.UserInterface
     Error,
     Critical,
     Fatal,
-    Link
+    Link,
+    Ok = OK,
+    Bad = Error
   }
 
   /// <summary>
@@ -52,6 +54,9 @@ namespace DrasaVex.Client.UserInterface
     DontUseFadeIn = 2,
     ShowCancelBtn = 4,
     HideCancelBtn = 8,
+    // names callers give a plain wait form
+    Default = None, Wait = None, Load = None, B2 = None, Show = None, Standart = None, Start = None, PreWait1 = None, UseNothing = None,
+    Cancelable = ShowCancelBtn,
   }
 
   namespace WaitFormInternal

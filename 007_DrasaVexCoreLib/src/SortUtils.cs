@@ -41,7 +41,7 @@ namespace DrasaVex.CoreLib
 		/// The numeric overloads compare with &lt; and &gt; instead of subtracting, so the result
 		/// is always -1, 0 or 1. Subtraction could overflow, for example int.MinValue - 1.
 		/// </summary>
-		public static int Compare(int x, int y, bool aReverse = false)
+		public static int Compare(this int x, int y, bool aReverse = false)
         {
             if (!aReverse)
             {
