@@ -10,6 +10,8 @@ namespace DrasaVex.Domain.Enums
         OnImport_RowsExceeded = 1,
         OnImport_SheetsExceeded = 2,
         OnImport_SheetsAndRowsExceeded = 3,
-        OnImport_DynamicItemsExceeded = 4,        
+        OnImport_DynamicItemsExceeded = 4,
+        CanNotRows = OnImport_RowsExceeded, CanNotSheets = OnImport_SheetsExceeded,
+        CanNotRowsAndSheets = OnImport_SheetsAndRowsExceeded, CanNotRowsOrSheets = OnImport_DynamicItemsExceeded,
     }
 }

@@ -10,5 +10,6 @@ namespace DrasaVex.Domain.Enums
         Prof = 2,
         // engine switched off: always full; no answer: never
         enAlways = Prof, enNever = None, Licensed = Prof,
+        Professional = Prof, Basic = Gray, Base = Gray, Free = None,
     }
 }

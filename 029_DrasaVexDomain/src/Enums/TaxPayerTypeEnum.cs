@@ -64,5 +64,6 @@ namespace DrasaVex.Domain.Enums
         SelfEmployed = 9,
         BaseTaxPayer = Credit, Foreign = ForeignOrgRep, FizJiloeLizo = Individual,
         OkaznajuwijePhysicalPerson = 10, OkaznajuwijeLegalPerson = 11, OkaznajuwijeBudgetInstitution = 12, OkaznajuwijePublicLegalPerson = 13,
+        Basic = Osno, Insure = Insurance, SimpleTax = Usno, Fond = NongovPf,
     }
 }

@@ -14,5 +14,6 @@ namespace DrasaVex.Domain.QueryRecords.Solver
         OfrCrs,
         OfrFatca,
         BigProfit,
+        VatPlus = BigNds, ProfitPlus = BigProfit, Crs = OfrCrs, Fatca = OfrFatca,
     }
 }
