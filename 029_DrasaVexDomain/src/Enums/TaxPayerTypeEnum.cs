@@ -65,5 +65,6 @@ namespace DrasaVex.Domain.Enums
         BaseTaxPayer = Credit, Foreign = ForeignOrgRep, FizJiloeLizo = Individual,
         OkaznajuwijePhysicalPerson = 10, OkaznajuwijeLegalPerson = 11, OkaznajuwijeBudgetInstitution = 12, OkaznajuwijePublicLegalPerson = 13,
         Basic = Osno, Insure = Insurance, SimpleTax = Usno, Fond = NongovPf,
+        Person = Individual,
     }
 }
