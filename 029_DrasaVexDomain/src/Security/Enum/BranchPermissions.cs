@@ -12,6 +12,11 @@ namespace DrasaVex.Domain.Security.Enum
         ManageWorkers     = 0x8,
         ManagePfrPersons  = 0x10,
 
+        Update = See,
+        Create = EditProps,
+        Split = AddDelStreams,
+        Merge = ManageWorkers,
+        Transfer = ManagePfrPersons,
         All = 0x1F
     }
 }

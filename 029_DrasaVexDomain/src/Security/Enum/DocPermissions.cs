@@ -19,6 +19,13 @@ namespace DrasaVex.Domain.Security.Enum
         Delete       = 0x40,
         ObuCharge    = 0x80,
 
+        Update = See,
+        Submit = CreateDoc,
+        Cancel = CreateAdjust,
+        Reject = Edit,
+        Close = ChangeStatus,
+        SendNotification = Delete,
+        RevokeRequest = ObuCharge,
         All = 0xFF
     }
 }

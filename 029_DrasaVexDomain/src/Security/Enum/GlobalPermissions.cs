@@ -16,6 +16,10 @@ namespace DrasaVex.Domain.Security.Enum
         ReceiveFromComm = 0x4,
         ImportFromFns30 = 0x8,
         ReadEventLog = 0x10,
+        CreateReportStream = SpecOps,
+        SearchTaxPayer = ReceiveFromComm,
+        Manage = ImportFromFns30,
+        ViewPayerVersion = ReadEventLog,
         All = 0xF
     }
 }

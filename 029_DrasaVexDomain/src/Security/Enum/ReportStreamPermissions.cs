@@ -13,6 +13,9 @@ namespace DrasaVex.Domain.Security.Enum
         EditProps   = 0x2,
         ReceiveFromCourier = 0x4,
 
+        Update = See,
+        Merge = EditProps,
+        UpdateDocVersion = ReceiveFromCourier,
         All = 0x7
     }
 }

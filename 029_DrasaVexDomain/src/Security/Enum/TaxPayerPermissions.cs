@@ -19,6 +19,12 @@ namespace DrasaVex.Domain.Security.Enum
         ManageWorkers  = 0x10,
         ManagePfrPersons = 0x20,
 
+        Update = See,
+        CreateChild = EditProps,
+        Split = AddDelBranches,
+        Destroy = AddDelStreams,
+        Merge = ManageWorkers,
+        Transfer = ManagePfrPersons,
         All = 0x3F
     }
 }
