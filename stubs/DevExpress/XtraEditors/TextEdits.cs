@@ -34,7 +34,7 @@ namespace DevExpress.XtraEditors
 			box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); };
 			box.Leave += (s, e) => { if (!updating && EditValue != null) UpdateDisplay(); };
 			box.ContextMenuStrip = new ContextMenuStrip();
-			box.ContextMenuStrip.Opening += (s, e) => { e.Cancel = true; ShowEditMenu(box.PointToClient(Control.MousePosition)); };
+			box.ContextMenuStrip.Opening += (s, e) => { e.Cancel = true; var p = box.PointToClient(Control.MousePosition); BeginInvoke((Action)(() => ShowEditMenu(p))); };
 			Size = new Size(100, 20);
 		}
 
