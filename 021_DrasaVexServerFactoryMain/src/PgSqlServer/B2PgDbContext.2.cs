@@ -85,6 +85,9 @@ namespace DrasaVex.Server.Factory.Main.PgSqlServer
 
         #endregion Constructors
 
+        /// <summary>The connection string name, which is also the key the context managers share.</summary>
+        public const string Name = "B2PgDbContext", DbContextName = Name, KeyName = Name;
+
         partial void InitializePartial();
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)

@@ -14,6 +14,7 @@ using DrasaVex.Domain.DocumentGroup.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.ReportPeriod.Info;
 using DrasaVex.Domain.ReportStream.Info;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.TaxPayer.Info;
 using DrasaVex.Domain.Util;

@@ -7,6 +7,7 @@ using Csla.Server;
 using Csla.Data.EF6;
 using DrasaVex.Domain.NavigationTreeItem.Edit;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Enums;

@@ -6,6 +6,7 @@ using System.Linq;
 using DrasaVex.Domain.NavigatorBranchOffice.Criteria;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Address.Info;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Enums.Navigator;
 using Csla;

@@ -12,6 +12,7 @@ using DrasaVex.Domain.NavigatorTaxPayer;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
 using DrasaVex.Domain.Security.Enum;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Address.Info;
 
 

@@ -9,6 +9,7 @@ using Csla.Server;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Security.Enum;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info

@@ -5,6 +5,7 @@ using Csla;
 using Csla.Server;
 using DrasaVex.Domain.Security.Context.Command;
 using DrasaVex.Domain.Security.Context.Role.Info;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Security.PermBlock.Info;
 using DrasaVex.Domain.Security.PermMultiBlock.Info;
 
