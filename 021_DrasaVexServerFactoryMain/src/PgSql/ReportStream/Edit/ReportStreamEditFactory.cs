@@ -11,6 +11,8 @@ using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportStream.Edit
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
     public partial class ReportStreamEditFactory : ObjectFactory
     {
         /// <summary>
@@ -52,7 +54,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportStream.Edit
                 // The delivery KPP is prefilled from the subject except for FIE taxpayers. This
                 // reads TaxPayerType.Value, so a taxpayer with no type throws here even though the
                 // check above allows for null.
-                if (taxPayer.TaxPayerType.Value != (short)TaxPayerTypeEnum.FIE)
+                if (taxPayer.TaxPayerType.Value != (short)TaxPayerTypeEnum.Individual)
                 {
                     LoadProperty(obj, ReportStreamEdit.DeliveryKppProperty, taxPayer.B2NSubject.Kpp);
                 }
@@ -356,6 +358,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportStream.Edit
                     if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
                 }
             }
+        }
+
+        /// <summary>Deletes the stream with its documents, as DeleteReportStreamCommand does.</summary>
+        private void Delete(Guid id)
+        {
+            DrasaVex.Domain.ReportStream.Command.DeleteReportStreamCommand.Execute(id);
         }
     }
 }

@@ -158,5 +158,25 @@ namespace DrasaVex.Server.Factory.Main.PgSql.App.AppSettings.Edit
                 ctx.DbContext.SaveChanges();
             }
         }
+
+        /// <summary>The settings are one set of rows, so inserting writes them as an update does.</summary>
+        private void InsertObject(AppSettingsEdit obj)
+        {
+            UpdateObject(obj);
+        }
+
+        /// <summary>Removes the row Update writes (the security mode).</summary>
+        private void Delete(AppSettingsEdit obj)
+        {
+            using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
+            {
+                var row = ctx.DbContext.B2NSettings.FirstOrDefault(s => s.Key == AppSettingsEdit.SecurityModeProperty.FriendlyName);
+                if (row != null)
+                {
+                    ctx.DbContext.B2NSettings.Remove(row);
+                    ctx.DbContext.SaveChanges();
+                }
+            }
+        }
     }
 }

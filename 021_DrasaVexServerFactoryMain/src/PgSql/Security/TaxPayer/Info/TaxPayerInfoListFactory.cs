@@ -40,7 +40,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.TaxPayer.Info
             dtoTp = ctx.DbContext.B2NTaxPayer.Include(t => t.B2NSubject.B2NBranchOffice_ChildId).Where(t => t.B2NSubject.B2NBranchOffice_ChildId.Count == 0).ToList();
 
             // Формируем список разрешений для данной роли на дерево налогоплательщиков
-            int val = (int)BlockType.TaxPayer;
+            int val = (int)DrasaVex.Domain.Security.Enum.PermissionBlockType.TaxPayerBlock;
             // These are the taxpayer Ids that this role has already granted in its taxpayer
             // blocks, excluding the block being edited (criteria.PermBlockId). So a taxpayer that
             // only this block grants is not marked as used.
