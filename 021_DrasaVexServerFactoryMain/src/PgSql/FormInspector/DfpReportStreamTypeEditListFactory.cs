@@ -11,6 +11,8 @@ using Csla.Data.EF6;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.FormInspector
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
     /// <summary>
     /// Builds one read-only-from-the-database row per filing channel, each carrying how many
     /// profiles the given form has for that channel.

@@ -8,6 +8,8 @@ using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.FormInspector
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
     /// <summary>
     /// Lists every reporting stream type with how many report profiles of one document type use it.
     /// </summary>

@@ -8,6 +8,8 @@ using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.FormInspector
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
     [Serializable]
     public class ReportStreamTypeEditListFactory : Csla.Server.ObjectFactory
     {

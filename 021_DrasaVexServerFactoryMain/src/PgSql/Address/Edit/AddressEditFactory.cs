@@ -172,5 +172,19 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Address.Edit
         }
 
         #endregion
+
+        /// <summary>Removes the B2NAddress row (saved now unless an outer context manager saves it).</summary>
+        private void Delete(Guid id)
+        {
+            using (var ctx = Csla.Data.EF6.DbContextManager<DrasaVex.Server.Factory.Main.PgSqlServer.B2PgDbContext>.GetManager("B2PgDbContext"))
+            {
+                var row = ctx.DbContext.B2NAddress.Find(id);
+                if (row != null)
+                {
+                    ctx.DbContext.B2NAddress.Remove(row);
+                    if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
+                }
+            }
+        }
     }
 }

@@ -172,5 +172,19 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Certificate.Edit
     }
 
     #endregion Методы
+
+        /// <summary>Removes the B2NCertificate row (saved now unless an outer context manager saves it).</summary>
+        private void Delete(Guid id)
+        {
+            using (var ctx = Csla.Data.EF6.DbContextManager<DrasaVex.Server.Factory.Main.PgSqlServer.B2PgDbContext>.GetManager("B2PgDbContext"))
+            {
+                var row = ctx.DbContext.B2NCertificate.Find(id);
+                if (row != null)
+                {
+                    ctx.DbContext.B2NCertificate.Remove(row);
+                    if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
+                }
+            }
+        }
   }
 }

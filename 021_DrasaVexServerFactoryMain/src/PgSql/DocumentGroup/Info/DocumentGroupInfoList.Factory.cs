@@ -22,6 +22,8 @@ using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.DocumentGroup.Info
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
     public partial class DocumentGroupInfoListFactory : ObjectFactory
     {
         //метод разрешения

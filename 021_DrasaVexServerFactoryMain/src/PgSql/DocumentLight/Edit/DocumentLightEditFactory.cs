@@ -381,5 +381,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentLight.Edit
             if (TemplateUtils.IsBigData(listPart))
                 SaveListPartBigDataCommand.Execute(documentLightEdit.Id, dbNo, tableNo, PartList.GetPartList(listPart));
         }
+
+        /// <summary>Deletes the document, as DeleteDocumentCommand does.</summary>
+        private void Delete(Guid id)
+        {
+            DrasaVex.Domain.Document.Command.DeleteDocumentCommand.Execute(id.ToString());
+        }
     }
 }

@@ -203,5 +203,19 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Employee.Edit
             }
             return employeeEdit;
         }
+
+        /// <summary>Removes the B2NEmployee row (saved now unless an outer context manager saves it).</summary>
+        public void Delete(Guid id)
+        {
+            using (var ctx = Csla.Data.EF6.DbContextManager<DrasaVex.Server.Factory.Main.PgSqlServer.B2PgDbContext>.GetManager("B2PgDbContext"))
+            {
+                var row = ctx.DbContext.B2NEmployee.Find(id);
+                if (row != null)
+                {
+                    ctx.DbContext.B2NEmployee.Remove(row);
+                    if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
+                }
+            }
+        }
     }
 }

@@ -166,5 +166,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Edit
 
             return res;
         }
+
+        /// <summary>Deletes the envoy of the subject with its warrants and subject, as DeleteInvoyCommand does.</summary>
+        private void Delete(Guid? subjectId)
+        {
+            if (subjectId.HasValue)
+                DrasaVex.Domain.Envoy.Command.DeleteInvoyCommand.Execute(subjectId.Value);
+        }
     }
 }

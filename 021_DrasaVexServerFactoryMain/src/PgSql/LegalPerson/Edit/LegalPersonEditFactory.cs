@@ -398,5 +398,19 @@ namespace DrasaVex.Server.Factory.Main.PgSql.LegalPerson.Edit
         }
 
         #endregion
+
+        /// <summary>Removes the B2NLegalPerson row (saved now unless an outer context manager saves it).</summary>
+        public void Delete(Guid id)
+        {
+            using (var ctx = Csla.Data.EF6.DbContextManager<DrasaVex.Server.Factory.Main.PgSqlServer.B2PgDbContext>.GetManager("B2PgDbContext"))
+            {
+                var row = ctx.DbContext.B2NLegalPerson.Find(id);
+                if (row != null)
+                {
+                    ctx.DbContext.B2NLegalPerson.Remove(row);
+                    if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
+                }
+            }
+        }
     }
 }

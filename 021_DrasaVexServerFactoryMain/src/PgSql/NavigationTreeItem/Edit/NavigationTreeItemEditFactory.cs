@@ -18,6 +18,8 @@ using DrasaVex.Core;
 // ReSharper disable HeuristicUnreachableCode
 namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
 {
+	using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
 	public class NavigationTreeItemEditFactory : ObjectFactory
     {
         #region Fetch

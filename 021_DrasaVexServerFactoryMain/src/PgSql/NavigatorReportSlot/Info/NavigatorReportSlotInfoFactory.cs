@@ -13,6 +13,8 @@ using DrasaVex.Domain.Util;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
     /// <summary>
     /// Builds a read-only NavigatorReportSlotInfo from the B2NVNavReportSlot view row, the report
     /// stream's receiving offices and the reporting period.

@@ -156,5 +156,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NongovPfTaxPayer.Edit
             }
         }
         #endregion
+
+        /// <summary>Deletes the taxpayer with its streams and documents, as DeleteTaxPayerCommand does.</summary>
+        public void Delete(Guid id)
+        {
+            DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id);
+        }
     }
 }

@@ -286,5 +286,19 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
             MarkOld(result);
             return result;
         }
+
+        /// <summary>Removes the B2NPrivatePerson row (saved now unless an outer context manager saves it).</summary>
+        private void Delete(Guid id)
+        {
+            using (var ctx = Csla.Data.EF6.DbContextManager<DrasaVex.Server.Factory.Main.PgSqlServer.B2PgDbContext>.GetManager("B2PgDbContext"))
+            {
+                var row = ctx.DbContext.B2NPrivatePerson.Find(id);
+                if (row != null)
+                {
+                    ctx.DbContext.B2NPrivatePerson.Remove(row);
+                    if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
+                }
+            }
+        }
     }
 }

@@ -14,6 +14,8 @@ using System.Data.Entity;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportStream.Info
 {
+	using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
 	[Serializable]
 	public class ReportStreamInfoListFactory : ObjectFactory
 	{

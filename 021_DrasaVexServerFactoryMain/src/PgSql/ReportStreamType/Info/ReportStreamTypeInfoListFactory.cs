@@ -9,6 +9,8 @@ using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportStreamType.Info
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
     /// <summary>
     /// Список потоков отчётности
     /// </summary>

@@ -162,5 +162,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.SelfEmployedTaxPayer.Edit
 				if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
 			}
 		}
+
+        /// <summary>Deletes the taxpayer with its streams and documents, as DeleteTaxPayerCommand does.</summary>
+        public void Delete(Guid id)
+        {
+            DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id);
+        }
 	}
 }

@@ -153,5 +153,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.UsnoTaxPayer.Edit
 				   ctx.DbContext.SaveChanges();
 			}
         }
+
+        /// <summary>Deletes the taxpayer with its streams and documents, as DeleteTaxPayerCommand does.</summary>
+        public void Delete(Guid id)
+        {
+            DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id);
+        }
     }
 }
