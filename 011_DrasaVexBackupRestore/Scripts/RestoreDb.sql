@@ -8,7 +8,8 @@ BEGIN
         ReadOnlyLSN numeric(25,0), ReadWriteLSN numeric(25,0), BackupSizeInBytes bigint, SourceBlockSize int, FileGroupId int,
         LogGroupGUID uniqueidentifier, DifferentialBaseLSN numeric(25,0), DifferentialBaseGUID uniqueidentifier, IsReadOnly bit, IsPresent bit,
         TDEThumbprint varbinary(32), SnapshotUrl nvarchar(360));
-    INSERT INTO @files EXEC (N'RESTORE FILELISTONLY FROM DISK = N''' + REPLACE(@backup, N'''', N'''''') + N'''');
+    SET @sql = N'RESTORE FILELISTONLY FROM DISK = N''' + REPLACE(@backup, N'''', N'''''') + N'''';
+    INSERT INTO @files EXEC (@sql);
     SELECT @move = @move + N', MOVE N''' + REPLACE(LogicalName, N'''', N'''''') + N''' TO N'''
         + REPLACE(@path + N'@@@DbName@@@' + CASE WHEN [Type] = 'L' THEN N'_log.ldf' ELSE N'.mdf' END, N'''', N'''''') + N''''
     FROM @files;

@@ -60,7 +60,7 @@ CREATE VIEW [dbo].[B2N_V_NAV_REPORT_SLOT_OK] AS SELECT
   CAST(0 AS int) AS [IS_ERROR],
   CAST(pd.[ID] AS uniqueidentifier) AS [PROF_DETAIL_ID],
   CAST(d.[OBSOLETE_FORM_NOTIFY] AS int) AS [OBSOLETE_FORM_NOTIFY],
-  CAST(not df.[DISABLED] and df.[BEGIN_DATE] <= per.[END_DATE] and (df.[END_DATE] is null or df.[END_DATE] >= per.[END_DATE]) AS int) AS [IS_ACTUAL_DOC_FORM],
+  CAST(case when df.[DISABLED] = 0 and df.[BEGIN_DATE] <= per.[END_DATE] and (df.[END_DATE] is null or df.[END_DATE] >= per.[END_DATE]) then 1 else 0 end AS int) AS [IS_ACTUAL_DOC_FORM],
   CAST(tp.[TAX_PAYER_TYPE] AS smallint) AS [TAX_PAYER_TYPE],
   CAST(d.[CALC_STATUS] AS tinyint) AS [CALC_STATUS],
   CAST(d.[CHECK_STATUS] AS tinyint) AS [CHECK_STATUS],
@@ -88,5 +88,5 @@ left join [dbo].[B2N_EMPLOYEE] eh on eh.[ID] = coalesce(d.[HEAD_SIGN_ID], rs.[HE
 left join [dbo].[B2N_EMPLOYEE] ea on ea.[ID] = coalesce(d.[ACC_GENERAL_SIGN_ID], rs.[ACC_GENERAL_SIGN_ID]) left join [dbo].[B2N_PrivatePerson] pa on pa.[ID] = ea.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sa on sa.[ID] = pa.[SubjectID]
 left join [dbo].[B2N_EMPLOYEE] ee on ee.[ID] = coalesce(d.[EXECUTOR_SIGN_ID], rs.[EXECUTOR_SIGN_ID]) left join [dbo].[B2N_PrivatePerson] pe on pe.[ID] = ee.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] se on se.[ID] = pe.[SubjectID]
 left join [dbo].[B2N_ENVOY] ev on ev.[ID] = coalesce(d.[ENVOY_SIGN_ID], rs.[ENVOY_SIGN_ID]) left join [dbo].[B2N_SUBJECT] sv on sv.[ID] = ev.[SUBJECT_ID]
-where not rs.[ARCHIVED] and not tp.[ARCHIVED];
+where rs.[ARCHIVED] = 0 and tp.[ARCHIVED] = 0;
 GO

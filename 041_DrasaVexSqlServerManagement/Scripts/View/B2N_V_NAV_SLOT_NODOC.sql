@@ -60,7 +60,7 @@ CREATE VIEW [dbo].[B2N_V_NAV_SLOT_NODOC] AS SELECT
   CAST(0 AS int) AS [IS_ERROR],
   CAST(pd.[ID] AS uniqueidentifier) AS [PROF_DETAIL_ID],
   CAST(d.[OBSOLETE_FORM_NOTIFY] AS int) AS [OBSOLETE_FORM_NOTIFY],
-  CAST(not df.[DISABLED] and df.[BEGIN_DATE] <= per.[END_DATE] and (df.[END_DATE] is null or df.[END_DATE] >= per.[END_DATE]) AS int) AS [IS_ACTUAL_DOC_FORM],
+  CAST(case when df.[DISABLED] = 0 and df.[BEGIN_DATE] <= per.[END_DATE] and (df.[END_DATE] is null or df.[END_DATE] >= per.[END_DATE]) then 1 else 0 end AS int) AS [IS_ACTUAL_DOC_FORM],
   CAST(tp.[TAX_PAYER_TYPE] AS smallint) AS [TAX_PAYER_TYPE],
   CAST(d.[CALC_STATUS] AS tinyint) AS [CALC_STATUS],
   CAST(d.[CHECK_STATUS] AS tinyint) AS [CHECK_STATUS],

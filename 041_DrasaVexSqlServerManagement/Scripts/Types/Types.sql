@@ -1,0 +1,7 @@
+-- Table types of the structured parameters (columns in the order ToDataTable gives the domain's items).
+CREATE TYPE [dbo].[CellType] AS TABLE ([Key] varchar(28) NOT NULL, [Value] varchar(4000) NULL, [IsEdited] smallint NULL);
+CREATE TYPE [dbo].[DynamicType] AS TABLE ([Type] int NOT NULL, [SheetKey] varchar(12) NULL, [SheetNum] int NULL, [SheetOrderNum] int NULL,
+    [RowKey] varchar(12) NULL, [RowNum] int NULL, [RowOrderNum] int NULL, [Name] varchar(100) NULL);
+CREATE TYPE [dbo].[DynamicLogType] AS TABLE ([Type] int NOT NULL, [Oper] int NOT NULL, [SheetKey] varchar(12) NULL, [SheetNum] int NULL,
+    [RowKey] varchar(12) NULL, [RowNum] int NULL, [OrderNum] int NULL);
+GO
