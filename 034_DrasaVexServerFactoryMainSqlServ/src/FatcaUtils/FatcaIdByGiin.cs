@@ -5,8 +5,6 @@ using Csla.Data;
 using Csla.Server;
 using DrasaVex.Domain.FatcaCountryCurrency;
 using DrasaVex.Domain.FatcaUtils;
-using DrasaVex.Domain.Party.Enums;
-using DrasaVex.Domain.Party.Info;
 namespace DrasaVex.Server.Factory.Main.SqlServer.FatcaUtils
 {
     /// <summary>

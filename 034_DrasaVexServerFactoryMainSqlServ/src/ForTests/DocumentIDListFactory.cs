@@ -2,7 +2,6 @@ using System.Linq;
 using Csla;
 using DrasaVex.Domain.TestLists;
 using Csla.Server;
-using DrasaVex.Domain.ClientHistory;
 using DrasaVex.Domain.ForTests;
 using Csla.Data;
 using System.Data.SqlClient;

@@ -4,13 +4,9 @@ using System.Linq.Expressions;
 using Csla;
 using DrasaVex.Domain.FormInspector;
 using Csla.Server;
-using DrasaVex.Domain.Log;
-using DrasaVex.Domain.FormInspector.Info;
-using DrasaVex.Core.DataAccess.EF6;
 using System.Data.SqlClient;
 using Csla.Data;
 using System.Data;
-using DrasaVex.Domain.ProxyData;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.FormInspector
 {

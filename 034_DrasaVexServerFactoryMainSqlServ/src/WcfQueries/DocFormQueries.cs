@@ -6,7 +6,6 @@ using DrasaVex.Server.Factory.Main.SqlServer.Util;
 using System.Data;
 using System.Data.SqlClient;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Utils;
 using DrasaVex.Server.Solver;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries

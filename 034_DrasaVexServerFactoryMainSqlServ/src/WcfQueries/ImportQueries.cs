@@ -20,7 +20,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
         /// Returns a one-column table of stream IDs. Empty input or an Inn of unsupported length
         /// gives an empty table, never null.
         /// </summary>
-        public static OiDataTable FindExistingReportStream(IWcfQueryContext aCtx, ReportStreamType aType, string aInn, string aKpp, string aReceiverCode)
+        public static OiDataTable FindExistingReportStream(IWcfQueryContext aCtx, DrasaVex.Domain.Enums.ReportStreamType aType, string aInn, string aKpp, string aReceiverCode)
         {
             var oOiDataTable = new OiDataTable("ID", typeof(Guid));
             if (aInn.IsNullOrEmpty())
@@ -74,11 +74,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
         }
 
 
-        public static OiDataTable FindExistingReportStream2(IWcfQueryContext aCtx, ReportStreamType aType, string aInn, string aKpp, string aReceiverCode, string aPropImnsCode)
+        public static OiDataTable FindExistingReportStream2(IWcfQueryContext aCtx, DrasaVex.Domain.Enums.ReportStreamType aType, string aInn, string aKpp, string aReceiverCode, string aPropImnsCode)
         {
             // Only the Undefined type uses the Receiver2-aware search. Any other type goes to the
             // plain lookup, and aPropImnsCode is ignored.
-            if (aType != ReportStreamType.Undefined)
+            if (aType != DrasaVex.Domain.Enums.ReportStreamType.Undefined)
             {
                 return FindExistingReportStream(aCtx, aType, aInn, aKpp, aReceiverCode);
             }

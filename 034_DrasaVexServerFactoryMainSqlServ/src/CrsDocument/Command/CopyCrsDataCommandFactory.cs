@@ -1,6 +1,5 @@
 using System.Data;
 using Csla.Data;
-using DrasaVex.Server.Factory.Main.SqlServer.Document.List;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
 {

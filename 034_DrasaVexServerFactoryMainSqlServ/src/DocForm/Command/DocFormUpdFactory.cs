@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using Csla;
 using Csla.Server;
 using Csla.Data;
-using B2NDocument = DrasaVex.Server.Factory.Main.SqlServer.Server.MigrationProvider.B2NDocument;
 using DrasaVex.Domain.DocForm.Command;
 using DrasaVex.Server.Factory.Main.SqlServer.DocForm.Info;
 

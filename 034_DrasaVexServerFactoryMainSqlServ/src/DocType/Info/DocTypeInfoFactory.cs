@@ -4,13 +4,9 @@ using Csla;
 using Csla.Data;
 using Csla.Server;
 using Csla.Data.EF6;
-using DrasaVex.Core.Core;
-using DrasaVex.Core.Uni;
 using DrasaVex.Domain.DocType.Info;
-using DrasaVex.Domain.Doc.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Server.Solver;
-using DrasaVex.Server.Solver.Model;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.DocType.Info
 {

@@ -9,19 +9,8 @@ using DrasaVex.Domain;
 using DrasaVex.Server.Factory.Main.SqlServer;
 using DrasaVex.Domain.DocumentGroup.Info;
 using DrasaVex.Domain.TaxPayer.Info;
-using DrasaVex.Domain.WorkflowAction.Info;
 using DrasaVex.Domain.ReportPeriod.Info;
-using DrasaVex.Domain.AccessRequest.List;
-using DrasaVex.Domain.Document.List;
 using DrasaVex.Domain.Document.Info;
-using DrasaVex.Domain.DocumentAsset.Info;
-using DrasaVex.Document;
-using DrasaVex.Domain.DocDataHelper.Document.Info;
-using DrasaVex.Domain.DocDataHelper.Document.List;
-using DrasaVex.Domain.DocDataHelper.DocumentPage.List;
-using DrasaVex.Domain.TaxPayer.List;
-using DrasaVex.DocData;
-using DrasaVex.Domain.DocumentField.Info;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Info
 {

@@ -10,7 +10,6 @@ using NLog;
 using DrasaVex.Core;
 using DrasaVex.Domain.DocumentLight.Command;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Server.Solver.DataBaseServices;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentLight.Command
 {

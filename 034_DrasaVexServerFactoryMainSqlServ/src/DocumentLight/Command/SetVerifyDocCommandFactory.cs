@@ -7,16 +7,7 @@ using Csla.Server;
 using NLog;
 using DrasaVex.Domain.DocumentLight.Command;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Server.Solver.DataBaseServices;
 using Csla.Data.EF6;
-using DrasaVex.Domain.RegReport.Command;
-using DrasaVex.Domain.RegReport.Criteria;
-using DrasaVex.Domain.RegReport.Criteria.RegReportSlot;
-using DrasaVex.Domain.RegReport.Edit;
-using DrasaVex.Domain.RegReport.Info;
-using DrasaVex.Domain.RegReport.Info.RegReportSlot;
-using DrasaVex.Domain.RegReport.List;
-using DrasaVex.Domain.RegReport.List.RegReportSlot;
 using DrasaVex.Core;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentLight.Command

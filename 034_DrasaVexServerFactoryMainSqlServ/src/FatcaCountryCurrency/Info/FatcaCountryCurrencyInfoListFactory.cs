@@ -7,7 +7,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.FatcaCountryCurrency.Info
   using Csla.Data;
   using Csla.Data.EF6;
   using Csla.Server;
-  using Domain.DocumentBase;
   using Domain.FatcaCountryCurrency.Criteria;
   using Domain.FatcaCountryCurrency.Info;
   using Domain.NsiCountry.Info;

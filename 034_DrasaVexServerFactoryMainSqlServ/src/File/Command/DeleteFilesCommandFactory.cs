@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Linq;
-using DrasaVex.Common.Enums;
 using Csla;
 using Csla.Data;
 using Csla.Data.EF6;

@@ -1,5 +1,4 @@
 using System.Linq;
-using DrasaVex.Common.Enums;
 using Csla.Server;
 using DrasaVex.Domain.File.Command;
 

@@ -3,7 +3,6 @@ using Csla;
 using Csla.Data.EF6;
 using DrasaVex.Domain.ICRS.Info;
 using System.Data.Entity;
-using DrasaVex.Data.EntityFramework;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.ICRSTables.Info
 {
@@ -44,7 +43,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ICRSTables.Info
         /// Copies each column into the info object through LoadProperty, so no business rules or
         /// change notifications run during the load.
         /// </summary>
-        private IFatcaOwnerInfo createFromB2N(DrasaVex.B2NIfatcaOwner src)
+        private IFatcaOwnerInfo createFromB2N(B2NIfatcaOwner src)
         {
 
 

@@ -2,7 +2,6 @@ using Csla.Server;
 using Csla;
 using Csla.Data.EF6;
 using DrasaVex.Domain.ICRS.Info;
-using DrasaVex.Data.EntityFramework;
 using System.Data.Entity;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.ICRSTables.Info
@@ -53,7 +52,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ICRSTables.Info
         /// Copies every subject column into the info object through LoadProperty, bypassing setters
         /// and rules.
         /// </summary>
-        private IFatcaSubjectInfo createFromB2N(DrasaVex.B2NIfatcaSubject src)
+        private IFatcaSubjectInfo createFromB2N(B2NIfatcaSubject src)
         {
 
 

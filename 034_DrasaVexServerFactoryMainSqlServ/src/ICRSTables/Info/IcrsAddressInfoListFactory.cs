@@ -1,5 +1,4 @@
 using Csla.Server;
-using DrasaVex.Core.DataAccess.EF6;
 using DrasaVex.Domain.ICRS.Info;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.ICRSTables.Info

@@ -1,8 +1,4 @@
-using DrasaVex.CoreLib.Logger;
-using DrasaVex.CoreLib.Logger.Interfaces;
-using DrasaVex.Server.Solver.Interfaces;
 using DrasaVex.Domain.ICRS.Info;
-using DrasaVex.Domain.Main;
 using System;
 using System.Linq;
 using Csla;

@@ -5,7 +5,6 @@ using Csla.Data;
 using Csla.Data.EF6;
 using System.Data.SqlClient;
 using System.Linq;
-using DrasaVex.Data.EntityFramework;
 using System.Collections.Generic;
 using System.Data.Entity;
 using DrasaVex.Domain.KladrMasterImport.Command;

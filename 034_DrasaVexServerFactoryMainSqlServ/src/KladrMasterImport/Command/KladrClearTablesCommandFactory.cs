@@ -4,7 +4,6 @@ using Csla.Data;
 using Csla.Data.EF6;
 using System.Data.SqlClient;
 using System.Linq;
-using DrasaVex.Data.EntityFramework;
 using System.Data.Entity;
 using DrasaVex.Domain.KladrMasterImport.Command;
 

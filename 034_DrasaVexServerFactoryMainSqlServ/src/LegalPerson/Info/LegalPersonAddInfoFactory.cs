@@ -3,7 +3,6 @@ using System.Linq;
 using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.Domain.ForeignOrgRep.Info;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.LegalPerson.Info {
 	using System;

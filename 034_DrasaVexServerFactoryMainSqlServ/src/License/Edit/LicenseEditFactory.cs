@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity;
 using Csla.Data.EF6;
-using DrasaVex.Solver.Db;
 using DrasaVex.Domain.License.Edit;
-using DrasaVex.Server.Solver.B2Dal;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.License.Edit
 {

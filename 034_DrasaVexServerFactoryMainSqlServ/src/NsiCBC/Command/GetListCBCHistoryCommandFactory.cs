@@ -13,7 +13,6 @@ using Csla.Data.EF6;
 
 using DrasaVex.Domain.NsiCBC.Command;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Util;
 
 
 

@@ -1,9 +1,7 @@
 using System;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Logging;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Server.Factory.Main.SqlServer.Util;
-using DrasaVex.Server.Interfaces;
 using System.Linq;
 using System.Data;
 using System.Data.Entity;
@@ -16,7 +14,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 {
   public static class ImportQueries
   {
-    public static OiDataTable FindExistingReportStream(ReportStreamType aType, String aInn, String aKpp, String aReceiverCode)
+    public static OiDataTable FindExistingReportStream(DrasaVex.Domain.Enums.ReportStreamType aType, String aInn, String aKpp, String aReceiverCode)
     {
       var vResult = new OiDataTable("ID", typeof(Guid));
       if (Stuff.IsNullOrEmpty(aInn))

@@ -1,7 +1,6 @@
 using System;
 using Csla.Server;
 using DrasaVex.Domain.ReportStreamFinZ.Info;
-using DrasaVex.Domain.ReportStreamFinZ.Info.Interfaces;
 using DrasaVex.Domain.ReportStreamInBranch;
 using Csla.Data.EF6;
 

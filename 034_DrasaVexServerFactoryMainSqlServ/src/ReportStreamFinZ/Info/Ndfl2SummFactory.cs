@@ -2,7 +2,6 @@ using System;
 using Csla.Server;
 using Csla.Data.EF6;
 using DrasaVex.Domain.ReportStreamFinZ.Info;
-using DrasaVex.CoreLib.Constants.FormItem;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamFinZ.Info
 {

@@ -5,7 +5,6 @@ using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Signers.Command;
-using DrasaVex.Server.Factory.Main.Common.Extentions;
 using DrasaVex.Domain.WarrantPerson.Info;
 using DrasaVex.Domain.Employee.Info;
 using System.Data.Entity;

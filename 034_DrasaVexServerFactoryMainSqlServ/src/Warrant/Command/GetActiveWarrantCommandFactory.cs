@@ -1,6 +1,5 @@
 namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Command
 {
-    using DrasaVex.Server.Solver.Warrant.Command;
     using Csla;
     using Csla.Server;
     using Csla.Data.EF6;

@@ -4,7 +4,6 @@ using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain.Warrant.Edit;
-using DrasaVex.Server.Solver.EntityFramework.Extentions;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
 {

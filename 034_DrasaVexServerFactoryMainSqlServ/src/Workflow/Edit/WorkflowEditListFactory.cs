@@ -8,7 +8,6 @@ using Csla.Core;
 using DrasaVex.Domain.Workflow;
 using DrasaVex.Domain.Workflow.Edit;
 using DrasaVex.Server.Factory.Main.SqlServer.Workflow;
-using DrasaVex.CoreLib.Common;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Workflow.Edit
 {

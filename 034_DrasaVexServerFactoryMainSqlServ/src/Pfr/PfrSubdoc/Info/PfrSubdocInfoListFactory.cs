@@ -9,9 +9,6 @@ using DrasaVex.Domain;
 using DrasaVex.Server.Factory.Main.SqlServer.Util;
 using DrasaVex.Domain.Pfr.PfrSubdoc.Info;
 using DrasaVex.Domain.Pfr.PfrSubdoc.Criteria;
-using DrasaVex.Domain.Pfr.PfrReport.Criteria;
-using DrasaVex.Domain.Pfr.PfrReport.Info;
-using DrasaVex.Domain.Pfr.PfrReport;
 using Csla.Data.EF6;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Pfr.PfrSubdoc.Info

@@ -11,7 +11,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.PermBlock.Edit
 	using DrasaVex.Domain.Security.PermBlock.Edit;
 	using DrasaVex.Domain.Security.PermMultiBlock.Edit;
 	using DrasaVex.Domain.Security.PermObject.Edit;
-	using DrasaVex.Server.Factory.Main.SqlServer.Base;
 
 	/// <summary>
 	/// Реализация фабрики для связанных полномочиями блоков

@@ -8,7 +8,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.PermBlock.Edit
 	using Csla.Data.EF6;
 	using Csla.Server;
 	using DrasaVex.Domain.Security.PermBlock.Edit;
-	using DrasaVex.Server.Factory.Main.SqlServer.Base;
 
 	/// <summary>
 	/// Фабрика для списка связанных полномочиями блоков роли
