@@ -262,3 +262,57 @@ BEGIN
     RETURN 0;
 END
 GO
+CREATE OR ALTER PROCEDURE [dbo].[CopyDocumentData] @oldDocId uniqueidentifier, @newDocId uniqueidentifier AS
+BEGIN
+    SET NOCOUNT ON;
+    -- A document's content (cells with their long values, dynamic sheets and rows) copied to another document, replacing what it had.
+    EXEC [dbo].[ClearDocument] @newDocId;
+    DECLARE @slob TABLE (old_id uniqueidentifier PRIMARY KEY, new_id uniqueidentifier);
+    insert into @slob (old_id, new_id) select distinct [OBJ_VALUE_LINK], newid() from [dbo].[B2N_DOC_KEY_VALUE] where [DOC_ID] = @oldDocId and [OBJ_VALUE_LINK] is not null;
+    insert into [dbo].[B2N_SLOB_OBJECT] ([ID], [S_OBJ_CODE], [S_OBJ_COMMENT], [S_OBJ_VALUE])
+        select t.new_id, s.[S_OBJ_CODE], s.[S_OBJ_COMMENT], s.[S_OBJ_VALUE] from @slob t join [dbo].[B2N_SLOB_OBJECT] s on s.[ID] = t.old_id;
+    insert into [dbo].[B2N_DOC_KEY_VALUE] ([ID], [DOC_ID], [KEY_CELL], [KEY_TEMPLATE], [VALUE], [ISEDITED], [OBJ_VALUE_LINK])
+        select newid(), @newDocId, d.[KEY_CELL], d.[KEY_TEMPLATE], d.[VALUE], d.[ISEDITED], t.new_id
+        from [dbo].[B2N_DOC_KEY_VALUE] d left join @slob t on t.old_id = d.[OBJ_VALUE_LINK] where d.[DOC_ID] = @oldDocId;
+    insert into [dbo].[B2N_DYNAMIC_SHEET] ([ID], [REPORT_PART_KEY], [SHEET_NUM], [DOC_ID], [ORDER_NUM], [SHEET_NAME])
+        select newid(), [REPORT_PART_KEY], [SHEET_NUM], @newDocId, [ORDER_NUM], [SHEET_NAME] from [dbo].[B2N_DYNAMIC_SHEET] where [DOC_ID] = @oldDocId;
+    insert into [dbo].[B2N_DYNAMIC_ROW] ([ID], [ROW_KEY], [SHEET_NUM], [ROW_NUM], [ORDER_NUM], [DOC_ID])
+        select newid(), [ROW_KEY], [SHEET_NUM], [ROW_NUM], [ORDER_NUM], @newDocId from [dbo].[B2N_DYNAMIC_ROW] where [DOC_ID] = @oldDocId;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[CreateCorrectedDocument] @oldDocId uniqueidentifier, @copyPrevData bit, @newDocId uniqueidentifier AS
+BEGIN
+    SET NOCOUNT ON;
+    -- A correction: same stream, period, form and instance, the next correction number, in progress; content copied on request.
+    DECLARE @type uniqueidentifier, @tp uniqueidentifier, @unit tinyint, @db varchar(20), @tb varchar(20), @rs uniqueidentifier,
+        @per uniqueidentifier, @form uniqueidentifier, @num int;
+    select @type = [DOC_TYPE_ID], @tp = [TAX_PAYER_ID], @unit = [UNIT], @db = [DB_NO], @tb = [TABLE_NO], @rs = [REPORT_STREAM_ID],
+        @per = [REPORT_PERIOD_ID], @form = [DOC_FORM_ID] from [dbo].[B2N_DOCUMENT] where [ID] = @oldDocId;
+    IF @type IS NULL BEGIN RAISERROR('Документ не найден', 16, 1); RETURN 1; END
+    EXEC [dbo].[CreateDocument] @newDocId, @type, 1, @tp, @unit, null, @db, @tb, @rs, @per, @form, 0, 0, 0, @num OUTPUT;
+    update n set [INSTANCE_NUMBER] = o.[INSTANCE_NUMBER], [IS_HEAD_SIGN] = o.[IS_HEAD_SIGN], [HEAD_SIGN_ID] = o.[HEAD_SIGN_ID],
+        [IS_ENVOY_SIGN] = o.[IS_ENVOY_SIGN], [ENVOY_SIGN_ID] = o.[ENVOY_SIGN_ID], [IS_ACC_GENERAL_SIGN] = o.[IS_ACC_GENERAL_SIGN],
+        [ACC_GENERAL_SIGN_ID] = o.[ACC_GENERAL_SIGN_ID], [IS_EXECUTOR_SIGN] = o.[IS_EXECUTOR_SIGN], [EXECUTOR_SIGN_ID] = o.[EXECUTOR_SIGN_ID],
+        [ACC_GENERAL_WARRANT_ID] = o.[ACC_GENERAL_WARRANT_ID], [ENVOY_WARRANT_ID] = o.[ENVOY_WARRANT_ID],
+        [CORRECTION_NUMBER] = (select isnull(max(x.[CORRECTION_NUMBER]), 0) + 1 from [dbo].[B2N_DOCUMENT] x where x.[TAX_PAYER_ID] = o.[TAX_PAYER_ID]
+            and x.[DOC_TYPE_ID] = o.[DOC_TYPE_ID] and x.[INSTANCE_NUMBER] = o.[INSTANCE_NUMBER]
+            and (x.[REPORT_STREAM_ID] = o.[REPORT_STREAM_ID] or (x.[REPORT_STREAM_ID] is null and o.[REPORT_STREAM_ID] is null))
+            and (x.[REPORT_PERIOD_ID] = o.[REPORT_PERIOD_ID] or (x.[REPORT_PERIOD_ID] is null and o.[REPORT_PERIOD_ID] is null)))
+    from [dbo].[B2N_DOCUMENT] n join [dbo].[B2N_DOCUMENT] o on o.[ID] = @oldDocId where n.[ID] = @newDocId;
+    IF @copyPrevData = 1 EXEC [dbo].[CopyDocumentData] @oldDocId, @newDocId;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[GetDocGenealogy] @doc_id uniqueidentifier, @doc_type_id uniqueidentifier OUTPUT, @tax_payer_id uniqueidentifier OUTPUT,
+    @report_stream_id uniqueidentifier OUTPUT, @branch_id uniqueidentifier OUTPUT, @parent_tax_payer_id uniqueidentifier OUTPUT AS
+BEGIN
+    SET NOCOUNT ON;
+    -- The document's type, stream and tax payers: the stream's sender, and for a branch's document the branch link and the document's own tax payer.
+    select @doc_type_id = d.[DOC_TYPE_ID], @report_stream_id = d.[REPORT_STREAM_ID], @tax_payer_id = isnull(rs.[SENDER_ID], d.[TAX_PAYER_ID]),
+        @parent_tax_payer_id = d.[TAX_PAYER_ID], @branch_id = null
+    from [dbo].[B2N_DOCUMENT] d left join [dbo].[B2N_REPORT_STREAM] rs on rs.[ID] = d.[REPORT_STREAM_ID] where d.[ID] = @doc_id;
+    select top 1 @branch_id = bo.[Id] from [dbo].[B2N_BranchOffice] bo join [dbo].[B2N_TAX_PAYER] tp on tp.[SUBJECT_ID] = bo.[ChildId] where tp.[ID] = @parent_tax_payer_id;
+    RETURN 0;
+END
+GO

@@ -117,3 +117,37 @@ BEGIN
     RETURN 0;
 END
 GO
+CREATE OR ALTER PROCEDURE [dbo].[upd_DOC_TYPE] @ID uniqueidentifier OUTPUT, @TYPE_NAME varchar(100), @DESCRIPTION varchar(500), @REGULAR_NAME varchar(500),
+    @KND varchar(10), @ISACCUMULABLE bit, @SCALE_INDEX tinyint, @DOC_TYPE_GROUP_NO smallint, @ORDER_NUM int, @DeleteThis bit AS
+BEGIN
+    SET NOCOUNT ON;
+    -- Form inspector: adds (a new id comes back), changes or, with DeleteThis, removes a document type.
+    IF @DeleteThis = 1 BEGIN delete from [dbo].[B2N_DOC_TYPE] where [ID] = @ID; RETURN 0; END
+    IF @ID IS NULL OR NOT EXISTS (select 1 from [dbo].[B2N_DOC_TYPE] where [ID] = @ID)
+    BEGIN
+        SET @ID = isnull(@ID, newid());
+        insert into [dbo].[B2N_DOC_TYPE] ([ID], [TYPE_NAME], [DESCRIPTION], [REGULAR_NAME], [KND], [ISACCUMULABLE], [SCALE_INDEX], [GROUP_NO], [ORDER_NUM])
+        values (@ID, @TYPE_NAME, @DESCRIPTION, @REGULAR_NAME, @KND, @ISACCUMULABLE, @SCALE_INDEX, isnull(@DOC_TYPE_GROUP_NO, 0), isnull(@ORDER_NUM, 0));
+    END
+    ELSE
+        update [dbo].[B2N_DOC_TYPE] set [TYPE_NAME] = @TYPE_NAME, [DESCRIPTION] = @DESCRIPTION, [REGULAR_NAME] = @REGULAR_NAME, [KND] = @KND,
+            [ISACCUMULABLE] = @ISACCUMULABLE, [SCALE_INDEX] = @SCALE_INDEX, [GROUP_NO] = isnull(@DOC_TYPE_GROUP_NO, 0), [ORDER_NUM] = isnull(@ORDER_NUM, 0)
+        where [ID] = @ID;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[alter_REPORT_PROF_DETAILS] @DOC_FORM_ID uniqueidentifier, @FULL_PATH varchar(4000) AS
+BEGIN
+    SET NOCOUNT ON;
+    update [dbo].[B2N_REPORT_PROF_DETAILS] set [FULL_PATH] = @FULL_PATH where [DOC_FORM_ID] = @DOC_FORM_ID;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[utlDocFormClose] @DocFormNum varchar(100), @EndDate date AS
+BEGIN
+    SET NOCOUNT ON;
+    -- Closes the open forms with this number at the date.
+    update [dbo].[B2N_DOC_FORM] set [END_DATE] = @EndDate where [DOC_FORM_NUM] = @DocFormNum and [END_DATE] is null;
+    RETURN 0;
+END
+GO

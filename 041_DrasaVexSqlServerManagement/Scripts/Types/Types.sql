@@ -5,3 +5,6 @@ CREATE TYPE [dbo].[DynamicType] AS TABLE ([Type] int NOT NULL, [SheetKey] varcha
 CREATE TYPE [dbo].[DynamicLogType] AS TABLE ([Type] int NOT NULL, [Oper] int NOT NULL, [SheetKey] varchar(12) NULL, [SheetNum] int NULL,
     [RowKey] varchar(12) NULL, [RowNum] int NULL, [OrderNum] int NULL);
 GO
+CREATE TYPE [dbo].[PfrCellType] AS TABLE ([Key] int NOT NULL, [Table_Num] int NOT NULL, [Line_Num] int NOT NULL, [Mini_Num] int NOT NULL,
+    [Micro_Num] int NOT NULL, [Nano_Num] int NOT NULL, [Value] varchar(1000) NULL);
+GO
