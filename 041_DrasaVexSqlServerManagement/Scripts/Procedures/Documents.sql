@@ -48,9 +48,9 @@ BEGIN
     delete from [dbo].[B2N_FSS_DOC_CIRCLES] where [DOC_ID] = @reportId;
     delete from [dbo].[B2N_WORKFLOW_DOCUMENT] where [DOC_ID] = @reportId;
     update [dbo].[B2N_FILE] set [DOCUMENT_ID] = null where [DOCUMENT_ID] = @reportId;
-    delete from [dbo].[B2N_BigData_Cell] where [RowId] in (select r.[Id] from [dbo].[B2N_BigData_Row] r join [dbo].[B2N_BigData_Part] p on p.[Id] = r.[PartId] where p.[DocumentId] = @reportId);
-    delete from [dbo].[B2N_BigData_Row] where [PartId] in (select [Id] from [dbo].[B2N_BigData_Part] where [DocumentId] = @reportId);
-    delete from [dbo].[B2N_BigData_Part] where [DocumentId] = @reportId;
+    delete from [dbo].[B2N_BIG_DATA_CELL] where [ROW_ID] in (select r.[ID] from [dbo].[B2N_BIG_DATA_ROW] r join [dbo].[B2N_BIG_DATA_PART] p on p.[ID] = r.[PART_ID] where p.[DOCUMENT_ID] = @reportId);
+    delete from [dbo].[B2N_BIG_DATA_ROW] where [PART_ID] in (select [ID] from [dbo].[B2N_BIG_DATA_PART] where [DOCUMENT_ID] = @reportId);
+    delete from [dbo].[B2N_BIG_DATA_PART] where [DOCUMENT_ID] = @reportId;
     delete from [dbo].[B2N_DOCUMENT] where [ID] = @reportId;
     RETURN 0;
 END

@@ -142,24 +142,24 @@ CREATE TABLE [dbo].[B2N_BANK] (
     [REPORT_RECEIVER] varchar(500) NULL,
     CONSTRAINT [PK_B2N_BANK] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_BigData_Cell] (
-    [Id] bigint IDENTITY(1,1) NOT NULL,
-    [RowId] int NOT NULL,
-    [ColNum] smallint NOT NULL,
-    [CellValue] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_BigData_Cell] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_BIG_DATA_CELL] (
+    [ID] bigint IDENTITY(1,1) NOT NULL,
+    [ROW_ID] int NOT NULL,
+    [COL_NUM] smallint NOT NULL,
+    [CELL_VALUE] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_BIG_DATA_CELL] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_BigData_Part] (
-    [Id] int IDENTITY(1,1) NOT NULL,
-    [Code] varchar(max) NULL,
-    [DocumentId] uniqueidentifier NOT NULL,
-    CONSTRAINT [PK_B2N_BigData_Part] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_BIG_DATA_PART] (
+    [ID] int IDENTITY(1,1) NOT NULL,
+    [CODE] varchar(max) NULL,
+    [DOCUMENT_ID] uniqueidentifier NOT NULL,
+    CONSTRAINT [PK_B2N_BIG_DATA_PART] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_BigData_Row] (
-    [Id] int IDENTITY(1,1) NOT NULL,
-    [PartId] int NOT NULL,
-    [ParentCellId] bigint NULL,
-    CONSTRAINT [PK_B2N_BigData_Row] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_BIG_DATA_ROW] (
+    [ID] int IDENTITY(1,1) NOT NULL,
+    [PART_ID] int NOT NULL,
+    [PARENT_CELL_ID] bigint NULL,
+    CONSTRAINT [PK_B2N_BIG_DATA_ROW] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_BranchOffice] (
     [Id] uniqueidentifier NOT NULL,
@@ -1441,4 +1441,11 @@ CREATE TABLE [dbo].[B2N_WRNT_POWER_TYPE] (
     [NAME] varchar(255) NULL,
     CONSTRAINT [PK_B2N_WRNT_POWER_TYPE] PRIMARY KEY ([ID])
 );
+-- Besides the mappings: the edited mark of big-data cells and the calculated lists (BigDataControlClass, the BDCalc procedures).
+ALTER TABLE [dbo].[B2N_BIG_DATA_CELL] ADD [ISEDITED] bit NULL;
+CREATE TABLE [dbo].[B2N_BIG_DATA_CALCULATE] ([LIST_NAME] varchar(100) NULL, [LIST_VALUE1] varchar(max) NULL, [LIST_VALUE2] varchar(max) NULL, [LIST_VALUE3] varchar(max) NULL, [LIST_VALUE4] varchar(max) NULL, [LIST_VALUE5] varchar(max) NULL, [LIST_VALUE6] varchar(max) NULL, [LIST_VALUE7] varchar(max) NULL, [LIST_VALUE8] varchar(max) NULL, [LIST_VALUE9] varchar(max) NULL, [LIST_VALUE10] varchar(max) NULL, [LIST_VALUE11] varchar(max) NULL, [LIST_VALUE12] varchar(max) NULL, [LIST_VALUE13] varchar(max) NULL, [LIST_VALUE14] varchar(max) NULL, [LIST_VALUE15] varchar(max) NULL, [LIST_VALUE16] varchar(max) NULL, [LIST_VALUE17] varchar(max) NULL, [LIST_VALUE18] varchar(max) NULL, [LIST_VALUE19] varchar(max) NULL, [LIST_VALUE20] varchar(max) NULL, [LIST_VALUE21] varchar(max) NULL, [LIST_VALUE22] varchar(max) NULL, [LIST_VALUE23] varchar(max) NULL, [LIST_VALUE24] varchar(max) NULL, [LIST_VALUE25] varchar(max) NULL, [LIST_VALUE26] varchar(max) NULL, [LIST_VALUE27] varchar(max) NULL, [LIST_VALUE28] varchar(max) NULL, [LIST_VALUE29] varchar(max) NULL, [LIST_VALUE30] varchar(max) NULL, [LIST_VALUE31] varchar(max) NULL);
+CREATE INDEX [IX_B2N_BIG_DATA_CALCULATE_LIST] ON [dbo].[B2N_BIG_DATA_CALCULATE] ([LIST_NAME]);
+CREATE INDEX [IX_B2N_BIG_DATA_PART_DOC] ON [dbo].[B2N_BIG_DATA_PART] ([DOCUMENT_ID]);
+CREATE INDEX [IX_B2N_BIG_DATA_ROW_PART] ON [dbo].[B2N_BIG_DATA_ROW] ([PART_ID]);
+CREATE INDEX [IX_B2N_BIG_DATA_CELL_ROW] ON [dbo].[B2N_BIG_DATA_CELL] ([ROW_ID]);
 GO
