@@ -4,7 +4,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 {
     using System.ComponentModel.DataAnnotations.Schema;
 
-    // B2N_BigData_Cell
+    // B2N_BIG_DATA_CELL
     public class B2NBigDataCellConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NBigDataCell>
     {
         public B2NBigDataCellConfiguration() : this("dbo")
@@ -13,17 +13,17 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NBigDataCellConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_BigData_Cell");
+            ToTable(schema + ".B2N_BIG_DATA_CELL");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("bigint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
-            Property(x => x.RowId).HasColumnName("RowId").IsRequired().HasColumnType("int");
-            Property(x => x.ColNum).HasColumnName("ColNum").IsRequired().HasColumnType("smallint");
-            Property(x => x.CellValue).HasColumnName("CellValue").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("bigint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
+            Property(x => x.RowId).HasColumnName("ROW_ID").IsRequired().HasColumnType("int");
+            Property(x => x.ColNum).HasColumnName("COL_NUM").IsRequired().HasColumnType("smallint");
+            Property(x => x.CellValue).HasColumnName("CELL_VALUE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasRequired(a => a.B2NBigDataRow).WithMany(b => b.B2NBigDataCell).HasForeignKey(c => c.RowId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2N_BigData_Part
+    // B2N_BIG_DATA_PART
     public class B2NBigDataPartConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NBigDataPart>
     {
         public B2NBigDataPartConfiguration() : this("dbo")
@@ -32,15 +32,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NBigDataPartConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_BigData_Part");
+            ToTable(schema + ".B2N_BIG_DATA_PART");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DocumentId).HasColumnName("DocumentId").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.DocumentId).HasColumnName("DOCUMENT_ID").IsRequired().HasColumnType("uniqueidentifier");
         }
     }
 
-    // B2N_BigData_Row
+    // B2N_BIG_DATA_ROW
     public class B2NBigDataRowConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NBigDataRow>
     {
         public B2NBigDataRowConfiguration() : this("dbo")
@@ -49,12 +49,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NBigDataRowConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_BigData_Row");
+            ToTable(schema + ".B2N_BIG_DATA_ROW");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
-            Property(x => x.PartId).HasColumnName("PartId").IsRequired().HasColumnType("int");
-            Property(x => x.ParentCellId).HasColumnName("ParentCellId").IsOptional().HasColumnType("bigint");
-            HasMany(a => a.B2NBigDataCell).WithRequired().HasForeignKey(c => c.RowId).WillCascadeOnDelete(false);
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.Identity);
+            Property(x => x.PartId).HasColumnName("PART_ID").IsRequired().HasColumnType("int");
+            Property(x => x.ParentCellId).HasColumnName("PARENT_CELL_ID").IsOptional().HasColumnType("bigint");
+            Ignore(x => x.B2NBigDataCell);
             HasRequired(a => a.B2NBigDataPart).WithMany(b => b.B2NBigDataRow).HasForeignKey(c => c.PartId).WillCascadeOnDelete(false);
         }
     }
