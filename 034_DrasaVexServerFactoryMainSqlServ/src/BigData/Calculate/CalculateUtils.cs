@@ -9,8 +9,6 @@ using Csla.Rules;
 using Csla.Security;
 using Csla.Server;
 using NLog;
-using DrasaVex.CoreLib.ORM;
-using DrasaVex.Domain.BigData.Calculate;
 using DrasaVex.Server.Factory.Main.SqlServer;
 using DrasaVex.Server.Factory.Main.SqlServer.BigData;
 using DrasaVex.CoreLib.Data;

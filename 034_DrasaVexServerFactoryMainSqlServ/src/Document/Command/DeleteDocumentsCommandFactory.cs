@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
-using DrasaVex.Domain.Event;
 using Csla.Data.EF6;
 using Csla.Data;
 using Csla.Serialization;

@@ -9,7 +9,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Document.Info.Cell;
 using DrasaVex.Domain.Document.Info.Dynamic;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.Domain.Null;
 using System.Data.Entity;
 using Csla.Data.EF6;
 
