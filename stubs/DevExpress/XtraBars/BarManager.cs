@@ -136,7 +136,7 @@ namespace DevExpress.XtraBars
             Strip.SuspendLayout();
             foreach (ToolStripItem i in Strip.Items.Cast<ToolStripItem>().ToList()) i.Dispose();
             Strip.Items.Clear();
-            BarManager.Fill(Strip.Items, ItemLinks.All, false, Strip is StatusStrip);
+            BarManager.Fill(Strip.Items, ItemLinks.All, Strip is MenuStrip, Strip is StatusStrip);
             Strip.ResumeLayout();
             Manager?.LayoutDocks();
         }
@@ -283,7 +283,7 @@ namespace DevExpress.XtraBars
         {
             if (_built) { foreach (var b in Bars) b.Rebuild(); return; }
             _built = true;
-            foreach (var b in Bars) PlaceBar(b);
+            foreach (var b in Bars.OrderBy(x => x.DockRow).ThenBy(x => x.IsMainMenu ? 0 : 1).ThenBy(x => x.DockCol)) PlaceBar(b);
             LayoutDocks();
         }
 
