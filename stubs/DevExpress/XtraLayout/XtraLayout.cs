@@ -9,6 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
 using DevExpress.Utils;
+using DevExpress.Utils.Controls;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout.Utils;
 using Padding = DevExpress.XtraLayout.Utils.Padding;
@@ -40,7 +41,6 @@ namespace DevExpress.XtraLayout
 	public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
 	public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, UseParentOptions2 }
 	public enum TextAlignModeGroup { UseParentOptions, AlignLocal, AlignWithChildren, AutoSize, CustomSize }
-	public enum ExpandButtonMode { Normal, Inverted }
 
 	public interface ILayoutControl { LayoutControlScroller Scroller { get; } LayoutControlGroup Root { get; } }
 
@@ -91,7 +91,7 @@ namespace DevExpress.XtraLayout
 		public LayoutVisibility Visibility { get => visibility; set { visibility = value; Changed(); } }
 		public LayoutGroup Parent { get; internal set; }
 		public virtual LayoutControl Owner => Parent?.Owner;
-		internal bool Designed => designed;
+		internal bool Designed => designed && !size.IsEmpty;
 		internal bool Hidden => visibility == LayoutVisibility.Never || visibility == LayoutVisibility.OnlyInCustomization || (Owner != null && Owner.HiddenItems.Contains(this));
 		public bool IsHidden => Hidden;
 		public virtual void BeginInit() { }
@@ -113,11 +113,13 @@ namespace DevExpress.XtraLayout
 		internal virtual Size PreferredSize(int width) => designed && !size.IsEmpty ? size : new Size(width, Math.Max(MinSize.Height, 20));
 		internal virtual void Arrange(Rectangle r, bool show) { Bounds = r; }
 		internal virtual void Paint(Graphics g) { }
+		internal int AlignedCaptionWidth;
 		internal int CaptionWidth
 		{
 			get
 			{
 				if (!TextVisible || string.IsNullOrEmpty(text)) return 0;
+				if (AlignedCaptionWidth > 0) return AlignedCaptionWidth;
 				if (TextAlignMode == TextAlignModeItem.CustomSize || (TextSize.Width > 0 && TextAlignMode != TextAlignModeItem.AutoSize)) return TextSize.Width;
 				return TextRenderer.MeasureText(text, Font).Width;
 			}
@@ -170,6 +172,7 @@ namespace DevExpress.XtraLayout
 	public class LayoutControlItem : LayoutItem
 	{
 		Control control;
+		internal Size ControlSize;
 		public LayoutControlItem() { }
 		public LayoutControlItem(LayoutControl owner, Control control) { Control = control; }
 		public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
@@ -177,7 +180,7 @@ namespace DevExpress.XtraLayout
 		public Control Control
 		{
 			get => control;
-			set { control = value; if (value != null && Owner != null && value.Parent != Owner) Owner.Controls.Add(value); Changed(); }
+			set { control = value; if (value != null) ControlSize = value.Size; if (value != null && Owner != null && value.Parent != Owner) Owner.Controls.Add(value); Changed(); }
 		}
 
 		bool TextOnTop => TextLocation == Locations.Top;
@@ -185,7 +188,7 @@ namespace DevExpress.XtraLayout
 		internal override Size PreferredSize(int width)
 		{
 			if (Designed && !Size.IsEmpty) return Size;
-			int h = control == null ? 20 : (control is BaseEdit || control is SimpleButton || control is LabelControl ? control.Height : control.Height);
+			int h = control == null ? 20 : ControlSize.Height;
 			if (SizeConstraintsType == SizeConstraintsType.Custom) { if (MinSize.Height > 0) h = Math.Max(h, MinSize.Height - Padding.Height); if (MaxSize.Height > 0) h = Math.Min(h, MaxSize.Height - Padding.Height); }
 			if (TextOnTop && CaptionWidth > 0) h += Font.Height + TextToControlDistance;
 			int w = width;
@@ -218,7 +221,7 @@ namespace DevExpress.XtraLayout
 			var c = control.Bounds;
 			Rectangle r = TextOnTop ? new Rectangle(c.X, c.Y - Font.Height - TextToControlDistance, c.Width, Font.Height)
 				: TextLocation == Locations.Right ? new Rectangle(c.Right + TextToControlDistance, c.Y, cw, c.Height)
-				: new Rectangle(c.X - TextToControlDistance - cw, c.Y, cw, Math.Max(c.Height, Font.Height));
+				: new Rectangle(c.X - TextToControlDistance - cw, c.Y, cw, c.Height > 2 * Font.Height + 8 ? Font.Height + 6 : Math.Max(c.Height, Font.Height));
 			DrawCaption(g, r, StringAlignment.Near);
 		}
 	}
@@ -370,6 +373,10 @@ namespace DevExpress.XtraLayout
 			}
 			int y = c.Y;
 			var shown = Items.Where(i => !i.Hidden).ToList();
+			var aligned = shown.OfType<LayoutControlItem>().Where(i => i.TextLocation != Locations.Top && i.TextAlignMode == TextAlignModeItem.UseParentOptions).ToList();
+			foreach (var i in aligned) i.AlignedCaptionWidth = 0;
+			int capW = aligned.Select(i => i.CaptionWidth).DefaultIfEmpty(0).Max();
+			foreach (var i in aligned) if (i.CaptionWidth > 0) i.AlignedCaptionWidth = capW;
 			foreach (var i in shown)
 			{
 				var s = i.PreferredSize(c.Width);
@@ -405,12 +412,11 @@ namespace DevExpress.XtraLayout
 			{
 				if (cols[k].SizeType == SizeType.Absolute) ws[k] = (int)cols[k].Width;
 				else if (cols[k].SizeType == SizeType.AutoSize)
-					foreach (var i in Items.OfType<LayoutControlItem>()) if (i.OptionsTableLayoutItem.ColumnIndex == k && i.OptionsTableLayoutItem.ColumnSpan == 1 && i.Control != null) ws[k] = Math.Max(ws[k], i.Control.Width + i.CaptionWidth + i.TextToControlDistance + i.Padding.Width);
+					foreach (var i in Items.OfType<LayoutControlItem>()) if (i.OptionsTableLayoutItem.ColumnIndex == k && i.OptionsTableLayoutItem.ColumnSpan == 1 && i.Control != null) ws[k] = Math.Max(ws[k], i.ControlSize.Width + i.CaptionWidth + i.TextToControlDistance + i.Padding.Width);
 				if (cols[k].SizeType == SizeType.Percent) pct += cols[k].Width; else used += ws[k];
 			}
 			int rest = Math.Max(0, width - used);
 			for (int k = 0; k < cols.Count; k++) if (cols[k].SizeType == SizeType.Percent) ws[k] = pct > 0 ? (int)(rest * cols[k].Width / pct) : 0;
-			if (pct == 0 && cols.Count > 0 && used < width) ws[cols.Count - 1] += width - used;
 			return ws.ToList();
 		}
 
@@ -658,6 +664,11 @@ namespace DevExpress.XtraLayout
 		protected override void OnScroll(ScrollEventArgs se) { base.OnScroll(se); PerformLayout(); Invalidate(); }
 		protected override void OnMouseWheel(MouseEventArgs e) { base.OnMouseWheel(e); PerformLayout(); Invalidate(); }
 	}
+}
+
+namespace DevExpress.Utils.Controls
+{
+	public enum ExpandButtonMode { Normal, Inverted }
 }
 
 namespace DevExpress.XtraLayout.Converter
