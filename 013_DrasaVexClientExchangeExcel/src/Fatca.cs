@@ -9,7 +9,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DrasaVex.CoreDb;
 using DrasaVex.Client.Exchange.DataManager;
 using System.Xml.Linq;
-using DrasaVex.Client.Interface.Messages;
 
 namespace DrasaVex.Client.Exchange.Excel
 {

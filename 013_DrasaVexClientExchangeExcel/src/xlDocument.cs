@@ -3,7 +3,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DrasaVex.Client.Exchange.DataManager.DocManager;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.Exchange.Excel.Common.FormCRS;
 using DrasaVex.Client.Exchange.Excel.Doc716;
 using DrasaVex.Client.Exchange.Excel.Doc777;
 using DrasaVex.Client.Exchange.Excel.pageProps;

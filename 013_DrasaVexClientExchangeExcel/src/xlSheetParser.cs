@@ -10,7 +10,6 @@ using DrasaVex.Client.Main.ViewModel.DataGrid;
 using System.Windows.Media;
 using DrasaVex.Client.Main.ViewModel.DataGridSource;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.Exchange.Excel.Big;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Exchange.Excel.ExcelReport;
 using Microsoft.Practices.ObjectBuilder2;

@@ -5,11 +5,6 @@ using System.Text;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Collections;
-using DrasaVex.CoreLib.GUI;
-using DrasaVex.CoreLib.Logging.Nlog;
-using DrasaVex.Domain.DomainModel.Exchange.EDI.Request.Customs;
-using DrasaVex.Domain.Exchange;
-using DrasaVex.Domain.Interface.Helpers;
 using DrasaVex.Enums;
 
 namespace DrasaVex.Client.Main.Export

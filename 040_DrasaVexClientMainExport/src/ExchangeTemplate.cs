@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.Export.Formula;
-using DrasaVex.Common;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Enums;

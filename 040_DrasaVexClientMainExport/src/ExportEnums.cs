@@ -54,6 +54,7 @@ namespace DrasaVex.Client.Main.Export
         ForceOverThreshold = 8,
         NoCurrentAffectedArea = 16,
         SolverProblems = 32,
+        SolverRestriction = SolverProblems, AssumeErrOnSolver = SolverProblems,
         SchemaFileMessage = 64,
         SchemaCheck = 128
     }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors; 
 using DrasaVex.Client.Main.Common.Records; 
 using DrasaVex.Client.Main.Export.Controls; 
-using DrasaVex.Client.Solver.Schema; 
 using DrasaVex.Client.UserInterface; 
 using DrasaVex.CoreLib; 
 using DrasaVex.Domain.Enums; 

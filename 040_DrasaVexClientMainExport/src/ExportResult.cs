@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Collections.ObjectModel;
-using DrasaVex.Common.Exchange;
 using DrasaVex.Enums;
 using DrasaVex.CoreLib;
 using DrasaVex.Client.Main.Common;

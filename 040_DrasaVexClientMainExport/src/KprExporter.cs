@@ -16,7 +16,6 @@ using DrasaVex.Client.Main.Export.Formula;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.Client.Main.Common.General;
 using DrasaVex.CoreLib.Containers;
 using DrasaVex.Client.Main.Export;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DrasaVex.Client.Main.Common.DataModel;
 using DrasaVex.Client.Main.Common.Records;
 
 namespace DrasaVex.Client.Main.Export

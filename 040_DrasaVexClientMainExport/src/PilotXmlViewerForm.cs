@@ -9,19 +9,15 @@ using DevExpress.XtraEditors;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Controls;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.Controls;
 using DrasaVex.CoreLib;
 using DrasaVex.Core;
 using DrasaVex.Enums;
 using DrasaVex.Client.Main.Export.Recognizing;
-using DrasaVex.Client.Exchange.DataManager.IO;
 using DrasaVex.Client.Exchange.DataManager;
 using RENBERIO.SysLib;
 using System.Diagnostics;
 using DrasaVex.Client.Interface;
 using Microsoft.Win32;
-using DrasaVex.Client.Main.Common.Backup.Generator;
-using DrasaVex.Client.Main.SolverStuff;
 
 namespace DrasaVex.Client.Main.Export {
 

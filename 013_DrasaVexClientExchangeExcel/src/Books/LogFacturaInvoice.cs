@@ -1,7 +1,6 @@
 using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using DrasaVex.Client.Exchange.Excel.Books.Helpers;
-using DrasaVex.Client.Main.Common.AppContext;
 using DrasaVex.Client.Main.Module.Interface;
 
 namespace DrasaVex.Client.Exchange.Excel.Books

@@ -5,8 +5,6 @@ using System.Linq;
 using DrasaVex.Domain;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.BigData.RowCell;
-using DrasaVex.Domain.Packets;
-using RENBERIO.SysLib.Extensions;
 using Excel = DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Packaging;
 

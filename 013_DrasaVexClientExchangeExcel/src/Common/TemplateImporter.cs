@@ -10,7 +10,6 @@ using Microsoft.Practices.ObjectBuilder2;
 using DrasaVex.Client.Exchange.DataManager.DocManager;
 using DrasaVex.Client.Interface.MessageBox;
 using DrasaVex.Client.Main.Module.Interface;
-using DrasaVex.Client.Main.ViewModel.ReportStandard;
 using RENBERIO.SysLib;
 
 

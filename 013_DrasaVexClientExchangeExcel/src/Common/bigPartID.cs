@@ -3,7 +3,6 @@ using System;
 using RENBERIO.SysLib;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain;
-using RENBERIO.SysLib.Extensions;
 using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Client.Exchange.Excel.Common

@@ -1,7 +1,5 @@
-using RENBERIO.SysLib.Extensions;
 using DrasaVex.Domain;
 using DrasaVex.Domain.CrsDocument;
-using DrasaVex.Client.Exchange.DataManager.CrsDocument;
 using Excel = DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Packaging;
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Client.Exchange.DataManager.DocManager;
-using DrasaVex.Client.Exchange.Excel.EROZ.New;
-using DrasaVex.Client.Exchange.Excel.Interface;
-using DrasaVex.Client.Exchange.Excel.Utils;
 
 namespace DrasaVex.Client.Exchange.Excel.CommonOESR
 {

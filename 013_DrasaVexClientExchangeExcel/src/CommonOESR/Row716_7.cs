@@ -1,7 +1,4 @@
 using DrasaVex.Client.Exchange.DataManager.DocManager;
-using DrasaVex.Client.Exchange.Excel.EROZ.New;
-using DrasaVex.Client.Exchange.Excel.Interface;
-using DrasaVex.Client.Exchange.Excel.Utils;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -5,15 +5,10 @@ using System.Linq;
 using DrasaVex.Client.Exchange.Excel.Common;
 using Excel = DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Packaging;
-using DrasaVex.Domain.CrsDocument.Access;
 using DrasaVex.Domain.CrsDocument;
 using DocumentFormat.OpenXml;
-using DrasaVex.Domain.Common;
-using RENBERIO.SysLib.Extensions;
 using DrasaVex.Domain.CrsDocument.Massive;
 using DrasaVex.Domain.CrsDocument.Edit;
-using DrasaVex.Domain.Exchange.CBR;
-using DrasaVex.Domain.Exchange;
 
 
 namespace DrasaVex.Client.Exchange.Excel.CommonOESR

@@ -7,12 +7,8 @@ using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.Exchange.Excel.EFS3;
 using DrasaVex.Client.Interface;
-using DrasaVex.Domain.BigData.ReferenceData;
 using DrasaVex.Domain.BigData.RowCell;
-using DrasaVex.Domain.Dict;
-using RENBERIO.SysLib.ARM;
 using ImportExportResources = DrasaVex.Client.Exchange.Excel.Properties.Resources;
 
 namespace DrasaVex.Client.Exchange.Excel.EFS1 {

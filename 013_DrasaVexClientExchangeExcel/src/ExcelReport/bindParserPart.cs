@@ -1,6 +1,5 @@
 using DrasaVex.Client.Exchange.DataManager;
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Interface.Base;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain;
 using System.Data.SqlClient;

@@ -12,7 +12,6 @@ using DrasaVex.Client.Exchange.DataManager;
 using DrasaVex.Client.Exchange.Excel.ColoredLog;
 using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Exchange.Excel.FATCA;
-using DrasaVex.Client.Exchange.Excel.Common.ExcelFileSrcData;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.FatcaUtils;
 using DrasaVex.Domain.NavigatorReportSlot.Info;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DocumentFormat.OpenXml.Spreadsheet;
 
-using DrasaVex.CoreLib.Utility;
 using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Client.Exchange.Excel.Common;
 

@@ -5,7 +5,6 @@ using Microsoft.Practices.ObjectBuilder2;
 
 using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Domain.BigData.RowCell;
-using RENBERIO.SysLib.Str;
 
 namespace DrasaVex.Client.Exchange.Excel.Import {
     /// <summary>

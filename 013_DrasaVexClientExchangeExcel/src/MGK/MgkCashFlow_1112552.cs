@@ -9,9 +9,6 @@ namespace DrasaVex.Client.Exchange.Excel.MGK
     using DrasaVex.Core.Utils;
     using DocumentFormat.OpenXml.Spreadsheet;
     using DrasaVex.Client.Exchange.Excel.Common;
-    using DrasaVex.Client.UserInterface.Controls.Common;
-    using DrasaVex.Client.UserInterface.Controls.Common.Import;
-    using RENBERIO.SysLib.Utils;
     using DrasaVex.Client.Main.Common;
 
     public class MgkCashFlow_1112552: TemplateImporter

@@ -6,14 +6,8 @@ using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.ViewModel.Reports.SetReport;
-using DrasaVex.Client.UserInterface.ViewModel.Settings.Contractor;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Enum;
-using DrasaVex.Domain.SearchWayBill;
-using DrasaVex.Domain.Settings;
 using RENBERIO.SysLib;
-using RENBERIO.SysLib.Data;
 using System.IO;
 using System.Linq;
 

@@ -14,11 +14,9 @@ using NLog;
 
 using DrasaVex.Client.Exchange.Excel.Books.Helpers;
 using DrasaVex.Domain.BigData.RowCell;
-using DrasaVex.Exchange.Excel.NDS_752;
 using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Interface;
 using DrasaVex.Core;
-using DrasaVex.Domain.Error;
 
 namespace DrasaVex.Client.Exchange.Excel.NDS_752
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using DocumentFormat.OpenXml.Packaging;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.UserInterface.Services;
-using DrasaVex.Client.UserInterface.Interfaces;
 using DrasaVex.Client.Exchange.Excel.CommonOESR;
 using DrasaVex.Client.Exchange.Excel.ExcelReport;
 using DrasaVex.Domain;

@@ -1,7 +1,5 @@
 using DocumentFormat.OpenXml.Packaging;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.UserInterface.Services;
-using DrasaVex.Client.UserInterface.Interfaces;
 using DrasaVex.Client.Exchange.Excel.CommonOESR;
 using DrasaVex.Client.Exchange.Excel.ExcelReport;
 using DrasaVex.Domain;

@@ -4,7 +4,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using Microsoft.Practices.ObjectBuilder2;
 using NLog;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.Exchange.XmlParsers;
 using DrasaVex.Client.Main.Module.Interface;
 using RENBERIO.SysLib.Lib2;
 using System;

@@ -2,13 +2,9 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.Exchange.Excel.Common.StaticClasses;
 using DrasaVex.Client.Exchange.Excel.Common.Templater;
-using DrasaVex.Client.Exchange.Excel.Views;
 using DrasaVex.Core;
 using DrasaVex.Domain;
-using DrasaVex.Environment;
-using DrasaVex.Client.Exchange.Common.Files;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml.Packaging;         // OpenXmlException
 #endregion

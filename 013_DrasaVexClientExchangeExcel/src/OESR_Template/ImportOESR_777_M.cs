@@ -5,12 +5,9 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.Exchange.Excel.Common.StaticClasses;
 using DrasaVex.Client.Exchange.Excel.Common.Templater;
-using DrasaVex.Client.Exchange.Excel.Views;
 using DrasaVex.Core;
 using DrasaVex.Domain;
-using DrasaVex.Environment;
 using DocumentFormat.OpenXml.Spreadsheet;
 #endregion
 

@@ -5,12 +5,7 @@ using DrasaVex.Client.Exchange.Excel.Common;
 using Microsoft.Practices.ObjectBuilder2;
 using R = DrasaVex.Client.Exchange.Excel.Common.ColRefDBType;
 using P = DrasaVex.Client.Exchange.Excel.Resources;
-using DrasaVex.Client.UserInterface.Controls.WaitView;
-using DrasaVex.Domain.Interface.Data;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
-using DrasaVex.Client.Exchange.Excel.Templates.Utils;
-using DrasaVex.Client.Exchange.Excel.Templates.BFOZipper;
 
 namespace DrasaVex.Client.Exchange.Excel.TaxesINO
 {

@@ -6,7 +6,6 @@ using DevExpress.XtraEditors;
 
 using DrasaVex.Domain.Enums;
 using DrasaVex.CoreLib;
-using DrasaVex.Client.Main.Common.Extensions;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;

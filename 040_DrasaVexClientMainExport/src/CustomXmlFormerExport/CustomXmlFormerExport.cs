@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using Unity;
 using DrasaVex.Client.Exchange.DataManager;
-using DrasaVex.Client.Exchange.Validator.Exchanger;
-using DrasaVex.Client.Interface.Forms;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Common.Utils;
 using DrasaVex.Client.Main.Export.CustomXmlFormerExport.Exp1078;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.UserInterface;

@@ -1,16 +1,11 @@
-using DrasaVex.Client.MainLib;
 
 using DrasaVex.Domain;
 
 using DrasaVex.Client.Interface;
 
-using DrasaVex.export;
 
-using DrasaVex.Domain.ds.dictExchange;
 
-using DrasaVex.Domain.ds.dictExchange.dictImport;
 
-using DrasaVex.Client.Exchange.Import;
 
 
 

@@ -1,4 +1,3 @@
-using DrasaVex.CoreLib.CS;
 
 namespace DrasaVex.Client.Main.Export.Dicts
 {

@@ -6,7 +6,6 @@ using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Core;
 using DrasaVex.Client.Main.Common.Records.Core;
-using DrasaVex.Domain.Services;
 using Unity;
 using CommonServiceLocator;
 using DevExpress.XtraPdfViewer;

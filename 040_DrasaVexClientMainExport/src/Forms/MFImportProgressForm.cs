@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
-using DrasaVex.Client.Desktop.Documents;
 using DrasaVex.Client.Main.Export.Import;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
-using DrasaVex.PublicCommon;
 
 namespace DrasaVex.Client.Main.Export.Forms
 {

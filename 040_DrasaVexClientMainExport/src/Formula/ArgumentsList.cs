@@ -2,11 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using DrasaVex.Client.Main.Export.Functions.Date;
-using DrasaVex.Client.Main.Export.Functions.Math;
-using DrasaVex.Client.Main.Export.Functions.String;
-using DrasaVex.Client.Main.Export.Functions.Table;
-using DrasaVex.Client.Main.Export.Functions.Tools;
 using DrasaVex.CoreLib;
 namespace DrasaVex.Client.Main.Export.Formula
 {

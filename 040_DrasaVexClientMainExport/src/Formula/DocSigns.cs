@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.CoreLib;
-using DrasaVex.Exchange;
-using DrasaVex.Exchange.Crypt;
-using DrasaVex.Exchange.Dom;
 
 
 namespace DrasaVex.Client.Main.Export.Formula

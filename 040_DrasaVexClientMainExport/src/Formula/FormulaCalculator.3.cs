@@ -4,9 +4,6 @@ using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;
-using DrasaVex.Exchange;
-using DrasaVex.Exchange.Crypt;
-using DrasaVex.Exchange.Dom;
 
 
 namespace DrasaVex.Client.Main.Export.Formula

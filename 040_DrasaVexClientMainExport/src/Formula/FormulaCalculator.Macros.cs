@@ -1,6 +1,5 @@
 using Csla;
 using DrasaVex.Client.Main.Common.Dicts;
-using DrasaVex.Client.Main.ViewModel.Por;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NsiCbc.Criteria;

@@ -1,11 +1,9 @@
 using System;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;
-using DrasaVex.Domain.CommonBC;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Export.Dicts;
 using DrasaVex.Enums;
-using DrasaVex.Client.Main.Import.FieldStrategies;
 
 namespace DrasaVex.Client.Main.Export.Formula
 {

@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Common.Import;
 
 namespace DrasaVex.Client.Main.Export.Import
 {

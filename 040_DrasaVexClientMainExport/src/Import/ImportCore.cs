@@ -3,27 +3,15 @@ using System.Text.RegularExpressions;
 
 using DrasaVex.CoreLib;
 using DrasaVex.Enums;
-using DrasaVex.Domain.Contract.Annotations;
-using DrasaVex.Domain.Report;
-using DrasaVex.Domain.XMLAttributes;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Contract;
 using DrasaVex.Client.Interface;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.CSLAObjects;
-using DrasaVex.Client.Main.Common.ExportLog;
-using DrasaVex.Client.Main.Common.ProgressAsyncLoader;
-using DrasaVex.Client.Main.Common.Recycle;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Common.Utils;
 using DrasaVex.Client.Main.Export.Dicts;
-using DrasaVex.Client.Main.Export.Error;
 using DrasaVex.Client.Main.Export.Recognizing;
-using DrasaVex.Client.Main.Export.ExchangeDataRequest.Export;
 using DrasaVex.Client.Main.Export.KprImport;
 using DrasaVex.Client.Main.Export.ExtraImpExp.Import;
-using DrasaVex.Client.Main.Export.Export;
 
 namespace DrasaVex.Client.Main.Export.Import
 {

@@ -5,13 +5,10 @@ using System.Text;
 
 using DrasaVex.CoreLib;
 using DrasaVex.Enums;
-using DrasaVex.Domain.Contract.Annotations;
 using DrasaVex.Client.UserInterface;
 
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Common.Utils;
 using DrasaVex.Client.Main.Export.Recognizing;
-using DrasaVex.Client.Main.Export.ExchangeDataRequest.Export;
 using DrasaVex.Client.Main.Export.KprImport;
 using DrasaVex.Client.Main.Export.ExtraImpExp.Import;
 

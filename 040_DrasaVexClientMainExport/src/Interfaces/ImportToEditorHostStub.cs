@@ -1,6 +1,3 @@
-using DrasaVex.Client.Main.Common.DataModel;
-using DrasaVex.Client.Main.Common.DataModel.Master.Reporting;
-using DrasaVex.Client.Main.Export.Base;
 
 namespace DrasaVex.Client.Main.Export.Interfaces
 {

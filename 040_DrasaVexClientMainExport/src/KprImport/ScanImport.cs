@@ -6,16 +6,11 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 	using DrasaVex.Client.Main.Export.Formula;
 	using DrasaVex.Client.Main.Export.Import;
 	using DrasaVex.Client.Main.Export.Recognizing;
-	using DrasaVex.Client.Main.Export.SignBlock;
-	using DrasaVex.Client.Main.Common.FormHandler;
 	using DrasaVex.Enums;
 	using System;
 	using System.Collections.Generic;
 	using System.IO;
 	using System.Xml;
-	using DrasaVex.Client.UserInterface.Controls;
-	using DrasaVex.Client.UserInterface.Controls.AC;
-	using DrasaVex.Client.Main.Common.Forms;
 	
 	
 	internal class ScanImport: ImportBase

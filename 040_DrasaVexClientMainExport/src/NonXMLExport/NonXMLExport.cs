@@ -5,11 +5,8 @@ using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Main.Common.VirtualDocModules;
-using DrasaVex.Client.Main.Export.XMLExport.Common;
 using DrasaVex.Client.Main.Export.PostStatistics;
 using DrasaVex.Enums;
-using DrasaVex.Client.Main.Common.Auxiliary;
 using DrasaVex.Client.Main.Export.Dicts;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Common.VirtualDocModules;
 using DrasaVex.Client.Main.Export.Dicts;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport{

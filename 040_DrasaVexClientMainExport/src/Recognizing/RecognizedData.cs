@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using DrasaVex.Client.Main.Export.ExtraImpExp.Import;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Form9;
 using Snp.VSAX3.Contract.Xml.Schema;
 
 namespace DrasaVex.Client.Main.Export.Recognizing {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 using System.Linq;
-using DrasaVex.Client.Main.Common.BigGrid.DataModel;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Meta;

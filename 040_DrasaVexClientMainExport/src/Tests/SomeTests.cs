@@ -9,30 +9,24 @@ using System.Runtime.Serialization.Formatters.Binary;
 using DevExpress.XtraEditors;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Solver;
-using DrasaVex.Client.Main.Common.Update;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Document.Edit.Cell;
 using DrasaVex.Domain.Document.Edit.Dynamic;
-using DrasaVex.Domain.Document.Edit.State;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.PfrPerson.Edit;
 using DrasaVex.Domain.PfrPerson.Info;
-using DrasaVex.Domain.PfrPerson.Query;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.QueryRecords.TrRecords;
-using DrasaVex.Domain.Report;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Interface;
 using DrasaVex.Client.Main.Export.Import;
 using DrasaVex.Domain.DocumentLight.Edit;
 using System.Threading;
 using Csla;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.Domain.Report.Edit;
 
 namespace DrasaVex.Client.Main.Export.Tests
 {

@@ -2,9 +2,7 @@ using System;
 
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Common.Lists;
 using DrasaVex.Domain.Enums;
-using RENBERIO.SysLib.DataProcessor;
 
 namespace DrasaVex.Client.Main.Export.WarrantExport
 {

@@ -10,7 +10,6 @@ using DocumentFormat.OpenXml;
 using System.Globalization;
 using DevExpress.XtraPrinting.Native;
 using DrasaVex.Domain.Warrant.Edit;
-using DrasaVex.Client.Main.Module.Interface.Remoting;
 using DrasaVex.Domain.NsiCountry.Info;
 using DrasaVex.Domain.Certificate.Edit;
 using Csla;

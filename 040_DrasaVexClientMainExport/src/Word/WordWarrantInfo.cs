@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using DrasaVex.Domain.Address.Info;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.TaxOffice.Info;
 
 namespace DrasaVex.Client.Main.Export.Word
 {

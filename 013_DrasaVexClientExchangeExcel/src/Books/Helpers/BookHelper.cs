@@ -9,7 +9,7 @@ namespace DrasaVex.Client.Exchange.Excel.Books.Helpers {
   /// Holds per-book import layout: column headers, separators, handlers and dynamic column
   /// remapping per sheet.
   /// </summary>
-  public abstract class BookHelper : xlSheetDescriptor { // regarding book structure!
+  public abstract class BookHelper : xlSheetDescriptor, IBookHelper { // regarding book structure!
     public readonly IList<BookInfo> bookInfos;
     sheetDescriptor[] _shDescriptors; //описание всех таблиц для загрузки.
     public Action<cellType> onNumDat ;

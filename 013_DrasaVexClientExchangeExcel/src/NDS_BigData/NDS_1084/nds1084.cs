@@ -1,4 +1,3 @@
-using DrasaVex.Client.Application.Interface.box;
 using DrasaVex.Client.Exchange.Excel.Books;
 using DrasaVex.Client.Exchange.Excel.Books.Helpers;
 using DrasaVex.Client.Exchange.Excel.Books._2026.NDS.Helpers;
@@ -9,7 +8,6 @@ using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using DocumentFormat.OpenXml.Packaging;
-using DrasaVex.Client.Main.Common.Splash;
 
 namespace DrasaVex.Client.Exchange.Excel.NDS_BigData.NDS_1084
 {

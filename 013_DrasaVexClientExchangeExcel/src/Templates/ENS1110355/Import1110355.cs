@@ -7,15 +7,11 @@ using System.Data;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using Microsoft.Practices.ObjectBuilder2;
-using DrasaVex.Domain.Interface.Data;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Client.Exchange.Excel.Common;
 using L = DrasaVex.Client.Exchange.Excel.Localization.LocalizedResources;
 using R = DrasaVex.Client.Exchange.Excel.Common.ColRefDBType;
 using P = DrasaVex.Client.Exchange.Excel.Resources;
-using DrasaVex.Client.UserInterface.Controls.WaitView;
-using DrasaVex.Client.UserInterface.Common;
 
 ///1С: Публикация - Требованию уведомления по налогам (ENS1110355)
 namespace DrasaVex.Client.Exchange.Excel.Templates.ENS1110355

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.ObjectBuilder2;
 using DrasaVex.Client.Exchange.Excel.ExcelReport;
-using DrasaVex.Client.Exchange.Excel.Templates.KND1151052;
 using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053

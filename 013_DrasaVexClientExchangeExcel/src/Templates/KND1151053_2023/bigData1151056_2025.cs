@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Client.Exchange.Excel.Templates.KND1151056_2025;
-using DrasaVex.CoreDb.SqlBuffering;
 using DrasaVex.Domain.BigData.RowCell;
 using Microsoft.Practices.ObjectBuilder2;
 

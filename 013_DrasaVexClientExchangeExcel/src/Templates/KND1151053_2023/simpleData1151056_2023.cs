@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Client.Exchange.DataManager;
-using DrasaVex.Domain.CIB.Addition;
 
 namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
 {

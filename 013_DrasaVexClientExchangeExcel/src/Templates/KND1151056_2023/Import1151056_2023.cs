@@ -5,7 +5,6 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056_2023
 	using DocumentFormat.OpenXml.Packaging;
 	using DrasaVex.Client.Exchange.Excel.Common;
 	using DrasaVex.Client.Exchange.Excel.Templates.KND1151056;
-	using DrasaVex.Client.Main.ViewModel.BusinessLogic;
 	using _ColRefDBType = DrasaVex.Client.Exchange.Excel.Common.ColRefDBType;
 
 	///<summary> Импортер формы КНД 1151056 3/4 разделов  за 2023 </summary>

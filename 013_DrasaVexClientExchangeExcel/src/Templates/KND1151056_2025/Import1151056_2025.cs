@@ -4,13 +4,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Client.Exchange.DataManager;
-using DrasaVex.Client.Exchange.DataManager.Helpers;
 using DrasaVex.Client.Exchange.Excel.Common;
 
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
-using B2Next.Spacksaver.OpenBookBlockISRP481;
 
 namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056_2025 {
 

@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Client.Exchange.Excel.Common;
 using DocumentFormat.OpenXml.Packaging;
-using DrasaVex.Client.Exchange.Excel.Common.cellExtractor;
 using DocumentFormat.OpenXml.Spreadsheet;
-using DrasaVex.Common.Types.Enums;
-using DrasaVex.Common.Types;
-using DrasaVex.Domain.DataManager.core;
 using DrasaVex.Client.Exchange.Excel.Templates.KND1151056;
 
 namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056_2025

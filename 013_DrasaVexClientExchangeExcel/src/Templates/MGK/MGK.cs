@@ -9,7 +9,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Exchange.DataManager;
 using Microsoft.Practices.ObjectBuilder2;
-using RENBERIO.SysLib.Utils;
 
 using cl = B2Next.Spacksaver.OpenBookBlockISRP481.ColRef;
 

@@ -6,8 +6,6 @@ using Csla;
 using Unity;
 using NLog;
 using DrasaVex.Client.Exchange.DataManager;
-using DrasaVex.Client.Exchange.Validator.Exchanger;
-using DrasaVex.Client.Interface.Forms;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Module.Interface;

@@ -9,8 +9,6 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.Core;
 using DrasaVex.CoreLib.Delimiter;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.Domain.Other.Command;
-using DrasaVex.Domain.Other.Massive;
 using DrasaVex.Domain.CrsDocument.Command;
 using DrasaVex.Domain.CrsDocument.Edit;
 using DrasaVex.Domain.CrsDocument.Massive;
@@ -18,7 +16,6 @@ using DrasaVex.Domain.ReportStream;
 using DrasaVex.Domain.ReportStream.Info;
 using DrasaVex.Domain.TaxPayer.Info;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Export.ExportedDocuments;
 using DrasaVex.Client.Main.Module.Interface;
 
 using CommonServiceLocator;

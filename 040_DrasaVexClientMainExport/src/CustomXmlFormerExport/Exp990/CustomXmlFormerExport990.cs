@@ -22,7 +22,6 @@
     using DrasaVex.Domain.LegalPerson.Criteria;
     using DrasaVex.Domain.LegalPerson.Info;
     using DrasaVex.CoreLib;
-    using DrasaVex.CoreLib.DataTypes;
     using DrasaVex.Domain.ReportPeriod.Info;
     using DrasaVex.Domain.PrivatePerson.Criteria;
     using DrasaVex.Domain.PrivatePerson.Info;

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
-using DrasaVex.Client.Main.Export.ExtraImpExp.dictionaries;
 using Csla;
-using DrasaVex.Domain.Contracts.Slots.SpecialOutputForms.ExtraExchange;
 
 namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export
 {

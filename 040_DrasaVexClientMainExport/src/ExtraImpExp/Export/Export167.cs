@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using DrasaVex.Client.Main.Export.ExtraImpExp.dictionaries;
 
 namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export
 {

@@ -8,7 +8,6 @@ using DrasaVex.Client.Main.Export.Import;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Recognizing;
 using DrasaVex.Client.Main.Module.Interface;
-using DrasaVex.Client.Main.Export.StdDict;
 using DrasaVex.Client.Interface;
 using DrasaVex.Domain.Enums;
 

@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Export.StdDict;
 
 namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
     internal class Import278 : ExtraImport {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Common.Service;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DrasaVex.Client.Main.Export.NonXMLExport.ТТН;
 using DrasaVex.Client.Main.ViewModel;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco

@@ -1,6 +1,5 @@
 using DrasaVex.Client.Main.Common.Records;
 using RENBERIO.SysLib;
-using DrasaVex.Client.Main.Export.NonXMLExport.Data;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Data624
 {

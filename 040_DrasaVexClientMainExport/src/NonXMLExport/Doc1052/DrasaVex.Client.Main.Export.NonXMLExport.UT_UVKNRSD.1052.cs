@@ -2,8 +2,6 @@ using DrasaVex.Client.Main.Common.Records;
 using System.Xml.Serialization;
 using XMLExport = DrasaVex.Client.Main.Export.NonXMLExport.UT_UVKNRSD;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Domain.Common;
-using DrasaVex.Domain.Customs;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc1052
 {

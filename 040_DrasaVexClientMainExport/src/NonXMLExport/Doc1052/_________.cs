@@ -1,6 +1,4 @@
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Export.NonXMLExport.Document;
-using DrasaVex.DataManager.Common.HelperWriteRep;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc1052
 {

@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Export.NonXMLExport.Data624.ExportData624;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer624;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.ComponentModel.Design.Serialization;
 using DrasaVex.Client.Main.Common.Records;
 using RENBERIO.SysLib;
-using DrasaVex.Client.Main.Export.NonXMLExport.Data;
 using DrasaVex.Client.Main.Export.NonXMLExport.Data624;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer624;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;

@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Export.NonXMLExport.Data624.ExportData624;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer624;
 

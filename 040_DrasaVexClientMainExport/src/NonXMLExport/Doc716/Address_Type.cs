@@ -2,8 +2,6 @@ using DrasaVex.Client.Main.Export.NonXMLExport.Common;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
 {
-    using DTO.DataStructures;
-    using Records;
 
     /// <summary>
     /// Writes an address as a country code plus either the structured or the free form, chosen by

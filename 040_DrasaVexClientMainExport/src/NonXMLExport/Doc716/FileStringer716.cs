@@ -1,7 +1,5 @@
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
 {
-    using DTO.DataStructures;
-    using Records;
     using System.Text;
     using DrasaVex.Client.Main.Common.Records;
     using DrasaVex.Client.Main.Export.NonXMLExport.Common;

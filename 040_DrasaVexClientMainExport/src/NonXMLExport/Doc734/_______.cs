@@ -1,10 +1,7 @@
 using System;
-using DrasaVex.Client.UserInterface.XtraNavigationPage;
 using DevExpress.XtraEditors;
 using DevExpress.XtraLayout;
 using System.Linq;
-using DrasaVex.Client.Main.BArbitraryDocument.EditorRepositoryItem;
-using DrasaVex.Core.ViewModel;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.ComponentModel;

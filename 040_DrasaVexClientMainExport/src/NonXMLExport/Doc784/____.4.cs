@@ -2,7 +2,6 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
 {
     using System;
     using System.Xml.Serialization;
-    using DrasaVex.CoreLib.Domain;
 
     /// <summary>
     /// класс перекрывает ручки сборки. С момента построения в него можно обращаться через ручки 

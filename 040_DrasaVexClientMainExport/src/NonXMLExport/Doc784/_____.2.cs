@@ -2,7 +2,6 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
 {
     using System.Xml;
     using System.Xml.Serialization;
-    using DrasaVex.CoreLib.Domain;
      
     public class АдрИн: NoXMLStringer784 
     {

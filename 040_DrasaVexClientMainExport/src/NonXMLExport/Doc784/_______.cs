@@ -1,7 +1,6 @@
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784 
 {
     using System.Xml.Serialization;
-    using DrasaVex.CoreLib.Domain;
    
      
     /// <summary>

@@ -2,7 +2,6 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
 {
         using System.Xml.Serialization;
         using System;
-        using DrasaVex.CoreLib.Domain;
  
     [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
     [System.SerializableAttribute()]

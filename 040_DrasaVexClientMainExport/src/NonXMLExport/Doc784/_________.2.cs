@@ -4,7 +4,6 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
 
     using System.Xml.Serialization;
     using System;
-    using DrasaVex.CoreLib.Domain;
 
 
     /// <summary>

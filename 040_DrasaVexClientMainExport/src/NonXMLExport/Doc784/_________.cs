@@ -3,7 +3,6 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
     using System.Collections;
     using System.Collections.Generic;
     using System.Xml.Serialization;
-    using DrasaVex.CoreLib.Domain;
  
     /// <summary>
     /// Wraps the repeating transaction blocks under one tag and needs its own printer for the

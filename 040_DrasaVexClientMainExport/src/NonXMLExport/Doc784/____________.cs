@@ -1,7 +1,6 @@
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784 
 {
     using System.Xml.Serialization;
-    using DrasaVex.CoreLib.Domain;
 
     /// <summary>
     /// Reuses the name layout for the signer but keeps the tag name ФИО and takes its values from

@@ -1,7 +1,6 @@
 using System;
 using RENBERIO.SysLib;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Export.NonXMLExport.Data;
 using DrasaVex.Client.Main.Export.NonXMLExport.Data624;
 using DrasaVex.Client.Main.Export.NonXMLExport.Doc624;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;

@@ -2,7 +2,6 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 
-using DrasaVex.Client.Main.Common.Runtime;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain;

@@ -1,6 +1,5 @@
 using Csla;
 using DevExpress.Utils;
-using DrasaVex.Client.Interface.Documents;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Forms;
 using DrasaVex.Client.Main.Export.Import;
@@ -9,9 +8,6 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.WaitFormInternal;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Extensions;
-using DrasaVex.CoreLib.Logging;
-using DrasaVex.CoreLib.Stuff;
 using DrasaVex.CoreLib.XmlPath;
 using DrasaVex.Domain.BigData.Command;
 using DrasaVex.Domain.BigData.Criteria;
@@ -30,7 +26,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.XPath;
 using DataSet = System.Data.DataSet;
-using DrasaVex.Client.Main.Export.Vsax;
 using System.Xml.Schema;
 
 namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport

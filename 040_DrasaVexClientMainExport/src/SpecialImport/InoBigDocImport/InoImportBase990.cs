@@ -12,19 +12,15 @@ using DrasaVex.Client.Main.Export.Import;
 using DrasaVex.Client.Main.Export.Interfaces;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Calc.Validation;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.CoreLib.XmlPath;
 using DrasaVex.Domain.BigData.Command;
 using DrasaVex.Domain.BigData.Criteria;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.DocumentLight.Info;
-using DrasaVex.Domain.Document.Dto;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Util;
 using DrasaVex.Enums;
-using DrasaVex.Client.Main.Common.Enums;
-using DrasaVex.Client.Main.Export.TempalteApply.InoBigDocApply;
 using DrasaVex.Domain.CrsDocument.Command;
 
 namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport

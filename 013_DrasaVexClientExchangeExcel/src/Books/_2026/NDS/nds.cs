@@ -2,13 +2,9 @@ using System.Linq;
 using DocumentFormat.OpenXml.Packaging;
 using DrasaVex.Client.Exchange.Excel.Books.Helpers;
 using DrasaVex.Client.Exchange.Excel.Common;
-using DrasaVex.Client.Exchange.Excel.Helpers;
 using System.Collections.Generic;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DocumentFormat.OpenXml;
-using DrasaVex.Core.Data.RowType;
-using DrasaVex.Core.Helpers;
-using DrasaVex.Domain.Entities.Common;
 namespace DrasaVex.Client.Exchange.Excel.Books._2026.NDS
 {
     /// <summary>

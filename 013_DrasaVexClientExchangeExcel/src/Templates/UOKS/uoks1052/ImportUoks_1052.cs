@@ -9,18 +9,14 @@ using System.IO;
 
 using DrasaVex.Client.Exchange.Excel.Common;
 using RENBERIO.SysLib;
-using RENBERIO.SysLib.Extensions;
 
 using Microsoft.Practices.ObjectBuilder2;
 using System.Collections;
 
-using DrasaVex.Client.UserInterface.Dialogues;
 
 using Csla;
 using DrasaVex.Client.Main.ViewModel;
 
-using DrasaVex.Client.CoreDb;
-using DrasaVex.DataManager;
 using DrasaVex.Domain;
 namespace DrasaVex.Client.Exchange.Excel.Templates.UOKS.Uoks1052
 {

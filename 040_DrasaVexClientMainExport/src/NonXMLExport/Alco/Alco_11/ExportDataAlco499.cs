@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Core.Dto;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Common.Util;
-using DrasaVex.Client.Main.Export.Alco.Alco_11;
 using DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12.Alco_12_4_30;
 using DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12;
 

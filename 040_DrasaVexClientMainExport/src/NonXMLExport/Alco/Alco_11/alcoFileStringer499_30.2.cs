@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Export.ctx;
 using System.Xml.Serialization;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_11 {

@@ -1,9 +1,5 @@
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.NonXMLExport;
-using DrasaVex.Client.Main.Export.NonXMLExport.Excel.Excel2007;
-using DrasaVex.Client.Main.Export.NonXMLExport.Excel.Excel2007.DSpreadSheet;
-using DrasaVex.Client.Main.Export.NonXMLExport.Excel.Excel2007.DSpreadSheet.DWorkBook;
-using DrasaVex.Client.Main.Export.NonXMLExport.Excel.Excel2007.Styles;
 using DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_11;
 using DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_11.Alco_11_4_30;
 using DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12.Alco_12_4_30;

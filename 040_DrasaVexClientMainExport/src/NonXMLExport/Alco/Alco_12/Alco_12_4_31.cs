@@ -1,6 +1,4 @@
 using System;
-using DrasaVex.Client.Main.Common.Export.NonXMLExport;
-using DrasaVex.Client.Main.Common.Export.DataClasses;
 using System.Collections.Generic;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12 {

@@ -1,9 +1,5 @@
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.NonXMLExport;
-using DrasaVex.Client.Main.Export.NonXMLExport.Excel.Excel2007;
-using DrasaVex.Client.Main.Export.NonXMLExport.Excel.Excel2007.DSpreadSheet;
-using DrasaVex.Client.Main.Export.NonXMLExport.Excel.Excel2007.DSpreadSheet.DWorkBook;
-using DrasaVex.Client.Main.Export.NonXMLExport.Excel.Excel2007.Styles;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12
 {

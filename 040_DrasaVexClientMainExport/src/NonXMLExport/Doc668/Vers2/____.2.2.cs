@@ -1,4 +1,3 @@
-using DrasaVex.Client.Interface.Export.Interface;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer668;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers2

@@ -1,8 +1,5 @@
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Export.NonXMLExport.Data668.ExportData668;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer668;
-using DrasaVex.Data.ИнфПартнер;
-using DrasaVex.Data.Словари;
 using System;
 using СБ=DrasaVex.Client.Main.Export.NonXMLExport.Common.СБР;
 

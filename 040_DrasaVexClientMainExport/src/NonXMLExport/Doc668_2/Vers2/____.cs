@@ -1,4 +1,3 @@
-using DrasaVex.Client.Interface.Export.Interface;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer668;
 using DrasaVex.Client.Main.Export.NonXMLExport;
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers2

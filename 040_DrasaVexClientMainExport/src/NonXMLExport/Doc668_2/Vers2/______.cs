@@ -2,7 +2,6 @@ using DrasaVex.Client.Main.Export.NonXMLExport.Stringer668;
 using Он = DrasaVex.Client.Main.Export.NonXMLExport.Data668.ExportData668.ОтправительПолучатель;
 
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Interface.Export.Interface;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers2
 {

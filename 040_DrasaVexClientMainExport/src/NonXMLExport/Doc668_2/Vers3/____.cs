@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Export.NonXMLExport.Data668.ExportData668;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer668;
 
 

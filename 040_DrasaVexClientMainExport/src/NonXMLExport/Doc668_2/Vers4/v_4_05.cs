@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Export.NonXMLExport.Data668.ExportData668;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer668;
 using System;
 using System.Collections.Generic;

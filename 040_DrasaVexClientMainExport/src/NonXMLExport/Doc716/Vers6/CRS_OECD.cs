@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Language;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Vers6
 {

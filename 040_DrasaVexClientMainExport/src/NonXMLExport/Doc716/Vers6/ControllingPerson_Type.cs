@@ -1,5 +1,3 @@
-using DrasaVex.Client.Main.Export.NonXMLExport.Clause63.Vers2;
-using DrasaVex.Client.Main.Language;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Vers6
 {

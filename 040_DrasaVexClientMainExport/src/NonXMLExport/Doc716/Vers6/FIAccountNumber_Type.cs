@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Export.NonXMLExport.Clause63.Vers2;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Vers6  //only in 6-th version

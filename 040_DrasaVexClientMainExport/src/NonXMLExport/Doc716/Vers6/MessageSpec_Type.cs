@@ -1,6 +1,4 @@
-using DrasaVex.Client.Main.Export.NonXMLExport.Clause63.Vers2;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Language;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Vers6  //only in 6-th version
 {

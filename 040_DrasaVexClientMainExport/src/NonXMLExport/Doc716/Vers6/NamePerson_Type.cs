@@ -1,6 +1,4 @@
-using DrasaVex.Client.Main.Export.NonXMLExport.Clause65.Vers1;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Export.NonXMLExport.Other;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Vers6
 {

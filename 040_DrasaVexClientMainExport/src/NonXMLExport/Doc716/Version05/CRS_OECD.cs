@@ -7,8 +7,6 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05 {
   using E=Exceptions.ExportStringerException;
   using Enums=DrasaVex.Domain.Enums;
   using static Common.utilsNonXML;
-  using static Exceptions.ExportStringerException;
-  using static Exceptions.exportMessage;
   using entities=ExportData716.entities;
   
   public abstract class FileStringer716:FileStringer

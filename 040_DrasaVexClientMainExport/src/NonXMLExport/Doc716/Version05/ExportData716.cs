@@ -5,7 +5,6 @@ using System.Linq;
 using DevExpress.XtraPrinting.Native;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Domain.InformationExchange.DomainService;
 using RENBERIO.SysLib.Lib2;
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
 {

@@ -1,11 +1,8 @@
-using DrasaVex.Client.UserInterface.ModuleUI;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Solver;
 using DrasaVex.Client.Exchange.DataManager;
 using RENBERIO.SysLib;
 using DrasaVex.Client.Main.Export;
-using B2Next.OwnUtils;
-using DrasaVex.Client.Main.Module.Interface.Result;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
 {

@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Export.NonXMLExport.Common.utilsNonXML;
 using RENBERIO.SysLib.Lib2;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05

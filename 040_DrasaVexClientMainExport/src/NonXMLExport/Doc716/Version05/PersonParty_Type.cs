@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using RENBERIO.SysLib.Time;
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
 {
     using xmlStr = Common.xmlString;

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Domain;
 using DevExpress.XtraPrinting.Native;
-using DrasaVex.Client.Main.Export.NonXMLExport.Common.utilsNonXML;
 using RENBERIO.SysLib.Lib2;
-using RENBERIO.SysLib.Types;
 using DrasaVex.Client.Main.Common.Records;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06

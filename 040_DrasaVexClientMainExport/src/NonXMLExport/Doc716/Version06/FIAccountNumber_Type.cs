@@ -1,6 +1,5 @@
 using System;
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
-using DrasaVex.Client.Main.Export.NonXMLExport.Common.zstrs;
 using DrasaVex.Client.Main.Export.NonXMLExport.Doc716;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06

@@ -1,6 +1,5 @@
 #region
 
-using DrasaVex.Client.Main.Value;
 
 #endregion
 

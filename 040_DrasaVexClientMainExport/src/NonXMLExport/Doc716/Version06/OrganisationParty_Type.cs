@@ -1,7 +1,6 @@
 #region
 
 using System.Collections.Generic;
-using DrasaVex.Client.Main.Value;
 using DrasaVex.CoreLib;
 
 #endregion

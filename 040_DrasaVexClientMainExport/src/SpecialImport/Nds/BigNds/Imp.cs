@@ -12,7 +12,6 @@ using DrasaVex.Client.Main.Export.Recognizing;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.Client.Main.Export.SpecialKpr;
 using DrasaVex.Enums;
 
 namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.BigNds

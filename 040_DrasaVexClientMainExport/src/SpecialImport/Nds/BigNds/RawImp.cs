@@ -2,15 +2,11 @@ using System.Windows.Forms;
 
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.CoreLib.UI;
 using DrasaVex.Enums;
-using DrasaVex.Domain.Enumerations;
-using DrasaVex.Domain.Repositories;
 
 using DrasaVex.Client.Main.Export.Import;
 using DrasaVex.Client.Main.Export.Interfaces;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Common.Enums;
 
 namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.BigNds {
   class RawImp : NdsImportBase {

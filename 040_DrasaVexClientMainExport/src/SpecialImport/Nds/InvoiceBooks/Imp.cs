@@ -9,8 +9,6 @@ using DevExpress.XtraEditors;
 
 using DrasaVex.Enums;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Extensions;
-using DrasaVex.CoreLib.ApplStrings;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
@@ -18,7 +16,6 @@ using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Import;
 using DrasaVex.Client.Main.Export.Interfaces;
-using DrasaVex.Client.Main.Export.Tracker;
 using DrasaVex.Client.Main.Common.CommonDialogs;
 using DrasaVex.Client.UserInterface;
 

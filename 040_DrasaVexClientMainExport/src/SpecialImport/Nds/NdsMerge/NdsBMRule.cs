@@ -1,6 +1,4 @@
-using DrasaVex.Client.Main.Export.SpecialImport.Nds.Source;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Nds;
 
 namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.NdsMerge
 {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 
-using DrasaVex.Client.Main.Export.SpecialImport.Nds.Source;
-using DrasaVex.Domain.Nds;
 
 namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.NdsMerge
 {

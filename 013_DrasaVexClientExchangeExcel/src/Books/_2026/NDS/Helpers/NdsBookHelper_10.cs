@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Client.Common;
 using DrasaVex.Client.Exchange.Excel.Books.Helpers;
 using DrasaVex.Client.Exchange.Excel.Common;
 

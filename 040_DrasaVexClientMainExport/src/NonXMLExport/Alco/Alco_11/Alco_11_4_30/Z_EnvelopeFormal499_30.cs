@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Export.ctx;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;

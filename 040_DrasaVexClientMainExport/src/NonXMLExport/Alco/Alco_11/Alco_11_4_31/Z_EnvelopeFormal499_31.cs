@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Export.ctx;
 using System;
 using System.Xml.Serialization;
 

@@ -1,5 +1,3 @@
-using DrasaVex.Client.Main.Common.Export.NonXMLExport;
-using DrasaVex.Client.Main.Common.Export.DataClasses;
 using System.Collections.Generic;
 using System.Linq;
 

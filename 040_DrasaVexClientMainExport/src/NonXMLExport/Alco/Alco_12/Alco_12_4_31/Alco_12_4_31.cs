@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12.Alco_12_4;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12.Alco_12_4_31
 {
