@@ -8,7 +8,6 @@ using Csla.Server;
 using NLog;
 using Npgsql;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Utils;
 using DrasaVex.Domain.BigData.Criteria;
 using DrasaVex.Domain.BigData.ExportList;
 using DrasaVex.Domain.BigData.Info;
