@@ -1,14 +1,8 @@
-using System.Collections.Generic;
-using DrasaVex.Client.Exchange.Excel.Common;
-
 namespace DrasaVex.Client.Exchange.Excel.Books.Helpers
 {
 	/// <summary>A book helper as the MEF catalogue exports it (contract names and metadata keys in ExpBooks).</summary>
 	public interface IBookHelper
 	{
-		sheetDescriptor[] sheetDescriptors { get; }
-		void recreateBookInfos(IEnumerable<sheetDescriptor> shD, IList<ColumnVSeparatorDesc> separs = null);
-		void assignFromDialogSetting(DialogSetting ds);
 	}
 
 	/// <summary>Contract names and metadata keys of the exported book helpers.</summary>
