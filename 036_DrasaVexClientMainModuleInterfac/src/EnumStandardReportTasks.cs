@@ -21,5 +21,9 @@ namespace DrasaVex.Client.Main.Module.Interface
 
 		rtCalculate = 7, //полный расчет
 
+		// names the data manager (019) calls the same tasks by
+		Report = rtNewReportParams, LoadReport = rtLoad, GetReportID = rtGetReportID, UpdateReport = rtTurnModeForSave,
+		SaveReport = rtSave, Recalculate = rtPreCalculate, Calculate = rtCalculate, CalculateReport = rtCalculate,
+
 	}
 }

@@ -24,7 +24,6 @@ using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.CrsDocument.Command;
 using DrasaVex.Domain.BigData.RowCell;
-using DrasaVex.Client.Exchange.DataManager.Common;
 
 
 namespace DrasaVex.Client.Exchange.DataManager.DocManager

@@ -13,6 +13,7 @@ namespace DrasaVex.Domain.Enums
         /// Не проверялся
         /// </summary>
         No = 0,
+        NONE = No,
         /// <summary>
         /// Проверка выполнена без ошибок и предупреждений
         /// </summary>

@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.Enums
 		/// </summary>
 		NotExist = 0,
 		InProgress = 1,
+		New = InProgress,
 		Ready = 2,
 		Passed = 3,
 		Corrected = 4
