@@ -25,7 +25,6 @@ namespace DevExpress.XtraBars
         public bool DrawSizeGrip { get; set; }
         public bool MultiLine { get; set; }
         public bool RotateWhenVertical { get; set; } = true;
-        public bool AllowRename { get; set; }
         public bool AllowCollapse { get; set; }
         public bool Hidden { get; set; }
     }
@@ -33,14 +32,10 @@ namespace DevExpress.XtraBars
     public class BarManagerOptionsLayout
     {
         public bool AllowAddNewItems { get; set; } = true;
-        public bool AllowRemoveOldItems { get; set; }
     }
 
     public class BarManagerProperties
     {
-        public bool AllowLinkLighting { get; set; } = true;
-        public BarItemPaintStyle DefaultBarItemPaintStyle { get; set; }
-        public bool LargeButtons { get; set; }
         public Size DefaultGlyphSize { get; set; } = new Size(16, 16);
         public Size DefaultLargeGlyphSize { get; set; } = new Size(32, 32);
         public StateAppearances Appearance { get; } = new StateAppearances();
@@ -54,7 +49,6 @@ namespace DevExpress.XtraBars
         public BarAndDockingController(IContainer container) { container?.Add(this); }
         public BarManagerProperties PropertiesBar { get; } = new BarManagerProperties();
         public DockingAppearances AppearancesDocking { get; } = new DockingAppearances();
-        public BarAppearances AppearancesBar { get; } = new BarAppearances();
         public object LookAndFeel { get; set; }
     }
 
@@ -62,20 +56,7 @@ namespace DevExpress.XtraBars
     {
         public AppearanceObject Panel { get; } = new AppearanceObject();
         public AppearanceObject PanelCaption { get; } = new AppearanceObject();
-        public AppearanceObject PanelCaptionActive { get; } = new AppearanceObject();
-        public AppearanceObject ActiveTab { get; } = new AppearanceObject();
         public AppearanceObject Tabs { get; } = new AppearanceObject();
-        public AppearanceObject HideContainer { get; } = new AppearanceObject();
-        public AppearanceObject HidePanelButton { get; } = new AppearanceObject();
-        public AppearanceObject HidePanelButtonActive { get; } = new AppearanceObject();
-    }
-
-    public class BarAppearances
-    {
-        public AppearanceObject Bar { get; } = new AppearanceObject();
-        public AppearanceObject MainMenu { get; } = new AppearanceObject();
-        public AppearanceObject StatusBar { get; } = new AppearanceObject();
-        public StateAppearances ItemsFont { get; } = new StateAppearances();
     }
 
     [DesignTimeVisible(false), ToolboxItem(false)]
@@ -108,7 +89,6 @@ namespace DevExpress.XtraBars
         public StandaloneBarDockControl StandaloneBarDockControl { get; set; }
         public bool IsMainMenu => Manager?.MainMenu == this;
         public bool IsStatusBar => Manager?.StatusBar == this;
-        public Control DockControl => Strip?.Parent;
 
         public void BeginUpdate() => _updates++;
         public void EndUpdate() { if (_updates > 0) _updates--; if (_updates == 0) Rebuild(); }
@@ -163,7 +143,6 @@ namespace DevExpress.XtraBars
         internal BarItems(BarManager manager) { _manager = manager; }
         public void AddRange(BarItem[] items) { foreach (var i in items) Add(i); }
         public BarItem this[string name] => this.FirstOrDefault(i => i.Name == name);
-        public BarItem FindById(int id) => this.FirstOrDefault(i => i.Id == id);
         protected override void InsertItem(int index, BarItem item)
         {
             if (Contains(item)) return;
@@ -207,8 +186,6 @@ namespace DevExpress.XtraBars
     public class StandaloneBarDockControl : BarDockControl
     {
         public override BarDockStyle DockStyle => BarDockStyle.Standalone;
-        public bool AutoSizeInLayoutControl { get; set; }
-        public bool IsVertical { get; set; }
     }
 
     [ProvideProperty("PopupContextMenu", typeof(Control))]
@@ -243,12 +220,6 @@ namespace DevExpress.XtraBars
         public bool AllowQuickCustomization { get; set; } = true;
         public bool AllowShowToolbarsPopup { get; set; } = true;
         public bool AllowMoveBarOnToolbar { get; set; } = true;
-        public bool AllowItemAnimatedHighlighting { get; set; }
-        public bool ShowScreenTipsInToolbars { get; set; } = true;
-        public bool ShowFullMenus { get; set; }
-        public bool ShowFullMenusAfterDelay { get; set; }
-        public bool TransparentEditors { get; set; }
-        public bool CloseButtonAffectAllTabs { get; set; }
         public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
         public object Images { get; set; }
@@ -257,7 +228,6 @@ namespace DevExpress.XtraBars
         public DevExpress.XtraBars.Docking.DockManager DockManager { get; set; }
         public BarMdiMenuMergeStyle MdiMenuMergeStyle { get; set; }
         public BarManagerOptionsLayout OptionsLayout { get; } = new BarManagerOptionsLayout();
-        public object HideBarsWhenMerging { get; set; }
         public bool IsDesignMode => false;
         public BarEditItemLink ActiveEditItemLink { get; internal set; }
         public DevExpress.XtraEditors.BaseEdit ActiveEditor { get; internal set; }
@@ -275,7 +245,6 @@ namespace DevExpress.XtraBars
         public void BeginUpdate() => _init++;
         public void EndUpdate() { if (_init > 0 && --_init == 0 && _form != null) Build(); }
         public void ForceInitialize() { if (_form != null && !_built) Build(); }
-        public void ForceLinkCreate() => ForceInitialize();
 
         internal void OnBarAdded(Bar bar) { if (_built) PlaceBar(bar); }
 
@@ -307,7 +276,6 @@ namespace DevExpress.XtraBars
             foreach (var d in DockControls) d.FitToStrips();
         }
 
-        public PopupMenu GetPopupContextMenu(Control control) => _contextMenus.TryGetValue(control, out var m) ? m : null;
 
         public void SetPopupContextMenu(Control control, PopupMenu menu)
         {
@@ -363,7 +331,6 @@ namespace DevExpress.XtraBars
         public BarItemLink AddItem(BarItem item) => ItemLinks.Add(item);
         public void AddItems(BarItem[] items) => ItemLinks.AddRange(items);
         public BarItemLink InsertItem(BarItemLink before, BarItem item) => ItemLinks.Insert(before, item);
-        public void ClearLinks() => ItemLinks.Clear();
 
         internal void FillDropDown(ToolStripItemCollection target)
         {

@@ -25,7 +25,6 @@ namespace DevExpress.XtraBars
     public enum BarCheckStyles { Standard, Radio }
     public enum BarStaticItemSize { None, Content, Spring }
     public enum BarItemLinkAlignment { Default, Left, Right }
-    public enum BarItemBorderStyle { None, Raised, Lowered, Single }
     public enum BarMdiMenuMergeStyle { Always, Never, OnlyWhenChildMaximized, WhenChildActivated }
 
     public class BarShortcut
@@ -54,13 +53,9 @@ namespace DevExpress.XtraBars
         public Image Image { get => _image; set { _image = value; Changed?.Invoke(); } }
         public Image LargeImage { get => _large; set { _large = value; Changed?.Invoke(); } }
         public Image DisabledImage { get; set; }
-        public Image DisabledLargeImage { get; set; }
         public int ImageIndex { get; set; } = -1;
-        public int LargeImageIndex { get; set; } = -1;
         public string ImageUri { get; set; }
         public object SvgImage { get; set; }
-        public Size SvgImageSize { get; set; }
-        public bool AllowGlyphSkinning { get; set; }
     }
 
     public class ItemClickEventArgs : EventArgs
@@ -123,7 +118,6 @@ namespace DevExpress.XtraBars
         public StateAppearances ItemAppearance { get; } = new StateAppearances();
         public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public Image Glyph { get => ImageOptions.Image; set => ImageOptions.Image = value; }
-        public Image LargeGlyph { get => ImageOptions.LargeImage; set => ImageOptions.LargeImage = value; }
         public int ImageIndex { get => ImageOptions.ImageIndex; set => ImageOptions.ImageIndex = value; }
         public BarShortcut ItemShortcut { get; set; }
         public SuperToolTip SuperTip { get; set; }
@@ -143,7 +137,6 @@ namespace DevExpress.XtraBars
         public void PerformClick() => OnClick(Links.FirstOrDefault());
         public void PerformClick(BarItemLink link) => OnClick(link);
         public void Refresh() => Update();
-        public void ResetSuperTip() => SuperTip = null;
 
         protected internal virtual void OnClick(BarItemLink link)
         {
@@ -212,7 +205,6 @@ namespace DevExpress.XtraBars
         public bool ActAsDropDown { get; set; }
         public bool DropDownEnabled { get; set; } = true;
         public object DropDownControl { get; set; }
-        public bool RememberLastCommand { get; set; }
         public event EventHandler DownChanged;
 
         protected internal override void OnClick(BarItemLink link)
@@ -305,10 +297,6 @@ namespace DevExpress.XtraBars
         public BarStaticItem(BarManager manager, string caption) : base(manager, caption) { }
         public new BarStaticItemSize AutoSize { get; set; } = BarStaticItemSize.Content;
         public DevExpress.XtraEditors.Controls.BorderStyles Border { get; set; }
-        public int LeftIndent { get; set; }
-        public int RightIndent { get; set; }
-        public bool AllowRightClickInMenu { get; set; }
-        public bool ShowImageInToolbar { get; set; }
 
         protected internal override ToolStripItem CreateStripItem(BarItemLink link, bool inMenu, bool inStatus)
         {
@@ -518,8 +506,6 @@ namespace DevExpress.XtraBars
 
     public class BarMenuAppearance
     {
-        public AppearanceObject HeaderItemAppearance { get; } = new AppearanceObject();
-        public StateAppearances AppearanceMenu { get; } = new StateAppearances();
     }
 
     public class SkinBarSubItem : BarSubItem { }

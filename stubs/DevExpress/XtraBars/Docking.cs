@@ -17,16 +17,12 @@ namespace DevExpress.XtraBars.Docking
     {
         public bool AllowDockBottom { get; set; } = true;
         public bool AllowDockTop { get; set; } = true;
-        public bool AllowDockLeft { get; set; } = true;
-        public bool AllowDockRight { get; set; } = true;
         public bool AllowDockFill { get; set; } = true;
-        public bool AllowDockAsTabbedDocument { get; set; }
         public bool AllowFloating { get; set; } = true;
         public bool FloatOnDblClick { get; set; } = true;
         public bool ShowCloseButton { get; set; } = true;
         public bool ShowMaximizeButton { get; set; } = true;
         public bool ShowAutoHideButton { get; set; } = true;
-        public bool ResizeDirection { get; set; }
     }
 
     public class VisibilityChangedEventArgs : EventArgs
@@ -81,14 +77,10 @@ namespace DevExpress.XtraBars.Docking
         public Point FloatLocation { get; set; }
         public DockingStyle SavedDock { get; set; }
         public int SavedIndex { get; set; }
-        public DockPanel SavedParent { get; set; }
         public string Hint { get; set; }
-        public string TabText { get; set; }
         public bool Tabbed { get; set; }
-        public bool DockedAsTabbedDocument { get; set; }
         public Image Image { get; set; }
         public ControlContainer ControlContainer => Controls.OfType<ControlContainer>().FirstOrDefault();
-        public DockPanel ParentPanel => Parent as DockPanel;
         public override string Text { get => base.Text; set { base.Text = value; _caption.Text = value; } }
 
         public event VisibilityChangedEventHandler VisibilityChanged;
@@ -131,9 +123,6 @@ namespace DevExpress.XtraBars.Docking
         }
 
         public new void Show() => Visibility = DockVisibility.Visible;
-        public void HideImmediately() => Visibility = DockVisibility.Hidden;
-        public void HideSliding() => Visibility = DockVisibility.Hidden;
-        public void ShowSliding() => Visibility = DockVisibility.Visible;
 
         protected override void OnVisibleChanged(EventArgs e)
         {
@@ -183,7 +172,6 @@ namespace DevExpress.XtraBars.Docking
         public bool ShowMaximizeButton { get; set; } = true;
         public bool ShowAutoHideButton { get; set; } = true;
         public bool FloatOnDblClick { get; set; } = true;
-        public bool HideImmediatelyOnAutoHide { get; set; }
     }
 
     public class DockManager : Component, ISupportInitialize
@@ -196,7 +184,6 @@ namespace DevExpress.XtraBars.Docking
         public IDXMenuManager MenuManager { get; set; }
         public DockPanelCollection RootPanels { get; } = new DockPanelCollection();
         public DockPanelCollection HiddenPanels { get; } = new DockPanelCollection();
-        public DockPanelCollection Panels => new DockPanelCollection().With(RootPanels.Concat(HiddenPanels));
         public StringList TopZIndexControls { get; } = new StringList();
         public DockingOptions DockingOptions { get; } = new DockingOptions();
         public BarAndDockingController Controller { get; set; }
@@ -225,21 +212,5 @@ namespace DevExpress.XtraBars.Docking
         public void BeginUpdate() { }
         public void EndUpdate() { }
 
-        public DockPanel AddPanel(DockingStyle dock)
-        {
-            var p = new DockPanel { Dock = dock, Size = new Size(200, 200) };
-            p.Controls.Add(new ControlContainer());
-            RootPanels.Add(p);
-            Hook(p);
-            _form?.Controls.Add(p);
-            return p;
-        }
-
-        public void RemovePanel(DockPanel panel) { RootPanels.Remove(panel); panel.Parent?.Controls.Remove(panel); }
-    }
-
-    internal static class DockExt
-    {
-        public static DockPanelCollection With(this DockPanelCollection c, IEnumerable<DockPanel> items) { c.AddRange(items.ToArray()); return c; }
     }
 }

@@ -18,7 +18,6 @@ namespace DevExpress.XtraBars.Docking2010
         public BaseButtonEventArgs(object button) { Button = button; }
         public object Button { get; }
     }
-    public delegate void BaseButtonEventHandler(object sender, BaseButtonEventArgs e);
 
     public class ViewCollection : Collection<BaseView>
     {
@@ -63,10 +62,7 @@ namespace DevExpress.XtraBars.Docking2010.Views
     public class DocumentProperties
     {
         public DefaultBoolean AllowClose { get; set; }
-        public DefaultBoolean AllowFloat { get; set; }
         public bool AllowFloatOnDoubleClick { get; set; } = true;
-        public DefaultBoolean AllowActivate { get; set; }
-        public bool AllowPin { get; set; }
     }
 
     [ToolboxItem(false), DesignTimeVisible(false)]
@@ -149,7 +145,6 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
         public DocumentSelectorProperties DocumentSelectorProperties { get; } = new DocumentSelectorProperties();
         public TabbedViewController Controller { get; }
         public new Document ActiveDocument => (Document)base.ActiveDocument;
-        public List<DocumentGroup> DocumentGroups => new List<DocumentGroup> { _group };
 
         internal override void Host(Control container)
         {

@@ -124,7 +124,6 @@ namespace DevExpress.XtraBars.Navigation
         public NavigationPageProperties PageProperties { get; } = new NavigationPageProperties();
         public NavigationButtonAppearances AppearanceButton { get; } = new NavigationButtonAppearances();
         public bool AllowCollapse { get; set; }
-        public bool AllowTransitionAnimation { get; set; }
         public bool AllowHtmlDraw { get; set; }
         public NavigationPaneState State { get; set; }
         public Orientation ItemOrientation { get; set; } = Orientation.Horizontal;

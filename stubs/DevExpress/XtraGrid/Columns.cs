@@ -71,8 +71,6 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowFilter { get; set; } = true;
         public bool AllowAutoFilter { get; set; } = true;
-        public bool AllowFilterModeChanging { get; set; } = true;
-        public bool ImmediateUpdateAutoFilter { get; set; } = true;
         public AutoFilterCondition AutoFilterCondition { get; set; }
         public FilterPopupMode FilterPopupMode { get; set; }
     }
@@ -152,9 +150,7 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get => _width; set { _width = value; Changed(); } }
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }
-        public int VisibleWidth => Visible ? Width : 0;
         public int AbsoluteIndex => View?.Columns.IndexOf(this) ?? -1;
-        public int ColumnHandle => AbsoluteIndex;
         public bool ReadOnly => OptionsColumn.ReadOnly || !OptionsColumn.AllowEdit;
         public FixedStyle Fixed { get; set; }
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
@@ -163,11 +159,9 @@ namespace DevExpress.XtraGrid.Columns
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public OptionsColumnEditForm OptionsEditForm { get; } = new OptionsColumnEditForm();
         public RepositoryItem ColumnEdit { get; set; }
-        public RepositoryItem RealColumnEdit => ColumnEdit;
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public FormatInfo GroupFormat { get; } = new FormatInfo();
         public UnboundColumnType UnboundType { get; set; }
-        public string UnboundExpression { get; set; }
         public bool IsUnbound => UnboundType != UnboundColumnType.Bound;
         public ColumnSortMode SortMode { get; set; }
         public ColumnSortOrder SortOrder { get => _sortOrder; set { _sortOrder = value; } }
@@ -178,8 +172,6 @@ namespace DevExpress.XtraGrid.Columns
         public StringAlignment ImageAlignment { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public GridColumnSummaryItemCollection Summary { get; } = new GridColumnSummaryItemCollection();
-        public GridSummaryItem SummaryItem => Summary.Count > 0 ? Summary[0] : (Summary.Add(SummaryItemType.None, FieldName, null));
-        public Type ColumnType => View?.GetColumnType(this) ?? typeof(object);
 
         public void BestFit() { }
 
@@ -256,7 +248,6 @@ namespace DevExpress.XtraGrid
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
         public DevExpress.XtraGrid.Columns.GridColumn ColumnApplyTo { get; set; }
         public object Rule { get; set; }
-        public bool ApplyToRow { get; set; }
         public bool Enabled { get; set; } = true;
     }
 

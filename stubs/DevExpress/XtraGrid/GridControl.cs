@@ -149,11 +149,8 @@ namespace DevExpress.XtraGrid
         public GridLevelTree LevelTree { get; } = new GridLevelTree();
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
         public ControlNavigator EmbeddedNavigator { get; } = new ControlNavigator();
-        public bool UseEmbeddedNavigator { get; set; }
         public ToolTipController ToolTipController { get; set; }
         public IDXMenuManager MenuManager { get; set; }
-        public object ExternalRepository { get; set; }
-        public bool ShowOnlyPredefinedDetails { get; set; }
         public bool IsLoaded { get; private set; }
         public bool IsPrintingAvailable => true;
         public DevExpress.XtraGrid.Drawing.EditorHelper EditorHelper { get; } = new DevExpress.XtraGrid.Drawing.EditorHelper();

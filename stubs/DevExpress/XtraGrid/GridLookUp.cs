@@ -13,7 +13,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         GridView _view;
         public GridView View { get => _view ?? (_view = new GridView()); set => _view = value; }
-        public GridView PopupView => View;
         public RepositoryItemCollection RepositoryItems { get; } = new RepositoryItemCollection();
     }
 }

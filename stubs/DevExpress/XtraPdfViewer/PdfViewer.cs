@@ -22,7 +22,6 @@ namespace DevExpress.XtraPdfViewer
         }
 
         public PdfZoomMode ZoomMode { get; set; }
-        public float ZoomFactor { get; set; } = 100f;
         public PdfNavigationPanePageVisibility NavigationPanePageVisibility { get; set; }
         public string DocumentFilePath { get; private set; }
         public bool IsDocumentOpened => DocumentFilePath != null;

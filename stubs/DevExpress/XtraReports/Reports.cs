@@ -21,7 +21,6 @@ namespace DevExpress.XtraReports.UI
         public bool UseFont { get; set; } = true;
         public bool UseForeColor { get; set; } = true;
         public bool UseTextAlignment { get; set; } = true;
-        public bool UsePadding { get; set; } = true;
         public bool UseBorderColor { get; set; } = true;
     }
 
@@ -38,7 +37,6 @@ namespace DevExpress.XtraReports.UI
         public PointFloat LocationFloat { get; set; }
         public SizeF SizeF { get; set; }
         public float HeightF { get => SizeF.Height; set => SizeF = new SizeF(SizeF.Width, value); }
-        public float WidthF { get => SizeF.Width; set => SizeF = new SizeF(value, SizeF.Height); }
         public float Dpi { get; set; } = 100f;
         public PaddingInfo Padding { get; set; }
         public BorderSide Borders { get; set; }

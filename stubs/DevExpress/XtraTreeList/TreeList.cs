@@ -37,15 +37,7 @@ namespace DevExpress.XtraTreeList
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShareLookAndFeelWithChildren { get; set; } = true;
         public DefaultBoolean ColumnHeaderAutoHeight { get; set; }
-        public bool ShowButtons { get; set; } = true;
-        public bool ShowHorzLines { get; set; } = true;
-        public bool ShowVertLines { get; set; } = true;
-        public bool ShowFocusedFrame { get; set; } = true;
-        public bool ShowCheckBoxes { get; set; }
         public bool AutoWidth { get; set; } = true;
-        public bool ShowSummaryFooter { get; set; }
-        public bool ShowTreeLines { get; set; } = true;
-        public DefaultBoolean ShowTreeLinesDefault { get; set; }
     }
 
     public class TreeListOptionsBehavior
@@ -58,11 +50,6 @@ namespace DevExpress.XtraTreeList
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AllowIncrementalSearch { get; set; }
         public bool PopulateServiceColumns { get; set; }
-        public bool AutoChangeParent { get; set; } = true;
-        public bool ImmediateEditor { get; set; } = true;
-        public bool AllowExpandOnDblClick { get; set; } = true;
-        public bool CloseEditorOnLostFocus { get; set; } = true;
-        public bool AutoNodeHeight { get; set; } = true;
     }
 
     public class TreeListOptionsSelection
@@ -72,7 +59,6 @@ namespace DevExpress.XtraTreeList
         public bool MultiSelect { get; set; }
         public bool InvertSelection { get; set; }
         public bool UseIndicatorForSelection { get; set; }
-        public bool SelectNodesOnRightClick { get; set; }
     }
 
     public class TreeListOptionsCustomization
@@ -92,7 +78,6 @@ namespace DevExpress.XtraTreeList
     {
         public bool EnableColumnMenu { get; set; } = true;
         public bool EnableFooterMenu { get; set; } = true;
-        public bool EnableNodeMenu { get; set; } = true;
         public bool ShowAutoFilterRowItem { get; set; } = true;
     }
 
@@ -125,7 +110,6 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject Empty { get; } = new AppearanceObject();
-        public AppearanceObject TreeLine { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
     }
@@ -264,13 +248,9 @@ namespace DevExpress.XtraTreeList
         public object RootValue { get; set; }
         public string ImageIndexFieldName { get; set; }
         public object SelectImageList { get => ImageList; set => ImageList = value as ImageList ?? (value as ImageCollection)?.ToImageList(); }
-        public object StateImageList { get; set; }
-        public object ColumnsImageList { get; set; }
         public object MenuManager { get; set; }
         public TreeListColumn FocusedColumn { get; set; }
         public int TopVisibleNodeIndex { get; set; }
-        public int AllNodesCount => GetNodeList().Count;
-        public bool IsUnboundMode => _dataSource == null;
 
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event BeforeExpandEventHandler BeforeExpand;
@@ -303,7 +283,6 @@ namespace DevExpress.XtraTreeList
         public void PostEditor() { }
         public void CloseEditor() { }
         public void ShowEditor() { }
-        public void RefreshNode(TreeListNode node) => node?.UpdateText();
         public void LayoutChanged() { foreach (var n in GetNodeList()) n.UpdateText(); }
         public new void Refresh() { LayoutChanged(); base.Refresh(); }
 
@@ -323,7 +302,6 @@ namespace DevExpress.XtraTreeList
         public TreeListNode FindNode(Predicate<TreeListNode> match) => GetNodeList().FirstOrDefault(n => match(n));
         public TreeListNode FindNodeByID(int id) => GetNodeList().FirstOrDefault(n => n.Id == id);
         public TreeListNode FindNodeByFieldValue(string fieldName, object value) => GetNodeList().FirstOrDefault(n => Equals(n[fieldName], value) || value != null && Equals(Convert.ToString(n[fieldName]), Convert.ToString(value)));
-        public TreeListNode FindNodeByKeyID(object key) => FindNodeByFieldValue(KeyFieldName, key);
 
         public List<TreeListNode> GetNodeList()
         {
@@ -335,13 +313,6 @@ namespace DevExpress.XtraTreeList
 
         public new void ExpandAll() => base.ExpandAll();
         public new void CollapseAll() => base.CollapseAll();
-        public void ExpandToLevel(int level) { foreach (var n in GetNodeList()) if (n.Level < level) n.Expanded = true; }
-        public void MakeNodeVisible(TreeListNode node) => node?.N.EnsureVisible();
-        public void SetFocusedNode(TreeListNode node) => FocusedNode = node;
-        public object GetDataRecordByNode(TreeListNode node) => node?.Row;
-        public TreeListNode GetNodeByVisibleIndex(int index) => GetNodeList().Where(n => n.N.IsVisible).ElementAtOrDefault(index);
-        public void SetNodeIndex(TreeListNode node, int index) { var o = node.Owner; o.Remove(node); o.Insert(index, node); }
-        public void MoveNode(TreeListNode node, TreeListNode destination) { node.Owner.Remove(node); (destination?.Nodes ?? Nodes).AddNode(node); }
 
         public TreeListNode FocusedNode
         {
@@ -475,7 +446,6 @@ namespace DevExpress.XtraTreeList.Columns
         public bool AllowFocus { get; set; } = true;
         public bool FixedWidth { get; set; }
         public bool ShowInCustomizationForm { get; set; } = true;
-        public bool AllowMoveToCustomizationForm { get; set; } = true;
         public bool ShowCaption { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
         public bool Printable { get; set; } = true;

@@ -117,7 +117,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public string FieldName { get; set; }
         public object Value { get; set; }
         public bool ReadOnly { get; set; }
-        public DevExpress.XtraEditors.Repository.RepositoryItem RowEdit { get; set; }
     }
 
     public abstract class BaseRow

@@ -21,7 +21,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         public bool AllowMove { get; set; } = true;
         public bool AllowSize { get; set; } = true;
-        public bool AllowPress { get; set; } = true;
         public bool AllowHotTrack { get; set; } = true;
         public bool ShowCaption { get; set; } = true;
         public bool FixedWidth { get; set; }
@@ -87,11 +86,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBand OwnerBand { get; }
         public virtual GridBand CreateBand() => new GridBand();
         public GridBand Add() { var b = CreateBand(); Add(b); return b; }
-        public GridBand AddBand(string caption) { var b = CreateBand(); b.Caption = caption; Add(b); return b; }
         public void AddRange(GridBand[] bands) { foreach (var b in bands) Add(b); }
         public GridBand this[string name] => this.FirstOrDefault(b => b.Name == name || b.Caption == name);
         public List<GridBand> FindAll(Predicate<GridBand> match) => this.Where(b => match(b)).ToList();
-        public int VisibleBandCount => this.Count(b => b.Visible);
         internal IEnumerable<GridBand> Ordered() => this.Where(b => b.Visible).Select((b, i) => new { b, i }).OrderBy(x => x.b.VisibleIndex < 0 ? int.MaxValue : x.b.VisibleIndex).ThenBy(x => x.i).Select(x => x.b);
 
         protected override void InsertItem(int index, GridBand item)
@@ -176,8 +173,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         protected virtual GridBandCollection CreateBands() => new GridBandCollection(this, null);
         protected override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
         public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
-        public int MinBandPanelRowCount { get; set; } = 1;
-        public int BandPanelRowHeight { get; set; } = -1;
 
         public event BandHeaderCustomDrawEventHandler CustomDrawBandHeader;
         public event BandEventHandler BandWidthChanged;
@@ -307,6 +302,5 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
     {
         public GridBand Band { get; set; }
         public new BandedGridHitTest HitTest { get => (BandedGridHitTest)(int)base.HitTest; set => base.HitTest = (GridHitTest)(int)value; }
-        public bool InBandPanel => HitTest == BandedGridHitTest.Band || HitTest == BandedGridHitTest.BandPanel;
     }
 }

@@ -34,7 +34,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public RowEventArgs(int rowHandle) { RowHandle = rowHandle; }
         public int RowHandle { get; }
     }
-    public delegate void RowEventHandler(object sender, RowEventArgs e);
 
     public class RowObjectEventArgs : RowEventArgs
     {
@@ -71,7 +70,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn Column { get; }
         public int ListSourceRowIndex { get; }
         public int GroupRowHandle => 0;
-        public bool IsForGroupRow => false;
         public object Value { get; }
         public string DisplayText { get; set; }
     }

@@ -33,8 +33,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public BorderStyles BorderStyle { get; set; }
         public object DataSource => _grid?.DataSource;
         public bool IsFocusedView => _grid != null && _grid.ContainsFocus;
-        public bool IsLoading => false;
-        public BaseView ParentView => null;
 
         public void SetGridControl(GridControl grid)
         {
@@ -112,14 +110,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridFormatRuleCollection FormatRules { get; } = new GridFormatRuleCollection();
         public ViewFilter ActiveFilter { get; } = new ViewFilter();
         public bool ActiveFilterEnabled { get; set; } = true;
-        public string ActiveFilterString { get; set; }
         public object DataController => this;
         public BaseEdit ActiveEditor => _editor;
         BaseEdit _editor;
         int _editorRow;
         GridColumn _editorCol;
-        public string EditingValue => Dgv?.EditingControl?.Text;
-        public bool IsEditing => Dgv != null && Dgv.IsCurrentCellInEditMode;
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
@@ -289,9 +284,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public override int RowCount => _rows.Count;
         public int DataRowCount => _rows.Count;
         public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < _rows.Count;
-        public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
-        public bool IsGroupRow(int rowHandle) => false;
-        public bool IsNewItemRow(int rowHandle) => rowHandle == GridControl.NewItemRowHandle;
         public bool IsFirstRow => FocusedRowHandle == 0;
         public bool IsLastRow => FocusedRowHandle == _rows.Count - 1;
         public int GetVisibleRowHandle(int visibleIndex) => IsValidRowHandle(visibleIndex) ? visibleIndex : GridControl.InvalidRowHandle;
@@ -307,7 +299,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public object GetRowCellValue(int rowHandle, string fieldName) => IsValidRowHandle(rowHandle) ? GetListValue(_rows[rowHandle], fieldName) : null;
         public object GetFocusedRowCellValue(GridColumn column) => GetRowCellValue(FocusedRowHandle, column);
         public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(FocusedRowHandle, fieldName);
-        public string GetFocusedRowCellDisplayText(GridColumn column) => GetRowCellDisplayText(FocusedRowHandle, column);
         public object GetListSourceRowCellValue(int listSourceRowIndex, GridColumn column) => InList(listSourceRowIndex) ? GetListValue(listSourceRowIndex, column) : null;
         public object GetListSourceRowCellValue(int listSourceRowIndex, string fieldName) => InList(listSourceRowIndex) ? GetListValue(listSourceRowIndex, fieldName) : null;
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) => IsValidRowHandle(rowHandle) && column != null ? GetDisplayText(_rows[rowHandle], column, rowHandle) : "";
@@ -369,8 +360,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void SetRowCellValue(int rowHandle, string fieldName, object value) => SetRowCellValue(rowHandle, Columns.ColumnByFieldName(fieldName) ?? Columns.AddField(fieldName), value);
         public void SetFocusedRowCellValue(GridColumn column, object value) => SetRowCellValue(FocusedRowHandle, column, value);
         public void SetFocusedRowCellValue(string fieldName, object value) => SetRowCellValue(FocusedRowHandle, fieldName, value);
-        public void SetFocusedValue(object value) => SetRowCellValue(FocusedRowHandle, FocusedColumn, value);
-        public object FocusedValue => GetRowCellValue(FocusedRowHandle, FocusedColumn);
 
         static object ConvertTo(object value, Type t)
         {
@@ -419,12 +408,6 @@ namespace DevExpress.XtraGrid.Views.Base
             return GridControl.InvalidRowHandle;
         }
 
-        public int LocateByDisplayText(int startRowHandle, GridColumn column, string text)
-        {
-            for (int h = Math.Max(0, startRowHandle); h < _rows.Count; h++) if (GetRowCellDisplayText(h, column) == text) return h;
-            return GridControl.InvalidRowHandle;
-        }
-
         // ---- focus and selection ----
         public int FocusedRowHandle
         {
@@ -442,7 +425,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void MoveFirst() => FocusedRowHandle = 0;
         public void MoveLast() => FocusedRowHandle = _rows.Count - 1;
         public void MoveNext() => MoveBy(1);
-        public void MovePrev() => MoveBy(-1);
         public void MoveBy(int delta) { if (_rows.Count > 0) FocusedRowHandle = Math.Max(0, Math.Min(_rows.Count - 1, FocusedRowHandle + delta)); }
 
         void SetFocus(int row, GridColumn col, bool force)
@@ -500,13 +482,10 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public void UnselectRow(int rowHandle) { if (Dgv != null && IsValidRowHandle(rowHandle) && rowHandle < Dgv.RowCount) Dgv.Rows[rowHandle].Selected = false; }
-        public void SelectRange(int startRowHandle, int endRowHandle) { for (int h = Math.Min(startRowHandle, endRowHandle); h <= Math.Max(startRowHandle, endRowHandle); h++) SelectRow(h); }
-        public void SelectRows(int startRowHandle, int endRowHandle) => SelectRange(startRowHandle, endRowHandle);
         public void ClearSelection() => Dgv?.ClearSelection();
         public void SelectAll() { if (Dgv != null && IsMultiSelect) Dgv.SelectAll(); }
         public void BeginSelection() { }
         public void EndSelection() { }
-        public void InvertRowSelection(int rowHandle) { if (IsRowSelected(rowHandle)) UnselectRow(rowHandle); else SelectRow(rowHandle); }
 
         public GridCell[] GetSelectedCells()
         {
@@ -520,7 +499,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public void UnselectCell(int rowHandle, GridColumn column) { var c = CellOf(rowHandle, column); if (c != null) c.Selected = false; }
         public void UnselectCell(GridCell cell) => UnselectCell(cell.RowHandle, cell.Column);
         public void SelectCell(GridCell cell) => SelectCell(cell.RowHandle, cell.Column);
-        public void SelectCells(int startRow, GridColumn startColumn, int endRow, GridColumn endColumn) { for (int h = startRow; h <= endRow; h++) SelectCell(h, startColumn); }
 
         DataGridViewCell CellOf(int rowHandle, GridColumn column)
         {
@@ -570,13 +548,10 @@ namespace DevExpress.XtraGrid.Views.Base
             HiddenEditor?.Invoke(this, EventArgs.Empty);
         }
         public virtual bool UpdateCurrentRow() { CloseEditor(); return true; }
-        public bool ValidateEditor() => PostEditor();
         public void ShowFindPanel() { if (GridControl != null && OptionsFind.AllowFindPanel) { GridControl.FindPanel.Visible = true; GridControl.FindBox.Focus(); } }
         public void HideFindPanel() { if (GridControl != null && !OptionsFind.AlwaysVisible) { GridControl.FindPanel.Visible = false; if (OptionsFind.ClearFindOnClose) FindFilterText = null; } }
         public bool IsFindPanelVisible => GridControl != null && GridControl.FindPanel.Visible;
         public string FindFilterText { get => _findText; set { if (_findText == value) return; _findText = value; RebuildRows(); if (GridControl != null && GridControl.FindBox.Text != (value ?? "")) GridControl.FindBox.Text = value ?? ""; } }
-        public void ApplyFindFilter(string text) => FindFilterText = text;
-        public void ClearColumnsFilter() => RebuildRows();
         public void ClearSorting() => SortInfo.ClearGroupAndSorting();
         public void BeginSort() => BeginUpdate();
         public void EndSort() => EndUpdate();
@@ -907,7 +882,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public void ExportToCsv(string fileName) => File.WriteAllLines(fileName, Table(true).Select(r => string.Join(";", r.Select(Csv))), Encoding.UTF8);
         public void ExportToText(string fileName) => File.WriteAllLines(fileName, Table(true).Select(r => string.Join("\t", r)), Encoding.UTF8);
-        public void ExportToXls(string fileName) => ExportToHtml(fileName);
         public void ExportToHtml(string fileName)
         {
             var b = new StringBuilder("<html><head><meta charset=\"utf-8\"></head><body><table border=\"1\">");

@@ -21,7 +21,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
         public AppearanceObject BandPanel { get; } = new AppearanceObject();
         public AppearanceObject FooterPanel { get; } = new AppearanceObject();
-        public AppearanceObject GroupFooter { get; } = new AppearanceObject();
         public AppearanceObject VertLine { get; } = new AppearanceObject();
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
         public AppearanceObject Row { get; } = new AppearanceObject();
@@ -39,12 +38,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject FixedLine { get; } = new AppearanceObject();
         public AppearanceObject Card { get; } = new AppearanceObject();
         public AppearanceObject FieldValue { get; } = new AppearanceObject();
-        public AppearanceObject FieldCaption { get; } = new AppearanceObject();
-        public AppearanceObject FocusedCardCaption { get; } = new AppearanceObject();
-        public AppearanceObject CardCaption { get; } = new AppearanceObject();
         public AppearanceObject Lines { get; } = new AppearanceObject();
-        public AppearanceObject TopNewRow { get; } = new AppearanceObject();
-        public AppearanceObject DetailTip { get; } = new AppearanceObject();
     }
 }
 
@@ -109,8 +103,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridColumn Column { get; }
         public bool Merge { get; set; }
         public bool Handled { get; set; }
-        public object CellValue1 { get; set; }
-        public object CellValue2 { get; set; }
     }
     public delegate void CellMergeEventHandler(object sender, CellMergeEventArgs e);
 
@@ -167,7 +159,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int Result { get; set; }
         public bool Handled { get; set; }
     }
-    public delegate void CustomColumnGroupEventHandler(object sender, CustomColumnGroupEventArgs e);
 
     public class GridView : ColumnView
     {
@@ -194,12 +185,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int ColumnPanelRowHeight { get; set; } = -1;
         public int RowHeight { get; set; } = -1;
         public int GroupRowHeight { get; set; } = -1;
-        public int FooterPanelHeight { get; set; }
         public int IndicatorWidth { get; set; } = -1;
         public int GroupCount { get; set; }
         public string GroupFormat { get; set; }
-        public string PreviewFieldName { get; set; }
-        public int HorzScrollStep { get; set; }
         public GridViewInfo ViewInfo => (GridViewInfo)GetViewInfo();
 
         public int TopRowIndex
@@ -483,20 +471,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void ExpandAllGroups() { }
-        public void CollapseAllGroups() { }
         public void ClearGrouping() { foreach (var c in Columns) c.GroupIndex = -1; }
         public void SetRowExpanded(int rowHandle, bool expanded) { }
         public void SetRowExpanded(int rowHandle, bool expanded, bool recursive) { }
-        public bool GetRowExpanded(int rowHandle) => false;
         public int GetDataRowHandleByGroupRowHandle(int groupRowHandle) => groupRowHandle;
-        public int GetChildRowHandle(int rowHandle, int childIndex) => GridControl.InvalidRowHandle;
-        public int GetChildRowCount(int rowHandle) => 0;
-        public int GetParentRowHandle(int rowHandle) => GridControl.InvalidRowHandle;
-        public void ShowCustomization() { }
-        public void BestFitColumns() => Dgv?.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
         public void CopyToClipboard() { var o = Dgv?.GetClipboardContent(); if (o != null) Clipboard.SetDataObject(o); }
         public void ShowEditForm() => ShowEditor();
-        public void CloseEditForm() => CloseEditor();
     }
 }
 
@@ -515,7 +495,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; set; }
         public Rectangle Bounds { get; set; }
         public Rectangle DataBounds { get; set; }
-        public Rectangle TotalBounds => Bounds;
         public object RowKey { get; set; }
     }
 
@@ -530,11 +509,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public bool InRow => HitTest == GridHitTest.Row || HitTest == GridHitTest.RowCell || HitTest == GridHitTest.RowIndicator || HitTest == GridHitTest.RowPreview || HitTest == GridHitTest.RowDetail;
         public bool InRowCell => HitTest == GridHitTest.RowCell;
         public bool InDataRow => InRow && RowHandle >= 0;
-        public bool InGroupRow => false;
         public bool InColumn => HitTest == GridHitTest.Column;
-        public bool InColumnPanel => HitTest == GridHitTest.Column || HitTest == GridHitTest.ColumnPanel;
-        public bool InFilterPanel => HitTest == GridHitTest.FilterPanel;
-        public bool InGroupPanel => HitTest == GridHitTest.GroupPanel;
         public bool IsValid => View != null;
     }
 

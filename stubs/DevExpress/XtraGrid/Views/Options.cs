@@ -20,10 +20,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AutoPopulateColumns { get; set; } = true;
         public bool AutoSelectAllInEditor { get; set; } = true;
         public EditorShowMode EditorShowMode { get; set; }
-        public bool FocusLeaveOnTab { get; set; }
-        public bool ImmediateUpdateRowPosition { get; set; } = true;
-        public bool KeepFocusedRowOnUpdate { get; set; } = true;
-        public bool CacheValuesOnRowUpdating { get; set; }
         public DefaultBoolean AllowAddRows { get; set; }
         public DefaultBoolean AllowDeleteRows { get; set; }
     }
@@ -48,7 +44,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public FindMode FindMode { get; set; }
         public int FindDelay { get; set; } = 1000;
         public string FindFilterColumns { get; set; } = "*";
-        public bool HighlightFindResults { get; set; } = true;
     }
 
     public class ColumnViewOptionsFilter
@@ -60,7 +55,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowMultiSelectInCheckedFilterPopup { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
         public bool AllowAutoFilter { get; set; } = true;
-        public bool ShowAllTableValuesInFilterPopup { get; set; }
     }
 
     public class OptionsColumnLayout
@@ -76,8 +70,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public OptionsColumnLayout Columns { get; } = new OptionsColumnLayout();
         public bool StoreAllOptions { get; set; }
         public bool StoreAppearance { get; set; }
-        public bool StoreDataSettings { get; set; } = true;
-        public bool StoreVisualOptions { get; set; } = true;
         public bool AllowAddNewItems { get; set; }
     }
 
@@ -86,7 +78,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public ShowButtonModeEnum ShowButtonMode { get; set; }
         public GridAnimationType AnimationType { get; set; }
-        public bool ShowViewCaption { get; set; }
     }
 }
 
@@ -118,13 +109,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowBands { get; set; } = true;
         public bool UseDefaultDragAndDropRendering { get; set; } = true;
         public bool AllowHtmlDrawGroups { get; set; } = true;
-        public bool AllowHtmlDrawHeaders { get; set; }
         public bool ShowPreview { get; set; }
         public DefaultBoolean ShowPreviewRowLines { get; set; }
-        public bool ShowGroupedColumns { get; set; }
         public NewItemRowPosition NewItemRowPosition { get; set; }
-        public bool ShowAutoFilterRow { get; set; }
-        public bool ShowChildrenInGroupPanel { get; set; }
         public bool ShowEmptyFields { get; set; }
         public bool ShowColumns { get; set; } = true;
         public bool ShowHorzScrollBar { get; set; } = true;
@@ -145,7 +132,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
         public bool PopulateServiceColumns { get; set; }
         public bool FieldAutoHeight { get; set; }
-        public bool AutoExpandAllGroups { get; set; }
         public GridEditingMode EditingMode { get; set; }
     }
 
@@ -193,9 +179,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsDetail
     {
         public bool EnableMasterViewMode { get; set; } = true;
-        public bool ShowDetailTabs { get; set; } = true;
-        public bool AllowExpandEmptyDetails { get; set; }
-        public bool SmartDetailExpand { get; set; } = true;
     }
 
     public class GridOptionsPrint
@@ -203,13 +186,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowMultilineHeaders { get; set; }
         public bool AutoWidth { get; set; } = true;
         public bool PrintHeader { get; set; } = true;
-        public bool PrintFooter { get; set; } = true;
-        public bool PrintGroupFooter { get; set; } = true;
-        public bool PrintHorzLines { get; set; } = true;
-        public bool PrintVertLines { get; set; } = true;
-        public bool UsePrintStyles { get; set; } = true;
         public bool EnableAppearanceEvenRow { get; set; }
-        public bool PrintBandHeader { get; set; } = true;
     }
 
     public class GridOptionsEditForm
@@ -231,15 +208,10 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsHint
     {
         public bool ShowCellHints { get; set; } = true;
-        public bool ShowColumnHeaderHints { get; set; } = true;
-        public bool ShowBandHeaderHints { get; set; } = true;
     }
 
     public class GridOptionsNavigation
     {
         public bool AutoMoveRowFocus { get; set; }
-        public bool AutoFocusNewRow { get; set; }
-        public bool EnterMoveNextColumn { get; set; }
-        public bool UseTabKey { get; set; } = true;
     }
 }

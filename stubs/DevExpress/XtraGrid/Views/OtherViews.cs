@@ -83,7 +83,6 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
     public class WinExplorerViewStyleOptions
     {
         public int ItemWidth { get; set; }
-        public Padding ItemPadding { get; set; }
         public Size ImageSize { get; set; }
         public int HorizontalIndent { get; set; }
         public int VerticalIndent { get; set; }
@@ -107,14 +106,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
     public class WinExplorerViewColumns
     {
         public GridColumn TextColumn { get; set; }
-        public GridColumn DescriptionColumn { get; set; }
-        public GridColumn CheckBoxColumn { get; set; }
-        public GridColumn GroupColumn { get; set; }
-        public GridColumn SmallImageColumn { get; set; }
-        public GridColumn MediumImageColumn { get; set; }
-        public GridColumn LargeImageColumn { get; set; }
         public GridColumn MediumImageIndexColumn { get; set; }
-        public GridColumn SmallImageIndexColumn { get; set; }
     }
 
     public class WinExplorerViewOptionsImageLoad
