@@ -231,7 +231,9 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
     {
         Left,
         Right,
-        Center
+        Center,
+        Justify,
+        PNL_ALIGNMENT_LEFT = Left, AlignLeft = Left, AlignRight = Right, AlignCenter = Center
     }
 
     /// <summary>
@@ -248,7 +250,14 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         MoneyIntegerPart,
         MoneyWithFraction,
         MoneyWithDoubleFraction,
-        MoneyWithQuatroFraction
+        MoneyWithQuatroFraction,
+        /// <summary>No value type: a label or an empty cell.</summary>
+        NOTHING = -1,
+        PNL_CELLTYPE_Label = NOTHING,
+        // names the Excel exchange (013) uses
+        Text = String, Common = String, TextCell = String, Int = Integer, DateTime = Date,
+        Currency = MoneyWithFraction, Fm = MoneyWithDoubleFraction, FmCurr = MoneyWithQuatroFraction,
+        Combo = 10, BitMapCombo = 11, TextCurrency = 12
     }
 
     /// <summary>

@@ -9,7 +9,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Interface;
 using DrasaVex.Domain.BigData.RowCell;
-using ImportExportResources = DrasaVex.Client.Exchange.Excel.Properties.Resources;
 
 namespace DrasaVex.Client.Exchange.Excel.EFS1 {
     /// <summary>

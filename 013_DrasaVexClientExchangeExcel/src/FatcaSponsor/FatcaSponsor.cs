@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Exchange.Excel.FatcaSponsor
         /// <summary>
         /// A null log is allowed, and messages are then dropped silently.
         /// </summary>
-        private static void writeLog(ColoredLog.ColoredLog log, string text, Color color)
+        private static void writeLog(ColoredLog.ColoredLog log, string text, System.Drawing.Color color)
         {
             if (null != log)
             {

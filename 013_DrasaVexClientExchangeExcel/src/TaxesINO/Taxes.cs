@@ -1,10 +1,8 @@
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
-using L = DrasaVex.Client.Exchange.Excel.Localization.LocalizedResources;
 using DrasaVex.Client.Exchange.Excel.Common;
 using Microsoft.Practices.ObjectBuilder2;
 using R = DrasaVex.Client.Exchange.Excel.Common.ColRefDBType;
-using P = DrasaVex.Client.Exchange.Excel.Resources;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.Exchange.Excel.TaxesINO

@@ -1,7 +1,6 @@
 using System.Linq;
 using DrasaVex.Client.Exchange.Excel.Common.Templater;
 using DrasaVex.Client.Exchange.DataManager;
-using RepPars = System.Collections.Generic.List<DrasaVex.Client.Exchange.DataManager.ReportArgument>;
 using Err = System.Collections.Generic.List<string>;
 using System;
 

@@ -9,9 +9,7 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using Microsoft.Practices.ObjectBuilder2;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Exchange.Excel.Common;
-using L = DrasaVex.Client.Exchange.Excel.Localization.LocalizedResources;
 using R = DrasaVex.Client.Exchange.Excel.Common.ColRefDBType;
-using P = DrasaVex.Client.Exchange.Excel.Resources;
 
 ///1С: Публикация - Требованию уведомления по налогам (ENS1110355)
 namespace DrasaVex.Client.Exchange.Excel.Templates.ENS1110355

@@ -3,20 +3,11 @@ using System.Linq;
 using DrasaVex.Domain;
 using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Exchange.Excel.Common.Templater;
-using DrasaVex.Client.Exchange.Excel.Templates.KSPR0001041_2018;
 using DrasaVex.CoreDb;
-using DrasaVex.CoreDb.Deserializer;
 using DrasaVex.CoreDb.Descriptor;
-using DrasaVex.CoreDb.OrmCsla.DataPortal;
 using DrasaVex.CoreDb.Wrappers;
 using RENBERIO.SysLib;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.L;
-using DrasaVex.CoreLib.Loggers;
-using CoreLib.Loggers;
-using DrasaVex.Domain.BoBase;
-using DrasaVex.Domain.BoExtention;
-using DrasaVex.CoreLib.Triggers;
 
 namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
 {

@@ -1,4 +1,3 @@
-extern alias Parts;
 
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-extern alias Parts;
 
 using System;
 using System.Collections.Generic;
@@ -10,7 +9,6 @@ using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Exchange.DataManager;
 using Microsoft.Practices.ObjectBuilder2;
 
-using cl = B2Next.Spacksaver.OpenBookBlockISRP481.ColRef;
 
 namespace DrasaVex.Client.Exchange.Excel.Templates.MGK {
   /// <summary>
