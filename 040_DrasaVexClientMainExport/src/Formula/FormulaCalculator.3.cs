@@ -321,27 +321,6 @@ namespace DrasaVex.Client.Main.Export.Formula
     };
 
     /// <summary>
-    /// Callbacks the calculator raises for the host; the out parameters are how the host hands back
-    /// a file name or an error message.
-    /// </summary>
-    public delegate void OnAttachedFileAddHandler(B2WAttachmentType aType, string aFileNameWithoutExt, out string rFileName);
-    public delegate void OnLogErrorHandler(ErrorLevel aLevel, string aMessage);
-    public delegate void OnDebugOnlyErrorHandler(ErrorLevel aLevel, string aMessage);
-    public delegate void OnFileCreateOccuredHandler(int aTemplateID, out string rFileName, out string rErrorMessage);
-    public delegate void OnFileLoadOccuredHandler(int aTemplateID, string aFileName, out string rErrorMessage);
-    public delegate void OnExternalValueNeedHandler(string aName, FormulaValue aValue);
-    public delegate void OnFileIDOccuredHandler(string aFileID);
-    public delegate string OnGetCurrentFileNameHandler();
-    public delegate void OnAddExternalFileHandler(string aSrcFileName, string aDestFileName, FileType aFileType);
-
-    private enum ValueFindIterType
-    {
-      None,
-      Sheet,
-      Row,
-      SheetAndRow
-    }
-    /// <summary>
     /// Pairs with c_ToDate_To by position: each character here becomes the one at the same index
     /// there, so both arrays must stay the same length and order.
     /// </summary>

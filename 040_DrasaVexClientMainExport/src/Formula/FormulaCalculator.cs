@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.Export.Formula
         public delegate void OnLogErrorHandler(ErrorLevel aLevel, string aMessage);
         public OnLogErrorHandler OnLogError;
 
-        public delegate void OnDebugOnlyErrorHandler(Exception aException);
+        public delegate void OnDebugOnlyErrorHandler(ErrorLevel aLevel, string aMessage);
         public OnDebugOnlyErrorHandler OnDebugOnlyError;
 
         public delegate void OnFileIDOccuredHandler(string aFileID);
