@@ -11,6 +11,7 @@ namespace DrasaVex.Domain.Enums
 		New = InProgress,
 		Ready = 2,
 		Passed = 3,
-		Corrected = 4
+		Corrected = 4,
+		InWorking = InProgress, Completed = Ready, Delivered = Passed, Archived = Corrected,
 	}
 }

@@ -16,6 +16,8 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Частное лицо
         /// </summary>
-        PrivatePerson = 2    
+        PrivatePerson = 2,
+        LegallPerson = LegalPerson, Legal = LegalPerson, IndividualPerson = PrivatePerson, Private = PrivatePerson,
+        Individual = PrivatePerson, Physical = PrivatePerson, Juridical = LegalPerson,
     }
 }

@@ -8,5 +8,8 @@ namespace DrasaVex.Domain.Enums
         None = 0,
         Gray = 1,
         Prof = 2,
+        // engine switched off: always full; no answer: never
+        enAlways = Prof, enNever = None, Licensed = Prof,
+        Professional = Prof, Basic = Gray, Base = Gray, Free = None,
     }
 }

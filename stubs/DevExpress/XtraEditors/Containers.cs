@@ -17,6 +17,7 @@ namespace DevExpress.XtraEditors
 	public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 	public enum SplitFixedPanel { None, Panel1, Panel2 }
 	public enum FormBorderEffect { Default, None, Shadow, Glow }
+	public enum FindMode { Default, Always, FindClick }
 
 	static class Align
 	{
@@ -386,8 +387,8 @@ namespace DevExpress.XtraEditors
 		public IStyleController StyleController { get; set; }
 	}
 
-	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); }
-	public class VScrollBar : System.Windows.Forms.VScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); }
+	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
+	public class VScrollBar : System.Windows.Forms.VScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
 	public class ScrollBarBase : ScrollBar { }
 
 	public class NavigatorButton
