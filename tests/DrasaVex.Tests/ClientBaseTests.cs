@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+using System.IO;
+using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
+using DrasaVex.Client.Main.Common.Address;
+using DrasaVex.Domain.Enums;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>The client's base parts: user settings (028), address rules (031), the licence viewer (025).</summary>
+    public class ClientBaseTests
+    {
+        [Fact]
+        public void LocalSettingsAreSavedToTheUsersFileAndReadBack()
+        {
+            var settings = LocalSettings.Instance;
+            settings.NavigatorTreeWidth = 420;
+            settings.SelectNdsPart = new List<string> { "R1", "R3" };
+            settings.UpdateModeVal = UpdateMode.LocalNetUpd;
+            Assert.Equal(420, settings.NavigatorTreeWidth);
+            Assert.Equal(new[] { "R1", "R3" }, settings.SelectNdsPart);
+            Assert.Equal(UpdateMode.LocalNetUpd, settings.UpdateModeVal);
+            Assert.Contains("\"420\"", File.ReadAllText(LocalSettings.GetSettingsFilePath()));
+        }
+
+        [Fact]
+        public void AddressItemsSplitIntoNameAndAbbreviation()
+        {
+            Assert.True(AddrUtils.SplitAddressItem("10-ый Пигмалионовский проезд", out var name, out var abbrev));
+            Assert.Equal(("10-ый Пигмалионовский", "проезд"), (name, abbrev));
+            Assert.True(AddrUtils.SplitAddressItem("ул Ленина", out name, out abbrev));
+            Assert.Equal(("Ленина", "ул"), (name, abbrev));
+            Assert.False(AddrUtils.SplitAddressItem("город", out name, out abbrev));
+            Assert.Equal("влд.", AddrUtils.GetCanonicalKladrAbbrev("ВЛД"));
+        }
+
+        [Fact]
+        public void LicenceViewerTurnsAProgramLicenceAndAConnectorCardIntoHtml()
+        {
+            var dir = Programs.TempDir();
+            var licences = Path.Combine(dir, "B2N_viewer_test.oilic");
+            File.WriteAllText(licences, "<Licenses Owner=\"OOO Romashka\"><License Kind=\"Ndfl\" Count=\"10\"/><License Kind=\"Rsv\" Count=\"5\"/></Licenses>");
+            var card = Path.Combine(dir, "LicB2DConnector_21_viewer_test.xml");
+            File.WriteAllText(card, "<B2RegCards><Client Inn=\"7701234567\"/><BoxId>box-42</BoxId></B2RegCards>");
+            foreach (var file in new[] { licences, card })
+            {
+                var html = Path.Combine(Path.GetTempPath(), Path.GetFileNameWithoutExtension(file) + ".htm");
+                File.Delete(html);
+                Programs.Run("LicenceViewer.exe", dir, file);
+                Assert.True(File.Exists(html), html);
+            }
+            var page = File.ReadAllText(Path.Combine(Path.GetTempPath(), "B2N_viewer_test.htm"));
+            Assert.Contains("OOO Romashka", page);
+            Assert.Contains("Rsv", page);
+            Assert.Contains("box-42", File.ReadAllText(Path.Combine(Path.GetTempPath(), "LicB2DConnector_21_viewer_test.htm")));
+        }
+    }
+}
