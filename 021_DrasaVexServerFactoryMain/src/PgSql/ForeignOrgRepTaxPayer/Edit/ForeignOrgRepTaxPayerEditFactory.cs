@@ -167,7 +167,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ForeignOrgRepTaxPayer.Edit
                 if (obj.Id == Guid.Empty) obj.Id = Guid.NewGuid();
                 tp.Id = obj.Id;
                 tp.SubjectId = obj.SubjectId;
-                tp.TaxPayerType = (short)TaxPayerType.V1;
+                tp.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.ForeignOrgRep;
                 ctx.DbContext.B2NTaxPayer.Add(tp);
 
 

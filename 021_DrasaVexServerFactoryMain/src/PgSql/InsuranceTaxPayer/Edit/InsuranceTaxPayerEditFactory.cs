@@ -201,7 +201,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.InsuranceTaxPayer.Edit
 
                 entity1.Id = obj.Id;
                 entity1.SubjectId = obj.SubjectId;
-                entity1.TaxPayerType = (short)TaxPayerType.InsuranceTaxPayer;
+                entity1.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Insurance;
 
                 // The taxpayer row is only queued here; it is written by SaveChanges at the end
                 // together with the insurance row.

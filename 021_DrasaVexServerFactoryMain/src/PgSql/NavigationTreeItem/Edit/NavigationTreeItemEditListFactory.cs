@@ -422,7 +422,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
                 childs.Add(GetAllExecutive(dto, isForBranch: false));
 
                 // для физ. лица не добавляем филиалов / ОП
-                if (dto.TaxPayerType != (short)TaxPayerType.PhysicalEntity)
+                if (dto.TaxPayerType != (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual)
                 {
                     // перечень филиалов и ОП
                     childs.Add(GetAllBranches(criteria, dto));

@@ -141,7 +141,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NongovPfTaxPayer.Edit
                 {
                     Id = obj.Id,
                     SubjectId = obj.SubjectId,
-                    TaxPayerType = (short)TaxpayerType.NongovPfTaxPayer
+                    TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.NongovPf
                 };
                 ctxManager.DbContext.B2NTaxPayer.Add(data);
 

@@ -153,7 +153,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.OsnoTaxPayer.Edit
 
         tp.Id = obj.Id;
         tp.SubjectId = obj.SubjectId;
-        tp.TaxPayerType = (short)TaxPayerType.Osno;
+        tp.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Osno;
 
         ctx.DbContext.B2NTaxPayer.Add(tp);
 

@@ -145,7 +145,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.UsnoTaxPayer.Edit
                 taxPayer.SubjectId = obj.SubjectId;
 				// The enum is stored as a short column value, so changing the enum's numeric
 				// values changes what is written to the database.
-				taxPayer.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerType.UsnoTaxPayer;
+				taxPayer.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Usno;
 				ctx.DbContext.B2NTaxPayer.Add(taxPayer);
                 LoadProperty(obj.LegalPerson, DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty, DrasaVex.Domain.Enums.LegalPersonCategory.RUP);
                 LoadProperty(obj, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
