@@ -17,7 +17,9 @@ namespace DrasaVex.Client.UserInterface
     Error,
     Critical,
     Fatal,
-    Link
+    Link,
+    Ok = OK,
+    Bad = Error
   }
 
   /// <summary>
@@ -30,6 +32,7 @@ namespace DrasaVex.Client.UserInterface
     x24 = 24,
     x32 = 32,
     x48 = 48,
+    Size16 = x16, Size24 = x24, DxSmall16 = x16,
   }
 
   [Flags]
@@ -39,7 +42,8 @@ namespace DrasaVex.Client.UserInterface
     /// <summary>
     /// стэп серой подложки под картинкой
     /// </summary>
-    GrayBackground = 1
+    GrayBackground = 1,
+    White = 2
   }
 
   [Flags]
@@ -50,6 +54,9 @@ namespace DrasaVex.Client.UserInterface
     DontUseFadeIn = 2,
     ShowCancelBtn = 4,
     HideCancelBtn = 8,
+    // names callers give a plain wait form
+    Default = None, Wait = None, Load = None, B2 = None, Show = None, Standart = None, Start = None, PreWait1 = None, UseNothing = None,
+    Cancelable = ShowCancelBtn,
   }
 
   namespace WaitFormInternal

@@ -12,7 +12,6 @@ using DrasaVex.Client.Exchange.DataManager;
 using DrasaVex.Client.Exchange.Excel.ColoredLog;
 using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Exchange.Excel.FATCA;
-using DrasaVex.Client.Exchange.Excel.Common.ExcelFileSrcData;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.FatcaUtils;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
@@ -169,7 +168,7 @@ namespace DrasaVex.Client.Exchange.Excel.FatcaSponsor
         /// <summary>
         /// A null log is allowed, and messages are then dropped silently.
         /// </summary>
-        private static void writeLog(ColoredLog.ColoredLog log, string text, Color color)
+        private static void writeLog(ColoredLog.ColoredLog log, string text, System.Drawing.Color color)
         {
             if (null != log)
             {

@@ -14,48 +14,29 @@ using Unity;
 using NLog;
 using Prism.Commands;
 using Prism.Events;
-using DrasaVex.Client.Connectors.Service.Business;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Interface.Pfr;
-using DrasaVex.Client.Interface.Shared;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.AppSettings;
 using DrasaVex.Client.Main.Controller.Bindings;
-using DrasaVex.Client.Main.Controller.Bindings.Detail;
-using DrasaVex.Client.Main.Controller.Bindings.UserControl;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Client.Main.Controller.ReportContext;
-using DrasaVex.Client.Main.Controller.Service;
-using DrasaVex.Client.Main.Controller.Solver.MethodAddin;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.UserInterface.SpecialForm;
 using DrasaVex.Client.Main.Export.Interfaces;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.CompositeCommands;
 using DrasaVex.Client.Main.Module.Interface.DocEditor;
-using DrasaVex.Client.Main.Module.Interface.ReportContext;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
-using DrasaVex.Client.UserInterface.Control;
 using DrasaVex.Core.Utils;
-using DrasaVex.CoreDb.Document.Command.DeleteDocument;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Document;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.DocumentLock.Command;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.EventLog;
-using DrasaVex.Client.Connectors.Common.Model;
-using DrasaVex.Client.Connectors.Service.Business.DocOperations;
-using DrasaVex.Client.Connectors.Service.Business.OrdService;
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Main.Common.Interfaces.ReportContext;
-using DrasaVex.Client.Main.Controller.Event.Events.Dok;
-using DrasaVex.Client.Main.Controller.MessageResources;
-using DrasaVex.Client.Main.Solver.Common.UserInterface;
-using DrasaVex.Domain.Notifications.Command;
-using DrasaVex.Domain.Notifications.Model;
 
 namespace DrasaVex.Client.Main.Controller.UserInterface
 {
@@ -64,99 +45,6 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
     /// </summary>
     public partial class FormDocument : XtraForm, IImportToEditorHost, IFormDocument, IFormDocument2
     {
-        #region Поля
-
-        private bool _isForceClose;
-        private B2StandardReport _report;
-        private IPfrEditorSide _pfrEditorSide;
-        private readonly IMainMenuForm _mainMenuForm;
-        private readonly Logger _logger;
-
-        #endregion
-        #region Компоненты
-
-        private BarStaticItem barStaticItem3;
-        private BarStaticItem sbiTaxPayerInnKpp;
-        private BarStaticItem sbiStateAgencyOffice;
-        private BarStaticItem sbiTaxPayerName;
-        private BarButtonItem biSaveDocument;
-        private BarButtonItem biPrintDocument;
-        private BarButtonItem biCalculateDocument;
-        private BarButtonItem biValidateDocument;
-        private BarButtonItem biXsdValidateDocument;
-        private BarButtonItem biMoveDocumentData;
-        private BarStaticItem sbiDocumentUnit;
-        private BarSubItem biClear;
-        private BarCheckItem ciHorizontal;
-        private BarCheckItem ciVertical;
-        private BarCheckItem ciOnlyData;
-        private BarCheckItem ciIncludeCalc;
-        private BarButtonItem biMoveUtochDocumentData;
-        private BarStaticItem barFilter;
-        private BarButtonItem biTestXml;
-
-        #endregion
-
-        #region Свойства
-
-        /// <summary>
-        /// Ссылка на стандартный отчет 
-        /// </summary>
-        public B2StandardReport Report
-        {
-            get { return _report; }
-        }
-
-        /// <summary>
-        /// Ссылка на стандартный отчет через интерфейс
-        /// </summary>
-        public IB2StandardReport StandardReport
-        {
-            get { return _report; }
-        }
-
-        /// <summary>
-        /// Command - Turn columns and rows
-        /// </summary>
-        public DelegateCommand<bool?> TurnDataCommand { get; }
-
-        /// <summary>
-        /// Command - Show thousands separator
-        /// </summary>
-        public DelegateCommand<bool?> ShowThousandsSepCommand { get; }
-
-        /// <summary>
-        /// Command - Tab multi line mode
-        /// </summary>
-        public DelegateCommand<bool?> TabMultiLineCommand { get; }
-
-        /// <summary>
-        /// Command - Minimum row height
-        /// </summary>
-        public DelegateCommand<bool?> MinRowHeightCommand { get; }
-
-        /// <summary>
-        /// Command - Check by PO PD
-        /// </summary>
-        public DelegateCommand CheckByPoPdCommand { get; }
-
-        /// <summary>
-        /// Command - Check by GNIVC Tester
-        /// </summary>
-        public DelegateCommand CheckByGnivcTesterCommand { get; }
-
-        /// <summary>
-        /// Настройки поиска
-        /// </summary>
-        public FindSettings FindSettings { get; set; }
-
-        /// <summary>
-        /// Pilot Выгрузка в XML
-        /// </summary>
-        public DelegateCommand PilotExportToXmlCommand { get; }
-
-        #endregion
-
         #region Обработчики событий команд
 
         private void MoveDataCommandOnCanExecuteChanged(object sender, EventArgs eventArgs)
@@ -211,23 +99,6 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         {
             biTestXml.Enabled = DocumentCommands.PilotExportToXmlCommand.CanExecute(null);
         }
-
-        #endregion
-
-        #region Clear
-
-        /// <summary>
-        /// Delete row command
-        /// </summary>
-        public CompositeCommand DeleteRowCommand;
-        /// <summary>
-        /// Очистка страницы
-        /// </summary>
-        public CompositeCommand ClearPageCommand;
-        /// <summary>
-        /// Очистка строки
-        /// </summary>
-        public CompositeCommand ClearRowCommand;
 
         #endregion
 

@@ -8,8 +8,10 @@ namespace DrasaVex.Domain.Enums
 		/// </summary>
 		NotExist = 0,
 		InProgress = 1,
+		New = InProgress,
 		Ready = 2,
 		Passed = 3,
-		Corrected = 4
+		Corrected = 4,
+		InWorking = InProgress, Completed = Ready, Delivered = Passed, Archived = Corrected,
 	}
 }

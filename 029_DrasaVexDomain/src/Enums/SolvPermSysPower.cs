@@ -15,5 +15,6 @@ namespace DrasaVex.Domain.Enums
         ActiveButExpired = 2,
         LicensedButAfterLimits = ActiveButExpired,
         LicenseIsOverdue = ActiveButExpired,
+        enNever = No,
     }
 }

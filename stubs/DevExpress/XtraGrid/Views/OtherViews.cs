@@ -83,11 +83,13 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
     public class WinExplorerViewStyleOptions
     {
         public int ItemWidth { get; set; }
-        public Padding ItemPadding { get; set; }
         public Size ImageSize { get; set; }
         public int HorizontalIndent { get; set; }
         public int VerticalIndent { get; set; }
-        public bool ShowDescription { get; set; }
+        public DefaultBoolean ShowDescription { get; set; }
+        public int ImageToTextIndent { get; set; }
+        public Padding CheckBoxMargins { get; set; }
+        public Padding ImageMargins { get; set; }
         public SelectionDrawMode SelectionDrawMode { get; set; }
         public Padding ContentMargins { get; set; }
     }
@@ -104,14 +106,7 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
     public class WinExplorerViewColumns
     {
         public GridColumn TextColumn { get; set; }
-        public GridColumn DescriptionColumn { get; set; }
-        public GridColumn CheckBoxColumn { get; set; }
-        public GridColumn GroupColumn { get; set; }
-        public GridColumn SmallImageColumn { get; set; }
-        public GridColumn MediumImageColumn { get; set; }
-        public GridColumn LargeImageColumn { get; set; }
         public GridColumn MediumImageIndexColumn { get; set; }
-        public GridColumn SmallImageIndexColumn { get; set; }
     }
 
     public class WinExplorerViewOptionsImageLoad
@@ -205,6 +200,8 @@ namespace DevExpress.XtraGrid.Views.WinExplorer
 
 namespace DevExpress.XtraGrid.Views.Grid.Drawing
 {
+    public enum GridColumnInfoType { Column, EmptyColumn, Indicator, BehindColumn }
+
     public class GridViewDrawArgs
     {
         public GridViewDrawArgs(GraphicsCache cache, GridViewInfo viewInfo, Rectangle bounds) { Cache = cache; ViewInfo = viewInfo; Bounds = bounds; }
@@ -230,7 +227,7 @@ namespace DevExpress.XtraGrid.Views.Grid.Drawing
 
 namespace DevExpress.XtraGrid.Drawing
 {
-    public enum GridColumnInfoType { Column, EmptyColumn, Indicator, BehindColumn }
+    using DevExpress.XtraGrid.Views.Grid.Drawing;
 
     public class GridColumnInfoArgs : HeaderObjectInfoArgs
     {
