@@ -679,8 +679,8 @@ public static class ServerUtils
     /// <param name="aName">Имя параметра в формате параметра хранимой процедуры</param>
     /// <param name="aValue">Значение параметра</param>
     /// <param name="aType">Тип значения aValue.</param>
-    /// <returns>Объект нового параметра</returns>
-    public static SqlParameter AddInputParam(this SqlCommand aCmd, string aName, object? aValue, SqlDbType aType = SqlDbType.Variant)
+    /// <returns>Команда aCmd, для цепочки вызовов</returns>
+    public static SqlCommand AddInputParam(this SqlCommand aCmd, string aName, object? aValue, SqlDbType aType = SqlDbType.Variant)
     {
         var vResult = new SqlParameter(aName, aType);
         vResult.Direction = ParameterDirection.Input;
@@ -699,7 +699,7 @@ public static class ServerUtils
             vResult.Value = DBNull.Value;
         }
         aCmd.Parameters.Add(vResult);
-        return vResult;
+        return aCmd;
     }
 
     /// <summary>
@@ -711,8 +711,8 @@ public static class ServerUtils
     /// <param name="aValue">Значение параметра</param>
     /// <param name="aType">Тип значения aValue.</param>
     /// <param name="aSize">Size of run-time parameter, in bytes.</param>
-    /// <returns>Объект нового параметра</returns>
-    public static SqlParameter AddInputParam(this SqlCommand aCmd, string aName, object? aValue, SqlDbType aType, int aSize)
+    /// <returns>Команда aCmd, для цепочки вызовов</returns>
+    public static SqlCommand AddInputParam(this SqlCommand aCmd, string aName, object? aValue, SqlDbType aType, int aSize)
     {
         // The size is passed as given, with no check for zero as there is in AddOutputParam.
         var vResult = new SqlParameter(aName, aType, aSize);
@@ -729,7 +729,7 @@ public static class ServerUtils
             vResult.Value = DBNull.Value;
         }
         aCmd.Parameters.Add(vResult);
-        return vResult;
+        return aCmd;
     }
 
     /// <summary>

@@ -1,0 +1,75 @@
+using System;
+using Csla.Data.EF6;
+
+// The Delete(id) the edit factories call when a deleted object is saved: rows through the context, tax payers, streams and
+// envoys through their delete commands (stored procedures DeleteTaxPayer, DeleteReportStream).
+namespace DrasaVex.Server.Factory.Main.SqlServer
+{
+    internal static class EditFactoryRows
+    {
+        internal static void Remove<T>(Func<B2SqlDbContext, System.Data.Entity.DbSet<T>> set, Guid id) where T : class
+        {
+            using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            {
+                var row = set(ctx.DbContext).Find(id);
+                if (row != null)
+                {
+                    set(ctx.DbContext).Remove(row);
+                    if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
+                }
+            }
+        }
+    }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.Address.Edit
+{
+    public partial class AddressEditFactory { private void Delete(Guid id) => EditFactoryRows.Remove(c => c.B2NAddress, id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.Employee.Edit
+{
+    public partial class EmployeeEditFactory { public void Delete(Guid id) => EditFactoryRows.Remove(c => c.B2NEmployee, id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.LegalPerson.Edit
+{
+    public partial class LegalPersonEditFactory { public void Delete(Guid id) => EditFactoryRows.Remove(c => c.B2NLegalPerson, id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Edit
+{
+    public partial class PrivatePersonEditFactory { private void Delete(Guid id) => EditFactoryRows.Remove(c => c.B2NPrivatePerson, id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.Envoy.Edit
+{
+    public partial class EnvoyEditFactory
+    {
+        private void Delete(Guid? subjectId)
+        {
+            if (subjectId.HasValue)
+                DrasaVex.Domain.Envoy.Command.DeleteInvoyCommand.Execute(subjectId.Value);
+        }
+    }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Edit
+{
+    public partial class ReportStreamEditFactory { private void Delete(Guid id) => DrasaVex.Domain.ReportStream.Command.DeleteReportStreamCommand.Execute(id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.OsnoTaxPayer.Edit
+{
+    public partial class OsnoTaxPayerEditFactory { public void Delete(Guid id) => DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.UsnoTaxPayer.Edit
+{
+    public partial class UsnoTaxPayerEditFactory { public void Delete(Guid id) => DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
+{
+    public partial class BudgetTaxPayerEditFactory { public void Delete(Guid id) => DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id); }
+}
