@@ -8,7 +8,6 @@ using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Core;
 using DrasaVex.Domain;
 using DrasaVex.Domain.SQLCommand.Select;
-using B2Next_EntityInterfaces;
 
 
 

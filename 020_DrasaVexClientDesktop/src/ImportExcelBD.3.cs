@@ -12,11 +12,9 @@ using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using RENBERIO.SysLib;
-using RENBERIO.SysLib.DataTable;
 using System.Xml.Linq;
 
 using DrasaVex.Client.Main.Controller;
-using DrasaVex.Client.Main.Controller.Export;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using CommonServiceLocator;
 using Unity;

@@ -5,7 +5,6 @@ using System.IO;
 using System.Xml.Serialization;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Domain;
-using DrasaVex.Base;
 using DrasaVex.CoreLib;
 using DevExpress.XtraWizard;
 using DevExpress.XtraBars;

@@ -9,7 +9,6 @@ using System.Runtime.InteropServices;
 using DrasaVex.Domain.BigData.RowCell;
 using DevExpress.XtraSplashScreen;
 using DrasaVex.Client.Desktop.Module;
-using B2Next;
 using DrasaVex.Client.Desktop.Module.Interface;
 
 namespace DrasaVex.Client.Desktop

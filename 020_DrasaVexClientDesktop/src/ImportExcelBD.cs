@@ -1,12 +1,8 @@
 using DevExpress.XtraEditors;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.Domain.BigData.File;
 using DrasaVex.Domain.BigData.RowCell;
 using DrasaVex.Domain.Document;
-using DrasaVex.Domain.Document.BackReference;
-using DrasaVex.Domain.Document.Report;
-using DrasaVex.Domain.Individual;
 using RENBERIO.SysLib;
 using System;
 using System.Collections.Generic;
@@ -16,9 +12,6 @@ using System.Windows.Forms;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Export;
-using DrasaVex.Client.Main.Export.Converters.DataGrid;
-using DrasaVex.Client.Main.Export.Converters.Domain;
-using DrasaVex.Client.Main.Export.DocumentsExchange;
 
 namespace DrasaVex.Client.Desktop
 {

@@ -6,8 +6,6 @@ using System.Text;
 using System.Security.Cryptography.X509Certificates;
 using System.Runtime.InteropServices;
 using System.Xml.Schema;
-using RENBERIO.B2NetModules;
-using RENBERIO.B2NetModules.XmlDSign;
 using System.Diagnostics.Eventing.Reader;
 using System.IO.Compression;
 using System.ServiceProcess;

@@ -19,37 +19,23 @@ namespace DrasaVex.Client.Desktop
     using DrasaVex.Client.Desktop.Module.Interface;
     using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
     using DrasaVex.Core;
-    using B2Next;
-    using DrasaVex.Core.BusinessObject;
-    using DrasaVex.Domain.Report;
-    using DrasaVex.Domain.BusinessObject;
     using DrasaVex.Client.Main.Controller;
     using DevExpress.XtraBars;
     using RENBERIO.Report;
     using DrasaVex.Domain.SQLCommand.Select;
-    using DrasaVex.Domain.Data;
-    using DrasaVex.Domain.Reestr;
     using DrasaVex.Domain.SQLCommand.DML;
-    using DrasaVex.Client.Main.Export.Exports.Reestr.ExportToXML;
     using DrasaVex.CoreLib;
-    using DrasaVex.Client.Main.Common.BaseLocalization;
     using DocumentFormat.OpenXml.Packaging;
     using DocumentFormat.OpenXml.Wordprocessing;
     using DevExpress.XtraTreeList.Nodes;
     using DevExpress.XtraEditors.Mask;
-    using DrasaVex.Domain.BusinessObjects;
     using System.ServiceProcess;
     using DrasaVex.Domain.Enums;
-    using DrasaVex.Client.Main.Export.Exports.GKU;
-    using DrasaVex.Client.PrintDoc.Visual.Cooperation;
-    using DrasaVex.Client.Desktop.Client;
-    using DrasaVex.Client.Main.ViewModel.PlugIn;
     using DrasaVex.Client;
     using DevExpress.XtraWizard;
     using DrasaVex.Client.UserInterface;
     using DevExpress.XtraEditors;
     using System.Linq;
-    using DrasaVex.Client.Connectors.ConnectorRC;
 
     public static partial class KELite
 	{

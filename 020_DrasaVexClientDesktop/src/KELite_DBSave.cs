@@ -9,7 +9,6 @@ using DrasaVex.Client.Main.ViewModel;
 using System.Collections;
 using DrasaVex.CoreLib;
 using System.Collections.Generic;
-using DrasaVex.Domain.Interface;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using Microsoft.CSharp;

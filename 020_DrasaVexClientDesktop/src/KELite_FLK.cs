@@ -10,7 +10,6 @@ using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Exchange.Excel;
 using DrasaVex.CoreLib;
 using DevExpress.BarCodes;
-using DrasaVex.Domain.Interface;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using Microsoft.CSharp;
@@ -18,8 +17,6 @@ using System.CodeDom.Compiler;
 using System.Xml.Serialization;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.ViewInfo;
-using Barcode;
-using DrasaVex.CoreLib.Config;
 
 namespace DrasaVex.Client.Desktop
 {

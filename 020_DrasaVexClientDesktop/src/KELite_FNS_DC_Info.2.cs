@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.IO;
 using Microsoft.Win32;
-using DrasaVex.Client.Desktop.Main.UserInterface;
 
 namespace DrasaVex.Client.Desktop
 {

@@ -1,7 +1,5 @@
 using DrasaVex.Client.Desktop;
-using KNTS2L;
 using DevExpress.XtraEditors;
-using DrasaVex.Client.Desktop.Module.Modal;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.Utils;
@@ -12,8 +10,6 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
-using DrasaVex.Client.Desktop.Forms.Ke.New.Lite;
-using DrasaVex.Client.Resources.Img;
 using RENBERIO.SysLib;
 using static DrasaVex.Client.Desktop.KELite;
 

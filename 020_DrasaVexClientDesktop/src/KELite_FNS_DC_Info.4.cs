@@ -3,7 +3,6 @@ using System.Linq;
 using System.Text;
 using DevExpress.XtraEditors;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Report.Info;
 
 namespace DrasaVex.Client.Desktop
 {

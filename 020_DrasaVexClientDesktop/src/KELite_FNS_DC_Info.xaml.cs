@@ -1,12 +1,8 @@
 using System.Windows.Forms;
 using System.Xml.Schema;
 using DevExpress.XtraEditors.Controls;
-using DrasaVex.Client.Common;
 using DrasaVex.Client.Exchange.Excel;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.CoreLib.Service;
-using DrasaVex.Server.Services;
-using DrasaVex.Client.SignedDataService;
 using System.Collections;
 using DrasaVex.Client.Main.Pfr;
 

@@ -9,7 +9,6 @@ using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Controls;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.NavigatorReportSlot.Command;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.ReportPeriod.Criteria;
@@ -23,7 +22,6 @@ using DrasaVex.CoreLib;
 using Prism.Events;
 using CommonServiceLocator;
 using Csla;
-using B2Next;
 
 namespace DrasaVex.Client.Desktop
 {

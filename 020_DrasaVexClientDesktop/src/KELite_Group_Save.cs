@@ -13,14 +13,12 @@ using Csla;
 using DrasaVex.Domain.ReportPeriod;
 using DrasaVex.Domain.ReportPeriod.Criteria;
 using DrasaVex.Domain.ReportStream.Info;
-using DrasaVex.Client.PrintDoc.Visual.Common.Service;
 using DrasaVex.Domain.ReportPeriod.Info;
 using DrasaVex.Domain.ReportStream;
 using DrasaVex.Domain.ReportStream.Criteria;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NavigatorReportSlot;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
-using DrasaVex.Domain.ReportInstance;
 using RENBERIO.SysLib;
 using System.IO;
 

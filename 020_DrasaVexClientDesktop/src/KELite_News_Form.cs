@@ -17,34 +17,18 @@ using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using Prism.Events;
 using DrasaVex.Client.Desktop.Events;
-using DrasaVex.Client.Desktop.Module.Interface.Helpers;
-using DrasaVex.Client.Desktop.Module.Interface.Navigator;
 using DrasaVex.Client.Main.Controller;
-using DrasaVex.Client.Main.Controller.Отчеты;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Export;
-using DrasaVex.Client.Main.ViewModel.Navigator;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.Controller.Helpers;
-using DrasaVex.Client.Main.Common.Служебные_классы;
-using DrasaVex.Client.Main.Controller.Actions.DocumentAction;
-using DrasaVex.Client.Main.Controller.Navigator;
 using DrasaVex.Client.Main.PrintDoc;
-using DrasaVex.Client.Main.ViewModel.Settings;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Document.Info;
-using DrasaVex.Domain.Enumeration;
 using DrasaVex.Domain.Favorite.Info;
-using DrasaVex.Domain.Navigator.Info;
-using DrasaVex.Domain.NavigatorFilter.Info;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
-using DrasaVex.Domain.ReportSlot.Info;
-using DrasaVex.Domain.Settings.Info;
 using DrasaVex.Domain.SQLCommand;
-using DrasaVex.Domain.SQLCommand.Insert;
 using DrasaVex.Domain.SQLCommand.Select;
-using DrasaVex.Domain.UserSetting.Info;
-using DrasaVex.Domain.DocumentConfirm.Info;
 
 namespace DrasaVex.Client.Desktop
 {

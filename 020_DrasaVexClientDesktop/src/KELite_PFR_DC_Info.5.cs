@@ -2,11 +2,7 @@ using System.Windows.Forms;
 
 using DevExpress.XtraEditors;
 
-using DrasaVex.Client.Common;
-using DrasaVex.Client.Connectors.RegCard;
 using DrasaVex.Client.Exchange.DataManager;
-using DrasaVex.Client.Exchange.DataManager.ExchangeClass;
-using DrasaVex.Client.Main.PfrBase;
 using DrasaVex.Core;
 using RENBERIO.SysLib;
 

@@ -21,23 +21,15 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid;
 using DevExpress.XtraDataLayout;
 using DevExpress.XtraGrid.Views.BandedGrid;
- using DrasaVex.Client.UserInterface.Menu;
 using Unity;
 using Prism.Regions;
-using DrasaVex.Client.Interface.Security;
 using DrasaVex.Client.Security;
-using DrasaVex.Client.Interface.Main;
-using DrasaVex.CoreLib.Common;
 using DevExpress.XtraGrid.Views.BandedGrid.Drawing;
 using DevExpress.XtraGrid.Views.Grid.Drawing;
 using DrasaVex.CoreLib;
 using DrasaVex.Client.Desktop.Properties;
-using DrasaVex.Domain.Common;
  using DevExpress.XtraVerticalGrid.Editors;
 using DevExpress.XtraVerticalGrid.ViewInfo;
-using DrasaVex.Client.Interface.Common.Settings;
-using DrasaVex.Client.Desktop.Menu;
-using DrasaVex.Client.Common.Messaging;
  
 namespace DrasaVex.Client.Desktop
 {

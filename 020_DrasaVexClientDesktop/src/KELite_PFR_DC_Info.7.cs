@@ -10,12 +10,9 @@ using DrasaVex.Domain;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Security;
 using Csla;
-using DrasaVex.CoreLib.Helpers;
-using DrasaVex.CoreLib.Reporting;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Tile;
 using DevExpress.Utils;
-using DrasaVex.Domain.Cooperation;
 
 namespace DrasaVex.Client.Desktop
 {

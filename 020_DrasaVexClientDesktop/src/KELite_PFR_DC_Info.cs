@@ -1,6 +1,5 @@
 using System.Text;
 using System.Windows.Forms;
-using DrasaVex.Domain.Base.Info;
 using DrasaVex.Domain.Document.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Security;

@@ -4,33 +4,17 @@ using System.Windows.Forms;
 using System.Collections;
 using System.IO;
 using DevExpress.XtraEditors;
-using OpenContur.kein.lib;
-using OpenContur.kein.lib.windows;
 using Microsoft.CSharp.RuntimeBinder;
 using System.Runtime.CompilerServices;
-using DrasaVex.Client.Main.Workflow.Controller;
-using DrasaVex.Client.Main.ViewModel.Workflow;
-using DrasaVex.Client.Main.Controller.Export;
-using DrasaVex.Domain.Parameter;
 using DrasaVex.Client.Main.Export;
 using System.IO.Compression;
 using DrasaVex.Client.Desktop.Workflow.Utils;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Attachment.Request;
 using DrasaVex.Client.Main.Controller;
-using DrasaVex.Domain.Reporting.Requests;
-using DrasaVex.Domain.Main.Common.Responses;
 using System.Linq;
-using DrasaVex.Client.Main.Profile;
-using DrasaVex.Client.B2BConnectors.BackboneConnectors.KonturConnector;
 using static DrasaVex.Client.B2BConnectors.BackboneConnectors.KonturConnector.InitBB;
-using DrasaVex.Client.Desktop.Nav;
-using DrasaVex.Domain.Docflow.Commands;
-using DrasaVex.Domain.Docflow.Responses;
-using OpenContur.Web.Service.Basic.Docflow;
 using Microsoft.SqlServer.Server;
 using DrasaVex.Domain.Enums;
-using RENBERIO.Reporter.Service;
 
 namespace DrasaVex.Client.Desktop
 {

@@ -3,20 +3,13 @@ using Unity; using Unity.Injection;
 using DrasaVex.Client.Desktop.Document.ChangeDocFormNum;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.X509Cert2UI;
-using DrasaVex.Client.Desktop.Rsa;
 using DrasaVex.Client.Desktop.Module.Interface.KladrFormInterface;
-using DrasaVex.Client.Desktop.Module.Interface.В_Подразделении;
 using DrasaVex.Client.Main.Module.Interface.DocumentSigning;
 using DrasaVex.Core;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Desktop.ConvertExcelXml;
 using DrasaVex.Client.Desktop.Document.ReadyDocHistory;
 using DrasaVex.Client.Desktop.EventLog;
-using DrasaVex.Client.Desktop.LivingWage.RegionalCoefficient;
-using DrasaVex.Client.Desktop.LivingWage.ЗапросРегионов;
-using DrasaVex.Client.Desktop.LivingWage.СценарииВБланках;
-using DrasaVex.Client.Desktop.Protocol;
-using DrasaVex.Client.Desktop.Module.Interface.ISelect;
 using DrasaVex.Client.Desktop.DocumentCollab;
 
 namespace DrasaVex.Client.Desktop

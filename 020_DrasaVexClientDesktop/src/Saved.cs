@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using B2Next;
 using DevExpress.XtraEditors;
 
 namespace DrasaVex.Client.Desktop

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
-using B2Next;
 using Csla;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Domain.TaxPayer.Info;

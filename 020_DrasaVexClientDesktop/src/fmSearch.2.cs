@@ -6,13 +6,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
-using DrasaVex.Core.Logging;
 using DrasaVex.Core.Utils;
-using DrasaVex.Core.Utils.Search;
 using DrasaVex.Domain;
-using DrasaVex.Domain.CriteriaInfo;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Client.UserInterface.Dx;
@@ -20,12 +16,9 @@ using DevExpress.XtraBars.Navigation;
 using System.Collections;
 using Microsoft.Practices.ObjectBuilder2;
 using Csla;
-using DrasaVex.Client.Main.Common.ModelsClient;
-using DrasaVex.Domain.Autoload;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Columns;
-using DrasaVex.Domain.Transfer.DirectExchange;
 namespace DrasaVex.Client.Desktop {
     public partial class fmSearch : XtraForm {
         #region Приватные методы

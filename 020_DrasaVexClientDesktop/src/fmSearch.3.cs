@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList;
-using DrasaVex.Client.UserInterface.Constants;
 using DevExpress.XtraGrid.Views.Base;
 using Microsoft.Practices.ObjectBuilder2;
 using DevExpress.XtraGrid.Views;

@@ -8,7 +8,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Domain.ReportPeriod.Info;
-using DrasaVex.Domain.Reports.Info;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using Microsoft.Practices.ObjectBuilder2;

@@ -9,13 +9,9 @@ using Microsoft.Practices.ObjectBuilder2;
 using DevExpress.XtraSplashScreen;
 
 using DrasaVex.Domain.ReportForms.Info;
-using DrasaVex.Domain.ReportForms.Ext;
 using DrasaVex.Domain.ReportForms.Criteria;
-using DrasaVex.Domain.ReportForms.Commands;
-using DrasaVex.Domain.ReportForms.UserInteractions.SearchVReportSlot;
 
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Exceptions;
 
 using CommonServiceLocator;
 using Unity;
@@ -29,9 +25,6 @@ using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using CriteriaID = System.Tuple<bool, System.Collections.Generic.List<System.Tuple<bool, System.Guid>>>;
-using DrasaVex.Domain.Search;
-using DrasaVex.Domain.ReportForms.Info.PFR;
-using DrasaVex.Client.Main.Common.Service;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 

@@ -15,7 +15,6 @@ using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Client.Desktop.Module.Interface;
 
 using DrasaVex.Domain;
-using DrasaVex.Domain.Balance.Info;
 
 namespace DrasaVex.Client.Desktop {
     public partial class fmSearch : XtraForm {

@@ -1,4 +1,3 @@
-using B2Next;
 
 namespace DrasaVex.Client.Desktop
 {

@@ -3,7 +3,6 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using System.Xml.XPath;
 using System.Xml.Serialization;
-using DrasaVex.Client.Desktop.Extensions;
 
 namespace DrasaVex.Client.Desktop.ConvertExcelXml
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.Linq;
 using RENBERIO.Report;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using RENBERIO.SysLib.FileHelper;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Core;

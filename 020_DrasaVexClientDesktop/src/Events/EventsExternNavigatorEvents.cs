@@ -1,4 +1,3 @@
-using DrasaVex.Domain.Navigator.Info;
 using Prism.Events;
 
 namespace DrasaVex.Client.Desktop.Events {

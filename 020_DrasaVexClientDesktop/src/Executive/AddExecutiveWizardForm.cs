@@ -20,7 +20,6 @@ using DrasaVex.Domain.Envoy.Edit;
 using DrasaVex.Domain.PrivatePerson.Edit;
 using DrasaVex.Domain.PrivatePerson.Info;
 using DrasaVex.Domain.Subject.Edit;
-using DrasaVex.Domain.Subject.Fetch;
 using DrasaVex.Domain.Warrant.Edit;
 using RENBERIO.SysLib;
 using NLog;

@@ -17,9 +17,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DrasaVex.Domain.Enums;
 using System.IO.Compression;
 using DevExpress.XtraSplashScreen;
-using DrasaVex.Domain.ObjectDic.Criteria;
 using DevExpress.XtraPrinting;
-using DrasaVex.Domain.ObjectDic.Info;
 using DevExpress.XtraEditors;
 
 namespace DrasaVex.Client.Desktop.Navigator

@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList.Nodes;
 using CommonServiceLocator;
 using DrasaVex.Client.Desktop.Events;
-using DrasaVex.Client.Desktop.Events.Navigator;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Navigator.GlobalReportStreams.Criteria;

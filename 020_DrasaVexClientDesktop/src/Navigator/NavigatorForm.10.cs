@@ -11,7 +11,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 
-using DrasaVex.Domain.Addressing.TaxAuthority.Info;
 
 using Unity;
 using CommonServiceLocator;
@@ -25,31 +24,23 @@ using DrasaVex.Client.Desktop.Navigator.Helper;
 
 using DrasaVex.Client.Desktop.Events;
 
-using DrasaVex.Client.DataManager;
-using DrasaVex.Client.DataManager.Shared;
 
 using DrasaVex.Client.Exchange.DataManager;
 
 using Prism.Commands;
 using Prism.Events;
 
-using DrasaVex.Client.Installer;
 
 using DrasaVex.Client.Main.Controller;
-using DrasaVex.Client.Main.Common.Helper;
 
 using DrasaVex.Client.Main.Controller.Event;
 
-using DrasaVex.Client.Main.Controller.Impl;
-using DrasaVex.Client.Main.Controller.Interface;
 
 using DrasaVex.Client.Main.PrintDoc;
 
-using DrasaVex.Domain.Base.Interface;
 
 using DrasaVex.Domain.Enums;
 
-using DrasaVex.Domain.Initialization.Command;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.DocumentLock.Command;
 using DrasaVex.Domain.DocumentLock.Info;
@@ -63,7 +54,6 @@ using DrasaVex.Domain.NavigatorReportStream;
 using DrasaVex.Domain.NavigatorReportStream.Info;
 using DrasaVex.Domain.NavigatorTaxPayer.Info;
 
-using DrasaVex.Domain.ReportSlot.Info;
 using DrasaVex.Domain.ReportStream.Command;
 
 using DrasaVex.Domain.Security;
@@ -74,9 +64,7 @@ using DrasaVex.Core.Utils;
 
 using DrasaVex.Client.Main.Export;
 
-using DrasaVex.Client.External;
 
-using DrasaVex.Client.Installer.Check;
 
 using DrasaVex.Client.ExternalComm.Module.Interface.PoPd;
 

@@ -10,64 +10,29 @@ using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Unity;
-using DrasaVex.Client.Common.Commands;
-using DrasaVex.Client.Components;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Desktop.Navigator.Helper;
-using DrasaVex.Client.Desktop.Navigator.ViewModel;
-using DrasaVex.Client.Documents.UserInterface.Controller;
-using DrasaVex.Client.Documents.UserInterface.Controller.Command;
-using DrasaVex.Client.Documents.UserInterface.Interfaces;
-using DrasaVex.Client.Documents.UserInterface.Presenter;
-using DrasaVex.Client.Documents.UserInterface.ViewModel;
-using DrasaVex.Client.Documents.UserInterface.Views;
-using DrasaVex.Client.Exchange.UserInterface.Command;
-using DrasaVex.Client.ExternalComm.Module.UserInterface.Command;
-using DrasaVex.Client.Main.Command;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.Lib;
-using DrasaVex.Client.Main.Common.Service;
-using DrasaVex.Client.Main.Common.UI;
-using DrasaVex.Client.Main.Common.UI.AbstractParam;
-using DrasaVex.Client.Main.Common.ViewModel;
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.ViewModel;
-using DrasaVex.Client.Main.ViewModel.ReportListParam;
-using DrasaVex.Client.Main.ViewModel.TaxPayerListParam;
 using DrasaVex.Client.Security;
-using DrasaVex.Client.Security.UserInterface.Command;
-using DrasaVex.Client.Solver.UserInterface.Command;
-using DrasaVex.Client.UserInterface.Window.Dialog;
 using DrasaVex.Core;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;
-using DrasaVex.Domain.AccountingIndicators.Info;
-using DrasaVex.Domain.Decorators.GeneratorParams;
 using DrasaVex.Domain.Document.Criteria;
 using DrasaVex.Domain.Document.Info;
-using DrasaVex.Domain.DocumentExchange.Criteria;
-using DrasaVex.Domain.DocumentExchange.Edit;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.KnowledgeeBaseLite;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
 using DrasaVex.Domain.NavigationTreeItem.Edit;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.ReportForms.Criteria;
-using DrasaVex.Domain.ReportForms.Edit;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Domain.ReportProfileDetails.Criterias;
 using DrasaVex.Domain.ReportProfileDetails.Info;
-using DrasaVex.Domain.SecurityAudit;
-using DrasaVex.Domain.SecurityAudit.Criteria;
-using DrasaVex.Domain.SystemParam.Criteria;
-using DrasaVex.Domain.SystemParam.Edit;
 using DrasaVex.Domain.TaxPayer.Info;
 using RENBERIO.Report;
 using RENBERIO.SysLib;
-using RENBERIO.SysLib.Collections;
-using RENBERIO.SysLib.Enums;
-using RENBERIO.SysLib.Helpers;
 using System;
 using System.Collections.Generic;
 using System.IO.Compression;
@@ -79,7 +44,6 @@ using System.Xml.Linq;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {
-    [Guid("8B37E72E-1A61-4479-9854-EB5DD7F783F8")]
     public partial class NavigatorForm : XtraForm
     {
         private bool IsGrOp(OperationGroupTypeEnum? typ = null)

@@ -10,41 +10,23 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DrasaVex.Client.UserInterface.Ext;
 using Prism.Events;
 
-using DrasaVex.Client.Connectors.RegCard;
 using DrasaVex.Client.Desktop.Navigator.Helper;
-using DrasaVex.Client.Desktop.Navigator.NaviPfrReports.Views;
-using DrasaVex.Client.Exchange.DataManager.Helper;
 using DrasaVex.Client.ExternalComm;
 using DrasaVex.Client.ExternalComm.Module.Interface;
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Interface.Events;
-using DrasaVex.Client.Interface.Events.TaxPayer;
-using DrasaVex.Client.Interface.Events.TaxPayerData;
-using DrasaVex.Client.Main.Common.Classes;
-using DrasaVex.Client.Main.Controller.ClientOperation;
 using DrasaVex.Client.Solver;
-using DrasaVex.CoreLib.Csla;
-using DrasaVex.CoreLib.Ext;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Credential.Info;
 using DrasaVex.Domain.Document.Info;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.FNSCard.Info;
 using DrasaVex.Domain.NavigatorReportPeriod.Info;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.NavigatorReportStream.Info;
 using DrasaVex.Domain.NavigatorReportStreamDetails.Info;
 using DrasaVex.Domain.NavigatorTaxPayer.Info;
 using DrasaVex.Domain.NavigatorTaxPayerDetails.Info;
-using DrasaVex.Domain.RegCardData.Info;
-using DrasaVex.Domain.ReportStreamReceiver.Info;
 using DrasaVex.Domain.ReportStreamType.Info;
-using DrasaVex.Domain.SfrWebBranch.Info;
-using DrasaVex.Domain.ViewModel.Credential;
-using DrasaVex.Domain.ViewModel.Registration;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {

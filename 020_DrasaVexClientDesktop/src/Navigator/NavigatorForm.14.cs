@@ -13,86 +13,29 @@ using DevExpress.XtraVerticalGrid.Rows;
 using Unity;
 using Microsoft.Win32;
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Main.Common.Common;
-using DrasaVex.Client.Main.Common.Common.Services;
-using DrasaVex.Client.Main.Common.Common.StateOfControls;
-using DrasaVex.Client.Main.Common.Common.Utils;
-using DrasaVex.Client.Main.Common.Forms;
-using DrasaVex.Client.Main.Common.ItemVisibleManager;
-using DrasaVex.Client.Main.Common.Model;
 using DrasaVex.Client.Main.Common.Properties;
-using DrasaVex.Client.Main.Common.UserControls;
 using DrasaVex.Client.Main.PrintDoc;
 using DrasaVex.Client.Desktop.Module.Interface;
-using DrasaVex.Client.Desktop.Module.TypedRelayCommands;
 using DrasaVex.Client.Desktop.Properties;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Core;
-using DrasaVex.Core.DataTransferObject;
-using DrasaVex.Core.Enumerations;
-using DrasaVex.Core.Id4Client;
-using DrasaVex.Core.Logger;
 using DrasaVex.Core.Utils;
-using DrasaVex.Domain.Contexts.Security.Enumerations;
-using DrasaVex.Domain.Contract.Collaborators;
-using DrasaVex.Domain.Contract.Contexts.Collaborators;
-using DrasaVex.Domain.Contract.Contexts.Collaborators.Model;
-using DrasaVex.Domain.Contracts.ElectronicBalance;
 using DrasaVex.Domain.DocFormReceiver.Info;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Interfaces.Services.Companies.Wrappers;
-using DrasaVex.Domain.ReadonlyDataContracts;
 using DrasaVex.Domain.Security.Context;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.CoreLib;
-using DrasaVex.Client.Export.DataManager.Helpers;
 using Common = DrasaVex.Client.Main.Common.Commands;
-using DrasaVex.Client.Desktop.Module.Model;
-using DrasaVex.Client.Security.Manager;
-using DrasaVex.Client.Connectors.XML1C;
-using DrasaVex.Client.Exchange.DataManager.Xml.Common;
-using DrasaVex.Client.Connectors.RegCard;
 using DrasaVex.Client.ExternalComm.Module.Interface;
-using DrasaVex.Domain.Contexts.Repositories.Contract.EditOnServer;
 using DrasaVex.Client.Exchange.DataManager;
-using DrasaVex.Domain.NonCoreData.Services.Dicts.FsrarAlco;
-using DrasaVex.Domain.ReadonlyDataContracts.FsrarAlco;
-using DrasaVex.Client.PrintDoc.Reports.Farmstat;
-using DrasaVex.Domain.NonCoreData.ApiService.Models.DigitalRsmpPortal;
-using DrasaVex.Domain.NonCoreData.Dicts.Workflow;
-using DrasaVex.Client.Connectors.DocflowSmev.Interfaces;
-using DrasaVex.Domain.NonCoreData.ApiService.Models.DigitalRsmpPortal.Position;
-using DrasaVex.Domain.Contracts.Fsrar;
-using DrasaVex.Domain.NonCoreData.ApiService.Models.WorkflowPortal;
-using DrasaVex.Client.Exchange.DataManager.Xml.Readers;
-using DrasaVex.Domain.NonCoreData.Services.Dicts.B2NextRegion;
-using DrasaVex.Domain.NonCoreData.ApiService.Services.Interfaces;
-using DrasaVex.Client.Desktop.Navigator.Command;
-using DrasaVex.Client.Desktop.Module.TypedRelayCommands.Mediotek;
-using DrasaVex.Domain.Contracts.EDV;
-using DrasaVex.Domain.NonCoreData.ApiService.Models.Contract;
 using DevExpress.Charts.ReportAdapter;
-using DrasaVex.Client.Exchange.DataManager.Nodes;
-using DrasaVex.Client.Exchange.DataManager.Node.Builders;
-using DrasaVex.Domain.NonCoreData.ApiService.Models.WorkflowPortal.B2CutOff;
-using DrasaVex.Domain.ReadonlyDataContracts.Tariffs;
 using DevExpress.XtraGrid.Columns;
-using DrasaVex.Client.Export.DataManager;
-using DrasaVex.Domain.NonCoreData.ApiService.Models.WorkflowPortalService;
-using DrasaVex.Client.Connectors.AceOnline.Staff;
-using DrasaVex.Client.Connectors.AceOnline.Staff.Exchange.DataExchange;
-using DrasaVex.Client.Connectors.AceOnline.Staff.Nodes.Types;
-using DrasaVex.Client.Connectors.AceOnline.Staff.Models.Branch;
-using DrasaVex.Client.Connectors.AceOnline.Staff.Models.Dictionary;
-using DrasaVex.Client.Exchange.DataManager.Xml.Common.Extensions;
-using DrasaVex.Domain.Contracts.Common.TypedWrappers.Organization;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {
     /// <summary>
     /// Главная форма приложения, в рамках приложения может быть только одно окно
     /// </summary>
-    [Guid("8B37E72E-1A61-4479-9854-EB5DD7F783F8")]
     public partial class NavigatorForm : XtraForm
     {
 

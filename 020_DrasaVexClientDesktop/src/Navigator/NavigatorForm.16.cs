@@ -12,15 +12,10 @@ using DevExpress.XtraLayout.Customization;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using DrasaVex.Client.Desktop.Commons.Extention;
 using DrasaVex.Client.Desktop.Events;
-using DrasaVex.Client.Desktop.Helper;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Desktop.Navigator.Helper;
-using DrasaVex.Client.Desktop.Navigator.StatusBar;
-using DrasaVex.Client.Desktop.Tax;
 using DrasaVex.Client.ExternalComm;
-using DrasaVex.CoreLib.Utils;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
 using DrasaVex.Domain.Events;
@@ -36,7 +31,6 @@ using DrasaVex.Domain.NavigatorReportStream.Criteria;
 using DrasaVex.Domain.NavigatorReportStreamDetails.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorTaxPayerDetails.Criteria;
-using DrasaVex.Domain.Utils.Navigator;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {

@@ -12,24 +12,10 @@ using CommonServiceLocator;
 
 using Prism.Events;
 
-using DrasaVex.Client.Desktop.Interfaces;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Exchange.DataManager;
-using DrasaVex.Client.Exchange.DataManager.Enum;
-using DrasaVex.Client.ExternalComm.ViewModel;
-using DrasaVex.Client.ExternalComm.ViewModel.KE;
-using DrasaVex.Client.Main.Controller.ClassView.P0019;
-using DrasaVex.Client.Main.Controller.ClassView.P0045;
-using DrasaVex.Client.Main.Controller.ClassView.P0057;
-using DrasaVex.Client.Main.Controller.ClassView.P0059;
 using DrasaVex.Client.Main.Controller.Event;
-using DrasaVex.Client.Main.Controller.KE;
-using DrasaVex.Client.ViewModel;
-using DrasaVex.Client.ViewModel.Menu;
 using DrasaVex.Client.Main.Module.Interface;
-using DrasaVex.Core.Library;
-using DrasaVex.Domain.Aspect.KE;
-using DrasaVex.Client.Module.Collab;
 
 namespace DrasaVex.Client.Desktop.Navigator {
   public partial class NavigatorForm : DevExpress.XtraEditors.XtraForm {    

@@ -11,29 +11,15 @@ using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using DrasaVex.Client.Desktop.Events;
 using DrasaVex.Client.Desktop.Module.Interface;
-using DrasaVex.Client.Desktop.Module.Interface.Events;
-using DrasaVex.Client.Desktop.Module.Interface.Views;
-using DrasaVex.Client.Desktop.LogicHelper;
-using DrasaVex.Client.Desktop.Navigator.EventArguments;
-using DrasaVex.Client.Desktop.ViewModel;
 using DrasaVex.Client.Exchange.DataManager;
-using DrasaVex.Client.Exchange.DataManager.Interfaces;
 using DrasaVex.Client.Interface;
 using DrasaVex.Client.Main.ViewModel;
-using DrasaVex.Client.Main.ViewModel.Settings;
-using DrasaVex.Client.PrintDoc.Visual.Interface.Printing;
 using DrasaVex.Client.Security;
-using DrasaVex.Client.Security.Interface;
-using DrasaVex.Client.UI;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Constants;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Model;
-using DrasaVex.Domain.Model.DataContainers;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {
-    [Guid("8B37E72E-1A61-4479-9854-EB5DD7F783F8")]
     public partial class NavigatorForm : XtraForm
     {
         /// <summary>

@@ -5,18 +5,12 @@ namespace DrasaVex.Client.Desktop.Navigator {
 
     using DevExpress.XtraBars;
 
-    using DrasaVex.Client.Settings;
-    using DrasaVex.Client.Desktop.Module.Core;
     using DrasaVex.Client.Desktop.Module.Interface;    
     using DrasaVex.Client.Main.Module.Interface;
-    using DrasaVex.Client.Exchange.WorkFlow;
     using DrasaVex.Client.Exchange.DataManager;
-    using DrasaVex.Common.Task;
-    using DrasaVex.Common.ReportIt;
     using DrasaVex.Client.Main.Common;
 using DevExpress.XtraGrid.Views.Grid;
 using DrasaVex.Client.PrintDoc.Visual;
-    using DrasaVex.Client.Exchange.Data.Excel;
     using System.Diagnostics.CodeAnalysis;
 
     public partial class NavigatorForm : DevExpress.XtraEditors.XtraForm {

@@ -5,23 +5,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using Unity;
-using DrasaVex.Client.Common;
-using DrasaVex.Client.Interface.Desktop.Navigator;
-using DrasaVex.Client.Main.Navigator.Controllers;
 using DrasaVex.Client.Main.PrintDoc;
-using DrasaVex.Client.Solver.Explain;
-using DrasaVex.Client.UserInterface.Common;
-using DrasaVex.Client.UserInterface.Common.Constants;
-using DrasaVex.Client.UserInterface.Common.Utilities;
-using DrasaVex.Desktop.Navigator.Constants;
-using DrasaVex.Desktop.Navigator.Properties;
-using DrasaVex.Desktop.Navigator.UserControls;
-using DrasaVex.Client.UserInterface.Common.Controls;
 using Csla;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {
-    [Guid("8B37E72E-1A61-4479-9854-EB5DD7F783F8")]
     public partial class NavigatorForm : XtraForm
     {
         #region Запуск КЭ Lite

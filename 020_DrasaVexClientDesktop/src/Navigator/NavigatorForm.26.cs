@@ -20,31 +20,18 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Layout;
 
-using B2Next.Infrastructure.BrowserPlugin;
-using B2Next.Infrastructure.Parameters;
 
 using DrasaVex.Domain;
 using DrasaVex.Client.Security;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.GridControl;
-using DrasaVex.Client.UserInterface.Dialog;
-using DrasaVex.Client.UserInterface.Wizard;
 using DrasaVex.Domain.Enums;
 
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.Shells;
 using DrasaVex.Client.Main.PrintDoc;
 using DrasaVex.Client.Main.ViewModel;
-using DrasaVex.Client.Main.DocOwner;
-using DrasaVex.Client.Main.AnalysisViewer;
-using DrasaVex.Client.Main.Exchange;
-using DrasaVex.Client.Main.Browser;
-using DrasaVex.Client.Main.RefEdit;
-using B2Next.Server.Infrastructure.Hfsql;
 
 namespace DrasaVex.Client.Desktop.Navigator {
-    [Guid("8b37e72e-1a61-4479-9854-eb5dd7f783f8")]
     public partial class NavigatorForm : XtraForm {
         #region AddBranch
         /// <summary>

@@ -7,7 +7,6 @@ using DrasaVex.Client.Desktop.Forms.OperationGroup;
 using DrasaVex.Client.Desktop.Forms.TreeContainer;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Desktop.Navigator.Helper;
-using DrasaVex.Client.Desktop.Navigator.Search;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Core.Utils;

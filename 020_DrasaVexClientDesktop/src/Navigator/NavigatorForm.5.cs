@@ -16,7 +16,6 @@ using DevExpress.XtraTreeList.Nodes;
 
 using DrasaVex.Client.Desktop.Document.PostDocToBranchOffice;
 using DrasaVex.Client.Desktop.Events;
-using DrasaVex.Client.Desktop.Forms.GroupCreation;
 using DrasaVex.Client.Desktop.Forms.TreeContainer;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Desktop.Navigator.Helper;
@@ -62,7 +61,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             TreeContainerManager.Show(options, MdiParent);
         }
 
-        private DelegateCommand _importWorkflowCommand;
         private DelegateCommand ImportWorkflowCommand
         {
             get
@@ -99,7 +97,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
         }
 
-        private DelegateCommand _viewWorkflowCommand;
 
         private DelegateCommand ViewWorkflowCommand
         {
@@ -136,7 +133,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
         }
 
-        private DelegateCommand _exportWorkflowCommand;
         private DelegateCommand ExportWorkflowCommand
         {
             get
@@ -162,7 +158,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             WorkflowManager.ExportWorkflow(SelectedReportSlot.DocumentId.Value);
         }
 
-        private DelegateCommand _postStreamToBranchCommand;
         private DelegateCommand PostStreamToBranchCommand
         {
             get
@@ -258,7 +253,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
         }
 
-        private DelegateCommand _postDocToBranchCommand;
         public DelegateCommand PostDocToBranchCommand
         {
             get
@@ -302,7 +296,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
         }
 
-        private DelegateCommand _addBranchOfficeCommand;
         public DelegateCommand AddBranchCommand
         {
             get
@@ -396,7 +389,6 @@ namespace DrasaVex.Client.Desktop.Navigator
         }
 
 
-        private DelegateCommand _addBranchsOfficesCommand;
         public DelegateCommand AddBranchsCommand
         {
             get
@@ -500,7 +492,6 @@ namespace DrasaVex.Client.Desktop.Navigator
         }
 
 
-        private DelegateCommand _createFatcaPack;
         public DelegateCommand CreateFatcaPack
         {
             get
@@ -510,7 +501,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
         }
 
-        private DelegateCommand _OpenFatcaGate;
         public DelegateCommand OpenFatcaGate
         {
             get
@@ -521,7 +511,6 @@ namespace DrasaVex.Client.Desktop.Navigator
         }
 
 
-        private DelegateCommand _OpenCRSGate;
         public DelegateCommand OpenCRSGate
         {
             get
@@ -532,7 +521,6 @@ namespace DrasaVex.Client.Desktop.Navigator
         }
 
 
-        private DelegateCommand _OpenOFRGate;
         public DelegateCommand OpenOFRGate
         {
             get
@@ -542,7 +530,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
         }
 
-        private DelegateCommand _createFatcaAccount;
         public DelegateCommand CreateFatcaAccount
         {
             get
@@ -719,7 +706,6 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         }
 
-        private DelegateCommand _openFatcaNotificationCommand;
         public DelegateCommand OpenFatcaNotificationCommand
         {
             get
@@ -776,7 +762,6 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         #region Обновление отчета (корректировка экранной формы) 
 
-        private DelegateCommand _correctReportCommand;
         public DelegateCommand CorrectReportCommand
         {
             get

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DrasaVex.Client.Desktop.Executive;
-using DrasaVex.Client.Desktop.Forms.GroupCreation;
 using DrasaVex.Client.Desktop.Navigator.Helper;
-using DrasaVex.Client.Desktop.NavigatorExecutiveOrEnvoy;
 using DrasaVex.Client.Desktop.ReportStream;
 using DrasaVex.Client.Desktop.Warrant;
 using DrasaVex.Client.Main.Controller.Event;
@@ -29,7 +27,6 @@ using DrasaVex.Client.Desktop.TaxPayer;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {
-    [System.Runtime.InteropServices.Guid("8B37E72E-1A61-4479-9854-EB5DD7F783F8")]
     public partial class NavigatorForm : XtraForm
     {
 

@@ -20,7 +20,6 @@ namespace DrasaVex.Client.Desktop.Navigator
 
     using Prism.Events;
 
-    using DrasaVex.Client.Desktop.Dialogs.ImportDocsDialog.Resources;
     using DrasaVex.Client.Desktop.Events;
     using DrasaVex.Client.Desktop.Module.Interface;
     using DrasaVex.Client.Exchange.Excel;
@@ -28,12 +27,10 @@ namespace DrasaVex.Client.Desktop.Navigator
     using DrasaVex.Client.Main.Controller.Event;
     using DrasaVex.Client.Main.Controller.UserInterface.Excel;
     using DrasaVex.Client.Main.Controller.UserInterface.ExcelDialogs;
-    using DrasaVex.Client.Main.Controller.UserInterface.ExcelDialogs.excelDialogs;
     using DrasaVex.Client.Main.Export;
     using DrasaVex.Client.Main.Module.Interface;
     using DrasaVex.Client.Main.Pfr.PfrPersons;
     using DrasaVex.Client.Main.PrintDoc;
-    using DrasaVex.Client.PrintDoc.Visual.ReportViewModel;
     using DrasaVex.Client.Solver;
     using DrasaVex.Client.UserInterface;
     using DrasaVex.Core;
@@ -41,30 +38,16 @@ namespace DrasaVex.Client.Desktop.Navigator
     using DrasaVex.CoreLib;
     using DrasaVex.Domain;
     using DrasaVex.Domain.BranchOffice.Command;
-    using DrasaVex.Domain.BranchOffice.Criteria;
     using DrasaVex.Domain.BranchOffice.Info;
-    using DrasaVex.Domain.BranchOffice.Info.List;
-    using DrasaVex.Domain.BranchOffice.Interface;
-    using DrasaVex.Domain.Comparer;
-    using DrasaVex.Domain.CoordinatesPlanRFP.Command;
-    using DrasaVex.Domain.CoordinatesPlanRFP.Info;
     using DrasaVex.Domain.Enums;
     using DrasaVex.Domain.EventLog;
     using DrasaVex.Domain.NavigatorBranchOffice.Info;
-    using DrasaVex.Domain.NavigatorFolders.Info.List;
     using DrasaVex.Domain.NavigatorReportPeriod.Info;
-    using DrasaVex.Domain.NavigatorReportPeriod.Info.Interface;
-    using DrasaVex.Domain.NavigatorReportPeriod.Info.List;
     using DrasaVex.Domain.NavigatorReportSlot.Criteria;
     using DrasaVex.Domain.NavigatorReportSlot.Info;
-    using DrasaVex.Domain.NavigatorReportSlot.Info.Interface;
-    using DrasaVex.Domain.NavigatorReportSlot.Info.List;
     using DrasaVex.Domain.NavigatorReportStream.Criteria;
     using DrasaVex.Domain.NavigatorReportStream.Info;
-    using DrasaVex.Domain.NavigatorReportStream.Info.Interface;
-    using DrasaVex.Domain.NavigatorReportStream.Info.List;
     using DrasaVex.Domain.NavigatorTaxPayer.Info;
-    using DrasaVex.Domain.NavigatorTemplete.Info.Interface;
     using DrasaVex.Domain.ReportPeriod.Info;
     using DrasaVex.Domain.ReportStream.Command;
     using DrasaVex.Domain.ReportStream.Info;

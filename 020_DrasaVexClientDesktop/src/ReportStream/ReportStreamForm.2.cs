@@ -8,34 +8,18 @@ using DevExpress.XtraEditors;
 using DrasaVex.Client.Main.Common;
 using Csla;
 using DrasaVex.Core;
-using DrasaVex.Domain.CoreValidationRules;
-using DrasaVex.Domain.DataPortal.Call.Delete;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Exchange.Info;
 using DrasaVex.Domain.ReportStream.Edit;
 using DrasaVex.Domain.ReportStreamType.Info;
-using DrasaVex.Domain.Registration.Info;
 using DrasaVex.Domain.StateAgencyOffice.Criteria;
 using DrasaVex.Domain.StateAgencyOffice.Info;
 using DrasaVex.Domain.TaxPayer.Edit;
-using DrasaVex.Domain.TransportFile.Edit;
 using DrasaVex.Domain.Employee.Info;
 using DrasaVex.Domain.Employee.Criteria;
-using DrasaVex.Domain.OfrCommon.OfrLic.Search;
-using DrasaVex.Domain.OfrCommon.OfrLicType.Enumerator;
-using DrasaVex.Client.Common.CoreServices;
-using DrasaVex.Core.ExchangeData;
-using DrasaVex.Domain.ExchangeCenter.Command.Request;
-using DrasaVex.Domain.ReportStream.CommandRk;
 using DrasaVex.Domain.ReportStream.Criteria;
-using DrasaVex.Domain.OfrCommon;
-using DrasaVex.Domain.OfrCommon.OfrLicType;
-using DrasaVex.Domain.OfrCommon.OfrLicType.EditChild;
 using DrasaVex.Domain.WarrantPerson.Criteria;
 using DrasaVex.Domain.WarrantPerson.Info;
-using DrasaVex.Client.Common.FiasClient;
 using DrasaVex.Domain.ReportStream;
-using DrasaVex.Domain.ReportStreamTypes;
 
 namespace DrasaVex.Client.Desktop.ReportStream
 {

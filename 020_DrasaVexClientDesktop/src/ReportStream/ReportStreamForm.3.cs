@@ -24,33 +24,19 @@ using Unity;
 
 using Prism.Events;
 
-using RENBERIO.B2.Domain.GenericAttributes;
-using DrasaVex.Client.Desktop.Constraints;
 using DrasaVex.Client.Desktop.Document;
 using DrasaVex.Client.Desktop.Events;
-using DrasaVex.Client.Desktop.ExternalCopy;
-using DrasaVex.Client.Desktop.ExternalCopy.FormLoader;
 using DrasaVex.Client.Desktop.Help;
-using DrasaVex.Client.Desktop.Helpers;
-using DrasaVex.Client.Desktop.PayerInfo.Data;
 using DrasaVex.Client.Desktop.ReportStream.CloseReportStream;
-using DrasaVex.Client.Desktop.ReportStreamGenericAttribute;
 using DrasaVex.Client.Desktop.TaxPayer;
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Main.Export.Models.TaxCalendar;
-using DrasaVex.Client.Main.Module.Interface.Export;
 using DrasaVex.Client.Main.Module.Interface.SelectFromBDDictionary;
 using DrasaVex.Domain.B2WMasterImport.B2NImportContora.Command;
-using DrasaVex.Domain.Dictionary.ReasonForNotSubmitting.ReadOnly;
-using DrasaVex.Domain.Dictionary.ReasonReorganization.ReadOnly;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.FatcaFFI.Criteria;
 using DrasaVex.Domain.FatcaFFI.Info;
-using DrasaVex.Domain.FatcaOfrLicenses;
 using DrasaVex.Domain.ReportStream.Edit;
-using DrasaVex.Domain.ReportStreamGenericAttribute.ReadOnly;
 using DrasaVex.Domain.ReportStreamOfrLicense.Edit;
-using DrasaVex.Domain.Signer;
 
 
 namespace DrasaVex.Client.Desktop.ReportStream

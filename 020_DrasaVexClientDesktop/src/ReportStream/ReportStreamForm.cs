@@ -20,7 +20,6 @@ using NLog;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Core;
 using DrasaVex.Core.Utils;
-using DrasaVex.Domain.PrintDoc.Criteria;
 using DrasaVex.Domain.ReportStream.Edit;
 using DrasaVex.Domain.ReportStreamOfrLicType.Info;
 using DrasaVex.Domain.ReportStreamType.Info;

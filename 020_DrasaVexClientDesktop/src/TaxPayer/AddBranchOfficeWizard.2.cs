@@ -13,7 +13,6 @@ using DrasaVex.Domain.BankTaxPayer.Edit;
 using DrasaVex.Domain.ForeignOrgRepTaxPayer.Edit;
 using DrasaVex.Domain.InsuranceTaxPayer.Edit;
 using DrasaVex.Domain.LegalPerson.Edit;
-using DrasaVex.Domain.InspectionRF.Edit;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraWizard;

@@ -5,24 +5,12 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using Unity;
 using DrasaVex.Client.Desktop.TaxPayer;
-using B2Next;
-using DrasaVex.Client.Core;
 using DrasaVex.Client.ExternalComm.Module.Interface;
-using DrasaVex.Client.Main.Constants;
-using DrasaVex.Domain.DesktopWizard;
-using DrasaVex.Domain.FieldConstraint;
 using System.Xml.Linq;
-using DrasaVex.Client.Module;
-using DrasaVex.Client.UserInterface.Win.Utils;
 using DrasaVex.Client.PrintDoc.Visual;
-using DrasaVex.Domain.OKVED;
 using DrasaVex.Domain.NsiRegion;
 using DrasaVex.Domain.NsiRegion.Info;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Domain.OfficialEmployee;
-using DrasaVex.Domain.OfficialEmployee.Info;
-using DrasaVex.Domain.SimpleCommands;
-using DrasaVex.Domain.SubscriberList;
 
 namespace DrasaVex.Client.Desktop.TaxPayer
 {

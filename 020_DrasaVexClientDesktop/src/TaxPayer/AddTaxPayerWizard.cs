@@ -28,30 +28,14 @@ using Unity;
 
 using NLog;
 
-using DrasaVex.Client.Desktop.Utils;
 using DrasaVex.Client.Interface;
 using DrasaVex.Core;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Export;
-using DrasaVex.Domain.Export.Account;
-using DrasaVex.Domain.NsiCodeAr;
-using DrasaVex.Domain.NsiCodeAr.Info;
 using DrasaVex.Domain.NsiCountry;
 using DrasaVex.Domain.NsiCountry.Info;
-using DrasaVex.Domain.NsiIdentityCard.Info;
-using DrasaVex.Domain.NsiOkfsCodeAr.Info;
-using DrasaVex.Domain.NsiOkopfCodeAr.Info;
-using DrasaVex.Domain.NsiOkveCodeAr.Info;
-using DrasaVex.Domain.NsiTnvdCode;
-using DrasaVex.Domain.NsiTnvdCode.Info;
-using DrasaVex.Domain.TaxOffice;
-using DrasaVex.Domain.TaxOffice.Info;
 using DrasaVex.Domain.TaxPayerType;
 using DrasaVex.Domain.TaxPayerType.Info;
-using DrasaVex.Module.Main.Common.DataSource;
 
-using SinaptikaNet.Operations;
-using SinaptikaNet.Operations.Crud;
 
 using RegCardControl = DrasaVex.Client.Desktop.DataControlFunctions.RegCardControl;
 
@@ -59,9 +43,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 {
     #region
 
-    using DrasaVex.Domain.Export.NsiArea;
     using DrasaVex.Domain.NsiOkato.Info;
-    using DrasaVex.Module.Main.Controller.Presenters;
 
     #endregion
 

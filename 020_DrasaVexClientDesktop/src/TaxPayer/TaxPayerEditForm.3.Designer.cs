@@ -7,7 +7,6 @@ using DrasaVex.Domain.BudgetTaxPayer.Edit;
 using DrasaVex.Domain.ForeignOrgRepTaxPayer.Edit;
 using DrasaVex.Domain.InsuranceTaxPayer.Edit;
 using DrasaVex.Domain.LegalPerson;
-using DrasaVex.Domain.NaturalPerson;
 namespace DrasaVex.Client.Desktop.TaxPayer
 {
     partial class TaxPayerEditForm

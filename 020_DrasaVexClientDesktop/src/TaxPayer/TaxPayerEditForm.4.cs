@@ -6,29 +6,10 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Interface.DataExchange;
-using DrasaVex.Client.Interface.Document.Reference;
-using DrasaVex.Client.Interface.Reference;
-using DrasaVex.Client.Interface.Setting;
-using DrasaVex.Client.Interface.Taxing;
-using DrasaVex.Client.Interface.TaxPayer;
-using DrasaVex.Client.Solver.Client.Exchange;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.ServiceProvider;
-using DrasaVex.Client.UserInterface.Utilities;
-using DrasaVex.Client.UserInterface.Utilities.Egrul;
 using DrasaVex.Core;
-using DrasaVex.Domain.Reporting;
 using DrasaVex.Domain.TaxPayer;
-using RENBERIO.SysLib.Exceptions;
-using DrasaVex.Client.Interface.Pfr.Seo;
-using DrasaVex.CoreLib.SafeCall;
-using DrasaVex.Client.Interface.Pfr.Seo.Nodes;
-using DrasaVex.Client.Interface.Reference.Param;
 using DevExpress.Utils;
-using DrasaVex.Client.Solver.Client.Utilities;
-using DrasaVex.Client.Solver.Client;
-using DrasaVex.Domain.PFR;
 
 namespace DrasaVex.Client.Desktop.TaxPayer
 {

@@ -1,33 +1,23 @@
 using System.Windows.Forms;
 using DrasaVex.Core;
-using DrasaVex.Client.SystemLibrary;
-using DrasaVex.Client.SystemLibrary.Controls;
 using DrasaVex.Domain;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Base;
-using DrasaVex.Client.Desktop.TaxPayer.DataModel;
 using System.Linq.Expressions;
 using DevExpress.XtraEditors.Repository;
-using DrasaVex.CoreLib.Dal;
-using DrasaVex.Client.Interface.Services;
 using CommonServiceLocator;
 using DrasaVex.Client.Interface;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.LazyLoad;
 using DrasaVex.Client.ExternalComm;
-using DrasaVex.Client.Desktop.TaxPayer.Properties;
 using DrasaVex.Client.Desktop.TaxPayer;
-using DrasaVex.CoreLib.Validation;
-using DrasaVex.Client.ExternalComm.Egais;
 using DevExpress.XtraGrid.Views.Layout;
 
 namespace DrasaVex.Client.Desktop.TaxPayer
 {
     using PrintDoc;
-    using PrintDoc.Cooperation;
 
     public partial class TaxPayerEditForm : XtraForm
     {

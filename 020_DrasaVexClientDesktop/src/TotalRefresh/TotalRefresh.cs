@@ -6,7 +6,6 @@ using Csla.DataPortalClient;
 using NLog;
 using DrasaVex.Client.Desktop.Events;
 using DrasaVex.Client.Interface;
-using DrasaVex.Domain.TaxPayer.Collection;
 using Prism.Events;
 
 namespace DrasaVex.Client.Desktop.TotalRefresh

@@ -18,7 +18,6 @@ namespace DrasaVex.Client.Desktop.Update
     using NLog;
     using DrasaVex.Client.Main.Module.Interface;
     using DrasaVex.Core;
-    using DrasaVex.Core.UpdateChecker;
     using DrasaVex.Domain.App.AppReport.Edit;
     using DrasaVex.Domain.Version.Command;
 

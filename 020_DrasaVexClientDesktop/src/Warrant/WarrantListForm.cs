@@ -13,7 +13,6 @@ using DrasaVex.Client.Main.Export.Word;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Core;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Common.List;
 using DrasaVex.Domain.Employee.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Security;

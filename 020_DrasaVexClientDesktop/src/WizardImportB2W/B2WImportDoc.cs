@@ -5,8 +5,6 @@ using DevExpress.XtraEditors;
 using DrasaVex.CoreLib;
 using System.Windows.Forms;
 using SevenZipExtractor;
-using DrasaVex.Client.Desktop.WizardImportP4;
-using DrasaVex.Client.UserInterface.Services;
 
 
 namespace DrasaVex.Client.Desktop.WizardImportB2W

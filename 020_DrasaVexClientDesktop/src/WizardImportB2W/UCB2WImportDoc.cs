@@ -16,20 +16,13 @@ using DevExpress.XtraEditors.Controls;
 using NLog;
 using DrasaVex.CoreLib.XmlPath;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
-using DrasaVex.Client.Interface.MainMenu;
-using DrasaVex.Client.Main.Controller.Facade.Service;
 using DrasaVex.Client.Main.Controller.UserInterface.Dialog.GridHintDialog;
-using DrasaVex.Client.Main.Controller.UserInterface.Documents;
-using DrasaVex.Client.Main.Controller.UserInterface.VisualControls;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Import;
-using DrasaVex.Client.Desktop.Module.WizardB2Import;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Core;
 using DrasaVex.Client.Desktop.Workflow.Utils;
-using DrasaVex.Client.Main.Common.Facade.Settings;
-using DrasaVex.Client.Main.Common.Print.Info;
 using DrasaVex.Domain.B2WMasterImport.B2NImportLinkB2W;
 using DrasaVex.Domain.B2WMasterImport.B2NImportLinkB2W.Edit;
 using DrasaVex.Domain.B2WMasterImport.B2WCash;
@@ -49,7 +42,6 @@ using DrasaVex.Client.UserInterface.WaitFormInternal;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.Workflow.Command;
 using System.Drawing;
-using DrasaVex.Client.Desktop.B2WSettings.TaxPayers;
 using DevExpress.XtraVerticalGrid.Events;
 
 namespace DrasaVex.Client.Desktop.WizardImportB2W

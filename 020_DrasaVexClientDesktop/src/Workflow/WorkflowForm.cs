@@ -15,7 +15,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DrasaVex.Client.Desktop.Workflow.CryptoArm;
 using DrasaVex.Client.Desktop.Workflow.Utils;
 using DrasaVex.Client.PrintDoc.Cooperation;
 using DrasaVex.Client.UserInterface;

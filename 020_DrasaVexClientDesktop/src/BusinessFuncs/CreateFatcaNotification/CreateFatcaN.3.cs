@@ -7,26 +7,18 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraWizard;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
-using DrasaVex.Client.Main.Common.Report;
-using DrasaVex.Client.Main.Common.Report.Export;
-using DrasaVex.Client.Main.Common.Report.ItemProperties;
 using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Client.Main.Controller.Calculate.PreviosCopy;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.Controller.StandardReport.Errors;
-using DrasaVex.Client.Main.PrintDoc.HelpClass;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.Dialogs.ProgressForm;
 using DrasaVex.Core;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.Document.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
-using DrasaVex.Domain.Period.Query;
-using DrasaVex.Domain.Taxpayer.Query;
 using RENBERIO.SysLib;
 
 namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification

@@ -11,23 +11,9 @@ using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;
-using DrasaVex.Domain.BankSpr2629.Info;
-using DrasaVex.Domain.BankSpr2678.Info;
-using DrasaVex.Domain.Common;
-using DrasaVex.Domain.Common.Criteria;
-using DrasaVex.Domain.Common.Info;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.FileImport.Info;
-using DrasaVex.Domain.FileImport.List;
-using DrasaVex.Domain.FileImport.Param;
-using DrasaVex.Domain.NavigatorFileSlot;
-using DrasaVex.Domain.NavigatorFileSlot.Criteria;
-using DrasaVex.Domain.NavigatorFileSlot.Info;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
-using DrasaVex.Domain.NavigatorReportSlot.List;
-using RENBERIO.SysLib.Utils;
-using RENBERIO.SysLib.Utils.Settings;
 
 namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
 {

@@ -12,7 +12,6 @@ using CommonServiceLocator;
 using Unity;
 using NLog;
 using DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.Excel;
-using DrasaVex.Client.Desktop.Common.NLogTarget;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.ExternalComm.FatcaContainer.Helpers;
 using DrasaVex.Client.Main.Common;

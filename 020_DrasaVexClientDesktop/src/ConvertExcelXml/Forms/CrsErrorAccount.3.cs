@@ -16,11 +16,9 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DrasaVex.Client.Main.Common.UiExtention;
 using DrasaVex.Client.Main.Controller.Crs;
 using DrasaVex.Client.Main.Controller.StandardReport;
-using DrasaVex.Client.Main.Export.Form;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.CrsDocument;
 using DrasaVex.Domain.CrsDocument.Edit;
-using DrasaVex.Exchange;
 
 namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
 {

@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraSplashScreen;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Desktop.WaitForms;
-using DrasaVex.Client.Main.Controller.Region;
 using DrasaVex.Domain.Address.Criteria;
 using DrasaVex.Domain.Address.Edit;
 using DrasaVex.Domain.Address.Info;

@@ -28,8 +28,6 @@ using Prism.Events;
 using DrasaVex.Client.Desktop;
 using DrasaVex.Client.Main;
 using DrasaVex.Client.UserInterface.WaitFormInternal;
-using DrasaVex.Domain.BankMessage;
-using DrasaVex.Domain.BankMessage.Criteria;
 
 namespace DrasaVex.Client.Desktop.Forms.TreeContainer
 {

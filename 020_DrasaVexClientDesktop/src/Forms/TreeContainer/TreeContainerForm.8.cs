@@ -8,22 +8,9 @@ using TreeContainer = DrasaVex.Client.Main.Controller.Interface.TreeContainer;
 using EDP = DrasaVex.Client.ExternalComm.Module.Interface.EventDataProviders;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Main.Controller.Navigator.Nested.B2Nav.TreeContainerNav;
 using DrasaVex.Client.Main.Controller.Print;
-using DrasaVex.Client.Main.Pfr.Report;
-using RENBERIO.Report.Figures.Select;
-using DrasaVex.Domain.Orgn.Info;
 using B2NC9 = DrasaVex.Client.Main.Controller.Interface.B2Next;
-using DrasaVex.Client.Main.Common.Middle.ObjectBase;
 using B2NV = DrasaVex.Client.Domain.Context.ObjectBase.B2Next;
-using DrasaVex.Domain.Doc.AicBuh.Info;
-using DrasaVex.Client.Main.Controller.Interface;
-using DrasaVex.Client.Main.Common.Middle.Cache;
-using DrasaVex.Client.Main.ViewModel.Resource;
-using DrasaVex.Client.Desktop.Forms.TaxCalendar;
-using DrasaVex.Client.Main.Controller.Orgn;
-using DrasaVex.ConfigSection;
-using DrasaVex.Client.Main.Common.Health.Messages;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.Desktop.Forms.TreeContainer

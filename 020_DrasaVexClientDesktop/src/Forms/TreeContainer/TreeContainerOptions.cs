@@ -1,9 +1,6 @@
 using System;
-using DrasaVex.Domain.Doc.Info;
-using DrasaVex.Domain.Doc.Pfr.Info;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Doc.AicBuh.Info;
 
 namespace DrasaVex.Client.Desktop.Forms.TreeContainer
 {

@@ -25,8 +25,6 @@ using DrasaVex.Domain.Interfaces;
 using DevExpress.XtraEditors;
 using DrasaVex.Domain.StateAgencyOffice.Info;
 using DrasaVex.Domain.ReportStreamType.Info;
-using DrasaVex.Domain.Session.Info;
-using DrasaVex.Domain.User.Edit;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Envoy.Edit;
 

@@ -7,8 +7,6 @@ using System.Threading.Tasks;
 using NLog;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Core;
-using DrasaVex.Core.NewsChecker;
-using DrasaVex.Core.UpdateChecker;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.Desktop.Update.WebNews

@@ -15,7 +15,6 @@ using DrasaVex.Domain.Workflow.Command;
 using DrasaVex.Domain.Workflow.Edit;
 using DrasaVex.Domain.Workflow.Info;
 using DrasaVex.Domain.Workflow.Ref;
-using RENBERIO.B2NetModules.XmlDSign;
 using System;
 using System.Collections.Generic;
 using System.Data;

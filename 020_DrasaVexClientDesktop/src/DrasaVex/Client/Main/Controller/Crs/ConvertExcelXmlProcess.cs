@@ -8,7 +8,6 @@ using System.Xml.Linq;
 using Csla;
 using DrasaVex.Client.Desktop.ConvertExcelXml;
 using DrasaVex.Client.Main.Controller.Bindings;
-using DrasaVex.Client.Main.Controller.Common;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib.Xml;
