@@ -153,6 +153,7 @@ namespace DevExpress.XtraGrid
         public IDXMenuManager MenuManager { get; set; }
         public bool IsLoaded { get; private set; }
         public bool IsPrintingAvailable => true;
+        public bool IsFocused => ContainsFocus;
         public DevExpress.XtraGrid.Drawing.EditorHelper EditorHelper { get; } = new DevExpress.XtraGrid.Drawing.EditorHelper();
 
         protected virtual void RegisterAvailableViewsCore(InfoCollection collection)

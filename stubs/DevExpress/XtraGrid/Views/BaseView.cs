@@ -110,6 +110,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridFormatRuleCollection FormatRules { get; } = new GridFormatRuleCollection();
         public ViewFilter ActiveFilter { get; } = new ViewFilter();
         public bool ActiveFilterEnabled { get; set; } = true;
+        public string ActiveFilterString { get; set; }
         public object DataController => this;
         public BaseEdit ActiveEditor => _editor;
         BaseEdit _editor;
