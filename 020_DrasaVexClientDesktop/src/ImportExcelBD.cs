@@ -863,7 +863,6 @@ namespace DrasaVex.Client.Desktop
 
         #region Дизайнер
 
-        private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         private DevExpress.XtraEditors.TextEdit excel_file_text;
         private DevExpress.XtraEditors.SimpleButton simpleButton1;

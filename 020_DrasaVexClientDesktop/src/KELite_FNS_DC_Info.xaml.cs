@@ -8,12 +8,10 @@ using DrasaVex.Client.Main.Pfr;
 
 namespace DrasaVex.Client.Desktop
 {
-    public class KELite_FNS_DC_Info : DevExpress.XtraEditors.XtraForm
+    public partial class KELite_FNS_DC_Info : DevExpress.XtraEditors.XtraForm
     {
         public bool sfr = false;
         private dynamic fnsdc = null;
-        private ArrayList att_cont;
-        private ArrayList att_names;
 
         /// <summary>
         /// Rebuilds both lists from scratch, so att_names[k] is always the display name for

@@ -14,7 +14,6 @@ namespace DrasaVex.Client.Desktop
 	{
 
         #region ~.private fields
-        private System.Collections.ArrayList signs_collection;
         private string too_long;
         private string path;
 

@@ -7,7 +7,7 @@ using DevExpress.XtraVerticalGrid;
 using DrasaVex.Client.Exchange.Excel;
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Module.Interface;
-using DrasaVex.Client.Main.Module.Interface.CompositeCommands.DocumentCommands;
+using static DrasaVex.Client.Main.Module.Interface.CompositeCommands.DocumentCommands;
 using DrasaVex.Client.Main.Module.Interface.MainForm;
 using DrasaVex.Client.Main.Pfr;
 using DrasaVex.Client.Main.ViewModel;

@@ -25,7 +25,7 @@ using DrasaVex.Client.Main.Controller.Calculate;
 using DrasaVex.Client.Main.Controller.InteractionServices.MultiSelectFromList;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Module.Interface;
-using DrasaVex.Client.Main.Module.Interface.CompositeCommands.DocumentCommands;
+using static DrasaVex.Client.Main.Module.Interface.CompositeCommands.DocumentCommands;
 using DrasaVex.Client.Main.Module.Interface.MainForm;
 using DrasaVex.Client.Main.Module.Interface.MultiSelectFromList;
 using DrasaVex.Client.UserInterface;

@@ -181,7 +181,6 @@ namespace DrasaVex.Client.Desktop
                         cbe.Properties.Items.Add(i.ReportLevelName);
             }
         }
-        bool _periodsInited = false;
         private void initPeriods()
         {
             if (_periodsInited) return;
@@ -200,7 +199,6 @@ namespace DrasaVex.Client.Desktop
             rchYear.Checked = rchYear.Enabled && rchYear.Visible;
             _periodsInited = true;
         }
-        bool _documentStatusInited = false;
         private void initDocumentStatus(IList<SearchDocumentStatus> _docStatus = null)
         {
             if (_documentStatusInited) return;
@@ -484,7 +482,6 @@ namespace DrasaVex.Client.Desktop
         #endregion checkers
 
         #region tabStreams
-        bool streamTypesInited = false;
         bool streamsAgenciesInited = false;
         private void initTabReportStream()
         {
@@ -503,7 +500,6 @@ namespace DrasaVex.Client.Desktop
             streamTypesInited = true;
         }
 
-        IList<StateAgencyStreamInfo> _lstAgencies = null;
         private IList<StateAgencyStreamInfo> allAgencies
         {
             get
@@ -566,7 +562,6 @@ namespace DrasaVex.Client.Desktop
             this.vAgency.PostEditor();
         }
 
-        IList<ReportStreamTypeInfo> _lstStreamTypes = null;
         private IList<ReportStreamTypeInfo> allStreamTypes
         {
             get
@@ -582,7 +577,6 @@ namespace DrasaVex.Client.Desktop
             this.vReportStream.PostEditor();
         }
 
-        bool streamInited = false;
         private void initStream()
         {
             if (streamInited) return;

@@ -86,7 +86,6 @@ namespace DrasaVex.Client.Desktop {
         private CustomFilter _ReportStream_CustomFilter;
         private bool _extraSearch = true; // Выводим результаты расширенного поиска
 
-        private IContainer components;
         private PanelControl panelControl1;
         private SimpleButton sbClose;
         private SimpleButton sbSearch;

@@ -75,7 +75,7 @@ namespace DrasaVex.Client.Desktop.DebugInfo
 			AppendPersonInfo(aHelper, aDoc.Stream.Sender, "Налогоплательщик");
 		}
 
-		private void FillEmptyDocSlotDoc(DocForm aDocForm, Period aPeriod, ReportStream aStream) {
+		private void FillEmptyDocSlotDoc(DocForm aDocForm, Period aPeriod, DrasaVex.Client.Main.Common.Records.ReportStream aStream) {
 			// Same layout as FillForDoc minus the report category.
 			Text = cTitle + ": Report slot";
 			theGrid.Rows.Clear();
@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Desktop.DebugInfo
 			dGrid.AddRow("Level", aRec.Level);
 		}
 
-		private void AppendAccStreamInfo(VGridHelper dGrid, ReportStream aRec) {
+		private void AppendAccStreamInfo(VGridHelper dGrid, DrasaVex.Client.Main.Common.Records.ReportStream aRec) {
 			dGrid.StartCategory("Комплект отчетности");
 			dGrid.AddRow("ID", aRec.ID);
 			dGrid.AddRow("Name", aRec.Name);

@@ -8,9 +8,4 @@ namespace DrasaVex.Client.Desktop.Events {
     public class NavigatorBranchOfficeDoubleClickEvent : PubSubEvent<NavigatorBranchOfficeDoubleClickEventArgs> {
     }
 
-    /// <summary>
-    /// EARGS - ФЛТР. Выполнен двойной клик на строке филиала в навигаторе, подключенном к избранному - Аргументы
-    /// </summary>
-    public class NavigatorBranchOfficeDoubleClickEventArgs {
-    }
 }

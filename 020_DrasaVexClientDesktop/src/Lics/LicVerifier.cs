@@ -15,7 +15,7 @@ using System.Windows.Forms;
 using static DrasaVex.Domain.Enums.ReportStreamType;
 
 namespace DrasaVex.Client.Desktop.Lics {
-    public class LicVerifier {
+    public partial class LicVerifier {
         /// <summary>
         /// Matches the licences from SolverEngine against this payer and period. An empty KPP on
         /// either side matches any KPP.

@@ -69,16 +69,6 @@ namespace DrasaVex.Client.Desktop.Navigator
             await ExportExcelShortCommand.Execute();
         }
 
-        private async void OnPostDocToBranch()
-        {
-            await PostDocToBranchCommand.Execute();
-        }
-
-        private async void OnPostStreamToBranch()
-        {
-            await PostStreamToBranchCommand.Execute();
-        }
-
         private async void OnAddTaxPayerCommand()
         {
             await AddTaxPayerCommand.Execute();

@@ -63,11 +63,6 @@ namespace DrasaVex.Client.Desktop.Navigator {
             await CreateFatcaAccount.Execute();
         }
 
-        private async void ShowDocs()
-        {
-            await ShowDocsCommand.Execute();
-        }
-
         private async void FnsWarrantMcdFormView()
         {
             await FnsWarrantMcdView.Execute();

@@ -11,7 +11,6 @@ namespace DrasaVex.Client.Desktop.Navigator
 
     using DevExpress.XtraEditors;
 
-    using global::B2Next;
 
     using CommonServiceLocator;
     using global::Unity;

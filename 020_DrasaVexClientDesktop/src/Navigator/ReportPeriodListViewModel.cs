@@ -175,6 +175,17 @@ namespace DrasaVex.Client.Desktop.Navigator
             bindingSource.DataSource = NavigatorReportPeriodInfoList.GetList(_criteria);
         }
 
+        public void SetFocusOnControl(Guid objId)
+        {
+            if (gridControl == null || gridView == null)
+                return;
+            var index = objId == Guid.Empty ? -1 : ((NavigatorReportPeriodInfoList)bindingSource.DataSource).FindIndex(i => i.Id == objId);
+            if (index >= 0)
+                SetFocusedRowHandle(index);
+            if (!gridControl.Focused)
+                gridControl.Focus();
+        }
+
         private void RefreshDataEventHandler(B2NodeChildRefreshEventArgs args)
         {
             // Refreshes only for period, archive and root/child period item types; refresh events

@@ -13,6 +13,7 @@ namespace DrasaVex.Domain.Enums
         AllDocs = 5,
         ReportStreamDocs = 6,
         None = 0,
+        _Undefined = None,
         GroupDocsMcd = 7,
         AnalogTaxPayerDocs = 8,
         TaxPayerMchd = 9

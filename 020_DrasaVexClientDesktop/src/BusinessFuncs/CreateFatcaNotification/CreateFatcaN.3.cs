@@ -25,7 +25,6 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
 {
     public partial class CreateFatcaN : XtraForm
     {
-        private B2KeyBindingContainer _bk = null;
 
         private bool HasGroupErrors(int ll)
         {
