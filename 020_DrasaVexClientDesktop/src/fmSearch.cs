@@ -15,7 +15,6 @@ using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Client.Desktop.Module.Interface;
 
 using DrasaVex.Domain;
-using DrasaVex.Domain.Balance.Info;
 
 namespace DrasaVex.Client.Desktop {
     public partial class fmSearch : XtraForm {
@@ -87,7 +86,6 @@ namespace DrasaVex.Client.Desktop {
         private CustomFilter _ReportStream_CustomFilter;
         private bool _extraSearch = true; // Выводим результаты расширенного поиска
 
-        private IContainer components;
         private PanelControl panelControl1;
         private SimpleButton sbClose;
         private SimpleButton sbSearch;
