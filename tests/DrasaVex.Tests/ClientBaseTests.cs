@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Main.Common.Address;
+using DrasaVex.Client.Main.Common.Controls;
 using DrasaVex.Domain.Enums;
 using Xunit;
 
@@ -32,6 +33,24 @@ namespace DrasaVex.Tests
             Assert.Equal(("Ленина", "ул"), (name, abbrev));
             Assert.False(AddrUtils.SplitAddressItem("город", out name, out abbrev));
             Assert.Equal("влд.", AddrUtils.GetCanonicalKladrAbbrev("ВЛД"));
+        }
+
+        public class GridRow { public string Inn { get; set; } public decimal Sum { get; set; } }
+
+        [Fact]
+        public void AGridFormShowsTheRowsItIsGiven()
+        {
+            using (var form = new DrasaVex.Client.Main.Common.AaaVisualTemplates.TestForm())
+            {
+                var grid = System.Linq.Enumerable.First(System.Linq.Enumerable.OfType<OiGridControl>(form.Controls));
+                var view = (OiGridView)grid.MainView;
+                view.Columns[0].FieldName = "Inn";
+                view.Columns[1].FieldName = "Sum";
+                grid.DataSource = new List<GridRow> { new GridRow { Inn = "7701234567", Sum = 1500.5m }, new GridRow { Inn = "7709876543", Sum = 320m } };
+                Assert.Equal(2, view.RowCount);
+                Assert.Equal("7709876543", view.GetRowCellValue(1, view.Columns[0]));
+                Assert.Equal(1500.5m, view.GetRowCellValue(0, "Sum"));
+            }
         }
 
         [Fact]
