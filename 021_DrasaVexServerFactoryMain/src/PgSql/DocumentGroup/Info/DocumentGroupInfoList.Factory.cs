@@ -14,6 +14,7 @@ using DrasaVex.Domain.DocumentGroup.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.ReportPeriod.Info;
 using DrasaVex.Domain.ReportStream.Info;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.TaxPayer.Info;
 using DrasaVex.Domain.Util;
@@ -21,6 +22,8 @@ using DrasaVex.Server.Factory.Main.PgSqlServer;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.DocumentGroup.Info
 {
+    using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
+
     public partial class DocumentGroupInfoListFactory : ObjectFactory
     {
         //метод разрешения

@@ -167,7 +167,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ForeignOrgRepTaxPayer.Edit
                 if (obj.Id == Guid.Empty) obj.Id = Guid.NewGuid();
                 tp.Id = obj.Id;
                 tp.SubjectId = obj.SubjectId;
-                tp.TaxPayerType = (short)TaxPayerType.V1;
+                tp.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.ForeignOrgRep;
                 ctx.DbContext.B2NTaxPayer.Add(tp);
 
 
@@ -187,6 +187,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ForeignOrgRepTaxPayer.Edit
 
                 if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
             }
+        }
+
+        /// <summary>Deletes the taxpayer with its streams and documents, as DeleteTaxPayerCommand does.</summary>
+        public void Delete(Guid id)
+        {
+            DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id);
         }
     }
 }

@@ -7,6 +7,7 @@ using Csla.Server;
 using Csla.Data.EF6;
 using DrasaVex.Domain.NavigationTreeItem.Edit;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Enums;
@@ -421,7 +422,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
                 childs.Add(GetAllExecutive(dto, isForBranch: false));
 
                 // для физ. лица не добавляем филиалов / ОП
-                if (dto.TaxPayerType != (short)TaxPayerType.PhysicalEntity)
+                if (dto.TaxPayerType != (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual)
                 {
                     // перечень филиалов и ОП
                     childs.Add(GetAllBranches(criteria, dto));

@@ -145,13 +145,19 @@ namespace DrasaVex.Server.Factory.Main.PgSql.UsnoTaxPayer.Edit
                 taxPayer.SubjectId = obj.SubjectId;
 				// The enum is stored as a short column value, so changing the enum's numeric
 				// values changes what is written to the database.
-				taxPayer.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerType.UsnoTaxPayer;
+				taxPayer.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Usno;
 				ctx.DbContext.B2NTaxPayer.Add(taxPayer);
                 LoadProperty(obj.LegalPerson, DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty, DrasaVex.Domain.Enums.LegalPersonCategory.RUP);
                 LoadProperty(obj, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 			   if (ctx.RefCount == 1)
 				   ctx.DbContext.SaveChanges();
 			}
+        }
+
+        /// <summary>Deletes the taxpayer with its streams and documents, as DeleteTaxPayerCommand does.</summary>
+        public void Delete(Guid id)
+        {
+            DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id);
         }
     }
 }
