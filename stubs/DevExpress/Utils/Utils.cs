@@ -13,14 +13,22 @@ namespace DevExpress.Utils
 		public List<Image> Images = new List<Image>();
 	}
 
+	/// <summary>The images of an image collection, each with an optional key name.</summary>
+	public class ImageCollectionImages : List<Image>
+	{
+		readonly Dictionary<string, int> keys = new Dictionary<string, int>();
+		public void SetKeyName(int index, string name) { keys[name] = index; }
+		public Image this[string name] => keys.TryGetValue(name, out var i) && i < Count ? this[i] : null;
+		public new Image this[int index] { get => base[index]; set => base[index] = value; }
+	}
+
 	public class ImageCollection : Component, ISupportInitialize
 	{
 		public void BeginInit() { }
 		public void EndInit() { }
 		public ImageCollection() { }
 		public ImageCollection(IContainer container) { container?.Add(this); }
-		public List<Image> Images { get; } = new List<Image>();
-		public Dictionary<string, Image> Named { get; } = new Dictionary<string, Image>();
+		public ImageCollectionImages Images { get; } = new ImageCollectionImages();
 		public Size ImageSize { get; set; } = new Size(16, 16);
 		public ImageCollectionStreamer ImageStream
 		{
@@ -32,7 +40,7 @@ namespace DevExpress.Utils
 		{
 			while (Images.Count < index) Images.Add(null);
 			if (index >= Images.Count) Images.Add(image); else Images.Insert(index, image);
-			if (name != null) Named[name] = image;
+			if (name != null) Images.SetKeyName(index, name);
 		}
 
 		public void InsertGalleryImage(string name, string galleryName, Image image, int index) { InsertImage(image, name, null, index); }

@@ -10,7 +10,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
-	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
+	public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical, UseControlBounds }
 	public enum ContextImageAlignment { Default, Near, Far, Left, Right }
 	public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
 	public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
@@ -195,6 +195,12 @@ namespace DevExpress.XtraEditors
 		public SuperToolTip SuperTip { get; set; }
 		public string ToolTip { get; set; }
 		public LabelImageOptions ImageOptions { get; } = new LabelImageOptions();
+		BorderStyles borderStyle;
+		public new BorderStyles BorderStyle
+		{
+			get => borderStyle;
+			set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder || value == BorderStyles.Default ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
+		}
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 
 		public LabelAutoSizeMode AutoSizeMode
