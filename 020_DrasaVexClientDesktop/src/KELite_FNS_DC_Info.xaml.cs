@@ -1,23 +1,17 @@
 using System.Windows.Forms;
 using System.Xml.Schema;
 using DevExpress.XtraEditors.Controls;
-using DrasaVex.Client.Common;
 using DrasaVex.Client.Exchange.Excel;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.CoreLib.Service;
-using DrasaVex.Server.Services;
-using DrasaVex.Client.SignedDataService;
 using System.Collections;
 using DrasaVex.Client.Main.Pfr;
 
 namespace DrasaVex.Client.Desktop
 {
-    public class KELite_FNS_DC_Info : DevExpress.XtraEditors.XtraForm
+    public partial class KELite_FNS_DC_Info : DevExpress.XtraEditors.XtraForm
     {
         public bool sfr = false;
         private dynamic fnsdc = null;
-        private ArrayList att_cont;
-        private ArrayList att_names;
 
         /// <summary>
         /// Rebuilds both lists from scratch, so att_names[k] is always the display name for
