@@ -16,7 +16,6 @@ using DrasaVex.Domain.Document.Edit;
 using DrasaVex.Domain.Document.Edit.Cell;
 using DrasaVex.Domain.Queries;
 using DrasaVex.CoreLib.Data;
-using SystemException = DrasaVex.CoreLib.SystemException;
 
 namespace DrasaVex.Client.Main.Export.Cells
 {

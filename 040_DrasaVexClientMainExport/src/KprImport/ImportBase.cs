@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
             }
         }
 
-        protected FormulaValue CalculateValue(DrasaVex.Client.Main.Export.Template.ExchangeTemplate.KeyInfo aKeyInfo)
+        protected FormulaValue CalculateValue(DrasaVex.Client.Main.Export.ExchangeTemplate.KeyInfo aKeyInfo)
         {
             if (aKeyInfo == null)
             {
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
         /// Blank text, a result that is not a key, and an evaluation error all yield an empty
         /// CellKey. Callers cannot tell these cases apart from the return value alone.
         /// </summary>
-        protected CellKey CalculateCellKey(string aFormulaText, DrasaVex.Client.Main.Export.Template.ExchangeTemplate.Tag aET = null)
+        protected CellKey CalculateCellKey(string aFormulaText, DrasaVex.Client.Main.Export.ExchangeTemplate.Tag aET = null)
         {
             if (DrasaVex.CoreLib.Stuff.IsNullOrWhiteSpace(aFormulaText))
             {
@@ -270,7 +270,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
             }
         }
 
-        protected CellKey CalculateCellKey(CompiledFormula aCompiledFormula, DrasaVex.Client.Main.Export.Template.ExchangeTemplate.Tag aET = null)
+        protected CellKey CalculateCellKey(CompiledFormula aCompiledFormula, DrasaVex.Client.Main.Export.ExchangeTemplate.Tag aET = null)
         {
             if (aCompiledFormula == null)
             {
@@ -359,7 +359,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
         /// Appends the node path only when a node is given. Note that the default flags here are
         /// DebugOnly, unlike the other Log methods.
         /// </summary>
-        internal void LogTemplateError(ErrorLevel aLevel, string aMessage, DrasaVex.Client.Main.Export.Template.ExchangeTemplate.NodeCore aSrcNode, ErrorFlags aFlags = ErrorFlags.DebugOnly)
+        internal void LogTemplateError(ErrorLevel aLevel, string aMessage, DrasaVex.Client.Main.Export.ExchangeTemplate.NodeCore aSrcNode, ErrorFlags aFlags = ErrorFlags.DebugOnly)
         {
             if (aSrcNode != null)
             {
@@ -388,17 +388,17 @@ namespace DrasaVex.Client.Main.Export.KprImport
         /// Only Tag and Attr nodes add a name, plus the note in parentheses when present; other
         /// node types add nothing. The position suffix comes from GetXmlPositionString.
         /// </summary>
-        internal void LogFormatError(ErrorLevel aLevel, string aMessage, DrasaVex.Client.Main.Export.Template.ExchangeTemplate.NodeCore aSrcNode, ErrorFlags aFlags = ErrorFlags.None)
+        internal void LogFormatError(ErrorLevel aLevel, string aMessage, DrasaVex.Client.Main.Export.ExchangeTemplate.NodeCore aSrcNode, ErrorFlags aFlags = ErrorFlags.None)
         {
             string msg = aMessage.EndWith(".");
 
             if (aSrcNode != null)
             {
-                if (aSrcNode.Type == DrasaVex.Client.Main.Export.Template.ExchangeTemplate.NodeType.Tag)
+                if (aSrcNode.Type == DrasaVex.Client.Main.Export.ExchangeTemplate.NodeType.Tag)
                 {
                     msg += " Узел: " + aSrcNode.Name.LocalName.Value + (aSrcNode.Note.NotNullOrEmpty() ? " (" + aSrcNode.Note + ")" : "") + ".";
                 }
-                else if (aSrcNode.Type == DrasaVex.Client.Main.Export.Template.ExchangeTemplate.NodeType.Attr)
+                else if (aSrcNode.Type == DrasaVex.Client.Main.Export.ExchangeTemplate.NodeType.Attr)
                 {
                     msg += " Атрибут: " + aSrcNode.Name.LocalName.Value + (aSrcNode.Note.NotNullOrEmpty() ? " (" + aSrcNode.Note + ")" : "") + ".";
                 }
@@ -423,7 +423,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
         /// </summary>
         private static FormulaValue fValueForConvert = new FormulaValue();
 
-        protected bool CheckAndConvertReadedValue(DrasaVex.Client.Main.Export.Template.ExchangeTemplate.NodeCore aExNode, string aValue, out string rValue)
+        protected bool CheckAndConvertReadedValue(DrasaVex.Client.Main.Export.ExchangeTemplate.NodeCore aExNode, string aValue, out string rValue)
         {
             // Always returns true. An empty input becomes "" without any format check; a format
             // failure also gives "" but logs a warning.
@@ -465,7 +465,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
         /// <param name="aExNode"></param>
         /// <param name="aValue"></param>
         /// <param name="rValue"></param>
-        protected void CheckAndConvertReadedValueByFormat(DrasaVex.Client.Main.Export.Template.ExchangeTemplate.NodeCore aExNode, string aValue, out string rValue)
+        protected void CheckAndConvertReadedValueByFormat(DrasaVex.Client.Main.Export.ExchangeTemplate.NodeCore aExNode, string aValue, out string rValue)
         {
             // rValue starts as the raw input, so a node without a format, or an unhandled format
             // type, passes the value through unchanged.
@@ -585,7 +585,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
             }
         }
 
-        protected void CheckForEnum(DrasaVex.Client.Main.Export.Template.ExchangeTemplate.NodeCore aExNode, string aValue)
+        protected void CheckForEnum(DrasaVex.Client.Main.Export.ExchangeTemplate.NodeCore aExNode, string aValue)
         {
             // Empty values are skipped. Otherwise aExNode.Format is dereferenced, so it must be
             // non-null.

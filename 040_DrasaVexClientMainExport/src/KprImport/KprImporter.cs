@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
 
         #region реализация интерфейса выгрузки
 
-        public void ImportFileToDocument(Common.DocSlot aDoc, ImportedFile aImFile, RecognizedData aRData, IProgressBlock aProgress, out bool rSilentExit)
+        public void ImportFileToDocument(Common.Records.DocSlot aDoc, ImportedFile aImFile, RecognizedData aRData, IProgressBlock aProgress, out bool rSilentExit)
             {
             rSilentExit = false;
 
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
             ImportFileToMemory(aImFile, dRData);
             }
 
-        public void SaveImportedDataToDocAndFinalize(Common.DocSlot aDoc, ImportedFile aImFile)
+        public void SaveImportedDataToDocAndFinalize(Common.Records.DocSlot aDoc, ImportedFile aImFile)
             {
             try
                 {
@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
                 }
             }
 
-        public static void SaveImportedData(Common.DocSlot aDoc, ImpCellsStorage aCells, ImportedFile aImFile, int aMainTemplateNum)
+        public static void SaveImportedData(Common.Records.DocSlot aDoc, ImpCellsStorage aCells, ImportedFile aImFile, int aMainTemplateNum)
             {
             try
                 {
@@ -471,17 +471,17 @@ namespace DrasaVex.Client.Main.Export.KprImport
             return dMainTemplate;
             }
 
-        void EnsureTemplateMatching(Common.DocSlot aDoc, RecognizedData dRData)
+        void EnsureTemplateMatching(Common.Records.DocSlot aDoc, RecognizedData dRData)
             {
             string dErrorMessage;
             if (!CompareTemplates(aDoc, dRData, out dErrorMessage))
                 throw CriticalError(dErrorMessage);
             }
 
-        static bool CompareTemplates(Common.DocSlot aDoc, RecognizedData dRData, out string rErrorMessage)
+        static bool CompareTemplates(Common.Records.DocSlot aDoc, RecognizedData dRData, out string rErrorMessage)
             {
             //  выделяем тип документа по номеру шаблона отчетной формы
-            Common.DocForm dDocForm = Common.DocForm.LoadByFormNum(dRData.MainTemplateNum);
+            Common.Records.DocForm dDocForm = Common.Records.DocForm.LoadByFormNum(dRData.MainTemplateNum);
             if (dDocForm == null || Stuff.IsEmpty(dDocForm.ID))
                 {
                 rErrorMessage = "Не удалось распознать тип отчетной формы сведений, содержащихся в файле (" + dRData.MainTemplateNum + ").";
@@ -547,7 +547,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
             }
 
 
-        bool CheckPeriodMatching(Common.DocSlot aDoc, ExchangeSubjects.Period aImportedPeriod)
+        bool CheckPeriodMatching(Common.Records.DocSlot aDoc, ExchangeSubjects.Period aImportedPeriod)
             {
             // у 0 форм нет звёздочек для вызова теста
             if (IsWarrant000DocForm(aDoc.DocForm))
@@ -618,7 +618,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
                 }
             }
 
-        static bool IsWarrant000DocForm(Common.DocForm aDocForm)
+        static bool IsWarrant000DocForm(Common.Records.DocForm aDocForm)
             {
             Guid dTypeGuid = aDocForm.DocTypeID;
 
@@ -652,7 +652,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
             return false;
             }
 
-        internal bool ApplySolvLimitations(Common.DocSlot aDoc, bool aAllowAskUser)
+        internal bool ApplySolvLimitations(Common.Records.DocSlot aDoc, bool aAllowAskUser)
             {
             //  получить ограничения
             TrSolvDynResponse dReqLimits = new SolverRequest().GetDynamicsLimits(aDoc.ID);
@@ -710,7 +710,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
             BreakAndFinalize();
             }
 
-        void IKprImporter.SaveImportedData(Common.DocSlot aDoc, ImpCellsStorage aCells, ImportedFile aImFile, int aMainTemplateNum)
+        void IKprImporter.SaveImportedData(Common.Records.DocSlot aDoc, ImpCellsStorage aCells, ImportedFile aImFile, int aMainTemplateNum)
             {
             SaveImportedData(aDoc, aCells, aImFile, aMainTemplateNum);
             }

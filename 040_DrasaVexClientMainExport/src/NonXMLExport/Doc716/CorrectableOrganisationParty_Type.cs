@@ -21,7 +21,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
 				return factory(ref _docspec, Data, () => { _docspec.getDocSpec = getDocSpec; });
 			}
 		}
-		protected override void initThis(Client.Main.Export.NonXMLExport.Common.ExportData exportData)
+		protected override void initThis(Client.Main.Export.NonXMLExport.ExportData exportData)
 		{
 			base.initThis(exportData);
 			// DocSpec follows the four base elements, so it comes last.

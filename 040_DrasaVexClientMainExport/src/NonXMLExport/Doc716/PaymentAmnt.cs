@@ -17,7 +17,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
 			P = p;
 		}
 
-		protected override void initThis(Client.Main.Export.NonXMLExport.Common.ExportData exportData)
+		protected override void initThis(Client.Main.Export.NonXMLExport.ExportData exportData)
 		{
 			base.initThis(exportData);
 			// Formats with two decimals, so 12.5 is written as "12.50".

@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
 			}
 		}
 
-		protected override void initThis(Client.Main.Export.NonXMLExport.Common.ExportData exportData)
+		protected override void initThis(Client.Main.Export.NonXMLExport.ExportData exportData)
 		{
 			base.initThis(exportData);
 			addSubElements(AccountReport);

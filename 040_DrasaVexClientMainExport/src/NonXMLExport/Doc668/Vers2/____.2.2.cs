@@ -75,7 +75,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers2
             AddAttrib("КПП", КПП);
         }
 
-        protected override void initThis(DrasaVex.Client.Interface.Export.Interface.ExportData exportData)
+        protected override void initThis(DrasaVex.Client.Main.Export.NonXMLExport.ExportData exportData)
         {
             base.initThis(exportData);
 

@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers2
             }
         }
 
-        protected override void initThis(DrasaVex.Client.Interface.Export.Interface.ExportData exportData)
+        protected override void initThis(DrasaVex.Client.Main.Export.NonXMLExport.ExportData exportData)
         {
             base.initThis(exportData);
             // Added after base initialisation so Data is set before the factory uses it.

@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers2
         /// <summary>
         /// Children go out in this fixed order: sender, agent, receiver, route.
         /// </summary>
-        protected override void initThis(DrasaVex.Client.Interface.Export.Interface.ExportData exportData)
+        protected override void initThis(DrasaVex.Client.Main.Export.NonXMLExport.ExportData exportData)
         {
             base.initThis(exportData);
 

@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers2
             AddAttrib("НомКорр", НомКорр);
         }
 
-        protected override void initThis(DrasaVex.Client.Interface.Export.Interface.ExportData exportData)
+        protected override void initThis(DrasaVex.Client.Main.Export.NonXMLExport.ExportData exportData)
         {
             base.initThis(exportData);
 

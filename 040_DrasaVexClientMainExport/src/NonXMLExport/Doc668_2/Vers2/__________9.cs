@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers2
             initThis(Data);
         }
 
-        protected override void initThis(DrasaVex.Client.Interface.Export.Interface.ExportData exportData)
+        protected override void initThis(DrasaVex.Client.Main.Export.NonXMLExport.ExportData exportData)
         {
             base.initThis(exportData);
             // Children follow the order of e9.СведенияАВН; an empty list adds none.
