@@ -5,16 +5,6 @@ namespace DrasaVex.Client.PrintDoc.Eval
 {
     public partial class Evaluator
     {
-        #region "System Variables"
-
-        public enum TSmVarType
-        {
-            svtNumeric,
-            svtBoolean,
-            svtDate,
-            svtCharacter
-        };
-        #endregion
 
         #region "System Functions"
 

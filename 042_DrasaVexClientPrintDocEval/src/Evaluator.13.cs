@@ -2,6 +2,7 @@ using ArrayList = System.Collections.ArrayList;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using RENBERIO.SysLib;
+using Lib2 = RENBERIO.SysLib.Lib2;
 using System.Windows.Forms;
 
 namespace DrasaVex.Client.PrintDoc.Eval
@@ -13,7 +14,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
 		/// everything before it (right-trimmed), Right everything after it (left-trimmed). With no
 		/// operator, the whole expression lands in Left.
 		/// </summary>
-		private void Razbor(string Expression, out string Left, out string Operation, out string Right, dynamic Delimiters = null)
+		private void Razbor(string Expression, out string Left, out string Operation, out string Right, params dynamic[] Delimiters)
 		{
 			int i;
 			int[] cikl;
@@ -28,9 +29,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
 			Left = "";
 			Operation = "";
 			Right = "";
-			if (Delimiters == null)
+			if (Delimiters == null || Delimiters.Length == 0)
 			{
-				Delimiters = "";
+				Delimiters = new dynamic[] { "" };
 			}
 			if (!(Delimiters.GetType().IsArray))
 			{

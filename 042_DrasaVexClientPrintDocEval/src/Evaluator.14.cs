@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using RENBERIO.SysLib;
+using Lib2 = RENBERIO.SysLib.Lib2;
                                                    
 namespace DrasaVex.Client.PrintDoc.Eval
 {

@@ -137,7 +137,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
             return i;
         }
 
-        private object EvalExpression(dynamic s)
+        private dynamic EvalExpression(dynamic s)
         {
             dynamic i = null;
 

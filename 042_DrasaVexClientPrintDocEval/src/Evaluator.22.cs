@@ -1,6 +1,7 @@
 using System;
 
 using RENBERIO.SysLib;
+using Lib2 = RENBERIO.SysLib.Lib2;
 
 namespace DrasaVex.Client.PrintDoc.Eval
 {

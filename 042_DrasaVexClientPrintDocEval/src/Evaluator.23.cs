@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using DrasaVex.Client.PrintDoc.Eval;
-using OIM = RENBERIO.SysLib.OI_Module;
 namespace DrasaVex.Client.PrintDoc.Eval
 {
     public partial class Evaluator
@@ -13,6 +12,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
         /// and the bool reports whether it was found.
         /// </summary>
         public delegate bool GetValueHandler(string Operand, ref object Result);
+        private GetValueHandler bt { get { return GetValue; } }
 
         [Flags()]
         public enum TModeEval

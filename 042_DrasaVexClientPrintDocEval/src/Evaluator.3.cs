@@ -6,6 +6,7 @@ using System.CodeDom;
 using System.CodeDom.Compiler;
 using System.Windows.Forms;
 using RENBERIO.SysLib;
+using Lib2 = RENBERIO.SysLib.Lib2;
 
 namespace DrasaVex.Client.PrintDoc.Eval
 {

@@ -2,7 +2,6 @@ using System;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using RENBERIO.SysLib;
-using RENBERIO.SysLib.Common;
 
 namespace DrasaVex.Client.PrintDoc.Eval
 {

@@ -1,8 +1,8 @@
 using System;
 using RENBERIO.SysLib.Lib2;
+using SysLib = RENBERIO.SysLib;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
-using RENBERIO.SysLib.PrintAgent;
 
 namespace DrasaVex.Client.PrintDoc.Eval
 {

@@ -1,7 +1,7 @@
 using Microsoft.VisualBasic;
 using System;
 using System.Runtime.CompilerServices;
-using Lib2 = RENBERIO.SysLib.Lib2._Lib2;
+using Lib2 = DrasaVex.Client.PrintDoc.Eval._Lib2;
 
 namespace DrasaVex.Client.PrintDoc.Eval
 {
@@ -134,11 +134,6 @@ namespace DrasaVex.Client.PrintDoc.Eval
         /// </summary>
         private const string Alfavit = "_#ABCDEFGHIJGKLMNOPQRSTUVWXYZabcdefghijgklmnopqrstuvwxyzАБВГДЕЖЗИЙКЛМНОПРСТУФХЦЧШЩЬЫЪЭЮЯабвгдежзийклмнопрстуфхцчшщьыъэюя0123456789";
 
-        /// <summary>
-        /// Handler that a caller subscribes to GetValue, so that a name can be resolved to a value
-        /// outside this class.
-        /// </summary>
-        public delegate object GetValueHandler(string ss);
 
         /// <summary>
         /// Привязываем обработчик/делегат к событию

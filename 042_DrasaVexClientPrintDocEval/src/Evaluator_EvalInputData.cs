@@ -2,9 +2,6 @@ using System.Windows.Forms;
 
 using RENBERIO.SysLib;
 using RENBERIO.SysLib.Lib2;
-using RENBERIO.SysLib.LibConv;
-using RENBERIO.SysLib.Consts;
-using RENBERIO.SysLib.LibB2Finans;
 
 namespace DrasaVex.Client.PrintDoc.Eval
 {

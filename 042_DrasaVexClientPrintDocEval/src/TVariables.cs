@@ -5,7 +5,6 @@ using System.Linq;
 
 
 using DrasaVex.Client.PrintDoc;
-using OIM = RENBERIO.SysLib.OI_Module;
 
 namespace DrasaVex.Client.PrintDoc.Eval
 {
