@@ -38,7 +38,7 @@ namespace DrasaVex.Client.ExternalComm.FocusApi
 
             // The tax number is URL-escaped before it goes into the query, so spaces or '&' in
             // user input cannot add or split query parameters.
-            var innXml = string.Format("http://api.taxdata.example/web/getbyinn/?inn={0}&login=<login>&pass=<password>&xml", Uri.EscapeDataString(inn));
+            var innXml = string.Format("{1}/web/getbyinn/?inn={0}&login=<login>&pass=<password>&xml", Uri.EscapeDataString(inn), System.Configuration.ConfigurationManager.AppSettings["FocusApiAddress"] ?? "http://127.0.0.1:18080");
             var logger = NLog.LogManager.GetCurrentClassLogger();
             try
             {
