@@ -10,6 +10,7 @@ namespace DrasaVex.Client.ExternalComm.FocusApi
     using System.Xml.Linq;
 
     using HtmlAgilityPack;
+    using HtmlDocument = HtmlAgilityPack.HtmlDocument;
 
     using NLog;
 
