@@ -1582,7 +1582,7 @@ namespace RENBERIO.Report
             // The selected index plus one is used as the page number. The marker line after page
             // 255 maps to 256, and SetCurrentPage hides the page if that number is past the count.
             SetCurrentPage((uint)(theListBoxControl.SelectedIndex + 1));
-            DropDownPage32.DropDownControl.HidePopup();
+            ((DevExpress.XtraBars.PopupControlContainer)DropDownPage32.DropDownControl).HidePopup();
         }
 
         private void theListBoxControl_KeyDown(object sender, KeyEventArgs e)
@@ -1597,7 +1597,7 @@ namespace RENBERIO.Report
                 {
                     case Keys.Return:
                         SetCurrentPage((uint)(theListBoxControl.SelectedIndex + 1));
-                        DropDownPage32.DropDownControl.HidePopup();
+                        ((DevExpress.XtraBars.PopupControlContainer)DropDownPage32.DropDownControl).HidePopup();
                         break;
                 }
             }
