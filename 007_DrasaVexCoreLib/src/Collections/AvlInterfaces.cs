@@ -14,7 +14,8 @@ namespace DrasaVex.CoreLib.Collections
 		Lesser = 3,
 		LesserOrEqual = 2,
 		GreaterOrEqual = 1,
-		Greater = 0
+		Greater = 0,
+		GE = GreaterOrEqual
 	}
 
 	/// <summary>

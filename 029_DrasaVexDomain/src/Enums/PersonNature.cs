@@ -19,5 +19,6 @@ namespace DrasaVex.Domain.Enums
         PrivatePerson = 2,
         LegallPerson = LegalPerson, Legal = LegalPerson, IndividualPerson = PrivatePerson, Private = PrivatePerson,
         Individual = PrivatePerson, Physical = PrivatePerson, Juridical = LegalPerson,
+        Org = LegalPerson, Organization = LegalPerson, UL = LegalPerson, Fiz = PrivatePerson, FL = PrivatePerson, Undefined = None,
     }
 }

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.Enums
     {
         NativeWorker = 0, 
         LAgent = 1, 
-        NAgent = 2
+        NAgent = 2,
+        NObligorChiefObligor = NativeWorker, NObligorLerson = LAgent, Physical = NAgent
     }
 }

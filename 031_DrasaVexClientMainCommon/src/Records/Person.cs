@@ -761,9 +761,9 @@ namespace DrasaVex.Client.Main.Common.Records
             }
         }
 
-        public enum CaptionInn { None, Simple, InBrackets}
+        public enum CaptionInn { None, Simple, InBrackets, Record = Simple }
 
-        public enum CaptionType { Short, Middle, Long }
+        public enum CaptionType { Short, Middle, Long, Alt = Long }
 
         public string Caption()
         {

@@ -15,6 +15,7 @@ namespace DrasaVex.Client.Main.Common.Records
         Envoy,
         Accountant,
         Executor,
+        Download = Envoy, General = Accountant,
     }
 
     /// <summary>

@@ -10,6 +10,7 @@ namespace DrasaVex.Client.Main.Common.Records
     {
         None,
         ShortVersion,
-        YearFirst
+        YearFirst,
+        Enu = None, Newsletter = None
     }
 }
