@@ -61,7 +61,7 @@ namespace DrasaVex.CoreLib
 		public static bool TryStrToDecimal(this string aValue, out decimal rResult, decimal aDefault = 0) => Parse(aValue, decimal.TryParse, cFloat, out rResult, aDefault);
 
 		public static int StrToInt(this string aValue, int aDefault = 0) { TryStrToInt(aValue, out int r, aDefault); return r; }
-		public static int StrToInt(string aValue, out bool rIsSuccess, int aDefault = 0) { rIsSuccess = TryStrToInt(aValue, out int r, aDefault); return r; }
+		public static int StrToInt(this string aValue, out bool rIsSuccess, int aDefault = 0) { rIsSuccess = TryStrToInt(aValue, out int r, aDefault); return r; }
 		public static long StrToInt64(this string aValue, long aDefault = 0) { TryStrToInt64(aValue, out long r, aDefault); return r; }
 		public static short StrToShort(this string aValue, short aDefault = 0) { TryStrToShort(aValue, out short r, aDefault); return r; }
 		public static ushort StrToUShort(this string aValue, ushort aDefault = 0) { TryStrToUShort(aValue, out ushort r, aDefault); return r; }

@@ -23,7 +23,7 @@ internal abstract class ExchangeReportFormer: IDisposable
 
   abstract internal void StartReport(ExchangeReportTheme aTheme);
   abstract internal void EndReport();
-  abstract internal void WriteEmptyListBanner(string aText, bool aGood);
+  abstract internal void WriteEmptyListBanner(string aText, bool aGood = false);
   abstract internal void WriteError(ErrorLevel aLevel, string aLevelName, string aMessage);
   abstract internal void WriteExportedDocBanner(string aDocIndo, bool aIsCompleted);
   abstract internal void WriteExportedFileBanner(string aTypeName, string aFileName, bool aIsCompleted);

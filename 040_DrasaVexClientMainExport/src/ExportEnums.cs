@@ -35,6 +35,7 @@ namespace DrasaVex.Client.Main.Export
         WithIsop = 1,
         Debug_WithIsop_PureGuid = 2,
         Debug_NoIsop_GuidWithName = 3,
+        NoIsop_GuidOnly = 4,
         /// <summary>
         /// The only negative member, kept apart from the non-negative rules at 0 to 3.
         /// </summary>

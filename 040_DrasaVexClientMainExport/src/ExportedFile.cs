@@ -274,7 +274,7 @@ namespace DrasaVex.Client.Main.Export {
 
     public string GetFolder() {
       if ( (FileName ?? "").IsNullOrEmpty() ) return null;
-      return Stuff.SplitFileName(FileName);
+      return Stuff.SplitFileName(FileName, EnSplitFilePart.Path);
     }
 
     /// <summary>

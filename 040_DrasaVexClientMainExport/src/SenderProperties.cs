@@ -58,12 +58,12 @@ namespace DrasaVex.Client.Main.Export
 			// rErrorMessage filled by the validator. Each check runs only when its flag is on.
 			rErrorMessage = "";
 			if (IsIntermediatorPresent) {
-				if (!B2Validators.ValidateImnsCode(IntermediatorCode, ref rErrorMessage, "Код МРИ")) {
+				if (!B2Validators.ValidateImnsCode(IntermediatorCode, out rErrorMessage, "Код МРИ")) {
 					return false;
 				}
 			}
 			if (IsMegaKpp) {
-				if (!B2Validators.ValidateKpp(MegaKpp, ref rErrorMessage, "КПП крупнейшего")) {
+				if (!B2Validators.ValidateKpp(MegaKpp, out rErrorMessage, "КПП крупнейшего")) {
 					return false;
 				}
 			}

@@ -27,7 +27,7 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         None        = 99,
         // names the licence map uses
-        Imns = Fns, Ind = Pfr, Ofr = FinMarket, Rfm = RosFinMon, Frs = Rpn, TaxSniffer = TaxMon, MchdDover = TrustMcd,
+        Imns = Fns, Ind = Pfr, Ofr = FinMarket, Rfm = RosFinMon, Frs = Rpn, TaxSniffer = TaxMon, MchdDover = TrustMcd, Omsu = Pfr, Rosstat = RosStat, Alco = FsRar,
         Stream_IMNS = Fns, Stream_Ind = Pfr, Stream_FSS = Fss, Stream_Rosstat = RosStat, Stream_Fsrar = FsRar, Stream_OFR = FinMarket,
         Stream_Rfm = RosFinMon, Stream_Rpn = Rpn, Stream_TaxMonitoring = TaxMon, Stream_B2B = B2B, Stream_AttrCertif = TrustMcd,
     }

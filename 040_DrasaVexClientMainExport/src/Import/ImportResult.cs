@@ -10,7 +10,6 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Recognizing;
 using DrasaVex.Client.Main.Export.KprImport;
-using DrasaVex.Client.Main.Export.ExtraImpExp.Import;
 
 namespace DrasaVex.Client.Main.Export.Import
 {

@@ -6,7 +6,6 @@ using DrasaVex.Client.UserInterface;
 
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.KprImport;
-using DrasaVex.Client.Main.Export.ExtraImpExp.Import;
 using DrasaVex.Client.Main.Export.Recognizing;
 
 namespace DrasaVex.Client.Main.Export.Import
