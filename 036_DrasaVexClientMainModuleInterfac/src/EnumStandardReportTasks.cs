@@ -24,6 +24,8 @@ namespace DrasaVex.Client.Main.Module.Interface
 		// names the data manager (019) calls the same tasks by
 		Report = rtNewReportParams, LoadReport = rtLoad, GetReportID = rtGetReportID, UpdateReport = rtTurnModeForSave,
 		SaveReport = rtSave, Recalculate = rtPreCalculate, Calculate = rtCalculate, CalculateReport = rtCalculate,
+		// names the import (040) uses
+		StandardDocCreateOpen = rtNewReportParams, StandardReportGet = rtLoad, StandardDocClearing = rtClear, StandardDocSave = rtSave, B2ExportSver = rtGetReportID,
 
 	}
 }

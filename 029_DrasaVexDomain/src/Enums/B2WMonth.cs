@@ -88,7 +88,7 @@ namespace DrasaVex.Domain.Enums
 		Quarter_4 = Quartal4, IV_QUARTAL = Quartal4, Month16_Q4 = Quartal4,
 		NULL = None, NONE = None, Nothing = GlobalOther, NO_LIMIT = GlobalOther,
 		Other = OtherInYear, YEAR = OtherInYear, Month17_Year = OtherInYear,
-		First_Half_year = HalfYear1, I_PART_YEAR = HalfYear1, Second_Half_year = HalfYear2, II_PART_YEAR = HalfYear2,
+		First_Half_year = HalfYear1, I_PART_YEAR = HalfYear1, Second_Half_year = HalfYear2, II_PART_YEAR = HalfYear2, HalfYear_1 = HalfYear1, HalfYear_2 = HalfYear2,
 		Correspondence = ReqsLetters, Template = PfrMasters, Definitive = PfrEndDocs, HistorySales = RegDocs,
 		FROM_INITIAL = 27,
 	}

@@ -20,5 +20,6 @@ namespace DrasaVex.Domain.Enums
         LegallPerson = LegalPerson, Legal = LegalPerson, IndividualPerson = PrivatePerson, Private = PrivatePerson,
         Individual = PrivatePerson, Physical = PrivatePerson, Juridical = LegalPerson,
         Org = LegalPerson, Organization = LegalPerson, UL = LegalPerson, Fiz = PrivatePerson, FL = PrivatePerson, Undefined = None,
+        PhysicalPerson = PrivatePerson, LegalEntity = LegalPerson,
     }
 }

@@ -8,7 +8,7 @@ namespace DrasaVex.Client.Main.Export.Dicts {
     /// so Doc must be set before any filter runs.
     /// </summary>
     class ExportFilterContext {
-        internal B2Next.Client.Main.Common.Records.DocSlot Doc;
+        internal DrasaVex.Client.Main.Common.Records.DocSlot Doc;
     }
     #endregion
 

@@ -10,8 +10,8 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
         {
             base.FillDict();
             // Pages 70 to 72 are appended before page 01, so their mappings are registered first.
-            DrasaVex.LibTransfer.dictPage page70 = this.appendPg("700000000000");
-            DrasaVex.LibTransfer.dictRows rows = page70.addRows();
+            dictPage page70 = this.appendPg("700000000000");
+            dictRows rows = page70.addRows();
             rows.addRow("700000200003", "П000110001000");
             rows = page70.addRows();
             rows.addRow("700000500003", "П000110002000");
@@ -31,19 +31,19 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("700001600003", "П000110003000");
             rows.addRow("700001700003", "П000110004000");
             rows.addRow("700001800003", "П000110005000");
-            DrasaVex.LibTransfer.dictPage page71 = this.appendPg("710000000000");
+            dictPage page71 = this.appendPg("710000000000");
             rows = page71.addRows();
             rows.addRow("710000200003", "П000120001000");
             rows.addRow("710000300003", "П000120002000");
             rows.addRow("710000400003", "П000120003000");
             rows.addRow("710000500003", "П000120004000");
-            DrasaVex.LibTransfer.dictPage page72 = this.appendPg("720000000000");
+            dictPage page72 = this.appendPg("720000000000");
             rows = page72.addRows();
             rows.addRow("720000200003", "П000130001000");
             rows.addRow("720000300003", "П000130002000");
             rows.addRow("720000400003", "П000130003000");
             rows.addRow("720000500003", "П000130004000");
-            DrasaVex.LibTransfer.dictPage page01 = this.appendPg("010000000000");
+            dictPage page01 = this.appendPg("010000000000");
             rows = page01.addRows();
             rows.addRow("010000200004", "П000020001000");
             rows.addRow("010000300004", "П000020002000");
@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("010001600002", "П000020012002");
             // Appends a comma only to non-empty text: "A1" becomes "A1,", while null and "" both
             // become "", so empty cells add no stray separator.
-            rows.addRow("010001600003", "П000020012003", new DrasaVex.LibTransfer.Interface.Transform(txt => string.IsNullOrEmpty(txt) ? "" : txt + ","));
+            rows.addRow("010001600003", "П000020012003", new Transform(txt => string.IsNullOrEmpty(txt) ? "" : txt + ","));
             rows.addRow("010001600004", "П000020012004");
             rows.addRow("010001600005", "П000020012005");
             rows = page01.addRows();
@@ -74,7 +74,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("010002400004", "П000020019000");
             rows.addRow("010002500004", "П000020020000");
             rows.addRow("010002600004", "П000020021000");
-            DrasaVex.LibTransfer.dictPage page02 = this.appendPg("020000000000");
+            dictPage page02 = this.appendPg("020000000000");
             rows = page02.addRows();
             // Each form row supplies columns 04 and 05 to the same exchange row. Form rows 8, 14
             // to 16, 24 to 26 and others have no mapping, so the exchange row number runs on
@@ -137,55 +137,55 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("020004400004", "П000030033004");
             rows.addRow("020004500002", "П000030034002");
             rows.addRow("020004500004", "П000030034004");
-            DrasaVex.LibTransfer.dictPage page03 = this.appendPg("030000000000");
+            dictPage page03 = this.appendPg("030000000000");
             rows = page03.addRows();
             rows.addRow("030000200004", "П000040001004");
             // Columns 05 and 08 go through format_N_4_1, and columns 04, 06 and 07 are passed
             // unchanged. Copy the same pattern for any new row on this page.
-            rows.addRow("030000200005", "П000040001005", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000200005", "П000040001005", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000200006", "П000040001006");
             rows.addRow("030000200007", "П000040001007");
-            rows.addRow("030000200008", "П000040001008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000200008", "П000040001008", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000300004", "П000040002004");
-            rows.addRow("030000300005", "П000040002005", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000300005", "П000040002005", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000300006", "П000040002006");
             rows.addRow("030000300007", "П000040002007");
-            rows.addRow("030000300008", "П000040002008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000300008", "П000040002008", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000400004", "П000040003004");
-            rows.addRow("030000400005", "П000040003005", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000400005", "П000040003005", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000400006", "П000040003006");
             rows.addRow("030000400007", "П000040003007");
-            rows.addRow("030000400008", "П000040003008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000400008", "П000040003008", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000500004", "П000040004004");
-            rows.addRow("030000500005", "П000040004005", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000500005", "П000040004005", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000500006", "П000040004006");
             rows.addRow("030000500007", "П000040004007");
-            rows.addRow("030000500008", "П000040004008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000500008", "П000040004008", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000600004", "П000040005004");
-            rows.addRow("030000600005", "П000040005005", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000600005", "П000040005005", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000600006", "П000040005006");
             rows.addRow("030000600007", "П000040005007");
-            rows.addRow("030000600008", "П000040005008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000600008", "П000040005008", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000700004", "П000040006004");
-            rows.addRow("030000700005", "П000040006005", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000700005", "П000040006005", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030000700006", "П000040006006");
             rows.addRow("030000700007", "П000040006007");
-            rows.addRow("030000700008", "П000040006008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030000700008", "П000040006008", new Transform(txt => rowInfo.format_N_4_1(txt)));
             // Row 8 maps only columns 04 and 06, with no formatting, unlike its neighbours.
             rows.addRow("030000800004", "П000040007004");
             rows.addRow("030000800006", "П000040007006");
             rows.addRow("030001000004", "П000040008004");
-            rows.addRow("030001000005", "П000040008005", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030001000005", "П000040008005", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030001000006", "П000040008006");
             rows.addRow("030001000007", "П000040008007");
-            rows.addRow("030001000008", "П000040008008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030001000008", "П000040008008", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030001100004", "П000040009004");
-            rows.addRow("030001100005", "П000040009005", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030001100005", "П000040009005", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030001100006", "П000040009006");
             rows.addRow("030001100007", "П000040009007");
-            rows.addRow("030001100008", "П000040009008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("030001100008", "П000040009008", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("030001200004", "П000040010004");
-            DrasaVex.LibTransfer.dictPage page04 = this.appendDynaPg("040000000000");
+            dictPage page04 = this.appendDynaPg("040000000000");
             rows = page04.addRows();
             rows.addRow("040000100004", "П000050001004");
             rows.addRow("040000200004", "П000050002004");
@@ -231,7 +231,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("040005200002", "П000050037002");
             rows.addRow("040005200003", "П000050037003");
             rows.addRow("040005200004", "П000050037004");
-            DrasaVex.LibTransfer.dictPage page05 = this.appendDynaPg("050000000000");
+            dictPage page05 = this.appendDynaPg("050000000000");
             rows = page05.addRows();
             rows.addRow("050000200004", "П000060001004");
             rows.addRow("050000300004", "П000060002004");
@@ -255,7 +255,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("050002300002", "П000060018002");
             rows.addRow("050002300003", "П000060018003");
             rows.addRow("050002300004", "П000060018004");
-            DrasaVex.LibTransfer.dictPage page06 = this.appendPg("060000000000");
+            dictPage page06 = this.appendPg("060000000000");
             rows = page06.addRows();
             rows.addRow("060000100004", "П000070001000");
             rows.addRow("060000400004", "П000070002004");
@@ -271,9 +271,9 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("060001700004", "П000070012004");
             // Rows 20 to 22 are formatted with format_N_5_2, and the rest of page 06 passes
             // through unchanged.
-            rows.addRow("060002000004", "П000070013004", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
-            rows.addRow("060002100004", "П000070014004", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
-            rows.addRow("060002200004", "П000070015004", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("060002000004", "П000070013004", new Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("060002100004", "П000070014004", new Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("060002200004", "П000070015004", new Transform(txt => rowInfo.format_N_5_2(txt)));
             rows.addRow("060002300004", "П000070016004");
             rows.addRow("060002500004", "П000070017004");
             rows.addRow("060002600004", "П000070018004");
@@ -299,15 +299,15 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("060006000002", "П000070033002");
             rows.addRow("060006000003", "П000070033003");
             rows.addRow("060006000004", "П000070033004");
-            DrasaVex.LibTransfer.dictPage page07 = this.appendPg("070000000000");
+            dictPage page07 = this.appendPg("070000000000");
             rows = page07.addRows();
             rows.addRow("070000100004", "П000080001004");
-            rows.addRow("070000200004", "П000080002004", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_4_1(txt)));
+            rows.addRow("070000200004", "П000080002004", new Transform(txt => rowInfo.format_N_4_1(txt)));
             rows.addRow("070000300004", "П000080003004");
             rows.addRow("070000400004", "П000080004004");
             rows.addRow("070000600004", "П000080005004");
             rows.addRow("070000800004", "П000080006004");
-            DrasaVex.LibTransfer.dictPage page08 = this.appendPg("080000000000");
+            dictPage page08 = this.appendPg("080000000000");
             rows = page08.addRows();
             rows.addRow("080000100004", "П000090001004");
             rows.addRow("080000200004", "П000090002004");
@@ -317,36 +317,36 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp
             rows.addRow("080000600004", "П000090006004");
             rows.addRow("080000700004", "П000090007004");
             rows.addRow("080000800004", "П000090008004");
-            DrasaVex.LibTransfer.dictPage page11 = this.appendDynaPg("110000000000");
+            dictPage page11 = this.appendDynaPg("110000000000");
             rows = page11.addRows();
             rows.addRow("110000100004", "П000100001000");
             // format_N_5_2 applies to rows 2 and 7 only. Row 9 and row 12 have no mapping, and
             // rows 10 to 15 keep the row number in the exchange code.
-            rows.addRow("110000200004", "П000100002000", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("110000200004", "П000100002000", new Transform(txt => rowInfo.format_N_5_2(txt)));
             rows.addRow("110000300004", "П000100003000");
             rows.addRow("110000400004", "П000100004004");
             rows.addRow("110000500004", "П000100005004");
             rows.addRow("110000600004", "П000100006004");
-            rows.addRow("110000700004", "П000100007004", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("110000700004", "П000100007004", new Transform(txt => rowInfo.format_N_5_2(txt)));
             rows.addRow("110000800004", "П000100008004");
             rows.addRow("110001000004", "П000100010004");
             rows.addRow("110001100004", "П000100011004");
             rows.addRow("110001300004", "П000100013004");
             rows.addRow("110001400004", "П000100014004");
             rows.addRow("110001500004", "П000100015004");
-            DrasaVex.LibTransfer.dictPage page12 = this.appendPg("120000000000");
+            dictPage page12 = this.appendPg("120000000000");
             // Page 12 begins with a repeating block for row 2. Columns 04, 06, 08 and 09 are
             // formatted with format_N_5_2.
             rows = page12.addDynaRows("120000200000");
             rows.addRow("120000200001", "П001010001001");
             rows.addRow("120000200002", "П001010001002");
             rows.addRow("120000200003", "П001010001003");
-            rows.addRow("120000200004", "П001010001004", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("120000200004", "П001010001004", new Transform(txt => rowInfo.format_N_5_2(txt)));
             rows.addRow("120000200005", "П001010001005");
-            rows.addRow("120000200006", "П001010001006", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("120000200006", "П001010001006", new Transform(txt => rowInfo.format_N_5_2(txt)));
             rows.addRow("120000200007", "П001010001007");
-            rows.addRow("120000200008", "П001010001008", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
-            rows.addRow("120000200009", "П001010001009", new DrasaVex.LibTransfer.Interface.Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("120000200008", "П001010001008", new Transform(txt => rowInfo.format_N_5_2(txt)));
+            rows.addRow("120000200009", "П001010001009", new Transform(txt => rowInfo.format_N_5_2(txt)));
             rows = page12.addRows();
             rows.addRow("120000300003", "П001010002003");
             // addRowDef takes the literal "100" where the other calls take a form cell code, so
