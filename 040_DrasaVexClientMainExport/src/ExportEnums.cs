@@ -108,7 +108,8 @@ namespace DrasaVex.Client.Main.Export
         Taxpayer,
         Present,
         AccountantGeneral,
-        Executor
+        Executor,
+        Organization = PresentOrg
     }
 
     /// <summary>

@@ -90,6 +90,9 @@ namespace DrasaVex.Domain.Enums
 		Other = OtherInYear, YEAR = OtherInYear, Month17_Year = OtherInYear,
 		First_Half_year = HalfYear1, I_PART_YEAR = HalfYear1, Second_Half_year = HalfYear2, II_PART_YEAR = HalfYear2, HalfYear_1 = HalfYear1, HalfYear_2 = HalfYear2,
 		Correspondence = ReqsLetters, Template = PfrMasters, Definitive = PfrEndDocs, HistorySales = RegDocs,
-		FROM_INITIAL = 27,
+		FROM_INITIAL = 27, DocAnnually = OtherInYear,
+		MonthJanuary = Month01, MonthFebruary = Month02, MonthMarch = Month03, MonthApril = Month04, MonthMay = Month05, MonthJun = Month06,
+		MonthJul = Month07, MonthAugust = Month08, MonthSeptember = Month09, MonthOctober = Month10, MonthNovember = Month11, MonthDecember = Month12,
+		Quarter1 = Quartal1, Quarter2 = Quartal2, Quarter3 = Quartal3, Quarter4 = Quartal4,
 	}
 }

@@ -21,5 +21,6 @@ namespace DrasaVex.Domain.Enums
         Individual = PrivatePerson, Physical = PrivatePerson, Juridical = LegalPerson,
         Org = LegalPerson, Organization = LegalPerson, UL = LegalPerson, Fiz = PrivatePerson, FL = PrivatePerson, Undefined = None,
         PhysicalPerson = PrivatePerson, LegalEntity = LegalPerson,
+        NaturalPerson = PrivatePerson, Phis = PrivatePerson, Jur = LegalPerson,
     }
 }

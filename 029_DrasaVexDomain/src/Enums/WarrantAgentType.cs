@@ -8,6 +8,6 @@ namespace DrasaVex.Domain.Enums
         NativeWorker = 0, 
         LAgent = 1, 
         NAgent = 2,
-        NObligorChiefObligor = NativeWorker, NObligorLerson = LAgent, Physical = NAgent
+        NObligorChiefObligor = NativeWorker, NObligorLerson = LAgent, Physical = NAgent, Person = NAgent
     }
 }

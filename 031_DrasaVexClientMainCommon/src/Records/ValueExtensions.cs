@@ -28,6 +28,7 @@ namespace DrasaVex.Client.Main.Common.Records
         PrivatePerson,
         Subject,
         Taxpayer,
+        System = Subject,
     }
 
     public enum EnLegalPersonExOrigin

@@ -5,7 +5,7 @@ using System.Text;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
-using KprSignType = DrasaVex.Domain.Enums.KprSignType;
+using KprSignType = DrasaVex.Client.Main.Export.KprSignType;
 using DrasaVex.Client.Main.Export.Cells;
 
 namespace DrasaVex.Client.Main.Export.Formula

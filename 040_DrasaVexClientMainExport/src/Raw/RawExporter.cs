@@ -163,7 +163,7 @@ namespace DrasaVex.Client.Main.Export.Raw
       // GetEntryAssembly can return null when the code is hosted without a managed entry point,
       // which would throw here.
       fXml.AddAttribute("version", System.Reflection.Assembly.GetEntryAssembly().GetName().Version.ToString()); // для диагностики. Загрузчик игнорирует эти поля.
-      fXml.AddAttribute("issuer", B2Next.Core.B2SysInfo.Instance.MachineName + @"\" + B2Next.Core.B2SysInfo.Instance.UserName); // для того, чтобы копать если злоумышленник
+      fXml.AddAttribute("issuer", DrasaVex.Core.B2SysInfo.Instance.MachineName + @"\" + DrasaVex.Core.B2SysInfo.Instance.UserName); // для того, чтобы копать если злоумышленник
       // The dots in the time part ("HH.mm.ss") differ from the usual colons; RawFileHeader does
       // not read this attribute back.
       fXml.AddAttribute("export_date", DateTime.Now.ToString("dd.MM.yyyy HH.mm.ss"));

@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12.Alco_12_4_31  {
 	/// Root of the report file: the header attributes, then the form, reference books and document
 	/// sections.
 	/// </summary>
-	public class Файл : B2Next.Client.Main.Export.NonXMLExport.Alco.Alco_12.alcoFileStringer500_31 {
+	public class Файл : DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12.alcoFileStringer500_31 {
 		private string датаДок;
 		private ФайлВерсФорм версФорм;
 		private string наимПрог;
