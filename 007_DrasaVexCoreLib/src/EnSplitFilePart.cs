@@ -24,6 +24,6 @@ namespace DrasaVex.CoreLib
 		/// С расширением, имя в нижнем регистре.
 		/// </summary>
 		NameAndExt,
-		NameExt = NameAndExt, FileName = NameAndExt, Extension = Ext, DriveAndPath = Path,
+		NameExt = NameAndExt, FileName = NameAndExt, Extension = Ext, DriveAndPath = Path, WithoutPath = NameAndExt, NameWithoutExtension = Name,
 	}
 }

@@ -18,7 +18,8 @@ namespace DrasaVex.Client.Main.Export
     {
         Default,
         No,
-        Yes
+        Yes,
+        On = Yes, Off = No
     }
 
     public enum EnSenderInnKppRule

@@ -40,7 +40,8 @@ namespace DrasaVex.Client.Main.Export
         MainFile,
         SubFile,
         Warrant,
-        Attachment
+        Attachment,
+        Undefined = None
     }
 
     public enum ExporterCheckMethod

@@ -31,7 +31,7 @@ namespace DrasaVex.CoreLib.Xml
 		/// она запускается для каждого имени.
 		/// </summary>
 		Processed = 3,
-		Pass = Default, HandledAndProcessed = Processed,
+		Pass = Default, HandledAndProcessed = Processed, NotHandledAndDeleted = Deleted,
 	}
 
 	/// <summary>

@@ -24,6 +24,7 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Пустое значение
 		/// </summary>
-		Empty
+		Empty,
+		None = Empty, Undefined = Empty, Rb = Rubles, ThousandRb = ThousandRubles
 	}
 }

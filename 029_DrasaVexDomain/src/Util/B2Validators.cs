@@ -14,7 +14,8 @@ namespace DrasaVex.Domain.Util {
 		public enum InnType {
 			AutoDetect,
 			LegalPerson,
-			PrivatePerson
+			PrivatePerson,
+			Juridical = LegalPerson, Individual = PrivatePerson
 		}
 
 		/// <summary>
