@@ -6,7 +6,6 @@ using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Pfr.Concrete;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.Paging;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;

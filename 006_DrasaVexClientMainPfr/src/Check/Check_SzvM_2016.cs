@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using DrasaVex.Client.Controller.Source;
 using DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016;
-using DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvMOpt_2016;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Commands;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;
 

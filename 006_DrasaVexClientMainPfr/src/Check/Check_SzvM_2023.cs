@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Module.Interface.Rights;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;

@@ -3,20 +3,16 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.UserInterface;
 using DrasaVex.Domain;
 using DevExpress.XtraBars;
 using DrasaVex.CoreLib;
 using DrasaVex.Client.Main.Module.Interface;
-using DrasaVex.Client.Main.Pfr.Data.DictAccess;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Enums;
 using DrasaVex.Client.Main.Common;
 using LnkLst = DrasaVex.Domain.Entity.SimpleList<DrasaVex.Client.Main.Pfr.SDCore.SubDocBaseItem>;
 using DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017;
 using EnStageSource = DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017.EnStageSource;
-using DrasaVex.Client.Main.Set;
-using DrasaVex.Client.Main.Pfr.Concrete.SzvStage.Proc;
 
 #endregion
 

@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Pfr.Model.Dict;
 
 namespace DrasaVex.Client.Main.Pfr.Dicts
 {

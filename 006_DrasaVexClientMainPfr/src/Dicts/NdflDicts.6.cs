@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Containers;
-using DrasaVex.CoreLib.MultiLang;
-using DrasaVex.CoreLib.Progress;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015;
 

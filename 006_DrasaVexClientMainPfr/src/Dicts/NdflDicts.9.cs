@@ -1,6 +1,5 @@
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.Domain.Ndfl;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Queries;
 using System.Collections.Generic;

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.CoreLib.Containers;
-using DrasaVex.Domain.Collections;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.ValueTypes;
 
 namespace DrasaVex.Client.Main.Pfr.Dicts
 {

@@ -1,14 +1,11 @@
 using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DrasaVex.Client.Common.UI;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.PrintDoc.Visual;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Domain.QueryRecords.Pfr;
-using DrasaVex.Domain.Repositories;
 
 namespace DrasaVex.Client.Main.Pfr.MassEdit
 {

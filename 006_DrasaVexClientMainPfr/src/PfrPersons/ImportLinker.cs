@@ -8,7 +8,6 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Containers;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Extensions;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.QueryRecords;

@@ -9,10 +9,7 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
 
-using DrasaVex.Domain.IdentityDocuments.Edit;
 using DrasaVex.Client.Main.Common.Controls;
-using DrasaVex.Client.Main.Common.Utils;
-using DrasaVex.Client.Main.Common.Converters;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Pfr.RBox;

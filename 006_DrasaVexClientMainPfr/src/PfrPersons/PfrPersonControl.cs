@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using DrasaVex.Client.UserInterface.Common;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PfrPerson.Edit;
 using DrasaVex.Client.UserInterface;

@@ -8,7 +8,6 @@ using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Dicts;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using DrasaVex.Client.Main.Pfr.Importers.PfrPersons;
 
 namespace DrasaVex.Client.Main.Pfr.PfrPersons
 {

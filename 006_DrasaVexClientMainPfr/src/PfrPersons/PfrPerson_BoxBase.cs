@@ -1,4 +1,3 @@
-using DrasaVex.Domain.Common.Edit;
 using DrasaVex.Client.Main.Pfr.RBox;
 using DrasaVex.Domain.PfrPerson.Edit;
 using DevExpress.XtraEditors;

@@ -1,6 +1,5 @@
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DrasaVex.Client.Main.Common.DataSourcesAccess.ComboBoxDataSource;
 using DrasaVex.Client.Main.Pfr.SDCore;
 
 namespace DrasaVex.Client.Main.Pfr.RBox

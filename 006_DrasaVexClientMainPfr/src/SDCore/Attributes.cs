@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DrasaVex.Domain.Extensions;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore
 {

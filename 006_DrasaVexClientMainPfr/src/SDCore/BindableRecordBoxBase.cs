@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DrasaVex.CoreLib;
-using DrasaVex.UserInterface;
 using DevExpress.XtraBars.Docking;
 using DrasaVex.Domain;
 using DrasaVex.Client.Main.Common;

@@ -1,7 +1,5 @@
 using System;
-using DrasaVex.Domain.Entities.RefBooks;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Domain.QueryRecords.Pfr;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore

@@ -1,4 +1,3 @@
-using DrasaVex.Domain.Entities.RefBooks;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore

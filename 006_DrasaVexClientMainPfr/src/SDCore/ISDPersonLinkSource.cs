@@ -1,5 +1,4 @@
 using System;
-using DrasaVex.Domain.Entities.RefBooks;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore

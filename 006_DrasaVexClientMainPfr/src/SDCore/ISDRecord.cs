@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Pfr.VM.Volume;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.QueryRecords.Pfr;
 

@@ -1,7 +1,5 @@
 using System;
-using DrasaVex.Domain.Entities.RefBooks;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore
 {

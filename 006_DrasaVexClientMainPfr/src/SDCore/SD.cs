@@ -5,7 +5,6 @@ using System.Linq;
 
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Pfr.Check;
-using DrasaVex.Client.Main.Pfr.Props;
 using DrasaVex.Core;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Containers;

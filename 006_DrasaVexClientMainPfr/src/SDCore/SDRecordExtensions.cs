@@ -1,6 +1,5 @@
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Reflection;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using System;

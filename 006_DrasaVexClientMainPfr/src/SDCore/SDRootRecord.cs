@@ -3,8 +3,6 @@ using System.Linq.Expressions;
 using DrasaVex.CoreLib.Crypto;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Interfaces;
-using DrasaVex.Client.UserInterface.Concrete.Common;
-using DrasaVex.Client.Main.Common.Attachment;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore
 {

@@ -5,11 +5,9 @@ using System.Windows.Forms;
 using Prism.Commands;
 
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Reflection;
 using DrasaVex.Domain;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Controls;
-using DrasaVex.Client.Main.CommonModule;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.CompositeCommands;
 

@@ -1,7 +1,6 @@
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Collections;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Reflection;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.Utils;

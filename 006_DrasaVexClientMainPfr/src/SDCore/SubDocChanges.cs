@@ -1,4 +1,3 @@
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Domain.QueryRecords.Pfr;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore

@@ -1,6 +1,5 @@
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Pfr;
-using DrasaVex.Domain.Repositories.Pfr;
 
 namespace DrasaVex.Client.Main.Pfr.Utils
 {

@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Common;
 using DrasaVex.Domain.PfrPerson.Edit;
 
 namespace DrasaVex.Client.Main.Pfr.Utils

@@ -2,7 +2,6 @@ using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.CoreLib.Util;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Util;
 using System;

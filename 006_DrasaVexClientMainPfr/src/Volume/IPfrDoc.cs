@@ -2,11 +2,9 @@ using System;
 using System.Xml.Linq;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Module.Interface.DocEditor;
-using DrasaVex.Client.Main.Pfr.Extensions;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Enum;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.Main.Pfr.Volume

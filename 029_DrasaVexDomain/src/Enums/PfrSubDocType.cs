@@ -54,6 +54,20 @@ namespace DrasaVex.Domain.Enums
         EfTd2023 = 63,
         EfTd2023_Def = 64,
 
+        // names the personified-form editors (006) use
+        Ndfl_2_Book = Ndfl2Data2015, NdflOpt_2_Book = Ndfl2Options2017, Ndfl_6_Book = Ndfl6Data2021, NdflOpt_6_Book = Ndfl6Options2021,
+        Ndfl_6_2_2022_Book = Ndfl6Data2022, NdflOpt_6_2_2022_Book = Ndfl6Options2022, Ndfl_6_3_2024_Book = Ndfl6Data2024, NdflOpt_6_3_2024_Book = Ndfl6Options2024,
+        SzvM_1_Book = SzvMData, SzvMOpt_1_Book = SzvMHeader, SzvM_1_2_2023_Book = SzvMData2023, SzvM_2023_Root = SzvMData2023,
+        Rsv_2017_Data = RsvData2017, Rsv_2017_Options = RsvOptions2017, Rsv_2020_Data = RsvData2020, Rsv_2020_Options = RsvOptions2020,
+        Rsv_2022_Data = RsvData2022, Rsv_2022_Options = RsvOptions2022, Rsv_2023_2_Data = RsvData2023, Rsv_2023_2_Options = RsvOptions2023,
+        Rsv_Book_3_2025_Data = RsvData2025, Rsv_Book_3_2025_Options = RsvOptions2025, Rsv_Book_3_2026_Data = RsvData2026, Rsv_Book_3_2026_Options = RsvOptions2026,
+        StageData_Book = SzvStage2017, StageOptions_Book = SzvStage2017_Def, PensionData_Book = SzvStagePension2017, PensionOptions_Book = SzvStagePension2017_Def,
+        Pfr_Book_3_2023_Data = Efs2023, Pfr_Book_3_2023_TdData = EfTd2023, Pfr_Book_3_2023_Orders = Efs2023_Orders,
+        pst6Ndfl2021 = Ndfl6Data2021, pst6Ndfl2022 = Ndfl6Data2022, pstSzvMData = SzvMData, pstSzvMHeader = SzvMHeader,
+        pstEfs2023 = Efs2023, pstEfs2023_Def = Efs2023_Def, pstEfsTd2023 = EfTd2023, pstEfsTd2023_Def = EfTd2023_Def,
+        pstRsv2020 = RsvData2020, pstRsv2020_Def = RsvOptions2020, pstRsv2022 = RsvData2022, pstRsv2022_Def = RsvOptions2022,
+        pstRsv2023 = RsvData2023, pstRsv2023_Def = RsvOptions2023, pstRsv2025 = RsvData2025, pstRsv2025_Def = RsvOptions2025,
+        pstRsv2026 = RsvData2026, pstRsv2026_Def = RsvOptions2026,
         /// <summary>
         /// Max (200) sits above every listed kind, so new kinds must stay below it.
         /// </summary>

@@ -13,8 +13,6 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 	using DrasaVex.Client.Main.Pfr.SDCore;
 	using DrasaVex.Domain;
 	using DrasaVex.Domain.Queries;
-	using DrasaVex.Domain.References;
-	using DrasaVex.Domain.Records.PFR.Dicts;
 	using DrasaVex.Domain.Util;
 	using DrasaVex.Client.Main.Pfr.Concrete.Ndfl;
 	using DrasaVex.Client.UserInterface;

@@ -2,17 +2,14 @@ using System;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Common.Records.Payment;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.Structure;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.Check.Common;
-using DrasaVex.Client.Main.Pfr.Core.Payment;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Export.Cells;
 

@@ -3,7 +3,6 @@ using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.SDValidation;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;

@@ -5,7 +5,6 @@ using DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Commands;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;
 

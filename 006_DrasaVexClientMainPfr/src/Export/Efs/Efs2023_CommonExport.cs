@@ -7,21 +7,13 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.Client.Interface.DataTransferObject;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Common.Dicts;
-using DrasaVex.Client.Main.Common.Helpers;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Export.ExchangeSubjects;
-using DrasaVex.Client.Main.Export.Exclusions;
-using DrasaVex.Client.Main.Export.PassportSections;
-using DrasaVex.Client.Main.Export.UserInterface;
 using DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.InfoGrids;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.Settings;
 
 namespace DrasaVex.Client.Main.Pfr.Export.Efs
 {

@@ -5,8 +5,6 @@ using System.Text;
 using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Async;
-using DrasaVex.CoreLib.StuffDom;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.Main.Export;
@@ -14,7 +12,6 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023;
-using DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023.Solves;
 
 namespace DrasaVex.Client.Main.Pfr.Export.Efs
 {

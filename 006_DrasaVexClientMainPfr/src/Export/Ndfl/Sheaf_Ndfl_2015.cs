@@ -6,7 +6,6 @@ using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.CoreLib;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Export.ExchangeSubjects;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Enums;
 

@@ -9,7 +9,6 @@ using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Export.ExchangeSubjects;
 using DrasaVex.Client.Main.Pfr.Concrete;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.SDCore;

@@ -6,7 +6,6 @@ using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Export.ExchangeSubjects;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022;
 using DrasaVex.Client.Main.Pfr.Dicts;

@@ -9,16 +9,11 @@ using DrasaVex.Enums;
 using DrasaVex.Domain.Enums;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.CoreLib.Wayf;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Export.Parsers;
-using DrasaVex.Client.Main.Export.Ndfl;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl;
-using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Cells;
-using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.OperCodes;
 using DrasaVex.Client.Main.Common.Dicts;
 
 #endregion

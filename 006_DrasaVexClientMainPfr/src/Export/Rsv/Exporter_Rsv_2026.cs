@@ -7,7 +7,6 @@ using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Export.ExchangeSubjects;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Utils;

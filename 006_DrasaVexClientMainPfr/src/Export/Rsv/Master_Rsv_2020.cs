@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export;
-using DrasaVex.Client.Main.Export.ExchangeSubjects;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Utils;

@@ -1,6 +1,5 @@
 namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 {
-  using DrasaVex.Client.Interface.Tools;
   using DrasaVex.Client.Main.Common.Dicts;
   using DrasaVex.CoreLib.Xml;
   using DrasaVex.Client.Main.Pfr.SDCore;

@@ -3,7 +3,6 @@ using System.Linq;
 using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Export.ExchangeSubjects;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
@@ -12,7 +11,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;
 using Taxpayer = DrasaVex.Client.Main.Export.ExchangeSubjects.Taxpayer;
 using System.IO;
-using DrasaVex.Client.Main.Pfr.Export.Kpr_Sved;
 
 namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 	/// <summary>

@@ -9,8 +9,6 @@ using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Export.ExchangeSubjects;
-using DrasaVex.Client.Main.Export.SheafFacets;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020;
 
 namespace DrasaVex.Client.Main.Pfr.Export.Rsv

@@ -5,7 +5,6 @@ using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.SDCore.MainClasses;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;

@@ -1,7 +1,6 @@
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.Domain.Records;
 using System.Collections.Generic;
 using DC = DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016;
 

@@ -3,7 +3,6 @@ using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Records;
 using System.Collections.Generic;
 
 namespace DrasaVex.Client.Main.Pfr.Export.SzvM

@@ -2,7 +2,6 @@ using System;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Common;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Enums;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Common;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017;

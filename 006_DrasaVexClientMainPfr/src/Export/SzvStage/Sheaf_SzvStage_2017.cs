@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.Dicts.ListValueDicts;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Client.Main.Common.Records;

@@ -8,7 +8,6 @@ using DrasaVex.CoreLib.Data;
 using System.Text;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.Util;
-using DrasaVex.Domain.DataReaders.Internal;
 using DrasaVex.Domain;
 
 namespace DrasaVex.Client.Main.Pfr.Import.Common

@@ -22,8 +22,6 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 	using DrasaVex.Client.Main.Export.Raw;
 	using DrasaVex.Client.Main.Pfr.Implementers;
 	using DrasaVex.Client.Main.Pfr.SDCore;
-	using DrasaVex.Client.Main.Pfr.SubDocImpl.SubDocB2N.PfrPersonSubDoc_B2N;
-	using DrasaVex.Client.Main.Pfr.SubDocImpl.SubDocB2W.PfrPersonSubDoc_B2W;
 	using DrasaVex.Domain.Enums;
 	using DrasaVex.Domain.Events;
 	using DrasaVex.Domain.Queries;

@@ -15,7 +15,6 @@ using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.PfrPersons;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.ProgressInternal.ProgressIterators;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Containers;
 using DrasaVex.CoreLib.Xml;

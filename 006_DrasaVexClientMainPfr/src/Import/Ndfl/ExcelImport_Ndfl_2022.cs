@@ -23,7 +23,6 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 	using DrasaVex.Client.Main.Common.Records;
 	using DrasaVex.Client.Main.Common.Records.Core;
 	using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022;
-	using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022.StructuredIncomes;
 	using DrasaVex.Client.Main.Pfr.SDCore;
 	using DrasaVex.Domain.Enums;
 	using DrasaVex.Domain.CertificateType.Info;

@@ -20,7 +20,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.CertificateType.Info;
 using DrasaVex.Domain.Events;
 using DrasaVex.Enums;
-using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024.StructuredIncomes;
 #pragma warning disable CS0612 // Type or member is obsolete
 #pragma warning disable SA1516 // Elements must be separated by blank line
 

@@ -12,7 +12,6 @@ using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015;
 using DrasaVex.Client.Main.Pfr.Concrete.Common;
 using DrasaVex.Client.Main.Pfr.Import.Common;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Pfr.Common;
 using DrasaVex.Client.Main.Export;
 using System.Xml.XPath;
 using DrasaVex.Client.Main.Pfr.Dicts;

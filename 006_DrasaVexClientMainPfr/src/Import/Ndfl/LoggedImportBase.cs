@@ -1,7 +1,6 @@
 using DrasaVex.Enums;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Import;
-using DrasaVex.Client.Main.Consts;
 
 
 namespace DrasaVex.Client.Main.Pfr.Import.Ndfl

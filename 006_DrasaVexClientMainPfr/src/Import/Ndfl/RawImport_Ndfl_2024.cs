@@ -11,11 +11,8 @@ using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Pfr.Concrete;
-using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2023;
-using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024.StructuredIncomes;
 using DrasaVex.Client.Main.Pfr.Import.Common;
 using DrasaVex.Client.Main.Pfr.Import.RawPersons;
-using DrasaVex.Client.Main.Pfr.Reporting;
 
 using System.Collections.Concurrent;
 using System.Windows.Forms;

@@ -10,8 +10,6 @@ using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.Import.Common;
-using DrasaVex.Client.Main.PrintDoc.Libraries;
-using DrasaVex.Client.Main.PrintDoc.Reports.PfrRawPersList;
 using DrasaVex.Client.PrintDoc.Visual;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Containers;

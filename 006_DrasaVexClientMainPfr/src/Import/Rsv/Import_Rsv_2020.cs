@@ -17,7 +17,6 @@ using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.CertificateType.Info;
-using DrasaVex.Domain.CertificateType.Persistence;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.Dicts;
 

@@ -1,21 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Client.Common.Forms.Misc;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Cells;
-using DrasaVex.Client.Main.Export.Doc;
 using DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023;
 using DrasaVex.Client.Main.Pfr.Implementers;
-using DrasaVex.Client.Main.Pfr.Records;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.UserInterface.Utilites;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Classifiers.Loaders;
-using DrasaVex.Domain.Collections;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Records;
 
 namespace DrasaVex.Client.Main.Pfr.MassEdit.Efs
 {

@@ -6,7 +6,6 @@ using System.Collections.Generic;
 
 using DrasaVex.CoreLib;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.Grid;
 
 #endregion
 

@@ -1,20 +1,10 @@
-using DrasaVex.Client.Common.UI;
-using DrasaVex.Client.Main.Common.DataSourcesAccess;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Module.Interface.DocEditor;
-using DrasaVex.Client.Main.Module.PublicInterface;
-using DrasaVex.Client.Main.Module.PublicInterface.VmDlgs;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.SDCore.NDFL;
-using DrasaVex.Client.Main.Pfr.VM.PfrPersons.Linkers;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Entities.RefBooks;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.QueryRecords.Pfr;
-using DrasaVex.Domain.Repositories;
-using DrasaVex.Domain.Repositories.Pfr;
 
 namespace DrasaVex.Client.Main.Pfr.PfrPersons.Linking
 {

@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DrasaVex.Client.Main.Common.Enums;
-using DrasaVex.Client.Main.Common.Managers;
-using DrasaVex.Client.Main.Pfr.PfrPersons.Find.Convert;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.Enums;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;
 using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Domain.QueryRecords.TrRecords;
-using DrasaVex.Domain.QueryService.BusinessQueries.PfrPersons.Classes;
 using System.Drawing;
 
 namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging

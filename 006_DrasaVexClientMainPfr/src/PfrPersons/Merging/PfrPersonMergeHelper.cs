@@ -2,24 +2,12 @@ using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DrasaVex.Client.Common.UI;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.DataSourcesAccess;
-using DrasaVex.Client.Main.Common.DataSourcesAccess.ComboBoxDataSource;
-using DrasaVex.Client.Main.Common.UI.SimpleListBrowser.Editor;
 using DrasaVex.Client.Main.Module.Interface.DocEditor;
-using DrasaVex.Client.Main.Module.PublicInterface.Dialogs;
-using DrasaVex.Client.Main.Module.PublicInterface.SimpleListBrowser;
-using DrasaVex.Client.Main.Module.PublicInterface.VmDlgs;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.VM.PfrPersons.Linkers;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Entities.RefBooks;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Domain.Interfaces;
-using DrasaVex.Domain.Repositories;
-using DrasaVex.Domain.Repositories.Pfr;
 
 namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
 {

@@ -12,7 +12,6 @@ using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.Common;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Common;

@@ -8,10 +8,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
     using DrasaVex.Client.Main.Common.Records.Core;
     using DrasaVex.Client.Main.Export.Cells;
     using DrasaVex.Client.Main.Pfr.Check.Common;
-    using DrasaVex.Client.Main.Pfr.Common;
     using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017;
-    using DrasaVex.Client.Main.Pfr.Controls;
-    using DrasaVex.Client.Main.Pfr.ControlsTree;
     using DrasaVex.Client.Main.Pfr.Dicts;
     using DrasaVex.Client.Main.Pfr.SDCore;
     using DrasaVex.Client.Main.Pfr.Utils;

@@ -10,7 +10,6 @@ using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Common.Records.Core;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Export.Rtf;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Client.Main.Export.Cells;

@@ -11,13 +11,11 @@ using DrasaVex.Enums;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Queries;
-using DrasaVex.Client.UserInterface.Common.Helpers;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022;
-using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Validation;
 using DrasaVex.Client.Main.Export.Cells;
 
 namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022

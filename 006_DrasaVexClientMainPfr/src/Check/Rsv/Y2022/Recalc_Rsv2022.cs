@@ -1,18 +1,13 @@
-using DrasaVex.Client.Main.Common.Command;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Pfr;
 using DrasaVex.Client.Main.Pfr.Check.Common;
-using DrasaVex.Client.Main.Pfr.Charts;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.SDCore.PfrList;
 using DrasaVex.Client.Main.Pfr.Utils;
-using DrasaVex.Client.PrintDoc.Visual.Pfr.InsFiles;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Misc;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Pfr;
@@ -21,7 +16,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using DrasaVex.Client.Main.Pfr.Check.Rsv2022;
 using DrasaVex.CoreLib.Data;
 
 namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022

@@ -5,35 +5,23 @@ using System.Linq;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.CoreLib.Meta;
-using DrasaVex.CoreLib.Time;
 
 using DrasaVex.Client.Interface;
-using DrasaVex.Client.Interface.Control;
-using DrasaVex.Client.Interface.Control.Grid;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.Badges;
-using DrasaVex.Client.Main.Common.Checks;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Pfr.Concrete;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.Records;
-using DrasaVex.Client.Main.Pfr.Queries;
 using DrasaVex.Client.Main.Pfr.Check.Rsv.Common;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.Client.Main.PrintDoc;
-using DrasaVex.Client.Undermines.PfrFormat;
-using DrasaVex.Client.Undermines.PfrFormat.Rov;
 
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Queries;
 
 using DrasaVex.Enums;
-using DrasaVex.Extensions;
-using DrasaVex.Metadata.EnumLogics.Pfr;
-using DrasaVex.CoreLib.Ordinary;
 
 
 namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023

@@ -2,7 +2,6 @@ using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025;
 using DrasaVex.CoreLib.Collections;
-using DrasaVex.Logging;
 using System.Collections.Generic;
 
 namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {

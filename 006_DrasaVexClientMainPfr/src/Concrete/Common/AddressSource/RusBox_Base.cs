@@ -1,7 +1,6 @@
 namespace DrasaVex.Client.Main.Pfr.Concrete.Common.AddressSource
 {
     using DrasaVex.Client.Main.Pfr.SDCore;
-    using DrasaVex.Client.Main.UI;
 
     /// <summary>
     /// Витрина адресов РФ.

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DrasaVex.Client.Main.Common.Address;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Classes;
 using DrasaVex.Client.Main.Pfr.SDCore;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Common.PfrAddress

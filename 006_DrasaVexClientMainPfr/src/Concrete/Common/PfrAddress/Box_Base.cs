@@ -1,6 +1,5 @@
 using System.Windows.Forms ;
 using DevExpress.XtraEditors ;
-using DrasaVex.Domain.Classes;
 using DrasaVex.Domain.Interfaces ;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Common.PfrAddress

@@ -8,7 +8,6 @@ using DrasaVex.CoreLib;
 using DrasaVex.Domain;
 
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Domain.Pfr.SD;
 namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 {
     /// <summary>

@@ -5,29 +5,14 @@ using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.QueryRecords.TrRecords;
-using DrasaVex.CoreLib.Config;
 using DrasaVex.Client.Main.Pfr.Volume;
-using DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2021;
 using DrasaVex.Client.Main.Export;
-using DrasaVex.Domain.Requests.Pfr;
 using DrasaVex.Client.Main.Pfr.Export.Efs;
 using DrasaVex.Client.Main.Pfr.PfrPersons.Linking;
-using DrasaVex.Client.Main.Pfr.SDEditing;
-using DrasaVex.Client.UserInterface.Progress;
-using DrasaVex.Domain.QueryRecords.Common;
-using DrasaVex.Client.Main.Common.Serializable.Pfr;
-using DrasaVex.Client.Main.Pfr.CheckResults;
-using DrasaVex.Client.Main.Pfr.NoDev;
-using DrasaVex.Client.Common;
-using DrasaVex.Client.Common.Funs;
-using DrasaVex.Client.Common.Plugins;
 using DrasaVex.Client.Main.Pfr.MassEdit;
-using DrasaVex.Client.Main.Pfr.Solver;
 using DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023;
-using DrasaVex.Client.Main.Common.Import;
 using DrasaVex.Client.Main.Pfr.Import.Efs;
 using DrasaVex.Client.Main.Pfr.Check.Common;
-using DrasaVex.Client.Main.Resulting;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Crypto;
-using DrasaVex.CoreLib.DAL.Enums;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.PrintDoc;

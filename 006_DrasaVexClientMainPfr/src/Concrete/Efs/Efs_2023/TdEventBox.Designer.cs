@@ -1141,7 +1141,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
     private DevExpress.XtraEditors.SimpleButton theEditGuid;
     private DevExpress.XtraEditors.LabelControl labelControl8;
     private Pfr.SDCore.SDDateEdit theEvDate;
-    private Common.Controls.OiSearchLookupEdit theKind;
+    private Main.Common.Controls.OiSearchLookupEdit theKind;
     private DevExpress.XtraGrid.Views.Grid.GridView theViewOfStatusCode;
     private DevExpress.XtraGrid.Columns.GridColumn theColOfStatusCode_Id;
     private DevExpress.XtraGrid.Columns.GridColumn theColOfStatusCode_Name;
@@ -1149,7 +1149,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
     private DevExpress.XtraEditors.LabelControl labelControl5;
     private Pfr.SDCore.SDTextEdit theDetails;
     private DevExpress.XtraEditors.LabelControl labelControl3;
-    private Common.Controls.OiSearchLookupEdit theNorthCode;
+    private Main.Common.Controls.OiSearchLookupEdit theNorthCode;
     private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn1;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn2;
@@ -1160,7 +1160,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
     private DevExpress.XtraEditors.LabelControl labelControl7;
     private Pfr.SDCore.SDTextEdit theJobDescription;
     private DevExpress.XtraEditors.LabelControl labelControl1;
-    private Common.Controls.OiSearchLookupEdit theFuncCodeGpc;
+    private Main.Common.Controls.OiSearchLookupEdit theFuncCodeGpc;
     private DevExpress.XtraGrid.Views.Grid.GridView gridView2;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn3;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn4;
@@ -1168,7 +1168,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
     private Pfr.SDCore.SDTextEdit theFuncCode;
     private DevExpress.XtraEditors.LabelControl labelControl9;
     private DevExpress.XtraEditors.LabelControl labelControl11;
-    private Common.Controls.OiSearchLookupEdit theDismBType;
+    private Main.Common.Controls.OiSearchLookupEdit theDismBType;
     private DevExpress.XtraGrid.Views.Grid.GridView gridView3;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn5;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn6;
@@ -1209,7 +1209,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
     private DevExpress.XtraEditors.LabelControl labelControl29;
     private Pfr.SDCore.SDTextEdit theBasdoc2Name;
     private DevExpress.XtraEditors.LabelControl labelControl30;
-    private Common.Controls.OiSearchLookupEdit thePartTime;
+    private Main.Common.Controls.OiSearchLookupEdit thePartTime;
     private DevExpress.XtraGrid.Views.Grid.GridView gridView4;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn7;
     private DevExpress.XtraGrid.Columns.GridColumn gridColumn8;

@@ -1,7 +1,6 @@
 using System;
 
 using DrasaVex.CoreLib;
-using DrasaVex.Client.Main.Pfr.Works;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Common;

@@ -6,9 +6,7 @@ using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.PfrPersons.Linking;
-using DrasaVex.Client.Main.SdFlows;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Common.WorkWithDb.Dto;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Merge
 {

@@ -1,8 +1,6 @@
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Controller.Main;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Volume;
-using DrasaVex.Client.UserInterface.CustomObjects;
 using DrasaVex.Domain.QueryRecords.TrRecords;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017

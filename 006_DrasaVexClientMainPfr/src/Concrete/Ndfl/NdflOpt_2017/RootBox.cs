@@ -10,10 +10,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Grid;
-using DrasaVex.Client.Main.Pfr.Interface.Entity.Ndfl;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Core.Const.Ndfl;
-using DrasaVex.Core.Misc;
 using DrasaVex.Domain;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017

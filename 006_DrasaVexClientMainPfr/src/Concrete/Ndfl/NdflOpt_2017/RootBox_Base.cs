@@ -1,7 +1,4 @@
-using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017.FaceRole;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.Concrete.Service;
-using DrasaVex.CoreLib.UI.DataEditors.Parsers;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017
 {

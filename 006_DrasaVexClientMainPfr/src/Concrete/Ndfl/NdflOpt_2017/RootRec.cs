@@ -1,9 +1,7 @@
 using System.Linq.Expressions;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Extensions;
 using DrasaVex.Domain.Enums;
-using DrasaVex.SD_Domain;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017
 {

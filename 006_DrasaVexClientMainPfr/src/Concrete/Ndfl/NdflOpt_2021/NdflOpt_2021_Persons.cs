@@ -1,20 +1,12 @@
 using DrasaVex.Client.Main.Module.Interface;
-using DrasaVex.Client.Main.OfficeLib.Model;
-using DrasaVex.Client.Main.Pfr.Concrete.Forms1151111;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021;
 using DrasaVex.Client.Main.Pfr.Implementers;
-using DrasaVex.Client.Main.Pfr.Ndfl.Enums;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Crypto;
-using DrasaVex.CoreLib.DX;
-using DrasaVex.CoreLib.DX.Gridding;
-using DrasaVex.CoreLib.Stuff;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.TrRecords;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.CoreLib.Office;
 using DrasaVex.Client.Main.Pfr.Volume;
-using DrasaVex.CoreLib.Office.Excel;
 
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2021

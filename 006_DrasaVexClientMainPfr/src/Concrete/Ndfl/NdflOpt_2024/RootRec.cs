@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using DrasaVex.Client.Main.NSPorvider.PropertyGridInfoClasses;
 using DrasaVex.Client.Main.Pfr.Implementers;
-using DrasaVex.Client.Main.Pfr.Proto;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.TrRecords;

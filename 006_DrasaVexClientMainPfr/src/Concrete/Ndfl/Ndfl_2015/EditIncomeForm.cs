@@ -7,7 +7,6 @@ using DevExpress.XtraEditors.Repository;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.Doc.Ndfl_2015;
 using DrasaVex.Client.Main.Pfr.Utils;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015

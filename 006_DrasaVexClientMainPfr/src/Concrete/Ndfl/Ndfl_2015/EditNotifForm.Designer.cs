@@ -276,6 +276,6 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
         private DevExpress.XtraEditors.LabelControl labelControl3;
         private DevExpress.XtraEditors.TextEdit theImnsNum;
         private DevExpress.XtraEditors.LabelControl labelControl4;
-        private Common.Controls.OiDateEdit theIssueDate;
+        private Main.Common.Controls.OiDateEdit theIssueDate;
     }
 }

@@ -5,18 +5,10 @@ using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Pfr.Concrete.Common.AddressSource;
-using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Shared;
-using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Shared.Dialogs.DlgParams;
-using DrasaVex.Client.Main.Pfr.Concrete.SpecificDocs;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.Requests;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.Storage;
-using DrasaVex.Client.Main.QuestionnaireDialog;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Crypto;
-using DrasaVex.CoreLib.GridMetaInfo;
-using DrasaVex.CoreLib.GridMetaInfo.Attributes;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Interfaces;
 

@@ -12,11 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.CoreLib;
 using DrasaVex.Client.UserInterface.Dx;
-using DrasaVex.Domain.CalculationUnits;
-using DrasaVex.Domain.CalculationUnits.Ndfl;
-using DrasaVex.Domain.CalculationUnits.Ndfl.Ndfl_2021;
-using DrasaVex.Client.Main.Pfr.Concrete.Calculations;
-using DrasaVex.Domain.CalculationUnits.Ndfl.Common;
 using DrasaVex.CoreLib.Crypto;
 using DrasaVex.Client.Main.Pfr.SDCore;
 

@@ -3,24 +3,17 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using DrasaVex.Client.Main.Concrete;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Queries;
-using DrasaVex.Client.Main.Dict;
-using DrasaVex.Client.Main.Dict.Core;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Common.Records.Core;
-using DrasaVex.Client.Main.Common.Concrete;
 using DrasaVex.Client.Main.Common.Dicts;
-using DrasaVex.Client.Main.Pfr.Dict.Records;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Common.Concrete.PeopleBox.People_4;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2021;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.DataCache;
 
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021

@@ -7,8 +7,6 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 
 using DrasaVex.CoreLib;
-using DrasaVex.CoreLib.Query;
-using DrasaVex.CoreLib.Cache;
 using DrasaVex.CoreLib.Crypto;
 
 using DrasaVex.Client.Main.Pfr.SDCore;

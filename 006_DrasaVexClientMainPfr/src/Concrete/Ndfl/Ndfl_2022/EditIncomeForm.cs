@@ -1,7 +1,6 @@
 using System;
 using DevExpress.XtraEditors;
 using System.Collections.Generic;
-using DrasaVex.Client.Main.Pfr.Dicts.NdflDicts;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;

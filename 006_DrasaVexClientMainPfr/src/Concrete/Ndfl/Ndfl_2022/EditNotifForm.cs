@@ -2,7 +2,6 @@ using DrasaVex.Client.Main.Common.Controls;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
-using DrasaVex.Client.UserInterface.LookUp;
 using DrasaVex.CoreLib;
 using System;
 using System.Collections.Generic;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Solver;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Client.UserInterface.AppForms;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.Core;
 using DrasaVex.CoreLib;

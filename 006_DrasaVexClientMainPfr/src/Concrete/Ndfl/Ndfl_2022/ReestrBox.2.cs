@@ -1253,46 +1253,46 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         /// Bound to the list of Reestr_2022.TItem. Each column's FieldName must match a TItem
         /// property, or the column shows empty.
         /// </summary>
-        private Common.Controls.OiGridControl theList;
+        private Main.Common.Controls.OiGridControl theList;
         /// <summary>
         /// Read-only with sorting, grouping and filtering off; the footer shows per-column sums.
         /// </summary>
-        private Common.Controls.OiGridView theListView;
-        private Common.Controls.OiGridColumn gridColumn2;
-        private Common.Controls.OiGridColumn gridColumn3;
-        private Common.Controls.OiGridColumn gridColumn4;
-        private Common.Controls.OiGridColumn gridColumn5;
-        private Common.Controls.OiGridColumn gridColumn6;
-        private Common.Controls.OiGridColumn gridColumn7;
-        private Common.Controls.OiGridColumn gridColumn8;
-        private Common.Controls.OiGridColumn gridColumn9;
-        private Common.Controls.OiGridColumn gridColumn10;
-        private Common.Controls.OiGridColumn gridColumn11;
-        private Common.Controls.OiGridColumn gridColumn12;
-        private Common.Controls.OiGridColumn gridColumn13;
-        private Common.Controls.OiGridColumn gridColumn14;
-        private Common.Controls.OiGridColumn gridColumn16;
+        private Main.Common.Controls.OiGridView theListView;
+        private Main.Common.Controls.OiGridColumn gridColumn2;
+        private Main.Common.Controls.OiGridColumn gridColumn3;
+        private Main.Common.Controls.OiGridColumn gridColumn4;
+        private Main.Common.Controls.OiGridColumn gridColumn5;
+        private Main.Common.Controls.OiGridColumn gridColumn6;
+        private Main.Common.Controls.OiGridColumn gridColumn7;
+        private Main.Common.Controls.OiGridColumn gridColumn8;
+        private Main.Common.Controls.OiGridColumn gridColumn9;
+        private Main.Common.Controls.OiGridColumn gridColumn10;
+        private Main.Common.Controls.OiGridColumn gridColumn11;
+        private Main.Common.Controls.OiGridColumn gridColumn12;
+        private Main.Common.Controls.OiGridColumn gridColumn13;
+        private Main.Common.Controls.OiGridColumn gridColumn14;
+        private Main.Common.Controls.OiGridColumn gridColumn16;
         /// <summary>
         /// Hidden in the constructor and shown only after a successful calculation.
         /// </summary>
         private DevExpress.XtraTab.XtraTabControl theTabs;
         private DevExpress.XtraTab.XtraTabPage theTabSheets;
         private DevExpress.XtraTab.XtraTabPage theTabSummary;
-        private Common.Controls.OiGridColumn oiGridColumn1;
-        private Common.Controls.OiGridColumn oiGridColumn2;
-        private Common.Controls.OiGridColumn oiGridColumn3;
-        private Common.Controls.OiGridColumn oiGridColumn4;
-        private Common.Controls.OiGridColumn oiGridColumn5;
-        private Common.Controls.OiGridColumn oiGridColumn6;
-        private Common.Controls.OiGridColumn oiGridColumn7;
-        private Common.Controls.OiGridColumn oiGridColumn8;
-        private Common.Controls.OiGridColumn oiGridColumn9;
-        private Common.Controls.OiGridColumn oiGridColumn10;
-        private Common.Controls.OiGridColumn oiGridColumn11;
-        private Common.Controls.OiGridColumn oiGridColumn12;
-        private Common.Controls.OiGridColumn oiGridColumn13;
-        private Common.Controls.OiGridColumn oiGridColumn14;
-        private Common.Controls.OiGridColumn gridColumn1;
+        private Main.Common.Controls.OiGridColumn oiGridColumn1;
+        private Main.Common.Controls.OiGridColumn oiGridColumn2;
+        private Main.Common.Controls.OiGridColumn oiGridColumn3;
+        private Main.Common.Controls.OiGridColumn oiGridColumn4;
+        private Main.Common.Controls.OiGridColumn oiGridColumn5;
+        private Main.Common.Controls.OiGridColumn oiGridColumn6;
+        private Main.Common.Controls.OiGridColumn oiGridColumn7;
+        private Main.Common.Controls.OiGridColumn oiGridColumn8;
+        private Main.Common.Controls.OiGridColumn oiGridColumn9;
+        private Main.Common.Controls.OiGridColumn oiGridColumn10;
+        private Main.Common.Controls.OiGridColumn oiGridColumn11;
+        private Main.Common.Controls.OiGridColumn oiGridColumn12;
+        private Main.Common.Controls.OiGridColumn oiGridColumn13;
+        private Main.Common.Controls.OiGridColumn oiGridColumn14;
+        private Main.Common.Controls.OiGridColumn gridColumn1;
         /// <summary>
         /// PageVisible is false at design time, so the HTML summary tab stays hidden unless it is
         /// shown elsewhere.
@@ -1302,45 +1302,45 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         /// Navigation, drop, context menu and shortcuts are turned off, so it only displays the
         /// HTML passed to it.
         /// </summary>
-        private Common.Controls.XWebBrowser theOtherSummary;
+        private Main.Common.Controls.XWebBrowser theOtherSummary;
         /// <summary>
         /// Bound to the list built by RebuildSummary; its data source is replaced on every detail
         /// change.
         /// </summary>
-        private Common.Controls.OiGridControl theSummList;
+        private Main.Common.Controls.OiGridControl theSummList;
         /// <summary>
         /// AllowCellMerge is on; which cells merge is decided entirely by
         /// theSummListView_CellMerge.
         /// </summary>
-        private Common.Controls.OiGridView theSummListView;
+        private Main.Common.Controls.OiGridView theSummListView;
         /// <summary>
         /// The three grouping columns are matched by reference in CellMerge and shown or hidden by
         /// RebuildSummary. Replacing one of these instances breaks both.
         /// </summary>
-        private Common.Controls.OiGridColumn theColSumCorrType;
-        private Common.Controls.OiGridColumn theColSumResidentship;
-        private Common.Controls.OiGridColumn theColSumRate;
-        private Common.Controls.OiGridColumn oiGridColumn17;
-        private Common.Controls.OiGridColumn oiGridColumn24;
-        private Common.Controls.OiGridColumn oiGridColumn25;
-        private Common.Controls.OiGridColumn oiGridColumn26;
-        private Common.Controls.OiGridColumn oiGridColumn27;
-        private Common.Controls.OiGridColumn oiGridColumn28;
-        private Common.Controls.OiGridColumn oiGridColumn31;
-        private Common.Controls.OiGridColumn oiGridColumn32;
-        private Common.Controls.OiGridColumn oiGridColumn33;
-        private Common.Controls.OiGridColumn oiGridColumn34;
-        private Common.Controls.OiGridColumn oiGridColumn35;
-        private Common.Controls.OiGridColumn oiGridColumn36;
-        private Common.Controls.OiGridColumn oiGridColumn37;
-        private Common.Controls.OiGridColumn oiGridColumn38;
-        private Common.Controls.OiGridColumn oiGridColumn39;
-        private Common.Controls.OiGridColumn oiGridColumn40;
-        private Common.Controls.OiGridColumn oiGridColumn41;
-        private Common.Controls.OiGridColumn oiGridColumn42;
-        private Common.Controls.OiGridColumn oiGridColumn43;
-        private Common.Controls.OiGridColumn oiGridColumn44;
-        private Common.Controls.OiGridColumn oiGridColumn15;
+        private Main.Common.Controls.OiGridColumn theColSumCorrType;
+        private Main.Common.Controls.OiGridColumn theColSumResidentship;
+        private Main.Common.Controls.OiGridColumn theColSumRate;
+        private Main.Common.Controls.OiGridColumn oiGridColumn17;
+        private Main.Common.Controls.OiGridColumn oiGridColumn24;
+        private Main.Common.Controls.OiGridColumn oiGridColumn25;
+        private Main.Common.Controls.OiGridColumn oiGridColumn26;
+        private Main.Common.Controls.OiGridColumn oiGridColumn27;
+        private Main.Common.Controls.OiGridColumn oiGridColumn28;
+        private Main.Common.Controls.OiGridColumn oiGridColumn31;
+        private Main.Common.Controls.OiGridColumn oiGridColumn32;
+        private Main.Common.Controls.OiGridColumn oiGridColumn33;
+        private Main.Common.Controls.OiGridColumn oiGridColumn34;
+        private Main.Common.Controls.OiGridColumn oiGridColumn35;
+        private Main.Common.Controls.OiGridColumn oiGridColumn36;
+        private Main.Common.Controls.OiGridColumn oiGridColumn37;
+        private Main.Common.Controls.OiGridColumn oiGridColumn38;
+        private Main.Common.Controls.OiGridColumn oiGridColumn39;
+        private Main.Common.Controls.OiGridColumn oiGridColumn40;
+        private Main.Common.Controls.OiGridColumn oiGridColumn41;
+        private Main.Common.Controls.OiGridColumn oiGridColumn42;
+        private Main.Common.Controls.OiGridColumn oiGridColumn43;
+        private Main.Common.Controls.OiGridColumn oiGridColumn44;
+        private Main.Common.Controls.OiGridColumn oiGridColumn15;
         private DevExpress.XtraEditors.GroupControl theSummFrame;
         private DevExpress.XtraEditors.LabelControl labelControl1;
         /// <summary>
@@ -1351,20 +1351,20 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         private DevExpress.XtraEditors.CheckEdit theDetailCorr;
         private DevExpress.XtraEditors.CheckEdit theDetailRate;
         private DevExpress.XtraEditors.CheckEdit theDetailStatus;
-        private Common.Controls.OiGridColumn oiGridColumn16;
-        private Common.Controls.OiGridColumn oiGridColumn18;
-        private Common.Controls.OiGridColumn oiGridColumn29;
-        private Common.Controls.OiGridColumn oiGridColumn23;
-        private Common.Controls.OiGridColumn oiGridColumn22;
-        private Common.Controls.OiGridColumn oiGridColumn21;
-        private Common.Controls.OiGridColumn oiGridColumn20;
-        private Common.Controls.OiGridColumn oiGridColumn19;
-        private Common.Controls.OiGridColumn oiGridColumn49;
-        private Common.Controls.OiGridColumn oiGridColumn48;
-        private Common.Controls.OiGridColumn oiGridColumn47;
-        private Common.Controls.OiGridColumn oiGridColumn46;
-        private Common.Controls.OiGridColumn oiGridColumn45;
-        private Common.Controls.OiGridColumn oiGridColumn30;
-        private Common.Controls.OiGridColumn oiGridColumn50;
+        private Main.Common.Controls.OiGridColumn oiGridColumn16;
+        private Main.Common.Controls.OiGridColumn oiGridColumn18;
+        private Main.Common.Controls.OiGridColumn oiGridColumn29;
+        private Main.Common.Controls.OiGridColumn oiGridColumn23;
+        private Main.Common.Controls.OiGridColumn oiGridColumn22;
+        private Main.Common.Controls.OiGridColumn oiGridColumn21;
+        private Main.Common.Controls.OiGridColumn oiGridColumn20;
+        private Main.Common.Controls.OiGridColumn oiGridColumn19;
+        private Main.Common.Controls.OiGridColumn oiGridColumn49;
+        private Main.Common.Controls.OiGridColumn oiGridColumn48;
+        private Main.Common.Controls.OiGridColumn oiGridColumn47;
+        private Main.Common.Controls.OiGridColumn oiGridColumn46;
+        private Main.Common.Controls.OiGridColumn oiGridColumn45;
+        private Main.Common.Controls.OiGridColumn oiGridColumn30;
+        private Main.Common.Controls.OiGridColumn oiGridColumn50;
     }
 }

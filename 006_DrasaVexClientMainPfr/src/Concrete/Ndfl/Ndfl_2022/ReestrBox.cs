@@ -8,7 +8,6 @@ using DrasaVex.CoreLib;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.Client.Main.Module.Interface.DocEditor;
-using DrasaVex.Client.Main.Module.Interface.Models;
 using DrasaVex.Client.Main.Pfr.Volume;
 using DrasaVex.Client.Main.Pfr.Check.Ndfl;
 using DrasaVex.Client.Main.Pfr.SDCore;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 
-using DrasaVex.Domain.AbstractClasses;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022 {
     partial class StructuredIncomes {

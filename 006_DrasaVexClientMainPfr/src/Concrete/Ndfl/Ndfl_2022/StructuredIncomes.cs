@@ -4,8 +4,6 @@ using System.Linq;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Common.CommonDialogs;
 using DrasaVex.Client.UserInterface;
-using DrasaVex.Domain.AbstractClasses;
-using DrasaVex.Domain.ClarifyingDicts;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022 {

@@ -9,7 +9,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Controls;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.Domain.Ndfl.Ndfl_2024.FillTables;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.Core;

@@ -3,7 +3,6 @@ using System.Text;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.CoreLib;
-using DrasaVex.Client.Main.Context;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.SDCore;

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Client.Main.Pfr.Common;
-using DrasaVex.Client.Main.Pfr.Common.Attributes;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib.Crypto;

@@ -24,7 +24,6 @@ using DevExpress.XtraBars.Navigation;
 
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DrasaVex.Client.Main.Pfr.Impl;
 
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017

@@ -10,7 +10,6 @@ using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.QueryRecords.Pfr;
 
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Controller.Processes.Notifications;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.Check;
 using DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020;
@@ -23,7 +22,6 @@ using DrasaVex.Client.Main.Pfr.MassEdit;
 using DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2020;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Volume;
-using DrasaVex.Client.MainModule.Services.Provider.Common;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.Main.Pfr.Import.Rsv;
 

@@ -4,7 +4,6 @@ using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Queries;
-using DrasaVex.Domain.QueryRecords.Common;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.QueryRecords.TrRecords;
 

@@ -11,18 +11,12 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using Csla;
 
-using DrasaVex.CoreLib.Utils;
 
 using DrasaVex.Domain;
 
-using DrasaVex.Client.Common.Utils;
 
-using DrasaVex.Client.Interface.Services;
 using DrasaVex.Client.UserInterface;
 
-using DrasaVex.Client.Main.Common.Component;
-using DrasaVex.Client.Main.Common.DataManager;
-using DrasaVex.Client.Main.Common.Editor;
 
 using DrasaVex.Client.Main.Pfr.SDCore;
 

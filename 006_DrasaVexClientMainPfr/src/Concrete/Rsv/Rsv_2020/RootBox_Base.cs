@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.CoreLib.Transport;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
 {

@@ -8,7 +8,6 @@ using System.Linq.Expressions;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Domain.QueryRecords.Pfr;
-using DrasaVex.Client.Main.Common.Logic;
 using DrasaVex.CoreLib;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.CoreLib.Crypto;

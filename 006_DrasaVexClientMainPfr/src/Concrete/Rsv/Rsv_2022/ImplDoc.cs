@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022;
-using DrasaVex.Client.Main.Pfr.ControlPanel;
 using DrasaVex.Client.Main.Pfr.Editor;
 using DrasaVex.Client.Main.Pfr.Export;
 using DrasaVex.Client.Main.Pfr.Export.Rsv;
@@ -18,7 +17,6 @@ using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.Volume;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Properties;
 using DrasaVex.Domain.Queries;
 using DevExpress.Utils;
 

@@ -1,13 +1,11 @@
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Pfr.Editor;
-using DrasaVex.Client.Main.Pfr.Editor.Fields;
 using DrasaVex.Client.Main.Pfr.Export.Rsv;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.PfrPersons.Linking;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv;
-using DrasaVex.Client.Main.Pfr.Validation;
 using DrasaVex.Client.Main.Pfr.Volume;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;

@@ -2,7 +2,6 @@ using DrasaVex.Client.Main.Pfr.Editor;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022;
-using DrasaVex.Client.Main.Pfr.Validation;
 using DrasaVex.Client.Main.Pfr.Volume;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.Main.Module.Interface;

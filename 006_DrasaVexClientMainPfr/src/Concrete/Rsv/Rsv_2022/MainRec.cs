@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Domain.Enums;
-using DrasaVex.CoreLib.Protection;
 using DrasaVex.CoreLib.Crypto;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.Client.Main.Pfr.Dicts;

@@ -1,7 +1,6 @@
 using System.Linq.Expressions;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Domain.Enums;
-using DrasaVex.CoreLib.Protection;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
 {

@@ -1,5 +1,4 @@
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022 {
-    using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2021;
     using DrasaVex.Client.Main.Pfr.SDCore;
 
     /// <inheritdoc />

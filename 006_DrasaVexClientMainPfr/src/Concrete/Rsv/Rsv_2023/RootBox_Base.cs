@@ -1,7 +1,4 @@
 using DrasaVex.Client.Main.Pfr;
-using DrasaVex.Client.Main.Pfr.SDPages;
-using DrasaVex.Client.Main.Pfr.DialogContent;
-using DrasaVex.Common;
 using DrasaVex.Client.Solver;
 using DrasaVex.Core;
 

@@ -1,17 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
-using DrasaVex.Client.Main.Pfr.General.Catalogs;
-using DrasaVex.Client.Main.Pfr.General.Catalogs.Concrete;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib.Crypto;
 using DrasaVex.Domain.Enums;
-using B2Next.Client.Main.Common.Infrastructure.Interface.Diagnostic;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.General.Forms.BaseClasses;
-using DrasaVex.Client.Main.Pfr.General.PrintDocs;
 using DrasaVex.Client.Main.Pfr.Utils;
-using DrasaVex.Domain.Diagnostic;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 {

@@ -14,19 +14,10 @@ using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Common;
 using DrasaVex.Client.Main.Pfr.Import.Rsv;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
-using DrasaVex.Client.Main.Pfr.Check.Common.MassDataImport;
-using DrasaVex.Client.Main.Pfr.SDCore.Pack;
-using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.Records;
-using DrasaVex.Client.Main.Pfr.May2Space.Export;
 using DrasaVex.Client.Main.Export;
-using DrasaVex.Client.Main.Export.Xsd;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.Queries;
-using DrasaVex.Client.Main.Pfr.Editor.Helpers;
-using DrasaVex.Domain.Services;
-using DrasaVex.Domain.Records;
-using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.Validators;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.Records;
-using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.Validators;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.PfrPersons.Linking;
 using DrasaVex.Client.Main.Pfr.SDCore;

@@ -1,12 +1,9 @@
 using System;
 using DrasaVex.Client.Main.Common;
-using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.Records;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Domain.QueryRecords.TrRecords;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Client.Main.Pfr.Implementers.Setups;
-using DrasaVex.Client.Main.Pfr.Check.Rsv.Rsv2020;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 {

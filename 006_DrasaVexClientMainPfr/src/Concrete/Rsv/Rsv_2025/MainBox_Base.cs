@@ -1,4 +1,3 @@
-using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.Records;
 using DrasaVex.Client.Main.Pfr.SDCore;
 
 

@@ -8,7 +8,6 @@ using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Crypto;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Infos.Core;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.Queries;

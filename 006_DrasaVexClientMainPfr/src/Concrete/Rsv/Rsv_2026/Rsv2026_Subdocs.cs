@@ -9,7 +9,6 @@ using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.Controls;
 using DrasaVex.Client.PrintDoc.Visual;
 using DrasaVex.Client.Main.Pfr.Volume;
 using DrasaVex.Client.Main.Pfr.Editor;

@@ -5,7 +5,6 @@ using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.Check;
 using DrasaVex.Client.Main.Pfr.Editor;
 using DrasaVex.Client.Main.Pfr.Export;
-using DrasaVex.Client.Main.Pfr.Export.PfrRaw;
 using DrasaVex.Client.Main.Pfr.Export.SzvM;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.Import.SzvM;

@@ -13,7 +13,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.QueryRecords.TrRecords;
-using DrasaVex.Domain.Records.Pfr;
 
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016

@@ -4,10 +4,7 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.SDCore.Mappers.EditorPropertyMappers;
 using DrasaVex.Client.Main.Pfr.Volume;
-using DrasaVex.Client.Main.Pfr.Widgets;
-using DrasaVex.Domain.Records.Pfr;
 
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016

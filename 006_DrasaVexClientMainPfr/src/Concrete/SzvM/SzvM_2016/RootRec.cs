@@ -3,8 +3,6 @@ using System.Collections.Generic;
 
 using DrasaVex.CoreLib.Crypto;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Enums.Gen;
-using DrasaVex.Domain.Records.Pfr;
 
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Domain.Interfaces;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DrasaVex.Client.Interface.Controls.Commands;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.Check;

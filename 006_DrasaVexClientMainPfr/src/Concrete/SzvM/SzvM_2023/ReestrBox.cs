@@ -15,20 +15,13 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTab;
-using DrasaVex.Client.Interface.Storages;
 using DrasaVex.Client.Main.Common.Controls;
-using DrasaVex.Client.Main.Pfr.BaseUI;
-using DrasaVex.Client.Main.Pfr.BaseUI.Dialogs;
-using DrasaVex.Client.Main.Pfr.BaseUI.RecordViewer;
 using DrasaVex.Client.Main.Pfr.Check.SzvM;
-using DrasaVex.Client.Main.Pfr.Fias.Controls;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Volume;
-using DrasaVex.Client.Main.Pfr.Wizards.ReportByWho.Who.Snils;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Pfr.SD.Schema.SK_SZVM2023;
 using DrasaVex.Client.Main.Module.Interface.DocEditor;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023 {

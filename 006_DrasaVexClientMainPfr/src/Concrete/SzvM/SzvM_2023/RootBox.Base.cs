@@ -10,19 +10,11 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraTab;
 
 using DrasaVex.Client.Main.Common.Controls;
-using DrasaVex.Client.Main.Pfr.BaseUI;
-using DrasaVex.Client.Main.Pfr.BaseUI.Dialogs;
-using DrasaVex.Client.Main.Pfr.BaseUI.RecordViewer;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Volume;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.CoreLib;
-using DrasaVex.Client.Main.Pfr.Check.SzvM.Entities;
-using DrasaVex.Client.Main.Pfr.Wizards.ReportByWho.Who.Snils;
-using DrasaVex.Client.Main.Pfr.Fias.Controls;
-using DrasaVex.Domain.Pfr.SD.Schema.SK_SZVM2023;
-using DrasaVex.Domain.Pfr.SD.Schema;
 using DevExpress.Data;
 using DrasaVex.Client.Main.Pfr.Check.SzvM;
 

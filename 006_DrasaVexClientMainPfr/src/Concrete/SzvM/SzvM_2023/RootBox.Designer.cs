@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Domain.ValueTypes;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
   {

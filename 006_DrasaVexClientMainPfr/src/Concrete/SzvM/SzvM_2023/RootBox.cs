@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Domain.DataAccess;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Reporting;
-using DrasaVex.Domain.ValueTypes;
 using DrasaVex.CoreLib.Crypto;
 using DevExpress.XtraEditors;
 

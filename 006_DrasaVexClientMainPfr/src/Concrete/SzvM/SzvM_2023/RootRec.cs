@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Domain.DataAccess;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Interfaces;
-using DrasaVex.Domain.Reporting;
-using DrasaVex.Domain.ValueTypes;
 using DrasaVex.CoreLib.Crypto;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023

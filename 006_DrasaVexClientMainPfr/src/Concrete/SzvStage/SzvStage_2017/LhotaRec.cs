@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using DrasaVex.Client.Main.Pfr.SDCore;
-using DrasaVex.Client.Main.Pfr.SDCore.Loaded;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Crypto;
 using DrasaVex.Domain.Enums;

@@ -23,7 +23,6 @@ using DrasaVex.Client.Main.Common;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using DrasaVex.CoreLib.Extensions;
 using DrasaVex.Domain.Events;
 
 namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport

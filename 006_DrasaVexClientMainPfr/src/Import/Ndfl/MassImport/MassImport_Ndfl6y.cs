@@ -11,19 +11,14 @@ using DevExpress.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DrasaVex.Client.Editors;
-using DrasaVex.Client.Forms;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Common.Records.Core;
-using DrasaVex.Client.Main.Common.Records.Tasks;
-using DrasaVex.Client.Main.Common.Tasks;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Export.Import;
 using DrasaVex.Client.Main.Pfr.Import.Common;
 using DrasaVex.Client.Main.Pfr.Import.Ndfl;
-using DrasaVex.Client.Tuner;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Core;
 using DrasaVex.CoreLib;
@@ -34,7 +29,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.Util;
 using DrasaVex.Enums;
-using DrasaVex.Exceptions;
 
 namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
   class MassImport_Ndfl6y : MassImport_Base, IPfrMassKprImporter {

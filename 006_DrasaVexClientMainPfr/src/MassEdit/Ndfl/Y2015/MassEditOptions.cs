@@ -1,7 +1,6 @@
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Extensions;
 using DrasaVex.Domain.QueryRecords.Pfr;
 
 namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using DrasaVex.Client.Main.Common.Dicts;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022;
-using DrasaVex.Client.Main.Pfr.DO.Core;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;

@@ -1,5 +1,4 @@
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022;
-using DrasaVex.Client.Main.Pfr.DO.Core;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;

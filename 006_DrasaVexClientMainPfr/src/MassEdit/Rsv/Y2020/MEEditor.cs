@@ -4,24 +4,17 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2020 {
 	using System.Text;
 	using DrasaVex.Client.Desktop.Module.Interface;
 	using DrasaVex.Client.Interface;
-	using DrasaVex.Client.Main.Common.Interface;
 	using DrasaVex.Client.Main.Export;
 	using DrasaVex.Client.Main.Module.Interface;
-	using DrasaVex.Client.Main.Pfr.Common;
 	using DrasaVex.Client.Main.Pfr.Concrete;
 	using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020;
 	using DrasaVex.Client.Main.Pfr.Dicts;
-	using DrasaVex.Client.Main.Pfr.SD;
 	using DrasaVex.Client.Main.Pfr.SDCore;
-	using DrasaVex.Common;
 	using DrasaVex.CoreLib;
 	using DrasaVex.Domain.Enums;
-	using DrasaVex.Domain.FormalizedControl;
 	using DrasaVex.Domain.QueryRecords.Pfr;
 	using DrasaVex.Domain.Queries;
-	using DrasaVex.CoreUI.Enums;
 	using DrasaVex.Domain.QueryRecords.TrRecords;
-	using DrasaVex.Client.Main.Pfr.Contragent;
 
 
 	/// <summary>

@@ -7,11 +7,8 @@ using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Queries.Trs;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.QueryRecords.TrRecords;
-using DrasaVex.Domain.RecordProcessing;
-using DrasaVex.Domain.SharedEnums;
 
 namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2025
 {

@@ -1,10 +1,6 @@
 using System;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.CoreLib;
-using DrasaVex.Domain.Queries.Prs;
-using DrasaVex.Domain.Queries.Trs;
-using DrasaVex.Domain.RecordProcessing;
-using DrasaVex.Domain.SharedEnums;
 
 namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2025
 {

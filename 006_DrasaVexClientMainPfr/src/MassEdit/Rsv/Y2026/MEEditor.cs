@@ -3,16 +3,13 @@ using System.Linq;
 using DrasaVex.CoreLib;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Dicts;
-using DrasaVex.Client.Main.Pfr.BaseForm;
 using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026;
 using DrasaVex.Client.Main.Pfr.Dicts;
-using DrasaVex.Client.Main.Pfr.Except;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.QueryRecords.TrRecords;
-using DrasaVex.Domain.ReportsCore;
 using DXE = DevExpress.XtraEditors;
 
 namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2026
