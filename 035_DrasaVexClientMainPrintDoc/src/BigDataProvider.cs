@@ -6,6 +6,7 @@ using System.Linq;
 using Csla;
 using CommonServiceLocator;
 using Unity;
+using Microsoft.Practices.ObjectBuilder2;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.BigData.PrintProvider;
 using DrasaVex.Client.Main.PrintDoc.Containers;
