@@ -1054,7 +1054,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         private string fBigDocWrapper_GetString(double aSubDocID, int aKey,  int aLineNum=0)
         {
             string result;
-            result = fBigDocWrapper.GetString((int)aSubDocID, aKey, aLineNum);
+            result = Convert.ToString(fBigDocWrapper.GetString((int)aSubDocID, aKey, aLineNum));
             return result;
         }
         private dynamic fBigDocWrapper_GetVMoney(double aSubDocID, int aKey, int aLineNum=0)

@@ -1,4 +1,4 @@
-using RENBERIO.Report.OiXMLDoc;
+using static RENBERIO.Report.OiXMLDoc;
 using RENBERIO.SysLib;
 using System;
 using System.Dynamic;

@@ -3,7 +3,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
     using DrasaVex.Client.Main.Module.Interface.PrintDoc;
     using DrasaVex.Client.PrintDoc.Eval;
     using RENBERIO.Report;
-    using RENBERIO.Report.OiXMLDoc;
+    using static RENBERIO.Report.OiXMLDoc;
     using RENBERIO.SysLib.Lib2;
     using System;
     using System.Xml;

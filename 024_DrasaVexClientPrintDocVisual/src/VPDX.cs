@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using RENBERIO.Report;
 using RENBERIO.SysLib;
+using Lib2 = RENBERIO.SysLib.Lib2;
 using DrasaVex.Client.PrintDoc.Eval;
 using DrasaVex.Domain;
 using System.Linq.Expressions;

@@ -39,7 +39,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
 
                     // Its result is not checked, so conversion is tried even after it writes an
                     // error; the message may then be overwritten by ToPdfFile.
-                    diadocServices.CanPrintDocument(exportDoc, ref errorMessage);
+                    diadocServices.CanPrintDocument(exportDoc, out errorMessage);
 
                     // Печатная форма НЕ является файлом формата PDF, его нужно сформировать
                     if (diadocServices.ToPdfFile(exportDoc, "", "",
@@ -80,7 +80,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 {
                     diadocServices = new ApiDiadocKonturruPdf();
 
-                    diadocServices.CanPrintDocument(exportDoc, ref errorMessage);
+                    diadocServices.CanPrintDocument(exportDoc, out errorMessage);
 
                     // Печатная форма НЕ является файлом формата PDF, его нужно сформировать
                     diadocServices.ToPdfFile(exportDoc, "", "",

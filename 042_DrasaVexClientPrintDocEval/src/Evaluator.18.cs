@@ -67,7 +67,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
             return result;
         }
 
-        public object ExecuteAlgoritm(dynamic Algoritm, TTypeUser TypeUser = TTypeUser.tuBuhgalter, TModeEval ModeEval = TModeEval.meCalculate, TModeCondition ModeCondition = TModeCondition.mcForExecute, bool RaiseErrorIfResultIsNull = true)
+        public dynamic ExecuteAlgoritm(dynamic Algoritm, TTypeUser TypeUser = TTypeUser.tuBuhgalter, TModeEval ModeEval = TModeEval.meCalculate, TModeCondition ModeCondition = TModeCondition.mcForExecute, bool RaiseErrorIfResultIsNull = true)
         {
             if (Variables == null)
 

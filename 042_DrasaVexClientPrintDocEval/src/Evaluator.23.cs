@@ -21,7 +21,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
             /// Zero is a member, so meControl tests as an empty flag set and never shows up through
             /// HasFlag.
             /// </summary>
-            meControl = 0, meCalculate = 1
+            meControl = 0, meCalculate = 1, Normal = meCalculate
         }
 
         [Flags()]
@@ -41,7 +41,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
         [Flags()]
         public enum TTypeUser
         {
-            tuInspector = 0, tuBuhgalter
+            tuInspector = 0, tuBuhgalter, User = tuBuhgalter
         }
 
         //Тип операнда:
@@ -55,7 +55,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
         [Flags()]
         public enum TModeCondition
         {
-            mcForSelect = 0, mcForExecute
+            mcForSelect = 0, mcForExecute, Normal = mcForExecute
         }
     }
 }
