@@ -51,7 +51,8 @@ namespace DrasaVex.CoreLib.Xml
 		/// <summary>
 		/// Полный формат XSD XML, например, дата 19.05.2007 - это 2007-05-19T00:00:00.
 		/// </summary>
-		XsdDateTime = 3
+		XsdDateTime = 3,
+		SimpleDate = YmdDefis
 	}
 
 	/// <summary>

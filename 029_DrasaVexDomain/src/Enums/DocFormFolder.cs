@@ -22,6 +22,7 @@ namespace DrasaVex.Domain.Enums
         /// НАЛОГОВЫЙ МОНИТОРИНГ
         /// </summary>
         TaxMon,
+        Taxmon = TaxMon,
         /// <summary>
         /// ОТСЛЕЖИВАНИЕ ТОВАРОВ В ХОДЕ ОСУЩЕСТВЛЕНИЯ ХОЗЯЙСТВЕННЫХ ОПЕРАЦИЙ
         /// </summary>

@@ -30,5 +30,8 @@ namespace DrasaVex.Domain.Enums
         Imns = Fns, Ind = Pfr, Ofr = FinMarket, Rfm = RosFinMon, Frs = Rpn, TaxSniffer = TaxMon, MchdDover = TrustMcd,
         Stream_IMNS = Fns, Stream_Ind = Pfr, Stream_FSS = Fss, Stream_Rosstat = RosStat, Stream_Fsrar = FsRar, Stream_OFR = FinMarket,
         Stream_Rfm = RosFinMon, Stream_Rpn = Rpn, Stream_TaxMonitoring = TaxMon, Stream_B2B = B2B, Stream_AttrCertif = TrustMcd,
+        // account-stream kinds of the licence engine (002 GearsPlane)
+        FatcaClient = FinMarket, Taxmon = TaxMon,
+        Nds = 101, Profit = 102, CapitalFee = 103, SzvTd = 104, SalaryReport = 105, Personnel = 106, Uslugi = 107, Fyuo = 108, SooBk = 109,
     }
 }

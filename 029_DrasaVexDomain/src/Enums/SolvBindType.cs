@@ -27,5 +27,10 @@ namespace DrasaVex.Domain.Enums
         DbSerial = 6,
         HwSerial = 7,
         BoundToInn = Inn_Kpp, BoundToInn2 = Inn2,
+        Unknown = None, BtUndef = None, Undefined = None,
+        InnKpp = Inn_Kpp, InnMulty = Inn_AccStreamsCount, Inn_ASCount = Inn_AccStreamsCount, InnImns = Inn_Imns, Inn = Inn2,
+        InnGiin = Inn_Giin, BtGiin = Inn_Giin, ByCorporation = Inn_Giin, BtPerm = DbSerial,
+        BtImnsSingle = Inn_Kpp, SByAddress = Inn_Kpp, Static = Inn_Kpp, Single = Inn_Kpp,
+        BtImnsMulti = Inn_AccStreamsCount, Moveable = Inn_AccStreamsCount, Multiple = Inn_AccStreamsCount,
     }
 }

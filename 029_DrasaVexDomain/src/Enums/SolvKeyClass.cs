@@ -9,5 +9,6 @@ namespace DrasaVex.Domain.Enums
         Production = 1,
         Developers = 2,
         Stronghold = 3,
+        Unknown = None, LKUndef = None, Debug = Developers, Circulation = Production, Big = Stronghold,
     }
 }

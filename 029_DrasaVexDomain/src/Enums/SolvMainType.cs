@@ -23,5 +23,12 @@ namespace DrasaVex.Domain.Enums
         Taxmon,                // 11-й тип не используется
         // legacy licence kinds read by the old-licence adapter
         PBULServer = 100, PBULRent = 101, ConfigInstall = 102, Options = 103, OI2Next = 104,
+        Unknown = None, MtUndef = None, Undefined = None, NONE = None,
+        MtImns = Imns, MtInd = Ind, MtPermSystem = PermSystem, MtFuoks = Fuoks, MtBigNds = BigNds, MtBigProfit = BigProfit,
+        MtOfr = Ofr, MtTaxmon = Taxmon, IndPfr = Ind, PermSys = PermSystem, NdsJur = BigNds, Profit = BigProfit,
+        Institution = Imns, Individual = Ind, Extending = PermSystem, // only PermSystem licences are anchored to the database
+        Professional = Ind, // "сведения" per document limits (010 SolvMessages)
+        // lists the licence storage pre-creates; no licence kind carries them
+        Automation = 201, Stream_Card = 202, Stream_Extention = 203, Order_Payment = 204,
     }
 }

@@ -49,5 +49,10 @@ namespace DrasaVex.Domain.Enums
         /// Экспорт
         /// </summary>
         Export = 10,
+
+        ShowMessages = RecalcDoc, Calc = RecalcDoc, ValidateDoc = VerifyDoc, FLcheckDoc = XsdVerifyDoc,
+        FormatLogicControl = XsdVerifyDoc, FillFromPrevPeriod = LoadPrevData, LineRotation = RotateTable, ExportDocXML = Export,
+        ShowFillingInstruction = 11, // инструкция по заполнению
+        ExportToAltKnd = 12,         // выгрузка в другой КНД (уведомления о КС)
     }
 }

@@ -11,5 +11,7 @@ namespace DrasaVex.Domain.Enums
         // engine switched off: always full; no answer: never
         enAlways = Prof, enNever = None, Licensed = Prof,
         Professional = Prof, Basic = Gray, Base = Gray, Free = None,
+        Full = Prof, IsGranted = Prof, License = Prof, ProfPower = Prof, BasicPower = Gray, NoPower = None,
+        NotDefined = -1, // no answer from the plane: neither granted nor refused
     }
 }

@@ -66,5 +66,8 @@ namespace DrasaVex.Domain.Enums
         OkaznajuwijePhysicalPerson = 10, OkaznajuwijeLegalPerson = 11, OkaznajuwijeBudgetInstitution = 12, OkaznajuwijePublicLegalPerson = 13,
         Basic = Osno, Insure = Insurance, SimpleTax = Usno, Fond = NongovPf,
         Person = Individual,
+        // licence index categories (002 GearsPlane key prefixes co, cc, ce, cf, cu, cp, cn)
+        Normal = Osno, Consortium = Credit, PureEntity = Insurance, Filial = ForeignOrgRep, UNP = Usno, OrgAndPhysUsn = NongovPf,
+        Physical = Individual,
     }
 }

@@ -254,5 +254,16 @@ namespace DrasaVex.Domain.GenericQueries
         Solver_CheckASUAnswer,
         #endregion АСУ 145-И
         #endregion Solver
+        NotDefined = None, SolverTest1 = Solver_SampleQuery1, SolverTest2 = Solver_SampleQuery_ArtificalError,
+        SolverTest3 = Solver_SampleQuery3, SolverGetLics = Solver_GetAllLics, SolverValidateLic = Solver_ValidateLic,
+        SolverAddLics = Solver_AddLics, SolverInvalidatePlane = Solver_InvalidatePlane, SolverDeleteLics = Solver_DeleteLics,
+        SolverSolvePeriodForDecoration = Solver_SolvePeriodForDecoration, SolverSolvePeriod = Solver_SolvePeriod,
+        SolverSolvePeriodAndDocument = Solver_SolvePeriodAndDocument, SolverGetMap = Solver_GetMap,
+        SolverGetMainOrgsForMap = Solver_GetMainOrgsForMap, SolverSolveDynamicsForDocument = Solver_SolveDynamicsForDocument,
+        SolverSolveDocumentCreate = Solver_SolveDocCreate, SolverCheckAndRegisterSharing = Solver_CheckAndRegisterSharing,
+        SolverGetAllSharingTokens = Solver_GetAllSharingTokensList, SolverDeleteSharingToken = Solver_DeleteSharingToken,
+        SolverGetDbAnchor = Solver_GetDbAnchor, SolverSolvePermSys = Solver_SolvePermSys, SolverSolveOperation = Solver_SolveOperation,
+        SolverCheckForPermSystemActivation = Solver_CheckForPermSystemActivation, SolverASUGetCode = Solver_GetASUCode,
+        SolverASUCheckAnswer = Solver_CheckASUAnswer,
     }
 }

@@ -14,7 +14,8 @@ namespace DrasaVex.Domain.Util {
 		public enum InnType {
 			AutoDetect,
 			LegalPerson,
-			PrivatePerson
+			PrivatePerson,
+			Any = AutoDetect
 		}
 
 		/// <summary>

@@ -1194,7 +1194,7 @@ namespace DrasaVex.Solver.LicsCommon
 		/// </summary>
 		private bool ValidateInn(ref string rErrorMessage)
 		{
-			if (!B2Validators.ValidateInn(this.Inn, ref rErrorMessage, 
+			if (!B2Validators.ValidateInn(this.Inn, out rErrorMessage, 
 				B2Validators.InnType.Any, null, false, true, true))
 				return false;
 			return true;
@@ -1202,13 +1202,13 @@ namespace DrasaVex.Solver.LicsCommon
 
 		private bool ValidateInnKpp(ref string rErrorMessage)
 		{
-			if (!B2Validators.ValidateInn(this.Inn, ref rErrorMessage,
+			if (!B2Validators.ValidateInn(this.Inn, out rErrorMessage,
 				B2Validators.InnType.Any, null, false, true, true))
 				return false;
 			// The KPP is checked only for a 10-digit INN. A 12-digit INN has its KPP cleared by
 			// Normalize.
 			if (this.Inn.XLength() == 10)
-				if (!B2Validators.ValidateKpp(this.Kpp, ref rErrorMessage, null, false, true))
+				if (!B2Validators.ValidateKpp(this.Kpp, out rErrorMessage, null, false, true))
 					return false;
 			return true;
 		}

@@ -48,7 +48,7 @@ namespace DrasaVex.Solver.LicsCommon {
             int xMajor = 0;
             int xMinor = 0;
 
-            XDocument xTopNode = XmlTools.OpenXDocument(aFileName, ref rErrorMessage);
+            XDocument xTopNode = XmlTools.OpenXDocument(aFileName, out rErrorMessage);
             if (xTopNode == null)
             {
                 return null;
@@ -58,7 +58,7 @@ namespace DrasaVex.Solver.LicsCommon {
                 rErrorMessage = "Неверный формат файла лицензий: Ожидается корневой узел OILicenses.";
                 return null;
             }
-            if (!XmlTools.TryVersionAttribute(xTopNode.Root, "version", ref xMajor, ref xMinor, false))
+            if (!XmlTools.TryVersionAttribute(xTopNode.Root, "version", out xMajor, out xMinor, false))
             {
                 rErrorMessage = "Неверный формат файла лицензий: Отсутствует или неверно указана версия формата.";
                 return null;

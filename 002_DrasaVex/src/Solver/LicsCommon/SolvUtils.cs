@@ -77,7 +77,7 @@ namespace DrasaVex.Solver.LicsCommon {
         /// -1 means unlimited; it is mapped to 1000000000 so ordinary numeric comparisons work. Any
         /// other value, including other negatives, passes through unchanged.
         /// </summary>
-        public static int Deinfinite(int aCount)
+        public static int Deinfinite(this int aCount)
         {
             if (aCount == -1)
             {
@@ -145,7 +145,7 @@ namespace DrasaVex.Solver.LicsCommon {
         /// Accepts both the -1 marker and its deinfinited form, so counts remain unlimited after
         /// EnrichAndDeinfinite.
         /// </summary>
-        public static bool IsUnlimited(int aCount)
+        public static bool IsUnlimited(this int aCount)
         {
             return (aCount == -1) || (aCount >= 1000000000);
         }

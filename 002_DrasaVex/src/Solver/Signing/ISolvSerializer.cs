@@ -14,4 +14,11 @@ namespace DrasaVex.Solver.Signing
 		/// </summary>
 		void WriteIntOrInf( string aName, int aValue );
 	}
+
+	public static class SolvSerializerExt
+	{
+		/// <summary>An enum field goes into the signed data as its number.</summary>
+		public static void WriteEnum<T>(this ISolvSerializer aSer, string aName, T aValue) where T : struct
+			=> aSer.WriteInt(aName, System.Convert.ToInt32(aValue));
+	}
 }

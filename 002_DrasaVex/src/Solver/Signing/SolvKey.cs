@@ -115,6 +115,7 @@ namespace DrasaVex.Solver.Signing
 		public void WriteString(string aName, string aValue) => Write(aName, aValue);
 		public void WriteInt(string aName, int aValue) => Write(aName, aValue.ToString());
 		public void WriteIntOrInf(string aName, int aValue) => Write(aName, aValue == int.MaxValue ? "inf" : aValue.ToString());
+		public void RawWrite(string aText) { var bytes = Encoding.UTF8.GetBytes(aText); fStream.Write(bytes, 0, bytes.Length); }
 		public byte[] GetBytes() => fStream.ToArray();
 		public void Dispose() => fStream.Dispose();
 	}

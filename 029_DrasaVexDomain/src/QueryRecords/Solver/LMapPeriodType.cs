@@ -14,6 +14,6 @@ namespace DrasaVex.Domain.QueryRecords.Solver
         OfrCrs,
         OfrFatca,
         BigProfit,
-        VatPlus = BigNds, ProfitPlus = BigProfit, Crs = OfrCrs, Fatca = OfrFatca,
+        VatPlus = BigNds, ProfitPlus = BigProfit, Crs = OfrCrs, Fatca = OfrFatca, Nds = BigNds, Profit = BigProfit,
     }
 }

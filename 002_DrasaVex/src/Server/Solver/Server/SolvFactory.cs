@@ -153,7 +153,7 @@ namespace DrasaVex.Server.Solver.Server {
 			GearsPlane xGp = GearsGlobal.Plane;
 			// The operation result is turned into the transport response only after the Plane has
 			// decided.
-			SolvRecord xSolvResult = xGp.CanCreateDoc(new SolvRequestData(aRequest));
+			SolvOperResponse xSolvResult = xGp.CanCreateDoc(new SolvRequestData(aRequest));
 			return xSolvResult.ToTrSolvOperResponse();
 		}
 
@@ -204,7 +204,7 @@ namespace DrasaVex.Server.Solver.Server {
 		/// </summary>
 		public static TrSolvOperResponse SolveOperation(TrSolvRequestData aRequest) {
 			GearsPlane xGp = GearsGlobal.Plane;
-			SolvRecord xSolvResult = xGp.SolveOperation(new SolvRequestData(aRequest));
+			SolvOperResponse xSolvResult = xGp.SolveOperation(new SolvRequestData(aRequest));
 			return xSolvResult.ToTrSolvOperResponse();
 		}
 
