@@ -55,7 +55,7 @@ namespace DrasaVex.Client.UserInterface
     ShowCancelBtn = 4,
     HideCancelBtn = 8,
     // names callers give a plain wait form
-    Default = None, Wait = None, Load = None, B2 = None, Show = None, Standart = None, Start = None, PreWait1 = None, UseNothing = None,
+    Default = None, Wait = None, Load = None, B2 = None, Show = None, Standart = None, Start = None, PreWait1 = None, UseNothing = None, Ressource = None,
     Cancelable = ShowCancelBtn,
   }
 

@@ -288,7 +288,7 @@ namespace DrasaVex.CoreLib
         /// String.Compare treats null as less than any string, so reversing puts nulls last. Its
         /// result can be any negative or positive number, not only -1 or 1.
         /// </summary>
-        public static int Compare(String x, String y,
+        public static int Compare(this String x, String y,
 			bool aReverse = false)
         {
             if (!aReverse) return String.Compare(x, y);

@@ -18,6 +18,6 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         PrivatePerson = 2,
         LegallPerson = LegalPerson, Legal = LegalPerson, IndividualPerson = PrivatePerson, Private = PrivatePerson,
-        Individual = PrivatePerson, Physical = PrivatePerson, Juridical = LegalPerson,
+        Individual = PrivatePerson, Physical = PrivatePerson, Juridical = LegalPerson, OilStateOrgTaxpayer = LegalPerson,
     }
 }

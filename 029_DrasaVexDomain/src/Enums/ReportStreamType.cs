@@ -32,6 +32,8 @@ namespace DrasaVex.Domain.Enums
         Stream_Rfm = RosFinMon, Stream_Rpn = Rpn, Stream_TaxMonitoring = TaxMon, Stream_B2B = B2B, Stream_AttrCertif = TrustMcd,
         // account-stream kinds of the licence engine (002 GearsPlane)
         FatcaClient = FinMarket, Taxmon = TaxMon,
+        // names the licence map (010) uses
+        ReportingInFtsOrFsrar = Fns, Indicators = Pfr, SocialTaxes = Fss, Fsrar = FsRar, Fsfm = FinMarket, Fm = RosFinMon, BtoB = B2B, Mchd = TrustMcd,
         Nds = 101, Profit = 102, CapitalFee = 103, SzvTd = 104, SalaryReport = 105, Personnel = 106, Uslugi = 107, Fyuo = 108, SooBk = 109,
     }
 }

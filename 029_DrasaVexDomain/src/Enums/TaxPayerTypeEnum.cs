@@ -69,5 +69,7 @@ namespace DrasaVex.Domain.Enums
         // licence index categories (002 GearsPlane key prefixes co, cc, ce, cf, cu, cp, cn)
         Normal = Osno, Consortium = Credit, PureEntity = Insurance, Filial = ForeignOrgRep, UNP = Usno, OrgAndPhysUsn = NongovPf,
         Physical = Individual,
+        OSNO = Osno, CommonRegime = Osno, CreditOrg = Credit, Insurency = Insurance, BudjetOrg = Budget, ForeignOrg = ForeignOrgRep,
+        USN = Usno, SimplifiedRegime = Usno, NPF = NongovPf,
     }
 }

@@ -26,7 +26,7 @@ namespace DrasaVex.Domain.Queries
     /// <summary>
     /// (Moscow)
     /// </summary>
-    public static List<SolvRecord> GetAllLics_Solo(bool aIncludeBad)
+    public static List<SolvRecord> GetAllLics_Solo(bool aIncludeBad = false)
     {
       // aIncludeBad is passed straight to the service.
       return WcfQuerier.StaticSolverFunctionCall<List<SolvRecord>>(QueryType.Solver_GetAllLics,

@@ -23,6 +23,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 		DontAdd,
 		AddToEnd,
 		AddToBegin,
+		Copy = AddToEnd,
 	}
 }
 

@@ -15,5 +15,6 @@ namespace DrasaVex.Domain.QueryRecords.Solver
         OfrFatca,
         BigProfit,
         VatPlus = BigNds, ProfitPlus = BigProfit, Crs = OfrCrs, Fatca = OfrFatca, Nds = BigNds, Profit = BigProfit,
+        NdsSpec = BigNds, NDS = BigNds, ProfitSpec = BigProfit, CrsSpec = OfrCrs, CRS = OfrCrs, FatcaSpec = OfrFatca, FATCA = OfrFatca,
     }
 }
