@@ -59,7 +59,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         }
     }
 
-    // B2N_BranchOffice
+    // B2N_BRANCH_OFFICE
     public class B2NBranchOfficeConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NBranchOffice>
     {
         public B2NBranchOfficeConfiguration() : this("dbo")
@@ -68,11 +68,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NBranchOfficeConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_BranchOffice");
+            ToTable(schema + ".B2N_BRANCH_OFFICE");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ParentId).HasColumnName("ParentId").IsRequired().HasColumnType("uniqueidentifier");
-            Property(x => x.ChildId).HasColumnName("ChildId").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.ParentId).HasColumnName("PARENT_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.ChildId).HasColumnName("CHILD_ID").IsRequired().HasColumnType("uniqueidentifier");
             HasRequired(a => a.B2NSubject_ChildId).WithMany(b => b.B2NBranchOffice_ChildId).HasForeignKey(c => c.ChildId).WillCascadeOnDelete(false);
             HasRequired(a => a.B2NSubject_ParentId).WithMany(b => b.B2NBranchOffice_ParentId).HasForeignKey(c => c.ParentId).WillCascadeOnDelete(false);
         }
@@ -89,15 +89,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_BUDGET_ORG");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("ORG_ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.LegalPersonId).HasColumnName("LE_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.LegalPersonId).HasColumnName("LEGAL_PERSON_ID").IsRequired().HasColumnType("uniqueidentifier");
             Property(x => x.RbsName).HasColumnName("RBS_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.RbsCode).HasColumnName("RBS_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasRequired(a => a.B2NLegalPerson).WithMany(b => b.B2NBudgetOrg).HasForeignKey(c => c.LegalPersonId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2N_Certificate
+    // B2N_CERTIFICATE
     public class B2NCertificateConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NCertificate>
     {
         public B2NCertificateConfiguration() : this("dbo")
@@ -106,16 +106,16 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NCertificateConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_Certificate");
+            ToTable(schema + ".B2N_CERTIFICATE");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.TypeId).HasColumnName("TypeId").IsOptional().HasColumnType("int");
-            Property(x => x.Series).HasColumnName("Series").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Number).HasColumnName("Number").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.IssueDate).HasColumnName("IssueDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.IssueOrgCode).HasColumnName("IssueOrgCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.IssueOrg).HasColumnName("IssueOrg").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DocTypeName).HasColumnName("DocTypeName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.TypeId).HasColumnName("TYPE_ID").IsOptional().HasColumnType("int");
+            Property(x => x.Series).HasColumnName("SERIES").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Number).HasColumnName("NUMBER").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.IssueDate).HasColumnName("ISSUE_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.IssueOrgCode).HasColumnName("ISSUE_ORG_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.IssueOrg).HasColumnName("ISSUE_ORG").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.DocTypeName).HasColumnName("DOC_TYPE_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Ignore(x => x.B2NLegalPerson);
             Ignore(x => x.B2NPfrPersons);
             Ignore(x => x.B2NPrivatePerson);
@@ -123,7 +123,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         }
     }
 
-    // B2N_CertificateGroup
+    // B2N_CERTIFICATE_GROUP
     public class B2NCertificateGroupConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NCertificateGroup>
     {
         public B2NCertificateGroupConfiguration() : this("dbo")
@@ -132,14 +132,14 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NCertificateGroupConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_CertificateGroup");
+            ToTable(schema + ".B2N_CERTIFICATE_GROUP");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
-    // B2N_CertificateType
+    // B2N_CERTIFICATE_TYPE
     public class B2NCertificateTypeConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NCertificateType>
     {
         public B2NCertificateTypeConfiguration() : this("dbo")
@@ -148,21 +148,21 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NCertificateTypeConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_CertificateType");
+            ToTable(schema + ".B2N_CERTIFICATE_TYPE");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.GroupId).HasColumnName("GroupId").IsOptional().HasColumnType("int");
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.SeriePatern).HasColumnName("SeriePatern").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NumberPattern).HasColumnName("NumberPattern").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OrderNum).HasColumnName("OrderNum").IsOptional().HasColumnType("int");
-            Property(x => x.AbbrevName).HasColumnName("AbbrevName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.GroupId).HasColumnName("GROUP_ID").IsOptional().HasColumnType("int");
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.SeriePatern).HasColumnName("SERIE_PATERN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NumberPattern).HasColumnName("NUMBER_PATTERN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OrderNum).HasColumnName("ORDER_NUM").IsOptional().HasColumnType("int");
+            Property(x => x.AbbrevName).HasColumnName("ABBREV_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NCertificateGroup).WithMany(b => b.B2NCertificateType).HasForeignKey(c => c.GroupId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2N_CrsSheetCell
+    // B2N_CRS_SHEET_CELL
     public class B2NCrsSheetCellConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NCrsSheetCell>
     {
         public B2NCrsSheetCellConfiguration() : this("dbo")
@@ -171,16 +171,16 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NCrsSheetCellConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_CrsSheetCell");
+            ToTable(schema + ".B2N_CRS_SHEET_CELL");
             HasKey(x => new { x.CrsSheetId, x.CellKey });
-            Property(x => x.CrsSheetId).HasColumnName("CrsSheetId").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.CellKey).HasColumnName("CellKey").IsRequired().HasColumnType("varchar").IsUnicode(false).IsMaxLength().HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.CellValue).HasColumnName("CellValue").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CrsSheetId).HasColumnName("CRS_SHEET_ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.CellKey).HasColumnName("CELL_KEY").IsRequired().HasColumnType("varchar").IsUnicode(false).IsMaxLength().HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.CellValue).HasColumnName("CELL_VALUE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasRequired(a => a.B2NCrsSheet).WithMany(b => b.B2NCrsSheetCell).HasForeignKey(c => c.CrsSheetId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2N_CrsSheet
+    // B2N_CRS_SHEET
     public class B2NCrsSheetConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NCrsSheet>
     {
         public B2NCrsSheetConfiguration() : this("dbo")
@@ -189,23 +189,23 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NCrsSheetConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_CrsSheet");
+            ToTable(schema + ".B2N_CRS_SHEET");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.DocId).HasColumnName("DocId").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.DocRefId).HasColumnName("DocRefId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CorrDocRefId).HasColumnName("CorrDocRefId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ModeWork).HasColumnName("ModeWork").IsOptional().HasColumnType("tinyint");
-            Property(x => x.PayerNo).HasColumnName("PayerNo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Caption).HasColumnName("Caption").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.FormVersion).HasColumnName("FormVersion").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NumSheet).HasColumnName("NumSheet").IsOptional().HasColumnType("int");
-            Property(x => x.Excluded).HasColumnName("Excluded").IsOptional().HasColumnType("bit");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.DocId).HasColumnName("DOC_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.DocRefId).HasColumnName("DOC_REF_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CorrDocRefId).HasColumnName("CORR_DOC_REF_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ModeWork).HasColumnName("MODE_WORK").IsOptional().HasColumnType("tinyint");
+            Property(x => x.PayerNo).HasColumnName("PAYER_NO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Caption).HasColumnName("CAPTION").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.FormVersion).HasColumnName("FORM_VERSION").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NumSheet).HasColumnName("NUM_SHEET").IsOptional().HasColumnType("int");
+            Property(x => x.Excluded).HasColumnName("EXCLUDED").IsOptional().HasColumnType("bit");
             HasOptional(a => a.B2NDocument).WithMany(b => b.B2NCrsSheet).HasForeignKey(c => c.DocId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2N_DictAttachmentSet
+    // B2N_DICT_ATTACHMENT_SET
     public class B2NDictAttachmentSetConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NDictAttachmentSet>
     {
         public B2NDictAttachmentSetConfiguration() : this("dbo")
@@ -214,14 +214,14 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NDictAttachmentSetConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_DictAttachmentSet");
+            ToTable(schema + ".B2N_DICT_ATTACHMENT_SET");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
-    // B2NIcrsAddress
+    // B2N_ICRS_ADDRESS
     public class B2NIcrsAddressConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NIcrsAddress>
     {
         public B2NIcrsAddressConfiguration() : this("dbo")
@@ -230,22 +230,22 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NIcrsAddressConfiguration(string schema)
         {
-            ToTable(schema + ".B2NIcrsAddress");
+            ToTable(schema + ".B2N_ICRS_ADDRESS");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.LegalPersonId).HasColumnName("LegalPersonId").IsOptional().HasColumnType("int");
-            Property(x => x.PrivatePersonId).HasColumnName("PrivatePersonId").IsOptional().HasColumnType("int");
-            Property(x => x.AddressType).HasColumnName("AddressType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressCountry).HasColumnName("AddressCountry").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFix).HasColumnName("AddressFix").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFixFree).HasColumnName("AddressFixFree").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFree).HasColumnName("AddressFree").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.LegalPersonId).HasColumnName("LEGAL_PERSON_ID").IsOptional().HasColumnType("int");
+            Property(x => x.PrivatePersonId).HasColumnName("PRIVATE_PERSON_ID").IsOptional().HasColumnType("int");
+            Property(x => x.AddressType).HasColumnName("ADDRESS_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressCountry).HasColumnName("ADDRESS_COUNTRY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFix).HasColumnName("ADDRESS_FIX").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFixFree).HasColumnName("ADDRESS_FIX_FREE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFree).HasColumnName("ADDRESS_FREE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NIcrsLegalPerson).WithMany(b => b.B2NIcrsAddress).HasForeignKey(c => c.LegalPersonId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NIcrsPrivatePerson).WithMany(b => b.B2NIcrsAddress).HasForeignKey(c => c.PrivatePersonId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2NIcrsCitizenship
+    // B2N_ICRS_CITIZENSHIP
     public class B2NIcrsCitizenshipConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NIcrsCitizenship>
     {
         public B2NIcrsCitizenshipConfiguration() : this("dbo")
@@ -254,25 +254,25 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NIcrsCitizenshipConfiguration(string schema)
         {
-            ToTable(schema + ".B2NIcrsCitizenship");
+            ToTable(schema + ".B2N_ICRS_CITIZENSHIP");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.LegalPersonId).HasColumnName("LegalPersonId").IsOptional().HasColumnType("int");
-            Property(x => x.PrivatePersonId).HasColumnName("PrivatePersonId").IsOptional().HasColumnType("int");
-            Property(x => x.CountryCode).HasColumnName("CountryCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.TinCode).HasColumnName("TinCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoTin).HasColumnName("ReasonNoTin").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoTinDesc).HasColumnName("ReasonNoTinDesc").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Idtype).HasColumnName("IDType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ResultCode).HasColumnName("ResultCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ResultCodeOffshore).HasColumnName("ResultCodeOffshore").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ForeignStateConnection).HasColumnName("ForeignStateConnection").IsOptional().HasColumnType("tinyint");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.LegalPersonId).HasColumnName("LEGAL_PERSON_ID").IsOptional().HasColumnType("int");
+            Property(x => x.PrivatePersonId).HasColumnName("PRIVATE_PERSON_ID").IsOptional().HasColumnType("int");
+            Property(x => x.CountryCode).HasColumnName("COUNTRY_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.TinCode).HasColumnName("TIN_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoTin).HasColumnName("REASON_NO_TIN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoTinDesc).HasColumnName("REASON_NO_TIN_DESC").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Idtype).HasColumnName("IDTYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ResultCode).HasColumnName("RESULT_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ResultCodeOffshore).HasColumnName("RESULT_CODE_OFFSHORE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ForeignStateConnection).HasColumnName("FOREIGN_STATE_CONNECTION").IsOptional().HasColumnType("tinyint");
             HasOptional(a => a.B2NIcrsLegalPerson).WithMany(b => b.B2NIcrsCitizenship).HasForeignKey(c => c.LegalPersonId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NIcrsPrivatePerson).WithMany(b => b.B2NIcrsCitizenship).HasForeignKey(c => c.PrivatePersonId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2NIcrsControlPerson
+    // B2N_ICRS_CONTROL_PERSON
     public class B2NIcrsControlPersonConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NIcrsControlPerson>
     {
         public B2NIcrsControlPersonConfiguration() : this("dbo")
@@ -281,44 +281,44 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NIcrsControlPersonConfiguration(string schema)
         {
-            ToTable(schema + ".B2NIcrsControlPerson");
+            ToTable(schema + ".B2N_ICRS_CONTROL_PERSON");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.LegalPersonId).HasColumnName("LegalPersonId").IsOptional().HasColumnType("int");
-            Property(x => x.PrivatePersonId).HasColumnName("PrivatePersonId").IsOptional().HasColumnType("int");
-            Property(x => x.PersonType).HasColumnName("PersonType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CountryCode).HasColumnName("CountryCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.TinCode).HasColumnName("TinCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoTin).HasColumnName("ReasonNoTin").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoTinDesc).HasColumnName("ReasonNoTinDesc").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NamePersonType).HasColumnName("NamePersonType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NamePerson).HasColumnName("NamePerson").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressType).HasColumnName("AddressType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressCountry).HasColumnName("AddressCountry").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFix).HasColumnName("AddressFix").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFixFree).HasColumnName("AddressFixFree").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFree).HasColumnName("AddressFree").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BirthDatePlace).HasColumnName("BirthDatePlace").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoBirthDatePlace).HasColumnName("ReasonNoBirthDatePlace").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Inn).HasColumnName("Inn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoInn).HasColumnName("ReasonNoInn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ConfirmDiffCountryCode).HasColumnName("ConfirmDiffCountryCode").IsOptional().HasColumnType("tinyint");
-            Property(x => x.LegalPersonAbsId).HasColumnName("LegalPersonAbsId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ForeighPhone).HasColumnName("ForeighPhone").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressPostRestante).HasColumnName("AddressPostRestante").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NamePersonCyr).HasColumnName("NamePersonCyr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Idtype).HasColumnName("IDType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DetectionCode).HasColumnName("DetectionCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ResultCode).HasColumnName("ResultCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.LegalPersonId).HasColumnName("LEGAL_PERSON_ID").IsOptional().HasColumnType("int");
+            Property(x => x.PrivatePersonId).HasColumnName("PRIVATE_PERSON_ID").IsOptional().HasColumnType("int");
+            Property(x => x.PersonType).HasColumnName("PERSON_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CountryCode).HasColumnName("COUNTRY_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.TinCode).HasColumnName("TIN_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoTin).HasColumnName("REASON_NO_TIN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoTinDesc).HasColumnName("REASON_NO_TIN_DESC").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NamePersonType).HasColumnName("NAME_PERSON_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NamePerson).HasColumnName("NAME_PERSON").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressType).HasColumnName("ADDRESS_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressCountry).HasColumnName("ADDRESS_COUNTRY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFix).HasColumnName("ADDRESS_FIX").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFixFree).HasColumnName("ADDRESS_FIX_FREE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFree).HasColumnName("ADDRESS_FREE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BirthDatePlace).HasColumnName("BIRTH_DATE_PLACE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoBirthDatePlace).HasColumnName("REASON_NO_BIRTH_DATE_PLACE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Inn).HasColumnName("INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoInn).HasColumnName("REASON_NO_INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ConfirmDiffCountryCode).HasColumnName("CONFIRM_DIFF_COUNTRY_CODE").IsOptional().HasColumnType("tinyint");
+            Property(x => x.LegalPersonAbsId).HasColumnName("LEGAL_PERSON_ABS_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ForeighPhone).HasColumnName("FOREIGH_PHONE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressPostRestante).HasColumnName("ADDRESS_POST_RESTANTE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NamePersonCyr).HasColumnName("NAME_PERSON_CYR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Idtype).HasColumnName("IDTYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.DetectionCode).HasColumnName("DETECTION_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ResultCode).HasColumnName("RESULT_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.Dul).HasColumnName("DUL").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.TranslitType).HasColumnName("TranslitType").IsOptional().HasColumnType("tinyint");
-            Property(x => x.ResultCodeOffshore).HasColumnName("ResultCodeOffshore").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.TranslitType).HasColumnName("TRANSLIT_TYPE").IsOptional().HasColumnType("tinyint");
+            Property(x => x.ResultCodeOffshore).HasColumnName("RESULT_CODE_OFFSHORE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NIcrsLegalPerson).WithMany(b => b.B2NIcrsControlPerson).HasForeignKey(c => c.LegalPersonId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NIcrsPrivatePerson).WithMany(b => b.B2NIcrsControlPerson).HasForeignKey(c => c.PrivatePersonId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2NIcrsDul
+    // B2N_ICRS_DUL
     public class B2NIcrsDulConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NIcrsDul>
     {
         public B2NIcrsDulConfiguration() : this("dbo")
@@ -327,10 +327,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NIcrsDulConfiguration(string schema)
         {
-            ToTable(schema + ".B2NIcrsDul");
+            ToTable(schema + ".B2N_ICRS_DUL");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.PrivatePersonId).HasColumnName("PrivatePersonId").IsOptional().HasColumnType("int");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.PrivatePersonId).HasColumnName("PRIVATE_PERSON_ID").IsOptional().HasColumnType("int");
             Property(x => x.Dul).HasColumnName("DUL").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NIcrsPrivatePerson).WithMany(b => b.B2NIcrsDul).HasForeignKey(c => c.PrivatePersonId).WillCascadeOnDelete(false);
         }
@@ -347,61 +347,61 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_ICRS_LEGAL_PERSON");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.AccountType).HasColumnName("AccountType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountNoType).HasColumnName("AccountNoType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountNo).HasColumnName("AccountNo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AcctcontractType).HasColumnName("ACCTCONTRACTTYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OpenDate).HasColumnName("OpenDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.Category).HasColumnName("Category").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountState).HasColumnName("AccountState").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.EnforceAccountClosed).HasColumnName("EnforceAccountClosed").IsOptional().HasColumnType("tinyint");
-            Property(x => x.AccountJoint).HasColumnName("AccountJoint").IsOptional().HasColumnType("tinyint");
-            Property(x => x.AmountRest).HasColumnName("AmountRest").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountRestCurr).HasColumnName("AmountRestCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AmountDiv).HasColumnName("AmountDiv").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountDivCurr).HasColumnName("AmountDivCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PayDateDiv).HasColumnName("PayDateDiv").IsOptional().HasColumnType("datetime");
-            Property(x => x.AmountInt).HasColumnName("AmountInt").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountIntCurr).HasColumnName("AmountIntCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PayDateInt).HasColumnName("PayDateInt").IsOptional().HasColumnType("datetime");
-            Property(x => x.AmountTotal).HasColumnName("AmountTotal").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountTotalCurr).HasColumnName("AmountTotalCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PayDateTotal).HasColumnName("PayDateTotal").IsOptional().HasColumnType("datetime");
-            Property(x => x.AmountOthers).HasColumnName("AmountOthers").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountOthersCurr).HasColumnName("AmountOthersCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PayDateOthers).HasColumnName("PayDateOthers").IsOptional().HasColumnType("datetime");
-            Property(x => x.ThirdParty).HasColumnName("ThirdParty").IsOptional().HasColumnType("tinyint");
-            Property(x => x.ClientType).HasColumnName("ClientType").IsOptional().HasColumnType("tinyint");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.AccountType).HasColumnName("ACCOUNT_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountNoType).HasColumnName("ACCOUNT_NO_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountNo).HasColumnName("ACCOUNT_NO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AcctcontractType).HasColumnName("ACCTCONTRACT_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OpenDate).HasColumnName("OPEN_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.Category).HasColumnName("CATEGORY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountState).HasColumnName("ACCOUNT_STATE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.EnforceAccountClosed).HasColumnName("ENFORCE_ACCOUNT_CLOSED").IsOptional().HasColumnType("tinyint");
+            Property(x => x.AccountJoint).HasColumnName("ACCOUNT_JOINT").IsOptional().HasColumnType("tinyint");
+            Property(x => x.AmountRest).HasColumnName("AMOUNT_REST").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountRestCurr).HasColumnName("AMOUNT_REST_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AmountDiv).HasColumnName("AMOUNT_DIV").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountDivCurr).HasColumnName("AMOUNT_DIV_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PayDateDiv).HasColumnName("PAY_DATE_DIV").IsOptional().HasColumnType("datetime");
+            Property(x => x.AmountInt).HasColumnName("AMOUNT_INT").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountIntCurr).HasColumnName("AMOUNT_INT_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PayDateInt).HasColumnName("PAY_DATE_INT").IsOptional().HasColumnType("datetime");
+            Property(x => x.AmountTotal).HasColumnName("AMOUNT_TOTAL").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountTotalCurr).HasColumnName("AMOUNT_TOTAL_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PayDateTotal).HasColumnName("PAY_DATE_TOTAL").IsOptional().HasColumnType("datetime");
+            Property(x => x.AmountOthers).HasColumnName("AMOUNT_OTHERS").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountOthersCurr).HasColumnName("AMOUNT_OTHERS_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PayDateOthers).HasColumnName("PAY_DATE_OTHERS").IsOptional().HasColumnType("datetime");
+            Property(x => x.ThirdParty).HasColumnName("THIRD_PARTY").IsOptional().HasColumnType("tinyint");
+            Property(x => x.ClientType).HasColumnName("CLIENT_TYPE").IsOptional().HasColumnType("tinyint");
             Property(x => x.Pbojul).HasColumnName("PBOJUL").IsOptional().HasColumnType("tinyint");
-            Property(x => x.Inn).HasColumnName("Inn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoInn).HasColumnName("ReasonNoInn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Kpp).HasColumnName("Kpp").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OrganizationType).HasColumnName("OrganizationType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NameOrgType).HasColumnName("NameOrgType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.TranslitType).HasColumnName("TranslitType").IsOptional().HasColumnType("tinyint");
-            Property(x => x.NameOrgLat).HasColumnName("NameOrgLat").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.TranslitNameOrgLat).HasColumnName("TranslitNameOrgLat").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NameOrgCyr).HasColumnName("NameOrgCyr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ConfirmDiffCountryCode).HasColumnName("ConfirmDiffCountryCode").IsOptional().HasColumnType("tinyint");
-            Property(x => x.AccountAbsId).HasColumnName("AccountAbsId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.LegalPersonAbsId).HasColumnName("LegalPersonAbsId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DocRefId).HasColumnName("DocRefId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CorrDocRefId).HasColumnName("CorrDocRefId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ChangeSign).HasColumnName("ChangeSign").IsOptional().HasColumnType("tinyint");
-            Property(x => x.QueryResult).HasColumnName("QueryResult").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PlaceIncorporation).HasColumnName("PlaceIncorporation").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.MainOfficeAddress).HasColumnName("MainOfficeAddress").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BossAddress).HasColumnName("BossAddress").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.JustForExclusion).HasColumnName("JustForExclusion").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.InclusionSign).HasColumnName("InclusionSign").IsOptional().HasColumnType("tinyint");
-            Property(x => x.ClientNo).HasColumnName("ClientNo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ClientCurator).HasColumnName("ClientCurator").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ClientCategory).HasColumnName("ClientCategory").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CloseDate).HasColumnName("CloseDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.AccountAbsIdOld).HasColumnName("AccountAbsIdOld").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountNoOld).HasColumnName("AccountNoOld").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.MigrationDate).HasColumnName("MigrationDate").IsOptional().HasColumnType("datetime");
+            Property(x => x.Inn).HasColumnName("INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoInn).HasColumnName("REASON_NO_INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Kpp).HasColumnName("KPP").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OrganizationType).HasColumnName("ORGANIZATION_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NameOrgType).HasColumnName("NAME_ORG_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.TranslitType).HasColumnName("TRANSLIT_TYPE").IsOptional().HasColumnType("tinyint");
+            Property(x => x.NameOrgLat).HasColumnName("NAME_ORG_LAT").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.TranslitNameOrgLat).HasColumnName("TRANSLIT_NAME_ORG_LAT").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NameOrgCyr).HasColumnName("NAME_ORG_CYR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ConfirmDiffCountryCode).HasColumnName("CONFIRM_DIFF_COUNTRY_CODE").IsOptional().HasColumnType("tinyint");
+            Property(x => x.AccountAbsId).HasColumnName("ACCOUNT_ABS_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.LegalPersonAbsId).HasColumnName("LEGAL_PERSON_ABS_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.DocRefId).HasColumnName("DOC_REF_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CorrDocRefId).HasColumnName("CORR_DOC_REF_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ChangeSign).HasColumnName("CHANGE_SIGN").IsOptional().HasColumnType("tinyint");
+            Property(x => x.QueryResult).HasColumnName("QUERY_RESULT").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PlaceIncorporation).HasColumnName("PLACE_INCORPORATION").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.MainOfficeAddress).HasColumnName("MAIN_OFFICE_ADDRESS").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BossAddress).HasColumnName("BOSS_ADDRESS").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.JustForExclusion).HasColumnName("JUST_FOR_EXCLUSION").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.InclusionSign).HasColumnName("INCLUSION_SIGN").IsOptional().HasColumnType("tinyint");
+            Property(x => x.ClientNo).HasColumnName("CLIENT_NO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ClientCurator).HasColumnName("CLIENT_CURATOR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ClientCategory).HasColumnName("CLIENT_CATEGORY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CloseDate).HasColumnName("CLOSE_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.AccountAbsIdOld).HasColumnName("ACCOUNT_ABS_ID_OLD").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountNoOld).HasColumnName("ACCOUNT_NO_OLD").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.MigrationDate).HasColumnName("MIGRATION_DATE").IsOptional().HasColumnType("datetime");
         }
     }
 
@@ -416,66 +416,66 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_ICRS_PRIVATE_PERSON");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.AccountType).HasColumnName("AccountType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountNoType).HasColumnName("AccountNoType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountNo).HasColumnName("AccountNo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AcctcontractType).HasColumnName("ACCTCONTRACTTYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OpenDate).HasColumnName("OpenDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.Category).HasColumnName("Category").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountState).HasColumnName("AccountState").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.EnforceAccountClosed).HasColumnName("EnforceAccountClosed").IsOptional().HasColumnType("tinyint");
-            Property(x => x.AccountJoint).HasColumnName("AccountJoint").IsOptional().HasColumnType("tinyint");
-            Property(x => x.AmountRest).HasColumnName("AmountRest").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountRestCurr).HasColumnName("AmountRestCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AmountDiv).HasColumnName("AmountDiv").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountDivCurr).HasColumnName("AmountDivCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PayDateDiv).HasColumnName("PayDateDiv").IsOptional().HasColumnType("datetime");
-            Property(x => x.AmountInt).HasColumnName("AmountInt").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountIntCurr).HasColumnName("AmountIntCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PayDateInt).HasColumnName("PayDateInt").IsOptional().HasColumnType("datetime");
-            Property(x => x.AmountTotal).HasColumnName("AmountTotal").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountTotalCurr).HasColumnName("AmountTotalCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PayDateTotal).HasColumnName("PayDateTotal").IsOptional().HasColumnType("datetime");
-            Property(x => x.AmountOthers).HasColumnName("AmountOthers").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountOthersCurr).HasColumnName("AmountOthersCurr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PayDateOthers).HasColumnName("PayDateOthers").IsOptional().HasColumnType("datetime");
-            Property(x => x.ThirdParty).HasColumnName("ThirdParty").IsOptional().HasColumnType("tinyint");
-            Property(x => x.ClientType).HasColumnName("ClientType").IsOptional().HasColumnType("tinyint");
-            Property(x => x.Inn).HasColumnName("Inn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoInn).HasColumnName("ReasonNoInn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NamePersonType).HasColumnName("NamePersonType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.TranslitType).HasColumnName("TranslitType").IsOptional().HasColumnType("tinyint");
-            Property(x => x.NamePersonLat).HasColumnName("NamePersonLat").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NamePersonCyr).HasColumnName("NamePersonCyr").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BirthDatePlace).HasColumnName("BirthDatePlace").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoBirthDatePlace).HasColumnName("ReasonNoBirthDatePlace").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ConfirmDiffCountryCode).HasColumnName("ConfirmDiffCountryCode").IsOptional().HasColumnType("tinyint");
-            Property(x => x.AccountAbsId).HasColumnName("AccountAbsId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.LegalPersonAbsId).HasColumnName("LegalPersonAbsId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DocRefId).HasColumnName("DocRefId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CorrDocRefId).HasColumnName("CorrDocRefId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ChangeSign).HasColumnName("ChangeSign").IsOptional().HasColumnType("tinyint");
-            Property(x => x.QueryResult).HasColumnName("QueryResult").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReasonNoContractHolder).HasColumnName("ReasonNoContractHolder").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.IdType).HasColumnName("IDType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ForeighPhone).HasColumnName("ForeighPhone").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.StandingOrder).HasColumnName("StandingOrder").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Warrant).HasColumnName("Warrant").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressPostRestante).HasColumnName("AddressPostRestante").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.JustForExclusion).HasColumnName("JustForExclusion").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.InclusionSign).HasColumnName("InclusionSign").IsOptional().HasColumnType("tinyint");
-            Property(x => x.ClientNo).HasColumnName("ClientNo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ClientCurator).HasColumnName("ClientCurator").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ClientCategory).HasColumnName("ClientCategory").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CloseDate).HasColumnName("CloseDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.AccountAbsIdOld).HasColumnName("AccountAbsIdOld").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountNoOld).HasColumnName("AccountNoOld").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.MigrationDate).HasColumnName("MigrationDate").IsOptional().HasColumnType("datetime");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.AccountType).HasColumnName("ACCOUNT_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountNoType).HasColumnName("ACCOUNT_NO_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountNo).HasColumnName("ACCOUNT_NO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AcctcontractType).HasColumnName("ACCTCONTRACT_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OpenDate).HasColumnName("OPEN_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.Category).HasColumnName("CATEGORY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountState).HasColumnName("ACCOUNT_STATE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.EnforceAccountClosed).HasColumnName("ENFORCE_ACCOUNT_CLOSED").IsOptional().HasColumnType("tinyint");
+            Property(x => x.AccountJoint).HasColumnName("ACCOUNT_JOINT").IsOptional().HasColumnType("tinyint");
+            Property(x => x.AmountRest).HasColumnName("AMOUNT_REST").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountRestCurr).HasColumnName("AMOUNT_REST_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AmountDiv).HasColumnName("AMOUNT_DIV").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountDivCurr).HasColumnName("AMOUNT_DIV_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PayDateDiv).HasColumnName("PAY_DATE_DIV").IsOptional().HasColumnType("datetime");
+            Property(x => x.AmountInt).HasColumnName("AMOUNT_INT").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountIntCurr).HasColumnName("AMOUNT_INT_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PayDateInt).HasColumnName("PAY_DATE_INT").IsOptional().HasColumnType("datetime");
+            Property(x => x.AmountTotal).HasColumnName("AMOUNT_TOTAL").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountTotalCurr).HasColumnName("AMOUNT_TOTAL_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PayDateTotal).HasColumnName("PAY_DATE_TOTAL").IsOptional().HasColumnType("datetime");
+            Property(x => x.AmountOthers).HasColumnName("AMOUNT_OTHERS").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountOthersCurr).HasColumnName("AMOUNT_OTHERS_CURR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PayDateOthers).HasColumnName("PAY_DATE_OTHERS").IsOptional().HasColumnType("datetime");
+            Property(x => x.ThirdParty).HasColumnName("THIRD_PARTY").IsOptional().HasColumnType("tinyint");
+            Property(x => x.ClientType).HasColumnName("CLIENT_TYPE").IsOptional().HasColumnType("tinyint");
+            Property(x => x.Inn).HasColumnName("INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoInn).HasColumnName("REASON_NO_INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NamePersonType).HasColumnName("NAME_PERSON_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.TranslitType).HasColumnName("TRANSLIT_TYPE").IsOptional().HasColumnType("tinyint");
+            Property(x => x.NamePersonLat).HasColumnName("NAME_PERSON_LAT").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NamePersonCyr).HasColumnName("NAME_PERSON_CYR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BirthDatePlace).HasColumnName("BIRTH_DATE_PLACE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoBirthDatePlace).HasColumnName("REASON_NO_BIRTH_DATE_PLACE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ConfirmDiffCountryCode).HasColumnName("CONFIRM_DIFF_COUNTRY_CODE").IsOptional().HasColumnType("tinyint");
+            Property(x => x.AccountAbsId).HasColumnName("ACCOUNT_ABS_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.LegalPersonAbsId).HasColumnName("LEGAL_PERSON_ABS_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.DocRefId).HasColumnName("DOC_REF_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CorrDocRefId).HasColumnName("CORR_DOC_REF_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ChangeSign).HasColumnName("CHANGE_SIGN").IsOptional().HasColumnType("tinyint");
+            Property(x => x.QueryResult).HasColumnName("QUERY_RESULT").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReasonNoContractHolder).HasColumnName("REASON_NO_CONTRACT_HOLDER").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.IdType).HasColumnName("ID_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ForeighPhone).HasColumnName("FOREIGH_PHONE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.StandingOrder).HasColumnName("STANDING_ORDER").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Warrant).HasColumnName("WARRANT").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressPostRestante).HasColumnName("ADDRESS_POST_RESTANTE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.JustForExclusion).HasColumnName("JUST_FOR_EXCLUSION").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.InclusionSign).HasColumnName("INCLUSION_SIGN").IsOptional().HasColumnType("tinyint");
+            Property(x => x.ClientNo).HasColumnName("CLIENT_NO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ClientCurator).HasColumnName("CLIENT_CURATOR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ClientCategory).HasColumnName("CLIENT_CATEGORY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CloseDate).HasColumnName("CLOSE_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.AccountAbsIdOld).HasColumnName("ACCOUNT_ABS_ID_OLD").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountNoOld).HasColumnName("ACCOUNT_NO_OLD").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.MigrationDate).HasColumnName("MIGRATION_DATE").IsOptional().HasColumnType("datetime");
         }
     }
 
-    // B2NIcrsThirdparty
+    // B2N_ICRS_THIRDPARTY
     public class B2NIcrsThirdpartyConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NIcrsThirdparty>
     {
         public B2NIcrsThirdpartyConfiguration() : this("dbo")
@@ -484,20 +484,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NIcrsThirdpartyConfiguration(string schema)
         {
-            ToTable(schema + ".B2NIcrsThirdparty");
+            ToTable(schema + ".B2N_ICRS_THIRDPARTY");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.LegalPersonId).HasColumnName("LegalPersonId").IsOptional().HasColumnType("int");
-            Property(x => x.PrivatePersonId).HasColumnName("PrivatePersonId").IsOptional().HasColumnType("int");
-            Property(x => x.Inn).HasColumnName("Inn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Kpp).HasColumnName("Kpp").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.LegalPersonId).HasColumnName("LEGAL_PERSON_ID").IsOptional().HasColumnType("int");
+            Property(x => x.PrivatePersonId).HasColumnName("PRIVATE_PERSON_ID").IsOptional().HasColumnType("int");
+            Property(x => x.Inn).HasColumnName("INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Kpp).HasColumnName("KPP").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ShortName).HasColumnName("SHORT_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NIcrsLegalPerson).WithMany(b => b.B2NIcrsThirdparty).HasForeignKey(c => c.LegalPersonId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NIcrsPrivatePerson).WithMany(b => b.B2NIcrsThirdparty).HasForeignKey(c => c.PrivatePersonId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2NIfatcaCitizenship
+    // B2N_IFATCA_CITIZENSHIP
     public class B2NIfatcaCitizenshipConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NIfatcaCitizenship>
     {
         public B2NIfatcaCitizenshipConfiguration() : this("dbo")
@@ -506,16 +506,16 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NIfatcaCitizenshipConfiguration(string schema)
         {
-            ToTable(schema + ".B2NIfatcaCitizenship");
+            ToTable(schema + ".B2N_IFATCA_CITIZENSHIP");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.SubjectId).HasColumnName("SubjectID").IsOptional().HasColumnType("int");
-            Property(x => x.CountryCode).HasColumnName("CountryCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.SubjectId).HasColumnName("SUBJECT_ID").IsOptional().HasColumnType("int");
+            Property(x => x.CountryCode).HasColumnName("COUNTRY_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NIfatcaSubject).WithMany(b => b.B2NIfatcaCitizenship).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2NIfatcaCountry
+    // B2N_IFATCA_COUNTRY
     public class B2NIfatcaCountryConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NIfatcaCountry>
     {
         public B2NIfatcaCountryConfiguration() : this("dbo")
@@ -524,16 +524,16 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NIfatcaCountryConfiguration(string schema)
         {
-            ToTable(schema + ".B2NIfatcaCountry");
+            ToTable(schema + ".B2N_IFATCA_COUNTRY");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.SubjectId).HasColumnName("SubjectID").IsOptional().HasColumnType("int");
-            Property(x => x.CountryCode).HasColumnName("CountryCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.SubjectId).HasColumnName("SUBJECT_ID").IsOptional().HasColumnType("int");
+            Property(x => x.CountryCode).HasColumnName("COUNTRY_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NIfatcaSubject).WithMany(b => b.B2NIfatcaCountry).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2NIfatcaOwner
+    // B2N_IFATCA_OWNER
     public class B2NIfatcaOwnerConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NIfatcaOwner>
     {
         public B2NIfatcaOwnerConfiguration() : this("dbo")
@@ -542,20 +542,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NIfatcaOwnerConfiguration(string schema)
         {
-            ToTable(schema + ".B2NIfatcaOwner");
+            ToTable(schema + ".B2N_IFATCA_OWNER");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.SubjectId).HasColumnName("SubjectID").IsOptional().HasColumnType("int");
-            Property(x => x.OwnerType).HasColumnName("OwnerType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressCountry).HasColumnName("AddressCountry").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFix).HasColumnName("AddressFix").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFixFree).HasColumnName("AddressFixFree").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFree).HasColumnName("AddressFree").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Citizenship).HasColumnName("Citizenship").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BirtDatePlace).HasColumnName("BirtDatePlace").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.SubjectId).HasColumnName("SUBJECT_ID").IsOptional().HasColumnType("int");
+            Property(x => x.OwnerType).HasColumnName("OWNER_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressCountry).HasColumnName("ADDRESS_COUNTRY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFix).HasColumnName("ADDRESS_FIX").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFixFree).HasColumnName("ADDRESS_FIX_FREE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFree).HasColumnName("ADDRESS_FREE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Citizenship).HasColumnName("CITIZENSHIP").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BirtDatePlace).HasColumnName("BIRT_DATE_PLACE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.ItinSsnEin).HasColumnName("ITIN_SSN_EIN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.TaxCountryCode).HasColumnName("TaxCountryCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.TaxCountryCode).HasColumnName("TAX_COUNTRY_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NIfatcaSubject).WithMany(b => b.B2NIfatcaOwner).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
@@ -571,33 +571,33 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_IFATCA_SUBJECT");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ReceiverType).HasColumnName("ReceiverType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OrganizationType).HasColumnName("OrganizationType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NameType).HasColumnName("NameType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ReceiverName).HasColumnName("ReceiverName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BirtDatePlace).HasColumnName("BirtDatePlace").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressType).HasColumnName("AddressType").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressCountry).HasColumnName("AddressCountry").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFix).HasColumnName("AddressFix").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFixFree).HasColumnName("AddressFixFree").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AddressFree).HasColumnName("AddressFree").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ClosedSign).HasColumnName("ClosedSign").IsOptional().HasColumnType("tinyint");
-            Property(x => x.AccountNo).HasColumnName("AccountNo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AmountRest).HasColumnName("AmountRest").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountDiv).HasColumnName("AmountDiv").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountInt).HasColumnName("AmountInt").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountTotal).HasColumnName("AmountTotal").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.AmountOthers).HasColumnName("AmountOthers").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
-            Property(x => x.CurrencyCode).HasColumnName("CurrencyCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OpenDate).HasColumnName("OpenDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.CloseDate).HasColumnName("CloseDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.IdentificationReason).HasColumnName("IdentificationReason").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DateConsent).HasColumnName("DateConsent").IsOptional().HasColumnType("datetime");
-            Property(x => x.ContractDetails).HasColumnName("ContractDetails").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ClientNo).HasColumnName("ClientNo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ClientCurator).HasColumnName("ClientCurator").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ClientCategory).HasColumnName("ClientCategory").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.ReceiverType).HasColumnName("RECEIVER_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OrganizationType).HasColumnName("ORGANIZATION_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NameType).HasColumnName("NAME_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ReceiverName).HasColumnName("RECEIVER_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BirtDatePlace).HasColumnName("BIRT_DATE_PLACE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressType).HasColumnName("ADDRESS_TYPE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressCountry).HasColumnName("ADDRESS_COUNTRY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFix).HasColumnName("ADDRESS_FIX").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFixFree).HasColumnName("ADDRESS_FIX_FREE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AddressFree).HasColumnName("ADDRESS_FREE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ClosedSign).HasColumnName("CLOSED_SIGN").IsOptional().HasColumnType("tinyint");
+            Property(x => x.AccountNo).HasColumnName("ACCOUNT_NO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AmountRest).HasColumnName("AMOUNT_REST").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountDiv).HasColumnName("AMOUNT_DIV").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountInt).HasColumnName("AMOUNT_INT").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountTotal).HasColumnName("AMOUNT_TOTAL").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.AmountOthers).HasColumnName("AMOUNT_OTHERS").IsOptional().HasColumnType("decimal").HasPrecision(18, 4);
+            Property(x => x.CurrencyCode).HasColumnName("CURRENCY_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OpenDate).HasColumnName("OPEN_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.CloseDate).HasColumnName("CLOSE_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.IdentificationReason).HasColumnName("IDENTIFICATION_REASON").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.DateConsent).HasColumnName("DATE_CONSENT").IsOptional().HasColumnType("datetime");
+            Property(x => x.ContractDetails).HasColumnName("CONTRACT_DETAILS").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ClientNo).HasColumnName("CLIENT_NO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ClientCurator).HasColumnName("CLIENT_CURATOR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ClientCategory).HasColumnName("CLIENT_CATEGORY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -612,10 +612,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_IFATCA_TIN");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.SubjectId).HasColumnName("SubjectId").IsOptional().HasColumnType("int");
-            Property(x => x.TinCode).HasColumnName("TinCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.TinCountry).HasColumnName("TinCountry").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.SubjectId).HasColumnName("SUBJECT_ID").IsOptional().HasColumnType("int");
+            Property(x => x.TinCode).HasColumnName("TIN_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.TinCountry).HasColumnName("TIN_COUNTRY").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NIfatcaSubject).WithMany(b => b.B2NIfatcaTin).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
@@ -631,10 +631,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_IMPORT_LINK_B2W");
             HasKey(x => new { x.B2NId, x.B2WId, x.ObjectType });
-            Property(x => x.B2NId).HasColumnName("B2NId").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.B2WId).HasColumnName("B2WId").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ObjectType).HasColumnName("ObjectType").IsRequired().HasColumnType("tinyint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ObjectContext).HasColumnName("ObjectContext").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.B2NId).HasColumnName("B2N_ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.B2WId).HasColumnName("B2W_ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.ObjectType).HasColumnName("OBJECT_TYPE").IsRequired().HasColumnType("tinyint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.ObjectContext).HasColumnName("OBJECT_CONTEXT").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -649,9 +649,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_INSURANCE");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.LegalPersonId).HasColumnName("LegalPersonId").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.RegNumber).HasColumnName("RegNumber").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.LegalPersonId).HasColumnName("LEGAL_PERSON_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.RegNumber).HasColumnName("REG_NUMBER").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NLegalPerson).WithMany(b => b.B2NInsurance).HasForeignKey(c => c.LegalPersonId).WillCascadeOnDelete(false);
         }
     }
@@ -667,12 +667,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_KE_ACCOUNT");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.AccName).HasColumnName("AccName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccInn).HasColumnName("AccInn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccKpp).HasColumnName("AccKpp").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CertificateSn).HasColumnName("CertificateSn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.KeAccId).HasColumnName("KeAccId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.AccName).HasColumnName("ACC_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccInn).HasColumnName("ACC_INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccKpp).HasColumnName("ACC_KPP").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CertificateSn).HasColumnName("CERTIFICATE_SN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.KeAccId).HasColumnName("KE_ACC_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -687,15 +687,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_KE_CERTIFICATES");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Owner).HasColumnName("Owner").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DateFrom).HasColumnName("DateFrom").IsOptional().HasColumnType("datetime");
-            Property(x => x.DateTo).HasColumnName("DateTo").IsOptional().HasColumnType("datetime");
-            Property(x => x.Fio).HasColumnName("Fio").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Sn).HasColumnName("Sn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.UlInn).HasColumnName("UlInn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Issuer).HasColumnName("Issuer").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ServerType).HasColumnName("ServerType").IsOptional().HasColumnType("smallint");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Owner).HasColumnName("OWNER").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.DateFrom).HasColumnName("DATE_FROM").IsOptional().HasColumnType("datetime");
+            Property(x => x.DateTo).HasColumnName("DATE_TO").IsOptional().HasColumnType("datetime");
+            Property(x => x.Fio).HasColumnName("FIO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Sn).HasColumnName("SN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.UlInn).HasColumnName("UL_INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Issuer).HasColumnName("ISSUER").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ServerType).HasColumnName("SERVER_TYPE").IsOptional().HasColumnType("smallint");
         }
     }
 
@@ -710,13 +710,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_KE_ORGANIZATION");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.OrgName).HasColumnName("OrgName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OrgInn).HasColumnName("OrgInn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OrgKpp).HasColumnName("OrgKpp").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AccountId).HasColumnName("AccountId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CertificateSn).HasColumnName("CertificateSn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.KeOrgId).HasColumnName("KeOrgId").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.OrgName).HasColumnName("ORG_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OrgInn).HasColumnName("ORG_INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OrgKpp).HasColumnName("ORG_KPP").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AccountId).HasColumnName("ACCOUNT_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CertificateSn).HasColumnName("CERTIFICATE_SN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.KeOrgId).HasColumnName("KE_ORG_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -731,9 +731,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_KLADR_ABBREVS");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("smallint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.FullName).HasColumnName("FullName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("smallint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.ShortName).HasColumnName("SHORT_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.FullName).HasColumnName("FULL_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -748,20 +748,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_KLADR_OBJECTS");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ObjectName).HasColumnName("ObjectName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.AbbrevId).HasColumnName("AbbrevId").IsOptional().HasColumnType("smallint");
-            Property(x => x.Level).HasColumnName("Level").IsOptional().HasColumnType("tinyint");
-            Property(x => x.ParentId).HasColumnName("ParentId").IsOptional().HasColumnType("int");
-            Property(x => x.PostIndex).HasColumnName("PostIndex").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.GniNum).HasColumnName("GniNum").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Okato).HasColumnName("Okato").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.ObjectName).HasColumnName("OBJECT_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.AbbrevId).HasColumnName("ABBREV_ID").IsOptional().HasColumnType("smallint");
+            Property(x => x.Level).HasColumnName("LEVEL").IsOptional().HasColumnType("tinyint");
+            Property(x => x.ParentId).HasColumnName("PARENT_ID").IsOptional().HasColumnType("int");
+            Property(x => x.PostIndex).HasColumnName("POST_INDEX").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.GniNum).HasColumnName("GNI_NUM").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Okato).HasColumnName("OKATO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             HasOptional(a => a.B2NKladrAbbrevs).WithMany(b => b.B2NKladrObjects).HasForeignKey(c => c.AbbrevId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NKladrObjects1).WithMany(b => b.B2NKladrObjects2).HasForeignKey(c => c.ParentId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2N_LegalPerson
+    // B2N_LEGAL_PERSON
     public class B2NLegalPersonConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NLegalPerson>
     {
         public B2NLegalPersonConfiguration() : this("dbo")
@@ -770,35 +770,35 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NLegalPersonConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_LegalPerson");
+            ToTable(schema + ".B2N_LEGAL_PERSON");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.SubjectId).HasColumnName("SubjectId").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.RegAddressId).HasColumnName("RegAddressId").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.IsSameAddress).HasColumnName("IsSameAddress").IsOptional().HasColumnType("bit");
-            Property(x => x.PostAddressId).HasColumnName("PostAddressId").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.Ogrn).HasColumnName("Ogrn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.PfrNumber).HasColumnName("PfrNumber").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Okpo).HasColumnName("Okpo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.IndustryName).HasColumnName("IndustryName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Phone).HasColumnName("Phone").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Fax).HasColumnName("Fax").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Email).HasColumnName("Email").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.LpCategory).HasColumnName("LpCategory").IsRequired().HasColumnType("int");
-            Property(x => x.Ocogu).HasColumnName("Ocogu").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Okato).HasColumnName("Okato").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.FssRegNumber).HasColumnName("FssRegNumber").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.FssAddCode).HasColumnName("FssAddCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Oktmo).HasColumnName("Oktmo").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.InnRegCertificateId).HasColumnName("InnRegCertificateId").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.OkvedCode).HasColumnName("OkvedCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OkvedName).HasColumnName("OkvedName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OkfsCode).HasColumnName("OkfsCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OkfsName).HasColumnName("OkfsName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OkopfCode).HasColumnName("OkopfCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OkopfName).HasColumnName("OkopfName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BookRegNum).HasColumnName("BookRegNum").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BookOrderNum).HasColumnName("BookOrderNum").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.SubjectId).HasColumnName("SUBJECT_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.RegAddressId).HasColumnName("REG_ADDRESS_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.IsSameAddress).HasColumnName("IS_SAME_ADDRESS").IsOptional().HasColumnType("bit");
+            Property(x => x.PostAddressId).HasColumnName("POST_ADDRESS_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.Ogrn).HasColumnName("OGRN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.PfrNumber).HasColumnName("PFR_NUMBER").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Okpo).HasColumnName("OKPO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.IndustryName).HasColumnName("INDUSTRY_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Phone).HasColumnName("PHONE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Fax).HasColumnName("FAX").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Email).HasColumnName("EMAIL").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.LpCategory).HasColumnName("LP_CATEGORY").IsRequired().HasColumnType("int");
+            Property(x => x.Ocogu).HasColumnName("OCOGU").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Okato).HasColumnName("OKATO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.FssRegNumber).HasColumnName("FSS_REG_NUMBER").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.FssAddCode).HasColumnName("FSS_ADD_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Oktmo).HasColumnName("OKTMO").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.InnRegCertificateId).HasColumnName("INN_REG_CERTIFICATE_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.OkvedCode).HasColumnName("OKVED_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OkvedName).HasColumnName("OKVED_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OkfsCode).HasColumnName("OKFS_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OkfsName).HasColumnName("OKFS_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OkopfCode).HasColumnName("OKOPF_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OkopfName).HasColumnName("OKOPF_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BookRegNum).HasColumnName("BOOK_REG_NUM").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BookOrderNum).HasColumnName("BOOK_ORDER_NUM").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Ignore(x => x.B2NBudgetOrg);
             HasOptional(a => a.B2NAddress_PostAddressId).WithMany(b => b.B2NLegalPerson_PostAddressId).HasForeignKey(c => c.PostAddressId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NAddress_RegAddressId).WithMany(b => b.B2NLegalPerson_RegAddressId).HasForeignKey(c => c.RegAddressId).WillCascadeOnDelete(false);
@@ -818,23 +818,23 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_LICENSES");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.MainType).HasColumnName("MainType").IsRequired().HasColumnType("int");
-            Property(x => x.SubType).HasColumnName("SubType").IsRequired().HasColumnType("int");
-            Property(x => x.TermYear).HasColumnName("TermYear").IsRequired().HasColumnType("int");
-            Property(x => x.TermMonth).HasColumnName("TermMonth").IsRequired().HasColumnType("int");
-            Property(x => x.Inn).HasColumnName("Inn").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Kpp).HasColumnName("Kpp").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.MainType).HasColumnName("MAIN_TYPE").IsRequired().HasColumnType("int");
+            Property(x => x.SubType).HasColumnName("SUB_TYPE").IsRequired().HasColumnType("int");
+            Property(x => x.TermYear).HasColumnName("TERM_YEAR").IsRequired().HasColumnType("int");
+            Property(x => x.TermMonth).HasColumnName("TERM_MONTH").IsRequired().HasColumnType("int");
+            Property(x => x.Inn).HasColumnName("INN").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Kpp).HasColumnName("KPP").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.Sid).HasColumnName("SID").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.UsersCount).HasColumnName("UsersCount").IsRequired().HasColumnType("int");
-            Property(x => x.BranchesCount).HasColumnName("BranchesCount").IsRequired().HasColumnType("int");
-            Property(x => x.ItemsCount).HasColumnName("ItemsCount").IsRequired().HasColumnType("int");
-            Property(x => x.Anchor).HasColumnName("Anchor").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.KeyNum).HasColumnName("KeyNum").IsRequired().HasColumnType("int");
-            Property(x => x.Signature).HasColumnName("Signature").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.DontRemindLater).HasColumnName("DontRemindLater").IsRequired().HasColumnType("int");
-            Property(x => x.UniqueHash).HasColumnName("UniqueHash").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BindType).HasColumnName("BindType").IsRequired().HasColumnType("int");
+            Property(x => x.UsersCount).HasColumnName("USERS_COUNT").IsRequired().HasColumnType("int");
+            Property(x => x.BranchesCount).HasColumnName("BRANCHES_COUNT").IsRequired().HasColumnType("int");
+            Property(x => x.ItemsCount).HasColumnName("ITEMS_COUNT").IsRequired().HasColumnType("int");
+            Property(x => x.Anchor).HasColumnName("ANCHOR").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.KeyNum).HasColumnName("KEY_NUM").IsRequired().HasColumnType("int");
+            Property(x => x.Signature).HasColumnName("SIGNATURE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.DontRemindLater).HasColumnName("DONT_REMIND_LATER").IsRequired().HasColumnType("int");
+            Property(x => x.UniqueHash).HasColumnName("UNIQUE_HASH").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BindType).HasColumnName("BIND_TYPE").IsRequired().HasColumnType("int");
         }
     }
 
@@ -849,13 +849,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_CBC");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.IdB2W).HasColumnName("IdB2W").IsOptional().HasColumnType("int");
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.FullName).HasColumnName("FullName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.BeginDate).HasColumnName("BeginDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.EndDate).HasColumnName("EndDate").IsOptional().HasColumnType("datetime");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.IdB2W).HasColumnName("ID_B2W").IsOptional().HasColumnType("int");
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.FullName).HasColumnName("FULL_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ShortName).HasColumnName("SHORT_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.BeginDate).HasColumnName("BEGIN_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.EndDate).HasColumnName("END_DATE").IsOptional().HasColumnType("datetime");
         }
     }
 
@@ -870,12 +870,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_CBC_HISTORY");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.IdCbc).HasColumnName("IdCbc").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.IdCbc).HasColumnName("ID_CBC").IsOptional().HasColumnType("uniqueidentifier");
             Property(x => x.Bqb2WId).HasColumnName("BQB2W_ID").IsOptional().HasColumnType("int");
             Property(x => x.Bqcrb2WId).HasColumnName("BQCRB2W_ID").IsOptional().HasColumnType("int");
             Property(x => x.Bqdsb2WId).HasColumnName("BQDSB2W_ID").IsOptional().HasColumnType("int");
-            Property(x => x.BudgetCode).HasColumnName("BudgetCode").IsOptional().HasColumnType("smallint");
+            Property(x => x.BudgetCode).HasColumnName("BUDGET_CODE").IsOptional().HasColumnType("smallint");
             HasOptional(a => a.B2NNsiCbc).WithMany(b => b.B2NNsiCbcHistory).HasForeignKey(c => c.IdCbc).WillCascadeOnDelete(false);
         }
     }
@@ -891,16 +891,16 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_COUNTRY");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.FullName).HasColumnName("FullName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.NumberCode).HasColumnName("NumberCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Alpha2).HasColumnName("Alpha2").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Alpha3).HasColumnName("Alpha3").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Visible).HasColumnName("Visible").IsOptional().HasColumnType("smallint");
-            Property(x => x.Comment).HasColumnName("Comment").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OrderNum).HasColumnName("OrderNum").IsRequired().HasColumnType("int");
-            Property(x => x.EngName).HasColumnName("EngName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.ShortName).HasColumnName("SHORT_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.FullName).HasColumnName("FULL_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.NumberCode).HasColumnName("NUMBER_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Alpha2).HasColumnName("ALPHA2").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Alpha3).HasColumnName("ALPHA3").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Visible).HasColumnName("VISIBLE").IsOptional().HasColumnType("smallint");
+            Property(x => x.Comment).HasColumnName("COMMENT").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OrderNum).HasColumnName("ORDER_NUM").IsRequired().HasColumnType("int");
+            Property(x => x.EngName).HasColumnName("ENG_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Ignore(x => x.B2NPfrPersons_CitizenshipId);
             Ignore(x => x.B2NPfrPersons_ForeignCountryId);
             Ignore(x => x.B2NPrivatePerson);
@@ -918,11 +918,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_CURRENCY");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.NumberCode).HasColumnName("NumberCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.IsoCode).HasColumnName("IsoCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CurrName).HasColumnName("CurrName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.EngCurrName).HasColumnName("EngCurrName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.NumberCode).HasColumnName("NUMBER_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.IsoCode).HasColumnName("ISO_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CurrName).HasColumnName("CURR_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.EngCurrName).HasColumnName("ENG_CURR_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -937,10 +937,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_FATCA_COUNTRY_CURRENCY");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.CurrencyId).HasColumnName("CurrencyId").IsOptional().HasColumnType("int");
-            Property(x => x.CountryId).HasColumnName("CountryId").IsOptional().HasColumnType("int");
-            Property(x => x.CrsInfoExchange).HasColumnName("CrsInfoExchange").IsRequired().HasColumnType("bit");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.CurrencyId).HasColumnName("CURRENCY_ID").IsOptional().HasColumnType("int");
+            Property(x => x.CountryId).HasColumnName("COUNTRY_ID").IsOptional().HasColumnType("int");
+            Property(x => x.CrsInfoExchange).HasColumnName("CRS_INFO_EXCHANGE").IsRequired().HasColumnType("bit");
             HasOptional(a => a.B2NNsiCountry).WithMany(b => b.B2NNsiFatcaCountryCurrency).HasForeignKey(c => c.CountryId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NNsiCurrency).WithMany(b => b.B2NNsiFatcaCountryCurrency).HasForeignKey(c => c.CurrencyId).WillCascadeOnDelete(false);
         }
@@ -973,9 +973,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_OKATO");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -990,10 +990,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_OKEI");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Category).HasColumnName("Category").IsOptional().HasColumnType("int");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Category).HasColumnName("CATEGORY").IsOptional().HasColumnType("int");
         }
     }
 
@@ -1008,11 +1008,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_OKFS");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Pos).HasColumnName("Pos").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CompileAlg).HasColumnName("CompileAlg").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Pos).HasColumnName("POS").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CompileAlg).HasColumnName("COMPILE_ALG").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -1027,13 +1027,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_OKOPF");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("bigint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Pos).HasColumnName("Pos").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.SoleName).HasColumnName("SoleName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.CompileAlg).HasColumnName("CompileAlg").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("bigint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Pos).HasColumnName("POS").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ShortName).HasColumnName("SHORT_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.SoleName).HasColumnName("SOLE_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.CompileAlg).HasColumnName("COMPILE_ALG").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.GnivcId).HasColumnName("GNIVC_ID").IsOptional().HasColumnType("bigint");
         }
     }
@@ -1049,7 +1049,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_OKP");
             HasKey(x => x.Code);
-            Property(x => x.Code).HasColumnName("Code").IsRequired().HasColumnType("varchar").IsUnicode(false).IsMaxLength().HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Code).HasColumnName("CODE").IsRequired().HasColumnType("varchar").IsUnicode(false).IsMaxLength().HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.ParentCode).HasColumnName("ParentCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.ContolNumber).HasColumnName("ContolNumber").IsOptional().HasColumnType("tinyint");
             Property(x => x.IsDown).HasColumnName("IsDown").IsOptional().HasColumnType("tinyint");
@@ -1068,7 +1068,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_OKPD2");
             HasKey(x => x.Code);
-            Property(x => x.Code).HasColumnName("Code").IsRequired().HasColumnType("varchar").IsUnicode(false).IsMaxLength().HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Code).HasColumnName("CODE").IsRequired().HasColumnType("varchar").IsUnicode(false).IsMaxLength().HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.ParentCode).HasColumnName("ParentCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.IsDown).HasColumnName("IsDown").IsOptional().HasColumnType("tinyint");
             Property(x => x.OkpName).HasColumnName("OkpName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
@@ -1086,12 +1086,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_OKVED");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.DivCode).HasColumnName("DivCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.SubdivCode).HasColumnName("SubdivCode").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Description).HasColumnName("Description").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.DivCode).HasColumnName("DIV_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.SubdivCode).HasColumnName("SUBDIV_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Description).HasColumnName("DESCRIPTION").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -1106,12 +1106,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_REGION");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.FullName).HasColumnName("FullName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Abbrev).HasColumnName("Abbrev").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.OrderNum).HasColumnName("OrderNum").IsRequired().HasColumnType("int");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.FullName).HasColumnName("FULL_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ShortName).HasColumnName("SHORT_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Abbrev).HasColumnName("ABBREV").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.OrderNum).HasColumnName("ORDER_NUM").IsRequired().HasColumnType("int");
         }
     }
 
@@ -1126,10 +1126,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_NSI_TNVED");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.RowType).HasColumnName("RowType").IsRequired().HasColumnType("smallint");
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
             Property(x => x.ParentId).HasColumnName("ParentId").IsOptional().HasColumnType("int");
             HasOptional(a => a.B2NNsiTnved1).WithMany(b => b.B2NNsiTnved2).HasForeignKey(c => c.ParentId).WillCascadeOnDelete(false);
         }
@@ -1146,11 +1146,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         {
             ToTable(schema + ".B2N_PERM_BLOCK");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.RoleId).HasColumnName("RoleId").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.BlockType).HasColumnName("BlockType").IsOptional().HasColumnType("int");
-            Property(x => x.AreaType).HasColumnName("AreaType").IsOptional().HasColumnType("int");
-            Property(x => x.OrderNum).HasColumnName("OrderNum").IsOptional().HasColumnType("int");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.RoleId).HasColumnName("ROLE_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.BlockType).HasColumnName("BLOCK_TYPE").IsOptional().HasColumnType("int");
+            Property(x => x.AreaType).HasColumnName("AREA_TYPE").IsOptional().HasColumnType("int");
+            Property(x => x.OrderNum).HasColumnName("ORDER_NUM").IsOptional().HasColumnType("int");
             Property(x => x.M1).HasColumnName("M1").IsOptional().HasColumnType("int");
             Property(x => x.V1).HasColumnName("V1").IsOptional().HasColumnType("int");
             Property(x => x.M2).HasColumnName("M2").IsOptional().HasColumnType("int");
@@ -1183,7 +1183,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         }
     }
 
-    // B2N_PermDocType
+    // B2N_PERM_DOC_TYPE
     public class B2NPermDocTypeConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NPermDocType>
     {
         public B2NPermDocTypeConfiguration() : this("dbo")
@@ -1192,11 +1192,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NPermDocTypeConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_PermDocType");
+            ToTable(schema + ".B2N_PERM_DOC_TYPE");
             HasKey(x => x.Id);
-            Property(x => x.Id).HasColumnName("Id").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.PermMultiBlockId).HasColumnName("PermMultiBlockId").IsRequired().HasColumnType("uniqueidentifier");
-            Property(x => x.DocTypeId).HasColumnName("DocTypeId").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
+            Property(x => x.PermMultiBlockId).HasColumnName("PERM_MULTI_BLOCK_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.DocTypeId).HasColumnName("DOC_TYPE_ID").IsRequired().HasColumnType("uniqueidentifier");
             HasRequired(a => a.B2NDocType).WithMany(b => b.B2NPermDocType).HasForeignKey(c => c.DocTypeId).WillCascadeOnDelete(false);
             HasRequired(a => a.B2NPermMultiBlock).WithMany(b => b.B2NPermDocType).HasForeignKey(c => c.PermMultiBlockId).WillCascadeOnDelete(false);
         }
@@ -1214,37 +1214,37 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_PFR_PERSONS");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.EmployerTpId).HasColumnName("EmployerTpID").IsRequired().HasColumnType("uniqueidentifier");
-            Property(x => x.Surname).HasColumnName("Surname").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.Patronymic).HasColumnName("Patronymic").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.TabNumber).HasColumnName("TabNumber").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
+            Property(x => x.EmployerTpId).HasColumnName("EMPLOYER_TP_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Surname).HasColumnName("SURNAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.Patronymic).HasColumnName("PATRONYMIC").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.TabNumber).HasColumnName("TAB_NUMBER").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
             Property(x => x.Snils).HasColumnName("SNILS").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(12);
             Property(x => x.Inn).HasColumnName("INN").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(12);
-            Property(x => x.IsDismissed).HasColumnName("IsDismissed").IsRequired().HasColumnType("bit");
-            Property(x => x.DismissDate).HasColumnName("DismissDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.BirthDate).HasColumnName("BirthDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.BirthPlaceType).HasColumnName("BirthPlaceType").IsRequired().HasColumnType("tinyint");
-            Property(x => x.BirthCountry).HasColumnName("BirthCountry").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.BirthRegion).HasColumnName("BirthRegion").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(200);
-            Property(x => x.BirthDistrict).HasColumnName("BirthDistrict").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.BirthCity).HasColumnName("BirthCity").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.Gender).HasColumnName("Gender").IsOptional().HasColumnType("tinyint");
-            Property(x => x.CitizenshipId).HasColumnName("CitizenshipID").IsOptional().HasColumnType("int");
-            Property(x => x.RegAddressId).HasColumnName("RegAddressID").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.IsActualAddress).HasColumnName("IsActualAddress").IsRequired().HasColumnType("tinyint");
-            Property(x => x.ActualAddressId).HasColumnName("ActualAddressID").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.HomePhone).HasColumnName("HomePhone").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.WorkPhone).HasColumnName("WorkPhone").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.ResidentStatus).HasColumnName("ResidentStatus").IsOptional().HasColumnType("tinyint");
-            Property(x => x.ForeignCountryId).HasColumnName("ForeignCountryID").IsOptional().HasColumnType("int");
-            Property(x => x.ForeignAddress).HasColumnName("ForeignAddress").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(300);
-            Property(x => x.InnForeign).HasColumnName("INNForeign").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
-            Property(x => x.PassportId).HasColumnName("PassportID").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.USurname).HasColumnName("USurname").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.UName).HasColumnName("UName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.UPatronymic).HasColumnName("UPatronymic").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.CustomId).HasColumnName("CustomID").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.IsDismissed).HasColumnName("IS_DISMISSED").IsRequired().HasColumnType("bit");
+            Property(x => x.DismissDate).HasColumnName("DISMISS_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.BirthDate).HasColumnName("BIRTH_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.BirthPlaceType).HasColumnName("BIRTH_PLACE_TYPE").IsRequired().HasColumnType("tinyint");
+            Property(x => x.BirthCountry).HasColumnName("BIRTH_COUNTRY").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.BirthRegion).HasColumnName("BIRTH_REGION").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(200);
+            Property(x => x.BirthDistrict).HasColumnName("BIRTH_DISTRICT").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.BirthCity).HasColumnName("BIRTH_CITY").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.Gender).HasColumnName("GENDER").IsOptional().HasColumnType("tinyint");
+            Property(x => x.CitizenshipId).HasColumnName("CITIZENSHIP_ID").IsOptional().HasColumnType("int");
+            Property(x => x.RegAddressId).HasColumnName("REG_ADDRESS_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.IsActualAddress).HasColumnName("IS_ACTUAL_ADDRESS").IsRequired().HasColumnType("tinyint");
+            Property(x => x.ActualAddressId).HasColumnName("ACTUAL_ADDRESS_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.HomePhone).HasColumnName("HOME_PHONE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.WorkPhone).HasColumnName("WORK_PHONE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.ResidentStatus).HasColumnName("RESIDENT_STATUS").IsOptional().HasColumnType("tinyint");
+            Property(x => x.ForeignCountryId).HasColumnName("FOREIGN_COUNTRY_ID").IsOptional().HasColumnType("int");
+            Property(x => x.ForeignAddress).HasColumnName("FOREIGN_ADDRESS").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(300);
+            Property(x => x.InnForeign).HasColumnName("INN_FOREIGN").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
+            Property(x => x.PassportId).HasColumnName("PASSPORT_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.USurname).HasColumnName("U_SURNAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.UName).HasColumnName("U_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.UPatronymic).HasColumnName("U_PATRONYMIC").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.CustomId).HasColumnName("CUSTOM_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
             HasOptional(a => a.B2NCertificate).WithMany(b => b.B2NPfrPersons).HasForeignKey(c => c.PassportId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NNsiCountry_CitizenshipId).WithMany(b => b.B2NPfrPersons_CitizenshipId).HasForeignKey(c => c.CitizenshipId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NNsiCountry_ForeignCountryId).WithMany(b => b.B2NPfrPersons_ForeignCountryId).HasForeignKey(c => c.ForeignCountryId).WillCascadeOnDelete(false);
@@ -1266,26 +1266,26 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_PFR_SUBDOC");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("bigint").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.VolumeId).HasColumnName("VolumeID").IsRequired().HasColumnType("int");
-            Property(x => x.PfrPersonId).HasColumnName("PfrPersonID").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.SubdocType).HasColumnName("SubdocType").IsRequired().HasColumnType("smallint");
-            Property(x => x.Surname).HasColumnName("Surname").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(55);
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(55);
-            Property(x => x.Patronymic).HasColumnName("Patronymic").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(55);
-            Property(x => x.Repyear).HasColumnName("repyear").IsOptional().HasColumnType("smallint");
-            Property(x => x.Repmonth).HasColumnName("repmonth").IsOptional().HasColumnType("tinyint");
-            Property(x => x.Corrtype).HasColumnName("corrtype").IsOptional().HasColumnType("tinyint");
-            Property(x => x.Num).HasColumnName("Num").IsOptional().HasColumnType("int");
-            Property(x => x.Data1).HasColumnName("data1").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(150);
-            Property(x => x.Data2).HasColumnName("data2").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(150);
-            Property(x => x.Data3).HasColumnName("data3").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(150);
+            Property(x => x.VolumeId).HasColumnName("VOLUME_ID").IsRequired().HasColumnType("int");
+            Property(x => x.PfrPersonId).HasColumnName("PFR_PERSON_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.SubdocType).HasColumnName("SUBDOC_TYPE").IsRequired().HasColumnType("smallint");
+            Property(x => x.Surname).HasColumnName("SURNAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(55);
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(55);
+            Property(x => x.Patronymic).HasColumnName("PATRONYMIC").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(55);
+            Property(x => x.Repyear).HasColumnName("REPYEAR").IsOptional().HasColumnType("smallint");
+            Property(x => x.Repmonth).HasColumnName("REPMONTH").IsOptional().HasColumnType("tinyint");
+            Property(x => x.Corrtype).HasColumnName("CORRTYPE").IsOptional().HasColumnType("tinyint");
+            Property(x => x.Num).HasColumnName("NUM").IsOptional().HasColumnType("int");
+            Property(x => x.Data1).HasColumnName("DATA1").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(150);
+            Property(x => x.Data2).HasColumnName("DATA2").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(150);
+            Property(x => x.Data3).HasColumnName("DATA3").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(150);
             Property(x => x.Snils).HasColumnName("SNILS").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(12);
             Property(x => x.Inn).HasColumnName("INN").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(12);
-            Property(x => x.Birthdate).HasColumnName("birthdate").IsOptional().HasColumnType("datetime");
-            Property(x => x.PaspType).HasColumnName("PaspType").IsOptional().HasColumnType("int");
-            Property(x => x.PaspSeries).HasColumnName("PaspSeries").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
-            Property(x => x.PaspNumber).HasColumnName("PaspNumber").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
-            Property(x => x.CustomId).HasColumnName("CustomID").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.Birthdate).HasColumnName("BIRTHDATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.PaspType).HasColumnName("PASP_TYPE").IsOptional().HasColumnType("int");
+            Property(x => x.PaspSeries).HasColumnName("PASP_SERIES").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
+            Property(x => x.PaspNumber).HasColumnName("PASP_NUMBER").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
+            Property(x => x.CustomId).HasColumnName("CUSTOM_ID").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
             HasRequired(a => a.B2NPfrVolume).WithMany(b => b.B2NPfrSubdoc).HasForeignKey(c => c.VolumeId).WillCascadeOnDelete(false);
         }
     }
@@ -1302,12 +1302,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_PFR_VOLUME");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.DocId).HasColumnName("DocID").IsRequired().HasColumnType("uniqueidentifier");
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
+            Property(x => x.DocId).HasColumnName("DOC_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
         }
     }
 
-    // B2N_PrivatePerson
+    // B2N_PRIVATE_PERSON
     public class B2NPrivatePersonConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NPrivatePerson>
     {
         public B2NPrivatePersonConfiguration() : this("dbo")
@@ -1316,24 +1316,24 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NPrivatePersonConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_PrivatePerson");
+            ToTable(schema + ".B2N_PRIVATE_PERSON");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.FirstName).HasColumnName("FirstName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
-            Property(x => x.PatrName).HasColumnName("PatrName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
-            Property(x => x.LastName).HasColumnName("LastName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
-            Property(x => x.SubjectId).HasColumnName("SubjectID").IsRequired().HasColumnType("uniqueidentifier");
-            Property(x => x.Gender).HasColumnName("Gender").IsRequired().HasColumnType("tinyint");
-            Property(x => x.BirthDate).HasColumnName("BirthDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.BirthPlace).HasColumnName("BirthPlace").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.CitizenshipId).HasColumnName("CitizenshipID").IsOptional().HasColumnType("int");
-            Property(x => x.IdentityCardId).HasColumnName("IdentityCardID").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.HomeAdressId).HasColumnName("HomeAdressID").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.HomePhone).HasColumnName("HomePhone").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.WorkPhone).HasColumnName("WorkPhone").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.ForeignAddress).HasColumnName("ForeignAddress").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(300);
-            Property(x => x.Email).HasColumnName("Email").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
-            Property(x => x.Snils).HasColumnName("Snils").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(20);
+            Property(x => x.FirstName).HasColumnName("FIRST_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
+            Property(x => x.PatrName).HasColumnName("PATR_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
+            Property(x => x.LastName).HasColumnName("LAST_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(50);
+            Property(x => x.SubjectId).HasColumnName("SUBJECT_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Gender).HasColumnName("GENDER").IsRequired().HasColumnType("tinyint");
+            Property(x => x.BirthDate).HasColumnName("BIRTH_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.BirthPlace).HasColumnName("BIRTH_PLACE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.CitizenshipId).HasColumnName("CITIZENSHIP_ID").IsOptional().HasColumnType("int");
+            Property(x => x.IdentityCardId).HasColumnName("IDENTITY_CARD_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.HomeAdressId).HasColumnName("HOME_ADRESS_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.HomePhone).HasColumnName("HOME_PHONE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.WorkPhone).HasColumnName("WORK_PHONE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.ForeignAddress).HasColumnName("FOREIGN_ADDRESS").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(300);
+            Property(x => x.Email).HasColumnName("EMAIL").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(100);
+            Property(x => x.Snils).HasColumnName("SNILS").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(20);
             HasOptional(a => a.B2NAddress).WithMany(b => b.B2NPrivatePerson).HasForeignKey(c => c.HomeAdressId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NCertificate).WithMany(b => b.B2NPrivatePerson).HasForeignKey(c => c.IdentityCardId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NNsiCountry).WithMany(b => b.B2NPrivatePerson).HasForeignKey(c => c.CitizenshipId).WillCascadeOnDelete(false);
@@ -1353,18 +1353,18 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_REPORT_STREAM_LICENSE");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ReportStreamId).HasColumnName("ReportStreamID").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.LicenseNo).HasColumnName("LicenseNo").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
-            Property(x => x.BeginDate).HasColumnName("BeginDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.EndDate).HasColumnName("EndDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.LicenseIssuer).HasColumnName("LicenseIssuer").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
-            Property(x => x.ReportStreamOfrlictypeId).HasColumnName("ReportStreamOFRLICTYPEID").IsOptional().HasColumnType("int");
+            Property(x => x.ReportStreamId).HasColumnName("REPORT_STREAM_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.LicenseNo).HasColumnName("LICENSE_NO").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
+            Property(x => x.BeginDate).HasColumnName("BEGIN_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.EndDate).HasColumnName("END_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.LicenseIssuer).HasColumnName("LICENSE_ISSUER").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
+            Property(x => x.ReportStreamOfrlictypeId).HasColumnName("REPORT_STREAM_OFRLICTYPE_ID").IsOptional().HasColumnType("int");
             HasOptional(a => a.B2NReportStream).WithMany(b => b.B2NReportStreamLicense).HasForeignKey(c => c.ReportStreamId).WillCascadeOnDelete(false);
             HasOptional(a => a.B2NReportStreamOfrlictype).WithMany(b => b.B2NReportStreamLicense).HasForeignKey(c => c.ReportStreamOfrlictypeId).WillCascadeOnDelete(false);
         }
     }
 
-    // B2NReportStreamOfrlictype
+    // B2N_REPORT_STREAM_OFRLICTYPE
     public class B2NReportStreamOfrlictypeConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NReportStreamOfrlictype>
     {
         public B2NReportStreamOfrlictypeConfiguration() : this("dbo")
@@ -1373,12 +1373,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NReportStreamOfrlictypeConfiguration(string schema)
         {
-            ToTable(schema + ".B2NReportStreamOfrlictype");
+            ToTable(schema + ".B2N_REPORT_STREAM_OFRLICTYPE");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("int").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
-            Property(x => x.ShortName).HasColumnName("ShortName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
-            Property(x => x.FullName).HasColumnName("FullName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
+            Property(x => x.ShortName).HasColumnName("SHORT_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
+            Property(x => x.FullName).HasColumnName("FULL_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
         }
     }
 
@@ -1394,8 +1394,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_REPORT_STREAM_TYPE");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.TypeName).HasColumnName("TypeName").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
-            Property(x => x.Code).HasColumnName("code").IsRequired().HasColumnType("int");
+            Property(x => x.TypeName).HasColumnName("TYPE_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
+            Property(x => x.Code).HasColumnName("CODE").IsRequired().HasColumnType("int");
         }
     }
 
@@ -1411,10 +1411,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_ROLE");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Name).HasColumnName("Name").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
-            Property(x => x.Comment).HasColumnName("Comment").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
-            Property(x => x.RoleType).HasColumnName("RoleType").IsOptional().HasColumnType("int");
-            Property(x => x.Disabled).HasColumnName("disabled").IsOptional().HasColumnType("bit");
+            Property(x => x.Name).HasColumnName("NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
+            Property(x => x.Comment).HasColumnName("COMMENT").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
+            Property(x => x.RoleType).HasColumnName("ROLE_TYPE").IsOptional().HasColumnType("int");
+            Property(x => x.Disabled).HasColumnName("DISABLED").IsOptional().HasColumnType("bit");
         }
     }
 
@@ -1431,20 +1431,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.Ogrnip).HasColumnName("OGRNIP").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(15);
-            Property(x => x.PfrRegnum).HasColumnName("PFR_Regnum").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(14);
-            Property(x => x.PfrRegnumSelf).HasColumnName("PFR_Regnum_Self").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(6);
-            Property(x => x.FssRegnum).HasColumnName("FSS_Regnum").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(10);
-            Property(x => x.FssRegnumSelf).HasColumnName("FSS_Regnum_Self").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(5);
-            Property(x => x.OkvedCode).HasColumnName("OKVED_Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(10);
-            Property(x => x.OkvedName).HasColumnName("OKVED_Name").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(400);
+            Property(x => x.PfrRegnum).HasColumnName("PFR_REGNUM").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(14);
+            Property(x => x.PfrRegnumSelf).HasColumnName("PFR_REGNUM_SELF").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(6);
+            Property(x => x.FssRegnum).HasColumnName("FSS_REGNUM").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(10);
+            Property(x => x.FssRegnumSelf).HasColumnName("FSS_REGNUM_SELF").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(5);
+            Property(x => x.OkvedCode).HasColumnName("OKVED_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(10);
+            Property(x => x.OkvedName).HasColumnName("OKVED_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(400);
             Property(x => x.Okpo).HasColumnName("OKPO").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(10);
-            Property(x => x.PrivatePersonId).HasColumnName("PrivatePersonID").IsOptional().HasColumnType("uniqueidentifier");
-            Property(x => x.OkfsCode).HasColumnName("OKFS_Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(2);
-            Property(x => x.OkfsName).HasColumnName("OKFS_Name").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
-            Property(x => x.OkopfCode).HasColumnName("OKOPF_Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(5);
-            Property(x => x.OkopfName).HasColumnName("OKOPF_Name").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
-            Property(x => x.BookRegNum).HasColumnName("BookRegNum").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
-            Property(x => x.BookOrderNum).HasColumnName("BookOrderNum").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
+            Property(x => x.PrivatePersonId).HasColumnName("PRIVATE_PERSON_ID").IsOptional().HasColumnType("uniqueidentifier");
+            Property(x => x.OkfsCode).HasColumnName("OKFS_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(2);
+            Property(x => x.OkfsName).HasColumnName("OKFS_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
+            Property(x => x.OkopfCode).HasColumnName("OKOPF_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(5);
+            Property(x => x.OkopfName).HasColumnName("OKOPF_NAME").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(255);
+            Property(x => x.BookRegNum).HasColumnName("BOOK_REG_NUM").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
+            Property(x => x.BookOrderNum).HasColumnName("BOOK_ORDER_NUM").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(1000);
             Property(x => x.Oktmo).HasColumnName("OKTMO").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(11);
             HasOptional(a => a.B2NPrivatePerson).WithMany(b => b.B2NSelfEmployed).HasForeignKey(c => c.PrivatePersonId).WillCascadeOnDelete(false);
         }
@@ -1479,9 +1479,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_SLOB_OBJECT");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.ObjCode).HasColumnName("S_OBJ_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(64);
-            Property(x => x.ObjComment).HasColumnName("S_OBJ_COMMENT").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(2000);
-            Property(x => x.ObjValue).HasColumnName("S_OBJ_VALUE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
+            Property(x => x.ObjCode).HasColumnName("OBJ_CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(64);
+            Property(x => x.ObjComment).HasColumnName("OBJ_COMMENT").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(2000);
+            Property(x => x.ObjValue).HasColumnName("OBJ_VALUE").IsOptional().HasColumnType("varchar").IsUnicode(false).IsMaxLength();
         }
     }
 
@@ -1497,10 +1497,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_STATE_AGENCY");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(20);
-            Property(x => x.SubjectId).HasColumnName("SubjectID").IsRequired().HasColumnType("uniqueidentifier");
-            Property(x => x.Type).HasColumnName("Type").IsRequired().HasColumnType("int");
-            Property(x => x.Alias).HasColumnName("Alias").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(20);
+            Property(x => x.SubjectId).HasColumnName("SUBJECT_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Type).HasColumnName("TYPE").IsRequired().HasColumnType("int");
+            Property(x => x.Alias).HasColumnName("ALIAS").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
             HasRequired(a => a.B2NSubject).WithMany(b => b.B2NStateAgency).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
     }
@@ -1517,15 +1517,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_STATE_AGENCY_OFFICE");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.StateAgencyId).HasColumnName("StateAgencyID").IsRequired().HasColumnType("uniqueidentifier");
-            Property(x => x.Code).HasColumnName("Code").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(20);
-            Property(x => x.SubjectId).HasColumnName("SubjectID").IsRequired().HasColumnType("uniqueidentifier");
-            Property(x => x.Address).HasColumnName("Address").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
-            Property(x => x.Phone).HasColumnName("Phone").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
-            Property(x => x.Email).HasColumnName("Email").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
-            Property(x => x.EndDate).HasColumnName("EndDate").IsOptional().HasColumnType("datetime");
-            Property(x => x.ShowOrder).HasColumnName("ShowOrder").IsOptional().HasColumnType("int");
-            Property(x => x.Islocal).HasColumnName("islocal").IsRequired().HasColumnType("bit");
+            Property(x => x.StateAgencyId).HasColumnName("STATE_AGENCY_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Code).HasColumnName("CODE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(20);
+            Property(x => x.SubjectId).HasColumnName("SUBJECT_ID").IsRequired().HasColumnType("uniqueidentifier");
+            Property(x => x.Address).HasColumnName("ADDRESS").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
+            Property(x => x.Phone).HasColumnName("PHONE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
+            Property(x => x.Email).HasColumnName("EMAIL").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(250);
+            Property(x => x.EndDate).HasColumnName("END_DATE").IsOptional().HasColumnType("datetime");
+            Property(x => x.ShowOrder).HasColumnName("SHOW_ORDER").IsOptional().HasColumnType("int");
+            Property(x => x.Islocal).HasColumnName("ISLOCAL").IsRequired().HasColumnType("bit");
             HasRequired(a => a.B2NStateAgency).WithMany(b => b.B2NStateAgencyOffice).HasForeignKey(c => c.StateAgencyId).WillCascadeOnDelete(false);
             HasRequired(a => a.B2NSubject).WithMany(b => b.B2NStateAgencyOffice).HasForeignKey(c => c.SubjectId).WillCascadeOnDelete(false);
         }
@@ -1543,11 +1543,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
             ToTable(schema + ".B2N_STATE_DC");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
-            Property(x => x.SubdocId).HasColumnName("SubdocID").IsRequired().HasColumnType("bigint");
-            Property(x => x.DcCookie).HasColumnName("DCCookie").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(40);
-            Property(x => x.DcType).HasColumnName("DCType").IsRequired().HasColumnType("int");
-            Property(x => x.DcState).HasColumnName("DCState").IsRequired().HasColumnType("int");
-            Property(x => x.LegacyFlag).HasColumnName("Flag_Pfr_Legacy").IsRequired().HasColumnType("int");
+            Property(x => x.SubdocId).HasColumnName("SUBDOC_ID").IsRequired().HasColumnType("bigint");
+            Property(x => x.DcCookie).HasColumnName("DC_COOKIE").IsOptional().HasColumnType("varchar").IsUnicode(false).HasMaxLength(40);
+            Property(x => x.DcType).HasColumnName("DC_TYPE").IsRequired().HasColumnType("int");
+            Property(x => x.DcState).HasColumnName("DC_STATE").IsRequired().HasColumnType("int");
+            Property(x => x.LegacyFlag).HasColumnName("LEGACY_FLAG").IsRequired().HasColumnType("int");
         }
     }
 
@@ -1606,7 +1606,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         }
     }
 
-    // B2N_Warrant_Subject
+    // B2N_WRNT_SUBJECT
     public class B2NWrntSubjectConfiguration : System.Data.Entity.ModelConfiguration.EntityTypeConfiguration<B2NWrntSubject>
     {
         public B2NWrntSubjectConfiguration() : this("dbo")
@@ -1615,7 +1615,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
         public B2NWrntSubjectConfiguration(string schema)
         {
-            ToTable(schema + ".B2N_Warrant_Subject");
+            ToTable(schema + ".B2N_WRNT_SUBJECT");
             HasKey(x => x.Id);
             Property(x => x.Id).HasColumnName("ID").IsRequired().HasColumnType("uniqueidentifier").HasDatabaseGeneratedOption(DatabaseGeneratedOption.None);
             Property(x => x.PersonType).HasColumnName("PersonType").IsOptional().HasColumnType("int");

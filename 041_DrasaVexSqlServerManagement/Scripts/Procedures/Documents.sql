@@ -24,15 +24,15 @@ BEGIN
     -- isClearTable: empties the CRS/FATCA import buffer tables; otherwise deletes the document's CRS sheets and their cells.
     IF @isClearTable = 1
     BEGIN
-        delete from [dbo].[B2NIcrsAddress]; delete from [dbo].[B2NIcrsCitizenship]; delete from [dbo].[B2NIcrsControlPerson]; delete from [dbo].[B2NIcrsDul];
-        delete from [dbo].[B2NIcrsThirdparty]; delete from [dbo].[B2N_ICRS_LEGAL_PERSON]; delete from [dbo].[B2N_ICRS_PRIVATE_PERSON];
-        delete from [dbo].[B2NIfatcaCitizenship]; delete from [dbo].[B2NIfatcaCountry]; delete from [dbo].[B2NIfatcaOwner]; delete from [dbo].[B2N_IFATCA_TIN];
+        delete from [dbo].[B2N_ICRS_ADDRESS]; delete from [dbo].[B2N_ICRS_CITIZENSHIP]; delete from [dbo].[B2N_ICRS_CONTROL_PERSON]; delete from [dbo].[B2N_ICRS_DUL];
+        delete from [dbo].[B2N_ICRS_THIRDPARTY]; delete from [dbo].[B2N_ICRS_LEGAL_PERSON]; delete from [dbo].[B2N_ICRS_PRIVATE_PERSON];
+        delete from [dbo].[B2N_IFATCA_CITIZENSHIP]; delete from [dbo].[B2N_IFATCA_COUNTRY]; delete from [dbo].[B2N_IFATCA_OWNER]; delete from [dbo].[B2N_IFATCA_TIN];
         delete from [dbo].[B2N_IFATCA_SUBJECT];
     END
     ELSE
     BEGIN
-        delete from [dbo].[B2N_CrsSheetCell] where [CrsSheetId] in (select [Id] from [dbo].[B2N_CrsSheet] where [DocId] = @docId);
-        delete from [dbo].[B2N_CrsSheet] where [DocId] = @docId;
+        delete from [dbo].[B2N_CRS_SHEET_CELL] where [CRS_SHEET_ID] in (select [ID] from [dbo].[B2N_CRS_SHEET] where [DOC_ID] = @docId);
+        delete from [dbo].[B2N_CRS_SHEET] where [DOC_ID] = @docId;
     END
     RETURN 0;
 END
@@ -143,9 +143,9 @@ BEGIN
     IF @link IS NULL
     BEGIN
         SET @link = newid();
-        insert into [dbo].[B2N_SLOB_OBJECT] ([ID], [S_OBJ_CODE], [S_OBJ_VALUE]) values (@link, @key, @value);
+        insert into [dbo].[B2N_SLOB_OBJECT] ([ID], [OBJ_CODE], [OBJ_VALUE]) values (@link, @key, @value);
     END
-    ELSE update [dbo].[B2N_SLOB_OBJECT] set [S_OBJ_VALUE] = @value where [ID] = @link;
+    ELSE update [dbo].[B2N_SLOB_OBJECT] set [OBJ_VALUE] = @value where [ID] = @link;
     update [dbo].[B2N_DOC_KEY_VALUE] set [VALUE] = null, [ISEDITED] = @isedited, [OBJ_VALUE_LINK] = @link where [DOC_ID] = @docId and [KEY_CELL] = @key;
     IF @@ROWCOUNT = 0
         insert into [dbo].[B2N_DOC_KEY_VALUE] ([ID], [DOC_ID], [KEY_CELL], [KEY_TEMPLATE], [VALUE], [ISEDITED], [OBJ_VALUE_LINK])
@@ -214,11 +214,11 @@ BEGIN
         SET @d = null;
         select top 1 @d = [ID] from [dbo].[B2N_DOCUMENT] where [REPORT_STREAM_ID] = @ID;
         IF @d IS NULL BREAK;
-        delete from [dbo].[B2N_PFR_SUBDOC] where [VolumeID] in (select [ID] from [dbo].[B2N_PFR_VOLUME] where [DocID] = @d);
-        delete from [dbo].[B2N_PFR_VOLUME] where [DocID] = @d;
+        delete from [dbo].[B2N_PFR_SUBDOC] where [VOLUME_ID] in (select [ID] from [dbo].[B2N_PFR_VOLUME] where [DOC_ID] = @d);
+        delete from [dbo].[B2N_PFR_VOLUME] where [DOC_ID] = @d;
         EXEC [dbo].[DeleteDocument] @d;
     END
-    delete from [dbo].[B2N_REPORT_STREAM_LICENSE] where [ReportStreamID] = @ID;
+    delete from [dbo].[B2N_REPORT_STREAM_LICENSE] where [REPORT_STREAM_ID] = @ID;
     delete from [dbo].[B2N_TEXT_PARTS] where [REPORT_STREAM_ID] = @ID;
     delete from [dbo].[B2N_REPORT_STREAM] where [ID] = @ID;
     RETURN 0;
@@ -246,18 +246,18 @@ BEGIN
     END
     delete from [dbo].[B2N_FAVORITE] where [TAX_PAYER_ID] = @ID;
     delete from [dbo].[B2N_TAX_PAYER] where [ID] = @ID;
-    IF @s IS NULL OR EXISTS (select 1 from [dbo].[B2N_TAX_PAYER] where [SUBJECT_ID] = @s) OR EXISTS (select 1 from [dbo].[B2N_STATE_AGENCY] where [SubjectID] = @s)
-        OR EXISTS (select 1 from [dbo].[B2N_STATE_AGENCY_OFFICE] where [SubjectID] = @s) RETURN 0;
-    delete from [dbo].[B2N_BranchOffice] where [ParentId] = @s or [ChildId] = @s;
+    IF @s IS NULL OR EXISTS (select 1 from [dbo].[B2N_TAX_PAYER] where [SUBJECT_ID] = @s) OR EXISTS (select 1 from [dbo].[B2N_STATE_AGENCY] where [SUBJECT_ID] = @s)
+        OR EXISTS (select 1 from [dbo].[B2N_STATE_AGENCY_OFFICE] where [SUBJECT_ID] = @s) RETURN 0;
+    delete from [dbo].[B2N_BRANCH_OFFICE] where [PARENT_ID] = @s or [CHILD_ID] = @s;
     delete from [dbo].[B2N_ENVOY] where [SUBJECT_ID] = @s;
     delete from [dbo].[B2N_EMPLOYEE] where [EMPLOYER_ID] = @s;
-    delete from [dbo].[B2N_BANK] where [LEGAL_PERSON_ID] in (select [Id] from [dbo].[B2N_LegalPerson] where [SubjectId] = @s);
-    delete from [dbo].[B2N_BUDGET_ORG] where [LE_ID] in (select [Id] from [dbo].[B2N_LegalPerson] where [SubjectId] = @s);
-    delete from [dbo].[B2N_FOREIGN_ORG_REP] where [LEGAL_PERSON_ID] in (select [Id] from [dbo].[B2N_LegalPerson] where [SubjectId] = @s);
-    delete from [dbo].[B2N_INSURANCE] where [LegalPersonId] in (select [Id] from [dbo].[B2N_LegalPerson] where [SubjectId] = @s);
-    delete from [dbo].[B2N_LegalPerson] where [SubjectId] = @s;
-    delete from [dbo].[B2N_SELF_EMPLOYED] where [PrivatePersonID] in (select [ID] from [dbo].[B2N_PrivatePerson] where [SubjectID] = @s);
-    delete from [dbo].[B2N_PrivatePerson] where [SubjectID] = @s;
+    delete from [dbo].[B2N_BANK] where [LEGAL_PERSON_ID] in (select [ID] from [dbo].[B2N_LEGAL_PERSON] where [SUBJECT_ID] = @s);
+    delete from [dbo].[B2N_BUDGET_ORG] where [LEGAL_PERSON_ID] in (select [ID] from [dbo].[B2N_LEGAL_PERSON] where [SUBJECT_ID] = @s);
+    delete from [dbo].[B2N_FOREIGN_ORG_REP] where [LEGAL_PERSON_ID] in (select [ID] from [dbo].[B2N_LEGAL_PERSON] where [SUBJECT_ID] = @s);
+    delete from [dbo].[B2N_INSURANCE] where [LEGAL_PERSON_ID] in (select [ID] from [dbo].[B2N_LEGAL_PERSON] where [SUBJECT_ID] = @s);
+    delete from [dbo].[B2N_LEGAL_PERSON] where [SUBJECT_ID] = @s;
+    delete from [dbo].[B2N_SELF_EMPLOYED] where [PRIVATE_PERSON_ID] in (select [ID] from [dbo].[B2N_PRIVATE_PERSON] where [SUBJECT_ID] = @s);
+    delete from [dbo].[B2N_PRIVATE_PERSON] where [SUBJECT_ID] = @s;
     delete from [dbo].[B2N_SUBJECT] where [ID] = @s;
     RETURN 0;
 END
@@ -269,8 +269,8 @@ BEGIN
     EXEC [dbo].[ClearDocument] @newDocId;
     DECLARE @slob TABLE (old_id uniqueidentifier PRIMARY KEY, new_id uniqueidentifier);
     insert into @slob (old_id, new_id) select distinct [OBJ_VALUE_LINK], newid() from [dbo].[B2N_DOC_KEY_VALUE] where [DOC_ID] = @oldDocId and [OBJ_VALUE_LINK] is not null;
-    insert into [dbo].[B2N_SLOB_OBJECT] ([ID], [S_OBJ_CODE], [S_OBJ_COMMENT], [S_OBJ_VALUE])
-        select t.new_id, s.[S_OBJ_CODE], s.[S_OBJ_COMMENT], s.[S_OBJ_VALUE] from @slob t join [dbo].[B2N_SLOB_OBJECT] s on s.[ID] = t.old_id;
+    insert into [dbo].[B2N_SLOB_OBJECT] ([ID], [OBJ_CODE], [OBJ_COMMENT], [OBJ_VALUE])
+        select t.new_id, s.[OBJ_CODE], s.[OBJ_COMMENT], s.[OBJ_VALUE] from @slob t join [dbo].[B2N_SLOB_OBJECT] s on s.[ID] = t.old_id;
     insert into [dbo].[B2N_DOC_KEY_VALUE] ([ID], [DOC_ID], [KEY_CELL], [KEY_TEMPLATE], [VALUE], [ISEDITED], [OBJ_VALUE_LINK])
         select newid(), @newDocId, d.[KEY_CELL], d.[KEY_TEMPLATE], d.[VALUE], d.[ISEDITED], t.new_id
         from [dbo].[B2N_DOC_KEY_VALUE] d left join @slob t on t.old_id = d.[OBJ_VALUE_LINK] where d.[DOC_ID] = @oldDocId;
@@ -312,7 +312,7 @@ BEGIN
     select @doc_type_id = d.[DOC_TYPE_ID], @report_stream_id = d.[REPORT_STREAM_ID], @tax_payer_id = isnull(rs.[SENDER_ID], d.[TAX_PAYER_ID]),
         @parent_tax_payer_id = d.[TAX_PAYER_ID], @branch_id = null
     from [dbo].[B2N_DOCUMENT] d left join [dbo].[B2N_REPORT_STREAM] rs on rs.[ID] = d.[REPORT_STREAM_ID] where d.[ID] = @doc_id;
-    select top 1 @branch_id = bo.[Id] from [dbo].[B2N_BranchOffice] bo join [dbo].[B2N_TAX_PAYER] tp on tp.[SUBJECT_ID] = bo.[ChildId] where tp.[ID] = @parent_tax_payer_id;
+    select top 1 @branch_id = bo.[ID] from [dbo].[B2N_BRANCH_OFFICE] bo join [dbo].[B2N_TAX_PAYER] tp on tp.[SUBJECT_ID] = bo.[CHILD_ID] where tp.[ID] = @parent_tax_payer_id;
     RETURN 0;
 END
 GO

@@ -5,11 +5,11 @@ BEGIN
     SET NOCOUNT ON;
     SET @R_VOLUME_ID = null;
     select @R_DBNAME = isnull([DB_NO], '') from [dbo].[B2N_DOCUMENT] where [ID] = @DOC_ID;
-    select top 1 @R_VOLUME_ID = [ID] from [dbo].[B2N_PFR_VOLUME] where [DocID] = @DOC_ID and [Code] = @VOLUME_CODE;
+    select top 1 @R_VOLUME_ID = [ID] from [dbo].[B2N_PFR_VOLUME] where [DOC_ID] = @DOC_ID and [CODE] = @VOLUME_CODE;
     IF @R_VOLUME_ID IS NULL AND @CREATE_IF_NOT_EXISTS = 1
     BEGIN
         SET @R_VOLUME_ID = NEXT VALUE FOR [dbo].[B2N_SEQ_PFR_VOLUME];
-        insert into [dbo].[B2N_PFR_VOLUME] ([ID], [DocID], [Code]) values (@R_VOLUME_ID, @DOC_ID, @VOLUME_CODE);
+        insert into [dbo].[B2N_PFR_VOLUME] ([ID], [DOC_ID], [CODE]) values (@R_VOLUME_ID, @DOC_ID, @VOLUME_CODE);
     END
     SET @R_DBNAME = isnull(@R_DBNAME, '');
     RETURN 0;
@@ -22,8 +22,8 @@ CREATE OR ALTER PROCEDURE [dbo].[Pfr_InsertSubDoc] @DbName varchar(20), @VolumeI
 BEGIN
     SET NOCOUNT ON;
     SET @R_SubDocId = NEXT VALUE FOR [dbo].[B2N_SEQ_PFR_SUBDOC];
-    insert into [dbo].[B2N_PFR_SUBDOC] ([ID], [VolumeID], [PfrPersonID], [SubdocType], [Surname], [Name], [Patronymic], [repyear], [repmonth], [corrtype], [Num],
-        [data1], [data2], [data3], [SNILS], [INN], [birthdate], [PaspType], [PaspSeries], [PaspNumber])
+    insert into [dbo].[B2N_PFR_SUBDOC] ([ID], volumeid, pfrpersonid, subdoctype, [SURNAME], [NAME], [PATRONYMIC], [REPYEAR], [REPMONTH], [CORRTYPE], [NUM],
+        [DATA1], [DATA2], [DATA3], [SNILS], [INN], [BIRTHDATE], pasptype, paspseries, paspnumber)
     values (@R_SubDocId, @VolumeId, @PfrPersonId, @SubDocType, @Surname, @Name, @Patronymic, @RepYear, @RepMonth, @CorrType, @Num,
         @ExData1, @ExData2, @ExData3, @Snils, @Inn, @BirthDate, @PaspType, @PaspSeries, @PaspNumber);
     insert into [dbo].[B2N_PFR_CELL] ([SUBDOC_ID], [key], [TABLE_NUM], [LINE_NUM], [MINI_NUM], [MICRO_NUM], [NANO_NUM], [value])
@@ -39,9 +39,9 @@ CREATE OR ALTER PROCEDURE [dbo].[Pfr_UpdateSubDoc] @DbName varchar(20), @SubDocI
 BEGIN
     SET NOCOUNT ON;
     -- The header fields, then the cells: the set given replaces the stored one (a cell with an empty value is removed).
-    update [dbo].[B2N_PFR_SUBDOC] set [Surname] = @Surname, [Name] = @Name, [Patronymic] = @Patronymic, [repyear] = @RepYear, [repmonth] = @RepMonth,
-        [corrtype] = @CorrType, [Num] = @Num, [data1] = @ExData1, [data2] = @ExData2, [data3] = @ExData3, [SNILS] = @Snils, [INN] = @Inn,
-        [birthdate] = @BirthDate, [PaspType] = @PaspType, [PaspSeries] = @PaspSeries, [PaspNumber] = @PaspNumber
+    update [dbo].[B2N_PFR_SUBDOC] set [SURNAME] = @Surname, [NAME] = @Name, [PATRONYMIC] = @Patronymic, [REPYEAR] = @RepYear, [REPMONTH] = @RepMonth,
+        [CORRTYPE] = @CorrType, [NUM] = @Num, [DATA1] = @ExData1, [DATA2] = @ExData2, [DATA3] = @ExData3, [SNILS] = @Snils, [INN] = @Inn,
+        [BIRTHDATE] = @BirthDate, pasptype = @PaspType, paspseries = @PaspSeries, paspnumber = @PaspNumber
     where [ID] = @SubDocId;
     delete from [dbo].[B2N_PFR_CELL] where [SUBDOC_ID] = @SubDocId;
     insert into [dbo].[B2N_PFR_CELL] ([SUBDOC_ID], [key], [TABLE_NUM], [LINE_NUM], [MINI_NUM], [MICRO_NUM], [NANO_NUM], [value])
@@ -62,10 +62,10 @@ GO
 CREATE OR ALTER PROCEDURE [dbo].[Pfr_DeletePfrPartOfDocument] @DocId uniqueidentifier AS
 BEGIN
     SET NOCOUNT ON;
-    delete from [dbo].[B2N_PFR_CELL] where [SUBDOC_ID] in (select s.[ID] from [dbo].[B2N_PFR_SUBDOC] s join [dbo].[B2N_PFR_VOLUME] v on v.[ID] = s.[VolumeID] where v.[DocID] = @DocId);
-    delete from [dbo].[B2N_PFR_ERROR] where [SUBDOC_ID] in (select s.[ID] from [dbo].[B2N_PFR_SUBDOC] s join [dbo].[B2N_PFR_VOLUME] v on v.[ID] = s.[VolumeID] where v.[DocID] = @DocId);
-    delete from [dbo].[B2N_PFR_SUBDOC] where [VolumeID] in (select [ID] from [dbo].[B2N_PFR_VOLUME] where [DocID] = @DocId);
-    delete from [dbo].[B2N_PFR_VOLUME] where [DocID] = @DocId;
+    delete from [dbo].[B2N_PFR_CELL] where [SUBDOC_ID] in (select s.[ID] from [dbo].[B2N_PFR_SUBDOC] s join [dbo].[B2N_PFR_VOLUME] v on v.[ID] = s.volumeid where v.docid = @DocId);
+    delete from [dbo].[B2N_PFR_ERROR] where [SUBDOC_ID] in (select s.[ID] from [dbo].[B2N_PFR_SUBDOC] s join [dbo].[B2N_PFR_VOLUME] v on v.[ID] = s.volumeid where v.docid = @DocId);
+    delete from [dbo].[B2N_PFR_SUBDOC] where volumeid in (select [ID] from [dbo].[B2N_PFR_VOLUME] where docid = @DocId);
+    delete from [dbo].[B2N_PFR_VOLUME] where docid = @DocId;
     RETURN 0;
 END
 GO
@@ -83,7 +83,7 @@ BEGIN
         FETCH NEXT FROM c INTO @d;
     END
     CLOSE c; DEALLOCATE c;
-    delete from [dbo].[B2N_PFR_PERSONS] where [EmployerTpID] = @TaxpayerID;
+    delete from [dbo].[B2N_PFR_PERSONS] where employertpid = @TaxpayerID;
     RETURN 0;
 END
 GO

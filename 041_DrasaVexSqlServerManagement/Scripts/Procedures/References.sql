@@ -97,7 +97,7 @@ CREATE OR ALTER PROCEDURE [dbo].[CreateBranchOffice] @ID uniqueidentifier, @Bran
 BEGIN
     SET NOCOUNT ON;
     -- Links a branch subject to the subject of its head tax payer.
-    insert into [dbo].[B2N_BranchOffice] ([Id], [ParentId], [ChildId])
+    insert into [dbo].[B2N_BRANCH_OFFICE] ([ID], [PARENT_ID], [CHILD_ID])
         select @ID, tp.[SUBJECT_ID], @Branch_SUBJECT_ID from [dbo].[B2N_TAX_PAYER] tp where tp.[ID] = @HEAD_TAX_PAYER_ID;
     RETURN 0;
 END

@@ -1,111 +1,4 @@
 -- Tables of the SQL Server database, as the EF6 mappings of the server factories (034) read and write them.
-CREATE TABLE [dbo].[B2NIcrsAddress] (
-    [Id] int NOT NULL,
-    [LegalPersonId] int NULL,
-    [PrivatePersonId] int NULL,
-    [AddressType] varchar(max) NULL,
-    [AddressCountry] varchar(max) NULL,
-    [AddressFix] varchar(max) NULL,
-    [AddressFixFree] varchar(max) NULL,
-    [AddressFree] varchar(max) NULL,
-    CONSTRAINT [PK_B2NIcrsAddress] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2NIcrsCitizenship] (
-    [Id] int NOT NULL,
-    [LegalPersonId] int NULL,
-    [PrivatePersonId] int NULL,
-    [CountryCode] varchar(max) NULL,
-    [TinCode] varchar(max) NULL,
-    [ReasonNoTin] varchar(max) NULL,
-    [ReasonNoTinDesc] varchar(max) NULL,
-    [IDType] varchar(max) NULL,
-    [ResultCode] varchar(max) NULL,
-    [ResultCodeOffshore] varchar(max) NULL,
-    [ForeignStateConnection] tinyint NULL,
-    CONSTRAINT [PK_B2NIcrsCitizenship] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2NIcrsControlPerson] (
-    [Id] int NOT NULL,
-    [LegalPersonId] int NULL,
-    [PrivatePersonId] int NULL,
-    [PersonType] varchar(max) NULL,
-    [CountryCode] varchar(max) NULL,
-    [TinCode] varchar(max) NULL,
-    [ReasonNoTin] varchar(max) NULL,
-    [ReasonNoTinDesc] varchar(max) NULL,
-    [NamePersonType] varchar(max) NULL,
-    [NamePerson] varchar(max) NULL,
-    [AddressType] varchar(max) NULL,
-    [AddressCountry] varchar(max) NULL,
-    [AddressFix] varchar(max) NULL,
-    [AddressFixFree] varchar(max) NULL,
-    [AddressFree] varchar(max) NULL,
-    [BirthDatePlace] varchar(max) NULL,
-    [ReasonNoBirthDatePlace] varchar(max) NULL,
-    [Inn] varchar(max) NULL,
-    [ReasonNoInn] varchar(max) NULL,
-    [ConfirmDiffCountryCode] tinyint NULL,
-    [LegalPersonAbsId] varchar(max) NULL,
-    [ForeighPhone] varchar(max) NULL,
-    [AddressPostRestante] varchar(max) NULL,
-    [NamePersonCyr] varchar(max) NULL,
-    [IDType] varchar(max) NULL,
-    [DetectionCode] varchar(max) NULL,
-    [ResultCode] varchar(max) NULL,
-    [DUL] varchar(max) NULL,
-    [TranslitType] tinyint NULL,
-    [ResultCodeOffshore] varchar(max) NULL,
-    CONSTRAINT [PK_B2NIcrsControlPerson] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2NIcrsDul] (
-    [Id] int NOT NULL,
-    [PrivatePersonId] int NULL,
-    [DUL] varchar(max) NULL,
-    CONSTRAINT [PK_B2NIcrsDul] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2NIcrsThirdparty] (
-    [Id] int NOT NULL,
-    [LegalPersonId] int NULL,
-    [PrivatePersonId] int NULL,
-    [Inn] varchar(max) NULL,
-    [Kpp] varchar(max) NULL,
-    [ShortName] varchar(max) NULL,
-    CONSTRAINT [PK_B2NIcrsThirdparty] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2NIfatcaCitizenship] (
-    [Id] int NOT NULL,
-    [SubjectID] int NULL,
-    [CountryCode] varchar(max) NULL,
-    CONSTRAINT [PK_B2NIfatcaCitizenship] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2NIfatcaCountry] (
-    [Id] int NOT NULL,
-    [SubjectID] int NULL,
-    [CountryCode] varchar(max) NULL,
-    CONSTRAINT [PK_B2NIfatcaCountry] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2NIfatcaOwner] (
-    [Id] int NOT NULL,
-    [SubjectID] int NULL,
-    [OwnerType] varchar(max) NULL,
-    [Name] varchar(max) NULL,
-    [AddressCountry] varchar(max) NULL,
-    [AddressFix] varchar(max) NULL,
-    [AddressFixFree] varchar(max) NULL,
-    [AddressFree] varchar(max) NULL,
-    [Citizenship] varchar(max) NULL,
-    [BirtDatePlace] varchar(max) NULL,
-    [ITIN_SSN_EIN] varchar(max) NULL,
-    [TaxCountryCode] varchar(max) NULL,
-    CONSTRAINT [PK_B2NIfatcaOwner] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2NReportStreamOfrlictype] (
-    [ID] int NOT NULL,
-    [Code] varchar(15) NULL,
-    [ShortName] varchar(1000) NULL,
-    [FullName] varchar(1000) NULL,
-    CONSTRAINT [PK_B2NReportStreamOfrlictype] PRIMARY KEY ([ID])
-);
 CREATE TABLE [dbo].[B2N_ACTIVE_CLIENT] (
     [ID] uniqueidentifier NOT NULL,
     [B2N_USER_ID] uniqueidentifier NULL,
@@ -161,69 +54,69 @@ CREATE TABLE [dbo].[B2N_BIG_DATA_ROW] (
     [PARENT_CELL_ID] bigint NULL,
     CONSTRAINT [PK_B2N_BIG_DATA_ROW] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_BranchOffice] (
-    [Id] uniqueidentifier NOT NULL,
-    [ParentId] uniqueidentifier NOT NULL,
-    [ChildId] uniqueidentifier NOT NULL,
-    CONSTRAINT [PK_B2N_BranchOffice] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_BRANCH_OFFICE] (
+    [ID] uniqueidentifier NOT NULL,
+    [PARENT_ID] uniqueidentifier NOT NULL,
+    [CHILD_ID] uniqueidentifier NOT NULL,
+    CONSTRAINT [PK_B2N_BRANCH_OFFICE] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_BUDGET_ORG] (
-    [ORG_ID] uniqueidentifier NOT NULL,
-    [LE_ID] uniqueidentifier NOT NULL,
+    [ID] uniqueidentifier NOT NULL,
+    [LEGAL_PERSON_ID] uniqueidentifier NOT NULL,
     [RBS_NAME] varchar(max) NULL,
     [RBS_CODE] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_BUDGET_ORG] PRIMARY KEY ([ORG_ID])
+    CONSTRAINT [PK_B2N_BUDGET_ORG] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_Certificate] (
-    [Id] uniqueidentifier NOT NULL,
-    [TypeId] int NULL,
-    [Series] varchar(max) NULL,
-    [Number] varchar(max) NULL,
-    [IssueDate] datetime NULL,
-    [IssueOrgCode] varchar(max) NULL,
-    [IssueOrg] varchar(max) NULL,
-    [DocTypeName] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_Certificate] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_CERTIFICATE] (
+    [ID] uniqueidentifier NOT NULL,
+    [TYPE_ID] int NULL,
+    [SERIES] varchar(max) NULL,
+    [NUMBER] varchar(max) NULL,
+    [ISSUE_DATE] datetime NULL,
+    [ISSUE_ORG_CODE] varchar(max) NULL,
+    [ISSUE_ORG] varchar(max) NULL,
+    [DOC_TYPE_NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_CERTIFICATE] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_CertificateGroup] (
-    [Id] int NOT NULL,
-    [Name] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_CertificateGroup] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_CERTIFICATE_GROUP] (
+    [ID] int NOT NULL,
+    [NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_CERTIFICATE_GROUP] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_CertificateType] (
-    [Id] int NOT NULL,
-    [GroupId] int NULL,
-    [Code] varchar(max) NULL,
-    [SeriePatern] varchar(max) NULL,
-    [NumberPattern] varchar(max) NULL,
-    [Name] varchar(max) NULL,
-    [OrderNum] int NULL,
-    [AbbrevName] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_CertificateType] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_CERTIFICATE_TYPE] (
+    [ID] int NOT NULL,
+    [GROUP_ID] int NULL,
+    [CODE] varchar(max) NULL,
+    [SERIE_PATERN] varchar(max) NULL,
+    [NUMBER_PATTERN] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
+    [ORDER_NUM] int NULL,
+    [ABBREV_NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_CERTIFICATE_TYPE] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_CrsSheet] (
-    [Id] int NOT NULL,
-    [DocId] uniqueidentifier NULL,
-    [DocRefId] varchar(max) NULL,
-    [CorrDocRefId] varchar(max) NULL,
-    [ModeWork] tinyint NULL,
-    [PayerNo] varchar(max) NULL,
-    [Caption] varchar(max) NULL,
-    [FormVersion] varchar(max) NULL,
-    [NumSheet] int NULL,
-    [Excluded] bit NULL,
-    CONSTRAINT [PK_B2N_CrsSheet] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_CRS_SHEET] (
+    [ID] int NOT NULL,
+    [DOC_ID] uniqueidentifier NULL,
+    [DOC_REF_ID] varchar(max) NULL,
+    [CORR_DOC_REF_ID] varchar(max) NULL,
+    [MODE_WORK] tinyint NULL,
+    [PAYER_NO] varchar(max) NULL,
+    [CAPTION] varchar(max) NULL,
+    [FORM_VERSION] varchar(max) NULL,
+    [NUM_SHEET] int NULL,
+    [EXCLUDED] bit NULL,
+    CONSTRAINT [PK_B2N_CRS_SHEET] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_CrsSheetCell] (
-    [CrsSheetId] int NOT NULL,
-    [CellKey] varchar(max) NOT NULL,
-    [CellValue] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_CrsSheetCell] PRIMARY KEY ([CrsSheetId], [CellKey])
+CREATE TABLE [dbo].[B2N_CRS_SHEET_CELL] (
+    [CRS_SHEET_ID] int NOT NULL,
+    [CELL_KEY] varchar(max) NOT NULL,
+    [CELL_VALUE] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_CRS_SHEET_CELL] PRIMARY KEY ([CRS_SHEET_ID], [CELL_KEY])
 );
-CREATE TABLE [dbo].[B2N_DictAttachmentSet] (
-    [Id] int NOT NULL,
-    [Name] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_DictAttachmentSet] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_DICT_ATTACHMENT_SET] (
+    [ID] int NOT NULL,
+    [NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_DICT_ATTACHMENT_SET] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_DICT_ATTACHMENT_TYPE] (
     [ID] int NOT NULL,
@@ -543,317 +436,417 @@ CREATE TABLE [dbo].[B2N_FSS_DOC_CIRCLES] (
     [TICKET_DATE] datetime NULL,
     CONSTRAINT [PK_B2N_FSS_DOC_CIRCLES] PRIMARY KEY ([ID])
 );
+CREATE TABLE [dbo].[B2N_ICRS_ADDRESS] (
+    [ID] int NOT NULL,
+    [LEGAL_PERSON_ID] int NULL,
+    [PRIVATE_PERSON_ID] int NULL,
+    [ADDRESS_TYPE] varchar(max) NULL,
+    [ADDRESS_COUNTRY] varchar(max) NULL,
+    [ADDRESS_FIX] varchar(max) NULL,
+    [ADDRESS_FIX_FREE] varchar(max) NULL,
+    [ADDRESS_FREE] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_ICRS_ADDRESS] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_ICRS_CITIZENSHIP] (
+    [ID] int NOT NULL,
+    [LEGAL_PERSON_ID] int NULL,
+    [PRIVATE_PERSON_ID] int NULL,
+    [COUNTRY_CODE] varchar(max) NULL,
+    [TIN_CODE] varchar(max) NULL,
+    [REASON_NO_TIN] varchar(max) NULL,
+    [REASON_NO_TIN_DESC] varchar(max) NULL,
+    [IDTYPE] varchar(max) NULL,
+    [RESULT_CODE] varchar(max) NULL,
+    [RESULT_CODE_OFFSHORE] varchar(max) NULL,
+    [FOREIGN_STATE_CONNECTION] tinyint NULL,
+    CONSTRAINT [PK_B2N_ICRS_CITIZENSHIP] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_ICRS_CONTROL_PERSON] (
+    [ID] int NOT NULL,
+    [LEGAL_PERSON_ID] int NULL,
+    [PRIVATE_PERSON_ID] int NULL,
+    [PERSON_TYPE] varchar(max) NULL,
+    [COUNTRY_CODE] varchar(max) NULL,
+    [TIN_CODE] varchar(max) NULL,
+    [REASON_NO_TIN] varchar(max) NULL,
+    [REASON_NO_TIN_DESC] varchar(max) NULL,
+    [NAME_PERSON_TYPE] varchar(max) NULL,
+    [NAME_PERSON] varchar(max) NULL,
+    [ADDRESS_TYPE] varchar(max) NULL,
+    [ADDRESS_COUNTRY] varchar(max) NULL,
+    [ADDRESS_FIX] varchar(max) NULL,
+    [ADDRESS_FIX_FREE] varchar(max) NULL,
+    [ADDRESS_FREE] varchar(max) NULL,
+    [BIRTH_DATE_PLACE] varchar(max) NULL,
+    [REASON_NO_BIRTH_DATE_PLACE] varchar(max) NULL,
+    [INN] varchar(max) NULL,
+    [REASON_NO_INN] varchar(max) NULL,
+    [CONFIRM_DIFF_COUNTRY_CODE] tinyint NULL,
+    [LEGAL_PERSON_ABS_ID] varchar(max) NULL,
+    [FOREIGH_PHONE] varchar(max) NULL,
+    [ADDRESS_POST_RESTANTE] varchar(max) NULL,
+    [NAME_PERSON_CYR] varchar(max) NULL,
+    [IDTYPE] varchar(max) NULL,
+    [DETECTION_CODE] varchar(max) NULL,
+    [RESULT_CODE] varchar(max) NULL,
+    [DUL] varchar(max) NULL,
+    [TRANSLIT_TYPE] tinyint NULL,
+    [RESULT_CODE_OFFSHORE] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_ICRS_CONTROL_PERSON] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_ICRS_DUL] (
+    [ID] int NOT NULL,
+    [PRIVATE_PERSON_ID] int NULL,
+    [DUL] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_ICRS_DUL] PRIMARY KEY ([ID])
+);
 CREATE TABLE [dbo].[B2N_ICRS_LEGAL_PERSON] (
-    [Id] int NOT NULL,
-    [AccountType] varchar(max) NULL,
-    [AccountNoType] varchar(max) NULL,
-    [AccountNo] varchar(max) NULL,
-    [ACCTCONTRACTTYPE] varchar(max) NULL,
-    [OpenDate] datetime NULL,
-    [Category] varchar(max) NULL,
-    [AccountState] varchar(max) NULL,
-    [EnforceAccountClosed] tinyint NULL,
-    [AccountJoint] tinyint NULL,
-    [AmountRest] decimal(18,4) NULL,
-    [AmountRestCurr] varchar(max) NULL,
-    [AmountDiv] decimal(18,4) NULL,
-    [AmountDivCurr] varchar(max) NULL,
-    [PayDateDiv] datetime NULL,
-    [AmountInt] decimal(18,4) NULL,
-    [AmountIntCurr] varchar(max) NULL,
-    [PayDateInt] datetime NULL,
-    [AmountTotal] decimal(18,4) NULL,
-    [AmountTotalCurr] varchar(max) NULL,
-    [PayDateTotal] datetime NULL,
-    [AmountOthers] decimal(18,4) NULL,
-    [AmountOthersCurr] varchar(max) NULL,
-    [PayDateOthers] datetime NULL,
-    [ThirdParty] tinyint NULL,
-    [ClientType] tinyint NULL,
+    [ID] int NOT NULL,
+    [ACCOUNT_TYPE] varchar(max) NULL,
+    [ACCOUNT_NO_TYPE] varchar(max) NULL,
+    [ACCOUNT_NO] varchar(max) NULL,
+    [ACCTCONTRACT_TYPE] varchar(max) NULL,
+    [OPEN_DATE] datetime NULL,
+    [CATEGORY] varchar(max) NULL,
+    [ACCOUNT_STATE] varchar(max) NULL,
+    [ENFORCE_ACCOUNT_CLOSED] tinyint NULL,
+    [ACCOUNT_JOINT] tinyint NULL,
+    [AMOUNT_REST] decimal(18,4) NULL,
+    [AMOUNT_REST_CURR] varchar(max) NULL,
+    [AMOUNT_DIV] decimal(18,4) NULL,
+    [AMOUNT_DIV_CURR] varchar(max) NULL,
+    [PAY_DATE_DIV] datetime NULL,
+    [AMOUNT_INT] decimal(18,4) NULL,
+    [AMOUNT_INT_CURR] varchar(max) NULL,
+    [PAY_DATE_INT] datetime NULL,
+    [AMOUNT_TOTAL] decimal(18,4) NULL,
+    [AMOUNT_TOTAL_CURR] varchar(max) NULL,
+    [PAY_DATE_TOTAL] datetime NULL,
+    [AMOUNT_OTHERS] decimal(18,4) NULL,
+    [AMOUNT_OTHERS_CURR] varchar(max) NULL,
+    [PAY_DATE_OTHERS] datetime NULL,
+    [THIRD_PARTY] tinyint NULL,
+    [CLIENT_TYPE] tinyint NULL,
     [PBOJUL] tinyint NULL,
-    [Inn] varchar(max) NULL,
-    [ReasonNoInn] varchar(max) NULL,
-    [Kpp] varchar(max) NULL,
-    [OrganizationType] varchar(max) NULL,
-    [NameOrgType] varchar(max) NULL,
-    [TranslitType] tinyint NULL,
-    [NameOrgLat] varchar(max) NULL,
-    [TranslitNameOrgLat] varchar(max) NULL,
-    [NameOrgCyr] varchar(max) NULL,
-    [ConfirmDiffCountryCode] tinyint NULL,
-    [AccountAbsId] varchar(max) NULL,
-    [LegalPersonAbsId] varchar(max) NULL,
-    [DocRefId] varchar(max) NULL,
-    [CorrDocRefId] varchar(max) NULL,
-    [ChangeSign] tinyint NULL,
-    [QueryResult] varchar(max) NULL,
-    [PlaceIncorporation] varchar(max) NULL,
-    [MainOfficeAddress] varchar(max) NULL,
-    [BossAddress] varchar(max) NULL,
-    [JustForExclusion] varchar(max) NULL,
-    [InclusionSign] tinyint NULL,
-    [ClientNo] varchar(max) NULL,
-    [ClientCurator] varchar(max) NULL,
-    [ClientCategory] varchar(max) NULL,
-    [CloseDate] datetime NULL,
-    [AccountAbsIdOld] varchar(max) NULL,
-    [AccountNoOld] varchar(max) NULL,
-    [MigrationDate] datetime NULL,
-    CONSTRAINT [PK_B2N_ICRS_LEGAL_PERSON] PRIMARY KEY ([Id])
+    [INN] varchar(max) NULL,
+    [REASON_NO_INN] varchar(max) NULL,
+    [KPP] varchar(max) NULL,
+    [ORGANIZATION_TYPE] varchar(max) NULL,
+    [NAME_ORG_TYPE] varchar(max) NULL,
+    [TRANSLIT_TYPE] tinyint NULL,
+    [NAME_ORG_LAT] varchar(max) NULL,
+    [TRANSLIT_NAME_ORG_LAT] varchar(max) NULL,
+    [NAME_ORG_CYR] varchar(max) NULL,
+    [CONFIRM_DIFF_COUNTRY_CODE] tinyint NULL,
+    [ACCOUNT_ABS_ID] varchar(max) NULL,
+    [LEGAL_PERSON_ABS_ID] varchar(max) NULL,
+    [DOC_REF_ID] varchar(max) NULL,
+    [CORR_DOC_REF_ID] varchar(max) NULL,
+    [CHANGE_SIGN] tinyint NULL,
+    [QUERY_RESULT] varchar(max) NULL,
+    [PLACE_INCORPORATION] varchar(max) NULL,
+    [MAIN_OFFICE_ADDRESS] varchar(max) NULL,
+    [BOSS_ADDRESS] varchar(max) NULL,
+    [JUST_FOR_EXCLUSION] varchar(max) NULL,
+    [INCLUSION_SIGN] tinyint NULL,
+    [CLIENT_NO] varchar(max) NULL,
+    [CLIENT_CURATOR] varchar(max) NULL,
+    [CLIENT_CATEGORY] varchar(max) NULL,
+    [CLOSE_DATE] datetime NULL,
+    [ACCOUNT_ABS_ID_OLD] varchar(max) NULL,
+    [ACCOUNT_NO_OLD] varchar(max) NULL,
+    [MIGRATION_DATE] datetime NULL,
+    CONSTRAINT [PK_B2N_ICRS_LEGAL_PERSON] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_ICRS_PRIVATE_PERSON] (
-    [Id] int NOT NULL,
-    [AccountType] varchar(max) NULL,
-    [AccountNoType] varchar(max) NULL,
-    [AccountNo] varchar(max) NULL,
-    [ACCTCONTRACTTYPE] varchar(max) NULL,
-    [OpenDate] datetime NULL,
-    [Category] varchar(max) NULL,
-    [AccountState] varchar(max) NULL,
-    [EnforceAccountClosed] tinyint NULL,
-    [AccountJoint] tinyint NULL,
-    [AmountRest] decimal(18,4) NULL,
-    [AmountRestCurr] varchar(max) NULL,
-    [AmountDiv] decimal(18,4) NULL,
-    [AmountDivCurr] varchar(max) NULL,
-    [PayDateDiv] datetime NULL,
-    [AmountInt] decimal(18,4) NULL,
-    [AmountIntCurr] varchar(max) NULL,
-    [PayDateInt] datetime NULL,
-    [AmountTotal] decimal(18,4) NULL,
-    [AmountTotalCurr] varchar(max) NULL,
-    [PayDateTotal] datetime NULL,
-    [AmountOthers] decimal(18,4) NULL,
-    [AmountOthersCurr] varchar(max) NULL,
-    [PayDateOthers] datetime NULL,
-    [ThirdParty] tinyint NULL,
-    [ClientType] tinyint NULL,
-    [Inn] varchar(max) NULL,
-    [ReasonNoInn] varchar(max) NULL,
-    [NamePersonType] varchar(max) NULL,
-    [TranslitType] tinyint NULL,
-    [NamePersonLat] varchar(max) NULL,
-    [NamePersonCyr] varchar(max) NULL,
-    [BirthDatePlace] varchar(max) NULL,
-    [ReasonNoBirthDatePlace] varchar(max) NULL,
-    [ConfirmDiffCountryCode] tinyint NULL,
-    [AccountAbsId] varchar(max) NULL,
-    [LegalPersonAbsId] varchar(max) NULL,
-    [DocRefId] varchar(max) NULL,
-    [CorrDocRefId] varchar(max) NULL,
-    [ChangeSign] tinyint NULL,
-    [QueryResult] varchar(max) NULL,
-    [ReasonNoContractHolder] varchar(max) NULL,
-    [IDType] varchar(max) NULL,
-    [ForeighPhone] varchar(max) NULL,
-    [StandingOrder] varchar(max) NULL,
-    [Warrant] varchar(max) NULL,
-    [AddressPostRestante] varchar(max) NULL,
-    [JustForExclusion] varchar(max) NULL,
-    [InclusionSign] tinyint NULL,
-    [ClientNo] varchar(max) NULL,
-    [ClientCurator] varchar(max) NULL,
-    [ClientCategory] varchar(max) NULL,
-    [CloseDate] datetime NULL,
-    [AccountAbsIdOld] varchar(max) NULL,
-    [AccountNoOld] varchar(max) NULL,
-    [MigrationDate] datetime NULL,
-    CONSTRAINT [PK_B2N_ICRS_PRIVATE_PERSON] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [ACCOUNT_TYPE] varchar(max) NULL,
+    [ACCOUNT_NO_TYPE] varchar(max) NULL,
+    [ACCOUNT_NO] varchar(max) NULL,
+    [ACCTCONTRACT_TYPE] varchar(max) NULL,
+    [OPEN_DATE] datetime NULL,
+    [CATEGORY] varchar(max) NULL,
+    [ACCOUNT_STATE] varchar(max) NULL,
+    [ENFORCE_ACCOUNT_CLOSED] tinyint NULL,
+    [ACCOUNT_JOINT] tinyint NULL,
+    [AMOUNT_REST] decimal(18,4) NULL,
+    [AMOUNT_REST_CURR] varchar(max) NULL,
+    [AMOUNT_DIV] decimal(18,4) NULL,
+    [AMOUNT_DIV_CURR] varchar(max) NULL,
+    [PAY_DATE_DIV] datetime NULL,
+    [AMOUNT_INT] decimal(18,4) NULL,
+    [AMOUNT_INT_CURR] varchar(max) NULL,
+    [PAY_DATE_INT] datetime NULL,
+    [AMOUNT_TOTAL] decimal(18,4) NULL,
+    [AMOUNT_TOTAL_CURR] varchar(max) NULL,
+    [PAY_DATE_TOTAL] datetime NULL,
+    [AMOUNT_OTHERS] decimal(18,4) NULL,
+    [AMOUNT_OTHERS_CURR] varchar(max) NULL,
+    [PAY_DATE_OTHERS] datetime NULL,
+    [THIRD_PARTY] tinyint NULL,
+    [CLIENT_TYPE] tinyint NULL,
+    [INN] varchar(max) NULL,
+    [REASON_NO_INN] varchar(max) NULL,
+    [NAME_PERSON_TYPE] varchar(max) NULL,
+    [TRANSLIT_TYPE] tinyint NULL,
+    [NAME_PERSON_LAT] varchar(max) NULL,
+    [NAME_PERSON_CYR] varchar(max) NULL,
+    [BIRTH_DATE_PLACE] varchar(max) NULL,
+    [REASON_NO_BIRTH_DATE_PLACE] varchar(max) NULL,
+    [CONFIRM_DIFF_COUNTRY_CODE] tinyint NULL,
+    [ACCOUNT_ABS_ID] varchar(max) NULL,
+    [LEGAL_PERSON_ABS_ID] varchar(max) NULL,
+    [DOC_REF_ID] varchar(max) NULL,
+    [CORR_DOC_REF_ID] varchar(max) NULL,
+    [CHANGE_SIGN] tinyint NULL,
+    [QUERY_RESULT] varchar(max) NULL,
+    [REASON_NO_CONTRACT_HOLDER] varchar(max) NULL,
+    [ID_TYPE] varchar(max) NULL,
+    [FOREIGH_PHONE] varchar(max) NULL,
+    [STANDING_ORDER] varchar(max) NULL,
+    [WARRANT] varchar(max) NULL,
+    [ADDRESS_POST_RESTANTE] varchar(max) NULL,
+    [JUST_FOR_EXCLUSION] varchar(max) NULL,
+    [INCLUSION_SIGN] tinyint NULL,
+    [CLIENT_NO] varchar(max) NULL,
+    [CLIENT_CURATOR] varchar(max) NULL,
+    [CLIENT_CATEGORY] varchar(max) NULL,
+    [CLOSE_DATE] datetime NULL,
+    [ACCOUNT_ABS_ID_OLD] varchar(max) NULL,
+    [ACCOUNT_NO_OLD] varchar(max) NULL,
+    [MIGRATION_DATE] datetime NULL,
+    CONSTRAINT [PK_B2N_ICRS_PRIVATE_PERSON] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_ICRS_THIRDPARTY] (
+    [ID] int NOT NULL,
+    [LEGAL_PERSON_ID] int NULL,
+    [PRIVATE_PERSON_ID] int NULL,
+    [INN] varchar(max) NULL,
+    [KPP] varchar(max) NULL,
+    [SHORT_NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_ICRS_THIRDPARTY] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_IFATCA_CITIZENSHIP] (
+    [ID] int NOT NULL,
+    [SUBJECT_ID] int NULL,
+    [COUNTRY_CODE] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_IFATCA_CITIZENSHIP] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_IFATCA_COUNTRY] (
+    [ID] int NOT NULL,
+    [SUBJECT_ID] int NULL,
+    [COUNTRY_CODE] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_IFATCA_COUNTRY] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_IFATCA_OWNER] (
+    [ID] int NOT NULL,
+    [SUBJECT_ID] int NULL,
+    [OWNER_TYPE] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
+    [ADDRESS_COUNTRY] varchar(max) NULL,
+    [ADDRESS_FIX] varchar(max) NULL,
+    [ADDRESS_FIX_FREE] varchar(max) NULL,
+    [ADDRESS_FREE] varchar(max) NULL,
+    [CITIZENSHIP] varchar(max) NULL,
+    [BIRT_DATE_PLACE] varchar(max) NULL,
+    [ITIN_SSN_EIN] varchar(max) NULL,
+    [TAX_COUNTRY_CODE] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_IFATCA_OWNER] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_IFATCA_SUBJECT] (
-    [Id] int NOT NULL,
-    [ReceiverType] varchar(max) NULL,
-    [OrganizationType] varchar(max) NULL,
-    [NameType] varchar(max) NULL,
-    [ReceiverName] varchar(max) NULL,
-    [BirtDatePlace] varchar(max) NULL,
-    [AddressType] varchar(max) NULL,
-    [AddressCountry] varchar(max) NULL,
-    [AddressFix] varchar(max) NULL,
-    [AddressFixFree] varchar(max) NULL,
-    [AddressFree] varchar(max) NULL,
-    [ClosedSign] tinyint NULL,
-    [AccountNo] varchar(max) NULL,
-    [AmountRest] decimal(18,4) NULL,
-    [AmountDiv] decimal(18,4) NULL,
-    [AmountInt] decimal(18,4) NULL,
-    [AmountTotal] decimal(18,4) NULL,
-    [AmountOthers] decimal(18,4) NULL,
-    [CurrencyCode] varchar(max) NULL,
-    [OpenDate] datetime NULL,
-    [CloseDate] datetime NULL,
-    [IdentificationReason] varchar(max) NULL,
-    [DateConsent] datetime NULL,
-    [ContractDetails] varchar(max) NULL,
-    [ClientNo] varchar(max) NULL,
-    [ClientCurator] varchar(max) NULL,
-    [ClientCategory] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_IFATCA_SUBJECT] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [RECEIVER_TYPE] varchar(max) NULL,
+    [ORGANIZATION_TYPE] varchar(max) NULL,
+    [NAME_TYPE] varchar(max) NULL,
+    [RECEIVER_NAME] varchar(max) NULL,
+    [BIRT_DATE_PLACE] varchar(max) NULL,
+    [ADDRESS_TYPE] varchar(max) NULL,
+    [ADDRESS_COUNTRY] varchar(max) NULL,
+    [ADDRESS_FIX] varchar(max) NULL,
+    [ADDRESS_FIX_FREE] varchar(max) NULL,
+    [ADDRESS_FREE] varchar(max) NULL,
+    [CLOSED_SIGN] tinyint NULL,
+    [ACCOUNT_NO] varchar(max) NULL,
+    [AMOUNT_REST] decimal(18,4) NULL,
+    [AMOUNT_DIV] decimal(18,4) NULL,
+    [AMOUNT_INT] decimal(18,4) NULL,
+    [AMOUNT_TOTAL] decimal(18,4) NULL,
+    [AMOUNT_OTHERS] decimal(18,4) NULL,
+    [CURRENCY_CODE] varchar(max) NULL,
+    [OPEN_DATE] datetime NULL,
+    [CLOSE_DATE] datetime NULL,
+    [IDENTIFICATION_REASON] varchar(max) NULL,
+    [DATE_CONSENT] datetime NULL,
+    [CONTRACT_DETAILS] varchar(max) NULL,
+    [CLIENT_NO] varchar(max) NULL,
+    [CLIENT_CURATOR] varchar(max) NULL,
+    [CLIENT_CATEGORY] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_IFATCA_SUBJECT] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_IFATCA_TIN] (
-    [Id] int NOT NULL,
-    [SubjectId] int NULL,
-    [TinCode] varchar(max) NULL,
-    [TinCountry] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_IFATCA_TIN] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [SUBJECT_ID] int NULL,
+    [TIN_CODE] varchar(max) NULL,
+    [TIN_COUNTRY] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_IFATCA_TIN] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_IMPORT_LINK_B2W] (
-    [B2NId] uniqueidentifier NOT NULL,
-    [B2WId] int NOT NULL,
-    [ObjectType] tinyint NOT NULL,
-    [ObjectContext] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_IMPORT_LINK_B2W] PRIMARY KEY ([B2NId], [B2WId], [ObjectType])
+    [B2N_ID] uniqueidentifier NOT NULL,
+    [B2W_ID] int NOT NULL,
+    [OBJECT_TYPE] tinyint NOT NULL,
+    [OBJECT_CONTEXT] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_IMPORT_LINK_B2W] PRIMARY KEY ([B2N_ID], [B2W_ID], [OBJECT_TYPE])
 );
 CREATE TABLE [dbo].[B2N_INSURANCE] (
-    [Id] uniqueidentifier NOT NULL,
-    [LegalPersonId] uniqueidentifier NULL,
-    [RegNumber] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_INSURANCE] PRIMARY KEY ([Id])
+    [ID] uniqueidentifier NOT NULL,
+    [LEGAL_PERSON_ID] uniqueidentifier NULL,
+    [REG_NUMBER] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_INSURANCE] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_KE_ACCOUNT] (
-    [Id] uniqueidentifier NOT NULL,
-    [AccName] varchar(max) NULL,
-    [AccInn] varchar(max) NULL,
-    [AccKpp] varchar(max) NULL,
-    [CertificateSn] varchar(max) NULL,
-    [KeAccId] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_KE_ACCOUNT] PRIMARY KEY ([Id])
+    [ID] uniqueidentifier NOT NULL,
+    [ACC_NAME] varchar(max) NULL,
+    [ACC_INN] varchar(max) NULL,
+    [ACC_KPP] varchar(max) NULL,
+    [CERTIFICATE_SN] varchar(max) NULL,
+    [KE_ACC_ID] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_KE_ACCOUNT] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_KE_CERTIFICATES] (
-    [Id] uniqueidentifier NOT NULL,
-    [Owner] varchar(max) NULL,
-    [DateFrom] datetime NULL,
-    [DateTo] datetime NULL,
-    [Fio] varchar(max) NULL,
-    [Sn] varchar(max) NULL,
-    [UlInn] varchar(max) NULL,
-    [Issuer] varchar(max) NULL,
-    [ServerType] smallint NULL,
-    CONSTRAINT [PK_B2N_KE_CERTIFICATES] PRIMARY KEY ([Id])
+    [ID] uniqueidentifier NOT NULL,
+    [OWNER] varchar(max) NULL,
+    [DATE_FROM] datetime NULL,
+    [DATE_TO] datetime NULL,
+    [FIO] varchar(max) NULL,
+    [SN] varchar(max) NULL,
+    [UL_INN] varchar(max) NULL,
+    [ISSUER] varchar(max) NULL,
+    [SERVER_TYPE] smallint NULL,
+    CONSTRAINT [PK_B2N_KE_CERTIFICATES] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_KE_ORGANIZATION] (
-    [Id] uniqueidentifier NOT NULL,
-    [OrgName] varchar(max) NULL,
-    [OrgInn] varchar(max) NULL,
-    [OrgKpp] varchar(max) NULL,
-    [AccountId] varchar(max) NULL,
-    [CertificateSn] varchar(max) NULL,
-    [KeOrgId] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_KE_ORGANIZATION] PRIMARY KEY ([Id])
+    [ID] uniqueidentifier NOT NULL,
+    [ORG_NAME] varchar(max) NULL,
+    [ORG_INN] varchar(max) NULL,
+    [ORG_KPP] varchar(max) NULL,
+    [ACCOUNT_ID] varchar(max) NULL,
+    [CERTIFICATE_SN] varchar(max) NULL,
+    [KE_ORG_ID] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_KE_ORGANIZATION] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_KLADR_ABBREVS] (
-    [Id] smallint NOT NULL,
-    [ShortName] varchar(max) NULL,
-    [FullName] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_KLADR_ABBREVS] PRIMARY KEY ([Id])
+    [ID] smallint NOT NULL,
+    [SHORT_NAME] varchar(max) NULL,
+    [FULL_NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_KLADR_ABBREVS] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_KLADR_OBJECTS] (
-    [Id] int NOT NULL,
-    [ObjectName] varchar(max) NULL,
-    [AbbrevId] smallint NULL,
-    [Level] tinyint NULL,
-    [ParentId] int NULL,
-    [PostIndex] varchar(max) NULL,
-    [GniNum] varchar(max) NULL,
-    [Okato] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_KLADR_OBJECTS] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [OBJECT_NAME] varchar(max) NULL,
+    [ABBREV_ID] smallint NULL,
+    [LEVEL] tinyint NULL,
+    [PARENT_ID] int NULL,
+    [POST_INDEX] varchar(max) NULL,
+    [GNI_NUM] varchar(max) NULL,
+    [OKATO] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_KLADR_OBJECTS] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_LegalPerson] (
-    [Id] uniqueidentifier NOT NULL,
-    [SubjectId] uniqueidentifier NULL,
-    [RegAddressId] uniqueidentifier NULL,
-    [IsSameAddress] bit NULL,
-    [PostAddressId] uniqueidentifier NULL,
-    [Ogrn] varchar(max) NULL,
-    [PfrNumber] varchar(max) NULL,
-    [Okpo] varchar(max) NULL,
-    [IndustryName] varchar(max) NULL,
-    [Phone] varchar(max) NULL,
-    [Fax] varchar(max) NULL,
-    [Email] varchar(max) NULL,
-    [LpCategory] int NOT NULL,
-    [Ocogu] varchar(max) NULL,
-    [Okato] varchar(max) NULL,
-    [FssRegNumber] varchar(max) NULL,
-    [FssAddCode] varchar(max) NULL,
-    [Oktmo] varchar(max) NULL,
-    [InnRegCertificateId] uniqueidentifier NULL,
-    [OkvedCode] varchar(max) NULL,
-    [OkvedName] varchar(max) NULL,
-    [OkfsCode] varchar(max) NULL,
-    [OkfsName] varchar(max) NULL,
-    [OkopfCode] varchar(max) NULL,
-    [OkopfName] varchar(max) NULL,
-    [BookRegNum] varchar(max) NULL,
-    [BookOrderNum] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_LegalPerson] PRIMARY KEY ([Id])
+CREATE TABLE [dbo].[B2N_LEGAL_PERSON] (
+    [ID] uniqueidentifier NOT NULL,
+    [SUBJECT_ID] uniqueidentifier NULL,
+    [REG_ADDRESS_ID] uniqueidentifier NULL,
+    [IS_SAME_ADDRESS] bit NULL,
+    [POST_ADDRESS_ID] uniqueidentifier NULL,
+    [OGRN] varchar(max) NULL,
+    [PFR_NUMBER] varchar(max) NULL,
+    [OKPO] varchar(max) NULL,
+    [INDUSTRY_NAME] varchar(max) NULL,
+    [PHONE] varchar(max) NULL,
+    [FAX] varchar(max) NULL,
+    [EMAIL] varchar(max) NULL,
+    [LP_CATEGORY] int NOT NULL,
+    [OCOGU] varchar(max) NULL,
+    [OKATO] varchar(max) NULL,
+    [FSS_REG_NUMBER] varchar(max) NULL,
+    [FSS_ADD_CODE] varchar(max) NULL,
+    [OKTMO] varchar(max) NULL,
+    [INN_REG_CERTIFICATE_ID] uniqueidentifier NULL,
+    [OKVED_CODE] varchar(max) NULL,
+    [OKVED_NAME] varchar(max) NULL,
+    [OKFS_CODE] varchar(max) NULL,
+    [OKFS_NAME] varchar(max) NULL,
+    [OKOPF_CODE] varchar(max) NULL,
+    [OKOPF_NAME] varchar(max) NULL,
+    [BOOK_REG_NUM] varchar(max) NULL,
+    [BOOK_ORDER_NUM] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_LEGAL_PERSON] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_LICENSES] (
-    [Id] uniqueidentifier NOT NULL,
-    [MainType] int NOT NULL,
-    [SubType] int NOT NULL,
-    [TermYear] int NOT NULL,
-    [TermMonth] int NOT NULL,
-    [Inn] varchar(max) NULL,
-    [Kpp] varchar(max) NULL,
+    [ID] uniqueidentifier NOT NULL,
+    [MAIN_TYPE] int NOT NULL,
+    [SUB_TYPE] int NOT NULL,
+    [TERM_YEAR] int NOT NULL,
+    [TERM_MONTH] int NOT NULL,
+    [INN] varchar(max) NULL,
+    [KPP] varchar(max) NULL,
     [SID] varchar(max) NULL,
-    [UsersCount] int NOT NULL,
-    [BranchesCount] int NOT NULL,
-    [ItemsCount] int NOT NULL,
-    [Anchor] varchar(max) NULL,
-    [KeyNum] int NOT NULL,
-    [Signature] varchar(max) NULL,
-    [DontRemindLater] int NOT NULL,
-    [UniqueHash] varchar(max) NULL,
-    [BindType] int NOT NULL,
-    CONSTRAINT [PK_B2N_LICENSES] PRIMARY KEY ([Id])
+    [USERS_COUNT] int NOT NULL,
+    [BRANCHES_COUNT] int NOT NULL,
+    [ITEMS_COUNT] int NOT NULL,
+    [ANCHOR] varchar(max) NULL,
+    [KEY_NUM] int NOT NULL,
+    [SIGNATURE] varchar(max) NULL,
+    [DONT_REMIND_LATER] int NOT NULL,
+    [UNIQUE_HASH] varchar(max) NULL,
+    [BIND_TYPE] int NOT NULL,
+    CONSTRAINT [PK_B2N_LICENSES] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_CBC] (
-    [Id] uniqueidentifier NOT NULL,
-    [IdB2W] int NULL,
-    [Code] varchar(max) NULL,
-    [FullName] varchar(max) NULL,
-    [ShortName] varchar(max) NULL,
-    [BeginDate] datetime NULL,
-    [EndDate] datetime NULL,
-    CONSTRAINT [PK_B2N_NSI_CBC] PRIMARY KEY ([Id])
+    [ID] uniqueidentifier NOT NULL,
+    [ID_B2W] int NULL,
+    [CODE] varchar(max) NULL,
+    [FULL_NAME] varchar(max) NULL,
+    [SHORT_NAME] varchar(max) NULL,
+    [BEGIN_DATE] datetime NULL,
+    [END_DATE] datetime NULL,
+    CONSTRAINT [PK_B2N_NSI_CBC] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_CBC_HISTORY] (
-    [Id] uniqueidentifier NOT NULL,
-    [IdCbc] uniqueidentifier NULL,
+    [ID] uniqueidentifier NOT NULL,
+    [ID_CBC] uniqueidentifier NULL,
     [BQB2W_ID] int NULL,
     [BQCRB2W_ID] int NULL,
     [BQDSB2W_ID] int NULL,
-    [BudgetCode] smallint NULL,
-    CONSTRAINT [PK_B2N_NSI_CBC_HISTORY] PRIMARY KEY ([Id])
+    [BUDGET_CODE] smallint NULL,
+    CONSTRAINT [PK_B2N_NSI_CBC_HISTORY] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_COUNTRY] (
-    [Id] int NOT NULL,
-    [ShortName] varchar(max) NULL,
-    [FullName] varchar(max) NULL,
-    [NumberCode] varchar(max) NULL,
-    [Alpha2] varchar(max) NULL,
-    [Alpha3] varchar(max) NULL,
-    [Visible] smallint NULL,
-    [Comment] varchar(max) NULL,
-    [OrderNum] int NOT NULL,
-    [EngName] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_NSI_COUNTRY] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [SHORT_NAME] varchar(max) NULL,
+    [FULL_NAME] varchar(max) NULL,
+    [NUMBER_CODE] varchar(max) NULL,
+    [ALPHA2] varchar(max) NULL,
+    [ALPHA3] varchar(max) NULL,
+    [VISIBLE] smallint NULL,
+    [COMMENT] varchar(max) NULL,
+    [ORDER_NUM] int NOT NULL,
+    [ENG_NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_NSI_COUNTRY] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_CURRENCY] (
-    [Id] int NOT NULL,
-    [NumberCode] varchar(max) NULL,
-    [IsoCode] varchar(max) NULL,
-    [CurrName] varchar(max) NULL,
-    [EngCurrName] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_NSI_CURRENCY] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [NUMBER_CODE] varchar(max) NULL,
+    [ISO_CODE] varchar(max) NULL,
+    [CURR_NAME] varchar(max) NULL,
+    [ENG_CURR_NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_NSI_CURRENCY] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_FATCA_COUNTRY_CURRENCY] (
-    [Id] uniqueidentifier NOT NULL,
-    [CurrencyId] int NULL,
-    [CountryId] int NULL,
-    [CrsInfoExchange] bit NOT NULL,
-    CONSTRAINT [PK_B2N_NSI_FATCA_COUNTRY_CURRENCY] PRIMARY KEY ([Id])
+    [ID] uniqueidentifier NOT NULL,
+    [CURRENCY_ID] int NULL,
+    [COUNTRY_ID] int NULL,
+    [CRS_INFO_EXCHANGE] bit NOT NULL,
+    CONSTRAINT [PK_B2N_NSI_FATCA_COUNTRY_CURRENCY] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_FATCA_FFI] (
     [GIIN] varchar(max) NOT NULL,
@@ -861,90 +854,84 @@ CREATE TABLE [dbo].[B2N_NSI_FATCA_FFI] (
     CONSTRAINT [PK_B2N_NSI_FATCA_FFI] PRIMARY KEY ([GIIN])
 );
 CREATE TABLE [dbo].[B2N_NSI_OKATO] (
-    [Id] int NOT NULL,
-    [Code] varchar(max) NULL,
-    [Name] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_NSI_OKATO] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [CODE] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_NSI_OKATO] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_OKEI] (
-    [Id] int NOT NULL,
-    [Code] varchar(max) NULL,
-    [Name] varchar(max) NULL,
-    [Category] int NULL,
-    CONSTRAINT [PK_B2N_NSI_OKEI] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [CODE] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
+    [CATEGORY] int NULL,
+    CONSTRAINT [PK_B2N_NSI_OKEI] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_OKFS] (
-    [Id] int NOT NULL,
-    [Pos] varchar(max) NULL,
-    [Code] varchar(max) NULL,
-    [Name] varchar(max) NULL,
-    [CompileAlg] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_NSI_OKFS] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [POS] varchar(max) NULL,
+    [CODE] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
+    [COMPILE_ALG] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_NSI_OKFS] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_OKOPF] (
-    [Id] bigint NOT NULL,
-    [Pos] varchar(max) NULL,
-    [Code] varchar(max) NULL,
-    [Name] varchar(max) NULL,
-    [ShortName] varchar(max) NULL,
-    [SoleName] varchar(max) NULL,
-    [CompileAlg] varchar(max) NULL,
+    [ID] bigint NOT NULL,
+    [POS] varchar(max) NULL,
+    [CODE] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
+    [SHORT_NAME] varchar(max) NULL,
+    [SOLE_NAME] varchar(max) NULL,
+    [COMPILE_ALG] varchar(max) NULL,
     [GNIVC_ID] bigint NULL,
-    CONSTRAINT [PK_B2N_NSI_OKOPF] PRIMARY KEY ([Id])
+    CONSTRAINT [PK_B2N_NSI_OKOPF] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_OKP] (
-    [Code] varchar(max) NOT NULL,
+    [CODE] varchar(max) NOT NULL,
     [ParentCode] varchar(max) NULL,
     [ContolNumber] tinyint NULL,
     [IsDown] tinyint NULL,
     [OkpName] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_NSI_OKP] PRIMARY KEY ([Code])
+    CONSTRAINT [PK_B2N_NSI_OKP] PRIMARY KEY ([CODE])
 );
 CREATE TABLE [dbo].[B2N_NSI_OKPD2] (
-    [Code] varchar(max) NOT NULL,
+    [CODE] varchar(max) NOT NULL,
     [ParentCode] varchar(max) NULL,
     [IsDown] tinyint NULL,
     [OkpName] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_NSI_OKPD2] PRIMARY KEY ([Code])
+    CONSTRAINT [PK_B2N_NSI_OKPD2] PRIMARY KEY ([CODE])
 );
 CREATE TABLE [dbo].[B2N_NSI_OKVED] (
-    [Id] int NOT NULL,
-    [DivCode] varchar(max) NULL,
-    [SubdivCode] varchar(max) NULL,
-    [Code] varchar(max) NULL,
-    [Name] varchar(max) NULL,
-    [Description] varchar(max) NULL,
-    CONSTRAINT [PK_B2N_NSI_OKVED] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [DIV_CODE] varchar(max) NULL,
+    [SUBDIV_CODE] varchar(max) NULL,
+    [CODE] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
+    [DESCRIPTION] varchar(max) NULL,
+    CONSTRAINT [PK_B2N_NSI_OKVED] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_REGION] (
-    [Id] int NOT NULL,
-    [Code] varchar(max) NULL,
-    [FullName] varchar(max) NULL,
-    [ShortName] varchar(max) NULL,
-    [Abbrev] varchar(max) NULL,
-    [OrderNum] int NOT NULL,
-    CONSTRAINT [PK_B2N_NSI_REGION] PRIMARY KEY ([Id])
+    [ID] int NOT NULL,
+    [CODE] varchar(max) NULL,
+    [FULL_NAME] varchar(max) NULL,
+    [SHORT_NAME] varchar(max) NULL,
+    [ABBREV] varchar(max) NULL,
+    [ORDER_NUM] int NOT NULL,
+    CONSTRAINT [PK_B2N_NSI_REGION] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_NSI_TNVED] (
-    [Id] int NOT NULL,
+    [ID] int NOT NULL,
     [RowType] smallint NOT NULL,
-    [Code] varchar(max) NULL,
-    [Name] varchar(max) NULL,
+    [CODE] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
     [ParentId] int NULL,
-    CONSTRAINT [PK_B2N_NSI_TNVED] PRIMARY KEY ([Id])
-);
-CREATE TABLE [dbo].[B2N_PermDocType] (
-    [Id] uniqueidentifier NOT NULL,
-    [PermMultiBlockId] uniqueidentifier NOT NULL,
-    [DocTypeId] uniqueidentifier NOT NULL,
-    CONSTRAINT [PK_B2N_PermDocType] PRIMARY KEY ([Id])
+    CONSTRAINT [PK_B2N_NSI_TNVED] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_PERM_BLOCK] (
-    [Id] uniqueidentifier NOT NULL,
-    [RoleId] uniqueidentifier NULL,
-    [BlockType] int NULL,
-    [AreaType] int NULL,
-    [OrderNum] int NULL,
+    [ID] uniqueidentifier NOT NULL,
+    [ROLE_ID] uniqueidentifier NULL,
+    [BLOCK_TYPE] int NULL,
+    [AREA_TYPE] int NULL,
+    [ORDER_NUM] int NULL,
     [M1] int NULL,
     [V1] int NULL,
     [M2] int NULL,
@@ -955,7 +942,7 @@ CREATE TABLE [dbo].[B2N_PERM_BLOCK] (
     [V4] int NULL,
     [M5] int NULL,
     [V5] int NULL,
-    CONSTRAINT [PK_B2N_PERM_BLOCK] PRIMARY KEY ([Id])
+    CONSTRAINT [PK_B2N_PERM_BLOCK] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_PERM_CONNECT] (
     [ID] uniqueidentifier NOT NULL,
@@ -963,6 +950,12 @@ CREATE TABLE [dbo].[B2N_PERM_CONNECT] (
     [DOMAIN_NAME] varchar(512) NULL,
     [GRANT_CONNECT] bit NOT NULL,
     CONSTRAINT [PK_B2N_PERM_CONNECT] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_PERM_DOC_TYPE] (
+    [ID] uniqueidentifier NOT NULL,
+    [PERM_MULTI_BLOCK_ID] uniqueidentifier NOT NULL,
+    [DOC_TYPE_ID] uniqueidentifier NOT NULL,
+    CONSTRAINT [PK_B2N_PERM_DOC_TYPE] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_PERM_MULTI_BLOCK] (
     [ID] uniqueidentifier NOT NULL,
@@ -1031,87 +1024,87 @@ CREATE TABLE [dbo].[B2N_PFR_ERROR] (
 );
 CREATE TABLE [dbo].[B2N_PFR_PERSONS] (
     [ID] uniqueidentifier NOT NULL,
-    [EmployerTpID] uniqueidentifier NOT NULL,
-    [Surname] varchar(100) NULL,
-    [Name] varchar(100) NULL,
-    [Patronymic] varchar(100) NULL,
-    [TabNumber] varchar(50) NULL,
+    [EMPLOYER_TP_ID] uniqueidentifier NOT NULL,
+    [SURNAME] varchar(100) NULL,
+    [NAME] varchar(100) NULL,
+    [PATRONYMIC] varchar(100) NULL,
+    [TAB_NUMBER] varchar(50) NULL,
     [SNILS] varchar(12) NULL,
     [INN] varchar(12) NULL,
-    [IsDismissed] bit NOT NULL,
-    [DismissDate] datetime NULL,
-    [BirthDate] datetime NULL,
-    [BirthPlaceType] tinyint NOT NULL,
-    [BirthCountry] varchar(100) NULL,
-    [BirthRegion] varchar(200) NULL,
-    [BirthDistrict] varchar(100) NULL,
-    [BirthCity] varchar(100) NULL,
-    [Gender] tinyint NULL,
-    [CitizenshipID] int NULL,
-    [RegAddressID] uniqueidentifier NULL,
-    [IsActualAddress] tinyint NOT NULL,
-    [ActualAddressID] uniqueidentifier NULL,
-    [HomePhone] varchar(100) NULL,
-    [WorkPhone] varchar(100) NULL,
-    [ResidentStatus] tinyint NULL,
-    [ForeignCountryID] int NULL,
-    [ForeignAddress] varchar(300) NULL,
-    [INNForeign] varchar(50) NULL,
-    [PassportID] uniqueidentifier NULL,
-    [USurname] varchar(100) NULL,
-    [UName] varchar(100) NULL,
-    [UPatronymic] varchar(100) NULL,
-    [CustomID] varchar(100) NULL,
+    [IS_DISMISSED] bit NOT NULL,
+    [DISMISS_DATE] datetime NULL,
+    [BIRTH_DATE] datetime NULL,
+    [BIRTH_PLACE_TYPE] tinyint NOT NULL,
+    [BIRTH_COUNTRY] varchar(100) NULL,
+    [BIRTH_REGION] varchar(200) NULL,
+    [BIRTH_DISTRICT] varchar(100) NULL,
+    [BIRTH_CITY] varchar(100) NULL,
+    [GENDER] tinyint NULL,
+    [CITIZENSHIP_ID] int NULL,
+    [REG_ADDRESS_ID] uniqueidentifier NULL,
+    [IS_ACTUAL_ADDRESS] tinyint NOT NULL,
+    [ACTUAL_ADDRESS_ID] uniqueidentifier NULL,
+    [HOME_PHONE] varchar(100) NULL,
+    [WORK_PHONE] varchar(100) NULL,
+    [RESIDENT_STATUS] tinyint NULL,
+    [FOREIGN_COUNTRY_ID] int NULL,
+    [FOREIGN_ADDRESS] varchar(300) NULL,
+    [INN_FOREIGN] varchar(50) NULL,
+    [PASSPORT_ID] uniqueidentifier NULL,
+    [U_SURNAME] varchar(100) NULL,
+    [U_NAME] varchar(100) NULL,
+    [U_PATRONYMIC] varchar(100) NULL,
+    [CUSTOM_ID] varchar(100) NULL,
     CONSTRAINT [PK_B2N_PFR_PERSONS] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_PFR_SUBDOC] (
     [ID] bigint NOT NULL,
-    [VolumeID] int NOT NULL,
-    [PfrPersonID] uniqueidentifier NULL,
-    [SubdocType] smallint NOT NULL,
-    [Surname] varchar(55) NULL,
-    [Name] varchar(55) NULL,
-    [Patronymic] varchar(55) NULL,
-    [repyear] smallint NULL,
-    [repmonth] tinyint NULL,
-    [corrtype] tinyint NULL,
-    [Num] int NULL,
-    [data1] varchar(150) NULL,
-    [data2] varchar(150) NULL,
-    [data3] varchar(150) NULL,
+    [VOLUME_ID] int NOT NULL,
+    [PFR_PERSON_ID] uniqueidentifier NULL,
+    [SUBDOC_TYPE] smallint NOT NULL,
+    [SURNAME] varchar(55) NULL,
+    [NAME] varchar(55) NULL,
+    [PATRONYMIC] varchar(55) NULL,
+    [REPYEAR] smallint NULL,
+    [REPMONTH] tinyint NULL,
+    [CORRTYPE] tinyint NULL,
+    [NUM] int NULL,
+    [DATA1] varchar(150) NULL,
+    [DATA2] varchar(150) NULL,
+    [DATA3] varchar(150) NULL,
     [SNILS] varchar(12) NULL,
     [INN] varchar(12) NULL,
-    [birthdate] datetime NULL,
-    [PaspType] int NULL,
-    [PaspSeries] varchar(15) NULL,
-    [PaspNumber] varchar(15) NULL,
-    [CustomID] varchar(100) NULL,
+    [BIRTHDATE] datetime NULL,
+    [PASP_TYPE] int NULL,
+    [PASP_SERIES] varchar(15) NULL,
+    [PASP_NUMBER] varchar(15) NULL,
+    [CUSTOM_ID] varchar(100) NULL,
     CONSTRAINT [PK_B2N_PFR_SUBDOC] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_PFR_VOLUME] (
     [ID] int NOT NULL,
-    [DocID] uniqueidentifier NOT NULL,
-    [Code] varchar(255) NULL,
+    [DOC_ID] uniqueidentifier NOT NULL,
+    [CODE] varchar(255) NULL,
     CONSTRAINT [PK_B2N_PFR_VOLUME] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_PrivatePerson] (
+CREATE TABLE [dbo].[B2N_PRIVATE_PERSON] (
     [ID] uniqueidentifier NOT NULL,
-    [FirstName] varchar(50) NULL,
-    [PatrName] varchar(50) NULL,
-    [LastName] varchar(50) NULL,
-    [SubjectID] uniqueidentifier NOT NULL,
-    [Gender] tinyint NOT NULL,
-    [BirthDate] datetime NULL,
-    [BirthPlace] varchar(100) NULL,
-    [CitizenshipID] int NULL,
-    [IdentityCardID] uniqueidentifier NULL,
-    [HomeAdressID] uniqueidentifier NULL,
-    [HomePhone] varchar(100) NULL,
-    [WorkPhone] varchar(100) NULL,
-    [ForeignAddress] varchar(300) NULL,
-    [Email] varchar(100) NULL,
-    [Snils] varchar(20) NULL,
-    CONSTRAINT [PK_B2N_PrivatePerson] PRIMARY KEY ([ID])
+    [FIRST_NAME] varchar(50) NULL,
+    [PATR_NAME] varchar(50) NULL,
+    [LAST_NAME] varchar(50) NULL,
+    [SUBJECT_ID] uniqueidentifier NOT NULL,
+    [GENDER] tinyint NOT NULL,
+    [BIRTH_DATE] datetime NULL,
+    [BIRTH_PLACE] varchar(100) NULL,
+    [CITIZENSHIP_ID] int NULL,
+    [IDENTITY_CARD_ID] uniqueidentifier NULL,
+    [HOME_ADRESS_ID] uniqueidentifier NULL,
+    [HOME_PHONE] varchar(100) NULL,
+    [WORK_PHONE] varchar(100) NULL,
+    [FOREIGN_ADDRESS] varchar(300) NULL,
+    [EMAIL] varchar(100) NULL,
+    [SNILS] varchar(20) NULL,
+    CONSTRAINT [PK_B2N_PRIVATE_PERSON] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_REL_DOC_KEY_VALUE] (
     [CHILD_ID] uniqueidentifier NOT NULL,
@@ -1196,45 +1189,52 @@ CREATE TABLE [dbo].[B2N_REPORT_STREAM] (
 );
 CREATE TABLE [dbo].[B2N_REPORT_STREAM_LICENSE] (
     [ID] uniqueidentifier NOT NULL,
-    [ReportStreamID] uniqueidentifier NULL,
-    [LicenseNo] varchar(255) NULL,
-    [BeginDate] datetime NULL,
-    [EndDate] datetime NULL,
-    [LicenseIssuer] varchar(255) NULL,
-    [ReportStreamOFRLICTYPEID] int NULL,
+    [REPORT_STREAM_ID] uniqueidentifier NULL,
+    [LICENSE_NO] varchar(255) NULL,
+    [BEGIN_DATE] datetime NULL,
+    [END_DATE] datetime NULL,
+    [LICENSE_ISSUER] varchar(255) NULL,
+    [REPORT_STREAM_OFRLICTYPE_ID] int NULL,
     CONSTRAINT [PK_B2N_REPORT_STREAM_LICENSE] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_REPORT_STREAM_OFRLICTYPE] (
+    [ID] int NOT NULL,
+    [CODE] varchar(15) NULL,
+    [SHORT_NAME] varchar(1000) NULL,
+    [FULL_NAME] varchar(1000) NULL,
+    CONSTRAINT [PK_B2N_REPORT_STREAM_OFRLICTYPE] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_REPORT_STREAM_TYPE] (
     [ID] uniqueidentifier NOT NULL,
-    [TypeName] varchar(255) NULL,
-    [code] int NOT NULL,
+    [TYPE_NAME] varchar(255) NULL,
+    [CODE] int NOT NULL,
     CONSTRAINT [PK_B2N_REPORT_STREAM_TYPE] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_ROLE] (
     [ID] uniqueidentifier NOT NULL,
-    [Name] varchar(255) NULL,
-    [Comment] varchar(255) NULL,
-    [RoleType] int NULL,
-    [disabled] bit NULL,
+    [NAME] varchar(255) NULL,
+    [COMMENT] varchar(255) NULL,
+    [ROLE_TYPE] int NULL,
+    [DISABLED] bit NULL,
     CONSTRAINT [PK_B2N_ROLE] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_SELF_EMPLOYED] (
     [ID] uniqueidentifier NOT NULL,
     [OGRNIP] varchar(15) NULL,
-    [PFR_Regnum] varchar(14) NULL,
-    [PFR_Regnum_Self] varchar(6) NULL,
-    [FSS_Regnum] varchar(10) NULL,
-    [FSS_Regnum_Self] varchar(5) NULL,
-    [OKVED_Code] varchar(10) NULL,
-    [OKVED_Name] varchar(400) NULL,
+    [PFR_REGNUM] varchar(14) NULL,
+    [PFR_REGNUM_SELF] varchar(6) NULL,
+    [FSS_REGNUM] varchar(10) NULL,
+    [FSS_REGNUM_SELF] varchar(5) NULL,
+    [OKVED_CODE] varchar(10) NULL,
+    [OKVED_NAME] varchar(400) NULL,
     [OKPO] varchar(10) NULL,
-    [PrivatePersonID] uniqueidentifier NULL,
-    [OKFS_Code] varchar(2) NULL,
-    [OKFS_Name] varchar(255) NULL,
-    [OKOPF_Code] varchar(5) NULL,
-    [OKOPF_Name] varchar(255) NULL,
-    [BookRegNum] varchar(1000) NULL,
-    [BookOrderNum] varchar(1000) NULL,
+    [PRIVATE_PERSON_ID] uniqueidentifier NULL,
+    [OKFS_CODE] varchar(2) NULL,
+    [OKFS_NAME] varchar(255) NULL,
+    [OKOPF_CODE] varchar(5) NULL,
+    [OKOPF_NAME] varchar(255) NULL,
+    [BOOK_REG_NUM] varchar(1000) NULL,
+    [BOOK_ORDER_NUM] varchar(1000) NULL,
     [OKTMO] varchar(11) NULL,
     CONSTRAINT [PK_B2N_SELF_EMPLOYED] PRIMARY KEY ([ID])
 );
@@ -1246,39 +1246,39 @@ CREATE TABLE [dbo].[B2N_SETTINGS] (
 );
 CREATE TABLE [dbo].[B2N_SLOB_OBJECT] (
     [ID] uniqueidentifier NOT NULL,
-    [S_OBJ_CODE] varchar(64) NULL,
-    [S_OBJ_COMMENT] varchar(2000) NULL,
-    [S_OBJ_VALUE] varchar(max) NULL,
+    [OBJ_CODE] varchar(64) NULL,
+    [OBJ_COMMENT] varchar(2000) NULL,
+    [OBJ_VALUE] varchar(max) NULL,
     CONSTRAINT [PK_B2N_SLOB_OBJECT] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_STATE_AGENCY] (
     [ID] uniqueidentifier NOT NULL,
-    [Code] varchar(20) NULL,
-    [SubjectID] uniqueidentifier NOT NULL,
-    [Type] int NOT NULL,
-    [Alias] varchar(250) NULL,
+    [CODE] varchar(20) NULL,
+    [SUBJECT_ID] uniqueidentifier NOT NULL,
+    [TYPE] int NOT NULL,
+    [ALIAS] varchar(250) NULL,
     CONSTRAINT [PK_B2N_STATE_AGENCY] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_STATE_AGENCY_OFFICE] (
     [ID] uniqueidentifier NOT NULL,
-    [StateAgencyID] uniqueidentifier NOT NULL,
-    [Code] varchar(20) NULL,
-    [SubjectID] uniqueidentifier NOT NULL,
-    [Address] varchar(250) NULL,
-    [Phone] varchar(250) NULL,
-    [Email] varchar(250) NULL,
-    [EndDate] datetime NULL,
-    [ShowOrder] int NULL,
-    [islocal] bit NOT NULL,
+    [STATE_AGENCY_ID] uniqueidentifier NOT NULL,
+    [CODE] varchar(20) NULL,
+    [SUBJECT_ID] uniqueidentifier NOT NULL,
+    [ADDRESS] varchar(250) NULL,
+    [PHONE] varchar(250) NULL,
+    [EMAIL] varchar(250) NULL,
+    [END_DATE] datetime NULL,
+    [SHOW_ORDER] int NULL,
+    [ISLOCAL] bit NOT NULL,
     CONSTRAINT [PK_B2N_STATE_AGENCY_OFFICE] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_STATE_DC] (
     [ID] uniqueidentifier NOT NULL,
-    [SubdocID] bigint NOT NULL,
-    [DCCookie] varchar(40) NULL,
-    [DCType] int NOT NULL,
-    [DCState] int NOT NULL,
-    [Flag_Pfr_Legacy] int NOT NULL,
+    [SUBDOC_ID] bigint NOT NULL,
+    [DC_COOKIE] varchar(40) NULL,
+    [DC_TYPE] int NOT NULL,
+    [DC_STATE] int NOT NULL,
+    [LEGACY_FLAG] int NOT NULL,
     CONSTRAINT [PK_B2N_STATE_DC] PRIMARY KEY ([ID])
 );
 CREATE TABLE [dbo].[B2N_SUBJECT] (
@@ -1387,27 +1387,6 @@ CREATE TABLE [dbo].[B2N_WARRANT] (
     [FORMAT_VERSION] smallint NULL,
     CONSTRAINT [PK_B2N_WARRANT] PRIMARY KEY ([ID])
 );
-CREATE TABLE [dbo].[B2N_Warrant_Subject] (
-    [ID] uniqueidentifier NOT NULL,
-    [PersonType] int NULL,
-    [FullName] varchar(max) NULL,
-    [INN] varchar(max) NULL,
-    [KPP] varchar(max) NULL,
-    [OGRN] varchar(max) NULL,
-    [AddressId] uniqueidentifier NULL,
-    [LeaderSurname] varchar(max) NULL,
-    [LeaderName] varchar(max) NULL,
-    [LeaderPatronymic] varchar(max) NULL,
-    [LeaderInn] varchar(max) NULL,
-    [LeaderPost] varchar(max) NULL,
-    [SURNAME] varchar(max) NULL,
-    [NAME] varchar(max) NULL,
-    [PATRONYMIC] varchar(max) NULL,
-    [CitizenshipId] int NULL,
-    [BirthDate] datetime NULL,
-    [PassportId] uniqueidentifier NULL,
-    CONSTRAINT [PK_B2N_Warrant_Subject] PRIMARY KEY ([ID])
-);
 CREATE TABLE [dbo].[B2N_WORKFLOW_DOCUMENT] (
     [ID] uniqueidentifier NOT NULL,
     [WORKFLOW_CODE] char(2) NULL,
@@ -1440,6 +1419,27 @@ CREATE TABLE [dbo].[B2N_WRNT_POWER_TYPE] (
     [CODE] varchar(50) NULL,
     [NAME] varchar(255) NULL,
     CONSTRAINT [PK_B2N_WRNT_POWER_TYPE] PRIMARY KEY ([ID])
+);
+CREATE TABLE [dbo].[B2N_WRNT_SUBJECT] (
+    [ID] uniqueidentifier NOT NULL,
+    [PersonType] int NULL,
+    [FullName] varchar(max) NULL,
+    [INN] varchar(max) NULL,
+    [KPP] varchar(max) NULL,
+    [OGRN] varchar(max) NULL,
+    [AddressId] uniqueidentifier NULL,
+    [LeaderSurname] varchar(max) NULL,
+    [LeaderName] varchar(max) NULL,
+    [LeaderPatronymic] varchar(max) NULL,
+    [LeaderInn] varchar(max) NULL,
+    [LeaderPost] varchar(max) NULL,
+    [SURNAME] varchar(max) NULL,
+    [NAME] varchar(max) NULL,
+    [PATRONYMIC] varchar(max) NULL,
+    [CitizenshipId] int NULL,
+    [BirthDate] datetime NULL,
+    [PassportId] uniqueidentifier NULL,
+    CONSTRAINT [PK_B2N_WRNT_SUBJECT] PRIMARY KEY ([ID])
 );
 -- Besides the mappings: the edited mark of big-data cells and the calculated lists (BigDataControlClass, the BDCalc procedures).
 ALTER TABLE [dbo].[B2N_BIG_DATA_CELL] ADD [ISEDITED] bit NULL;

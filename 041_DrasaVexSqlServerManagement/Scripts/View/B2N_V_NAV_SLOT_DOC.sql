@@ -21,7 +21,7 @@ CREATE VIEW [dbo].[B2N_V_NAV_SLOT_DOC] AS SELECT
   CAST(df.[ID] AS uniqueidentifier) AS [DOC_FORM_ID],
   CAST(pd.[DATE_OF_REPORT] AS date) AS [DATE_OF_REPORT],
   CAST(pd.[DATE_OF_REPORT_FL] AS date) AS [DATE_OF_REPORT_FL],
-  CAST(rst.[code] AS int) AS [REPORT_STREAM_TYPE_CODE],
+  CAST(rst.[CODE] AS int) AS [REPORT_STREAM_TYPE_CODE],
   CAST(df.[CAN_CORRECT] AS bit) AS [CAN_CORRECT],
   CAST(df.[CAN_INSTANTIATE] AS bit) AS [CAN_INSTANTIATE],
   CAST(df.[EXPORT_FORMAT_TYPE] AS varchar(50)) AS [EXPORT_FORMAT_TYPE],
@@ -40,8 +40,8 @@ CREATE VIEW [dbo].[B2N_V_NAV_SLOT_DOC] AS SELECT
   CAST(pd.[FULL_PATH] AS varchar(4000)) AS [FOLDER_NAME],
   CAST(per.[END_DATE] AS date) AS [PERIOD_END_DATE],
   CAST(rs.[KPP] AS varchar(9)) AS [DELIVERY_KPP],
-  CAST(o1.[Code] AS varchar(20)) AS [RECEIVER_CODE],
-  CAST(o2.[Code] AS varchar(20)) AS [RECEIVER_CODE2],
+  CAST(o1.[CODE] AS varchar(20)) AS [RECEIVER_CODE],
+  CAST(o2.[CODE] AS varchar(20)) AS [RECEIVER_CODE2],
   CAST(s.[ID] AS uniqueidentifier) AS [TP_SUBJECT_ID],
   CAST(coalesce(d.[IS_ENVOY_SIGN], rs.[IS_ENVOY_SIGN]) AS bit) AS [IS_ENVOY_SIGN],
   CAST(coalesce(d.[IS_EXECUTOR_SIGN], rs.[IS_EXECUTOR_SIGN]) AS bit) AS [IS_EXECUTOR_SIGN],
@@ -82,11 +82,11 @@ join [dbo].[B2N_REPORT_LEVEL] lvl on lvl.[ID] = per.[REPORT_LEVEL_ID]
 join [dbo].[B2N_DOC_FORM] df on df.[ID] = pd.[DOC_FORM_ID]
 join [dbo].[B2N_DOC_TYPE] dt on dt.[ID] = df.[DOC_TYPE_ID]
 left join [dbo].[B2N_DOCUMENT] d on d.[REPORT_STREAM_ID] = rs.[ID] and d.[REPORT_PERIOD_ID] = per.[ID] and d.[DOC_FORM_ID] = df.[ID]
-left join [dbo].[B2N_STATE_AGENCY_OFFICE] o1 on o1.[ID] = rs.[RECEIVER_ID] left join [dbo].[B2N_STATE_AGENCY] a1 on a1.[ID] = o1.[StateAgencyID] left join [dbo].[B2N_SUBJECT] r1 on r1.[ID] = o1.[SubjectID]
-left join [dbo].[B2N_STATE_AGENCY_OFFICE] o2 on o2.[ID] = rs.[RECEIVER2_ID] left join [dbo].[B2N_STATE_AGENCY] a2 on a2.[ID] = o2.[StateAgencyID] left join [dbo].[B2N_SUBJECT] r2 on r2.[ID] = o2.[SubjectID]
-left join [dbo].[B2N_EMPLOYEE] eh on eh.[ID] = coalesce(d.[HEAD_SIGN_ID], rs.[HEAD_SIGN_ID]) left join [dbo].[B2N_PrivatePerson] ph on ph.[ID] = eh.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sh on sh.[ID] = ph.[SubjectID]
-left join [dbo].[B2N_EMPLOYEE] ea on ea.[ID] = coalesce(d.[ACC_GENERAL_SIGN_ID], rs.[ACC_GENERAL_SIGN_ID]) left join [dbo].[B2N_PrivatePerson] pa on pa.[ID] = ea.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sa on sa.[ID] = pa.[SubjectID]
-left join [dbo].[B2N_EMPLOYEE] ee on ee.[ID] = coalesce(d.[EXECUTOR_SIGN_ID], rs.[EXECUTOR_SIGN_ID]) left join [dbo].[B2N_PrivatePerson] pe on pe.[ID] = ee.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] se on se.[ID] = pe.[SubjectID]
+left join [dbo].[B2N_STATE_AGENCY_OFFICE] o1 on o1.[ID] = rs.[RECEIVER_ID] left join [dbo].[B2N_STATE_AGENCY] a1 on a1.[ID] = o1.[STATE_AGENCY_ID] left join [dbo].[B2N_SUBJECT] r1 on r1.[ID] = o1.[SUBJECT_ID]
+left join [dbo].[B2N_STATE_AGENCY_OFFICE] o2 on o2.[ID] = rs.[RECEIVER2_ID] left join [dbo].[B2N_STATE_AGENCY] a2 on a2.[ID] = o2.[STATE_AGENCY_ID] left join [dbo].[B2N_SUBJECT] r2 on r2.[ID] = o2.[SUBJECT_ID]
+left join [dbo].[B2N_EMPLOYEE] eh on eh.[ID] = coalesce(d.[HEAD_SIGN_ID], rs.[HEAD_SIGN_ID]) left join [dbo].[B2N_PRIVATE_PERSON] ph on ph.[ID] = eh.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sh on sh.[ID] = ph.[SUBJECT_ID]
+left join [dbo].[B2N_EMPLOYEE] ea on ea.[ID] = coalesce(d.[ACC_GENERAL_SIGN_ID], rs.[ACC_GENERAL_SIGN_ID]) left join [dbo].[B2N_PRIVATE_PERSON] pa on pa.[ID] = ea.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sa on sa.[ID] = pa.[SUBJECT_ID]
+left join [dbo].[B2N_EMPLOYEE] ee on ee.[ID] = coalesce(d.[EXECUTOR_SIGN_ID], rs.[EXECUTOR_SIGN_ID]) left join [dbo].[B2N_PRIVATE_PERSON] pe on pe.[ID] = ee.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] se on se.[ID] = pe.[SUBJECT_ID]
 left join [dbo].[B2N_ENVOY] ev on ev.[ID] = coalesce(d.[ENVOY_SIGN_ID], rs.[ENVOY_SIGN_ID]) left join [dbo].[B2N_SUBJECT] sv on sv.[ID] = ev.[SUBJECT_ID]
 where d.[ID] is not null;
 GO

@@ -15,8 +15,8 @@ CREATE VIEW [dbo].[B2N_V_REPORT_SLOT] AS SELECT
   CAST(rs.[RECEIVER_ID] AS uniqueidentifier) AS [REPORT_STREAM_RECEIVER_ID],
   CAST(rs.[RECEIVER2_ID] AS uniqueidentifier) AS [REPORT_STREAM_RECEIVER2_ID],
   CAST(rst.[ID] AS uniqueidentifier) AS [REPORT_STREAM_TYPE_ID],
-  CAST(rst.[TypeName] AS varchar(500)) AS [REPORT_STREAM_TYPE_NAME],
-  CAST(rst.[code] AS int) AS [REPORT_STREAM_TYPE_CODE],
+  CAST(rst.[TYPE_NAME] AS varchar(500)) AS [REPORT_STREAM_TYPE_NAME],
+  CAST(rst.[CODE] AS int) AS [REPORT_STREAM_TYPE_CODE],
   CAST(lvl.[NAME] AS varchar(500)) AS [REPORT_PERIOD_LEVEL_NAME],
   CAST(lvl.[ALIAS] AS varchar(500)) AS [REPORT_PERIOD_LEVEL_ALIAS],
   CAST(lvl.[ALT_NAME] AS varchar(500)) AS [REPORT_PERIOD_LEVEL_ALT_NAME],
@@ -44,14 +44,14 @@ CREATE VIEW [dbo].[B2N_V_REPORT_SLOT] AS SELECT
   CAST(coalesce(df.[ALT_NAME], dt.[TYPE_NAME]) AS varchar(500)) AS [SLOT_NAME],
   CAST(df.[CAN_CORRECT] AS bit) AS [CAN_CORRECT],
   CAST(df.[CAN_INSTANTIATE] AS bit) AS [CAN_INSTANTIATE],
-  CAST(a1.[Code] AS varchar(20)) AS [STATE_AGENCY_CODE],
+  CAST(a1.[CODE] AS varchar(20)) AS [STATE_AGENCY_CODE],
   CAST(r1.[INN] AS varchar(12)) AS [REPORT_STREAM_RECEIVER_INN],
   CAST(r1.[KPP] AS varchar(9)) AS [REPORT_STREAM_RECEIVER_KPP],
   CAST(r1.[TYPE] AS smallint) AS [REPORT_STREAM_RECEIVER_TYPE],
   CAST(r1.[SHORT_NAME] AS varchar(500)) AS [REPORT_STREAM_RECEIVER_SHORT_NAME],
   CAST(r1.[FULL_NAME] AS varchar(500)) AS [REPORT_STREAM_RECEIVER_FULL_NAME],
   CAST(r1.[SHORT_NAME] AS varchar(500)) AS [STATE_AGENCY_OFFICE_SHORT_NAME],
-  CAST(a2.[Code] AS varchar(20)) AS [STATE_AGENCY2_CODE],
+  CAST(a2.[CODE] AS varchar(20)) AS [STATE_AGENCY2_CODE],
   CAST(r2.[INN] AS varchar(12)) AS [REPORT_STREAM_RECEIVER2_INN],
   CAST(r2.[KPP] AS varchar(9)) AS [REPORT_STREAM_RECEIVER2_KPP],
   CAST(r2.[TYPE] AS smallint) AS [REPORT_STREAM_RECEIVER2_TYPE],
@@ -115,10 +115,10 @@ join [dbo].[B2N_REPORT_LEVEL] lvl on lvl.[ID] = per.[REPORT_LEVEL_ID]
 join [dbo].[B2N_DOC_FORM] df on df.[ID] = pd.[DOC_FORM_ID]
 join [dbo].[B2N_DOC_TYPE] dt on dt.[ID] = df.[DOC_TYPE_ID]
 left join [dbo].[B2N_DOCUMENT] d on d.[REPORT_STREAM_ID] = rs.[ID] and d.[REPORT_PERIOD_ID] = per.[ID] and d.[DOC_FORM_ID] = df.[ID]
-left join [dbo].[B2N_STATE_AGENCY_OFFICE] o1 on o1.[ID] = rs.[RECEIVER_ID] left join [dbo].[B2N_STATE_AGENCY] a1 on a1.[ID] = o1.[StateAgencyID] left join [dbo].[B2N_SUBJECT] r1 on r1.[ID] = o1.[SubjectID]
-left join [dbo].[B2N_STATE_AGENCY_OFFICE] o2 on o2.[ID] = rs.[RECEIVER2_ID] left join [dbo].[B2N_STATE_AGENCY] a2 on a2.[ID] = o2.[StateAgencyID] left join [dbo].[B2N_SUBJECT] r2 on r2.[ID] = o2.[SubjectID]
-left join [dbo].[B2N_EMPLOYEE] eh on eh.[ID] = coalesce(d.[HEAD_SIGN_ID], rs.[HEAD_SIGN_ID]) left join [dbo].[B2N_PrivatePerson] ph on ph.[ID] = eh.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sh on sh.[ID] = ph.[SubjectID]
-left join [dbo].[B2N_EMPLOYEE] ea on ea.[ID] = coalesce(d.[ACC_GENERAL_SIGN_ID], rs.[ACC_GENERAL_SIGN_ID]) left join [dbo].[B2N_PrivatePerson] pa on pa.[ID] = ea.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sa on sa.[ID] = pa.[SubjectID]
-left join [dbo].[B2N_EMPLOYEE] ee on ee.[ID] = coalesce(d.[EXECUTOR_SIGN_ID], rs.[EXECUTOR_SIGN_ID]) left join [dbo].[B2N_PrivatePerson] pe on pe.[ID] = ee.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] se on se.[ID] = pe.[SubjectID]
+left join [dbo].[B2N_STATE_AGENCY_OFFICE] o1 on o1.[ID] = rs.[RECEIVER_ID] left join [dbo].[B2N_STATE_AGENCY] a1 on a1.[ID] = o1.[STATE_AGENCY_ID] left join [dbo].[B2N_SUBJECT] r1 on r1.[ID] = o1.[SUBJECT_ID]
+left join [dbo].[B2N_STATE_AGENCY_OFFICE] o2 on o2.[ID] = rs.[RECEIVER2_ID] left join [dbo].[B2N_STATE_AGENCY] a2 on a2.[ID] = o2.[STATE_AGENCY_ID] left join [dbo].[B2N_SUBJECT] r2 on r2.[ID] = o2.[SUBJECT_ID]
+left join [dbo].[B2N_EMPLOYEE] eh on eh.[ID] = coalesce(d.[HEAD_SIGN_ID], rs.[HEAD_SIGN_ID]) left join [dbo].[B2N_PRIVATE_PERSON] ph on ph.[ID] = eh.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sh on sh.[ID] = ph.[SUBJECT_ID]
+left join [dbo].[B2N_EMPLOYEE] ea on ea.[ID] = coalesce(d.[ACC_GENERAL_SIGN_ID], rs.[ACC_GENERAL_SIGN_ID]) left join [dbo].[B2N_PRIVATE_PERSON] pa on pa.[ID] = ea.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] sa on sa.[ID] = pa.[SUBJECT_ID]
+left join [dbo].[B2N_EMPLOYEE] ee on ee.[ID] = coalesce(d.[EXECUTOR_SIGN_ID], rs.[EXECUTOR_SIGN_ID]) left join [dbo].[B2N_PRIVATE_PERSON] pe on pe.[ID] = ee.[PRIVATE_PERSON_ID] left join [dbo].[B2N_SUBJECT] se on se.[ID] = pe.[SUBJECT_ID]
 left join [dbo].[B2N_ENVOY] ev on ev.[ID] = coalesce(d.[ENVOY_SIGN_ID], rs.[ENVOY_SIGN_ID]) left join [dbo].[B2N_SUBJECT] sv on sv.[ID] = ev.[SUBJECT_ID];
 GO
