@@ -1,0 +1,46 @@
+using System;
+using System.Collections.Generic;
+using DrasaVex.Client.ExternalComm.FocusApi;
+using DrasaVex.Client.PrintDoc.Eval;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>042's print-form expressions and 016's requisites lookup by tax number.</summary>
+    public class PrintAndCommTests
+    {
+        static Evaluator WithVariables()
+        {
+            var vars = new Dictionary<string, object> { { "Сумма", 1234.567 }, { "Ставка", 13 }, { "ИНН", "7701234567" }, { "Дата", new DateTime(2026, 3, 15) } };
+            var ev = new Evaluator();
+            ev.GetValue += (string name, ref object r) => vars.TryGetValue(name, out r);
+            return ev;
+        }
+
+        [Fact]
+        public void EvaluatorComputesPrintFormExpressionsFromVariables()
+        {
+            var ev = WithVariables();
+            Assert.Equal(160.49, (double)ev.ExecuteAlgoritm("Округлить(Сумма*Ставка/100 до: 2)"), 6);
+            Assert.Equal("высокая", (string)ev.ExecuteAlgoritm("Если(Ставка>10 то: 'высокая' иначе: 'низкая')"));
+            Assert.Equal(1, Convert.ToInt32(ev.ExecuteAlgoritm("Квартал(Дата)")));
+            Assert.Equal("007701234567", (string)ev.ExecuteAlgoritm("PadLeft(ИНН, 12, '0')"));
+            Assert.Equal(20, Convert.ToInt32(ev.ExecuteAlgoritm("(2+3)*4")));
+        }
+
+        [Fact]
+        public void EvaluatorReportsAMissingBracket()
+        {
+            var error = Assert.ThrowsAny<Exception>(() => (object)WithVariables().ExecuteAlgoritm("Сумма*(2+"));
+            Assert.Contains("Не хватает закрывающих скобок", error.Message);
+        }
+
+        [Fact]
+        public void RequisitesLookupReportsTheServiceNotAvailable()
+        {
+            var api = new FocusApi();
+            Assert.Null(api.GetByInn("7701234567", out var err));
+            Assert.Contains("Ошибка соединения", err.Message);
+        }
+    }
+}
