@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.ServiceModel;
+using DrasaVex.InternalServices;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using DrasaVex.Client.Solver;
@@ -69,6 +71,10 @@ namespace DrasaVex.Tests
             var portal = typeof(WcfSolverPortal).Assembly.GetType("DrasaVex.Server.Solver.Server.SolverToServerPortal", true);
             portal.GetField("fServer", BindingFlags.NonPublic | BindingFlags.Static)
                 .SetValue(null, new DbPortal().GetTransparentProxy());
+            var host = new ServiceHost(typeof(B2WcfQueries));
+            host.AddServiceEndpoint(typeof(IB2WcfQueries), new NetTcpBinding(SecurityMode.None) { TransferMode = TransferMode.Streamed,
+                MaxReceivedMessageSize = int.MaxValue }, "net.tcp://127.0.0.1:19931/server/WcfQueries");
+            host.Open(); // the client side (010) reaches the engine through its own query path (App.config)
         }
 
         static T Ask<T>(QueryType aType, params object[] aArgs) => (T)((object[])WcfSolverPortal.SingleCall((int)aType, aArgs))[0];
@@ -120,6 +126,20 @@ namespace DrasaVex.Tests
             Assert.Contains("не более", over.ErrorMessage);
             Console.WriteLine("engine: " + over.ErrorMessage);
             Assert.Equal(SolvMessages.cStdCaptionLimit_Gray, SolvMessages.GetCaption_StdLimit(over.Power));
+        }
+    
+        [Fact]
+        public void TheClientsOwnRequestGetsTheBaseModeLimitsFromTheServer()
+        {
+            var request = new SolverRequest(true);
+            var dyn = request.GetDynamicsLimits(Stream, DateTime.Today.Year, B2WMonth.Month01 + (DateTime.Today.Month - 1), B2DocForms.NdsBig.Type_Guid);
+            Assert.Equal(SolvPower.Basic, dyn.Power);
+            Assert.Equal(1, dyn.RowsLimit);
+            Assert.NotEqual(SolvPower.Full, request.SolvePeriodForDecoration(Stream, DateTime.Today.Year - 3, B2WMonth.Month03));
+
+            DocsInPeriod = 1000; // the document count in the period, as the database answers it
+            Assert.False(request.CanCreateDocument(Stream, DateTime.Today.Year, B2WMonth.Month01 + (DateTime.Today.Month - 1), Guid.NewGuid()));
+            Assert.Contains("не более", request.ErrorMessage);
         }
     }
 }
