@@ -90,6 +90,9 @@ namespace DrasaVex.Tests
                 TermYear = DateTime.Today.Year + 1, TermMonth = 12, KeyNum = 1, Signature = Convert.ToBase64String(new byte[64]) };
             var answer = Ask<SolvRecord>(QueryType.Solver_ValidateLic, rec);
             Assert.True(answer.IsBad);
+            // the licence dictionaries hold one caption per kind under the names the engine uses
+            Assert.Equal("Отчетность в ФНС", DrasaVex.Solver.LicsCommon.SolvDicts.GetMainTypeName(SolvMainType.MtImns));
+            Assert.Equal("FATCA 8966: ПРОФ", DrasaVex.Solver.LicsCommon.SolvDicts.GetSubTypeName(SolvSubType.ClubFatcaCorrByTurn));
             Assert.False(string.IsNullOrEmpty(answer.ErrorMessage));
         }
 
