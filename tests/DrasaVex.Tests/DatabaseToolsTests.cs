@@ -1,3 +1,4 @@
+using System.Linq;
 using Npgsql;
 using Xunit;
 
@@ -52,6 +53,17 @@ namespace DrasaVex.Tests
             Assert.Equal(0, Programs.Run(PgTool, null, Admin(db)).Code);
             Assert.True((long)Scalar(db, "SELECT count(*) FROM information_schema.tables WHERE table_schema = 'balance2n'") > 100);
             Assert.NotNull(Scalar(db, "SELECT version_number FROM balance2n.b2n_version LIMIT 1"));
+            // Every table and view that 021's mappings name stands with its columns.
+            var builder = new System.Data.Entity.DbModelBuilder();
+            DrasaVex.Server.Factory.Main.PgSqlServer.B2PgDbContext.CreateModel(builder, "balance2n");
+            var model = builder.Build(new System.Data.Entity.Infrastructure.DbProviderInfo("Npgsql", "15"));
+            var missing = new System.Collections.Generic.List<string>();
+            foreach (var set in model.StoreModel.Container.EntitySets)
+                foreach (var column in set.ElementType.Properties)
+                    if (Scalar(db, $"SELECT 1 FROM information_schema.columns WHERE table_schema = '{set.Schema}' AND table_name = '{set.Table}' AND column_name = '{column.Name}'") == null)
+                        missing.Add(set.Table + "." + column.Name);
+            Assert.True(model.StoreModel.Container.EntitySets.Count() > 100);
+            Assert.Empty(missing);
             // A second run finds the database populated and updates it.
             Assert.Equal(0, Programs.Run(PgTool, null, Admin(db)).Code);
 
