@@ -14,6 +14,22 @@ namespace DrasaVex.Domain.Enums
 		ReportStream = 5, // Отчётный поток
 		NaturalPerson = 6, // Физическое лицо
 		LegalPerson = 7, // Юридическое лицо
-		Document = 8 // Отчетный документ
+		Document = 8, // Отчетный документ
+		B2NDocument = Document,
+		B2NEmployee = Employe,
+		B2NEnvoy = Envoy,
+		B2NLegalPerson = LegalPerson,
+		B2NPrivatePerson = NaturalPerson,
+		B2NReportStream = ReportStream,
+		B2NTaxPayer = TaxPayer,
+		B2NWarrant = Warrant,
+		Доверенности = Warrant,
+		Должностные_лица = Employe,
+		Налогоплательщики = TaxPayer,
+		Отчетность = Document,
+		Поток_документов = ReportStream,
+		Представители = Envoy,
+		Физические_лица = NaturalPerson,
+		Юридические_лица = LegalPerson,
 	}
 }

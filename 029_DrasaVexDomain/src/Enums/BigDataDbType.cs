@@ -6,6 +6,9 @@ namespace DrasaVex.Domain.Enums
 		/// The numbering starts at 1, so a default of 0 matches no member.
 		/// </summary>
 		OneDataBase = 1, // он же "шардинг", одна база данных в которой все клиентские данные
-		ManyDataBase = 2 // у каждого клиента своя база данных
+		ManyDataBase = 2, // у каждого клиента своя база данных
+		DataBase = 100,
+		Postgre = 101,
+		Table = 102,
 	}
 }

@@ -14,6 +14,9 @@ namespace DrasaVex.Domain.Enums
 		ClearRow = 5,
 		ClearPart = 6,
 		DeleteChildRows = 7,
-		ClearEmptyRow = 8
+		ClearEmptyRow = 8,
+		InsertRow = AddRow,
+		UpdateCell = UpdateValue,
+		UpdateRow = 100,
 	}
 }

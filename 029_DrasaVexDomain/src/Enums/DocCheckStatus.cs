@@ -29,6 +29,7 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Не проверялся. Схема не найдена
         /// </summary>
-        NoXsd = 4
+        NoXsd = 4,
+        NoChange = DontChange,
     }
 }

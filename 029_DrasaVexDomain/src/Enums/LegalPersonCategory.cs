@@ -32,6 +32,13 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Негосударственный пенсионный фонд
 		/// </summary>
-		NongovPf = 6
+		NongovPf = 6,
+		BANK = Credit,
+		BudgetOrg = Budget,
+		InsuranceTaxPayer = Insurance,
+		None = 100,
+		NongovPfTaxPayer = NongovPf,
+		RUP = 101,
+		V = 102,
 	}
 }

@@ -11,6 +11,16 @@ namespace DrasaVex.Domain.Enums
         Month = 3,
         Else = 4,
         RequestsAndLetters = 5,
-        Documents = 6
+        Documents = 6,
+        Default = 100,
+        Half = 101,
+        HalfYearSlot = 102,
+        MonthSlot = Month,
+        NineMonthSlot = 103,
+        OfflinePeriod = 104,
+        OfflineRepPeriod = 105,
+        OnQuarter = 106,
+        QuarterSlot = Quarter,
+        YearSlot = Year,
     }//enum NavigatorReportPeriodImage
 }

@@ -29,6 +29,31 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         EmptySlotFormalizeDocument    = 10,
 
-        GotoRosstat                   = 11
+        GotoRosstat                   = 11,
+        AccountantControl = 100,
+        Approved = 101,
+        Confirmed = 102,
+        Denied = 103,
+        Draft = FormalizeDocumentInProgress,
+        Error = 104,
+        Filled = 105,
+        NotAccepted = 106,
+        NotApproved = 107,
+        NotSigned = 108,
+        ReadyToSend = FormalizeDocumentReady,
+        ReportSlotAccepted = 109,
+        ReportSlotDraft = FormalizeDocumentInProgress,
+        ReportSlotPaid = 110,
+        ReportSlotRejected = 111,
+        ReportSlotSigned = 112,
+        Send = FormalizeDocumentPassed,
+        SendingAccepted = 113,
+        Sent = FormalizeDocumentPassed,
+        SlotAcknowledged = 114,
+        SlotError = 115,
+        SlotReadyToSend = FormalizeDocumentReady,
+        SlotSent = FormalizeDocumentPassed,
+        SlotWaitForSend = 116,
+        WasNotSentEditParent = 117,
     }//enum NavigatorReportSlotImage
 }

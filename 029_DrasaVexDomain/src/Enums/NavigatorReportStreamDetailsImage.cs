@@ -7,6 +7,8 @@ namespace DrasaVex.Domain.Enums
     {
         ToParentFolder = 0,
         Year           = 1,
-        Others         = 2
+        Others         = 2,
+        GearChange = 100,
+        List = 101,
     }//enum NavigatorReportStreamDetailsImage
 }

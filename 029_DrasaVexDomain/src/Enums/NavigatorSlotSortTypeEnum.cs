@@ -6,6 +6,7 @@ namespace DrasaVex.Domain.Enums
     public enum NavigatorSlotSortTypeEnum
     {
         ByName = 1,
-        ByNum = 2
+        ByNum = 2,
+        UserDefined = 100,
     }
 }

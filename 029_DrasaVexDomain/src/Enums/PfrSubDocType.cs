@@ -57,6 +57,14 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Max (200) sits above every listed kind, so new kinds must stay below it.
         /// </summary>
-        Max = 200
+        Max = 200,
+        Efs23_IncomeEmployerCode = 190,
+        Efs23_IncomeWorkCode = 191,
+        Rsv2017_MainSheet = RsvData2017,
+        Rsv2020_MainSheet = RsvData2020,
+        Rsv2022_MainSheet = RsvData2022,
+        Rsv2023_MainSheet = RsvData2023,
+        Rsv2025_MainSheet = RsvData2025,
+        Rsv2026_MainSheet = RsvData2026,
     }
 }

@@ -30,5 +30,16 @@ namespace DrasaVex.Domain.Enums
         Imns = Fns, Ind = Pfr, Ofr = FinMarket, Rfm = RosFinMon, Frs = Rpn, TaxSniffer = TaxMon, MchdDover = TrustMcd,
         Stream_IMNS = Fns, Stream_Ind = Pfr, Stream_FSS = Fss, Stream_Rosstat = RosStat, Stream_Fsrar = FsRar, Stream_OFR = FinMarket,
         Stream_Rfm = RosFinMon, Stream_Rpn = Rpn, Stream_TaxMonitoring = TaxMon, Stream_B2B = B2B, Stream_AttrCertif = TrustMcd,
+        EDO = B2B,
+        FINMARK = FinMarket,
+        FNS = Fns,
+        FSS = Fss,
+        NDFL_WITH_PFR = 100,
+        NotDefined = None,
+        OFR_FTS = 101,
+        POWERS_OF_ATTORNEY = TrustMcd,
+        ROSALKOGOLREGULIROVANIE = FsRar,
+        ROSFINMONITORING = RosFinMon,
+        ROSSTAT = RosStat,
     }
 }

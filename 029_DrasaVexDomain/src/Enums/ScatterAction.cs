@@ -16,5 +16,12 @@ namespace DrasaVex.Domain.Enums
 
         // создан с признаком корректировки
         CreateCorrect = 3,
+        Incorrect = 100,
+        New = Create,
+        NoAction = NoScatter,
+        Nothing = NoScatter,
+        Overwrite = Replace,
+        Rewrite = Replace,
+        Unknown = 101,
     }
 }

@@ -15,5 +15,7 @@ namespace DrasaVex.Domain.Enums
         */
 
         CalcCode = 2,
+        Auto = 100,
+        ScaningInSpravkaObObyazannostiNalogoplatelshika = 101,
     }
 }

@@ -31,5 +31,11 @@ namespace DrasaVex.Domain.Enums
 
         // Код определен не правильно
         IncorrectCode,
+        ActionAssign = 100,
+        CreateNew = Create,
+        Disable = 101,
+        Edit = 102,
+        Green = 103,
+        ResetForSelection = 104,
     }
 }

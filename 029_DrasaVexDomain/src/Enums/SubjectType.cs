@@ -17,5 +17,12 @@ namespace DrasaVex.Domain.Enums
         PhysicalPerson = PrivatePerson, JuridicalPerson = LegalPerson,
         // a branch (separate division) of a legal person
         Branch = 4,
+        BANK = 100,
+        F = PrivatePerson,
+        IndividualPerson = PrivatePerson,
+        JurSubject = LegalPerson,
+        Person = PrivatePerson,
+        TaxPayer = 101,
+        org = LegalPerson,
     }
 }

@@ -66,5 +66,6 @@ namespace DrasaVex.Domain.Enums
         OkaznajuwijePhysicalPerson = 10, OkaznajuwijeLegalPerson = 11, OkaznajuwijeBudgetInstitution = 12, OkaznajuwijePublicLegalPerson = 13,
         Basic = Osno, Insure = Insurance, SimpleTax = Usno, Fond = NongovPf,
         Person = Individual,
+        PhysicalPerson = Individual,
     }
 }

@@ -16,6 +16,14 @@ namespace DrasaVex.Domain.Enums
         _Undefined = None,
         GroupDocsMcd = 7,
         AnalogTaxPayerDocs = 8,
-        TaxPayerMchd = 9
+        TaxPayerMchd = 9,
+        TreeContainerNodeTypeAllDocsByBranchOfficeFormTypeDecl = 100,
+        TreeContainerNodeTypeAllDocsByBranchOfficeFormTypeStatment = 101,
+        TreeContainerNodeTypeAllDocsByDocFlow = 102,
+        TreeContainerNodeTypeDocumentsRegistryDocuments = 103,
+        TreeContainerNodeTypeDocumentsRegistryEnterpriseLegalEntity = 104,
+        TreeContainerNodeTypeDocumentsRegistryMchdDocuments = 105,
+        TreeContainerNodeTypeDocumentsRegistryMchdEnterpriseLegalEntity = 106,
+        TreeContainerNodeTypeDocumentsRegistryMutualIndividual = 107,
     }
 }

@@ -59,7 +59,9 @@ namespace DrasaVex.Domain.DocumentLock.Command
 		{
 			Success,
 			DocumentNotFound,
-			AlreadyBlocked
+			AlreadyBlocked,
+			AlreadyLocked = AlreadyBlocked,
+			OK = Success,
 		}
 
 		public enum LockDocumentType
@@ -67,7 +69,9 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			Unknown = 0,
 			DocRead = 1,
 			DocWrite = 2,
-			DocMultiWrite = 3
+			DocMultiWrite = 3,
+			Edit = DocWrite,
+			Lock = DocWrite,
 		}
 
 		#region Data Access

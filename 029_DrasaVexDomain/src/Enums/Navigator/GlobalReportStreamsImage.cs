@@ -16,5 +16,13 @@ namespace DrasaVex.Domain.Enums.Navigator
         OfrReports = 7,
         FsfmReports = 8,
         TrustMcdReports = 9,
+        ImageGlobalRsB2B = 100,
+        ImageGlobalRsFSRARIndex = FsrarReports,
+        ImageGlobalRsFinancialMarket = OfrReports,
+        ImageGlobalRsFnsIndex = FnsReports,
+        ImageGlobalRsFssIndex = FssReports,
+        ImageGlobalRsProxyIndex = TrustMcdReports,
+        ImageGlobalRsRosstatIndex = RosstatReports,
+        ImageGlobalRsSfrIndex = PfrReports,
     }
 }

@@ -9,5 +9,12 @@ namespace DrasaVex.Domain.Enums.Navigator
         ByInnKpp = 1,
         ByKpp = 2,
         ByReceiverCode = 3,
+        BranchKpp = ByKpp,
+        BySubject = 100,
+        Inn = ByInnKpp,
+        Kpp = ByKpp,
+        RecievedOfficeCode = ByReceiverCode,
+        ReportsKpp = 101,
+        ReportsSa = 102,
     }
 }

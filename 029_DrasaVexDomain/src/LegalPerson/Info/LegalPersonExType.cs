@@ -17,5 +17,9 @@ namespace DrasaVex.Domain.LegalPerson.Info
         // Государственные и муниципальные унитарные предприятия и их филиалы.  
         // Бюджетные, автономные учреждения и их филиалы.
         Budgetary,
+        _Bank = Bank,
+        _BudgetOrganization = Budgetary,
+        _ForeignOrgRep = Foreign,
+        _Insurance = Insurance,
     }
 }

@@ -6,6 +6,19 @@ namespace DrasaVex.Domain.QueryRecords.Pfr
         BeforeDoc,
         BeforeAndThisDoc,
         AfterAndThisDoc,
-        AfterDoc
+        AfterDoc,
+        AfterDocs = AfterDoc,
+        AllBackwardDocs = BeforeDoc,
+        AllDocsOfType = All,
+        AllForwardDocs = AfterDoc,
+        BackwardCorrections = 100,
+        DirectPreceededAndChain = 101,
+        DirectPreceededOnly = 102,
+        Earlier = BeforeDoc,
+        EarlierAndCurrent = BeforeAndThisDoc,
+        EditorVersionCorrections = 103,
+        PreviewsDocs = BeforeDoc,
+        ThisAndAfter = AfterAndThisDoc,
+        ThisAndPreviews = BeforeAndThisDoc,
     }
 }

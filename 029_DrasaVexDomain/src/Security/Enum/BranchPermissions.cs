@@ -12,6 +12,8 @@ namespace DrasaVex.Domain.Security.Enum
         ManageWorkers     = 0x8,
         ManagePfrPersons  = 0x10,
 
-        All = 0x1F
+        All = 0x1F,
+        Show = See,
+        Visible = See,
     }
 }

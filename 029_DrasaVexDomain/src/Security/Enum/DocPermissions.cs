@@ -19,6 +19,7 @@ namespace DrasaVex.Domain.Security.Enum
         Delete       = 0x40,
         ObuCharge    = 0x80,
 
-        All = 0xFF
+        All = 0xFF,
+        Read = See,
     }
 }

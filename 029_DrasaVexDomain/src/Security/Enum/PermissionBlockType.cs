@@ -21,5 +21,6 @@ namespace DrasaVex.Domain.Security.Enum
         User_ReportStream = ReportStreamBlock,
         ByReportPack = ReportStreamBlock,
         ReportStreamRelated = ReportStreamBlock,
+        Deny = 100,
     }
 }

@@ -19,5 +19,8 @@ namespace DrasaVex.Domain.Security.Enum
         ByChecked = All,
         ByUnChecked = List,
         ByUncheckedAll = AllExceptList,
+        AllDocs = All,
+        AllExceptListDocs = AllExceptList,
+        ListDocs = List,
     }
 }

@@ -6,6 +6,7 @@ namespace DrasaVex.Domain.Security.Enum
         TaxPayer = 2,
         Branch = 3,
         ReportStream = 4,
-        Docs = 5
+        Docs = 5,
+        MultiBlock = 100,
     }
 }

@@ -5,5 +5,7 @@ namespace DrasaVex.Domain.Security.Enum
         Explicit = 0,
         Implicit = 1,
         UserRole = Explicit,
+        B2B = 100,
+        Physical = 101,
     }
 }

@@ -19,6 +19,7 @@ namespace DrasaVex.Domain.Security.Enum
         ManageWorkers  = 0x10,
         ManagePfrPersons = 0x20,
 
-        All = 0x3F
+        All = 0x3F,
+        NavAndSummaryOnlyView = 0x40,
     }
 }
