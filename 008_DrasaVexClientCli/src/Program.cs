@@ -468,22 +468,37 @@ namespace DrasaVex.Client.Cli
             }
         }
 
+        // .NET keeps run-time appSettings writes in memory; Mono hands out a read-only copy, so there
+        // the value goes into the cached appSettings section the copies are made from.
+        static void SetAppSetting(string key, string value)
+        {
+            try { System.Configuration.ConfigurationManager.AppSettings[key] = value; }
+            catch (NotSupportedException)
+            {
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+                var cs = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", flags).GetValue(null);
+                var s = ((System.Configuration.Configuration)cs.GetType().GetProperty("Configuration", flags).GetValue(cs)).AppSettings.Settings;
+                s.Remove(key);
+                s.Add(key, value);
+            }
+        }
+
         static void LoadWcfConfig(string appServer, string wcfSecMode)
         {
             // SmartProxy.GetProxy reads these values each time it builds a channel, so they must
             // be set before the command executes. The proxy type is named with its assembly,
             // "b2n-clnt".
-            System.Configuration.ConfigurationManager.AppSettings["CslaDataPortalProxy"] = "DrasaVex.Client.Cli.SmartProxy, b2n-clnt";
-            System.Configuration.ConfigurationManager.AppSettings["ServerUrl"] = appServer;
-            System.Configuration.ConfigurationManager.AppSettings["CloseTimeout"] = "00:30:00";
+            SetAppSetting("CslaDataPortalProxy", "DrasaVex.Client.Cli.SmartProxy, b2n-clnt");
+            SetAppSetting("ServerUrl", appServer);
+            SetAppSetting("CloseTimeout", "00:30:00");
             // Sizes are in bytes. 16777216 is 16 MB, and 2147483647 is Int32.MaxValue, the largest
             // value the int MaxBufferSize accepts.
-            System.Configuration.ConfigurationManager.AppSettings["MaxBufferPoolSize"] = "16777216";
-            System.Configuration.ConfigurationManager.AppSettings["MaxBufferSize"] = "2147483647";
-            System.Configuration.ConfigurationManager.AppSettings["MaxReceivedMessageSize"] = "2147483647";
-            System.Configuration.ConfigurationManager.AppSettings["ReceiveTimeout"] = "00:30:00";
-            System.Configuration.ConfigurationManager.AppSettings["SendTimeout"] = "00:30:00";
-            System.Configuration.ConfigurationManager.AppSettings["WcfSecMode"] = wcfSecMode;
+            SetAppSetting("MaxBufferPoolSize", "16777216");
+            SetAppSetting("MaxBufferSize", "2147483647");
+            SetAppSetting("MaxReceivedMessageSize", "2147483647");
+            SetAppSetting("ReceiveTimeout", "00:30:00");
+            SetAppSetting("SendTimeout", "00:30:00");
+            SetAppSetting("WcfSecMode", wcfSecMode);
         }
 
 

@@ -118,7 +118,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData
         {
             var x =
                 Csla.DataPortal.Fetch<DocumentInfo>(
-                    new DocumentInfoCriteria(docId));
+                    new DocumentInfoCriteria(docId, false));
             // Both ref values are overwritten together, even when the document's own values are
             // null or blank.
             if (x != null)

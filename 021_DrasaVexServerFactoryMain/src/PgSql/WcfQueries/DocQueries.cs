@@ -91,7 +91,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
         /// Builds corrections per month or quarter of the last period's year, from the year's start
         /// up to the last period.
         /// </summary>
-        public static YearDocCorrections GetYearCorrections(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aLastPeriodID, Guid aTemplateTypeID, bool aIsMonthlyForm, bool aIncludeLastPeriod)
+        public static YearDocCorrections GetYearCorrections(this IWcfQueryContext aCtx, Guid aAccStreamID, Guid aLastPeriodID, Guid aTemplateTypeID, bool aIsMonthlyForm, bool aIncludeLastPeriod)
         {
             PeriodQueries.TPeriodItem xPi = PeriodQueries.GetPeriodInfo(aCtx, aLastPeriodID);
             if (xPi == null) return null;
@@ -158,7 +158,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 
         #region По периодам
 
-        public static PeriodDocCorrections GetPeriodCorrections(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, Guid aTemplateTypeID, PeriodCorrectiosType aType, Guid aThisDocID)
+        public static PeriodDocCorrections GetPeriodCorrections(this IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, Guid aTemplateTypeID, PeriodCorrectiosType aType, Guid aThisDocID)
         {
             using (var x = aCtx.GetDbManager())
             {
