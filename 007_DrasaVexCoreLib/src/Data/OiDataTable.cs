@@ -13,7 +13,7 @@ namespace DrasaVex.CoreLib.Data
 	/// names breaks reading data saved earlier.
 	/// </summary>
 	[Serializable]
-	public class OiDataTable : ISerializable
+	public class OiDataTable : ISerializable, System.Collections.IEnumerable
 	{
 		#region ColumnX
 		/// <summary>
@@ -143,6 +143,9 @@ namespace DrasaVex.CoreLib.Data
 			IntAddColumn( col );
 			return col;
 		}
+		// Column list as a collection initializer: new OiDataTable { {"ID", typeof(Guid)}, ... }.
+		public void Add( string aName, Type aSysType ) { AddColumn( aName, aSysType ); }
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return fColumns.GetEnumerator(); }
 		public OiDataColumn AddColumn( string aName, Type aSysType )
 		{
 			if( this.fRowsCount > 0 ) throw new InvalidOperationException( "Все колонки должны быть определены до начала заполнения данными." );
