@@ -78,19 +78,34 @@ namespace DrasaVex.BeforeSetup.CheckServerVersion
         {
             if (!string.IsNullOrWhiteSpace(CmdLineArgs.ServerUrl))
             { //если ссылка не задана, значит испольузется локальный/встроенный сервер приложений
-                ConfigurationManager.AppSettings["CslaDataPortalProxy"] = "DrasaVex.BeforeSetup.SmartProxy, B2NBeforeSetup";
-                ConfigurationManager.AppSettings["ServerUrl"] = CmdLineArgs.ServerUrl;
-                ConfigurationManager.AppSettings["CloseTimeout"] = "00:30:00";
-                ConfigurationManager.AppSettings["MaxBufferPoolSize"] = "16777216";
+                SetAppSetting("CslaDataPortalProxy", "DrasaVex.BeforeSetup.SmartProxy, B2NBeforeSetup");
+                SetAppSetting("ServerUrl", CmdLineArgs.ServerUrl);
+                SetAppSetting("CloseTimeout", "00:30:00");
+                SetAppSetting("MaxBufferPoolSize", "16777216");
                 // 2147483647 is int.MaxValue, which lifts the message and buffer size limits.
-                ConfigurationManager.AppSettings["MaxBufferSize"] = "2147483647";
-                ConfigurationManager.AppSettings["MaxReceivedMessageSize"] = "2147483647";
-                ConfigurationManager.AppSettings["ReceiveTimeout"] = "00:30:00";
-                ConfigurationManager.AppSettings["SendTimeout"] = "00:30:00";
-                ConfigurationManager.AppSettings["WcfSecMode"] = CmdLineArgs.WcfSecMode;
+                SetAppSetting("MaxBufferSize", "2147483647");
+                SetAppSetting("MaxReceivedMessageSize", "2147483647");
+                SetAppSetting("ReceiveTimeout", "00:30:00");
+                SetAppSetting("SendTimeout", "00:30:00");
+                SetAppSetting("WcfSecMode", CmdLineArgs.WcfSecMode);
             }
 
             _log = log;
+        }
+
+        // .NET keeps run-time appSettings writes in memory; Mono hands out a read-only copy, so there
+        // the value goes into the cached appSettings section the copies are made from.
+        private static void SetAppSetting(string key, string value)
+        {
+            try { ConfigurationManager.AppSettings[key] = value; }
+            catch (NotSupportedException)
+            {
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+                var cs = typeof(ConfigurationManager).GetField("configSystem", flags).GetValue(null);
+                var s = ((Configuration)cs.GetType().GetProperty("Configuration", flags).GetValue(cs)).AppSettings.Settings;
+                s.Remove(key);
+                s.Add(key, value);
+            }
         }
 
         public void GetAppServerVersion()
