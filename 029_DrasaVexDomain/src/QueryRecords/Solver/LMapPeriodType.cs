@@ -14,6 +14,7 @@ namespace DrasaVex.Domain.QueryRecords.Solver
         OfrCrs,
         OfrFatca,
         BigProfit,
-        VatPlus = BigNds, ProfitPlus = BigProfit, Crs = OfrCrs, Fatca = OfrFatca,
+        VatPlus = BigNds, ProfitPlus = BigProfit, Crs = OfrCrs, Fatca = OfrFatca, Nds = BigNds, Profit = BigProfit,
+        NdsSpec = BigNds, NDS = BigNds, ProfitSpec = BigProfit, CrsSpec = OfrCrs, CRS = OfrCrs, FatcaSpec = OfrFatca, FATCA = OfrFatca,
     }
 }

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.Security.Enum
         Branch = 3,
         ReportStream = 4,
         Docs = 5,
+        ReportDoc = Docs,
         MultiBlock = 100,
     }
 }
