@@ -35,5 +35,16 @@ namespace DrasaVex.Domain.Enums
         // names the licence map (010) uses
         ReportingInFtsOrFsrar = Fns, Indicators = Pfr, SocialTaxes = Fss, Fsrar = FsRar, Fsfm = FinMarket, Fm = RosFinMon, BtoB = B2B, Mchd = TrustMcd,
         Nds = 101, Profit = 102, CapitalFee = 103, SzvTd = 104, SalaryReport = 105, Personnel = 106, Uslugi = 107, Fyuo = 108, SooBk = 109,
+        EDO = B2B,
+        FINMARK = FinMarket,
+        FNS = Fns,
+        FSS = Fss,
+        NDFL_WITH_PFR = 110,
+        NotDefined = None,
+        OFR_FTS = 111,
+        POWERS_OF_ATTORNEY = TrustMcd,
+        ROSALKOGOLREGULIROVANIE = FsRar,
+        ROSFINMONITORING = RosFinMon,
+        ROSSTAT = RosStat,
     }
 }

@@ -71,5 +71,6 @@ namespace DrasaVex.Domain.Enums
         Physical = Individual,
         OSNO = Osno, CommonRegime = Osno, CreditOrg = Credit, Insurency = Insurance, BudjetOrg = Budget, ForeignOrg = ForeignOrgRep,
         USN = Usno, SimplifiedRegime = Usno, NPF = NongovPf,
+        PhysicalPerson = Individual,
     }
 }

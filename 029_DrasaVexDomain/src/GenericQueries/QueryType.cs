@@ -265,5 +265,6 @@ namespace DrasaVex.Domain.GenericQueries
         SolverGetDbAnchor = Solver_GetDbAnchor, SolverSolvePermSys = Solver_SolvePermSys, SolverSolveOperation = Solver_SolveOperation,
         SolverCheckForPermSystemActivation = Solver_CheckForPermSystemActivation, SolverASUGetCode = Solver_GetASUCode,
         SolverASUCheckAnswer = Solver_CheckASUAnswer,
+        _Unknown = None,
     }
 }

@@ -26,6 +26,7 @@ namespace DrasaVex.Domain.Security.Enum
         Close = ChangeStatus,
         SendNotification = Delete,
         RevokeRequest = ObuCharge,
-        All = 0xFF
+        All = 0xFF,
+        Read = See,
     }
 }

@@ -25,6 +25,7 @@ namespace DrasaVex.Domain.Security.Enum
         Destroy = AddDelStreams,
         Merge = ManageWorkers,
         Transfer = ManagePfrPersons,
-        All = 0x3F
+        All = 0x3F,
+        NavAndSummaryOnlyView = 0x40,
     }
 }
