@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Pfr.Editor;
 using DrasaVex.Client.Main.Pfr.MassEdit;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Volume;
@@ -29,8 +28,6 @@ namespace DrasaVex.Client.Main.Pfr.Implementers
         List<PfrMenuItem> GetEditorMenus(PfrDocContext aDocContext);
         List<PfrMenuItem> GetPopupMenus(PopupMenuContext aContext);
         void OnMenuItemClick(string aName, PfrMenuItemClickEventArgs aArgs, ref bool rHandled);
-        void OnEditorOpen(PfrEditorSide aEditor);
-        void OnEditorClosing(PfrEditorSide aEditor);
         bool CanMassEdit(string aVolumeCode);
         IPfrMassEditor GetMassEditor(string aVolumeCode);
         bool CanCfod(PfrDocContext aDocContext);

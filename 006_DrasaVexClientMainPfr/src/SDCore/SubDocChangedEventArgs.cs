@@ -11,7 +11,6 @@ using DrasaVex.Domain.QueryRecords.TrRecords;
 using System;
 using System.Windows.Forms;
 using static DrasaVex.Client.Main.Common.Dicts.CountriesDict;
-using static DrasaVex.Client.Main.Common.Dicts.LegalFormsDict;
 using static DrasaVex.Client.Main.Common.Dicts.RegionsDict;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore

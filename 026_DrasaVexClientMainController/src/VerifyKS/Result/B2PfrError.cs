@@ -106,7 +106,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Result
         public
              System.Drawing.Image GetErrorTypeImage()
         {
-            return B2Images.GetErrorLevelInListsImage(B2Images.ToUiErrorLevel(Level));
+            return B2Images.GetErrorLevelInListsImage(B2Images.ToUiErrorLevel(Level, false));
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Result
         public
              System.Drawing.Color GetErrorTypeColor()
         {
-            return B2Colors.GetErrorTextColorInList(B2Images.ToUiErrorLevel(Level));
+            return B2Colors.GetErrorTextColorInList(B2Images.ToUiErrorLevel(Level, false));
         }
 
         /// <summary>

@@ -14,7 +14,6 @@ using DrasaVex.Client.Main.Pfr.PfrPersons.Linking;
 using DrasaVex.Client.Main.Pfr.Import.Efs;
 using DrasaVex.Client.Main.Pfr.Check.Common;
 using DrasaVex.Client.Main.Pfr.MassEdit;
-using static DrasaVex.Client.Main.Pfr.OrgChange.StuffOrgChangeData;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 {

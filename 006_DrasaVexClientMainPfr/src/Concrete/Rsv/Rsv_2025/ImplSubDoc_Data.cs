@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.PfrPersons.Linking;
 using DrasaVex.Client.Main.Pfr.SDCore;
+using DrasaVex.Client.Main.Pfr.Volume;
 using DrasaVex.Client.Main.Pfr.Export.Rsv;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;

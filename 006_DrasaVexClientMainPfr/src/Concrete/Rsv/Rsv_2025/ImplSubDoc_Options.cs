@@ -2,6 +2,7 @@ using System;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.SDCore;
+using DrasaVex.Client.Main.Pfr.Volume;
 using DrasaVex.Domain.QueryRecords.TrRecords;
 using DrasaVex.Domain.Enums;
 
