@@ -23,18 +23,4 @@ namespace DrasaVex.Client.Main.Pfr
         bool CanRawExportSubDoc(ISDRootRecord aRecord, string aVolumeCode);
         void RawExportSubDoc(XmlFormer aXml, ISDRootRecord aRecord);
     }
-
-    internal interface IPfrDocRecalcer
-    {
-        bool RecalcDocumentInEditor(DocSlot aDoc, DrasaVex.Client.Interface.Pfr.IPfrEditorSide aEditor, IProgressBlock aProgressBlock);
-        string ErrorMessage { get; }
-    }
-}
-
-namespace DrasaVex.Client.Main.Pfr.Export
-{
-    internal interface IPfrRawExportBase
-    {
-        void RawExport(DocSlot aDoc, XmlFormer aXml, IProgressBlock aProgress);
-    }
 }

@@ -4,6 +4,7 @@ namespace DrasaVex.Client.Main.Pfr.Implementers
 {
     internal partial interface IPfrDocImplementer
     {
+        void OnMenuItemClick(string aName, PfrMenuItemClickEventArgs aArgs, ref bool rHandled);
         void OnEditorOpen(PfrEditorSide aEditor);
         void OnEditorClosing(PfrEditorSide aEditor);
     }

@@ -27,11 +27,8 @@ namespace DrasaVex.Client.Main.Pfr.Implementers
         IPfrDocRecalcer GetRecalcer();
         List<PfrMenuItem> GetEditorMenus(PfrDocContext aDocContext);
         List<PfrMenuItem> GetPopupMenus(PopupMenuContext aContext);
-        void OnMenuItemClick(string aName, PfrMenuItemClickEventArgs aArgs, ref bool rHandled);
         bool CanMassEdit(string aVolumeCode);
-        IPfrMassEditor GetMassEditor(string aVolumeCode);
         bool CanCfod(PfrDocContext aDocContext);
-        IPfrCfodExecutor GetCfodExecutor();
         string GetPfrErrorsTabName();
         bool CanImportToDocument();
         void GetFiltersForImport(DocSlot aDoc, out string rFilterName, out string rFilterMask);
