@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Common.Records;
-using DrasaVex.Client.Main.Pfr.Editor;
 using DrasaVex.Client.Main.Pfr.MassEdit;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Volume;
@@ -28,13 +27,8 @@ namespace DrasaVex.Client.Main.Pfr.Implementers
         IPfrDocRecalcer GetRecalcer();
         List<PfrMenuItem> GetEditorMenus(PfrDocContext aDocContext);
         List<PfrMenuItem> GetPopupMenus(PopupMenuContext aContext);
-        void OnMenuItemClick(string aName, PfrMenuItemClickEventArgs aArgs, ref bool rHandled);
-        void OnEditorOpen(PfrEditorSide aEditor);
-        void OnEditorClosing(PfrEditorSide aEditor);
         bool CanMassEdit(string aVolumeCode);
-        IPfrMassEditor GetMassEditor(string aVolumeCode);
         bool CanCfod(PfrDocContext aDocContext);
-        IPfrCfodExecutor GetCfodExecutor();
         string GetPfrErrorsTabName();
         bool CanImportToDocument();
         void GetFiltersForImport(DocSlot aDoc, out string rFilterName, out string rFilterMask);
