@@ -516,14 +516,12 @@ namespace DrasaVex.Client.Desktop
     }
 
         /// <summary>
-        /// PerformClick runs on a thread-pool thread, not on the UI thread.
+        /// Shows the project news (biShowNews) once the form has loaded.
         /// </summary>
         private async Task LoadProjectNews(bool all = false)
         {
-            if (all)
-                await Task.Run(() => biKELite_ProjectNewsAll.PerformClick());
-            else
-                await Task.Run(() => barButtonItem1.PerformClick());
+            await Task.Yield(); // after Form1_Load, still on the UI thread
+            biShowNews.PerformClick();
         }
 
         private void NavigatorForm_FormClosed(object sender, FormClosedEventArgs e)

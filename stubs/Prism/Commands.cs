@@ -1,5 +1,6 @@
 // Stand-in for Prism (Prism.Commands): delegate and composite commands.
 using System;
+using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -47,7 +48,7 @@ namespace Prism.Commands
             _canExecute = canExecuteMethod;
         }
 
-        public void Execute() { _execute(); }
+        public Task Execute() { _execute(); return Task.CompletedTask; }
         public bool CanExecute() { return _canExecute(); }
         protected override bool CanExecuteCore(object parameter) { return CanExecute(); }
         protected override void ExecuteCore(object parameter) { Execute(); }
@@ -65,7 +66,7 @@ namespace Prism.Commands
             _canExecute = canExecuteMethod;
         }
 
-        public void Execute(T parameter) { _execute(parameter); }
+        public Task Execute(T parameter) { _execute(parameter); return Task.CompletedTask; }
         public bool CanExecute(T parameter) { return _canExecute(parameter); }
         protected override bool CanExecuteCore(object parameter) { return CanExecute((T)parameter); }
         protected override void ExecuteCore(object parameter) { Execute((T)parameter); }

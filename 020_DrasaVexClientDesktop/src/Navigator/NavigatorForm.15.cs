@@ -252,23 +252,23 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             // This item uses the same Tag rule as the other group items, although
             // InitGroupContextMenu does not set its visibility.
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biChangeDocFormNum.Tag);
+            await ChangeDocFormNumCommand.Execute();
         }
 
         //Контекстное меню - 'Восстановить по архиву'
         private async void biBackConvert_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await RestoreFromArchiveCommand.Execute();
+            await ConvertXmlToXlsxCommand.Execute();
         }
 
         private async void bbAddReportStreams_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await AddOrConnectTaxpayersCommand.Execute();
+            await AddReportStreamsCommand.Execute();
         }
 
         private async void bbAddBranchsOffices_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await AddOrConnectBranchOfficeCommand.Execute();
+            await AddBranchsCommand.Execute();
         }
 
         private async void biRedirectToFssInsurerAccount_ItemClick(object sender, ItemClickEventArgs e)
@@ -278,17 +278,17 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void biKELiteDCSave_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await DataSaveCommand.Execute();
+            await KELite_DCSave_Command.Execute();
         }
 
         private async void biPermForObjBrowser_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await PermissListForObjectBrowserCommand.Execute();
+            await PermForObjBrowseCommand.Execute();
         }
 
         private async void biExportPeriod_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await ExportForPeriodCommand.Execute();
+            await ExportPeriodCommand.Execute();
         }
 
         /// <summary>
@@ -296,7 +296,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void ChangeNotes_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await ChangeNotesCommand.Execute();
+            await ChangeNoteCommand.Execute();
         }
 
         /// <summary>
@@ -304,7 +304,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void ArchiveButton_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await PostEdoProviderAnswerCommand.Execute();
+            await ArchiveCommand.Execute();
         }
                         
 
@@ -388,23 +388,22 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// <param name="e"></param>
         private async void bbiWarrantInfo_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await WarrantInfoCommand.Execute();
+            await WarrantListCommand.Execute(WarrantContoraType.Fns);
         }
 
         private async void ContextFatcaNotifItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await InsertOriginalNotificationCommand.Execute();
+            await OpenFatcaNotificationCommand.Execute();
         }
 
         private async void ContextExcellExport_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await ExportReportToExcelCommand.Execute();
+            await ExportExcelCommand.Execute();
         }
 
         private async void ContextExcelShortExport_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // This is the same export command, run in short mode.
-            await ExportReportToExcelCommand.Execute(needType: ExcelHelper.ExcelExportType.ShortMode);
+            await ExportExcelShortCommand.Execute();
         }
 
         private async void ContextPostDocToBranchButton_ItemClick(object sender, ItemClickEventArgs e)

@@ -566,11 +566,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void barButtonItem2_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Ссылки на выделенные файлы
-            XtraSelectedRowsCount viewModel = (XtraSelectedRowsCount)NavigatorDetails.Controls[0];
-
-            // Операция всегда выполняется только для одного файла
-            await viewModel.NavigatorContextMenu.OnChangeStatus((NavigationItemStatus?)((BarButtonItem)sender).Tag);
+            await EditReportStreamCommand.Execute();
         }
 
         #region Регистрационная карта
@@ -580,11 +576,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void ContextAddTaxPayerItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Ссылки на выделенные файлы
-            XtraSelectedRowsCount viewModel = (XtraSelectedRowsCount)NavigatorDetails.Controls[0];
-
-            // Операция всегда выполняется только для одного файла
-            await viewModel.NavigatorContextMenu.OnAddTaxPayer();
+            await AddTaxPayerCommand.Execute();
         }
 
         /// <summary>
@@ -592,11 +584,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void ContextEditTaxPayerItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Ссылки на выделенные файлы
-            XtraSelectedRowsCount viewModel = (XtraSelectedRowsCount)NavigatorDetails.Controls[0];
-
-            // Операция всегда выполняется только для одного файла
-            await viewModel.NavigatorContextMenu.OnEditTaxPayer();
+            await EditTaxPayerCommand.Execute();
         }
 
         /// <summary>
@@ -604,11 +592,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void ContextDeleteTaxPayerItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Ссылки на выделенные файлы
-            XtraSelectedRowsCount viewModel = (XtraSelectedRowsCount)NavigatorDetails.Controls[0];
-
-            // Операция всегда выполняется только для одного файла
-            await viewModel.NavigatorContextMenu.OnDeleteTaxPayer();
+            await DeleteTaxPayerCommand.Execute();
         }
 
         #endregion
@@ -620,11 +604,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void ContextAddReportStreamItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Ссылки на выделенные файлы
-            XtraSelectedRowsCount viewModel = (XtraSelectedRowsCount)NavigatorDetails.Controls[0];
-
-            // Операция всегда выполняется только для одного файла
-            await viewModel.NavigatorContextMenu.OnAddReportStream();
+            await AddReportStreamCommand.Execute();
         }
 
         #endregion
@@ -636,11 +616,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void ContextAddExecutiveItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Ссылки на выделенные файлы
-            XtraSelectedRowsCount viewModel = (XtraSelectedRowsCount)NavigatorDetails.Controls[0];
-
-            // Операция всегда выполняется только для одного файла
-            await viewModel.NavigatorContextMenu.OnAddExecutive();
+            await AddExecutiveCommand.Execute();
         }
 
         #endregion

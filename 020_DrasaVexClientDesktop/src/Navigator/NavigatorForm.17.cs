@@ -119,7 +119,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void GetNews_Ribbon_Button_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await Balance2N.UpdateManager.Show();
+            await KELite_News_Command.Execute();
         }
 
         private async void KELite_Send_Button_ItemClick(object sender, ItemClickEventArgs e)
@@ -275,12 +275,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void bbiNewDocInstance_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var currentFocusedItem = GetNavigatorItemInfo(NavigationTree.FocusedNode);
-
-            // This opens a second navigator window on the focused node's parent item and node ID.
-            // The new form is owned by the same parent as this one.
-            var newForm = new NavigatorForm(currentFocusedItem.ParentItemId, NavigationTree.FocusedNode.Id);
-            newForm.Show(ParentForm);
+            await InstantiateDocCommand.Execute();
         }
 
         private async void ContextOpenInReadonly_ItemClick(object sender, ItemClickEventArgs e)
@@ -463,21 +458,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 }
             }
 
-            // The metadata is registered under the focused node's ID as the container key, so the
-            // instantiator form can fetch it by that key. A later registration under the same ID
-            // replaces it.
-            ServiceLocator.Current.GetInstance<IUnityContainer>()
-                .RegisterInstance(NavigationTree.FocusedNode.GetValue("ID").ToString(), new InstantiatorMetadata { Metadata = { NavigatorReportSlot = SelectedReportSlot, NavigatorUid = _navigatorId } });
-
-            var newForm = new UIController().ShowMDIForm(B2Constants.Enums.NameOfForms.InstantiatorTabbedForm);
-
-            if (newForm != null)
-            {
-                // This form is passed to the instantiator with an empty ID, and the new window is
-                // owned by the MDI parent.
-                newForm.SetValue(Guid.Empty, (DevExpress.XtraEditors.XtraForm)this);
-                ((DevExpress.XtraEditors.XtraForm)newForm).Show(ParentForm);
-            }
+            await InstantiateDocCommand.Execute();
         }
         private void NavigationTree_MouseMove(object sender, MouseEventArgs e)
         {

@@ -9,6 +9,7 @@ namespace DrasaVex.Domain.EventLog
         LogNone = 0,
 
         LogLogin = 1,
+        UserLoggedIn = LogLogin,
 
         /// <summary>
         /// Logout is 101, not the next free number.
@@ -22,6 +23,7 @@ namespace DrasaVex.Domain.EventLog
         LogApplicationStarted = 3,
 
         LogApplicationEnded = 4,
+        TerminateApp = LogApplicationEnded,
 
         LogOpenDocForViewing = 5,
 
