@@ -97,6 +97,5 @@ namespace DrasaVex.Client.Desktop
             return str.trim(r);
         }
 
-        string report_id_;
     } // class
 } // namespace

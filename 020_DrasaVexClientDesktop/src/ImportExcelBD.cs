@@ -39,7 +39,6 @@ namespace DrasaVex.Client.Desktop
         private int line_number_created;
         private bool utoch;
         private bool has_data;
-        private object[,] part_;
         private bool big;
         private string template_file;
         private int cycle;

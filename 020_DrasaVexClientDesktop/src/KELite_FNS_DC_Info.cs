@@ -35,7 +35,6 @@ namespace DrasaVex.Client.Desktop
 
         DrasaVex.Domain.NavigatorReportSlot.Info.NavigatorReportSlotInfo Doc_Slot = null;
 
-        private object fnsdc;
         private object doc;
         private bool warrant_errors;
 

@@ -10,7 +10,6 @@ namespace DrasaVex.Client.Desktop
 {
     public partial class KELite_FNS_DC_Info : DevExpress.XtraEditors.XtraForm
     {
-        public bool sfr = false;
         private dynamic fnsdc = null;
 
         /// <summary>

@@ -14,8 +14,6 @@ namespace DrasaVex.Client.Desktop
 	{
 
         #region ~.private fields
-        private string too_long;
-        private string path;
 
         /// <summary>
         /// Writes every record in coll into the folder held in path, then its non-empty signatures.
