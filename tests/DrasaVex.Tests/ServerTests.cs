@@ -23,6 +23,9 @@ namespace DrasaVex.Tests
         [Fact]
         public void ServerAnswersClientToolsAndQueries()
         {
+            // The database the server's config names, made (or brought up to date) by 039 as the README says.
+            Assert.Equal(0, Programs.Run("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
+                "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent").Code);
             var lockFile = Path.Combine(Programs.TempDir(), "srv.lock");
             var info = new ProcessStartInfo("mono-service", $"-l:{lockFile} -d:{Programs.Bin} B2NWindowsService.exe") { UseShellExecute = false, WorkingDirectory = Programs.Bin };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
