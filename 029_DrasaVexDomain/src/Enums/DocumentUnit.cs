@@ -25,6 +25,7 @@ namespace DrasaVex.Domain.Enums
 		/// Пустое значение
 		/// </summary>
 		Empty,
-		None = Empty, Undefined = Empty, Rb = Rubles, ThousandRb = ThousandRubles
+		All = 100,
+		None = Empty, Undefined = Empty, Rb = Rubles, ThousandRb = ThousandRubles,
 	}
 }

@@ -18,7 +18,7 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         PrivatePerson = 2,
         LegallPerson = LegalPerson, Legal = LegalPerson, IndividualPerson = PrivatePerson, Private = PrivatePerson,
-        Individual = PrivatePerson, Physical = PrivatePerson, Juridical = LegalPerson,
+        Individual = PrivatePerson, Physical = PrivatePerson, Juridical = LegalPerson, OilStateOrgTaxpayer = LegalPerson,
         Org = LegalPerson, Organization = LegalPerson, UL = LegalPerson, Fiz = PrivatePerson, FL = PrivatePerson, Undefined = None,
         PhysicalPerson = PrivatePerson, LegalEntity = LegalPerson,
         NaturalPerson = PrivatePerson, Phis = PrivatePerson, Jur = LegalPerson,

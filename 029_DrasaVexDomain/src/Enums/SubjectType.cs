@@ -17,6 +17,13 @@ namespace DrasaVex.Domain.Enums
         PhysicalPerson = PrivatePerson, JuridicalPerson = LegalPerson,
         // a branch (separate division) of a legal person
         Branch = 4,
-        Person = PrivatePerson, Individual = PrivatePerson, UL = LegalPerson, TypeLegalPerson = LegalPerson,
+        BANK = 100,
+        F = PrivatePerson,
+        IndividualPerson = PrivatePerson,
+        JurSubject = LegalPerson,
+        Person = PrivatePerson,
+        TaxPayer = 101,
+        org = LegalPerson,
+        Individual = PrivatePerson, UL = LegalPerson, TypeLegalPerson = LegalPerson,
     }
 }

@@ -15,7 +15,8 @@ namespace DrasaVex.Domain.Util {
 			AutoDetect,
 			LegalPerson,
 			PrivatePerson,
-			Juridical = LegalPerson, Individual = PrivatePerson
+			Any = AutoDetect,
+			Juridical = LegalPerson, Individual = PrivatePerson,
 		}
 
 		/// <summary>

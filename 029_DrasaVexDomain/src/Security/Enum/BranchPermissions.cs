@@ -17,6 +17,8 @@ namespace DrasaVex.Domain.Security.Enum
         Split = AddDelStreams,
         Merge = ManageWorkers,
         Transfer = ManagePfrPersons,
-        All = 0x1F
+        All = 0x1F,
+        Show = See,
+        Visible = See,
     }
 }

@@ -8,5 +8,6 @@ namespace DrasaVex.Domain.Security.Enum
         ReportStream = 4,
         Docs = 5,
         ReportDoc = Docs,
+        MultiBlock = 100,
     }
 }
