@@ -4,6 +4,7 @@ using DrasaVex.Server.Factory.Main.SqlServer.Util;
 using DrasaVex.CoreLib.Data;
 using System;
 using DrasaVex.CoreLib.Crypto;
+using ExportFormatType = DrasaVex.Domain.Enums.DocExportFormatType;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer
 {

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.Enums
 		/// </summary>
 		None,
 		Xml,
-		Txt
+		Txt,
+		Text = Txt,
 	}
 }

@@ -24,6 +24,7 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Пустое значение
 		/// </summary>
-		Empty
+		Empty,
+		NonNumeric = Empty,
 	}
 }

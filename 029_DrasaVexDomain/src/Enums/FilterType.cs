@@ -9,5 +9,6 @@ namespace DrasaVex.Domain.Enums
         /// Входящие заявки ИНО Лайт СМ
         /// </summary>
         InoLight = 1,
+        ContractAccount = 2,
     }
 }

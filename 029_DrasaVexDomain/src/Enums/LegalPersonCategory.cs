@@ -32,6 +32,7 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Негосударственный пенсионный фонд
 		/// </summary>
-		NongovPf = 6
+		NongovPf = 6,
+		None = -1,
 	}
 }

@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.Enums
     {
         Update,
         NoChange,
-        NoChangeNoAsk
+        NoChangeNoAsk,
+        Protect = 3,
     }
 }

@@ -17,5 +17,6 @@ namespace DrasaVex.Domain.Enums
         PhysicalPerson = PrivatePerson, JuridicalPerson = LegalPerson,
         // a branch (separate division) of a legal person
         Branch = 4,
+        Person = PrivatePerson, LawEntity = LegalPerson, PrivateEntrepreneur = Envoy,
     }
 }

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.Enums
     {
         None = 0, 
         Fns = 1, 
-        Sfr = 2
+        Sfr = 2,
+        Empty = None,
     }
 }

@@ -254,5 +254,6 @@ namespace DrasaVex.Domain.GenericQueries
         Solver_CheckASUAnswer,
         #endregion АСУ 145-И
         #endregion Solver
+        NotSpecified = None,
     }
 }

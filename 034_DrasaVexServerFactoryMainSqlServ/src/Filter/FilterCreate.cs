@@ -6,7 +6,6 @@ using Csla.Server;
 using Csla.Data;
 using Csla.Data.EF6;
 
-using DrasaVex.Server.Solver.Engine;
 using DrasaVex.Domain.Filter;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Server.Factory.Main.SqlServer.BigData;

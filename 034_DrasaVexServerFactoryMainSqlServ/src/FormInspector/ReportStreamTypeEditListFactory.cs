@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Csla.Server;
-using DrasaVex.Core.DataAccess.EF6;
 using DrasaVex.Domain.FormInspector;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.FormInspector

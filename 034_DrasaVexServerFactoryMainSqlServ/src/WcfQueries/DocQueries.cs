@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DrasaVex.Domain.WcfQueryDocs;
 using DrasaVex.CoreLib.Data;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.QueryRecords.Pfr;

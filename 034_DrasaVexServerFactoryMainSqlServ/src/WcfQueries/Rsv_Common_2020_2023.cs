@@ -7,15 +7,12 @@ using System.Data.SqlClient;
 using System.Data;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.Domain.QueryRecords.Common;
 using DrasaVex.Server.Factory.Main.SqlServer.Util;
-using DrasaVex.CoreLib.DataAccess;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Server.Factory.Main.SqlServer.WcfQueries.PfrUtils;
 using NLog;
-using DrasaVex.CoreLib.Logging;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
 {

@@ -11,7 +11,6 @@ using Csla.Data;
 
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Data;
-using DrasaVex.Domain.Configuration;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.QueryRecords.Solver;
 using DrasaVex.Server.Factory.Main.SqlServer.Util;

@@ -67,7 +67,8 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			Unknown = 0,
 			DocRead = 1,
 			DocWrite = 2,
-			DocMultiWrite = 3
+			DocMultiWrite = 3,
+			None = Unknown,
 		}
 
 		#region Data Access

@@ -17,5 +17,6 @@ namespace DrasaVex.Domain.LegalPerson.Info
         // Государственные и муниципальные унитарные предприятия и их филиалы.  
         // Бюджетные, автономные учреждения и их филиалы.
         Budgetary,
+        ForeignOrgRepresentation = Foreign, BudgetOrg = Budgetary,
     }
 }

@@ -5,6 +5,7 @@ namespace DrasaVex.Domain.Security.Enum
         None,
         TaxPayer,
         ReportStream,
-        Document
+        Document,
+        NoDoc = None, Doc = Document,
     }
 }

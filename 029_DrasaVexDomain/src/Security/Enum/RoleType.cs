@@ -5,5 +5,6 @@ namespace DrasaVex.Domain.Security.Enum
         Explicit = 0,
         Implicit = 1,
         UserRole = Explicit,
+        Normal = Explicit,
     }
 }

@@ -8,7 +8,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Certificate.Edit
     using Csla.Data.EF6;
     using Csla.Server;
     using Domain.Certificate.Edit;
-    using Server.Util;
+    using Util;
 
     /// <summary>
     /// Класс-фабрика для

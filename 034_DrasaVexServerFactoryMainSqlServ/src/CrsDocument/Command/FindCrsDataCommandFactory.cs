@@ -2,12 +2,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
 {
     using System.Data;
     using System.Data.SqlClient;
-    using CoreLib.Msg;
     using Csla;
     using Csla.Data;
     using Csla.Server;
-    using Domain.ConfigText;
-    using Domain.ConfigText.Command;
     using Domain.CrsDocument.Command;
     using Util;
 

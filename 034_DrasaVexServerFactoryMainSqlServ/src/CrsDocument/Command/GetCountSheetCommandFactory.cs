@@ -11,7 +11,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
         [Csla.RunLocal()]
         public GetCountSheetCommand Execute(GetCountSheetCommand cmd)
         {
-            using (var ctx = DbContextManager<global::B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 // выбрать объект.
                 cmd.Result =

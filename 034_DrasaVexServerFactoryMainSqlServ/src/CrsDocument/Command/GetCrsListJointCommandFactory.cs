@@ -19,7 +19,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
 
             OiDataTable tableResult = new OiDataTable("Account", typeof (string), "IsJoint", typeof (bool));
 
-            using (var ctx = DbContextManager<global::B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 // выбрать объект.
                 var crsSheet = (from s in ctx.DbContext.B2NCrsSheet.Include(s => s.B2NCrsSheetCell)

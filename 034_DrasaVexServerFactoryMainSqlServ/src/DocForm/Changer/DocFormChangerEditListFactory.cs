@@ -10,8 +10,6 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.DocForm.Criteria;
 using DrasaVex.Domain.DocForm.Changer;
 
-using B2NDocument = DrasaVex.Server.Factory.Main.SqlServer.Server.MigrationProvider.B2NDocument;
-using DrasaVex.Domain.DocFlow.CreateDoc;
 using DrasaVex.Domain.ReportPeriod.Info;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.DocForm.Changer
@@ -126,7 +124,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocForm.Changer
     {
       
       // A document deleted in the meantime is skipped without an error.
-      Server.MigrationProvider.B2NDocument doc = man.DbContext.B2NDocument.FirstOrDefault(p => p.Id == obj.DocId);
+      B2NDocument doc = man.DbContext.B2NDocument.FirstOrDefault(p => p.Id == obj.DocId);
       if(doc != null)
       {
         doc.DocFormId = obj.NewDocFormId;

@@ -53,7 +53,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocFormProfile.Info
       {
         // B2NSubject is loaded eagerly because its short and full names are read after the query
         // runs.
-        List<Server.MigrationProvider.B2NStateAgency> items = man.DbContext.B2NStateAgency.Include(s => s.B2NSubject).ToList();
+        List<B2NStateAgency> items = man.DbContext.B2NStateAgency.Include(s => s.B2NSubject).ToList();
         var tuples = new Tupler();
         // The list is only created when there are agencies, so an empty table yields null rather
         // than an empty list.

@@ -25,7 +25,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocFormReceiver.Info
     {
       var result = new DocFormReceiverInfoDict();
       SetIsReadOnly(result, false);
-      IList<Server.MigrationProvider.B2NDocForm> items;
+      IList<B2NDocForm> items;
       using (var man = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
       {
         // The query finishes before the context is released; the receiver is included so it can be

@@ -8,7 +8,6 @@ using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.Document.Info;
-using DrasaVex.Domain.Document.ReadOnly;
 using DrasaVex.Domain.EmployeePosition.Info;
 using DrasaVex.Domain.Envoy.Info;
 using DrasaVex.Domain.Enums;

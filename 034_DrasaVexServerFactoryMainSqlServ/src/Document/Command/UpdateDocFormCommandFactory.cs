@@ -3,7 +3,6 @@ using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.Document.Info;
-using DrasaVex.Domain.Document.ReadOnly;
 using System.Linq;
 using DrasaVex.Domain.Enums;
 

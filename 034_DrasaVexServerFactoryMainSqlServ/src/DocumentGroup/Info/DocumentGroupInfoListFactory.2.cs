@@ -10,7 +10,6 @@ using DrasaVex.Domain.DocFormReceiver.Info;
 using DrasaVex.Domain.DocumentGroup.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.ReportPeriod.Info;
-using DrasaVex.Domain.Security.Context.Shared;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.TaxPayer.Info;
 using DrasaVex.Domain.Util;
@@ -50,7 +49,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Info
                 // The instance number is only shown for forms that allow several instances. For
                 // the others it is loaded as null even if the row carries a value.
                 LoadProperty(objDoc, DocumentGroupInfo.InstanceNumberProperty, dto.CanInstantiate ? dto.InstanceNumber : null);
-                LoadProperty(objDoc, DocumentGroupInfo.ReportStreamTypeValueProperty, (ReportStreamType)dto.ReportStreamTypeCode);
+                LoadProperty(objDoc, DocumentGroupInfo.ReportStreamTypeValueProperty, (DrasaVex.Domain.Enums.ReportStreamType)dto.ReportStreamTypeCode);
                 if (dto.DateOfReport != null)
                 {
                     LoadProperty(objDoc, DocumentGroupInfo.DeliveryDateProperty, dto.DateOfReport);
@@ -174,7 +173,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Info
                     if (dto.DocStatus == 3)
                         stateValue = DocFormReceiverInfoDict.GetTextAgency(DocFormReceiverInfoDict.StringBudgetReceiver.StateAgencyOffice,
                                 dto.DocFormId,
-                                (ReportStreamType)dto.ReportStreamTypeCode,
+                                (DrasaVex.Domain.Enums.ReportStreamType)dto.ReportStreamTypeCode,
                                 dto.DocTypeId, dto.PeriodEndDate);
                 }
                 LoadProperty(objDoc, DocumentGroupInfo.StateProperty, stateValue);

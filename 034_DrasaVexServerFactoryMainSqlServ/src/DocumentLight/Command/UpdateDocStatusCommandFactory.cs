@@ -3,7 +3,6 @@ using System.Linq;
 using Csla;
 using Csla.Data;
 using Csla.Data.EF6;
-using DrasaVex.Server.Solver.DataBaseServices;
 using Csla.Server;
 using DrasaVex.Domain.DocumentLight.Command;
 using DrasaVex.Domain.Enums;

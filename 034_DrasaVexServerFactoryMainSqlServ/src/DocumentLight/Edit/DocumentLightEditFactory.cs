@@ -6,7 +6,6 @@ using System.Linq;
 using DrasaVex.Core.Utils;
 using DrasaVex.Domain.BigData.Command;
 using DrasaVex.Domain.BigData.Utils;
-using DrasaVex.Domain.Document.Recived.Common;
 using DrasaVex.Domain.DocumentLight.Criteria;
 using DrasaVex.Domain.DocumentLight.Edit;
 using DrasaVex.Domain.Enums;

@@ -4,7 +4,6 @@ using DrasaVex.Domain.DocumentLock.Info;
 using Csla.Server;
 using Csla.Data.EF6;
 using Csla;
-using DrasaVex.Domain.Common.Enums;
 using DrasaVex.Domain.DocumentLock.Command;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentLock.Info

@@ -4,7 +4,6 @@ using Csla.Data.EF6;
 using Csla;
 using DrasaVex.Domain.Address.Info;
 using DrasaVex.Domain.BranchOffice.Info;
-using DrasaVex.Domain.BranchOffice.Query;
 using DrasaVex.Domain.Document.Criteria;
 using DrasaVex.Domain.Document.Info;
 using DrasaVex.Domain.DocumentPrinting.Criteria;

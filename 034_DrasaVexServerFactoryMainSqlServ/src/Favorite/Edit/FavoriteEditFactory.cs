@@ -6,7 +6,6 @@ using Csla;
 using Csla.Data;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.Domain.Favorite.Criteria;
 using DrasaVex.Domain.Favorite.Edit;
 using DrasaVex.Domain.Favorite.Info;
 using DrasaVex.Server.Factory.Main.SqlServer.Favorite.Info;

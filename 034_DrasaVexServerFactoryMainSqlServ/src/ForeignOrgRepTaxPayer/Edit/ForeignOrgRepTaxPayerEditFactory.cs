@@ -12,7 +12,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.ForeignOrgRepTaxPayer.Edit;
 using DrasaVex.Domain.LegalPerson.Edit;
 using DrasaVex.Server.Factory.Main.SqlServer.Subject.Edit;
-using DrasaVex.Server.Factory.Main.SqlServer.Subject.Fetchers;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit
 {

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Csla;
-using DrasaVex.Core.DataAccess.EF6;
 using DrasaVex.Domain.FssDocCircle.Info;
 using Csla.Server;
-using DrasaVex.Domain.Log;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.FssDocCircle.Info
 {
@@ -22,7 +20,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.FssDocCircle.Info
             // it is returned.
             SetIsReadOnly(fssDocCircleInfoLst, false);
             List<B2NFssDocCircles> srcFssDocCircleLst;
-            using (var ctx = Csla.Data.EF6.DbContextManager<Core.DataAccess.EF6.B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var ctx = Csla.Data.EF6.DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 // ToList reads all rows before the context is disposed, so the mapping below does
                 // not need an open connection.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.Entity;
 using Csla.Data.EF6;
-using DrasaVex.Solver.Db;
 using DrasaVex.Domain.License.Criteria;
 using DrasaVex.Domain.License.Info;
 using DrasaVex.Core.EnumExtension;

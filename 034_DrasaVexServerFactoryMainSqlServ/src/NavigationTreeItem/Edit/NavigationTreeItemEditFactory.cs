@@ -9,7 +9,6 @@ using DrasaVex.Domain.Enums;
 using Csla;
 using DrasaVex.Core;
 using DrasaVex.Domain.ReportStream.Edit;
-using DrasaVex.Domain.TaxPayer.Item;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
 {
@@ -215,7 +214,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
             LoadProperty(rt, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.ReportStream);
             LoadProperty(rt, NavigationTreeItemEdit.IsDynamicLoadChildsProperty, true);
             LoadProperty(rt, NavigationTreeItemEdit.ReportStreamTypeValueProperty,
-                            (ReportStreamType)dto.B2NReportStreamType.Code);
+                            (DrasaVex.Domain.Enums.ReportStreamType)dto.B2NReportStreamType.Code);
             // The first receiver is read without a null check and must be loaded. The second
             // receiver is optional and becomes an empty string when absent.
             LoadProperty(rt, NavigationTreeItemEdit.ReportStreamReceiverProperty, dto.B2NStateAgencyOffice_ReceiverId.Code);
@@ -228,7 +227,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
             LoadProperty(rt, NavigationTreeItemEdit.LicDecorProperty, SolvPower.Admin);
 
             string reportFullName = ReportStreamEdit.GetReportStreamFullName(
-                (ReportStreamType)dto.B2NReportStreamType.Code,
+                (DrasaVex.Domain.Enums.ReportStreamType)dto.B2NReportStreamType.Code,
                 dto.B2NStateAgencyOffice_ReceiverId.Code,
                 dto.B2NStateAgencyOffice_Receiver2Id == null ? string.Empty : dto.B2NStateAgencyOffice_Receiver2Id.Code,
                 dto.Kpp, dto.Name, dto.OfrForeignTaxCode);

@@ -11,7 +11,6 @@ using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Server.Solver;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.Domain.Security.Context.Shared;
 using System.Data.Entity.Infrastructure;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit

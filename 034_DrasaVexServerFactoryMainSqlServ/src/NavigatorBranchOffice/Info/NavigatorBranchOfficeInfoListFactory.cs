@@ -2,16 +2,13 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
 using DrasaVex.Domain.NavigatorBranchOffice.Criteria;
 using DrasaVex.Domain.NavigatorBranchOffice.Info;
-using DrasaVex.Domain.Organization.TaxPayer.Enum;
 using System;
 using System.Linq;
 using Csla.Server;
 using Csla.Data.EF6;
-using DrasaVex.Domain.Security.Context.Shared;
 using DrasaVex.Domain.Security.Enum;
 using System.Data.Entity;
 using System.Linq.Expressions;
-using DrasaVex.Domain.Extension;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorBranchOffice.Info
 {

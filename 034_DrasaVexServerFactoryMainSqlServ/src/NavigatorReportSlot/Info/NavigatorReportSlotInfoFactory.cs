@@ -6,24 +6,14 @@ using NLog;
 using Csla;
 using Csla.Server;
 using Csla.Data.EF6;
-using DrasaVex.Server.Factory.Core.Util;
-using DrasaVex.Server.Factory.Main.Util;
-using DrasaVex.Domain.Form.Info;
 using DrasaVex.Domain.NavigatorReportSlot;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
-using DrasaVex.Domain.NavigatorReportSlot.Readonly;
 using DrasaVex.Domain.ReportPeriod.Info;
 using DrasaVex.Domain.ReportPeriod.Criteria;
 using DrasaVex.Domain.Util;
 using DrasaVex.Domain.Enums;
-using DrasaVex.Domain.Exceptions;
-using DrasaVex.Domain.User.Criteria;
 using DrasaVex.Domain.User.Info;
-using DrasaVex.Domain.TaxPayer.Criteria;
-using DrasaVex.Domain.DocFlow.DocCategory.Criteria;
-using DrasaVex.Domain.DocFlow.DocCategory.Info;
-using DrasaVex.Domain.DocFlow.DocCategory.Readonly;
 using DrasaVex.Domain.TaxPayer.Info;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportSlot.Info
@@ -295,7 +285,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportSlot.Info
 
             LoadProperty(result,
                 NavigatorReportSlotInfo.ReportStreamTypeValueProperty,
-                (ReportStreamType)dto.ReportStreamTypeCode);
+                (DrasaVex.Domain.Enums.ReportStreamType)dto.ReportStreamTypeCode);
 
             // The dictionary indexer throws if the status has no entry, so
             // DocumentStatusDictionary must cover every DocumentStatus that can come from the

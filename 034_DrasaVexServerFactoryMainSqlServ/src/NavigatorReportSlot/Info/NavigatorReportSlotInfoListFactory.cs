@@ -8,17 +8,12 @@ using Csla.Server;
 using NLog;
 
 using DrasaVex.Domain;
-using DrasaVex.Domain.ClientSettings;
-using DrasaVex.Domain.NavigationTreePath;
 using DrasaVex.Domain.NavigationTreeItem;
 using DrasaVex.Domain.NavigatorReportSlot;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
-using DrasaVex.Domain.PriorEvent;
-using DrasaVex.Domain.ProcRole;
 using DrasaVex.Domain.ReportPeriod;
 using DrasaVex.Domain.ReportPeriod.Info;
-using DrasaVex.Domain.UserRole.ReadOnly;
 using DrasaVex.Core;
 using DrasaVex.Domain.Enums;
 

@@ -16,7 +16,6 @@ using DrasaVex.Domain.LegalPerson.Edit;
 using DrasaVex.Domain.NongovPfTaxPayer.Edit;
 using DrasaVex.Server.Factory.Main.SqlServer.Subject.Edit;
 
-using DrasaVex.CoreLib.Util;
 
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit

@@ -6,6 +6,7 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PfrAddress.Edit;
 using DrasaVex.CoreLib;
 using DrasaVex.Server.Factory.Main.SqlServer.Util;
+using Csla;
 using Csla.Data;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.PfrAddress.Edit

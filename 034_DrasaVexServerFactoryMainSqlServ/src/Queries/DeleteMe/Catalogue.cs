@@ -4,9 +4,7 @@ using DrasaVex.Domain.BigData.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.GenericQueries;
 using DrasaVex.Domain.QueryRecords.Pfr;
-using DrasaVex.Library;
 using DrasaVex.Server.Factory.Main.SqlServer.QueryDispatcher;
-using DrasaVex.Server.Factory.Main.SqlServer.QueryDispatcher.QueryCallers;
 using System;
 using System.Collections.Generic;
 
@@ -57,7 +55,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
             { QueryType.IsPartEmpty, new FunctionCaller<Guid, string, string, bool>(BigDocQueries.IsPartEmpty) },
 
             //Importer
-            { QueryType.FindExistingReportStream, new FunctionCaller<ReportStreamType, string, string, string, CL.OiDataTable>(ImportQueries.FindExistingReportStream) },
+            { QueryType.FindExistingReportStream, new FunctionCaller<DrasaVex.Domain.Enums.ReportStreamType, string, string, string, CL.OiDataTable>(ImportQueries.FindExistingReportStream) },
             { QueryType.FindExistingDocument, new FunctionCaller<Guid, Guid, Guid, int, int, Guid?>(ImportQueries.FindExistingDocument) },
             { QueryType.GetCorrectionsContext, new MethodCaller<Guid, Guid, Guid, int, int, Guid?, Guid?>(ImportQueries.GetCorrectionsContext) },
             { QueryType.FindExistingTaxpayer, new FunctionCaller<string, string, Guid?>(ImportQueries.FindExistingTaxpayer) },

@@ -5,12 +5,10 @@ using System.Linq;
 
 using DrasaVex.CoreLib.Data;
 using DrasaVex.Server.Factory.Main.SqlServer.Util;
-using DrasaVex.Server.Factory.Main.SqlServer.Queries.Designs;
 using DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
-using DrasaVex.CoreLib.Exceptions.Internal;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
-using DrasaVex.Domain.Security.Context.Shared;
 using DrasaVex.Domain.Security.Enum;
 using System.Data;
 

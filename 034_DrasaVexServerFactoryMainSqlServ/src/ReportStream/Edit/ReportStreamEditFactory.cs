@@ -95,7 +95,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Edit
                     }
                 }
                 LoadProperty(result, ReportStreamEdit.ReportStreamShortNameProperty, rs.Name);
-                LoadProperty(result, ReportStreamEdit.ReportStreamTypeProperty, (ReportStreamType)rs.B2NReportStreamType.Code);
+                LoadProperty(result, ReportStreamEdit.ReportStreamTypeProperty, (DrasaVex.Domain.Enums.ReportStreamType)rs.B2NReportStreamType.Code);
                 LoadProperty(result, ReportStreamEdit.TaxPayerIdProperty, rs.SenderId);
                 LoadProperty(result, ReportStreamEdit.TaxPayerInnProperty, rs.B2NTaxPayer.B2NSubject.Inn);
                 LoadProperty(result, ReportStreamEdit.TaxPayerKppProperty, rs.B2NTaxPayer.B2NSubject.Kpp);
@@ -126,7 +126,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Edit
                 LoadProperty(result, ReportStreamEdit.FatcaMailProperty, rs.FatcaMail);
                 // The full name is derived from type, receiver codes, KPP, short name and foreign
                 // tax code. An absent second receiver is passed as an empty code.
-                var reportStreamName = DrasaVex.Domain.ReportStream.Edit.ReportStreamEdit.GetReportStreamFullName((ReportStreamType)rs.B2NReportStreamType.Code, rs.B2NStateAgencyOffice_ReceiverId.Code, rs.B2NStateAgencyOffice_Receiver2Id == null ? string.Empty : rs.B2NStateAgencyOffice_Receiver2Id.Code, rs.Kpp, rs.Name, rs.OfrForeignTaxCode);
+                var reportStreamName = DrasaVex.Domain.ReportStream.Edit.ReportStreamEdit.GetReportStreamFullName((DrasaVex.Domain.Enums.ReportStreamType)rs.B2NReportStreamType.Code, rs.B2NStateAgencyOffice_ReceiverId.Code, rs.B2NStateAgencyOffice_Receiver2Id == null ? string.Empty : rs.B2NStateAgencyOffice_Receiver2Id.Code, rs.Kpp, rs.Name, rs.OfrForeignTaxCode);
                 LoadProperty(result, ReportStreamEdit.ReportStreamNameProperty, reportStreamName);
 
                 // Licenses are loaded by the requested id, which matches rs.Id here.

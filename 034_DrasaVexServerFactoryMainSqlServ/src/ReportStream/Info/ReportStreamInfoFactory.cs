@@ -2,7 +2,6 @@ using Csla.Data.EF6;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.ReportStream.Criteria;
 using DrasaVex.Domain.ReportStream.Info;
-using DrasaVex.Implementation;
 using System;
 using System.Data.Entity;
 using System.Linq;
@@ -107,7 +106,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Info
             LoadProperty(item, DrasaVex.Domain.ReportStream.Info.ReportStreamInfo.ReportStreamShortNameProperty, aDto.Name);
             // The stored code is cast straight to ReportStreamType with no range check, so a code
             // with no matching enum member still loads as that raw number.
-            LoadProperty(item, DrasaVex.Domain.ReportStream.Info.ReportStreamInfo.ReportStreamTypeProperty, (ReportStreamType?)(ReportStreamType)aDto.B2NReportStreamType.Code);
+            LoadProperty(item, DrasaVex.Domain.ReportStream.Info.ReportStreamInfo.ReportStreamTypeProperty, (DrasaVex.Domain.Enums.ReportStreamType?)(DrasaVex.Domain.Enums.ReportStreamType)aDto.B2NReportStreamType.Code);
             LoadProperty(item, DrasaVex.Domain.ReportStream.Info.ReportStreamInfo.TaxPayerIdProperty, aDto.SenderId);
 
             // Every loaded stream is assumed to have a sender with a subject; both are
@@ -148,7 +147,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Info
             // The display name is built from the receiver office codes, so both receiver
             // navigations must be included by every query above; the first receiver is
             // dereferenced without a null check and must always be present.
-            string aReportStreamFullName = DrasaVex.Domain.ReportStream.Edit.ReportStreamEdit.GetReportStreamFullName((ReportStreamType)aDto.B2NReportStreamType.Code,
+            string aReportStreamFullName = DrasaVex.Domain.ReportStream.Edit.ReportStreamEdit.GetReportStreamFullName((DrasaVex.Domain.Enums.ReportStreamType)aDto.B2NReportStreamType.Code,
                                                                                                      aDto.B2NStateAgencyOffice_ReceiverId.Code,
                                                                                                      aDto.B2NStateAgencyOffice_Receiver2Id == null ? string.Empty : aDto.B2NStateAgencyOffice_Receiver2Id.Code,
                                                                                                      aDto.Kpp,

@@ -7,7 +7,6 @@ using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain;
-using DrasaVex.Domain.Auth.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.ReportStreamInBranch.Command;
 using DrasaVex.Domain.ReportStreamInBranch.Edit;

@@ -8,7 +8,6 @@ using Csla.Server;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PrivatePerson.Edit;
 using DrasaVex.Domain.SelfEmployedTaxPayer.Edit;
-using DrasaVex.Server.Factory.Main.Common.Extentions;
 using System.Data.Entity;
 using Csla.Data.EF6;
 

@@ -1,9 +1,7 @@
-using DrasaVex.CoreLib.DataAccess;
 using DrasaVex.Domain.Signers.Command;
 using System;
 using System.Data.Entity;
 using System.Linq;
-using DrasaVex.Domain.Files.Command;
 using Csla.Data.EF6;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Signers.Command

@@ -4,7 +4,6 @@ using Csla.Server;
 using System.Linq;
 using System.Data;
 using DrasaVex.Server.Factory.Main.SqlServer.Workflow;
-using DrasaVex.Domain.QueryRecords.Common;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Workflow.Command
 {
@@ -13,7 +12,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Workflow.Command
         [RunLocal]
         public Domain.Workflow.Command.ClearWorkflowCommand Execute(Domain.Workflow.Command.ClearWorkflowCommand cmd)
         {
-            using (var ctx = Csla.Data.EF6.DbContextManager<Workflow.B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var ctx = Csla.Data.EF6.DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 // Deferred query; it runs in RemoveRange below, which loads the files linked to
                 // the document's workflow rows.

@@ -9,7 +9,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Workflow.Command
         {
             // The "B2SqlDbContext" name makes this reuse any manager already open for that key
             // instead of opening a new one.
-            using (var ctx = Csla.Data.EF6.DbContextManager<Workflow.B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var ctx = Csla.Data.EF6.DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 var files = ctx.DbContext.B2NFile.Where(w => w.Id == cmd.FileId);
                 // An unknown FileId leaves FielData unchanged rather than setting it to null.

@@ -7,7 +7,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Workflow.Command
     {
         public Domain.Workflow.Command.IsEmptyWorkflowCommand Execute(Domain.Workflow.Command.IsEmptyWorkflowCommand cmd)
         {
-            using (var ctx = Csla.Data.EF6.DbContextManager<Workflow.B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var ctx = Csla.Data.EF6.DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 // A null FileType counts every workflow row of the document; otherwise only rows
                 // whose file has that type count, so Result is true when none match.

@@ -15,7 +15,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Workflow.Info
             // Suppresses a change notification for every Add while the list is filled.
             res.RaiseListChangedEvents = false;
 
-            using (var ctx = Csla.Data.EF6.DbContextManager<SqlServer.Workflow.B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var ctx = Csla.Data.EF6.DbContextManager<SqlServer.B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 // Include loads B2NFile together with the rows, so the loop makes no extra query
                 // per item.

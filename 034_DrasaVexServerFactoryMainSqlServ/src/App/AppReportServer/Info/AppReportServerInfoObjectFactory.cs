@@ -10,7 +10,6 @@ using Csla;
 using Csla.Data.EF6;
 using NLog;
 using DrasaVex.Core;
-using DrasaVex.Core.EventArgs;
 using DrasaVex.Domain.App.AppReport.Server.Info;
 using NLog.Targets;
 using File = System.IO.File;
@@ -49,7 +48,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.App.AppReportServer.Info
                     // grows with log retention.
                     System.IO.Compression.ZipFile.CreateFromDirectory(logDirectory, tmpFileName);
                     // The temporary zip is read into memory and left on disk after reading.
-                    LoadProperty(rez, AppReportServerInfo.LogProperty, File.ReadAllBytes(tmpFileName));
+                    LoadProperty(rez, AppReportServerInfo.LogProperty, System.IO.File.ReadAllBytes(tmpFileName));
                 }
             }
             catch (Exception)
@@ -141,7 +140,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.App.AppReportServer.Info
             {
                 // The raw bytes of the process configuration file, connection strings included,
                 // are placed in the result.
-                LoadProperty(rez, AppReportServerInfo.ConfigProperty, File.ReadAllBytes(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
+                LoadProperty(rez, AppReportServerInfo.ConfigProperty, System.IO.File.ReadAllBytes(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
             }
             catch
             {

@@ -6,7 +6,6 @@ using Csla;
 using Csla.Core;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.Core.Helper;
 using DrasaVex.Domain.App.AppSettings.Edit;
 using DrasaVex.Domain.Security.Enum;
 

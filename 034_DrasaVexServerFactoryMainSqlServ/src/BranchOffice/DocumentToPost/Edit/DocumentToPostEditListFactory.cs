@@ -8,7 +8,6 @@ using DrasaVex.Domain.BranchOffice.DocumentToPost.Edit;
 using DrasaVex.Domain.BranchOffice.DocumentToPost.Criteria;
 using Csla;
 using Csla.Server;
-using B2NDb = DrasaVex.Db.DomainSql;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.TaxPayer.Info;
 

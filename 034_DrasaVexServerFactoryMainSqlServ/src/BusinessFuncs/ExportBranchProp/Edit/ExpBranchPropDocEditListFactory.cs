@@ -27,7 +27,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ExportBranchProp.
         {
             ExpBranchPropDocEditList result = new ExpBranchPropDocEditList();
 
-            using (var ctx = Csla.Data.EF6.DbContextManager<DrasaVex.B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var ctx = Csla.Data.EF6.DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 // Only slots of this taxpayer with stream type code 0 and an attached document
                 // that is not NotLoaded are kept. A null PeriodId or DocTypeId turns that filter

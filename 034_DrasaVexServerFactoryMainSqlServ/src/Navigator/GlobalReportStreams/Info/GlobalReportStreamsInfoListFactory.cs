@@ -3,7 +3,6 @@ using System;
 using Csla.Server;
 
 using DrasaVex.Domain.Enums;
-using DrasaVex.Server.Factory.Exeptions;
 using DrasaVex.Domain.Navigator.GlobalReportStreams.Info;
 using DrasaVex.Domain.Navigator.GlobalReportStreams.Criteria;
 using DrasaVex.Domain.Enums.Navigator;

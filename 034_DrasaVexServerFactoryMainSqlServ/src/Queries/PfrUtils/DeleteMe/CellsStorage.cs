@@ -7,6 +7,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.PfrUtils.DeleteMe {
     using CoreLib.Meta;
     using Domain.Enums;
     using Util;
+    using WcfQueries.PfrUtils;
 
     /// <summary>
     /// Holds report cell values as strings keyed by key, table, line and sub-line, ordered by the

@@ -1,6 +1,5 @@
 using DrasaVex.Domain.Security.Context.Command;
 using DrasaVex.Domain.Security.Context.Role.Info;
-using DrasaVex.Domain.Security.Context.Shared;
 using DrasaVex.Domain.Security.PermBlock.Info;
 using System;
 using System.Collections.Concurrent;

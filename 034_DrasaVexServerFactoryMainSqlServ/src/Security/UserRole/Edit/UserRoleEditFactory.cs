@@ -1,7 +1,6 @@
 using DrasaVex.Domain.Security.PermBlock.Edit;
 using DrasaVex.Domain.Security.UserRole.Edit;
 using DrasaVex.Domain.Security.UserRole.Criteria;
-using DrasaVex.Domain.Security.UserRole.Info;
 using System.Linq;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Security.UserRole.Edit

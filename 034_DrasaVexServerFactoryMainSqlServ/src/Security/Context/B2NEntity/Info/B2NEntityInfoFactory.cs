@@ -1,7 +1,5 @@
 using System;
 using Csla.Data.EF6;
-using DrasaVex.Domain.Holding.Main.Info;
-using DrasaVex.Domain.Holding.Main.List;
 using DrasaVex.Domain.Security.Context.B2NEntity.Info;
 using DrasaVex.Domain.Security.Context.B2NEntity.Criteria;
 using DrasaVex.Domain.Security.Enum;

@@ -1,7 +1,6 @@
 using System;
 using Csla.Data.EF6;
 using DrasaVex.Domain.Security.Context.Role.Info;
-using DrasaVex.Domain.Security.Context.User.Info;
 using DrasaVex.Domain.Security.Enum;
 using System.Linq;
 using System.Collections.Generic;

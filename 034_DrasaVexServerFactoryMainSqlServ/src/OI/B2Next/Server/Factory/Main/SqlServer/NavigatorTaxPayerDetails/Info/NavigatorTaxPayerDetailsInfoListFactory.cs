@@ -8,12 +8,8 @@ using System;
 using System.Linq;
 using Csla.Data;
 using Csla.Data.EF6;
-using DrasaVex.CoreLib.DB;
-using DrasaVex.CoreLib.Extensions;
 using Csla.Server;
-using DrasaVex.CoreLib.DataAccess;
 using System.Data.Entity;
-using DrasaVex.Domain.Security.Context.Shared;
 using DrasaVex.Domain.Security.Enum;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayerDetails.Info
