@@ -8,3 +8,5 @@ GO
 CREATE TYPE [dbo].[PfrCellType] AS TABLE ([Key] int NOT NULL, [Table_Num] int NOT NULL, [Line_Num] int NOT NULL, [Mini_Num] int NOT NULL,
     [Micro_Num] int NOT NULL, [Nano_Num] int NOT NULL, [Value] varchar(1000) NULL);
 GO
+CREATE TYPE [dbo].[OneStringType] AS TABLE ([Value_S] varchar(300) NULL);
+GO
