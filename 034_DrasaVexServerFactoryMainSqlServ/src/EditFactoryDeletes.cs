@@ -73,3 +73,33 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
 {
     public partial class BudgetTaxPayerEditFactory { public void Delete(Guid id) => DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id); }
 }
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit
+{
+    public partial class ForeignOrgRepTaxPayerEditFactory { public void Delete(Guid id) => DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.InsuranceTaxPayer.Edit
+{
+    public partial class InsuranceTaxPayerEditFactory { public void Delete(Guid id) => DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit
+{
+    public partial class NongovPfTaxPayerEditFactory { public void Delete(Guid id) => DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.SelfEmployedTaxPayer.Edit
+{
+    public partial class SelfEmployedTaxPayerEditFactory { public void Delete(Guid id) => DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.Certificate.Edit
+{
+    public partial class CertificateEditFactory { private void Delete(Guid id) => EditFactoryRows.Remove(c => c.B2NCertificate, id); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentLight.Edit
+{
+    public partial class DocumentLightEditFactory { private void Delete(Guid id) => DrasaVex.Domain.Document.Command.DeleteDocumentCommand.Execute(id.ToString()); }
+}

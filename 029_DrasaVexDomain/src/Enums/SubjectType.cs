@@ -18,5 +18,6 @@ namespace DrasaVex.Domain.Enums
         // a branch (separate division) of a legal person
         Branch = 4,
         Person = PrivatePerson, LawEntity = LegalPerson, PrivateEntrepreneur = Envoy,
+        NaturalPerson = PrivatePerson, LegalEntity = LegalPerson,
     }
 }

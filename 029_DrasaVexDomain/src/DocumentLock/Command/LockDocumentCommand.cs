@@ -59,7 +59,8 @@ namespace DrasaVex.Domain.DocumentLock.Command
 		{
 			Success,
 			DocumentNotFound,
-			AlreadyBlocked
+			AlreadyBlocked,
+			Ok = Success, RecordNotFound = DocumentNotFound, AlreadyLocked = AlreadyBlocked,
 		}
 
 		public enum LockDocumentType

@@ -6,5 +6,6 @@ namespace DrasaVex.Domain.Security.Enum
         Implicit = 1,
         UserRole = Explicit,
         Normal = Explicit,
+        BaseOrAdvRole = Implicit,
     }
 }

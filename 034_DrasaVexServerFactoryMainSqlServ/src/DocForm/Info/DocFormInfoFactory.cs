@@ -9,7 +9,7 @@ using Csla.Server;
 using DrasaVex.Domain.DocForm.Criteria;
 using DrasaVex.Domain.DocForm.Info;
 using DrasaVex.Domain.Enums;
-using static DrasaVex.Server.Factory.Main.SqlServer.Util.ServerUtils;
+using DrasaVex.Server.Factory.Main.SqlServer.Util;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.DocForm.Info
 {
@@ -138,8 +138,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocForm.Info
                 LoadProperty(res, DocFormInfo.KndProperty, dto.B2NDocType_DocTypeId.Knd);
                 // Null nullable values from the type row become their defaults through SrvDenull
                 // before the casts.
-                LoadProperty(res, DocFormInfo.IsAccumulableProperty, SrvDenull(dto.B2NDocType_DocTypeId.Isaccumulable));
-                LoadProperty(res, DocFormInfo.ScaleIndexProperty, (int)SrvDenull(dto.B2NDocType_DocTypeId.ScaleIndex));
+                LoadProperty(res, DocFormInfo.IsAccumulableProperty, ServerUtils.SrvDenull(dto.B2NDocType_DocTypeId.Isaccumulable));
+                LoadProperty(res, DocFormInfo.ScaleIndexProperty, (int)ServerUtils.SrvDenull(dto.B2NDocType_DocTypeId.ScaleIndex));
                 LoadProperty(res, DocFormInfo.DocTypeNameProperty, dto.B2NDocType_DocTypeId.TypeName);
             }
             int iforNum = 0;

@@ -178,6 +178,25 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.App.AppSettings.Edit
                 context.DbContext.SaveChanges();
             }
         }
+
+        private void InsertObject(AppSettingsEdit obj)
+        {
+            UpdateObject(obj);
+        }
+
+        /// <summary>Removes the row Update writes (the security mode).</summary>
+        private void Delete(AppSettingsEdit obj)
+        {
+            using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            {
+                var row = ctx.DbContext.B2NSettings.FirstOrDefault(s => s.Key == AppSettingsEdit.SecurityModeProperty.FriendlyName);
+                if (row != null)
+                {
+                    ctx.DbContext.B2NSettings.Remove(row);
+                    ctx.DbContext.SaveChanges();
+                }
+            }
+        }
     }
 
 }

@@ -4,6 +4,7 @@ using System;
 using System.Linq;
 using System.Data.Entity;
 using Csla;
+using SubjectTypeEnum = DrasaVex.Domain.Enums.SubjectType;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Security.TaxPayer.Info
 {

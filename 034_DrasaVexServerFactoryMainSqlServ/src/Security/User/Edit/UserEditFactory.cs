@@ -10,6 +10,7 @@ using DrasaVex.Domain.Security.User.Criteria;
 using DrasaVex.Domain.Security.User.Edit;
 using DrasaVex.Domain.Security.UserRole.Edit;
 using Csla.Data.EF6;
+using UserRoleType = DrasaVex.Domain.Security.Enum.RoleType;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.Security.User.Edit
 {
