@@ -120,10 +120,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
 		{
 			using (var cm = TransactionManager<SqlConnection, SqlTransaction>.GetManager("B2SqlDbContext"))
 			{
-				SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.TaxPayer, cm);
+				SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson, cm);
 
 				// The category is forced to Common before the legal person is saved.
-				LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Common);
+				LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Budget);
 				LoadProperty(obj, BudgetTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 
 				using (SqlCommand sqlCommand = new SqlCommand("UpdateBudgetOrg", cm.Connection))
@@ -149,7 +149,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
 			{
 				// The subject is created first; the tax payer and budget organization rows below
 				// refer to it by SubjectId.
-				SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.TaxPayer, cm);
+				SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson, cm);
 
 				using (SqlCommand sqlCommand = new SqlCommand("CreateTaxPayer", cm.Connection))
 				{
@@ -172,7 +172,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
 				}
 				// The legal person is saved after the tax payer row and before the budget
 				// organization, whose row needs its Id.
-				LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Common);
+				LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Budget);
 				LoadProperty(obj, BudgetTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 				using (SqlCommand sqlCommand = new SqlCommand("CreateBudgetOrg", cm.Connection))
 				{

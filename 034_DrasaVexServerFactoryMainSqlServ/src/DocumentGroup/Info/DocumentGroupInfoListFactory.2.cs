@@ -6,6 +6,7 @@ using System.Linq.Expressions;
 using Csla;
 using Csla.Data.EF6;
 using Csla.Server;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.DocFormReceiver.Info;
 using DrasaVex.Domain.DocumentGroup.Info;
 using DrasaVex.Domain.Enums;

@@ -150,10 +150,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit
             {
                 // Subject, legal person and office row are all written inside the same managed
                 // transaction and committed together at the end.
-                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.ForeignOrgRepTaxPayer, mgr);
+                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson, mgr);
                 // The category is forced on every save regardless of what the client set,
                 // bypassing property rules.
-                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.FoundationOrCommittee);
+                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.ForeignOrgRep);
 
                 var object2 = (obj.LegalPerson).Save();
                 // Save returns a new instance; it replaces the old reference so the caller sees
@@ -189,7 +189,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit
             {
                 // The subject row is created first so that the taxpayer and legal person can
                 // reference it.
-                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.ForeignOrgRepTaxPayer, mgr);
+                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson, mgr);
 
                 using (var cmdTP = new SqlCommand("CreateTaxPayer", mgr.Connection))
                 {
@@ -206,7 +206,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit
 
                 // The legal person is saved after the taxpayer and before the office, because
                 // CreateForeignOrgRep needs its id.
-                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.FoundationOrCommittee);
+                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.ForeignOrgRep);
                 var object2 = (obj.LegalPerson).Save();
                 LoadProperty(obj, ForeignOrgRepTaxPayerEdit.LegalPersonProperty, object2);
 

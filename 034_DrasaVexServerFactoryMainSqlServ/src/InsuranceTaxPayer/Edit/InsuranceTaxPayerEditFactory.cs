@@ -138,10 +138,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.InsuranceTaxPayer.Edit
             {
 
                 //обновляем  субьект
-                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.Insurance, ctx);
+                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson, ctx);
 
                 // Category is forced to NonResident before saving, whatever the client sent.
-                LoadProperty<LegalPersonCategory>(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.NonResident);
+                LoadProperty<LegalPersonCategory>(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Insurance);
 
                 // The saved copy returned by Save replaces the child so its new state is kept.
                 LoadProperty<LegalPersonEdit>(obj, InsuranceTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
@@ -172,7 +172,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.InsuranceTaxPayer.Edit
             using (var ctx = TransactionManager<SqlConnection, SqlTransaction>.GetManager("B2SqlDbContext"))
             {
                 //создаем сущьность субьект
-                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.Insurance, ctx);
+                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson, ctx);
 
                 //создаем сущьность страховой
                 using (var cmd = new SqlCommand("CreateTaxPayer", ctx.Connection))
@@ -192,7 +192,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.InsuranceTaxPayer.Edit
                 }
 
                 //если создаеться новая компения то в обьекте будет храняться справочное значение типа лица 
-                LoadProperty<LegalPersonCategory>(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.NonResident);
+                LoadProperty<LegalPersonCategory>(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Insurance);
 
                 //Сохраняем  юридическое лицо
                 LoadProperty<LegalPersonEdit>(

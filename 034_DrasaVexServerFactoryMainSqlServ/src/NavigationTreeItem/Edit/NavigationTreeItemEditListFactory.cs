@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;

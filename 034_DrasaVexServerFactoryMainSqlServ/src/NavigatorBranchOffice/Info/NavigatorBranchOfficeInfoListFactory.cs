@@ -1,3 +1,4 @@
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
 using DrasaVex.Domain.NavigatorBranchOffice.Criteria;

@@ -128,10 +128,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit
             using (var ctx = TransactionManager<SqlConnection, SqlTransaction>.GetManager("B2SqlDbContext"))
             {
                 // Обновляем информацию в таблице B2N_SUBJECT.
-                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.NonGovPensionFund, ctx);
+                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson, ctx);
 
                 // Обновляем информацию в таблице B2N_LEGAL_PERSON.
-                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.NonGovPensionFund);
+                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.NongovPf);
                 // Save returns a new instance, so it is loaded back into the property; otherwise
                 // obj would keep the unsaved copy.
                 LoadProperty(obj, NongovPfTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
@@ -146,7 +146,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit
             {
                 // The subject row is written first because the taxpayer row created below refers
                 // to it through SUBJECT_ID.
-                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.NonGovPensionFund, ctx);
+                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson, ctx);
 
                 using (var command = new SqlCommand("CreateTaxPayer", ctx.Connection))
                 {
@@ -168,7 +168,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit
 
                 // Category is forced to non-state pension fund before saving, whatever the caller
                 // set.
-                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.NonGovPensionFund);
+                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.NongovPf);
                 LoadProperty(obj, NongovPfTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 
                 ctx.Commit();

@@ -2,6 +2,7 @@ using Csla.Data.EF6;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Domain.Security.Enum;

@@ -112,8 +112,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.UsnoTaxPayer.Edit
 			{
 				// The subject update, the category change and the legal-person save share one
 				// transaction; a failure before Commit leaves none of them committed.
-				DrasaVex.Server.Factory.Main.SqlServer.Subject.Edit.SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, DrasaVex.Domain.Enums.SubjectType.TaxPayer, tranMgr);
-				LoadProperty(obj.LegalPerson, DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty, DrasaVex.Domain.Enums.LegalPersonCategory.Usn);
+				DrasaVex.Server.Factory.Main.SqlServer.Subject.Edit.SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, DrasaVex.Domain.Enums.SubjectType.LegalPerson, tranMgr);
+				LoadProperty(obj.LegalPerson, DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty, DrasaVex.Domain.Enums.LegalPersonCategory.Usno);
 				LoadProperty(obj, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 
 				tranMgr.Commit();
@@ -126,7 +126,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.UsnoTaxPayer.Edit
 			{
 				// The subject row is created before the CreateTaxPayer call, since the taxpayer
 				// row refers to the subject id.
-				DrasaVex.Server.Factory.Main.SqlServer.Subject.Edit.SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, DrasaVex.Domain.Enums.SubjectType.TaxPayer, tranMgr);
+				DrasaVex.Server.Factory.Main.SqlServer.Subject.Edit.SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, DrasaVex.Domain.Enums.SubjectType.LegalPerson, tranMgr);
 
 				using (var cmd = new System.Data.SqlClient.SqlCommand("CreateTaxPayer", tranMgr.Connection))
 				{
@@ -148,7 +148,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.UsnoTaxPayer.Edit
 
 				// The category is always forced to Usn before the legal person is saved, whatever
 				// value it had before.
-				LoadProperty(obj.LegalPerson, DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty, DrasaVex.Domain.Enums.LegalPersonCategory.Usn);
+				LoadProperty(obj.LegalPerson, DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty, DrasaVex.Domain.Enums.LegalPersonCategory.Usno);
 				LoadProperty(obj, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 
 				tranMgr.Commit();

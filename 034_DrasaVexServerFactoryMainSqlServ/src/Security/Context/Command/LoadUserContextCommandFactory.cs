@@ -1,3 +1,4 @@
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Security.Context.Command;
 using DrasaVex.Domain.Security.Context.Role.Info;
 using DrasaVex.Domain.Security.PermBlock.Info;

@@ -1,4 +1,5 @@
 using Csla;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Address.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
