@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.Enums
 		None,
 		Xml,
 		Txt,
-		Kpr
+		Kpr,
+		Text = Txt,
 	}
 }

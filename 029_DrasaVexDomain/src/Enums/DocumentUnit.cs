@@ -27,5 +27,6 @@ namespace DrasaVex.Domain.Enums
 		Empty,
 		All = 100,
 		None = Empty, Undefined = Empty, Rb = Rubles, ThousandRb = ThousandRubles,
+		NonNumeric = Empty,
 	}
 }

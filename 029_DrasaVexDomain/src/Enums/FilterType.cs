@@ -10,5 +10,6 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         InoLight = 1,
         F1 = 100,
+        ContractAccount = 2,
     }
 }

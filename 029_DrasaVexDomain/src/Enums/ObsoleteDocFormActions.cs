@@ -10,5 +10,6 @@ namespace DrasaVex.Domain.Enums
         NoChange,
         NoChangeNoAsk,
         HasObsoleted = 100,
+        Protect = 3,
     }
 }

@@ -25,5 +25,7 @@ namespace DrasaVex.Domain.Enums
         TaxPayer = 101,
         org = LegalPerson,
         Individual = PrivatePerson, UL = LegalPerson, TypeLegalPerson = LegalPerson,
+        LawEntity = LegalPerson, PrivateEntrepreneur = Envoy,
+        NaturalPerson = PrivatePerson, LegalEntity = LegalPerson,
     }
 }

@@ -266,5 +266,6 @@ namespace DrasaVex.Domain.GenericQueries
         SolverCheckForPermSystemActivation = Solver_CheckForPermSystemActivation, SolverASUGetCode = Solver_GetASUCode,
         SolverASUCheckAnswer = Solver_CheckASUAnswer,
         _Unknown = None,
+        NotSpecified = None,
     }
 }

@@ -62,6 +62,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			AlreadyBlocked,
 			AlreadyLocked = AlreadyBlocked,
 			OK = Success,
+			Ok = Success, RecordNotFound = DocumentNotFound,
 		}
 
 		public enum LockDocumentType
@@ -72,6 +73,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			DocMultiWrite = 3,
 			Edit = DocWrite,
 			Lock = DocWrite,
+			None = Unknown,
 		}
 
 		#region Data Access

@@ -21,5 +21,6 @@ namespace DrasaVex.Domain.LegalPerson.Info
         _BudgetOrganization = Budgetary,
         _ForeignOrgRep = Foreign,
         _Insurance = Insurance,
+        ForeignOrgRepresentation = Foreign, BudgetOrg = Budgetary,
     }
 }

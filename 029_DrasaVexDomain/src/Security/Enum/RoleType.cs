@@ -7,5 +7,7 @@ namespace DrasaVex.Domain.Security.Enum
         UserRole = Explicit,
         B2B = 100,
         Physical = 101,
+        Normal = Explicit,
+        BaseOrAdvRole = Implicit,
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity;
 using System.Linq;
+using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
@@ -11,7 +12,6 @@ using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Server.Solver;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.Domain.Security.Context.Shared;
 using System.Data.Entity.Infrastructure;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit

@@ -6,7 +6,6 @@ using Csla;
 using Csla.Core;
 using Csla.Data.EF6;
 using Csla.Server;
-using DrasaVex.Core.Helper;
 using DrasaVex.Domain.App.AppSettings.Edit;
 using DrasaVex.Domain.Security.Enum;
 
@@ -177,6 +176,25 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.App.AppSettings.Edit
                     });
                 }
                 context.DbContext.SaveChanges();
+            }
+        }
+
+        private void InsertObject(AppSettingsEdit obj)
+        {
+            UpdateObject(obj);
+        }
+
+        /// <summary>Removes the row Update writes (the security mode).</summary>
+        private void Delete(AppSettingsEdit obj)
+        {
+            using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            {
+                var row = ctx.DbContext.B2NSettings.FirstOrDefault(s => s.Key == AppSettingsEdit.SecurityModeProperty.FriendlyName);
+                if (row != null)
+                {
+                    ctx.DbContext.B2NSettings.Remove(row);
+                    ctx.DbContext.SaveChanges();
+                }
             }
         }
     }
