@@ -50,7 +50,7 @@ namespace DrasaVex.Tests
             const string db = "dvt_tools";
             Programs.Run("DrasaVex.DbUninstall.exe", null, "/b2_rdbms=pgsql", "-s", "127.0.0.1", "-db", db, "-u", db + "_app", "-AU", "drasavex", "-AP", "drasavex");
 
-            Assert.Equal(0, Programs.Run(PgTool, null, Admin(db)).Code);
+            Programs.Succeeds(PgTool, null, Admin(db));
             Assert.True((long)Scalar(db, "SELECT count(*) FROM information_schema.tables WHERE table_schema = 'balance2n'") > 100);
             Assert.NotNull(Scalar(db, "SELECT version_number FROM balance2n.b2n_version LIMIT 1"));
             // Every table and view that 021's mappings name stands with its columns.
@@ -65,9 +65,9 @@ namespace DrasaVex.Tests
             Assert.True(model.StoreModel.Container.EntitySets.Count() > 100);
             Assert.Empty(missing);
             // A second run finds the database populated and updates it.
-            Assert.Equal(0, Programs.Run(PgTool, null, Admin(db)).Code);
+            Programs.Succeeds(PgTool, null, Admin(db));
 
-            Assert.Equal(0, Programs.Run("DrasaVex.DbUninstall.exe", null, "/b2_rdbms=pgsql", "-s", "127.0.0.1", "-db", db, "-u", db + "_app", "-AU", "drasavex", "-AP", "drasavex").Code);
+            Programs.Succeeds("DrasaVex.DbUninstall.exe", null, "/b2_rdbms=pgsql", "-s", "127.0.0.1", "-db", db, "-u", db + "_app", "-AU", "drasavex", "-AP", "drasavex");
             Assert.Null(Scalar("postgres", $"SELECT 1 FROM pg_database WHERE datname = '{db}'"));
         }
     }

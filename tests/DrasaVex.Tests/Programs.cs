@@ -36,6 +36,13 @@ namespace DrasaVex.Tests
             }
         }
 
+        /// <summary>Runs the program and fails the test with its output unless it exits 0.</summary>
+        public static void Succeeds(string exe, string workDir, params string[] args)
+        {
+            var (code, output) = Run(exe, workDir, args);
+            Xunit.Assert.True(code == 0, $"{exe} exited {code}:\n{output}");
+        }
+
         public static string TempDir()
         {
             var dir = Path.Combine(Path.GetTempPath(), "drasavex-tests", Guid.NewGuid().ToString("N"));

@@ -24,8 +24,8 @@ namespace DrasaVex.Tests
         public void ServerAnswersClientToolsAndQueries()
         {
             // The database the server's config names, made (or brought up to date) by 039 as the README says.
-            Assert.Equal(0, Programs.Run("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
-                "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent").Code);
+            Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
+                "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
             var lockFile = Path.Combine(Programs.TempDir(), "srv.lock");
             var info = new ProcessStartInfo("mono-service", $"-l:{lockFile} -d:{Programs.Bin} B2NWindowsService.exe") { UseShellExecute = false, WorkingDirectory = Programs.Bin };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
@@ -47,7 +47,7 @@ namespace DrasaVex.Tests
 
                 // 032: a matching setup version passes, a newer one aborts the setup (20001; Linux keeps the low byte).
                 string[] Check(string v) => new[] { "CheckServerVersion", "net.tcp://127.0.0.1:9910/server/WcfPortal", v, "/b2_rdbms=pgsql", "/b2_wcfsecmode=None", "/verysilent" };
-                Assert.Equal(0, Programs.Run("B2NBeforeSetup.exe", client, Check(version)).Code);
+                Programs.Succeeds("B2NBeforeSetup.exe", client, Check(version));
                 Assert.Equal(20001 & 0xFF, Programs.Run("B2NBeforeSetup.exe", client, Check("999.0.0.0")).Code);
 
                 // IB2WcfQueries.SingleCall reaches the PostgreSQL query catalogue of 021.

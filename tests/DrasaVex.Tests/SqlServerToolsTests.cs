@@ -84,7 +84,7 @@ namespace DrasaVex.Tests
             {
                 var url = $"http://127.0.0.1:{port}/Setup_B2N_PG.exe";
                 var right = Programs.TempDir();
-                Assert.Equal(0, Programs.Run("B2NUpdateDownloader.exe", null, "Setup_B2N_PG.exe", "2.1.0.0", hash, right, url, "1").Code);
+                Programs.Succeeds("B2NUpdateDownloader.exe", null, "Setup_B2N_PG.exe", "2.1.0.0", hash, right, url, "1");
                 Assert.Equal(body, File.ReadAllBytes(Path.Combine(right, "Setup_B2N_PG.exe")));
 
                 // A wrong hash: the file arrives, the downloader refuses it and waits on its error page instead of exiting 0.
