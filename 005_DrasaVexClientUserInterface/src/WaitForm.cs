@@ -33,6 +33,7 @@ namespace DrasaVex.Client.UserInterface
     x32 = 32,
     x48 = 48,
     Size16 = x16, Size24 = x24, DxSmall16 = x16,
+    Small = x16,
   }
 
   [Flags]

@@ -25,5 +25,6 @@ namespace DrasaVex.CoreLib
 		/// </summary>
 		NameAndExt,
 		NameExt = NameAndExt, FileName = NameAndExt, Extension = Ext, DriveAndPath = Path, WithoutPath = NameAndExt, NameWithoutExtension = Name,
+		Folder = Path, FilenameWithExt = NameAndExt, NameWithExt = NameAndExt, FullName = NameAndExt,
 	}
 }

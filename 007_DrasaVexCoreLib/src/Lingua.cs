@@ -82,7 +82,8 @@ namespace DrasaVex.CoreLib
             /// <summary>
             /// Использование неразрывных пробелов.
             /// </summary>
-            UseNbsp
+            UseNbsp,
+            FineString = DualForm, Long = DualForm, ShortString = ShortUnit,
         }
 
 

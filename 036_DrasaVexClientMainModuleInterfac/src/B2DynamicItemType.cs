@@ -7,6 +7,7 @@ namespace DrasaVex.Client.Main.Module.Interface
 	public enum B2DynamicItemType
 	{
 		Sheets = 1, // правила создания и удаления страниц
-		Rows = 2 // правила создания и удаления строк в таблицах
+		Rows = 2, // правила создания и удаления строк в таблицах
+		TypicalDocSheetNum = Sheets, TypicalDocRow = Rows, PairOfRows = 3,
 	}
 }

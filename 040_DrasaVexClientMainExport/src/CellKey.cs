@@ -317,6 +317,9 @@ namespace DrasaVex.Client.Main.Export {
 		/// Negative values, including the mask values, are written as 0. A masked key therefore
 		/// encodes the same as index 0.
 		/// </summary>
+		public static string ConvertCellNumber(string keyB2W, string cell = null, int numsheet = -1, int numrow = -1) =>
+			DrasaVex.Domain.Util.CellKey.ConvertCellNumber(keyB2W, cell, numsheet, numrow);
+
 		public static string KeyPart(int aIndex, int aLen) {
 			if (aIndex < 0) {
 				aIndex = 0;
@@ -324,7 +327,7 @@ namespace DrasaVex.Client.Main.Export {
 			return aIndex.ToNumCode(aLen);
 		}
 
-		public string NewKey(bool aWithDynamics) {
+		public string NewKey(bool aWithDynamics = true) {
 			if (aWithDynamics) {
 				return KeyPart(Sheet, 2) + KeyPart(Row, 5) + KeyPart(Column, 5) + KeyPart(SheetIndex, 8) + KeyPart(RowIndex, 8);
 			}

@@ -189,7 +189,7 @@ namespace DrasaVex.Client.Main.Export
             s = NodeCore.B2nStringAttribute(aRoot, "multi_files");
             if (!Stuff.IsNullOrWhiteSpace(s))
             {
-                if (CellKeys.RecognizeCellKey(s) != CellKey.EnCellKeyType.None)
+                if (CellKeys.RecognizeCellKey(s) != RecognizeCellKeyResult.None)
                 {
                     MultiFiles = new CellKey(s, CellKey.EnKeyStringFormat.AutoDetect);
                 }
@@ -1122,7 +1122,7 @@ namespace DrasaVex.Client.Main.Export
             {
                 // Key is set only when the text is recognised as a cell key. Expression is always
                 // compiled, so a key string must also be valid formula text.
-                if (CellKeys.RecognizeCellKey(aString) != CellKey.EnCellKeyType.None)
+                if (CellKeys.RecognizeCellKey(aString) != RecognizeCellKeyResult.None)
                 {
                     Key = new CellKey(aString, CellKey.EnKeyStringFormat.AutoDetect);
                 }
@@ -1164,7 +1164,7 @@ namespace DrasaVex.Client.Main.Export
                 // the slave key column is checked and must be 1..99. FilterCol falls back to -1
                 // when it is missing or unparsable.
                 var ss = aString.SplitN(';', 4, "");
-                if (CellKeys.RecognizeCellKey(ss[0]) == CellKey.EnCellKeyType.None)
+                if (CellKeys.RecognizeCellKey(ss[0]) == RecognizeCellKeyResult.None)
                 {
                     rErrorMessage = "Неверно задан ключ подчиненной строки в dynamic5=\"" + aString + "\".";
                     return false;

@@ -68,3 +68,12 @@ namespace DrasaVex.Client.Main.Export.Formula
 		public FmAttribute(string aName, string aCaption) { Name = aName; Caption = aCaption; }
 	}
 }
+
+namespace DrasaVex.Client.Main.Export.PostStatistics
+{
+	/// <summary>Counts what the exported files of a document hold, for the results form.</summary>
+	internal interface IExportPostStatCollector
+	{
+		string GetStatStringForDocResult(ExportedDocument aDocRes);
+	}
+}

@@ -53,7 +53,8 @@ namespace DrasaVex.CoreLib.Xml
 		/// Полный формат XSD XML, например, дата 19.05.2007 - это 2007-05-19T00:00:00.
 		/// </summary>
 		XsdDateTime = 3,
-		SimpleDate = YmdDefis
+		SimpleDate = YmdDefis,
+		YYYY_MM_DD_DASHES = YmdDefis,
 	}
 
 	/// <summary>

@@ -57,6 +57,7 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Доверительный управляющий (Warrants)
 		/// </summary>
-		Warrants = 14
+		Warrants = 14,
+		Nalogovaya = Imns, ImnsReporting = Imns, FSSSvoda = PfrFss, PFRSvoda = IndNdfl, Statistika = RosStat, Pribrodnadzor = RosTech, Alcocontrol = Alcohol, BuhReporting = Alcohol, Registraciya = Registar, Edo = HuntHub, TnoMonitoring = TaxMon, Edo_B2B = B2B, MCh = Warrants,
 	}
 }

@@ -94,5 +94,6 @@ namespace DrasaVex.Domain.Enums
 		MonthJanuary = Month01, MonthFebruary = Month02, MonthMarch = Month03, MonthApril = Month04, MonthMay = Month05, MonthJun = Month06,
 		MonthJul = Month07, MonthAugust = Month08, MonthSeptember = Month09, MonthOctober = Month10, MonthNovember = Month11, MonthDecember = Month12,
 		Quarter1 = Quartal1, Quarter2 = Quartal2, Quarter3 = Quartal3, Quarter4 = Quartal4, MonthYear = OtherInYear, Half1 = HalfYear1, Half2 = HalfYear2,
+		Annual = OtherInYear,
 	}
 }

@@ -28,5 +28,6 @@ namespace DrasaVex.Domain.Enums
 		All = 100,
 		None = Empty, Undefined = Empty, Rb = Rubles, ThousandRb = ThousandRubles,
 		NonNumeric = Empty,
+		Ones = Rubles, Thousands = ThousandRubles, Millions = MillionRubles,
 	}
 }

@@ -13,5 +13,6 @@ namespace DrasaVex.Domain.Enums
         OnImport_DynamicItemsExceeded = 4,
         CanNotRows = OnImport_RowsExceeded, CanNotSheets = OnImport_SheetsExceeded,
         CanNotRowsAndSheets = OnImport_SheetsAndRowsExceeded, CanNotRowsOrSheets = OnImport_DynamicItemsExceeded,
+        DynamicExceeded_Rows = OnImport_RowsExceeded, DynamicExceeded_SheetsCount = OnImport_SheetsExceeded, DynamicExceeded_SheetsAndRows = OnImport_SheetsAndRowsExceeded,
     }
 }

@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.Enums
         NativeWorker = 0, 
         LAgent = 1, 
         NAgent = 2,
-        NObligorChiefObligor = NativeWorker, NObligorLerson = LAgent, Physical = NAgent, Person = NAgent
+        NObligorChiefObligor = NativeWorker, NObligorLerson = LAgent, Physical = NAgent, Person = NAgent,
+        Employee = NativeWorker, ForLP = LAgent, ForNP = NAgent, WarrantDriven = 3,
     }
 }

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.Enums
     {
         Absent, 
         LegalPerson, 
-        NaturalPerson
+        NaturalPerson,
+        None = Absent, LP = LegalPerson,
     }
 }

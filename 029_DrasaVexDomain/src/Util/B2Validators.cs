@@ -17,6 +17,7 @@ namespace DrasaVex.Domain.Util {
 			PrivatePerson,
 			Any = AutoDetect,
 			Juridical = LegalPerson, Individual = PrivatePerson,
+			Empty = AutoDetect,
 		}
 
 		/// <summary>

@@ -40,6 +40,7 @@ namespace DrasaVex.Client.Main.Common
 		Warning,
 		Error,
 		Critical,
-		Fatal
+		Fatal,
+		NoData, FatalError = Fatal, SystemError = Critical,
 	}
 }

@@ -899,7 +899,7 @@ namespace DrasaVex.Client.Main.Export.Formula
 			string aKeyStr = aArgs.GetString(0, "");
 			if (!Stuff.IsNullOrEmpty(aKeyStr))
 			{
-				if (CellKeys.RecognizeCellKey(aKeyStr) == CellKeys.EnCellKeyType.CKT_Empty)
+				if (CellKeys.RecognizeCellKey(aKeyStr) == RecognizeCellKeyResult.None)
 				{
 					return;
 				}
@@ -917,7 +917,7 @@ namespace DrasaVex.Client.Main.Export.Formula
 			for (int i = 0; i < (aArgs.Count - 1); i += 2)
 			{
 				string str = aArgs.GetString(i, "");
-				if ((!Stuff.IsNullOrEmpty(str) && (CellKeys.RecognizeCellKey(str) != CellKeys.EnCellKeyType.CKT_Empty)))
+				if ((!Stuff.IsNullOrEmpty(str) && (CellKeys.RecognizeCellKey(str) != RecognizeCellKeyResult.None)))
 				{
 					CellKey key = new CellKey(str, CellKey.EnKeyStringFormat.AutoDetect);
 					aThis.SetCellValue(key, aArgs.GetString(i + 1, ""), false);

@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Main.Export.Formula
             // Если содержимое значения формулы выглядит как обычный номер заполняемой ячейки,
             // и формула была не "закавычена", то переклассифицируем
             // результат в ключ ячейки.
-            if (result.Type == FormulaValueType.String && CellKeys.RecognizeCellKey(result.AsString()) != CellKeys.CellKeyFormat.None)
+            if (result.Type == FormulaValueType.String && CellKeys.RecognizeCellKey(result.AsString()) != RecognizeCellKeyResult.None)
             {
                 result.AssignCellKey(result.AsString());
             }
@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Main.Export.Formula
             // Если содержимое значения формулы выглядит как обычный номер заполняемой ячейки,
             // и формула была не "закавычена", то переклассифицируем
             // результат в ключ ячейки.
-            if (result.Type == FormulaValueType.String && CellKeys.RecognizeCellKey(result.AsString()) != CellKeys.CellKeyFormat.None)
+            if (result.Type == FormulaValueType.String && CellKeys.RecognizeCellKey(result.AsString()) != RecognizeCellKeyResult.None)
             {
                 result.AssignCellKey(result.AsString());
             }

@@ -366,7 +366,7 @@ namespace DrasaVex.Client.Main.Export.Formula
 				rKey = aString;
 				rPrevDocAccess = PrevDocAccess.CurrentDoc;
 			}
-			result = CellKeys.RecognizeCellKey(rKey) != CellKeys.CellKeyType.Unknown;
+			result = CellKeys.RecognizeCellKey(rKey) != RecognizeCellKeyResult.None;
 			return result;
 		}
 

@@ -56,7 +56,8 @@ namespace DrasaVex.Client.Main.Export.Import
         None,
         DontImport,
         AskUser,
-        OverwriteInworking
+        OverwriteInworking,
+        Skip = DontImport, Ask = AskUser, Replace = OverwriteInworking,
     }
 
     public enum ImportedDocStatus
@@ -64,6 +65,7 @@ namespace DrasaVex.Client.Main.Export.Import
         None,
         Inworking,
         Completed,
-        Delivered
+        Delivered,
+        WorkInProcess = Inworking, ReadyToSend = Completed, Sent = Delivered,
     }
 }

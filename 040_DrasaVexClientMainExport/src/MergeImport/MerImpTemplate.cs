@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Export.MergeImport {
 
       // A key is accepted only if CellKeys recognises its form; the raw text is kept in KeyStr for
       // messages.
-      if (CellKeys.RecognizeCellKey(lKeyStr) != CellKey.EnCellKeyType.None) {
+      if (CellKeys.RecognizeCellKey(lKeyStr) != RecognizeCellKeyResult.None) {
         lRes.Key = new CellKey(lKeyStr);
       } else {
         LastError = "Ошибка в атрибуте key. " + aNode.GetNodePostionString();
