@@ -79,5 +79,6 @@ namespace DrasaVex.Client.UserInterface
     CaptionToCaption_SubCaptionToSubCaption,
     CaptionToSubCaption_IgnoreSubCaption,
     CaptionPlusSubCaptionToSubCaption,
+    EndRate = CaptionToCaption_SubCaptionToSubCaption,
   }
 }

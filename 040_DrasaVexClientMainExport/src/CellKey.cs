@@ -41,6 +41,8 @@ namespace DrasaVex.Client.Main.Export {
 			Assign(aCellKey, aFormat);
 		}
 
+		public static implicit operator CellKey(string aCellKey) => new CellKey(aCellKey);
+
 		public CellKey(string aCellKey, PrevDocAccess aPrevDocAccess) {
 			Assign(aCellKey, aPrevDocAccess );
 		}

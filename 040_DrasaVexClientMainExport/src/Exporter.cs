@@ -28,14 +28,21 @@ namespace DrasaVex.Client.Main.Export
 		public bool CleanupExportFolder;
 		public int? NumSheetCrsExport;
 		public bool IsCrsFullExport;
+		/// <summary>Whether the written files get a map of their nodes to cells (the results form shows errors by it).</summary>
+		public bool BuildFileMap = true;
 
-		/// <summary>Implementers in the order they are asked; the first that can export a form does it.</summary>
+		/// <summary>The implementers of this assembly in the order they are asked (looked up by name, so a family of
+		/// forms whose code is not in the build is just not offered); the first that can export a form does it.</summary>
+		private static readonly string[] ImplementerTypeNames =
+			{ "SpecialExport.SpecialExportDispatcher", "CustomXmlFormerExport.CustomXmlFormerExport", "NonXMLExport.NonXMLExport", "ExtraImpExp.Export.ExtraExport" };
+
 		private static IEnumerable<IExportImplementer> Implementers()
 		{
-			yield return new SpecialExportDispatcher();
-			yield return new CustomXmlFormerExport.CustomXmlFormerExport();
-			yield return new NonXMLExport.NonXMLExport();
-			yield return new ExtraImpExp.Export.ExtraExport();
+			foreach (string name in ImplementerTypeNames)
+			{
+				var type = typeof(Exporter).Assembly.GetType("DrasaVex.Client.Main.Export." + name);
+				if (type != null) yield return (IExportImplementer)Activator.CreateInstance(type, true);
+			}
 			IExportImplementer pfr = null;
 			try { pfr = ExternalRefs.GetStaticPfrExportDispatcher(); } catch (Exception) { }
 			if (pfr != null) yield return pfr;
@@ -84,15 +91,18 @@ namespace DrasaVex.Client.Main.Export
 
 		/// <summary>Exports one document into a folder; false when it has critical errors or was not exported.</summary>
 		public bool ExportDocument(Guid aDocID, string aFolder) => RunAction(ExportAction.Export, new[] { aDocID }, aFolder);
+		public bool ExportDocument(DocSlot aDoc, string aFolder) => RunAction(ExportAction.Export, new[] { aDoc }, aFolder);
 
 		/// <summary>The format-logical check: exports into a temporary folder and checks by the schemas.</summary>
 		public bool CheckDocument(Guid aDocID) => RunAction(ExportAction.Check, new[] { aDocID }, null);
 
-		private bool RunAction(ExportAction aAction, IEnumerable<Guid> aDocIDs, string aFolder)
+		private bool RunAction(ExportAction aAction, IEnumerable<Guid> aDocIDs, string aFolder) =>
+			RunAction(aAction, DocSlot.LoadRecords(aDocIDs), aFolder);
+
+		private bool RunAction(ExportAction aAction, IList<DocSlot> docs, string aFolder)
 		{
-			ExportResult = new ExportResult { Action = aAction, ExportFolder = aFolder ?? "" };
+			ExportResult = new ExportResult { Action = aAction, ExportFolder = aFolder ?? "", BuildFileMap = BuildFileMap };
 			var start = DateTime.Now;
-			var docs = DocSlot.LoadRecords(aDocIDs);
 			ExportResult.TaskDocsCount = docs.Count;
 			string folder = aFolder;
 			if (aAction == ExportAction.Check)

@@ -1082,13 +1082,13 @@ namespace DrasaVex.Client.Main.Export
             switch (vf.Length)
             {
               case 10:
-                isInnCorrect = B2Validators.ValidateInn(rStrValue, ref resText, B2Validators.InnType.Juridical, null, true, false, false);
+                isInnCorrect = B2Validators.ValidateInn(rStrValue, out resText, B2Validators.InnType.Juridical, null, true, false, false);
                 break;
               case 12:
-                isInnCorrect = B2Validators.ValidateInn(rStrValue, ref resText, B2Validators.InnType.Individual, null, true, false, false);
+                isInnCorrect = B2Validators.ValidateInn(rStrValue, out resText, B2Validators.InnType.Individual, null, true, false, false);
                 break;
               default:
-                isInnCorrect = B2Validators.ValidateInn(rStrValue, ref resText, B2Validators.InnType.Empty, null, true, false, false);
+                isInnCorrect = B2Validators.ValidateInn(rStrValue, out resText, B2Validators.InnType.Empty, null, true, false, false);
                 break;
             }
 
@@ -1102,7 +1102,7 @@ namespace DrasaVex.Client.Main.Export
             // KPP
             rStrValue = PadCode(aValue.AsString(), vf.Length);
 
-            if (!B2Validators.ValidateKpp(rStrValue, ref resText))
+            if (!B2Validators.ValidateKpp(rStrValue, out resText))
             {
               LogFormatError(ErrorLevel.Error, resText, aET, aValue);
             }
@@ -2713,7 +2713,7 @@ namespace DrasaVex.Client.Main.Export
         {
           string fileName = System.IO.Path.Combine(aFolder, item.OutFileName);
           ExportedFile exporterFile = this.fCurrentExportingDocument.AddFile(FileType.Attachment, fileName);
-          if (item.Record.TryWriteToFile(fileName, ref message))
+          if (item.Record.TryWriteToFile(fileName, out message))
           {
             exporterFile.Errors.Add(new ExchangeError(
                 ErrorLevel.Info,

@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Main.Export {
 		}
 
 
-		public Cell FindCellByKey (CellKey aKey, bool aIncludeSceneryCells) {
+		public Cell FindCellByKey (CellKey aKey, bool aIncludeSceneryCells = true) {
 			CellKey key = aKey;
 			// A new key is built only when an index is non-zero, so the caller's key is never
 			// modified. If the indexes are already zero, it is used as is.

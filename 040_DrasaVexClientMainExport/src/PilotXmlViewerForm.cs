@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Export {
 		}
 
 		private void StorePersistent() {
-			using (var vStorage = SettingsStorage.DialogSettings(cFormName)) {
+			using (var vStorage = DrasaVex.CoreLib.SettingsStorage.DialogSettings(cFormName)) {
 				vStorage.SetValue("ViewText", theViewByText.Checked);
 				vStorage.SetValue("ViewXml", theViewByXml.Checked);
 			}
@@ -338,7 +338,7 @@ namespace DrasaVex.Client.Main.Export {
 			// Restoring the check buttons raises CheckedChanged; suspending the refresh keeps
 			// those handlers from redrawing the panes before any file is loaded.
 			fRefreshing.Suspend();
-			using (var vStorage = SettingsStorage.DialogSettings(cFormName)) {
+			using (var vStorage = DrasaVex.CoreLib.SettingsStorage.DialogSettings(cFormName)) {
 				theViewByText.Checked = vStorage.GetBool("ViewText", true);
 				theViewByXml.Checked = vStorage.GetBool("ViewXml", true);
 			}

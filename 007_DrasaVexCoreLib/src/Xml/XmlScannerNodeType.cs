@@ -17,5 +17,7 @@ namespace DrasaVex.CoreLib.Xml
 		ElementStart = 9,
 		ElementEnd = 10,
 		Element = ElementStart, EndElement = ElementEnd,
+		Eof = 11,
+		Whitespace = 12,
 	}
 }

@@ -95,5 +95,6 @@ namespace DrasaVex.Domain.Enums
 		MonthJul = Month07, MonthAugust = Month08, MonthSeptember = Month09, MonthOctober = Month10, MonthNovember = Month11, MonthDecember = Month12,
 		Quarter1 = Quartal1, Quarter2 = Quartal2, Quarter3 = Quartal3, Quarter4 = Quartal4, MonthYear = OtherInYear, Half1 = HalfYear1, Half2 = HalfYear2,
 		Annual = OtherInYear,
+		Undefined = None, M12 = Month12, BuxBalance = 40, BuxLosses = 41, App2 = 42, App3 = 43, App4 = 44, App5 = 45, Scheme = 46,
 	}
 }

@@ -31,5 +31,6 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         NoXsd = 4,
         NoChange = DontChange,
+        NotChecked = No,
     }
 }

@@ -46,6 +46,6 @@ namespace DrasaVex.Domain.Enums
         ROSALKOGOLREGULIROVANIE = FsRar,
         ROSFINMONITORING = RosFinMon,
         ROSSTAT = RosStat,
-        Nalogovaya = Fns, FSSSvoda = Fss, PFRSvoda = Pfr, Statistika = RosStat, Pribrodnadzor = Rpn, Alcocontrol = FsRar, Edo = RosFinMon, TnoMonitoring = TaxMon, B2BDoc = B2B, MChDoc = TrustMcd,
+        AccStreamUnknown = None, Nalogovaya = Fns, ImnsReporting = Fns, FSSSvoda = Fss, PFRSvoda = Pfr, Statistika = RosStat, Pribrodnadzor = Rpn, Alcocontrol = FsRar, Edo = RosFinMon, TnoMonitoring = TaxMon, B2BDoc = B2B, MChDoc = TrustMcd,
     }
 }

@@ -761,9 +761,9 @@ namespace DrasaVex.Client.Main.Common.Records
             }
         }
 
-        public enum CaptionInn { None, Simple, InBrackets, Record = Simple }
+        public enum CaptionInn { None, Simple, InBrackets, Record = Simple, Inn = Simple }
 
-        public enum CaptionType { Short, Middle, Long, Alt = Long }
+        public enum CaptionType { Short, Middle, Long, Alt = Long, ShortName = Short }
 
         public string Caption()
         {

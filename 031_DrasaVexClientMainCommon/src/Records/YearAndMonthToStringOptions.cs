@@ -11,6 +11,7 @@ namespace DrasaVex.Client.Main.Common.Records
         None,
         ShortVersion,
         YearFirst,
-        Enu = None, Newsletter = None
+        Enu = None, Newsletter = None,
+        Default = None,
     }
 }

@@ -64,7 +64,7 @@ namespace DrasaVex.Client.Main.Export.Cells
       int sheetind = 0;
       // The manager returns the index of the new sheet copy through sheetind, and that index is
       // then passed to SetValue.
-      fMan.AddSheet(fReportID, tmpkey, ref sheetind);
+      fMan.AddSheet(fReportID, tmpkey, out sheetind);
       return sheetind;
     }
 

@@ -228,9 +228,9 @@ namespace DrasaVex.Client.Main.Export.Controls
     private void theAddFiles_Click(object sender, EventArgs e)
     {
       string[] tFilenames = OiDialogs.AskFileNamesForOpening(
-        title: FileAskTitle.CaseNullOrEmpty("Укажите файлы для загрузки"),
-        filter: FileMasks.CaseNullOrEmpty("Файлы XML (*.xml)|*.xml|Все файлы (*.*)|*.*"),
-        folderKeyForRemember: FileLastFolderName.CaseNullOrEmpty("ImportFolder"));
+        aCaption: FileAskTitle.CaseNullOrEmpty("Укажите файлы для загрузки"),
+        aFilter: FileMasks.CaseNullOrEmpty("Файлы XML (*.xml)|*.xml|Все файлы (*.*)|*.*"),
+        aRestoreLastFolderName: FileLastFolderName.CaseNullOrEmpty("ImportFolder"));
 
       // A null result means the dialog was cancelled.
       if (tFilenames == null) return;
@@ -241,10 +241,9 @@ namespace DrasaVex.Client.Main.Export.Controls
     private void theAddFolder_Click(object sender, EventArgs e)
     {
       string tFolder = OiDialogs.AskFolderName(
-        title: FileAskTitleForAppendFolder.CaseNullOrEmpty("Укажите папку с файлами для загрузки:"),
-        folderSample: @"C:\",
-        folderKeyForRemember: FileLastFolderName.CaseNullOrEmpty("ImportFolder"),
-        includeSubfolders: true);
+        aCaption: FileAskTitleForAppendFolder.CaseNullOrEmpty("Укажите папку с файлами для загрузки:"),
+        aFolderName: @"C:\",
+        aRestoreLastFolderName: FileLastFolderName.CaseNullOrEmpty("ImportFolder"));
 
       if (tFolder.IsNullOrEmpty())
         return;
@@ -259,7 +258,7 @@ namespace DrasaVex.Client.Main.Export.Controls
         // comes back twice; AddFiles drops the repeat. With masks "NO_*.xml;ON_*.xml", a folder
         // holding NO_1.xml and ON_2.xml yields two files.
         tFiles = tMasks.Split(';').SelectMany(x => Directory.GetFiles(tFolder, x, SearchOption.AllDirectories)).ToArray();
-      }, showError: true))
+      }, aShowError: true))
       {
         return;
       }

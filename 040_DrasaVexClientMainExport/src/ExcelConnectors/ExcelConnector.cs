@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Main.Export.ExcelConnectors
         return null;
         }
 
-      WorkingFolder = Stuff.CreateFolderInTempFolder("B2ConvPlugin", true, ref message);
+      WorkingFolder = Stuff.CreateFolderInTempFolder("B2ConvPlugin", true, out message);
       if (WorkingFolder.IsNullOrEmpty())
         {
         OiDialogs.ErrorMsgBox(message, cStdTitle);

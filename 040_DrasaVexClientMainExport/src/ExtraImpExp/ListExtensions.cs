@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace DrasaVex.Client.Main.Export.ExtraImpExp
+namespace DrasaVex.Client.Main.Export
 {
     internal static class ListExtensions
     {

@@ -295,7 +295,7 @@ namespace DrasaVex.Client.Main.Export.Formula
 		}
 		public bool IsKey()
 		{
-			return this.Type == FormulaValueType.CellKey && CellKeys.RecognizeCellKey(this.fString) != CellKeyFormat.Incorrect;
+			return this.Type == FormulaValueType.CellKey && CellKeys.RecognizeCellKey(this.fString) != RecognizeCellKeyResult.None;
 		}
 		public bool IsEmpty()
 		{

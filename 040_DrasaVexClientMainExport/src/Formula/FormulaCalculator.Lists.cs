@@ -228,7 +228,7 @@ namespace DrasaVex.Client.Main.Export.Formula
 
                 // Any string that is recognised as a cell key is taken as a key column. Only plain
                 // strings go on to the special variable names below.
-                if (CellKeys.RecognizeCellKey(str) != EnRecCellKey.String)
+                if (CellKeys.RecognizeCellKey(str) != RecognizeCellKeyResult.None)
                 {
                     // Задан ключ ячейки.
                     listCols[i].Type = ListVarColType.Key;

@@ -819,7 +819,7 @@ namespace DrasaVex.Client.Main.Export.Formula
 			}
 			else
 			{
-				string[] strArray = name.XSplit(new char[] { '.' });
+				string[] strArray = name.XSplit('.');
 				if (strArray.Length == 0)
 				{
 					aThis.ReportDebugOnlyError("Не указано имя запрашиваемого свойства.", aItem);

@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Export.Import
         }
 
         /// <summary>Метод для полноценного добавления записи для импортируемого документа, набора связанных файлов (блока)</summary>
-        public ImportedFile AddFile(string aFileName, EnImportedFileType aType)
+        public ImportedFile AddFile(string aFileName, EnImportedFileType aType = EnImportedFileType.None)
         {
             // Parent, file name and type are set before the file joins the list, so report code
             // never sees a half-filled entry.

@@ -417,12 +417,12 @@ namespace DrasaVex.Client.Main.Export.Import {
 				return false;
 			}
 
-			if (fRData.AccStreamType == B2WAccStreamType.None) {
+			if ((B2WAccStreamType)fRData.AccStreamType == B2WAccStreamType.None) {
 				rErrorMessage = "Не удалось определить тип комплекта отчетности, в который необходимо загрузить документ.";
 				return false;
 			}
 			
-			rAccStreamType = fRData.AccStreamType;
+			rAccStreamType = (B2WAccStreamType)fRData.AccStreamType;
 
 			if (B2WEnumsConverters.B2WAccStreamType_To_ReportStreamType(rAccStreamType) == ReportStreamType.None) {
 				rErrorMessage = "Неизвестный тип комплекта отчетности (" + rAccStreamType + ").";
@@ -776,7 +776,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			// correction of it (the one above). Both are filled in by ref.
 			WcfImportQueries.GetCorrectionsContext_Solo(aAccStreamID, aPeriodID
 													   ,aDocForm.DocTypeID, aInstanceNum, aCorrectionNum
-													   ,ref t_PrevDocID, ref t_AboveDocID
+													   ,out t_PrevDocID, out t_AboveDocID
 													   );
 			if (t_PrevDocID != null) {
 				// The previous document is switched to "corrected" before the new one is created.

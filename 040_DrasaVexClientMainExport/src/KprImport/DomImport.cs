@@ -66,7 +66,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
 		internal void ImportFileToStorage(string aFileName, ExchangeTemplate aET, string aRecognizedSchema = null, IProgressBlock aProgress = null)
 		{
 			ProgressManager.EnsureProgressPresent(ref aProgress);
-			aProgress.SetAppearance(true, blocksCount: - 1, currentBlockIndex: 1);
+			aProgress.SetAppearance(true, 1, 1);
 			aProgress.SubCaption = "Выполнение форматно-логического контроля ...";
 			aProgress.Position = 0;
 
@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
 					InitProgressCalculation();
 					ReadRoot(fXml.Root, aET);
 					fCurrentProgress = null;
-				}, projectionStart: 0.2, projectionEnd: 1, projectionProportion: ProjectedCaption.EndRate);
+				}, 0.2, 1, ProjectedCaption.EndRate);
 
 				PostImportActions();
 			}
@@ -376,7 +376,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
 			// A missing or blank filter lets the node through.
 			if(aFilterExpression == null) return true;
 			if(Stuff.IsNullOrWhiteSpace(aFilterExpression.FormulaText)) return true;
-			return CalculateBool(aFilterExpression, silent: false);
+			return CalculateBool(aFilterExpression, false);
 		}
 
 		private void OpenXDocument(string aFileName, out XDocument rDoc, out XmlNameTable rNameTable)

@@ -602,7 +602,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
             }
         }
 
-        protected void CheckFileBySchema(string aFileName, DrasaVex.Client.Main.Export.Template.ExchangeTemplate aET, string aSchema = null)
+        protected void CheckFileBySchema(string aFileName, DrasaVex.Client.Main.Export.ExchangeTemplate aET, string aSchema = null)
         {
             string scheme = null;
             string path = null;

@@ -608,8 +608,8 @@ namespace DrasaVex.Client.Main.Export.KprImport
                     if (aImportedYear != aExpectingYear || aImportedMonth != aExpectingMonth)
                         {
                         rErrorMessage = "Период отчетности сведений, содержащихся в файле (" +
-                            Common.Period.YearAndMonthToString(aImportedYear, aImportedMonth) + "), не соответствует периоду отчетности документа, " +
-                            "в который ведется загрузка (" + Common.Period.YearAndMonthToString(aExpectingYear, aExpectingMonth) + "). Загрузка в текущий документ " +
+                            Common.Records.Period.YearAndMonthToString(aImportedYear, aImportedMonth) + "), не соответствует периоду отчетности документа, " +
+                            "в который ведется загрузка (" + Common.Records.Period.YearAndMonthToString(aExpectingYear, aExpectingMonth) + "). Загрузка в текущий документ " +
                             "может привести к появлению некорректных данных в документе.";
                         rNeedUserQuestion = true;
                         return false;

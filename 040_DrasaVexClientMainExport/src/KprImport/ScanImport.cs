@@ -483,7 +483,7 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 			// This recomputes the flag from the tag. Pseudo-codes, then MaxOccurs with
 			// AddDynamics, are checked before the ImportDynamic type.
 			isNeedProcessDynTag = false;
-			if (aTag.ImportDynamic != ImpDynamicType.None)
+			if (aTag.ImportDynamic != (int)ImpDynamicType.None)
 				isNeedProcessDynTag = true;
 			else if (aTag.PseudoCodes != null)
 				isNeedProcessDynTag = true;
@@ -989,7 +989,7 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 			}
 
 			// The stream type is copied only when it was recognized and recognition data exists.
-			if (fCalculator.Subjects.ImportedData.AccStreamType != Knd.AccStreamType.None && fRData != null)
+			if (fCalculator.Subjects.ImportedData.AccStreamType != (int)DrasaVex.Domain.Enums.B2WAccStreamType.None && fRData != null)
 				fRData.AccStreamType = fCalculator.Subjects.ImportedData.AccStreamType;
 		}
 	}

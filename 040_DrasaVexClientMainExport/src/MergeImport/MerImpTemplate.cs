@@ -141,9 +141,9 @@ namespace DrasaVex.Client.Main.Export.MergeImport {
         string lArg = aNode.StringAttribute("operation", "").Denull();
         // Search starts at index 1, so a bracket as the first character is not taken as an
         // argument. For "add(;)" the argument is ";" and the name "add".
-        int lIdxArgB = lArg.XIndexOf("(", 1);
+        int lIdxArgB = lArg.XIndexOf('(', 1);
         if (lIdxArgB > 0) {
-          int lIdxArgE = lArg.XIndexOf(")", lIdxArgB + 1);
+          int lIdxArgE = lArg.XIndexOf(')', lIdxArgB + 1);
           if (lIdxArgE < 0) {
             // A missing closing bracket takes the argument to the end of the string.
             lIdxArgE = lArg.Length;

@@ -153,29 +153,29 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport
         /// <summary>
         /// Используем для типов без priority
         /// </summary>
-        /// <param name="requared">параметр для указания о том, что мы можем передать в метод null вместо осмысленного значения Value поля Attribute</param>
-        protected void AddAttrib<T>(string key, T value, bool requared = true) where T :noXML.xmlValue
+        /// <param name="required">параметр для указания о том, что мы можем передать в метод null вместо осмысленного значения Value поля Attribute</param>
+        protected void AddAttrib<T>(string key, T value, bool required = true) where T :noXML.xmlValue
         {
-            // A null typed value becomes an empty string, which with requared false means the
+            // A null typed value becomes an empty string, which with required false means the
             // attribute is omitted.
-            _attribs.Add(new AttributeInfo(key, value == null ? "" : value.ToString(), requared));
+            _attribs.Add(new AttributeInfo(key, value == null ? "" : value.ToString(), required));
         }
 
-        protected void AddAttrib(string key, string value, bool requared = true)
+        protected void AddAttrib(string key, string value, bool required = true)
         {
-            _attribs.Add(new AttributeInfo(key, value, requared));
+            _attribs.Add(new AttributeInfo(key, value, required));
         }
 
         /// <summary>
         /// Используем для строкового типа с priority
         /// </summary>
         /// <param name="defValue">значение по умолчанию</param>  
-        /// <param name="requared">параметр для указания о том, что мы можем передать в метод null вместо осмысленного значения Value поля Attribute</param>
-        protected void AddAttrib(string key, string value, string defValue, bool requared = true)
+        /// <param name="required">параметр для указания о том, что мы можем передать в метод null вместо осмысленного значения Value поля Attribute</param>
+        protected void AddAttrib(string key, string value, string defValue, bool required = true)
         {
             // The default applies only to required attributes; an empty optional value stays empty
             // and is then omitted.
-            _attribs.Add(new AttributeInfo(key, requared && string.IsNullOrEmpty(value) ? defValue : value , requared));
+            _attribs.Add(new AttributeInfo(key, required && string.IsNullOrEmpty(value) ? defValue : value , required));
         }
 
         protected virtual void fillAttribs()
@@ -324,6 +324,12 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport
                 subelements.Add(new ElementInfo<NoXMLStringer>(elements));
             }
         }
+
+        protected internal static T factory<T>(ref T property, string text) where T : TextOnlyStringer, new()
+            => TextOnlyStringer.factory(ref property, text);
+
+        protected internal static T thenFactory<T>(ref T property, string text) where T : TextOnlyStringer, new()
+            => TextOnlyStringer.thenFactory(ref property, text);
 
         protected internal static T factory<T>(ref T property, ExportData exportData) where T : NoXMLStringer, new()
         {

@@ -13,7 +13,6 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Enums;
-using BusinessObjectResources = DrasaVex.Client.Main.Common.Resources.BusinessObjectResources;
 
 namespace DrasaVex.Client.Main.Export.Raw
 {

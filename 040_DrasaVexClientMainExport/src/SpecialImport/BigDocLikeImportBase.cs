@@ -855,9 +855,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport {
         private MainTemplate LoadMainTemplate(int aTemplateNum, out string rErrorMessage) {
             rErrorMessage = null;
             string bTemplateLoadErrorMsg;
-            // The template is loaded with changes added on flatten, so cells are saved against the
-            // full flattened form.
-            var bTemplate = TemplateProvider.GetMainTemplate(aTemplateNum, out bTemplateLoadErrorMsg, aAddChangesOnFlatten: true);
+            var bTemplate = TemplateProvider.GetMainTemplate(aTemplateNum, out bTemplateLoadErrorMsg);
             if (bTemplate == null) {
                 rErrorMessage = "Ошибка описания отчетной формы: " + bTemplateLoadErrorMsg;
                 return null;

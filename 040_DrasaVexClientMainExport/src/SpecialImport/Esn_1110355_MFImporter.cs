@@ -136,7 +136,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport
 		{
 			String encError = null;
 			fImFile = ImUnit.AddFile(aFileName, EnImportedFileType.MainFile);
-			XDocument xDoc = XmlTools.OpenXDocument(aFileName, ref encError);
+			XDocument xDoc = XmlTools.OpenXDocument(aFileName, out encError);
 			if (xDoc == null) {
 				// A file that fails to open or has a wrong header is logged and skipped, and the
 				// remaining files are still imported.

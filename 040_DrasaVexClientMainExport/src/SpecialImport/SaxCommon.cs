@@ -291,7 +291,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport
 
         public SaxModel Model { get; private set; }
 
-        public SaxModelNode(String aLocalName, SaxModelNode.TNodeAction aAction, object aAddInfo = null)
+        public SaxModelNode(String aLocalName, SaxModelNode.TNodeAction aAction = null, object aAddInfo = null)
         {
             InitNamespace(null);
             LocalName = new XmlAtomString(aLocalName);

@@ -347,6 +347,11 @@ namespace DevExpress.XtraEditors
 	{
 		SplitPanelVisibility visibility;
 		public SplitContainerControl() { Orientation = Orientation.Vertical; }
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : base.BorderStyle == System.Windows.Forms.BorderStyle.Fixed3D ? BorderStyles.Style3D : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
 		public bool Horizontal { get => Orientation == Orientation.Vertical; set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
 		public int SplitterPosition { get => SplitterDistance; set { if (value > 0) try { SplitterDistance = value; } catch (InvalidOperationException) { } } }
 		public SplitPanelVisibility PanelVisibility

@@ -91,6 +91,6 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export
         }
 
         override protected DictExpImp FillDict()
-        { return new DrasaVex.Client.Main.Export.ExtraImpExp.dictionaries.dictExpImp278();}
+        { return new DrasaVex.Client.Main.Export.ExtraImpExp.dictExpImp278();}
     }
 }

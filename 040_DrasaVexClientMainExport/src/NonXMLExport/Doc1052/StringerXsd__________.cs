@@ -85,8 +85,8 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc1052
         override protected void fillAttribs()
         {
             // Both attributes pass needCheck: true, while ВзЗавис in ОснКонтрСд passes false.
-            AddAttrib("НомПорСд", НомПорСд, needCheck: true);
-            AddAttrib("СделкаСовАгент", СделкаСовАгент, needCheck: true);
+            AddAttrib("НомПорСд", НомПорСд, required: true);
+            AddAttrib("СделкаСовАгент", СделкаСовАгент, required: true);
         }
 
         /// <summary>
@@ -226,7 +226,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc1052
 
         override protected void fillAttribs()
         {
-            AddAttrib("ВзЗавис", ВзЗавис, needCheck: false);
+            AddAttrib("ВзЗавис", ВзЗавис, required: false);
         }
 
 
@@ -289,10 +289,10 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc1052
 
         override protected void fillAttribs()
         {
-            AddAttrib("Осн121", Осн121, needCheck: true);
-            AddAttrib("Осн122", Осн122, needCheck: true);
-            AddAttrib("Осн123", Осн123, needCheck: true);
-            AddAttrib("Осн124", Осн124, needCheck: true);
+            AddAttrib("Осн121", Осн121, required: true);
+            AddAttrib("Осн122", Осн122, required: true);
+            AddAttrib("Осн123", Осн123, required: true);
+            AddAttrib("Осн124", Осн124, required: true);
         }
 
         private xmlString _осн122;
@@ -365,16 +365,16 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc1052
         override protected void fillAttribs()
         {
 
-            AddAttrib("Осн131", Осн131, needCheck: true);
-            AddAttrib("Осн132", Осн132, needCheck: true);
-            AddAttrib("Осн133", Осн133, needCheck: true);
-            AddAttrib("Осн134", Осн134, needCheck: true);
-            AddAttrib("Осн135", Осн135, needCheck: true);
+            AddAttrib("Осн131", Осн131, required: true);
+            AddAttrib("Осн132", Осн132, required: true);
+            AddAttrib("Осн133", Осн133, required: true);
+            AddAttrib("Осн134", Осн134, required: true);
+            AddAttrib("Осн135", Осн135, required: true);
             // Осн136–Осн138 read cells 700000100036–38, not continuing the 012–014 run after
             // Осн135.
-            AddAttrib("Осн136", Осн136, needCheck: true);
-            AddAttrib("Осн137", Осн137, needCheck: true);
-            AddAttrib("Осн138", Осн138, needCheck: true);
+            AddAttrib("Осн136", Осн136, required: true);
+            AddAttrib("Осн137", Осн137, required: true);
+            AddAttrib("Осн138", Осн138, required: true);
         }
 
         public ОснРФ105_14(ExportData exportData, int ИндексСделки) : base(exportData, ИндексСделки) { }

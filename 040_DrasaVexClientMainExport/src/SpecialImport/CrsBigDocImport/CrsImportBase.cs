@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
         private string AskFileName(IWin32Window aOwner)
         {
             return OiDialogs.AskFileNameForOpening("Укажите файл, который необходимо загрузить", 
-                "Файлы XML|*.xml", aOwner: aOwner);
+                "Файлы XML|*.xml", null, null, aOwner);
         }
         
         /// <summary>
@@ -244,7 +244,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             {
                 // Marquee mode is shown until the first sheet is parsed. Stop is allowed from the
                 // start.
-                progress.SetAppearance(isMarquee:true, itemsCount:1);
+                progress.SetAppearance(true, 1, 1);
                 progress.StopEnabled = true;
                 progress.Position = 0.01;
             }

@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport
 
         private string AskFileName(IWin32Window aOwner)
         {
-            return OiDialogs.AskFileNameForOpening("Укажите файл, который необходимо загрузить", "Файлы XML|*.xml", owner: aOwner);
+            return OiDialogs.AskFileNameForOpening("Укажите файл, который необходимо загрузить", "Файлы XML|*.xml", null, null, aOwner);
         }
 
         /// <summary>

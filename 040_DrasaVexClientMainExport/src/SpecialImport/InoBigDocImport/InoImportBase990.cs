@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport
       {
         SchemaChecker.CheckFileByVsaxLight(dFile, 
           Path.Combine(TemplateProvider.GetSchemaFilesFolder(),"NO_DOHINORG_1_016_00_05_03_01.xsd"),
-          useEmbeddedOnly: true, maxErrors: 10000)
+          aUseSchematron: false, aErrorsLimit: 10000)
       };
 
       if (nschs.Any())

@@ -5,14 +5,12 @@ using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Domain.Interfaces;
 using System.Windows.Forms;
 using VSAX3;
-using EShelf = DrasaVex.Domain.Interfaces.IShelf; 
 using DevExpress.XtraLayout;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Solver;
 using DrasaVex.Domain.Enums;
 using DevExpress.XtraPdfViewer;
 using DevExpress.XtraGrid.Columns;
-using Archive = DrasaVex.Client.Main.Common.Utils.Archive;
 
 namespace DrasaVex.Client.Main.Export.SpecialImport.Nds
 {
@@ -140,7 +138,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds
 		/// Values equal the form year, so relational checks such as fDestFormType &gt;= f2025
 		/// follow the order of form versions; new versions must keep a larger value.
 		/// </summary>
-		protected enum EnDocFormType { f2015 = 2015, f2017 = 2017, f2019 = 2019, f2021 = 2021, f2025 = 2025, f2026 = 2026 }
+		protected enum EnDocFormType { f2015 = 2015, f2016 = 2016, f2017 = 2017, f2019 = 2019, f2021 = 2021, f2025 = 2025, f2026 = 2026 }
 
 		internal enum EnVolume { None = 0, v80 = 1, v81 = 2, v90 = 3, v91 = 4, v100 = 5, v110 = 6, v120 = 7 }
 

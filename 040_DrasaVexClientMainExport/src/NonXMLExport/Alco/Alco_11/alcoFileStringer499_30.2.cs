@@ -13,7 +13,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_11 {
             // Binds this generator to the 4.30 schema file, type "Alk" and version "4.30". The
             // version string must match the schema that the output is checked against with the
             // classic XSD method.
-            addFormatInfo("Alk_11_4_30.xsd", "Alk", "4.30", checkMethod: SchemaCheckMethod.ClassicXsd);
+            addFormatInfo("Alk_11_4_30.xsd", "Alk", "4.30", schemaCheckMethod: SchemaCheckMethod.ClassicXsd);
         }
 
     }

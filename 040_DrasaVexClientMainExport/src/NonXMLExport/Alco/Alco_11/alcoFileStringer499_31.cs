@@ -12,7 +12,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_11 {
         protected override void initFormatsInfo() {
             // Binds this generator to the 4.31 schema file, type "Alk" and version "4.31". The
             // result is checked against that schema with the classic XSD method.
-            addFormatInfo("Alk_11_4_31.xsd", "Alk", "4.31", checkMethod: SchemaCheckMethod.ClassicXsd);
+            addFormatInfo("Alk_11_4_31.xsd", "Alk", "4.31", schemaCheckMethod: SchemaCheckMethod.ClassicXsd);
         }
 
     }
