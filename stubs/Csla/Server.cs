@@ -275,7 +275,8 @@ namespace Csla.DataPortalClient
         bool IsServerRemote { get; }
     }
 
-    [ServiceContract(Name = "IWcfPortal", Namespace = Wire.Ns)]
+    /// <summary>Client side of Csla.Server.Hosts.IWcfPortal; client configs name the endpoint's contract by the server's name.</summary>
+    [ServiceContract(Name = "IWcfPortal", Namespace = Wire.Ns, ConfigurationName = "Csla.Server.Hosts.IWcfPortal")]
     public interface IWcfPortal
     {
         [OperationContract] Stream Call(Stream request);

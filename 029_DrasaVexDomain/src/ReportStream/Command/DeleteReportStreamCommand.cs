@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.ReportStream.Command
     /// Удаление документа отчетности.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Command.DeleteReportStreamCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class DeleteReportStreamCommand : CommandBase<DeleteReportStreamCommand>
     {
         /// <summary>

@@ -6,10 +6,10 @@ using Csla.Serialization;
 namespace DrasaVex.Domain.TaxPayer.Command
 {
     /// <summary>
-    /// Deletes a taxpayer by id. No object factory is declared, so the data portal resolves the
-    /// server-side handler by its default convention for this type.
+    /// Deletes a taxpayer by id.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Command.DeleteTaxPayerCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class DeleteTaxPayerCommand : CommandBase<DeleteTaxPayerCommand>
     {
         public static readonly PropertyInfo<System.Guid> IdProperty = RegisterProperty<System.Guid>(c => c.Id);

@@ -111,7 +111,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStream.Info
                 {
                     // Only channels the current user may view are emitted; the rest are skipped
                     // silently, so the list can hold just the ".." entry.
-                    if (Domain.Security.Context.Shared.SC.Obj.IsGrantForReportStream(Domain.Security.Enum.ReportStreamPermissions.View, rs.Id))
+                    if (Domain.Security.Context.User.SC.Obj.IsGrantForReportStream(Domain.Security.Enum.ReportStreamPermissions.View, rs.Id))
                     {
                         var info = new NavigatorReportStreamInfo();
                         LoadProperty(info, NavigatorReportStreamInfo.IdProperty, rs.Id);

@@ -49,7 +49,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportStream.Command
 					// not stop the stored procedure from running.
 					foreach (var doc in lstDocs)
 					{
-						var r = DeleteDocumentCommand.Execute(doc.Id.ToString());
+						DeleteDocumentCommand.Execute(doc.Id.ToString());
 					}
 
 					using (var cmd = transactionManager.Connection.CreateCommand())

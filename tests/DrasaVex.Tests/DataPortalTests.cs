@@ -1,0 +1,296 @@
+using System;
+using System.Data.Entity;
+using System.IO;
+using System.Linq;
+using Csla;
+using DrasaVex.Core;
+using DrasaVex.Domain.App.AppSettings.Edit;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.Enums.Navigator;
+using DrasaVex.Domain.NavigationTreeItem.Criteria;
+using DrasaVex.Domain.NavigatorReportSlot.Criteria;
+using DrasaVex.Domain.NavigatorReportSlot.Info;
+using DrasaVex.Domain.NavigatorReportStream.Criteria;
+using DrasaVex.Domain.NavigatorReportStream.Info;
+using DrasaVex.Domain.NavigatorTaxPayer.Info;
+using DrasaVex.Domain.Queries;
+using DrasaVex.Domain.Security;
+using DrasaVex.Domain.ReportStream.Edit;
+using DrasaVex.Domain.Security.Enum;
+using DrasaVex.Domain.TaxPayer.Command;
+using DrasaVex.Domain.Version.Command;
+using DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStream.Info;
+using DrasaVex.Server.Factory.Main.PgSql.ReportStream.Edit;
+using DrasaVex.Server.Factory.Main.PgSqlServer;
+using DrasaVex.Server.WindowsService;
+using Unity;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>
+    /// 029's business objects through the CSLA data portal to 021's PostgreSQL factories: in-process in a domain with the
+    /// server's config (033 App.config), and over WCF from a domain with the desktop's config (020 app.config) to the
+    /// server's own hosting classes (033 bootstrapper, 018 services) on ports 19910/19911; B2PgDbContext with 021's factories.
+    /// </summary>
+    public class DataPortalTests : IClassFixture<DataPortalTests.Domains>
+    {
+        public class Domains : IDisposable
+        {
+            public readonly Side Server, Client;
+            readonly AppDomain server, client;
+
+            public Domains()
+            {
+                // The database of the server's config, made (or updated) by 039 as ServerTests does.
+                Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
+                    "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
+                server = Make("server", "033_part/App.config", out Server);
+                Server.Start();
+                var mode = Server.ClientStart(null);
+                client = Make("client", "020_DrasaVexClientDesktop/app.config", out Client);
+                Client.ClientStart(mode);
+            }
+
+            static AppDomain Make(string name, string config, out Side side)
+            {
+                var file = Path.Combine(Programs.TempDir(), name + ".config");
+                File.WriteAllText(file, File.ReadAllText(Path.Combine(Programs.Bin, "..", config)).Replace(":9910/", ":19910/").Replace(":9911/", ":19911/"));
+                var domain = AppDomain.CreateDomain(name, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
+                side = (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
+                return domain;
+            }
+
+            public void Dispose()
+            {
+                Server.Stop();
+                AppDomain.Unload(client);
+                AppDomain.Unload(server);
+            }
+        }
+
+        /// <summary>Runs in one of the domains; gives back plain values.</summary>
+        public class Side : MarshalByRefObject
+        {
+            WinServiceBootstrapper boot;
+
+            /// <summary>
+            /// What B2NWindowsService.OnStart does, on a thread of its own as the service's start runs: local context, bootstrapper,
+            /// every IAppService started (Mono's ServiceHost.Open leaves a transaction current on the thread that opens it).
+            /// </summary>
+            public void Start()
+            {
+                var t = new System.Threading.Thread(() =>
+                {
+                    B2LocalContext.IsPgSql = true;
+                    boot = new WinServiceBootstrapper();
+                    boot.Run();
+                    foreach (var s in boot.Container.ResolveAll<IAppService>()) s.RunService();
+                });
+                t.Start();
+                t.Join();
+            }
+
+            /// <summary>
+            /// What the desktop's start puts in the client context before its first calls (Bootstrapper, Program.Login). The settings'
+            /// fetch is [RunLocal]: the client domain, which sees the factory assemblies, gets the mode the server side read.
+            /// </summary>
+            public SecurityMode ClientStart(SecurityMode? mode)
+            {
+                ApplicationContext.ClientContext.SetIsDebugMode(false);
+                ApplicationContext.ClientContext.SetSecurityMode(mode ?? AppSettingsEdit.Obj.SecurityMode);
+                return ApplicationContext.ClientContext.GetSecurityMode();
+            }
+
+            public void Stop()
+            {
+                foreach (var s in boot.Container.ResolveAll<IAppService>()) s.StopService();
+            }
+
+            /// <summary>A tax payer and a tax office (with their subjects) and the FNS stream type, written through B2PgDbContext.</summary>
+            public Guid[] Seed(string inn)
+            {
+                using (var db = new B2PgDbContext())
+                {
+                    Guid tpSubject = Guid.NewGuid(), tp = Guid.NewGuid(), oSubject = Guid.NewGuid(), agency = Guid.NewGuid(), office = Guid.NewGuid();
+                    db.B2NSubject.Add(new B2NSubject { Id = tpSubject, Inn = inn, Kpp = "770101001", ShortName = "ООО Тест " + inn, Type = 1 });
+                    db.B2NTaxPayer.Add(new B2NTaxPayer { Id = tp, SubjectId = tpSubject, TaxPayerType = (short)TaxPayerTypeEnum.Osno });
+                    db.B2NSubject.Add(new B2NSubject { Id = oSubject, ShortName = "ИФНС 7701", Type = 2 });
+                    db.B2NStateAgency.Add(new B2NStateAgency { Id = agency, Code = "fns" + inn, SubjectId = oSubject, Type = (int)StateAgencyType.Fns, Alias = "FNS" });
+                    db.B2NStateAgencyOffice.Add(new B2NStateAgencyOffice { Id = office, StateAgencyId = agency, Code = "7701", SubjectId = oSubject });
+                    if (!db.B2NReportStreamType.Any(t => t.Code == (int)ReportStreamType.Fns))
+                        db.B2NReportStreamType.Add(new B2NReportStreamType { Id = Guid.NewGuid(), Code = (int)ReportStreamType.Fns, TypeName = "ФНС" });
+                    db.SaveChanges();
+                    return new[] { tp, office, tpSubject, oSubject, agency };
+                }
+            }
+
+            void Unseed(Guid[] ids)
+            {
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NStateAgencyOffice.Remove(db.B2NStateAgencyOffice.Find(ids[1]));
+                    db.B2NStateAgency.Remove(db.B2NStateAgency.Find(ids[4]));
+                    db.B2NSubject.Remove(db.B2NSubject.Find(ids[3]));
+                    db.SaveChanges();
+                }
+            }
+
+            static NavTreeDefaultCriteria TaxPayers() => new NavTreeDefaultCriteria(Guid.Empty, Guid.Empty, false, false, NavSortType.ByName, true, NavSortType.ByName, true, NavSortType.ByName, true, false);
+            static NavigatorReportStreamCriteria Streams(Guid tp) => new NavigatorReportStreamCriteria(tp, Guid.Empty, Guid.Empty, Guid.Empty, false, false, false, NavigatorItemType.TaxPayerInfo, NavSortType.ByName, true, true);
+
+            public string[] PortalRoundTrip()
+            {
+                // fetch and update of the settings the start reads
+                var before = AppSettingsEdit.Refresh().SecurityMode;
+                AppSettingsEdit.Obj.SecurityMode = SecurityMode.SecurityOn;
+                AppSettingsEdit.SaveObj();
+                var saved = AppSettingsEdit.Refresh().SecurityMode;
+                AppSettingsEdit.Obj.SecurityMode = before;
+                AppSettingsEdit.SaveObj();
+                var version = GetDdVersionCommand.Execute();
+
+                // the navigator's tax payers, a report stream inserted, its slots, the stream updated and deleted
+                var inn = "77" + DateTime.Now.Ticks % 100000000;
+                var ids = Seed(inn);
+                var inList = NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()).Any(t => t.Id == ids[0]);
+                var rs = ReportStreamEdit.NewReportStream(ids[0]);
+                rs.ReportStreamTypeValue = ReportStreamType.Fns;
+                rs.ReceiverId = ids[1];
+                rs.ReceiverCode = "7701";
+                rs.ReceiverName = "ИФНС 7701";
+                rs.ReportStreamShortName = "Поток " + inn;
+                rs = rs.Save();
+                var streams = NavigatorReportStreamInfoList.GetList(Streams(ids[0])).Count(s => s.Id == rs.Id);
+                var slots = NavigatorReportSlotShortInfoList.GetList(new NavigatorReportSlotCriteria(rs.Id, Guid.NewGuid())).Count;
+                var edit = ReportStreamEdit.GetReportStreamEdit(rs.Id);
+                edit.ReportStreamShortName = "Изменён " + inn;
+                edit.Save();
+                var renamed = ReportStreamEdit.GetReportStreamEdit(rs.Id).ReportStreamShortName;
+                edit = ReportStreamEdit.GetReportStreamEdit(rs.Id);
+                edit.Delete();
+                edit.Save();
+                var afterDelete = ReportStreamEdit.GetReportStreamEdit(rs.Id);
+                DeleteTaxPayerCommand.Execute(ids[0]);
+                var tpLeft = NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()).Any(t => t.Id == ids[0]);
+                Unseed(ids);
+                return new[] { before.ToString(), saved.ToString(), AppSettingsEdit.Refresh().SecurityMode.ToString(), version, inList.ToString(),
+                    streams.ToString(), slots.ToString(), renamed, (afterDelete == null).ToString(), tpLeft.ToString() };
+            }
+
+            public string[] EfRoundTrip()
+            {
+                var inn = "78" + DateTime.Now.Ticks % 100000000;
+                var ids = Seed(inn);
+                var rsId = Guid.NewGuid();
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NReportStream.Add(new B2NReportStream { Id = rsId, Name = "EF " + inn, SenderId = ids[0], ReceiverId = ids[1], Kpp = "770101001",
+                        ReportStreamTypeId = db.B2NReportStreamType.First(t => t.Code == (int)ReportStreamType.Fns).Id, AutoName = false });
+                    db.SaveChanges();
+                }
+                string read, viaFactory, listed, updated, afterDelete;
+                using (var db = new B2PgDbContext())
+                {
+                    var rs = db.B2NReportStream.Include(r => r.B2NTaxPayer.B2NSubject).Include(r => r.Receiver.B2NSubject)
+                        .Where(r => r.B2NTaxPayer.B2NSubject.Inn == inn && !r.Archived).Single();
+                    read = rs.Name + "|" + rs.B2NTaxPayer.B2NSubject.ShortName + "|" + rs.Receiver.B2NSubject.ShortName;
+                    viaFactory = new ReportStreamEditFactory().Fetch(rsId).ReceiverName;
+                    listed = new NavigatorReportStreamInfoListFactory().Fetch(Streams(ids[0])).Count.ToString();
+                    rs.Name = "EF2 " + inn;
+                    db.SaveChanges();
+                }
+                updated = new ReportStreamEditFactory().Fetch(rsId).ReportStreamShortName;
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NReportStream.Remove(db.B2NReportStream.Find(rsId));
+                    db.B2NTaxPayer.Remove(db.B2NTaxPayer.Find(ids[0]));
+                    db.B2NSubject.Remove(db.B2NSubject.Find(ids[2]));
+                    db.SaveChanges();
+                }
+                afterDelete = (new ReportStreamEditFactory().Fetch(rsId) == null).ToString();
+                Unseed(ids);
+                return new[] { read, viaFactory, listed, updated, afterDelete };
+            }
+
+            /// <summary>A stream made here (server side) for the client to fetch over WCF.</summary>
+            public Guid[] MakeStream(string inn)
+            {
+                var ids = Seed(inn);
+                var rs = ReportStreamEdit.NewReportStream(ids[0]);
+                rs.ReportStreamTypeValue = ReportStreamType.Fns;
+                rs.ReceiverId = ids[1];
+                rs.ReceiverCode = "7701";
+                rs.ReceiverName = "ИФНС 7701";
+                rs.ReportStreamShortName = "WCF " + inn;
+                return new[] { rs.Save().Id, ids[0], ids[1], ids[3], ids[4] };
+            }
+
+            public void DropStream(Guid[] ids)
+            {
+                DeleteTaxPayerCommand.Execute(ids[1]);
+                Unseed(new[] { ids[1], ids[2], Guid.Empty, ids[3], ids[4] });
+            }
+
+            public string[] ClientCalls(Guid rsId)
+            {
+                var rs = ReportStreamEdit.GetReportStreamEdit(rsId);
+                var missing = ReportStreamEdit.GetReportStreamEdit(Guid.NewGuid());
+                var power = (int)WcfSolverQueries.SolvePermSys().PowerEx;
+                return new[] { rs.ReportStreamShortName, rs.ReceiverName, rs.TaxPayerName, (missing == null).ToString(), power.ToString() };
+            }
+        }
+
+        readonly Domains d;
+        public DataPortalTests(Domains domains) { d = domains; }
+
+        [Fact]
+        public void InProcessPortalCarriesFetchInsertUpdateDeleteAndCommandsToPgSqlFactories()
+        {
+            var r = d.Server.PortalRoundTrip();
+            Assert.NotEqual(nameof(SecurityMode.SecurityOn), r[0]);
+            Assert.Equal(nameof(SecurityMode.SecurityOn), r[1]);  // written by 021's factory and read back
+            Assert.Equal(r[0], r[2]);
+            Assert.Equal("0.0.0.0", r[3]);                       // GetDdVersionCommand: the actual row of b2n_version
+            Assert.Equal("True", r[4]);                          // navigator tax payers
+            Assert.Equal("1", r[5]);                             // navigator report streams of the tax payer
+            Assert.Equal("0", r[6]);                             // no report slots in a period without forms
+            Assert.StartsWith("Изменён", r[7]);
+            Assert.Equal("True", r[8]);                          // fetch of an id that isn't there: the factory returns null
+            Assert.Equal("False", r[9]);                         // DeleteTaxPayerCommand removed the tax payer
+        }
+
+        [Fact]
+        public void PgDbContextAndFactoriesInsertReadUpdateDelete()
+        {
+            var r = d.Server.EfRoundTrip();
+            Assert.StartsWith("EF ", r[0]);
+            Assert.Contains("|ООО Тест ", r[0]);
+            Assert.EndsWith("|ИФНС 7701", r[0]);
+            Assert.Equal("ИФНС 7701", r[1]);
+            Assert.Equal("1", r[2]);
+            Assert.StartsWith("EF2 ", r[3]);
+            Assert.Equal("True", r[4]);
+        }
+
+        [Fact]
+        public void WcfPortalAndQueriesServeTheDesktopsCalls()
+        {
+            var inn = "79" + DateTime.Now.Ticks % 100000000;
+            var ids = d.Server.MakeStream(inn);
+            try
+            {
+                var r = d.Client.ClientCalls(ids[0]);
+                Assert.Equal("WCF " + inn, r[0]);
+                Assert.Equal("ИФНС 7701", r[1]);
+                Assert.Equal("ООО Тест " + inn, r[2]);
+                Assert.Equal("True", r[3]);
+                Assert.Equal(((int)SolvPermSysPower.Unknown).ToString(), r[4]);   // no licence for the rights subsystem: its state is unknown
+            }
+            finally
+            {
+                d.Server.DropStream(ids);
+            }
+        }
+    }
+}
