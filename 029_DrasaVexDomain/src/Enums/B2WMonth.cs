@@ -94,5 +94,8 @@ namespace DrasaVex.Domain.Enums
 		MonthJanuary = Month01, MonthFebruary = Month02, MonthMarch = Month03, MonthApril = Month04, MonthMay = Month05, MonthJun = Month06,
 		MonthJul = Month07, MonthAugust = Month08, MonthSeptember = Month09, MonthOctober = Month10, MonthNovember = Month11, MonthDecember = Month12,
 		Quarter1 = Quartal1, Quarter2 = Quartal2, Quarter3 = Quartal3, Quarter4 = Quartal4, MonthYear = OtherInYear, Half1 = HalfYear1, Half2 = HalfYear2,
+		Q1_Complete = Quartal1, Q2_Complete = Quartal2, Q3_Complete = Quartal3, Q4_Complete = Quartal4, OnlyX = GlobalOther, oth = GlobalOther,
+		m1 = Month01, m2 = Month02, m3 = Month03, m4 = Month04, m5 = Month05, m6 = Month06, m7 = Month07, m8 = Month08, m9 = Month09, m10 = Month10, m11 = Month11, m12 = Month12,
+		mq1 = Quartal1, mq2 = Quartal2, mq3 = Quartal3, mq4 = Quartal4,
 	}
 }

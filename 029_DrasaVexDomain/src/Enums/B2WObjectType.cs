@@ -31,5 +31,6 @@ namespace DrasaVex.Domain.Enums
 		Представители = Envoy,
 		Физические_лица = NaturalPerson,
 		Юридические_лица = LegalPerson,
+		Employee = Employe, PrivatePerson = NaturalPerson, PrivatPerson = NaturalPerson, Attachment = 9, OrganizationGNI = 10,
 	}
 }

@@ -18,5 +18,6 @@ namespace DrasaVex.Domain.Enums
 		InsertRow = AddRow,
 		UpdateCell = UpdateValue,
 		UpdateRow = 100,
+		DeleteChildRecords = DeleteChildRows, ClearEmptyPart = 101, RecreateChildRow = 102,
 	}
 }

@@ -44,5 +44,10 @@ namespace DrasaVex.Domain.Enums
 		Test = 121,
 		WaitForSend = 122,
 		WaitSign = 123,
+		Undefined = NotExist, None = NotExist, Empty = NotExist, Created = InProgress, EnteringInProcess = InProgress,
+		Correct = FLCCorrect, Imperfect = FLCError, Built = Ready, ReadyForSend = Ready, DocAccepted = Accepted, AcceptedByFNS = Accepted,
+		Entered = 200, Sending = 201, ReturnForModified = 202, Correctable = 203, Correcting = 204, RefinementCreating = 205,
+		NotLoaded = 206, WaitProcessing = 207, Loaded = 208, LoadedWithErrors = 209,
+		Recived = Received, Current = InProgress, CurrentSent = Ready, SentAccepted = Sent, Saved = Registered,
 	}
 }

@@ -243,5 +243,15 @@ namespace DrasaVex.Domain.Enums
 		Филиалы = AllBranches,
 		ЭлектронныйДокументооборот = B2BReports,
 		ЭтапФормированияОтчета = 630,
+		AccountBranch = 700, AccountCompany = 701, Back = 702, Branches = 703, BranchesClosed = 704, BranchesGroup = 705,
+		C_UNN = 706, C_UP = 707, C_UnnBranch = 708, Calendar = 709, CashRegister = 710, ClosedBranchesGroup = 711,
+		Day = 712, Decade = 713, DocumentsB2BGroup = 714, ExecutiveGroup = 715, Executor = 716, ExpectedResendOffline = 717,
+		FinancialReportsGroup = 718, FnsReportsGroup = 719, FssReportsGroup = 720, GlobalReportStreamsCBC = 721, GlobalReportStreamsCBCver2 = 722, GlobalReportStreamsCbr = 723,
+		GlobalReportStreamsFns = 724, GlobalReportStreamsFsrar = 725, GlobalReportStreamsFss = 726, GlobalReportStreamsFssInsurance = 727, GlobalReportStreamsRosstat = 728, HalfYearF = 729,
+		Lazy = 730, Monitoring = 731, MonthReport = 732, NavigatorReportSlot = 733, NonLeaf = 734, OfflineCashRegister = 735,
+		Packages = 736, Packets = 737, PfrReportsGroup = 738, PowersOfAttorneyGroup = 739, QuarterReportPeriod = 740, QuarterReportPeriodFl = 741,
+		Quater = 742, QuaterF = 743, ReportStreamDirectory = 744, ReportStreamPeriod = 745, RosalkoReportsGroup = 746, RosstatReportsGroup = 747,
+		Signers = 748, SixtyMinutesWithoutConnection = 749, TaxGroup = 750, TaxPayerBranch = 751, TaxpayerDirectory = 752, UserCashRegisterIsClosed = 753,
+		Vertical = 754, YearReportPeriod = 755, YearReportPeriodFl = 756, YearReportPeriodIp = 757,  
 	}
 }

@@ -22,5 +22,8 @@ namespace DrasaVex.Domain.Enums
         OnQuarter = 106,
         QuarterSlot = Quarter,
         YearSlot = Year,
+        AccountBranch = 200, AccountCompany = 201, Branch = 202, HalfYear = 203, HalfYearF = 204, New = 205,
+        None = 206, QuarterReportPeriod = 207, QuarterReportPeriodFl = 208, Quater = 209, QuaterF = 210, TaxGroup = 211,
+        TaxPayer = 212, YearReportPeriod = 213, YearReportPeriodFl = 214, YearReportPeriodIp = 215,  
     }//enum NavigatorReportPeriodImage
 }

@@ -55,5 +55,10 @@ namespace DrasaVex.Domain.Enums
         SlotSent = FormalizeDocumentPassed,
         SlotWaitForSend = 116,
         WasNotSentEditParent = 117,
+        AcceptedByFNS = 200, AcceptedDocument = 201, Built = 202, CorrectDocument = 203, Creating = 204, Empty = 205,
+        ErrorDocument = 206, GreyDocument = 207, Loaded = 208, LoadedWithErrors = 209, NotLoaded = 210, Refinement = 211,
+        RefinementCreating = 212, Refining = 213, SlotDelivered = 214, SlotEmptyWithNotice = 215, SlotIsSent = 216, SlotReadyForControl = 217,
+        SlotWithGreenCheck = 218, WaitUnloading = 219, WhiteDocument = 220,   
+        Accepted = ReportSlotAccepted,
     }//enum NavigatorReportSlotImage
 }

@@ -10,5 +10,6 @@ namespace DrasaVex.Domain.Enums
         Others         = 2,
         GearChange = 100,
         List = 101,
+        Normal = 102, PersonOffline = 103,
     }//enum NavigatorReportStreamDetailsImage
 }

@@ -22,5 +22,6 @@ namespace DrasaVex.Domain.Enums
         Org = LegalPerson, Organization = LegalPerson, UL = LegalPerson, Fiz = PrivatePerson, FL = PrivatePerson, Undefined = None,
         PhysicalPerson = PrivatePerson, LegalEntity = LegalPerson,
         NaturalPerson = PrivatePerson, Phis = PrivatePerson, Jur = LegalPerson,
+        JurPerson = LegalPerson, PhysPerson = PrivatePerson,
     }
 }

@@ -23,5 +23,6 @@ namespace DrasaVex.Domain.Enums
         Overwrite = Replace,
         Rewrite = Replace,
         Unknown = 101,
+        Undefined = Unknown, ChangeStatus = 102,
     }
 }

@@ -17,5 +17,6 @@ namespace DrasaVex.Domain.Enums
         CalcCode = 2,
         Auto = 100,
         ScaningInSpravkaObObyazannostiNalogoplatelshika = 101,
+        ByCalcFlag = CalcCode, ByFormBasic = KppCompare,
     }
 }

@@ -37,5 +37,7 @@ namespace DrasaVex.Domain.Enums
         Edit = 102,
         Green = 103,
         ResetForSelection = 104,
+        AddNewStream = Create, ImportNew = Create, UseExistingStream = Replace,
+        NoKppOrReceiverCode = InsufficientData, NoReceiverCode = UnknownCode, NoStateAgencyOfficeCodeInDictionary = IncorrectCode,
     }
 }

@@ -42,7 +42,7 @@ namespace DrasaVex.Domain.Enums
 		/// The argument is the numeric value of a StateAgencyType. Agencies without a B2W code,
 		/// such as Cbr, return 0, and 0 is never a valid B2W code.
 		/// </summary>
-		public static int StateAgencyTypeB2NToB2W(int type)
+		public static int StateAgencyTypeB2NToB2W(this int type)
 		{
 			switch (type)
 			{

@@ -25,5 +25,7 @@ namespace DrasaVex.Domain.Enums
         TreeContainerNodeTypeDocumentsRegistryMchdDocuments = 105,
         TreeContainerNodeTypeDocumentsRegistryMchdEnterpriseLegalEntity = 106,
         TreeContainerNodeTypeDocumentsRegistryMutualIndividual = 107,
+        BranchOfficeDocBatch = 200, BranchOfficeDocRelation = 201, BranchOfficeDocsGroup = 202,
+        PowerOfAttorneyList = 203, PowerOfAttorneyRelation = 204, TaxPayerDocRelation = 205,
     }
 }

@@ -24,5 +24,7 @@ namespace DrasaVex.Domain.Enums.Navigator
         ImageGlobalRsProxyIndex = TrustMcdReports,
         ImageGlobalRsRosstatIndex = RosstatReports,
         ImageGlobalRsSfrIndex = PfrReports,
+        Fns = FnsReports, Fss = FssReports, Fsrar = FsrarReports, Rosstat = RosstatReports, Cbr = OfrReports,
+        CBCver2 = 101, FssInsurance = 102, NonReports = 103,
     }
 }

@@ -16,5 +16,6 @@ namespace DrasaVex.Domain.Enums.Navigator
         RecievedOfficeCode = ByReceiverCode,
         ReportsKpp = 101,
         ReportsSa = 102,
+        NSO_sortByKpp = ByKpp, Receiver = ByReceiverCode,
     }
 }

@@ -20,5 +20,9 @@ namespace DrasaVex.Domain.QueryRecords.Pfr
         PreviewsDocs = BeforeDoc,
         ThisAndAfter = AfterAndThisDoc,
         ThisAndPreviews = BeforeAndThisDoc,
+        Forward = BeforeDoc, Backward = BeforeAndThisDoc, BackwardExclusive = AfterDoc, ForwardExclusive = AfterAndThisDoc,
+        Down = BeforeDoc, DownInclusively = BeforeAndThisDoc, Up = AfterDoc, UpInclusively = AfterAndThisDoc, AllDocs = All, BackwardFromGivenDoc = BeforeDoc,
+        OnlyActual = BeforeDoc, CurrentAndPrevious = BeforeAndThisDoc, CorrectingAndPrevious = DirectPreceededAndChain, ForwardOnly = AfterDoc,
+        BackwardOnce = BackwardCorrections, ToActID = All, ToPeriod = BeforeDoc, ToAct = BeforeAndThisDoc,
     }
 }

@@ -20,5 +20,6 @@ namespace DrasaVex.Domain.Security.Enum
         All = 0x1F,
         Show = See,
         Visible = See,
+        View = See, NavBranchUlInnKpp = 0x20,
     }
 }

@@ -22,5 +22,6 @@ namespace DrasaVex.Domain.Security.Enum
         ByReportPack = ReportStreamBlock,
         ReportStreamRelated = ReportStreamBlock,
         Deny = 100,
+        Security = 101,
     }
 }

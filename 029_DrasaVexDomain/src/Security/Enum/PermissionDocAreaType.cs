@@ -22,5 +22,6 @@ namespace DrasaVex.Domain.Security.Enum
         AllDocs = All,
         AllExceptListDocs = AllExceptList,
         ListDocs = List,
+        SubSet = List, Rest = AllExceptList,
     }
 }

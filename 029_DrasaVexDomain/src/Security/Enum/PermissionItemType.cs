@@ -9,5 +9,6 @@ namespace DrasaVex.Domain.Security.Enum
         Docs = 5,
         ReportDoc = Docs,
         MultiBlock = 100,
+        Document = Docs,
     }
 }

@@ -9,5 +9,6 @@ namespace DrasaVex.Domain.Security.Enum
         Physical = 101,
         Normal = Explicit,
         BaseOrAdvRole = Implicit,
+        Base = Implicit,
     }
 }

@@ -27,5 +27,6 @@ namespace DrasaVex.Domain.Security.Enum
         Transfer = ManagePfrPersons,
         All = 0x3F,
         NavAndSummaryOnlyView = 0x40,
+        Entry = See,
     }
 }

@@ -7,6 +7,7 @@ using Csla.Configuration;
 using Csla.Server;
 using Csla.Data.EF6;
 using DrasaVex.Domain.Enums;
+using DocumentState = DrasaVex.Domain.Enums.DocumentStatus;
 using DrasaVex.Domain.NavigatorReportPeriod.Criteria;
 using DrasaVex.Domain.NavigatorReportPeriod.Info;
 using DrasaVex.Server.Solver;

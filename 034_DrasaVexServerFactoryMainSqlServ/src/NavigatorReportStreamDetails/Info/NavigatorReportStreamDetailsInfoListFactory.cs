@@ -4,6 +4,7 @@ using System.Linq.Expressions;
 using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain.Enums;
+using EnumDocumentStatus = DrasaVex.Domain.Enums.DocumentStatus;
 using DrasaVex.Domain.NavigatorReportStreamDetails.Criteria;
 using DrasaVex.Domain.NavigatorReportStreamDetails.Info;
 using DrasaVex.Domain.Security;

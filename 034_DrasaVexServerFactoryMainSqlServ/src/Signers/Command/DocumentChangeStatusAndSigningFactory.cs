@@ -84,9 +84,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Signers.Command
                         // Resetting signers invalidates any electronic signing in progress, so its
                         // circulation records and generated files are removed together with the
                         // state reset.
-                        if (dto.FssStatus != (int)DrasaVex.Domain.Enums.FssStatus.None)
+                        if (dto.FssStatus != (int)DrasaVex.Domain.Enums.DocumentFssStatus.NotSent)
                         {
-                            dto.FssStatus = (int)DrasaVex.Domain.Enums.FssStatus.None;
+                            dto.FssStatus = (int)DrasaVex.Domain.Enums.DocumentFssStatus.NotSent;
                             var docCircles = ctx.DbContext.B2NFssDocCircles.Where(d => d.DocId == dto.Id);
                             ctx.DbContext.B2NFssDocCircles.RemoveRange(docCircles);
                             // Only generated files are deleted: the type must lie strictly between

@@ -3,6 +3,7 @@ using Csla.Data.EF6;
 using Csla.Server;
 using DrasaVex.Domain.Warrant.Criteria;
 using DrasaVex.Domain.Warrant.Info;
+using DrasaVex.Domain.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

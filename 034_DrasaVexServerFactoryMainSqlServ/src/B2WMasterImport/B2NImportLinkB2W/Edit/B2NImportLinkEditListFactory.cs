@@ -172,7 +172,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                 
                 //представители
                 foreach (var env in ctx.DbContext.B2NEnvoy.Where(t => t.PrincipalId.Value == tp.SubjectId 
-                    && t.B2NSubject_SubjectId.Type == (byte)TaxPayerType.B2NSubjectType.orgRepresent).ToList())
+                    && t.B2NSubject_SubjectId.Type == (byte)SubjectType.Envoy).ToList())
                 {
                     rez.AddElem(env.Id, GetLinkW(B2WObjectType.Envoy, env.Id),
                         B2WObjectType.Envoy, GetContext(B2WObjectType.Envoy, env, ogrnipOrOgrnInnKpp));
