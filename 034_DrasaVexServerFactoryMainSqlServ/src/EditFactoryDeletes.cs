@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Csla.Data.EF6;
 
 // The Delete(id) the edit factories call when a deleted object is saved: rows through the context, tax payers, streams and
@@ -102,4 +103,56 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Certificate.Edit
 namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentLight.Edit
 {
     public partial class DocumentLightEditFactory { private void Delete(Guid id) => DrasaVex.Domain.Document.Command.DeleteDocumentCommand.Execute(id.ToString()); }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.Favorite.Edit
+{
+    public partial class FavoriteEditFactory
+    {
+        private void UpdateObject(DrasaVex.Domain.Favorite.Edit.FavoriteEdit obj)
+        {
+            using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            {
+                var row = ctx.DbContext.B2NFavorite.Find(obj.Id);
+                if (row == null) return;
+                row.ItemId = obj.ItemId; row.ParentItemId = obj.ParentItemId; row.TaxPayerId = obj.TaxPayerId;
+                row.NavigatorItemType = obj.NavigatorItemType; row.ParentNavItemType = obj.ParentNavItemType;
+                row.ItemName = obj.ItemName; row.ItemFullName = obj.ItemFullName; row.ImageIndex = (short)obj.ImageIndex;
+                row.ItemHashCode = obj.ItemHashCode; row.DocumentId = obj.DocumentId;
+                if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
+            }
+        }
+    }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.DocForm.Changer
+{
+    // An item of the changer stands for a stored document: taking it off the list changes nothing stored, a new item
+    // changes its document's form as an existing one does (saved by the list's Update).
+    public partial class DocFormChangerEditListFactory
+    {
+        private void Delete() { }
+
+        private DrasaVex.Domain.DocForm.Changer.DocFormChangerEdit InsertObject(DrasaVex.Domain.DocForm.Changer.DocFormChangerEdit obj)
+        {
+            using (var man = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext")) UpdateObject(obj, man);
+            return obj;
+        }
+    }
+}
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.ReportForms.Info
+{
+    public partial class CheckInPFR
+    {
+        /// <summary>How many person sheets of the document carry the searched name (and INN, when given).</summary>
+        public int Fetch()
+        {
+            using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            {
+                var subdocs = ctx.DbContext.B2NPfrSubdoc.Where(s => s.B2NPfrVolume.DocId == docID).ToList();
+                return subdocs.Count(s => fio.eq(s.Surname ?? "", s.Name ?? "", s.Patronymic ?? "") && (string.IsNullOrEmpty(inn) || s.Inn == inn));
+            }
+        }
+    }
 }

@@ -20,5 +20,13 @@ namespace DrasaVex.Core.EnumExtension
                 ? new DescriptionPosition { description = value.ToString(), position = Convert.ToInt32(value) }
                 : new DescriptionPosition { description = attr.Description, position = attr.Position };
         }
+
+        /// <summary>The value's DescriptionAttribute text; without one, as GetDescriptionPosition gives it.</summary>
+        public static string GetDescription(this Enum value)
+        {
+            var field = value.GetType().GetField(value.ToString());
+            var attr = field == null ? null : (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute));
+            return attr != null ? attr.Description : GetDescriptionPosition(value).description;
+        }
     }
 }

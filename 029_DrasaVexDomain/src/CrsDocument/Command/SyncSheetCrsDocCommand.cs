@@ -15,6 +15,9 @@ namespace DrasaVex.Domain.CrsDocument.Command
         )]
     public class SyncSheetCrsDocCommand : CommandBase<SyncSheetCrsDocCommand>
     {
+        /// <summary> Values of Mode. </summary>
+        public enum SyncMode { Create = 1, Update = 2, Delete = 3 }
+
         public static readonly PropertyInfo<CrsSheet> SheetProperty =
           RegisterProperty(c => c.Sheet);
 

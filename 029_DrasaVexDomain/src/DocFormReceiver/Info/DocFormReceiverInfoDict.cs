@@ -34,6 +34,7 @@ namespace DrasaVex.Domain.DocFormReceiver.Info
 		{
 			Sended,
 			SendedQuote,
+			StateAgencyOffice = Sended,
 		};
 
         /// <summary>

@@ -23,6 +23,9 @@ namespace DrasaVex.Domain.Document.Edit
     [ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Document.Edit.DocumentEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class DocumentEdit : BusinessBase<DocumentEdit>
     {
+        /// <summary> Set by the factory once the fetch has run (found or not). </summary>
+        public bool IsLoaded { get; set; }
+
         #region Свойства
 
         public static readonly PropertyInfo<Guid> IdProperty =

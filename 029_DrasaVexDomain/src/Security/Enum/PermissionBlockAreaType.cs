@@ -17,5 +17,6 @@ namespace DrasaVex.Domain.Security.Enum
         /// </summary>
         Group = 3,
         AllInBlock = Group,
+        Main = One,
     }
 }

@@ -23,5 +23,6 @@ namespace DrasaVex.Domain.Security.Enum
         ReportStreamRelated = ReportStreamBlock,
         Deny = 100,
         Security = 101,
+        Base = GlobalRoot,
     }
 }

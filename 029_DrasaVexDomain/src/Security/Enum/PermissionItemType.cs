@@ -10,5 +10,6 @@ namespace DrasaVex.Domain.Security.Enum
         ReportDoc = Docs,
         MultiBlock = 100,
         Document = Docs,
+        Role = Docs,
     }
 }

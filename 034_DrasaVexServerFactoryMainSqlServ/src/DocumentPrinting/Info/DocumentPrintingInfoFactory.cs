@@ -37,7 +37,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentPrinting.Info
             SetIsReadOnly(result, false);
 
             // Получение информации о документе:
-            var docCriteria = new DocumentInfoCriteria(printingCriteria.DocId);
+            var docCriteria = new DocumentInfoCriteria(printingCriteria.DocId, true);
             LoadProperty(result, DocumentPrintingInfo.DocumentProperty, DataPortal.Fetch<DocumentInfo>(docCriteria));
 
             // Получение информации о ДУЦ

@@ -53,7 +53,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorExecutiveOrEnvoy.Info
 					.Include(e => e.B2NSubject_PrincipalId.B2NTaxPayer)
 					.Include(e => e.B2NSubject_SubjectId)
 					.Where(e => e.B2NSubject_PrincipalId.B2NTaxPayer.Any(t => t.Id == criteria.TaxPayerId)
-						&& e.B2NSubject_SubjectId.Type == (int)Subject.SubjectType.LegalEntity)
+						&& e.B2NSubject_SubjectId.Type == (int)global::DrasaVex.Domain.Enums.SubjectType.LegalEntity)
 					.ToList();
 				// True when the taxpayer's subject has at least one child branch office; false
 				// also when no taxpayer has this id. The same value is copied to the back entry
@@ -111,7 +111,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorExecutiveOrEnvoy.Info
 						employee.EmployerId ?? Guid.Empty,
 						employee.B2NPrivatePerson.SubjectId,
 						true,
-						employee.Id));
+						employee.Id, 0));
 				LoadProperty(navigatorExecutiveOrEnvoyInfo, NavigatorExecutiveOrEnvoyInfo.PowerOfAttorneyProperty,
 					warrant != null ? warrant.TitName : string.Empty);
 				LoadProperty(navigatorExecutiveOrEnvoyInfo, NavigatorExecutiveOrEnvoyInfo.TaxPayerIdProperty,
@@ -146,7 +146,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorExecutiveOrEnvoy.Info
 						envoy.PrincipalId ?? Guid.Empty,
 						envoy.SubjectId ?? Guid.Empty,
 						true,
-						envoy.EmployeeId ?? Guid.Empty));
+						envoy.EmployeeId ?? Guid.Empty, 0));
 				LoadProperty(navigatorExecutiveOrEnvoyInfo, NavigatorExecutiveOrEnvoyInfo.PowerOfAttorneyProperty,
 					warrant != null ? warrant.TitName : string.Empty);
 

@@ -47,7 +47,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportForms.Info
         public bool hasName { get { return !(String.IsNullOrEmpty(surname) && String.IsNullOrEmpty(name) && String.IsNullOrEmpty(patronymic)); } }
     }
 
-    public class CheckInPFR : Csla.Server.ObjectFactory
+    public partial class CheckInPFR : Csla.Server.ObjectFactory
     {
         Guid docID;
         FIO fio;

@@ -53,8 +53,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.Command
 					ctxMgr.DbContext.B2NPermBlock.Add(new B2NPermBlock()
 					{
 						Id = baseRoleBlockId,
-						AreaType = (int)Domain.Security.Enum.AreaType.Main,
-						BlockType = (int)Domain.Security.Enum.BlockType.Base,
+						AreaType = (int)Domain.Security.Enum.PermissionBlockAreaType.Main,
+						BlockType = (int)Domain.Security.Enum.PermissionBlockType.Base,
 						OrderNum = 1,
 						RoleId = baseRoleId,
 						M1 = -1, V1 = 15,
@@ -72,8 +72,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.Command
 						V = 255,
 						OrderNum = 1,
 						PermBlockId = baseRoleBlockId,
-						AreaType = (Int32)Domain.Security.Enum.AreaType.Main,
-						ItemType = (Int32)Domain.Security.Enum.ItemType.Role
+						AreaType = (Int32)Domain.Security.Enum.PermissionBlockAreaType.Main,
+						ItemType = (Int32)Domain.Security.Enum.PermissionItemType.Role
 					});
 
 					// One SaveChanges writes user, role, block and multi-block together, so they

@@ -1,5 +1,6 @@
 using System;
 using DrasaVex.CoreLib;
+using Meta = DrasaVex.CoreLib.Meta;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries.PfrUtils

@@ -23,7 +23,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.UserRole.Edit
                 var role = db.DbContext.B2NRole.FirstOrDefault(r => r.Id == criteria.RoleId);
                 if (role != null)
                 {
-                    const int baseRole = (int)DrasaVex.Domain.Enums.RoleTypeEnum.Other;
+                    const int baseRole = (int)DrasaVex.Domain.Security.Enum.RoleType.Base;
 
                     item = new UserRoleEdit()
                     {

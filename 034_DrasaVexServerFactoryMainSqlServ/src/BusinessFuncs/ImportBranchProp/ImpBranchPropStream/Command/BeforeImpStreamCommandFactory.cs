@@ -7,6 +7,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ImportBranchProp.
     using Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Command;
     using Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Edit;
     using Domain.Enums;
+    using ReportStreamTypeEnum = global::DrasaVex.Domain.Enums.ReportStreamType;
     using System.Data.Entity;
     using StateAgencyOffice;
 

@@ -2,6 +2,7 @@ using Csla;
 using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Address.Info;
 using DrasaVex.Domain.Enums;
+using TaxPayerKind = DrasaVex.Domain.Enums.SubjectType;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
 using DrasaVex.Domain.NavigatorTaxPayer.Info;
 using System;
