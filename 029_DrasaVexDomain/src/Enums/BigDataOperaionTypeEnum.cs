@@ -19,5 +19,6 @@ namespace DrasaVex.Domain.Enums
 		UpdateCell = UpdateValue,
 		UpdateRow = 100,
 		Delete = DeleteRow, DynSheetClear = ClearPart,
+		DeleteChildRecords = DeleteChildRows, ClearEmptyPart = 101, RecreateChildRow = 102,
 	}
 }

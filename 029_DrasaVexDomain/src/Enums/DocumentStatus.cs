@@ -45,5 +45,10 @@ namespace DrasaVex.Domain.Enums
 		WaitForSend = 122,
 		WaitSign = 123,
 		Inworking = InProgress, Correctioned = Corrected, Production = InProgress,
+		Undefined = NotExist, None = NotExist, Empty = NotExist, Created = InProgress, EnteringInProcess = InProgress,
+		Correct = FLCCorrect, Imperfect = FLCError, Built = Ready, ReadyForSend = Ready, DocAccepted = Accepted, AcceptedByFNS = Accepted,
+		Entered = 200, Sending = 201, ReturnForModified = 202, Correctable = 203, Correcting = 204, RefinementCreating = 205,
+		NotLoaded = 206, WaitProcessing = 207, Loaded = 208, LoadedWithErrors = 209,
+		Recived = Received, Current = InProgress, CurrentSent = Ready, SentAccepted = Sent, Saved = Registered,
 	}
 }

@@ -23,5 +23,6 @@ namespace DrasaVex.Domain.Enums
         PhysicalPerson = PrivatePerson, LegalEntity = LegalPerson,
         NaturalPerson = PrivatePerson, Phis = PrivatePerson, Jur = LegalPerson,
         Natural = PrivatePerson, Rep = 3,
+        JurPerson = LegalPerson, PhysPerson = PrivatePerson,
     }
 }

@@ -28,5 +28,6 @@ namespace DrasaVex.Domain.Enums
         LawEntity = LegalPerson, PrivateEntrepreneur = Envoy,
         NaturalPerson = PrivatePerson, LegalEntity = LegalPerson,
         H = PrivatePerson, Физ = PrivatePerson,
+        JurPerson = LegalPerson, PhysPerson = PrivatePerson,
     }
 }
