@@ -25,8 +25,8 @@ namespace DrasaVex.Client.Main.Pfr
         PassportCombinedSerAndNum = 32, PassportSeparateSerAndNum = 64, HasResidentStatus = 128
     }
 
-    internal enum EnPaymentIndicator { Taken = 1, NonTaken = 2, ReorgTaken = 3, ReorgNonTaken = 4 }
-    internal enum EnWjEventKind { None, Recruit, Transfer, Assign, Rename, Ban, Suspend, Resume, Dismiss, GpcStart, GpcEnd }
+    public enum EnPaymentIndicator { Taken = 1, NonTaken = 2, ReorgTaken = 3, ReorgNonTaken = 4 }
+    public enum EnWjEventKind { None, Recruit, Transfer, Assign, Rename, Ban, Suspend, Resume, Dismiss, GpcStart, GpcEnd }
     internal enum EnWjDismBaseType { None, WorkCodex, Other, Unknown, NotUsed }
     internal enum EnTdAppState { None, Applied, Cancelled }
     internal enum EnEfsTdRecType { None, Event, Cancel }

@@ -1,4 +1,4 @@
 namespace DrasaVex.Client.Main.Pfr.Dicts
 {
-	internal enum EnNdflNotifType { None, SocialNotif, PropertyNotif, AdvancesNotif, Undefined, Unknown }
+	public enum EnNdflNotifType { None, SocialNotif, PropertyNotif, AdvancesNotif, Undefined, Unknown }
 }

@@ -401,7 +401,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 		{
 			// Creates the target folder first so that opening the file does not fail on a missing
 			// directory.
-			string path = aFileName.SplitFileName();
+			string path = aFileName.SplitFileName(EnSplitFilePart.Path);
 			if (path.NotNullOrEmpty())
 				System.IO.Directory.CreateDirectory(path);
 

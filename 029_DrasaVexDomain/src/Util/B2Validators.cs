@@ -16,7 +16,7 @@ namespace DrasaVex.Domain.Util {
 			LegalPerson,
 			PrivatePerson,
 			Any = AutoDetect,
-			Juridical = LegalPerson, Individual = PrivatePerson,
+			Juridical = LegalPerson, Individual = PrivatePerson, Both = AutoDetect,
 		}
 
 		/// <summary>

@@ -13,7 +13,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Common.AddressSource
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Common
 {
 	/// <summary>What the contributions recalculation recomputes.</summary>
-	internal enum EnRsvRecalcBase { TaxOnly, BaseAndTax, BaseOrTax, All }
+	public enum EnRsvRecalcBase { TaxOnly, BaseAndTax, BaseOrTax, All }
 }
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017

@@ -8,7 +8,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
     /// Collects the KPR part from many imported files: StartImport gives the state, ProcessFile is called
     /// for each file, FinishImportAndGetCells returns the cells gathered.
     /// </summary>
-    public interface IPfrMassKprImporter
+    internal interface IPfrMassKprImporter
     {
         object StartImport();
         void ProcessFile(ImportedFile aImFile, XDocument aXml, PfrImportBase aCallerImporter, object aData);

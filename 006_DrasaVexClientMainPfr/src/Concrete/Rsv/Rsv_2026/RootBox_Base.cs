@@ -1,6 +1,5 @@
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Core;
-using Form = DrasaVex.Client.Main.Pfr.Base.Common.Form;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026 {
     /// <summary>
