@@ -17,6 +17,8 @@ namespace DrasaVex.Client.Exchange.Excel
         public abstract class Fatca : TemplateImporter
         {
             private const string cYes = "yes";
+            // the handler may stand fourth (before the type) or fifth; all-null calls land here too
+            protected static ColRefDBType crt(string c, string ck, string p, Action<cellType> a, Action<cellType> a5, Func<cellType, string> f) => TemplateImporter.crt(c, ck, p, null, a ?? a5, f);
 
             public string OFR_FOREIGN_TAX_CODE {get; set; }
 

@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Exchange.Excel
 			Columns columns = wsp.Worksheet.AppendChild(new Columns());
 			SheetData sd = wsp.Worksheet.AppendChild(new SheetData());
 			nfo.infoSheet = new infoXlSheet(wsp, sheet);
-			CRSReportPart rs = nfo.part as CRSReportPart;
+			FormCRS.CRSReportPart rs = nfo.part as FormCRS.CRSReportPart;
 			if (null != rs)
 			{
 				// Print settings are applied only to CRS parts.

@@ -10,8 +10,8 @@ namespace DrasaVex.Client.Exchange.Excel {
     public bool clearBeforeLoad = false;
 
     protected static ColRefDBType crt(string c, string ck = "", string p = "", string t = "",
-      Action<cellType> a = null, Func<cellType, string> f = null) =>
-        new ColRefDBType { colRef = c, cellKey = ck, bigDataPart = p, dataType = t, action = a, func = f };
+      Action<cellType> getquoter = null, Func<cellType, string> f = null) =>
+        new ColRefDBType { colRef = c, cellKey = ck, bigDataPart = p, dataType = t, action = getquoter, func = f };
 
     /// <summary>
     /// Same as crt but also sets column and sub-column numbers; cellKey stays unset.

@@ -30,7 +30,8 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         CrsPart,
         CrsAccountGroup,
         PatternGrid,
-        PatternRow
+        PatternRow,
+        Group = ReportPartGroup, Layout = LayoutGroup, TreeView = 100, Command = 101
     }
 
     /// <summary>
@@ -257,7 +258,9 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         // names the Excel exchange (013) uses
         Text = String, Common = String, TextCell = String, Int = Integer, DateTime = Date,
         Currency = MoneyWithFraction, Fm = MoneyWithDoubleFraction, FmCurr = MoneyWithQuatroFraction,
-        Combo = 10, BitMapCombo = 11, TextCurrency = 12
+        Combo = 10, BitMapCombo = 11, TextCurrency = 12,
+        Short = 13, Long = 14, Decimal = 15, BooleanValue = 16, Money = MoneyWithFraction, MONEY = MoneyWithFraction,
+        DateValue = Date, IntegerValue = Integer, MoneyValue = MoneyWithFraction
     }
 
     /// <summary>
@@ -307,6 +310,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Pfr,
         Crs,
         DynamicGrid,
-        ExecuteEngine
+        ExecuteEngine,
+        WorkSheet = Std, LargeWorkSheet = Big, CalcFormCRS = Crs
     }
 }

@@ -262,21 +262,21 @@ namespace DrasaVex.Client.Exchange.Excel.Common
       }
     }
 
-    public static string fullColumnReference(Cell cell)
+    public static string fullColumnReference(this Cell cell)
     {
       return (cell != null && cell.CellReference != null && cell.CellReference.HasValue)
         ? cell.CellReference.Value.ToUpper()
         : string.Empty;
     }
 
-    public static string columnReference(Cell cell)
+    public static string columnReference(this Cell cell)
     {
       return (cell != null && cell.CellReference != null && cell.CellReference.HasValue)
         ? columnReference(cell.CellReference.Value)
         : string.Empty;
     }
 
-    public static string columnReference(string cellReference)
+    public static string columnReference(this string cellReference)
     {
       return new string(cellReference.Where(c => !char.IsDigit(c)).ToArray()).ToUpper();
     }
@@ -306,7 +306,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
       return name;
     }
 
-    public static string cellStringValue(string str, string dataType)
+    public static string cellStringValue(this string str, string dataType)
     {
       string converted;
       // dataType must not be null. An unknown type, or a value that fails to convert, returns the

@@ -306,6 +306,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
         /// crt builds a descriptor keyed by cell key. crt2 builds one keyed by column and
         /// sub-column numbers. crtB builds one with a list of column numbers parsed from p.
         /// </summary>
+        protected static SpreadsheetDocument TryOpenXlDocument(string xlFileMame, out FileStream fs) => ExcelImporter.TryOpenXlDocument(xlFileMame, out fs);
         protected static  ColRefDBType crt(string c, string ck = "", string p = "", string t = "", Action<cellType> a = null
             , Func<cellType, string> f = null)
         {
@@ -652,7 +653,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
             }
         }
 
-        protected IEnumerable<Row> xlRowsBySheetName(string name, uint startRowNo, uint lastRowNo = 0)
+        protected IEnumerable<Row> xlRowsBySheetName(string name, int startRowNo, int lastRowNo = 0)
         {
             var sheet  = xlSheets.OfType<Sheet>()
                          .FirstOrDefault(sh => namesAreMatched(name, sh.Name));

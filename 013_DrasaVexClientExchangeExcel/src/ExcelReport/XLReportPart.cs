@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Exchange.Excel.ExcelReport
         /// <summary>
         /// Bands are shown only when a band list is given; a null list hides them.
         /// </summary>
-        public static B2Grid createGrid(List<B2GridColumn> columns, List<B2GridBand> bands, B2RowCollection rowsSource)
+        public static B2Grid createGrid(List<B2GridColumn> columns, List<B2GridBand> bands, B2RowCollection rowsSource = null)
         {
             B2Grid grid = new B2Grid()
             {

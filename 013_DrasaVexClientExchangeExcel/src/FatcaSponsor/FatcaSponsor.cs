@@ -16,6 +16,8 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.FatcaUtils;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.ReportStream.Info;
+using Color = System.Drawing.Color;
+using DocManager = DrasaVex.Client.Exchange.DataManager.DocManager;
 namespace DrasaVex.Client.Exchange.Excel.FatcaSponsor
 {
     public class FatcaSponsor : Fatca

@@ -440,7 +440,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
             {
                 string cKey = cellsKeys[iNum];
                 string cVal = cellStringValue(cell);
-                docManager.SetCellValue(cVal, cKey, forceSet: true);
+                docManager.SetCellValue(cVal, cKey, markEdited: true);
                 // Only keys listed in b2nDicts get a second, decoded write. The raw value is
                 // always written first.
                 if (b2nDicts.ContainsKey(cKey))
@@ -452,7 +452,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
                     char[] ak = cKey.ToArray();
                     ak[ak.Length - 1] = '2';
                     cKey = new string(ak);
-                    docManager.SetCellValue(bVal, cKey, forceSet: true);
+                    docManager.SetCellValue(bVal, cKey, markEdited: true);
                 }
             }
         }

@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.Enums
         enLoadThis,
         enLoadAll,
         enNoLoadThis,
-        enNoLoadAll
+        enNoLoadAll,
+        Cancel = enAbort, LoadNoCheck = enLoadThis, LoadNoMatter = enLoadAll, SkipAll = enNoLoadAll
     }
 }

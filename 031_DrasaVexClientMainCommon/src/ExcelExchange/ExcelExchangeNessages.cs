@@ -11,5 +11,6 @@ namespace DrasaVex.Client.Main.Common.ExcelExchange
 		closeWaitForm,
 		setCaptionWaitForm,
 		updateWaitForm,
+		initial, formatIsValid, documentСontent, importCompleted, startPage, nowFoo,
 	}
 }

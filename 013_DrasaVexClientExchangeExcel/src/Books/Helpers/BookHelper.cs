@@ -24,6 +24,7 @@ namespace DrasaVex.Client.Exchange.Excel.Books.Helpers {
       bookInfos = new List<BookInfo>();
       _colHeaders = null;
     }
+    protected static new ColRefDBType crt(string c, string ck = "", string p = "", string t = "", Action<cellType> realT = null, Func<cellType, string> f = null) => xlSheetDescriptor.crt(c, ck, p, t, realT, f);
     public sheetDescriptor[] sheetDescriptors { get { return _shDescriptors; } } //описание всех таблиц для загрузки.
     public void resetSheetDescriptors() { _shDescriptors = null; }//описание всех таблиц для загрузки.
     protected void resetBookInfo(IEnumerable<BookInfo> nfos) {

@@ -510,7 +510,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common.Templater
             //*
         }
         //**
-        protected static cellStyle cs2(string c, string t = "s", string a = "", string w = "", string m = null) 
+        protected static cellStyle cs2(string c, string t = "s", string a = "", string w = "", string pattern = null) 
         {
             /* type */
             cellDataType type =
@@ -532,7 +532,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common.Templater
                 ,
                 wordwrap = "w".Equals(w)
                 ,
-                mask = !string.IsNullOrEmpty(m) ? m : (cellDataType.dtDate.Equals(type) ? "dd\\.mm\\.yyyy" : string.Empty)
+                mask = !string.IsNullOrEmpty(pattern) ? pattern : (cellDataType.dtDate.Equals(type) ? "dd\\.mm\\.yyyy" : string.Empty)
             };
             return stile;
         }

@@ -29,6 +29,11 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.FATCA
         };
 
 
+        public FatcaReport(ExcelRepParams Rp) : base(Rp.templatePath, Rp.dstPath)
+        {
+            data = new FatcaData(Rp);
+        }
+
         private cellStyle[] stylesAbout;
 
         private cellStyle[] stylesGrpAcc;

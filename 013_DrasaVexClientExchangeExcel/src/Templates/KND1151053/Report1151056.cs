@@ -37,6 +37,12 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053
 
         private cellStyle[] cellStyles;
 
+        public Report1151056(ExcelRepParams Rp, bool isCorrection) : base(Rp.templatePath, Rp.dstPath)
+        {
+            this.isCorrection = isCorrection;
+            data = new Data1151056(Rp, isCorrection);
+        }
+
 
         protected override void beforeCloseDstXL()
         {

@@ -3,6 +3,7 @@ using System.Linq;
 using DrasaVex.Domain;
 using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Exchange.Excel.Common.Templater;
+using DrasaVex.Client.Exchange.Excel.ExcelReport;
 using DrasaVex.CoreDb;
 using DrasaVex.CoreDb.Descriptor;
 using DrasaVex.CoreDb.Wrappers;

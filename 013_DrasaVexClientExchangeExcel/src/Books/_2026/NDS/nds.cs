@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Exchange.Excel.Books._2026.NDS
             return fDescriptors.ToArray();
         }
 
-        protected BookInfo currentBookInfo = null;
+        protected BookInfo currentBookInfo;
 
         public override void assignDialogSetting(DialogSetting ds)
         {

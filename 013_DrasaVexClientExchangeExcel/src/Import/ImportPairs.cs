@@ -1,0 +1,38 @@
+using DrasaVex.Client.Main.ViewModel.Enums;
+
+namespace DrasaVex.Client.Exchange.Excel.Import
+{
+    /// <summary>A report part's sheet caption and key template.</summary>
+    internal sealed class fe<TCaption, TKey>
+    {
+        public readonly TCaption caption;
+        public readonly TKey key;
+        public fe(TCaption caption, TKey key) { this.caption = caption; this.key = key; }
+    }
+
+    /// <summary>A spreadsheet cell with the descriptor of its keyed column.</summary>
+    internal sealed class fl<TCell, TDescriptor>
+    {
+        public readonly TCell c;
+        public readonly TDescriptor ko;
+        public fl(TCell c, TDescriptor ko) { this.c = c; this.ko = ko; }
+    }
+
+    /// <summary>Part engine kinds the generic Excel import fills cell by cell.</summary>
+    internal static class IB2ReportPartTypes
+    {
+        public const PartEngineType PartTypeGrid = PartEngineType.Std;
+        public const PartEngineType PartTypeNdsItems = PartEngineType.DynamicGrid;
+    }
+}
+
+namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
+{
+    /// <summary>A processed cell value with its spreadsheet column number.</summary>
+    internal sealed class iz<TValue, TCol>
+    {
+        public readonly TValue v;
+        public readonly TCol colNum;
+        public iz(TValue v, TCol colNum) { this.v = v; this.colNum = colNum; }
+    }
+}
