@@ -14,7 +14,7 @@ namespace DrasaVex.Client.Exchange.Excel.BigData
 	/// Extended layout: builds the band tree and marks columns whose value is shown in a dialog
 	/// with a negative NumberColumns.
 	/// </summary>
-	public sealed class ExstendedBigDataBandsFactory : BigDataBandsFactory0
+	public sealed partial class ExstendedBigDataBandsFactory : BigDataBandsFactory0
 	{
         #region public
 		public ExstendedBigDataBandsFactory(Guid docID, B2ReportBigPart part, colsFactory colsFactory) :
@@ -212,10 +212,10 @@ namespace DrasaVex.Client.Exchange.Excel.BigData
 
             // Keeps SubColumnCode order, drops sub-columns that are missing from the grid or
             // hidden when only visible ones are exported, and maps each to its master column.
-            IEnumerable<B2BigGridBandColumn> _subCols = from i in bcol.SubColumnCode.Values3
+            IEnumerable<B2BigGridBandColumn> _subCols = from i in bcol.SubColumnCode
                                                         join j in mgt.Columns on i equals j.Name
                                                         where mgt.ExportMode == ExportVisibilityModeEnum.ExportAll || (mgt.ExportMode == ExportVisibilityModeEnum.ExportVisibileOnly && j.Visible)
-                                                        select masterCols.Single(fv => fv.SubColumnCode.Values3.Contains(i));
+                                                        select masterCols.Single(fv => fv.SubColumnCode.Contains(i));
             return _subCols;
         }
 
