@@ -592,5 +592,14 @@ namespace DrasaVex.Domain.Enums
         Rsv2017_Table7_3_PastPeriodActivitiesIncomeTax = 1460,
         Rsv2017_Table7_3_PastPeriodOpsIncomeTax = 1461,
         Rsv2017_Table7_3_PastPeriodRemIncomeTax = 1462,
+        DsvOrderNumber = Efs2023_OrderNo, NdflCorrectionNumber = Ndfl2021FL_AbstractNum, Inn = Ndfl2015_Inn, BirthDate = Ndfl2015_BirthDate,
+        PCertType = Ndfl2015_IdType, PSeries = Ndfl2015_IdSeria, PNumber = Ndfl2015_IdNum, PaymentFlag = Ndfl2015_PayoutFlag,
+        // RSV-2017 past-period sums: keys of a row follow one another (base +0..+5, tax and fees +0..+2)
+        RsvSpravB1_Count = 1500, RsvSpravB1_Code = 1501, RsvSpravB1_1_Base = 1502, RsvSpravB1_1_Tax = 1508, Custom_RsvSpravB1_1_FeesBase = 1511,
+        RsvSpravB1_2_Count = 1514, RsvSpravB1_2_Code = 1515, RsvSpravB1_2_Fees = 1516, RsvSpravB1_2_Tax = 1519,
+        NDPISVMQ = 1530, NDPISVMW = 1531, NDPISVMAB = 1532, NDPISVMAC = 1533, NDPISVMAD = 1534, NDPISVMR = 1535, NDPISVMS = 1536, NDPISVMT = 1537,
+        NDPISVMK = 1538, NDPISVML = 1539, NDPISVMM = 1540, NDPISVMV = 1541, NDPISVMX = 1542, NDPISVMY = 1543, NDPISVMN = 1544, NDPISVMO = 1545,
+        NDPISVMP = 1546, NDPISVMA = 1547, NDPISVMB = 1548, NDPISVMC = 1549, NDPISVZQ = 1550, NDPISVZW = 1551, NDPISVZBB = 1552, NDPISVZBC = 1553,
+        NDPISVZBD = 1554, NDPISVZB = 1555, NDPISVZC = 1556, NDPISVZD = 1557, NDPISVZE = 1558, NDPISVZF = 1559, NDPISVZG = 1560,
     }
 }

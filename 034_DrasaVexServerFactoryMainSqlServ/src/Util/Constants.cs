@@ -13,6 +13,25 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
         public const int OutboxFns = 4, OutboxSfr = 6, OutboxMcd = 9;
     }
 
+    /// <summary>CORRTYPE values of a PFR sheet (byte, as stored).</summary>
+    internal static class PfrSubDocCorrTypeEx
+    {
+        public const byte Initial = (byte)Domain.Enums.PfrCorrType.Source, Adjusting = (byte)Domain.Enums.PfrCorrType.Correcting,
+            Canceling = (byte)Domain.Enums.PfrCorrType.Cancelling;
+    }
+
+    internal static class PfrSubDocCorrType
+    {
+        public const int Original = (int)Domain.Enums.PfrCorrType.Source;
+    }
+
+    /// <summary>Cell keys of the DSV orders' sums in the EFS-1 registry.</summary>
+    internal static class Pfr6DsvRegistryKeys
+    {
+        public const Domain.Enums.PfrKey cWorkerSum = Domain.Enums.PfrKey.Efs2023_OrderAmountPfrWorker,
+            cEmployerSum = Domain.Enums.PfrKey.Efs2023_OrderAmountPfrEmployer;
+    }
+
     public partial class B2SqlDbContext
     {
         /// <summary>Name of the context the factories' managers open.</summary>

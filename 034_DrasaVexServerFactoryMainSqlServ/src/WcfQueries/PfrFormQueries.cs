@@ -30,8 +30,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
       using (var _iTran = aCtx.GetTranManager())
       {
         using (var _cmd = _iTran.OpenStoredProcedure("Pfr_SetEndFormOptions")
-          .AddParam("@EndFormId", aEndFormID)
-          .AddParam("@PerSheafLimit", aPerSheafLimit)
+          .AddInputParam("@EndFormId", aEndFormID, SqlDbType.Int)
+          .AddInputParam("@PerSheafLimit", aPerSheafLimit, SqlDbType.Int)
           )
         {
           _cmd.ExecuteNonQuery();
