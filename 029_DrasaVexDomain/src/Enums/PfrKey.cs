@@ -601,5 +601,10 @@ namespace DrasaVex.Domain.Enums
         NDPISVMK = 1538, NDPISVML = 1539, NDPISVMM = 1540, NDPISVMV = 1541, NDPISVMX = 1542, NDPISVMY = 1543, NDPISVMN = 1544, NDPISVMO = 1545,
         NDPISVMP = 1546, NDPISVMA = 1547, NDPISVMB = 1548, NDPISVMC = 1549, NDPISVZQ = 1550, NDPISVZW = 1551, NDPISVZBB = 1552, NDPISVZBC = 1553,
         NDPISVZBD = 1554, NDPISVZB = 1555, NDPISVZC = 1556, NDPISVZD = 1557, NDPISVZE = 1558, NDPISVZF = 1559, NDPISVZG = 1560,
+        // keys of the older PFR queries, named with their numbers
+        Str201 = 201, Str202 = 202, Str210 = 210, Str211 = 211, Str212 = 212, Str403 = 403, Int500 = 500, Str501 = 501, Dec502 = 502, Dec503 = 503,
+        Dec504 = 504, Dec505 = 505, Dec506 = 506, Dec507 = 507, Dec508 = 508, Dec509 = 509, Dec510 = 510, Dec511 = 511, Dec512 = 512, Dec513 = 513,
+        Int700 = 700, Str701 = 701, Dec702 = 702, Dec703 = 703, Dec704 = 704, Dec705 = 705, Dec706 = 706, Dec707 = 707,
+        __All = __AllKeys,
     }
 }

@@ -83,5 +83,6 @@ namespace DrasaVex.Domain.Enums
         Rsv2017DataRecord_v6 = RsvData2017, Rsv2020DataRecord_v1 = RsvData2020, Rsv2022DataRecord_v1 = RsvData2022, Rsv2023DataRecord_v1_8 = RsvData2023,
         Rsv2025DataRecord_v1_0 = RsvData2025, Rsv2026DataRecord_v1_0 = RsvData2026, Ndfl2015DataRecord_v17 = Ndfl2Data2015, Ndfl2021DataRecord_v1 = Ndfl6Data2021,
         Ndfl2022DataRecord_v1 = Ndfl6Data2022, Ndfl2024DataRecord_v1_3 = Ndfl6Data2024, Efs1Entry_Worker = Efs23_IncomeWorkCode, Efs1Entry_Additional = Efs23_IncomeEmployerCode,
+        Type_rsv_main = RsvData2017, Type_ndfl2_1_2016_ForDocument_p1 = Ndfl2Data2015, Unknown = None,
     }
 }

@@ -22,7 +22,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 
     internal static class PfrSubDocCorrType
     {
-        public const int Original = (int)Domain.Enums.PfrCorrType.Source;
+        public const int Original = (int)Domain.Enums.PfrCorrType.Source, NotCorr = Original;
     }
 
     /// <summary>Cell keys of the DSV orders' sums in the EFS-1 registry.</summary>
