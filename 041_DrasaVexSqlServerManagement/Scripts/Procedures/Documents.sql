@@ -27,7 +27,7 @@ BEGIN
         delete from [dbo].[B2N_ICRS_ADDRESS]; delete from [dbo].[B2N_ICRS_CITIZENSHIP]; delete from [dbo].[B2N_ICRS_CONTROL_PERSON]; delete from [dbo].[B2N_ICRS_DUL];
         delete from [dbo].[B2N_ICRS_THIRDPARTY]; delete from [dbo].[B2N_ICRS_LEGAL_PERSON]; delete from [dbo].[B2N_ICRS_PRIVATE_PERSON];
         delete from [dbo].[B2N_IFATCA_CITIZENSHIP]; delete from [dbo].[B2N_IFATCA_COUNTRY]; delete from [dbo].[B2N_IFATCA_OWNER]; delete from [dbo].[B2N_IFATCA_TIN];
-        delete from [dbo].[B2N_IFATCA_SUBJECT];
+        delete from [dbo].[B2N_IFATCA_SUBJECT]; delete from [dbo].[B2N_IFATCA_GROUP_TYPE_ACCOUNT];
     END
     ELSE
     BEGIN

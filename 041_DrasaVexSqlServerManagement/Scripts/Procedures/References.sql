@@ -151,3 +151,58 @@ BEGIN
     RETURN 0;
 END
 GO
+CREATE OR ALTER PROCEDURE [dbo].[RegisterSharingEvent] @ReportStreamID uniqueidentifier, @PYear int, @MonthID int, @Grp int, @UToken varchar(50),
+    @LastTime datetime2, @OriginalToken varchar(50) AS
+BEGIN
+    SET NOCOUNT ON;
+    -- One row per stream, period, group and token: its time moved to LastTime, or the row added.
+    UPDATE [dbo].[B2N_TEXT_PARTS] SET [LAST_TIME] = @LastTime, [ORIGINAL_TOKEN] = @OriginalToken
+        WHERE [REPORT_STREAM_ID] = @ReportStreamID AND [PYEAR] = @PYear AND [MONTH_ID] = @MonthID AND [GRP] = @Grp AND [UTOKEN] = @UToken;
+    IF @@ROWCOUNT = 0
+        INSERT INTO [dbo].[B2N_TEXT_PARTS] ([ID], [REPORT_STREAM_ID], [PYEAR], [MONTH_ID], [GRP], [UTOKEN], [LAST_TIME], [ORIGINAL_TOKEN])
+        VALUES (NEWID(), @ReportStreamID, @PYear, @MonthID, @Grp, @UToken, @LastTime, @OriginalToken);
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[DeleteWarrants] @OBJECT_ID uniqueidentifier, @OBJECT_TYPE tinyint AS
+BEGIN
+    SET NOCOUNT ON;
+    -- The warrants the object (subject, principal, representative or employee) takes part in.
+    DELETE FROM [dbo].[B2N_WARRANT] WHERE @OBJECT_ID IN ([SubjectID], [PRINCIPAL_LEGAL_ID], [PRINCIPAL_PRIVATE_ID], [REPRESENT_LEGAL_ID],
+        [REPRESENT_PRIVATE_ID], [EMPLOYEE_ID]);
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[ImportUnitITTable] @LOADID int, @DOCID uniqueidentifier AS
+BEGIN
+    SET NOCOUNT ON;
+    -- The cells of load document LOADID in the external interface tables go into document DOCID: each attribute's cell (template key
+    -- CELL_NUM) on the loaded sheet and row; the load document is then marked taken (STATUS 1).
+    DECLARE @cells [dbo].[CellType];
+    INSERT INTO @cells ([Key], [Value], [IsEdited])
+        SELECT [dbo].[B2N_KEY_TEMPLATE](a.[CELL_NUM]) + RIGHT(REPLICATE('0', 8) + CAST(ISNULL(c.[CELL_SHEET], 0) AS varchar(8)), 8)
+            + RIGHT(REPLICATE('0', 8) + CAST(ISNULL(c.[CELL_ROW], 0) AS varchar(8)), 8), LEFT(MAX(c.[CELL_VALUE]), 4000), 0
+        FROM [dbo].[B2N_EXTERNAL_LOAD_CELL] c JOIN [dbo].[B2N_EXTERNAL_ATTRIBUTE] a ON a.[ID] = c.[EXT_ATTR_ID]
+        WHERE c.[EXT_DOC_ID] = @LOADID AND ISNULL(a.[CELL_NUM], '') <> ''
+        GROUP BY a.[CELL_NUM], c.[CELL_SHEET], c.[CELL_ROW];
+    EXEC [dbo].[InsertCells] @DOCID, @cells;
+    UPDATE [dbo].[B2N_EXTERNAL_LOAD_DOC] SET [STATUS] = 1 WHERE [ID] = @LOADID;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[ExportUnitITTable] @LOADID int, @DOCID uniqueidentifier, @INN varchar(12), @KPP varchar(9), @PTYPE smallint,
+    @PNO smallint, @PYEAR int, @TEMPLATE smallint, @CORRNO smallint AS
+BEGIN
+    SET NOCOUNT ON;
+    -- Unload document LOADID (replaced when present) with the document's cells that template TEMPLATE's attributes name.
+    DELETE FROM [dbo].[B2N_EXTERNAL_UNLOAD_CELL] WHERE [EXT_DOC_ID] = @LOADID;
+    DELETE FROM [dbo].[B2N_EXTERNAL_UNLOAD_DOC] WHERE [ID] = @LOADID;
+    INSERT INTO [dbo].[B2N_EXTERNAL_UNLOAD_DOC] ([ID], [EXT_TEMPLATE_ID], [STATUS], [INN], [KPP], [PERIOD_TYPE], [PERIOD_NO], [PERIOD_YEAR], [CORRECTION_NUMBER])
+        VALUES (@LOADID, @TEMPLATE, 0, @INN, @KPP, @PTYPE, @PNO, @PYEAR, ISNULL(@CORRNO, 0));
+    INSERT INTO [dbo].[B2N_EXTERNAL_UNLOAD_CELL] ([EXT_DOC_ID], [EXT_ATTR_ID], [CELL_SHEET], [CELL_ROW], [CELL_VALUE])
+        SELECT @LOADID, a.[ID], TRY_CAST(SUBSTRING(v.[KEY_CELL], 13, 8) AS int), TRY_CAST(SUBSTRING(v.[KEY_CELL], 21, 8) AS int), v.[VALUE]
+        FROM [dbo].[B2N_EXTERNAL_ATTRIBUTE] a JOIN [dbo].[B2N_DOC_KEY_VALUE] v ON v.[DOC_ID] = @DOCID AND v.[KEY_TEMPLATE] = [dbo].[B2N_KEY_TEMPLATE](a.[CELL_NUM])
+        WHERE a.[EXT_TEMPLATE_ID] = @TEMPLATE AND ISNULL(a.[CELL_NUM], '') <> '';
+    RETURN 0;
+END
+GO

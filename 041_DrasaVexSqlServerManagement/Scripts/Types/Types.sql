@@ -10,3 +10,7 @@ CREATE TYPE [dbo].[PfrCellType] AS TABLE ([Key] int NOT NULL, [Table_Num] int NO
 GO
 CREATE TYPE [dbo].[OneStringType] AS TABLE ([Value_S] varchar(300) NULL);
 GO
+CREATE TYPE [dbo].[StringListType] AS TABLE ([Value_S] varchar(300) NULL);
+CREATE TYPE [dbo].[TwoStringListType] AS TABLE ([Value_K] varchar(4000) NULL, [Value_V] varchar(max) NULL);
+CREATE TYPE [dbo].[SaveBDCellsType] AS TABLE ([ROW_ID] int NOT NULL, [COL_NUM] smallint NOT NULL, [CELL_VALUE] varchar(max) NULL, [ISEDITED] bit NULL);
+GO
