@@ -198,3 +198,70 @@ BEGIN
     RETURN 0;
 END
 GO
+CREATE OR ALTER PROCEDURE [dbo].[ImportFormCrsTable_LegalPerson] @docId uniqueidentifier, @beg int, @end int AS
+BEGIN
+    SET NOCOUNT ON;
+    -- The legal-person accounts beg..end as sheets after the document's last one.
+    DECLARE @num int = ISNULL((SELECT MAX([NUM_SHEET]) FROM [dbo].[B2N_CRS_SHEET] WHERE [DOC_ID] = @docId), 0),
+        @rows nvarchar(max) = (SELECT l.*, ISNULL(l.[NAME_ORG_LAT], l.[INN]) [CAPT] FROM [dbo].[B2N_ICRS_LEGAL_PERSON] l WHERE l.[ID] BETWEEN @beg AND @end ORDER BY l.[ID] FOR JSON PATH);
+    EXEC [dbo].[B2N_CrsImportRows] @docId, @rows, @num OUTPUT;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[ImportFormCrsTable_PrivatePerson] @docId uniqueidentifier, @beg int, @end int AS
+BEGIN
+    SET NOCOUNT ON;
+    -- The private-person accounts beg..end as sheets after the document's last one.
+    DECLARE @num int = ISNULL((SELECT MAX([NUM_SHEET]) FROM [dbo].[B2N_CRS_SHEET] WHERE [DOC_ID] = @docId), 0),
+        @rows nvarchar(max) = (SELECT p.*, ISNULL(p.[NAME_PERSON_CYR], p.[NAME_PERSON_LAT]) [CAPT] FROM [dbo].[B2N_ICRS_PRIVATE_PERSON] p WHERE p.[ID] BETWEEN @beg AND @end ORDER BY p.[ID] FOR JSON PATH);
+    EXEC [dbo].[B2N_CrsImportRows] @docId, @rows, @num OUTPUT;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[ImportFormFatcaTable_Subject] @docId uniqueidentifier AS
+BEGIN
+    SET NOCOUNT ON;
+    -- Every FATCA subject as a sheet after the document's last one.
+    DECLARE @num int = ISNULL((SELECT MAX([NUM_SHEET]) FROM [dbo].[B2N_CRS_SHEET] WHERE [DOC_ID] = @docId), 0),
+        @rows nvarchar(max) = (SELECT f.*, f.[RECEIVER_NAME] [CAPT] FROM [dbo].[B2N_IFATCA_SUBJECT] f ORDER BY f.[ID] FOR JSON PATH);
+    EXEC [dbo].[B2N_CrsImportRows] @docId, @rows, @num OUTPUT;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[B2N_CrsRowsAsCells] @docId uniqueidentifier, @SheetNum int, @rows nvarchar(max) AS
+BEGIN
+    SET NOCOUNT ON;
+    -- The records of a JSON array as table rows of the document's sheet SheetNum: field F of the n-th record is cell "F:n".
+    DECLARE @id int;
+    EXEC [dbo].[B2N_CrsSheetOf] @docId, @SheetNum, @id OUTPUT;
+    MERGE [dbo].[B2N_CRS_SHEET_CELL] t USING (SELECT LEFT(f.[key], 30) + ':' + CAST(r.[key] + 1 AS varchar(10)) k, LEFT(f.[value], 4000) v
+        FROM OPENJSON(@rows) r CROSS APPLY OPENJSON(r.[value]) f WHERE f.[key] NOT IN ('ID', 'SUBJECT_ID') AND f.[value] IS NOT NULL) x
+        ON t.[CRS_SHEET_ID] = @id AND t.[CELL_KEY] = x.k
+        WHEN MATCHED THEN UPDATE SET [CELL_VALUE] = x.v WHEN NOT MATCHED THEN INSERT ([CRS_SHEET_ID], [CELL_KEY], [CELL_VALUE]) VALUES (@id, x.k, x.v);
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[ImportFormFatcaTable_Owner] @subjectId int, @docId uniqueidentifier, @SheetNum int AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @rows nvarchar(max) = (SELECT * FROM [dbo].[B2N_IFATCA_OWNER] WHERE [SUBJECT_ID] = @subjectId ORDER BY [ID] FOR JSON PATH);
+    EXEC [dbo].[B2N_CrsRowsAsCells] @docId, @SheetNum, @rows;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[ImportFormFatcaTable_Tin] @subjectId int, @docId uniqueidentifier, @SheetNum int AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @rows nvarchar(max) = (SELECT * FROM [dbo].[B2N_IFATCA_TIN] WHERE [SUBJECT_ID] = @subjectId ORDER BY [ID] FOR JSON PATH);
+    EXEC [dbo].[B2N_CrsRowsAsCells] @docId, @SheetNum, @rows;
+    RETURN 0;
+END
+GO
+CREATE OR ALTER PROCEDURE [dbo].[ImportFormFatcaTable_Country] @subjectId int, @docId uniqueidentifier, @SheetNum int AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @rows nvarchar(max) = (SELECT * FROM [dbo].[B2N_IFATCA_COUNTRY] WHERE [SUBJECT_ID] = @subjectId ORDER BY [ID] FOR JSON PATH);
+    EXEC [dbo].[B2N_CrsRowsAsCells] @docId, @SheetNum, @rows;
+    RETURN 0;
+END
+GO
