@@ -269,8 +269,8 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
           case PfrResidentStatus.Resident: return "резидент";
           case PfrResidentStatus.NonResident: return "нерезидент";
           case PfrResidentStatus.NonResidentSkilled: return "нерезидент - высококвалифицированный специалист";
-          case PfrResidentStatus.NonResidentRefugee: return "нерезидент - участник программы содействия";
-          case PfrResidentStatus.NonResidentImmigrants: return "нерезидент - беженец";
+          case PfrResidentStatus.NRAssistant: return "нерезидент - участник программы содействия";
+          case PfrResidentStatus.NRRefugee: return "нерезидент - беженец";
           case PfrResidentStatus.NonResidentPatent: return "иностранный гражданин, работающий по патенту";
           case PfrResidentStatus.ResidentSkilled: return "резидент - высококвалифицированный специалист";
           case PfrResidentStatus.NonResidentRemote: return "нерезидент – дистанционный работник / работы в сети Интернет";
@@ -294,8 +294,8 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         case PfrResidentStatus.Resident: return "резидент";
         case PfrResidentStatus.NonResident: return "нерезидент";
         case PfrResidentStatus.NonResidentSkilled: return "нерез.-спец.";
-        case PfrResidentStatus.NonResidentRefugee: return "прогр. помощи";
-        case PfrResidentStatus.NonResidentImmigrants: return "нерез. беженец";
+        case PfrResidentStatus.NRAssistant: return "прогр. помощи";
+        case PfrResidentStatus.NRRefugee: return "нерез. беженец";
         case PfrResidentStatus.NonResidentPatent: return "иностр. патент";
         case PfrResidentStatus.ResidentSkilled: return "рез.-спец.";
         case PfrResidentStatus.NonResidentRemote: return "нерез.-дист.";

@@ -2,6 +2,7 @@ using System;
 using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.Utils;
+using Meta = DrasaVex.CoreLib.Meta;
 
 namespace DrasaVex.Client.Main.Pfr.SDCore
 {

@@ -20,7 +20,8 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 		Bool,
 		RecsList,
 		Enum = 10,
-		SubRecord
+		SubRecord,
+		RecsChildOiDoc
 	}
 
 	/// <summary>

@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Pfr.Utils {
 			}
 			// The validator fills rErrorMessage with the specific format problem. It is wrapped
 			// with a pointer to where the number can be edited.
-			if (!B2Validators.ValidatePfrNumber(pfrNumber, ref rErrorMessage, false)) {
+			if (!B2Validators.ValidatePfrNumber(pfrNumber, out rErrorMessage, false)) {
 				rErrorMessage = "Ошибка регистрационного номера СФР налогоплательщика (страхователя): " + rErrorMessage + " Регистрационный номер СФР можно изменить в окне сведений о налогоплательщике (навигатор, щелкнуть правой кнопкой на нужном налогоплательщике, пункт \"Сведения о налогоплательщике\") на вкладке \"Регистрация\".";
 				return false;
 			}

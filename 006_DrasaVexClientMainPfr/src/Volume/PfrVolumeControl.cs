@@ -619,7 +619,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
             Guid personID = fCurrent.Item.PersonID;
             if (Stuff.IsEmpty(personID)) { return; }
 
-            PfrPersonEditForm.ExecuteView(personID, ViewMode.toVmView);
+            PfrPersonEditForm.ExecuteView(personID, (int)ViewMode.toVmView);
         }
 
         public void Execute_PrintSubdocument()

@@ -10,6 +10,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
         Warning,
         Error,
         FatalError,
-        Unknown
+        Unknown,
+        Ok = Message, CritIgnored = Unknown
     }
 }

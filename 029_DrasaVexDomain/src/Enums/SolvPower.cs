@@ -13,5 +13,6 @@ namespace DrasaVex.Domain.Enums
         Professional = Prof, Basic = Gray, Base = Gray, Free = None,
         Full = Prof, IsGranted = Prof, License = Prof, ProfPower = Prof, BasicPower = Gray, NoPower = None,
         NotDefined = -1, // no answer from the plane: neither granted nor refused
+        no = None, NotSpecified = None, Demo = Gray, Present = Gray,
     }
 }

@@ -110,5 +110,8 @@ namespace DrasaVex.Domain.EventLog
         DeleteUser = LogDeleteUser,
         AdminCreate = LogAdminControlConnectUserAdd,
         AdminEdit = LogAdminControlConnectUserEdit,
+        PFRDOC_DOC_CHANGE_STARTED = LogStartDocChanging,
+        ADDPSVS_LIST_ADD_NEW_SD = LogPfrAppendSubdoc, ADDPSVS_LIST_ADD_EXIST_SD = LogPfrMassAppend, ADDPSVS_LIST_DELETE_SD = LogPfrDeleteSubdoc,
+        ADDPSVS_LIST_MASS_DELETE_SD = LogPfrMassDelete, ADDPSVS_LIST_MASS_EDIT = LogPfrMassChange,
     }
 }

@@ -16,7 +16,8 @@ namespace DrasaVex.Domain.Util {
 			LegalPerson,
 			PrivatePerson,
 			Any = AutoDetect,
-			Juridical = LegalPerson, Individual = PrivatePerson, Both = AutoDetect,
+			Juridical = LegalPerson, Individual = PrivatePerson, Both = AutoDetect, Physical = PrivatePerson, TrPfrPerson = PrivatePerson,
+			Person = PrivatePerson, ExceptForeigner = PrivatePerson, FL = PrivatePerson, Phys = PrivatePerson, UL = LegalPerson, Jur = LegalPerson, Org = LegalPerson, None = AutoDetect, UlIp = AutoDetect,
 		}
 
 		/// <summary>

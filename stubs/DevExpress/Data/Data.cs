@@ -38,6 +38,8 @@ namespace DevExpress.Data
 		public int GroupRowHandle { get; set; }
 	}
 	public delegate void CustomSummaryEventHandler(object sender, CustomSummaryEventArgs e);
+	/// <summary>Row handles the grid views share (as GridControl.InvalidRowHandle / NewItemRowHandle).</summary>
+	public class CurrencyDataController { public const int InvalidRow = int.MinValue; public const int NewItemRow = -2147483647; }
 }
 
 namespace DevExpress.Data.Filtering

@@ -487,7 +487,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 case 7: j.ResidentStatus = PfrResidentStatus.Ru7; break;
                 case 8: j.ResidentStatus = PfrResidentStatus.Ru8; break;
                 case 9: j.ResidentStatus = PfrResidentStatus.Ru9; break;
-                case 0: j.ResidentStatus = PfrResidentStatus.Foreign; break;
+                case 0: j.ResidentStatus = PfrResidentStatus.ForAgent; break;
                 default: break;
             }
 

@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
     {
         protected const string cFormName = "РСВ";
         protected const int cTemplateNum = 780;
-        protected const PfrSubDocType cSubDocType = PfrSubDocType.Rsv;
+        protected const PfrSubDocType cSubDocType = PfrSubDocType.RsvData2020;
 
         protected int                               fRepYear;
         protected B2WMonth                          fRepMonth;

@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 
         protected const int cTemplateNum = 940;
 
-        protected const PfrSubDocType cSubDocType = PfrSubDocType.Rsv;
+        protected const PfrSubDocType cSubDocType = PfrSubDocType.RsvData2023;
 
         // ОТЧЕТНЫЙ ПЕРИОД В ХО, В КОТОРЫЙ ПРОИСХОДИТ ЗАГРУЗКА
 
@@ -461,7 +461,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                     {
                         var person = ParseRsvPBlockNode_2023(x, imPerson);
                         if (person != null)
-                            SaveImportedSubdoc(PfrSubDocType.Rsv, person, imPerson, fMainVolumeID);
+                            SaveImportedSubdoc(PfrSubDocType.RsvData2023, person, imPerson, fMainVolumeID);
                     }
                 }
             }

@@ -30,6 +30,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Result
         /// <summary>
         /// выполнение с ошибками
         /// </summary>
-        RcError        
+        RcError,
+        Success = RcSucces, Warning = RcWarning, NoValid = RcError, Error = RcFatalError, UserBreak = RcCancel, Break = RcCancel
     }
 }

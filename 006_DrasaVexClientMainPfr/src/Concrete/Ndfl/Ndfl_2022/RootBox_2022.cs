@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         {
             // The options come from the document's static NdflOpt subdocument; the cast yields
             // null if it is of another type.
-            return Volume.DocContext.GetSpecialSubdoc("static", PfrSubDocType.NdflOpt, false) as NdflOpt_2022.RootRec;
+            return Volume.DocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2022, false) as NdflOpt_2022.RootRec;
         }
 
         private void theAddSheet_Click(object sender, EventArgs e)

@@ -15,7 +15,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024 {
 				case PfrResidentStatus.PfrCypher16: return 5;
 				case PfrResidentStatus.TemporaryOutside: return 6;
 				case PfrResidentStatus.PfrCypher12: return 7;
-				case PfrResidentStatus.Resident: return 8;
+				case PfrResidentStatus.Remote: return 8;
 				case PfrResidentStatus.PfrCypher13: return 9;
 				// PfrCypher17 maps to 0, so 0 is a real code and -1 is the only "unknown" marker.
 				case PfrResidentStatus.PfrCypher17: return 0;
@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024 {
 				case 5: return PfrResidentStatus.PfrCypher16;
 				case 6: return PfrResidentStatus.TemporaryOutside;
 				case 7: return PfrResidentStatus.PfrCypher12;
-				case 8: return PfrResidentStatus.Resident;
+				case 8: return PfrResidentStatus.Remote;
 				case 9: return PfrResidentStatus.PfrCypher13;
 				case 0: return PfrResidentStatus.PfrCypher17;
 			}

@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2020 {
 			// rebuilt per record.
 			var cahedData = PrepareCachedData(aDocContext, options) as CachedData;
 			foreach (SubDocBaseItem aSubDoc in aSubDocs) {
-				if (aSubDoc.SubDocType == PfrSubDocType.RSV && aSubDoc.ID != 0) {
+				if (aSubDoc.SubDocType == PfrSubDocType.RsvData2020 && aSubDoc.ID != 0) {
 					var record = aDocContext.ReadSubDoc(aSubDoc.ID, true) as RootRec;
 					IntApplyToRecord(aDocContext, record, options, cahedData);
 					aDocContext.SaveExistingSubDocIfChanged(aSubDoc.ID, record, false);
