@@ -14,5 +14,6 @@ namespace DrasaVex.Domain.Enums
         Full = Prof, IsGranted = Prof, License = Prof, ProfPower = Prof, BasicPower = Gray, NoPower = None,
         NotDefined = -1, // no answer from the plane: neither granted nor refused
         no = None, NotSpecified = None, Demo = Gray, Present = Gray,
+        Admin = 3, Init = NotDefined,
     }
 }

@@ -18,6 +18,7 @@ namespace DrasaVex.Domain.Util {
 			Any = AutoDetect,
 			Juridical = LegalPerson, Individual = PrivatePerson, Both = AutoDetect, Physical = PrivatePerson, TrPfrPerson = PrivatePerson,
 			Person = PrivatePerson, ExceptForeigner = PrivatePerson, FL = PrivatePerson, Phys = PrivatePerson, UL = LegalPerson, Jur = LegalPerson, Org = LegalPerson, None = AutoDetect, UlIp = AutoDetect,
+			Empty = AutoDetect,
 		}
 
 		/// <summary>

@@ -22,5 +22,7 @@ namespace DrasaVex.Domain.Security.Enum
         ByReportPack = ReportStreamBlock,
         ReportStreamRelated = ReportStreamBlock,
         Deny = 100,
+        Security = 101,
+        Base = GlobalRoot,
     }
 }
