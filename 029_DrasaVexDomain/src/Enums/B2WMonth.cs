@@ -98,5 +98,23 @@ namespace DrasaVex.Domain.Enums
 		Q1_Complete = Quartal1, Q2_Complete = Quartal2, Q3_Complete = Quartal3, Q4_Complete = Quartal4, OnlyX = GlobalOther, oth = GlobalOther,
 		m1 = Month01, m2 = Month02, m3 = Month03, m4 = Month04, m5 = Month05, m6 = Month06, m7 = Month07, m8 = Month08, m9 = Month09, m10 = Month10, m11 = Month11, m12 = Month12,
 		mq1 = Quartal1, mq2 = Quartal2, mq3 = Quartal3, mq4 = Quartal4,
+		// names the personified-form editors (006) use
+		Unknown = None, Undefined = None, Empty = None, UfoLastUnknown = None,
+		Quart1 = Quartal1, yearPart1 = Quartal1, _1q = Quartal1, Quarter = Quartal1, Quater1 = Quartal1, Mar3Months = Quartal1, Scope1 = Quartal1, Квартал1 = Quartal1, ManyMonth_1 = Quartal1,
+		Quart2 = Quartal2, IIKvartal = Quartal2, yearPart2 = Quartal2, _1_2q = Quartal2, HY = Quartal2, HalfYear = Quartal2, Half = Quartal2, Jun6Months = Quartal2, Quater2 = Quartal2, Scope2 = Quartal2, Квартал2 = Quartal2, ManyMonth_2 = Quartal2,
+		Quart3 = Quartal3, IIIKvartal = Quartal3, yearPart3 = Quartal3, _1_3q = Quartal3, Q9 = Quartal3, NineMonths = Quartal3, Nine = Quartal3, Sep9Months = Quartal3, Quater3 = Quartal3, Scope3 = Quartal3, Квартал3 = Quartal3, M9 = Quartal3, ManyMonth_3 = Quartal3,
+		Quart4 = Quartal4, IVKvartal = Quartal4, yearPart4 = Quartal4, _1_4q = Quartal4, Yearly = Quartal4, YearWhole = Quartal4, Quater4 = Quartal4, Scope4 = Quartal4, Квартал4 = Quartal4, ManyMonth_4 = Quartal4,
+		FourthMonth = Month04, Month_4 = Month04,
+		FifthMonth = Month05, Month_5 = Month05,
+		SixthMonth = Month06, Month_6 = Month06,
+		NinthMonth = Month09, Month_9 = Month09,
+		Month_1 = Month01,
+		Month_2 = Month02,
+		Month_3 = Month03,
+		Month_7 = Month07,
+		Month_8 = Month08,
+		Month_10 = Month10,
+		Month_11 = Month11,
+		Month_12 = Month12,
 	}
 }

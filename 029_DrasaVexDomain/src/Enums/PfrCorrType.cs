@@ -45,6 +45,15 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Для сведений об удержании и уплате страховых взносов, начисленных на суммы выплат и иных вознаграждений в пользу физических лиц в отношении периодов, с которых обязанность по уплате страховых взносов на обязательное пенсионное страхование исполняется Фондом социального страхования Российской Федерации, а также возмещения за счет бюджетных ассигнований федерального бюджета расходов страхователей на выплату государственных пособий
         /// </summary>
-        OssPayment = 7
+        OssPayment = 7,
+        // names the personified-form editors (006) use
+        Undefined = None, eUnknown = None, Unknown = None, Null = None, NONE = None, cctUnknown = None,
+        SourceDoc = Source, corNo = Source, ctFirst = Source, eOriginal = Source, Standard = Source, Original = Source, FirstTime = Source, First = Source, Initial = Source, New = Source, Primary = Source, Isxodnye = Source, Основные = Source, Init = Source, Normal = Source, Ordinary = Source, Norm = Source, cctInit = Source, Df = Source, InitialDocument = Source, Main = Source, Источник = Source, Исходный = Source, Origin = Source, ReportIsOriginal = Source, ptcOrigin = Source, Исходная = Source,
+        Correction = Correcting, corCorrect = Correcting, ctCorrect = Correcting, eCorrection = Correcting, Correct = Correcting, Korrect = Correcting, Adjusting = Correcting, Corr = Correcting, CorrNotPens = Correcting, Cr = Correcting, AdjustmentDocument = Correcting, Corrective = Correcting, Adjust = Correcting, Корректирующая = Correcting, Num = Correcting, Numbered = Correcting, InitCorr = Correcting, ПоНомеру = Correcting,
+        Annulation = Cancelling, ctCanceling = Cancelling, eCancel = Cancelling, Sabstituting = Cancelling, Cancel = Cancelling, Annul = Cancelling, cutcanceling = Cancelling, Cancellative = Cancelling, Annulling = Cancelling, Cancellation = Cancelling, CancelNotPens = Cancelling, Cd = Cancelling, CancelingDocument = Cancelling, Negating = Cancelling, Annulment = Cancelling, zap = Cancelling, AnnulledWithoutReplacement = Cancelling, AnnulByDisableSL = Cancelling, AnnulErr = Cancelling, Аннулирующая = Cancelling, CancelCorr = Cancelling, CanceledByNext = Cancelling, Otm = Cancelling, IsCancellingCorrection = Cancelling, От99 = Cancelling,
+        Supplement = Additional, corAddInfo = Additional, eAdditional = Additional, AdditionalInf = Additional, Final = Additional, Addendum = Additional, Addition = Additional, AddingNotPens = Additional, Cf = Additional, Дополняющие = Additional, Dopolnjauuschie = Additional, ptcSupplement = Additional, Replace = Additional,
+        PensionWorksOnly = PensionSetting, PensionAssigned = PensionSetting, eInitiation = PensionSetting, FinalInfo = PensionSetting, Cancel7 = PensionSetting, PensionMaintenance = PensionSetting, Pension = PensionSetting, PensionSource = PensionSetting, Cx = PensionSetting, Naznachenie_pensii = PensionSetting, Assignment = PensionSetting, StrahPens = PensionSetting, ptcPension = PensionSetting,
+        SpecArg = Especial, eCommon = Especial, Special = Especial,
+        OssChargesEmployer = OssPayment, eAssignOSS = OssPayment, OssPay = OssPayment, CancelBy140 = OssPayment, Oss = OssPayment,
     }
 }

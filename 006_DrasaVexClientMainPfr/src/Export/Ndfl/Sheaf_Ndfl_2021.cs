@@ -346,10 +346,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             if (!aIsLiquidation)
                 switch (aPeriod.Month)
                 {
-                    case B2WMonth.Half1: return "21";
-                    case B2WMonth.Quarter9: return "31";
-                    case B2WMonth.Quarter12: return "33";
-                    case B2WMonth.Year: return "34";
+                    case B2WMonth.Quartal1: return "21";
+                    case B2WMonth.Quartal2: return "31";
+                    case B2WMonth.Quartal3: return "33";
+                    case B2WMonth.Quartal4: return "34";
                 }
             else
             {
@@ -359,10 +359,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
                 switch (aPeriod.Month)
                 {
-                    case B2WMonth.Half1: return "51";
-                    case B2WMonth.Quarter9: return "52";
-                    case B2WMonth.Quarter12: return "53";
-                    case B2WMonth.Year: return "90";
+                    case B2WMonth.Quartal1: return "51";
+                    case B2WMonth.Quartal2: return "52";
+                    case B2WMonth.Quartal3: return "53";
+                    case B2WMonth.Quartal4: return "90";
                 }
             }
 

@@ -351,16 +351,16 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			if (!aIsLiquidation)
 				switch (aPeriod.Month)
 				{
-					case B2WMonth.YearWithStaffEqualOrMoreThan25:
+					case B2WMonth.Quartal1:
 						return "21";
 
-					case B2WMonth.Q1WithStaffEqualOrMoreThan25:
+					case B2WMonth.Quartal2:
 						return "31";
 
-					case B2WMonth.Q3WithStaffEqualOrMoreThan25:
+					case B2WMonth.Quartal3:
 						return "33";
 
-					case B2WMonth.Q4WithStaffEqualOrMoreThan25:
+					case B2WMonth.Quartal4:
 						return "34";
 				}
 			else if (aLiquidationPeriodCode.NotNullOrEmpty())
@@ -368,16 +368,16 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			else
 				switch (aPeriod.Month)
 				{
-					case B2WMonth.YearWithStaffEqualOrMoreThan25:
+					case B2WMonth.Quartal1:
 						return "51";
 
-					case B2WMonth.Q1WithStaffEqualOrMoreThan25:
+					case B2WMonth.Quartal2:
 						return "52";
 
-					case B2WMonth.Q3WithStaffEqualOrMoreThan25:
+					case B2WMonth.Quartal3:
 						return "53";
 
-					case B2WMonth.Q4WithStaffEqualOrMoreThan25:
+					case B2WMonth.Quartal4:
 						return "90";
 				}
 

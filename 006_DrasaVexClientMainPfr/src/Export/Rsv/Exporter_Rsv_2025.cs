@@ -264,13 +264,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                 case false:
                     switch (aPeriod.Month)
                     {
-                        case B2WMonth.Yearly:
+                        case B2WMonth.Quartal1:
                             return "21";
-                        case B2WMonth.Correction:
+                        case B2WMonth.Quartal2:
                             return "31";
-                        case B2WMonth.PenaltyEssential:
+                        case B2WMonth.Quartal3:
                             return "33";
-                        case B2WMonth.Deterioration:
+                        case B2WMonth.Quartal4:
                             return "34";
                     }
                     break;
@@ -280,26 +280,26 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                         case PersonNature.Legal:
                             switch (aPeriod.Month)
                             {
-                                case B2WMonth.Yearly:
+                                case B2WMonth.Quartal1:
                                     return "51";
-                                case B2WMonth.Correction:
+                                case B2WMonth.Quartal2:
                                     return "52";
-                                case B2WMonth.PenaltyEssential:
+                                case B2WMonth.Quartal3:
                                     return "53";
-                                case B2WMonth.Deterioration:
+                                case B2WMonth.Quartal4:
                                     return "90";
                             }
                             break;
                         case PersonNature.Private:
                             switch (aPeriod.Month)
                             {
-                                case B2WMonth.Yearly:
+                                case B2WMonth.Quartal1:
                                     return "83";
-                                case B2WMonth.Correction:
+                                case B2WMonth.Quartal2:
                                     return "84";
-                                case B2WMonth.PenaltyEssential:
+                                case B2WMonth.Quartal3:
                                     return "85";
-                                case B2WMonth.Deterioration:
+                                case B2WMonth.Quartal4:
                                     return "86";
                             }
                             break;

@@ -215,11 +215,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             switch (aCode)
             {
                 case "21":
-                    return B2WMonth.QHalfYearFirst;
+                    return B2WMonth.Quartal1;
                 case "31":
-                    return B2WMonth.QNineMonthsFirst;
+                    return B2WMonth.Quartal2;
                 case "33":
-                    return B2WMonth.AnnualSum;
+                    return B2WMonth.Quartal3;
                 case "34":
                 case "51":
                 case "52":
@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
                 case "84":
                 case "85":
                 case "86":
-                    return B2WMonth.AnnualClose;
+                    return B2WMonth.Quartal4;
                 default:
                     return B2WMonth.None;
             }

@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
                 case B2WMonth.NineMonths:
                     lPrevB2WMonth = B2WMonth.HalfYear;
                     break;
-                case B2WMonth.Year:
+                case B2WMonth.Quartal4:
                     lPrevB2WMonth = B2WMonth.NineMonths;
                     break;
                 default:

@@ -159,8 +159,8 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015
                         // as it was.
                         switch (aOptions.CorrType)
                         {
-                            case PfrCorrType.Corr:
-                                aRecord.CorrType = PfrCorrType.Corr;
+                            case PfrCorrType.Cancelling:
+                                aRecord.CorrType = PfrCorrType.Cancelling;
                                 break;
                             case PfrCorrType.InitCorr:
                                 aRecord.CorrType = PfrCorrType.InitCorr;
