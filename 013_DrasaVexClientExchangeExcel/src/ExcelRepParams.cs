@@ -20,6 +20,8 @@ namespace DrasaVex.Client.Exchange.Excel
         public IMainMenuForm mainMenuForm;
         public IB2StandardReport standardReport;
         public IB2ReportPart activePart;
+        /// <summary>Rows per saved block of a large import (0: the importer's own size) and the first data row.</summary>
+        public int rowCount, imRowNo;
         public string activeKey;
         /// <summary>
         /// This is private, so it can only be set inside this class.

@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
     /// entities, then individuals); within a phase, batches of rows are saved on background tasks
     /// while the next batch is parsed.
     /// </summary>
-    public class ImportOESR_777_M : ImportOESR_777
+    public partial class ImportOESR_777_M : ImportOESR_777
     {
         const int maxRows = 100;
         
