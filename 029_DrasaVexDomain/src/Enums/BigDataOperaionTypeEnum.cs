@@ -18,5 +18,7 @@ namespace DrasaVex.Domain.Enums
 		InsertRow = AddRow,
 		UpdateCell = UpdateValue,
 		UpdateRow = 100,
+		Delete = DeleteRow, DynSheetClear = ClearPart,
+		DeleteChildRecords = DeleteChildRows, ClearEmptyPart = 101, RecreateChildRow = 102,
 	}
 }
