@@ -7,7 +7,7 @@ using Microsoft.Practices.ObjectBuilder2;
 
 namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
 {
-    class bigData1151056_2025 : Data1151056
+    partial class bigData1151056_2025 : Data1151056
     {
         private const int maxColNum42 = 14; 
         private const string codePart42 = "42";
