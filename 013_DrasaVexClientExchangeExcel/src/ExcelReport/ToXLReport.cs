@@ -28,6 +28,8 @@ namespace DrasaVex.Client.Exchange.Excel.ExcelReport
             bool isSuccess = false;
             try
             {
+                // xlDocument writes the report's AllParts: the parts built here.
+                xlReport.AllParts = xlReport.Parts.ConvertAll(p => (Client.Main.ViewModel.Interfaces.IB2ReportPart)p);
                 xlDocument xlDoc = new xlDocument(xlReport, dstPath);
                 xlDoc.Parse();
                 isSuccess = true;

@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using DrasaVex.Client.Exchange.Excel.ExcelReport;
+using DrasaVex.Client.Main.ViewModel.DataGrid;
+using DrasaVex.Client.Main.ViewModel.DataGridSource;
+using DrasaVex.Client.Main.ViewModel.Enums;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>013: a report built in memory (as the CRS/FATCA table reports are) written to an Excel workbook.</summary>
+    public class ExcelExchangeTests
+    {
+        class Section : XLReportPart
+        {
+            public Section(string caption, params string[][] rows) : base(caption)
+            {
+                var data = new B2RowCollection();
+                int i = 0;
+                foreach (var r in rows)
+                    data.Rows.Add((++i).ToString(), new B2Row { IsVisible = true, Columns = new List<B2Cell> { createCell(r[0]), createCell(r[1], "N", CellAlignmentEnum.Right, CellTypeEnum.MoneyWithFraction) } });
+                appendControl(createLabel("Сведения о счетах"));
+                appendControl(createGrid(data, new List<B2GridColumn> { createColumn(60, "Номер счета"), createColumn(90, "Остаток", CellAlignmentEnum.Right, CellTypeEnum.MoneyWithFraction) }));
+            }
+        }
+
+        class Report : ToXLReport
+        {
+            protected override void createParts() => xlReport.Parts.Add(new Section("Счета", new[] { "40817810", "1234.5" }, new[] { "40702810", "7" }));
+        }
+
+        static List<string> SheetTexts(string path, string sheetName)
+        {
+            using (var doc = SpreadsheetDocument.Open(path, false))
+            {
+                var wb = doc.WorkbookPart;
+                var sheet = wb.Workbook.Descendants<Sheet>().Single(s => s.Name == sheetName);
+                var shared = wb.SharedStringTablePart?.SharedStringTable.Elements<SharedStringItem>().Select(s => s.InnerText).ToList();
+                return ((WorksheetPart)wb.GetPartById(sheet.Id)).Worksheet.Descendants<Cell>()
+                    .Select(c => c.DataType?.Value == CellValues.SharedString ? shared[int.Parse(c.CellValue.Text)]
+                               : c.DataType?.Value == CellValues.InlineString ? c.InlineString.InnerText
+                               : c.CellValue?.Text)
+                    .Where(t => !string.IsNullOrEmpty(t)).ToList();
+            }
+        }
+
+        [Fact]
+        public void ReportIsWrittenToAnExcelSheet()
+        {
+            var path = Path.Combine(Programs.TempDir(), "report.xlsx");
+            Assert.True(new Report().createXL(path));
+            var texts = SheetTexts(path, "Счета");
+            Assert.Equal(new[] { "Сведения о счетах", "Номер счета", "Остаток", "40817810", "1234.5", "40702810", "7" }, texts.ToArray());
+        }
+
+        [Fact]
+        public void ReportToAFolderThatIsNotThereFails()
+        {
+            Assert.False(new Report().createXL(Path.Combine(Programs.TempDir(), "no-such-folder", "report.xlsx")));
+        }
+    }
+}
