@@ -21,7 +21,7 @@ namespace RENBERIO.SysLib {
     private static string BasePath() {
       return Path.Combine(
                  Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
-                 Application.CompanyName + "\\" + Application.ProductName + "\\");
+                 Application.CompanyName, Application.ProductName);
     }
 
     private string fFileName = "";

@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using DrasaVex.Client.PrintDoc.Visual;
+using RENBERIO.Report;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>024's print-form engine builds a document's print form into report pages in its swap folder.</summary>
+    public class PrintTests
+    {
+        static string Template(string expr) => "<?xml version='1.0' encoding='utf-8'?><DocTemplate><Fonts Name='Arial' Size='10'/>" +
+            "<Part Paper='A4' Margins='10,10,10,10'><Band><Item Rect='0,0,900,50' Expr=\"'ИНН ' + DataXML:Документ\\НП:ИНН\"/>" +
+            "<Item Rect='0,60,900,50' Expr=\"" + expr + "\"/></Band></Part></DocTemplate>";
+
+        static (VPDX, OiXMLDoc, string) Build(string expr)
+        {
+            var dir = Programs.TempDir();
+            var data = Path.Combine(dir, "doc.xml");
+            File.WriteAllText(data, "<?xml version='1.0' encoding='utf-8'?><Документ><НП ИНН='7701234567'/><Сумма>1234.5</Сумма></Документ>");
+            var template = new XmlDocument();
+            template.LoadXml(Template(expr));
+            var swap = Path.Combine(dir, "oip") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(Path.Combine(swap, "0"));
+            var engine = new VPDX { SilentLastError = true };
+            return (engine, (OiXMLDoc)engine.SilentCreateOIP(data, template, swap), swap);
+        }
+
+        [Fact]
+        public void APrintFormOfADocumentIsBuiltIntoPages()
+        {
+            var (engine, doc, swap) = Build("'Сумма ' + DataXML:Документ\\Сумма");
+            Assert.False(engine.IsLastError(), engine.LastErrorText());
+            var report = doc.GetReport();
+            Assert.Equal(1u, report.CountPageInReport());
+            var page = report.Pages(1);
+            var texts = Enumerable.Range(0, page.Count).Select(i => page[i].Text).ToList();
+            Assert.Contains("ИНН 7701234567", texts);
+            Assert.Contains("Сумма 1234.5", texts);
+            Assert.True(File.Exists(Path.Combine(swap, "0", "P.1.oip")), "the page file in the swap folder");
+        }
+
+        [Fact]
+        public void APrintFormExpressionWithMismatchedOperandsIsReported()
+        {
+            var error = Assert.ThrowsAny<Exception>(() => Build("DataXML:Документ\\Сумма * 2"));
+            Assert.Contains("Несовместимые операнды", error.Message);
+        }
+    }
+}
