@@ -140,7 +140,8 @@ namespace RENBERIO.Report
         {
             ocsfNoClear = 0x0,
             ocsfBeforeUsing = 0x1,
-            ocsfAfterUsing = 0x2
+            ocsfAfterUsing = 0x2,
+            csfNever = ocsfNoClear, csfBeforeUse = ocsfBeforeUsing, csfAfterWork = ocsfAfterUsing, scfOnExeStart = ocsfBeforeUsing, scfOnExeFinish = ocsfAfterUsing
         }
 
         public static EnClearSwapFolderOption GetDefault_ClearSwapFolderOption()
@@ -194,7 +195,8 @@ namespace RENBERIO.Report
         {
             ssmRegister,
             ssmLocalSettings,
-            ssmB2NLocalSetting
+            ssmB2NLocalSetting,
+            ssmNewDB = ssmLocalSettings
         }
 
         [Flags]
@@ -202,7 +204,8 @@ namespace RENBERIO.Report
         {
             oasNotAllow = 0x0,
             oasAllowForTuned = 0x1,
-            oasAllowForAll = 0x2
+            oasAllowForAll = 0x2,
+            aroNever = oasNotAllow, aroExclusive = oasAllowForTuned, aroAllready = oasAllowForAll
         }
 
         private const string cAllowSwappingOption = "AllowSwappingOption";

@@ -1,18 +1,9 @@
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
-using DrasaVex.B2Reporting.DataSets;
-using DrasaVex.B2Reporting.Reports;
 using DrasaVex.Client.Main.PrintDoc;
 using DrasaVex.Client.PrintDoc.Eval;
-using DrasaVex.Domains;
-using DrasaVex.Domains.Business_objects;
-using DrasaVex.Domains.Collections;
-using DrasaVex.Domains.Eval;
-using DrasaVex.Desktop;
-using DrasaVex.PrintDoc;
 using RENBERIO.Report;
 using RENBERIO.SysLib;
-using RENBERIO.SysLib.Logger;
 
 namespace DrasaVex.Client.PrintDoc.Visual
 {

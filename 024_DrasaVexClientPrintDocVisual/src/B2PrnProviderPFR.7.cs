@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using DrasaVex.Client.PrintDoc.Eval.DataProxy;
-using DrasaVex.Client.PrintDoc.PrnServices.Interfaces;
 using DrasaVex.Domain.Enums;
 using RENBERIO.SysLib;
 using Lib2 = RENBERIO.SysLib.Lib2._Lib2;

@@ -2,7 +2,6 @@ using System;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;
-using DrasaVex.Domain.PrintDoc;
 using DrasaVex.Client.Main.PrintDoc;
 
 namespace DrasaVex.Client.PrintDoc.Visual

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;
-using DrasaVex.Client.PrintDoc.Visual.PFRData;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.PrintDoc.Visual

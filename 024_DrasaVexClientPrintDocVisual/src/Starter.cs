@@ -7,11 +7,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DrasaVex.Client.PrintDoc;
 using DrasaVex.Domain;
 using RENBERIO.Report;
-using RENBERIO.SysLib.EX.SlService;
-using RENBERIO.SysLib.EX;
 using XMLDoc = System.Xml.XmlDocument;
-using DrasaVex.Domain.AC;
-using Res = DrasaVex.Client.PrintDoc.Properties.Resources;
 
 
 namespace DrasaVex.Client.PrintDoc.Visual

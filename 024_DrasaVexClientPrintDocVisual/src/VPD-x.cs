@@ -6,6 +6,7 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using Microsoft.VisualBasic;
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;
 using RENBERIO.SysLib;
+using Report = RENBERIO.Report;
 
 
 namespace DrasaVex.Client.PrintDoc.Visual

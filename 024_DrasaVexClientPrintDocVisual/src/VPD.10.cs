@@ -10,9 +10,6 @@ using Microsoft.VisualBasic;
 using System.Drawing.Printing;
 
 using RENBERIO.SysLib;
-using RENBERIO.SysLib.Convert;
-using RENBERIO.SysLib.LibControls.WinForms.Pdf;
-using RENBERIO.SysLib.LibMessages;
 using RENBERIO.SysLib.Lib2;
 
 using DrasaVex.Client.Main;
@@ -20,9 +17,7 @@ using DrasaVex.Client.Main.Module.Interface.PrintDoc;
 
 using DrasaVex.Client.PrintDoc.Eval;
 using DrasaVex.Client.PrintDoc.PrnServices;
-using DrasaVex.Client.PrintDoc.Visual.Image;
 
-using RB = RENBERIO.SysLib.LibResBundle.Bundle;
 
 namespace DrasaVex.Client.PrintDoc.Visual
 {

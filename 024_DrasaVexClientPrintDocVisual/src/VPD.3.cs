@@ -12,7 +12,6 @@ using DrasaVex.Client.PrintDoc.Eval;
 using DrasaVex.Client.PrintDoc.PrnServices;
 using DrasaVex.Client.PrintDoc.Visual;
 using RENBERIO.Report;
-using RENBERIO.Report.ServerLogic.Service;
 using RENBERIO.SysLib;
 using RENBERIO.SysLib.Lib2;
 using System;

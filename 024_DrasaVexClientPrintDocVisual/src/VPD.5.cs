@@ -11,17 +11,12 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using Microsoft.VisualBasic;
-using DrasaVex.Client.Desktop.Module.Interface.PrintDoc;
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;
 using DrasaVex.Client.PrintDoc.Eval;
 using DrasaVex.Client.PrintDoc.PrnServices;
-using DrasaVex.Client.PrintDoc.Visual.Dialog;
-using DrasaVex.Domain.ClientInterface.PrintingVM;
 using RENBERIO.Report;
-using RENBERIO.Report.DS;
 using RENBERIO.SysLib;
 using RENBERIO.SysLib.Lib2;
-using DrasaVex.Client.Main.PrintDoc.Common;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
 namespace DrasaVex.Client.PrintDoc.Visual

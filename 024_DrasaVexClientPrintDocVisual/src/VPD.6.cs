@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using RENBERIO.SysLib;
-using DrasaVex.Domain.SAO;
-using DrasaVex.Domain.SAOList;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.PrintDoc.Eval;
 using DrasaVex.Client.PrintDoc.PrnServices;

@@ -5,11 +5,7 @@ using Microsoft.VisualBasic;
 using RENBERIO.SysLib.Lib2;
 using _Lib2 = RENBERIO.SysLib.Lib2._Lib2;
 using RENBERIO.Report;
-using DrasaVex.Domain.PrintDoc;
-using EvalClientLib = DrasaVex.Client.PrintDoc.Eval.EvalClientLib;
-using PrnLib = DrasaVex.Client.PrintDoc.PrnServices.PrnLib;
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;
-using KPR = DrasaVex.Client.Main.PrintDoc.KPR;
 
 namespace DrasaVex.Client.PrintDoc.Visual
 {

@@ -8,18 +8,12 @@ using DevExpress.XtraRichEdit.Layout;
 using DevExpress.XtraRichEdit.Model;
 using DevExpress.XtraRichEdit.Tables;
 using Microsoft.VisualBasic;
-using DrasaVex.Client.Main.PrintDoc.GR;
-using DrasaVex.Client.PrintDoc.DevEx;
 using DrasaVex.Client.PrintDoc.Visual;
 using RENBERIO.Report;
-using RENBERIO.SysLib.Helpers;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.XPath;
-using VPC = DrasaVex.Client.PrintDoc.Visual.VPC;
-using VPDS = DrasaVex.Client.PrintDoc.Visual.VPDS;
-using VPV = DrasaVex.Client.PrintDoc.Visual.VPV;
 
 namespace DrasaVex.Client.PrintDoc.Visual
 {

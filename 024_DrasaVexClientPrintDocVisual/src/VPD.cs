@@ -8,9 +8,6 @@ namespace DrasaVex.Client.PrintDoc.Visual
     using DrasaVex.Client.Main.PrintDoc;
     using DrasaVex.Client.PrintDoc.Eval;
     using DrasaVex.Client.PrintDoc.PrnServices;
-    using DrasaVex.Client.PrintDoc.PrnServices.Package2;
-    using DrasaVex.Client.PrintDoc.Visual.Properties;
-    using DrasaVex.Domain.Universal.BO.UnitediPort;
     using RENBERIO.Report;
     using System;
     using System.Collections.Generic;

@@ -21,7 +21,8 @@ namespace DrasaVex.Client.PrintDoc.Eval
             /// Zero is a member, so meControl tests as an empty flag set and never shows up through
             /// HasFlag.
             /// </summary>
-            meControl = 0, meCalculate = 1, Normal = meCalculate
+            meControl = 0, meCalculate = 1, Normal = meCalculate,
+            Evaluate = meCalculate, FULL = meCalculate, TCheck = meCalculate, eeAlgoritm = meCalculate, mAlgoritm = meCalculate, megBrowse = meCalculate
         }
 
         [Flags()]
@@ -41,7 +42,8 @@ namespace DrasaVex.Client.PrintDoc.Eval
         [Flags()]
         public enum TTypeUser
         {
-            tuInspector = 0, tuBuhgalter, User = tuBuhgalter
+            tuInspector = 0, tuBuhgalter, User = tuBuhgalter,
+            InSource = tuBuhgalter, SOURCE = tuBuhgalter, Short = tuBuhgalter, TShowForUser = tuBuhgalter, tuUser = tuBuhgalter, uVirtual = tuBuhgalter
         }
 
         //Тип операнда:
@@ -55,7 +57,8 @@ namespace DrasaVex.Client.PrintDoc.Eval
         [Flags()]
         public enum TModeCondition
         {
-            mcForSelect = 0, mcForExecute, Normal = mcForExecute
+            mcForSelect = 0, mcForExecute, Normal = mcForExecute, FormControl = mcForSelect,
+            DL = mcForExecute, InitTrue = mcForExecute, None = mcForExecute, TValueProperty = mcForExecute, mAll = mcForExecute, mcdFORM = mcForExecute
         }
     }
 }

@@ -15,6 +15,7 @@ namespace DrasaVex.Client.Main.Module.Interface.PrintDoc
         /// <summary>
         /// Строки таблицы или оглавления
         /// </summary>
-        dcRow
+        dcRow,
+        TABLE = dcTable, cfAll = dcTable, ec1Sheet = dcTable, cfRow = dcRow, vdcRowCount = dcRow
     }
 }
