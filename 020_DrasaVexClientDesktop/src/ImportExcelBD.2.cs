@@ -15,7 +15,6 @@ using DocumentFormat.OpenXml.Spreadsheet;
 using DrasaVex.Client.Main.ViewModel.Parsing.Others;
 using DocumentFormat.OpenXml;
 using DrasaVex.Client.Main.ViewModel;
-using Attr = DocumentFormat.OpenXml.Spreadsheet.Attribute;
 using GridView = DevExpress.XtraGrid.Views.Grid.GridView;
 using Ico = System.Drawing.Icon;
 

@@ -359,21 +359,5 @@ namespace DrasaVex.Client.Desktop
 			}
 			return true;
 		}
-
-		public struct ke_doc
-		{
-			public string doc_type;
-			public string filename;
-			public string content_type;
-			public string content_id;
-			public string content;
-			public string doc_id;
-			public string sig1_id;
-			public string sig2_id;
-			public string sig1_content;
-			public string sig2_content;
-			public bool encrypted;
-			public bool zipped;
-		}
 	}
 }

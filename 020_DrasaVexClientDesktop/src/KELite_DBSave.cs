@@ -20,7 +20,6 @@ using System.Linq;
 using DrasaVex.Client.Desktop.Workflow.Utils;
 using DrasaVex.Domain.SQLCommand.Select;
 using DrasaVex.Domain.Workflow.Command;
-using Message = DrasaVex.Client.UserInterface.Message;
 
 namespace DrasaVex.Client.Desktop
 {

@@ -18,8 +18,6 @@ using CommonServiceLocator;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using Prism.Events;
-using B2ASK = DrasaVex.Domain.Shared.B2AssemblyShared;
-using B2SHK = DrasaVex.Domain.Shared.B2ServerShared;
 using System.IO;
 using Csla;
 using DrasaVex.Domain.Document.Edit;
@@ -29,8 +27,6 @@ using System.IO.Packaging;
 using RENBERIO.SysLib;
 using DevExpress.LookAndFeel;
 using DrasaVex.Domain.Document.Command;
-using Message = DrasaVex.Domain.B2Service.Message;
-using B2UTL = DrasaVex.Domain.Shared.B2UtilityShared;
 using DrasaVex.Client.Main.Controller;
 
 
@@ -39,7 +35,6 @@ using DrasaVex.Client.Main.Controller;
 
 
 
-using SelectedNode = DrasaVex.Client.Main.Common.Navigator.Nodes.SelectedNode;
 
 
 

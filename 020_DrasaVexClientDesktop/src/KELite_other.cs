@@ -12,7 +12,6 @@ using DrasaVex.Client.Desktop.Workflow.Utils;
 using DrasaVex.Domain;
 using DrasaVex.Client.Main.Controller;
 using System.Linq;
-using static DrasaVex.Client.B2BConnectors.BackboneConnectors.KonturConnector.InitBB;
 using Microsoft.SqlServer.Server;
 using DrasaVex.Domain.Enums;
 

@@ -13,7 +13,6 @@ using Csla;
 using DrasaVex.Domain.ReportPeriod.Info;
 using DrasaVex.Domain.ReportPeriod.Criteria;
 using DrasaVex.Domain.Workflow.Info;
-using ExecutionType = DrasaVex.Domain.Enums.ExecutionType;
 using DrasaVex.Domain.Workflow.Command;
 using DrasaVex.Domain.DocForm.Info;
 using DrasaVex.Domain.SQLCommand.Select;

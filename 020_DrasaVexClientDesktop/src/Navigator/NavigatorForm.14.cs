@@ -25,7 +25,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Security.Context;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.CoreLib;
-using Common = DrasaVex.Client.Main.Common.Commands;
 using DrasaVex.Client.ExternalComm.Module.Interface;
 using DrasaVex.Client.Exchange.DataManager;
 using DevExpress.Charts.ReportAdapter;

@@ -21,7 +21,6 @@ using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Desktop.Properties;
 using DrasaVex.Domain;
-using Constants = DrasaVex.Client.Main.ViewModel.Constants.Constants;
 using B2Color = DrasaVex.Client.Main.ViewModel.Constants.B2Color;
 using NavigatorItemType = DrasaVex.Domain.Enums.NavigatorItemType;
 

@@ -30,11 +30,7 @@ using Prism.Events;
 using SevenZipExtractor;
 using Column = DevExpress.XtraGrid.Columns.GridColumn;
 using FileMode = System.IO.FileMode;
-using FilterCondition = DrasaVex.Core.FilterCondition;
-using Help = DrasaVex.Client.Help.Help;
-using Q = DrasaVex.Domain.NavigatorReportSlot.Q;
 using Image = System.Drawing.Image;
-using PfrLib = DrasaVex.Client.Desktop.ExternalComm.PFR.PfrLib;
 using DevExpress.XtraTreeList;
 using System.Drawing;
 

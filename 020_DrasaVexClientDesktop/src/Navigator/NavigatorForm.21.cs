@@ -35,7 +35,6 @@ using DrasaVex.Client.Solver;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.Diagnostics;
 using System.Xml.XPath;
-using CommandExecutionContext = DrasaVex.Client.Main.Controller.BusinessEntity.CommandExecutionContext;
 using NotifyCollectionChangedEventArgs = System.Collections.Specialized.NotifyCollectionChangedEventArgs;
 using DevExpress.Spreadsheet;
 using DrasaVex.Client.PrintDoc;
@@ -55,7 +54,6 @@ using Microsoft.Win32;
 using Path = System.IO.Path;
 using Process = System.Diagnostics.Process;
 using DevExpress.Pdf;
-using ReportFilePfr = DrasaVex.Domain.Common.ReportFilePfr;
 using SevenZip;
 using SevenZipExtractor;
 

@@ -12,7 +12,6 @@ using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.UserInterface;
-using VisualCmd = DrasaVex.Client.Main.Controller.Management.Visual.VisualCommandController;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {

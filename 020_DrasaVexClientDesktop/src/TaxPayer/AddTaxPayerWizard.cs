@@ -37,7 +37,6 @@ using DrasaVex.Domain.TaxPayerType;
 using DrasaVex.Domain.TaxPayerType.Info;
 
 
-using RegCardControl = DrasaVex.Client.Desktop.DataControlFunctions.RegCardControl;
 
 namespace DrasaVex.Client.Desktop.TaxPayer
 {

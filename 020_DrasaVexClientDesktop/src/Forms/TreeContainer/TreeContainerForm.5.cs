@@ -24,7 +24,6 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Client.Main.PrintDoc;
-using PictureBoxSizeMode = DevExpress.XtraEditors.PictureBoxSizeMode;
 using DevExpress.XtraGrid.Views.Base;
 using DrasaVex.Domain.DocumentLock.Command;
 using DevExpress.XtraLayout.Utils;
@@ -34,7 +33,6 @@ using System.Collections.Concurrent;
 using System.ServiceProcess;
 using DrasaVex.Client.ExternalComm.Module.Interface.PoPd;
 using DrasaVex.Client.ExternalComm.Module.Interface.GnivcTester;
-using VGridReportFilterItem = DrasaVex.Client.Main.Controller.Navigator.VGridReportFilterItem;
 
 namespace DrasaVex.Client.Desktop.Forms.TreeContainer
 {

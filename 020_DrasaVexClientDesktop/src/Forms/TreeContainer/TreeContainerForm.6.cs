@@ -84,7 +84,6 @@ using System.Text.RegularExpressions;
 using DevExpress.XtraEditors.DXErrorProvider;
 using System.Web;
 using System.Xml.XPath;
-using Calculator = DrasaVex.CoreLib.Calc.Calculator;
 using DrasaVex.Domain.DocumentGroup.Criteria;
 using DrasaVex.Client.Desktop.Navigator.Helper;
 using DevExpress.Xpf.Core;

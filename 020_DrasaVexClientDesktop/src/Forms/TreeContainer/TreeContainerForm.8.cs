@@ -4,13 +4,9 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using PrismInd = DrasaVex.Client.Main.ViewModel.Native.PrismInd;
 using DrasaVex.Client.UserInterface;
-using TreeContainer = DrasaVex.Client.Main.Controller.Interface.TreeContainer;
-using EDP = DrasaVex.Client.ExternalComm.Module.Interface.EventDataProviders;
 using DrasaVex.Client.Main.Controller.Event;
 using DrasaVex.Client.Interface;
 using DrasaVex.Client.Main.Controller.Print;
-using B2NC9 = DrasaVex.Client.Main.Controller.Interface.B2Next;
-using B2NV = DrasaVex.Client.Domain.Context.ObjectBase.B2Next;
 using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Client.Desktop.Forms.TreeContainer

@@ -41,13 +41,10 @@ using Prism.Events;
 using DrasaVex.Client.Main;
 using DrasaVex.Client.Desktop.Document.ChangeDocFormNum;
 using DrasaVex.Client.Main.ViewModel;
-using ContainerGroup = DrasaVex.Client.Desktop.Navigator.Group.ContainerGroup;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Views.Printing;
 using CommonServiceLocator;
-using DocumentMode = DrasaVex.Client.Main.Controller.DocumentMode;
-using ReportIndVM = DrasaVex.Client.Desktop.Document.Report.PFR.IND.ReportIndVM;
 namespace DrasaVex.Client.Desktop.Forms.TreeContainer
 {
     public partial class TreeContainerForm : XtraForm
