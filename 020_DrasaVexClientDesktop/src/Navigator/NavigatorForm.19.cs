@@ -29,7 +29,6 @@ using NLog;
 using Prism.Events;
 using DrasaVex.Client.Desktop.Navigator;
 using DrasaVex.Client.Desktop.ReportFormsDict;
-using DrasaVex.Client.Desktop.Search;
 using DrasaVex.Client.Desktop.WaitForms;
 using DrasaVex.Client.Interface;
 using DrasaVex.Client.Main.Common;
@@ -58,30 +57,12 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbShowDocsRS_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // The button is re-enabled right after ShowDocsRs returns; because that call is not
-            // awaited, this does not wait for any asynchronous work inside it.
-            bbShowDocsRS.Enabled = false;
-            ShowDocsRs();
-            bbShowDocsRS.Enabled = true;
+            await ShowReportStreamDocsCommand.Execute();
         }
 
         private async void ShowDocsRs()
         {
-            // The dialog works on the currently selected slot; after OK the details are reloaded
-            // for that slot's chapter.
-            var f = new ShowRemoteM2_Frm(SelectedReportSlot);
-            if (f.ShowDialog() == DialogResult.OK)
-            {
-                FillNavigatorDetails(SelectedReportSlot.NavChapterId, default(Guid));
-
-                // When KSS_TYPE is set, the same chapter details are filled a second time.
-                if (SelectedReportSlot.KSS_TYPE != null)
-                {
-                    FillNavigatorDetails(SelectedReportSlot.NavChapterId, default(Guid));
-                }
-            }
-            // The dialog is disposed on both OK and cancel, since ShowDialog does not dispose it.
-            f.Dispose();
+            await ShowReportStreamDocsCommand.Execute();
         }
 
         /// <summary>
@@ -89,11 +70,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbFind_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbFind.Enabled = false;
-            FindForm frm = new FindForm(this);
-            frm.ShowDialog();
-            frm.Dispose();
-            bbFind.Enabled = true;
+            await SearchInNavCommand.Execute();
         }
 
         /// <summary>
@@ -101,11 +78,18 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbAdd_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbAdd.Enabled = false;
-            // An empty mode string creates a new report; "edit" and "view" below open the selected
-            // one in those modes.
-            await GeneralCommand.OpenReportSlotOfSelectedClosedReportAsync(SelectedReportSlot, "");
-            bbAdd.Enabled = true;
+            if (AddBranchCommand.CanExecute())
+                await AddBranchCommand.Execute();
+            else if (AddTaxPayerCommand.CanExecute())
+                await AddTaxPayerCommand.Execute();
+            else if (AddExecutiveCommand.CanExecute())
+                await AddExecutiveCommand.Execute();
+            else if (AddReportStreamCommand.CanExecute())
+                await AddReportStreamCommand.Execute();
+            else if (InstantiateDocCommand.CanExecute())
+                await InstantiateDocCommand.Execute();
+            else if (OpenDocCommand.CanExecute())
+                await OpenDocCommand.Execute();
         }
 
         /// <summary>
@@ -113,9 +97,14 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbEdit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbEdit.Enabled = false;
-            await GeneralCommand.OpenReportSlotOfSelectedClosedReportAsync(SelectedReportSlot, "edit");
-            bbEdit.Enabled = true;
+            if (EditTaxPayerCommand.CanExecute())
+                await EditTaxPayerCommand.Execute();
+            else if (EditExecutiveCommand.CanExecute())
+                await EditExecutiveCommand.Execute();
+            else if (EditReportStreamCommand.CanExecute())
+                await EditReportStreamCommand.Execute();
+            else if (OpenDocCommand.CanExecute())
+                await OpenDocCommand.Execute();
         }
 
         /// <summary>
@@ -123,9 +112,10 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbView_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbView.Enabled = false;
-            await GeneralCommand.OpenReportSlotOfSelectedClosedReportAsync(SelectedReportSlot, "view");
-            bbView.Enabled = true;
+            if (OpenReadonlyCommand.CanExecute())
+                await OpenReadonlyCommand.Execute();
+            else if (OpenDocCommand.CanExecute())
+                await OpenDocCommand.Execute();
         }
 
         /// <summary>
@@ -133,9 +123,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbPrint_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbPrint.Enabled = false;
-            SelectedReportSlot.Print();
-            bbPrint.Enabled = true;
+            await PrintDocCommand.Execute();
         }
 
         /// <summary>
@@ -143,60 +131,20 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbDel_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbDel.Enabled = false;
-            // Any answer other than Yes leaves the data untouched and re-enables the button before
-            // returning.
-            if (OiDialogs.YesNoMsgBox("Удалить выделенный документ?", "Уведомление") != DialogResult.Yes)
-            {
-                bbDel.Enabled = true;
-                return;
-            }
-            var reportSlotFactory = new ReportSlotFactory();
-            ReportSlotInfo slot;
-            // Only this form code also has a linked reclame document; it is deleted and saved
-            // before the slot itself so it is not left pointing at a removed slot.
-            if (SelectedReportSlot.FormCode == "808005")
-            {
-                var slotInfo = ReportSlotFactory.GetReportSlotByReportSlotId(SelectedReportSlot.DocumentId);
-                var reclameDocument = ReclameDocumentFactory.GetReclameDocumentByReportslot(slotInfo);
-                if (reclameDocument != null)
-                {
-                    reclameDocument.Delete();
-                    reclameDocument.Save();
-                }
-                // The slot is opened for editing from the info already loaded above rather than
-                // fetched again by document id.
-                slot = reportSlotFactory.EditInfo(slotInfo);
-            }
-            else
-            {
-                slot = reportSlotFactory.Edit(SelectedReportSlot.DocumentId).Info;
-            }
-            // Both branches can yield null, in which case nothing is deleted here but the parent
-            // report check below still runs.
-            slot?.Delete();
-            // A slot with an empty report id has no parent report, so there is nothing shared to
-            // clean up.
-            if( SelectedReportSlot.ReportId != Guid.Empty )
-            {
-                // The count is taken after the slot's own delete, yet the report is removed only
-                // when exactly one row still refers to it; the count therefore depends on whether
-                // GetAll still returns the row just deleted.
-                var linkedRowsCount = ReportSlotFactory.GetAll().Count( r => r.ReportId == SelectedReportSlot.ReportId );
-                if( linkedRowsCount == 1 )
-                {
-                    var reportFactory = new ReportFactory();
-                    var repFactory = reportFactory.GetByReportId( SelectedReportSlot.ReportId );
-                    // Deleting the report through the repository removes the parent record shared
-                    // by all slots with this report id.
-                    reportFactory.Repo.Delete( repFactory.Report );
-                }
-            }
-
-            // The list is rebuilt so the deleted row disappears; a default Guid means no
-            // particular row is asked to be reselected.
-            RefreshReportSlotListView(default(Guid));
-            bbDel.Enabled = true;
+            if (DeleteBranchsCommand.CanExecute())
+                await DeleteBranchsCommand.Execute();
+            else if (DeleteTaxPayerCommand.CanExecute())
+                await DeleteTaxPayerCommand.Execute();
+            else if (DeleteExecutiveCommand.CanExecute())
+                await DeleteExecutiveCommand.Execute();
+            else if (DeleteRSCommand.CanExecute())
+                await DeleteRSCommand.Execute();
+            else if (DeleteReportStreamCommand.CanExecute())
+                await DeleteReportStreamCommand.Execute();
+            else if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.DeleteDocs))
+                await OperationGroupCommand.Execute(OperationGroupTypeEnum.DeleteDocs);
+            else if (RemoveDocCommand.CanExecute())
+                await RemoveDocCommand.Execute();
         }
 
         /// <summary>
@@ -204,9 +152,10 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbWork_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbWork.Enabled = false;
-            OuterTKS.ShowForm(SelectedReportSlot);
-            bbWork.Enabled = true;
+            if (InProgressStatusCommand.CanExecute())
+                await InProgressStatusCommand.Execute();
+            else
+                await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusWork);
         }
 
         /// <summary>
@@ -214,11 +163,10 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbReady_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbReady.Enabled = false;
-            // The slot is marked ready to send; the argument is passed as false.
-            MarkReportSlotReadyToSend.Mark(false);
-
-            bbReady.Enabled = true;
+            if (ReadyStatusCommand.CanExecute())
+                await ReadyStatusCommand.Execute();
+            else
+                await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusReady);
         }
 
         /// <summary>
@@ -226,15 +174,16 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbSend_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            await SendDoc();
+            if (PassedStatusCommand.CanExecute())
+                await PassedStatusCommand.Execute();
+            else
+                await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusSend);
         }
 
 
         private async void bbUtoch_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbUtoch.Enabled = false;
-            await FindRemote(SelectedReportSlot);
-            bbUtoch.Enabled = true;
+            await CorrectReportCommand.Execute();
         }
 
         private void NavigationTree_Enter(object sender, EventArgs e)
@@ -244,121 +193,45 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void bbF8_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbF8.Enabled = false;
-            // Only acts when the search form is active and on tab T1; any other form or tab does
-            // nothing.
-            if (XtraForm.ActiveForm is SearchFormM2 frmSearch)
-            {
-                switch (frmSearch.activeTabPage)
-                {
-                    case "T1":
-                        frmSearch.Save();
-                        break;
-                }
-            }
-            bbF8.Enabled = true;
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.VerifyToKs);
         }
 
         private async void bbF9_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbF9.Enabled = false;
-            // Only acts on tab T2 of an active search form; the focused search row is filled with
-            // the selected slot's taxpayer and user before a non-modal search window opens on it.
-            if (XtraForm.ActiveForm is Search.SearchFormM2 frmSearch)
-            {
-                switch (frmSearch.activeTabPage)
-                {
-                    case "T2":
-                        var dataContext = frmSearch.grdViewDocSearch.GetRow(((DevExpress.XtraGrid.Views.Base.ColumnView)frmSearch.grdViewDocSearch).FocusedRowHandle);
-                        ((dynamic)dataContext).Name = "Поиск в слоте";
-                        ((dynamic)dataContext).TaxpayerId = SelectedReportSlot.TaxpayerId;
-                        ((dynamic)dataContext).UserId = SelectedReportSlot.UserId;
-                        SearchExchangeDatabase frm = new SearchExchangeDatabase(dataContext);
-                        frm.Show();
-                        break;
-                }
-            }
-            bbF9.Enabled = true;
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.VerifyToXsd);
         }
 
         private async void bbTester_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbTester.Enabled = false;
-
-            bbTester.Enabled = true;
+            await CheckByGnivcTester.Execute();
         }
 
         private async void bbPfrPopd_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbPfrPopd.Enabled = false;
-            // If the appliance form is already active the load runs in it; otherwise a new form is
-            // created just to run the load.
-            if (XtraForm.ActiveForm is PfrPfrClientAppliance.PfrPfrClientApplianceForm frmSearch)
-            {
-                frmSearch.LoadSluiceToolStripMenuItem_Click(null, null);
-            }
-            else
-            {
-                PfrPfrClientAppliance.PfrPfrClientApplianceForm loadPfrPopd = new PfrPfrClientAppliance.PfrPfrClientApplianceForm(null);
-                loadPfrPopd.LoadSluiceToolStripMenuItem_Click(null, null);
-            }
-            bbPfrPopd.Enabled = true;
+            await СheckByPoPdCommand.Execute();
         }
 
         private async void bbExportXml_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbExportXml.Enabled = false;
-            var result = OperationInterop.ExportXmlSuccess(SelectedReportSlot);
-            bbExportXml.Enabled = true;
+            if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ExportToDisk))
+                await OperationGroupCommand.Execute(OperationGroupTypeEnum.ExportToDisk);
+            else
+                await ExportDocCommand.Execute();
         }
 
         private async void bbExportAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbExportAll.Enabled = false;
-            this.Cursor = Cursors.WaitCursor;
-            try
-            {
-                var result = OperationInterop.ExportAll(SelectedReportSlot);
-
-                // The summary appears when at least one item was exported or failed; only a run
-                // with neither shows "nothing exported".
-                if (result.NumErrors > 0 || result.NumSuccess > 0)
-                {
-                    XtraMessageBox.Show(result.Message + $@"
-Все документы архивы сохранены в папке {result.Folder}
-
-{
-                                    string.Join("\r\n", result.Errors)
-                                }", "Уведомление");
-                }
-                else
-                {
-                    OiDialogs.InformationMsgBox("Ничего не экспортировано", "Уведомление");
-                }
-            }
-            finally
-            {
-                // The finally block restores the cursor and the button even when the export
-                // throws.
-                this.Cursor = Cursors.Arrow;
-                bbExportAll.Enabled = true;
-            }
+            await ExportPeriodCommand.Execute();
         }
 
         private async void bbCreateStreamBranch_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // This handler disables and enables bbFillDataBranch, not its own button; it differs
-            // from the next handler only by passing true.
-            bbFillDataBranch.Enabled = false;
-            OperationEvents.CreateTemporaryReportSlotForDocType(1, true);
-            bbFillDataBranch.Enabled = true;
+            await PostStreamToBranchCommand.Execute();
         }
 
         private async void bbFillDataBranch_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbFillDataBranch.Enabled = false;
-            OperationEvents.CreateTemporaryReportSlotForDocType(1, false);
-            bbFillDataBranch.Enabled = true;
+            await PostDocToBranchCommand.Execute();
         }
 
         /// <summary>
@@ -485,9 +358,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbExcel_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbExcel.Enabled = false;
-            await Common.B2ReportSlot.GetArrayAskAndPrintReportAsync(SelectedReportSlot);
-            bbExcel.Enabled = true;
+            await ExportExcelList.Execute();
         }
 
         /// <summary>
@@ -495,9 +366,10 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbTraspCont_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbTraspCont.Enabled = false;
-            OiDialogs.InformationMsgBox("Не реализовано", "Уведомление");
-            bbTraspCont.Enabled = true;
+            if (CreateFatcaPack.CanExecute())
+                await CreateFatcaPack.Execute();
+            else
+                СreateCRSTransportContainer();
         }
 
         private void biChangeTKS_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -519,22 +391,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void barButtonItem2_ItemClick_1(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbiSignBySideB2B.Enabled = false;
-
-            try
-            {
-                await SelectedReportSlot.SignDocumentSideByDSAsync();
-            }
-            catch (Exception ex)
-            {
-                // A signing error is only logged, and the user sees no message; finally still
-                // re-enables the button.
-                _logger.Error(ex, "");
-            }
-            finally
-            {
-                bbiSignBySideB2B.Enabled = true;
-            }
+            await FnsTrustB2B.Execute();
         }
 
         private void biFnsSignB2B_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -640,33 +497,22 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void biFnsTrustB2BVer_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            biFnsTrustB2BVer.Enabled = false;
-            await SelectedReportSlot.VerifyFinancialRepStatementViaFnsAsync();
-            biFnsTrustB2BVer.Enabled = true;
+            await FnsTrustB2BVer.Execute();
         }
 
         private async void bbEventDoc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbEventDoc.Enabled = false;
-            await PerformeFinessStatement.CreateAttachmentDocumentAsync(SelectedReportSlot);
-            bbEventDoc.Enabled = true;
+            await ShowEventDoc.Execute();
         }
 
         private async void biCreateFatcaConsolidated_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            biCreateFatcaConsolidated.Enabled = false;
-            // All selected slots go into one consolidated envelope, while the next handler builds
-            // an envelope for the single selected slot.
-            var selectedReportSlots = GetSelectedReportSlots();
-            await Export.OutEFSTOEnvelopeNDOperation.CreateOutEnvelopeConsolidatedDO(selectedReportSlots, "");
-            biCreateFatcaConsolidated.Enabled = true;
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.CreateConsolidatedFatca);
         }
 
         private async void biCreateFacaAccount_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            biCreateFacaAccount.Enabled = false;
-            await Export.OutEFSTOEnvelopeNDOperation.CreateOutEnvelopeNd(SelectedReportSlot, "");
-            biCreateFacaAccount.Enabled = true;
+            await CreateFatcaAccount.Execute();
         }
 
         /// <summary>
@@ -674,15 +520,12 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbListDocs_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbListDocs.Enabled = false;
-            var w = new FrmMessages(SelectedReportSlot);
-            w.ShowDialog();
-            bbListDocs.Enabled = true;
+            await ShowDocsCommand.Execute();
         }
 
         private async void bbViewWarrantMCD_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            OpenReportFormsDict();
+            await FnsWarrantMcdView.Execute();
         }
 
         /// <summary>
@@ -711,10 +554,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void biAnalog_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            // The cast assumes the selected slot is a B2NavigatorReportSlot; any other type throws
-            // InvalidCastException.
-            var b2Report = (B2NavigatorReportSlot)SelectedReportSlot;
-            await b2Report.CreateAnalog();
+            await ShowAnalogCommand.Execute();
         }
 
         /// <summary>
@@ -722,25 +562,12 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void bbAnalogDoc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            bbAnalogDoc.Enabled = false;
-            await Common.CopyExpandedDocumentOperation.ExecuteAsync();
-            bbAnalogDoc.Enabled = true;
+            await ShowAnalogCommand.Execute();
         }
 
         private async void biWarrantSFR_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            biWarrantSFR.Enabled = false;
-            // The cast assumes the selected slot is a B2ReportSlotInfo so that the taxpayer's OGRN
-            // can be read for the warrant form.
-            string ogrn = ((B2ReportSlotInfo)SelectedReportSlot).B2NavigatorTaxpaperInfo.Ogrn;
-            string taxId = SelectedReportSlot.TaxpayerId.ToString();
-            int userId = SelectedReportSlot.UserId;
-
-
-            DesktopModule.SfrMchdModule.WarrantForm frm = new DesktopModule.SfrMchdModule.WarrantForm(ogrn, taxId, userId, B2Constants.InspectorType.Fss);
-            frm.ShowDialog();
-
-            biWarrantSFR.Enabled = true;
+            await WarrantListCommand.Execute(WarrantContoraType.Sfr);
         }
 
         private void barButtonItem3_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

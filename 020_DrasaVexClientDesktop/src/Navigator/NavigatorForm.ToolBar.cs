@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // Заблокировать документ
             bbF8.Enabled = false;
 
-            if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.Lock))
+            if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.VerifyToKs))
             {
                 bbF8.Enabled = true;
             }
@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // Разблокировать документ
             bbF9.Enabled = false;
 
-            if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.Unlock))
+            if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.VerifyToXsd))
             {
                 bbF9.Enabled = true;
             }

@@ -80,6 +80,12 @@ namespace DrasaVex.Domain.Enums
         /// Создание консолидированного отчета для ФАТКА у контрагентов
         /// </summary>
         CreateConsolidatedFatca,
-        CreateFatcaConsolidatedDoc = CreateConsolidatedFatca
+        CreateFatcaConsolidatedDoc = CreateConsolidatedFatca,
+        InProcess = ChangeStatusWork,
+        Ready = ChangeStatusReady,
+        Passed = ChangeStatusSend,
+        ExportDoc = ExportToDisk,
+        RemoveDoc = DeleteDocs,
+        PrintDoc = Print
     }
 }
