@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Csla;
+using Csla.Data;
 using Csla.Data.EF6;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.FormInspector;

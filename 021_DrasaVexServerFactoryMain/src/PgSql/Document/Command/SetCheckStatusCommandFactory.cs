@@ -35,7 +35,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
 
 				// NoChange means leave the stored value; each of the three statuses is applied
 				// independently and stored as a byte.
-				if (cmd.CalcStatus != Domain.Enums.DocCalcStatus.NoChange)
+				if (cmd.CalcStatus != Domain.Enums.DocCheckStatus.NoChange)
 					doc.CalcStatus = Convert.ToByte(cmd.CalcStatus);
 
 				if (cmd.CheckStatus != Domain.Enums.DocCheckStatus.NoChange)

@@ -39,11 +39,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ForeignOrgRepTaxPayer.Info
                 // keeps its default.
                 if(dto.RegCountryId != null)
                 LoadProperty(result, ForeignOrgRepTaxPayerInfo.RegCountryProperty,
-                         Csla.DataPortal.Fetch<NsiCountry.Info.CountryInfo>(dto.RegCountryId));
+                         Csla.DataPortal.Fetch<Domain.NsiCountry.Info.CountryInfo>(dto.RegCountryId));
                 LoadProperty(result, ForeignOrgRepTaxPayerInfo.RegCountryAddressProperty, dto.RegCountryAddress ?? "");
                 if(dto.LocationCountryId != null)
                 LoadProperty(result, ForeignOrgRepTaxPayerInfo.LocationCountryProperty,
-                         Csla.DataPortal.Fetch<NsiCountry.Info.CountryInfo>(dto.LocationCountryId));
+                         Csla.DataPortal.Fetch<Domain.NsiCountry.Info.CountryInfo>(dto.LocationCountryId));
 
             }
             return result;

@@ -49,7 +49,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.App.AppReportServer.Info
 
                     ZipFile.CreateFromDirectory(logDirPath, logfileCopyPath);
 
-                    LoadProperty(result, AppReportServerInfo.LogProperty, File.ReadAllBytes(logfileCopyPath));
+                    LoadProperty(result, AppReportServerInfo.LogProperty, System.IO.File.ReadAllBytes(logfileCopyPath));
                 }
             }
             catch (Exception)
@@ -161,7 +161,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.App.AppReportServer.Info
             try
             {
                 LoadProperty(result, AppReportServerInfo.ConfigProperty,
-                    File.ReadAllBytes(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
+                    System.IO.File.ReadAllBytes(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
             }
             catch
             {

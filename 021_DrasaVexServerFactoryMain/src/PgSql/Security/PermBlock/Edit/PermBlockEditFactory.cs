@@ -176,7 +176,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.PermBlock.Edit
                 // Multi-blocks are listed from highest OrderNum to lowest.
                 foreach (var item in dto.B2NPermMultiBlock.OrderByDescending(b => b.OrderNum))
                 {
-                    var child = DataPortal.Fetch<PermMultiBlock.Edit.PermMultiBlockEdit>(item);
+                    var child = DataPortal.Fetch<Domain.Security.PermMultiBlock.Edit.PermMultiBlockEdit>(item);
                     MarkOld(child);
                     MarkAsChild(child);
                     result.Add(child);

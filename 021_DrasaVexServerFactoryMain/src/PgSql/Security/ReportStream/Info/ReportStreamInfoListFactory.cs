@@ -47,7 +47,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.ReportStream.Info
                 // being edited is excluded so its own streams stay selectable.
                 reportStreamId = context.DbContext.B2NPermObject
                     .Include(o=>o.B2NPermBlock)
-                    .Where(o => o.B2NPermBlock.RoleId == criteria.RoleId && o.B2NPermBlock.BlockType.Value == (int)PermBlockType.ReportStream && o.PermBlockId != criteria.PermBlockId)
+                    .Where(o => o.B2NPermBlock.RoleId == criteria.RoleId && o.B2NPermBlock.BlockType.Value == (int)PermissionBlockType.ReportStreamBlock && o.PermBlockId != criteria.PermBlockId)
                     .Select(o => o.ObjectId.Value)
                     .ToList();
             }
