@@ -35,6 +35,7 @@ namespace DrasaVex.Domain.DocFormReceiver.Info
 			Sended,
 			SendedQuote,
 			StateAgencyOffice = Sended,
+			List = Sended,
 		};
 
         /// <summary>

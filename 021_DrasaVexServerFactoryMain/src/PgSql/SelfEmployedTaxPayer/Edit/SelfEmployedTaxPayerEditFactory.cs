@@ -46,7 +46,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.SelfEmployedTaxPayer.Edit
 				LoadProperty(selfEmployedTaxPayerEdit, SelfEmployedTaxPayerEdit.SubjectIdProperty,
 				             dto.B2NPrivatePerson.SubjectId);
 				LoadProperty(selfEmployedTaxPayerEdit, SelfEmployedTaxPayerEdit.PrivatePersonProperty,
-				             PrivatePersonEdit.Fetch(dto.B2NPrivatePerson));
+				             DataPortal.Fetch<PrivatePersonEdit>(dto.B2NPrivatePerson));
 				LoadProperty(selfEmployedTaxPayerEdit, SelfEmployedTaxPayerEdit.FssRegnumProperty, dto.FssRegnum);
 				LoadProperty(selfEmployedTaxPayerEdit, SelfEmployedTaxPayerEdit.FssRegnumSelfProperty, dto.FssRegnumSelf);
 				LoadProperty(selfEmployedTaxPayerEdit, SelfEmployedTaxPayerEdit.OgrnipProperty, dto.Ogrnip);
