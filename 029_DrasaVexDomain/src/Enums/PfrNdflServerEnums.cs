@@ -22,6 +22,7 @@ namespace DrasaVex.Domain.Enums
 
     public enum enumTemplateCheckStatus
     {
-        NotChecked = (int)DocCheckStatus.No
+        NotChecked = (int)DocCheckStatus.No,
+        FlkUnknownStatus = NotChecked, FlkNotControlled = NotChecked,
     }
 }
