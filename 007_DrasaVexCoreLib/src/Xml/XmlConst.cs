@@ -55,6 +55,9 @@ namespace DrasaVex.CoreLib.Xml
 		XsdDateTime = 3,
 		SimpleDate = YmdDefis,
 		YYYY_MM_DD_DASHES = YmdDefis,
+		// names the personified-form export/import (006) use: the pension fund and raw files write year-month-day, the tax forms day.month.year
+		XmlShort = YmdDefis, StringElement_YYYYMMDD = YmdDefis, DashType2 = YmdDefis, DateOnly = YmdDefis, SystemRaw = YmdDefis, Nullable = YmdDefis, YearMonthDay = YmdDefis, StandardDate = YmdDefis, Iso = YmdDefis,
+		Xsd = Russian, Standard = Russian,
 	}
 
 	/// <summary>

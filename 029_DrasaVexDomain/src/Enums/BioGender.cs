@@ -18,6 +18,8 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Женский
 		/// </summary>
-		Female
+		Female,
+		// names the personified-form editors (006) use
+		NoGender = None, NotSelected = None, Null = None, Undefined = None, Unknown = None, male = Male, female = Female,
 	}
 }

@@ -24,5 +24,9 @@ namespace DrasaVex.Domain.Enums
         NaturalPerson = PrivatePerson, Phis = PrivatePerson, Jur = LegalPerson,
         Natural = PrivatePerson, Rep = 3,
         JurPerson = LegalPerson, PhysPerson = PrivatePerson,
+        // names the personified-form editors (006) use
+        UrLico = LegalPerson, Yur = LegalPerson, Ul = LegalPerson, Company = LegalPerson, Firm = LegalPerson, pnUL = LegalPerson, legal = LegalPerson, Юридическое = LegalPerson, pnLegalEntity = LegalPerson, Person_1 = LegalPerson,
+        IndividualEntrepreneur = PrivatePerson, FizPred = PrivatePerson, Person = PrivatePerson, pnFL = PrivatePerson, natural = PrivatePerson, Phys = PrivatePerson, Personal = PrivatePerson, FizPerson = PrivatePerson, Физическое = PrivatePerson, pnIndividual = PrivatePerson, Fl = PrivatePerson, NDFLPerson = PrivatePerson, Person_2 = PrivatePerson,
+        NotDefined = None, Unknown = None,
     }
 }

@@ -23,6 +23,8 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Информация об адресе
         /// </summary>
-        NonStruct = 3                              // O
+        NonStruct = 3,                             // O
+        // names the personified-form editors (006) use
+        Structural = Kladr, Structured = Foreign, Russia = Kladr, Rus = Kladr, Registration = Kladr, ForeignFull = NonStruct, NonStructural = NonStruct, Nowhere = NonStruct,
     }
 }

@@ -137,6 +137,20 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Корректирующие формы ПФР 2017
         /// </summary>
-        SzvCorr_2017 = 28
+        SzvCorr_2017 = 28,
+        // names the personified-form export (006) uses
+        Ndfl2015 = Ndfl2_2015, FederalTax_Pril_1_2017_V2015 = Ndfl2_2015, eNdfl2 = Ndfl2_2015,
+        Ndfl2018 = Ndfl2_2018, FederalTax_Pril_1_2017_V2018 = Ndfl2_2018, eNdfl2_2_NEW = Ndfl2_2018,
+        Ndfl2021 = Ndfl6_2021, FederalTax_Pril_1_2021 = Ndfl6_2021, eNdfl6_Old = Ndfl6_2021,
+        Ndfl2022 = Ndfl6_2022, FederalTax_Pril_1_2022 = Ndfl6_2022, eNdfl6_2021 = Ndfl6_2022,
+        Ndfl2024 = Ndfl6_2024, BoundNdflData = Ndfl6_2024, eNdfl6_New = Ndfl6_2024,
+        SzvMexport2016 = SzvM, SZVM = SzvM, eSZV_M = SzvM,
+        SzvMexport2023 = SzvM_2023, SZVM_SP = SzvM_2023, eSZV_M_new = SzvM_2023,
+        SzvStage2017 = SzvStage_2017, SzvStage = SzvStage_2017, eSZV_K = SzvStage_2017,
+        SzvStageWithOktmo2017 = SzvStagePension_2017, SzvStagePension = SzvStagePension_2017, eSZV_K_PENS = SzvStagePension_2017,
+        Rsv2017 = Rsv_2017, Rsv = Rsv_2017, eDSV3_2017 = Rsv_2017,
+        Rsv2020 = Rsv_2020, eDSV3_2020 = Rsv_2020,
+        Rsv2022 = Rsv_2022, eDSV3_2022 = Rsv_2022,
+        Rsv2023 = Rsv_2023, DataRsv = Rsv_2023, eDSV3_2023 = Rsv_2023,
     }
 }
