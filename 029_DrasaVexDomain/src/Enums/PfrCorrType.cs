@@ -55,5 +55,7 @@ namespace DrasaVex.Domain.Enums
         PensionWorksOnly = PensionSetting, PensionAssigned = PensionSetting, eInitiation = PensionSetting, FinalInfo = PensionSetting, Cancel7 = PensionSetting, PensionMaintenance = PensionSetting, Pension = PensionSetting, PensionSource = PensionSetting, Cx = PensionSetting, Naznachenie_pensii = PensionSetting, Assignment = PensionSetting, StrahPens = PensionSetting, ptcPension = PensionSetting,
         SpecArg = Especial, eCommon = Especial, Special = Especial,
         OssChargesEmployer = OssPayment, eAssignOSS = OssPayment, OssPay = OssPayment, CancelBy140 = OssPayment, Oss = OssPayment,
+        // the monthly report (2016) checker's names: a supplementing and a cancelling form name a period, an original does not
+        PFR_CT_CORRINHIBITED = Additional, PFR_CT_CORRALLOWED = Cancelling, PFR_CT_CORRNOTAPPLICABLE = Source, PFR_CT_CORRPROHIBITED = None,
     }
 }

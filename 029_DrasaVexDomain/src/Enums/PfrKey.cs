@@ -592,5 +592,8 @@ namespace DrasaVex.Domain.Enums
         Rsv2017_Table7_3_PastPeriodActivitiesIncomeTax = 1460,
         Rsv2017_Table7_3_PastPeriodOpsIncomeTax = 1461,
         Rsv2017_Table7_3_PastPeriodRemIncomeTax = 1462,
+
+        //--- SZV-M 2016 options: form type and the period a supplementing or cancelling form refers to
+        SzvMCorrType = 803, SzvMCorrYear = 804, SzvMCorrMonth = 805,
     }
 }
