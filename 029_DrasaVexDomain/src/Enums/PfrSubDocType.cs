@@ -80,6 +80,10 @@ namespace DrasaVex.Domain.Enums
         Rsv2023_MainSheet = RsvData2023,
         Rsv2025_MainSheet = RsvData2025,
         Rsv2026_MainSheet = RsvData2026,
+        Rsv2017DataRecord_v6 = RsvData2017, Rsv2020DataRecord_v1 = RsvData2020, Rsv2022DataRecord_v1 = RsvData2022, Rsv2023DataRecord_v1_8 = RsvData2023,
+        Rsv2025DataRecord_v1_0 = RsvData2025, Rsv2026DataRecord_v1_0 = RsvData2026, Ndfl2015DataRecord_v17 = Ndfl2Data2015, Ndfl2021DataRecord_v1 = Ndfl6Data2021,
+        Ndfl2022DataRecord_v1 = Ndfl6Data2022, Ndfl2024DataRecord_v1_3 = Ndfl6Data2024, Efs1Entry_Worker = Efs23_IncomeWorkCode, Efs1Entry_Additional = Efs23_IncomeEmployerCode,
+        Type_rsv_main = RsvData2017, Type_ndfl2_1_2016_ForDocument_p1 = Ndfl2Data2015, Unknown = None,
         // further names the personified-form editors (006) use
         Rsv_2026_main = RsvData2026, RsvRootRec_2026 = RsvData2026, Rsv_2026 = RsvData2026, SubDoc_RsvData_2026 = RsvData2026, RSV = RsvData2026, EmployeeBody = RsvData2026, CheckInPed = RsvData2026, Rsv2026_0_Info = RsvData2026,
         Rsv_2026_static = RsvOptions2026, Rsv2026_Options = RsvOptions2026, SubDoc_Options_RSV_2026 = RsvOptions2026,
@@ -113,7 +117,7 @@ namespace DrasaVex.Domain.Enums
         Ifl = Efs2023, efsData = Efs2023, PersWJ = Efs2023, Efs1_RootRecord_Kv = Efs2023, ReportByNIEContent = Efs2023, Szv = Efs2023, SzIoPr = Efs2023,
         EmpPatterns = Efs2023_Def, efsTd_TdData = Efs2023_Def,
         DsvOrdersRoot = Efs2023_Orders, DsvOrders = Efs2023_Orders, Dsv_Orders_2023 = Efs2023_Orders, DsvOrdersRec = Efs2023_Orders, RelCorrectDsvOrders = Efs2023_Orders, Efs1_DsvOrders = Efs2023_Orders,
-        Unknown = None, Undefined = None, NotSet = None, NoType = None, ERROR = None,
+        Undefined = None, NotSet = None, NoType = None, ERROR = None,
         SzvMHeader2023 = 55, RSV_SzvM_2_32_Persons = SzvMHeader2023,
     }
 }

@@ -15,5 +15,6 @@ namespace DrasaVex.Domain.Enums
         NotDefined = -1, // no answer from the plane: neither granted nor refused
         no = None, NotSpecified = None, Demo = Gray, Present = Gray,
         Admin = 3, Init = NotDefined,
+        Critical = 4, // the navigator's "go back" entry of the period list: no licence decoration
     }
 }
