@@ -1016,11 +1016,11 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			// parses. Otherwise they stay 0.
 			if(aSheetIndex>=0||aRowIndex>=0)
 			{
-				if(fKpr!=null&&CellKeys.ParseKey12(aKey, ref lTheTable, ref lSheetI, ref lRowI))
+				if(fKpr!=null&&CellKeys.ParseKey12(aKey, out lTheTable, out lSheetI, out lRowI))
 				{
 					if(aSheetIndex>=0&&aRowIndex>=0)
 					{
-						fKpr.ScreenToDb_SheetAndRowIndex(lTheTable, aSheetIndex, lSheetI, aRowIndex, ref rSheetDbIndex, ref rRowDbIndex);
+						fKpr.ScreenToDb_SheetAndRowIndex(lTheTable, aSheetIndex, lSheetI, aRowIndex, out rSheetDbIndex, out rRowDbIndex);
 					}
 					else if(aSheetIndex>=0)
 					{
@@ -1029,7 +1029,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 					else if(aRowIndex>=0)
 					{
 						// With only a row index given, screen sheet 0 is used for the lookup.
-						fKpr.ScreenToDb_SheetAndRowIndex(lTheTable, 0, lSheetI, aRowIndex, ref rSheetDbIndex, ref rRowDbIndex);
+						fKpr.ScreenToDb_SheetAndRowIndex(lTheTable, 0, lSheetI, aRowIndex, out rSheetDbIndex, out rRowDbIndex);
 					}
 				}
 			}

@@ -1733,7 +1733,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
                 if (aCanLimitWarning && !fWasLimitWarning)
                 {
                     string warnMsg = null, warnTitle = null;
-                    SolvMessages.GetMessage_SubDocsLimitExceededWarningInEditor(fSolvPower, fWorkersLimit, Volume.Count, ref warnMsg, ref warnTitle);
+                    SolvMessages.GetMessage_SubDocsLimitExceededWarningInEditor(fSolvPower, fWorkersLimit, Volume.Count, out warnMsg, out warnTitle);
                     if (Stuff.NotNullOrEmpty(warnMsg))
                     {
                         SolverEngine.LicLimitationsMessageBox(warnMsg, warnTitle);
@@ -1779,7 +1779,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
             {
                 new SolverRequest().GetPfrWorkersLimitEx(
                     fDocContext.Doc.Stream.ID, fDocContext.Doc.Period.ID, fDocContext.Doc.DocForm.ID,
-                    ref fWorkersLimit, ref fSolvPower);
+                    out fWorkersLimit, out fSolvPower);
             }
         }
 

@@ -215,8 +215,8 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Linking
 		private void PopulateCitizenship ()
         {
 			theCitizenship.Properties.DataSource = CountriesDict.GetAllCountries ();
-			theCitizenship.Properties.ValueMember = nameof (Country.Id);
-			theCitizenship.Properties.DisplayMember = nameof (Country.ShortName);
+			theCitizenship.Properties.ValueMember = nameof (CountryDictItem.Id);
+			theCitizenship.Properties.DisplayMember = nameof (CountryDictItem.ShortName);
 		}
 
 		private void PopulateResidentStatus ()
