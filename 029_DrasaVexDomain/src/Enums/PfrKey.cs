@@ -774,5 +774,8 @@ namespace DrasaVex.Domain.Enums
         айФЛDuplicationСведенийСтраховойРезерв_РП_Код705 = 9165,
         айФЛDuplicationСведенийСтраховойРезерв_РП_Код706 = 9166,
         айФЛDuplicationСведенийСтраховойРезерв_РП_Код707 = 9167,
+
+        //--- SZV-M 2016 options: form type and the period a supplementing or cancelling form refers to
+        SzvMCorrType = 803, SzvMCorrYear = 804, SzvMCorrMonth = 805,
     }
 }
