@@ -53,6 +53,7 @@ using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.ReportPeriod.Info;
 using DrasaVex.Domain.ReportPeriod.Criteria;
 using DrasaVex.Domain.Security.Context;
+using User = DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.TaxPayer.Info;
 
@@ -74,7 +75,7 @@ namespace DrasaVex.Client.Main.Controller
 
     #region B2NDictionary and etc
     public IB2NDictionary GetB2NDictionary(int docFormNum, string dictName)
-    { return B2Next.Client.Main.Controller.Bindings.B2DictionaryContainer.GetB2NDictionary(docFormNum, dictName); }
+    { return DrasaVex.Client.Main.Controller.Bindings.B2DictionaryContainer.GetB2NDictionary(docFormNum, dictName); }
 
     public string GetB2NPatternDelimeter(string reportId, string keyPattern)
     {
@@ -1047,7 +1048,7 @@ namespace DrasaVex.Client.Main.Controller
           && User.SC.Obj.IsGrantForGlobal(GlobalPermissions.Supervisors))
       {
         var obsoleteDocFormService = _container.Resolve<IObsoleteDocFormService>();
-        var dlg = obsoleteDocFormService.CreateAndShowDialog(owner, slot.DocFormTypeId, slot.DocFormId, slot.PeriodId, ref action);
+        var dlg = obsoleteDocFormService.CreateAndShowDialog(owner, slot.DocFormTypeId, slot.DocFormId, slot.PeriodId, out action);
         if (dlg == DialogResult.OK)
         {
           if (action == ObsoleteDocFormActions.Ignore)

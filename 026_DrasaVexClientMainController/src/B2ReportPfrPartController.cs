@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Main.Controller
             // and no trailing spacer, unlike the plain section document.
             foreach (IB2Control b2IControl in aPart.Controls)
             {
-                Engine.RenderControl(b2IControl, layoutControlGroup1, aAddParams, xDocEditor: aForm);
+                Engine.RenderControl(b2IControl, layoutControlGroup1, aAddParams, form: aForm);
             }
 
             // end layout control group binding

@@ -26,6 +26,9 @@ namespace DrasaVex.Client.Main.Module.Interface
 		SaveReport = rtSave, Recalculate = rtPreCalculate, Calculate = rtCalculate, CalculateReport = rtCalculate,
 		// names the import (040) uses
 		StandardDocCreateOpen = rtNewReportParams, StandardReportGet = rtLoad, StandardDocClearing = rtClear, StandardDocSave = rtSave, B2ExportSver = rtGetReportID,
+		// names the controller (026) uses
+		Create = rtLoad, Clear = rtClear, Save = rtSave, ReportId = rtGetReportID, RpInit = rtNewReportParams,
+		ObjectID = rtTurnModeForSave, PreCalc = rtPreCalculate, Process = rtCalculate,
 
 	}
 }

@@ -30,7 +30,22 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         CrsPart,
         CrsAccountGroup,
         PatternGrid,
-        PatternRow
+        PatternRow,
+        Cell,
+        DynamicReportPart,
+        // names the controller (026) uses
+        Grid = DataGrid, B2Grid = DataGrid, GRID = DataGrid, Table = DataGrid, TypeGrid = DataGrid, GridControl = DataGrid,
+        BigGrid = BigDataGrid, B2BigGrid = BigDataGrid, B2NextBigGrid = BigDataGrid, BIGGRID = BigDataGrid,
+        siBigGrid = BigDataGrid, CtrlBigGrid = BigDataGrid, TableBD = BigDataGrid, BigData = BigDataGrid,
+        BigPart = ReportBigPart, PopupContainerEdit = ButtonEdit, B2ButtonEdit = ButtonEdit, B2Edit = ButtonEdit,
+        View = ButtonEdit, Expander = ButtonEdit, B2MarkButton = ButtonEdit, LIST = ButtonEdit,
+        Xml = DateEdit, B2Comment = DateEdit, SCROLLING_TABLE = DateEdit, DateTimeEdit = DateEdit,
+        CheckEdit = ReportPart, B2ReportPart = ReportPart, CatalogEdit = ReportPfrPart,
+        CrsAccountGroupUc = CrsAccountGroup, Account = CrsAccountGroup, CrsRow = CrsPart,
+        PartReportGroup = ReportPartGroup, B2ReportPartGroup = ReportPartGroup, CollectionPart = ReportPartGroup,
+        Group = ReportPartGroup, B2PatternGrid = PatternGrid, PatternGridInput = PatternGrid,
+        PfrSubDoc = PfrSingleSubdoc, PfrHtmlBox = HtmlBox, LabelControl = Label,
+        Other = Cell, Value = Cell, GridControlCell = Cell, TableBoxCell = Cell
     }
 
     /// <summary>
@@ -233,7 +248,9 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Right,
         Center,
         Justify,
-        PNL_ALIGNMENT_LEFT = Left, AlignLeft = Left, AlignRight = Right, AlignCenter = Center
+        PNL_ALIGNMENT_LEFT = Left, AlignLeft = Left, AlignRight = Right, AlignCenter = Center,
+        None = 4,
+        left = Left,
     }
 
     /// <summary>
@@ -257,7 +274,10 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         // names the Excel exchange (013) uses
         Text = String, Common = String, TextCell = String, Int = Integer, DateTime = Date,
         Currency = MoneyWithFraction, Fm = MoneyWithDoubleFraction, FmCurr = MoneyWithQuatroFraction,
-        Combo = 10, BitMapCombo = 11, TextCurrency = 12
+        Combo = 10, BitMapCombo = 11, TextCurrency = 12,
+        // names the controller (026) uses
+        Money = MoneyWithFraction, Amount = MoneyWithFraction, DoubleAmount = MoneyWithDoubleFraction, QuatroAmount = MoneyWithQuatroFraction,
+        CurrencyDec = MoneyWithFraction, Number = Double, Decimal = Double, Percent = Double, Date3 = Date,
     }
 
     /// <summary>
@@ -273,7 +293,16 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         DateTime,
         Numeric,
         Calc,
-        Memo
+        Memo,
+        Mask,
+        File,
+        // names the controller (026) uses
+        ReadOnly = None, Label = None, Text = String, Entry = String, EditText = String, SpecialText = String, Shared = String,
+        Integer = Spin, ComboBox = Combobox, ButtonEdit = Dialog, Dictionary = Dialog, SetDictionary = Dialog,
+        Date = DateTime, Date3 = DateTime, DateEdit = DateTime, DateText = DateTime, DateTimeEditor = DateTime, RepositoryItemDateEdit = DateTime,
+        Float = Numeric, TextInteger = Numeric, NumbedText = Numeric, NumericEditor = Numeric,
+        Money = Calc, TextNegativeBr = Calc, RepositoryItemCalcEdit = Calc, Note = Memo, MemoText = Memo,
+        MaskedEditText = Mask, MaskTextEditor = Mask, NumericMask = Mask, FileEditor = File,
     }
 
     /// <summary>
@@ -292,7 +321,9 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
     {
         Success,
         IsOutChanged,
-        UserCancelSave
+        UserCancelSave,
+        Locked,
+        SaveResult_Successfully = Success, Concurrency = IsOutChanged, Cancel = UserCancelSave,
     }
 
     /// <summary>

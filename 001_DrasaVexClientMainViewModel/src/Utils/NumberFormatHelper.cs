@@ -221,7 +221,7 @@ namespace DrasaVex.Client.Main.ViewModel.Utils
         /// Inserts the group separator into the integer part only when showThousandsSep is on and
         /// triadOff is off.
         /// </summary>
-        public static string ApplyGroupSeparator(string value, bool showThousandsSep, bool triadOff)
+        public static string ApplyGroupSeparator(string value, bool showThousandsSep, bool triadOff = false)
         {
             if (string.IsNullOrEmpty(value))
             {

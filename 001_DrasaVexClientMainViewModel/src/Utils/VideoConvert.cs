@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.ViewModel.Utils
         ///<param name="twips">Кол-во твипов.</param>
         ///<param name="direction">Направление, для которого вычисляем PPI.</param>
         ///<returns>Пиксели.</returns>
-        public static int ConvertTwipsToPixels(int twips, MeasureDirection direction)
+        public static int ConvertTwipsToPixels(this int twips, MeasureDirection direction = MeasureDirection.Horizontal)
         {
             // A twip is 1/1440 inch, so pixels = twips * PPI / 1440; at 96 PPI, 1440 twips give 96
             // pixels and 15 twips give 1. The cast truncates toward zero, so 14 twips at 96 PPI
@@ -80,6 +80,7 @@ namespace DrasaVex.Client.Main.ViewModel.Utils
         ///<summary>Горизонтальное.</summary>
         Horizontal,
         ///<summary>Вертикальное.</summary>
-        Vertical
+        Vertical,
+        X = Horizontal, Y = Vertical,
     }
 }

@@ -476,7 +476,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         /// <param name="reportId"></param>
         /// <param name="dictionaryPreview"></param>
         /// <returns></returns>
-        public bool Register(string key, XElement doc, string reportId, string dictionaryPreview)
+        public bool Register(string key, XElement doc, string reportId, string dictionaryPreview = null)
         {
             var code = GetDictionaryCode(key);
             var caption = GetDictionaryCaption(key);

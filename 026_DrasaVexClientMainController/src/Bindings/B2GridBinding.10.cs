@@ -428,10 +428,10 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
                                         // Without a mask, up to 29 optional fraction digits are
                                         // used, so a value of 1.50 shows as 1.5.
-                                        val = dVal.ToString(format ?? "0.#############################").TrimZero(format);
+                                        val = NumberFormatHelper.TrimZero(dVal.ToString(format ?? "0.#############################"), format);
                                     }
 
-                                    val = val.ApplyGroupSeparator(((B2Report)_reportBinding.B2Control).ShowThousandsSep, cell.Properties.TriadOff);
+                                    val = NumberFormatHelper.ApplyGroupSeparator(val, ((B2Report)_reportBinding.B2Control).ShowThousandsSep, cell.Properties.TriadOff);
                                 }
 
                                 if (!string.IsNullOrWhiteSpace(val) && cell.Properties.Space > 0)

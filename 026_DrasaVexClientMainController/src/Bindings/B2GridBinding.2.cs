@@ -448,7 +448,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             // for the new row.
             if (!string.IsNullOrWhiteSpace(refRow.DynamicRowGroup.CalcAfterAdd))
             {
-                int currSheet = CellKey.ConvertCellNumber(newRow.DynamicRowGroup.RowTemplate, null, newRow.SheetNumber,
+                var currSheet = CellKey.ConvertCellNumber(newRow.DynamicRowGroup.RowTemplate, null, newRow.SheetNumber,
                     newRow.RowNumber);
                 // На закладке выполнить скрипт CalcAfterAdd
                 B2Calculate.GetNewItem(ReportId).CalcAfterAddPage(newRow.DynamicRowGroup.CalcAfterAdd, currSheet);
@@ -754,7 +754,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
                 if (!string.IsNullOrWhiteSpace(refRow.DynamicRowGroup.CalcAfterAdd))
                 {
-                    int currSheet = CellKey.ConvertCellNumber(newRow.DynamicRowGroup.RowTemplate, null, newRow.SheetNumber,
+                    var currSheet = CellKey.ConvertCellNumber(newRow.DynamicRowGroup.RowTemplate, null, newRow.SheetNumber,
                         newRow.RowNumber);
                     // На закладке выполнить скрипт CalcAfterAdd
                     B2Calculate.GetNewItem(ReportId).CalcAfterAddPage(newRow.DynamicRowGroup.CalcAfterAdd, currSheet);

@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                                         }
 
                                         //Вызываем функции перерасчета подчиненных ячеек
-                                        var cb = B2CellInfoList.Instance.GetCell(ReportId, key.GetTemplate());
+                                        var cb = B2CellInfoList.Instance.GetCell(ReportId, DrasaVex.Domain.Util.CellKey.GetTemplate(key));
 
                                         // A linked cell's own Recalculate is run after its value
                                         // is set and its formulas are collected.
@@ -454,7 +454,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                                                                cell.DictProperties.DictionarySet.Length - 1);
                                 string key = CellKey.ConvertCellNumber(nameProp, cell.Key);
 
-                                string exp = B2FormulaList.Instance.GetFormula(ReportId, nameProp.RemoveNNXXX(),
+                                string exp = B2FormulaList.Instance.GetFormula(ReportId, DrasaVex.Domain.Util.CellKey.RemoveNNXXX(nameProp),
                                                                                CalculateAttributeEnum.Value);
                                 if (!string.IsNullOrWhiteSpace(exp))
                                 {
@@ -464,7 +464,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
                                     // This branch redraws by template code instead of adding to
                                     // formulasAll.
-                                    _reportBinding.RefreshAll(key.GetTemplateCode(), true, false);
+                                    _reportBinding.RefreshAll(DrasaVex.Domain.Util.CellKey.GetTemplateCode(key), true, false);
                                 }
                             }
                             else
@@ -486,7 +486,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                                 }
 
                                 //Вызываем функции перерасчета подчиненных ячеек
-                                var cb = B2CellInfoList.Instance.GetCell(ReportId, key.GetTemplate());
+                                var cb = B2CellInfoList.Instance.GetCell(ReportId, DrasaVex.Domain.Util.CellKey.GetTemplate(key));
                                 if ((cb != null) && !string.IsNullOrWhiteSpace(cb.Recalculate))
                                     refresh = ReportKeyBindingContainer.RecalculateCell(key, cb.Recalculate, false, formulasAll) || refresh;
 

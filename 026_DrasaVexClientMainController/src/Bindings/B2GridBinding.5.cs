@@ -14,6 +14,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     using Module.Interface.MemoDialog;
     using Module.Interface.PatternInputDialog;
     using Module.Interface.SelectFromTreeListBdDictionary;
+    using Module.Interface.CompositeCommands;
     using DrasaVex.Client.Main.Controller.PatternDialog;
     using DrasaVex.Client.Main.ViewModel;
     using DrasaVex.Client.Main.ViewModel.Constants;
@@ -98,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     // cell type stores the name and puts the code in the alias.
                     var value = cell.CellType == "K" ? code : codeName;
                     var aliasValue = cell.CellType == "K" ? codeName : code;
-                    ReportKeyBindingContainer.SetValue(cell.Key, value, force: true);
+                    ReportKeyBindingContainer.SetValue(cell.Key, value);
                     // The alias cell is written only when DictionarySet names exactly one target:
                     // an index of 0 or no ";" passes, so "A1;B1" is skipped, and a leading ";"
                     // also passes. The all-zero key template also skips the alias write.
@@ -109,7 +110,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         // The alias key is resolved relative to the current cell key, so a
                         // relative set entry lands on the same sheet and row.
                         var aliasKey = CellKey.ConvertCellNumber(cell.DictProperties.DictionarySet.Trim(), cell.Key);
-                        ReportKeyBindingContainer.SetValue(aliasKey, aliasValue, force: true);
+                        ReportKeyBindingContainer.SetValue(aliasKey, aliasValue);
                     }
                 }
             }
@@ -184,7 +185,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                             // ConvertCellNumber places the column key on the current sheet and
                             // row; force writes the value even when it is unchanged or otherwise
                             // guarded.
-                            ReportKeyBindingContainer.SetValue(CellKey.ConvertCellNumber(bindColumns[columnCounter], sheetN: sheetKey, rowN: rowKey), value, force: true);
+                            ReportKeyBindingContainer.SetValue(CellKey.ConvertCellNumber(bindColumns[columnCounter], numsheet: sheetKey, numrow: rowKey), value);
                             columnCounter++;
                         }
                     }
@@ -208,7 +209,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     if (result != null)
                     {
                         //Выставляем значение
-                        ReportKeyBindingContainer.SetValue(cell.Key, result.Value, force: true);
+                        ReportKeyBindingContainer.SetValue(cell.Key, result.Value);
                     }
                 }
             }
@@ -263,7 +264,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     {
                         fileName = System.IO.Path.GetFileName(fileName);
                     }
-                    ReportKeyBindingContainer.SetValue(cell.Key, fileName, force: true);
+                    ReportKeyBindingContainer.SetValue(cell.Key, fileName);
                 }
             }
             finally
@@ -288,7 +289,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             try
             {
                 var dialog = _container.Resolve<IMemoDialogService>();
-                var result = dialog.ShowDialog(cell.Value, cell.Properties.MaxLength, cell.Properties.IsX, _b2Control.IsReadOnly, focusKey: _lastKey); 
+                var result = dialog.ShowDialog(cell.Value, cell.Properties.MaxLength, cell.Properties.IsX, _b2Control.IsReadOnly); 
 
                 // The stored focus key is used for one dialog only and is cleared before the
                 // result is checked, so it is reset on cancel as well.
@@ -297,7 +298,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 // Отказался от Merge т.к. нет определённости со строками, они могут быть длинными и не только из примечаний. Справочники могут также отправлять данные в Memo и merge будет проблемным.
                 if (result != null)
                 {
-                    ReportKeyBindingContainer.SetValue(cell.Key, result.MemoText, force: true);
+                    ReportKeyBindingContainer.SetValue(cell.Key, result.MemoText);
                 }
             }
             finally
@@ -359,7 +360,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 {
                     if (string.IsNullOrEmpty(cell.DictProperties.DictionarySet))
                     {
-                        ReportKeyBindingContainer.SetValue(cell.Key, result.Address.ToString(), force: true);
+                        ReportKeyBindingContainer.SetValue(cell.Key, result.Address.ToString());
                     }
                     else
                     {
@@ -369,7 +370,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         foreach (var key in cell.DictProperties.DictionarySet.Substring(baseOffset).Split(';'))
                         {
                             if (!string.IsNullOrEmpty(key.Trim()))
-                                ReportKeyBindingContainer.SetValue(CellKey.ConvertCellNumber(key.Trim(), cell.Key), result.AddressRow[sourceindex].Value, force: true);
+                                ReportKeyBindingContainer.SetValue(CellKey.ConvertCellNumber(key.Trim(), cell.Key), result.AddressRow[sourceindex].Value);
                             sourceindex++;
                         }
                     }

@@ -791,7 +791,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         /// <returns></returns>
         public B2KeyBinding SetValue2(string keyTemplate, string val, int numSheet = 0,
                 int numRow = 0, bool all = true, bool iscreate = true, bool istemp = false, bool markEdited = true,
-                bool isNotReCalc = false, bool isReplaceZero = false, bool needRecalc = true, bool onlyNoitEdited = false)
+                bool isNotReCalc = false, bool isReplaceZero = false, bool needRecalc = true, bool onlyNoitEdited = false, bool isCalculate = false)
         {
             B2KeyBinding binding = null;
 
@@ -807,7 +807,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             // iscreate defaults to true here, unlike SetValue where it defaults to false.
             return SetValue(CellKey.ConvertCellNumber(keyTemplate, null, numSheet, numRow), val, all, iscreate, istemp, markEdited,
-                isNotReCalc, isReplaceZero, needRecalc);
+                isNotReCalc, isReplaceZero, needRecalc, isCalculate);
         }
 
         /// <summary>
@@ -824,7 +824,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         /// <param name="needRecalc">нужно ли пересчитывать ячейку по схеме</param>
         /// <returns></returns>
         public B2KeyBinding SetValue(string key, string val, bool all = true, bool iscreate = false, bool istemp = false, bool markEdited = true,
-                bool isNotReCalc = false, bool isReplaceZero = false, bool needRecalc = true)
+                bool isNotReCalc = false, bool isReplaceZero = false, bool needRecalc = true, bool isCalculate = false)
         {
             #region Установка основных значений
 
@@ -1048,6 +1048,9 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 B2StandardReport.SetVerify(_reportId, false);
                 B2StandardReport.SetCheckStatus(_reportId, DocCheckStatus.NotLaunched);
             }
+            // a value the calculation wrote marks its cell as calculated
+            if (isCalculate && this.Bindings.TryGetValue(key, out B2KeyBinding calculated))
+                calculated.IsCalculated = true;
 
             #endregion Установка основных значений
 
@@ -1873,8 +1876,8 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                                             {
                                                 string rrkey =
                                                     CellKey.ConvertCellNumber(
-                                                        oneCell.PatternData.Split(';')[j], sheet: key.Value.SheetNumber,
-                                                        row: key.Value.RowNumber);
+                                                        oneCell.PatternData.Split(';')[j], numsheet: key.Value.SheetNumber,
+                                                        numrow: key.Value.RowNumber);
                                                 string rezz = GetValue(rrkey);
                                                 // Only empty targets are filled, so existing values
                                                 // are never overwritten.

@@ -4,6 +4,7 @@ using DevExpress.XtraLayout;
 using Unity;
 using NLog;
 using DrasaVex.Client.Main.Module.Interface;
+using CompositeCommands = DrasaVex.Client.Main.Module.Interface.CompositeCommands;
 using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.ViewModel.Enums;

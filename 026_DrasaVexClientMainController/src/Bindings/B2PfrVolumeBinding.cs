@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Prism.Commands;
 using DrasaVex.Client.Main.Module.Interface;
+using CompositeCommands = DrasaVex.Client.Main.Module.Interface.CompositeCommands;
 using DrasaVex.Client.Main.Module.Interface.Pfr;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Pfr;

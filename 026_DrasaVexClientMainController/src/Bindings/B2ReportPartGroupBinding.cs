@@ -1339,8 +1339,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             foreach (var kv in ReportKeyBindingContainer.Bindings.Where(b => b.Value.Key.StartsWith(code) && b.Value.SheetNumber == ns
                && !string.IsNullOrWhiteSpace(b.Value.Value)).ToList())
-            ReportKeyBindingContainer.SetValue(kv.Key, ReportKeyBindingContainer.GetOrnamentalValue(kv.Value.KeyTemplate),
-            isMap: false, isTriggered: false, checkBindindValue: false, isDelete: true, isShow: false, performPost: false);
+            ReportKeyBindingContainer.SetValue(kv.Key, ReportKeyBindingContainer.GetOrnamentalValue(kv.Value.KeyTemplate));
         }
 
         private void PostDeleted(string code, int sheetNum)
@@ -1608,8 +1607,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             foreach (var kv in ReportKeyBindingContainer.Bindings.Where(b => b.Key.StartsWith(code)).ToList())
             {
 
-                ReportKeyBindingContainer.SetValue(kv.Key, ReportKeyBindingContainer.GetOrnamentalValue(kv.Value.KeyTemplate),
-                isMap: false, isTriggered: false, checkBindindValue: false, isDelete: false, isShow: false, performPost: false);
+                ReportKeyBindingContainer.SetValue(kv.Key, ReportKeyBindingContainer.GetOrnamentalValue(kv.Value.KeyTemplate));
 
             }
 
@@ -1642,8 +1640,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 var kv in
                     ReportKeyBindingContainer.Bindings.Where(k => k.Key.StartsWith(code)). ToList())
             {
-                ReportKeyBindingContainer.SetValue(kv.Key, ReportKeyBindingContainer.GetOrnamentalValue(kv.Value.KeyTemplate),
-                    isMap: false, isTriggered: false, checkBindindValue: false, isDelete: false, isShow: false, performPost: false);
+                ReportKeyBindingContainer.SetValue(kv.Key, ReportKeyBindingContainer.GetOrnamentalValue(kv.Value.KeyTemplate));
             }
 
         }

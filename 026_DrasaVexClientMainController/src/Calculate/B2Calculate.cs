@@ -501,7 +501,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                 sb.Replace("xxx", "000");
                 string cell = sb.ToString();
 
-                cell = CellKey.ConvertCellNumber(cell, sheetNum: sheetNum, rowNum: rowNum);
+                cell = CellKey.ConvertCellNumber(cell, numsheet: sheetNum, numrow: rowNum);
 
                 string lv = "";
                 string rv = "";

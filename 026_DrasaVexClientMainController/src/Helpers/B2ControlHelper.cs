@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Main.Controller.Helpers
         /// isDown true puts focus on the first grid row, false on the last, as when entering from
         /// above or below.
         /// </summary>
-        public static void FocusUiControl(IB2Control ctrl, DevExpress.XtraGrid.Views.Grid.GridView oldView, bool isDown)
+        public static void FocusUiControl(IB2Control ctrl, DevExpress.XtraGrid.Views.Grid.GridView oldView = null, bool isDown = true)
         {
             var binding = B2BindingContainer.Instance.GetBinding(ctrl);
             if (binding != null)

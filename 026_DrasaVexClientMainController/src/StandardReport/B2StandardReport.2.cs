@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     // Sheet captions come from the menu_name cell of each sheet. If that cell is
                     // empty, the caption falls back to a 1-based sheet number, so index 0 shows as
                     // 1.
-                    var key = CellKey.ConvertCellNumber(keyCaption, sheetNumber: j);
+                    var key = CellKey.ConvertCellNumber(keyCaption, numsheet: j);
                     var value = Bk.GetValue(key);
 
                     if (!String.IsNullOrEmpty(value))

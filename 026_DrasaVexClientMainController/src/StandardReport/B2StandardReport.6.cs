@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
         /// <param name="isCreateDynamicDate">Формируем динамические данные для грида</param>
         /// <param name="isEtalon">Признак того, что это эталон. Если isCreateDynamicDate = false и isEtalon = false, то значит что редактируем данные из b2w</param>
         /// <returns>B2Grid</returns>
-        private B2Grid GetGrid(XElement template, XElement templateB2N, XElement b2wTurnTemplate, string partId, B2ReportPart part, string numSheet, bool isCreateDynamicDate = true, bool isEtalon = false)
+        private B2Grid GetGrid(XElement template, XElement templateB2N, XElement b2wTurnTemplate, string partId, B2ReportPart part = null, string numSheet = null, bool isCreateDynamicDate = true, bool isEtalon = false)
         {
             int turn = 0;
             var attrTurn = template.Attribute("turn");
@@ -485,7 +485,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                                 // The sheet position is preferred over the raw sheet number as the
                                 // visibility context, and numSheet is used only when no position
                                 // was found.
-                                flagVisible = ReportPar.IsTestMode || Bc.Visible(visible, CellKey.ConvertCellNumber(row2.Attribute("key_b2w").Value, numSheet: Convert.ToInt32(numSheet)), index ?? numSheet);
+                                flagVisible = ReportPar.IsTestMode || Bc.Visible(visible, CellKey.ConvertCellNumber(row2.Attribute("key_b2w").Value, numsheet: Convert.ToInt32(numSheet)), index ?? numSheet);
                             }
                             // Only expressions longer than two characters are registered for
                             // recalculation, so short constant values are evaluated once and not
@@ -535,12 +535,12 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                             if (!string.IsNullOrWhiteSpace(valueCell) && valueCell.StartsWith("="))
                             {
                                 valueCell = Bc.Express(valueCell.TrimStart('='),
-                                    CellKey.ConvertCellNumber(row2.Attribute("cell_b2w").Value, numSheet: Convert.ToInt32(numSheet ?? "0")));
+                                    CellKey.ConvertCellNumber(row2.Attribute("cell_b2w").Value, numsheet: Convert.ToInt32(numSheet ?? "0")));
                             }
                             //Если sle формула пуста.
                             else if (string.IsNullOrWhiteSpace(valueCell))
                             {
-                                valueCell = Bk.GetValue(CellKey.ConvertCellNumber(row2.Attribute("cell_b2w").Value, numSheet: Convert.ToInt32(numSheet ?? "0")));
+                                valueCell = Bk.GetValue(CellKey.ConvertCellNumber(row2.Attribute("cell_b2w").Value, numsheet: Convert.ToInt32(numSheet ?? "0")));
                             }
                             if (row2.Attribute("BColor") != null)
                             {
@@ -620,7 +620,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                             // The first built row serves as the group's title row. The merge rows
                             // added below take their instance numbers, and the first one takes its
                             // Id.
-                            var gridMergeRow = GetGridRow(rowT, grid.Columns, part, numSheet, "0", columns: -1, isEnabledCells: flagEnable);
+                            var gridMergeRow = GetGridRow(rowT, grid.Columns, part, numSheet, "0", excludeCell: -1, enabled: flagEnable);
                             gridMergeRow.Id = Guid.NewGuid().ToString();
                             isDynamic = true;
                             // 1 - добавлять в динамический грид и таблицу, 2 - добавлять в таблицу, 3 - добавлять в динамический грид
@@ -905,7 +905,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                                 checkRow = 2;
                             if (checkRow > 0)
                             {
-                                var gridRow = GetGridRow(rowT, grid.Columns, part, numSheet, "0", columns: exclude_cell, isEnabledCells: flagEnable);
+                                var gridRow = GetGridRow(rowT, grid.Columns, part, numSheet, "0", excludeCell: exclude_cell, enabled: flagEnable);
 
                                 if (rowVisible != null)
                                     gridRow.IsVisible = (bool)rowVisible;

@@ -427,7 +427,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
             };
             // The key combines the row template with the sheet and row numbers; -1 is passed when
             // either is absent so the formula is evaluated against the template itself.
-            var key = string.IsNullOrWhiteSpace(b2NRow.RowTemplate) ? null : CellKey.ConvertCellNumber(b2NRow.RowTemplate, null, Convert.ToInt32(numSheet ?? "-1"), Convert.ToInt32(numRow ?? "-1"));
+            var key = string.IsNullOrWhiteSpace(b2NRow.RowTemplate) ? null : DrasaVex.Domain.Util.CellKey.ConvertCellNumber(b2NRow.RowTemplate, null, Convert.ToInt32(numSheet ?? "-1"), Convert.ToInt32(numRow ?? "-1"));
             // Test mode shows every row. Otherwise a row is visible when it has no visible
             // formula, when the formula is true for this key, or when VisibleAll is set.
             b2NRow.IsVisible = ReportPar.IsTestMode

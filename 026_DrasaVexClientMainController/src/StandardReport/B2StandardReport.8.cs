@@ -556,7 +556,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 var bc = template.Attribute("back_color").Value;
                 // A purely numeric back_color is a Win32 colour value. Anything else is an
                 // expression, registered for recalculation and also evaluated now.
-                if (!string.IsNullOrWhiteSpace(bc) && Stable.IsDigitalString(bc))
+                if (!string.IsNullOrWhiteSpace(bc) && RENBERIO.SysLib.Stable.IsDigitalString(bc))
                 {
                     cell.BColor =
                         System.Drawing.ColorTranslator.FromWin32(

@@ -8,7 +8,7 @@ namespace DrasaVex.Client.Main.Controller.Utils
         /// <summary>
         /// Unknown or unlisted values fall back to left alignment (Near), the same as Left.
         /// </summary>
-        public static HorzAlignment ConvertHorizontalAlignment(CellAlignmentEnum b2AlignmentEnum)
+        public static HorzAlignment ConvertHorizontalAlignment(this CellAlignmentEnum b2AlignmentEnum)
         {
             switch (b2AlignmentEnum)
             {

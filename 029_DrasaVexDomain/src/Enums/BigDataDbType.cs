@@ -10,5 +10,6 @@ namespace DrasaVex.Domain.Enums
 		DataBase = 100,
 		Postgre = 101,
 		Table = 102,
+		Sqlite = 103,
 	}
 }

@@ -18,5 +18,8 @@ namespace DrasaVex.Domain.Enums
 		InsertRow = AddRow,
 		UpdateCell = UpdateValue,
 		UpdateRow = 100,
+		// names the controller (026) uses
+		Save = UpdateValue, SaveNewRow = AddRow, RemoveRow = DeleteRow, ClearRowData = ClearRow, RemovePart = ClearPart, PartClear = ClearPart,
+		RemoveEmptyRow = ClearEmptyRow, WriteRows = UpdateRow, DeleteCell = DeleteChildRows, GetFilterData = 101, ExportToBookAndImportFromBook = 102,
 	}
 }

@@ -31,5 +31,8 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         NoXsd = 4,
         NoChange = DontChange,
+        NoErrors = YesOk, CriticalErrors = YesError, NotLaunched = No,
+        DontVerified = No,
+        NotCheck = No, Undefined = DontChange,
     }
 }

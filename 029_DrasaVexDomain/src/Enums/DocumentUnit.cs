@@ -28,5 +28,6 @@ namespace DrasaVex.Domain.Enums
 		All = 100,
 		None = Empty, Undefined = Empty, Rb = Rubles, ThousandRb = ThousandRubles,
 		NonNumeric = Empty,
+		RESNOMINATION = Rubles, THSRUB = ThousandRubles, THSUSD = MillionRubles,
 	}
 }

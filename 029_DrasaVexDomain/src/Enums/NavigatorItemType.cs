@@ -243,5 +243,6 @@ namespace DrasaVex.Domain.Enums
 		Филиалы = AllBranches,
 		ЭлектронныйДокументооборот = B2BReports,
 		ЭтапФормированияОтчета = 630,
+		Slot = ReportSlot,
 	}
 }

@@ -8,5 +8,6 @@ namespace DrasaVex.Domain.Enums
         ByName = 1,
         ByNum = 2,
         UserDefined = 100,
+        None = 0,
     }
 }

@@ -11,5 +11,6 @@ namespace DrasaVex.Domain.Enums
         NoChangeNoAsk,
         HasObsoleted = 100,
         Protect = 3,
+        Ignore = NoChange,
     }
 }

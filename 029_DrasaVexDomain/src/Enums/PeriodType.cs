@@ -33,6 +33,8 @@ namespace DrasaVex.Domain.Enums
 
         Documents = 8,
         Day = 9, NoLimitC = 10, NoLimitE = 11, Semester_L = 12,
+        QUARTER = Quarter, CalendarApril = 13, CalendarJuly = 14,
+        Monthly = Month, Quarterly = Quarter, Halfyearly = Semester, Adj = Year,
     }
 
     /// <summary>

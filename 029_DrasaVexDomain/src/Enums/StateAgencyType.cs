@@ -51,5 +51,6 @@ namespace DrasaVex.Domain.Enums
         NoMatter = -1,
         // further receivers of the forms
         Ffoms = 15, FSchet = 16, FGos = 17, Rrr = 18, Fsgrk = 19, Fmr = 20,
+        Unknown = NoMatter, All = NoMatter,
     }
 }

@@ -27,5 +27,6 @@ namespace DrasaVex.Domain.Enums
         Individual = PrivatePerson, UL = LegalPerson, TypeLegalPerson = LegalPerson,
         LawEntity = LegalPerson, PrivateEntrepreneur = Envoy,
         NaturalPerson = PrivatePerson, LegalEntity = LegalPerson,
+        Sponsor = 102,
     }
 }

@@ -73,5 +73,6 @@ namespace DrasaVex.Domain.Enums
         USN = Usno, SimplifiedRegime = Usno, NPF = NongovPf,
         PhysicalPerson = Individual,
         Ul = Osno, UlUsn = Usno, IpUsn = Individual, OpGovEnu = Budget, PodrUr = 20, PodrUrWithUsn = 21, OpGovNew = 22, SvoPr = 23,
+        Undefined = None, LegalPerson = Osno, IndividualEntrepreneur = Individual, ForeignLegalPerson = ForeignOrgRep, SeparateDivision = 14, ForeignIndividualEntrepreneur = 15, NaturalPerson = 16, InPassingWithoutBranch = 17, InPassingWithoutBranch1 = 18,
     }
 }

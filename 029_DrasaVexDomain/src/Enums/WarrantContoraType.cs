@@ -9,5 +9,6 @@ namespace DrasaVex.Domain.Enums
         Fns = 1, 
         Sfr = 2,
         Empty = None,
+        Customer = 3,
     }
 }

@@ -110,5 +110,6 @@ namespace DrasaVex.Domain.EventLog
         DeleteUser = LogDeleteUser,
         AdminCreate = LogAdminControlConnectUserAdd,
         AdminEdit = LogAdminControlConnectUserEdit,
+        OpenDocForViewing = LogOpenDocForViewing, OpenDocForEdit = LogOpenDocForEditing,
     }
 }

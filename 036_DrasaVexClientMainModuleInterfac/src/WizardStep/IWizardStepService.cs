@@ -19,7 +19,8 @@ namespace DrasaVex.Client.Main.Module.Interface.WizardStep
     {
         Prev,
         Next,
-        Cancel
+        Cancel,
+        Back = Prev, Discard = Cancel,
     }
 
     /// <summary>
@@ -28,6 +29,7 @@ namespace DrasaVex.Client.Main.Module.Interface.WizardStep
     public enum WizardStepButtonsVisible
     {
         All,
-        NextCancel
+        NextCancel,
+        Left = All, VisibleLeftCancel = NextCancel,
     }
 }

@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 if(!Dc.IsDynamicRow(RepPar.ReportId, refter.Value.KeyTemplate))
                 {
                     dstcell = CellKey.ConvertCellNumber(refter.Value.KeyTemplate, null, maxr, 0);
-                    Kb.SetValue(dstcell, refter.Value.Value, sendChanged: false, disableCheckDate: true);
+                    Kb.SetValue(dstcell, refter.Value.Value);
                     // RefreshModel passes back the formulas that depend on the changed cell; they
                     // are collected in lstf, and cells with their own Recalculate text are
                     // recalculated right away.
@@ -202,7 +202,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                             // alignment keeps present.
                             var indofel = refdst.DynamicList.ElementAt(indsrc).Value;
                             dstcell = CellKey.ConvertCellNumber(refter.Value.KeyTemplate, null, maxr, indofel);
-                            Kb.SetValue(dstcell, refter.Value.Value, sendChanged: false, disableCheckDate: true);
+                            Kb.SetValue(dstcell, refter.Value.Value);
                             Kb.RefreshModel(dstcell, out lstfm);
                             if (lstfm.Count > 0) lstf.AddRange(lstfm);
                             var ferdst = B2CellInfoList.Instance.GetCell(_reportId, CellKey.GetTemplate(dstcell));

@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         /// <returns>Код КБК или пустую строку</returns>
         public object GetKbkByCode(string arg)
         {
-            var param = GetArgs(arg, cachAllow: true);
+            var param = GetArgs(arg, replaceValueCell: true);
             string kbk;
 
             // An empty code returns an empty string without a database call.
@@ -67,7 +67,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         /// <param name="arg">(в первом аргументе код, во втором проверочный справочник</param>
         public object CheckByDict(string arg)
         {
-            var param = GetArgs(arg, cachAllow: true);
+            var param = GetArgs(arg, replaceValueCell: true);
             //если второго аргумета нет. Не проверяем
             if (param.Count() < 2 || String.IsNullOrWhiteSpace(param[1]))
                 return null;
@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         /// <returns>Код КБК найденный в списке, пустую строку если не найден</returns>
         public object CheckKbk(string arg)
         {
-            var param = GetArgs(arg, cachAllow: true);
+            var param = GetArgs(arg, replaceValueCell: true);
             var kbk = GetKbkByCode(param[0]);
 
             // Without a list any resolved code, including an empty one, is returned.
@@ -115,7 +115,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         //Проверить наличие кода ОКАТО
         public object CheckOkato(string arg)
         {
-            var param = GetArgs(arg, cachAllow: true);
+            var param = GetArgs(arg, replaceValueCell: true);
             var okato = Csla.DataPortal.Fetch<NsiOkatoInfo>(param[0]);
             // Returns "1" when the code exists and an empty string otherwise.
             if (okato == null)
@@ -134,7 +134,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         /// <param name="arg">словарь, список колонок через запятую</param>
         public object ListDict(string arg)
         {
-            var param = GetArgs(arg, cachAllow: true);
+            var param = GetArgs(arg, replaceValueCell: true);
             // All arguments after the dictionary code are column names; only matching columns are
             // copied, in the dictionary's column order.
             var cols = new List<string>(param.ListValue().GetRange(1, param.Count() - 1));
@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             // the string "0".
             var dynamicsList = oSelDinT.DynamicList
                 .Select(m => Kb.GetValue2(key, _numSheet, m.Value))
-                .Where(w => SysLib.Stable.IsDigitalString(w));
+                .Where(w => RENBERIO.SysLib.Stable.IsDigitalString(w));
 
             if (dynamicsList.Any())
                 return dynamicsList.Max(m => Convert.ToInt32(m));
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
             // The value is evaluated once before the mode branches, and the same value is written
             // to every target cell and returned.
-            string val = GetVal(param[2], true, argts: param[(short)2].ArgType);
+            string val = GetVal(param[2], true, argType: param[(short)2].ArgType);
             // Mode "0" sets a single key; "1" every dynamic sheet, "2" every dynamic row of the
             // current sheet, "3" every row of every sheet.
             if (param[0] == "0")
@@ -465,7 +465,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     if (listRow != null && listRow.DynamicList.Count > _orderNums[0].Value)
                         iSheet = listRow.DynamicList[_orderNums[0].Value];
                     else
-                        return GetVal(param[2], true, argts: param[(short)2].ArgType);
+                        return GetVal(param[2], true, argType: param[(short)2].ArgType);
                 }
             }
             else
@@ -504,7 +504,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     if (listRow != null && listRow.DynamicList.Count > _orderNums[1].Value)
                         nrow = listRow.DynamicList[_orderNums[1].Value];
                     else
-                        return GetVal(param[2], true, argts: param[(short)2].ArgType);
+                        return GetVal(param[2], true, argType: param[(short)2].ArgType);
                 }
 
             }
@@ -528,10 +528,10 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
             // если записи не нашлись
             if (!rez)
-                return GetVal(param[2], true, argts: param[(short)2].ArgType);
+                return GetVal(param[2], true, argType: param[(short)2].ArgType);
 
             // если записи все-таки нашлись
-            return GetVal(param[1], true, argts: param[(short)1].ArgType);
+            return GetVal(param[1], true, argType: param[(short)1].ArgType);
         }
 
         /// <summary>
@@ -557,8 +557,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     b.Value.KeyTemplate.StartsWith(param[0])
                     && !String.IsNullOrWhiteSpace(b.Value.Value)
                     && !b.Value.IsDeleted && (b.Value.Value ?? "") != (b.Value.TemplateValue ?? "")))
-                    return GetVal(param[1], true, argts: param[(short)1].ArgType);
-                return GetVal(param[2], true, argts: param[(short)2].ArgType);
+                    return GetVal(param[1], true, argType: param[(short)1].ArgType);
+                return GetVal(param[2], true, argType: param[(short)2].ArgType);
             }
 
             // Если происходит обращение к динамическому листу
@@ -574,7 +574,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     if (listRow != null && listRow.DynamicList.Count > _orderNums[0].Value)
                         sheet = listRow.DynamicList[_orderNums[0].Value].ToString();
                     else
-                        return GetVal(param[2], true, argts: param[(short)2].ArgType);
+                        return GetVal(param[2], true, argType: param[(short)2].ArgType);
                 }
             }
 
@@ -585,15 +585,15 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
             // если записи не нашлись
             if (!rez)
-                return GetVal(param[2], true, argts: param[(short)2].ArgType);
+                return GetVal(param[2], true, argType: param[(short)2].ArgType);
 
             // если записи все-таки нашлись
-            return GetVal(param[1], true, argts: param[(short)1].ArgType);
+            return GetVal(param[1], true, argType: param[(short)1].ArgType);
         }
 
         public object DynamicNumber(string arg)
         {
-            var param = GetArgs(arg, cachAllow: true);
+            var param = GetArgs(arg, replaceValueCell: true);
             if (param.Count() == 0)
                 return null;
 

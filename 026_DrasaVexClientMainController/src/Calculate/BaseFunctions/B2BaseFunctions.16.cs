@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
         public Object ListSort(String arg)
         {
-            var a = GetArgs(arg, CalcCalculateType: true);
+            var a = GetArgs(arg, replaceValueCell: true);
             var l = GetList(a[0]);
             if (l == null || l.Rows.Count == 0) return "";
             // With only two arguments the direction defaults to "0", which sorts ascending; any
@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         #region B2ListConversion
         public Object ListConversion(String arg)
         {
-            var a = GetArgs(arg, CalcCalculateType: true);
+            var a = GetArgs(arg, replaceValueCell: true);
             if (a.Count() < 3) return null;
             var l = GetList(a[1]);
             if (l == null || l.Rows.Count == 0) return null;
@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         #region B2ListData
         public Object ListData(String arg)
         {
-            var a = GetArgs(arg, CalcCalculateType: true);
+            var a = GetArgs(arg, replaceValueCell: true);
             if (a.Count() < 3) return null;
             var l = GetList(a[0]);
             if (l == null || l.Rows.Count == 0) return null;
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         #region ListByValue
         public Object ListByValue(String arg)
         {
-            var a = GetArgs(arg, CalcCalculateType: true);
+            var a = GetArgs(arg, replaceValueCell: true);
             var numCol = Convert.ToInt16(a[0]);
             var rl = new B2List();
             var doCount = 1;
@@ -179,7 +179,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
         public Object ListSelect(String arg)
         {
-            var a  = GetArgs(arg, CalcCalculateType: true);
+            var a  = GetArgs(arg, replaceValueCell: true);
             var l = GetList(a[0]);
             if (l==null || l.Rows.Count == 0) return null;
             foreach (var r in l.Rows)
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
         public Object ListSelectRows(String arg)
         {
-            var a = GetArgs(arg, CalcCalculateType: true);
+            var a = GetArgs(arg, replaceValueCell: true);
             var l = GetList(a[0]);
             var lr = new B2List();
             if (l == null || l.Rows.Count == 0) return lr;
@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
         public Object ListCount(String arg)
         {
-            var a = GetArgs(arg, CalcCalculateType: true);
+            var a = GetArgs(arg, replaceValueCell: true);
             if (string.IsNullOrWhiteSpace(a[0])) return "";
             var l = GetList(a[0]);
             if (l == null || l.Rows.Count == 0) return "";
@@ -273,7 +273,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
         public Object ListUnique(String arg)
         {
-            var a = GetArgs(arg, CalcCalculateType: true);
+            var a = GetArgs(arg, replaceValueCell: true);
             var l = GetList(a[0]);
             if (string.IsNullOrWhiteSpace(a[0]) || l == null) return null;
             var resultList = new B2List();
@@ -362,7 +362,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 if (p == null) return "";
                 if (arg[0] != '(') arg = "(" + arg;
                 if (arg[arg.Length - 1] != ')') arg = arg + ")";
-                Object result = p.Calculate("LISTCREATE" + arg.Replace("#", "").Replace("--", ""), _cell, _orderNums, useOrderValue: false, isAggregate: false);
+                Object result = p.Calculate("LISTCREATE" + arg.Replace("#", "").Replace("--", ""), _cell, _orderNums);
                 if (result == null || (result is String && string.IsNullOrWhiteSpace(result.ToString())) ||
                     (result is B2List && ((B2List)result).Rows.Count == 0)) return null;
                 return (B2List)result;
@@ -378,7 +378,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             {
                 var rl = new B2List();
                 var cells = new B2ListRowCell();
-                foreach (var c in a.ListValue()) cells.AddCell(ArgName: "", ArgValue: (c.Length == 12 ? Kb.GetValue2(c, CalculationSeparatedValues: false) : c));
+                foreach (var c in a.ListValue()) cells.AddCell(key: "", value: (c.Length == 12 ? Kb.GetValue2(c) : c));
                 if (cells.Cells.Any(c => !string.IsNullOrWhiteSpace(c.Value) && c.Value != "0")) rl.AddRow(cells);
                 return rl;
             }
@@ -460,7 +460,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     {
                         // Sheet and row numbers are substituted only when the cell is a dynamic
                         // sheet or a dynamic row; otherwise the fixed cell is read for every row.
-                        cell.Key = sh ? CellKey.ConvertCellNumber(v, numSheet: kes[k], numRow: x ? spisok[kes[k]][j] : 0) : CellKey.ConvertCellNumber(v, numRow: x ? spisok[kes[k]][j] : 0);
+                        cell.Key = sh ? CellKey.ConvertCellNumber(v, numsheet: kes[k], numrow: x ? spisok[kes[k]][j] : 0) : CellKey.ConvertCellNumber(v, numrow: x ? spisok[kes[k]][j] : 0);
                         cell.Value = Kb.GetValue(cell.Key);
                     }
                     else if (v.Length != 12)
@@ -473,7 +473,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     }
                     else
                     {
-                        cell.Key = sh ? CellKey.ConvertCellNumber(v, numSheet: kes[k], numRow: x ? spisok[kes[k]][j] : 0) : CellKey.ConvertCellNumber(v, numRow: x ? spisok[kes[k]][j] : 0);
+                        cell.Key = sh ? CellKey.ConvertCellNumber(v, numsheet: kes[k], numrow: x ? spisok[kes[k]][j] : 0) : CellKey.ConvertCellNumber(v, numrow: x ? spisok[kes[k]][j] : 0);
                         cell.Value = Kb.GetValue(cell.Key);
                     }
                     if (!String.IsNullOrEmpty(cell.Value)) cell.IsEmpty = false;

@@ -277,7 +277,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions {
                 args.Add("", ArgTypeEnum.All);
             }
 
-            var value = GetAllValue(args[1], forNonEmptyString: true, attrParams: args[(short)1].ArgType);
+            var value = GetAllValue(args[1], true, args[(short)1].ArgType);
             Cl.AddContextItem(new B2CalculateContext {
                 Caption = args[0],
                 Context = args[0].Trim('$').Trim('#').Trim('\'').Trim().ToUpper(),

@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             // This sums column "7" over the table identified by Id12. The call retries a lock up
             // to 30 times, waiting 2 seconds between tries.
             var listValues = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "7" }), Id12, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "7" }), Id12);
             var listRezValues = listValues as List<string>;
             if (listRezValues != null && listRezValues.Any())
             {
@@ -131,11 +131,9 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             // and "06". The identical call that follows differs only in its table id, Id91 instead
             // of Id9.
             var listValues1 = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumManyCol",
-                new List<string>(new[] { "22", "23", "27" }), Id9, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2,
-                getCollectionColNames: new List<string>(new[] { "2", "06" }));
+                new List<string>(new[] { "22", "23", "27" }), Id9);
             var listValues2 = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumManyCol",
-                new List<string>(new[] { "22", "23", "27" }), Id91, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2,
-                getCollectionColNames: new List<string>(new[] { "2", "06" }));
+                new List<string>(new[] { "22", "23", "27" }), Id91);
             //объединим
             var listRezValues = listValues1 as List<string>;
             // Result lists from both the Id9 and Id91 tables are joined here, but only element 0,
@@ -171,11 +169,9 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             // null.
             rezL = ((Parent.Calculate(checkup.ExpressL) ?? "0")).ToString();
             var listValues1 = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumManyCol",
-                new List<string>(new[] { "22", "23", "27" }), Id9, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2,
-                getCollectionColNames: new List<string>(new[] { "2", "06" }));
+                new List<string>(new[] { "22", "23", "27" }), Id9);
             var listValues2 = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumManyCol",
-                new List<string>(new[] { "22", "23", "27" }), Id91, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2,
-                getCollectionColNames: new List<string>(new[] { "2", "06" }));
+                new List<string>(new[] { "22", "23", "27" }), Id91);
             //объединим
             var listRezValues = listValues1 as List<string>;
             // As in V079_1054, only the first element of the combined list is read, so the Id91
@@ -242,7 +238,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             rezR = Kb.GetValue2("090001000004");
 
             var listValues = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "19" }), Id8, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "19" }), Id8);
             var listRezValues = listValues as List<string>;
             if (listRezValues != null && listRezValues.Any())
             {
@@ -272,7 +268,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             decimal.TryParse(Kb.GetValue2("090001200004"), out val1);
 
             var listValues = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "19" }), Id81, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "19" }), Id81);
             var listRezValues = listValues as List<string>;
             if (listRezValues != null && listRezValues.Any())
             {
@@ -299,7 +295,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             // Columns 27, 23 and 22 of Id9 are read in this method and the next two, each compared
             // with its own stored cell.
             var listValues = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "27" }), Id9, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "27" }), Id9);
             var listRezValues = listValues as List<string>;
             if (listRezValues != null && listRezValues.Any())
             {
@@ -321,7 +317,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             rezR = Kb.GetValue2("090001900004");
 
             var listValues = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "23" }), Id9, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "23" }), Id9);
             var listRezValues = listValues as List<string>;
             if (listRezValues != null && listRezValues.Any())
             {
@@ -343,7 +339,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             rezR = Kb.GetValue2("090001800004");
 
             var listValues = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "22" }), Id9, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "22" }), Id9);
             var listRezValues = listValues as List<string>;
             if (listRezValues != null && listRezValues.Any())
             {
@@ -373,7 +369,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             decimal.TryParse(Kb.GetValue2("090003900004"), out val1);
 
             var listValues1 = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "27" }), Id91, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "27" }), Id91);
             var listRezValues1 = listValues1 as List<string>;
             if (listRezValues1 != null && listRezValues1.Any())
             {
@@ -401,7 +397,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             decimal.TryParse(Kb.GetValue2("090002600004"), out val1);
 
             var listValues1 = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "23" }), Id91, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "23" }), Id91);
             var listRezValues1 = listValues1 as List<string>;
             if (listRezValues1 != null && listRezValues1.Any())
             {
@@ -428,7 +424,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             decimal.TryParse(Kb.GetValue2("090002500004"), out val1);
 
             var listValues1 = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "GetSumCol",
-                new List<string>(new[] { "22" }), Id91, listForFiltering: null, operatorList: null, sourceData: null, countTryLock: 30, waitSecond: 2, getCollectionColNames: null);
+                new List<string>(new[] { "22" }), Id91);
             var listRezValues1 = listValues1 as List<string>;
             if (listRezValues1 != null && listRezValues1.Any())
             {

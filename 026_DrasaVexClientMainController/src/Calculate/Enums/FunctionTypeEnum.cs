@@ -30,6 +30,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Enums
         /// <summary>
         /// Список
         /// </summary>
-        List = 4
+        List = 4,
+        Nlist = List, Number = Double,
     }
 }

@@ -106,7 +106,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.List
         /// <summary>
         /// Only Key and Value are copied. Each new cell gets a fresh Id and IsEmpty false.
         /// </summary>
-        public B2ListRowCell(int rowNum, int sheetNum, B2ListCell[] cells) : this(rowNum, sheetNum)
+        public B2ListRowCell(int rowNum, int sheetNum, params B2ListCell[] cells) : this(rowNum, sheetNum)
         {
             foreach (B2ListCell t in cells)
             {

@@ -410,7 +410,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
                         // cells not copied do not keep stale data.
                         foreach (var item in _kb.Bindings)
                         {
-                            _kb.SetValue(item.Key, _kb.GetOrnamentalValue(item.Key), false, isFromGrid: false, isFromGridColumn: false, isSetFormula: true, isControlSet: false, isReloadForm: false, isCalcExpr: true);
+                            _kb.SetValue(item.Key, _kb.GetOrnamentalValue(item.Key), false);
                         }
 
                         foreach (var item in _prevKb.Bindings)
@@ -448,7 +448,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
 
                             if (isCopy)
                             {
-                                _kb.SetValue(CreateNewKey(item.Key), item.Value.Value, false, isFromGrid: true, isFromGridColumn: false, isSetFormula: true, isControlSet: false, isReloadForm: false, isCalcExpr: true);
+                                _kb.SetValue(CreateNewKey(item.Key), item.Value.Value, false);
                             }
                         }
                     }
@@ -507,11 +507,11 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
                         SynchDynamic();
                         foreach (var item in _kb.Bindings.Keys.ToList())
                         {
-                            _kb.SetValue(item, _kb.GetOrnamentalValue(item), false, isFromGrid: false, isFromGridColumn: false, isSetFormula: true, isControlSet: false, isReloadForm: false, isCalcExpr: true);
+                            _kb.SetValue(item, _kb.GetOrnamentalValue(item), false);
                         }
                         foreach (var item in _prevKb.Bindings)
                         {
-                            _kb.SetValue(CreateNewKey(item.Key), item.Value.Value, false, isFromGrid: true, isFromGridColumn: false, isSetFormula: true, isControlSet: false, isReloadForm: false, isCalcExpr: true);
+                            _kb.SetValue(CreateNewKey(item.Key), item.Value.Value, false);
                         }
                     }
                 }

@@ -96,7 +96,7 @@ namespace DrasaVex.Domain.Document.Command
         /// <param name="result">Идентификатор первоисточника, если он будет найден, иначе - null</param>
         /// <param name="taxPayerId"></param>
         /// <returns>true, если первоисточник найден</returns>
-        public static bool Execute(string docId, Guid streamId, Guid periodId, Guid docFormId, string context, ref string templateId, ref string result, string taxPayerId, List<string> templates)
+        public static bool Execute(string docId, Guid streamId, Guid periodId, Guid docFormId, string context, ref string templateId, ref string result, string taxPayerId, List<string> templates = null)
         {
             // Each of these stays null unless the matching keyword branch sets it, and the factory
             // receives it that way.

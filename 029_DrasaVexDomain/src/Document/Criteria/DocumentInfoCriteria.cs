@@ -45,7 +45,7 @@ namespace DrasaVex.Domain.Document.Criteria
         /// A null filter is replaced with an empty list, so Filter is never null and readers need
         /// no null check.
         /// </summary>
-        public DocumentInfoCriteria(Guid docId, bool isLoadDynamic, List<string> filter = null)
+        public DocumentInfoCriteria(Guid docId, bool isLoadDynamic = false, List<string> filter = null)
         {
             LoadProperty(DocIdProperty, docId);
             LoadProperty(IsLoadDynamicProperty, isLoadDynamic);

@@ -63,6 +63,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			AlreadyLocked = AlreadyBlocked,
 			OK = Success,
 			Ok = Success, RecordNotFound = DocumentNotFound,
+			DocumentNotFount = DocumentNotFound, Locked = AlreadyBlocked,
 		}
 
 		public enum LockDocumentType
@@ -74,6 +75,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			Edit = DocWrite,
 			Lock = DocWrite,
 			None = Unknown,
+			ExclusiveWrite = DocWrite, SharedRead = DocRead, SharedMultiEdit = DocMultiWrite,
 		}
 
 		#region Data Access

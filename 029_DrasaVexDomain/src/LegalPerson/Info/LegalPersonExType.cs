@@ -22,5 +22,6 @@ namespace DrasaVex.Domain.LegalPerson.Info
         _ForeignOrgRep = Foreign,
         _Insurance = Insurance,
         ForeignOrgRepresentation = Foreign, BudgetOrg = Budgetary,
+        Default = Bank,
     }
 }

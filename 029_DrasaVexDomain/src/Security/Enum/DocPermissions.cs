@@ -28,5 +28,6 @@ namespace DrasaVex.Domain.Security.Enum
         RevokeRequest = ObuCharge,
         All = 0xFF,
         Read = See,
+        DeleteDocument = Delete,
     }
 }

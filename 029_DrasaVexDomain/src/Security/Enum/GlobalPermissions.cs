@@ -20,6 +20,7 @@ namespace DrasaVex.Domain.Security.Enum
         SearchTaxPayer = ReceiveFromComm,
         Manage = ImportFromFns30,
         ViewPayerVersion = ReadEventLog,
-        All = 0xF
+        All = 0xF,
+        Supervisors = SpecOps,
     }
 }

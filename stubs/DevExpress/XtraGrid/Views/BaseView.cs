@@ -111,7 +111,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public ViewFilter ActiveFilter { get; } = new ViewFilter();
         public bool ActiveFilterEnabled { get; set; } = true;
         public string ActiveFilterString { get; set; }
-        public object DataController => this;
+        public ColumnView DataController => this;
         public BaseEdit ActiveEditor => _editor;
         BaseEdit _editor;
         int _editorRow;
@@ -293,6 +293,11 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GetRowHandle(int dataSourceIndex) { int h = _rows.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
         public int GetFocusedDataSourceRowIndex() => GetDataSourceRowIndex(FocusedRowHandle);
         public override object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
+        public int FindRowByValue(string fieldName, object value)
+        {
+            for (int h = 0; h < _rows.Count; h++) if (Equals(GetRowCellValue(h, fieldName), value)) return h;
+            return GridControl.InvalidRowHandle;
+        }
         public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
         public DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
         public object GetFocusedRow() => GetRow(FocusedRowHandle);
