@@ -43,9 +43,10 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         CheckEdit = ReportPart, B2ReportPart = ReportPart, CatalogEdit = ReportPfrPart,
         CrsAccountGroupUc = CrsAccountGroup, Account = CrsAccountGroup, CrsRow = CrsPart,
         PartReportGroup = ReportPartGroup, B2ReportPartGroup = ReportPartGroup, CollectionPart = ReportPartGroup,
-        Group = ReportPartGroup, B2PatternGrid = PatternGrid, PatternGridInput = PatternGrid,
+        B2PatternGrid = PatternGrid, PatternGridInput = PatternGrid,
         PfrSubDoc = PfrSingleSubdoc, PfrHtmlBox = HtmlBox, LabelControl = Label,
-        Other = Cell, Value = Cell, GridControlCell = Cell, TableBoxCell = Cell
+        Other = Cell, Value = Cell, GridControlCell = Cell, TableBoxCell = Cell,
+        Group = ReportPartGroup, Layout = LayoutGroup, TreeView = 100, Command = 101
     }
 
     /// <summary>
@@ -276,8 +277,10 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Currency = MoneyWithFraction, Fm = MoneyWithDoubleFraction, FmCurr = MoneyWithQuatroFraction,
         Combo = 10, BitMapCombo = 11, TextCurrency = 12,
         // names the controller (026) uses
-        Money = MoneyWithFraction, Amount = MoneyWithFraction, DoubleAmount = MoneyWithDoubleFraction, QuatroAmount = MoneyWithQuatroFraction,
-        CurrencyDec = MoneyWithFraction, Number = Double, Decimal = Double, Percent = Double, Date3 = Date,
+        Amount = MoneyWithFraction, DoubleAmount = MoneyWithDoubleFraction, QuatroAmount = MoneyWithQuatroFraction,
+        CurrencyDec = MoneyWithFraction, Number = Double, Percent = Double, Date3 = Date,
+        Short = 13, Long = 14, Decimal = 15, BooleanValue = 16, Money = MoneyWithFraction, MONEY = MoneyWithFraction,
+        DateValue = Date, IntegerValue = Integer, MoneyValue = MoneyWithFraction
     }
 
     /// <summary>
@@ -338,6 +341,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Pfr,
         Crs,
         DynamicGrid,
-        ExecuteEngine
+        ExecuteEngine,
+        WorkSheet = Std, LargeWorkSheet = Big, CalcFormCRS = Crs
     }
 }

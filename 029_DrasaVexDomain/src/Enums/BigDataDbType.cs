@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.Enums
 		DataBase = 100,
 		Postgre = 101,
 		Table = 102,
-		Sqlite = 103,
+		Sqlite = 104,
+		BigData_BDNO = 103,
 	}
 }

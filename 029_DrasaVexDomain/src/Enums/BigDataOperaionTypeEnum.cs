@@ -20,6 +20,8 @@ namespace DrasaVex.Domain.Enums
 		UpdateRow = 100,
 		// names the controller (026) uses
 		Save = UpdateValue, SaveNewRow = AddRow, RemoveRow = DeleteRow, ClearRowData = ClearRow, RemovePart = ClearPart, PartClear = ClearPart,
-		RemoveEmptyRow = ClearEmptyRow, WriteRows = UpdateRow, DeleteCell = DeleteChildRows, GetFilterData = 101, ExportToBookAndImportFromBook = 102,
+		RemoveEmptyRow = ClearEmptyRow, WriteRows = UpdateRow, DeleteCell = DeleteChildRows, GetFilterData = 103, ExportToBookAndImportFromBook = 104,
+		Delete = DeleteRow, DynSheetClear = ClearPart,
+		DeleteChildRecords = DeleteChildRows, ClearEmptyPart = 101, RecreateChildRow = 102,
 	}
 }

@@ -29,5 +29,6 @@ namespace DrasaVex.Domain.Enums
 		None = Empty, Undefined = Empty, Rb = Rubles, ThousandRb = ThousandRubles,
 		NonNumeric = Empty,
 		RESNOMINATION = Rubles, THSRUB = ThousandRubles, THSUSD = MillionRubles,
+		Ones = Rubles, Thousands = ThousandRubles, Millions = MillionRubles,
 	}
 }

@@ -28,5 +28,7 @@ namespace DrasaVex.Domain.Enums
         LawEntity = LegalPerson, PrivateEntrepreneur = Envoy,
         NaturalPerson = PrivatePerson, LegalEntity = LegalPerson,
         Sponsor = 102,
+        H = PrivatePerson, Физ = PrivatePerson,
+        JurPerson = LegalPerson, PhysPerson = PrivatePerson,
     }
 }

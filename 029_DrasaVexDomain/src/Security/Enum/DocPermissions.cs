@@ -29,5 +29,6 @@ namespace DrasaVex.Domain.Security.Enum
         All = 0xFF,
         Read = See,
         DeleteDocument = Delete,
+        Exists = See,
     }
 }
