@@ -243,6 +243,7 @@ namespace DrasaVex.Domain.Enums
 		Филиалы = AllBranches,
 		ЭлектронныйДокументооборот = B2BReports,
 		ЭтапФормированияОтчета = 630,
+		Slot = ReportSlot,
 		AccountBranch = 700, AccountCompany = 701, Back = 702, Branches = 703, BranchesClosed = 704, BranchesGroup = 705,
 		C_UNN = 706, C_UP = 707, C_UnnBranch = 708, Calendar = 709, CashRegister = 710, ClosedBranchesGroup = 711,
 		Day = 712, Decade = 713, DocumentsB2BGroup = 714, ExecutiveGroup = 715, Executor = 716, ExpectedResendOffline = 717,
