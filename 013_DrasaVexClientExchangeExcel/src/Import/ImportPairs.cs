@@ -18,11 +18,11 @@ namespace DrasaVex.Client.Exchange.Excel.Import
         public fl(TCell c, TDescriptor ko) { this.c = c; this.ko = ko; }
     }
 
-    /// <summary>Part engine kinds the generic Excel import fills cell by cell.</summary>
+    /// <summary>Part kinds the generic Excel import fills: grids cell by cell, the big-data (VAT items) parts by rows.</summary>
     internal static class IB2ReportPartTypes
     {
         public const PartEngineType PartTypeGrid = PartEngineType.Std;
-        public const PartEngineType PartTypeNdsItems = PartEngineType.DynamicGrid;
+        public const PartEngineType PartTypeNdsItems = PartEngineType.Big;
     }
 }
 

@@ -32,20 +32,23 @@ namespace DrasaVex.Client.Exchange.Excel.Books.Helpers
             seps.Where(s => null != mapped(s.ColumnXL))
                 .Select(s => new ColumnVSeparatorDesc { ColumnXL = mapped(s.ColumnXL), ColumnName = s.ColumnName, Separator = s.Separator }).ToList();
 
-        /// <summary>Source i takes the i-th sheet given (or its own sheet under the name sheetName(i)).</summary>
+        /// <summary>The i-th source loaded takes the i-th sheet given (or its own sheet under the name sheetName(i)).</summary>
         protected abstract string sheetName(int i);
+
+        protected virtual IEnumerable<int> loadedSources => Enumerable.Range(0, sources.Length);
 
         public override void recreateBookInfos(IEnumerable<sheetDescriptor> shD, IList<ColumnVSeparatorDesc> separs = null)
         {
             base.recreateBookInfos(shD, separs);
             if (null == sources) return;
             var given = null == shD ? new sheetDescriptor[0] : shD.ToArray();
-            for (int i = 0; i < sources.Length; i++)
+            int n = 0;
+            foreach (int i in loadedSources)
             {
                 var own = sources[i].bookInfos.First();
-                var sd = i < given.Length ? given[i] : new sheetDescriptor(sheetName(i), own.descriptor.startColumn, own.descriptor.startRowNo);
+                var sd = n < given.Length ? given[n] : new sheetDescriptor(sheetName(i), own.descriptor.startColumn, own.descriptor.startRowNo);
                 var crts = own.crts.Where(c => null != mapped(c.colRef)).Select(c => null == map ? c : shiftColRefDBType(map, c)).ToArray();
-                var seps = (0 == i ? separs : null) ?? mapSeparators(sources[i].ColumnSeparators.First().Value);
+                var seps = (0 == n++ ? separs : null) ?? mapSeparators(sources[i].ColumnSeparators.First().Value);
                 appendBookInfo(sd, crts, seps);
             }
         }
@@ -86,12 +89,17 @@ namespace DrasaVex.Client.Exchange.Excel.Books.Helpers
     /// </summary>
     public class LogFacturaInvoiceHelper : DerivedBookHelper
     {
-        public int loadCode = -1;
+        private int _loadCode = -1;
+        public int loadCode { get { return _loadCode; } set { _loadCode = value; recreateBookInfos(null); } }
 
         public LogFacturaInvoiceHelper() { init(null, new NdsBookHelper_10(), new NdsBookHelper_11()); recreateBookInfos(null); }
 
         protected override string sheetName(int i) => 0 == i ? NdsBookHelper_10.cOutFactura : NdsBookHelper_11.cInFactura;
 
         protected override BookHelper headerSource => NdsBookHelper_11.cInFacturaId == loadCode ? sources[1] : sources[0];
+
+        /// <summary>With a load code chosen only that journal part is loaded.</summary>
+        protected override IEnumerable<int> loadedSources =>
+            NdsBookHelper_10.cOutFacturaId == loadCode ? new[] { 0 } : NdsBookHelper_11.cInFacturaId == loadCode ? new[] { 1 } : new[] { 0, 1 };
     }
 }
