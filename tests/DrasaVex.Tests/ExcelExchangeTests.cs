@@ -57,6 +57,17 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void BookImportOfAFileThatIsNotAWorkbookStopsBeforeTheDialog()
+        {
+            var path = Path.Combine(Programs.TempDir(), "book.xlsx");
+            File.WriteAllText(path, "не книга Excel");
+            bool asked = false;
+            var rp = new DrasaVex.Client.Exchange.Excel.ExcelRepParams { fileNames = new[] { path }, docFormNum = "598" };
+            Assert.Null(DrasaVex.Client.Exchange.Excel.Books.Books.execImport(rp, ds => asked = true));
+            Assert.False(asked);
+        }
+
+        [Fact]
         public void ReportToAFolderThatIsNotThereFails()
         {
             Assert.False(new Report().createXL(Path.Combine(Programs.TempDir(), "no-such-folder", "report.xlsx")));
