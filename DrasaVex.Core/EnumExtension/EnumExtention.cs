@@ -20,5 +20,14 @@ namespace DrasaVex.Core.EnumExtension
                 ? new DescriptionPosition { description = value.ToString(), position = Convert.ToInt32(value) }
                 : new DescriptionPosition { description = attr.Description, position = attr.Position };
         }
+
+        /// <summary>The DescriptionAttribute text of a member with this value (aliases share it); without one, its name.</summary>
+        public static string GetDescription(this Enum value)
+        {
+            foreach (var field in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (Equals(field.GetValue(null), value) && Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute)) is System.ComponentModel.DescriptionAttribute attr)
+                    return attr.Description;
+            return value.ToString();
+        }
     }
 }

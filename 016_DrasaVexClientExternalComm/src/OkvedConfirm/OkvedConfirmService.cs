@@ -8,7 +8,6 @@ using Csla;
 using DevExpress.XtraEditors;
 using CommonServiceLocator;
 using Unity;
-using DrasaVex.Client.ExternalComm.Module.Interface.FssCommon;
 using DrasaVex.Client.ExternalComm.Module.Interface.Okved;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Core.Utils;

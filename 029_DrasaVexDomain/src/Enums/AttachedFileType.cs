@@ -38,6 +38,7 @@ namespace DrasaVex.Domain.Enums
         ScreenFile = 35, //	Общие файлы внутреннего обмена по работе с потоком отчетности (скриншоты, анкеты, инструкции и т.д.)
         AddDeclarationFile = 36, //	Файлы в которых может лежать только декларация. Не требует прав. Быстрый поиск.
         AttachedDocumentFile = 37, //Подписанные электнронные документы (УПД) с УКД в xml
+        FssResult = FssRequestResult, ParagraphPage = FssXml,
 
 
 

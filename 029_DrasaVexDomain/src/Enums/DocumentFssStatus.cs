@@ -112,6 +112,13 @@ namespace DrasaVex.Domain.Enums
 		/// Заявление отправлено: ОВЭД еще не подтвержден
 		/// </summary>
 		[Description("Заявление отправлено: ОВЭД еще не подтвержден")]
-		OkvedSend = 124 // 18.02.2016
+		OkvedSend = 124, // 18.02.2016
+		Registered = ReqRegistered, ReadyToProcess = ReqReadyToProcess, Processing = ReqProcessing, Processed = ReqProcessed,
+		ProcessedError = ReqProcessingError, NotFound = ReqNotFound, Confirmed = OkvedConfirmed, Canceled = OkvedCanceled,
+		Rejected = OkvedRejected, Send = OkvedSend, NeNajden = NotReceived, NeObrabotan = NotSent, InDocsFssObrabotan = Success,
+		[Description("Отправлен в филиал СФР/ФСС")]
+		OtpravlenVFilial = 51,
+		[Description("Статус неизвестен")]
+		Unknown = 199
 	}
 }

@@ -44,5 +44,6 @@ namespace DrasaVex.Domain.Enums
 		Test = 121,
 		WaitForSend = 122,
 		WaitSign = 123,
+		Formed = Ready,
 	}
 }

@@ -20,6 +20,9 @@ namespace DevExpress.XtraEditors
 		public int MaskBoxSelectionLength { get => SelectionLength; set => SelectionLength = value; }
 		public string MaskBoxSelectedText { get => SelectedText; set => SelectedText = value; }
 		public void MaskBoxSelectAll() { SelectAll(); }
+		internal TextEdit Owner;
+		/// <summary>Whether the text matches the editor's mask.</summary>
+		public bool IsMatch => Owner == null || Owner.Properties.Mask.IsValid(Text);
 	}
 
 	public class TextEdit : BaseEdit
@@ -29,6 +32,7 @@ namespace DevExpress.XtraEditors
 		public TextEdit()
 		{
 			box = CreateMaskBox();
+			box.Owner = this;
 			box.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
 			Host(box);
 			box.TextChanged += (s, e) => { if (!updating) OnTextTyped(); };
