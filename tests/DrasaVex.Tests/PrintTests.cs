@@ -2,13 +2,17 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using CommonServiceLocator;
+using DrasaVex.Client.ExternalComm.Eln;
 using DrasaVex.Client.PrintDoc.Visual;
 using RENBERIO.Report;
+using Unity;
+using Unity.ServiceLocation;
 using Xunit;
 
 namespace DrasaVex.Tests
 {
-    /// <summary>024's print-form engine builds a document's print form into report pages in its swap folder.</summary>
+    /// <summary>024's print-form engine builds a document's print form into report pages in its swap folder; 016's sick-leave lookup without its service.</summary>
     public class PrintTests
     {
         static string Template(string expr) => "<?xml version='1.0' encoding='utf-8'?><DocTemplate><Fonts Name='Arial' Size='10'/>" +
@@ -47,6 +51,16 @@ namespace DrasaVex.Tests
         {
             var error = Assert.ThrowsAny<Exception>(() => Build("DataXML:Документ\\Сумма * 2"));
             Assert.Contains("Несовместимые операнды", error.Message);
+        }
+
+        [Fact]
+        public void TheSickLeaveLookupReportsTheServiceNotAvailable()
+        {
+            if (!ServiceLocator.IsLocationProviderSet)
+                ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(new UnityContainer()));
+            var result = new ElnService().GetPrivateLnData("1234567890", "123456789012", "123-456-789 01");
+            Assert.False(result.Success);
+            Assert.False(string.IsNullOrEmpty(result.Mess) || result.Mess == "Ответ на запрос не содержит данных.", result.Mess);
         }
     }
 }
