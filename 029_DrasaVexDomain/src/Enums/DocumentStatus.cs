@@ -51,5 +51,6 @@ namespace DrasaVex.Domain.Enums
 		Entered = 200, Sending = 201, ReturnForModified = 202, Correctable = 203, Correcting = 204, RefinementCreating = 205,
 		NotLoaded = 206, WaitProcessing = 207, Loaded = 208, LoadedWithErrors = 209,
 		Recived = Received, Current = InProgress, CurrentSent = Ready, SentAccepted = Sent, Saved = Registered,
+		Formed = Ready,
 	}
 }
