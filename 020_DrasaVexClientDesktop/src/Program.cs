@@ -36,6 +36,7 @@ using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.Security;
 using DrasaVex.Domain.Security.Command;
 using DrasaVex.Domain.Security.Enum;
+using SecurityMode = DrasaVex.Domain.Security.Enum.SecurityMode;
 
 namespace DrasaVex.Client.Desktop
 {

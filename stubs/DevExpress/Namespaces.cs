@@ -40,3 +40,4 @@ namespace DevExpress.Utils.Drawing.Helpers { static class NamespaceMark { } }
 namespace DevExpress.LookAndFeel.Helpers { static class NamespaceMark { } }
 namespace DevExpress.XtraEditors.Popup { static class NamespaceMark { } }
 namespace DevExpress.UserSkins { static class NamespaceMark { } }
+namespace DevExpress.BonusSkins { static class NamespaceMark { } }

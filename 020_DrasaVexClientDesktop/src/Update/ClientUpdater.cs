@@ -264,7 +264,7 @@ namespace DrasaVex.Client.Desktop.Update
                 {
                     sFileNameMask = (B2LocalContext.IsMsSql) ? "Setup_x64_B2N_@ver@" : "Setup_x64_PG_B2N_@ver@";
                 }
-                string strSetupDirectory = Module.Interface.LocalSettings.LocalSettings.Instance.SetupDirectory;
+                string strSetupDirectory = DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.SetupDirectory;
                 // The ClientVersion check guards the part-by-part comparison below, which indexes
                 // exactly four dot-separated parts.
                 if (string.IsNullOrWhiteSpace(strSetupDirectory) || !Directory.Exists(strSetupDirectory) || ClientVersion.Split('.').Count() != 4)

@@ -169,7 +169,7 @@ namespace DevExpress.Skins.XtraForm
 	}
 }
 
-namespace DevExpress.BonusSkins
+namespace DevExpress.UserSkins
 {
 	public static class BonusSkins
 	{
