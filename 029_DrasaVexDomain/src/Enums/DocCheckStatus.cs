@@ -31,6 +31,9 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         NoXsd = 4,
         NoChange = DontChange,
+        NoErrors = YesOk, CriticalErrors = YesError, NotLaunched = No,
+        DontVerified = No,
+        NotCheck = No, Undefined = DontChange,
         NotChecked = No,
     }
 }
