@@ -54,6 +54,7 @@ namespace DrasaVex.Tests
             var file = new ExportResult().AddDocument(null).AddFile(FileType.MainFile, fileName);
             using (var xml = XmlFormer.CreateForFileWriting(fileName, Encoding.UTF8))
             {
+                file.Map.PosProvider = xml;
                 xml.StartXml();
                 xml.OpenNode("Файл");
                 new KprExporter().ExportSubTags(new Exporter.ExportSubTagParams
