@@ -53,7 +53,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624
     {
         private IEnumerable<СумНалПУКод> СумНалПУКод { get
         {
-            foreach (ExportData624.structСумНалПУКод код in Data.СумНалПУ)
+            foreach (ExportData624.structСумНалПУКод код in Data.enumСумНалПУКод())
                 yield return new СумНалПУКод(код);
             }}
         public string ОКТМО { get { return Data.СумНалПУ_ОКТМО; }}
@@ -108,7 +108,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624
         {
             get
             {
-                foreach (ExportData624.structНалВыплДохКод код in Data.НалВыплДох)
+                foreach (ExportData624.structНалВыплДохКод код in Data.enumНалВыплДохКод())
                     yield return new НалВыплДохКод(код);
             }
         }

@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624_2
 		{
 			get
 			{
-				var anon = Data.getСумНалПУ_КодАДМ();
+				var anon = Data.enumСумНалПУКод();
 				// One child per tax code entry; an empty list yields no child elements.
 				foreach (ExportData624.structСумНалПУКод код in anon)
 					yield return new СумНалПУКод(код);

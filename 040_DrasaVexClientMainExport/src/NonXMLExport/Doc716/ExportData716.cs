@@ -176,8 +176,8 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
                 // Both address forms are transliterated from Russian to Latin when the struct is
                 // built. AddressFix is stored already transliterated and is later split on commas
                 // by AddressFix_Type.
-                this.AddressFree = Lib2._Lib2.Translit_RU_ENG(AddressFree);
-                this.AddressFix = Lib2._Lib2.Translit_RU_ENG(AddressFix);
+                this.AddressFree = RENBERIO.SysLib.Lib2._Lib2.Translit_RU_ENG(AddressFree);
+                this.AddressFix = RENBERIO.SysLib.Lib2._Lib2.Translit_RU_ENG(AddressFix);
             }
             //
             public bool hasValue 
@@ -382,7 +382,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
                 this.ConfirmCountryCode = ConfirmCountryCode;
                 // The name is transliterated Latin to Russian, which is the opposite direction
                 // from the address fields.
-                this.NameRus = Lib2._Lib2.Translit_ENG_RU(NameRus);
+                this.NameRus = RENBERIO.SysLib.Lib2._Lib2.Translit_ENG_RU(NameRus);
             }
             //
             public bool hasValue
@@ -490,7 +490,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
                 this.KPPRus = KPPRus;
                 this.ConfirmCountryCode = ConfirmCountryCode;
                 this.ReasonCodeEnt = ReasonCodeEnt;
-                this.NameRus = Lib2._Lib2.Translit_ENG_RU(NameRus);
+                this.NameRus = RENBERIO.SysLib.Lib2._Lib2.Translit_ENG_RU(NameRus);
             }
         }
         #endregion

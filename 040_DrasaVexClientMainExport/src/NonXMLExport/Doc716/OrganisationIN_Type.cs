@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
             spl = new utilsNonXML.splitter(str._IN, '/');
             // Only the number text is transliterated from Russian to Latin letters; INType and
             // issuedBy are written as they are.
-            this.text = SysLib.Lib2._Lib2.Translit_RU_ENG(spl[1]);
+            this.text = RENBERIO.SysLib.Lib2._Lib2.Translit_RU_ENG(spl[1]);
             if (!string.IsNullOrEmpty(this.text)) this.text = this.text.Replace("|", "/");
         }
     }

@@ -1,7 +1,6 @@
 using DrasaVex.Client.Main.Export.NonXMLExport.Common;
 using DrasaVex.Client.Main.Export.NonXMLExport.Stringer668;
 using System;
-using СБ=DrasaVex.Client.Main.Export.NonXMLExport.Common.СБР;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers4
 {

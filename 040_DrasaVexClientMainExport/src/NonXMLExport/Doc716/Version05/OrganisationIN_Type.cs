@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
             // The number segment is transliterated into Latin letters. A '|' in it is written back
             // as '/', which lets a number keep a slash without breaking the '/' split above. The
             // replace is skipped when the result is null or empty.
-            text = Lib2._Lib2.Translit_RU_ENG(spl[1]);
+            text = RENBERIO.SysLib.Lib2._Lib2.Translit_RU_ENG(spl[1]);
             if (!string.IsNullOrEmpty(text)) text = text.Replace("|", "/");
         }
         // Параметры:
