@@ -12,5 +12,6 @@ namespace DrasaVex.Domain.Enums
         NGeneralAgent,
         // L = legal person, N = individual; "Law" = acting as general agent
         LegalEntity = LHolderOfPower, IndividualEntrepreneur = NHolderOfPower, LawLegalEntity = LGeneralAgent, LawIndividualEntrepreneur = NGeneralAgent,
+        Unknown = NoPrincipal, ByDefault = LHolderOfPower, ByRecord = NHolderOfPower, ByRecordUpper = LGeneralAgent, ByRegulationUpper = NGeneralAgent,
     }
 }

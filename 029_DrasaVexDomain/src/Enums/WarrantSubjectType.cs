@@ -24,6 +24,7 @@ namespace DrasaVex.Domain.Enums
         UL = 1,
         FL = 2,
         BR = 3,
-        IP = 4
+        IP = 4,
+        Organization = UL, Natural = FL,
     }
 }

@@ -15,6 +15,7 @@ using DrasaVex.Domain.Certificate.Edit;
 using Csla;
 using DrasaVex.Domain.Certificate.Info;
 using DrasaVex.Domain.CertificateType.Info;
+using DrasaVex.CoreLib;
 
 namespace DrasaVex.Client.Main.Export.Word
 {
