@@ -253,5 +253,11 @@ namespace DrasaVex.Domain.Enums
 		Quater = 742, QuaterF = 743, ReportStreamDirectory = 744, ReportStreamPeriod = 745, RosalkoReportsGroup = 746, RosstatReportsGroup = 747,
 		Signers = 748, SixtyMinutesWithoutConnection = 749, TaxGroup = 750, TaxPayerBranch = 751, TaxpayerDirectory = 752, UserCashRegisterIsClosed = 753,
 		Vertical = 754, YearReportPeriod = 755, YearReportPeriodFl = 756, YearReportPeriodIp = 757,  
+		// node kinds the navigator icon helper (020 NavHelper) knows
+		Group = 800, InformalEmpty = 801, Tag = 802, Empty = 803, Act4EOneCompanyMonth = 804, UniformInformer = 805,
+		ExchangeDocument = 806, View = 807, CooperationInbox = 808, Document = 809, CooperationEnv = 810, OuterDocument = 811,
+		OuterDocumentConfirm = 812, Reestr = 813, Note = 814, RegistrationPackage = 815, AttachedFile = 816, AttachedReceipt = 817,
+		PermissionForPresentationNeutralPackage = 818, RefusalInPresentationNeutralPackage = 819, ExtractRegisterNeutralPackage = 820, PackageNotificationPresentation = 821, ReceiptCancellationPermission = 822, ReceiptRefusal = 823,
+		AttachedFileMultiPart = 824, Letter = 825, MigToBilan = 826,
 	}
 }

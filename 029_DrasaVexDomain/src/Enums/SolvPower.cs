@@ -16,5 +16,6 @@ namespace DrasaVex.Domain.Enums
         no = None, NotSpecified = None, Demo = Gray, Present = Gray,
         Admin = 3, Init = NotDefined,
         Critical = 4, // the navigator's "go back" entry of the period list: no licence decoration
+        Obligatory = Prof, Low = Gray, // licence decoration of navigator nodes (020 NavHelper)
     }
 }
