@@ -20,8 +20,15 @@ namespace DrasaVex.Client.Exchange.Excel
         public IMainMenuForm mainMenuForm;
         public IB2StandardReport standardReport;
         public IB2ReportPart activePart;
-        /// <summary>Rows per saved block of a large import (0: the importer's own size) and the first data row.</summary>
-        public int rowCount, imRowNo;
+        /// <summary>Rows per saved block of a large import (0: the importer's own size).</summary>
+        public int rowCount;
+        private int _imRowNo;
+        /// <summary>First data row of a large import: as set, else the latest start row of the sheets chosen in the dialog.</summary>
+        public int imRowNo
+        {
+            get { return 0 < _imRowNo || null == SheetDescriptors || 0 == SheetDescriptors.Length ? _imRowNo : SheetDescriptors.Max(d => d.startRowNo); }
+            set { _imRowNo = value; }
+        }
         public string activeKey;
         /// <summary>
         /// This is private, so it can only be set inside this class.
