@@ -21,12 +21,13 @@ namespace DrasaVex.Core.EnumExtension
                 : new DescriptionPosition { description = attr.Description, position = attr.Position };
         }
 
-        /// <summary>The value's DescriptionAttribute text; without one, as GetDescriptionPosition gives it.</summary>
+        /// <summary>The DescriptionAttribute text of a member with this value (aliases share it); without one, its name.</summary>
         public static string GetDescription(this Enum value)
         {
-            var field = value.GetType().GetField(value.ToString());
-            var attr = field == null ? null : (System.ComponentModel.DescriptionAttribute)Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute));
-            return attr != null ? attr.Description : GetDescriptionPosition(value).description;
+            foreach (var field in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
+                if (Equals(field.GetValue(null), value) && Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute)) is System.ComponentModel.DescriptionAttribute attr)
+                    return attr.Description;
+            return GetDescriptionPosition(value).description;
         }
     }
 }
