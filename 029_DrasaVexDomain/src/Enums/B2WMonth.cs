@@ -116,5 +116,6 @@ namespace DrasaVex.Domain.Enums
 		Month_10 = Month10,
 		Month_11 = Month11,
 		Month_12 = Month12,
+		M12 = Month12, BuxBalance = 40, BuxLosses = 41, App2 = 42, App3 = 43, App4 = 44, App5 = 45, Scheme = 46,
 	}
 }

@@ -34,5 +34,6 @@ namespace DrasaVex.Domain.Enums
         NoErrors = YesOk, CriticalErrors = YesError, NotLaunched = No,
         DontVerified = No,
         NotCheck = No, Undefined = DontChange,
+        NotChecked = No,
     }
 }
