@@ -42,7 +42,7 @@ namespace DrasaVex.Domain.Security.Context.User
         /// <summary>
         /// Denotes the Users Base PB Information
         /// </summary>
-        public PermBlockInfo BasePb => GetProperty(BasePbProperty);
+        public PermBlockInfo BasePb { get => GetProperty(BasePbProperty); set => LoadProperty(BasePbProperty, value); }
 
         public static readonly PropertyInfo<ConcurrentDictionary<Guid, RoleInfo>> RolesProperty = RegisterProperty<ConcurrentDictionary<Guid, RoleInfo>>(c => c.Roles);
         /// <summary>
@@ -116,6 +116,23 @@ namespace DrasaVex.Domain.Security.Context.User
         /// <summary>
         /// Does nothing for an unauthenticated user, so Obj keeps whatever context it held before.
         /// </summary>
+        /// <summary>Adds a role of the user to this context's roles.</summary>
+        public void AddRole(RoleInfo role)
+        {
+            if (Roles == null) LoadProperty(RolesProperty, new ConcurrentDictionary<Guid, RoleInfo>());
+            Roles[role.Id] = role;
+        }
+
+        /// <summary>The context of a user: the base permission block, the user's roles by id, the user.</summary>
+        public static SC Build(PermBlockInfo basePb, ConcurrentDictionary<Guid, RoleInfo> roles, B2NIdentity user)
+        {
+            var sc = new SC();
+            sc.LoadProperty(BasePbProperty, basePb);
+            sc.LoadProperty(RolesProperty, roles);
+            sc.LoadProperty(UserProperty, user);
+            return sc;
+        }
+
         public static void InitClientSc(B2NIdentity user)
         {
             if (!user.IsAuthenticated)
