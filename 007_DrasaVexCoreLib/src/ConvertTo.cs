@@ -41,5 +41,12 @@ namespace DrasaVex.CoreLib
 			if (aItems == null) return new string[0];
 			return aItems.Select(x => string.Join(Delimiter, lProps.Select(p => Convert.ToString(p.GetValue(x, null), Stable.Culture) ?? ""))).ToArray();
 		}
+
+		/// <summary>Each row of the table as its values in column order joined by Delimiter (a null value as an empty string).</summary>
+		public static string[] ToStringArray2(this Data.OiDataTable aTable)
+		{
+			if (aTable == null) return new string[0];
+			return aTable.Rows.Select(r => string.Join(Delimiter, Enumerable.Range(0, aTable.ColCount).Select(i => Convert.ToString(r.GetValue(i), Stable.Culture) ?? ""))).ToArray();
+		}
 	}
 }

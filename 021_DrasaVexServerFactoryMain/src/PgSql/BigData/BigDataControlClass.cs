@@ -129,4 +129,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData
             }
         }
     }
+
+    /// <summary>The table names of BigDataControlClass called on a database name (dbName.GetTableRowName(tableNo)).</summary>
+    internal static class BigDataTableNames
+    {
+        internal static string GetTableRowName(this string dbName, string tableName) => BigDataControlClass.GetTableRowName(dbName, tableName);
+        internal static string GetTableCellName(this string dbName, string tableName) => BigDataControlClass.GetTableCellName(dbName, tableName);
+    }
 }
