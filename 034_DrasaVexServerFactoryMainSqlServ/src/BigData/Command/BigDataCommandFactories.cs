@@ -66,3 +66,41 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Command
         }
     }
 }
+
+namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Command
+{
+    using System.Data;
+    using DrasaVex.CoreLib;
+
+    /// <summary> Rows of a book/journal document into a part of the target document (stored procedure ImportBigDataFromBook). </summary>
+    public class ImportFromBookCommandFactory : ObjectFactory
+    {
+        public ImportFromBookCommand Execute(ImportFromBookCommand cmd)
+        {
+            B2NDocument to;
+            using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
+                to = ctx.DbContext.B2NDocument.FirstOrDefault(d => d.Id == cmd.ToDocId);
+            using (var man = TransactionManager<SqlConnection, SqlTransaction>.GetManager("B2SqlDbContext"))
+            {
+                using (var c = man.Connection.CreateCommand())
+                {
+                    c.Transaction = man.Transaction;
+                    c.CommandType = CommandType.StoredProcedure;
+                    c.CommandTimeout = 0;
+                    c.CommandText = "ImportBigDataFromBook";
+                    c.Parameters.Add("@DOC_ID_FROM", SqlDbType.UniqueIdentifier).Value = cmd.FromDocId;
+                    c.Parameters.Add("@DOC_ID_TO", SqlDbType.UniqueIdentifier).Value = cmd.ToDocId;
+                    c.Parameters.Add("@PART_ID", SqlDbType.Int).Value = cmd.PartId;
+                    c.Parameters.Add("@DBNAME", SqlDbType.VarChar, 20).Value = to?.DbNo ?? "";
+                    c.Parameters.Add("@TBNAME", SqlDbType.VarChar, 20).Value = to?.TableNo ?? "";
+                    var p = c.Parameters.Add("@LISTCELL", SqlDbType.Structured);
+                    p.TypeName = "dbo.TwoStringListType";
+                    p.Value = ConvertTo.ToDataTable(cmd.OiCells);
+                    c.ExecuteNonQuery();
+                }
+                man.Commit();
+            }
+            return cmd;
+        }
+    }
+}
