@@ -777,5 +777,10 @@ namespace DrasaVex.Domain.Enums
 
         //--- SZV-M 2016 options: form type and the period a supplementing or cancelling form refers to
         SzvMCorrType = 803, SzvMCorrYear = 804, SzvMCorrMonth = 805,
+        // names the common address, passport and address-source records (006) give their offsets
+        PFR_AddressType = AddrAddressType, PFR_KLADRCode = AddrKladrCode, PFR_CountryId = AddrCountryID, PFR_ZipCode = AddrZipCode, PFR_RegionID = AddrRegionID, PFR_Area = AddrArea, PFR_City = AddrCity, PFR_Locality = AddrLocality, PFR_Street = AddrStreet, PFR_House = AddrHouse,
+        PFR_Build = AddrBuild, PFR_Apartment = AddrApartment, PFR_AbArea = AddrAbArea, PFR_AbCity = AddrAbCity, PFR_AbLocality = AddrAbLocality, PFR_AbStreet = AddrAbStreet, PFR_AbHouse = AddrAbHouse, PFR_AbBuild = AddrAbBuild, PFR_AbApartment = AddrAbApartment, PFR_NonStruct = AddrNonStruct,
+        CertType = PassportCertType, Series = PassportSeries, Number = PassportNumber, IssueDate = PassportIssueDate, IssueOrg = PassportIssueOrg, IssueCode = PassportIssueCode,
+        Rus_AddrSource = RusAddrSrcSourceType, Rus_AddrCustom = RusAddrSrcCustomAddress, AddrSource = FgnAddrSrcSourceType, СountryID = FgnAddrSrcCountryID, NonStruct = FgnAddrSrcNonStruct,
     }
 }

@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Common.AddressSource
             {
                 // PersonEdited is raised only on a true result, not on false or null. Reloading
                 // the employee data is left to the subscribers.
-                if (PfrPersonEditForm.ExecuteEdit(this.fPerson.Id, SourceMode.Normal) == true)
+                if (PfrPersonEditForm.ExecuteEdit(this.fPerson.Id, (int)SourceMode.Normal) == true)
                 {
                     OnPersonEdited();
                 }

@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Common.AddressSource
 				return;
 			// PersonEdited is raised only when the form reports a change, so listeners can reload
 			// the person and call SetPersonInfo.
-			if (PfrPersonEditForm.ExecuteEdit(fPerson.Id, Domain.Enums.EditMode.Modify))
+			if (PfrPersonEditForm.ExecuteEdit(fPerson.Id))
 			{
 				OnPersonEdited();
 			}
