@@ -1,3 +1,4 @@
+using Ndfl_2024 = DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024;
 using DrasaVex.Client.Main.Common;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl;

@@ -1,3 +1,4 @@
+using Ndfl_2022 = DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022;
 using System;
 using System.IO;
 using System.Linq;

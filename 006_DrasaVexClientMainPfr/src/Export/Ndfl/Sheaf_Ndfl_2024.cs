@@ -1,3 +1,4 @@
+using Ndfl_2024 = DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024;
 #region Using directives
 
 using System;

@@ -1,3 +1,4 @@
+using Rsv_2023 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023;
 namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 {
   using System.Collections.Generic;

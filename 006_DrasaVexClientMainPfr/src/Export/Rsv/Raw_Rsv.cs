@@ -1,3 +1,8 @@
+using Rsv_2020 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020;
+using Rsv_2022 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022;
+using Rsv_2023 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023;
+using Rsv_2025 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025;
+using Rsv_2026 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026;
 namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 {
   using DrasaVex.Client.Main.Common.Dicts;

@@ -1,3 +1,4 @@
+using Rsv_2022 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022;
 using System;
 using System.Collections.Generic;
 using System.Xml.Linq;

@@ -1,3 +1,5 @@
+using SzvM_2016 = DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016;
+using SzvMOpt_2016 = DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvMOpt_2016;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Linq;

@@ -1,3 +1,5 @@
+using Rsv_2023 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023;
+using SzvM_2023 = DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023;
 using System;
 using System.Collections.Generic;
 using System.Linq;
