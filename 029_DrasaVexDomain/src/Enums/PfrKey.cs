@@ -782,6 +782,11 @@ namespace DrasaVex.Domain.Enums
         PFR_Build = AddrBuild, PFR_Apartment = AddrApartment, PFR_AbArea = AddrAbArea, PFR_AbCity = AddrAbCity, PFR_AbLocality = AddrAbLocality, PFR_AbStreet = AddrAbStreet, PFR_AbHouse = AddrAbHouse, PFR_AbBuild = AddrAbBuild, PFR_AbApartment = AddrAbApartment, PFR_NonStruct = AddrNonStruct,
         CertType = PassportCertType, Series = PassportSeries, Number = PassportNumber, IssueDate = PassportIssueDate, IssueOrg = PassportIssueOrg, IssueCode = PassportIssueCode,
         Rus_AddrSource = RusAddrSrcSourceType, Rus_AddrCustom = RusAddrSrcCustomAddress, AddrSource = FgnAddrSrcSourceType, СountryID = FgnAddrSrcCountryID, NonStruct = FgnAddrSrcNonStruct,
+        // RSV list rules: the main-rate and additional-rate lists (as the 2022 record writes them, 500 and 700)
+        MainSectionList = RsvMainRecsCount, IO_SSHY_127_0903_01 = RsvMainRecsCount, Group_Main = RsvMainRecsCount, RSV_TARIFF_LIST = RsvMainRecsCount, RsvMainRecs = RsvMainRecsCount,
+        AddSectionList = RsvAddRecsCount, IO_SSHY_147_0904_01 = RsvAddRecsCount, Group_Additional = RsvAddRecsCount, RSV_PREF_LIST = RsvAddRecsCount, RsvAddRecs = RsvAddRecsCount,
+        // RSV 2025 person-linking keys, the same cells its record writes
+        kdSnils = RsvSnils, kdInn = RsvInn, kdBirthDay = RsvBirthDate, kdCoutry = RsvCitizenshipID, kdSex = RsvGender, kdCertType = RsvCertType, kdSeriaNum = RsvSeriesNumber,
         // names the personified-form records (006) give these keys in their cell rules, matched by the property each rule stores
         AUTOCALC = NdflShAutoCalcTax, AddCode = RsvAddCode, AddFees1 = RsvAddFees1, AddFees2 = RsvAddFees2, AddFees3 = RsvAddFees3, AddFeesPast = RsvAddFeesPast,
         AddRecCivilContrAmt1 = RsvMainCivilBase1, AddRecCivilContrAmt2 = RsvMainCivilBase2, AddRecCivilContrAmt3 = RsvMainCivilBase3, AddRecCivilContrAmtTotal = RsvMainCivilBasePast, AddRecInsurAmt1 = RsvMainBase1, AddRecInsurAmt2 = RsvMainBase2,

@@ -8,6 +8,7 @@ using DrasaVex.Client.Main.Pfr.Export.Rsv;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Enums;
+using PfrKeyRsv = DrasaVex.Domain.Enums.PfrKey;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.QueryRecords.TrRecords;
 using DrasaVex.Domain.Queries;
