@@ -787,6 +787,13 @@ namespace DrasaVex.Domain.Enums
         AddSectionList = RsvAddRecsCount, IO_SSHY_147_0904_01 = RsvAddRecsCount, Group_Additional = RsvAddRecsCount, RSV_PREF_LIST = RsvAddRecsCount, RsvAddRecs = RsvAddRecsCount,
         // RSV 2025 person-linking keys, the same cells its record writes
         kdSnils = RsvSnils, kdInn = RsvInn, kdBirthDay = RsvBirthDate, kdCoutry = RsvCitizenshipID, kdSex = RsvGender, kdCertType = RsvCertType, kdSeriaNum = RsvSeriesNumber,
+        // person-linking keys the sub-document implementers read: the cells their record writes for the same person field
+        DokumCodeInVklad = CitizenshipType, SZVSTAGE_DATA_SNILS = RootRec_Snils, Ndfl_Inn = NdflRecord_Inn, Ndfl_BirthDate = NdflRecord_BirthDate, Ndfl_CitizenshipCode = NdflRecord_CitizenshipId,
+        Ndfl_ResidentStatus = NdflRecord_ResidentStatus, Ndfl_PaspType = NdflLinkDocCode, C_Ndfl_2024_Inn = ИНН, C_Ndfl_2024_BirthDate = ДатаРожд, C_Ndfl_2024_Citizenship = Гражданство,
+        C_Ndfl_2024_ResidentStatus = Статус, C_Ndfl_2024_PassportCertType = ДокТипКод, RSV_DataPers_Snils = IO_SSHY_029_0902_01, RSV_DataPers_Inn = IO_SSHY_030_0902_01, RSV_DataPers_BirthDt = IO_SSHY_031_0902_01,
+        RSV_DataPers_CountryId = IO_SSHY_032_0902_01, RSV_DataPers_Gender = IO_SSHY_035_0902_01, RSV_DataPers_PassportType = IO_SSHY_039_0902_01, RSV_DataPers_PassportSerNum = IO_SSHY_040_0902_01, RSV_Data_Type15_Snils = RsvRootRecSnils,
+        RSV_Data_Type15_Inn = RsvRootRecInn, RSV_Data_Type15_BirthDate = RsvRootRecBirthDate, RSV_Data_Type15_CitizenshipId = RsvRootRecCitizenship, RSV_Data_Type15_Gender = RsvRootRecGender, RSV_Data_Type15_CertType = RsvRootRecCertType,
+        RSV_Data_Type15_SeriesNumber = RsvRootRecSeriesNumber,
         // names the personified-form records (006) give these keys in their cell rules, matched by the property each rule stores
         AUTOCALC = NdflShAutoCalcTax, AddCode = RsvAddCode, AddFees1 = RsvAddFees1, AddFees2 = RsvAddFees2, AddFees3 = RsvAddFees3, AddFeesPast = RsvAddFeesPast,
         AddRecCivilContrAmt1 = RsvMainCivilBase1, AddRecCivilContrAmt2 = RsvMainCivilBase2, AddRecCivilContrAmt3 = RsvMainCivilBase3, AddRecCivilContrAmtTotal = RsvMainCivilBasePast, AddRecInsurAmt1 = RsvMainBase1, AddRecInsurAmt2 = RsvMainBase2,

@@ -69,14 +69,14 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume)
 		{
-			return SubDocImpl.cSubDocTypeForNewPersonAdded;
+			return ImplSubDoc.cSubDocTypeForNewPersonAdded;
 		}
 
 		/// <summary>
 		/// Only the certificate subdocument type is offered; the same type is used for new people
 		/// and for linking an employee.
 		/// </summary>
-		private static readonly PfrSubDocType[] cSolvUsableSubDocs = { SubDocImpl.cSubDocTypeForNewPersonAdded };
+		private static readonly PfrSubDocType[] cSolvUsableSubDocs = { ImplSubDoc.cSubDocTypeForNewPersonAdded };
 
 		PfrSubDocType[] IPfrDocImplementer.GetSolvUsableSubDocs()
 		{
@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 		public void AddNecessarySubDocs(PfrDocContext aDocContext)
 		{
 			// Дополнительно, для упрощения дальнейшего кода - добавили 1 справку в многосправочный объем
-			aDocContext.AddSpecialSubdocIfAbsent("static", SubDocImpl.cSubDocTypeForNewPersonAdded);
+			aDocContext.AddSpecialSubdocIfAbsent("static", ImplSubDoc.cSubDocTypeForNewPersonAdded);
 		}
 
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
@@ -264,11 +264,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 			aEditor.DocContext.FindVolumeByCode(cMainVolumeCode);
 			var dSubdocsIter = aEditor.DocContext.QuerySubdocs(
 				cMainVolumeCode
-				, new List<PfrSubDocType> { SubDocImpl.cSubDocTypeForNewPersonAdded }
+				, new List<PfrSubDocType> { ImplSubDoc.cSubDocTypeForNewPersonAdded }
 				, true);
 			foreach (var bSubDoc in dSubdocsIter)
 			{
-				if (bSubDoc.SubDocType != SubDocImpl.cSubDocTypeForNewPersonAdded)
+				if (bSubDoc.SubDocType != ImplSubDoc.cSubDocTypeForNewPersonAdded)
 					continue;
 				var bRec = aEditor.DocContext.ReadSubDoc(bSubDoc.ID, true) as RootRec;
 				// Only certificates with correction type SDPerson are numbered; other correction
@@ -353,7 +353,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 			aEditor.DocContext.FindVolumeByCode(cMainVolumeCode);
 			var dSubdocsIter = aEditor.DocContext.QuerySubdocs(
 				cMainVolumeCode
-				, new List<PfrSubDocType> { SubDocImpl.cSubDocTypeForNewPersonAdded }
+				, new List<PfrSubDocType> { ImplSubDoc.cSubDocTypeForNewPersonAdded }
 				, false);
 			aProgress.IsProgressBarVisible = true;
 			aProgress.StopEnabled = true;
@@ -361,7 +361,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 			{
 				foreach (var bSubDoc in ProgressManager.IterateWithProgress(dSubdocsIter, aProgress, new OiUserBreakException()))
 				{
-					if (bSubDoc.SubDocType != SubDocImpl.cSubDocTypeForNewPersonAdded)
+					if (bSubDoc.SubDocType != ImplSubDoc.cSubDocTypeForNewPersonAdded)
 						continue;
 					var bRec = aEditor.DocContext.ReadSubDoc(bSubDoc.ID, true) as RootRec;
 					// The recalculation reports its outcome instead of throwing: OK_SaveNeed means
@@ -430,7 +430,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 			aEditor.DocContext.FindVolumeByCode(cMainVolumeCode);
 			var dSubdocsIter = aEditor.DocContext.QuerySubdocs(
 				cMainVolumeCode
-				, new List<PfrSubDocType> { SubDocImpl.cSubDocTypeForNewPersonAdded }
+				, new List<PfrSubDocType> { ImplSubDoc.cSubDocTypeForNewPersonAdded }
 				, false);
 			aProgress.IsProgressBarVisible = true;
 			aProgress.StopEnabled = true;
@@ -438,7 +438,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 			{
 				foreach (var bSubDoc in ProgressManager.IterateWithProgress(dSubdocsIter, aProgress, new OiUserBreakException()))
 				{
-					if (bSubDoc.SubDocType != SubDocImpl.cSubDocTypeForNewPersonAdded)
+					if (bSubDoc.SubDocType != ImplSubDoc.cSubDocTypeForNewPersonAdded)
 						continue;
 					var bRec = aEditor.DocContext.ReadSubDoc(bSubDoc.ID, true) as RootRec;
 					var dRes = bRec.RecalcTaxesThreshold_2025(aParams);
@@ -594,7 +594,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
         PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking()
 		{
-			return SubDocImpl.cSubDocTypeForNewPersonAdded;
+			return ImplSubDoc.cSubDocTypeForNewPersonAdded;
 		}
 		#endregion
 

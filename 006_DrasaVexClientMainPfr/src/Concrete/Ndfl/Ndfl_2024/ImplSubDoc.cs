@@ -22,6 +22,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
     /// </summary>
     internal class ImplSubDoc : IPfrSubDocImplementer, IPfrSubDocPersonLinkingImplementer, IPfrRawSubDocExporter
     {
+        /// <summary>The certificate type a person added to the document gets.</summary>
+        internal const PfrSubDocType cSubDocTypeForNewPersonAdded = PfrSubDocType.Ndfl_6_3_2024_Book;
+
         /// <summary>
         /// Cache shared across calls in batch mode, so each new section's sheet number is queried
         /// from the server only once per batch.
