@@ -28,6 +28,7 @@ namespace DrasaVex.Domain.Security.Enum
         RevokeRequest = ObuCharge,
         All = 0xFF,
         Read = See,
+        DeleteDocument = Delete,
         Exists = See,
     }
 }
