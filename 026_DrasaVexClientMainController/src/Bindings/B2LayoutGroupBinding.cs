@@ -317,7 +317,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             // Finds the current layout's position in the order. At the last position nothing
             // changes, so Next cannot move past the end.
-            var num = this._layoutOrder.FindIndex(ee => ee == this._currentLayout);
+            var num = Array.FindIndex(this._layoutOrder, ee => ee == this._currentLayout);
             if (num == this._layoutOrder.Count() - 1)
             {
                 return;
@@ -330,7 +330,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         private void OnClickPrev(object sender, EventArgs e)
         {
             // At the first position nothing changes, so Prev cannot move before the start.
-            var num = this._layoutOrder.FindIndex(ee => ee == this._currentLayout);
+            var num = Array.FindIndex(this._layoutOrder, ee => ee == this._currentLayout);
             if (num == 0)
             {
                 return;

@@ -511,7 +511,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     {
       // _currentLayout holds a value from _layoutOrder while c is its position. Stepping the value
       // by one is consistent only when the order holds consecutive numbers, e.g. {0,1,2}.
-      var c = _layoutOrder.FindIndex(ee => ee == _currentLayout);
+      var c = Array.FindIndex(_layoutOrder, ee => ee == _currentLayout);
       // On the last layout Next does nothing, and on the first layout Prev does nothing, so the
       // index never leaves the array.
       if (c == _layoutOrder.Count() - 1)
@@ -522,7 +522,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
     private void OnClickPrev(object sender, EventArgs e)
     {
-      var c = _layoutOrder.FindIndex(ee => ee == _currentLayout);
+      var c = Array.FindIndex(_layoutOrder, ee => ee == _currentLayout);
       if (c == 0)
         return;
       _currentLayout--;

@@ -220,7 +220,7 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog
 		{
 			//Инициализируем все стандартные шаблоны, чтобы иметь к ним доступ из расчетов
 			if (GetPattern(null, "SF") == null)
-				_patternList.Add(new B2Pattern(XElement.Parse("<pattern key=\"SF\" title=\"ФИО\" delimiter=\",\" note=\"Введите ФИО:\" width_scale=\"1\"> <item desc=\"Фамилия\" value_type=\"S\"/> <item desc=\"Имя\" value_type=\"S\"/> <item desc=\"Отчество\" value_type=\"S\"/></pattern>")));
+				_patternList.Add(new B2Pattern(XElement.Parse("<pattern key=\"SF\" title=\"ФИО\" delimiter=\",\" note=\"Введите ФИО:\" width_scale=\"1\"> <item desc=\"Фамилия\" value_type=\"S\"/> <item desc=\"Имя\" value_type=\"S\"/> <item desc=\"Отчество\" value_type=\"S\"/></pattern>"), null));
 		}
 
 		/// <summary>
