@@ -39,6 +39,7 @@ namespace DrasaVex.Domain.Enums
         AddDeclarationFile = 36, //	Файлы в которых может лежать только декларация. Не требует прав. Быстрый поиск.
         AttachedDocumentFile = 37, //Подписанные электнронные документы (УПД) с УКД в xml
         RawDataFile = DocRawSnapshot,
+        FssResult = FssRequestResult, ParagraphPage = FssXml,
 
 
 
