@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
 using RENBERIO.SysLib;
+using Lib2 = RENBERIO.SysLib.Lib2;
 using DrasaVex.Client.PrintDoc.PrnServices;
 using DrasaVex.Client.PrintDoc.Eval;
 using DrasaVex.Domain;

@@ -803,7 +803,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     if (lServiceType == "B2fromXML")
                     {
                         String lCountPageInDoc = "";
-                        lOI = (OiXMLDoc)DrasaVex.Client.PrintDoc.Eval.mDocPrnX.ExportAndSilentCreateOIP(lDoc, lXmlDocument, out lCountPageInDoc, lPathItem);
+                        lOI = (OiXMLDoc)mDocPrnX.ExportAndSilentCreateOIP(lDoc, lXmlDocument, out lCountPageInDoc, lPathItem);
                     }
                     else
                     {

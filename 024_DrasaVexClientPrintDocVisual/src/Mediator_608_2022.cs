@@ -2,20 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using BaseVis;
 using DrasaVex.Client.PrintDoc;
 using DrasaVex.Client.PrintDoc.Visual;
-using DrasaVex.Client.Main.Module.Interface.Classifiers;
-using DrasaVex.Client.Main.Module.Interface.Common;
-using DrasaVex.Client.Main.Module.Interface.Managers;
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;
 using RENBERIO.Report;
-using DrasaVex.Client.Main.Module.Interface.IOManagers.Config.PrintForms;
 using DrasaVex.Domain.Enums;
-using RENBERIO.SysLib.DataAccess.SprData;
-using RENBERIO.SysLib.Data;
-using RENBERIO.SysLib.Logger;
-using DrasaVex.Client.ReportLib.Common;
 
 namespace DrasaVex.Client.PrintDoc.Visual
 {
@@ -27,7 +18,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
   {
     #region Поля
     //-----
-    private IPfrPrintProvider
+    private dynamic
     fPFRDocWrapper;
     //-----
     private List<Сведение>

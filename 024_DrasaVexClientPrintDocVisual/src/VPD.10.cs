@@ -70,7 +70,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         /// with a formula and aWithCalculate the formula result is returned instead of the raw
         /// count.
         /// </summary>
-        uint GetDynamicCountFT(string aKey, EnDynamicCount aType, uint aIndexTable = 0, string aAlgoritm = "", bool aWithCalculate = true)
+        uint GetDynamicCountFT(string aKey, EnDynamicCount aType = EnDynamicCount.dcTable, uint aIndexTable = 0, string aAlgoritm = "", bool aWithCalculate = true)
         {
             uint vRezCount = 0;
             uint vRezCount0 = 0;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using RENBERIO.SysLib;
+using Lib2 = RENBERIO.SysLib.Lib2;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.PrintDoc.Eval;
 using DrasaVex.Client.PrintDoc.PrnServices;

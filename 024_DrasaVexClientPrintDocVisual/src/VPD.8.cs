@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using System.Xml;
 using Microsoft.VisualBasic;
 using RENBERIO.SysLib;
+using Lib2 = RENBERIO.SysLib.Lib2;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface.PrintDoc;
 

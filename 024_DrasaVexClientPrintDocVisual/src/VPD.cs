@@ -141,7 +141,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     else if (this.fVariant.ServiceType == "ApiDiadocKonturruPdf")
                     {
                         string str2;
-                        this.mApiDiadocKonturruPdf.ExportAndPreviewDocument(aProvider, out str2);
+                        mApiDiadocKonturruPdf.ExportAndPreviewDocument(aProvider, out str2);
                         if (str2 != "")
                         {
                             this.DoSilentError(str2);

@@ -105,6 +105,11 @@ namespace RENBERIO.SysLib.Lib2
         /// Rounds up only for positive results: 7/2 gives 4, but -7/2 gives -3, as truncation
         /// already moves toward zero.
         /// </summary>
+        public static int Ceiling(decimal aNumerator, int aDenominator)
+        {
+            return (int)Math.Ceiling(aNumerator / aDenominator);
+        }
+
         public static int Ceiling(int aNumerator, int aDenominator)
         {
             // Dividing as double keeps the fraction until Truncate; a zero aDenominator gives
