@@ -391,6 +391,29 @@ namespace DevExpress.XtraEditors
 		public void UnCheckAll() { for (int i = 0; i < Items.Count; i++) SetItemChecked(i, false); }
 		public void CheckAll() { for (int i = 0; i < Items.Count; i++) SetItemChecked(i, true); }
 		public IStyleController StyleController { get; set; }
+		internal ObjectCollection BaseItems => base.Items;
+		/// <summary>The items as CheckedListBoxItems: a plain value added is wrapped, and an item's CheckState is the list's mark.</summary>
+		public new CheckedListBoxItemCollection Items => items ?? (items = new CheckedListBoxItemCollection(this));
+		CheckedListBoxItemCollection items;
+	}
+
+	public class CheckedListBoxItemCollection
+	{
+		readonly CheckedListBoxControl owner;
+		internal CheckedListBoxItemCollection(CheckedListBoxControl owner) { this.owner = owner; }
+		public int Count => owner.BaseItems.Count;
+		public CheckedListBoxItem this[int index] => (CheckedListBoxItem)owner.BaseItems[index];
+		public int Add(object value)
+		{
+			var item = value as CheckedListBoxItem ?? new CheckedListBoxItem(value);
+			var state = item.CheckState;
+			int i = owner.BaseItems.Add(item);
+			item.Owner = owner;
+			owner.SetItemCheckState(i, state);
+			return i;
+		}
+		public void AddRange(CheckedListBoxItem[] values) { foreach (var v in values) Add(v); }
+		public void Clear() { owner.BaseItems.Clear(); }
 	}
 
 	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }

@@ -188,7 +188,15 @@ namespace DevExpress.XtraEditors.Controls
 		public CheckedListBoxItem(object value, bool isChecked) : base(value) { CheckState = isChecked ? CheckState.Checked : CheckState.Unchecked; }
 		public CheckedListBoxItem(object value, string description, CheckState state) : this(value, description) { CheckState = state; }
 		public string Description { get; set; }
-		public CheckState CheckState { get; set; }
+		CheckState state;
+		internal CheckedListBoxControl Owner;
+		int Index => Owner == null ? -1 : Owner.BaseItems.IndexOf(this);
+		/// <summary>In a list, the list's check mark of this item.</summary>
+		public CheckState CheckState
+		{
+			get => Index < 0 ? state : Owner.GetItemCheckState(Index);
+			set { state = value; if (Index >= 0) Owner.SetItemCheckState(Index, value); }
+		}
 		public bool Enabled { get; set; } = true;
 		public override string ToString() => Description ?? base.ToString();
 	}
