@@ -383,7 +383,7 @@ namespace DevExpress.XtraEditors
 	{
 		public void BeginInit() { }
 		public void EndInit() { }
-		public CheckedListBoxControl() { IntegralHeight = false; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); base.ItemCheck += (s, e) => { var idx = e.Index; var st = e.NewValue; BeginInvoke((Action)(() => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(idx, st)))); }; }
+		public CheckedListBoxControl() { IntegralHeight = false; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); base.ItemCheck += (s, e) => { var idx = e.Index; var st = e.NewValue; Action raise = () => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(idx, st)); if (IsHandleCreated) BeginInvoke(raise); else raise(); }; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public new event Controls.ItemCheckEventHandler ItemCheck;
 		public bool ItemAutoHeight { get; set; }
@@ -406,10 +406,8 @@ namespace DevExpress.XtraEditors
 		public int Add(object value)
 		{
 			var item = value as CheckedListBoxItem ?? new CheckedListBoxItem(value);
-			var state = item.CheckState;
-			int i = owner.BaseItems.Add(item);
+			int i = owner.BaseItems.Add(item, item.CheckState);
 			item.Owner = owner;
-			owner.SetItemCheckState(i, state);
 			return i;
 		}
 		public void AddRange(CheckedListBoxItem[] values) { foreach (var v in values) Add(v); }
