@@ -69,6 +69,11 @@ namespace DrasaVex.Client.PrintDoc.Visual
         public event OnSelectedPrintTemplateHandler OnSelectedPrintTemplate;
 
         public event StepChangeHandler StepChange;
+        private OnBeginProgressHandler cb { get { return OnBeginProgress; } }
+        private StepChangeHandler cc { get { return StepChange; } }
+        private OnEndProgressHandler cd { get { return OnEndProgress; } }
+        private OnAddedNewPageHandler ce { get { return OnAddedNewPage; } }
+        private OnSelectedPrintTemplateHandler cf { get { return OnSelectedPrintTemplate; } }
 
         public void DocPreview(object aProvider)
         {
