@@ -33,6 +33,7 @@ namespace DrasaVex.Client.UserInterface
     x32 = 32,
     x48 = 48,
     Size16 = x16, Size24 = x24, DxSmall16 = x16,
+    Small = x16,
   }
 
   [Flags]
@@ -57,6 +58,7 @@ namespace DrasaVex.Client.UserInterface
     // names callers give a plain wait form
     Default = None, Wait = None, Load = None, B2 = None, Show = None, Standart = None, Start = None, PreWait1 = None, UseNothing = None, Ressource = None,
     Cancelable = ShowCancelBtn,
+    Delay = None, circle = None,
   }
 
   namespace WaitFormInternal

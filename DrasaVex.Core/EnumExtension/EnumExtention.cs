@@ -27,7 +27,7 @@ namespace DrasaVex.Core.EnumExtension
             foreach (var field in value.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static))
                 if (Equals(field.GetValue(null), value) && Attribute.GetCustomAttribute(field, typeof(System.ComponentModel.DescriptionAttribute)) is System.ComponentModel.DescriptionAttribute attr)
                     return attr.Description;
-            return value.ToString();
+            return GetDescriptionPosition(value).description;
         }
     }
 }

@@ -53,7 +53,11 @@ namespace DrasaVex.CoreLib.Xml
 		/// Полный формат XSD XML, например, дата 19.05.2007 - это 2007-05-19T00:00:00.
 		/// </summary>
 		XsdDateTime = 3,
-		SimpleDate = YmdDefis
+		SimpleDate = YmdDefis,
+		YYYY_MM_DD_DASHES = YmdDefis,
+		// names the personified-form export/import (006) use: the pension fund and raw files write year-month-day, the tax forms day.month.year
+		XmlShort = YmdDefis, StringElement_YYYYMMDD = YmdDefis, DashType2 = YmdDefis, DateOnly = YmdDefis, SystemRaw = YmdDefis, Nullable = YmdDefis, YearMonthDay = YmdDefis, StandardDate = YmdDefis, Iso = YmdDefis,
+		Xsd = Russian, Standard = Russian,
 	}
 
 	/// <summary>

@@ -34,6 +34,8 @@ namespace DrasaVex.Domain.DocFormReceiver.Info
 		{
 			Sended,
 			SendedQuote,
+			StateAgencyOffice = Sended,
+			List = Sended,
 		};
 
         /// <summary>
