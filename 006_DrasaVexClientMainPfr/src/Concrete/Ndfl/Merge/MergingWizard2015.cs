@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Merge
         /// Entry point for merging 2015 returns. A user cancel surfaces as UserBreakException and
         /// is swallowed here, so the caller sees a normal return.
         /// </summary>
-        public static void AskAndMerge(Common.Records.DocSlot aDoc, PfrDocContext aDocContext)
+        public static void AskAndMerge(DocSlot aDoc, PfrDocContext aDocContext)
         {
             NdflMerger_2015 wiz = new NdflMerger_2015()
             {

@@ -5,7 +5,6 @@ using System.Diagnostics.CodeAnalysis;
 using Csla.Serialization;
 using CoreLab = DrasaVex.CoreLib;
 using Dom = DrasaVex.Domain;
-using Exc = DrasaVex.CoreLib.Exceptions;
 using DrasaVex.CoreLib.Crypto;
 using DrasaVex.Client.Main.Pfr.Dicts;
 
