@@ -10,9 +10,6 @@ using Microsoft.VisualBasic;
 using System.Drawing.Printing;
 
 using RENBERIO.SysLib;
-using RENBERIO.SysLib.Convert;
-using RENBERIO.SysLib.LibControls.WinForms.Pdf;
-using RENBERIO.SysLib.LibMessages;
 using RENBERIO.SysLib.Lib2;
 
 using DrasaVex.Client.Main;
@@ -20,9 +17,7 @@ using DrasaVex.Client.Main.Module.Interface.PrintDoc;
 
 using DrasaVex.Client.PrintDoc.Eval;
 using DrasaVex.Client.PrintDoc.PrnServices;
-using DrasaVex.Client.PrintDoc.Visual.Image;
 
-using RB = RENBERIO.SysLib.LibResBundle.Bundle;
 
 namespace DrasaVex.Client.PrintDoc.Visual
 {
@@ -75,7 +70,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         /// with a formula and aWithCalculate the formula result is returned instead of the raw
         /// count.
         /// </summary>
-        uint GetDynamicCountFT(string aKey, EnDynamicCount aType, uint aIndexTable = 0, string aAlgoritm = "", bool aWithCalculate = true)
+        uint GetDynamicCountFT(string aKey, EnDynamicCount aType = EnDynamicCount.dcTable, uint aIndexTable = 0, string aAlgoritm = "", bool aWithCalculate = true)
         {
             uint vRezCount = 0;
             uint vRezCount0 = 0;

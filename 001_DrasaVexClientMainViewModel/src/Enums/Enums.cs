@@ -31,6 +31,21 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         CrsAccountGroup,
         PatternGrid,
         PatternRow,
+        Cell,
+        DynamicReportPart,
+        // names the controller (026) uses
+        Grid = DataGrid, B2Grid = DataGrid, GRID = DataGrid, Table = DataGrid, TypeGrid = DataGrid, GridControl = DataGrid,
+        BigGrid = BigDataGrid, B2BigGrid = BigDataGrid, B2NextBigGrid = BigDataGrid, BIGGRID = BigDataGrid,
+        siBigGrid = BigDataGrid, CtrlBigGrid = BigDataGrid, TableBD = BigDataGrid, BigData = BigDataGrid,
+        BigPart = ReportBigPart, PopupContainerEdit = ButtonEdit, B2ButtonEdit = ButtonEdit, B2Edit = ButtonEdit,
+        View = ButtonEdit, Expander = ButtonEdit, B2MarkButton = ButtonEdit, LIST = ButtonEdit,
+        Xml = DateEdit, B2Comment = DateEdit, SCROLLING_TABLE = DateEdit, DateTimeEdit = DateEdit,
+        CheckEdit = ReportPart, B2ReportPart = ReportPart, CatalogEdit = ReportPfrPart,
+        CrsAccountGroupUc = CrsAccountGroup, Account = CrsAccountGroup, CrsRow = CrsPart,
+        PartReportGroup = ReportPartGroup, B2ReportPartGroup = ReportPartGroup, CollectionPart = ReportPartGroup,
+        B2PatternGrid = PatternGrid, PatternGridInput = PatternGrid,
+        PfrSubDoc = PfrSingleSubdoc, PfrHtmlBox = HtmlBox, LabelControl = Label,
+        Other = Cell, Value = Cell, GridControlCell = Cell, TableBoxCell = Cell,
         Group = ReportPartGroup, Layout = LayoutGroup, TreeView = 100, Command = 101
     }
 
@@ -234,7 +249,9 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Right,
         Center,
         Justify,
-        PNL_ALIGNMENT_LEFT = Left, AlignLeft = Left, AlignRight = Right, AlignCenter = Center
+        PNL_ALIGNMENT_LEFT = Left, AlignLeft = Left, AlignRight = Right, AlignCenter = Center,
+        None = 4,
+        left = Left,
     }
 
     /// <summary>
@@ -259,6 +276,9 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Text = String, Common = String, TextCell = String, Int = Integer, DateTime = Date,
         Currency = MoneyWithFraction, Fm = MoneyWithDoubleFraction, FmCurr = MoneyWithQuatroFraction,
         Combo = 10, BitMapCombo = 11, TextCurrency = 12,
+        // names the controller (026) uses
+        Amount = MoneyWithFraction, DoubleAmount = MoneyWithDoubleFraction, QuatroAmount = MoneyWithQuatroFraction,
+        CurrencyDec = MoneyWithFraction, Number = Double, Percent = Double, Date3 = Date,
         Short = 13, Long = 14, Decimal = 15, BooleanValue = 16, Money = MoneyWithFraction, MONEY = MoneyWithFraction,
         DateValue = Date, IntegerValue = Integer, MoneyValue = MoneyWithFraction
     }
@@ -276,7 +296,16 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         DateTime,
         Numeric,
         Calc,
-        Memo
+        Memo,
+        Mask,
+        File,
+        // names the controller (026) uses
+        ReadOnly = None, Label = None, Text = String, Entry = String, EditText = String, SpecialText = String, Shared = String,
+        Integer = Spin, ComboBox = Combobox, ButtonEdit = Dialog, Dictionary = Dialog, SetDictionary = Dialog,
+        Date = DateTime, Date3 = DateTime, DateEdit = DateTime, DateText = DateTime, DateTimeEditor = DateTime, RepositoryItemDateEdit = DateTime,
+        Float = Numeric, TextInteger = Numeric, NumbedText = Numeric, NumericEditor = Numeric,
+        Money = Calc, TextNegativeBr = Calc, RepositoryItemCalcEdit = Calc, Note = Memo, MemoText = Memo,
+        MaskedEditText = Mask, MaskTextEditor = Mask, NumericMask = Mask, FileEditor = File,
     }
 
     /// <summary>
@@ -295,7 +324,9 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
     {
         Success,
         IsOutChanged,
-        UserCancelSave
+        UserCancelSave,
+        Locked,
+        SaveResult_Successfully = Success, Concurrency = IsOutChanged, Cancel = UserCancelSave,
     }
 
     /// <summary>

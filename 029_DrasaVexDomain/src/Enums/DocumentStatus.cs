@@ -44,11 +44,13 @@ namespace DrasaVex.Domain.Enums
 		Test = 121,
 		WaitForSend = 122,
 		WaitSign = 123,
+		Open = InProgress, WithChecks = Ready, DynamicSheet = 124,
 		Inworking = InProgress, Correctioned = Corrected, Production = InProgress,
 		Undefined = NotExist, None = NotExist, Empty = NotExist, Created = InProgress, EnteringInProcess = InProgress,
 		Correct = FLCCorrect, Imperfect = FLCError, Built = Ready, ReadyForSend = Ready, DocAccepted = Accepted, AcceptedByFNS = Accepted,
 		Entered = 200, Sending = 201, ReturnForModified = 202, Correctable = 203, Correcting = 204, RefinementCreating = 205,
 		NotLoaded = 206, WaitProcessing = 207, Loaded = 208, LoadedWithErrors = 209,
 		Recived = Received, Current = InProgress, CurrentSent = Ready, SentAccepted = Sent, Saved = Registered,
+		Formed = Ready,
 	}
 }

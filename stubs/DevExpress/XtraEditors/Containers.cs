@@ -347,6 +347,11 @@ namespace DevExpress.XtraEditors
 	{
 		SplitPanelVisibility visibility;
 		public SplitContainerControl() { Orientation = Orientation.Vertical; }
+		public new BorderStyles BorderStyle
+		{
+			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : base.BorderStyle == System.Windows.Forms.BorderStyle.Fixed3D ? BorderStyles.Style3D : BorderStyles.Simple;
+			set => base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+		}
 		public bool Horizontal { get => Orientation == Orientation.Vertical; set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal; }
 		public int SplitterPosition { get => SplitterDistance; set { if (value > 0) try { SplitterDistance = value; } catch (InvalidOperationException) { } } }
 		public SplitPanelVisibility PanelVisibility
@@ -383,7 +388,7 @@ namespace DevExpress.XtraEditors
 	{
 		public void BeginInit() { }
 		public void EndInit() { }
-		public CheckedListBoxControl() { IntegralHeight = false; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); base.ItemCheck += (s, e) => { var idx = e.Index; var st = e.NewValue; BeginInvoke((Action)(() => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(idx, st)))); }; }
+		public CheckedListBoxControl() { IntegralHeight = false; Appearance.Changed += (s, e) => Appearance.ApplyTo(this); base.ItemCheck += (s, e) => { var idx = e.Index; var st = e.NewValue; Action raise = () => ItemCheck?.Invoke(this, new Controls.ItemCheckEventArgs(idx, st)); if (IsHandleCreated) BeginInvoke(raise); else raise(); }; }
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public new event Controls.ItemCheckEventHandler ItemCheck;
 		public bool ItemAutoHeight { get; set; }
@@ -391,6 +396,27 @@ namespace DevExpress.XtraEditors
 		public void UnCheckAll() { for (int i = 0; i < Items.Count; i++) SetItemChecked(i, false); }
 		public void CheckAll() { for (int i = 0; i < Items.Count; i++) SetItemChecked(i, true); }
 		public IStyleController StyleController { get; set; }
+		internal ObjectCollection BaseItems => base.Items;
+		/// <summary>The items as CheckedListBoxItems: a plain value added is wrapped, and an item's CheckState is the list's mark.</summary>
+		public new CheckedListBoxItemCollection Items => items ?? (items = new CheckedListBoxItemCollection(this));
+		CheckedListBoxItemCollection items;
+	}
+
+	public class CheckedListBoxItemCollection
+	{
+		readonly CheckedListBoxControl owner;
+		internal CheckedListBoxItemCollection(CheckedListBoxControl owner) { this.owner = owner; }
+		public int Count => owner.BaseItems.Count;
+		public CheckedListBoxItem this[int index] => (CheckedListBoxItem)owner.BaseItems[index];
+		public int Add(object value)
+		{
+			var item = value as CheckedListBoxItem ?? new CheckedListBoxItem(value);
+			int i = owner.BaseItems.Add(item, item.CheckState);
+			item.Owner = owner;
+			return i;
+		}
+		public void AddRange(CheckedListBoxItem[] values) { foreach (var v in values) Add(v); }
+		public void Clear() { owner.BaseItems.Clear(); }
 	}
 
 	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
