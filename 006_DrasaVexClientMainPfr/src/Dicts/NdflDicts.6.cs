@@ -354,16 +354,16 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
       fDeductNames.Add(aDeductID, rec);
     }
 
-    private static void Add_YDeductName(int aDeductID, DateTime aDateBeg, DateTime aDateEnd, bool aIsDefault, string aShortName, string aFullName)
+    private static void Add_YDeductName(int aDeductID, DateTime aDateBeg, DateTime aDateEnd, bool isForceForWoman, string name, string fullName)
     {
       var rec = new TDeductNameRec
       {
         DeductID = aDeductID,
         DateBeg = aDateBeg,
         DateEnd = aDateEnd,
-        IsDefault = aIsDefault,
-        ShortName = aShortName,
-        FullName = aFullName
+        IsDefault = isForceForWoman,
+        ShortName = name,
+        FullName = fullName
       };
 
       fDeductNames.Add(aDeductID, rec);
