@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			return new PropertyToCellRule{ Type = CellRuleType.String, Prop = aProp, Key = aKey };
 		}
 
-		protected static PropertyToCellRule Rule_Int(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions)
+		protected static PropertyToCellRule Rule_Int(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions = CellRuleOptions.None)
 		{
 			return new PropertyToCellRule
 			{
@@ -45,7 +45,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			};
 		}
 
-		protected static PropertyToCellRule Rule_Money(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions)
+		protected static PropertyToCellRule Rule_Money(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions = CellRuleOptions.None)
 		{
 			return new PropertyToCellRule
 			{
@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			};
 		}
 
-		protected static PropertyToCellRule Rule_Decimal(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions)
+		protected static PropertyToCellRule Rule_Decimal(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions = CellRuleOptions.None)
 		{
 			return new PropertyToCellRule
 			{
@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			return new PropertyToCellRule { Type = CellRuleType.Date, Prop = aProp, Key = aKey, Nullable = true };
 		}
 
-		protected static PropertyToCellRule Rule_Bool(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions)
+		protected static PropertyToCellRule Rule_Bool(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions = CellRuleOptions.None)
 		{
 			return new PropertyToCellRule
 			{
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			};
 		}
 
-		protected static PropertyToCellRule Rule_Enum<T>(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions) where T : struct
+		protected static PropertyToCellRule Rule_Enum<T>(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions = CellRuleOptions.None) where T : struct
 		{
 			return new PropertyToCellRule
 			{
@@ -95,6 +95,14 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 				ConvertZeroToNull = ((aOptions & CellRuleOptions.ConvertZeroToNull) == CellRuleOptions.ConvertZeroToNull),
 				EnumType = typeof(T),
 			};
+		}
+
+		/// <summary>As Rule_Enum&lt;T&gt;, the enum type taken from the property (a nullable enum stored as its enum).</summary>
+		protected static PropertyToCellRule Rule_Enum(OiPropertyInfoBase aProp, PfrKey aKey, CellRuleOptions aOptions = CellRuleOptions.None)
+		{
+			var rule = Rule_Enum<int>(aProp, aKey, aOptions);
+			rule.EnumType = Nullable.GetUnderlyingType(aProp.ValueType) ?? aProp.ValueType;
+			return rule;
 		}
 
 		protected static PropertyToCellRule Rule_SubRec<T>(OiPropertyInfoBase aProp, PfrKey aBaseKey) where T : IOiBindableRecord

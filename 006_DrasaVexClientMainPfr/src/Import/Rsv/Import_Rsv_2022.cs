@@ -292,8 +292,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 		protected ImPfrPerson LoadPersonFromRsvPersonNode_2022(XElement aNode, bool aFinalPass) {
 
 			var result = new ImPfrPerson();
-			result.Inn = aNode.StringAttribute("ИННФЛ",defValue:"").XTrim();
-			result.Snils = B2Validators.NormalizeSnils(aNode.StringAttribute("СНИЛС",defValue:""));
+			result.Inn = aNode.StringAttribute("ИННФЛ",aDefault:"").XTrim();
+			result.Snils = B2Validators.NormalizeSnils(aNode.StringAttribute("СНИЛС",aDefault:""));
 			var yaFio = aNode.Element("ФИО");
 			if (yaFio != null) {
 				result.Surname = XmlTools.StringAttribute(yaFio, "Фамилия", "");
@@ -318,7 +318,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 			}
 
 			var certCode = XmlTools.IntAttribute(aNode, "КодВидДок", 0);
-			var certRawSN = aNode.StringAttribute("СерНомДок",defValue:"").XTrim();
+			var certRawSN = aNode.StringAttribute("СерНомДок",aDefault:"").XTrim();
 
 			// Document data is taken when either a type code or a series/number is present. An
 			// unknown or zero code falls back to the "other documents" type.
@@ -419,8 +419,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 
 			var yaPerson = aPBlockNode.Element("ДанФЛПолуч");
 			if (yaPerson != null) {
-				result.Inn = yaPerson.StringAttribute("ИННФЛ", defValue: "").XTrim();
-				result.Snils = B2Validators.NormalizeSnils(yaPerson.StringAttribute("СНИЛС", defValue: ""));
+				result.Inn = yaPerson.StringAttribute("ИННФЛ", aDefault: "").XTrim();
+				result.Snils = B2Validators.NormalizeSnils(yaPerson.StringAttribute("СНИЛС", aDefault: ""));
 				var yaFio = yaPerson.Element("ФИО");
 				if (yaFio != null) {
 					result.Surname = XmlTools.StringAttribute(yaFio, "Фамилия", "");
@@ -448,7 +448,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 					var certT = PassportTypesDict.GetByCode(certCode.ToNumCode(2));
 					result.CertType = certT != null ? certT.Id : PassportTypesDict.OtherDocsPassportTypeId;
 				}
-				result.SeriesNumber = yaPerson.StringAttribute("СерНомДок", defValue: "").XTrim();
+				result.SeriesNumber = yaPerson.StringAttribute("СерНомДок", aDefault: "").XTrim();
 			}
 
 			bool isCancelling = false;
@@ -566,7 +566,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 		}
 
 		private void ParseKprHeaders(XElement aNode) {
-			KprCellsStorageEx.SetValue(fKprCells, "600061000002", aNode.StringAttribute("ПоМесту", defValue: ""));
+			KprCellsStorageEx.SetValue(fKprCells, "600061000002", aNode.StringAttribute("ПоМесту", aDefault: ""));
 			var nParts = XmlTools.IntAttribute(aNode, "НомКорр", 0);
 			// 0 or a missing НомКорр leaves the cell empty. For example, a value of 2 is stored as
 			// "002".
@@ -576,9 +576,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 			var reorg = aNode.XPathSelectElement("СвНП/НПЮЛ/СвРеоргЮЛ"); // Реорганизация:
 			if (reorg != null) {
 				KprCellsStorageEx.SetValue(fKprCells, "600000500002", "1");
-				KprCellsStorageEx.SetValue(fKprCells, "600000700002", reorg.StringAttribute("ФормРеорг", defValue: ""));
-				KprCellsStorageEx.SetValue(fKprCells, "600000800002", reorg.StringAttribute("ИННЮЛ", defValue: ""));
-				KprCellsStorageEx.SetValue(fKprCells, "600001000002", reorg.StringAttribute("КПП", defValue: ""));
+				KprCellsStorageEx.SetValue(fKprCells, "600000700002", reorg.StringAttribute("ФормРеорг", aDefault: ""));
+				KprCellsStorageEx.SetValue(fKprCells, "600000800002", reorg.StringAttribute("ИННЮЛ", aDefault: ""));
+				KprCellsStorageEx.SetValue(fKprCells, "600001000002", reorg.StringAttribute("КПП", aDefault: ""));
 			}
 
 			var svNp = aNode.XPathSelectElement("СвНП");
@@ -592,7 +592,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 		/// and the row for "xxx" codes.
 		/// </summary>
 		private void ParseSections12(XElement aNode) {
-			var templateID = aNode.StringAttribute("ТипПлат", defValue: "");
+			var templateID = aNode.StringAttribute("ТипПлат", aDefault: "");
 			// Only payer types 1 and 2 are written. Any other value leaves the cell untouched.
 			switch (templateID) {
 				case "1":
@@ -600,7 +600,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 					KprCellsStorageEx.SetValue(c, "700003400003", templateID);
 					break;
 			}
-			KprCellsStorageEx.SetValue(c, "700000100003", aNode.StringAttribute("ОКТМО", defValue: ""));
+			KprCellsStorageEx.SetValue(c, "700000100003", aNode.StringAttribute("ОКТМО", aDefault: ""));
 
 			int mainRateIndex = -1;
 			int addRateIndex = -1;
@@ -627,7 +627,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 			{
 				var node = aNode.Element("УплПревОСС");
 				if (node != null) {
-					KprCellsStorageEx.SetValue(c, "700002800001", node.StringAttribute("КБК", defValue: ""));
+					KprCellsStorageEx.SetValue(c, "700002800001", node.StringAttribute("КБК", aDefault: ""));
 					KprCellsStorageEx.SetValue(c, "700002800002", node.NuMoneyAttribute("СумСВУплПер"));
 					KprCellsStorageEx.SetValue(c, "700002800003", node.NuMoneyAttribute("СумСВУпл1М"));
 					KprCellsStorageEx.SetValue(c, "700002800004", node.NuMoneyAttribute("СумСВУпл2М"));
@@ -641,7 +641,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 				// counters run across all main rates, so their rows never restart for a new rate.
 				mainRateIndex++;
 
-				var mainRate = node.StringAttribute("ТарифПлат", defValue: "");
+				var mainRate = node.StringAttribute("ТарифПлат", aDefault: "");
 				KprCellsStorageEx.SetValue(c, "01nn00100002", mainRate, mainRateIndex, 0);
 				var subNode = node.Element("РасчСВ_ОПС");
 				if (subNode != null) {
@@ -675,7 +675,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 						// because its index no longer shows the parent.
 						KprCellsStorageEx.SetValue(c, "02nn01700002", mainRate, addRateIndex, 0);
 
-						KprCellsStorageEx.SetValue(c, "02nn00200002", subNode2.StringAttribute("ПрОснСВДоп", defValue: ""), addRateIndex, 0);
+						KprCellsStorageEx.SetValue(c, "02nn00200002", subNode2.StringAttribute("ПрОснСВДоп", aDefault: ""), addRateIndex, 0);
 						ParseSect11CountBlock(subNode2.Element("КолЛицНачСВ"), 2, 6, addRateIndex, 0);
 						ParseSect11SumBlock(subNode2.Element("ВыплНачислФЛ"), 2, 7, addRateIndex, 0);
 						ParseSect11SumBlock(subNode2.Element("НеОбложенСВ"), 2, 8, addRateIndex, 0);
@@ -687,8 +687,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 						csRateIndex++;
 						KprCellsStorageEx.SetValue(c, "04nn01700002", mainRate, csRateIndex, 0);
 
-						KprCellsStorageEx.SetValue(c, "04nn01400002", subNode2.StringAttribute("КодОснов", defValue: ""), csRateIndex, 0);
-						KprCellsStorageEx.SetValue(c, "04nn01600002", subNode2.StringAttribute("КласУслТруд", defValue: ""), csRateIndex, 0);
+						KprCellsStorageEx.SetValue(c, "04nn01400002", subNode2.StringAttribute("КодОснов", aDefault: ""), csRateIndex, 0);
+						KprCellsStorageEx.SetValue(c, "04nn01600002", subNode2.StringAttribute("КласУслТруд", aDefault: ""), csRateIndex, 0);
 						ParseSect11CountBlock(subNode2.Element("КолЛицНачСВ"), 4, 6, csRateIndex, 0);
 						ParseSect11SumBlock(subNode2.Element("ВыплНачислФЛ"), 4, 7, csRateIndex, 0);
 						ParseSect11SumBlock(subNode2.Element("НеОбложенСВ"), 4, 8, csRateIndex, 0);
@@ -701,7 +701,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 			// РасчСВ по ДСО
 			foreach (var node in aNode.Elements("РасчСВ_ДСО")) {
 				svsRateIndex++;
-				KprCellsStorageEx.SetValue(c, "05nn01400002", node.StringAttribute("ПрРасчСум", defValue: ""), svsRateIndex, 0);
+				KprCellsStorageEx.SetValue(c, "05nn01400002", node.StringAttribute("ПрРасчСум", aDefault: ""), svsRateIndex, 0);
 				ParseSect11CountBlock(node.Element("КолЛицНачСВ"), 5, 6, svsRateIndex, 0);
 				ParseSect11SumBlock(node.Element("ВыплНачислФЛ"), 5, 7, svsRateIndex, 0);
 				ParseSect11SumBlock(node.Element("НеОбложенСВ"), 5, 8, svsRateIndex, 0);
@@ -716,7 +716,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 				if (subNode != null) {
 					foreach (var raschSV_OSS_OMSCode in subNode.Elements("РасчСВ_ОСС.ВНМКод")) {
 						ossIndex++;
-						KprCellsStorageEx.SetValue(c, "06nn00100002", raschSV_OSS_OMSCode.StringAttribute("ТарифПлат", defValue: ""), ossIndex, 0);
+						KprCellsStorageEx.SetValue(c, "06nn00100002", raschSV_OSS_OMSCode.StringAttribute("ТарифПлат", aDefault: ""), ossIndex, 0);
 						ParseSect11CountBlock(raschSV_OSS_OMSCode.Element("КолСтрахЛицВс"), 6, 6, ossIndex, 0);
 						ParseSect11CountBlock(raschSV_OSS_OMSCode.Element("КолЛицНачСВВс"), 6, 36, ossIndex, 0);
 						ParseSect11SumBlock(raschSV_OSS_OMSCode.Element("ВыплНачислФЛ"), 6, 7, ossIndex, 0);
@@ -743,7 +743,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 			index = -1;
 			foreach (var pr in aNode.Elements("ПравТариф3_18.1.427")) {
 				index++;
-				KprCellsStorageEx.SetValue(c, "27nn01400003", pr.StringAttribute("КодПлат", defValue: ""), index, 0);
+				KprCellsStorageEx.SetValue(c, "27nn01400003", pr.StringAttribute("КодПлат", aDefault: ""), index, 0);
 				KprCellsStorageEx.SetValue(c, "27nn00100003", pr.NuIntAttribute("СрЧисл_9МПр"), index, 0);
 				KprCellsStorageEx.SetValue(c, "27nn00100004", pr.NuIntAttribute("СрЧисл_Пер"), index, 0);
 				KprCellsStorageEx.SetValue(c, "27nn00200003", pr.NuMoneyAttribute("Дох248_9МПр"), index, 0);
@@ -755,12 +755,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 				var subNode = pr.Element("СвРеестрОрг");
 				if (subNode != null) {
 					KprCellsStorageEx.SetValue(c, "27nn00700003", subNode.DateAttribute("ДатаЗапОрг"), index, 0);
-					KprCellsStorageEx.SetValue(c, "27nn00700004", subNode.StringAttribute("НомЗапОрг", defValue: ""), index, 0);
+					KprCellsStorageEx.SetValue(c, "27nn00700004", subNode.StringAttribute("НомЗапОрг", aDefault: ""), index, 0);
 				}
 				subNode = pr.Element("СвСвидУдРег");
 				if (subNode != null) {
 					KprCellsStorageEx.SetValue(c, "27nn01200003", subNode.DateAttribute("ДатаРег"), index, 0);
-					KprCellsStorageEx.SetValue(c, "27nn01200004", subNode.StringAttribute("РегНом", defValue: ""), index, 0);
+					KprCellsStorageEx.SetValue(c, "27nn01200004", subNode.StringAttribute("РегНом", aDefault: ""), index, 0);
 				}
 			}
 
@@ -790,7 +790,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 				var subNode = pr2.Element("СвРеестрОрг");
 				if (subNode != null) {
 					KprCellsStorageEx.SetValue(c, "250000700003", subNode.DateAttribute("ДатаЗапАкОрг"));
-					KprCellsStorageEx.SetValue(c, "250000700004", subNode.StringAttribute("НомЗапАкОрг", defValue: ""));
+					KprCellsStorageEx.SetValue(c, "250000700004", subNode.StringAttribute("НомЗапАкОрг", aDefault: ""));
 				}
 			}
 
@@ -804,14 +804,14 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 				index = -1;
 				foreach (var p81_c in ap8_2.Elements("СвИноГражд")) {
 					index++;
-					KprCellsStorageEx.SetValue(c, "1300001xxx04", p81_c.StringAttribute("ИННФЛ", defValue: ""), 0, index);
-					KprCellsStorageEx.SetValue(c, "1300001xxx05", p81_c.StringAttribute("СНИЛС", defValue: ""), 0, index);
-					KprCellsStorageEx.SetValue(c, "1300001xxx06", p81_c.StringAttribute("Гражд", defValue: ""), 0, index);
+					KprCellsStorageEx.SetValue(c, "1300001xxx04", p81_c.StringAttribute("ИННФЛ", aDefault: ""), 0, index);
+					KprCellsStorageEx.SetValue(c, "1300001xxx05", p81_c.StringAttribute("СНИЛС", aDefault: ""), 0, index);
+					KprCellsStorageEx.SetValue(c, "1300001xxx06", p81_c.StringAttribute("Гражд", aDefault: ""), 0, index);
 					var subNode = p81_c.Element("ФИО");
 					if (subNode != null) {
-						KprCellsStorageEx.SetValue(c, "1300001xxx01", subNode.StringAttribute("Фамилия", defValue: ""), 0, index);
-						KprCellsStorageEx.SetValue(c, "1300001xxx02", subNode.StringAttribute("Имя", defValue: ""), 0, index);
-						KprCellsStorageEx.SetValue(c, "1300001xxx03", subNode.StringAttribute("Отчество", defValue: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1300001xxx01", subNode.StringAttribute("Фамилия", aDefault: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1300001xxx02", subNode.StringAttribute("Имя", aDefault: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1300001xxx03", subNode.StringAttribute("Отчество", aDefault: ""), 0, index);
 					}
 					ParseApp8SumBlock(p81_c.Element("СумВыплат"), 13, 1, 7, 0, index);
 				}
@@ -822,30 +822,30 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 				index = -1;
 				foreach (var p81_c in ap8_3.Elements("СведОбуч")) {
 					index++;
-					var p82 = p81_c.StringAttribute("УникНомер", defValue: "");
+					var p82 = p81_c.StringAttribute("УникНомер", aDefault: "");
 					KprCellsStorageEx.SetValue(c, "1400001xxx01", p82, 0, index);
 					var subNode = p81_c.Element("ФИО");
 					if (subNode != null) {
-						KprCellsStorageEx.SetValue(c, "1400001xxx02", subNode.StringAttribute("Фамилия", defValue: ""), 0, index);
-						KprCellsStorageEx.SetValue(c, "1400001xxx03", subNode.StringAttribute("Имя", defValue: ""), 0, index);
-						KprCellsStorageEx.SetValue(c, "1400001xxx04", subNode.StringAttribute("Отчество", defValue: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1400001xxx02", subNode.StringAttribute("Фамилия", aDefault: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1400001xxx03", subNode.StringAttribute("Имя", aDefault: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1400001xxx04", subNode.StringAttribute("Отчество", aDefault: ""), 0, index);
 					}
 					subNode = p81_c.Element("СведФормОбуч");
 					if (subNode != null) {
-						KprCellsStorageEx.SetValue(c, "1400001xxx07", subNode.StringAttribute("Номер", defValue: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1400001xxx07", subNode.StringAttribute("Номер", aDefault: ""), 0, index);
 						KprCellsStorageEx.SetValue(c, "1400001xxx08", subNode.DateAttribute("Дата"), 0, index);
 					}
 					ParseApp8SumBlock(p81_c.Element("СумВыплат"), 14, 1, 9, 0, index);
 					subNode = p81_c.Element("СведСтудОтряд");
 					if (subNode != null) {
-						KprCellsStorageEx.SetValue(c, "1400001xxx05", subNode.StringAttribute("Номер", defValue: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1400001xxx05", subNode.StringAttribute("Номер", aDefault: ""), 0, index);
 						KprCellsStorageEx.SetValue(c, "1400001xxx06", subNode.DateAttribute("Дата"), 0, index);
 					}
 					subNode = p81_c.Element("СвРеестрМДО");
 					if (subNode != null) {
-						KprCellsStorageEx.SetValue(c, "1400001xxx14", subNode.StringAttribute("НаимМДО", defValue: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1400001xxx14", subNode.StringAttribute("НаимМДО", aDefault: ""), 0, index);
 						KprCellsStorageEx.SetValue(c, "1400001xxx15", subNode.DateAttribute("ДатаЗапис"), 0, index);
-						KprCellsStorageEx.SetValue(c, "1400001xxx16", subNode.StringAttribute("НомерЗапис", defValue: ""), 0, index);
+						KprCellsStorageEx.SetValue(c, "1400001xxx16", subNode.StringAttribute("НомерЗапис", aDefault: ""), 0, index);
 					}
 				}
 			}
@@ -854,7 +854,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 		// Раздел 1
 		private void ParseSect10Block(XElement aNode, int aSheet, int aRow, int aSheetIndex, int aRowIndex) {
 			if (aNode != null) {
-				KprCellsStorageEx.SetValue(c, aSheet, aRow, 1, aNode.StringAttribute("КБК", defValue: ""), aSheetIndex, aRowIndex);
+				KprCellsStorageEx.SetValue(c, aSheet, aRow, 1, aNode.StringAttribute("КБК", aDefault: ""), aSheetIndex, aRowIndex);
 				KprCellsStorageEx.SetValue(c, aSheet, aRow, 2, aNode.NuMoneyAttribute("СумСВУплПер"), aSheetIndex, aRowIndex);
 				KprCellsStorageEx.SetValue(c, aSheet, aRow, 3, aNode.NuMoneyAttribute("СумСВУпл1М"), aSheetIndex, aRowIndex);
 				KprCellsStorageEx.SetValue(c, aSheet, aRow, 4, aNode.NuMoneyAttribute("СумСВУпл2М"), aSheetIndex, aRowIndex);
@@ -926,17 +926,17 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 		/// zero-based member index.
 		/// </summary>
 		private void ParseSections12_Farmers(XElement aNode) {
-			KprCellsStorageEx.SetValue(c, "150000100003", aNode.StringAttribute("ОКТМО", defValue: "")); // OКТМО
+			KprCellsStorageEx.SetValue(c, "150000100003", aNode.StringAttribute("ОКТМО", aDefault: "")); // OКТМО
 
 			// Раздел 1
 			var sub1Node = aNode.Element("УплПерОПС");
 			if (sub1Node != null) {
-				KprCellsStorageEx.SetValue(c, "150000300003", sub1Node.StringAttribute("КБК", defValue: ""));
+				KprCellsStorageEx.SetValue(c, "150000300003", sub1Node.StringAttribute("КБК", aDefault: ""));
 				KprCellsStorageEx.SetValue(c, "150000400003", sub1Node.NuMoneyAttribute("СумСВУплПер"));
 			}
 			sub1Node = aNode.Element("УплПерОМС");
 			if (sub1Node != null) {
-				KprCellsStorageEx.SetValue(c, "150000600003", sub1Node.StringAttribute("КБК", defValue: ""));
+				KprCellsStorageEx.SetValue(c, "150000600003", sub1Node.StringAttribute("КБК", aDefault: ""));
 				KprCellsStorageEx.SetValue(c, "150000700003", sub1Node.NuMoneyAttribute("СумСВУплПер"));
 			}
 
@@ -946,21 +946,21 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 				int section2Index = -1;
 				foreach (var sub2Node in sub1Node.Elements("СведЧлКФХ")) {
 					section2Index++;
-					KprCellsStorageEx.SetValue(c, "1600001xxx04", sub2Node.StringAttribute("ИННФЛ", defValue: ""), 0, section2Index);
-					KprCellsStorageEx.SetValue(c, "1600001xxx05", sub2Node.StringAttribute("СНИЛС", defValue: ""), 0, section2Index);
+					KprCellsStorageEx.SetValue(c, "1600001xxx04", sub2Node.StringAttribute("ИННФЛ", aDefault: ""), 0, section2Index);
+					KprCellsStorageEx.SetValue(c, "1600001xxx05", sub2Node.StringAttribute("СНИЛС", aDefault: ""), 0, section2Index);
 					KprCellsStorageEx.SetValue(c, "1600001xxx06", sub2Node.NuIntAttribute("ГодРожд"), 0, section2Index);
-					KprCellsStorageEx.SetValue(c, "1600001xxx16", sub2Node.StringAttribute("Пол", defValue: ""), 0, section2Index);
-					KprCellsStorageEx.SetValue(c, "1600001xxx17", sub2Node.StringAttribute("КодВидДок", defValue: ""), 0, section2Index);
-					KprCellsStorageEx.SetValue(c, "1600001xxx18", sub2Node.StringAttribute("СерНомДок", defValue: ""), 0, section2Index);
+					KprCellsStorageEx.SetValue(c, "1600001xxx16", sub2Node.StringAttribute("Пол", aDefault: ""), 0, section2Index);
+					KprCellsStorageEx.SetValue(c, "1600001xxx17", sub2Node.StringAttribute("КодВидДок", aDefault: ""), 0, section2Index);
+					KprCellsStorageEx.SetValue(c, "1600001xxx18", sub2Node.StringAttribute("СерНомДок", aDefault: ""), 0, section2Index);
 					KprCellsStorageEx.SetValue(c, "1600001xxx07", sub2Node.DateAttribute("ДатаНачЧлКФХ"), 0, section2Index);
 					KprCellsStorageEx.SetValue(c, "1600001xxx08", sub2Node.DateAttribute("ДатаКонЧлКФХ"), 0, section2Index);
 					KprCellsStorageEx.SetValue(c, "1600001xxx09", sub2Node.NuMoneyAttribute("НачислСВОПС"), 0, section2Index);
 					KprCellsStorageEx.SetValue(c, "1600001xxx10", sub2Node.NuMoneyAttribute("НачислСВОМС"), 0, section2Index);
 					var person = sub2Node.Element("ФИО");
 					if (person != null) {
-						KprCellsStorageEx.SetValue(c, "1600001xxx01", person.StringAttribute("Фамилия", defValue: ""), 0, section2Index);
-						KprCellsStorageEx.SetValue(c, "1600001xxx02", person.StringAttribute("Имя", defValue: ""), 0, section2Index);
-						KprCellsStorageEx.SetValue(c, "1600001xxx03", person.StringAttribute("Отчество", defValue: ""), 0, section2Index);
+						KprCellsStorageEx.SetValue(c, "1600001xxx01", person.StringAttribute("Фамилия", aDefault: ""), 0, section2Index);
+						KprCellsStorageEx.SetValue(c, "1600001xxx02", person.StringAttribute("Имя", aDefault: ""), 0, section2Index);
+						KprCellsStorageEx.SetValue(c, "1600001xxx03", person.StringAttribute("Отчество", aDefault: ""), 0, section2Index);
 					}
 				} // foreach
 			}
