@@ -161,7 +161,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
         }
 
         // Reads (already cached) spec sub-doc
-        public ISDRootRecord GetSpecialSubdoc(string aVolumeCode, PfrSubDocType aSubDocType, bool aIsUnleashed)
+        public ISDRootRecord GetSpecialSubdoc(string aVolumeCode, PfrSubDocType aSubDocType, bool aIsUnleashed = false)
         {
             // Returns the cached record instance; callers that edit it change what later callers
             // get, which is why GetSpecialSubdocForEditing always reads a fresh copy.
@@ -178,7 +178,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
             return R.Record;
         }
 
-        public ISDRootRecord GetSpecialSubdocForEditing(string aVolumeCode, PfrSubDocType aSubDocType, bool aIsUnleashed)
+        public ISDRootRecord GetSpecialSubdocForEditing(string aVolumeCode, PfrSubDocType aSubDocType, bool aIsUnleashed = false)
         {
             long aSubDocID;
             ISDRootRecord aRec;
