@@ -15,6 +15,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl
     All,         // Весь счет
     OneRelim,    // Только указанный реестр
     OneMonth,    // Только указанный месяц
+    MergeSameRates,         // слияние справок с равными ставками
+    MergeDuplicatePersons,  // слияние справок одного лица
   }
 
   /// <summary>Данные для объединения доходов</summary>

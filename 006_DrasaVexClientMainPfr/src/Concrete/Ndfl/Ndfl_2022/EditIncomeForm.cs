@@ -2,6 +2,8 @@ using System;
 using DevExpress.XtraEditors;
 using System.Collections.Generic;
 using DrasaVex.Client.Main.Pfr.Utils;
+using DrasaVex.Client.Main.Pfr.Dicts;
+using static DrasaVex.Client.Main.Pfr.Dicts.NdflDicts;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.CoreLib;
