@@ -9,12 +9,12 @@ namespace DrasaVex.Client.Main.Pfr.Utils
   {
     #region GetResidentStatusAbbreviatedName
 
-    public static string GetResidentStatusAbbreviatedName(PfrResidentStatus aValue)
+    public static string GetResidentStatusAbbreviatedName(this PfrResidentStatus aValue)
     {
       return NdflDicts.ResidentshipToAbbreviatedName(aValue);
     }
 
-    public static string GetResidentStatusAbbreviatedName(PfrResidentStatus? aValue)
+    public static string GetResidentStatusAbbreviatedName(this PfrResidentStatus? aValue)
     {
       return NdflDicts.ResidentshipToAbbreviatedName(aValue);
     }

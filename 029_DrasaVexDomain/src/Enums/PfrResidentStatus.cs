@@ -34,5 +34,8 @@ namespace DrasaVex.Domain.Enums
         R9NotResidentCitizenWorkerOfTheEaurus = NREaes, NonResidentEaeuCitizen = NREaes, NonResidentEAEU = NREaes, NonResidentEaeu = NREaes, NonresidentEaesIT = NREaes, NonResidentEEUCitizen = NREaes, IsEaesCitizen = NREaes, Ru9 = NREaes, PfrCypher13 = NREaes, NonResidentEEU = NREaes, FromEaes = NREaes,
         R20ForeignAgent = ForAgent, IsForeignAgent = ForAgent, PfrCypher17 = ForAgent,
         Code0 = Resident, Code1 = NonResident, Code2 = NRSpecialist, Code3 = NRAssistant, Code4 = NRRefugee, Code5 = Patent, Code6 = ResSpecialist, Code7 = Remote, Code8 = NREaes, Code20 = ForAgent,
+        // the income-tax (NDFL) forms' names: the status the fixed advance payments go with (patent), and the two specialists
+        НеРезидент = NonResident, ИностранныйСпец = Patent, ForeignLabourerWithPatent = Patent, ResidentFixInstancing = Patent, rsFixedAdvancePayment = Patent, NalogOnGossPatentship = Patent, LowQualifiedEmigrant = Patent, SpecNondomiciled = Patent, NotRF_R = Patent,
+        _2016_Resident_Specialist = ResSpecialist, _2016_NonResident_Specialist = NRSpecialist, HighIt = ResSpecialist, Sports = NRSpecialist,
     }
 }

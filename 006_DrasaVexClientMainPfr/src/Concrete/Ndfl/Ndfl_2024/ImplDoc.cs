@@ -25,6 +25,7 @@ using DrasaVex.CoreLib;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.EventLog;
 using DrasaVex.Domain.Queries;
+using SubDocImpl = DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024.ImplSubDoc;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 {

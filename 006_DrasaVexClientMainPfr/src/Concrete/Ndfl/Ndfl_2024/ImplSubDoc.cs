@@ -22,6 +22,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
     /// </summary>
     internal class ImplSubDoc : IPfrSubDocImplementer, IPfrSubDocPersonLinkingImplementer, IPfrRawSubDocExporter
     {
+        internal const PfrSubDocType cSubDocTypeForNewPersonAdded = PfrSubDocType.Ndfl2024_pril1;
+
         /// <summary>
         /// Cache shared across calls in batch mode, so each new section's sheet number is queried
         /// from the server only once per batch.
