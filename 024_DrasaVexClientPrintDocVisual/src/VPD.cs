@@ -69,6 +69,11 @@ namespace DrasaVex.Client.PrintDoc.Visual
         public event OnSelectedPrintTemplateHandler OnSelectedPrintTemplate;
 
         public event StepChangeHandler StepChange;
+        private OnBeginProgressHandler cb { get { return OnBeginProgress; } }
+        private StepChangeHandler cc { get { return StepChange; } }
+        private OnEndProgressHandler cd { get { return OnEndProgress; } }
+        private OnAddedNewPageHandler ce { get { return OnAddedNewPage; } }
+        private OnSelectedPrintTemplateHandler cf { get { return OnSelectedPrintTemplate; } }
 
         public void DocPreview(object aProvider)
         {
@@ -141,7 +146,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     else if (this.fVariant.ServiceType == "ApiDiadocKonturruPdf")
                     {
                         string str2;
-                        this.mApiDiadocKonturruPdf.ExportAndPreviewDocument(aProvider, out str2);
+                        mApiDiadocKonturruPdf.ExportAndPreviewDocument(aProvider, out str2);
                         if (str2 != "")
                         {
                             this.DoSilentError(str2);
