@@ -13,6 +13,7 @@ using DrasaVex.Client.Main.Common.Dicts;
 
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.SDCore;
+using DrasaVex.Client.Main.Pfr.Concrete.Rsv.Common;
 
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;

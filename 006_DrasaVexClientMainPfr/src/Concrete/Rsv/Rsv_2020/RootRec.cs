@@ -81,10 +81,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020 {
 
         #region ..Пол
 
-        public static readonly OiPropertyInfo<B2Next.Domain.Enums.BioGender> PGender = RegisterProperty( (RootRec x) => x.Gender, "Пол" );
-        private B2Next.Domain.Enums.BioGender fGender = default(B2Next.Domain.Enums.BioGender);
+        public static readonly OiPropertyInfo<DrasaVex.Domain.Enums.BioGender> PGender = RegisterProperty( (RootRec x) => x.Gender, "Пол" );
+        private DrasaVex.Domain.Enums.BioGender fGender = default(DrasaVex.Domain.Enums.BioGender);
 
-        public B2Next.Domain.Enums.BioGender Gender
+        public DrasaVex.Domain.Enums.BioGender Gender
         {
             get { return GetProperty( PGender, ref fGender ); }
             set { SetProperty( PGender, ref fGender, value ); }
@@ -134,8 +134,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020 {
             set { SetProperty( PCorrType, ref fCorrType, value ); }
         }
 
-        public static readonly OiPropertyInfo<B2Next.Domain.Enums.PfrCorrType> PCorrType = RegisterProperty( (RootRec x) => x.CorrType, "Тип справки" );
-        PfrCorrType fCorrType = default(B2Next.Domain.Enums.PfrCorrType);
+        public static readonly OiPropertyInfo<DrasaVex.Domain.Enums.PfrCorrType> PCorrType = RegisterProperty( (RootRec x) => x.CorrType, "Тип справки" );
+        PfrCorrType fCorrType = default(DrasaVex.Domain.Enums.PfrCorrType);
 
         /// <summary>
         /// A view of CorrType. Setting false gives First, not the previous type, so a corrective
