@@ -262,7 +262,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
             SolverRequest lSolverQuery = new SolverRequest();
             // The worker limit and solver power are filled in by ref for this stream, period and
             // form.
-            lSolverQuery.GetPfrWorkersLimitEx(Doc.Stream.ID, Doc.Period.ID, Doc.DocForm.ID, ref fWorkersLimit, ref fSolvPower);
+            lSolverQuery.GetPfrWorkersLimitEx(Doc.Stream.ID, Doc.Period.ID, Doc.DocForm.ID, out fWorkersLimit, out fSolvPower);
         }
 
         protected virtual bool SolverStartCheck()
@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
 					lMessage = "Для выгрузки ";
 				}
 				lMessage += "требуется лицензия \""
-					+ B2Next.Solver.LicsCommon.SolvDicts.GetMainTypeName(SolvMainType.Payed)
+					+ DrasaVex.Solver.LicsCommon.SolvDicts.GetMainTypeName(SolvMainType.Payed)
 					+ "\".";
                     Result.CommonErrors.Add(ErrorLevel.Critical, lMessage, "", ErrorFlags.SolverRestriction);
                 return false;
