@@ -676,6 +676,28 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Merge
             }
         }
 
+        // Records marked Merge go into the group's main one (incomes per the chosen options), which is saved; the merged ones are deleted.
+        private void DoMergeActions(MergingGroup aGroup)
+        {
+            var lItems = aGroup.SubDocsOf<TRootRec>().Where(x => x.Action == EnMergeAction.Merge).ToList();
+            var lMain = lItems.FirstOrDefault(x => x.IsMain);
+            var lSources = lItems.Where(x => x != lMain).ToList();
+            if (lMain == null || lSources.Count == 0)
+                return;
+            var lParams = new MergeIncomesParams
+            {
+                MergeSameRates = fMergingOptions.MergeSameRates,
+                MergeIncomes = fMergingOptions.MergeIncomes,
+                MergeMDeducts = fMergingOptions.MergeMDeducts
+            };
+            INdflRootRec lMainRec = lMain.Rec;
+            lMainRec.NdflMergeFromAnotherPersons(lSources.Select(x => (INdflRootRec)x.Rec), lParams);
+            lMainRec.NdflRecalcAutoCalc();
+            fDocContext.SaveExistingSubDoc(lMain.Rec.SubDocID, lMain.Rec);
+            foreach (var x in lSources)
+                fDocContext.DeleteSubDoc(x.Rec.SubDocID);
+        }
+
         private void DoDeleteActions(MergingGroup aGroup)
         {
             foreach (var x in aGroup.SubDocsOf<TRootRec>())

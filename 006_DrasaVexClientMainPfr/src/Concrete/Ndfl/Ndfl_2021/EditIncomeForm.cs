@@ -128,7 +128,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
             // Формат сетки отсюда вытягивать нельзя, т.к. сетка используется в UpdateLockedIncomesForm
             // и при её закрытии параметры перезаписаться, поэтому нужно сохранять с ключами родительской сетки, хм, или вообще не сохранять на это форме
 
-            using (DialogSettings TheSettings = SettingsStorage.DialogSettings(cFormName))
+            using (SettingsStorage TheSettings = SettingsStorage.DialogSettings(cFormName))
             {
             }
         }/* StorePersistent */
@@ -140,7 +140,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
         {
             LockRefresh();
 
-            using (DialogSettings TheSettings = SettingsStorage.DialogSettings(cFormName))
+            using (SettingsStorage TheSettings = SettingsStorage.DialogSettings(cFormName))
             {
             }
 

@@ -390,7 +390,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
           return;
         }
 
-        WcfPfrFormQueries.Ndfl2021_GetSheetAndCorrectionNumForPerson_Solo(Record.Doc.ID, Record.PfrPersonID, ref sheetNum, ref lastCorrNum);
+        WcfPfrFormQueries.Ndfl2021_GetSheetAndCorrectionNumForPerson_Solo(Record.Doc.ID, Record.PfrPersonID, out sheetNum, out lastCorrNum);
 
 
 

@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 			this.theControlBS = new System.Windows.Forms.BindingSource(this.components);
 			this.groupControl3 = new DevExpress.XtraEditors.GroupControl();
 			this.theResidentInfo = new DevExpress.XtraEditors.LabelControl();
-			this.theRate = new DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021.NdflRateControl();
+			this.theRate = new DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflRateControl();
 			this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
 			this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
 			this.xtraTabPage1 = new DevExpress.XtraTab.XtraTabPage();

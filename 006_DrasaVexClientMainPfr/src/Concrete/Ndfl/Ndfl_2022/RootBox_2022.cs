@@ -409,7 +409,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
                     OiDialogs.InfoMsgBox("Сотрудник не привязан к справочнику сотрудников. Нет возможности отыскать сведения по данному сотруднику в уточняемом документе.", "Расчет номеров");
                     return;
                 }
-                WcfPfrFormQueries.Ndfl2022_GetSheetAndCorrectionNumForPerson_Solo(Record.Doc.ID, Record.PfrPersonID, ref xSuggestNum, ref xSuggestCorr);
+                WcfPfrFormQueries.Ndfl2022_GetSheetAndCorrectionNumForPerson_Solo(Record.Doc.ID, Record.PfrPersonID, out xSuggestNum, out xSuggestCorr);
                 // The query leaves both values at 0 when nothing is found, so this pair of zeros
                 // means the person has no earlier sheet.
                 if (xSuggestNum == 0 && xSuggestCorr == 0)

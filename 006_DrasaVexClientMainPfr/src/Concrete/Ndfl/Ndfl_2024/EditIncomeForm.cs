@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DrasaVex.CoreLib;
+using Meta = DrasaVex.CoreLib.Meta;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.Dx;
 using DrasaVex.Client.Main.Pfr.Dicts;

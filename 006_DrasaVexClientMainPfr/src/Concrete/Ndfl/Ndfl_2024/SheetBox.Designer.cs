@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             this.theKbk = new DevExpress.XtraEditors.ComboBoxEdit();
             this.labelControl20 = new DevExpress.XtraEditors.LabelControl();
             this.theResidentInfo = new DevExpress.XtraEditors.LabelControl();
-            this.theRate = new DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024.NdflRateControl();
+            this.theRate = new DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflRateControl();
             this.labelControl9 = new DevExpress.XtraEditors.LabelControl();
             this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
             this.xtraTabPage1 = new DevExpress.XtraTab.XtraTabPage();
