@@ -37,5 +37,13 @@ namespace DrasaVex.Domain.Enums
         // the income-tax (NDFL) forms' names: the status the fixed advance payments go with (patent), and the two specialists
         НеРезидент = NonResident, ИностранныйСпец = Patent, ForeignLabourerWithPatent = Patent, ResidentFixInstancing = Patent, rsFixedAdvancePayment = Patent, NalogOnGossPatentship = Patent, LowQualifiedEmigrant = Patent, SpecNondomiciled = Patent, NotRF_R = Patent,
         _2016_Resident_Specialist = ResSpecialist, _2016_NonResident_Specialist = NRSpecialist, HighIt = ResSpecialist, Sports = NRSpecialist,
+        // the NDFL Excel importers' and checks' names, by the status code each stands for (code = value + 1: the 2022/2023 importers map code N to them, the 2015-2022 checks list them in code order)
+        Member_of_the_Eurasian_Economic_Union = NonResident, MSSU = NonResident,
+        НеРезидентВидВНЖ = NRSpecialist, ForeignLabourer = NRSpecialist, NeResident_UnderContract = NRSpecialist, Diplomat = NRSpecialist, UncitizenedResident = NRSpecialist,
+        НеРезидентСрочный = NRAssistant, SolePractitioner = NRAssistant, Allow_Resident_Refugee = NRAssistant, Military = NRAssistant, Compatriot = NRAssistant,
+        НеРезидентВременный = NRRefugee, HighlyQualifiedResident = NRRefugee, Allow_Resident_Temporarily = NRRefugee, Student = NRRefugee, Refugee = NRRefugee,
+        HighQualInvite = Patent, Pensioner = Patent, PatentHolder = Patent,
+        NeResident_EduProduction = ResSpecialist, HighTechSpecialist = ResSpecialist, ShipCrew = ResSpecialist,
+        UnevictedImigrant = Remote,
     }
 }

@@ -22,6 +22,8 @@ using DrasaVex.Enums;
 using DevExpress.XtraEditors;
 using ReorgRootRec = DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017.RootRec;
 using EnReorgType = DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017.EnReorgType;
+using PfrAddress = DrasaVex.Client.Main.Pfr.Concrete.Common.PfrAddress;
+using AddressSource = DrasaVex.Client.Main.Pfr.Concrete.Common.AddressSource;
 
 namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 {
