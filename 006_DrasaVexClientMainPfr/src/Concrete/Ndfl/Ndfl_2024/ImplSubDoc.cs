@@ -22,7 +22,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
     /// </summary>
     internal class ImplSubDoc : IPfrSubDocImplementer, IPfrSubDocPersonLinkingImplementer, IPfrRawSubDocExporter
     {
-        internal const PfrSubDocType cSubDocTypeForNewPersonAdded = PfrSubDocType.Ndfl2024_pril1;
+        /// <summary>The certificate type a person added to the document gets.</summary>
+        internal const PfrSubDocType cSubDocTypeForNewPersonAdded = PfrSubDocType.Ndfl_6_3_2024_Book;
 
         /// <summary>
         /// Cache shared across calls in batch mode, so each new section's sheet number is queried
