@@ -57,9 +57,10 @@ namespace DrasaVex.Domain.Enums
         OssChargesEmployer = OssPayment, eAssignOSS = OssPayment, OssPay = OssPayment, CancelBy140 = OssPayment, Oss = OssPayment,
         // the monthly report (2016) checker's names: a supplementing and a cancelling form name a period, an original does not
         PFR_CT_CORRINHIBITED = Additional, PFR_CT_CORRALLOWED = Cancelling, PFR_CT_CORRNOTAPPLICABLE = Source, PFR_CT_CORRPROHIBITED = None,
-        // the income-tax (NDFL) forms' names of their three kinds: original (number 00), correction (01..98), cancelling (99), as their checks, exports and mass edits treat them
+        // the income-tax (NDFL) forms' names of their three kinds: original (number 00), correction (01..98), cancelling (99), as their checks, exports, mass edits and imports treat them
         RegularCorr = Source, SkCorrNum = Source, Actual = Source, SD = Source, SDPerson = Source, Pril1 = Source,
         ExtraCorr = Correcting, CorrNum = Correcting, KD = Correcting, cctNotNeeded = Correcting, Increment = Correcting,
+        Clarification = Source, dsctCorrection = Source, Adjustment = Correcting, FixSection1 = Correcting, dsctNewCorrection = Correcting,
         CancellingCorr = Cancelling, Removal = Cancelling, CancelCorrectionSK = Cancelling, clarification = Cancelling, CorrNumber = Cancelling, CS = Cancelling, NotifRefusal = Cancelling, RevokeOriginal = Cancelling, CorrNumeric = Cancelling, Corr18 = Cancelling,
     }
 }
