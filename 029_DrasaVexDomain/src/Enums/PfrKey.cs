@@ -203,6 +203,26 @@ namespace DrasaVex.Domain.Enums
         NdflOptTakenTaxSameAsCalc =         1008,
         NdflOptTransferredTaxSameAsTaken =  1009,
         NdflOptAddOneRate =                 1010,
+        // the names the NDFL records (006) give these keys in their cell rules, by the property each rule stores
+        Section4NdflSheetLink = NdflSheetsCount, NDFL_Sheets = NdflSheetsCount, NdflRecord_Sheets = NdflSheetsCount, Таблицы = NdflSheetsCount,
+        Income = NdflShIncomesCount, _I_ALL = NdflShIncomesCount, NDFLIncome_Header = NdflShIncomesCount, NDFL_Sheet = NdflShIncomesCount,
+        NdflIncomeMonth = NdflShIncomeMonth, NdflMonth = NdflShIncomeMonth, income_month = NdflShIncomeMonth, C_Ndfl_2024_LPI_Month = NdflShIncomeMonth,
+        NdflIncomeID = NdflShIncomeIncomeID, NdflIncomeId = NdflShIncomeIncomeID, income_id = NdflShIncomeIncomeID, C_Ndfl_2024_LPI_Code = NdflShIncomeIncomeID,
+        NdflIncomeSum = NdflShIncomeSum, NdflIncomeSumma = NdflShIncomeSum, income_sum = NdflShIncomeSum, C_Ndfl_2024_LPI_Sum = NdflShIncomeSum,
+        NdflIncomeDeductList = NdflShIncomeDeductsCount, NdflMDeductsList = NdflShIncomeDeductsCount, income_deducts = NdflShIncomeDeductsCount, C_Ndfl_2024_PI_List = NdflShIncomeDeductsCount,
+        NdflIncomeDeductID = NdflShMDeductDeductID, NdflDeductId = NdflShMDeductDeductID, deduct_id = NdflShMDeductDeductID, C_Ndfl_2024_PI_Code = NdflShMDeductDeductID, NDFL_INCOME_DEDUCT_ID = NdflShMDeductDeductID,
+        NdflIncomeDeducSum = NdflShMDeductSum, NdflDeductSumma = NdflShMDeductSum, deduct_sum = NdflShMDeductSum, C_Ndfl_2024_PI_Sum = NdflShMDeductSum, NDFL_INCOME_DEDUCT_SUM = NdflShMDeductSum,
+        YearDeductInfo = NdflShYDeductsCount, _YD_ALL = NdflShYDeductsCount, NDFLDeduct_Header = NdflShYDeductsCount, NDFL_YDeduct = NdflShYDeductsCount,
+        AS1P6D1nvycOperand1 = NdflShYDeductDeductID, YD_DEDUCT_CODE = NdflShYDeductDeductID, YDeduct_Code = NdflShYDeductDeductID,
+        AS1P6D1nvycOperand2 = NdflShYDeductSum, YD_DEDUCT_SUM = NdflShYDeductSum, YDeduct_Sum = NdflShYDeductSum,
+        NotifyDoc = NdflShNotifsCount, _NOTIF_ALL = NdflShNotifsCount, NDFLNotif_Header = NdflShNotifsCount, NDFL_Notif = NdflShNotifsCount,
+        NdflNotifDocType = NdflShNotifDocType, _294 = NdflShNotifDocType, NOTIF_DOC_TYPE = NdflShNotifDocType, NotifRecDocType = NdflShNotifDocType,
+        NdflNotifNum = NdflShNotifNumber, _288 = NdflShNotifNumber, NOTIF_NUMBER = NdflShNotifNumber, NotifRecNumber = NdflShNotifNumber,
+        NdflNotifDate = NdflShNotifIssueDate, _289 = NdflShNotifIssueDate, NOTIF_ISSUE_DATE = NdflShNotifIssueDate, NotifRecIssueDate = NdflShNotifIssueDate,
+        NdflNotifImns = NdflShNotifImnsNum, _290 = NdflShNotifImnsNum, NOTIF_IMNS_NUM = NdflShNotifImnsNum, NotifRecImnsNum = NdflShNotifImnsNum,
+        AutoCalc = NdflShAutoCalcTax, FixedPrepayments = NdflShAdvancePayment,
+        PK_FL_AVTORASCHET = NdflOptAutoCalcTax, PK_FL_UDERZHANO_INCALC = NdflOptTakenTaxSameAsCalc, PK_FL_PERECH_UDERZ = NdflOptTransferredTaxSameAsTaken, PK_FL_BOLSHUNST = NdflOptAddOneRate,
+        Ndfl_PaspSer = NdflPassportSeries, Ndfl_PaspNum = NdflPassportNumber, C_Ndfl_2024_PassportSeries = NdflPassportSeries, C_Ndfl_2024_PassportNumber = NdflPassportNumber,
 
         //--- RSV1
 
