@@ -8,6 +8,8 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport
     /// </summary>
     public abstract class NameInfo : TextOnlyStringer
     {
+        /// <summary>Slots of initVals: the element text, then its name-type attribute.</summary>
+        protected enum Subelement { Value, AttributeProp }
         protected abstract void setProps(string[] initVals);
 
         /// <summary>

@@ -331,6 +331,13 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport
         protected internal static T thenFactory<T>(ref T property, string text) where T : TextOnlyStringer, new()
             => TextOnlyStringer.thenFactory(ref property, text);
 
+        protected static noXML.xmlString strProp(ref noXML.xmlString str, string value) => noXML.xmlString.strProp(ref str, value);
+        protected static noXML.xmlString thenStrProp(ref noXML.xmlString str, string value) => noXML.xmlString.thenStrProp(ref str, value);
+        protected internal static T factory<T>(ref T property, params string[] initVals) where T : NameInfo, new()
+            => NameInfo.factory(ref property, initVals);
+        protected internal static T thenFactory<T>(ref T property, params string[] initVals) where T : NameInfo, new()
+            => NameInfo.thenFactory(ref property, initVals);
+
         protected internal static T factory<T>(ref T property, ExportData exportData) where T : NoXMLStringer, new()
         {
             if (property == null)

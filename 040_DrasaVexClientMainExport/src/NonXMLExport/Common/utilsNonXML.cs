@@ -28,6 +28,9 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Common {
 			return false;
 		}
 
+		// Positions of the person name parts in the comma-separated name (order as NamePerson_Type 0.6 reads them).
+		public enum Header { PrecedingTitle, Title, FirstName, FirstNameType, MiddleName, MiddleNameType, NamePrefix, NamePrefixType, LastName, LastNameType, GenerationIdentifier, Suffix, GeneralSuffix }
+
 		public class splitter{
 			private string val;
 			private string[] s;

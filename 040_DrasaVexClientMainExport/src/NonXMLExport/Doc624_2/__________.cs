@@ -14,7 +14,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624_2
 		{
 			get
 			{
-				var anon = Data.getНалВыплДохКод_ОпНалБаза();
+				var anon = Data.enumНалВыплДохКод();
 				// One child per entry returned by the data; no entries means the element has no
 				// children.
 				foreach (ExportData624.structНалВыплДохКод код in anon)

@@ -13,7 +13,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624_2 {
         ДокПдтвМН _докпдтвмн;
         СведЮЛ _сведюл;
         СведФЛ _сведфл;
-        structСвЛицПравДох _лпд;
+        Data624.ExportData624.structСвЛицПравДох _лпд;
         /// <summary>
         /// Always emitted, since the attribute is marked required in fillAttribs.
         /// </summary>
@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624_2 {
         /// the order date, number, country code.
         /// </summary>
         class ДокПдтвМН : ДокПдтвМНТип {
-            public ДокПдтвМН(structДокПдтвМН str) : base(str.ДатаДок, str.НомДок, str.ОКСМ) { }
+            public ДокПдтвМН(Data624.ExportData624.structДокПдтвМН str) : base(str.ДатаДок, str.НомДок, str.ОКСМ) { }
         }
         ДокПдтвМН ДокПдтвМн {
             get {
@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624_2 {
         /// person data is also present.
         /// </summary>
         bool выгрузитьЮЛ() { return !string.IsNullOrEmpty(_лпд.СведЮЛ.НаимОрг) || !string.IsNullOrEmpty(_лпд.СведЮЛ.СтрРег); }
-        public СвЛицПравДох(structСвЛицПравДох лпд) {
+        public СвЛицПравДох(Data624.ExportData624.structСвЛицПравДох лпд) {
             _лпд = лпд;
             // Order of these calls sets the order of child elements in the output, so the notice
             // must stay before the residence document.
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624_2 {
         public Common.ФИО ФИО          { get { return _фио; }}
         public УдЛичнФЛ УдЛичнФЛ        { get { return _удличнфл; }}
         public АдрМЖИн АдрМЖИн          { get { return _адрмжин; }}
-        public СведФЛ(structСведФЛ лпд) {
+        public СведФЛ(Data624.ExportData624.structСведФЛ лпд) {
             _пол = newString(лпд.Пол);
             _датарожд = newString(лпд.ДатаРожд);
             _гражд = newString(лпд.Гражд);

@@ -523,7 +523,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers4
     /// </summary>
     public class РеестрАВН_9 : NoXMLStringer668
     {
-        элементРеестрАВН_9 e9;
+        Data668.ExportData668.элементРеестрАВН_9 e9;
         public string КодОпер
         {
             get
@@ -545,7 +545,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers4
             AddAttrib("КодОпер", КодОпер, true);
         }
 
-        public РеестрАВН_9(элементРеестрАВН_9 e9)
+        public РеестрАВН_9(Data668.ExportData668.элементРеестрАВН_9 e9)
         {
             this.e9 = e9;
         }

@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
         {
             get
             {
-                foreach (элементРеестрАВН_9 el in Data.РеестрАВН_9)
+                foreach (Data668.ExportData668.элементРеестрАВН_9 el in Data.РеестрАВН_9)
                 {
                     yield return new РеестрАВН_9(el);
                 }
@@ -112,7 +112,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
     /// </summary>
     public class РеестрАВН_9 : NoXMLStringer668_2
     {
-        элементРеестрАВН_9 e9;
+        Data668.ExportData668.элементРеестрАВН_9 e9;
         /// <summary>
         /// Never assigned or read; the СведАВН property rebuilds its sequence on every enumeration.
         /// </summary>
@@ -144,7 +144,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
         }
 
 
-        public РеестрАВН_9(элементРеестрАВН_9 e9)
+        public РеестрАВН_9(Data668.ExportData668.элементРеестрАВН_9 e9)
         {
             this.e9 = e9;
             // Children are attached here in the constructor rather than by a factory, because this
@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
     #region ОтпрПолТип    
     public class ОтпрПолТип : NoXMLStringer668_2
     {
-        private ОтправительПолучатель op;
+        private Data668.ExportData668.ОтправительПолучатель op;
 
         private СведОрг _сведОрг;
         protected СведОрг СведОрг
@@ -392,7 +392,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
     /// </summary>
     public class СведОрг : NoXMLStringer668_2
     {
-        private ОтправительПолучатель op;
+        private Data668.ExportData668.ОтправительПолучатель op;
 
         /// <summary>
         /// Reads the nullable struct through .Value, so each access copies the struct.
@@ -420,7 +420,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
             }
         }
 
-        public СведОрг(ОтправительПолучатель op)
+        public СведОрг(Data668.ExportData668.ОтправительПолучатель op)
         {
             this.op = op;
         }
@@ -432,7 +432,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
     }
     public class СведФЛ : NoXMLStringer668_2
     {
-        private ОтправительПолучатель op;
+        private Data668.ExportData668.ОтправительПолучатель op;
         public ФИО ФИО
         {
             get
@@ -466,7 +466,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
         /// Unlike СведОрг, this constructor calls initThis itself so that the name child is
         /// attached. СведОрг has no children, so it needs no such call.
         /// </summary>
-        public СведФЛ(ОтправительПолучатель op)
+        public СведФЛ(Data668.ExportData668.ОтправительПолучатель op)
         {
             this.op = op;
             initThis(Data);

@@ -3,9 +3,6 @@ using DrasaVex.Client.Solver;
 using DrasaVex.Client.Exchange.DataManager;
 using RENBERIO.SysLib;
 using DrasaVex.Client.Main.Export;
-using ExtL = DrasaVex.Client.Main.Export.NonXMLExport.Common.utilsNonXML.Extension.Legal;
-using ExtР = DrasaVex.Client.Main.Export.NonXMLExport.Common.utilsNonXML.Extension.ИмяСубъектаРФ;
-using Header = DrasaVex.Client.Main.Export.NonXMLExport.Common.utilsNonXML.Header;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
 {

@@ -2,7 +2,6 @@ using DrasaVex.Client.Main.Common.Records;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05 {
   using xmlString=Common.xmlString;
-  using E=Exceptions.ExportStringerException;
   using Enums=DrasaVex.Domain.Enums;
   using static Common.utilsNonXML;
   

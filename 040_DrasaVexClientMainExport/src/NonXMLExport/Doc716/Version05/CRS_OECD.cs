@@ -4,10 +4,8 @@ using DrasaVex.Client.Main.Common.Records;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05 {
   using Common;
-  using E=Exceptions.ExportStringerException;
   using Enums=DrasaVex.Domain.Enums;
   using static Common.utilsNonXML;
-  using entities=ExportData716.entities;
   
   public abstract class FileStringer716:FileStringer
   {

@@ -426,6 +426,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
         /// </summary>
         public struct strPerson
         {
+            enum DULColType { NumDUL, TypeDUL, issuedBy }
             public IList<strDUL> DULs;
             public IList<string> ResCountryCodes;
             public IList<strTIN_Type> TINs;

@@ -14,6 +14,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
     /// </summary>
     public class NameRus : NoXMLStringer716
     {
+        enum FIO { LastName, FirstName, MiddleName }
         #region subelements
         private xmlString _lastname;
         private xmlString _firstname;

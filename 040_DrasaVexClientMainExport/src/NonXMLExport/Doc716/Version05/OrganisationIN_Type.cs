@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
             // Keeps the whole structure for the strIN-backed properties, then splits _IN on '/'
             // into type, number and issuing country.
             strIN = str;
-            spl = new splitter(str._IN, '/');
+            spl = new utilsNonXML.splitter(str._IN, '/');
             // The number segment is transliterated into Latin letters. A '|' in it is written back
             // as '/', which lets a number keep a slash without breaking the '/' split above. The
             // replace is skipped when the result is null or empty.
@@ -96,7 +96,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
             if (!string.IsNullOrEmpty(text)) text = text.Replace("|", "/");
         }
         // Параметры:
-        private splitter spl;
+        private utilsNonXML.splitter spl;
         /// <summary>
         /// Stays null until setIN runs, so reading a strIN-backed property before then fails.
         /// </summary>

@@ -3,7 +3,6 @@ using DrasaVex.Client.Solver;
 using DrasaVex.Client.Exchange.DataManager;
 using RENBERIO.SysLib;
 using DrasaVex.Client.Main.Export;
-using Report = DrasaVex.Client.Main.ViewModel.Report;
 
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
 {

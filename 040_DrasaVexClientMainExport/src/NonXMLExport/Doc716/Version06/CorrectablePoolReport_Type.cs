@@ -18,5 +18,6 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06
 	/// </summary>
 	public class PoolBalance : MonAmnt_Type
 	{
+		protected override Common.xmlString setCurrCode() { return null; }
 	}
 }

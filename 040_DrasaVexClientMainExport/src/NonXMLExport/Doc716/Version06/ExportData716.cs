@@ -401,7 +401,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06
         pp.addResCountryCodes(getDynaRowCellValue("010006300003", row, idxPage));
         // The TIN cell holds two parts separated by '/': the part before the slash is passed as
         // issuedBy and as the country code, the part after it as the TIN itself.
-        splitter spl = new splitter(getDynaRowCellValue("010006300004", row, idxPage), '/');
+        Common.utilsNonXML.splitter spl = new Common.utilsNonXML.splitter(getDynaRowCellValue("010006300004", row, idxPage), '/');
         // addTINs keeps the entry only when hasValue holds, so a row with a TIN but no attribute
         // cells filled is dropped.
         pp.addTINs(new strTIN_Type(
@@ -563,7 +563,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06
         if (string.IsNullOrEmpty(sdul))
           return;
         // The document cell holds number, type and issuer separated by commas, in that order.
-        splitter spl = new splitter(sdul, ',');
+        Common.utilsNonXML.splitter spl = new Common.utilsNonXML.splitter(sdul, ',');
         var dulspl = new strDUL()
         {
           NumDUL = spl[0],
@@ -806,7 +806,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06
       p.addResCountryCodes(getDynaRowCellValue("010005300003", idxRow, idxPage));
 
       // Same "issuedBy/TIN" layout as the account holder TIN cell, split on '/'.
-      splitter spl = new splitter(getDynaRowCellValue("010005300004", idxRow, idxPage), '/');
+      Common.utilsNonXML.splitter spl = new Common.utilsNonXML.splitter(getDynaRowCellValue("010005300004", idxRow, idxPage), '/');
 
       p.addTINs(new strTIN_Type(
         spl[1],

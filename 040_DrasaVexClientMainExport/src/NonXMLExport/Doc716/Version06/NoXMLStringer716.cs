@@ -1,6 +1,6 @@
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06
 {
-    public class NoXMLStringer716 : NonXMLExport.NoXMLStringer
+    public class NoXMLStringer716 : NoXMLStringer
     {
         protected internal new ExportData716 Data
         {
