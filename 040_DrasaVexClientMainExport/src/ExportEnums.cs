@@ -19,7 +19,8 @@ namespace DrasaVex.Client.Main.Export
         Default,
         No,
         Yes,
-        On = Yes, Off = No
+        On = Yes, Off = No,
+        Imitate = Yes, ImitateAll = Yes, YesAndSave = Yes
     }
 
     public enum EnSenderInnKppRule

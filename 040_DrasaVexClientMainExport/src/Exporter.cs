@@ -24,6 +24,7 @@ namespace DrasaVex.Client.Main.Export
 		public SenderProperties Sender;
 		public EnImitateSign ImitateSignaturesIfAbsent;
 		public bool CollectPostStatistics;
+		public bool DontExportAttachedFiles;
 		public IProgressBlock ProgressBlock;
 		public bool CleanupExportFolder;
 		public int? NumSheetCrsExport;
@@ -83,6 +84,7 @@ namespace DrasaVex.Client.Main.Export
 			CheckSchema = CheckSchema || aForChecking,
 			ImitateSignaturesIfAbsent = ImitateSignaturesIfAbsent == EnImitateSign.Yes || (aForChecking && ImitateSignaturesIfAbsent == EnImitateSign.Default),
 			CollectPostStatistics = CollectPostStatistics,
+			DontExportAttachedFiles = DontExportAttachedFiles,
 			ProgressBlock = ProgressBlock ?? ProgressManager.CreateStubProgressBlock(null),
 			IsCrsFullExport = IsCrsFullExport,
 			NumSheetCrsExport = NumSheetCrsExport,
