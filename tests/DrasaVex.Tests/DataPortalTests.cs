@@ -7,12 +7,14 @@ using DrasaVex.Core;
 using DrasaVex.Domain.App.AppSettings.Edit;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
+using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.NavigatorReportStream.Criteria;
 using DrasaVex.Domain.NavigatorReportStream.Info;
 using DrasaVex.Domain.NavigatorTaxPayer.Info;
+using DrasaVex.Domain.OsnoTaxPayer.Edit;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.Security;
 using DrasaVex.Domain.ReportStream.Edit;
@@ -213,6 +215,26 @@ namespace DrasaVex.Tests
                 return new[] { read, viaFactory, listed, updated, afterDelete };
             }
 
+            /// <summary>The add-tax-payer wizard's Osno path (AddTaxPayerWizard FinishClick), then fetch, navigator list and removal.</summary>
+            public string[] TaxPayerRoundTrip(string inn)
+            {
+                ITaxPayer tp = OsnoTaxPayerEdit.CreateTaxPayer();
+                var lp = ((ILegalPersonTaxPayer)tp).GetLegalPerson();
+                lp.Inn = inn;
+                lp.Kpp = "770101001";
+                lp.ShortName = "ООО Мастер " + inn;
+                lp.FullName = "Общество Мастер " + inn;
+                lp.InnRegCertificate.CertificateType = 1;
+                lp.RegAddress.City = "Москва";
+                tp = (ITaxPayer)((Csla.Core.ISavable)tp).Save();
+                var id = ((OsnoTaxPayerEdit)tp).Id;
+                var back = OsnoTaxPayerEdit.GetTaxPayerEdit(id);
+                var listed = NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()).Count(t => t.Id == id);
+                DeleteTaxPayerCommand.Execute(id);
+                var left = NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()).Count(t => t.Id == id);
+                return new[] { back.LegalPerson.ShortName, back.LegalPerson.Inn, back.LegalPerson.RegAddress.City, listed.ToString(), left.ToString() };
+            }
+
             /// <summary>A stream made here (server side) for the client to fetch over WCF.</summary>
             public Guid[] MakeStream(string inn)
             {
@@ -271,6 +293,18 @@ namespace DrasaVex.Tests
             Assert.Equal("1", r[2]);
             Assert.StartsWith("EF2 ", r[3]);
             Assert.Equal("True", r[4]);
+        }
+
+        [Fact]
+        public void OsnoTaxPayerFromTheWizardIsSavedFetchedListedAndRemovedThroughItsFactory()
+        {
+            var inn = "77" + DateTime.Now.Ticks % 100000000;
+            var r = d.Server.TaxPayerRoundTrip(inn);
+            Assert.Equal("ООО Мастер " + inn, r[0]);
+            Assert.Equal(inn, r[1]);
+            Assert.Equal("Москва", r[2]);
+            Assert.Equal("1", r[3]);
+            Assert.Equal("0", r[4]);
         }
 
         [Fact]

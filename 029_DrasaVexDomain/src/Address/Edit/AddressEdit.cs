@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.Address.Edit
     /// added here must also be serializable.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Address.Edit.AddressEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class AddressEdit : BusinessBase<AddressEdit>
     {
         #region Business Methods

@@ -9,6 +9,7 @@ namespace DrasaVex.Domain.Address.Info
     /// Описание адреса
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Address.Info.AddressInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class AddressInfo : ReadOnlyBase<AddressInfo>
     {
         /// <summary>

@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.Certificate.Edit
     /// database.
     /// </summary>
     [Serializable()]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Certificate.Edit.CertificateEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class CertificateEdit : BusinessBase<CertificateEdit>
     {
         /// <summary>

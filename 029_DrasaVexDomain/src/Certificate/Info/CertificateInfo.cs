@@ -9,6 +9,7 @@ namespace DrasaVex.Domain.Certificate.Info
     /// Информация о сертификате. Используется НФ СПАРК.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Certificate.Info.CertificateInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class CertificateInfo : ReadOnlyBase<CertificateInfo>
     {
         #region Properties

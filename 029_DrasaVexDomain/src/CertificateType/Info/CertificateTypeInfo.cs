@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.CertificateType.Info
     /// the data portal fetch alone.
     /// </summary>
     [Serializable()]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.CertificateType.Info.CertificateTypeInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class CertificateTypeInfo : ReadOnlyBase<CertificateTypeInfo>
     {
         public static readonly PropertyInfo<int> IdProperty =

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.CertificateType.Info
     /// Read-only list of certificate types filtered by group.
     /// </summary>
     [Serializable()]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.CertificateType.Info.CertificateTypeInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class CertificateTypeInfoList : ReadOnlyListBase<CertificateTypeInfoList, CertificateTypeInfo>
     {
         public static CertificateTypeInfoList GetRecordsByGroup(int groupId)

@@ -12,6 +12,7 @@ namespace DrasaVex.Domain.DocForm.Info
   /// Документы. Свойства.
   /// </summary>
   [Serializable]
+  [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.DocForm.Info.DocFormInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
   public class DocFormInfo : ReadOnlyBase<DocFormInfo>
   {
     #region Properties

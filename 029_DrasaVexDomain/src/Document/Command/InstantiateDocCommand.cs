@@ -3,6 +3,7 @@ namespace DrasaVex.Domain.Document.Command {
     
     /// <inheritdoc />
     [global::System.Serializable()]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Document.Command.InstantiateDocCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class InstantiateDocCommand : global::Csla.CommandBase<InstantiateDocCommand> {
         
         /// <summary>

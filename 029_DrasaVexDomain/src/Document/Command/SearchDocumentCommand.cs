@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.Document.Command
 {
     /// <summary>Осуществляет поиск документа по указанному контекстному выражению для загрузки</summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Document.Command.SearchDocumentCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class SearchDocumentCommand : CommandBase<SearchDocumentCommand>
     {
         //Идентификатор документа

@@ -13,6 +13,7 @@ namespace DrasaVex.Domain.DocumentLight.Info
 	///     Описывает минимально возможную версию Document
 	/// </summary>
 	[Serializable]
+	[Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.DocumentLight.Info.DocumentLightInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
 	public class DocumentLightInfo : ReadOnlyBase<DocumentLightInfo>
 	{
 		#region Свойства

@@ -18,6 +18,7 @@ namespace DrasaVex.Domain.DocumentPrinting.Info
     /// Информация о о документе для печати
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.DocumentPrinting.Info.DocumentPrintingInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class DocumentPrintingInfo : ReadOnlyBase<DocumentPrintingInfo>
     {
         /// <summary>

@@ -12,6 +12,7 @@ namespace DrasaVex.Domain.EmployeePosition.Info
 	/// Ограниченный список объектов (для просмотра)
 	/// </summary>
 	[Serializable]
+	[Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.EmployeePosition.Info.EmployeePositionInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
 	public class EmployeePositionInfoList : ReadOnlyListBase<EmployeePositionInfoList, EmployeePositionInfo>
 	{
 		/// <summary>
@@ -34,6 +35,7 @@ namespace DrasaVex.Domain.EmployeePosition.Info
 	/// Ограниченный список объектов (для поиска)
 	/// </summary>
 	[Serializable]
+	[Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.EmployeePosition.Info.EmployeePositionInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
 	public class EmployeePositionInfo : ReadOnlyBase<EmployeePositionInfo>
 	{
 		/// <summary>

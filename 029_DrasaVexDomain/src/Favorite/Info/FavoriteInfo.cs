@@ -9,6 +9,7 @@ namespace DrasaVex.Domain.Favorite.Info
     /// between the two by name.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Favorite.Info.FavoriteInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class FavoriteInfo : ReadOnlyBase<FavoriteInfo>
     {
         /// <summary>

@@ -18,6 +18,7 @@ namespace DrasaVex.Domain.LegalPerson.Edit
     /// its broken rules next to fields.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.LegalPerson.Edit.LegalPersonEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class LegalPersonEdit : BusinessBase<LegalPersonEdit>, IDXDataErrorInfo
     {
         #region has a

@@ -11,6 +11,7 @@ namespace DrasaVex.Domain.LegalPerson.Info
     /// for strings, 0 for ints.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.LegalPerson.Info.LegalPersonExInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class LegalPersonExInfo : ReadOnlyBase<LegalPersonExInfo>
     {
         #region Business Properties and Methods

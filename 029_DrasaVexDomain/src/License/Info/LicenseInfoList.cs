@@ -6,6 +6,7 @@ using DrasaVex.Domain.License.Criteria;
 namespace DrasaVex.Domain.License.Info
 {
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.License.Info.LicenseInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class LicenseInfoList : ReadOnlyListBase<LicenseInfoList, LicenseInfo>
     {
 

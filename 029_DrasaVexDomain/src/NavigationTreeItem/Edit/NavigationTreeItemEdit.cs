@@ -13,6 +13,7 @@ namespace DrasaVex.Domain.NavigationTreeItem.Edit
     /// Элемент навигатора горизонтальный или вертикальный 
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit.NavigationTreeItemEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NavigationTreeItemEdit : BusinessBase<NavigationTreeItemEdit>
     {
         /// <summary>

@@ -12,6 +12,7 @@ namespace DrasaVex.Domain.NavigationTreeItem.Edit
     /// Элемент навигатора горизонтальный или вертикальный 
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit.NavigationTreeItemEditListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NavigationTreeItemEditList : BusinessListBase<NavigationTreeItemEditList, NavigationTreeItemEdit>
     {
         /// <summary>

@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.NavigatorExecutiveOrEnvoy.Info
     /// Read-only collection of navigator rows for one taxpayer.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NavigatorExecutiveOrEnvoy.Info.NavigatorExecutiveOrEnvoyInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NavigatorExecutiveOrEnvoyInfoList : ReadOnlyListBase<NavigatorExecutiveOrEnvoyInfoList, NavigatorExecutiveOrEnvoyInfo>
     {
         #region Methods

@@ -5,10 +5,10 @@ using Csla.Serialization;
 namespace DrasaVex.Domain.NsiCountry.Info
 {
     /// <summary>
-    /// One country record. There is no ObjectFactory attribute, so fetches use the data portal's
-    /// default lookup instead of a named factory type.
+    /// One country record.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiCountry.Info.CountryInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class CountryInfo : ReadOnlyBase<CountryInfo>
     {
         public static readonly PropertyInfo<int> IdProperty =

@@ -4,10 +4,10 @@ using System;
 namespace DrasaVex.Domain.NsiCountry.Info
 {
     /// <summary>
-    /// Read-only list of all countries. There is no ObjectFactory attribute, unlike the other
-    /// lists.
+    /// Read-only list of all countries.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiCountry.Info.CountryInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class CountryInfoList : ReadOnlyListBase<CountryInfoList, CountryInfo>
     {
         #region Factory Methods

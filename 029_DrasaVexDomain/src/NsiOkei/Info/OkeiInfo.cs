@@ -5,10 +5,10 @@ using Csla.Serialization;
 namespace DrasaVex.Domain.NsiOkei.Info
 {
     /// <summary>
-    /// One measurement unit. There is no ObjectFactory attribute, so the default data portal lookup
-    /// applies.
+    /// One measurement unit.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiOkei.Info.OkeiInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class OkeiInfo : ReadOnlyBase<OkeiInfo>
     {
         public static readonly PropertyInfo<int> IdProperty =

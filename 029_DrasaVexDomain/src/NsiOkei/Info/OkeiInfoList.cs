@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.NsiOkei.Info
     /// Read-only list of all measurement units.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiOkei.Info.OkeiInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class OkeiInfoList : ReadOnlyListBase<OkeiInfoList, OkeiInfo>
     {
         #region Factory Methods

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.NsiOkfs.Info
     /// Список сведений о о классификаторе ОКФС
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiOkfs.Info.OkfsInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class OkfsInfoList : ReadOnlyListBase<OkfsInfoList, OkfsInfo>
     {
         /// <summary>

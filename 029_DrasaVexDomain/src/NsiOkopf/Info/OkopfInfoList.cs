@@ -6,6 +6,7 @@ namespace DrasaVex.Domain.NsiOkopf.Info
     /// Список сведений о о классификаторе ОКОПФ
     /// </summary>
     [System.Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiOkopf.Info.OkopfInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class OkopfInfoList : ReadOnlyListBase<OkopfInfoList, OkopfInfo>
     {
         /// <summary>

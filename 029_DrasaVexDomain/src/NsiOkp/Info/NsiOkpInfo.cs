@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.NsiOkp.Info
     /// Корневая сущность, содержащая коллекцию всех информационных сущностей ОКП из НСИ.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiOkp.Info.NsiOkpInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NsiOkpInfo : ReadOnlyBase<NsiOkpInfo>
     {
         /// <summary>

@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.NsiOkpd2.Info
     /// Корневая сущность, содержащая коллекцию всех информационных сущностей ОКПД_2 из НСИ.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiOkpd2.Info.NsiOkpd2InfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NsiOkpd2Info : ReadOnlyBase<NsiOkpd2Info>
     {
         /// <summary>

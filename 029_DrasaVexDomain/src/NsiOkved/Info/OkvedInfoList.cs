@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.NsiOkved.Info
     /// Список сведений о о классификаторе ОКВЭД
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiOkved.Info.OkvedInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class OkvedInfoList : ReadOnlyListBase<OkvedInfoList, OkvedInfo>
     {
         /// <summary>

@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.NsiRegion.Info
     /// Сведения о регионе
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiRegion.Info.RegionInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class RegionInfo : ReadOnlyBase<RegionInfo>
     {
         public static readonly PropertyInfo<int> IdProperty = RegisterProperty<int>(c => c.Id);

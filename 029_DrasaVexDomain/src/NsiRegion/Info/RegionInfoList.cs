@@ -7,6 +7,7 @@ namespace DrasaVex.Domain.NsiRegion.Info
     /// Список сведений о регионах
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiRegion.Info.RegionInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class RegionInfoList : ReadOnlyListBase<RegionInfoList, RegionInfo>
     {
         /// <summary>

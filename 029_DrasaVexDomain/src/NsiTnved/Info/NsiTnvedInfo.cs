@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.NsiTnved.Info
     /// Корневая сущность, содержащая коллекцию всех информационных сущностей ТНВЭД из НСИ.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NsiTnved.Info.NsiTnvedInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NsiTnvedInfo : ReadOnlyBase<NsiTnvedInfo>
     {
         /// <summary>

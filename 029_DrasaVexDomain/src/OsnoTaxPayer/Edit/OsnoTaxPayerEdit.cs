@@ -7,7 +7,8 @@ using DrasaVex.Domain.Enums;
 namespace DrasaVex.Domain.OsnoTaxPayer.Edit
 {
     [Serializable]
-	public class OsnoTaxPayerEdit : BusinessBase<OsnoTaxPayerEdit>,ILegalPersonTaxPayer
+	[Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.OsnoTaxPayer.Edit.OsnoTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
+	public class OsnoTaxPayerEdit : BusinessBase<OsnoTaxPayerEdit>,ILegalPersonTaxPayer, ITaxPayer
 	{
 		#region Свойства и методы
 

@@ -11,6 +11,7 @@ using System.Linq;
 namespace DrasaVex.Domain.PfrAddress.Edit
 {
 	[Serializable]
+	[Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.PfrAddress.Edit.PfrAddressEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
 	public class PfrAddressEdit : BusinessBase<PfrAddressEdit>
 	{
 		#region Declaring properties

@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.PfrPerson.Command {
     /// Удаление персоны Пфр
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.PfrPerson.Command.DeletePfrPersonCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class DeletePfrPersonCommand : CommandBase<DeletePfrPersonCommand> {
         public static readonly PropertyInfo<Guid> IdProperty = RegisterProperty<Guid>(c => c.Id);
 

@@ -12,6 +12,7 @@ namespace DrasaVex.Domain.PfrPerson.Info
     /// DB Table : ref.PfrPerson_View<br/>
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.PfrPerson.Info.PfrPersonsListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class PfrPersonsList : ReadOnlyBase<PfrPersonsList>
     {
         /// <summary>

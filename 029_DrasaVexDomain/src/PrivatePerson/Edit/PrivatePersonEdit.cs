@@ -13,6 +13,7 @@ namespace DrasaVex.Domain.PrivatePerson.Edit
     /// must stay serializable.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Edit.PrivatePersonEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class PrivatePersonEdit : BusinessBase<PrivatePersonEdit>, IDXDataErrorInfo
     {
         #region Properties

@@ -8,6 +8,7 @@ namespace DrasaVex.Domain.PrivatePerson.Info {
     /// Информация о физическом лице
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Info.PrivatePersonInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class PrivatePersonInfo : ReadOnlyBase<PrivatePersonInfo> {
         #region Properties
 

@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.ReportLevel.Info
     /// Информация об уровне презентации формы
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ReportLevel.Info.ReportLevelInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class ReportLevelInfo : ReadOnlyBase<ReportLevelInfo>
     {
         /// <summary>

@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.ReportStream.Command
     /// travels to the server and the answer comes back in Result.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Command.IsEmptyReportStreamCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class IsEmptyReportStreamCommand : CommandBase<IsEmptyReportStreamCommand>
     {
         public static readonly PropertyInfo<bool> ResultProperty = RegisterProperty<bool>(p => p.Result);

@@ -9,6 +9,7 @@ namespace DrasaVex.Domain.ReportStream.Command
     /// Result.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Command.IsExistReportStreamByTaxPayerCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class IsExistReportStreamByTaxPayerCommand : CommandBase<IsExistReportStreamByTaxPayerCommand>
     {
         public static readonly PropertyInfo<Guid> TaxPayerIdProperty =

@@ -16,6 +16,7 @@ namespace DrasaVex.Domain.ReportStream.Info
     /// Имя файла для отчетных форм
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Info.ReportStreamInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class ReportStreamInfo : ReadOnlyBase<ReportStreamInfo>
     {
         #region Business Methods

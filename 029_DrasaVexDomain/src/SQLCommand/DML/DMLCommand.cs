@@ -5,6 +5,7 @@ using Csla;
 namespace DrasaVex.Domain.SQLCommand.DML
 {
 	[Serializable]
+	[Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.SQLCommand.DML.DMLCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
 	public class DMLCommand : CommandBase<DMLCommand>
 	{
 		public static bool CanExecuteCommand()

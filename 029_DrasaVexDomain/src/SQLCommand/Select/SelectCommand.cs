@@ -6,6 +6,7 @@ using Csla;
 namespace DrasaVex.Domain.SQLCommand.Select
 {
 	[Serializable]
+	[Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.SQLCommand.Select.SelectCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
 	public class SelectCommand : CommandBase<SelectCommand>
 	{
 		public static bool CanExecuteCommand()

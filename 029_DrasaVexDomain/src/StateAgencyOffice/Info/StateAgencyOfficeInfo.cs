@@ -7,6 +7,7 @@ using DrasaVex.Domain.StateAgencyOffice.Criteria;
 namespace DrasaVex.Domain.StateAgencyOffice.Info
 {
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.StateAgencyOffice.Info.StateAgencyOfficeInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class StateAgencyOfficeInfo : ReadOnlyBase<StateAgencyOfficeInfo>
     {
         public static readonly PropertyInfo<Guid> IdProperty = RegisterProperty<Guid>(c => c.Id);

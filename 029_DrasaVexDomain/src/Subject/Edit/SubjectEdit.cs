@@ -11,6 +11,7 @@ namespace DrasaVex.Domain.Subject.Edit
     /// assignment marks the object dirty and runs any registered rules.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Subject.Edit.SubjectEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class SubjectEdit : BusinessBase<SubjectEdit>
     {
         public static readonly PropertyInfo<System.Guid> IdProperty = RegisterProperty<System.Guid>(c => c.Id);

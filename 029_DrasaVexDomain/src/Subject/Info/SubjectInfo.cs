@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.Subject.Info
     /// all other fields.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Subject.Info.SubjectInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class SubjectInfo : ReadOnlyBase<SubjectInfo>
     {
         public static readonly PropertyInfo<System.Guid> IdProperty = RegisterProperty<System.Guid>(c => c.Id);

@@ -9,6 +9,7 @@ namespace DrasaVex.Domain.TaxPayer.Info
     /// Информация о плательщике (юр.лицо или ИП).
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Info.TaxPayerInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class TaxPayerInfo: ReadOnlyBase<TaxPayerInfo>
     {
         #region Свойства для чтения

@@ -24,6 +24,19 @@ namespace DrasaVex.Server.Factory.Main.PgSql.OsnoTaxPayer.Edit
 {
   public partial class OsnoTaxPayerEditFactory : ObjectFactory
   {
+    // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+    [RunLocal]
+    public OsnoTaxPayerEdit Create()
+    {
+      var tp = new OsnoTaxPayerEdit();
+      var lp = DataPortal.Create<LegalPersonEdit>();
+      LoadProperty(tp, OsnoTaxPayerEdit.IdProperty, Guid.NewGuid());
+      LoadProperty(tp, OsnoTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+      lp.SubjectId = tp.SubjectId;
+      LoadProperty(tp, OsnoTaxPayerEdit.LegalPersonProperty, lp);
+      return tp;
+    }
+
     [RunLocal]
     public OsnoTaxPayerEdit Create(OsnoTaxPayerEdit obj)
     {
