@@ -15,6 +15,7 @@ namespace DrasaVex.Domain.BankTaxPayer.Edit
     /// BankId and SubjectId values along with a linked legal person that shares the SubjectId.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.BankTaxPayer.Edit.BankTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class BankTaxPayerEdit : BusinessBase<BankTaxPayerEdit>, ILegalPersonTaxPayer, ITaxPayer
     {
         public static readonly PropertyInfo<Guid> IdProperty = RegisterProperty<Guid>(c => c.Id);

@@ -8,11 +8,10 @@ using DrasaVex.Domain.Interfaces;
 namespace DrasaVex.Domain.BudgetTaxPayer.Edit
 {
     /// <summary>
-    /// Editable budget-organization taxpayer that owns its LegalPersonEdit one-to-one. It has no
-    /// ObjectFactory attribute, so creation runs through the DataPortal_Create override in this
-    /// class.
+    /// Editable budget-organization taxpayer that owns its LegalPersonEdit one-to-one.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit.BudgetTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class BudgetTaxPayerEdit : BusinessBase<BudgetTaxPayerEdit>, ILegalPersonTaxPayer, ITaxPayer
     {
 

@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.ForeignOrgRepTaxPayer.Edit
     /// Представляет нерезидента - представителя организации-нерезидента
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit.ForeignOrgRepTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class ForeignOrgRepTaxPayerEdit : BusinessBase<ForeignOrgRepTaxPayerEdit>, ILegalPersonTaxPayer
     {
         #region Business Methods

@@ -11,6 +11,7 @@ namespace DrasaVex.Domain.InsuranceTaxPayer.Edit
     /// Страховая, полномочный представитель страховой.
     /// </summary> 
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.InsuranceTaxPayer.Edit.InsuranceTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class InsuranceTaxPayerEdit : BusinessBase<InsuranceTaxPayerEdit>, ILegalPersonTaxPayer, ITaxPayer
     {
         #region Свойства, объекты и примитивные переменные

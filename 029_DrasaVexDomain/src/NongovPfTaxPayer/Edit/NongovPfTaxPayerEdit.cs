@@ -10,6 +10,7 @@ namespace DrasaVex.Domain.NongovPfTaxPayer.Edit
     /// Налогоплательщик — негосударственный пенсионный фонд.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit.NongovPfTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class NongovPfTaxPayerEdit : BusinessBase<NongovPfTaxPayerEdit>, ILegalPersonTaxPayer, ITaxPayer
     {
         /// <summary>

@@ -14,6 +14,7 @@ namespace DrasaVex.Domain.UsnoTaxPayer.Edit
     /// ЛегПлательщик (домен)
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.UsnoTaxPayer.Edit.UsnoTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class UsnoTaxPayerEdit : BusinessBase<UsnoTaxPayerEdit> , ILegalPersonTaxPayer, ITaxPayer 
     {
         #region Фабричные методы

@@ -18,6 +18,20 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BankTaxPayer.Edit
     /// </summary>
     public class BankTaxPayerEditFactory : ObjectFactory
     {
+        // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+        [RunLocal]
+        public BankTaxPayerEdit Create()
+        {
+            var tp = new BankTaxPayerEdit();
+            var lp = DataPortal.Create<LegalPersonEdit>();
+            LoadProperty(tp, BankTaxPayerEdit.IdProperty, Guid.NewGuid());
+            LoadProperty(tp, BankTaxPayerEdit.BankIdProperty, Guid.NewGuid());
+            LoadProperty(tp, BankTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+            lp.SubjectId = tp.SubjectId;
+            LoadProperty(tp, BankTaxPayerEdit.LegalPersonProperty, lp);
+            return tp;
+        }
+
         [RunLocal]
         public BankTaxPayerEdit Create(BankTaxPayerEdit obj)
         {

@@ -14,6 +14,20 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ForeignOrgRepTaxPayer.Edit
 {
     public partial class ForeignOrgRepTaxPayerEditFactory : Csla.Server.ObjectFactory
     {
+        // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+        [RunLocal]
+        public ForeignOrgRepTaxPayerEdit Create()
+        {
+            var tp = new ForeignOrgRepTaxPayerEdit();
+            var lp = DataPortal.Create<DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit>();
+            LoadProperty(tp, ForeignOrgRepTaxPayerEdit.IdProperty, Guid.NewGuid());
+            LoadProperty(tp, ForeignOrgRepTaxPayerEdit.ForeignOrgRepIdProperty, Guid.NewGuid());
+            LoadProperty(tp, ForeignOrgRepTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+            lp.SubjectId = tp.SubjectId;
+            LoadProperty(tp, ForeignOrgRepTaxPayerEdit.LegalPersonProperty, lp);
+            return tp;
+        }
+
         /// <summary>
         /// Builds a new unsaved record with fresh ids; nothing is written to the database here.
         /// </summary>

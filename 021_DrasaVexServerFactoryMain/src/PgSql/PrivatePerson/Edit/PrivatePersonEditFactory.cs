@@ -21,6 +21,13 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
 
     public partial class PrivatePersonEditFactory : ObjectFactory
     {
+        // A new, empty private person (DataPortal.Create without criteria).
+        [RunLocal]
+        public PrivatePersonEdit Create()
+        {
+            return new PrivatePersonEdit();
+        }
+
         [RunLocal]
         public PrivatePersonEdit Update(PrivatePersonEdit obj)
         {
