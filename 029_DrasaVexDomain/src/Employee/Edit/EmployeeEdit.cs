@@ -12,6 +12,7 @@ namespace DrasaVex.Domain.Employee.Edit
 	/// EmployeeEdit объект для редактирования.
 	/// </summary>
 	[Serializable]
+	[Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Employee.Edit.EmployeeEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
 	public class EmployeeEdit : BusinessBase<EmployeeEdit>
 	{
 		#region Properties

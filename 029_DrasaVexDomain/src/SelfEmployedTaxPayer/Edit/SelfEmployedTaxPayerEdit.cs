@@ -18,6 +18,7 @@ namespace DrasaVex.Domain.SelfEmployedTaxPayer.Edit
     /// </summary>
     [Serializable]
 
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.SelfEmployedTaxPayer.Edit.SelfEmployedTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class SelfEmployedTaxPayerEdit : BusinessBase<SelfEmployedTaxPayerEdit>, IPrivatePersonTaxPayer
     {
         #region fields (CSLA)

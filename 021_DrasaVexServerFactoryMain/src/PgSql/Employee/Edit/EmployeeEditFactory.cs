@@ -15,6 +15,24 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Employee.Edit
 {
     public partial class EmployeeEditFactory : ObjectFactory
     {
+        // DataPortal.Create without criteria: a new employee with a new private person, address and identity card.
+        [RunLocal]
+        public EmployeeEdit Create()
+        {
+            var e = new EmployeeEdit();
+            LoadProperty(e, EmployeeEdit.IdProperty, Guid.NewGuid());
+            var pp = DataPortal.Create<PrivatePersonEdit>();
+            pp.Id = Guid.NewGuid();
+            var address = DataPortal.Create<DrasaVex.Domain.Address.Edit.AddressEdit>();
+            address.Id = Guid.NewGuid();
+            pp.Address = address;
+            var idCard = DataPortal.Create<DrasaVex.Domain.Certificate.Edit.CertificateEdit>();
+            idCard.Id = Guid.NewGuid();
+            pp.IdentityCard = idCard;
+            LoadProperty(e, EmployeeEdit.PrivatePersonProperty, pp);
+            return e;
+        }
+
         /// <summary>
         /// Chooses delete, insert or update from the object's state; a deleted object that was
         /// never saved needs no database work.
