@@ -16,6 +16,7 @@ namespace DrasaVex.Domain.PfrPerson.Edit
     /// are held as managed properties so their edit state travels with the parent.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.PfrPerson.Edit.PfrPersonEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class PfrPersonEdit : BusinessBase<PfrPersonEdit>
     {
         #region PropertyInfo

@@ -10,7 +10,7 @@ namespace DrasaVex.Domain.ReportForms.Info
 	/// Класс инфо-объекта СЛОТ в комплекте отчетности
 	/// </summary>
 	[Serializable]
-	[ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ReportForms.Info.ReportSlotInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
+	[ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ReportForms.Info.VReportSlotInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
 	public class VReportSlotInfo : ReadOnlyBase<VReportSlotInfo>
 	{
 		#region Propety definitions
