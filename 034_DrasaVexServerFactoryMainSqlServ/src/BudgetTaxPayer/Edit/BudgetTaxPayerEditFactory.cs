@@ -15,6 +15,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
 {
 	public partial class BudgetTaxPayerEditFactory : ObjectFactory
 	{
+        // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+        [RunLocal]
+        public BudgetTaxPayerEdit Create()
+        {
+            var tp = new BudgetTaxPayerEdit();
+            var lp = DataPortal.Create<LegalPersonEdit>();
+            LoadProperty(tp, BudgetTaxPayerEdit.IdProperty, Guid.NewGuid());
+            LoadProperty(tp, BudgetTaxPayerEdit.BudgetOrgIdProperty, Guid.NewGuid());
+            LoadProperty(tp, BudgetTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+            lp.SubjectId = tp.SubjectId;
+            LoadProperty(tp, BudgetTaxPayerEdit.LegalPersonProperty, lp);
+            return tp;
+        }
+
 		[Csla.RunLocal()]
 		public BudgetTaxPayerEdit Create(BudgetTaxPayerEdit obj)
 		{

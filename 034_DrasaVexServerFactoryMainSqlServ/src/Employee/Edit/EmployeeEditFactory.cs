@@ -17,6 +17,24 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Employee.Edit
 {
     public partial class EmployeeEditFactory : ObjectFactory
     {
+        // DataPortal.Create without criteria: a new employee with a new private person, address and identity card.
+        [RunLocal]
+        public EmployeeEdit Create()
+        {
+            var e = new EmployeeEdit();
+            LoadProperty(e, EmployeeEdit.IdProperty, Guid.NewGuid());
+            var pp = DataPortal.Create<PrivatePersonEdit>();
+            pp.Id = Guid.NewGuid();
+            var address = DataPortal.Create<DrasaVex.Domain.Address.Edit.AddressEdit>();
+            address.Id = Guid.NewGuid();
+            pp.Address = address;
+            var idCard = DataPortal.Create<DrasaVex.Domain.Certificate.Edit.CertificateEdit>();
+            idCard.Id = Guid.NewGuid();
+            pp.IdentityCard = idCard;
+            LoadProperty(e, EmployeeEdit.PrivatePersonProperty, pp);
+            return e;
+        }
+
         /// <summary>
         /// Persists the employee according to its CSLA state: deleted, new or dirty. A clean,
         /// existing object is returned untouched with no database call.

@@ -17,6 +17,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit
 {
     public partial class ForeignOrgRepTaxPayerEditFactory : ObjectFactory
     {
+        // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+        [RunLocal]
+        public ForeignOrgRepTaxPayerEdit Create()
+        {
+            var tp = new ForeignOrgRepTaxPayerEdit();
+            var lp = DataPortal.Create<DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit>();
+            LoadProperty(tp, ForeignOrgRepTaxPayerEdit.IdProperty, Guid.NewGuid());
+            LoadProperty(tp, ForeignOrgRepTaxPayerEdit.ForeignOrgRepIdProperty, Guid.NewGuid());
+            LoadProperty(tp, ForeignOrgRepTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+            lp.SubjectId = tp.SubjectId;
+            LoadProperty(tp, ForeignOrgRepTaxPayerEdit.LegalPersonProperty, lp);
+            return tp;
+        }
+
         /// <summary>
         ///     Create method
         ///     Factory create method

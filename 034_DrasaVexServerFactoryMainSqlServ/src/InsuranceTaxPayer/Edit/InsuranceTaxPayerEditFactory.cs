@@ -18,6 +18,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.InsuranceTaxPayer.Edit
 
     public partial class InsuranceTaxPayerEditFactory : ObjectFactory
     {
+        // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+        [RunLocal]
+        public InsuranceTaxPayerEdit Create()
+        {
+            var tp = new InsuranceTaxPayerEdit();
+            var lp = DataPortal.Create<DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit>();
+            LoadProperty(tp, InsuranceTaxPayerEdit.IdProperty, Guid.NewGuid());
+            LoadProperty(tp, InsuranceTaxPayerEdit.InsuranceIdProperty, Guid.NewGuid());
+            LoadProperty(tp, InsuranceTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+            lp.SubjectId = tp.SubjectId;
+            LoadProperty(tp, InsuranceTaxPayerEdit.LegalPersonProperty, lp);
+            return tp;
+        }
+
 
         [RunLocal]
         public InsuranceTaxPayerEdit Create(InsuranceTaxPayerEdit obj)

@@ -22,6 +22,19 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit
 {
     public partial class NongovPfTaxPayerEditFactory : ObjectFactory
     {
+        // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+        [RunLocal]
+        public NongovPfTaxPayerEdit Create()
+        {
+            var tp = new NongovPfTaxPayerEdit();
+            var lp = DataPortal.Create<DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit>();
+            LoadProperty(tp, NongovPfTaxPayerEdit.IdProperty, Guid.NewGuid());
+            LoadProperty(tp, NongovPfTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+            lp.SubjectId = tp.SubjectId;
+            LoadProperty(tp, NongovPfTaxPayerEdit.LegalPersonProperty, lp);
+            return tp;
+        }
+
         /// <summary>
         /// RunLocal makes this run in the calling process, with no data portal round trip.
         /// </summary>

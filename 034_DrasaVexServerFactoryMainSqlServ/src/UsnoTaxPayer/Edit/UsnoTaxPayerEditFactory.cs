@@ -9,6 +9,19 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.UsnoTaxPayer.Edit
 	/// </summary>
 	public partial class UsnoTaxPayerEditFactory : Csla.Server.ObjectFactory
 	{
+        // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+        [Csla.RunLocal]
+        public DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit Create()
+        {
+            var tp = new DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit();
+            var lp = Csla.DataPortal.Create<DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit>();
+            LoadProperty(tp, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.IdProperty, Guid.NewGuid());
+            LoadProperty(tp, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+            lp.SubjectId = tp.SubjectId;
+            LoadProperty(tp, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.LegalPersonProperty, lp);
+            return tp;
+        }
+
 		/// <summary>
 		/// Создает новый экземпляр UsnoTaxPayerEdit
 		/// </summary>
