@@ -58,7 +58,7 @@ namespace DrasaVex.Client.UserInterface
     // names callers give a plain wait form
     Default = None, Wait = None, Load = None, B2 = None, Show = None, Standart = None, Start = None, PreWait1 = None, UseNothing = None, Ressource = None,
     Cancelable = ShowCancelBtn,
-    Delay = None, circle = None,
+    Delay = None, circle = None, Chart = None, SplashScreen = None, WaitWinForm = None,
   }
 
   namespace WaitFormInternal

@@ -9,7 +9,7 @@ namespace DrasaVex.Client.UserInterface
     /// The handle must be disposed to close the wait state. A using block keeps the push and the
     /// pop paired.
     /// </summary>
-    public static IWaitStateKeeper Show(string aCaption, string aSubCaption, EnWait aFlags = 0)
+    public static IWaitStateKeeper Show(string aCaption, string aSubCaption = null, EnWait aFlags = 0)
     {
       var _vlIsCancelVisible = false;
       // ShowCancelBtn takes priority over HideCancelBtn. With neither flag set, the cancel button

@@ -11,7 +11,8 @@ namespace DrasaVex.Client.Main.Export
         PfrSubDoc,
         BigDocRow,
         CrsSheet,
-        NonXMLSheet
+        NonXMLSheet,
+        Pfr, CrsStorage, NormalCell
     }
 
     public enum EnImitateSign
@@ -64,7 +65,8 @@ namespace DrasaVex.Client.Main.Export
     public enum ExchangeReportFormat
     {
         Text,
-        Html
+        Html,
+        erfRtf, Plain = Text
     }
 
     public enum ExchangeReportTheme

@@ -53,6 +53,8 @@ namespace DrasaVex.Client.Main.ViewModel.AllProperties
 
     public bool TriadOff { get; set; }
 
+    public bool PatternSelect { get; set; }
+
     /// <summary>
     /// Defaults: plain string text, black, left aligned, regular font, no editor, at most 1000
     /// characters.

@@ -327,6 +327,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         UserCancelSave,
         Locked,
         SaveResult_Successfully = Success, Concurrency = IsOutChanged, Cancel = UserCancelSave,
+        OK = Success, DocumentLocked = Locked, SaveError,
     }
 
     /// <summary>

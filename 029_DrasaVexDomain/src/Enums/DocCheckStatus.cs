@@ -35,5 +35,6 @@ namespace DrasaVex.Domain.Enums
         DontVerified = No,
         NotCheck = No, Undefined = DontChange,
         NotChecked = No,
+        DCS_NotChecked = No, Nocheck = No, Ok = YesOk, Success = YesOk, Warning = YesWarning, Warnings = YesWarning, Error = YesError, Errors = YesError,
     }
 }

@@ -52,5 +52,6 @@ namespace DrasaVex.Domain.Enums
 		NotLoaded = 206, WaitProcessing = 207, Loaded = 208, LoadedWithErrors = 209,
 		Recived = Received, Current = InProgress, CurrentSent = Ready, SentAccepted = Sent, Saved = Registered,
 		Formed = Ready,
+		DS_New = New, DocDraft = Draft, DraftDoc = Draft, DocSign = Sign, Brak = 210, Processed = 211, Checked = 212,
 	}
 }

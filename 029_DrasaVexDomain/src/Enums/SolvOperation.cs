@@ -54,5 +54,6 @@ namespace DrasaVex.Domain.Enums
         FormatLogicControl = XsdVerifyDoc, FillFromPrevPeriod = LoadPrevData, LineRotation = RotateTable, ExportDocXML = Export,
         ShowFillingInstruction = 11, // инструкция по заполнению
         ExportToAltKnd = 12,         // выгрузка в другой КНД (уведомления о КС)
+        ValidateCrs = VerifyDoc, Edit = FillingManual,
     }
 }

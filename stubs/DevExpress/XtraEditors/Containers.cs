@@ -50,6 +50,7 @@ namespace DevExpress.XtraEditors
 		public FormIconOptions IconOptions { get; } = new FormIconOptions();
 		public static new Form ActiveForm => Form.ActiveForm;
 		protected bool IsCustomPainter => false;
+		public void ForceRefresh() => Refresh();
 		protected DevExpress.Skins.XtraForm.FormPainter FormPainter => new DevExpress.Skins.XtraForm.FormPainter(this, LookAndFeel);
 	}
 
