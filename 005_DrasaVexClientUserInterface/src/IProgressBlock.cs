@@ -14,7 +14,7 @@ namespace DrasaVex.Client.UserInterface
     /// <param name="aIsProgressBar">true - показывать прогрессБар</param>
     /// <param name="aCaptionRowsCount">количество строк выше прогрессБар</param>
     /// <param name="aSubCaptionRowsCount">количество строк ниже прогрессБар</param>
-    void SetAppearance(bool aIsProgressBar, int aCaptionRowsCount, int aSubCaptionRowsCount);
+    void SetAppearance(bool aIsProgressBar, int aCaptionRowsCount = 1, int aSubCaptionRowsCount = 1);
 
     /// <summary>
     /// Полоска состояния видна?

@@ -81,7 +81,8 @@ namespace DrasaVex.Client.Main.Export
     {
         MultiOperation,
         NavigatorOneDoc,
-        DocEditor
+        DocEditor,
+        VisualGrid
     }
 
     /// <summary>

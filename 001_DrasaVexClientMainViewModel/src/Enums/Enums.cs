@@ -343,6 +343,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Crs,
         DynamicGrid,
         ExecuteEngine,
-        WorkSheet = Std, LargeWorkSheet = Big, CalcFormCRS = Crs
+        WorkSheet = Std, LargeWorkSheet = Big, CalcFormCRS = Crs,
+        B2 = Std, BigData = Big
     }
 }

@@ -459,7 +459,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
         /// differs, so a document that was never turned costs nothing. Errors are logged and shown,
         /// not rethrown, so a failed restore does not undo a save that already succeeded.
         /// </summary>
-        public void TurnAfterProcess(int oldTurnMode, bool isNeedRebuild)
+        public void TurnAfterProcess(int oldTurnMode, bool isNeedRebuild = true)
         {
             if (oldTurnMode == Int32.MinValue)
             {
@@ -499,7 +499,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
         /// failed. Mode 0 is taken as normal orientation, so nothing is rebuilt when the mode is
         /// already 0.
         /// </summary>
-        public int TurnBeforeProcess(bool isNeedRebuild)
+        public int TurnBeforeProcess(bool isNeedRebuild = true)
         {
             try
             {
