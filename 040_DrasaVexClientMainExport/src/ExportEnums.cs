@@ -11,7 +11,8 @@ namespace DrasaVex.Client.Main.Export
         PfrSubDoc,
         BigDocRow,
         CrsSheet,
-        NonXMLSheet
+        NonXMLSheet,
+        Pfr, CrsStorage, NormalCell
     }
 
     public enum EnImitateSign
@@ -65,7 +66,8 @@ namespace DrasaVex.Client.Main.Export
     public enum ExchangeReportFormat
     {
         Text,
-        Html
+        Html,
+        erfRtf, Plain = Text
     }
 
     public enum ExchangeReportTheme
@@ -80,7 +82,8 @@ namespace DrasaVex.Client.Main.Export
     {
         MultiOperation,
         NavigatorOneDoc,
-        DocEditor
+        DocEditor,
+        VisualGrid
     }
 
     /// <summary>

@@ -327,6 +327,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         UserCancelSave,
         Locked,
         SaveResult_Successfully = Success, Concurrency = IsOutChanged, Cancel = UserCancelSave,
+        OK = Success, DocumentLocked = Locked, SaveError,
     }
 
     /// <summary>
@@ -342,6 +343,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Crs,
         DynamicGrid,
         ExecuteEngine,
-        WorkSheet = Std, LargeWorkSheet = Big, CalcFormCRS = Crs
+        WorkSheet = Std, LargeWorkSheet = Big, CalcFormCRS = Crs,
+        B2 = Std, BigData = Big
     }
 }
