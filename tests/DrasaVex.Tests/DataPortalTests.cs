@@ -254,6 +254,10 @@ namespace DrasaVex.Tests
                 Unseed(new[] { ids[1], ids[2], Guid.Empty, ids[3], ids[4] });
             }
 
+            /// <summary>Fetches over the portal of this domain's config: a stream id that isn't there, and the navigator's tax payers.</summary>
+            public string MissingStreamAndTaxPayers() =>
+                (ReportStreamEdit.GetReportStreamEdit(Guid.NewGuid()) == null) + "|" + (NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()) != null);
+
             public string[] ClientCalls(Guid rsId)
             {
                 var rs = ReportStreamEdit.GetReportStreamEdit(rsId);

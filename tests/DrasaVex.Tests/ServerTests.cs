@@ -50,6 +50,18 @@ namespace DrasaVex.Tests
                 Programs.Succeeds("B2NBeforeSetup.exe", client, Check(version));
                 Assert.Equal(20001 & 0xFF, Programs.Run("B2NBeforeSetup.exe", client, Check("999.0.0.0")).Code);
 
+                // The desktop's config (020 app.config: the WCF proxy to this server) in a domain of the test's process fetches business objects.
+                var config = Path.Combine(client, "desktop.config");
+                File.Copy(Path.Combine(Programs.Bin, "..", "020_DrasaVexClientDesktop/app.config"), config);
+                var domain = AppDomain.CreateDomain("desktop", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+                try
+                {
+                    var side = (DataPortalTests.Side)domain.CreateInstanceAndUnwrap(typeof(DataPortalTests.Side).Assembly.FullName, typeof(DataPortalTests.Side).FullName);
+                    side.ClientStart(DrasaVex.Domain.Security.Enum.SecurityMode.SecurityOff);
+                    Assert.Equal("True|True", side.MissingStreamAndTaxPayers());
+                }
+                finally { AppDomain.Unload(domain); }
+
                 // IB2WcfQueries.SingleCall reaches the PostgreSQL query catalogue of 021.
                 var factory = new ChannelFactory<IB2WcfQueries>(new NetTcpBinding(SecurityMode.None) { TransferMode = TransferMode.Streamed, MaxReceivedMessageSize = int.MaxValue }, "net.tcp://127.0.0.1:9911/server/WcfQueries");
                 var answer = (object[])factory.CreateChannel().SingleCall((int)QueryType.SampleQuery1, new object[] { "t" });
