@@ -15,18 +15,18 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.OsnoTaxPayer.Edit
 {
     public partial class OsnoTaxPayerEditFactory : Csla.Server.ObjectFactory
     {
-    // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
-    [RunLocal]
-    public OsnoTaxPayerEdit Create()
-    {
-      var tp = new OsnoTaxPayerEdit();
-      var lp = DataPortal.Create<LegalPersonEdit>();
-      LoadProperty(tp, OsnoTaxPayerEdit.IdProperty, Guid.NewGuid());
-      LoadProperty(tp, OsnoTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
-      lp.SubjectId = tp.SubjectId;
-      LoadProperty(tp, OsnoTaxPayerEdit.LegalPersonProperty, lp);
-      return tp;
-    }
+        // CreateTaxPayer: a new tax payer with a new legal person sharing its subject id.
+        [RunLocal]
+        public OsnoTaxPayerEdit Create()
+        {
+          var tp = new OsnoTaxPayerEdit();
+          var lp = DataPortal.Create<LegalPersonEdit>();
+          LoadProperty(tp, OsnoTaxPayerEdit.IdProperty, Guid.NewGuid());
+          LoadProperty(tp, OsnoTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+          lp.SubjectId = tp.SubjectId;
+          LoadProperty(tp, OsnoTaxPayerEdit.LegalPersonProperty, lp);
+          return tp;
+        }
 
         /// <summary>
         /// Builds a new taxpayer in memory only. Its own id and the subject id are both new GUIDs,

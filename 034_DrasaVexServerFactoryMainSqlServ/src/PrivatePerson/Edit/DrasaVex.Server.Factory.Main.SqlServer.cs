@@ -14,12 +14,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Edit
 {
   public partial class PrivatePersonEditFactory : ObjectFactory
   {
-        // A new, empty private person (DataPortal.Create without criteria).
-        [RunLocal]
-        public PrivatePersonEdit Create()
-        {
-            return new PrivatePersonEdit();
-        }
+    // A new, empty private person (DataPortal.Create without criteria).
+    [RunLocal]
+    public PrivatePersonEdit Create()
+    {
+        return new PrivatePersonEdit();
+    }
 
     /// <summary>
     /// Dispatches on CSLA state: a deleted object that was never saved needs no database call, and

@@ -15,26 +15,26 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.SelfEmployedTaxPayer.Edit
 {
     public partial class SelfEmployedTaxPayerEditFactory : ObjectFactory
     {
-		// CreateTaxPayer: a new tax payer with a new private person sharing its subject id.
-		[RunLocal]
-		public SelfEmployedTaxPayerEdit Create()
-		{
-			var tp = new SelfEmployedTaxPayerEdit();
-			LoadProperty(tp, SelfEmployedTaxPayerEdit.IdProperty, Guid.NewGuid());
-			LoadProperty(tp, SelfEmployedTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
-			LoadProperty(tp, SelfEmployedTaxPayerEdit.SelfEmployedIdProperty, Guid.NewGuid());
-			var pp = DataPortal.Create<PrivatePersonEdit>();
-			pp.Id = Guid.NewGuid();
-			var address = DataPortal.Create<DrasaVex.Domain.Address.Edit.AddressEdit>();
-			address.Id = Guid.NewGuid();
-			pp.Address = address;
-			var idCard = DataPortal.Create<DrasaVex.Domain.Certificate.Edit.CertificateEdit>();
-			idCard.Id = Guid.NewGuid();
-			pp.IdentityCard = idCard;
-			pp.SubjectId = tp.SubjectId;
-			LoadProperty(tp, SelfEmployedTaxPayerEdit.PrivatePersonProperty, pp);
-			return tp;
-		}
+        // CreateTaxPayer: a new tax payer with a new private person sharing its subject id.
+        [RunLocal]
+        public SelfEmployedTaxPayerEdit Create()
+        {
+            var tp = new SelfEmployedTaxPayerEdit();
+            LoadProperty(tp, SelfEmployedTaxPayerEdit.IdProperty, Guid.NewGuid());
+            LoadProperty(tp, SelfEmployedTaxPayerEdit.SubjectIdProperty, Guid.NewGuid());
+            LoadProperty(tp, SelfEmployedTaxPayerEdit.SelfEmployedIdProperty, Guid.NewGuid());
+            var pp = DataPortal.Create<PrivatePersonEdit>();
+            pp.Id = Guid.NewGuid();
+            var address = DataPortal.Create<DrasaVex.Domain.Address.Edit.AddressEdit>();
+            address.Id = Guid.NewGuid();
+            pp.Address = address;
+            var idCard = DataPortal.Create<DrasaVex.Domain.Certificate.Edit.CertificateEdit>();
+            idCard.Id = Guid.NewGuid();
+            pp.IdentityCard = idCard;
+            pp.SubjectId = tp.SubjectId;
+            LoadProperty(tp, SelfEmployedTaxPayerEdit.PrivatePersonProperty, pp);
+            return tp;
+        }
 
         [RunLocal]
         public SelfEmployedTaxPayerEdit Fetch(Guid id)
