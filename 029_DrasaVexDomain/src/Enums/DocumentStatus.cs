@@ -19,6 +19,7 @@ namespace DrasaVex.Domain.Enums
 		Confirmed = 103,
 		Denied = 104,
 		Draft = InProgress,
+		NotCompleted = InProgress,
 		Edited = InProgress,
 		Error = 105,
 		FLCCorrect = 106,

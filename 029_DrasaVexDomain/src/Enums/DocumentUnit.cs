@@ -30,5 +30,6 @@ namespace DrasaVex.Domain.Enums
 		NonNumeric = Empty,
 		RESNOMINATION = Rubles, THSRUB = ThousandRubles, THSUSD = MillionRubles,
 		Ones = Rubles, Thousands = ThousandRubles, Millions = MillionRubles,
+		Rubbles = Rubles,
 	}
 }

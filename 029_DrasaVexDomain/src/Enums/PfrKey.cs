@@ -895,5 +895,14 @@ namespace DrasaVex.Domain.Enums
         _712_СУММЫ_НАЛОГ_ВРУЧЕНО = 712,
         _713_СУММЫ_ВЫЧЕТЫ_ИМУЩЕСТВЕННЫЕ_ПРЕД = 713,
         _714_СУММЫ_КОРРЕКТИРОВОЧНЫЕ_ДОХОДЫ17N = 714,
+        // the person keys the contribution and monthly-list print providers (035) read
+        PersonSNILS = RsvSnils, PersonINN = RsvInn, PersonBirthdate = RsvBirthDate, PersonCitizenshipCode = RsvCitizenshipID, PersonGender = RsvGender,
+        PersonDocType = RsvCertType, PersonDocNumber = RsvSeriesNumber, PersonSumIncome = SzvMIncome, PersonCorrType = SzvMIsCancelling,
+        РСВ_Christmastree_2_1 = RsvActiveOPS, РСВ_Christmastree_2_2 = RsvActiveOMS, РСВ_Christmastree_2_3 = RsvActiveOSS, ДатаРождения = NdflBirthDate,
+        // the personified-accounting keys of the print provider's check (035)
+        ТипЗаписиПризнак = 9201, СтатусЗастрахованного = 9202, КоличествоСуммСтажаЗаЯнварьФевраль = 9203, КоличествоСуммСтажаЗаМартАпрель = 9204,
+        КоличествоСуммСтажаЗаМайИюнь = 9205, ДанныеЗастрахованногоЛица_Кол = 9210, ДанныеЗастрахованногоЛица_Дата = 9211, ДанныеЗастрахованногоЛица_ИдМер = 9212,
+        ВидМероприятия_Кол = 9220, ВидМероприятия_ДатаНачала = 9221, ВидМероприятия_ДатаОкончания = 9222, ВидМероприятия_Количество = 9223,
+        КоличествоСуммСтажаЗаПериод_Кол = 9230, КоличествоСуммСтажаЗаПериод_Год = 9231, КоличествоСуммСтажаЗаПериод_Стаж = 9232,
     }
 }

@@ -30,5 +30,6 @@ namespace DrasaVex.Domain.Enums
         Sponsor = 102,
         H = PrivatePerson, Физ = PrivatePerson,
         JurPerson = LegalPerson, PhysPerson = PrivatePerson,
+        LawDirector = LegalPerson,
     }
 }

@@ -74,6 +74,7 @@ namespace DrasaVex.Domain.Enums
         PhysicalPerson = Individual,
         Ul = Osno, UlUsn = Usno, IpUsn = Individual, OpGovEnu = Budget, PodrUr = 20, PodrUrWithUsn = 21, OpGovNew = 22, SvoPr = 23,
         Undefined = None, LegalPerson = Osno, IndividualEntrepreneur = Individual, ForeignLegalPerson = ForeignOrgRep, SeparateDivision = 14, ForeignIndividualEntrepreneur = 15, NaturalPerson = 16, InPassingWithoutBranch = 17, InPassingWithoutBranch1 = 18,
+        PersonalEntrepreneurs = Individual,
         Budgetary = Budget, USNO = Usno, PPF = NongovPf, PBOUL = Individual, LargestTaxpayer = 30, MediumTaxpayer = 31, SmallTaxpayer = 32, Consolidation = 33, ConsolidatedControll = 34, FastConsolidation = 35, Mixin = 36, FastpayerType = 37,
         IpUl = 40, // individual entrepreneur icon of the navigator (020 NavHelper)
         PrivatePerson = Individual,

@@ -16,6 +16,7 @@ namespace DrasaVex.Client.Main.Module.Interface.PrintDoc
         /// Строки таблицы или оглавления
         /// </summary>
         dcRow,
-        TABLE = dcTable, cfAll = dcTable, ec1Sheet = dcTable, cfRow = dcRow, vdcRowCount = dcRow
+        TABLE = dcTable, cfAll = dcTable, ec1Sheet = dcTable, cfRow = dcRow, vdcRowCount = dcRow,
+        DynTableM = dcTable, GridTableM = dcRow,
     }
 }
