@@ -354,7 +354,7 @@ namespace DevExpress.XtraEditors
 
 		public DateTime DateTime
 		{
-			get => EditValue is DateTime d ? d : Properties.NullDate;
+			get => EditValue is DateTime d ? d : Properties.NullDate is DateTime n ? n : DateTime.MinValue;
 			set => EditValue = value;
 		}
 

@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
         /// <summary>
         /// Mapping таблице контейнеров и ID
         /// </summary>
-        public static B2RowsCashContainer GetInstance(string reportId, string docId, string partCode, int? partId, string dbNum, string tbNum)
+        public static B2RowsCashContainer GetInstance(string reportId, string docId, string partCode, int? partId = null, string dbNum = null, string tbNum = null)
         {
             // Same match rule as ClearAllPart, narrowed by part code; the first match wins.
             if (ListInstance.Any(i => (i.ReportId == reportId

@@ -6,6 +6,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Enums
    public enum MultiIncomesMode
     {
        PdiAllowMultiIncomes = 0,
-       PdiNoMultiIncomes = 1
+       PdiNoMultiIncomes = 1,
+       MnBalanced = 2
     }
 }

@@ -368,7 +368,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Forms
                         {
                             using (
                                 var csvReader = new CsvParser(stringReader,
-                                    new CsvConfiguration()
+                                    new Configuration()
                                     {
                                         Delimiter = "\t",
                                         IgnoreBlankLines = false,

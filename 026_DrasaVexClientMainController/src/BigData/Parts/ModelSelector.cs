@@ -350,7 +350,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts
         /// <param name="dialogKey"></param>
         /// <param name="cellId"></param>
         /// <returns></returns>
-        public static B2BigGrid GetGrid(string partCode, string partName, string partHint, ReportParams rp, string dialogKey, long? cellId)
+        public static B2BigGrid GetGrid(string partCode, string partName, string partHint, ReportParams rp, string dialogKey, long? cellId = null)
         {
             // The form groups overlap. isNds covers every NDS form, isNds752Plus covers 752, 1054
             // and 1084, and isNds752or1054 leaves out 1084, which has its own Trace model. Unlike

@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
         /// <summary>
         /// Fails with an empty dMessage on a bad date, so the caller must supply its own text.
         /// </summary>
-        public static bool NeedDate(string colName, string val, out string dMessage, bool aRequired, string aAbsentErrorPrefix = "")
+        public static bool NeedDate(string colName, string val, out string dMessage, bool aRequired = true, string aAbsentErrorPrefix = "")
         {
             DateTime dRes;
             dMessage = "";

@@ -10,6 +10,7 @@ using DrasaVex.Client.Main.Controller.Calculate.Context;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Verify
 {
+    using Parts = DrasaVex.Client.Main.Controller.BigData.Enums.Parts;
     public partial class B2BDVerifyRow
     {
 
@@ -337,7 +338,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                                                 // The reduced-rate checks run only for report type
                                                 // "11". A missing context value counts as "", so
                                                 // they are skipped.
-                                                string group = (string)(CalculateContext.B2CalculateContextList.GetItem(_rp.ReportId, _rp).GetContextItemValue("ReportType") ?? "");
+                                                string group = (string)(B2CalculateContextList.GetItem(_rp.ReportId, _rp).GetContextItemValue("ReportType") ?? "");
                                                 if (group == "11")
                                                 {
                                                     // The parent column 2 holds the operation codes

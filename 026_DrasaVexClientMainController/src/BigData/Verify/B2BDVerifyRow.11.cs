@@ -9,6 +9,7 @@ using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Verify
 {
+	using Parts = DrasaVex.Client.Main.Controller.BigData.Enums.Parts;
 	/// <summary>
 	/// Методы для верификации штучного обьекта  B2NDS_Book_9_91, B2NDS_Book_10, B2NDS_Book_11_1, B2NDS_Book_12
 	/// </summary>

@@ -13,6 +13,7 @@ using DrasaVex.Domain.BigData.RowCell;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Verify
 {
+    using Parts = DrasaVex.Client.Main.Controller.BigData.Enums.Parts;
     public partial class B2BDVerifyRow
     {
 

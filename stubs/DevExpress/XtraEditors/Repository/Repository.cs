@@ -232,7 +232,7 @@ namespace DevExpress.XtraEditors.Repository
 			Mask.MaskType = MaskType.DateTime; Mask.EditMask = "d"; Mask.UseMaskAsDisplayFormat = false;
 			DisplayFormat.FormatType = EditFormat.FormatType = FormatType.DateTime; DisplayFormat.FormatString = EditFormat.FormatString = "d";
 		}
-		public DateTime NullDate { get; set; } = DateTime.MinValue;
+		public object NullDate { get; set; } = DateTime.MinValue;
 		public bool ShowToday { get; set; } = true;
 		public bool ShowWeekNumbers { get; set; }
 		public DateTime MinValue { get; set; } = DateTime.MinValue;
@@ -248,7 +248,7 @@ namespace DevExpress.XtraEditors.Repository
 		}
 		protected override string FormatValue(object value)
 		{
-			if (value is DateTime d && (d == NullDate || d == DateTime.MinValue)) return "";
+			if (value is DateTime d && (d.Equals(NullDate) || d == DateTime.MinValue)) return "";
 			return value is DateTime d2 && (DisplayFormat.FormatType == FormatType.None || string.IsNullOrEmpty(DisplayFormat.FormatString))
 				? d2.ToShortDateString() : base.FormatValue(value);
 		}

@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // The header colour and the default alignment are fixed for this section. The named
             // arguments color and alignment override only those two optional parameters of
             // CreateAllModel.
-            var res = AllModel.CreateAllModel(partCode, partName, partHint, rp, pname, color: Color.FromArgb(0xCA, 0xC8, 0xCC), alignment: CellAlignmentEnum.default_value);
+            var res = AllModel.CreateAllModel(partCode, partName, partHint, rp, pname, color: Color.FromArgb(0xCA, 0xC8, 0xCC), align: CellAlignmentEnum.default_value);
 
             // CreateAllModel must place a control of type siBigGrid in res.Controls. If it does
             // not, FirstOrDefault returns null, the cast keeps it null, and the first

@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(2000),
                 DictKey= "dict_liz",
-                FieldDictName= Enums.BDFieldDict.ColumnValue3001,
+                FieldDictName= BDFieldDict.ColumnValue3001,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,
@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 3,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1300),
-                FieldDictName = Enums.BDFieldDict.ColumnValue3002,
+                FieldDictName = BDFieldDict.ColumnValue3002,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Numeric,
@@ -113,7 +113,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(950),
                 DictKey= "dict_kvdox",
-                FieldDictName= Enums.BDFieldDict.ColumnValue3003,
+                FieldDictName= BDFieldDict.ColumnValue3003,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,
@@ -134,7 +134,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(2200),
                 DictKey= "dict_NVD",
-                FieldDictName= Enums.BDFieldDict.ColumnValue3004,
+                FieldDictName= BDFieldDict.ColumnValue3004,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,
@@ -156,7 +156,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1700),
-                FieldDictName = Enums.BDFieldDict.ColumnValue3005,
+                FieldDictName = BDFieldDict.ColumnValue3005,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Money,
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(900),
                 DictKey= "currency_dig",
-                FieldDictName= Enums.BDFieldDict.ColumnValue3006,
+                FieldDictName= BDFieldDict.ColumnValue3006,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,
@@ -200,7 +200,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1500),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3007,
+                FieldDictName= BDFieldDict.ColumnValue3007,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.B2Date,
@@ -220,7 +220,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(800),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3008,
+                FieldDictName= BDFieldDict.ColumnValue3008,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Money,
@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1500),
-                FieldDictName = Enums.BDFieldDict.ColumnValue3009,
+                FieldDictName = BDFieldDict.ColumnValue3009,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.B2Date,
@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1800),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3010,//3010
+                FieldDictName= BDFieldDict.ColumnValue3010,//3010
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Money,
@@ -283,7 +283,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1700),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3011,
+                FieldDictName= BDFieldDict.ColumnValue3011,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Money,
@@ -305,7 +305,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1500),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3012,
+                FieldDictName= BDFieldDict.ColumnValue3012,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.B2Date,
@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1500),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3013,
+                FieldDictName= BDFieldDict.ColumnValue3013,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Quoted,
@@ -348,7 +348,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1200),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3014,
+                FieldDictName= BDFieldDict.ColumnValue3014,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Quoted,
@@ -368,7 +368,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1500),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3015,
+                FieldDictName= BDFieldDict.ColumnValue3015,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.B2Date,
@@ -388,7 +388,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1700),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3016,
+                FieldDictName= BDFieldDict.ColumnValue3016,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Numeric,
@@ -411,7 +411,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1200),
                 DictKey= "dict_kfpd",
-                FieldDictName= Enums.BDFieldDict.ColumnValue3017,
+                FieldDictName= BDFieldDict.ColumnValue3017,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,
@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(2700),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3018,
+                FieldDictName= BDFieldDict.ColumnValue3018,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,
@@ -454,7 +454,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(2700),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3019,
+                FieldDictName= BDFieldDict.ColumnValue3019,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,
@@ -474,7 +474,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1700),
-                FieldDictName= Enums.BDFieldDict.ColumnValue3020,
+                FieldDictName= BDFieldDict.ColumnValue3020,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,
@@ -494,7 +494,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 RowCount = 1,
                 Visible = true,
                 Width = VideoConvert.ConvertTwipsToPixels(1200),
-                FieldDictName = Enums.BDFieldDict.ColumnValue3021,
+                FieldDictName = BDFieldDict.ColumnValue3021,
                 Properties = new B2BigColProperties()
                 {
                     Type = CellTypeEnum.Char,

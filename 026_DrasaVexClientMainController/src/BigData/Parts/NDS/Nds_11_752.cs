@@ -5,6 +5,7 @@ using DrasaVex.Client.Main.ViewModel.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using AllProperties = DrasaVex.Client.Main.ViewModel.AllProperties;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 {

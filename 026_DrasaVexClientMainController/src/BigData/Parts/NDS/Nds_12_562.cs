@@ -4,6 +4,7 @@ using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using System;
 using System.Linq;
+using AllProperties = DrasaVex.Client.Main.ViewModel.AllProperties;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 {

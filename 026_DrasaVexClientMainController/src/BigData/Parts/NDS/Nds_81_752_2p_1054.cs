@@ -2,6 +2,7 @@ using DrasaVex.Client.Main.ViewModel.AllProperties;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using System.Collections.Generic;
+using DrasaVex.Client.Main.Controller.BigData.Enums;
 using System.Linq;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.ViewModel;

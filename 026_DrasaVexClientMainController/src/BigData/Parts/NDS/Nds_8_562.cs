@@ -4,6 +4,7 @@ using DrasaVex.Client.Main.ViewModel;
 using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
+using AllProperties = DrasaVex.Client.Main.ViewModel.AllProperties;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 {
@@ -157,7 +158,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 Caption = "050",
                 CaptionBand = "Дата исправления счета-фактуры продавца",
                 FieldName = "Col6",
-                ColumnCode = null,
+                ColumnCode = 0,
                 SubColumnCode = null,
                 IsUnbound = true,
                 NumberColumns = 6,

@@ -6,6 +6,7 @@ using DrasaVex.Client.Main.ViewModel.BigData;
 using DrasaVex.Client.Main.ViewModel.Enums;
 using DrasaVex.Client.Main.ViewModel.Interfaces;
 using DrasaVex.Client.Main.Controller.StandardReport;
+using AllProperties = DrasaVex.Client.Main.ViewModel.AllProperties;
 
 namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 {

@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // The shared builder creates the section shell, and this method only adds columns to
             // the grid that shell contains. The tooltip is passed by name, so it is not confused
             // with the hint argument before it.
-            var allModel = AllModel.CreateAllModel(partCode, partName, partHint, rp, tooltipText: tooltip);
+            var allModel = AllModel.CreateAllModel(partCode, partName, partHint, rp, textLabel: tooltip);
             // The builder must put a grid control into Controls. If it does not, FirstOrDefault
             // returns null and the first BandColumns.Add below throws a NullReferenceException.
             // The cast also needs the control typed as Grid to be a B2BigGrid, or an
