@@ -57,7 +57,7 @@ namespace DrasaVex.Client.UserInterface
     /// <param name="aRangeStart">Начальная отметка шкалы в %</param>
     /// <param name="aRangeEnd">Финальная отметка шкалы в %</param>
     /// <param name="aCaptionProjectionType">От какого описания до какового, в каком определяем порцентаж шкалы</param>
-    void ExecuteProjected(Action<IProgressBlock> aSubAction, double aRangeStart, double aRangeEnd, ProjectedCaption aCaptionProjectionType);
+    void ExecuteProjected(Action<IProgressBlock> aSubAction, double aRangeStart, double aRangeEnd, ProjectedCaption aCaptionProjectionType = ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption);
     /// <summary>
     /// Выполняет Invoke в главном потоке
     /// </summary>
@@ -80,5 +80,9 @@ namespace DrasaVex.Client.UserInterface
     CaptionToSubCaption_IgnoreSubCaption,
     CaptionPlusSubCaptionToSubCaption,
     EndRate = CaptionToCaption_SubCaptionToSubCaption,
+    None = IgnoreCaption_IgnoreSubCaption, Range = IgnoreCaption_IgnoreSubCaption,
+    Both = CaptionToCaption_SubCaptionToSubCaption, Caption = CaptionToCaption_SubCaptionToSubCaption, Overwrite = CaptionToCaption_SubCaptionToSubCaption, Current = CaptionToCaption_SubCaptionToSubCaption,
+    SubOnPrimary = CaptionToSubCaption_IgnoreSubCaption, Secondary = CaptionToSubCaption_IgnoreSubCaption, Short = CaptionToSubCaption_IgnoreSubCaption, SubCaption = CaptionToSubCaption_IgnoreSubCaption,
+    Full = CaptionPlusSubCaptionToSubCaption, Suffix = CaptionPlusSubCaptionToSubCaption, StageOfAll = CaptionPlusSubCaptionToSubCaption,
   }
 }

@@ -168,7 +168,7 @@ namespace DrasaVex.Client.UserInterface {
         /// <param name="aRestoreLastFolderName">Ключ в хранилище настроек для восстановления предыдущей папки (добавляется к имени приложения) - если не заполнен, то не используется</param>
         /// <param name="aOwner">Родительское окно</param>
         /// <param name="aInitialFolder">Папка по умолчанию</param>
-        public static string AskFileNameForSaving(string aCaption, string aFilter, string aFileName, string aRestoreLastFolderName, IWin32Window aOwner = null, string aInitialFolder = null) {
+        public static string AskFileNameForSaving(string aCaption, string aFilter, string aFileName, string aRestoreLastFolderName = null, IWin32Window aOwner = null, string aInitialFolder = null) {
             return ExecuteDialogSafe(() => IntAskFileNameForSaving(aCaption, aFilter, aFileName, aRestoreLastFolderName, aOwner, aInitialFolder));
         }
 

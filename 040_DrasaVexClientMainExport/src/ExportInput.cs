@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Export
         SubFile,
         Warrant,
         Attachment,
-        Undefined = None
+        Undefined = None, XML = MainFile, PFR = MainFile
     }
 
     public enum ExporterCheckMethod

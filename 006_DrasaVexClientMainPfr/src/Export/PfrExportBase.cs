@@ -13,6 +13,7 @@ using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Solver;
 using DrasaVex.Domain.Util;
+using FileType = DrasaVex.Client.Main.Export.FileType;
 
 
 namespace DrasaVex.Client.Main.Pfr.Export

@@ -199,7 +199,7 @@ namespace DrasaVex.Client.Main.Pfr.Export {
                 return;
             }
             SolverRequest sreq = new SolverRequest();
-            sreq.GetPfrWorkersLimitEx( Doc.Stream.ID, Doc.Period.ID, Doc.DocForm.ID, ref fWorkersLimit, ref fSolvPower );
+            sreq.GetPfrWorkersLimitEx( Doc.Stream.ID, Doc.Period.ID, Doc.DocForm.ID, out fWorkersLimit, out fSolvPower );
         }
 
         /// <summary>Check, can solver end work, if it started</summary>

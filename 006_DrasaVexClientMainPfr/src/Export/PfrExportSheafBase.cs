@@ -10,6 +10,7 @@ using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.Enums;
+using FileType = DrasaVex.Client.Main.Export.FileType;
 
 namespace DrasaVex.Client.Main.Pfr.Export {
     #region Small auxiliary utils

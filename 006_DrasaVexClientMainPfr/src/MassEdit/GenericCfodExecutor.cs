@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit
 		{
 			// The source is read only; editing changes the in-memory record before it is saved
 			// into the destination.
-			var srcRecord = aOptions.SrcDocContext.ReadSubDoc(aSrcSubDoc.ID, readOnly: true);
+			var srcRecord = aOptions.SrcDocContext.ReadSubDoc(aSrcSubDoc.ID, aIsUnleashed: false);
 			aOptions.MassEditor.ApplyToRecord(aOptions.DestDocContext, srcRecord, aOptions.MEOptions, aCachedData);
 
 			// An ID of 0 is treated as "no stored sub-document" and a new one is created.

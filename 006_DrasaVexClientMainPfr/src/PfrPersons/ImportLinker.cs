@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
         protected MultiMap<string, ImpFilePerson> fFileItems_BySnils;
         protected MultiMap<string, ImpFilePerson> fFileItems_ByInn;
 
-        protected Export.Import.ImportedUnit fImUnit;
+        protected Main.Export.Import.ImportedUnit fImUnit;
 
         public string LastError;
 
@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             PfrDocContext aDocContext,
             List<ImpFilePerson> aItems,
             PersonLinkFieldSet aFieldSet,
-            Export.Import.ImportedUnit aImUnit,
+            Main.Export.Import.ImportedUnit aImUnit,
             IProgressBlock aProgress)
         {
             ProgressManager.EnsureProgressPresent(ref aProgress);
@@ -832,7 +832,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
         /// <summary>
         /// Errors are recorded only when an import unit was given. Without one they are dropped.
         /// </summary>
-        void AddError(Enums.ErrorLevel aLevel, string aMessage, Export.ErrorFlags aFlags = Export.ErrorFlags.None)
+        void AddError(Enums.ErrorLevel aLevel, string aMessage, Main.Export.ErrorFlags aFlags = Main.Export.ErrorFlags.None)
         {
             if (fImUnit != null)
             {
@@ -840,7 +840,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             }
         }
 
-        void AddSubdocError(Enums.ErrorLevel aLevel, string aMessage, long aSubDocID, Export.ErrorFlags aFlags = Export.ErrorFlags.None)
+        void AddSubdocError(Enums.ErrorLevel aLevel, string aMessage, long aSubDocID, Main.Export.ErrorFlags aFlags = Main.Export.ErrorFlags.None)
         {
             if (fImUnit != null)
             {
@@ -848,7 +848,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
                 // document instead.
                 if (aSubDocID != 0)
                 {
-                    fImUnit.CommonErrors.Add(aLevel, aMessage, "", aFlags, Export.AffectedArea.NewOnePfrSubDoc(aSubDocID));
+                    fImUnit.CommonErrors.Add(aLevel, aMessage, "", aFlags, Main.Export.AffectedArea.NewOnePfrSubDoc(aSubDocID));
                 }
                 else
                 {

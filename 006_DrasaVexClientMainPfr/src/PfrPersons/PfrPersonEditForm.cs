@@ -194,14 +194,14 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
 
 		#region Persistent
 		private void StorePersistent() {
-			using( DialogSettings vStg = SettingsStorage.DialogSettings(cFormName)) {
+			using( SettingsStorage vStg = SettingsStorage.DialogSettings(cFormName)) {
 			}
 		}
 
 		private void RestorePersistent() {
 			LockRefresh();
 
-			using( DialogSettings vStg = SettingsStorage.DialogSettings(cFormName)) {
+			using( SettingsStorage vStg = SettingsStorage.DialogSettings(cFormName)) {
 			}
 
 			UnlockRefresh();
@@ -273,8 +273,8 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
             if (Stuff.NotNullOrEmpty(Record.Snils))
             {
                 //Выполняю предварительную проверку СНИЛС.
-                if (!B2Validators.ValidateSnils(Record.Snils, out error, aIgnoreIfLenZero: false,
-                    aFieldName: null, aForceCheckLength: true))
+                if (!B2Validators.ValidateSnils(Record.Snils, out error, aCanBeEmpty: false,
+                    aValueName: null))
                 {
                     OiDialogs.ErrorMsgBox(error, this.Text);
                     return false;

@@ -25,6 +25,7 @@ using DrasaVex.Client.Main.Pfr.Import.RawPersons;
 using DrasaVex.Domain.PfrPerson.Edit;
 using DrasaVex.Domain.Security;
 using DrasaVex.Domain.Enums;
+using Context = DrasaVex.Domain.Security.Context;
 
 namespace DrasaVex.Client.Main.Pfr.PfrPersons
 {

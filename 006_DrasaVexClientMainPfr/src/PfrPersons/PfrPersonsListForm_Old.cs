@@ -25,6 +25,7 @@ using DrasaVex.Domain.PfrPerson.Info;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.Security.Context;
 using DrasaVex.Domain.Security.Enum;
+using User = DrasaVex.Domain.Security.Context.User;
 
 
 

@@ -236,7 +236,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
         }
 
         // просто читает
-        public ISDRootRecord ReadSubDoc(long aSubDocID, bool aIsUnleashed)
+        public ISDRootRecord ReadSubDoc(long aSubDocID, bool aIsUnleashed = false)
         {
             var Subdoc = WcfPfrDocQueries.GetSubdocCells_Solo(DbName, aSubDocID);
             return ReadSubDoc(Subdoc, aIsUnleashed);

@@ -13,6 +13,8 @@ namespace DrasaVex.Domain.Enums
         /// <summary>
         /// Нестандартное
         /// </summary>
-        NonStandard = 1
+        NonStandard = 1,
+
+        NotSet = -1, Normal = Standard, Special = NonStandard, Code0 = Standard, Code1 = NonStandard
     }
 }

@@ -45,5 +45,10 @@ namespace DrasaVex.Domain.Enums
         HighQualInvite = Patent, Pensioner = Patent, PatentHolder = Patent,
         NeResident_EduProduction = ResSpecialist, HighTechSpecialist = ResSpecialist, ShipCrew = ResSpecialist,
         UnevictedImigrant = Remote,
+        // the PFR importers' names: the NDFL code N (value N - 1, code 0 = none) and the raw file's code (= value)
+        RusInAbroad = NonResident, Citizenless = None, Invalid = None, ResidentRF = Resident, HighlyQualifiedSpecialist = NRSpecialist, ResidentOther = NRSpecialist,
+        IrsResident = NRAssistant, ResidentNoConfirmDocs = NRAssistant, IrsNonresident = NRRefugee, ResidentLackOfConfirmDocs = NRRefugee,
+        EaresResident = Patent, ResidentUefoErrorInName = Patent, EaresNonresident = ResSpecialist, ResidentUefoErrorInDocForm = ResSpecialist,
+        EaresEnergoNonresident = Remote, NotAssigned = Remote, Researcher = NREaes, RefugeeRF = NREaes, ResidentMultinatIndefiniteName = ForAgent,
     }
 }

@@ -27,7 +27,7 @@ namespace DrasaVex.Domain.Enums
         MtImns = Imns, MtInd = Ind, MtPermSystem = PermSystem, MtFuoks = Fuoks, MtBigNds = BigNds, MtBigProfit = BigProfit,
         MtOfr = Ofr, MtTaxmon = Taxmon, IndPfr = Ind, PermSys = PermSystem, NdsJur = BigNds, Profit = BigProfit,
         Institution = Imns, Individual = Ind, Extending = PermSystem, // only PermSystem licences are anchored to the database
-        Professional = Ind, // "сведения" per document limits (010 SolvMessages)
+        Professional = Ind, Payed = Ind, QueryStrings = Ind, // "сведения" per document limits (010 SolvMessages)
         // lists the licence storage pre-creates; no licence kind carries them
         Automation = 201, Stream_Card = 202, Stream_Extention = 203, Order_Payment = 204,
     }

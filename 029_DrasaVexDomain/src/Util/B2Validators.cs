@@ -17,7 +17,7 @@ namespace DrasaVex.Domain.Util {
 			PrivatePerson,
 			Any = AutoDetect,
 			Juridical = LegalPerson, Individual = PrivatePerson, Both = AutoDetect, Physical = PrivatePerson, TrPfrPerson = PrivatePerson,
-			Person = PrivatePerson, ExceptForeigner = PrivatePerson, FL = PrivatePerson, Phys = PrivatePerson, UL = LegalPerson, Jur = LegalPerson, Org = LegalPerson, None = AutoDetect, UlIp = AutoDetect,
+			Person = PrivatePerson, ExceptForeigner = PrivatePerson, FL = PrivatePerson, B2PhyHuman = PrivatePerson, Phys = PrivatePerson, UL = LegalPerson, Jur = LegalPerson, Org = LegalPerson, None = AutoDetect, UlIp = AutoDetect,
 			Empty = AutoDetect,
 		}
 

@@ -29,6 +29,7 @@ namespace DrasaVex.Client.Main.Common.Records
         Subject,
         Taxpayer,
         System = Subject,
+        PfrTaxpayer = Taxpayer, LannoZoFromNsi = Taxpayer,
     }
 
     public enum EnLegalPersonExOrigin
@@ -67,6 +68,6 @@ namespace DrasaVex.Client.Main.Common.Records
         /// Архивный
         /// </summary>
         Archived,
-        Open = InWorking, Inworking = InWorking, Approved = Completed, Accepted = Completed, Closed = Delivered, WasExported = Delivered, Deferred = Archived,
+        Open = InWorking, Inworking = InWorking, Approved = Completed, Accepted = Completed, Closed = Delivered, WasExported = Delivered, Deferred = Archived, Written = Completed, Signed = Completed,
     }
 }

@@ -2,6 +2,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 {
 	internal enum ImUsePersonDict { None, LinkAll, DontLinkAll, DontLinkNonLinked, DontLoadNonLinked, CancelOnBadLinking }
 
+	internal static class ImportArrayExtensions
+	{
+		public static int FindIndex<T>(this T[] aArray, System.Predicate<T> aMatch) { return System.Array.FindIndex(aArray, aMatch); }
+	}
+
 	/// <summary>Sub-document type as written in the internal (raw) file: the value of PfrSubDocType.</summary>
 	internal enum EnB2WPfrSubDocType
 	{
@@ -23,7 +28,7 @@ namespace DrasaVex.Client.Main.Pfr.Import
 {
 	internal enum EnImPersonAction { None, Create, AnotherLink }
 	internal enum EnImPersonResult { Skipped, CreatedNew, Replaced, Enriched }
-	internal enum PfrMassImportDocType { Ndfl2, Ndfl6m, Ndfl6y }
+	internal enum PfrMassImportDocType { None = -1, Ndfl2, Ndfl6m, Ndfl6y }
 
 	internal class ExchangeBreakCurrentDocException : System.Exception { }
 	internal class ExchangeBreakAllDocsException : System.Exception { }

@@ -12,6 +12,7 @@ using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.Main.Export.Import;
 using DrasaVex.Client.Main.PrintDoc;
 using DrasaVex.Client.UserInterface;
+using static DrasaVex.Client.UserInterface.ProgressInternal.ProgressIterators;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain;

@@ -14,6 +14,7 @@ using DrasaVex.Client.Main.Pfr.PfrPersons;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Utils;
 using DrasaVex.Client.UserInterface;
+using static DrasaVex.Client.UserInterface.ProgressInternal.ProgressIterators;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain;

@@ -576,7 +576,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 		{
 			String errorMessage = null;
 			RawFileHeader t = new RawFileHeader();
-			if (!t.ReadFromXml(fXml, ref errorMessage))
+			if (!t.ReadFromXml(fXml, out errorMessage))
 			{
 				MarkError(errorMessage);
 				return false;

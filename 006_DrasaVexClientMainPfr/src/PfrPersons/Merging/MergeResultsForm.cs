@@ -118,17 +118,17 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
         {
             // Suspension stops control updates while stored settings are applied, so no refresh
             // runs on partly restored state.
-            using (fRefreshing.Suspend())
+            fRefreshing.Suspend();
             using (SettingsStorage theSS = SettingsStorage.DialogSettings(cFormName))
             {
             }
+            fRefreshing.Unsuspend();
         }
         //--------------------------------------------------------------------------------
         private void DistributeValues()
         {
-            using (fRefreshing.Suspend())
-            {
-            }
+            fRefreshing.Suspend();
+            fRefreshing.Unsuspend();
         }
         //--------------------------------------------------------------------------------
         private void AssembleValues()
@@ -239,13 +239,13 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
                 {
                     // Each group is reported as its own tick with no delay, and the user may stop
                     // the batch part way.
-                    x.SetAppearance(allowProgress: true, tickCount: 1, tickDelayMs: 0);
+                    x.SetAppearance(aIsProgressBar: true);
                     x.StopEnabled = true;
 
                     fMerger.MergeGroupsList(aGroups, x);
                 }; 
 
-                ProgressManager.ExecuteForMany(showProgressForm, theAction, caption: "Слияние записей о сотрудниках...", image: null, allowSuspend: true);
+                ProgressManager.ExecuteForMany(showProgressForm, theAction, "Слияние записей о сотрудниках...", null, true);
                 // The merger changes the shared group list itself rather than this form's binding
                 // list, so the grid is re-read from the data source instead of removing rows one
                 // by one.

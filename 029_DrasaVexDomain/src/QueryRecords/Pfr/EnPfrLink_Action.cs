@@ -4,6 +4,7 @@ namespace DrasaVex.Domain.QueryRecords.Pfr
     {
         None,
         CreateNew,
-        LinkToExisting
+        LinkToExisting,
+        LINK = LinkToExisting, Link = LinkToExisting, CreateNewDict = CreateNew
     }
 }

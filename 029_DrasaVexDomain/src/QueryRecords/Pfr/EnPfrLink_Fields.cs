@@ -15,6 +15,7 @@ namespace DrasaVex.Domain.QueryRecords.Pfr
         BirthDate = 32,
         ResidentStatus = 64,
         Citizenship = 128,
-        CustomID = 256
+        CustomID = 256,
+        Passport = PassportCombined
     }
 }

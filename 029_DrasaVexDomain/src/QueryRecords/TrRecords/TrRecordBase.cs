@@ -141,7 +141,7 @@ namespace DrasaVex.Domain.QueryRecords.TrRecords
 	/// <summary>
 	/// Sets the flag on this record and all sub-records without comparing.
 	/// </summary>
-	public void MarkAllChanged (bool aValue)
+	public void MarkAllChanged (bool aValue = true)
 		{
 		IsChanged = aValue;
 		DoMarkAllChangedOnSubRecords (aValue);

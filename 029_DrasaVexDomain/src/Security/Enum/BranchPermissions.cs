@@ -10,7 +10,7 @@ namespace DrasaVex.Domain.Security.Enum
         EditProps         = 0x2,
         AddDelStreams     = 0x4,
         ManageWorkers     = 0x8,
-        ManagePfrPersons  = 0x10,
+        ManagePfrPersons  = 0x10, ModifyBranchPfrPersons = ManagePfrPersons,
 
         Update = See,
         Create = EditProps,

@@ -17,7 +17,7 @@ namespace DrasaVex.Domain.Security.Enum
         AddDelBranches = 0x4,
         AddDelStreams  = 0x8,
         ManageWorkers  = 0x10,
-        ManagePfrPersons = 0x20,
+        ManagePfrPersons = 0x20, ModifyPfrPersons = ManagePfrPersons,
 
         Update = See,
         CreateChild = EditProps,
