@@ -26,6 +26,6 @@ namespace DrasaVex.CoreLib
 		NameAndExt,
 		NameExt = NameAndExt, FileName = NameAndExt, Extension = Ext, DriveAndPath = Path, WithoutPath = NameAndExt, NameWithoutExtension = Name,
 		Folder = Path, FilenameWithExt = NameAndExt, NameWithExt = NameAndExt, FullName = NameAndExt,
-		FullDir = Path,
+		FullDir = Path, Filename = NameAndExt,
 	}
 }

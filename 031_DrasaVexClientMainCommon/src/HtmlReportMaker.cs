@@ -383,6 +383,7 @@ namespace DrasaVex.Client.Main.Common
             Right,
             Number,
             String,
+            RawText = None, DistForm = Number, ColonedNameValueSep = Number,
         }//CellType
 
         #region Создание/Доступ к содержимому/Звершение
@@ -477,7 +478,7 @@ namespace DrasaVex.Client.Main.Common
         /// <summary>
         /// Начать формирование отчета: записать обязательный header и тэги: html и body
         /// </summary>
-        public void StartReport()
+        public HtmlReportMaker StartReport()
         {
             WriteLine("<!DOCTYPE html>");
             WriteLine("<html>");
@@ -499,17 +500,19 @@ namespace DrasaVex.Client.Main.Common
             EmitStyleBlock();
             WriteLine("</head>");
             WriteLine("<body>");
+            return this;
         }
 
         /// <summary>
         /// Закончить формирование отчета: записать закрывающие тэги html и body
         /// </summary>
-        public void EndReport()
+        public HtmlReportMaker EndReport()
         {
             WriteLine("</body>");
             // The closing html tag has no line break after it, so the document ends exactly at the
             // tag.
             Write("</html>");
+            return this;
         }
 
         /// <summary>
@@ -535,25 +538,27 @@ namespace DrasaVex.Client.Main.Common
         /// <summary>
         /// Начать таблицу имя-значение в HTML-отчете
         /// </summary>
-        public void StartNameValueTable()
+        public HtmlReportMaker StartNameValueTable()
         {
             WriteLine("<div class='table-wrapper'>");
             WriteLine("<table class='name-value-list'>");
+            return this;
         }
 
         /// <summary>
         /// Закончить таблицу имя-значение в HTML-отчете
         /// </summary>
-        public void EndNameValueTable()
+        public HtmlReportMaker EndNameValueTable()
         {
             WriteLine("</table>");
             WriteLine("</div>");
+            return this;
         }
 
         /// <summary>
         /// Начать вывод таблицы
         /// </summary>
-        public void StartTable(ColsDecl aCols)
+        public HtmlReportMaker StartTable(ColsDecl aCols)
         {
             string lStyle;
             int lMinWidth, lMaxWidth;
@@ -592,21 +597,23 @@ namespace DrasaVex.Client.Main.Common
             // their format, alignment and class from it. It stays in place after EndTable until
             // the next StartTable.
             fCurrCols = aCols;
+            return this;
         }
 
         /// <summary>
         /// Закончить вывод таблицы
         /// </summary>
-        public void EndTable()
+        public HtmlReportMaker EndTable()
         {
             CloseElementLine("table");
             CloseElementLine("div");
+            return this;
         }
 
         /// <summary>
         /// Создать HEAD-секцию в таблице - вывести TR и TH-тэги для head-строк таблицы
         /// </summary>
-        public void EmitTableHeader(TableHeader aHeader)
+        public HtmlReportMaker EmitTableHeader(TableHeader aHeader)
         {
             // A null class on the header, a row or a cell leaves out the class attribute.
             OpenElementLine("thead", aHeader.GetClass());
@@ -628,6 +635,7 @@ namespace DrasaVex.Client.Main.Common
                 CloseElementLine("tr");
             }
             CloseElementLine("thead");
+            return this;
         }
 
         #endregion
@@ -637,17 +645,19 @@ namespace DrasaVex.Client.Main.Common
         /// <summary>
         /// Выдать тэг открытия секции тела таблицы
         /// </summary>
-        public void StartTableBody(string aClass = null, string aId = null, string aStyle = null, string aAdditionalTokens = null)
+        public HtmlReportMaker StartTableBody(string aClass = null, string aId = null, string aStyle = null, string aAdditionalTokens = null)
         {
             OpenElementLine("tbody", aClass, aId, aStyle, aAdditionalTokens);
+            return this;
         }
 
         /// <summary>
         /// Выдать тэг закрытия секции тела таблицы
         /// </summary>
-        public void EndTableBody()
+        public HtmlReportMaker EndTableBody()
         {
             CloseElementLine("tbody");
+            return this;
         }
 
         /// <summary>
@@ -831,7 +841,7 @@ namespace DrasaVex.Client.Main.Common
         /// начиная с первой колонки перебираются все аргументы и каждый выводится в ячейку
         /// типа String
         /// </summary>
-        public void EmitSimpleTableRow(params object[] aCells)
+        public HtmlReportMaker EmitSimpleTableRow(params object[] aCells)
         {
             StartTableRow(null, null, null);
             // The cast to string is used for null, because a bare null argument could bind to
@@ -865,6 +875,7 @@ namespace DrasaVex.Client.Main.Common
                 else
                     EmitTableCell((string)null);//именно так - не EmitTableCell(lCell) иначе попадет в EmitTableCell(int lCell)
             EndTableRow();
+            return this;
         }
 
         #endregion
@@ -939,7 +950,7 @@ namespace DrasaVex.Client.Main.Common
         /// Вывести строку таблицы из двух ячеек: имя и значение, где одержимое - вправо, или влево и (и обычный?) 
         /// </summary>
         /// <param name="aValueType">Тип содержимого ячейки для выравнивания и смены стиля</param>
-        public void EmitNameValueTableRow(string aNameText, string aValueText, CellType aValueType = CellType.Number)
+        public HtmlReportMaker EmitNameValueTableRow(string aNameText, string aValueText, CellType aValueType = CellType.Number)
         {
             string lValueSubClass = null;
             // CellType.None, and any value without a case, leave out the sub-class, so only the
@@ -966,6 +977,7 @@ namespace DrasaVex.Client.Main.Common
             WriteShielded(aValueText);
             CloseElementLine("td");
             CloseElementLine("tr");
+            return this;
         }
 
         #endregion

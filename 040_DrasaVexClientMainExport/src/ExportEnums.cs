@@ -60,7 +60,9 @@ namespace DrasaVex.Client.Main.Export
         SolverProblems = 32,
         SolverRestriction = SolverProblems, AssumeErrOnSolver = SolverProblems,
         SchemaFileMessage = 64,
-        SchemaCheck = 128
+        SchemaCheck = 128,
+        FileOperation = 256,
+        cfNone = None, Technical = DebugOnly
     }
 
     public enum ExchangeReportFormat
@@ -114,7 +116,8 @@ namespace DrasaVex.Client.Main.Export
         Present,
         AccountantGeneral,
         Executor,
-        Organization = PresentOrg
+        Organization = PresentOrg,
+        Personal = Boss, kstTp = Boss, Director = Boss, Responsible = Boss, Tax = Boss
     }
 
     /// <summary>
@@ -153,7 +156,8 @@ namespace DrasaVex.Client.Main.Export
     {
         NoCheck,
         ClassicXsd,
-        Schematron
+        Schematron,
+        XmlSchema = ClassicXsd, ceMicrosoft = ClassicXsd, UXsdLib = ClassicXsd, NetXmlSchemaValidating = ClassicXsd, ForProgram = ClassicXsd
     }
 
     public enum ValueFormatType

@@ -154,7 +154,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 		private void CheckPersonalRecords() {
 			PfrDocContext.QuerySubdocsCollection info = fDocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.Ndfl2022SheetsSubdoc }, false);
 			fProgressBlock.Position = 0.1;
-			foreach (ISDRootRecord rec in ProgressManager.IterateWithProgressInRange(new SDBufferedReader(fDocContext, info), fProgressBlock, UserBreak(), 0.1, 0.9)) {
+			foreach (ISDRootRecord rec in ProgressManager.IterateWithProgressInRange(new SDBufferedReader(fDocContext, info, false), fProgressBlock, UserBreak(), 0.1, 0.9)) {
 				RootRec recData = rec as RootRec;
 				fRec = recData;
 				SetCurentSubDoc(rec.SubDocID, rec.PfrPersonID, recData);

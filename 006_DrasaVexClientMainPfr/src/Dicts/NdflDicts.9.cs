@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
     /// Returns the rate list for the status from the table chosen by year and strictness; a status
     /// missing from that table falls back to the year's default list rather than failing.
     /// </summary>
-    public static decimal[] GetRatesByResidentStatus(PfrResidentStatus aStatus, int aYear, bool aStrict)
+    public static decimal[] GetRatesByResidentStatus(PfrResidentStatus aStatus, int aYear, bool aStrict = false)
     {
       return GetActualRatesByResidentStatusDict(aYear, aStrict).GetValueDef(aStatus, RatesByResidentStatus_Default(aYear));
     }
@@ -67,7 +67,7 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
     /// A rate passes if it appears in the list, or if the list holds the marker -1 anywhere, which
     /// admits any rate for that status.
     /// </summary>
-    public static bool IsRateAllowed(decimal aRate, PfrResidentStatus aStatus, int aYear, bool aStrict)
+    public static bool IsRateAllowed(decimal aRate, PfrResidentStatus aStatus, int aYear, bool aStrict = false)
     {
       decimal[] lRates = GetRatesByResidentStatus(aStatus, aYear, aStrict);
       foreach (decimal lRate in lRates)

@@ -128,6 +128,21 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			};
 		}
 
+		/// <summary>As Rule_SubRec&lt;T&gt; and Rule_List&lt;T&gt;, the record type taken from the property (a list's from its item type).</summary>
+		protected static PropertyToCellRule Rule_SubRec(OiPropertyInfoBase aProp, PfrKey aBaseKey)
+		{
+			var rule = Rule_SubRec<IOiBindableRecord>(aProp, aBaseKey);
+			rule.SubRecordType = aProp.ValueType;
+			return rule;
+		}
+
+		protected static PropertyToCellRule Rule_List(OiPropertyInfoBase aProp, PfrKey aCounterKey, ListDimension aDimension)
+		{
+			var rule = Rule_List<IOiBindableRecord>(aProp, aCounterKey, aDimension);
+			rule.SubRecordType = aProp.ValueType.GetGenericArguments().FirstOrDefault() ?? aProp.ValueType;
+			return rule;
+		}
+
 		#endregion
 
 		#region -- ISDRecord impl --

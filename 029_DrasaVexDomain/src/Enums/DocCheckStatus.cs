@@ -36,5 +36,6 @@ namespace DrasaVex.Domain.Enums
         NotCheck = No, Undefined = DontChange,
         NotChecked = No,
         DCS_NotChecked = No, Nocheck = No, Ok = YesOk, Success = YesOk, Warning = YesWarning, Warnings = YesWarning, Error = YesError, Errors = YesError,
+        NeedsCheck = No,
     }
 }

@@ -53,5 +53,6 @@ namespace DrasaVex.Domain.Enums
 		Recived = Received, Current = InProgress, CurrentSent = Ready, SentAccepted = Sent, Saved = Registered,
 		Formed = Ready,
 		DS_New = New, DocDraft = Draft, DraftDoc = Draft, DocSign = Sign, Brak = 210, Processed = 211, Checked = 212,
+		InCreation = InProgress, InProcessing = InProgress,
 	}
 }

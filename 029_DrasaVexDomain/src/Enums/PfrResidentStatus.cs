@@ -45,5 +45,15 @@ namespace DrasaVex.Domain.Enums
         HighQualInvite = Patent, Pensioner = Patent, PatentHolder = Patent,
         NeResident_EduProduction = ResSpecialist, HighTechSpecialist = ResSpecialist, ShipCrew = ResSpecialist,
         UnevictedImigrant = Remote,
+        // the NDFL raw, Excel and XML importers' names by the status code each stands for (code = value + 1, 0 unset, 20 the foreign agent; the raw PFR import's by value)
+        Temporary = Resident, Migrant = NonResident, LongTermResident = NRSpecialist, NoStatus = NRAssistant, ProvisionalAsylumSeeker = NRRefugee, ProvisionalStay = ResSpecialist,
+        NonResidentWork = NonResident, ResidentKnown = NRAssistant, Forenger = NRRefugee, CitizenFNotResident = Patent, StatelessNotResident = ResSpecialist,
+        Unknown2 = NonResident, HighSkill = NRSpecialist, RefugeeAsylumSeeker = NRAssistant, TempRefugee = NRRefugee, TempResident = Patent, TempResident2 = ResSpecialist, TempResident3 = Remote, ReducedResidency = ForAgent,
+        ForeignEmployee = NRSpecialist, FlpIp = NRAssistant, FlpStateEmployee = NRRefugee, FlpSmi = Patent, FlpP41 = ResSpecialist, FlpPrivatePractice = Remote, FlpPrivateEnterprize = NREaes,
+        HighlyQualifiedSpecialist = NRSpecialist, IrsResident = NRAssistant, IrsNonresident = NRRefugee, EaresResident = Patent, EaresNonresident = ResSpecialist, EaresEnergoNonresident = Remote, Researcher = NREaes, Citizenless = ForAgent,
+        ResidentRF = Resident, ResidentOther = NRSpecialist, ResidentNoConfirmDocs = NRAssistant, ResidentLackOfConfirmDocs = NRRefugee, ResidentUefoErrorInName = Patent, ResidentUefoErrorInDocForm = ResSpecialist, NotAssigned = Remote, RefugeeRF = NREaes, ResidentMultinatIndefiniteName = ForAgent, Invalid = None, RusInAbroad = NonResident,
+        // the 2024 check's names (its status switch takes each value once; the fixed advance payments go with the patent) and the resident kinds of the rate tables
+        HighQualifiedSpec = Patent, ForeignTempLivesInRF = ResSpecialist, StaticHighQualifiedSpec = NRSpecialist, ContractForeignEmployee = NRAssistant, ForeignTempLivesOutOfRF = NRRefugee, ForeignBusy = Remote, ForeignBusySpec = NREaes,
+        ResidentEEU = Remote, Employee = NRSpecialist, Special = NRAssistant, NonResidentLLC = NRRefugee,
     }
 }

@@ -46,7 +46,7 @@ namespace DrasaVex.Domain.Enums
         B2B = 12, 
 
         TrustMcd = 14,
-        Ifns = Fns, FNS = Fns, Imns = Fns,
+        Ifns = Fns, FNS = Fns, Imns = Fns, FTS = Fns,
         // any agency
         NoMatter = -1,
         // further receivers of the forms

@@ -114,5 +114,6 @@ namespace DrasaVex.Domain.EventLog
         PFRDOC_DOC_CHANGE_STARTED = LogStartDocChanging,
         ADDPSVS_LIST_ADD_NEW_SD = LogPfrAppendSubdoc, ADDPSVS_LIST_ADD_EXIST_SD = LogPfrMassAppend, ADDPSVS_LIST_DELETE_SD = LogPfrDeleteSubdoc,
         ADDPSVS_LIST_MASS_DELETE_SD = LogPfrMassDelete, ADDPSVS_LIST_MASS_EDIT = LogPfrMassChange,
+        Ndfl2024_RenumberSHOD = LogPfrMassChange,
     }
 }

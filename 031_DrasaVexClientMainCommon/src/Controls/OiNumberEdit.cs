@@ -24,7 +24,9 @@ namespace DrasaVex.Client.Main.Common.Controls
 
       Money0Cents = 2,
 
-      Integer = 3
+      Integer = 3,
+
+      Int = Integer, Numeric = Integer, Whole = Integer, f0 = Integer
     }
 
     /// <summary>
@@ -45,7 +47,9 @@ namespace DrasaVex.Client.Main.Common.Controls
 
       NuSInt64 = 14,
 
-      NuDecimal = 19
+      NuDecimal = 19,
+
+      Int32 = SInt32, Int = SInt32, Year_4 = SInt32
     }
 
     public OiNumberEdit()

@@ -24,6 +24,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 		AddToEnd,
 		AddToBegin,
 		Copy = AddToEnd,
+		Default = AddToEnd, Standard = AddToEnd, RowIndicator = AddToEnd, OiGridHeaderStockPopup = AddToEnd, All = AddToEnd, Allow = AddToEnd,
 	}
 }
 

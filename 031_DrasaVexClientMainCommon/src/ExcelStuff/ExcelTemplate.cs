@@ -57,6 +57,7 @@ namespace DrasaVex.Client.Main.Common.ExcelStuff
 	[Flags] public enum EnCellOptions
 	{
 		None = 0,
-		ForceDate = 1
+		ForceDate = 1,
+		CheckDate = ForceDate, ReplaceDotsWithSlashes = ForceDate, ValueAsDate = ForceDate
 	}
 }

@@ -13,5 +13,6 @@ namespace DrasaVex.Client.Main.Common.Records
         YearFirst,
         Enu = None, Newsletter = None,
         Default = None,
+        FullMonthAndYear = None, ShowMonthFirst = None,
     }
 }

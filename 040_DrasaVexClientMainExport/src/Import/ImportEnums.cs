@@ -4,7 +4,8 @@ namespace DrasaVex.Client.Main.Export.Import
     {
         None,
         MainFile,
-        SubFile
+        SubFile,
+        DataFile = MainFile, Xls = MainFile, Excel = MainFile, Other = MainFile, Data = MainFile, TextDataFile = MainFile, SubDocData = SubFile, Additional = SubFile
     }
 
     /// <summary>

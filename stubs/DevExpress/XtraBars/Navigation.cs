@@ -91,7 +91,14 @@ namespace DevExpress.XtraBars.Navigation
 
     public class NavigationPage : NavigationPageBase
     {
+        XtraEditors.ButtonPanel.ButtonsPanel _buttons;
+        NavigationPageViewInfo _viewInfo;
         public NavigationPage() { }
+        // The header buttons panel comes from the owning pane (its CreateButtonsPanel), so a pane can give its own kind.
+        public XtraEditors.ButtonPanel.ButtonsPanel ButtonsPanel => _buttons ?? (_buttons = (Owner as NavigationPane)?.NewButtonsPanel() ?? new NavigationPaneButtonsPanel(null));
+        public XtraEditors.ButtonPanel.BaseButtonCollection CustomHeaderButtons { get; } = new XtraEditors.ButtonPanel.BaseButtonCollection();
+        public NavigationPageViewInfo ViewInfo => _viewInfo ?? (_viewInfo = CreateViewInfo());
+        protected virtual NavigationPageViewInfo CreateViewInfo() => new NavigationPageViewInfo(this);
     }
 
     public class NavigationPageCollection : Collection<NavigationPageBase>
@@ -203,9 +210,11 @@ namespace DevExpress.XtraBars.Navigation
         }
     }
 
-    public class NavigationPane : TabPane
+    public class NavigationPane : TabPane, XtraEditors.ButtonPanel.IButtonsPanelOwner
     {
         public NavigationPane() { Alignment = TabAlignment.Left; ItemOrientation = Orientation.Vertical; }
         public override NavigationPageBase CreateNewPage() => new NavigationPage();
+        protected virtual XtraEditors.ButtonPanel.ButtonsPanel CreateButtonsPanel() => new NavigationPaneButtonsPanel(this);
+        internal XtraEditors.ButtonPanel.ButtonsPanel NewButtonsPanel() => CreateButtonsPanel();
     }
 }

@@ -224,7 +224,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				case PfrResidentStatus.Resident:
 				case PfrResidentStatus.NonResident:
 				case PfrResidentStatus.ForeignTempLivesOutOfRF:
-				case PfrResidentStatus.Other:
+				case PfrResidentStatus.ForeignAgent:
 				case PfrResidentStatus.ForeignBusy:
 				case PfrResidentStatus.HighQualifiedSpec:
 				case PfrResidentStatus.StaticHighQualifiedSpec:
@@ -411,7 +411,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 									{
 										case PfrResidentStatus.NonResident:
 										case PfrResidentStatus.ForeignTempLivesOutOfRF:
-										case PfrResidentStatus.Other:
+										case PfrResidentStatus.ForeignAgent:
 										case PfrResidentStatus.ForeignBusy:
 											demandMessage = false;
 											break;

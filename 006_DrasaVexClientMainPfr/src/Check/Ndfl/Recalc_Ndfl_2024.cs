@@ -169,12 +169,12 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
         var currDoc = docId == fDoc.ID;
         if (currDoc)
         {
-          rec = fDocContext.ReadSubDoc(subdocSeq, true).As<RootRec>();
+          rec = fDocContext.ReadSubDoc(subdocSeq, true) as RootRec;
           fDocContext.SaveExistingSubDocIfChanged(subdocSeq, rec, false);
         }
         else
         {
-          rec = docInfo.DocContext.ReadSubDoc(subdocSeq, false).As<RootRec>();
+          rec = docInfo.DocContext.ReadSubDoc(subdocSeq, false) as RootRec;
         }
 
         if (!fDontRecalc12)
@@ -412,7 +412,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
       problemText += "\r\n\r\nПродолжать расчёт?";
 
       // Спрашиваем пользователя
-      if (!problemText.YesNoMsgBox(cStdTitle))
+      if (!OiDialogs.YesNoMsgBox(problemText, cStdTitle))
         return false;
 
       // Пользователь согласился, корректность не гарантируется

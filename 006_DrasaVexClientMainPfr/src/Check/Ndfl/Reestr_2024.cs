@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
                 var iter = new PfrActualSubDocsIterator(fDocInfoCache);
                 iter.DefaultIsUnleashed = IsUnleashed;
 
-                var table = WcfPfrFormQueries.Ndfl2024_GetAllActualSubDocs_Solo(fDocContext.DocId, aBringVirtDocs: true);
+                var table = WcfPfrFormQueries.Ndfl2024_GetAllActualSubDocs_Solo(fDocContext.DocId, aSortByFio: true);
 
                 foreach (var rec in ProgressManager.IterateWithProgress(iter.EnumerateActualSubDocsTable<Ndfl_2024.RootRec>(table, PfrSubDocType.Ndfl2024SubDoc).WithCount(table.RowCount), aProgress))
                 {
@@ -77,9 +77,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
             }
             else
             {
-                var query = fDocContext.QuerySubdocs("main", aSubDocTypes: new List<PfrSubDocType> { PfrSubDocType.Ndfl2024SubDoc }, aBringVirtDocs: true);
+                var query = fDocContext.QuerySubdocs("main", aSubDocTypes: new List<PfrSubDocType> { PfrSubDocType.Ndfl2024SubDoc });
 
-                foreach (var rawRec in ProgressManager.IterateWithProgress(new SDBufferedReader(fDocContext, query, aFastReader: IsUnleashed), aProgress))
+                foreach (var rawRec in ProgressManager.IterateWithProgress(new SDBufferedReader(fDocContext, query, aIsUnleashed: IsUnleashed), aProgress))
                 {
                     var rec = rawRec as Ndfl_2024.RootRec;
                     ProcessRecord(rec);
@@ -250,13 +250,13 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
                       .EndTable()
 
                       .StartNameValueTable()
-                      .EmitNameValueTableRow("Общее количество сведений", SubDocsCount.ToString(), aNameValueSep: HtmlReportMaker.CellType.ColonedNameValueSep)
-                      .EmitNameValueTableRow("Общее количество ставок/КБК", SheetsCount.ToString(), aNameValueSep: HtmlReportMaker.CellType.ColonedNameValueSep)
-                      .EmitNameValueTableRow("Количество исходных сведений", SubDocsCount_ByCorr_Source.ToString(), aNameValueSep: HtmlReportMaker.CellType.ColonedNameValueSep)
-                      .EmitNameValueTableRow("Количество корректирующих сведений", SubDocsCount_ByCorr_Correction.ToString(), aNameValueSep: HtmlReportMaker.CellType.ColonedNameValueSep)
-                      .EmitNameValueTableRow("Количество отменяющих сведений", SubDocsCount_ByCorr_Cancel.ToString(), aNameValueSep: HtmlReportMaker.CellType.ColonedNameValueSep)
-                      .EmitNameValueTableRow("Количество сведений с более чем одной ставкой", SubDocsCount_MultiSheets.ToString(), aNameValueSep: HtmlReportMaker.CellType.ColonedNameValueSep)
-                      .EmitNameValueTableRow("Количество сведений без единой ставки и не являющихся отменяющими", SubDocsCount_NoSheets.ToString(), aNameValueSep: HtmlReportMaker.CellType.ColonedNameValueSep)
+                      .EmitNameValueTableRow("Общее количество сведений", SubDocsCount.ToString(), aValueType: HtmlReportMaker.CellType.ColonedNameValueSep)
+                      .EmitNameValueTableRow("Общее количество ставок/КБК", SheetsCount.ToString(), aValueType: HtmlReportMaker.CellType.ColonedNameValueSep)
+                      .EmitNameValueTableRow("Количество исходных сведений", SubDocsCount_ByCorr_Source.ToString(), aValueType: HtmlReportMaker.CellType.ColonedNameValueSep)
+                      .EmitNameValueTableRow("Количество корректирующих сведений", SubDocsCount_ByCorr_Correction.ToString(), aValueType: HtmlReportMaker.CellType.ColonedNameValueSep)
+                      .EmitNameValueTableRow("Количество отменяющих сведений", SubDocsCount_ByCorr_Cancel.ToString(), aValueType: HtmlReportMaker.CellType.ColonedNameValueSep)
+                      .EmitNameValueTableRow("Количество сведений с более чем одной ставкой", SubDocsCount_MultiSheets.ToString(), aValueType: HtmlReportMaker.CellType.ColonedNameValueSep)
+                      .EmitNameValueTableRow("Количество сведений без единой ставки и не являющихся отменяющими", SubDocsCount_NoSheets.ToString(), aValueType: HtmlReportMaker.CellType.ColonedNameValueSep)
                       .EndNameValueTable()
 
                       .EndReport()

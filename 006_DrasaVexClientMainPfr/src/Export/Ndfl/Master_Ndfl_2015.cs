@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
         // Раскладывает справку по персоне по соответствующему приложению
         private void Scatter_NdflData_2015(SubDocBaseItem aSubDoc)
         {
-            Concrete.Ndfl.Ndfl_2015.RootRec rec = DocContext.ReadSubDoc(aSubDoc.ID) as Concrete.Ndfl.Ndfl_2015.RootRec;
+            Concrete.Ndfl.Ndfl_2015.RootRec rec = DocContext.ReadSubDoc(aSubDoc.ID, false) as Concrete.Ndfl.Ndfl_2015.RootRec;
             // The sheaf key is built from the payment indicator, so certificates with different
             // indicators go to separate sheafs. For indicator value 2 the key is "_2".
             string sheafKey = "_" + Stable.StableToString((int)rec.PaymentIndicator);

@@ -80,7 +80,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
         // Раскладывает справку по персоне по соответствующему приложению
         private void Scatter_NdflData_2021(SubDocBaseItem aSubDoc)
         {
-            Concrete.Ndfl.Ndfl_2021.RootRec rec = DocContext.ReadSubDoc( aSubDoc.ID ) as Concrete.Ndfl.Ndfl_2021.RootRec;
+            Concrete.Ndfl.Ndfl_2021.RootRec rec = DocContext.ReadSubDoc( aSubDoc.ID, false ) as Concrete.Ndfl.Ndfl_2021.RootRec;
             // Every record uses the same key "_", so all sheets go into one sheaf.
             string sheafKey = "_";
 

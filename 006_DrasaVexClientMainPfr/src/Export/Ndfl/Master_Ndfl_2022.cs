@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
         // Раскладывает справку по персоне по соответствующему приложению
         private void Scatter_NdflData_2022(SubDocBaseItem aSubDoc)
         {
-            Concrete.Ndfl.Ndfl_2022.RootRec rec = DocContext.ReadSubDoc( aSubDoc.ID ) as Concrete.Ndfl.Ndfl_2022.RootRec;
+            Concrete.Ndfl.Ndfl_2022.RootRec rec = DocContext.ReadSubDoc( aSubDoc.ID, false ) as Concrete.Ndfl.Ndfl_2022.RootRec;
             // All records share the key "_", so they land in the same sheaf that
             // EmitSheafWithNoNdflData would create.
             string sheafKey = "_";

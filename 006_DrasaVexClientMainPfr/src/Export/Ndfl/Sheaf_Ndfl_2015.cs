@@ -8,6 +8,7 @@ using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Enums;
+using DocSign = DrasaVex.Client.Main.Export.ExchangeSubjects.DocSign;
 
 
 namespace DrasaVex.Client.Main.Pfr.Export.Ndfl

@@ -18,6 +18,7 @@ using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;
 using DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021;
+using DocSign = DrasaVex.Client.Main.Export.ExchangeSubjects.DocSign;
 
 namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 {

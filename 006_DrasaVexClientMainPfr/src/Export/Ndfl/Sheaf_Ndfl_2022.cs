@@ -15,6 +15,7 @@ using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Enums;
+using DocSign = DrasaVex.Client.Main.Export.ExchangeSubjects.DocSign;
 
 namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 {

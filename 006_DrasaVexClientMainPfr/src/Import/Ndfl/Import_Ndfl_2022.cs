@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 				XElement IncomerNode = SheetNode.Element("ПолучДох");
 				if (IncomerNode != null)
 				{
-					Person = LoadPersonFrom2NdflIncomerNode_2010(IncomerNode);
+					Person = LoadPersonFrom2NdflIncomerNode_2010(IncomerNode, false);
 					if (Person != null)
 					{
 						RegisterImportedPerson(Person, Bookmark);

@@ -116,17 +116,17 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             XglModel result = new XglModel();
 
             result.Root =
-                new XglModelNode("Файл", Node_File,
-                    new XglModelNode("Документ", Node_FileDoc,
+                new XglModelNode("Файл", Node_File) {
+                    new XglModelNode("Документ", Node_FileDoc) {
                         new XglModelNode("СвНП", XglNodeFlags.AttributesOnly, Node_Taxpayer),
                         new XglModelNode("Подписант", XglNodeFlags.AttributesOnly, Node_Signer),
-                        new XglModelNode("НДФЛ6.2", null,
+                        new XglModelNode("НДФЛ6.2") {
                             new XglModelNode("ОбязНА", XglNodeFlags.AttributesOnly, Node_Section1),
                             new XglModelNode("РасчСумНал", XglNodeFlags.AttributesOnly, Node_Section2),
                             new XglModelNode("СправДох", XglNodeFlags.AttributesOnly, Node_SubDoc)
-                        )
-                    )
-                );
+                        }
+                    }
+                };
 
             return result;
         }
@@ -485,7 +485,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
                 aRootRec.PassportCertType = ConvertImnsPassportCodeToPaspType(n.StringAttribute("КодУдЛичн")).ZeroToNull();
                 // The combined series-and-number field is split into its two parts here, matching
                 // the IsPassportSeparated flag set in FillFilePerson.
-                CoreLib.ValueTuple<string, string> pasp = SplitPaspSeriesNumber(n.StringAttribute("СерНомДок"));
+                ValueTuple<string, string> pasp = SplitPaspSeriesNumber(n.StringAttribute("СерНомДок"));
                 aRootRec.PassportSeries = pasp.Item1;
                 aRootRec.PassportNumber = pasp.Item2;
             }

@@ -30,5 +30,6 @@ namespace DrasaVex.Domain.Security.Enum
         Read = See,
         DeleteDocument = Delete,
         Exists = See,
+        CreateDocumentInstance = CreateDoc,
     }
 }

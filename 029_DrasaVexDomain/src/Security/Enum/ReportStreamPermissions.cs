@@ -16,6 +16,7 @@ namespace DrasaVex.Domain.Security.Enum
         Update = See,
         Merge = EditProps,
         UpdateDocVersion = ReceiveFromCourier,
+        ImportReports = See,
         All = 0x7
     }
 }

@@ -206,7 +206,7 @@ internal partial class AddIncomesForm : XtraForm {
 
         // The income list depends on status, rate and date, so a stored ID from another list may
         // match no row.
-        theIncomeCode.Properties.DataSource = NdflDicts.GetIncomesDict(aRecord.Residentship, aRecord.Rate, aRecord.Date, ignoreFss: true);
+        theIncomeCode.Properties.DataSource = NdflDicts.GetIncomesDict(aRecord.Residentship, aRecord.Rate, aRecord.Date, aUseCache: true);
         theIncomeCode.Properties.ValueMember = "ID";
         theIncomeCode.Properties.DisplayMember = "Code";
 
@@ -393,7 +393,7 @@ internal partial class AddIncomesForm : XtraForm {
         int xIncomeID = GetIncomeID();
         fDeductsDict = null;
         if (xIncomeID != 0) {
-            fDeductsDict = NdflDicts.GetMonthDeductsDict(xIncomeID, Record.Date, ignoreFss: true);
+            fDeductsDict = NdflDicts.GetMonthDeductsDict(xIncomeID, Record.Date, aUseCache: true);
             if (fDeductsDict.Count == 0) {
                 fDeductsDict = null;
             }
@@ -409,7 +409,7 @@ internal partial class AddIncomesForm : XtraForm {
 
                 // Walks backwards so RemoveAt does not shift rows not yet visited.
                 for (int i = Record.Deducts.Count - 1; i >= 0; i --) {
-                    if (!NdflDicts.IsMonthDeductAllowed(xIncomeID, Record.Deducts[i].ID, Record.Date, ignoreFss: true)) {
+                    if (!NdflDicts.IsMonthDeductAllowed(xIncomeID, Record.Deducts[i].ID, Record.Date, aUseCache: true)) {
                         Record.Deducts.RemoveAt(i);
                     }
                 }

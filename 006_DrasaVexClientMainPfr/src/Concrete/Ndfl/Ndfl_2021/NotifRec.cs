@@ -33,8 +33,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 		/// </summary>
 		public string Number
 		{
-			get { return GetProperty<string>(PNumber, ref fNumber); }
-			set { SetProperty<string>(PNumber, ref fNumber, value); }
+			get { return GetProperty(PNumber, ref fNumber); }
+			set { SetProperty(PNumber, ref fNumber, value); }
 		}
 		string fNumber;
 		public static OiPropertyInfo<string> PNumber =
@@ -63,8 +63,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 		/// </summary>
 		public string ImnsNum
 		{
-			get { return GetProperty<string>(PImnsNum, ref fImnsNum); }
-			set { SetProperty<string>(PImnsNum, ref fImnsNum, value); }
+			get { return GetProperty(PImnsNum, ref fImnsNum); }
+			set { SetProperty(PImnsNum, ref fImnsNum, value); }
 		}
 		string fImnsNum;
 		public static OiPropertyInfo<string> PImnsNum =

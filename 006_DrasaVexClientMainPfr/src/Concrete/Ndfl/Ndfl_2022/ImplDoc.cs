@@ -202,7 +202,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			var dCollection = aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType>()
 			{
 				PfrSubDocType.Ndfl2022,
-			}, readAllFields: true);
+			});
 			foreach (SubDocBaseItem dEntry in dCollection)
 			{
 				// Определить тип корректировки нужной справки

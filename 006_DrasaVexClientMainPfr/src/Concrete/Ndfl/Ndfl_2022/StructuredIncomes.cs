@@ -539,11 +539,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022 {
         public bool HasDisallowedItems(PfrResidentStatus aResidentship, decimal aRate, System.DateTime? aDate) {
             foreach (var month in Months) {
                 foreach (var income in month.Incomes) {
-                    if (!NdflDicts.IsIncomeAllowed(income.ID, aResidentship, aRate, aDate, allowAlreadyDeleted: true)) {
+                    if (!NdflDicts.IsIncomeAllowed(income.ID, aResidentship, aRate, aDate, aUseCache: true)) {
                         return true;
                     }
                     foreach (var deduct in income.Deducts) {
-                        if (!NdflDicts.IsMonthDeductAllowed(income.ID, deduct.ID, aDate, allowAlreadyDeleted: true)){
+                        if (!NdflDicts.IsMonthDeductAllowed(income.ID, deduct.ID, aDate, aUseCache: true)){
                             return true;
                         }
                     }
@@ -563,11 +563,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022 {
 
             foreach (var month in Months) {
                 foreach (var income in month.Incomes) {
-                    if (!NdflDicts.IsIncomeAllowed(income.ID, aResidentship, aRate, aDate, allowAlreadyDeleted: true)) {
+                    if (!NdflDicts.IsIncomeAllowed(income.ID, aResidentship, aRate, aDate, aUseCache: true)) {
                         tobeRemovedIncomes.Add(income);
                     } else {
                         foreach (var deduct in income.Deducts) {
-                            if (!NdflDicts.IsMonthDeductAllowed(income.ID, deduct.ID, aDate, allowAlreadyDeleted: true)) {
+                            if (!NdflDicts.IsMonthDeductAllowed(income.ID, deduct.ID, aDate, aUseCache: true)) {
                                 tobeRemovedDeducts.Add(deduct);
                             }
                         }

@@ -12,7 +12,7 @@ using DrasaVex.Client.Main.Pfr.Dicts;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 {
-	internal class RootRec : SDRootRecord<RootRec>, IFieldsHasheable, INdflRootRec, ISDPersonLinkSource, ISDPersonFioSource
+	internal class RootRec : SDRootRecord<RootRec>, IFieldsHasheable, INdflRootRec, ISDPersonLinkSource, ISDPersonFioSource, IOiFio
 	{
 		#region constants
 

@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 
         protected bool HasPermissionInAccStream(Guid aAccStreamID)
         {
-            if (!Context.User.SC.Obj.IsGrantForReportStream(Domain.Security.Enum.ReportStreamPermissions.ImportReports, aAccStreamID))
+            if (!Domain.Security.Context.User.SC.Obj.IsGrantForReportStream(Domain.Security.Enum.ReportStreamPermissions.ImportReports, aAccStreamID))
             {
                 return false;
             }
@@ -292,7 +292,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
             // type. Otherwise the import-reports permission alone is enough.
             if (fDocTypeID.HasValue)
             {
-                if (!Context.User.SC.Obj.IsGrantForDocType(Domain.Security.Enum.DocPermissions.CreateDocumentInstance, fDocTypeID.Value, aAccStreamID))
+                if (!Domain.Security.Context.User.SC.Obj.IsGrantForDocType(Domain.Security.Enum.DocPermissions.CreateDocumentInstance, fDocTypeID.Value, aAccStreamID))
                 {
                     return false;
                 }
@@ -650,7 +650,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
                 return Stuff.SafeIO(() =>
                 {
                     System.IO.File.Move(aFileName, dDestFileName);
-                }, ref rErrorMessage);
+                }, out rErrorMessage);
             }
             else
             {
@@ -660,7 +660,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
                 {
                     System.IO.File.Delete(dDestFileName);
                     System.IO.File.Move(aFileName, dDestFileName);
-                }, ref rErrorMessage);
+                }, out rErrorMessage);
             }
         }
 
@@ -753,7 +753,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
                     {
                         dXDoc = XDocument.Load(reader);
                     }
-                }, ref errorMessage))
+                }, out errorMessage))
                 {
                     throw new OiFatalErrorException(errorMessage);
                 }

@@ -472,7 +472,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 					{
 						dXDoc = XDocument.Load(reader);
 					}
-				}, ref text))
+				}, out text))
 				{
 					// IO failures such as a missing or locked file abort the whole recognition
 					// pass. XML syntax errors only mark the single file as bad.
@@ -652,7 +652,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 					}));
 					return false;
 				}
-				if (!B2Validators.ValidateKpp(this.fRecognInfo.Kpp, ref text, null, false, true))
+				if (!B2Validators.ValidateKpp(this.fRecognInfo.Kpp, out text, null, false, true))
 				{
 					this.fRecognInfo.MarkBad(string.Concat(new string[]
 					{

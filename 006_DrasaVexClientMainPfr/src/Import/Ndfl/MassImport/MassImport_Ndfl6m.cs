@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
         else
           OiDialogs.ErrorMsgBox(E.Message, "Ошибка загрузки");
       }
-      SendTotalRefreshEvent();
+      SendTotalRefreshEvent(true);
       if (ImResult != null)
         ImResult.AddErrorsEpilogue();
     }
@@ -1777,7 +1777,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
           var lSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
           using (var lReader = XmlReader.Create(aFileName, lSettings))
             lXDoc = XDocument.Load(lReader);
-        }, ref lMsg);
+        }, out lMsg);
         // IO failures become fatal and end recognition of all files; malformed XML only marks this
         // one file bad.
         if (!lSafeRes)
@@ -2002,7 +2002,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + lCheckMes);
             return false;
           }
-          if (!B2Validators.ValidateKpp(fRecognInfo.Kpp, ref lCheckMes))
+          if (!B2Validators.ValidateKpp(fRecognInfo.Kpp, out lCheckMes))
           {
             fRecognInfo.MarkBad("Ошибка КПП (\"" + fRecognInfo.Kpp + "\"): " + lCheckMes);
             return false;

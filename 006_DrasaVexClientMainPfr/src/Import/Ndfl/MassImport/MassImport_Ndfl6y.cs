@@ -1602,7 +1602,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
           XmlReaderSettings vSettings = new XmlReaderSettings() { DtdProcessing = DtdProcessing.Ignore, XmlResolver = null };
           using (XmlReader vReader = XmlReader.Create(aFileName, vSettings))
             dXDoc = XDocument.Load(vReader);
-        }, ref vMsg);
+        }, out vMsg);
         if (!vRes)
           throw new OiFatalErrorException(vMsg);
       }
@@ -1804,7 +1804,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + vErrMsg);
             return false;
           }
-          if (!B2Validators.ValidateKpp(fRecognInfo.Kpp, ref vErrMsg)) {
+          if (!B2Validators.ValidateKpp(fRecognInfo.Kpp, out vErrMsg)) {
             fRecognInfo.MarkBad("Ошибка КПП (\"" + fRecognInfo.Kpp + "\"): " + vErrMsg);
             return false;
           }
@@ -1878,5 +1878,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
       }
     }
     #endregion
+
+    // the 6-NDFL file's node names the recognition messages quote
+    private static class XmlNode {
+      public const string Файл = "Файл", Документ = "Документ", СвНП = "СвНП", НПЮЛ = "НПЮЛ", НПФЛ = "НПФЛ";
+    }
   }
 }

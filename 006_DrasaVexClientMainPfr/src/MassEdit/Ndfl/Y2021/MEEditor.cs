@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
           {
             // readAgain forces a fresh read, so edits land on current data rather than a cached
             // copy.
-            var xRecord = aDocContext.ReadSubDoc(xSubDoc.ID, readAgain: true) as RootRec;
+            var xRecord = aDocContext.ReadSubDoc(xSubDoc.ID, false) as RootRec;
             IntApplyToRecord(aDocContext, xRecord, xOptions);
             aDocContext.SaveExistingSubDocIfChanged(xSubDoc.ID, xRecord, false);
             // Counted once the save call returns, even if the record had no real change.

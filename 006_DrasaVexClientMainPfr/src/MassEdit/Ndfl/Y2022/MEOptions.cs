@@ -55,7 +55,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022
 			// Stored as "IsChangeStatus", not "IsStatus".
 			this.IsStatus = s.GetBool("IsChangeStatus",  false);
 			// No default given; a nullable status means "not set" is a valid stored value.
-			this.Status = s.GetEnum<PfrResidentStatus>("Status");
+			this.Status = s.GetNuEnum<PfrResidentStatus>("Status");
 			// Only the correction defaults depend on the action: copying from another document
 			// defaults to raising the correction, while any other action defaults to leaving it
 			// off and setting Original.
