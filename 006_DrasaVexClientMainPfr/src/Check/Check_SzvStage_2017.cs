@@ -10,9 +10,7 @@ using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Enums;
 using DrasaVex.Client.Main.Common;
-using LnkLst = DrasaVex.Domain.Entity.SimpleList<DrasaVex.Client.Main.Pfr.SDCore.SubDocBaseItem>;
 using DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017;
-using EnStageSource = DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017.EnStageSource;
 
 #endregion
 

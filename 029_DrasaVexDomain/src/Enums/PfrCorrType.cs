@@ -62,5 +62,6 @@ namespace DrasaVex.Domain.Enums
         ExtraCorr = Correcting, CorrNum = Correcting, KD = Correcting, cctNotNeeded = Correcting, Increment = Correcting,
         Clarification = Source, dsctCorrection = Source, Adjustment = Correcting, FixSection1 = Correcting, dsctNewCorrection = Correcting,
         CancellingCorr = Cancelling, Removal = Cancelling, CancelCorrectionSK = Cancelling, clarification = Cancelling, CorrNumber = Cancelling, CS = Cancelling, NotifRefusal = Cancelling, RevokeOriginal = Cancelling, CorrNumeric = Cancelling, Corr18 = Cancelling,
+        Default = Source,
     }
 }

@@ -12,6 +12,7 @@ using DrasaVex.Client.Main.Pfr.Import.Common;
 
 namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 {
+using Export = DrasaVex.Client.Main.Export;
 /// <summary>
 /// Imports a monthly insured-persons XML file (format 5.01) into the current document: header and
 /// taxpayer checks, title data into the table 3 cell cache, then one subdocument per ПерсСвФЛ node.

@@ -22,7 +22,7 @@ using DrasaVex.Domain.QueryRecords.Pfr;
 namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
 {
   /// <summary>Пересчет разделов 1.1, 1.2, 1.3 и 3 формы "РСВ".</summary>
-  internal class Recalc_Rsv2020 : Common.PfrRecalcBase
+  internal class Recalc_Rsv2020 : Check.Common.PfrRecalcBase
   {
     /// <summary>Тип расчета.</summary>
     private enum EnCalcWay : int

@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016
 		}
 
 		//----------------------------------------
-		public void GetFiltersForImport(Common.Records.DocSlot aDoc, out string rFilterName, out string rFilterMask)
+		public void GetFiltersForImport(DrasaVex.Client.Main.Common.Records.DocSlot aDoc, out string rFilterName, out string rFilterMask)
 		{
 			// The mask is set first because the filter name embeds it.
 			rFilterMask = "ПФР_*_СЗВ-М_*.xml";

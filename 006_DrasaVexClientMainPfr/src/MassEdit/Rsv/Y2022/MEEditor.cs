@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2022
             return MEOptionsForm.Execute(aOptions, aAction, aDocContext);
         }
 
-        public override PfrMassEditResult MassEdit(PfrDocContext aDocContext, string aVolumeCode, List<SubDocBaseItem> aSubDocs, Client.Main.Pfr.MassRecalc.IMassEditOptions aOptions)
+        public override PfrMassEditResult MassEdit(PfrDocContext aDocContext, string aVolumeCode, List<SubDocBaseItem> aSubDocs, IMassEditOptions aOptions)
         {
             fResult = new PfrMassEditResult();
 
@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2022
             return fResult;
         }
 
-        public override void ApplyToRecord(PfrDocContext aDocContext, ISDRootRecord aRecord, Client.Main.Pfr.MassRecalc.IMassEditOptions aOptions, IPfrMassEditCachedData aCachedData)
+        public override void ApplyToRecord(PfrDocContext aDocContext, ISDRootRecord aRecord, IMassEditOptions aOptions, IPfrMassEditCachedData aCachedData)
         {
             IntApplyToRecord(aDocContext, aRecord as RootRec, aOptions as MEOptions, aCachedData as CachedData);
         }
@@ -253,7 +253,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2022
             }
         }
 
-        public override IPfrMassEditCachedData PrepareCachedData(PfrDocContext aDocCondext, Client.Main.Pfr.MassRecalc.IMassEditOptions aOptions)
+        public override IPfrMassEditCachedData PrepareCachedData(PfrDocContext aDocCondext, IMassEditOptions aOptions)
         {
             return new CachedData()
             {
