@@ -80,5 +80,6 @@ namespace DrasaVex.Client.UserInterface
     CaptionToSubCaption_IgnoreSubCaption,
     CaptionPlusSubCaptionToSubCaption,
     EndRate = CaptionToCaption_SubCaptionToSubCaption,
+    None = IgnoreCaption_IgnoreSubCaption, Current = CaptionToCaption_SubCaptionToSubCaption, Suffix = CaptionToSubCaption_IgnoreSubCaption, Secondary = CaptionToSubCaption_IgnoreSubCaption, StageOfAll = CaptionPlusSubCaptionToSubCaption,
   }
 }

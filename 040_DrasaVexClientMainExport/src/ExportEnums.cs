@@ -60,7 +60,9 @@ namespace DrasaVex.Client.Main.Export
         SolverProblems = 32,
         SolverRestriction = SolverProblems, AssumeErrOnSolver = SolverProblems,
         SchemaFileMessage = 64,
-        SchemaCheck = 128
+        SchemaCheck = 128,
+        ForImportSystem = 256,
+        DocSpecFormat = 512
     }
 
     public enum ExchangeReportFormat
@@ -114,7 +116,9 @@ namespace DrasaVex.Client.Main.Export
         Present,
         AccountantGeneral,
         Executor,
-        Organization = PresentOrg
+        Organization = PresentOrg,
+        // the pension families' names: the head signing himself (ПрПодп 1) or a representative
+        DeclarationOriginal = Boss, Signer = Boss, listed = Boss, Piece = Boss, Director = Boss, ksSigner = Boss, ViaPowerOfAttorney = Present,
     }
 
     /// <summary>
@@ -153,7 +157,9 @@ namespace DrasaVex.Client.Main.Export
     {
         NoCheck,
         ClassicXsd,
-        Schematron
+        Schematron,
+        // the pension families' names: the fund's forms check by their XSD, the tax service's RSV by XSD with its assertions
+        Pfr = ClassicXsd, CoderGateway = ClassicXsd, External = ClassicXsd, All = ClassicXsd, EitherXsdOrXmlCatalog = ClassicXsd, MSCheckSchema = Schematron, SchemaFile = Schematron, Local = Schematron, V3 = Schematron, BOTH = Schematron,
     }
 
     public enum ValueFormatType

@@ -128,6 +128,12 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			};
 		}
 
+		// the list's type taken from its property, as most records name their lists
+		protected static PropertyToCellRule Rule_List<T>(OiPropertyInfo<T> aProp, PfrKey aCounterKey, ListDimension aDimension) where T : IOiBindableRecord
+		{
+			return Rule_List<T>((OiPropertyInfoBase)aProp, aCounterKey, aDimension);
+		}
+
 		#endregion
 
 		#region -- ISDRecord impl --

@@ -73,6 +73,12 @@ namespace DrasaVex.CoreLib.Xml
 		/// <summary>
 		/// The XML boolean written as y/n letters.
 		/// </summary>
-		Byn = 2
+		Byn = 2,
+
+		/// <summary>
+		/// true и false.
+		/// </summary>
+		TrueFalse = 3,
+		Bool01 = B10, Nullable = B10,
 	}
 }

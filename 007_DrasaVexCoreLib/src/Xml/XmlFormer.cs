@@ -962,9 +962,12 @@ namespace DrasaVex.CoreLib.Xml
 		{
 			switch (aStdFormat)
 			{
-			// Byn writes "y" or "n"; B10 and any other value write "1" or "0".
+			// Byn writes "y" or "n", TrueFalse "true" or "false"; B10 and any other value write "1" or "0".
 			case XmlBoolFormat.Byn:
 				return (aValue ? "y" : "n");
+
+			case XmlBoolFormat.TrueFalse:
+				return (aValue ? "true" : "false");
 
 			case XmlBoolFormat.B10:
 			default:

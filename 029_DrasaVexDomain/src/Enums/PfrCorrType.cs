@@ -62,6 +62,8 @@ namespace DrasaVex.Domain.Enums
         ExtraCorr = Correcting, CorrNum = Correcting, KD = Correcting, cctNotNeeded = Correcting, Increment = Correcting,
         Clarification = Source, dsctCorrection = Source, Adjustment = Correcting, FixSection1 = Correcting, dsctNewCorrection = Correcting,
         CancellingCorr = Cancelling, Removal = Cancelling, CancelCorrectionSK = Cancelling, clarification = Cancelling, CorrNumber = Cancelling, CS = Cancelling, NotifRefusal = Cancelling, RevokeOriginal = Cancelling, CorrNumeric = Cancelling, Corr18 = Cancelling,
-        Default = Source,
+        // the pension families' names: RSV registers, SZV-M 2016 (1 source, 2 supplementing, 3 cancelling), SZV-STAGE 2017 (pension subdocs take the pension kind), EFS-1 2023
+        Default = Source, FirstChannel = Source, Import = Source, Donation = Source, Local = Source, StartPaket = Additional, Clarify = Additional, Append = Additional, Preliminar = Cancelling,
+        Edit = Correcting, Change = Correcting, Revoke = Cancelling, Base = PensionSetting, Common = PensionSetting,
     }
 }

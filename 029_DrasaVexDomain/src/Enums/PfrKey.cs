@@ -330,6 +330,13 @@ namespace DrasaVex.Domain.Enums
         
         RsvCopyCorrOrigin =                 281,
         RsvExportAllMonths =                282,
+        // the pension families' names (RSV, SZV-STAGE, EFS-1 editors) of the keys above
+        Snils = RsvSnils, PersBirthDate = RsvBirthDate, PersCitizenId = RsvCitizenshipID, PersGender = RsvGender, PassportType = RsvCertType, PassportSeriesAndNumber = RsvSeriesNumber,
+        RsvData_Snils = RsvSnils, RsvData_INN = RsvInn, RsvData_BirthDate = RsvBirthDate, RsvData_CitizenshipCountryId = RsvCitizenshipID, RsvData_Gender = RsvGender, RsvData_CertificateTypeId = RsvCertType, RsvData_CertificateSeriesNumber = RsvSeriesNumber,
+        K501 = RsvMainCode, K502 = RsvMainFees1, K503 = RsvMainFees2, K504 = RsvMainFees3, K505 = RsvMainBase1, K506 = RsvMainBase2, K507 = RsvMainBase3, K508 = RsvMainCivilBase1, K509 = RsvMainCivilBase2,
+        K510 = RsvMainCivilBase3, K511 = RsvMainTax1, K512 = RsvMainTax2, K513 = RsvMainTax3, K514 = RsvMainFeesPast, K515 = RsvMainBasePast, K516 = RsvMainCivilBasePast, K517 = RsvMainTaxPast, AddRecTariffCode = RsvAddCode,
+        RootRec_StageRecs = SzvStageStageRecsCount, RootRec_NpfRecs = SzvStageNpfRecsCount, KOD_SROK_DATN = SzvStageRecBegDate, KOD_SROK_DATO = SzvStageRecEndDate, KOD_LGOT_PAY = SzvStageRecLhotaRecsCount,
+        NPF_Сведения_НПФ_ПериодС = SzvStageNpfRecBegDate, NPF_Сведения_НПФ_ПериодПо = SzvStageNpfRecEndDate, NPF_ВзносыУплачены = SzvStageNpfRecIsPayed,
 
         //--- SZV-STAGE
 
@@ -548,6 +555,16 @@ namespace DrasaVex.Domain.Enums
         EfDOrdWorkerSum =                   1208,
         EfDOrdEmployerSum =                 1209,
         EfDOrdPersonsCount =                1210,
+        // the EFS-1 2023 editor's names of the keys above
+        Td_EventsTable = EfsTd_EventsCount, StageBlocksTable = EfsStageBlocksCount, DsvEntriesTable = EfsDsvEntriesCount, Efs_2023__DsvOrders = EfsOrdOrdersCount,
+        Efs3_гл1_п101_ОтчетныйГод = EfStBPeriodYear, Efs3_гл1_п102_ТипСведений = EfStBCorrType, Efs3_гл1_п103_КорректировкаГод = EfStBCorrYear, Efs3_гл1_п30_СтажевыеПериоды = EfStBStageRecsCount, Зап_звт_лн_ИнфЛьгот = EfStgLhotaRecsCount,
+        PROG_EFSV_TERR_COND = EfStLhTerrCond, PROG_EFSV_SPEC_COND = EfStLhSpecCond, PROG_EFSV_TERR_FACTOR = EfStLhTerrFactor, PROG_EFSV_TERR_RATE = EfStLhTerrRate, PROG_EFSV_LIST_POS = EfStLhListPos,
+        PROG_EFSV_STAGE_COND = EfStLhStageCond, PROG_EFSV_STAGE_ADD = EfStLhStageAdd, PROG_EFSV_STAGE_MONTHS = EfStLhStageMonths, PROG_EFSV_STAGE_DAYS = EfStLhStageDays, PROG_EFSV_STAGE_HOURS = EfStLhStageHours, PROG_EFSV_STAGE_MINS = EfStLhStageMins,
+        PROG_EFSV_EARLY_COND = EfStLhEarlyCond, PROG_EFSV_EARLY_MONTHS = EfStLhEarlyMonths, PROG_EFSV_EARLY_DAYS = EfStLhEarlyDays, PROG_EFSV_EARLY_HOURS = EfStLhEarlyHours, PROG_EFSV_EARLY_MINS = EfStLhEarlyMins,
+        PROG_EFSV_EARLY_RATE = EfStLhEarlyRate, PROG_EFSV_EARLY_JUMPS = EfStLhEarlyJumps, PROG_EFSV_EARLY_DESCENTS = EfStLhEarlyDescents, PROG_EFSV_SOUT_NUMBER = EfStLhSoutNumber, PROG_EFSV_CLS_COD = EfStLhSoutClassCode,
+        OrderID = EfDEntOrderID, WorkerSum = EfDEntWorkerSum, EmployerSum = EfDEntEmployerSum,
+        DsvOrders_OrderID = EfDOrdOrderID, DsvOrders_Date = EfDOrdDate, DsvOrders_Number = EfDOrdNumber, DsvOrders_ExecDate = EfDOrdExecDate, DsvOrders_Sum = EfDOrdSum,
+        DsvOrders_PeriodYear = EfDOrdPeriodYear, DsvOrders_ReestrNumber = EfDOrdReestrNumber, DsvOrders_WorkerSum = EfDOrdWorkerSum, DsvOrders_EmployerSum = EfDOrdEmployerSum, DsvOrders_PersonsCount = EfDOrdPersonsCount,
         All = __AllKeys,
         Efs2023_OrderAmountPfrEmployer = 1400,
         Efs2023_OrderAmountPfrWorker = 1401,
@@ -869,7 +886,7 @@ namespace DrasaVex.Domain.Enums
         _00708 = RsvAddFeesPast, _00709 = RsvAddTaxPast, _ST_RATE = NdflShRate, oiv_code701_kod_tarifaStr = RsvAddCode, oiv_code702_summ_vipl_1m_dec = RsvAddFees1, oiv_code703_summ_vipl_2m_dec = RsvAddFees2,
         oiv_code704_summ_vipl_3m_dec = RsvAddFees3, oiv_code705_summ_raschet_vznos_1m_dec = RsvAddTax1, oiv_code706_summ_raschet_vznos_2m_dec = RsvAddTax2, oiv_code707_summ_raschet_vznos_3m_dec = RsvAddTax3, oiv_code708_summ_vipl_pered_periody_dec = RsvAddFeesPast, oiv_code709_summ_raschet_vznos_pred_periody_dec = RsvAddTaxPast,
         oiv_code710_otsutstvie_stroki_1m_bool = RsvAddIsDisabled1, oiv_code711_otsutstvie_stroki_2m_bool = RsvAddIsDisabled2, oiv_code712_otsutstvie_stroki_3m_bool = RsvAddIsDisabled3, Гражданство = NdflCitizenshipID, ДатаРожд = NdflBirthDate, ДокНомер = NdflPassportNumber,
-        ДокСерия = NdflPassportSeries, ДокТипКод = NdflPassportCertType, Зап_звт_ст_КонПереч = EfEvEndDate, Зап_звт_ст_НачПереч = EfEvBegDate, ИНН = NdflInn, КорректировкаНомер = NdflCorrNum,
+        ДокСерия = NdflPassportSeries, ДокТипКод = NdflPassportCertType, Зап_звт_ст_КонПереч = EfStgEndDate, Зап_звт_ст_НачПереч = EfStgBegDate, ИНН = NdflInn, КорректировкаНомер = NdflCorrNum,
         Статус = NdflResidentStatus,
         // The 608/2022 mediator's keys carry their numbers in their names.
         _500_ПОЛУЧАТЕЛИ = 500,

@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 		DontAdd,
 		AddToEnd,
 		AddToBegin,
-		Copy = AddToEnd,
+		Copy = AddToEnd, Default = AddToEnd, Standard = AddToEnd, Allow = AddToEnd, All = AddToEnd,
 	}
 }
 

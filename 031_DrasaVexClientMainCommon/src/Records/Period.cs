@@ -24,7 +24,8 @@ namespace DrasaVex.Client.Main.Common.Records
         public enum CaptionType
         {
             MonthFirst,     // месяц, год              
-            YearFirst       // год, месяц
+            YearFirst,      // год, месяц
+            ScopeAndMonth = MonthFirst,
         }
         #endregion
         #endregion

@@ -67,6 +67,6 @@ namespace DrasaVex.Client.Main.Common.Records
         /// Архивный
         /// </summary>
         Archived,
-        Open = InWorking, Inworking = InWorking, Approved = Completed, Accepted = Completed, Closed = Delivered, WasExported = Delivered, Deferred = Archived,
+        Open = InWorking, Inworking = InWorking, Approved = Completed, Accepted = Completed, Closed = Delivered, WasExported = Delivered, Deferred = Archived, Unleashed = InWorking, Unsigned = InWorking,
     }
 }

@@ -4,7 +4,8 @@ namespace DrasaVex.Client.Main.Export.Import
     {
         None,
         MainFile,
-        SubFile
+        SubFile,
+        Data = MainFile,
     }
 
     /// <summary>

@@ -176,7 +176,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 			#region SignFpa
 			// Only the first signer is used. If there is none, a legal entity gets a warning and
 			// the manager block is written with empty names.
-			DocSign l_DocSignForFpa = Subjects.Signers.FirstOrDefault();
+			ExchangeSubjects.DocSign l_DocSignForFpa = Subjects.Signers.FirstOrDefault();
 			if (l_DocSignForFpa != null)
 			{
 				if (l_DocSignForFpa.SignerType == KprSignType.ViaPowerOfAttorney)

@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             fXml.OpenNode("Подписант");
             // Only the first signer is exported. If there are no signers, a warning is added and
             // an empty Подписант element is still written.
-            DocSign sign = Subjects.Signers.FirstOrDefault();
+            ExchangeSubjects.DocSign sign = Subjects.Signers.FirstOrDefault();
             if (sign == null)
             {
                 AddError(ErrorLevel.Warning, "В документе отсутствуют подписи.");

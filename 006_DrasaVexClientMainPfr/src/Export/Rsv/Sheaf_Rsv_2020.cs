@@ -312,7 +312,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
     {
       fXml.OpenNode("Подписант");
       
-      DocSign vSign = Master.Subjects.Signers.FirstOrDefault();
+      ExchangeSubjects.DocSign vSign = Master.Subjects.Signers.FirstOrDefault();
       
       if (vSign != null)
       {

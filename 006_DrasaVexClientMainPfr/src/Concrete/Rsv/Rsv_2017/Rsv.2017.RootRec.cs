@@ -44,8 +44,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         RegisterProperty<String>(x => x.Snils, "СНИЛС");
     public string Snils
       {
-      get { return GetProperty<String>(PSnils, ref fSnils); }
-      set { SetProperty<String>(PSnils, ref fSnils, value); }
+      get { return GetProperty(PSnils, ref fSnils); }
+      set { SetProperty(PSnils, ref fSnils, value); }
       }
 
     #endregion
@@ -57,8 +57,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         RegisterProperty<String>(x => x.Inn, "ИНН");
     public string Inn
       {
-      get { return GetProperty<String>(PInn, ref fInn); }
-      set { SetProperty<String>(PInn, ref fInn, value); }
+      get { return GetProperty(PInn, ref fInn); }
+      set { SetProperty(PInn, ref fInn, value); }
       }
 
     #endregion
@@ -83,8 +83,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         RegisterProperty<Nullable<int>>(x => x.CitizenshipID, "Гражданство");
     public Nullable<int> CitizenshipID
       {
-      get { return GetProperty<Nullable<int>>(PCitizenshipID, ref fCitizenshipID); }
-      set { SetProperty<Nullable<int>>(PCitizenshipID, ref fCitizenshipID, value); }
+      get { return GetProperty(PCitizenshipID, ref fCitizenshipID); }
+      set { SetProperty(PCitizenshipID, ref fCitizenshipID, value); }
       }
 
     #endregion
@@ -109,8 +109,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         RegisterProperty<Nullable<int>>(x => x.CertType, "Тип документа");
     public Nullable<int> CertType
       {
-      get { return GetProperty<Nullable<int>>(PCertType, ref fCertType); }
-      set { SetProperty<Nullable<int>>(PCertType, ref fCertType, value); }
+      get { return GetProperty(PCertType, ref fCertType); }
+      set { SetProperty(PCertType, ref fCertType, value); }
       }
 
     #endregion
@@ -122,8 +122,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         RegisterProperty<String>(x => x.SeriesNumber, "Серия, номер (через пробел)");
     public string SeriesNumber
       {
-      get { return GetProperty<String>(PSeriesNumber, ref fSeriesNumber); }
-      set { SetProperty<String>(PSeriesNumber, ref fSeriesNumber, value); }
+      get { return GetProperty(PSeriesNumber, ref fSeriesNumber); }
+      set { SetProperty(PSeriesNumber, ref fSeriesNumber, value); }
       }
 
     #endregion
@@ -135,8 +135,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         RegisterProperty<Nullable<int>>(x => x.SheetNum, "Номер справки");
     public Nullable<int> SheetNum
       {
-      get { return GetProperty<Nullable<int>>(PSheetNum, ref fSheetNum); }
-      set { SetProperty<Nullable<int>>(PSheetNum, ref fSheetNum, value); }
+      get { return GetProperty(PSheetNum, ref fSheetNum); }
+      set { SetProperty(PSheetNum, ref fSheetNum, value); }
       }
 
     #endregion
@@ -148,8 +148,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         RegisterProperty<Nullable<int>>(x => x.CorrNum, "Номер корректировки");
     public Nullable<int> CorrNum
       {
-      get { return GetProperty<Nullable<int>>(PCorrNum, ref fCorrNum); }
-      set { SetProperty<Nullable<int>>(PCorrNum, ref fCorrNum, value); }
+      get { return GetProperty(PCorrNum, ref fCorrNum); }
+      set { SetProperty(PCorrNum, ref fCorrNum, value); }
       }
 
     #endregion

@@ -407,7 +407,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
 			// rule, because they are not stored.
 			var rules = new List<PropertyToCellRule>()
 			{
-				Rule_String(PCode, PfrKey.AddRecTariffCode),
+				Rule_String(PCode, PfrKey.RsvMainCode),
 				Rule_Decimal(PFees1, PfrKey.AddRecMonthPayment1),
 				Rule_Decimal(PFees2, PfrKey.AddRecMonthPayment2),
 				Rule_Decimal(PFees3, PfrKey.AddRecMonthPayment3),

@@ -178,7 +178,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
     private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord
       = new List<PfrKey>()
         {
-        PfrKey.Snils, PfrKey.Inn, PfrKey.PersBirthDate,
+        PfrKey.Snils, PfrKey.RsvInn, PfrKey.PersBirthDate,
         PfrKey.PersCitizenId, PfrKey.PersGender,
         PfrKey.PassportType, PfrKey.PassportSeriesAndNumber
         };
@@ -194,7 +194,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
       aResPerson.Name = aExFields.Name;
       aResPerson.Patronymic = aExFields.Patronymic;
       aResPerson.Snils = aCells.GetString(PfrKey.Snils);
-      aResPerson.Inn = aCells.GetString(PfrKey.Inn);
+      aResPerson.Inn = aCells.GetString(PfrKey.RsvInn);
       aResPerson.BirthDate = aCells.GetDate(PfrKey.PersBirthDate);
       // Null citizenship is kept as null rather than zero.
       aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.PersCitizenId);

@@ -158,13 +158,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
        return new List<PropertyToCellRule>
           {
           Rule_String(PSnils, PfrKey.Snils),
-          Rule_String(PInn, PfrKey.Inn),
-          Rule_Date(PBirthDate, PfrKey.BirthDate),
+          Rule_String(PInn, PfrKey.RsvInn),
+          Rule_Date(PBirthDate, PfrKey.RsvBirthDate),
           Rule_Int(PCitizenshipID, PfrKey.Citizenship, CellRuleOptions.Nullable),
           Rule_Enum(PGender, PfrKey.Sex, CellRuleOptions.None),
           Rule_Int(PCertType, PfrKey.IdentityCardType, CellRuleOptions.Nullable),
           Rule_String(PSeriesNumber, PfrKey.IdentityCardNumber),
-          Rule_Bool(PAutoCalc, PfrKey.AutoCalc, CellRuleOptions.None),
+          Rule_Bool(PAutoCalc, PfrKey.RsvAutoCalc, CellRuleOptions.None),
           Rule_List(PMainRecs, PfrKey.MainSectionList, ListDimension.Tables),
           Rule_List(PAddRecs, PfrKey.AddSectionList, ListDimension.Tables),
           Rule_Bool(PCopyCorrOrigin, PfrKey.CopyCorrOrigin, CellRuleOptions.None),

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             // The stages box is created inside InitializeComponent, so its form type can only be
             // set after that call. Pension mode selects the pension-assignment layout; otherwise
             // the yearly report layout is used.
-            theStages.SetFormInfo(fIsPension ? StagesBox.FormType.PensionAssign : StagesBox.FormType.SzvStage, fIsOptions);
+            theStages.SetFormInfo(fIsPension ? StagesBox.FormType.Pension : StagesBox.FormType.Stage, fIsOptions);
         }
 
         protected override void Dispose(bool aDisposing)

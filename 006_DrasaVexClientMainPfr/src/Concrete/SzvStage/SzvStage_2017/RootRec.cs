@@ -69,8 +69,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
 
     public string Snils
     {
-      get { return GetProperty<string>(PSnils, ref fSnils); }
-      set { SetProperty<string>(PSnils, ref fSnils, value); }
+      get { return GetProperty(PSnils, ref fSnils); }
+      set { SetProperty(PSnils, ref fSnils, value); }
     }
     public PfrCorrType CorrType
     {
