@@ -61,7 +61,9 @@ namespace DrasaVex.Client.Main.Export
         SolverRestriction = SolverProblems, AssumeErrOnSolver = SolverProblems,
         SchemaFileMessage = 64,
         SchemaCheck = 128,
-        FileOperation = 256,
+        ForImportSystem = 256,
+        DocSpecFormat = 512,
+        FileOperation = 1024,
         cfNone = None, Technical = DebugOnly
     }
 
@@ -117,7 +119,9 @@ namespace DrasaVex.Client.Main.Export
         AccountantGeneral,
         Executor,
         Organization = PresentOrg,
-        Personal = Boss, kstTp = Boss, Director = Boss, Responsible = Boss, Tax = Boss
+        // the pension families' names: the head signing himself (ПрПодп 1) or a representative
+        DeclarationOriginal = Boss, Signer = Boss, listed = Boss, Piece = Boss, Director = Boss, ksSigner = Boss, ViaPowerOfAttorney = Present,
+        Personal = Boss, kstTp = Boss, Responsible = Boss, Tax = Boss
     }
 
     /// <summary>
@@ -157,6 +161,8 @@ namespace DrasaVex.Client.Main.Export
         NoCheck,
         ClassicXsd,
         Schematron,
+        // the pension families' names: the fund's forms check by their XSD, the tax service's RSV by XSD with its assertions
+        Pfr = ClassicXsd, CoderGateway = ClassicXsd, External = ClassicXsd, All = ClassicXsd, EitherXsdOrXmlCatalog = ClassicXsd, MSCheckSchema = Schematron, SchemaFile = Schematron, Local = Schematron, V3 = Schematron, BOTH = Schematron,
         XmlSchema = ClassicXsd, ceMicrosoft = ClassicXsd, UXsdLib = ClassicXsd, NetXmlSchemaValidating = ClassicXsd, ForProgram = ClassicXsd
     }
 

@@ -136,11 +136,10 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			return rule;
 		}
 
-		protected static PropertyToCellRule Rule_List(OiPropertyInfoBase aProp, PfrKey aCounterKey, ListDimension aDimension)
+		// the list's type taken from its property, as most records name their lists
+		protected static PropertyToCellRule Rule_List<T>(OiPropertyInfo<T> aProp, PfrKey aCounterKey, ListDimension aDimension) where T : IOiBindableRecord
 		{
-			var rule = Rule_List<IOiBindableRecord>(aProp, aCounterKey, aDimension);
-			rule.SubRecordType = aProp.ValueType.GetGenericArguments().FirstOrDefault() ?? aProp.ValueType;
-			return rule;
+			return Rule_List<T>((OiPropertyInfoBase)aProp, aCounterKey, aDimension);
 		}
 
 		#endregion
