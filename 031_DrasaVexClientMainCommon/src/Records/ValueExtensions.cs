@@ -68,6 +68,6 @@ namespace DrasaVex.Client.Main.Common.Records
         /// Архивный
         /// </summary>
         Archived,
-        Open = InWorking, Inworking = InWorking, Approved = Completed, Accepted = Completed, Closed = Delivered, WasExported = Delivered, Deferred = Archived, Written = Completed, Signed = Completed,
+        Open = InWorking, Inworking = InWorking, Approved = Completed, Accepted = Completed, Closed = Delivered, WasExported = Delivered, Deferred = Archived, Written = Completed, Signed = Completed, Unleashed = InWorking, Unsigned = InWorking,
     }
 }

@@ -5,7 +5,7 @@ namespace DrasaVex.Client.Main.Export.Import
         None,
         MainFile,
         SubFile,
-        TextDataFile = MainFile, SubDocData = MainFile
+        DataFile = MainFile, Xls = MainFile, Excel = MainFile, Other = MainFile, Data = MainFile, TextDataFile = MainFile, SubDocData = MainFile, Additional = SubFile
     }
 
     /// <summary>
