@@ -226,7 +226,7 @@ namespace DrasaVex.Domain.Enums
 
         //--- RSV1
 
-        RsvSnils =                          200, Snils = RsvSnils,
+        RsvSnils =                          200,
         /// <summary>
         /// RSV1 person keys reuse the NDFL2 numbers 201 to 203 for the same attributes.
         /// </summary>
