@@ -25,11 +25,22 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 else
                     text = Convert.ToString(value, CultureInfo.CurrentCulture);
             }
-            if (ItemCell.Node != null && text != "" && double.TryParse(text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _))
+            if (ItemCell.Node != null && text != "" && HasNumberFormat(ItemCell.Node) && double.TryParse(text.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out _))
                 text = FormatNumberValue(text, ItemCell.Node);
             ItemCell.Text = text;
             if (ItemCell.Align != null && ItemCell.Align.StartsWith("="))
                 ItemCell.Align = Convert.ToString(fEvaluator.ExecuteAlgoritm(ItemCell.Align.Substring(1), Evaluator.TTypeUser.User, Evaluator.TModeEval.Normal, Evaluator.TModeCondition.Normal, true));
+        }
+
+        /// <summary>A "format" on the cell or on its fifth ancestor, where FormatNumberValue looks.</summary>
+        private static bool HasNumberFormat(System.Xml.XmlElement node)
+        {
+            if (node.HasAttribute("format"))
+                return true;
+            System.Xml.XmlNode p = node;
+            for (int i = 1; i <= 5 && p != null; i++)
+                p = p.ParentNode;
+            return p is System.Xml.XmlElement e && e.HasAttribute("format");
         }
     }
 }
