@@ -36,6 +36,8 @@ namespace DrasaVex.Client.Interface.Pfr
         void OnRecreateDocument(Guid aDocID, Guid aMemoryReportID);
         /// <param name="aPfrControl">an IPfrControl of the page.</param>
         void RegisterControl(string aCode, string aPageCode, object aPfrControl);
+        /// <param name="aDxPage">the page's tab document (a DevExpress BaseDocument).</param>
+        void RegisterPage(string aCode, object aDxPage);
         void CommitEditing();
         bool CanRecalc();
         bool DoRecalc(out string rErrorMessage);

@@ -48,6 +48,15 @@ namespace DrasaVex.Client.Main.ViewModel.DataGridSource
 
     public string PatternData { get; set; }
 
+    /// <summary>The editor kind the cell opens in the grid; None keeps the grid's own editor.</summary>
+    public ControlTypeEnum ControlTypeEnum { get; set; }
+
+    /// <summary>The text of the cell's memo editor, shown by the dialog-backed editors.</summary>
+    public MemoText RepositoryItemMemoEdit { get; set; }
+
+    [Serializable]
+    public class MemoText { public string Text { get; set; } }
+
     public B2Properties Properties
     {
       get

@@ -24,6 +24,12 @@ namespace DrasaVex.Client.Main.ViewModel.DataGridSource
 
     public string RowTemplate { get; set; }
 
+    /// <summary>The group's identity, shared by all its rows.</summary>
+    public string Code => Id;
+
+    /// <summary>The key of the group's row template, as a pasted row's first value names it.</summary>
+    public string RowId => RowTemplate;
+
     public string KeyTemplate { get; set; }
 
     public short? Height { get; set; }

@@ -46,7 +46,10 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         B2PatternGrid = PatternGrid, PatternGridInput = PatternGrid,
         PfrSubDoc = PfrSingleSubdoc, PfrHtmlBox = HtmlBox, LabelControl = Label,
         Other = Cell, Value = Cell, GridControlCell = Cell, TableBoxCell = Cell,
-        Group = ReportPartGroup, Layout = LayoutGroup, TreeView = 100, Command = 101
+        Group = ReportPartGroup, Layout = LayoutGroup, TreeView = 100, Command = 101,
+        // cell editor kinds of a grid cell (B2Cell.ControlTypeEnum)
+        Date = 102, DateTime = 103, Address = 104, Memo = 105, Pattern = 106, DictionaryInput = 107,
+        DictionaryEditListTree = 108, DictionaryTree = 109, FileInput = 110, Integer = 111, Float = 112, Input = 113, List = 114
     }
 
     /// <summary>
@@ -280,7 +283,9 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         Amount = MoneyWithFraction, DoubleAmount = MoneyWithDoubleFraction, QuatroAmount = MoneyWithQuatroFraction,
         CurrencyDec = MoneyWithFraction, Number = Double, Percent = Double, Date3 = Date,
         Short = 13, Long = 14, Decimal = 15, BooleanValue = 16, Money = MoneyWithFraction, MONEY = MoneyWithFraction,
-        DateValue = Date, IntegerValue = Integer, MoneyValue = MoneyWithFraction
+        DateValue = Date, IntegerValue = Integer, MoneyValue = MoneyWithFraction,
+        // big-data column kinds: a count (shown as an amount), a code and a delivery number (shown as integers)
+        Count = 17, Code = 18, Delivery = 19
     }
 
     /// <summary>

@@ -470,6 +470,8 @@ namespace DrasaVex.Client.Main.Pfr.Editor
         private readonly List<IPfrControl> fControls = new List<IPfrControl>();
         private readonly Dictionary<String, IPfrControl> fControlsByCode = new Dictionary<String, IPfrControl>();
 
+        void Interface.Pfr.IPfrEditorSide.RegisterPage(String aCode, Object aDxPage) => RegisterPage(aCode, (DevExpress.XtraBars.Docking2010.Views.BaseDocument)aDxPage);
+
         public void RegisterPage(String aCode, DevExpress.XtraBars.Docking2010.Views.BaseDocument aDxPage)
         {
             var newPage = new PfrPage() { Code = aCode, DxPage = aDxPage };

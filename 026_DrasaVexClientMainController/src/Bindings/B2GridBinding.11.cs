@@ -38,6 +38,7 @@ using DrasaVex.Domain;
 using Prism.Commands;
 using Prism.Events;
 using B2Formula = DrasaVex.Client.Main.Controller.Calculate.Formula.B2Formula;
+using CsvConfiguration = CsvHelper.Configuration.Configuration;
 
 namespace DrasaVex.Client.Main.Controller.Bindings
 {

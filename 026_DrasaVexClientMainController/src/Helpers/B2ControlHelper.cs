@@ -12,7 +12,7 @@ namespace DrasaVex.Client.Main.Controller.Helpers
     /// Static helpers that walk the IB2Control tree to find the next or previous editable field and
     /// move UI focus to it.
     /// </summary>
-    public class B2ControlHelper
+    public static class B2ControlHelper
     {
         /// <summary>
         /// pokusa se najit dalsi datove prvky k editovani
@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Controller.Helpers
         /// <param name="currControl"> vyhledavani zacina od tohoto prvku</param>
         /// <param name="nextControl"> vraci nalezeny datovy prvek</param>
         /// <returns>false pokud jsou prohledany vsechny pvky a neni co dal upravovat</returns>
-        public static bool GetNextEditorControl(IB2Control currControl, out IB2Control nextControl)
+        public static bool GetNextEditorControl(this IB2Control currControl, out IB2Control nextControl)
         {
             nextControl = null;
             IB2Control found = null;
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.Helpers
         /// <param name="currControl"> vyhledavani zacina od tohoto prvku</param>
         /// <param name="prevControl"> vraci nalezeny datovy prvek</param>
         /// <returns>false pokud jsou prohledany vsechny pvky a neni co dal upravovat</returns>
-        public static bool GetPrevEditorControl(IB2Control currControl, out IB2Control prevControl)
+        public static bool GetPrevEditorControl(this IB2Control currControl, out IB2Control prevControl)
         {
             prevControl = null;
             IB2Control found = null;

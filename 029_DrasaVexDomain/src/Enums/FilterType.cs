@@ -11,5 +11,9 @@ namespace DrasaVex.Domain.Enums
         InoLight = 1,
         F1 = 100,
         ContractAccount = 2,
+        /// <summary>
+        /// Строки раздела стандартного отчёта
+        /// </summary>
+        StandardReport = 3,
     }
 }

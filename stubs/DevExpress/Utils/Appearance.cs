@@ -85,6 +85,10 @@ namespace DevExpress.Utils
 		public Color BorderColor { get { return borderColor; } set { borderColor = value; Options.UseBorderColor = !value.IsEmpty; OnChanged(); } }
 		public Font Font { get { return font ?? Control.DefaultFont; } set { font = value; Options.UseFont = value != null; } }
 		public Image Image { get; set; }
+		public object ImageList { get; set; }
+		public int ImageIndex { get; set; } = -1;
+		public void FillRectangle(Drawing.GraphicsCache cache, Rectangle bounds) { using (var b = new SolidBrush(backColor.IsEmpty ? SystemColors.Window : backColor)) cache.Graphics.FillRectangle(b, bounds); }
+		public Brush GetForeBrush(Drawing.GraphicsCache cache) => new SolidBrush(GetForeColor());
 		public ContentAlignment ImageAlign { get; set; } = ContentAlignment.MiddleCenter;
 		public float FontSizeDelta { get; set; }
 		public FontStyle FontStyleDelta { get; set; }
@@ -172,6 +176,9 @@ namespace DevExpress.Utils
 		public AppearanceDefault() { }
 		public AppearanceDefault(Color foreColor, Color backColor) { ForeColor = foreColor; BackColor = backColor; }
 		public AppearanceDefault(Color foreColor, Color backColor, HorzAlignment h) : this(foreColor, backColor) { HAlignment = h; }
+		public Color BackColor2;
+		public System.Drawing.Drawing2D.LinearGradientMode GradientMode;
+		public AppearanceDefault(Color foreColor, Color backColor, Color borderColor, Color backColor2, System.Drawing.Drawing2D.LinearGradientMode mode) : this(foreColor, backColor) { BorderColor = borderColor; BackColor2 = backColor2; GradientMode = mode; }
 	}
 
 	public class FormatInfo

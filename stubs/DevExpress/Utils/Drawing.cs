@@ -25,6 +25,7 @@ namespace DevExpress.Utils.Drawing
 	{
 		Bitmap bmp; Graphics g;
 		public GraphicsCache Cache { get; private set; }
+		public Graphics Graphics => Cache?.Graphics;
 		public void AddGraphics(Graphics graphics)
 		{
 			if (graphics == null) { bmp = new Bitmap(1, 1); graphics = g = Graphics.FromImage(bmp); }
@@ -69,6 +70,7 @@ namespace DevExpress.Utils.Drawing
 		public virtual Rectangle CalcObjectMinBounds(ObjectInfoArgs e) => Rectangle.Empty;
 		public virtual Rectangle GetObjectClientRectangle(ObjectInfoArgs e) => e.Bounds;
 		public virtual void DrawObject(ObjectInfoArgs e) { }
+		public virtual void DrawCaption(ObjectInfoArgs e, string caption, Font font, Brush brush, Rectangle bounds, StringFormat format) { e.Graphics.DrawString(caption ?? "", font, brush, bounds, format); }
 	}
 
 	public static class AppearanceHelper

@@ -78,7 +78,12 @@ namespace DevExpress.XtraBars.Docking2010.Views
         public object Tag { get; set; }
         public DocumentProperties Properties { get; } = new DocumentProperties();
         public bool IsActive => Manager?.View?.ActiveDocument == this;
-        public bool IsVisible => Page != null;
+        bool hidden;
+        public bool IsVisible
+        {
+            get => Page != null && !hidden;
+            set { if (Page == null || hidden == !value) return; hidden = !value; (Manager?.View as TabbedView)?.ShowPage(this, value); }
+        }
     }
 
     public class DocumentEventArgs : EventArgs
@@ -156,7 +161,7 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
                 _tabs.SelectedIndexChanged += (s, e) => OnSelected();
                 _tabs.Enter += (s, e) => RaiseGotFocus();
                 _tabs.Leave += (s, e) => RaiseLostFocus();
-                foreach (var d in Documents) _tabs.TabPages.Add(d.Page);
+                foreach (var d in Documents) if (d.IsVisible) _tabs.TabPages.Add(d.Page);
             }
             _tabs.Multiline = DocumentGroupProperties.MultiLine;
             container.Controls.Add(_tabs);
@@ -186,6 +191,14 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
             RaiseAdded(d);
             if (base.ActiveDocument == null) OnSelected();
             return d;
+        }
+
+        internal void ShowPage(BaseDocument d, bool visible)
+        {
+            if (_tabs == null) return;
+            if (!visible) { _tabs.TabPages.Remove(d.Page); return; }
+            int at = Documents.TakeWhile(x => x != d).Count(x => x.IsVisible);
+            _tabs.TabPages.Insert(Math.Min(at, _tabs.TabPages.Count), d.Page);
         }
 
         internal void RemoveDocument(BaseDocument d)

@@ -217,7 +217,10 @@ namespace DevExpress.XtraEditors.ViewInfo
 	{
 		public BaseEditViewInfo(BaseEdit edit) { Edit = edit; }
 		public BaseEdit Edit { get; }
-		public Rectangle Bounds => Edit.ClientRectangle;
+		Rectangle? bounds;
+		public Rectangle Bounds { get => bounds ?? Edit?.ClientRectangle ?? Rectangle.Empty; set => bounds = value; }
+		public string DisplayText { get; set; }
+		public override string ToString() => DisplayText ?? base.ToString();
 		public AppearanceObject PaintAppearance => Edit.Properties.Appearance;
 		public void CalcViewInfo(Graphics g) { }
 		public void CalcViewInfo() { }
@@ -229,6 +232,6 @@ namespace DevExpress.XtraEditors.ViewInfo
 		public Rectangle ContextImageBounds { get; set; }
 		public Rectangle MaskBoxRect => Edit.ClientRectangle;
 	}
-	public class ButtonEditViewInfo : TextEditViewInfo { public ButtonEditViewInfo(BaseEdit edit) : base(edit) { } }
+	public class ButtonEditViewInfo : TextEditViewInfo { public ButtonEditViewInfo(BaseEdit edit) : base(edit) { } public Rectangle FocusRect => Rectangle.Inflate(Bounds, -1, -1); }
 	public class MemoEditViewInfo : TextEditViewInfo { public MemoEditViewInfo(BaseEdit edit) : base(edit) { } }
 }

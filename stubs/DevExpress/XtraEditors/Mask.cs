@@ -8,6 +8,12 @@ namespace DevExpress.XtraEditors.Mask
 	public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, TimeSpan, Custom }
 	public enum AutoCompleteType { Default, None, Strong, Optimistic }
 
+	/// <summary>A date editor's mask: its AutoComplete is set as a flag.</summary>
+	public class DateEditMaskProperties : MaskProperties
+	{
+		public new bool AutoComplete { get => base.AutoComplete != AutoCompleteType.None; set => base.AutoComplete = value ? AutoCompleteType.Default : AutoCompleteType.None; }
+	}
+
 	public class MaskProperties
 	{
 		public MaskType MaskType { get; set; }

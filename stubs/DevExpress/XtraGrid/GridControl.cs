@@ -62,8 +62,10 @@ namespace DevExpress.XtraGrid
         }
     }
 
+    public interface IViewController { DevExpress.XtraGrid.Drawing.EditorHelper EditorHelper { get; } }
+
     [ToolboxItem(true)]
-    public class GridControl : UserControl, ISupportInitialize
+    public class GridControl : UserControl, ISupportInitialize, IViewController
     {
         public const int InvalidRowHandle = int.MinValue;
         public const int AutoFilterRowHandle = -2147483646;

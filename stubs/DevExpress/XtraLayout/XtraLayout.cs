@@ -44,16 +44,18 @@ namespace DevExpress.XtraLayout
 
 	public interface ILayoutControl { LayoutControlScroller Scroller { get; } LayoutControlGroup Root { get; } }
 
-	public class LayoutControlScroller
+	public class LayoutControlScroller : DevExpress.XtraLayout.Scrolling.ScrollInfo
 	{
+		public override bool HScrollVisible => owner.HorizontalScroll.Visible;
+		public override bool VScrollVisible => owner.VerticalScroll.Visible;
 		readonly LayoutControl owner;
 		internal LayoutControlScroller(LayoutControl o) { owner = o; }
-		public int VScrollPos
+		public override int VScrollPos
 		{
 			get => -owner.AutoScrollPosition.Y;
 			set => owner.AutoScrollPosition = new Point(-owner.AutoScrollPosition.X, Math.Max(0, value));
 		}
-		public int HScrollPos
+		public override int HScrollPos
 		{
 			get => -owner.AutoScrollPosition.X;
 			set => owner.AutoScrollPosition = new Point(Math.Max(0, value), -owner.AutoScrollPosition.Y);
@@ -312,6 +314,7 @@ namespace DevExpress.XtraLayout
 		}
 
 		public BaseLayoutItem AddItem(BaseLayoutItem item) => Add(item);
+		public T AddItem<T>(T item) where T : BaseLayoutItem => (T)Add(item);
 		public LayoutControlItem AddItem() => (LayoutControlItem)Add(new LayoutControlItem());
 		public LayoutControlItem AddItem(string text) => (LayoutControlItem)Add(new LayoutControlItem { Text = text });
 		public LayoutControlItem AddItem(string text, Control control)
@@ -624,6 +627,7 @@ namespace DevExpress.XtraLayout
 		public IEnumerable<BaseLayoutItem> Items => root.AllItems();
 		public LayoutControlItem GetItemByControl(Control c) => root.AllItems().OfType<LayoutControlItem>().FirstOrDefault(i => i.Control == c);
 		public void BestFit() { RequestLayout(); }
+		public void Clear() { root.Clear(); RequestLayout(); }
 
 		internal void RequestLayout()
 		{
@@ -674,4 +678,17 @@ namespace DevExpress.Utils.Controls
 namespace DevExpress.XtraLayout.Converter
 {
 	public class LayoutConverter : Component { public LayoutConverter() { } public LayoutConverter(IContainer c) { c?.Add(this); } }
+}
+
+namespace DevExpress.XtraLayout.Scrolling
+{
+	public abstract class ScrollInfo
+	{
+		public abstract bool HScrollVisible { get; }
+		public abstract bool VScrollVisible { get; }
+		public abstract int VScrollPos { get; set; }
+		public abstract int HScrollPos { get; set; }
+		public System.Windows.Forms.HScrollBar HScroll { get; } = new System.Windows.Forms.HScrollBar();
+		public System.Windows.Forms.VScrollBar VScroll { get; } = new System.Windows.Forms.VScrollBar();
+	}
 }

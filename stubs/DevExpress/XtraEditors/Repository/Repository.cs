@@ -134,7 +134,7 @@ namespace DevExpress.XtraEditors.Repository
 
 	public class RepositoryItemTextEdit : RepositoryItem
 	{
-		public MaskProperties Mask { get; } = new MaskProperties();
+		public MaskProperties Mask { get; protected set; } = new MaskProperties();
 		int maxLength; char passwordChar;
 		public int MaxLength { get => maxLength; set { maxLength = value; OnPropertiesChanged(); } }
 		public char PasswordChar { get => passwordChar; set { passwordChar = value; OnPropertiesChanged(); } }
@@ -229,9 +229,14 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		public RepositoryItemDateEdit()
 		{
+			base.Mask = new DateEditMaskProperties();
 			Mask.MaskType = MaskType.DateTime; Mask.EditMask = "d"; Mask.UseMaskAsDisplayFormat = false;
 			DisplayFormat.FormatType = EditFormat.FormatType = FormatType.DateTime; DisplayFormat.FormatString = EditFormat.FormatString = "d";
 		}
+		public new DateEditMaskProperties Mask => (DateEditMaskProperties)base.Mask;
+		public System.Globalization.CultureInfo DateTimeMaskCulture { get => Mask.Culture; set => Mask.Culture = value; }
+		public object DateTimeMaskManager { get; set; }
+		public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
 		public DateTime NullDate { get; set; } = DateTime.MinValue;
 		public bool ShowToday { get; set; } = true;
 		public bool ShowWeekNumbers { get; set; }

@@ -257,7 +257,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected virtual GridHitInfo CreateHitInfo() => new GridHitInfo();
 
-        public object GetViewInfo() => new GridViewInfo(this);
+        public GridViewInfo GetViewInfo() => new GridViewInfo(this);
+        DevExpress.XtraGrid.Scrolling.ScrollInfo scrollInfo = new DevExpress.XtraGrid.Scrolling.ScrollInfo();
 
         protected internal override void OnViewMouseUp(MouseEventArgs e)
         {
@@ -374,7 +375,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var a = new AppearanceObject();
             if (e.CellStyle != null) { a.BackColor = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor; a.ForeColor = e.CellStyle.ForeColor; a.Font = e.CellStyle.Font; }
             var ce = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, a, e.RowIndex, c, GetRowCellValue(e.RowIndex, c), Convert.ToString(e.FormattedValue));
-            ce.Cell = new GridCellInfo { Bounds = e.CellBounds, CellValueRect = e.CellBounds, RowHandle = e.RowIndex, Column = c, ViewInfo = ce.DisplayText };
+            ce.Cell = new GridCellInfo { Bounds = e.CellBounds, CellValueRect = e.CellBounds, RowHandle = e.RowIndex, Column = c, ViewInfo = new DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo(null) { DisplayText = ce.DisplayText, Bounds = e.CellBounds } };
             CustomDrawCell(this, ce);
             if (ce.Handled) { e.Handled = true; return; }
             e.PaintBackground(e.CellBounds, true);
@@ -519,7 +520,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public Rectangle CellValueRect { get; set; }
         public int RowHandle { get; set; }
         public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
-        public object ViewInfo { get; set; }
+        public DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo ViewInfo { get; set; }
         public object Editor { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public GridRowInfo RowInfo => new GridRowInfo { RowHandle = RowHandle, Bounds = Bounds, DataBounds = Bounds };
@@ -593,6 +594,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             return Math.Min(h, Math.Max(viewRect.Height, h));
         }
 
+        public int CalcRealViewHeight(Rectangle viewRect, bool full) => CalcRealViewHeight(viewRect);
+        public DevExpress.Utils.Drawing.GraphicsInfo GInfo { get { var gi = new DevExpress.Utils.Drawing.GraphicsInfo(); gi.AddGraphics(null); return gi; } }
         public void CalcViewInfo() { }
         public void SetDirty() { }
     }

@@ -256,7 +256,7 @@ namespace DevExpress.XtraGrid.Drawing
     {
         public GridSkinElementsPainter(BaseView view) { View = view; }
         public BaseView View { get; }
-        public ObjectPainter Column => null;
+        public ObjectPainter Column { get; } = new ObjectPainter();
     }
 }
 
