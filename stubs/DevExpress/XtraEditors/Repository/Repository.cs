@@ -237,7 +237,7 @@ namespace DevExpress.XtraEditors.Repository
 		public System.Globalization.CultureInfo DateTimeMaskCulture { get => Mask.Culture; set => Mask.Culture = value; }
 		public object DateTimeMaskManager { get; set; }
 		public string EditMask { get => Mask.EditMask; set => Mask.EditMask = value; }
-		public DateTime NullDate { get; set; } = DateTime.MinValue;
+		public object NullDate { get; set; } = DateTime.MinValue;
 		public bool ShowToday { get; set; } = true;
 		public bool ShowWeekNumbers { get; set; }
 		public DateTime MinValue { get; set; } = DateTime.MinValue;
@@ -253,7 +253,7 @@ namespace DevExpress.XtraEditors.Repository
 		}
 		protected override string FormatValue(object value)
 		{
-			if (value is DateTime d && (d == NullDate || d == DateTime.MinValue)) return "";
+			if (value is DateTime d && (d.Equals(NullDate) || d == DateTime.MinValue)) return "";
 			return value is DateTime d2 && (DisplayFormat.FormatType == FormatType.None || string.IsNullOrEmpty(DisplayFormat.FormatString))
 				? d2.ToShortDateString() : base.FormatValue(value);
 		}
