@@ -80,5 +80,6 @@ namespace DrasaVex.Client.UserInterface
     CaptionToSubCaption_IgnoreSubCaption,
     CaptionPlusSubCaptionToSubCaption,
     EndRate = CaptionToCaption_SubCaptionToSubCaption,
+    Full = CaptionToCaption_SubCaptionToSubCaption, Short = CaptionToSubCaption_IgnoreSubCaption,
   }
 }

@@ -344,6 +344,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         DynamicGrid,
         ExecuteEngine,
         WorkSheet = Std, LargeWorkSheet = Big, CalcFormCRS = Crs,
-        B2 = Std, BigData = Big
+        B2 = Std, BigData = Big,
+        DataComplex = Std, DTT = Big, GraphPart = 100, Template = 101, Report = 102
     }
 }

@@ -9,7 +9,7 @@ namespace DrasaVex.CoreLib.Delimiter
         /// <summary>
         /// Проверить корректность количества разделителей
         /// </summary>
-        public static bool VerifyCountDelimeter(string val, short countDelimetr, string delimeter, string altdelimeter = null)
+        public static bool VerifyCountDelimeter(string val, short countDelimetr, string delimeter = ",", string altdelimeter = null)
         {
             // Null or blank input always passes, whatever count is expected.
             if (string.IsNullOrWhiteSpace(val))
@@ -29,7 +29,7 @@ namespace DrasaVex.CoreLib.Delimiter
         /// <summary>
         /// Разделить строку по разделителю
         /// </summary>
-        public static List<string> Split(string val, short count, string delimeter, string altdelimeter = null)
+        public static List<string> Split(string val, short count, string delimeter = ",", string altdelimeter = null)
         {
             List<string> strs = new List<string>();
 

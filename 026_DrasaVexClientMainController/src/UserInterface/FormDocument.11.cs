@@ -112,7 +112,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             {
                 // Guid.Parse throws FormatException if DocId is not in a GUID format.
                 Guid id = Guid.Parse(Rp.DocId);
-                B2Next.Client.Main.Export.Importer.AskAndRawImportToDocumentFromDocEditor(id, this, null);
+                DrasaVex.Client.Main.Export.Importer.AskAndRawImportToDocumentFromDocEditor(id, this, null);
             }
 
             //---
@@ -374,7 +374,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 if (Rp.Readonly)
                     return;
                 Guid id = Guid.Parse(Rp.DocId);
-                B2Next.Client.Main.Export.Importer.AskAndImportInvoiceBooksFromDocEditor(id, this, null);
+                DrasaVex.Client.Main.Export.Importer.AskAndImportInvoiceBooksFromDocEditor(id, this, null);
             }
             //---
             _report.TurnAfterProcess(saved_old_TURN, true);

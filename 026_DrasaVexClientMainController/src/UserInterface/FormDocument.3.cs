@@ -41,6 +41,7 @@ using CommonServiceLocator;
 using Unity;
 using NLog;
 using Prism.Events;
+using LocalSettings = DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 
 namespace DrasaVex.Client.Main.Controller.UserInterface
 {

@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                         // For example, 800 px at Dpi 1.0 gives 480, and at Dpi 1.5 it gives 320.
                         var bodtom = Convert.ToInt16((heightForm * (0.6 / B2LocalContext.Dpi)));
                         splitContainerControl1.SplitterPosition = bodtom;
-                        splitContainerControl1.Panel2.MinSize = 150;
+                        splitContainerControl1.Panel2MinSize = 150;
 
                         ForceRefresh();
                         Application.DoEvents();
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                             var heightForm = ClientSize.Height;
                             var bodtom = Convert.ToInt16((heightForm * (0.6 / B2LocalContext.Dpi)));
                             splitContainerControl1.SplitterPosition = bodtom;
-                            splitContainerControl1.Panel2.MinSize = 150;
+                            splitContainerControl1.Panel2MinSize = 150;
 
                             ForceRefresh();
                             Application.DoEvents();

@@ -350,7 +350,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
 
                 // Cancelling the file dialog returns early, but the finally block still runs.
                 if (!excelDialogs.SelectExcelFile(out eSpar.fileNames)) return;
-                if (ExcelImporter.ExecuteExcelImport(eSpar, fmExcelExchange.extractSelectedBinds, ref activeKey))
+                if (ExcelImporter.ExecuteExcelImport(eSpar, fmExcelExchange.extractSelectedBinds, out activeKey))
                 {
                     ((IImportToEditorHost)this).ReloadDocumentNeeded();
                     if (_mainMenuForm.ActiveChildForm == null)

@@ -531,7 +531,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         {
             if (string.IsNullOrEmpty(Rp.DocId)) return;
             FormDocument.ImportToDocumentWrapperContext context = BeforeImportToDocument();
-            bool wasDocChanged = B2Next.Client.Main.Export.Importer.AskAndImportToDocumentFromDocEditor(Guid.Parse(Rp.DocId), this);
+            bool wasDocChanged = DrasaVex.Client.Main.Export.Importer.AskAndImportToDocumentFromDocEditor(Guid.Parse(Rp.DocId), this);
             AfterImportToDocument(context, wasDocChanged);
         }
 

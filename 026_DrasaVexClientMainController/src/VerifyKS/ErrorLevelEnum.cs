@@ -11,6 +11,6 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
         Error,
         FatalError,
         Unknown,
-        Ok = Message, CritIgnored = Unknown
+        Ok = Message, NoError = Message, CritIgnored = Unknown
     }
 }

@@ -260,5 +260,6 @@ namespace DrasaVex.Domain.Enums
 		OuterDocumentConfirm = 812, Reestr = 813, Note = 814, RegistrationPackage = 815, AttachedFile = 816, AttachedReceipt = 817,
 		PermissionForPresentationNeutralPackage = 818, RefusalInPresentationNeutralPackage = 819, ExtractRegisterNeutralPackage = 820, PackageNotificationPresentation = 821, ReceiptCancellationPermission = 822, ReceiptRefusal = 823,
 		AttachedFileMultiPart = 824, Letter = 825, MigToBilan = 826,
+		TypeDoc = Document, SignLetterPrev = 827,
 	}
 }

@@ -130,6 +130,7 @@ namespace DevExpress.XtraBars.Navigation
 
         public event SelectedPageChangedEventHandler SelectedPageChanged;
         public event SelectedPageChangingEventHandler SelectedPageChanging;
+        public event EventHandler SelectedPageIndexChanged;
 
         public bool IsRightToLeft() => RightToLeft == RightToLeft.Yes;
         public bool IsRightToLeftLayout() => RightToLeftLayout;
@@ -153,6 +154,7 @@ namespace DevExpress.XtraBars.Navigation
                 _selected = e.Page;
                 if (!_syncing && TabPages.Contains(_selected)) { _syncing = true; try { SelectedTab = _selected; } finally { _syncing = false; } }
                 SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(old, _selected));
+                SelectedPageIndexChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 

@@ -49,6 +49,7 @@ namespace DevExpress.XtraEditors
 		public DefaultBoolean AllowMdiBar { get; set; }
 		public FormIconOptions IconOptions { get; } = new FormIconOptions();
 		public static new Form ActiveForm => Form.ActiveForm;
+		public bool IsActive => Form.ActiveForm == this || (MdiParent != null && MdiParent.ActiveMdiChild == this);
 		protected bool IsCustomPainter => false;
 		public void ForceRefresh() => Refresh();
 		protected DevExpress.Skins.XtraForm.FormPainter FormPainter => new DevExpress.Skins.XtraForm.FormPainter(this, LookAndFeel);

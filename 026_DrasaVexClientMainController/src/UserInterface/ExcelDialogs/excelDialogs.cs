@@ -110,8 +110,8 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.ExcelDialogs
         {
             public HDialogResult MessageBox(string text, string caption, HMessageBoxButtons buttons, HMessageBoxIcon icon)
             {
-                System.Windows.Forms.DialogResult dr = System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon);
-                return dr;
+                System.Windows.Forms.DialogResult dr = System.Windows.Forms.MessageBox.Show(text, caption, (MessageBoxButtons)buttons, (MessageBoxIcon)icon);
+                return (HDialogResult)dr;
             }
         }
     }

@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.ExcelDialogs
             beExcel = new ButtonEdit();
             beExcel.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Ellipsis));
             sbOpenExcel = new SimpleButton { Text = "Открыть в Excel" };
-            sbLoad = new SimpleButton { Text = "Загрузить", DialogResult = DialogResult.OK };
+            sbLoad = new SimpleButton { Text = "Загрузить", DialogResult = DialogResult.Yes };
             sbCancel = new SimpleButton { Text = "Отмена", DialogResult = DialogResult.Cancel };
             pg1 = new TabNavigationPage { Caption = "Параметры" };
             pg2 = new TabNavigationPage { Caption = "Данные" };
@@ -78,6 +78,12 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.ExcelDialogs
             sbOpenExcel.Enabled = File.Exists(beExcel.Text ?? "");
             sbLoad.Enabled = canLoad();
         }
+
+        /// <summary>The Excel file the dialog reads.</summary>
+        protected string fileName { get => beExcel.Text; set => beExcel.Text = value; }
+
+        /// <summary>Load follows the derived dialog's conditions at once, not only on the next idle turn.</summary>
+        protected void setCanLoad() => sbLoad.Enabled = canLoad();
 
         /// <summary>Loading needs an existing Excel file; derived dialogs add their own conditions.</summary>
         protected virtual bool canLoad()
