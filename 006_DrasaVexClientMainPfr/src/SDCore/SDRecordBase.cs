@@ -128,6 +128,20 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 			};
 		}
 
+		/// <summary>As Rule_SubRec&lt;T&gt; and Rule_List&lt;T&gt;, the record type taken from the property (a list's from its item type).</summary>
+		protected static PropertyToCellRule Rule_SubRec(OiPropertyInfoBase aProp, PfrKey aBaseKey)
+		{
+			var rule = Rule_SubRec<IOiBindableRecord>(aProp, aBaseKey);
+			rule.SubRecordType = aProp.ValueType;
+			return rule;
+		}
+
+		// the list's type taken from its property, as most records name their lists
+		protected static PropertyToCellRule Rule_List<T>(OiPropertyInfo<T> aProp, PfrKey aCounterKey, ListDimension aDimension) where T : IOiBindableRecord
+		{
+			return Rule_List<T>((OiPropertyInfoBase)aProp, aCounterKey, aDimension);
+		}
+
 		#endregion
 
 		#region -- ISDRecord impl --
