@@ -409,7 +409,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         /// <param name="nSearch">Индекс поля ключа</param>
         /// <param name="nRez">Индекс поля результата</param>
         /// <returns></returns>
-        public static string GetRefVal(List<string[]> dict, string val, int nSearch = 0, int nRez = 1)
+        public static string GetRefVal(List<string[]> dict, string val, int nSearch = 0, int nRez = 0)
         {
             var res = "";
             // val is trimmed but the stored entries are not. A row shorter than nSearch+1 throws.
