@@ -46,12 +46,13 @@ namespace DrasaVex.Domain.Enums
         B2B = 12, 
 
         TrustMcd = 14,
-        Ifns = Fns, FNS = Fns, Imns = Fns,
+        Ifns = Fns, FNS = Fns, Imns = Fns, FTS = Fns,
         // any agency
         NoMatter = -1,
         // further receivers of the forms
         Ffoms = 15, FSchet = 16, FGos = 17, Rrr = 18, Fsgrk = 19, Fmr = 20,
         Unknown = NoMatter, All = NoMatter,
         FederalTaxService = Fns, IMNS = Fns, OtherStatePensionFund = Fss, FsinRussia = Pfr, Rosstat = RosStat, Rosprirodnadzor = Rpn, RSA = 30, Rospotrebnadzor = 31, MRIFNS = 32,
+        Pfrf = Pfr, SubRegistryPfr = Pfr,
     }
 }
