@@ -130,6 +130,7 @@ namespace DevExpress.XtraBars.Navigation
         public Size RegularSize { get; set; }
         public NavigationPageProperties PageProperties { get; } = new NavigationPageProperties();
         public NavigationButtonAppearances AppearanceButton { get; } = new NavigationButtonAppearances();
+        public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowCollapse { get; set; }
         public bool AllowHtmlDraw { get; set; }
         public NavigationPaneState State { get; set; }
