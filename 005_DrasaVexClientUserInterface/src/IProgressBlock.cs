@@ -57,7 +57,7 @@ namespace DrasaVex.Client.UserInterface
     /// <param name="aRangeStart">Начальная отметка шкалы в %</param>
     /// <param name="aRangeEnd">Финальная отметка шкалы в %</param>
     /// <param name="aCaptionProjectionType">От какого описания до какового, в каком определяем порцентаж шкалы</param>
-    void ExecuteProjected(Action<IProgressBlock> aSubAction, double aRangeStart, double aRangeEnd, ProjectedCaption aCaptionProjectionType);
+    void ExecuteProjected(Action<IProgressBlock> aSubAction, double aRangeStart, double aRangeEnd, ProjectedCaption aCaptionProjectionType = ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption);
     /// <summary>
     /// Выполняет Invoke в главном потоке
     /// </summary>

@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
 
 		//
 		// Начать формирование очередного файла-результата
-		public void StartFileResult(string aFileTypeCaption, string aTags, object aAddInfo)
+		public void StartFileResult(string aFileTypeCaption, string aTags = null, object aAddInfo = null)
 		{
 			FileTypeCaption = aFileTypeCaption;
 			FileTags = aTags;
@@ -429,6 +429,11 @@ namespace DrasaVex.Client.Main.Pfr.Export
 
 		//
 		//
+        protected void ExportSubTagsByKprEngine(int aExportTemplateNum, params string[] aTagPaths)
+        {
+            ExportSubTagsByKprEngine(aExportTemplateNum, (IEnumerable<string>)aTagPaths);
+        }
+
         protected void ExportSubTagsByKprEngine(int aExportTemplateNum, IEnumerable<string> aTagPaths)
         {
             // The nested engine writes into the same fXml and FileResult, so both must already be

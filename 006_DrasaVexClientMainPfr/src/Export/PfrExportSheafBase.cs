@@ -206,6 +206,11 @@ namespace DrasaVex.Client.Main.Pfr.Export {
 
         #endregion
         #region ExportSubTagsByKprEngine
+        protected void ExportSubTagsByKprEngine( int aExportTemplateNum, params string[] aTagPaths )
+        {
+            ExportSubTagsByKprEngine( aExportTemplateNum, (IEnumerable<string>)aTagPaths );
+        }
+
         protected void ExportSubTagsByKprEngine( int aExportTemplateNum, IEnumerable<string> aTagPaths )
         {
             // A stub progress block is used, so sub-tag export does not report through the

@@ -33,6 +33,9 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
     // класс - контекст документа
     internal class PfrDocContext
     {
+        /// <summary>Codes of the volumes that hold a document's special (non-person) sub-documents.</summary>
+        internal static class SpecialVolumeCodes { public const string Static = "static"; }
+
         // собственно, ИД документа
         public Guid DocId { get; private set; }
 
@@ -236,7 +239,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
         }
 
         // просто читает
-        public ISDRootRecord ReadSubDoc(long aSubDocID, bool aIsUnleashed)
+        public ISDRootRecord ReadSubDoc(long aSubDocID, bool aIsUnleashed = false)
         {
             var Subdoc = WcfPfrDocQueries.GetSubdocCells_Solo(DbName, aSubDocID);
             return ReadSubDoc(Subdoc, aIsUnleashed);

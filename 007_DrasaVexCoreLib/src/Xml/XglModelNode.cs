@@ -137,7 +137,7 @@ namespace DrasaVex.CoreLib.Xml
     /// A child added after the tree is attached to a model does not get Model set or its names
     /// atomized until SetModel or AtomizeNames runs again.
     /// </summary>
-    public void Add(XglModelNode aChild)
+    public XglModelNode Add(XglModelNode aChild)
     {
       if (aChild != null)
       {
@@ -147,6 +147,14 @@ namespace DrasaVex.CoreLib.Xml
         // without this parent.
         aChild.BuildPath();
       }
+      return this;
+    }
+
+    /// <summary>Adds the children in order; returns this node, so a model can be built in one expression.</summary>
+    public XglModelNode Add(params XglModelNode[] aChilds)
+    {
+      foreach (var child in aChilds) Add(child);
+      return this;
     }
     
     /// <summary>

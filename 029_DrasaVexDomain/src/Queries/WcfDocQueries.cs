@@ -76,8 +76,8 @@ namespace DrasaVex.Domain.Queries
     public static YearDocCorrections CollectYearCorrections_Solo(Guid aAccStreamID
                                                                 , Guid aLastPeriodID
                                                                 , Guid aTemplateTypeID
-                                                                , bool aIsMonthlyForm
-                                                                , bool aIncludeLastPeriod)
+                                                                , bool aIsMonthlyForm = false
+                                                                , bool aIncludeLastPeriod = false)
     {
       // The two flags are sent after the template type, in this order: monthly form first, then
       // whether to include the last period.

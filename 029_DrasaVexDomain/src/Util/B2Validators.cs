@@ -398,7 +398,7 @@ namespace DrasaVex.Domain.Util {
 		/// Заменяет разделитель перед контрольным числом СНИЛС ('-' или неразрывный пробел в 12-й позиции) на обычный пробел.
 		/// </summary>
 		/// <param name="aValue">Исходное значение реквизита.</param>
-		public static string NormalizeSnils(string aValue) {
+		public static string NormalizeSnils(this string aValue) {
 			aValue = Stuff.XTrim(aValue);
 			if (Stuff.IsNullOrEmpty(aValue)) return aValue;
 			if (aValue.Length >= 12) {

@@ -45,7 +45,8 @@ namespace DrasaVex.Client.Main.Common.Controls
 
       NuSInt64 = 14,
 
-      NuDecimal = 19
+      NuDecimal = 19,
+      Int32 = SInt32,
     }
 
     public OiNumberEdit()

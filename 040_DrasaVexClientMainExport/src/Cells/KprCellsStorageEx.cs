@@ -809,7 +809,7 @@ namespace DrasaVex.Client.Main.Export.Cells
         /// Empty rows are skipped, so the yielded indexes can have gaps. Callers should use the
         /// yielded index, not a loop counter.
         /// </summary>
-        public static IEnumerable<Int32> IterateNonEmptyRows(this IKprCellsStorage aCells, Int32 aSheet, Int32 aRow, Int32 aSheetIndex)
+        public static IEnumerable<Int32> IterateNonEmptyRows(this IKprCellsStorage aCells, Int32 aSheet, Int32 aRow, Int32 aSheetIndex = 0)
         {
             var vRowCount = aCells.GetRowsCount(aSheet, aSheetIndex, aRow);
             for (var vRowIndex = 0; vRowIndex < vRowCount; vRowIndex++)
@@ -846,6 +846,11 @@ namespace DrasaVex.Client.Main.Export.Cells
         /// shared context is moved to each row, so the where-condition and the caller both see that
         /// row as RowIndex.
         /// </summary>
+        public static IEnumerable<Int32> IterateRows(this IKprCellsStorage aCells, KprPseudoDynBlock aRowsBlock)
+        {
+            return aRowsBlock.IterateRows();
+        }
+
         public static IEnumerable<Int32> IterateRows(this KprPseudoDynBlock aRowsBlock)
         {
             var vContext = aRowsBlock.Context;

@@ -10,6 +10,7 @@ using DevExpress.XtraEditors.Repository;
 namespace DevExpress.XtraEditors
 {
 	public enum RadioGroupItemsLayout { Default, Column, Columns, Flow }
+	public enum RadioItemHorzAlignment { Near, Center, Far }
 
 	/// <summary>A check box (or, with CheckStyle Radio, a radio button exclusive within its RadioGroupIndex).</summary>
 	public class CheckEdit : BaseEdit

@@ -9,6 +9,7 @@ using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Client.Main.Common.Records;
 using DrasaVex.Client.Main.Export;
+using DrasaVex.Client.Main.Export.Cells;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.Enums;
 

@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
         /// </summary>
         /// <param name="aRequiredNames">List of allowed root elements' names.</param>
         /// <returns>Index of required name in <paramref name="aRequiredNames"/>.</returns>
-        protected int HeaderCheck_RootNameRequired(XName[] aRequiredNames)
+        protected int HeaderCheck_RootNameRequired(params XName[] aRequiredNames)
         {
             // An empty list checks nothing and returns -1; a single name uses the exact-name
             // overload and returns 0.

@@ -155,10 +155,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 
 			// формирование полной схемы без фильтров по типу выгрузки
 			xResult.Root = xRoot = new XglModelNode("ЭДПФР", Node_Root);
-			XglModelNode xEfs = xRoot.Add(new XglModelNode(cFormName));
+			XglModelNode xEfs = new XglModelNode(cFormName); xRoot.Add(xEfs);
 			xEfs.Add(new XglModelNode("Страхователь", XglNodeFlags.SinglePath, Node_Strah, 1));
 			xEfs.Add(new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.SinglePath, Node_Strah, 2));
-			xSzv = xEfs.Add(new XglModelNode("СЗВ"));
+			xEfs.Add(xSzv = new XglModelNode("СЗВ"));
 			xSzv.Add(new XglModelNode("ЗЛ", XglNodeFlags.SinglePath, Node_ZL));
 			xSzv.Add(new XglModelNode("ДНП", XglNodeFlags.SinglePath, Node_Dnp));
 
@@ -187,10 +187,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 
 			// формирование полной схемы без фильтров по типу выгрузки
 			xResult.Root = xRoot = new XglModelNode("ЭДПФР", Node_Root);
-			XglModelNode xEfs = xRoot.Add(new XglModelNode(cFormName));
+			XglModelNode xEfs = new XglModelNode(cFormName); xRoot.Add(xEfs);
 			xEfs.Add(new XglModelNode("Страхователь", XglNodeFlags.SinglePath, Node_Strah, 1));
 			xEfs.Add(new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.SinglePath, Node_Strah, 2));
-			xSzv = xEfs.Add(new XglModelNode("СЗВ"));
+			xEfs.Add(xSzv = new XglModelNode("СЗВ"));
 			xSzv.Add(new XglModelNode("ЗЛ", XglNodeFlags.SinglePath, Node_ZL));
 			xSzv.Add(new XglModelNode("ДНП", XglNodeFlags.SinglePath, Node_Dnp));
 			xSzv.Add(new XglModelNode("ДСВ", XglNodeFlags.SinglePath, Node_Dsv));
@@ -268,7 +268,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 		/// <summary>Сведения о застрахованном лице</summary>
 		protected void Node_ZL(XglModelContext aContext) {
 			// создаем корневую запись для ПФР-отчета
-			RootRec xRec = new RootRec(fIsTd);
+			RootRec xRec = new RootRec(fIsTd, false);
 			// сразу накидываем в нее данные
 			XglNode xNode = aContext.DomNode;
 			// The record is created before this check, but nothing is saved or registered when
@@ -1126,7 +1126,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 				TDsvEntry xFirstEntry = xDsvItem.FirstOrDefault;
 				TImportedSubDoc xLinkedSubDoc = xFirstEntry.LinkedSubDoc;
 				if (xLinkedSubDoc.IsNew) {
-					RootRec xSubDoc = new RootRec(fIsTd);
+					RootRec xSubDoc = new RootRec(fIsTd, false);
 					xSubDoc.Surname = xFirstEntry.Surname;
 					xSubDoc.Name = xFirstEntry.Name;
 					xSubDoc.Patronymic = xFirstEntry.Patronymic;

@@ -109,7 +109,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       if(MassKprImporter != null)
         fDataForMassKprImporter = MassKprImporter.StartImport();
 
-      foreach(var xEn in ProgressManager.IterateFilesListWithProgress(fImUnit.Files, aProgress, aProgressSubCaption:x=>x.FileName)) {
+      foreach(var xEn in ProgressManager.IterateFilesListWithProgress(fImUnit.Files, aProgress, x=>x.FileName)) {
         IProgressBlock xProg = xEn.Progress;
         fImFile = xEn.Item;
         // Set for the duration of one file only, and cleared afterwards so that nothing outside

@@ -339,7 +339,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 
                 // The string is split into series and number at a space. If it does not split, the
                 // whole string becomes the number and the series is left empty.
-                if(StuffUtils.SplitTwoTokens(buf, ' ', out string series, out string number, true))
+                if(Stuff.SplitTwoTokens(buf, ' ', out string series, out string number, true))
                 {
                     person.Passport.Series = series.XTrim();
                     person.Passport.Number = number.XTrim();
@@ -615,7 +615,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             // Returns null when there is no record. Concatenating that null into the message adds
             // nothing, so the message starts directly with the colon.
             if(r != null)
-                return StuffUtils.Fio(r.Surname, r.Name, r.Patronymic);
+                return Stuff.Fio(r.Surname, r.Name, r.Patronymic);
             return null;
         }
 
@@ -624,7 +624,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
         private static string GetPlace(ImPfrPerson r)
         {
             if(r != null)
-                return StuffUtils.Fio(r.Surname, r.Name, r.Patronymic);
+                return Stuff.Fio(r.Surname, r.Name, r.Patronymic);
             return null;
         }
 

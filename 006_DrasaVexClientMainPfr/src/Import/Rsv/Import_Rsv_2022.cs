@@ -458,7 +458,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 				if (fIsCorrection)
 					isCancelling = true;
 				else
-					((PfrImportBase)this).AddError(ErrorLevel.Error, GetPlace(result) + ": Загружаемые сведения являются аннулирующими. Аннулирующие сведения допускаются только в уточняющем документе. Признак аннулирования проигнорирован. Если сведения об аннулировании являюся критичными, произведите импорт в уточняющий документ.", ErrorFlags.None);
+					AddError(ErrorLevel.Error, GetPlace(result) + ": Загружаемые сведения являются аннулирующими. Аннулирующие сведения допускаются только в уточняющем документе. Признак аннулирования проигнорирован. Если сведения об аннулировании являюся критичными, произведите импорт в уточняющий документ.", ErrorFlags.None);
 			}
 			result.IsCancelling = isCancelling;
 			// Turns off automatic calculation so the imported totals are kept as read from the
@@ -488,13 +488,13 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 					int month = XmlTools.IntAttribute(monthNode, "Месяц", 0);
 					string rateCode = XmlTools.StringAttribute(monthNode, "КодКатЛиц", "");
 					if (month == 0) {
-						((PfrImportBase)this).AddError(ErrorLevel.Error, GetPlace(r) + ": Не указан месяц выплат по основному тарифу.", ErrorFlags.None);
+						AddError(ErrorLevel.Error, GetPlace(r) + ": Не указан месяц выплат по основному тарифу.", ErrorFlags.None);
 					} else if (month < 1 || month > 3) {
-						((PfrImportBase)this).AddError(ErrorLevel.Error, GetPlace(r) + ": Месяц выплат по основному тарифу (" + month.ToString() + ") выходит за допустимые рамки (от 1 до 3).", ErrorFlags.None);
+						AddError(ErrorLevel.Error, GetPlace(r) + ": Месяц выплат по основному тарифу (" + month.ToString() + ") выходит за допустимые рамки (от 1 до 3).", ErrorFlags.None);
 					} else if (rateCode.IsNullOrEmpty()) {
-						((PfrImportBase)this).AddError(ErrorLevel.Error, GetPlace(r) + ": Не указан код тарифа выплат по основному тарифу.", ErrorFlags.None);
+						AddError(ErrorLevel.Error, GetPlace(r) + ": Не указан код тарифа выплат по основному тарифу.", ErrorFlags.None);
 					} else if (!PfrRatesDicts.IsMainRateExistsInAnyYear(rateCode)) {
-						((PfrImportBase)this).AddError(ErrorLevel.Error, GetPlace(r) + ": Неизвестный код тарифа выплат по основному тарифу (" + rateCode + ").", ErrorFlags.None);
+						AddError(ErrorLevel.Error, GetPlace(r) + ": Неизвестный код тарифа выплат по основному тарифу (" + rateCode + ").", ErrorFlags.None);
 					} else {
 						// The second argument lets the row for the rate code be created if it does
 						// not exist yet. A repeated month for the same code overwrites the earlier

@@ -604,7 +604,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                     {
                         // Entries with the same tariff code share one record, with one slot per
                         // month. A repeated code and month overwrites the earlier amounts.
-                        var rec = r.FindMainRec(rateCode, createMissed: true);
+                        var rec = r.FindMainRec(rateCode, aCreateIfNotExists: true);
                         rec.SetFees(b, xf.MoneyAttribute("СумВыпл"));
                         rec.SetBase(b, xf.MoneyAttribute("ВыплОПС"));
                         rec.SetCivilBase(b, xf.MoneyAttribute("ВыплОПСДог"));
@@ -648,7 +648,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                     {
                         // Entries with the same tariff code share one record, and each month fills
                         // its own slot.
-                        var rec = r.FindAddRec(rateCode, createMissed: true);
+                        var rec = r.FindAddRec(rateCode, aCreateIfNotExists: true);
                         rec.SetFees(b, xf.MoneyAttribute("ВыплСВ"));
                         rec.SetTax(b, xf.MoneyAttribute("НачислСВ"));
                     }

@@ -210,14 +210,14 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 					return null;
 				}
 				// SNILS is checked without allowing the technical-zero form.
-				if (!B2Validators.ValidateSnils(retval.Snils, out invalidFieldMsg, useTechZero: false))
+				if (!B2Validators.ValidateSnils(retval.Snils, out invalidFieldMsg))
 				{
 					AddError(ErrorLevel.Note, retval.Surname.Fio(retval.Name, retval.Patronymic) + @", СНИЛС " + retval.Snils + @": " + invalidFieldMsg + @". Сведения по этому сотруднику загружены не будут.");
 					return null;
 				}
 
 				// An empty INN is allowed; only a supplied INN has to be valid.
-				if (retval.Inn.NotNullOrEmpty() && !B2Validators.ValidateInn(retval.Inn, out invalidFieldMsg, innType: B2Validators.InnType.UlIp, required: false, extendedChecks: false, checkDate: false))
+				if (retval.Inn.NotNullOrEmpty() && !B2Validators.ValidateInn(retval.Inn, out invalidFieldMsg, aInnType: B2Validators.InnType.UlIp))
 				{
 					AddError(ErrorLevel.Note, retval.Surname.Fio(retval.Name, retval.Patronymic) + @", СНИЛС " + retval.Snils + @", ИНН " + retval.Inn + @": " + invalidFieldMsg + @". Сведения по этому сотруднику загружены не будут.");
 					return null;
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 
 			ParseSzvMDocumentNode_PersonData(aDocNode, retval);
 
-			retval.ResumePropertyChangedEvents(doCommitRoot: true);
+			retval.ResumePropertyChangedEvents(aSuppressPendingNotification: false);
 			return retval;
 		}
 

@@ -504,7 +504,7 @@ internal class Import_SzvM_2023 : Common.PfrDomImportBase
 		ParseSzvMDocumentNode_PersonData(aDocNode, rec);
 		rec.IsCancelling = XmlTools.BoolAttribute(aDocNode, "ПрАннулир");
 		rec.Income = XmlTools.MoneyAttribute(aDocNode, "СумВыпл");
-		rec.ResumePropertyChangedEvents(findPropertiesWithChangedValues: true);
+		rec.ResumePropertyChangedEvents(aSuppressPendingNotification: false);
 		return rec;
 	}
 

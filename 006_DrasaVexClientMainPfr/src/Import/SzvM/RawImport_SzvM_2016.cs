@@ -60,7 +60,7 @@ internal class RawImport_SzvM_2016 : Common.PfrRawImportBase
 		// may omit the hyphens.
 		rec.Snils = B2Validators.UnpackAndNormalizeSnils(XmlTools.StringAttribute(aDataNode, "PfrNumber")); // По снилсам внутри базы везде дефисы. В экспортированных XML, возможно, - нет.
 		// Запись rec, подготовленная для сохранения:
-		rec.ResumePropertyChangedEvents(findPropertiesWithChangedValues: false);
+		rec.ResumePropertyChangedEvents(aSuppressPendingNotification: true);
 		SaveImportedSubdoc(Concrete.SzvM.SzvM_2016.RootRec.TheSubDocType, rec, aImPerson, this.fMainVolumeID);
 	}
 	
@@ -78,7 +78,7 @@ internal class RawImport_SzvM_2016 : Common.PfrRawImportBase
 		rec.CorrType = RawPfrDataTypeToCorrType(XmlTools.StringAttribute(aDataNode, "CorrType"), Domain.Enums.PfrCorrType.Ordinary);
 		rec.CorrYear = XmlTools.IntAttribute(aDataNode, "CorrYear");
 		rec.CorrMonth = XmlTools.IntAttribute(aDataNode, "CorrMonth");
-		rec.ResumePropertyChangedEvents(findPropertiesWithChangedValues: false);
+		rec.ResumePropertyChangedEvents(aSuppressPendingNotification: true);
 		// Сохранение специальной строки:
 		SetSpecialSubdoc("static", Domain.Enums.PfrSubDocType.pstSzvMHeader, rec);
 	}

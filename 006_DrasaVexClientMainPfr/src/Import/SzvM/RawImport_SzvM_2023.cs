@@ -64,7 +64,7 @@ internal class RawImport_SzvM_2023 : Common.PfrRawImportBase
 		rec.Income = XmlTools.MoneyAttribute(aDataNode, "Income");
 		
 		// Запись rec, подготовленная для сохранения:
-		rec.ResumePropertyChangedEvents(findPropertiesWithChangedValues: false);
+		rec.ResumePropertyChangedEvents(aSuppressPendingNotification: true);
 		SaveImportedSubdoc(Domain.Enums.PfrSubDocType.pstSzvMData, rec, aImPerson, this.fMainVolumeID);
 	}
 }}

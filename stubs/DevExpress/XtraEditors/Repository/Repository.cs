@@ -422,6 +422,7 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
 		public RadioGroupItemsLayout ItemsLayout { get; set; }
+		public RadioItemHorzAlignment ItemHorzAlignment { get; set; }
 		public int Columns { get; set; }
 		public bool EnableFocusRect { get; set; }
 		public event EventHandler SelectedIndexChanged;

@@ -139,7 +139,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                     person_id = row.GetNuGuid(col_PersonID);
                     subdocType = (PfrSubDocType)row.GetInt32(col_SubDocType);
                     doc_id = fDoc.ID;
-                    int db_num = fDoc.DbNo;
+                    var db_num = fDoc.DbNo;
                     isMainDoc = true;
                 }
                 else if (fCheckType == CheckType.AllCorrs) {

@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023 {
             // 
             // theRecordBS
             // 
-            this.theRecordBS.DataSource = typeof(global::DrasaVex.Domain.Pfr.DsvOrderRec);
+            this.theRecordBS.DataSource = typeof(DsvOrderRec);
             // 
             // theControlBS
             // 

@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 
         public IPfrImportBase GetImporterToDocument()
         {
-            return new Import_Efs_2026(aAllowImportTd: true);
+            return new Import_Efs_2026(aIsTd: true);
         }
 
         public DateTime? GetDismissFilterDate(PfrDocContext aDocContext)
@@ -223,8 +223,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 
         public IPfrRawImportBase GetRawImporterToDocument()
         {
-            // aAllowTd: true lets raw import accept employment-record data into this document.
-            return new RawImport_Efs_2023(aAllowTd: true);
+            // aIsTd: true lets raw import accept employment-record data into this document.
+            return new RawImport_Efs_2023(aIsTd: true);
         }
 
         /// <inheritdoc />

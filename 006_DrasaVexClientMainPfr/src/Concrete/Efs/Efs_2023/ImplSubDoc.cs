@@ -93,13 +93,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         {
             // The box is cached under the class name, so all tdData records on a volume share one
             // box.
-            return aCache.GetOrCreateBox(GetType().Name, () => new RootBox(aIsTd: true, aIsLhota: false));
+            return aCache.GetOrCreateBox(GetType().Name, () => new RootBox(aIsTd: true, aIsOptions: false));
         }
 
         /// <inheritdoc />
         public ISDRootRecord CreateRecord()
         {
-            return new RootRec(aIsTd: true, aIsLhota: false);
+            return new RootRec(aIsTd: true, aIsOptions: false);
         }
 
         /// <summary>

@@ -27,13 +27,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         public SDCore.ISDRootBox GetBox(IVolumeContext aVolume, SDBoxesCache aCache)
         {
             // The box is cached under this class name, separate from the tdData box.
-            return aCache.GetOrCreateBox(GetType().Name, () => new RootBox(aIsTd: false, aIsLhota: false));
+            return aCache.GetOrCreateBox(GetType().Name, () => new RootBox(aIsTd: false, aIsOptions: false));
         }
 
         /// <inheritdoc />
         public ISDRootRecord CreateRecord()
         {
-            return new RootRec(aIsTd: false, aIsLhota: false);
+            return new RootRec(aIsTd: false, aIsOptions: false);
         }
 
         private class TPopulateCache : PopulateNewSubdocCacheBase<TPopulateCache>

@@ -113,7 +113,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
             // 
             // theRecordBS
             //
-            this.theRecordBS.DataSource = typeof(Main.Pfr.Concrete.Efs.TdEventRec);
+            this.theRecordBS.DataSource = typeof(TdEventRec);
             // 
             // theControlBS
             //

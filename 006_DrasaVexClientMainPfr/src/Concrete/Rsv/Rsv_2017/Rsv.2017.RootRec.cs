@@ -70,8 +70,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         RegisterProperty<Nullable<System.DateTime>>(x => x.BirthDate, "Дата рождения");
     public Nullable<System.DateTime> BirthDate
       {
-      get { return GetProperty<Nullable<System.DateTime>>(PBirthDate, ref fBirthDate); }
-      set { SetProperty<Nullable<System.DateTime>>(PBirthDate, ref fBirthDate, value); }
+      get { return GetProperty(PBirthDate, ref fBirthDate); }
+      set { SetProperty(PBirthDate, ref fBirthDate, value); }
       }
 
     #endregion

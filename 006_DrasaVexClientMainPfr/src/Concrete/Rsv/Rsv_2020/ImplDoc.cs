@@ -278,7 +278,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
 
             var dWriter = new SDBufferedWriter(dCtx);
 
-            var dReader = new SDBufferedReader(dCtx, dRootIds, doCalcAfterLoading: true);
+            var dReader = new SDBufferedReader(dCtx, dRootIds, aIsUnleashed: true);
             foreach (var dDecl in dReader.IterateWithProgressInRange(aProgress, 0.1, 0.9))
             {
                 var dRec = dDecl as RootRec;
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
                     }
                     // Only changed records are written; derived values are already current, so the
                     // save skips recalculating them.
-                    dWriter.SaveExistingSubDocIfChanged(dRec, needCalculateAfterSave: false);
+                    dWriter.SaveExistingSubDocIfChanged(dRec, false);
                 }
             }
             

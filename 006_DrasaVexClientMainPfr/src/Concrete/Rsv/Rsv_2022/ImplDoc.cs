@@ -247,9 +247,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
         {
         dRes = IntRecalcBase(aEditor, dOptions.RecalcType, x);
         },
-      lCaption: "Пересчет базы и суммы взносов");
+      aInitialCaption: "Пересчет базы и суммы взносов");
       // Called even after a stop, since records before the stop are already written.
-      aEditor.NotifyVolumeChanged(cMainVolumeCode);
+      aEditor.NotifyVolumeChanged(cMainVolumeCode, false);
       if(dRes)
         OiDialogs.InfoMsgBox("Пересчет произведен.", "Пересчет базы и суммы взносов");
       }

@@ -18,12 +18,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
 
     public ISDRootBox GetBox(IVolumeContext aVolume, SDBoxesCache aCache)
       {
-      return aCache.GetOrCreateBox(GetType().Name, () => new RootBox(isOptionsRecord: true));
+      return aCache.GetOrCreateBox(GetType().Name, () => new RootBox(aIsOptions: true));
       }
 
     public ISDRootRecord CreateRecord()
       {
-      return new RootRec(isOptionsRecord: true);
+      return new RootRec(aIsOptions: true);
       }
 
     public void PopulateNewSubDoc(ISDRootRecord aRecord, PfrDocContext aDocCtx,

@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 
 		public List<PfrMenuItem> GetPopupMenus(PopupMenuContext aContext) {
 			// With nothing selected no popup items are returned at all (null, not an empty list).
-			if(aContext.Selection.SelType == PfrPopupSelectionType.NoSelection) {
+			if(aContext.Selection.SelType == PfrVolumeControl.SelectionType.None) {
 				return null;
 			}
 			

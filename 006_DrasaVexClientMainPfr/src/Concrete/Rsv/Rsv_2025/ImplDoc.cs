@@ -156,7 +156,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 		public List<PfrMenuItem> GetPopupMenus(PopupMenuContext aContext)
 		{
 			// пункты меню не показывается при условии, что выбран документ.
-			if (aContext.Selection.SelType == Volume.Grids.EnGridSelectionType.WholeDoc)
+			if (aContext.Selection.SelType == Volume.PfrVolumeControl.SelectionType.None)
 				return null;
 
 			List<PfrMenuItem> xRes = new List<PfrMenuItem>();

@@ -358,8 +358,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 						(Guid)Doc.Stream.ID,
 						(Guid)Doc.Period.ID,
 						B2DocForms.Rsv.Type_Guid,
-						includeMe: false,
-						includeFuture: false);
+						false,
+						false);
 				}
 			}
 			return docCorrCache.DocCorrections;		
@@ -371,8 +371,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 						(Guid)aDoc.Stream.ID,
 						(Guid)aDoc.Period.ID,
 						B2DocForms.Rsv.Type_Guid,
-						includeMe: false,
-						includeFuture: false);
+						false,
+						false);
 			 return docCorr;
 		}
 

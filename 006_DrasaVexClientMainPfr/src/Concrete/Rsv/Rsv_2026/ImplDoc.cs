@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 		{
 			// With nothing selected no extra popup items are offered, and null is returned rather
 			// than an empty list.
-			if(aContext.Selection.SelType == PfrSelectionType.None)
+			if(aContext.Selection.SelType == PfrVolumeControl.SelectionType.None)
 				return null;  // нет выделения
 			
 			bool dIsDocEditable = !aContext.Control.ReadOnly;

@@ -21,7 +21,7 @@ using DrasaVex.Domain.Queries;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
  {
- internal class RootRec : SDRootRecord<RootRec>, IFieldsHasheable, ISDPersonLinkSource, ISDPersonFioSource
+ internal class RootRec : SDRootRecord<RootRec>, IFieldsHasheable, ISDPersonLinkSource, ISDPersonFioSource, IOiFio
    {
    //-------------- инфраструктура ---------------
 

@@ -53,12 +53,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 
 		public ISDRootBox GetBox(IVolumeContext aVolume, SDBoxesCache aCache)
 		{
-			return aCache.GetOrCreateBox(this.GetType().Name, () => new RootBox(aIsFake: false));
+			return aCache.GetOrCreateBox(this.GetType().Name, () => new RootBox(aIsOptions: false));
 		}
 		
 		public ISDRootRecord CreateRecord()
 		{
-			return new RootRec(aIsFake: false);
+			return new RootRec(aIsOptions: false);
 		}
 		
 		public void PopulateNewSubDoc(ISDRootRecord aRecord, PfrDocContext aDocContext, TrPfrPerson aPfrPerson, bool aBatchMode, ref object aBatchCache)
@@ -246,12 +246,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 	{
 		public ISDRootBox GetBox(IVolumeContext aVolume, SDBoxesCache aCache)
 		{
-			return aCache.GetOrCreateBox(this.GetType().Name, () => new RootBox(aIsFake: true));
+			return aCache.GetOrCreateBox(this.GetType().Name, () => new RootBox(aIsOptions: true));
 		}
 
 		public ISDRootRecord CreateRecord()
 		{
-			return new RootRec(aIsFake: true);
+			return new RootRec(aIsOptions: true);
 		}
 
 		public void PopulateNewSubDoc(ISDRootRecord aRecord, PfrDocContext aDocCtx, TrPfrPerson aPfrPerson, bool aBatchMode, ref object aBatchCache)

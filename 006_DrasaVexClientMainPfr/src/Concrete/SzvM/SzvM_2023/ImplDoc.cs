@@ -161,7 +161,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
 		{
 			// With an unknown selection null is returned, meaning the menu is left unmodified, not
 			// emptied.
-			if (aContext.Selection.SelType == HierarchySelectionType.Unknown)
+			if (aContext.Selection.SelType == PfrVolumeControl.SelectionType.None)
 				return null;
 			var lMenus = new List<PfrMenuItem>();
 			// The fill-from-RSV item is offered only for editable lists, because the action writes
