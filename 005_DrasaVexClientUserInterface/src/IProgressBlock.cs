@@ -80,6 +80,9 @@ namespace DrasaVex.Client.UserInterface
     CaptionToSubCaption_IgnoreSubCaption,
     CaptionPlusSubCaptionToSubCaption,
     EndRate = CaptionToCaption_SubCaptionToSubCaption,
-    None = IgnoreCaption_IgnoreSubCaption, Current = CaptionToCaption_SubCaptionToSubCaption, Suffix = CaptionToSubCaption_IgnoreSubCaption, Secondary = CaptionToSubCaption_IgnoreSubCaption, StageOfAll = CaptionPlusSubCaptionToSubCaption,
+    None = IgnoreCaption_IgnoreSubCaption, Range = IgnoreCaption_IgnoreSubCaption,
+    Both = CaptionToCaption_SubCaptionToSubCaption, Caption = CaptionToCaption_SubCaptionToSubCaption, Overwrite = CaptionToCaption_SubCaptionToSubCaption, Current = CaptionToCaption_SubCaptionToSubCaption,
+    SubOnPrimary = CaptionToSubCaption_IgnoreSubCaption, Secondary = CaptionToSubCaption_IgnoreSubCaption, Short = CaptionToSubCaption_IgnoreSubCaption, SubCaption = CaptionToSubCaption_IgnoreSubCaption,
+    Full = CaptionPlusSubCaptionToSubCaption, Suffix = CaptionPlusSubCaptionToSubCaption, StageOfAll = CaptionPlusSubCaptionToSubCaption,
   }
 }
