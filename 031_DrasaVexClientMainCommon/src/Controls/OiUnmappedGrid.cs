@@ -24,6 +24,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 		AddToEnd,
 		AddToBegin,
 		Copy = AddToEnd, Default = AddToEnd, Standard = AddToEnd, Allow = AddToEnd, All = AddToEnd,
+		RowIndicator = AddToEnd, OiGridHeaderStockPopup = AddToEnd,
 	}
 }
 
