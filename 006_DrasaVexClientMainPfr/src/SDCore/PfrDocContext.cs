@@ -153,6 +153,9 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
         //-  Special Subdocs -------------------------------------------------------------------------------------------
         //--------------------------------------------------------------------------------------------------------------
 
+        /// <summary>Codes of the volumes that hold the special sub-documents.</summary>
+        public static class SpecialVolumeCodes { public const string Static = "static"; }
+
         // класс - инфоша по спец суб-р в доке - ид в БД и запись
         private class TSpecialSubDocInfo { public long SubDocId; public PfrSubDocType SubDocType; public ISDRootRecord Record; }
 
