@@ -33,9 +33,6 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
     // класс - контекст документа
     internal class PfrDocContext
     {
-        /// <summary>Codes of the volumes that hold a document's special (non-person) sub-documents.</summary>
-        internal static class SpecialVolumeCodes { public const string Static = "static"; }
-
         // собственно, ИД документа
         public Guid DocId { get; private set; }
 
