@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer {
         /// A full navigator refresh always runs without the wait indicator and without a navigator
         /// id.
         /// </summary>
-        public async void _services_NavigatorRefresh(object sender, Client.Main.Controller.Event.NavigatorRefreshEventArgs e)
+        public async void _services_NavigatorRefresh(object sender, Events.NavigatorRefreshEventArgs e)
             => await RefreshAsync(false, null);
 
         /// <summary>
