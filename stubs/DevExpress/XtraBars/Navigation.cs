@@ -130,6 +130,7 @@ namespace DevExpress.XtraBars.Navigation
         public Size RegularSize { get; set; }
         public NavigationPageProperties PageProperties { get; } = new NavigationPageProperties();
         public NavigationButtonAppearances AppearanceButton { get; } = new NavigationButtonAppearances();
+        public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowCollapse { get; set; }
         public bool AllowHtmlDraw { get; set; }
         public NavigationPaneState State { get; set; }
@@ -137,6 +138,7 @@ namespace DevExpress.XtraBars.Navigation
 
         public event SelectedPageChangedEventHandler SelectedPageChanged;
         public event SelectedPageChangingEventHandler SelectedPageChanging;
+        public event EventHandler SelectedPageIndexChanged;
 
         public bool IsRightToLeft() => RightToLeft == RightToLeft.Yes;
         public bool IsRightToLeftLayout() => RightToLeftLayout;
@@ -160,6 +162,7 @@ namespace DevExpress.XtraBars.Navigation
                 _selected = e.Page;
                 if (!_syncing && TabPages.Contains(_selected)) { _syncing = true; try { SelectedTab = _selected; } finally { _syncing = false; } }
                 SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(old, _selected));
+                SelectedPageIndexChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
