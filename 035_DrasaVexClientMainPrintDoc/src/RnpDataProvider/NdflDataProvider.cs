@@ -1,5 +1,7 @@
 namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
 {
+    using System;
+    using System.Globalization;
     using System.Linq;
     using DrasaVex.Domain.Enums;
     using DrasaVex.Domain.Pfr.PfrCell.Info;
@@ -9,7 +11,8 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
     /// <summary>
     /// Print data for the income-tax certificates: each main-volume subdoc is one certificate,
     /// form-wide options come from the static subdoc. Sort type 0 keeps the surname order the
-    /// subdocs come in; any other orders them by certificate number.
+    /// subdocs come in; any other orders them by certificate number. Sums and rates come back as
+    /// decimal (0 when absent), the income month as int, dates as DateTime, the rest as text.
     /// </summary>
     public class NdflDataProvider : RnpDataProviderDecorator, IPfrPrintProvider
     {
@@ -55,7 +58,7 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
 
         public object GetValue(PfrKey key)
         {
-            return GetTableValue(key);
+            return Typed(key, GetTableValue(key));
         }
 
         public object GetValue(string key)
@@ -81,12 +84,13 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
         /// <summary>A block attribute: keyNext is the offset within the block that key opens (passport, address).</summary>
         public object GetValue(PfrKey key, PfrKey keyNext)
         {
-            return GetTableValue((PfrKey)((int)key + (int)keyNext));
+            var k = (PfrKey)((int)key + (int)keyNext);
+            return Typed(k, GetTableValue(k));
         }
 
         public object GetScalarValue(PfrKey key)
         {
-            return GetTableValue(key) ?? GetStaticValue(key);
+            return Typed(key, GetTableValue(key) ?? _staticCells.FirstOrDefault(c => c.Key == (int)key)?.Value);
         }
 
         public int GetCount(PfrKey aPfrKey)
@@ -96,7 +100,7 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
 
         public object GetValue(int aIndex1, PfrKey aPfrKey)
         {
-            return GetTableValue(aPfrKey, aIndex1);
+            return Typed(aPfrKey, GetTableValue(aPfrKey, aIndex1));
         }
 
         public int GetCount(int aIndex1, PfrKey aPfrKey)
@@ -106,7 +110,7 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
 
         public object GetValue(int aIndex1, int aIndex2, PfrKey aPfrKey)
         {
-            return GetTableValue(aPfrKey, aIndex1, aIndex2);
+            return Typed(aPfrKey, GetTableValue(aPfrKey, aIndex1, aIndex2));
         }
 
         public int GetCount(int aIndex1, int aIndex2, PfrKey aPfrKey)
@@ -116,7 +120,24 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
 
         public object GetValue(int aIndex1, int aIndex2, int aIndex3, PfrKey aPfrKey)
         {
-            return GetTableValue(aPfrKey, aIndex1, aIndex2, aIndex3);
+            return Typed(aPfrKey, GetTableValue(aPfrKey, aIndex1, aIndex2, aIndex3));
+        }
+
+        private static object Typed(PfrKey key, object raw)
+        {
+            var s = raw as string;
+            switch (key)
+            {
+                case PfrKey.NdflShRate: case PfrKey.NdflShIncomeSum: case PfrKey.NdflShMDeductSum: case PfrKey.NdflShYDeductSum:
+                    return decimal.TryParse(s?.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out var d) ? d : 0m;
+                case PfrKey.NdflShIncomeMonth:
+                    return int.TryParse(s, out var m) ? m : 0;
+                case PfrKey.NdflBirthDate: case PfrKey.NdflShNotifIssueDate:
+                    return DateTime.TryParse(s, CultureInfo.InvariantCulture, DateTimeStyles.None, out var date) ? (object)date : s;
+            }
+            if ((int)key >= (int)PfrKey.NdflShTotalIncomes && (int)key <= (int)PfrKey.NdflShForeignTax)
+                return decimal.TryParse(s?.Replace(',', '.'), NumberStyles.Number, CultureInfo.InvariantCulture, out var sum) ? sum : 0m;
+            return s ?? string.Empty;
         }
     }
 }
