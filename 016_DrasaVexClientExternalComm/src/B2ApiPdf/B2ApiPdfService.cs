@@ -22,7 +22,7 @@ namespace DrasaVex.Client.ExternalComm.B2ApiPdf
 {
     public class B2ApiPdfService : IB2ApiPdfService
     {
-        private const string SendUrl = "https://api.pdfconvert.example/pdf/";
+        private static readonly string SendUrl = System.Configuration.ConfigurationManager.AppSettings["B2ApiPdfAddress"] ?? "http://127.0.0.1:18083/pdf/";
         private const string Title = "Печатная копия электронного документа";
 
         private string _strUuid;

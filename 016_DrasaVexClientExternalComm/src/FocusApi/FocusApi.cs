@@ -185,7 +185,7 @@ namespace DrasaVex.Client.ExternalComm.FocusApi
             {
                 // The search asks only for legal entities (type=ul); the XPath selectors below
                 // expect the company card page that this search leads to.
-                var innXml = string.Format("http://www.rusprofile.ru/search?query={0}&type=ul&search_inactive=2", Uri.EscapeDataString(inn));
+                var innXml = string.Format("{1}/search?query={0}&type=ul&search_inactive=2", Uri.EscapeDataString(inn), System.Configuration.ConfigurationManager.AppSettings["RusProfileAddress"] ?? "http://127.0.0.1:18084");
 
                 int time = 0;
 
