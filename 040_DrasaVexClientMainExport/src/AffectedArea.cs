@@ -166,7 +166,7 @@ namespace DrasaVex.Client.Main.Export
 		/// Empty for any item type other than KprCell; aNewFormat is not used and the key is always
 		/// built with true.
 		/// </summary>
-		public string GetStrKprKey(bool aNewFormat)
+		public string GetStrKprKey(bool aNewFormat = true)
 		{
 			if (ItemType == AffectedItemType.KprCell)
 				return CellKeys.BuildKey(true, Sheet, SheetIndex, Row, RowIndex, Column);

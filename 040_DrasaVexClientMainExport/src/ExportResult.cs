@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Export
 		/// Получить текст о том, какая версия схемы была выбрана для сформированных документов<br/>
 		/// Используется для сообщения пользователю
 		/// </summary>
-		public string GetMessageAboutUsedSchemas(bool aMainOnly)
+		public string GetMessageAboutUsedSchemas(bool aMainOnly = false)
 		{
 			// Only the first document is consulted, on the assumption that all documents in a run
 			// use the same schemas. The result is null when no document was produced.

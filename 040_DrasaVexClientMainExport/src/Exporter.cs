@@ -96,7 +96,7 @@ namespace DrasaVex.Client.Main.Export
 		public bool ExportDocument(DocSlot aDoc, string aFolder) => RunAction(ExportAction.Export, new[] { aDoc }, aFolder);
 
 		/// <summary>The format-logical check: exports into a temporary folder and checks by the schemas.</summary>
-		public bool CheckDocument(Guid aDocID) => RunAction(ExportAction.Check, new[] { aDocID }, null);
+		public ExportResult CheckDocument(Guid aDocID) { RunAction(ExportAction.Check, new[] { aDocID }, null); return ExportResult; }
 
 		private bool RunAction(ExportAction aAction, IEnumerable<Guid> aDocIDs, string aFolder) =>
 			RunAction(aAction, DocSlot.LoadRecords(aDocIDs), aFolder);
@@ -195,6 +195,10 @@ namespace DrasaVex.Client.Main.Export
 			if (ids.Count == 1) ExportOneResultsForm.ExecuteAfterCheck(ExportResult);
 			else ExportManyResultsForm.ExecuteAfterCheck(ExportResult);
 		}
+
+		/// <summary>Trial export to XML from the document editor: any form an exporter handles, with the usual options.</summary>
+		public static bool CanPilotExportDocument(DocSlot aDoc) => aDoc != null && CanExportDocument(aDoc.DocForm.FormNum);
+		public static void AskAndPilotExportDocument(Guid aDocID) => new Exporter().AskAndExportDocument(aDocID);
 
 		public static bool CanRawExportDocument(Guid aDocID) => TemplateProvider.CanRawExport(DocSlot.LoadRecord(aDocID).DocForm.FormNum);
 

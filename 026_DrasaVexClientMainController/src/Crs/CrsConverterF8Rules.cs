@@ -1957,7 +1957,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
 
                     if (!string.IsNullOrWhiteSpace(accCp.ConfirmDiffCountry) && !_crsOthers.ExistsRefValue("ConfirmCountryCode", _rp.ReportId, accCp.ConfirmDiffCountry))
                     {
-                        res.Add(new[] { "Б2Н_36", $"{GetRowHeader()}Значение поля \"Подтверждение достоверности расхождения кода страны\" отсутствует в допустимом списке значений для него: {accCp.ConfirmDiffCountry ?? ""}", $"{nameof(CrsSheetEdit.ControlPersons)}.{nameof(CrsControlPersonEdit.ConfirmCountryCodeText)}.{i.ToString()}", _err });
+                        res.Add(new[] { "Б2Н_36", $"{GetRowHeader()}Значение поля \"Подтверждение достоверности расхождения кода страны\" отсутствует в допустимом списке значений для него: {accCp.ConfirmDiffCountry ?? ""}", $"{nameof(CrsSheetEdit.ControlPersons)}.{nameof(CrsControlPersonEdit.ConfirmDiffCountryText)}.{i.ToString()}", _err });
 
                     }
                     // Only one address country is compared with one citizenship. A mismatch

@@ -332,3 +332,63 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.SpecialForm
         public WaitForm1() { SetCaption("Подождите"); SetDescription("Идет расчет ..."); }
     }
 }
+
+namespace DrasaVex.Client.Main.Controller.UserInterface
+{
+    /// <summary>The table turn mode in which detail rows are shown as columns.</summary>
+    public static class TurnTableConvertor
+    {
+        public const int DetailColumn = 1;
+    }
+
+    /// <summary>Names of the databases the big-data commands address (the PostgreSQL edition keeps one database).</summary>
+    public static class DbName
+    {
+        public const string B2_Garbage = "B2_Garbage";
+    }
+}
+
+namespace DrasaVex.Client.Main.Controller.UserInterface
+{
+    /// <summary>A data table as an HTML page; the mask picks the columns, groupColumn (if any) starts a heading on each new value.</summary>
+    public static class DataTableToHTML
+    {
+        public static string toHTML_Table(System.Data.DataTable dt, IList<bool> mask, string groupColumn)
+        {
+            var cols = dt.Columns.Cast<System.Data.DataColumn>().Where((c, i) => mask == null || (i < mask.Count && mask[i])).ToList();
+            var sb = new System.Text.StringBuilder("<html><head><meta charset=\"utf-8\"></head><body><table border=\"1\" cellspacing=\"0\">\n<tr>");
+            foreach (var c in cols) sb.Append("<th>").Append(System.Net.WebUtility.HtmlEncode(c.Caption)).Append("</th>");
+            sb.Append("</tr>\n");
+            object group = null;
+            foreach (System.Data.DataRow r in dt.Rows)
+            {
+                if (groupColumn != null && dt.Columns.Contains(groupColumn) && !Equals(r[groupColumn], group))
+                {
+                    group = r[groupColumn];
+                    sb.Append("<tr><td colspan=\"").Append(cols.Count).Append("\"><b>").Append(System.Net.WebUtility.HtmlEncode(Convert.ToString(group))).Append("</b></td></tr>\n");
+                }
+                sb.Append("<tr>");
+                foreach (var c in cols) sb.Append("<td>").Append(System.Net.WebUtility.HtmlEncode(Convert.ToString(r[c]))).Append("</td>");
+                sb.Append("</tr>\n");
+            }
+            return sb.Append("</table></body></html>").ToString();
+        }
+    }
+
+    /// <summary>The rows of a grid view (display texts of the chosen columns) written to an xlsx file.</summary>
+    public static class ConvertGridToExcel
+    {
+        /// <summary>The visible columns of the view without the excluded field names.</summary>
+        public static List<DevExpress.XtraGrid.Columns.GridColumn> CreateColList(DevExpress.XtraGrid.Views.Grid.GridView view, List<string> excluded) =>
+            view.Columns.Cast<DevExpress.XtraGrid.Columns.GridColumn>().Where(c => c.Visible && (excluded == null || !excluded.Contains(c.FieldName))).OrderBy(c => c.VisibleIndex).ToList();
+
+        public static string ToExcel<T>(DevExpress.XtraGrid.Views.Grid.GridView view, string sheetName, List<DevExpress.XtraGrid.Columns.GridColumn> cols, string fileName)
+        {
+            var rows = new List<string[]> { cols.Select(c => c.Caption).ToArray() };
+            for (int h = 0; h < view.DataRowCount; h++)
+                rows.Add(cols.Select(c => view.GetRowCellDisplayText(h, c)).ToArray());
+            DevExpress.XtraPrinting.PrintingSystemBase.WriteSimpleXlsx(fileName, rows);
+            return fileName;
+        }
+    }
+}

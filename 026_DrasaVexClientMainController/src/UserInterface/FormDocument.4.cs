@@ -29,6 +29,8 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Security;
 using Prism.Commands;
 
+using VerResultEnum = DrasaVex.Client.Main.Controller.VerifyKS.Result.B2VerifyProcessResultEnum;
+
 namespace DrasaVex.Client.Main.Controller.UserInterface
 {
     public partial class FormDocument : IImportToEditorHost
@@ -256,7 +258,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     var vr = new B2VerProcessResult();
                     // Errors are collected into vr.CrsErrors of a fresh result, so only this
                     // sheet's findings are shown.
-                    new B2VerifyCrsProcess(true, _report.ReportPar).StartProcessForOneSheet(vr.CrsErrors, rowid, sheetName, sheetNum);
+                    new B2VerifyCrsProcess(true, _report.ReportPar).StartProcessForOneSheet(vr.CrsErrors, rowid ?? 0, sheetName, sheetNum);
 
                     if (vr.CrsErrors.Any())
                     {

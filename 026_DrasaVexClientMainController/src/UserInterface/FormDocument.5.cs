@@ -593,7 +593,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
 
             if (pfr)
             {
-                flgResult = _pfrEditorSide.DoRecalc(ref err_msg);
+                flgResult = _pfrEditorSide.DoRecalc(out err_msg);
             }
             else
             {

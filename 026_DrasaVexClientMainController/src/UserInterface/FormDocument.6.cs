@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 }
                 catch (Exception ex)
                 {
-                    Logger.Error(ex, ex.Message);
+                    NLog.LogManager.GetCurrentClassLogger().Error(ex, ex.Message);
                 }
             }
             // The timestamp is updated on every call, including the suppressed ones, so a steady

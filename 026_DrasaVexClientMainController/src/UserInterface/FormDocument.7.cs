@@ -412,7 +412,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     {
                         var strg = "";
                         var idf = "";
-                        SearchDocumentCommand.Execute(Rp.DocId, Rp.ReportStreamId, Rp.PeriodId, Rp.DocFormId, "IFEXISTDOC;-4", out strg, out idf, Rp.TaxPayerId);
+                        SearchDocumentCommand.Execute(Rp.DocId, Rp.ReportStreamId, Rp.PeriodId, Rp.DocFormId, "IFEXISTDOC;-4", ref strg, ref idf, Rp.TaxPayerId);
                         if (!string.IsNullOrWhiteSpace(idf))
                         {
                             crsid = new Guid(idf);

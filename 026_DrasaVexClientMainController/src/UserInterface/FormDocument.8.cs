@@ -203,14 +203,14 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     break;
             }
 
-            B2StandardReport.SetCheckStatus(_report.ReportPar.ReportId, verifyResStatus: docstatus);
+            B2StandardReport.SetCheckStatus(_report.ReportPar.ReportId, checkStatus: docstatus);
 
             // As with the calculate status, the stored flags and the navigator refresh are applied
             // only to a document with no unsaved changes.
             if (!_report.IsDirty)
             {
                 SetVerifyDocCommand.Execute(new Guid(_report.ReportPar.DocId), true);
-                SetCheckStatusCommand.Execute(new Guid(_report.ReportPar.DocId), verifyResStatus: docstatus);
+                SetCheckStatusCommand.Execute(new Guid(_report.ReportPar.DocId), checkStatus: docstatus);
 
                 ServiceLocator.Current.GetInstance<EventAggregator>()
                     .GetEvent<B2NodeChildRefreshEvent>()
@@ -232,11 +232,11 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         /// </summary>
         private void SetXsdValidateStatus(DocCheckStatus status)
         {
-            B2StandardReport.SetCheckStatus(_report.ReportPar.ReportId, xsdResStatus: status);
+            B2StandardReport.SetCheckStatus(_report.ReportPar.ReportId, xsdCheckStatus: status);
 
             if (!_report.IsDirty)
             {
-                SetCheckStatusCommand.Execute(new Guid(_report.ReportPar.DocId), xsdResStatus: status);
+                SetCheckStatusCommand.Execute(new Guid(_report.ReportPar.DocId), xsdCheckStatus: status);
                 ServiceLocator.Current.GetInstance<EventAggregator>()
                     .GetEvent<B2NodeChildRefreshEvent>()
                     .Publish(new B2NodeChildRefreshEventArgs

@@ -156,7 +156,7 @@ namespace DevExpress.XtraGrid
         public bool IsLoaded { get; private set; }
         public bool IsPrintingAvailable => true;
         public bool IsFocused => ContainsFocus;
-        public DevExpress.XtraGrid.Drawing.EditorHelper EditorHelper { get; } = new DevExpress.XtraGrid.Drawing.EditorHelper();
+        public DevExpress.XtraGrid.Drawing.EditorHelper EditorHelper { get; } = new DevExpress.XtraGrid.Views.Grid.ViewInfo.ContainerHelper();
 
         protected virtual void RegisterAvailableViewsCore(InfoCollection collection)
         {

@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             _view.GridControl = ReportPartGroupGrid;
             _view.OptionsBehavior.Editable = false;
             _view.OptionsView.ShowGroupPanel = false;
-            DockPanel = new DockPanel { Dock = DockStyle.Left, Width = 220, Text = "Листы" };
+            DockPanel = new DockPanel { Dock = DockingStyle.Left, Width = 220, Text = "Листы" };
             DockPanel.Controls.Add(ReportPartGroupGrid);
             DockPanel.Controls.Add(_add);
             DockPanel.Controls.Add(_insert);

@@ -11,6 +11,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Result
         /// беск. ошибок
         /// </summary>
         RcSucces,
+        Ok = RcSucces,
 
         /// <summary>
         /// отмена при ошибках

@@ -499,6 +499,16 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public object RowKey { get; set; }
     }
 
+    /// <summary>A group row: its drawn text and the text of its group value.</summary>
+    public class GridGroupRowInfo : GridRowInfo
+    {
+        public string GroupText { get; set; }
+        public string GroupValueText { get; set; }
+    }
+
+    /// <summary>The grid's helper that draws cell editors.</summary>
+    public class ContainerHelper : DevExpress.XtraGrid.Drawing.EditorHelper { }
+
     public class GridHitInfo
     {
         public GridView View { get; set; }
