@@ -29,6 +29,8 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Security;
 using Prism.Commands;
 
+using VerResultEnum = DrasaVex.Client.Main.Controller.VerifyKS.Result.B2VerifyProcessResultEnum;
+
 namespace DrasaVex.Client.Main.Controller.UserInterface
 {
     public partial class FormDocument : IImportToEditorHost
@@ -175,7 +177,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                         // For example, 800 px at Dpi 1.0 gives 480, and at Dpi 1.5 it gives 320.
                         var bodtom = Convert.ToInt16((heightForm * (0.6 / B2LocalContext.Dpi)));
                         splitContainerControl1.SplitterPosition = bodtom;
-                        splitContainerControl1.Panel2.MinSize = 150;
+                        splitContainerControl1.Panel2MinSize = 150;
 
                         ForceRefresh();
                         Application.DoEvents();
@@ -256,7 +258,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     var vr = new B2VerProcessResult();
                     // Errors are collected into vr.CrsErrors of a fresh result, so only this
                     // sheet's findings are shown.
-                    new B2VerifyCrsProcess(true, _report.ReportPar).StartProcessForOneSheet(vr.CrsErrors, rowid, sheetName, sheetNum);
+                    new B2VerifyCrsProcess(true, _report.ReportPar).StartProcessForOneSheet(vr.CrsErrors, rowid ?? 0, sheetName, sheetNum);
 
                     if (vr.CrsErrors.Any())
                     {
@@ -300,7 +302,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                             var heightForm = ClientSize.Height;
                             var bodtom = Convert.ToInt16((heightForm * (0.6 / B2LocalContext.Dpi)));
                             splitContainerControl1.SplitterPosition = bodtom;
-                            splitContainerControl1.Panel2.MinSize = 150;
+                            splitContainerControl1.Panel2MinSize = 150;
 
                             ForceRefresh();
                             Application.DoEvents();

@@ -412,7 +412,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     {
                         var strg = "";
                         var idf = "";
-                        SearchDocumentCommand.Execute(Rp.DocId, Rp.ReportStreamId, Rp.PeriodId, Rp.DocFormId, "IFEXISTDOC;-4", out strg, out idf, Rp.TaxPayerId);
+                        SearchDocumentCommand.Execute(Rp.DocId, Rp.ReportStreamId, Rp.PeriodId, Rp.DocFormId, "IFEXISTDOC;-4", ref strg, ref idf, Rp.TaxPayerId);
                         if (!string.IsNullOrWhiteSpace(idf))
                         {
                             crsid = new Guid(idf);
@@ -531,7 +531,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         {
             if (string.IsNullOrEmpty(Rp.DocId)) return;
             FormDocument.ImportToDocumentWrapperContext context = BeforeImportToDocument();
-            bool wasDocChanged = B2Next.Client.Main.Export.Importer.AskAndImportToDocumentFromDocEditor(Guid.Parse(Rp.DocId), this);
+            bool wasDocChanged = DrasaVex.Client.Main.Export.Importer.AskAndImportToDocumentFromDocEditor(Guid.Parse(Rp.DocId), this);
             AfterImportToDocument(context, wasDocChanged);
         }
 
