@@ -50,7 +50,7 @@ namespace DrasaVex.Domain.Enums
         REPORT_STREAM_FNS = Fns, REPORT_STREAM_FIOCO_2 = Pfr, REPORT_STREAM_ROSSTAT = RosStat, REPORT_STREAM_FSS = Fss,
         REPORT_STREAM_ROSALCOHOLREGULATION = FsRar, REPORT_STREAM_OFR = FinMarket, REPORT_STREAM_ROSFINMONITORING = RosFinMon,
         REPORT_STREAM_EDI_B2B = B2B, REPORT_STREAM_MCHD = TrustMcd, EDO_B2B = B2B, MCHD = TrustMcd, OFR = FinMarket, OSS = Fss, Undefined = None,
-        Common = Fns, Source = Fns,
+        Common = Fns, OfrSubject = FinMarket, TfomsSubject = 112, Source = Fns,
         // stream kinds the navigator icon helper (020 NavHelper) knows
         TaxAccounting = 200, BankAccounting = 201, ExchangeFSS = 202, ExchangeIFNS = 203, ExchangeIFNSPrnEnc = 204, ExchangeIFNSPrn = 205, Act4EOneCompanyMonth = 206, ExchangeFSRAR = 207, CooperationEnc = 208, MigToBilan = 209,
     }

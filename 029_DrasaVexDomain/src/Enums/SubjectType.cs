@@ -29,7 +29,7 @@ namespace DrasaVex.Domain.Enums
         NaturalPerson = PrivatePerson, LegalEntity = LegalPerson,
         Sponsor = 102,
         H = PrivatePerson, Физ = PrivatePerson,
-        JurPerson = LegalPerson, PhysPerson = PrivatePerson,
+        JurPerson = LegalPerson, JPerson = LegalPerson, PhysPerson = PrivatePerson,
         LawDirector = LegalPerson,
     }
 }

@@ -31,7 +31,7 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         Budget = 4,
         BudgetOrg = Budget,
-        BudgetOrganization = Budget,
+        BudgetOrganization = Budget, FinBudgetOrg = Budget,
 
         /// <summary>
         /// Представительство иностранной организации

@@ -13,6 +13,8 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WAccStream
     [Serializable()]
     public class B2WAccStreamInfo : ReadOnlyBase<B2WAccStreamInfo>
     {
+        public static B2WAccStreamInfo GetB2WAccStreamInfo(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WAccStreamInfo>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
+
         /// <summary>
         /// Set on each fetch and used only to run the query below. It is not a registered property,
         /// so it is not part of the object's managed field state.

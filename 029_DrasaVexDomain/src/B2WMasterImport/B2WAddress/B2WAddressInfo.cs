@@ -14,6 +14,8 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WAddress
     [Serializable]
     public class B2WAddressInfo : ReadOnlyBase<B2WAddressInfo>
     {
+        public static B2WAddressInfo GetB2WAddressInfo(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WAddressInfo>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
+
         /// <summary>
         /// IdB2W
         /// </summary>

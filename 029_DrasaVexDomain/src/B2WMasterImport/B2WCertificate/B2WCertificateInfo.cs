@@ -12,6 +12,8 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WCertificate
 	[Serializable]
 	public class B2WCertificateInfo : ReadOnlyBase<B2WCertificateInfo>
 	{
+	    public static B2WCertificateInfo GetB2WCertificateInfo(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WCertificateInfo>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
+
 		#region Attributes
 
         /// <summary>

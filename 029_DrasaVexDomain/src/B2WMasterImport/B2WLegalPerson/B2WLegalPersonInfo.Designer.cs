@@ -11,6 +11,8 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WLegalPerson
     [Serializable]
     public class B2WLegalPersonInfo : ReadOnlyBase<B2WLegalPersonInfo>
     {
+        public static B2WLegalPersonInfo GetB2WLegalPersonInfo(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WLegalPersonInfo>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
+
         OleDbConnection _conn;
 
         #region Properties

@@ -16,6 +16,8 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WNaturalPerson
     [Serializable]
     public class B2WNaturalPersonInfo : ReadOnlyBase<B2WNaturalPersonInfo>
     {
+        public static B2WNaturalPersonInfo GetB2WNaturalPersonInfo(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WNaturalPersonInfo>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
+
 
         /// <summary>
         /// Holds the connection obtained in DataPortal_Fetch. It stays null if the fetch never ran.

@@ -14,6 +14,8 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WNavigatorTree
     [Serializable]
     public class B2WNavigationTreeItemEditList : BusinessListBase<B2WNavigationTreeItemEditList, B2WNavigationTreeItemEdit>
     {
+        public static B2WNavigationTreeItemEditList GetB2WNavigationTreeItemEditList(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WNavigationTreeItemEditList>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
+
         private OleDbConnection _conn;
         B2WUniversalCriteria _criteria;
 

@@ -9,6 +9,8 @@ namespace DrasaVex.Domain.FatcaFFI.Info
     [ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.FatcaFFI.Info.FatcaFFIInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class FatcaFFIInfoList : ReadOnlyListBase<FatcaFFIInfoList, FatcaFFIInfo>
     {
+        public static FatcaFFIInfoList GetFatcaFFIInfoList(string name, string code) => GetList(new FatcaFFICriteria(name, code));
+
         /// <summary>
         /// Fetches institutions matching the criteria through the server factory; null criteria is
         /// forwarded as is.

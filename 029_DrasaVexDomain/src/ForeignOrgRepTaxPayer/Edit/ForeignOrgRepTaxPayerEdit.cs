@@ -11,7 +11,7 @@ namespace DrasaVex.Domain.ForeignOrgRepTaxPayer.Edit
     /// </summary>
     [Serializable]
     [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit.ForeignOrgRepTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
-    public class ForeignOrgRepTaxPayerEdit : BusinessBase<ForeignOrgRepTaxPayerEdit>, ILegalPersonTaxPayer
+    public class ForeignOrgRepTaxPayerEdit : BusinessBase<ForeignOrgRepTaxPayerEdit>, ILegalPersonTaxPayer, ITaxPayer
     {
         #region Business Methods
 

@@ -16,6 +16,8 @@ namespace DrasaVex.Domain.PrivatePerson.Edit
     [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Edit.PrivatePersonEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class PrivatePersonEdit : BusinessBase<PrivatePersonEdit>, IDXDataErrorInfo
     {
+        public static PrivatePersonEdit GetPrivatePersonEdit(Guid id) => DataPortal.Fetch<PrivatePersonEdit>(id);
+
         #region Properties
 
         public static readonly PropertyInfo<Guid> IdProperty = RegisterProperty<Guid>(c => c.Id);

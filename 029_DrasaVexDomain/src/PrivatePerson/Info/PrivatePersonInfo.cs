@@ -10,6 +10,8 @@ namespace DrasaVex.Domain.PrivatePerson.Info {
     [Serializable]
     [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Info.PrivatePersonInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class PrivatePersonInfo : ReadOnlyBase<PrivatePersonInfo> {
+        public static PrivatePersonInfo GetPrivatePersonInfo(Guid id) => DataPortal.Fetch<PrivatePersonInfo>(id);
+
         #region Properties
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace DrasaVex.Domain.SelfEmployedTaxPayer.Edit
     [Serializable]
 
     [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.SelfEmployedTaxPayer.Edit.SelfEmployedTaxPayerEditFactory, DrasaVex.Server.Factory.Main.SqlServer")]
-    public class SelfEmployedTaxPayerEdit : BusinessBase<SelfEmployedTaxPayerEdit>, IPrivatePersonTaxPayer
+    public class SelfEmployedTaxPayerEdit : BusinessBase<SelfEmployedTaxPayerEdit>, IPrivatePersonTaxPayer, ITaxPayer
     {
         #region fields (CSLA)
 

@@ -46,6 +46,11 @@ namespace DrasaVex.Domain.StateAgencyOffice.Info
             get { return GetProperty(AgencyTypeProperty); }
         }
 
+        public static StateAgencyOfficeInfo GetStateAgencyOfficeInfo(Guid id) => DataPortal.Fetch<StateAgencyOfficeInfo>(id);
+
+        /// <summary>An office of the financial-market regulator (the only kind the B2W import asks for by code).</summary>
+        public static StateAgencyOfficeInfo GetStateAgencyOfficeInfoByCode(string code) => GetByCodeAndType(code, StateAgencyType.Cbr);
+
         public static StateAgencyOfficeInfo GetByCodeAndType(string code, StateAgencyType saType)
         {
             return DataPortal.Fetch<StateAgencyOfficeInfo>(new GetByCodeCriteria(code, saType));

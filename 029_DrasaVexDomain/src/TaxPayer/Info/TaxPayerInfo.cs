@@ -463,6 +463,8 @@ namespace DrasaVex.Domain.TaxPayer.Info
         /// <summary>
         /// Получить информацию о плательщике по идентификатору.
         /// </summary>
+        public static TaxPayerInfo GetTaxPayerInfo(Guid id) => GetById(id);
+
         public static TaxPayerInfo GetById(Guid id)
         {
             // A bare Guid goes to the fetch overload keyed by Id; a subject id given here is
