@@ -131,7 +131,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
         /// Each handler fires on its element path. NoChildrenContext nodes read their subtree
         /// themselves through the context instead of through child model nodes.
         /// </summary>
-        protected XglModel BuildModel()
+        protected virtual XglModel BuildModel()
         {
             var result = new XglModel();
 
@@ -516,7 +516,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
         }
 
 
-        private void Node_Section12(XglModelContext aNode)
+        protected void Node_Section12(XglModelContext aNode)
         {
 
             // Section cells are written only when the report part is being loaded. Otherwise the
@@ -940,7 +940,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             }
         }
 
-        private void Node_Section12_Farmers(XglModelContext aNode)
+        protected void Node_Section12_Farmers(XglModelContext aNode)
         {
 
             if (fActionForKpr != EnKprPartImportAction.Load)
@@ -1031,7 +1031,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
         }
 
         //6.1.431
-        private void Node_Section12_4(XglModelContext aNode)
+        protected void Node_Section12_4(XglModelContext aNode)
         {
 
             if (fActionForKpr != EnKprPartImportAction.Load)

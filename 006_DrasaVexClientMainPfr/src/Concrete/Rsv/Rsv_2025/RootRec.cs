@@ -14,7 +14,7 @@ using DrasaVex.Domain.Queries;
 
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 {
-	internal class RootRec : SDRootRecord<RootRec>, IFieldsHasheable, ISDPersonLinkSource, ISDPersonFioSource
+	internal class RootRec : SDRootRecord<RootRec>, IFieldsHasheable, ISDPersonLinkSource, ISDPersonFioSource, IOiFio
 	{
 		static RootRec()
 		{
