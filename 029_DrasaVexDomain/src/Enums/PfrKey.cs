@@ -331,7 +331,7 @@ namespace DrasaVex.Domain.Enums
         RsvCopyCorrOrigin =                 281,
         RsvExportAllMonths =                282,
         // the pension families' names (RSV, SZV-STAGE, EFS-1 editors) of the keys above
-        Snils = RsvSnils, PersBirthDate = RsvBirthDate, PersCitizenId = RsvCitizenshipID, PersGender = RsvGender, PassportType = RsvCertType, PassportSeriesAndNumber = RsvSeriesNumber,
+        PersBirthDate = RsvBirthDate, PersCitizenId = RsvCitizenshipID, PersGender = RsvGender, PassportType = RsvCertType, PassportSeriesAndNumber = RsvSeriesNumber,
         RsvData_Snils = RsvSnils, RsvData_INN = RsvInn, RsvData_BirthDate = RsvBirthDate, RsvData_CitizenshipCountryId = RsvCitizenshipID, RsvData_Gender = RsvGender, RsvData_CertificateTypeId = RsvCertType, RsvData_CertificateSeriesNumber = RsvSeriesNumber,
         K501 = RsvMainCode, K502 = RsvMainFees1, K503 = RsvMainFees2, K504 = RsvMainFees3, K505 = RsvMainBase1, K506 = RsvMainBase2, K507 = RsvMainBase3, K508 = RsvMainCivilBase1, K509 = RsvMainCivilBase2,
         K510 = RsvMainCivilBase3, K511 = RsvMainTax1, K512 = RsvMainTax2, K513 = RsvMainTax3, K514 = RsvMainFeesPast, K515 = RsvMainBasePast, K516 = RsvMainCivilBasePast, K517 = RsvMainTaxPast, AddRecTariffCode = RsvAddCode,
@@ -912,5 +912,14 @@ namespace DrasaVex.Domain.Enums
         _712_СУММЫ_НАЛОГ_ВРУЧЕНО = 712,
         _713_СУММЫ_ВЫЧЕТЫ_ИМУЩЕСТВЕННЫЕ_ПРЕД = 713,
         _714_СУММЫ_КОРРЕКТИРОВОЧНЫЕ_ДОХОДЫ17N = 714,
+        // the person keys the contribution and monthly-list print providers (035) read
+        PersonSNILS = RsvSnils, PersonINN = RsvInn, PersonBirthdate = RsvBirthDate, PersonCitizenshipCode = RsvCitizenshipID, PersonGender = RsvGender,
+        PersonDocType = RsvCertType, PersonDocNumber = RsvSeriesNumber, PersonSumIncome = SzvMIncome, PersonCorrType = SzvMIsCancelling,
+        РСВ_Christmastree_2_1 = RsvActiveOPS, РСВ_Christmastree_2_2 = RsvActiveOMS, РСВ_Christmastree_2_3 = RsvActiveOSS, ДатаРождения = NdflBirthDate,
+        // the personified-accounting keys of the print provider's check (035)
+        ТипЗаписиПризнак = 9201, СтатусЗастрахованного = 9202, КоличествоСуммСтажаЗаЯнварьФевраль = 9203, КоличествоСуммСтажаЗаМартАпрель = 9204,
+        КоличествоСуммСтажаЗаМайИюнь = 9205, ДанныеЗастрахованногоЛица_Кол = 9210, ДанныеЗастрахованногоЛица_Дата = 9211, ДанныеЗастрахованногоЛица_ИдМер = 9212,
+        ВидМероприятия_Кол = 9220, ВидМероприятия_ДатаНачала = 9221, ВидМероприятия_ДатаОкончания = 9222, ВидМероприятия_Количество = 9223,
+        КоличествоСуммСтажаЗаПериод_Кол = 9230, КоличествоСуммСтажаЗаПериод_Год = 9231, КоличествоСуммСтажаЗаПериод_Стаж = 9232,
     }
 }
