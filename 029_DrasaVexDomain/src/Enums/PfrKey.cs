@@ -331,7 +331,7 @@ namespace DrasaVex.Domain.Enums
         RsvCopyCorrOrigin =                 281,
         RsvExportAllMonths =                282,
         // the pension families' names (RSV, SZV-STAGE, EFS-1 editors) of the keys above
-        PersBirthDate = RsvBirthDate, PersCitizenId = RsvCitizenshipID, PersGender = RsvGender, PassportType = RsvCertType, PassportSeriesAndNumber = RsvSeriesNumber,
+        Snils = RsvSnils, PersBirthDate = RsvBirthDate, PersCitizenId = RsvCitizenshipID, PersGender = RsvGender, PassportType = RsvCertType, PassportSeriesAndNumber = RsvSeriesNumber,
         RsvData_Snils = RsvSnils, RsvData_INN = RsvInn, RsvData_BirthDate = RsvBirthDate, RsvData_CitizenshipCountryId = RsvCitizenshipID, RsvData_Gender = RsvGender, RsvData_CertificateTypeId = RsvCertType, RsvData_CertificateSeriesNumber = RsvSeriesNumber,
         K501 = RsvMainCode, K502 = RsvMainFees1, K503 = RsvMainFees2, K504 = RsvMainFees3, K505 = RsvMainBase1, K506 = RsvMainBase2, K507 = RsvMainBase3, K508 = RsvMainCivilBase1, K509 = RsvMainCivilBase2,
         K510 = RsvMainCivilBase3, K511 = RsvMainTax1, K512 = RsvMainTax2, K513 = RsvMainTax3, K514 = RsvMainFeesPast, K515 = RsvMainBasePast, K516 = RsvMainCivilBasePast, K517 = RsvMainTaxPast, AddRecTariffCode = RsvAddCode,

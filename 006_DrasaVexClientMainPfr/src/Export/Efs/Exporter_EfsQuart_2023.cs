@@ -392,15 +392,15 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 
       fXml.OpenNode("Период");
       string strQuart = null;
-      // The period code is the number of the last month of the reporting period: IIKvartal gives
-      // "03", IVKvartal gives "09", and YEAR gives "12". Any other month value also falls back to
-      // "12".
+      // The period code is the number of the last month of the reporting period: Quart1 gives
+      // "03", Quart3 gives "09", and Quart4 (the year) gives "12". Any other month value also falls
+      // back to "12".
       switch(Doc.Period.Month)
       {
-      case B2WMonth.IIKvartal: strQuart = "03"; break;
-      case B2WMonth.IIIKvartal: strQuart = "06"; break;
-      case B2WMonth.IVKvartal: strQuart = "09"; break;
-      case B2WMonth.YEAR: strQuart = "12"; break;
+      case B2WMonth.Quart1: strQuart = "03"; break;
+      case B2WMonth.Quart2: strQuart = "06"; break;
+      case B2WMonth.Quart3: strQuart = "09"; break;
+      case B2WMonth.Quart4: strQuart = "12"; break;
       default: strQuart = "12"; break;
       }
       fXml.SimpleNode("Код", strQuart);

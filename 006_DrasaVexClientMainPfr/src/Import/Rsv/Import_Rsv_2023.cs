@@ -248,37 +248,37 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                     rMonth = B2WMonth.Q1;
                     break;
                 case "31":
-                    rMonth = B2WMonth.H1;
+                    rMonth = B2WMonth.Quarter2;
                     break;
                 case "33":
                     rMonth = B2WMonth.M9;
                     break;
                 case "34":
-                    rMonth = B2WMonth.Year;
+                    rMonth = B2WMonth.Quarter4;
                     break;
                 case "51":
                     rMonth = B2WMonth.Q1;
                     break;
                 case "52":
-                    rMonth = B2WMonth.H1;
+                    rMonth = B2WMonth.Quarter2;
                     break;
                 case "53":
                     rMonth = B2WMonth.M9;
                     break;
                 case "90":
-                    rMonth = B2WMonth.Year;
+                    rMonth = B2WMonth.Quarter4;
                     break;
                 case "83":
                     rMonth = B2WMonth.Q1;
                     break;
                 case "84":
-                    rMonth = B2WMonth.H1;
+                    rMonth = B2WMonth.Quarter2;
                     break;
                 case "85":
                     rMonth = B2WMonth.M9;
                     break;
                 case "86":
-                    rMonth = B2WMonth.Year;
+                    rMonth = B2WMonth.Quarter4;
                     break;
                 default:
                     rMonth = B2WMonth.None;

@@ -160,7 +160,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
       {
         case B2WMonth.Quarter2: aPrevPeriodMonth = B2WMonth.Quarter1; break;
         case B2WMonth.Quarter3: aPrevPeriodMonth = B2WMonth.Quarter2; break;
-        case B2WMonth.Year: aPrevPeriodMonth = B2WMonth.Quarter3; break;
+        case B2WMonth.Quarter4: aPrevPeriodMonth = B2WMonth.Quarter3; break;
         default: return;
       }
 

@@ -174,14 +174,14 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 			B2WMonth xPrevMonth = B2WMonth.None;
 			switch (fDoc.Period.Month)
 			{
-				case B2WMonth.Month06:
-					xPrevMonth = B2WMonth.Month03;
+				case B2WMonth.Quarter2:
+					xPrevMonth = B2WMonth.Quarter1;
 					break;
-				case B2WMonth.Month09:
-					xPrevMonth = B2WMonth.Month06;
+				case B2WMonth.Quarter3:
+					xPrevMonth = B2WMonth.Quarter2;
 					break;
-				case B2WMonth.Month12:
-					xPrevMonth = B2WMonth.Month09;
+				case B2WMonth.Quarter4:
+					xPrevMonth = B2WMonth.Quarter3;
 					break;
 				default:
 					return; //для нереализованных месяцев не сделано корректировок 

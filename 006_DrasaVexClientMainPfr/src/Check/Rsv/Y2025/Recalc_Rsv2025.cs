@@ -135,13 +135,13 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
 			fPrevKpr = null;
 			
 			B2WMonth vB2WPrevMonth = B2WMonth.None;
-			// Only the April, July and October periods have an earlier quarter in the same year.
-			// For any other month fPrevKpr stays null, and every cumulative figure starts from the
+			// Only the half-year, 9-month and year periods have an earlier period in the same year.
+			// For the first quarter fPrevKpr stays null, and every cumulative figure starts from the
 			// current quarter alone.
 			switch (fDoc.Period.Month) {
-				case B2WMonth.April: vB2WPrevMonth = B2WMonth.January; break;
-				case B2WMonth.July: vB2WPrevMonth = B2WMonth.April; break;
-				case B2WMonth.October: vB2WPrevMonth = B2WMonth.July; break;
+				case B2WMonth.Quarter2: vB2WPrevMonth = B2WMonth.Quarter1; break;
+				case B2WMonth.Quarter3: vB2WPrevMonth = B2WMonth.Quarter2; break;
+				case B2WMonth.Quarter4: vB2WPrevMonth = B2WMonth.Quarter3; break;
 				default: return;
 			}
 			

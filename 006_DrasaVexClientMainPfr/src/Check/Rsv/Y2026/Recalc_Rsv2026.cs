@@ -163,21 +163,21 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
 
       B2WMonth vPrevMonth;
       // Определяем нужный нам месяц:
-      //  Месяц текущего дока:
-      //    пятый       --> четвертый,
-      //    шестой      --> пятый,
-      //    девятый     --> шестой.
+      //  Период текущего дока:
+      //    полугодие   --> 1 квартал,
+      //    9 месяцев   --> полугодие,
+      //    год         --> 9 месяцев.
       switch (fDoc.Period.Month) {
-        case B2WMonth.FifthMonth:
-          vPrevMonth = B2WMonth.FourthMonth;
+        case B2WMonth.Quarter2:
+          vPrevMonth = B2WMonth.Quarter1;
           break;
 
-        case B2WMonth.SixthMonth:
-          vPrevMonth = B2WMonth.FifthMonth;
+        case B2WMonth.Quarter3:
+          vPrevMonth = B2WMonth.Quarter2;
           break;
 
-        case B2WMonth.NinthMonth:
-          vPrevMonth = B2WMonth.SixthMonth;
+        case B2WMonth.Quarter4:
+          vPrevMonth = B2WMonth.Quarter3;
           break;
 
         default:
