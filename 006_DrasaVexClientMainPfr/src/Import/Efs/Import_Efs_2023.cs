@@ -879,9 +879,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 			if (aValue.IsNullOrEmpty()) return PfrCorrType.None;
 			switch (aValue) {
 				case "1": return PfrCorrType.Local;
-				case "2": return PfrCorrType.Cancel;
-				case "3": return PfrCorrType.Append;
-				case "4": return PfrCorrType.Change;
+				case "2": return PfrCorrType.Append;
+				case "3": return PfrCorrType.Change;
+				case "4": return PfrCorrType.Cancel;
 				case "5": return PfrCorrType.Common;
 			}
 			return PfrCorrType.None;
