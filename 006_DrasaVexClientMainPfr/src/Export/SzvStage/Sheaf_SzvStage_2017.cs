@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
             fDocYear = Master.Doc.Period.Year;
             // The report is yearly, so the month is fixed at 1 whatever the document period says.
             fDocMonth = 1;
-            // Pension-case batches are always written with the supplementary type, whatever
+            // Pension-case batches are always written with the pension type, whatever
             // correction type the extra info carries.
             if (fIsPension)
             {
@@ -433,7 +433,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
             fXml.OpenNode("СЗВ-СТАЖ");
 
             WriteTaxpayerInfo();
-            // Type code mapping: correcting gives 1, supplementary gives 2, anything else gives 0.
+            // Type code mapping: supplementing (corCorrect) gives 1, pension (corAddInfo) gives 2, anything else gives 0.
             fXml.SimpleNode("Тип", fCorrType == PfrCorrType.corCorrect ? "1" : (fCorrType == PfrCorrType.corAddInfo ? "2" : "0"));
             fXml.OpenNode("ОтчетныйПериод");
             fXml.SimpleNode("Код", "0");
