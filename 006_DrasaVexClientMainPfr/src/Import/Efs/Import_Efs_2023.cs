@@ -879,10 +879,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 			if (aValue.IsNullOrEmpty()) return PfrCorrType.None;
 			switch (aValue) {
 				case "1": return PfrCorrType.Local;
-				case "2": return PfrCorrType.Append;
-				case "3": return PfrCorrType.Change;
-				case "4": return PfrCorrType.Cancel;
-				case "5": return PfrCorrType.Common;
+				case "2": return PfrCorrType.PensionSetting;
+				case "3": return PfrCorrType.Correcting;
+				case "4": return PfrCorrType.Cancelling;
+				case "5": return PfrCorrType.OssPayment;
 			}
 			return PfrCorrType.None;
 		}
