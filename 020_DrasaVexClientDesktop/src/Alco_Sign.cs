@@ -477,7 +477,7 @@ namespace DrasaVex.Client.Desktop
                 // Переводим набор файлов в workflow
                 try
                 {
-                    DrasaVex.Client.Desktop.Workflow.Utils.WorkflowListFormer.LoadWorkflowToDb((long)Doc_Slot.DocumentId, folder, out errMessage, true);
+                    DrasaVex.Client.Desktop.Workflow.Utils.WorkflowListFormer.LoadWorkflowToDb((Guid)Doc_Slot.DocumentId, folder, out errMessage, true);
                     // обновление в интерфейсе дерева - на уровень выше от отчетности
 
                     var eventAggregator = ServiceLocator.Current.GetInstance<EventAggregator>();
@@ -748,7 +748,7 @@ namespace DrasaVex.Client.Desktop
         private void simpleButton9_Click(object sender, EventArgs e)
         {
             B2StandardPrint print = new B2StandardPrint();
-            print.StandardPrint((long)Doc_Slot.DocumentId);
+            print.StandardPrint((Guid)Doc_Slot.DocumentId);
         }
     }
 }

@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Desktop
                 // The FIO filter is applied only when a payer name is known, and compared
                 // upper-case on both sides.
                 if (str.trim(ke_payer_fio) != "") { fio_cond = " and upper(FIO)='" + sql_str(str.ucase(ke_payer_fio)) + "'"; }
-                B2Next.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
+                DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
                     "SN,Account_id " +
                     "from b2n_ke_certificates,b2n_ke_organization where issuer<>'-' and " +
                     ke_iss +
@@ -95,7 +95,7 @@ namespace DrasaVex.Client.Desktop
             }
             else
             {
-                B2Next.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
+                DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
                     "SN,Account_id " +
                     "from b2n_ke_certificates,b2n_ke_organization where issuer<>'-' and " +
                     ke_iss +
@@ -118,7 +118,7 @@ namespace DrasaVex.Client.Desktop
 
                 // This second query overwrites the result of the first, so the payer's INN-KPP and
                 // FIO decide the certificate that is picked.
-                B2Next.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
+                DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
                     "SN,Account_id " +
                     "from b2n_ke_certificates,b2n_ke_organization where issuer<>'-' and " +
                     ke_iss +
@@ -136,7 +136,7 @@ namespace DrasaVex.Client.Desktop
                     {
                         // Match by the first four KPP digits among the listed subdivision codes; a
                         // hit replaces the shared payer KPP with the organisation's KPP.
-                        B2Next.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
+                        DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
                         "SN,Account_id,org_kpp " + // Первые 4 цифры КПП ИФНС должны совпадать с КПП головного учреждения
                         "from b2n_ke_certificates,b2n_ke_organization where issuer<>'-' and " +
                         ke_iss +
@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Desktop
                         else // Проверка по первым двум цифрам КПП совпадению с Тюменской ИНФС
                         {
                             // Weaker fallback that matches only the first two KPP digits.
-                            B2Next.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
+                            DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("select " +
                             "SN,Account_id,org_kpp " + // Первые 4 цифры КПП ИФНС должны совпадать с КПП головного учреждения
                             "from b2n_ke_certificates,b2n_ke_organization where issuer<>'-' and " +
                             ke_iss +
@@ -912,7 +912,7 @@ namespace DrasaVex.Client.Desktop
             var pages_fr = new System.Collections.ArrayList();
             var pages_to = new System.Collections.ArrayList();
             var id = new System.Collections.ArrayList();
-            B2Next.Domain.SQLCommand.Select.SelectCommand.Execute("Select ID from B2N_DOCUMENT where KonDC_GUID='" + sql_str(kon_dc_guid) + "'", out b2Count, out pages_fr, out pages_to, out id);
+            DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("Select ID from B2N_DOCUMENT where KonDC_GUID='" + sql_str(kon_dc_guid) + "'", out b2Count, out pages_fr, out pages_to, out id);
             // An id is returned only when exactly one document matches; none or several give an
             // empty string.
             if (b2Count.Count == 1) { return b2Count[0].ToString(); }
@@ -925,7 +925,7 @@ namespace DrasaVex.Client.Desktop
             var pages_fr = new System.Collections.ArrayList();
             var pages_to = new System.Collections.ArrayList();
             var id = new System.Collections.ArrayList();
-            B2Next.Domain.SQLCommand.Select.SelectCommand.Execute("Select kon_status from B2N_DOCUMENT where ID='" + sql_str(doc_id) + "'", out b2Count, out pages_fr, out pages_to, out id);
+            DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("Select kon_status from B2N_DOCUMENT where ID='" + sql_str(doc_id) + "'", out b2Count, out pages_fr, out pages_to, out id);
             if (b2Count.Count == 1) { return b2Count[0].ToString(); }
             return "";
         }

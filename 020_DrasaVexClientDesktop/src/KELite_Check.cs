@@ -495,7 +495,7 @@ namespace DrasaVex.Client.Desktop
                     KELite_FLK f_xml_check = new KELite_FLK();
                     string s_log_flk = ex.ExportResult.BuildLogReportText(ExchangeReportFormat.Html);
                     // Any error level above None, warnings included, counts as a finding here.
-                    bool s_log_flk_b = ex.ExportResult.MaxErrorLevel() != B2Next.Enums.ErrorLevel.None;
+                    bool s_log_flk_b = ex.ExportResult.MaxErrorLevel() != DrasaVex.Enums.ErrorLevel.None;
                     if (s_log_flk_b)
                     {
                         if (!KELite.silent)

@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Desktop
             return target.Length > root.Length && target.StartsWith(root, StringComparison.OrdinalIgnoreCase);
         }
 
-        private bool saver(string keyword, bool dn, bool v2)
+        private bool saver(string keyword, bool dn, bool v2 = false)
         {
             string name = "";
             dynamic ke_data = null;

@@ -22,6 +22,7 @@ using DrasaVex.CoreLib;
 using Prism.Events;
 using CommonServiceLocator;
 using Csla;
+using Context = DrasaVex.Domain.Security.Context;
 
 namespace DrasaVex.Client.Desktop
 {

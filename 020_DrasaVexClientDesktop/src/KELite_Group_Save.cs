@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Desktop
                     data_table.Rows[i].Cells[4].Value = ReportPeriodName;
 
                     ReportStreamInfo ReportStreamInfo = DrasaVex.Domain.ReportStream.Info.ReportStreamInfo
-                                .GetReportStream(new ReportStreamByDocIdCriteria((int)ReportSlot.DocumentId));
+                                .GetReportStream(new ReportStreamByDocIdCriteria((Guid)ReportSlot.DocumentId));
 
                     data_table.Rows[i].Cells[5].Value = ReportStreamInfo.TaxPayerInn;
                     data_table.Rows[i].Cells[6].Value = ReportSlot.Kpp;

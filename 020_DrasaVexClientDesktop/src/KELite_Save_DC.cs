@@ -178,9 +178,9 @@ namespace DrasaVex.Client.Desktop {
 
 		private string get_doc_info() {
 
-			B2Next.Domain.ReportStream.Info.ReportStreamInfo reportStream = B2Next.Domain.ReportStream.Info.ReportStreamInfo.GetReportStream(
-				new B2Next.Domain.ReportStream.Criteria.ReportStreamByDocIdCriteria((Guid)doc.DocumentId));
-			string period_name = Csla.DataPortal.Fetch<B2Next.Domain.ReportPeriod.Info.ReportPeriodInfo>(new B2Next.Domain.ReportPeriod.Criteria.ReportPeriodByID(doc.PeriodId)).PeriodFullName;
+			DrasaVex.Domain.ReportStream.Info.ReportStreamInfo reportStream = DrasaVex.Domain.ReportStream.Info.ReportStreamInfo.GetReportStream(
+				new DrasaVex.Domain.ReportStream.Criteria.ReportStreamByDocIdCriteria((Guid)doc.DocumentId));
+			string period_name = Csla.DataPortal.Fetch<DrasaVex.Domain.ReportPeriod.Info.ReportPeriodInfo>(new DrasaVex.Domain.ReportPeriod.Criteria.ReportPeriodByID(doc.PeriodId)).PeriodFullName;
 
 			// Subfolder name is taxpayer INN, KPP, period full name and at most the first 45
 			// characters of the report name, joined by hyphens.

@@ -292,7 +292,7 @@ namespace DrasaVex.Client.Desktop
         {
             // Requires an open report, like the other handlers that read ActiveReport.
             var docid = ActiveReport.Document.Id;
-            var x = B2Next.Domain.BigData.Command.IsEmptyPartBigDataCommand.Execute(docid, "32");
+            var x = DrasaVex.Domain.BigData.Command.IsEmptyPartBigDataCommand.Execute(docid, "32");
             var s = x.ToString();
             MessageBox.Show(s.ToString()); 
         }

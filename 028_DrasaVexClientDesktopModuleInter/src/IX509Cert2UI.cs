@@ -8,6 +8,6 @@ namespace DrasaVex.Client.Desktop.Module.Interface
         /// Returns certificates chosen from the given collection; selectionFlag sets single or
         /// multiple selection.
         /// </summary>
-        X509Certificate2Collection SelectFromCollection(X509Certificate2Collection certificates, string title, string message, X509SelectionFlag selectionFlag, string serial);
+        X509Certificate2Collection SelectFromCollection(X509Certificate2Collection certificates, string title, string message, X509SelectionFlag selectionFlag, string serial = null);
     }
 }

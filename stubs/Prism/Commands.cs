@@ -120,6 +120,9 @@ namespace Prism.Commands
             foreach (var c in RegisteredCommands) c.Execute(parameter);
         }
 
+        public bool CanExecute() { return CanExecute(null); }
+        public void Execute() { Execute(null); }
+
         protected override bool CanExecuteCore(object parameter) { return CanExecute(parameter); }
         protected override void ExecuteCore(object parameter) { Execute(parameter); }
     }

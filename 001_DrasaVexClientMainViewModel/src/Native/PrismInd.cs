@@ -10,6 +10,7 @@ namespace DrasaVex.Client.Main.ViewModel.Native
             public const string SZV_M_IND = "СЗВ-М (индивидуальные сведения)";
             public const string SZV_TD = "СЗВ-ТД";
             public const string SZV_M = "СЗВ-М";
+            public const string SZV_POV = "СЗВ-ПОВ";
             public const string EXT = "расширенная";
             public const string ADD = "дополнительная";
 

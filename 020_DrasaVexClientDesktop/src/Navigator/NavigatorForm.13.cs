@@ -236,7 +236,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
             sbiReportStreamReceiver.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
             if (taxPayer != null)
-                sbiReportStreamReceiver.ImageOptions.Image = NavHelper.GetImageByNodeType(NavigationTreeListImages, (NavigatorItemType) reportStream["TYPE"], (TaxPayerTypeEnum) taxPayer["TAX_PAYER_TYPE"], (Boolean) reportStream["IS_CLOSED"], Guid.Empty, Guid.Empty, ReportStreamType: (NavigatorItemType) reportStream["REPORT_STREAM_TYPE"]);
+                sbiReportStreamReceiver.ImageOptions.Image = NavHelper.GetImageByNodeType(NavigationTreeListImages, (NavigatorItemType) reportStream["TYPE"], (TaxPayerTypeEnum) taxPayer["TAX_PAYER_TYPE"], (Boolean) reportStream["IS_CLOSED"], Guid.Empty, Guid.Empty, ReportStreamType: (ReportStreamType) reportStream["REPORT_STREAM_TYPE"]);
 
             ReportStreamType rsType = (ReportStreamType) reportStream["REPORT_STREAM_TYPE"];
             // Throws if the stream type is missing from ReportStreamTypes.

@@ -29,6 +29,7 @@ using DrasaVex.Client.ExternalComm.Module.Interface;
 using DrasaVex.Client.Exchange.DataManager;
 using DevExpress.Charts.ReportAdapter;
 using DevExpress.XtraGrid.Columns;
+using User = DrasaVex.Domain.Security.Context.User;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {

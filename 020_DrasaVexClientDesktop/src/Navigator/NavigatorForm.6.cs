@@ -33,6 +33,7 @@ using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.Security;
 using DrasaVex.Domain.Security.Enum;
 using DevExpress.XtraGrid.Views.Grid;
+using Context = DrasaVex.Domain.Security.Context;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {

@@ -28,6 +28,7 @@ using DrasaVex.Core;
 using DrasaVex.Core.Utils;
 using DrasaVex.Domain.Security.Context;
 using DrasaVex.Domain.Security.Enum;
+using User = DrasaVex.Domain.Security.Context.User;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {

@@ -24,6 +24,7 @@ using DrasaVex.Domain.ReportStream.Edit;
 using DrasaVex.Domain.Security.Context;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Client.Desktop.TaxPayer;
+using User = DrasaVex.Domain.Security.Context.User;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {

@@ -54,6 +54,7 @@ namespace DrasaVex.Client.Desktop.Navigator
     using DrasaVex.Domain.Security.Enum;
     using DrasaVex.Domain.TaxPayer.Command;
     using RENBERIO.SysLib;
+    using User = DrasaVex.Domain.Security.Context.User;
 
     public partial class NavigatorForm : XtraForm
     {

@@ -35,6 +35,7 @@ using DrasaVex.Domain.TaxPayer.Edit;
 using Prism.Events;
 using DevTree = DevExpress.XtraTreeList;
 using SplashForm = DevExpress.XtraSplashScreen.SplashScreenManager;
+using User = DrasaVex.Domain.Security.Context.User;
 
 namespace DrasaVex.Client.Desktop.Navigator
 {

@@ -26,6 +26,7 @@ using DrasaVex.Domain.ReportStreamType.Info;
 using DrasaVex.Domain.Security.Context;
 using DrasaVex.Domain.WarrantPerson.Criteria;
 using DrasaVex.Domain.WarrantPerson.Info;
+using User = DrasaVex.Domain.Security.Context.User;
 
 namespace DrasaVex.Client.Desktop.ReportStream {
 	public partial class ReportStreamForm : DevExpress.XtraEditors.XtraForm {

@@ -25,6 +25,7 @@ using RENBERIO.SysLib;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using User = DrasaVex.Domain.Security.Context.User;
 
 namespace DrasaVex.Client.Desktop.TaxPayer
 {

@@ -40,8 +40,23 @@ namespace DrasaVex.Domain.Enums
         AttachedDocumentFile = 37, //Подписанные электнронные документы (УПД) с УКД в xml
         RawDataFile = DocRawSnapshot,
         FssResult = FssRequestResult, ParagraphPage = FssXml,
-
-
-
+        // names the desktop client (020) uses
+        Appendix = 1000,
+        BankList = 1001,
+        DigitalSign = 1002,
+        Doc = 1003,
+        DocTransaction = 1004,
+        EMchd = 1005,
+        EcpXml = 1006,
+        ExceptionText = 1007,
+        ExtraFile = 1008,
+        FssTicketResponseEncrypted = 1009,
+        FssXML = FssXml,
+        OutcomingFssPacket = 1010,
+        PrintForm = 1011,
+        ReportData = 1012,
+        StateHtml = 1013,
+        XMLФайлДляПереносаВыходнойФормы = 1014,
+        ОбразыПечатнойФормыВХТМЛ = 1015,
     }
 }

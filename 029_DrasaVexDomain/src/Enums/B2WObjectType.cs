@@ -32,5 +32,11 @@ namespace DrasaVex.Domain.Enums
 		Физические_лица = NaturalPerson,
 		Юридические_лица = LegalPerson,
 		Employee = Employe, PrivatePerson = NaturalPerson, PrivatPerson = NaturalPerson, Attachment = 9, OrganizationGNI = 10,
+		// names the desktop client (020) uses
+		Заполнилобъявление2011 = 1000,
+		Комплектдокументов = 1001,
+		Окументссписколиц = 1002,
+		Организацияпоабонентскомуобслуживанию = 1003,
+		Плательщиик = 1004,
 	}
 }

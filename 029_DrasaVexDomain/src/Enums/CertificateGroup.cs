@@ -20,6 +20,8 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Документ
 		/// </summary>
-		UnspecifiedDocument = 4
+		UnspecifiedDocument = 4,
+		// names the desktop client (020) uses
+		Identity = IdentityDocument,
 	}
 }

@@ -36,5 +36,14 @@ namespace DrasaVex.Domain.Enums
         NotCheck = No, Undefined = DontChange,
         NotChecked = No,
         DCS_NotChecked = No, Nocheck = No, Ok = YesOk, Success = YesOk, Warning = YesWarning, Warnings = YesWarning, Error = YesError, Errors = YesError,
+        // names the desktop client (020) uses
+        CheckError = YesError,
+        CheckOk = YesOk,
+        NoCheck = No,
+        NoValid = YesError,
+        NotApplicable = 1000,
+        SENDED = 1001,
+        Unchecked = No,
+        Valid = YesOk,
     }
 }

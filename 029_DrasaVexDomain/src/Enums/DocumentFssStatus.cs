@@ -119,6 +119,21 @@ namespace DrasaVex.Domain.Enums
 		[Description("Отправлен в филиал СФР/ФСС")]
 		OtpravlenVFilial = 51,
 		[Description("Статус неизвестен")]
-		Unknown = 199
+		Unknown = 199,
+		// names the desktop client (020) uses
+		Idle = 1000,
+		Sended = 1001,
+		StFormatError = 1002,
+		StNoData = 1003,
+		StReceived = 1004,
+		StReceivedError = 1005,
+		StReceviedNoQuitance = 1006,
+		StRightFormat = 1007,
+		StRightLogical = 1008,
+		StRightResult = 1009,
+		StRightResultError = 1010,
+		StRightTicketExpected = 1011,
+		StSent = 1012,
+		StWarning = 1013,
 	}
 }

@@ -30,5 +30,11 @@ namespace DrasaVex.Domain.Enums
 		NonNumeric = Empty,
 		RESNOMINATION = Rubles, THSRUB = ThousandRubles, THSUSD = MillionRubles,
 		Ones = Rubles, Thousands = ThousandRubles, Millions = MillionRubles,
+		// names the desktop client (020) uses
+		Unknown = Empty,
+		Мил = MillionRubles,
+		Млрд = 1000,
+		Рубли = Rubles,
+		Тыс = ThousandRubles,
 	}
 }

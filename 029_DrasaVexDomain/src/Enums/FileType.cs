@@ -5,5 +5,7 @@ namespace DrasaVex.Domain.Enums
     {
         Image = 3,
         IamProduced = 8,
+        // names the desktop client (020) uses
+        Main = 1000,
     }
 }

@@ -9,5 +9,10 @@ namespace DrasaVex.Domain.Enums
         ByNum = 2,
         UserDefined = 100,
         None = 0,
+        // names the desktop client (020) uses
+        Date = 1000,
+        Simple = 1001,
+        SortedByDocCategory = 1002,
+        TaxPayerName = 1003,
     }
 }

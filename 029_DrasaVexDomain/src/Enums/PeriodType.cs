@@ -35,6 +35,14 @@ namespace DrasaVex.Domain.Enums
         Day = 9, NoLimitC = 10, NoLimitE = 11, Semester_L = 12,
         QUARTER = Quarter, CalendarApril = 13, CalendarJuly = 14,
         Monthly = Month, Quarterly = Quarter, Halfyearly = Semester, Adj = Year,
+        // names the desktop client (020) uses
+        ptAll = 1000,
+        ptCurr = 1001,
+        ptOuter = 1002,
+        Год = Year,
+        Квартал = Quarter,
+        Месяц = Month,
+        Полугодие = Semester,
     }
 
     /// <summary>
@@ -66,6 +74,23 @@ namespace DrasaVex.Domain.Enums
         Others = 19,
         Else = 20,
         RequestsAndLetters = 21,
-        Documents = 22
+        Documents = 22,
+        // names the desktop client (020) uses
+        pte10M = October,
+        pte11M = November,
+        pte13M = 1000,
+        pte14M = 1001,
+        pte15M = 1002,
+        pte1M = January,
+        pte2M = February,
+        pte3M = March,
+        pte4M = April,
+        pte5M = May,
+        pte6M = June,
+        pte9M = September,
+        pte_12M = Year,
+        pte_3M = Quarter1,
+        pte_6M = FirstSemester,
+        pte_9M = Quarter3,
     }
 }

@@ -28,5 +28,8 @@ namespace DrasaVex.Domain.Enums
         UrLico = LegalPerson, Yur = LegalPerson, Ul = LegalPerson, Company = LegalPerson, Firm = LegalPerson, pnUL = LegalPerson, legal = LegalPerson, Юридическое = LegalPerson, pnLegalEntity = LegalPerson, Person_1 = LegalPerson,
         IndividualEntrepreneur = PrivatePerson, FizPred = PrivatePerson, Person = PrivatePerson, pnFL = PrivatePerson, natural = PrivatePerson, Phys = PrivatePerson, Personal = PrivatePerson, FizPerson = PrivatePerson, Физическое = PrivatePerson, pnIndividual = PrivatePerson, Fl = PrivatePerson, NDFLPerson = PrivatePerson, Person_2 = PrivatePerson,
         NotDefined = None, Unknown = None,
+        // names the desktop client (020) uses
+        jurPerson = JurPerson,
+        physPerson = PhysPerson,
     }
 }

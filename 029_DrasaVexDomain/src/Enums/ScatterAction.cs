@@ -24,5 +24,11 @@ namespace DrasaVex.Domain.Enums
         Rewrite = Replace,
         Unknown = 101,
         Undefined = Unknown, ChangeStatus = 102,
+        // names the desktop client (020) uses
+        CorrectAndReplace = 1000,
+        CreateCorrectAndReplace = 1001,
+        CreateNew = 1002,
+        DoNothing = 1003,
+        Error = 1004,
     }
 }

@@ -39,5 +39,13 @@ namespace DrasaVex.Domain.Enums
         ResetForSelection = 104,
         AddNewStream = Create, ImportNew = Create, UseExistingStream = Replace,
         NoKppOrReceiverCode = InsufficientData, NoReceiverCode = UnknownCode, NoStateAgencyOfficeCodeInDictionary = IncorrectCode,
+        // names the desktop client (020) uses
+        Empty = 1000,
+        Lack = 1001,
+        Nothing_NotEnoughData = 1002,
+        Nothing_ReceiverCodeIsNotRecognizableAsUinOfStateAgency = 1003,
+        Nothing_ReceiverCodeIsNotValid = 1004,
+        Unknown = 1005,
+        Update = 1006,
     }
 }

@@ -40,5 +40,9 @@ namespace DrasaVex.Domain.Enums
         /// </summary>
         [DescriptionPositionAttribute("Уточнен", 0, Position = 5)]
         Corrected = 4,
+        // names the desktop client (020) uses
+        Accepted = 1001,
+        None = 1002,
+        notImported = 1003,
     }
 }

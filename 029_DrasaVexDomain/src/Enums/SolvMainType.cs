@@ -30,5 +30,10 @@ namespace DrasaVex.Domain.Enums
         Professional = Ind, // "сведения" per document limits (010 SolvMessages)
         // lists the licence storage pre-creates; no licence kind carries them
         Automation = 201, Stream_Card = 202, Stream_Extention = 203, Order_Payment = 204,
+        // names the desktop client (020) uses
+        BigDataNds = BigNds,
+        Fatca = 1000,
+        Nds = BigNds,
+        RsvNdfl = 1001,
     }
 }

@@ -55,5 +55,7 @@ namespace DrasaVex.Domain.Enums
         ShowFillingInstruction = 11, // инструкция по заполнению
         ExportToAltKnd = 12,         // выгрузка в другой КНД (уведомления о КС)
         ValidateCrs = VerifyDoc, Edit = FillingManual,
+        // names the desktop client (020) uses
+        VerifyKS = 1000,
     }
 }

@@ -16,6 +16,10 @@ namespace DrasaVex.Domain.Enums
         no = None, NotSpecified = None, Demo = Gray, Present = Gray,
         Admin = 3, Init = NotDefined,
         Critical = 4, // the navigator's "go back" entry of the period list: no licence decoration
-        Obligatory = Prof, Low = Gray, // licence decoration of navigator nodes (020 NavHelper)
+        Obligatory = Prof, Low = Gray, // licence decoration of navigator nodes (020 NavHelper),
+        // names the desktop client (020) uses
+        Fatal = 1000,
+        Forbidden = None,
+        Ok = Prof,
     }
 }

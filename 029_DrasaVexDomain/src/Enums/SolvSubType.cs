@@ -87,5 +87,15 @@ namespace DrasaVex.Domain.Enums
         GrpWorkStart = Taxmon_Start, GrpWorkDoc = Taxmon_Plus, GrpWorkPro = Taxmon_Prof, GrpWorkPre = Taxmon_Premium,
         STTaxmon1 = Taxmon_Start, STTaxmon2 = Taxmon_Plus, STTaxmon3 = Taxmon_Prof, STTaxmon4 = Taxmon_Premium,
         TaxmonType3 = Taxmon_Start, TaxmonType6 = Taxmon_Plus, TaxmonType9 = Taxmon_Prof, TaxmonType10 = Taxmon_Premium,
+        // names the desktop client (020) uses
+        FatcaNoKppAndOserwer = 2097153,
+        FatcaNoOserwerNoKpp = 2097154,
+        FatcaNoOserwerWithKpp = 2097155,
+        FatcaOserwerWithKpp = 2097156,
+        Fatca_Bld_NoKppAndOserwer = 2097157,
+        Fatca_Bld_NoOserwerNoKpp = 2097158,
+        Fatca_Bld_NoOserwerWithKpp = 2097159,
+        Fatca_Bld_OserwerNoKpp = 2097160,
+        Fatca_Bld_OserwerWithKpp = 2097161,
     }
 }

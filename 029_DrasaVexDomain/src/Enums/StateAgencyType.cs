@@ -53,5 +53,9 @@ namespace DrasaVex.Domain.Enums
         Ffoms = 15, FSchet = 16, FGos = 17, Rrr = 18, Fsgrk = 19, Fmr = 20,
         Unknown = NoMatter, All = NoMatter,
         FederalTaxService = Fns, IMNS = Fns, OtherStatePensionFund = Fss, FsinRussia = Pfr, Rosstat = RosStat, Rosprirodnadzor = Rpn, RSA = 30, Rospotrebnadzor = 31, MRIFNS = 32,
+        // names the desktop client (020) uses
+        Fts = 1000,
+        Treasury = 1001,
+        none = 1002,
     }
 }

@@ -77,5 +77,25 @@ namespace DrasaVex.Domain.Enums
         Budgetary = Budget, USNO = Usno, PPF = NongovPf, PBOUL = Individual, LargestTaxpayer = 30, MediumTaxpayer = 31, SmallTaxpayer = 32, Consolidation = 33, ConsolidatedControll = 34, FastConsolidation = 35, Mixin = 36, FastpayerType = 37,
         IpUl = 40, // individual entrepreneur icon of the navigator (020 NavHelper)
         PrivatePerson = Individual,
+            
+        // names the desktop client (020) uses
+            
+        CampaignOfFarmers = 1000,
+            
+        CompanyWithManyLocalOfficeSelfOffice = 1001,
+            
+        Entrepreneur = 1002,
+            
+        FederalGovCountry = 1003,
+            
+        ForeignRepresentation = 1004,
+            
+        LocalGov = 1005,
+            
+        RegionalGov = 1006,
+            
+        Tax = 1007,
+            
+        Usn = USN,
     }
 }

@@ -10,5 +10,15 @@ namespace DrasaVex.Domain.Enums
         Sfr = 2,
         Empty = None,
         Customer = 3,
+        // names the desktop client (020) uses
+        Employee = 1000,
+        Fts = 1001,
+        Man = 1002,
+        Organ = 1003,
+        Pfr = Sfr,
+        SFR = Sfr,
+        SelfNalog = 1004,
+        Subject = 1005,
+        Supplier = 1006,
     }
 }

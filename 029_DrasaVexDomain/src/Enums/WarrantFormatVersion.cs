@@ -33,5 +33,12 @@ namespace DrasaVex.Domain.Enums
         /// Доверенность физического лица
         /// </summary>
         F003 = 7,
+        // names the desktop client (020) uses
+        AllThree = 1000,
+        CoH = 1001,
+        FnsOne = 1002,
+        FnsThree = 1003,
+        FnsTwo = 1004,
+        v303131 = 1005,
     }
 }

@@ -114,5 +114,15 @@ namespace DrasaVex.Domain.EventLog
         PFRDOC_DOC_CHANGE_STARTED = LogStartDocChanging,
         ADDPSVS_LIST_ADD_NEW_SD = LogPfrAppendSubdoc, ADDPSVS_LIST_ADD_EXIST_SD = LogPfrMassAppend, ADDPSVS_LIST_DELETE_SD = LogPfrDeleteSubdoc,
         ADDPSVS_LIST_MASS_DELETE_SD = LogPfrMassDelete, ADDPSVS_LIST_MASS_EDIT = LogPfrMassChange,
+        // names the desktop client (020) uses
+        EInomarkaYearSubmitted = 1000,
+        ElectronicDICsSent = 1001,
+        ElectronicRegistersNDFL6 = 1002,
+        ExpDocument = 1003,
+        F716_1Submitted = 1004,
+        KonturCheck = 1005,
+        SearchDocInAdmin = 1006,
+        SendingDocumentFNS = 1007,
+        Импорт_сведений_из_Контур_Óòðèí = 1008,
     }
 }

@@ -43,6 +43,7 @@ namespace DevExpress.Utils
 			if (name != null) Images.SetKeyName(index, name);
 		}
 
+		public void InsertImage(Image image, string name, Type resourceType, int index, string resourceName) { InsertImage(image, name, resourceType, index); }
 		public void InsertGalleryImage(string name, string galleryName, Image image, int index) { InsertImage(image, name, null, index); }
 		public int Count => Images.Count;
 

@@ -45,7 +45,7 @@ namespace DevExpress.XtraTab
 	}
 
 	/// <summary>All pages of a tab control (hidden ones too); the visible ones are shown as WinForms tab pages.</summary>
-	public class XtraTabPageCollection : IEnumerable
+	public class XtraTabPageCollection : IEnumerable<XtraTabPage>
 	{
 		readonly XtraTabControl owner;
 		internal readonly List<XtraTabPage> list = new List<XtraTabPage>();
@@ -62,6 +62,7 @@ namespace DevExpress.XtraTab
 		public bool Contains(XtraTabPage page) => list.Contains(page);
 		public int IndexOf(XtraTabPage page) => list.IndexOf(page);
 		public IEnumerator GetEnumerator() => list.GetEnumerator();
+		IEnumerator<XtraTabPage> IEnumerable<XtraTabPage>.GetEnumerator() => list.GetEnumerator();
 	}
 
 	public class TabPageChangedEventArgs : EventArgs

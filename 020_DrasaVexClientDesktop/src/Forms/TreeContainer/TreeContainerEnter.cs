@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             // The filter group starts collapsed, which triggers the handler that subtracts _hgh
             // from the form height.
             layoutControlGroup1.Expanded = false;
-            string txp = TaxPayerInfo.GetById((int) slot.TaxPayerId).ComplexName;
+            string txp = TaxPayerInfo.GetById((Guid) slot.TaxPayerId).ComplexName;
             string per = ReportPeriodInfo.GetById(slot.PeriodId).PeriodFullName;
             string rep = slot.ReportSlotName;
             // Index 2 covers several taxpayers, so the taxpayer line is left out of the header;

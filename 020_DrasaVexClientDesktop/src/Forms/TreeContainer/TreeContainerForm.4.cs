@@ -22,6 +22,7 @@ using DrasaVex.Domain.Security;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Client.Desktop.Properties;
 using DevExpress.Images;
+using Context = DrasaVex.Domain.Security.Context;
 
 namespace DrasaVex.Client.Desktop.Forms.TreeContainer
 {

@@ -181,7 +181,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             Process.Start("https://lk.fss.ru/");
         }
 
-        private void OpenForm(DocumentGroupInfo doc, bool readOnly)
+        private void OpenForm(DocumentGroupInfo doc, bool readOnly = false)
         {
             // The selection and scroll position are saved first so RestoreSelected can bring them
             // back after the refresh event published below reloads the grid.

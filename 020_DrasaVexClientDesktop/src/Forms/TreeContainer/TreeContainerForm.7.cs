@@ -21,33 +21,33 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer {
                 if (_opts.FormType == Domain.Enums.TreeContainerNodeTypes.RootDocGroupListForRoot ||
                     _opts.FormType == Domain.Enums.TreeContainerNodeTypes.RootDocGroupListForChief) 
                     bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
-                        new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, null, null, nnd: _opts.TaxPayerId, onlyExist: _opts.OnlyExist,
-                            fa: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
-                            fc1: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
-                            fc2: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
-                            fs: _filter.GetServerFilter()));
+                        new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, null, null, taxPayerId: _opts.TaxPayerId, onlyExist: _opts.OnlyExist,
+                            last4Year: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
+                            excludedMonth: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
+                            excludedArchive: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
+                            filter: _filter.GetServerFilter()));
                 else if (_opts.FormType == Domain.Enums.TreeContainerNodeTypes.RootDocGroupGeneral) 
                     bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
                         new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, null, null, null, null, (Guid?)_opts.ReportStreamId, null, _opts.OnlyExist,
-                            fa: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
-                            fc1: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
-                            fc2: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
-                            fs: _filter.GetServerFilter()));
+                            last4Year: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
+                            excludedMonth: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
+                            excludedArchive: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
+                            filter: _filter.GetServerFilter()));
                 else if (_opts.FormType == Domain.Enums.TreeContainerNodeTypes.DocGroupCorrect ||
                          _opts.FormType == Domain.Enums.TreeContainerNodeTypes.DocFormListToCreate ||
                          _opts.FormType == Domain.Enums.TreeContainerNodeTypes.DocGroupFromBalance)
                     bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
                         new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, null, null, null, null, null, null, onlyExist: true,
-                        fa: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
-                        fc1: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
-                        fc2: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
-                        fs: _filter.GetServerFilter()));
+                        last4Year: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
+                        excludedMonth: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
+                        excludedArchive: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
+                        filter: _filter.GetServerFilter()));
                 else
                     bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
                         new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, _opts.DocId, null, _opts.Slot.TaxPayerId, _opts.Slot.PeriodId,
                             _opts.Slot.ReportStreamId, _opts.Slot.DocFormId, _opts.OnlyExist,
-                                fa: false, fc1: false, fc2: false,
-                                fs: _filter.GetServerFilter()));
+                                last4Year: false, excludedMonth: false, excludedArchive: false,
+                                filter: _filter.GetServerFilter()));
             }
         }
 
@@ -76,33 +76,33 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer {
             if (_opts.FormType == Domain.Enums.TreeContainerNodeTypes.RootDocGroupListForRoot ||
                 _opts.FormType == Domain.Enums.TreeContainerNodeTypes.RootDocGroupListForChief)
                 bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
-                    new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, null, null, nnd: _opts.TaxPayerId, onlyExist: _opts.OnlyExist,
-                        fa: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
-                        fc1: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
-                        fc2: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
-                        fs: _filter.GetServerFilter()));
+                    new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, null, null, taxPayerId: _opts.TaxPayerId, onlyExist: _opts.OnlyExist,
+                        last4Year: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
+                        excludedMonth: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
+                        excludedArchive: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
+                        filter: _filter.GetServerFilter()));
             else if (_opts.FormType == Domain.Enums.TreeContainerNodeTypes.DocGroupCorrect ||
                      _opts.FormType == Domain.Enums.TreeContainerNodeTypes.DocFormListToCreate ||
                      _opts.FormType == Domain.Enums.TreeContainerNodeTypes.DocGroupFromBalance)
                 bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
                     new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, null, null, null, null, null, null, onlyExist: true,
-                    fa: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
-                    fc1: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
-                    fc2: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
-                    fs: _filter.GetServerFilter()));
+                    last4Year: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
+                    excludedMonth: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
+                    excludedArchive: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
+                    filter: _filter.GetServerFilter()));
             else if (_opts.FormType == Domain.Enums.TreeContainerNodeTypes.RootDocGroupGeneral)
                 bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
                     new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, null, null, null, null, (Guid?)_opts.ReportStreamId, null, true,
-                        fa: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
-                        fc1: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
-                        fc2: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
-                        fs: _filter.GetServerFilter()));
+                        last4Year: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '1',
+                        excludedMonth: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[1] == '1',
+                        excludedArchive: DrasaVex.Client.Desktop.Module.Interface.LocalSettings.LocalSettings.Instance.NavigatorFilter[3] == '2',
+                        filter: _filter.GetServerFilter()));
             else
                 bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
                     new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, _opts.DocId, null, _opts.Slot.TaxPayerId, _opts.Slot.PeriodId,
                         _opts.Slot.ReportStreamId, _opts.Slot.DocFormId, _opts.OnlyExist,
-                            fa: false, fc1: false, fc2: false,
-                            fs: _filter.GetServerFilter()));
+                            last4Year: false, excludedMonth: false, excludedArchive: false,
+                            filter: _filter.GetServerFilter()));
 
             // Restore the selection only after the awaited fetch has replaced the data source;
             // rebinding clears the grid's focused row, so calling this earlier would have nothing

@@ -8,7 +8,7 @@ namespace DrasaVex.Client.Desktop.Module.X509Cert2UI
     /// <summary>Certificate choice dialog: lists the collection, marks the one with the given serial, returns the chosen ones (empty on cancel).</summary>
     public class X509Cert2UiService : IX509Cert2UI
     {
-        public X509Certificate2Collection SelectFromCollection(X509Certificate2Collection certificates, string title, string message, X509SelectionFlag selectionFlag, string serial)
+        public X509Certificate2Collection SelectFromCollection(X509Certificate2Collection certificates, string title, string message, X509SelectionFlag selectionFlag, string serial = null)
         {
             var result = new X509Certificate2Collection();
             using (var form = new XtraForm { Text = title, Width = 700, Height = 400, StartPosition = FormStartPosition.CenterParent })

@@ -125,11 +125,11 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
         /// </summary>
         /// <returns></returns>
         public static Image GetImageByNodeType(ImageCollection imgCol, NavigatorItemType nodeType,
-            TaxPayerTypeEnum taxPayerType, bool isClosed, Guid streamId, Guid periodId, SolvPower? solvPower, ReportStreamType rs)
+            TaxPayerTypeEnum taxPayerType, bool isClosed = false, Guid streamId = default, Guid periodId = default, SolvPower? solvPower = null, ReportStreamType ReportStreamType = ReportStreamType.None)
         {
             // The returned index must exist in imgCol, otherwise the Images indexer throws;
             // indices here reach as high as 35.
-            int imgIdx = DoGetItermImageIndex(nodeType, taxPayerType, isClosed, streamId, periodId, solvPower, rs);
+            int imgIdx = DoGetItermImageIndex(nodeType, taxPayerType, isClosed, streamId, periodId, solvPower, ReportStreamType);
 
             // соответсвующая узлу картинка
             return imgCol.Images[imgIdx];

@@ -17,5 +17,10 @@ namespace DrasaVex.Domain.Enums.Navigator
         ReportsKpp = 101,
         ReportsSa = 102,
         NSO_sortByKpp = ByKpp, Receiver = ByReceiverCode,
+        // names the desktop client (020) uses
+        SortByInnKpp = 1000,
+        SortByKpp = 1001,
+        SortByName = 1002,
+        SortByReceiverCode = 1003,
     }
 }

@@ -21,5 +21,10 @@ namespace DrasaVex.Domain.Security.Enum
         Show = See,
         Visible = See,
         View = See, NavBranchUlInnKpp = 0x20,
+        // names the desktop client (020) uses
+        BranchBasicEdit = EditProps,
+        Edit = EditProps,
+        EditExecutives = ManageWorkers,
+        List = See,
     }
 }

@@ -30,5 +30,21 @@ namespace DrasaVex.Domain.Security.Enum
         Read = See,
         DeleteDocument = Delete,
         Exists = See,
+        // names the desktop client (020) uses
+        AddDoc = CreateDoc,
+        Create = CreateDoc,
+        DOC_KON_CHECK = Send,
+        DeleteDoc = Delete,
+        EditContent = Edit,
+        EditDoc = Edit,
+        FSSExport = Send,
+        INS_CORRECT_REPORT = CreateAdjust,
+        INS_DOC_STATUS_TO_IN_WORK = ChangeStatus,
+        ModifyGroupProperties = Edit,
+        OperationEdit = Edit,
+        Refresh = See,
+        StateChange = ChangeStatus,
+        TransToTaxAgency = Send,
+        Write = Edit,
     }
 }

@@ -22,5 +22,12 @@ namespace DrasaVex.Domain.Security.Enum
         ViewPayerVersion = ReadEventLog,
         All = 0xF,
         Supervisors = SpecOps,
+        // names the desktop client (020) uses
+        B2N_KE_GET_NEW = ReceiveFromComm,
+        B2N_SHOW_JOURNAL = ReadEventLog,
+        ChangeDocFormVersion = SpecOps,
+        DocFormNumChange = SpecOps,
+        Edit = AddDelTaxpayers,
+        IvseodClosedReportStreams = SpecOps,
     }
 }

@@ -11,5 +11,8 @@ namespace DrasaVex.Domain.Security.Enum
         MultiBlock = 100,
         Document = Docs,
         Role = Docs,
+        // names the desktop client (020) uses
+        Report = Docs,
+        User = 1000,
     }
 }

@@ -16,6 +16,8 @@ namespace DrasaVex.Domain.Security.Enum
         Update = See,
         Merge = EditProps,
         UpdateDocVersion = ReceiveFromCourier,
-        All = 0x7
+        All = 0x7,
+        // names the desktop client (020) uses
+        Edit = EditProps,
     }
 }

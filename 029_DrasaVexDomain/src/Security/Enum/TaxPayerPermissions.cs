@@ -28,5 +28,11 @@ namespace DrasaVex.Domain.Security.Enum
         All = 0x3F,
         NavAndSummaryOnlyView = 0x40,
         Entry = See,
+        // names the desktop client (020) uses
+        BranchOffice = AddDelBranches,
+        Edit = EditProps,
+        EditExecutives = ManageWorkers,
+        StructEdit = AddDelBranches,
+        TaxpayerBasicEdit = EditProps,
     }
 }

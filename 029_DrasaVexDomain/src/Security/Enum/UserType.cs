@@ -6,5 +6,7 @@ namespace DrasaVex.Domain.Security.Enum
         Admin,
         AccountAdmin,
         Standart = User,
+        // names the desktop client (020) uses
+        Administrator = Admin,
     }
 }
