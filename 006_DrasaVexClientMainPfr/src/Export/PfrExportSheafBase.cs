@@ -10,6 +10,7 @@ using DrasaVex.Client.Main.Export;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.Enums;
+using FileType = DrasaVex.Client.Main.Export.FileType;
 
 namespace DrasaVex.Client.Main.Pfr.Export {
     #region Small auxiliary utils
@@ -206,6 +207,11 @@ namespace DrasaVex.Client.Main.Pfr.Export {
 
         #endregion
         #region ExportSubTagsByKprEngine
+        protected void ExportSubTagsByKprEngine( int aExportTemplateNum, params string[] aTagPaths )
+        {
+            ExportSubTagsByKprEngine( aExportTemplateNum, (IEnumerable<string>)aTagPaths );
+        }
+
         protected void ExportSubTagsByKprEngine( int aExportTemplateNum, IEnumerable<string> aTagPaths )
         {
             // A stub progress block is used, so sub-tag export does not report through the

@@ -45,5 +45,6 @@ namespace DrasaVex.Domain.Enums
         SENDED = 1001,
         Unchecked = No,
         Valid = YesOk,
+        NeedsCheck = No,
     }
 }

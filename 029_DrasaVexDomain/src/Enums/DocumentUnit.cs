@@ -36,5 +36,6 @@ namespace DrasaVex.Domain.Enums
 		Млрд = 1000,
 		Рубли = Rubles,
 		Тыс = ThousandRubles,
+		Rubbles = Rubles,
 	}
 }

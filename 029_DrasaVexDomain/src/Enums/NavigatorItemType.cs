@@ -464,5 +464,6 @@ namespace DrasaVex.Domain.Enums
 		Отчётность_5 = 1167,
 		РС_комплект_отчётности_4 = 1168,
 		Финансирование_3 = 1169,
+		TypeDoc = Document, SignLetterPrev = 827,
 	}
 }

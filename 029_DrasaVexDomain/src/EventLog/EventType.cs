@@ -124,5 +124,6 @@ namespace DrasaVex.Domain.EventLog
         SearchDocInAdmin = 1006,
         SendingDocumentFNS = 1007,
         Импорт_сведений_из_Контур_Óòðèí = 1008,
+        Ndfl2024_RenumberSHOD = LogPfrMassChange,
     }
 }

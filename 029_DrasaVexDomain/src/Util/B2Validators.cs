@@ -17,7 +17,7 @@ namespace DrasaVex.Domain.Util {
 			PrivatePerson,
 			Any = AutoDetect,
 			Juridical = LegalPerson, Individual = PrivatePerson, Both = AutoDetect, Physical = PrivatePerson, TrPfrPerson = PrivatePerson,
-			Person = PrivatePerson, ExceptForeigner = PrivatePerson, FL = PrivatePerson, Phys = PrivatePerson, UL = LegalPerson, Jur = LegalPerson, Org = LegalPerson, None = AutoDetect, UlIp = AutoDetect,
+			Person = PrivatePerson, ExceptForeigner = PrivatePerson, FL = PrivatePerson, B2PhyHuman = PrivatePerson, Phys = PrivatePerson, UL = LegalPerson, Jur = LegalPerson, Org = LegalPerson, None = AutoDetect, UlIp = AutoDetect,
 			Empty = AutoDetect,
 		}
 
@@ -398,7 +398,7 @@ namespace DrasaVex.Domain.Util {
 		/// Заменяет разделитель перед контрольным числом СНИЛС ('-' или неразрывный пробел в 12-й позиции) на обычный пробел.
 		/// </summary>
 		/// <param name="aValue">Исходное значение реквизита.</param>
-		public static string NormalizeSnils(string aValue) {
+		public static string NormalizeSnils(this string aValue) {
 			aValue = Stuff.XTrim(aValue);
 			if (Stuff.IsNullOrEmpty(aValue)) return aValue;
 			if (aValue.Length >= 12) {

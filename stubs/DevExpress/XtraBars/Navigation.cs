@@ -91,7 +91,14 @@ namespace DevExpress.XtraBars.Navigation
 
     public class NavigationPage : NavigationPageBase
     {
+        XtraEditors.ButtonPanel.ButtonsPanel _buttons;
+        NavigationPageViewInfo _viewInfo;
         public NavigationPage() { }
+        // The header buttons panel comes from the owning pane (its CreateButtonsPanel), so a pane can give its own kind.
+        public XtraEditors.ButtonPanel.ButtonsPanel ButtonsPanel => _buttons ?? (_buttons = (Owner as NavigationPane)?.NewButtonsPanel() ?? new NavigationPaneButtonsPanel(null));
+        public XtraEditors.ButtonPanel.BaseButtonCollection CustomHeaderButtons { get; } = new XtraEditors.ButtonPanel.BaseButtonCollection();
+        public NavigationPageViewInfo ViewInfo => _viewInfo ?? (_viewInfo = CreateViewInfo());
+        protected virtual NavigationPageViewInfo CreateViewInfo() => new NavigationPageViewInfo(this);
     }
 
     public class NavigationPageCollection : Collection<NavigationPageBase>
@@ -123,6 +130,7 @@ namespace DevExpress.XtraBars.Navigation
         public Size RegularSize { get; set; }
         public NavigationPageProperties PageProperties { get; } = new NavigationPageProperties();
         public NavigationButtonAppearances AppearanceButton { get; } = new NavigationButtonAppearances();
+        public new AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool AllowCollapse { get; set; }
         public bool AllowHtmlDraw { get; set; }
         public NavigationPaneState State { get; set; }
@@ -130,6 +138,7 @@ namespace DevExpress.XtraBars.Navigation
 
         public event SelectedPageChangedEventHandler SelectedPageChanged;
         public event SelectedPageChangingEventHandler SelectedPageChanging;
+        public event EventHandler SelectedPageIndexChanged;
 
         public bool IsRightToLeft() => RightToLeft == RightToLeft.Yes;
         public bool IsRightToLeftLayout() => RightToLeftLayout;
@@ -153,6 +162,7 @@ namespace DevExpress.XtraBars.Navigation
                 _selected = e.Page;
                 if (!_syncing && TabPages.Contains(_selected)) { _syncing = true; try { SelectedTab = _selected; } finally { _syncing = false; } }
                 SelectedPageChanged?.Invoke(this, new SelectedPageChangedEventArgs(old, _selected));
+                SelectedPageIndexChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
@@ -203,9 +213,11 @@ namespace DevExpress.XtraBars.Navigation
         }
     }
 
-    public class NavigationPane : TabPane
+    public class NavigationPane : TabPane, XtraEditors.ButtonPanel.IButtonsPanelOwner
     {
         public NavigationPane() { Alignment = TabAlignment.Left; ItemOrientation = Orientation.Vertical; }
         public override NavigationPageBase CreateNewPage() => new NavigationPage();
+        protected virtual XtraEditors.ButtonPanel.ButtonsPanel CreateButtonsPanel() => new NavigationPaneButtonsPanel(this);
+        internal XtraEditors.ButtonPanel.ButtonsPanel NewButtonsPanel() => CreateButtonsPanel();
     }
 }

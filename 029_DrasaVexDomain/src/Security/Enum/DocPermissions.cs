@@ -46,5 +46,6 @@ namespace DrasaVex.Domain.Security.Enum
         StateChange = ChangeStatus,
         TransToTaxAgency = Send,
         Write = Edit,
+        CreateDocumentInstance = CreateDoc,
     }
 }
