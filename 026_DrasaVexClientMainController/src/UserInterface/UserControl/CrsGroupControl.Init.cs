@@ -18,8 +18,11 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
         /// Builds the control from its declared fields (their designer part is missing): every control and component
         /// field is created; the fields declared after a group control go into that group, the columns after a grid
         /// view into that view (field name from the column name), each grid shows its list; the sheet list is docked
-        /// on the left, the groups stack in the scrollable area; a method named field_Event handles that event.
+        /// on the left, the groups stack in the scrollable area; a method named field_Event handles that event; an edit whose
+        /// handlers set an account property (its text when it has one) is bound to it.
         /// </summary>
+        private const string EditedProperties = "buttonEdit8=AccTypeText;buttonEdit5=TypeClientText;buttonEdit11=B1000000Text;buttonEdit9=AccSpecialTypeText;buttonEdit1=CategoryAccText;buttonEdit7=AccStateText;buttonEdit6=CurrencyCode;buttonEdit12=DividendsCurrCode;buttonEdit3=InterestCurrCode;buttonEdit4=GrossCurrCode;buttonEdit2=OtherCurrCode;buttonEdit10=ForClientText;buttonEdit13=ReasonNonInnUlText;buttonEdit15=OrgTypeText;buttonEdit14=OrgNameTypeText;buttonEdit18=ReasonNonInnFlText;buttonEdit19=FlTypeNameText;buttonEdit20=BirthData;buttonEdit21=ReasonNonBirthDataText;buttonEdit22=ConfirmDiffText;dateEdit1=OpenDate;textEdit3=Dividends;textEdit4=Interest;textEdit2=Gross;textEdit5=Other;textEdit22=Kpp;textEdit24=OrgNameCyr;buttonEdit16=FlNameLat;buttonEdit17=FlNameCyr;oiTextEdit4=OrgIncorporatePlace;oiTextEdit3=OrgMainOfficeAddr;oiTextEdit1=OrgBossAddr;oiTextEdit2=OrgRationale;oiTextEdit15=PersonPhone;oiTextEdit16=PersonStandingOrder;oiTextEdit18=PersonWarrant;oiTextEdit20=PersonAddrPosteRestante;oiTextEdit17=PersonRationale;oiTextEdit14=AbsAccountId;oiTextEdit28=ClientNo;oiTextEdit26=ClientCurator;oiTextEdit27=ClientCategory;oiButtonEdit1=AcctContractTypeText;oiButtonEdit2=ClosedEnforceTxt;oiButtonEdit3=JointAccTxt;oiDateEdit1=PayDateDiv;oiButtonEdit4=AuditTxt;oiButtonEdit5=TrustIndiciaTxt;oiButtonEdit8=OrgTranslitTypeTxt;oiButtonEdit7=FizTranslitTypeTxt;oiTextEdit19=OrgNameTranslitLat;oiDateEdit4=PayDateInt;oiDateEdit3=PayDateGross;oiDateEdit2=PayDateOthers;textEdit1=Ballance;oiDateEdit5=CloseDate;oiDateEdit6=MigrationDate;oiTextEdit24=AccountAbsInOld;oiTextEdit25=AccountNoOld";
+
         private void InitializeComponent()
         {
             components = new Container();
@@ -79,6 +82,11 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             Controls.Add(xtraScrollableControl1);
             Controls.Add(dockPanel1);
             ResumeLayout(false);
+
+            // The account fields whose handlers name the property they edit show that property of the account.
+            foreach (var pair in EditedProperties.Split(';').Select(x => x.Split('=')))
+                if (fields.FirstOrDefault(x => x.Name == pair[0])?.GetValue(this) is Control edit && typeof(DrasaVex.Domain.CrsDocument.Edit.CrsSheetEdit).GetProperty(pair[1]) != null)
+                    edit.DataBindings.Add("EditValue", crsErrorSheets, pair[1], true, DataSourceUpdateMode.OnPropertyChanged);
 
             foreach (var mi in typeof(CrsGroupControl).GetMethods(BindingFlags.Instance | BindingFlags.NonPublic).Where(x => x.DeclaringType == typeof(CrsGroupControl)))
             {
