@@ -49,10 +49,10 @@ namespace DrasaVex.Domain.Enums
         // names the personified-form editors (006) use
         Undefined = None, eUnknown = None, Unknown = None, Null = None, NONE = None, cctUnknown = None,
         SourceDoc = Source, corNo = Source, ctFirst = Source, eOriginal = Source, Standard = Source, Original = Source, FirstTime = Source, First = Source, Initial = Source, New = Source, Primary = Source, Isxodnye = Source, Основные = Source, Init = Source, Normal = Source, Ordinary = Source, Norm = Source, cctInit = Source, Df = Source, InitialDocument = Source, Main = Source, Источник = Source, Исходный = Source, Origin = Source, ReportIsOriginal = Source, ptcOrigin = Source, Исходная = Source,
-        Correction = Correcting, corCorrect = Correcting, ctCorrect = Correcting, eCorrection = Correcting, Correct = Correcting, Korrect = Correcting, Adjusting = Correcting, Corr = Correcting, CorrNotPens = Correcting, Cr = Correcting, AdjustmentDocument = Correcting, Corrective = Correcting, Adjust = Correcting, Корректирующая = Correcting, Num = Correcting, Numbered = Correcting, InitCorr = Correcting, ПоНомеру = Correcting,
+        Correction = Correcting, ctCorrect = Correcting, eCorrection = Correcting, Correct = Correcting, Korrect = Correcting, Adjusting = Correcting, Corr = Correcting, CorrNotPens = Correcting, Cr = Correcting, AdjustmentDocument = Correcting, Corrective = Correcting, Adjust = Correcting, Корректирующая = Correcting, Num = Correcting, Numbered = Correcting, InitCorr = Correcting, ПоНомеру = Correcting,
         Annulation = Cancelling, ctCanceling = Cancelling, eCancel = Cancelling, Sabstituting = Cancelling, Cancel = Cancelling, Annul = Cancelling, cutcanceling = Cancelling, Cancellative = Cancelling, Annulling = Cancelling, Cancellation = Cancelling, CancelNotPens = Cancelling, Cd = Cancelling, CancelingDocument = Cancelling, Negating = Cancelling, Annulment = Cancelling, zap = Cancelling, AnnulledWithoutReplacement = Cancelling, AnnulByDisableSL = Cancelling, AnnulErr = Cancelling, Аннулирующая = Cancelling, CancelCorr = Cancelling, CanceledByNext = Cancelling, Otm = Cancelling, IsCancellingCorrection = Cancelling, От99 = Cancelling,
-        Supplement = Additional, corAddInfo = Additional, eAdditional = Additional, AdditionalInf = Additional, Final = Additional, Addendum = Additional, Addition = Additional, AddingNotPens = Additional, Cf = Additional, Дополняющие = Additional, Dopolnjauuschie = Additional, ptcSupplement = Additional, Replace = Additional,
-        PensionWorksOnly = PensionSetting, PensionAssigned = PensionSetting, eInitiation = PensionSetting, FinalInfo = PensionSetting, Cancel7 = PensionSetting, PensionMaintenance = PensionSetting, Pension = PensionSetting, PensionSource = PensionSetting, Cx = PensionSetting, Naznachenie_pensii = PensionSetting, Assignment = PensionSetting, StrahPens = PensionSetting, ptcPension = PensionSetting,
+        Supplement = Additional, eAdditional = Additional, AdditionalInf = Additional, Addendum = Additional, Addition = Additional, AddingNotPens = Additional, Дополняющие = Additional, Dopolnjauuschie = Additional, ptcSupplement = Additional, Replace = Additional,
+        PensionWorksOnly = PensionSetting, PensionAssigned = PensionSetting, eInitiation = PensionSetting, FinalInfo = PensionSetting, PensionMaintenance = PensionSetting, Pension = PensionSetting, PensionSource = PensionSetting, Naznachenie_pensii = PensionSetting, Assignment = PensionSetting, StrahPens = PensionSetting, ptcPension = PensionSetting,
         SpecArg = Especial, eCommon = Especial, Special = Especial,
         OssChargesEmployer = OssPayment, eAssignOSS = OssPayment, OssPay = OssPayment, CancelBy140 = OssPayment, Oss = OssPayment,
         // the monthly report (2016) checker's names: a supplementing and a cancelling form name a period, an original does not
@@ -63,7 +63,11 @@ namespace DrasaVex.Domain.Enums
         Clarification = Source, dsctCorrection = Source, Adjustment = Correcting, FixSection1 = Correcting, dsctNewCorrection = Correcting,
         CancellingCorr = Cancelling, Removal = Cancelling, CancelCorrectionSK = Cancelling, clarification = Cancelling, CorrNumber = Cancelling, CS = Cancelling, NotifRefusal = Cancelling, RevokeOriginal = Cancelling, CorrNumeric = Cancelling, Corr18 = Cancelling,
         // the pension families' names: RSV registers, SZV-M 2016 (1 source, 2 supplementing, 3 cancelling), SZV-STAGE 2017 (pension subdocs take the pension kind), EFS-1 2023
-        Default = Source, FirstChannel = Source, Import = Source, Donation = Source, Local = Source, StartPaket = Additional, Clarify = Additional, Append = Additional, Preliminar = Cancelling,
-        Edit = Correcting, Change = Correcting, Revoke = Cancelling, Base = PensionSetting, Common = PensionSetting,
+        Default = Source, FirstChannel = Source, Import = Source, Donation = Source, Local = Source, StartPaket = Additional, Clarify = Additional, Preliminar = Cancelling,
+        Edit = Correcting, Revoke = Cancelling, Base = PensionSetting,
+        // the EFS-1 stage-block type codes 2 and 5 (pension, social-insurance payments), as the editor lists the kinds: 1 source, 2 pension, 3 correcting, 4 cancelling, 5 OSS
+        Final = PensionSetting, Cancel7 = OssPayment, Cf = PensionSetting, Cx = OssPayment,
+        // the SZV-STAGE 2017 sheaf's file types, as its import reads them back: 0 source, 1 supplementing (of CorrYear), 2 pension
+        corCorrect = Additional, corAddInfo = PensionSetting,
     }
 }

@@ -17,6 +17,8 @@ namespace DrasaVex.Domain.Security.Enum
         Merge = EditProps,
         UpdateDocVersion = ReceiveFromCourier,
         ImportReports = See,
-        All = 0x7
+        All = 0x7,
+        // names the desktop client (020) uses
+        Edit = EditProps,
     }
 }
