@@ -219,7 +219,7 @@ namespace DevExpress.XtraGrid.Views.Base
             SyncGrid();
             int idx = prevRow == null ? -1 : IndexOfRow(prevRow);
             int target = idx >= 0 ? idx : _rows.Count == 0 ? GridControl.InvalidRowHandle : Math.Max(0, Math.Min(prev < 0 ? 0 : prev, _rows.Count - 1));
-            SetFocus(target, _focusedColumn, prev != target || prevRow == null);
+            SetFocus(target, _focusedColumn, prev != target || (prevRow == null && IsValidRowHandle(target)));
         }
 
         int IndexOfRow(object row)
