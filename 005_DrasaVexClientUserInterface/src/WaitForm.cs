@@ -59,6 +59,7 @@ namespace DrasaVex.Client.UserInterface
     Default = None, Wait = None, Load = None, B2 = None, Show = None, Standart = None, Start = None, PreWait1 = None, UseNothing = None, Ressource = None,
     Cancelable = ShowCancelBtn,
     Delay = None, circle = None, Chart = None, SplashScreen = None, WaitWinForm = None,
+    Progress = 16, TopMost = 32,
   }
 
   namespace WaitFormInternal

@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Desktop
             return null;
         }
 
-        public static string slash(string path)
+        public static string slash(this string path)
         {
             // Null, empty or whitespace input gives ""; otherwise exactly one trailing backslash
             // is ensured: "C:\B2" becomes "C:\B2\".

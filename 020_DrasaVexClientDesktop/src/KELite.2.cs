@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Desktop
         // Вернуть успешность подбора сертификата по флагу авторизации на сервере Контур, 
         // ИНН-КПП и ФИО плательщика
         // и установить глобальные параметры соответствующего сертификата
-        private static bool choose_cert(bool to_sfr)
+        private static bool choose_cert(bool to_sfr = false)
         {
             bool spec = false;
             string fio_cond = "";

@@ -179,7 +179,7 @@ namespace DrasaVex.Client.Desktop
                 try { doc = core.FindDCById(kon_guid[i].ToString()); }
                 catch { }
 
-                Guid guid;
+                Guid guid = Guid.Empty;
 
                 if (doc != null && Guid.TryParse(doc_id[i].ToString(), out guid))
                 {

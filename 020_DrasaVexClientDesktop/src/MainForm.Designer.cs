@@ -19,7 +19,7 @@ namespace DrasaVex.Client.Desktop
         private DevExpress.XtraBars.BarButtonItem barButtonItem25;
         private DevExpress.XtraBars.BarButtonItem bbListDoc;
         private DevExpress.XtraBars.BarButtonItem bbListMcd;
-        private DevExpress.XtraBars.BarButtonItem biSearch;
+        internal DevExpress.XtraBars.BarButtonItem biSearch;
         private DevExpress.XtraBars.BarButtonItem barButtonItem2;
         private DevExpress.XtraBars.BarButtonItem barButtonXsdCheckFile;
         private DevExpress.XtraBars.BarButtonItem bbMasterB2WImport;

@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Desktop
 			var favoriteNavigatorClickEvent = eventAggregator.GetEvent<FavoriteNavigatorClickEvent>();
 			// Opening is done by the navigator through the event aggregator; this form only names
 			// the favourite and the target window.
-			favoriteNavigatorClickEvent.Publish(new NavigatorFavoriteClickEventArgs { FavoriteInfoObject = infoObject, FormHandle = form.Handle });
+			favoriteNavigatorClickEvent.Publish(new FavoriteNavigatorClickEventArgs { FavoriteInfoObject = infoObject, FormHandle = form.Handle });
 		}
 
 		private void bbiDelete_ItemClick(object sender, ItemClickEventArgs e)

@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
             {
                 // The source XML path comes from local settings, not from the caller, so Fill
                 // always reads whatever file that setting names.
-                CrsImportTwoSheetFromXml impt = new CrsImportTwoSheetFromXml(docId, LocalSettings.LocalSettings.Instance.ConverterXmlFirstTwoSheetDirIn);
+                CrsImportTwoSheetFromXml impt = new CrsImportTwoSheetFromXml(docId, LocalSettings.Instance.ConverterXmlFirstTwoSheetDirIn);
                 impt.SaveList();
             }
         }

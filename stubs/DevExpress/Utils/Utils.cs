@@ -161,6 +161,7 @@ namespace DevExpress.Utils
 		public int DataSourceIndex { get; }
 		public Size DesiredThumbnailSize { get; }
 		public Image ThumbnailImage { get; set; }
+		public Image CreateThumbnailImage(Image image, Size size) => image == null ? null : new Bitmap(image, size);
 		public Image CreateThumbnailImage(Image image)
 		{
 			if (image == null) return null;

@@ -404,7 +404,7 @@ namespace DevExpress.XtraEditors
 		CheckedListBoxItemCollection items;
 	}
 
-	public class CheckedListBoxItemCollection
+	public class CheckedListBoxItemCollection : System.Collections.Generic.IEnumerable<CheckedListBoxItem>
 	{
 		readonly CheckedListBoxControl owner;
 		internal CheckedListBoxItemCollection(CheckedListBoxControl owner) { this.owner = owner; }
@@ -419,6 +419,8 @@ namespace DevExpress.XtraEditors
 		}
 		public void AddRange(CheckedListBoxItem[] values) { foreach (var v in values) Add(v); }
 		public void Clear() { owner.BaseItems.Clear(); }
+		public System.Collections.Generic.IEnumerator<CheckedListBoxItem> GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
+		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
 	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }

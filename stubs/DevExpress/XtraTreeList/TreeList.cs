@@ -215,6 +215,11 @@ namespace DevExpress.XtraTreeList
 
     public class TreeList : TreeView, ISupportInitialize
     {
+        public new DevExpress.XtraEditors.Controls.BorderStyles BorderStyle
+        {
+            get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder : DevExpress.XtraEditors.Controls.BorderStyles.Default;
+            set => base.BorderStyle = value == DevExpress.XtraEditors.Controls.BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+        }
         object _dataSource;
         int _init, _unbound, _nextId;
         TreeListNode _focused;

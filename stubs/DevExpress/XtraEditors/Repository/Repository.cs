@@ -428,6 +428,7 @@ namespace DevExpress.XtraEditors.Repository
 		public RadioGroupItemCollection Items { get; } = new RadioGroupItemCollection();
 		public RadioGroupItemsLayout ItemsLayout { get; set; }
 		public RadioItemHorzAlignment ItemHorzAlignment { get; set; }
+		public DevExpress.Utils.HorzAlignment GlyphAlignment { get; set; }
 		public int Columns { get; set; }
 		public bool EnableFocusRect { get; set; }
 		public event EventHandler SelectedIndexChanged;
@@ -508,7 +509,8 @@ namespace DevExpress.XtraEditors.Repository
 		public bool ShowCaretInReadOnly { get; set; }
 		public RichTextEditExportOptions OptionsExport { get; } = new RichTextEditExportOptions();
 	}
-	public class RichTextEditExportOptions { public bool ExportPlainText { get; set; } }
+	public class RichTextEditExportOptions { public bool ExportPlainText { get; set; } public RtfExportOptions Rtf { get; } = new RtfExportOptions(); }
+	public class RtfExportOptions { public bool ExportTheme { get; set; } }
 }
 
 namespace DevExpress.XtraRichEdit
