@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Export
         SubFile,
         Warrant,
         Attachment,
-        Undefined = None, XML = MainFile, PFR = MainFile
+        Undefined = None, XML = MainFile, PFR = MainFile, Main = MainFile
     }
 
     public enum ExporterCheckMethod

@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Desktop.Favorite
             var curItem = (FavoriteInfo)favoriteInfoListBindingSource.Current;
             
             // Each call creates a new navigator under the same MDI parent as this panel.
-            var navigator = new NavigatorForm(isOpenedFromFavorite: true) { MdiParent = MdiParent };
+            var navigator = new NavigatorForm(isFromFavorite: true) { MdiParent = MdiParent };
             navigator.Show();
 
             var ep = ServiceLocator.Current.GetInstance<EventAggregator>();

@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 foreach (var child in childs)
                 {
                     var node = NavigationTree.AppendNode(ConvertEditToObjects(child), parent);
-                    node.SetNodeImageIndex();
+                    NavHelper.SetNodeImageIndex(node);
 
                     // Children that load on demand are not added yet. HasChildren shows the expand
                     // button so they can be fetched when the node is opened, unless the item asks

@@ -25,6 +25,7 @@ using DrasaVex.Domain.NavigationTreeItem.Edit;
 using DrasaVex.Domain.NavigatorBranchOffice.Criteria;
 using DrasaVex.Domain.NavigatorExecutiveOrEnvoy.Criteria;
 using DrasaVex.Domain.Navigator.GlobalReportStreams.Criteria;
+using GlobalReportStreamsCriteria = DrasaVex.Domain.Navigator.GlobalReportStreams.Criteria.GlobalReportStreamsCriteria;
 using DrasaVex.Domain.NavigatorReportPeriod.Criteria;
 using DrasaVex.Domain.NavigatorReportStream;
 using DrasaVex.Domain.NavigatorReportStream.Criteria;

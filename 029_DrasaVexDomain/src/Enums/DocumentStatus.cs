@@ -57,7 +57,7 @@ namespace DrasaVex.Domain.Enums
 		// names the desktop client (020) uses
 		Approved = Accepted,
 		Arm = 1000,
-		CheckFormat = 1001,
+		CheckFormat = Ready,
 		Compiling = 1002,
 		Contained = 1003,
 		CorectFNS = 1004,

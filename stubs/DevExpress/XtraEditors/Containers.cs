@@ -111,7 +111,7 @@ namespace DevExpress.XtraEditors
 		public IStyleController StyleController { get; set; }
 		public SuperToolTip SuperTip { get; set; }
 		public string ToolTip { get; set; }
-		public string ImageUri { get; set; }
+		public DevExpress.Utils.DxImageUri ImageUri { get; } = new DevExpress.Utils.DxImageUri();
 		public int ImageToTextIndent { get; set; }
 		public bool AutoWidthInLayoutControl { get; set; }
 		public bool AllowFocus { get => GetStyle(ControlStyles.Selectable); set => SetStyle(ControlStyles.Selectable, value); }
@@ -500,6 +500,18 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>Message boxes over the WinForms MessageBox (any button set given by args maps to the nearest standard set).</summary>
+	public static class ControlCollectionExtensions
+	{
+		/// <summary>Removes all child controls, disposing them when asked.</summary>
+		public static void Clear(this Control.ControlCollection controls, bool disposeItems)
+		{
+			var items = new Control[controls.Count];
+			controls.CopyTo(items, 0);
+			controls.Clear();
+			if (disposeItems) foreach (var c in items) c.Dispose();
+		}
+	}
+
 	public static class XtraMessageBox
 	{
 		public static bool SmartTextWrap { get; set; }
@@ -562,6 +574,9 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.Utils
 {
+	/// <summary>A named image of the image library (the name only; no library here).</summary>
+	public class DxImageUri { public string Uri { get; set; } }
+
 	public enum Locations { Default, Top, Bottom, Left, Right }
 	public enum GroupElementLocation { Default, BeforeText, AfterText }
 }
