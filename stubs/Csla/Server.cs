@@ -250,11 +250,13 @@ namespace Csla.Server
         protected void LoadProperty<P>(object obj, PropertyInfo<P> propertyInfo, P newValue) => T(obj).LoadField(propertyInfo, newValue);
         protected object ReadProperty(object obj, IPropertyInfo propertyInfo) => T(obj).ReadField(propertyInfo);
         protected P ReadProperty<P>(object obj, PropertyInfo<P> propertyInfo) => (P)T(obj).ReadField(propertyInfo);
-        protected void MarkOld(object obj) => T(obj).MarkOldCore();
-        protected void MarkNew(object obj) => T(obj).MarkNewCore();
+        // The factories also mark plain lists of children (021's DocumentEditFactory, DocumentInfoFactory: OiDataList): nothing to mark there.
+        static bool Plain(object obj) => obj is System.Collections.IList && !(obj is IPortalTarget);
+        protected void MarkOld(object obj) { if (!Plain(obj)) T(obj).MarkOldCore(); }
+        protected void MarkNew(object obj) { if (!Plain(obj)) T(obj).MarkNewCore(); }
         protected void MarkAsChild(object obj) => T(obj).MarkAsChildCore();
         protected void CheckRules(object obj) => T(obj).CheckAllRules();
-        protected void SetIsReadOnly(object obj, bool value) => T(obj).SetReadOnlyCore(value);
+        protected void SetIsReadOnly(object obj, bool value) { if (!Plain(obj)) T(obj).SetReadOnlyCore(value); }
         protected IDisposable BypassPropertyChecks(object obj)
         {
             var t = T(obj);
