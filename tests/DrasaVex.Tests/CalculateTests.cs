@@ -8,7 +8,10 @@ using DrasaVex.Client.Main.Controller.Calculate.DocCalc;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Client.Main.Module.Interface;
+using DrasaVex.Client.Solver;
 using DrasaVex.Core;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Util;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Prism.Events;
@@ -31,8 +34,8 @@ namespace DrasaVex.Tests
 
         public class Domain : IDisposable
         {
-            public readonly Side Server;
-            readonly AppDomain server;
+            public readonly Side Server, Client;
+            readonly AppDomain server, client;
 
             public Domain()
             {
@@ -45,37 +48,64 @@ namespace DrasaVex.Tests
                     Directory.CreateDirectory(Path.GetDirectoryName(to));
                     File.Copy(t, to, true);
                 }
-                var file = Path.Combine(Programs.Bin, "..", "033_part/App.config");
-                server = AppDomain.CreateDomain("calc", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
-                Server = (Side)server.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
+                server = Make("033_part/App.config", out Server);
                 Server.Start();
+                client = Make("020_DrasaVexClientDesktop/app.config", out Client);
+                Client.ClientStart(Server.ClientStart(null));
             }
 
-            public void Dispose() => AppDomain.Unload(server);
+            static AppDomain Make(string config, out Side side)
+            {
+                var file = Path.Combine(Programs.TempDir(), "app.config");
+                File.WriteAllText(file, File.ReadAllText(Path.Combine(Programs.Bin, "..", config)).Replace(":9910/", ":19920/").Replace(":9911/", ":19921/"));
+                var domain = AppDomain.CreateDomain(config, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
+                side = (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
+                return domain;
+            }
+
+            public void Dispose()
+            {
+                Server.Stop();
+                AppDomain.Unload(client);
+                AppDomain.Unload(server);
+            }
         }
 
         public class Side : MarshalByRefObject
         {
             IB2DocumentManager docs;
+            readonly DataPortalTests.Side services = new DataPortalTests.Side();
 
-            /// <summary>The desktop's start (B2Bootstrapper, MainModule, the module loaders) over the in-process portal to 021.</summary>
+            /// <summary>
+            /// The application server's services (for the client's licence queries), and the desktop's start (B2Bootstrapper, MainModule,
+            /// the module loaders) over the in-process portal to 021.
+            /// </summary>
             public void Start()
             {
-                B2LocalContext.IsPgSql = true;
+                services.Start();
                 var container = new UnityContainer();
                 container.RegisterInstance(new EventAggregator());
                 var locator = new UnityServiceLocator(container);
                 ServiceLocator.SetLocatorProvider(() => locator);
-                new DataPortalTests.Side().ClientStart(null);
                 new MainModule(container).Initialize();
                 foreach (var loader in container.ResolveAll<IB2ModuleLoader>()) loader.Load();
                 docs = container.Resolve<IB2DocumentManager>();
             }
 
-            /// <summary>A stream of a new tax payer, the form 99026 of a doc type of its own, a period of the database.</summary>
-            Guid[] Seed()
+            public void Stop() => services.Stop();
+            public SecurityMode ClientStart(SecurityMode? mode) => services.ClientStart(mode);
+
+            /// <summary>The desktop's question before it calculates a document (FormDocument's Calculate), over WCF to the server's solver.</summary>
+            public string MayCalculate(Guid docId)
             {
-                var ids = new DataPortalTests.Side().MakeStream("76" + DateTime.Now.Ticks % 100000000);
+                var solver = new SolverRequest(true);
+                return solver.IsOperationAllowedForDocument(docId, SolvOperation.Calc) + "|" + solver.ErrorMessage;
+            }
+
+            /// <summary>A stream of a new tax payer, the form 99026 of a doc type of its own, a period of the database.</summary>
+            public Guid[] Seed()
+            {
+                var ids = services.MakeStream("76" + DateTime.Now.Ticks % 100000000);
                 using (var db = new B2PgDbContext())
                 {
                     var type = new B2NDocType { Id = Guid.NewGuid(), TypeName = "Форма " + Form, Description = "Форма " + Form };
@@ -85,6 +115,27 @@ namespace DrasaVex.Tests
                     db.SaveChanges();
                     return ids.Concat(new[] { db.B2NReportPeriod.OrderBy(p => p.BeginDate).First().Id, form.Id, type.Id }).ToArray();
                 }
+            }
+
+            /// <summary>A new document of the form saved as the desktop's first save does; its id.</summary>
+            public string NewDocument(Guid[] ids)
+            {
+                var report = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString());
+                report.SaveReport(false, false, false, false, false);
+                B2StandardReport.ClearReport(report.ReportId);
+                return report.ReportPar.DocId;
+            }
+
+            public void Drop(Guid[] ids, string docId)
+            {
+                using (var db = new B2PgDbContext())
+                {
+                    if (docId != null) db.B2NDocument.Remove(db.B2NDocument.Find(Guid.Parse(docId)));
+                    db.B2NDocForm.Remove(db.B2NDocForm.Find(ids[6]));
+                    db.B2NDocType.Remove(db.B2NDocType.Find(ids[7]));
+                    db.SaveChanges();
+                }
+                services.DropStream(ids.Take(5).ToArray());
             }
 
             /// <summary>
@@ -117,14 +168,7 @@ namespace DrasaVex.Tests
                 }
                 finally
                 {
-                    using (var db = new B2PgDbContext())
-                    {
-                        if (docId != null) db.B2NDocument.Remove(db.B2NDocument.Find(Guid.Parse(docId)));
-                        db.B2NDocForm.Remove(db.B2NDocForm.Find(ids[6]));
-                        db.B2NDocType.Remove(db.B2NDocType.Find(ids[7]));
-                        db.SaveChanges();
-                    }
-                    new DataPortalTests.Side().DropStream(ids.Take(5).ToArray());
+                    Drop(ids, docId);
                 }
             }
         }
@@ -151,6 +195,23 @@ namespace DrasaVex.Tests
             Assert.Equal("1000", r[1]);
             Assert.Equal("Success", r[2]);
             Assert.Equal("", r[3]);
+        }
+
+        [Fact]
+        public void WithoutALicenceTheServerRefusesTheDesktopsCalculation()
+        {
+            var ids = d.Server.Seed();
+            string docId = null;
+            try
+            {
+                docId = d.Server.NewDocument(ids);
+                var r = d.Client.MayCalculate(Guid.Parse(docId));
+                Assert.Equal("False|Расчет документа доступен только в полнофункциональном режиме.", r);
+            }
+            finally
+            {
+                d.Server.Drop(ids, docId);
+            }
         }
     }
 }
