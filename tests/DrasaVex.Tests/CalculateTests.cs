@@ -1,0 +1,217 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CommonServiceLocator;
+using DrasaVex.Client.Main.Controller;
+using DrasaVex.Client.Main.Controller.Calculate.DocCalc;
+using DrasaVex.Client.Main.Controller.StandardReport;
+using DrasaVex.Client.Main.Controller.VerifyKS;
+using DrasaVex.Client.Main.Module.Interface;
+using DrasaVex.Client.Solver;
+using DrasaVex.Core;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.Security.Enum;
+using DrasaVex.Domain.Util;
+using DrasaVex.Server.Factory.Main.PgSqlServer;
+using Prism.Events;
+using Unity;
+using Unity.ServiceLocation;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>
+    /// 026's document path as the desktop joins it: MainModule's loader registers B2DocumentManager, which builds a document of the
+    /// form 99026 (026's Templates, copied beside the program) for a tax payer's stream and period; B2Calculate computes its total,
+    /// the control ratio finds a given mismatch, and the document is saved and read back through the in-process data portal.
+    /// </summary>
+    public class CalculateTests : IClassFixture<CalculateTests.Domain>
+    {
+        const string Form = "99026";
+        static readonly string A = CellKey.ConvertCellNumber("010001000001"), B = CellKey.ConvertCellNumber("010002000001"),
+            Total = CellKey.ConvertCellNumber("010003000001"), Given = CellKey.ConvertCellNumber("010004000001");
+
+        public class Domain : IDisposable
+        {
+            public readonly Side Server, Client;
+            readonly AppDomain server, client;
+
+            public Domain()
+            {
+                Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
+                    "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
+                // The program's templates (026's, in bin) where the running program reads them: beside it.
+                foreach (var t in Directory.GetFiles(Path.Combine(Programs.Bin, "Templates"), "*.xml", SearchOption.AllDirectories))
+                {
+                    var to = Path.Combine(Application.StartupPath, t.Substring(Programs.Bin.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(to));
+                    File.Copy(t, to, true);
+                }
+                server = Make("033_part/App.config", out Server);
+                Server.Start();
+                client = Make("020_DrasaVexClientDesktop/app.config", out Client);
+                Client.ClientStart(Server.ClientStart(null));
+            }
+
+            static AppDomain Make(string config, out Side side)
+            {
+                var file = Path.Combine(Programs.TempDir(), "app.config");
+                File.WriteAllText(file, File.ReadAllText(Path.Combine(Programs.Bin, "..", config)).Replace(":9910/", ":19920/").Replace(":9911/", ":19921/"));
+                var domain = AppDomain.CreateDomain(config, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
+                side = (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
+                return domain;
+            }
+
+            public void Dispose()
+            {
+                Server.Stop();
+                AppDomain.Unload(client);
+                AppDomain.Unload(server);
+            }
+        }
+
+        public class Side : MarshalByRefObject
+        {
+            IB2DocumentManager docs;
+            readonly DataPortalTests.Side services = new DataPortalTests.Side();
+
+            /// <summary>
+            /// The application server's services (for the client's licence queries), and the desktop's start (B2Bootstrapper, MainModule,
+            /// the module loaders) over the in-process portal to 021.
+            /// </summary>
+            public void Start()
+            {
+                services.Start();
+                var container = new UnityContainer();
+                container.RegisterInstance(new EventAggregator());
+                var locator = new UnityServiceLocator(container);
+                ServiceLocator.SetLocatorProvider(() => locator);
+                new MainModule(container).Initialize();
+                foreach (var loader in container.ResolveAll<IB2ModuleLoader>()) loader.Load();
+                docs = container.Resolve<IB2DocumentManager>();
+            }
+
+            public void Stop() => services.Stop();
+            public SecurityMode ClientStart(SecurityMode? mode) => services.ClientStart(mode);
+
+            /// <summary>The desktop's question before it calculates a document (FormDocument's Calculate), over WCF to the server's solver.</summary>
+            public string MayCalculate(Guid docId)
+            {
+                var solver = new SolverRequest(true);
+                return solver.IsOperationAllowedForDocument(docId, SolvOperation.Calc) + "|" + solver.ErrorMessage;
+            }
+
+            /// <summary>A stream of a new tax payer, the form 99026 of a doc type of its own, a period of the database.</summary>
+            public Guid[] Seed()
+            {
+                var ids = services.MakeStream("76" + DateTime.Now.Ticks % 100000000);
+                using (var db = new B2PgDbContext())
+                {
+                    var type = new B2NDocType { Id = Guid.NewGuid(), TypeName = "Форма " + Form, Description = "Форма " + Form };
+                    var form = new B2NDocForm { Id = Guid.NewGuid(), DocTypeId = type.Id, BeginDate = new DateTime(2010, 1, 1), DocFormNum = Form };
+                    db.B2NDocType.Add(type);
+                    db.B2NDocForm.Add(form);
+                    db.SaveChanges();
+                    return ids.Concat(new[] { db.B2NReportPeriod.OrderBy(p => p.BeginDate).First().Id, form.Id, type.Id }).ToArray();
+                }
+            }
+
+            /// <summary>A new document of the form saved as the desktop's first save does; its id.</summary>
+            public string NewDocument(Guid[] ids)
+            {
+                var report = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString());
+                report.SaveReport(false, false, false, false, false);
+                B2StandardReport.ClearReport(report.ReportId);
+                return report.ReportPar.DocId;
+            }
+
+            public void Drop(Guid[] ids, string docId)
+            {
+                using (var db = new B2PgDbContext())
+                {
+                    if (docId != null) db.B2NDocument.Remove(db.B2NDocument.Find(Guid.Parse(docId)));
+                    db.B2NDocForm.Remove(db.B2NDocForm.Find(ids[6]));
+                    db.B2NDocType.Remove(db.B2NDocType.Find(ids[7]));
+                    db.SaveChanges();
+                }
+                services.DropStream(ids.Take(5).ToArray());
+            }
+
+            /// <summary>
+            /// Builds the document, sets the cells as the form's grid does (the total's binding blank), calculates ("algorithms", as the
+            /// form's Calculate), checks (B2VerifyProcess, as the form's Check), saves (as on the document's first save) and reads it back.
+            /// </summary>
+            public string[] CalculateCheckSave(string a, string b, string given)
+            {
+                var ids = Seed();
+                string docId = null;
+                try
+                {
+                    var reportId = docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString();
+                    var report = B2StandardReport.GetItem(reportId);
+                    report.Bk.SetValue(A, a, iscreate: true);
+                    report.Bk.SetValue(B, b, iscreate: true);
+                    report.Bk.SetValue(Given, given, iscreate: true);
+                    report.Bk.SetValue(Total, "", iscreate: true);
+                    var calculated = new B2ProcessCalculate(reportId).Process("algorithms");
+                    var total = report.Bk.GetValue(Total);
+                    var check = new B2VerifyProcess().Process(false, null, report.ReportPar);
+                    var errors = string.Join("|", check.TemplateErrors.Select(e => e.LeftSide + e.OperationMark + e.RightSide));
+                    report.SaveReport(false, false, false, false, false);
+                    docId = report.ReportPar.DocId;
+                    B2StandardReport.ClearReport(reportId);
+                    var back = new B2StandardReport(new ReportParams(docId));
+                    var r = new[] { calculated.ToString(), total, check.Rez.ToString(), errors, back.Bk.GetValue(Total), back.Bk.GetValue(Given) };
+                    B2StandardReport.ClearReport(back.ReportId);
+                    return r;
+                }
+                finally
+                {
+                    Drop(ids, docId);
+                }
+            }
+        }
+
+        readonly Domain d;
+        public CalculateTests(Domain domain) { d = domain; }
+
+        [Fact]
+        public void TheTotalIsCalculatedTheControlRatioFindsTheMismatchAndTheDocumentIsSaved()
+        {
+            var r = d.Server.CalculateCheckSave("100", "23", "124");
+            Assert.Equal("True", r[0]);
+            Assert.Equal("123", r[1]);                          // SUM of the two cells, by the template's formula
+            Assert.Equal("RcError", r[2]);
+            Assert.Equal("124=123", r[3]);                      // line 040 given against the calculated 030
+            Assert.Equal("123", r[4]);                          // both read back from the database
+            Assert.Equal("124", r[5]);
+        }
+
+        [Fact]
+        public void AConsistentDocumentPassesTheCheck()
+        {
+            var r = d.Server.CalculateCheckSave("1500", "-500", "1000");
+            Assert.Equal("1000", r[1]);
+            Assert.Equal("Success", r[2]);
+            Assert.Equal("", r[3]);
+        }
+
+        [Fact]
+        public void WithoutALicenceTheServerRefusesTheDesktopsCalculation()
+        {
+            var ids = d.Server.Seed();
+            string docId = null;
+            try
+            {
+                docId = d.Server.NewDocument(ids);
+                var r = d.Client.MayCalculate(Guid.Parse(docId));
+                Assert.Equal("False|Расчет документа доступен только в полнофункциональном режиме.", r);
+            }
+            finally
+            {
+                d.Server.Drop(ids, docId);
+            }
+        }
+    }
+}
