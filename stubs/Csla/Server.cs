@@ -250,11 +250,12 @@ namespace Csla.Server
         protected void LoadProperty<P>(object obj, PropertyInfo<P> propertyInfo, P newValue) => T(obj).LoadField(propertyInfo, newValue);
         protected object ReadProperty(object obj, IPropertyInfo propertyInfo) => T(obj).ReadField(propertyInfo);
         protected P ReadProperty<P>(object obj, PropertyInfo<P> propertyInfo) => (P)T(obj).ReadField(propertyInfo);
-        protected void MarkOld(object obj) => T(obj).MarkOldCore();
-        protected void MarkNew(object obj) => T(obj).MarkNewCore();
+        // The state calls leave a list that is no business object (021 passes its plain OiDataList) as it is.
+        protected void MarkOld(object obj) => (obj as IPortalTarget)?.MarkOldCore();
+        protected void MarkNew(object obj) => (obj as IPortalTarget)?.MarkNewCore();
         protected void MarkAsChild(object obj) => T(obj).MarkAsChildCore();
         protected void CheckRules(object obj) => T(obj).CheckAllRules();
-        protected void SetIsReadOnly(object obj, bool value) => T(obj).SetReadOnlyCore(value);
+        protected void SetIsReadOnly(object obj, bool value) => (obj as IPortalTarget)?.SetReadOnlyCore(value);
         protected IDisposable BypassPropertyChecks(object obj)
         {
             var t = T(obj);

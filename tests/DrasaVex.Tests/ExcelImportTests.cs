@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Csla;
+using CommonServiceLocator;
+using DocumentFormat.OpenXml;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
+using DrasaVex.Client.Exchange.DataManager.DocManager;
+using DrasaVex.Client.Exchange.Excel;
+using DrasaVex.Client.Exchange.Excel.Templates.Прослеживаемость;
+using DrasaVex.Client.Interface.MessageBox;
+using DrasaVex.Client.Main.Controller;
+using DrasaVex.Client.Main.Module.Interface;
+using DrasaVex.Core;
+using DrasaVex.Domain.App.AppSettings.Edit;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.ReportStream.Edit;
+using DrasaVex.Domain.Security;
+using DrasaVex.Server.Factory.Main.PgSqlServer;
+using Unity;
+using Unity.ServiceLocation;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>
+    /// 013's import of form 868 ("Отчет об операциях", Import1169010) from a workbook made here, into a document of the CI database
+    /// through 019's DocMan and 026's B2DocumentManager, in a domain with the server's config (in-process data portal); the form's
+    /// templates are the plainest ones the report needs, written where ReportParams reads them.
+    /// </summary>
+    public class ExcelImportTests
+    {
+        const string Form = "868";
+
+        public class Side : MarshalByRefObject
+        {
+            class Box : IMessageBox
+            {
+                public readonly List<string> Shown = new List<string>();
+                public HDialogResult MessageBox(string text, string caption, HMessageBoxButtons buttons, HMessageBoxIcon icon) { Shown.Add(text); return HDialogResult.OK; }
+            }
+
+            /// <summary>The desktop's event log (020 registers its NewEvent): the events the save writes.</summary>
+            class Events : DrasaVex.Client.Desktop.Module.Interface.INewEvent
+            {
+                public static readonly List<string> Created = new List<string>();
+                public void Create(DrasaVex.Domain.EventLog.EventType eType, Guid? docId = null, string othersInfo = null) => Created.Add(eType.ToString());
+            }
+
+            static void Templates()
+            {
+                string dir = Path.Combine(System.Windows.Forms.Application.StartupPath, "Templates");
+                Directory.CreateDirectory(Path.Combine(dir, "B2N"));
+                File.WriteAllText(Path.Combine(dir, Form + ".xml"),
+                    "<package><templates><template key='010000000000' name='Отчет об операциях'><columns/><rows><row key='010000100000' type='dynamic'>" +
+                    string.Concat(Enumerable.Range(1, 14).Select(i => $"<cell key='0100001{i:00000}' value_type='S'/>")) + "</row></rows></template></templates></package>");
+                File.WriteAllText(Path.Combine(dir, "B2N", Form + "_B2N.xml"),
+                    "<package><main_templates><main_template link_key='010000000000' name='Отчет об операциях'/></main_templates><masters/></package>");
+            }
+
+            static Guid Document(Guid tp, Guid stream)
+            {
+                using (var db = new B2PgDbContext())
+                {
+                    Guid type = Guid.NewGuid(), form = Guid.NewGuid(), level = Guid.NewGuid(), period = Guid.NewGuid(), doc = Guid.NewGuid();
+                    db.B2NDocType.Add(new B2NDocType { Id = type, TypeName = "Отчет об операциях", Description = "Отчет об операциях" });
+                    db.B2NDocForm.Add(new B2NDocForm { Id = form, DocTypeId = type, BeginDate = new DateTime(2024, 1, 1), DocFormNum = Form });
+                    db.B2NReportLevel.Add(new B2NReportLevel { Id = level, Name = "Квартал", Alias = "quarter", LevelType = "Quarter", Visible = true });
+                    db.B2NReportPeriod.Add(new B2NReportPeriod { Id = period, ReportLevelId = level, PeriodIndex = 1, BeginDate = new DateTime(2025, 1, 1), EndDate = new DateTime(2025, 3, 31) });
+                    db.B2NDocument.Add(new B2NDocument { Id = doc, DocTypeId = type, Status = 1, TaxPayerId = tp, DocNumber = 1, DocVersion = DateTime.Now, KondcGuid = "",
+                        InstanceNumber = 1, ReportPeriodId = period, DocFormId = form, ReportStreamId = stream });
+                    db.SaveChanges();
+                    return doc;
+                }
+            }
+
+            static string Workbook(params string[][] rows)
+            {
+                var path = Path.Combine(Programs.TempDir(), "868.xlsx");
+                using (var doc = SpreadsheetDocument.Create(path, SpreadsheetDocumentType.Workbook))
+                {
+                    var wb = doc.AddWorkbookPart();
+                    wb.Workbook = new Workbook();
+                    var ws = wb.AddNewPart<WorksheetPart>();
+                    var data = new SheetData();
+                    uint r = 5;
+                    foreach (var row in rows)
+                    {
+                        var xr = new Row { RowIndex = r };
+                        for (int i = 0; i < row.Length; i++)
+                            if (row[i] != null)
+                                xr.Append(new Cell { CellReference = (char)('A' + i) + r.ToString(), DataType = CellValues.String, CellValue = new CellValue(row[i]) });
+                        data.Append(xr);
+                        r++;
+                    }
+                    ws.Worksheet = new Worksheet(data);
+                    wb.Workbook.AppendChild(new Sheets(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "Отчет об операциях" }));
+                }
+                return path;
+            }
+
+            /// <summary>Imports two rows; gives back the entry point's result, the messages shown and the cells of the document read back through a new DocMan.</summary>
+            public string[] Import()
+            {
+                try { return DoImport(); } catch (Exception e) { return new[] { e.ToString() }; }   // the domain's exceptions may not cross
+            }
+
+            string[] DoImport()
+            {
+                B2LocalContext.IsPgSql = true;
+                var uc = new UnityContainer();
+                uc.RegisterType<IB2DocumentManager, B2DocumentManager>();
+                uc.RegisterType<DrasaVex.Client.Desktop.Module.Interface.INewEvent, Events>();
+                ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(uc));
+                ApplicationContext.ClientContext.SetIsDebugMode(false);
+                ApplicationContext.ClientContext.SetSecurityMode(AppSettingsEdit.Obj.SecurityMode);
+                Templates();
+
+                var inn = "76" + DateTime.Now.Ticks % 100000000;
+                var ids = new DataPortalTests.Side().Seed(inn);
+                var rs = ReportStreamEdit.NewReportStream(ids[0]);
+                rs.ReportStreamTypeValue = ReportStreamType.Fns;
+                rs.ReceiverId = ids[1];
+                rs.ReceiverCode = "7701";
+                rs.ReceiverName = "ИФНС 7701";
+                rs.ReportStreamShortName = "Excel " + inn;
+                var docId = Document(ids[0], rs.Save().Id);
+
+                var box = new Box();
+                var rp = new ExcelRepParams { docID = docId, docFormNum = Form, MessageBox = box,
+                    fileNames = new[] { Workbook(new[] { "1", null, "ТОВАР-1", "Шт" }, new[] { "2", null, "ТОВАР-2", null, "Коробка" }) } };
+                var ok = Import1169010.execImport(rp);
+
+                var dm = new DocMan(docId);
+                var rows = dm.getDynamicRowsIndexes("010000100001").ToList();
+                return new[] { ok.ToString(), string.Join("|", box.Shown), string.Join("|", rp.errorMessages) + string.Join("|", Events.Created), rows.Count.ToString() }
+                    .Concat(rows.SelectMany(i => new[] { dm.getDynaRowCellValue("010000100001", i), dm.getDynaRowCellValue("010000100003", i),
+                        dm.getDynaRowCellValue("010000100004", i), dm.getDynaRowCellValue("010000100005", i) })).ToArray();
+            }
+        }
+
+        [Fact]
+        public void AWorkbookImportsIntoTheDynamicRowsOfTheDocument()
+        {
+            Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
+                "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
+            var file = Path.Combine(Programs.TempDir(), "server.config");
+            File.Copy(Path.Combine(Programs.Bin, "..", "033_part", "App.config"), file);
+            var domain = AppDomain.CreateDomain("excel", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
+            try
+            {
+                var side = (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
+                var r = side.Import();
+                Assert.True(r[0] == "True", string.Join("\n", r));
+                Assert.Equal("", r[1]);                                   // no message shown to the user
+                Assert.Equal(new[] { "2", "1", "ТОВАР-1", "Шт", "", "2", "ТОВАР-2", "", "Коробка" }, r.Skip(3).ToArray());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+    }
+}
