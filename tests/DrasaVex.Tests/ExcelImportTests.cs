@@ -42,11 +42,10 @@ namespace DrasaVex.Tests
                 public HDialogResult MessageBox(string text, string caption, HMessageBoxButtons buttons, HMessageBoxIcon icon) { Shown.Add(text); return HDialogResult.OK; }
             }
 
-            /// <summary>The desktop's event log (020 registers its NewEvent): the events the save writes.</summary>
+            /// <summary>In place of the desktop's event log (020 registers its NewEvent), which the save writes to.</summary>
             class Events : DrasaVex.Client.Desktop.Module.Interface.INewEvent
             {
-                public static readonly List<string> Created = new List<string>();
-                public void Create(DrasaVex.Domain.EventLog.EventType eType, Guid? docId = null, string othersInfo = null) => Created.Add(eType.ToString());
+                public void Create(DrasaVex.Domain.EventLog.EventType eType, Guid? docId = null, string othersInfo = null) { }
             }
 
             static void Templates()
@@ -101,7 +100,7 @@ namespace DrasaVex.Tests
                 return path;
             }
 
-            /// <summary>Imports two rows; gives back the entry point's result, the messages shown and the cells of the document read back through a new DocMan.</summary>
+            /// <summary>Two imports into one new document.</summary>
             public string[] Import()
             {
                 try { return DoImport(); } catch (Exception e) { return new[] { e.ToString() }; }   // the domain's exceptions may not cross
@@ -128,15 +127,20 @@ namespace DrasaVex.Tests
                 rs.ReportStreamShortName = "Excel " + inn;
                 var docId = Document(ids[0], rs.Save().Id);
 
-                var box = new Box();
-                var rp = new ExcelRepParams { docID = docId, docFormNum = Form, MessageBox = box,
-                    fileNames = new[] { Workbook(new[] { "1", null, "ТОВАР-1", "Шт" }, new[] { "2", null, "ТОВАР-2", null, "Коробка" }) } };
-                var ok = Import1169010.execImport(rp);
+                return Run(docId, new[] { "1", null, "ТОВАР-1", "Шт" }, new[] { "2", null, "ТОВАР-2", null, "Коробка" })
+                    .Concat(Run(docId, new[] { "7", null, "ТОВАР-7" })).ToArray();
+            }
 
+            /// <summary>Imports the rows as FormDocument's command does; gives back the result, the messages shown and the cells read back through a new DocMan.</summary>
+            static string[] Run(Guid docId, params string[][] rows)
+            {
+                var box = new Box();
+                var rp = new ExcelRepParams { docID = docId, docFormNum = Form, MessageBox = box, fileNames = new[] { Workbook(rows) } };
+                var ok = Import1169010.execImport(rp);
                 var dm = new DocMan(docId);
-                var rows = dm.getDynamicRowsIndexes("010000100001").ToList();
-                return new[] { ok.ToString(), string.Join("|", box.Shown), string.Join("|", rp.errorMessages) + string.Join("|", Events.Created), rows.Count.ToString() }
-                    .Concat(rows.SelectMany(i => new[] { dm.getDynaRowCellValue("010000100001", i), dm.getDynaRowCellValue("010000100003", i),
+                var read = dm.getDynamicRowsIndexes("010000100001").ToList();
+                return new[] { ok.ToString(), string.Join("|", box.Shown), string.Join("|", rp.errorMessages), read.Count.ToString() }
+                    .Concat(read.SelectMany(i => new[] { dm.getDynaRowCellValue("010000100001", i), dm.getDynaRowCellValue("010000100003", i),
                         dm.getDynaRowCellValue("010000100004", i), dm.getDynaRowCellValue("010000100005", i) })).ToArray();
             }
         }
@@ -153,9 +157,10 @@ namespace DrasaVex.Tests
             {
                 var side = (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
                 var r = side.Import();
-                Assert.True(r[0] == "True", string.Join("\n", r));
-                Assert.Equal("", r[1]);                                   // no message shown to the user
-                Assert.Equal(new[] { "2", "1", "ТОВАР-1", "Шт", "", "2", "ТОВАР-2", "", "Коробка" }, r.Skip(3).ToArray());
+                Assert.True(r[0] == "True" && r[12] == "True", string.Join("\n", r));
+                Assert.Equal(new[] { "", "", "2", "1", "ТОВАР-1", "Шт", "", "2", "ТОВАР-2", "", "Коробка" }, r.Take(12).Skip(1).ToArray());
+                // a second import replaces the section's rows (the warning FormDocument asks first)
+                Assert.Equal(new[] { "", "", "1", "7", "ТОВАР-7", "", "" }, r.Skip(13).ToArray());
             }
             finally
             {
