@@ -22,7 +22,7 @@ namespace DrasaVex.Domain.Enums
         IndividualPerson = PrivatePerson,
         JurSubject = LegalPerson,
         Person = PrivatePerson,
-        TaxPayer = 101,
+        TaxPayer = LegalPerson,
         org = LegalPerson,
         Individual = PrivatePerson, UL = LegalPerson, TypeLegalPerson = LegalPerson,
         LawEntity = LegalPerson, PrivateEntrepreneur = Envoy,

@@ -773,7 +773,8 @@ namespace DrasaVex.Client.Main.Common.Records.Core
 
             /// <summary>
             /// Gets the sub-record whose ID the owner's data holds, loading it on first use and again
-            /// when the ID changes; null when the ID is empty or the owner has no data.
+            /// when the ID changes; an empty ID gives an empty record (its properties read their defaults, as callers such as
+            /// Person.IsBranch rely on); null when the owner has no data.
             /// </summary>
             internal TSubRecord Get(RecordBase<TDerived, IdType> aThis)
             {
@@ -788,7 +789,7 @@ namespace DrasaVex.Client.Main.Common.Records.Core
                 if (sub == null || !EqualityComparer<SubIdType>.Default.Equals(sub.ID, id))
                 {
                     if (sub != null) sub.Close();
-                    sub = EqualityComparer<SubIdType>.Default.Equals(id, default(SubIdType)) ? null : RecordBase<TSubRecord, SubIdType>.LoadRecord(id);
+                    sub = RecordBase<TSubRecord, SubIdType>.LoadRecord(id);
                     aThis.fSubRecords[fSubRecordIndex] = sub;
                 }
                 return sub;

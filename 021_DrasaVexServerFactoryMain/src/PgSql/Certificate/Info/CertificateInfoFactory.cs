@@ -32,12 +32,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Certificate.Info
       B2NCertificate dto = null;
       using (var ctx = Csla.Data.EF6.DbContextManager<DrasaVex.Server.Factory.Main.PgSqlServer.B2PgDbContext>.GetManager("B2PgDbContext"))
       {
-          // The type is included so its code and name can be read after the context is released.
+          // Read while the context is open: a certificate without a type would otherwise try to load it from the released context.
           dto = ctx.DbContext.B2NCertificate.Include(s => s.B2NCertificateType).FirstOrDefault(a => a.Id == aId);
+          return LoadFromDto(dto);
       }
-
-      var result = LoadFromDto(dto);
-      return result;
     }
 
     private DrasaVex.Domain.Certificate.Info.CertificateInfo LoadFromDto(B2NCertificate aDto)

@@ -1,0 +1,217 @@
+using System;
+using System.IO;
+using System.Linq;
+using CommonServiceLocator;
+using DrasaVex.Client.Interface.Pfr;
+using DrasaVex.Client.Main.Common.Records;
+using DrasaVex.Client.Main.Export;
+using DrasaVex.Client.Main.Pfr;
+using DrasaVex.Client.Main.Pfr.Export;
+using DrasaVex.Client.Main.Pfr.Implementers;
+using DrasaVex.Client.Main.Pfr.SDCore;
+using DrasaVex.Client.Main.Controller.VerifyKS.Result;
+using DrasaVex.Domain.Document.Command;
+using DrasaVex.Domain.Document.Edit;
+using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.Interfaces;
+using DrasaVex.Domain.OsnoTaxPayer.Edit;
+using DrasaVex.Domain.ReportStream.Edit;
+using DrasaVex.Server.Factory.Main.PgSqlServer;
+using Unity;
+using Unity.ServiceLocation;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>
+    /// 006's personified forms as the desktop runs them: a document made by CreateDocumentForImportCommand in a tax payer's PFR
+    /// report stream, its records written through PfrDocContext, checked by PfrEngine with the checker ImplementersProvider gives
+    /// for the form number, and exported by PfrExportDispatcher; the client domain (020 config) talks to the server domain
+    /// (033 config, 021's factories and PfrDocQueries) over WCF on ports 19930/19931.
+    /// </summary>
+    public class PfrTests : IClassFixture<PfrTests.Domains>
+    {
+        public class Domains : IDisposable
+        {
+            public readonly Side Server, Client;
+            readonly AppDomain server, client;
+
+            public Domains()
+            {
+                Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
+                    "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
+                var service = File.ReadAllText(Path.Combine(Programs.Bin, "..", "033_part/App.config"));
+                server = Make("server", service, out Server);
+                Server.Start();
+                var mode = Server.ClientStart(null);
+                // The desktop's portal and query endpoints (020 config) on a config that also reaches the database: the factories'
+                // [RunLocal] fetches (DocumentLightInfo of every document record) run in the calling domain.
+                var desktop = File.ReadAllText(Path.Combine(Programs.Bin, "..", "020_DrasaVexClientDesktop/app.config"));
+                client = Make("client", service
+                    .Replace("<appSettings>", "<appSettings>\n    <add key=\"CslaDataPortalProxy\" value=\"Csla.DataPortalClient.WcfProxy, Csla\" />")
+                    .Replace(Between(service, "<services>", "</services>"), Between(desktop, "<client>", "</client>").Replace("\"netTcpBinding\"", "\"customBinding\""))
+                    // Mono's netTcpBinding always flows transactions: each channel factory it opens leaves a completed TransactionScope
+                    // current on the calling thread, which fails the next local EF call there. The same wire without the flow element:
+                    .Replace(Between(service, "<netTcpBinding>", "</netTcpBinding>"), "<customBinding><binding name=\"B2NetTcp\" openTimeout=\"00:30:00\" closeTimeout=\"00:30:00\" " +
+                        "receiveTimeout=\"00:30:00\" sendTimeout=\"00:30:00\"><binaryMessageEncoding><readerQuotas maxDepth=\"1024\" maxStringContentLength=\"2147483647\" " +
+                        "maxArrayLength=\"2147483647\" maxBytesPerRead=\"2147483647\" /></binaryMessageEncoding><tcpTransport transferMode=\"Streamed\" " +
+                        "maxReceivedMessageSize=\"2147483647\" maxBufferSize=\"2147483647\" maxBufferPoolSize=\"2147483647\" /></binding></customBinding>"), out Client);
+                Client.ClientStart(mode);
+            }
+
+            static string Between(string text, string open, string close) =>
+                text.Substring(text.IndexOf(open), text.IndexOf(close) + close.Length - text.IndexOf(open));
+
+            static AppDomain Make(string name, string config, out Side side)
+            {
+                var file = Path.Combine(Programs.TempDir(), name + ".config");
+                File.WriteAllText(file, config.Replace(":9910/", ":19930/").Replace(":9911/", ":19931/"));
+                var domain = AppDomain.CreateDomain(name, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
+                side = (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
+                return domain;
+            }
+
+            public void Dispose()
+            {
+                Server.Stop();
+                AppDomain.Unload(client);
+                AppDomain.Unload(server);
+            }
+        }
+
+        public class Side : DataPortalTests.Side
+        {
+            /// <summary>
+            /// Server side: the form (doc type and form of the number), a month period, a PFR office, and a tax payer with its PFR
+            /// number (the add-tax-payer wizard's path) with a PFR report stream. Gives stream, period and form ids.
+            /// </summary>
+            public Guid[] SeedPfr(string formNum, int year, int month)
+            {
+                var inn = "77" + DateTime.Now.Ticks % 100000000;
+                Guid level, period = Guid.NewGuid(), form, office = Guid.NewGuid();
+                var begin = new DateTime(year, month, 1);
+                using (var db = new B2PgDbContext())
+                {
+                    level = db.B2NReportLevel.Where(l => l.LevelType == "Month").Select(l => l.Id).FirstOrDefault();
+                    if (level == Guid.Empty)
+                        db.B2NReportLevel.Add(new B2NReportLevel { Id = level = Guid.NewGuid(), Name = "Месяц", Alias = "month", LevelType = "Month", Visible = true });
+                    db.B2NReportPeriod.Add(new B2NReportPeriod { Id = period, ReportLevelId = level, BeginDate = begin, EndDate = begin.AddMonths(1).AddDays(-1), PeriodIndex = (short)month });
+                    form = db.B2NDocForm.Where(f => f.DocFormNum == formNum).Select(f => f.Id).FirstOrDefault();
+                    if (form == Guid.Empty)
+                    {
+                        var type = Guid.NewGuid();
+                        db.B2NDocType.Add(new B2NDocType { Id = type, TypeName = "Форма " + formNum, Description = "Форма " + formNum });
+                        db.B2NDocForm.Add(new B2NDocForm { Id = form = Guid.NewGuid(), DocTypeId = type, BeginDate = new DateTime(2010, 1, 1), DocFormNum = formNum });
+                    }
+                    Guid oSubject = Guid.NewGuid(), agency = Guid.NewGuid();
+                    db.B2NSubject.Add(new B2NSubject { Id = oSubject, ShortName = "УПФР 087001", Type = 2 });
+                    db.B2NStateAgency.Add(new B2NStateAgency { Id = agency, Code = "pfr" + inn, SubjectId = oSubject, Type = (int)StateAgencyType.Pfr, Alias = "PFR" });
+                    db.B2NStateAgencyOffice.Add(new B2NStateAgencyOffice { Id = office, StateAgencyId = agency, Code = "087001", SubjectId = oSubject });
+                    if (!db.B2NReportStreamType.Any(t => t.Code == (int)ReportStreamType.Pfr))
+                        db.B2NReportStreamType.Add(new B2NReportStreamType { Id = Guid.NewGuid(), Code = (int)ReportStreamType.Pfr, TypeName = "ПФР" });
+                    // The country and region of the address the export writes (the program's dictionaries, not shipped here).
+                    if (db.B2NNsiCountry.Find(643) == null)
+                        db.B2NNsiCountry.Add(new B2NNsiCountry { Id = 643, ShortName = "Россия", NumberCode = "643", Alpha2 = "RU" });
+                    if (db.B2NNsiRegion.Find(77) == null)
+                        db.B2NNsiRegion.Add(new B2NNsiRegion { Id = 77, Code = "77", FullName = "г. Москва", ShortName = "Москва" });
+                    db.SaveChanges();
+                }
+                ITaxPayer tp = OsnoTaxPayerEdit.CreateTaxPayer();
+                var lp = ((ILegalPersonTaxPayer)tp).GetLegalPerson();
+                lp.Inn = inn;
+                lp.Kpp = "770101001";
+                lp.ShortName = "ООО Кадры " + inn;
+                lp.FullName = "Общество Кадры " + inn;
+                lp.PfrNumber = "087-001-000001";
+                lp.IsSameAddress = true;
+                lp.RegAddress.CountryId = 643;
+                lp.RegAddress.RegionId = 77;
+                lp.RegAddress.City = "Москва";
+                tp = (ITaxPayer)((Csla.Core.ISavable)tp).Save();
+                var rs = ReportStreamEdit.NewReportStream(((OsnoTaxPayerEdit)tp).Id);
+                rs.ReportStreamTypeValue = ReportStreamType.Pfr;
+                rs.ReceiverId = office;
+                rs.ReceiverCode = "087001";
+                rs.ReceiverName = "УПФР 087001";
+                rs.ReportStreamShortName = "ПФР " + inn;
+                return new[] { rs.Save().Id, period, form };
+            }
+
+            /// <summary>
+            /// Client side: a document of the form in the stream and period as the import makes it, the subdocuments its implementer
+            /// needs, and one record per person (surname, SNILS, INN) written through the document's context.
+            /// </summary>
+            public Guid MakeSzvM(Guid[] seed, params string[][] persons)
+            {
+                if (!ServiceLocator.IsLocationProviderSet)   // the desktop's bootstrapper sets it; the document's events go through it
+                    ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(new UnityContainer()));
+                var doc = new DocumentEdit { IsNewDocument = true, StreamId = seed[0], PeriodId = seed[1], DocFormId = seed[2],
+                    Status = DocumentStatus.InProgress, InstanceNumber = 1, CorrectionNumber = 0, Unit = (DocumentUnit)3 };
+                var id = CreateDocumentForImportCommand.Execute(doc);
+                var ctx = PfrDocContextProvider.GetDocContext(id);
+                ctx.DocImplementer.AddNecessarySubDocs(ctx);
+                var volume = ctx.FindVolumeByCode("main");
+                foreach (var p in persons)
+                {
+                    var type = ctx.DocImplementer.GetSubDocTypeForNewPersonAdded(null);
+                    var rec = (Client.Main.Pfr.Concrete.SzvM.SzvM_2016.RootRec)ImplementersProvider.GetSubDocImplementer(type).CreateRecord();
+                    rec.Doc = ctx.Doc;
+                    rec.Surname = p[0];
+                    rec.Name = p[1];
+                    rec.Snils = p[2];
+                    rec.Inn = p[3];
+                    ctx.SaveNewSubDoc_WithContent(volume, type, Guid.Empty, rec);
+                }
+                return id;
+            }
+
+            /// <summary>The check of the editor's "Проверить": what the checker wrote, as "level|place|text".</summary>
+            public string[] Check(Guid docId)
+            {
+                var result = new B2VerProcessResult();
+                ((IPfrEngine)new PfrEngine()).CheckDocument(docId, result, null);
+                return result.TemplateErrors.Select(e => e.ErrorLevel + "|" + e.Tab + "|" + e.Condition)
+                    .Concat(result.PfrErrors.Select(e => e.Level + "|" + e.PersonSnils + "|" + e.Message)).ToArray();
+            }
+
+            /// <summary>Export of the document into a new folder: the files' names and contents, then the errors.</summary>
+            public string[] Export(Guid docId)
+            {
+                var folder = Programs.TempDir();
+                var exported = new ExportResult().AddDocument(DocSlot.LoadRecord(docId));
+                var dispatcher = new PfrExportDispatcher();
+                Assert.True(dispatcher.CanExport(DocSlot.LoadRecord(docId).DocForm.FormNum));
+                dispatcher.ExportDocument(exported.Doc, folder, new ExportingParams { Sender = new SenderProperties() }, exported);
+                return Directory.GetFiles(folder).SelectMany(f => new[] { Path.GetFileName(f), File.ReadAllText(f) })
+                    .Concat(exported.CommonErrors.Concat(exported.Files.SelectMany(f => f.Errors)).Select(e => "error|" + e.Text)).ToArray();
+            }
+        }
+
+        readonly Domains d;
+        public PfrTests(Domains domains) { d = domains; }
+
+        [Fact]
+        public void SzvMWithAGoodPersonPassesTheCheckAndItsExportAsksForTheLicence()
+        {
+            var seed = d.Server.SeedPfr("623", 2016, 5);
+            var id = d.Client.MakeSzvM(seed, new[] { "Иванов", "Иван", "112-233-445 95", "500100732259" });
+            var errors = d.Client.Check(id);
+            Assert.True(errors.Length == 0, string.Join("\n", errors));
+            // Without a licence (the limited mode that runs here) the licence server answers no power for the PFR stream, and the
+            // export master refuses before writing any file.
+            var export = d.Client.Export(id);
+            Assert.True(export.Length == 1, string.Join("\n", export));
+            Assert.StartsWith("error|Для выгрузки требуется лицензия", export[0]);
+        }
+
+        [Fact]
+        public void SzvMCheckFindsAWrongSnils()
+        {
+            var seed = d.Server.SeedPfr("623", 2016, 6);
+            var id = d.Client.MakeSzvM(seed, new[] { "Петров", "Пётр", "112-233-445 96", "" });
+            var errors = d.Client.Check(id);
+            Assert.True(errors.Length == 1, string.Join("\n", errors));
+            Assert.Contains("СНИЛС", errors[0]);
+        }
+    }
+}
