@@ -142,7 +142,7 @@ namespace DrasaVex.Client.Desktop
 		public static int OFR_answer;
 		public static System.Windows.Forms.Timer timer_out;
 		public static BarStaticItem nav_Attention;
-		private static object Core;
+		private static dynamic Core;
 		public static SplashScreenManager SplashManager1;
 
 		// -----------------------------------

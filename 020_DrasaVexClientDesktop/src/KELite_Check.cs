@@ -22,6 +22,7 @@ using DrasaVex.Domain.EventLog;
 using DrasaVex.Client.Desktop.Module.Interface;
 using CommonServiceLocator;
 using Unity;
+using FileType = DrasaVex.Client.Main.Export.FileType;
 
 namespace DrasaVex.Client.Desktop
 {
@@ -1008,7 +1009,7 @@ namespace DrasaVex.Client.Desktop
             b2_standardprint.StandardPrint((Guid)Doc_Slot.DocumentId);
         }
 
-        private void simpleButton3_Click(object sender, EventArgs e)
+        private void simpleButton3_Click(object o, EventArgs e)
         {
             // Показ XML-файла отчета
             SenderProperties sender = new SenderProperties();

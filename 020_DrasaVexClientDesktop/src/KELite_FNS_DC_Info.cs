@@ -35,7 +35,7 @@ namespace DrasaVex.Client.Desktop
 
         DrasaVex.Domain.NavigatorReportSlot.Info.NavigatorReportSlotInfo Doc_Slot = null;
 
-        private object doc;
+        private dynamic doc;
         private bool warrant_errors;
 
 

@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Main.Export
     {
         Text,
         Html,
-        erfRtf, Plain = Text
+        erfRtf, Plain = Text, HTML = Html
     }
 
     public enum ExchangeReportTheme

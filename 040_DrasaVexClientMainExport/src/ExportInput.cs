@@ -41,7 +41,9 @@ namespace DrasaVex.Client.Main.Export
         SubFile,
         Warrant,
         Attachment,
-        Undefined = None, XML = MainFile, PFR = MainFile
+        Undefined = None, XML = MainFile, PFR = MainFile,
+        // names the communication forms (020) read: the report, its completing documents and supplements
+        Main = MainFile, ErrorProtocol = MainFile, MainCompletingDocument = SubFile, Supplement = Attachment
     }
 
     public enum ExporterCheckMethod

@@ -99,10 +99,10 @@ namespace DrasaVex.Domain.Enums
 		Status_13_SentToFss = 1027,
 		Success = CheckedOK,
 		Undefined = NotExist,
-		Unprocessed = notProcessed,
+		Unprocessed = 1043, // ranked by KELite apart from notProcessed (not yet checked)
 		Unsent = NotExist,
 		Uploaded = 1028,
-		ValidateWarnings = CheckedWarnings,
+		ValidateWarnings = 1044, // ranked by KELite apart from CheckedWarnings
 		VerificationSuccessfully = CheckedOK,
 		VerificationUnsuccessful = CheckedErrors,
 		WaitProtocol = 1029,

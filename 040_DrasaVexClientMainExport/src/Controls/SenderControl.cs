@@ -21,6 +21,8 @@ namespace DrasaVex.Client.Main.Export.Controls
             None,
             ExportToDisk,
             SendToKontur,
+            CheckDocument, // checking through the communication kernel (020 KELite_Group)
+            Export = ExportToDisk,
         }
 
         private enum EnDocMode

@@ -620,7 +620,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                 WriteToLog("    Создание уточнения ... ", Color.Black, false);
                 // Runs on the UI thread. Guid.Empty means no correction was made, and that counts
                 // as an error.
-                var correctReportId = CorrectReportCommand.Execute(item1.DocId);
+                var correctReportId = CorrectReportCommand.Execute(item1.DocId, true);
                 WriteToLog($"[выполнено]", Color.Green, true);
 
                 if (correctReportId != Guid.Empty)
@@ -1111,7 +1111,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                 case ScatterAction.CorrectAndReplace:
                     // DocKonStatus is checked before DocStatus, so this message wins whenever both
                     // conditions hold.
-                    if (obj.DocKonStatus >= DocumentStatus.Arm)
+                    if (obj.DocKonStatus >= DocumentKonStatus.Sending)
                     {
                         text = "В комплекте отчетности уже существует аналогичный документ, и этот документ имеет статус отправленного в ФНС по открытым каналам связи.\r\nМодификация такого документа невозможна. По умолчанию перенос данных в такие документы не производится. Имеется возможность создать уточнение по данному документу и произвести перенос данных в это уточнение; для этого поставьте флажок в нужной строке.";
                     }

@@ -64,6 +64,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			OK = Success,
 			Ok = Success, RecordNotFound = DocumentNotFound,
 			DocumentNotFount = DocumentNotFound, Locked = AlreadyBlocked,
+			NotFound = DocumentNotFound, NotExist = DocumentNotFound,
 		}
 
 		public enum LockDocumentType
@@ -76,6 +77,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			Lock = DocWrite,
 			None = Unknown,
 			ExclusiveWrite = DocWrite, SharedRead = DocRead, SharedMultiEdit = DocMultiWrite,
+			Open = DocWrite, AccessToEdit = DocWrite,
 		}
 
 		#region Data Access

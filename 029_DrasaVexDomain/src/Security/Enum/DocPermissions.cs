@@ -47,5 +47,6 @@ namespace DrasaVex.Domain.Security.Enum
         TransToTaxAgency = Send,
         Write = Edit,
         CreateDocumentInstance = CreateDoc,
+        Print = See,
     }
 }
