@@ -142,7 +142,7 @@ namespace DrasaVex.Tests
             /// Builds the document, sets the cells as the form's grid does (the total's binding blank), calculates ("algorithms", as the
             /// form's Calculate), checks (B2VerifyProcess, as the form's Check), saves (as on the document's first save) and reads it back.
             /// </summary>
-            public string[] CalculateCheckSave(string a, string b, string given)
+            public string[] CalculateCheckSave(string a, string b, string given, bool calculate = true)
             {
                 var ids = Seed();
                 string docId = null;
@@ -153,8 +153,8 @@ namespace DrasaVex.Tests
                     report.Bk.SetValue(A, a, iscreate: true);
                     report.Bk.SetValue(B, b, iscreate: true);
                     report.Bk.SetValue(Given, given, iscreate: true);
-                    report.Bk.SetValue(Total, "", iscreate: true);
-                    var calculated = new B2ProcessCalculate(reportId).Process("algorithms");
+                    if (calculate) report.Bk.SetValue(Total, "", iscreate: true);
+                    var calculated = calculate && new B2ProcessCalculate(reportId).Process("algorithms");
                     var total = report.Bk.GetValue(Total);
                     var check = new B2VerifyProcess().Process(false, null, report.ReportPar);
                     var errors = string.Join("|", check.TemplateErrors.Select(e => e.LeftSide + e.OperationMark + e.RightSide));
@@ -195,6 +195,16 @@ namespace DrasaVex.Tests
             Assert.Equal("1000", r[1]);
             Assert.Equal("Success", r[2]);
             Assert.Equal("", r[3]);
+        }
+
+        [Fact]
+        public void CheckedBeforeCalculatingTheEmptyTotalIsAMismatch()
+        {
+            var r = d.Server.CalculateCheckSave("100", "23", "124", false);
+            Assert.Null(r[1]);
+            Assert.Equal("RcError", r[2]);
+            Assert.Equal("124=0", r[3]);                        // the empty side counts as 0
+            Assert.Null(r[4]);
         }
 
         [Fact]

@@ -553,7 +553,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                             // The left and right sides are evaluated independently. An error on
                             // one side is recorded and turns the check into a failure, but the
                             // other side is still evaluated for the debug output.
-                            lv = Bp.Calculate(checkup.ExpressL, cell, orderNums).ToString();
+                            lv = (Bp.Calculate(checkup.ExpressL, cell, orderNums) ?? "").ToString();
                         }
                     }
                     catch (Exception e)
@@ -566,7 +566,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                     {
                         if (!string.IsNullOrWhiteSpace(checkup.ExpressR))
                         {
-                            rv = Bp.Calculate(checkup.ExpressR, cell, orderNums).ToString();
+                            rv = (Bp.Calculate(checkup.ExpressR, cell, orderNums) ?? "").ToString();
                         }
                     }
                     catch (Exception e)
