@@ -56,10 +56,10 @@ namespace DrasaVex.Tests
                 var run = new ProcessStartInfo("mono", $"\"{dir}/Balance-2N.exe\"") { UseShellExecute = false, WorkingDirectory = dir };
                 run.EnvironmentVariables["MONO_IOMAP"] = "all";
                 run.EnvironmentVariables["DISPLAY"] = ":39";
-                client = Process.Start(run);
-
                 // MainForm_Shown puts the program's version in the main window's caption.
+                Assert.True(File.Exists(Path.Combine(Programs.Bin, "Balance-2N.exe")), "bin/Balance-2N.exe is not built");
                 var version = AssemblyName.GetAssemblyName(Path.Combine(dir, "Balance-2N.exe")).Version.ToString();
+                client = Process.Start(run);
                 var windows = "";
                 for (var i = 0; i < 180 && !client.HasExited && !windows.Contains(" " + version); i++)
                 {
