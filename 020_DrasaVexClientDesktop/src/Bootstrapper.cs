@@ -281,7 +281,9 @@ namespace DrasaVex.Client.Desktop
 
         private static void RunLocalAppServerIfNeed()
         {
-            var services = ServiceController.GetServices();
+            ServiceController[] services;
+            try { services = ServiceController.GetServices(); }
+            catch (NotImplementedException) { services = new ServiceController[0]; } // Mono has no service manager: no local service
             var service = services.FirstOrDefault(s => s.ServiceName == "B2NWindowsServicePg");
 
             if (service == null)
