@@ -34,20 +34,19 @@ namespace DrasaVex.Tests
         public class Domains : IDisposable
         {
             public readonly Side Server, Client;
-            readonly AppDomain server, client;
 
             public Domains()
             {
                 Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
                     "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
                 var service = File.ReadAllText(Path.Combine(Programs.Bin, "..", "033_part/App.config"));
-                server = Make("server", service, out Server);
+                Make("server", service, out Server);
                 Server.Start();
                 var mode = Server.ClientStart(null);
                 // The desktop's portal and query endpoints (020 config) on a config that also reaches the database: the factories'
                 // [RunLocal] fetches (DocumentLightInfo of every document record) run in the calling domain.
                 var desktop = File.ReadAllText(Path.Combine(Programs.Bin, "..", "020_DrasaVexClientDesktop/app.config"));
-                client = Make("client", service
+                Make("client", service
                     .Replace("<appSettings>", "<appSettings>\n    <add key=\"CslaDataPortalProxy\" value=\"Csla.DataPortalClient.WcfProxy, Csla\" />")
                     .Replace(Between(service, "<services>", "</services>"), Between(desktop, "<client>", "</client>").Replace("\"netTcpBinding\"", "\"customBinding\""))
                     // Mono's netTcpBinding always flows transactions: each channel factory it opens leaves a completed TransactionScope
@@ -71,12 +70,8 @@ namespace DrasaVex.Tests
                 return domain;
             }
 
-            public void Dispose()
-            {
-                Server.Stop();
-                AppDomain.Unload(client);
-                AppDomain.Unload(server);
-            }
+            // The domains stay loaded: Mono's unload of a domain that has run WCF clients and EF can bring the test host down.
+            public void Dispose() => Server.Stop();
         }
 
         public class Side : DataPortalTests.Side
@@ -139,9 +134,9 @@ namespace DrasaVex.Tests
 
             /// <summary>
             /// Client side: a document of the form in the stream and period as the import makes it, the subdocuments its implementer
-            /// needs, and one record per person (surname, SNILS, INN) written through the document's context.
+            /// needs, and one record per person (SZV-M: surname, name, SNILS, INN; 2-NDFL: surname, name, INN, birth date) written through the document's context.
             /// </summary>
-            public Guid MakeSzvM(Guid[] seed, params string[][] persons)
+            public Guid MakeDoc(Guid[] seed, params string[][] persons)
             {
                 if (!ServiceLocator.IsLocationProviderSet)   // the desktop's bootstrapper sets it; the document's events go through it
                     ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(new UnityContainer()));
@@ -154,12 +149,22 @@ namespace DrasaVex.Tests
                 foreach (var p in persons)
                 {
                     var type = ctx.DocImplementer.GetSubDocTypeForNewPersonAdded(null);
-                    var rec = (Client.Main.Pfr.Concrete.SzvM.SzvM_2016.RootRec)ImplementersProvider.GetSubDocImplementer(type).CreateRecord();
+                    var rec = ImplementersProvider.GetSubDocImplementer(type).CreateRecord();
                     rec.Doc = ctx.Doc;
-                    rec.Surname = p[0];
-                    rec.Name = p[1];
-                    rec.Snils = p[2];
-                    rec.Inn = p[3];
+                    if (rec is Client.Main.Pfr.Concrete.SzvM.SzvM_2016.RootRec szvm)
+                    {
+                        szvm.Surname = p[0]; szvm.Name = p[1]; szvm.Snils = p[2]; szvm.Inn = p[3];
+                    }
+                    else if (rec is Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015.RootRec ndfl)
+                    {
+                        ndfl.Surname = p[0]; ndfl.Name = p[1]; ndfl.Inn = p[2];
+                        ndfl.BirthDate = p[3] == "" ? (DateTime?)null : DateTime.Parse(p[3]);
+                        ndfl.CitizenshipID = 643;
+                        ndfl.ResidentStatus = PfrResidentStatus.Resident;
+                        ndfl.PassportCertType = 21;
+                        ndfl.PassportSeries = "45 10";
+                        ndfl.PassportNumber = "123456";
+                    }
                     ctx.SaveNewSubDoc_WithContent(volume, type, Guid.Empty, rec);
                 }
                 return id;
@@ -194,7 +199,7 @@ namespace DrasaVex.Tests
         public void SzvMWithAGoodPersonPassesTheCheckAndItsExportAsksForTheLicence()
         {
             var seed = d.Server.SeedPfr("623", 2016, 5);
-            var id = d.Client.MakeSzvM(seed, new[] { "Иванов", "Иван", "112-233-445 95", "500100732259" });
+            var id = d.Client.MakeDoc(seed, new[] { "Иванов", "Иван", "112-233-445 95", "500100732259" });
             var errors = d.Client.Check(id);
             Assert.True(errors.Length == 0, string.Join("\n", errors));
             // Without a licence (the limited mode that runs here) the licence server answers no power for the PFR stream, and the
@@ -208,10 +213,26 @@ namespace DrasaVex.Tests
         public void SzvMCheckFindsAWrongSnils()
         {
             var seed = d.Server.SeedPfr("623", 2016, 6);
-            var id = d.Client.MakeSzvM(seed, new[] { "Петров", "Пётр", "112-233-445 96", "" });
+            var id = d.Client.MakeDoc(seed, new[] { "Петров", "Пётр", "112-233-445 96", "" });
             var errors = d.Client.Check(id);
             Assert.True(errors.Length == 1, string.Join("\n", errors));
             Assert.Contains("СНИЛС", errors[0]);
+        }
+
+        [Fact]
+        public void NdflCheckFindsAMissingBirthDateAndPassesACompletePerson()
+        {
+            var seed = d.Server.SeedPfr("605", 2016, 12);
+            var bad = d.Client.MakeDoc(seed, new[] { "Сидоров", "Сидор", "500100732259", "" });
+            var good = d.Client.MakeDoc(seed, new[] { "Сидоров", "Сидор", "500100732259", "1980-02-03" });
+            var errors = d.Client.Check(bad).Where(e => e.Split('|')[0].EndsWith("Error")).ToArray();
+            Assert.True(errors.Length == 1, string.Join("\n", errors));
+            Assert.Contains("Не указана дата рождения сотрудника.", errors[0]);
+            errors = d.Client.Check(good).Where(e => e.Split('|')[0].EndsWith("Error")).ToArray();
+            Assert.True(errors.Length == 0, string.Join("\n", errors));
+            var export = d.Client.Export(good);
+            Assert.True(export.Length == 1, string.Join("\n", export));
+            Assert.StartsWith("error|Для выгрузки требуется лицензия", export[0]);
         }
     }
 }
