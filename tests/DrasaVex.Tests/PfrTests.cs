@@ -138,6 +138,12 @@ namespace DrasaVex.Tests
             /// </summary>
             public Guid MakeDoc(Guid[] seed, params string[][] persons)
             {
+                try { return IntMakeDoc(seed, persons); }
+                catch (System.ServiceModel.FaultException e) { throw new Exception(e.Message); }   // Mono can't carry a fault to another domain
+            }
+
+            Guid IntMakeDoc(Guid[] seed, string[][] persons)
+            {
                 if (!ServiceLocator.IsLocationProviderSet)   // the desktop's bootstrapper sets it; the document's events go through it
                     ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(new UnityContainer()));
                 var doc = new DocumentEdit { IsNewDocument = true, StreamId = seed[0], PeriodId = seed[1], DocFormId = seed[2],
