@@ -27,7 +27,7 @@ namespace DrasaVex.Tests
     /// 006's personified forms as the desktop runs them: a document made by CreateDocumentForImportCommand in a tax payer's PFR
     /// report stream, its records written through PfrDocContext, checked by PfrEngine with the checker ImplementersProvider gives
     /// for the form number, and exported by PfrExportDispatcher; the client domain (020 config) talks to the server domain
-    /// (033 config, 021's factories and PfrDocQueries) over WCF on ports 19930/19931.
+    /// (033 config, 021's factories and PfrDocQueries) over WCF on ports 19940/19941.
     /// </summary>
     public class PfrTests : IClassFixture<PfrTests.Domains>
     {
@@ -64,7 +64,7 @@ namespace DrasaVex.Tests
             static AppDomain Make(string name, string config, out Side side)
             {
                 var file = Path.Combine(Programs.TempDir(), name + ".config");
-                File.WriteAllText(file, config.Replace(":9910/", ":19930/").Replace(":9911/", ":19931/"));
+                File.WriteAllText(file, config.Replace(":9910/", ":19940/").Replace(":9911/", ":19941/"));
                 var domain = AppDomain.CreateDomain(name, null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
                 side = (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
                 return domain;
