@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Desktop.DebugInfo
 		private void IntExecuteForEmptyDocSlot(Guid aDocFormID, Guid aPeriodID, Guid aStreamID) {
 			DocForm RDocForm = DocForm.LoadRecord(aDocFormID);
 			Period RPeriod = Period.LoadRecord(aPeriodID);
-			ReportStream RStream = ReportStream.LoadRecord(aStreamID);
+			DrasaVex.Client.Main.Common.Records.ReportStream RStream = DrasaVex.Client.Main.Common.Records.ReportStream.LoadRecord(aStreamID);
 			FillEmptyDocSlotDoc(RDocForm, RPeriod, RStream);
 			ShowDialog();
 		}
