@@ -141,7 +141,8 @@ namespace RENBERIO.Report
             ocsfNoClear = 0x0,
             ocsfBeforeUsing = 0x1,
             ocsfAfterUsing = 0x2,
-            csfNever = ocsfNoClear, csfBeforeUse = ocsfBeforeUsing, csfAfterWork = ocsfAfterUsing, scfOnExeStart = ocsfBeforeUsing, scfOnExeFinish = ocsfAfterUsing
+            csfNever = ocsfNoClear, csfBeforeUse = ocsfBeforeUsing, csfAfterWork = ocsfAfterUsing, scfOnExeStart = ocsfBeforeUsing, scfOnExeFinish = ocsfAfterUsing,
+            NoClear = ocsfNoClear, ClearBeforeOutput = ocsfBeforeUsing, ClearAfterWork = ocsfAfterUsing
         }
 
         public static EnClearSwapFolderOption GetDefault_ClearSwapFolderOption()
@@ -205,7 +206,8 @@ namespace RENBERIO.Report
             oasNotAllow = 0x0,
             oasAllowForTuned = 0x1,
             oasAllowForAll = 0x2,
-            aroNever = oasNotAllow, aroExclusive = oasAllowForTuned, aroAllready = oasAllowForAll
+            aroNever = oasNotAllow, aroExclusive = oasAllowForTuned, aroAllready = oasAllowForAll,
+            NoAllowed = oasNotAllow, OnlyBigDocument = oasAllowForTuned, Always = oasAllowForAll
         }
 
         private const string cAllowSwappingOption = "AllowSwappingOption";

@@ -7,6 +7,7 @@ using DrasaVex.Client.UserInterface;
 
 using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Controller.StandardReport;
+using StandardReport = DrasaVex.Client.Main.Controller.StandardReport;
 
 namespace DrasaVex.Client.Desktop
 {

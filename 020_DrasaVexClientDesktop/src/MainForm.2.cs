@@ -719,7 +719,7 @@ namespace DrasaVex.Client.Desktop
         // Three noun forms are passed so the wording can follow the count. The verb depends on the
         // IsTaxArmSiA mode.
         var message = string.Format("{0} {1} программу {2} из файла {3}", Msg.propis("U(",count,
-            "значение", "значения", "значений"), B2LocalContext.IsTaxArmSiA ? "получено" : "загружено", Constants.PpoName,
+            "значение", "значения", "значений"), B2LocalContext.IsTaxArmSiA ? "получено" : "загружено", B2LocalContext.PpoName,
             Path.GetFileName(selectedFile));
         OiDialogs.InfoMsgBox(message);
     }

@@ -280,7 +280,7 @@ namespace DrasaVex.Client.Desktop
 
     private async void biPermissionAdmin_ItemClick(object sender, ItemClickEventArgs e) {
 
-      await DialogFormInvoker.ImplDialogAsyncNoCloseForm(this.MdiParent,(Form)new RoleForm(B2LocalContext.UserContext.AdOrgRoleLink), "Права пользователей");
+      if (PermAdminCanExecute()) OnPermAdmin();
     }
 
     private void biReportList_ListItemClick(object sender, ListItemClickEventArgs e) {

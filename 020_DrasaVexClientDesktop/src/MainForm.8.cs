@@ -590,7 +590,7 @@ namespace DrasaVex.Client.Desktop
             
             // The navigator is refreshed after the wizard closes, whatever the result, so that
             // anything the import added appears in it.
-            new WizardImportB2W().ShowDialog();
+            new WizardImportB2W.WizardImportB2W().ShowDialog();
             _eventAggregator.GetEvent<NavigatorRefreshEvent>().Publish(new NavigatorRefreshEventArgs());
 
         }
@@ -613,7 +613,7 @@ namespace DrasaVex.Client.Desktop
         private void biInstallKladr_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The wizard runs modally and has no owner form.
-            WizardInstallKladr wz = new WizardInstallKladr();
+            var wz = new WizardInstallKladr.WizardInstallKladr();
             wz.ShowDialog();
         }
 

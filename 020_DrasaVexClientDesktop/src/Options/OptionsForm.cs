@@ -15,6 +15,7 @@ using RENBERIO.Report;
 
 namespace DrasaVex.Client.Desktop.Options
 {
+    using Options = DrasaVex.Client.PrintDoc.Visual.Options;
     public partial class OptionsForm : XtraForm
     {
         private bool _isLoading;

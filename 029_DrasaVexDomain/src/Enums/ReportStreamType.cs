@@ -93,5 +93,8 @@ namespace DrasaVex.Domain.Enums
         Statistica = RosStat,
         ePowerAttorney = TrustMcd,
         paymentDocument = 1026,
+        RSV_NDFL = Pfr,
+        NDS = Nds,
+        FNS_FSS = Fss,
     }
 }

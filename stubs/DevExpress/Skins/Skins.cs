@@ -126,7 +126,7 @@ namespace DevExpress.Skins
 		public static Skin GetSkin(ISkinProvider provider) => SkinManager.Default.GetSkin("Form", provider);
 	}
 
-	public static class SkinCollectionHelper { public static Icon GetSkinIcon(string skinName) => null; }
+	public static class SkinCollectionHelper { public static Image GetSkinIcon(string skinName) => null; }
 
 	/// <summary>Lays out a group control's caption; subclasses adjust the text size and bounds.</summary>
 	public class SkinGroupObjectPainter : ObjectPainter
