@@ -48,6 +48,8 @@ namespace DrasaVex.Core
         public static readonly string KonturFocus = Url(nameof(KonturFocus), "focus/?query=");
         public static readonly string CreateIrsAccountLink = Url(nameof(CreateIrsAccountLink), "fatca/registration");
         public static readonly string B2WhatsNew = Url(nameof(B2WhatsNew), "news/");
+        /// <summary>Register of bankruptcy notices, searched by the INN appended.</summary>
+        public static readonly string BankruptSearch = Url(nameof(BankruptSearch), "bankrupt/?query=");
 
         public enum InspectorType { Fss }
 
