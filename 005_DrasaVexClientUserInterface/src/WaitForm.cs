@@ -60,6 +60,7 @@ namespace DrasaVex.Client.UserInterface
     Cancelable = ShowCancelBtn,
     Delay = None, circle = None, Chart = None, SplashScreen = None, WaitWinForm = None,
     Progress = 16, TopMost = 32,
+    Interactive = None,
   }
 
   namespace WaitFormInternal

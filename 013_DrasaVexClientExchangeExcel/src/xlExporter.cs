@@ -56,6 +56,13 @@ namespace DrasaVex.Client.Exchange.Excel
 			if (props.runExcel && excelRunner != null) excelRunner.newExcel(path, folder);
 		}
 
+		/// <summary>Opens a workbook already written (e.g. a list export) the way Export opens its own.</summary>
+		public void Show(string aFileName)
+		{
+			FileName = aFileName;
+			if (excelRunner != null) excelRunner.newExcel(aFileName, Path.GetDirectoryName(aFileName));
+		}
+
 		private int OnMessage(xlMessage msg)
 		{
 			switch (msg.code)

@@ -21,7 +21,8 @@ namespace DrasaVex.Client.Main.Export
         No,
         Yes,
         On = Yes, Off = No,
-        Imitate = Yes, ImitateAll = Yes, YesAndSave = Yes
+        Imitate = Yes, ImitateAll = Yes, YesAndSave = Yes,
+        Sign = Yes
     }
 
     public enum EnSenderInnKppRule

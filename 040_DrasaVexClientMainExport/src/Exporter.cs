@@ -188,6 +188,14 @@ namespace DrasaVex.Client.Main.Export
 			ExportManyResultsForm.ExecuteAfterExport(ExportResult);
 		}
 
+		/// <summary>Export of every document of one period of a report stream.</summary>
+		public void AskAndExportPeriod(Guid aAccStreamID, Guid aPeriodID)
+		{
+			var ids = DrasaVex.Domain.Queries.WcfDocQueries.GetDocsByPeriodAndAccStream_Solo(aAccStreamID, aPeriodID);
+			if (ids == null || ids.Count == 0) { OiDialogs.InfoMsgBox("В периоде нет документов для выгрузки.", "Выгрузка"); return; }
+			AskAndExportDocuments(ids);
+		}
+
 		public void CheckDocumentsAndShowResults(IEnumerable<Guid> aDocIDs)
 		{
 			var ids = aDocIDs.ToList();
@@ -201,6 +209,7 @@ namespace DrasaVex.Client.Main.Export
 		public static void AskAndPilotExportDocument(Guid aDocID) => new Exporter().AskAndExportDocument(aDocID);
 
 		public static bool CanRawExportDocument(Guid aDocID) => TemplateProvider.CanRawExport(DocSlot.LoadRecord(aDocID).DocForm.FormNum);
+		public static bool CanRawExportDocument(string aDocFormNum) => int.TryParse(aDocFormNum, out int num) && TemplateProvider.CanRawExport(num);
 
 		public static void AskAndRawExportDocument(Guid aDocID)
 		{

@@ -224,7 +224,7 @@ namespace DrasaVex.Client.Desktop.Navigator {
                 // still holds the name built above.
                 var bs = NavigatorDetails.Controls[0] as TaxPayerListViewModel;
                 if(bs != null)
-                    path = ((NavigatorTaxPayerInfoList)bs.Bs.DataSource).ToExcel("Налогоплательщики", bs.GetList(false, false), ref path);
+                    path = ((NavigatorTaxPayerInfoList)bs.Bs.DataSource).ToExcel("Налогоплательщики", bs.GetList(), ref path);
             }
             else if((NavigatorItemType) NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.RoyalusOP) {
                 // The INN comes from the parent node, so an OP list node must sit under a taxpayer
@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Desktop.Navigator {
                 path = Path.Combine(path, "Список ОП для ИНН " + NavigationTree.FocusedNode.ParentNode["INN"]) + ".xlsx";
                 var bs = NavigatorDetails.Controls[0] as BranchOfficeListViewModel;
                 if(bs != null)
-                    path = ((NavigatorBranchOfficeInfoList)bs.Bs.DataSource).Where(i => i.ItemTypeInfo == NavigatorItemType.Royalus).ToExcel("Обособленные подразделения", bs.GetList(false, false), ref path);
+                    path = ((NavigatorBranchOfficeInfoList)bs.Bs.DataSource).Where(i => i.ItemTypeInfo == NavigatorItemType.Royalus).ToExcel("Обособленные подразделения", bs.GetList(), ref path);
             }
             else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorCase || 
                 (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorTemplate ||
@@ -270,13 +270,13 @@ namespace DrasaVex.Client.Desktop.Navigator {
                 }
                 var bs = NavigatorDetails.Controls[0] as ReportStreamListViewModel;
                 if(bs != null)
-                    path = ((NavigatorReportStreamInfoList)bs.Bs.DataSource).Where(i => i.ItemTypeInfo == NavigatorItemType.NavigatorCase).ToExcel("Комплекты отчётности", bs.GetList(false, false), ref path);
+                    path = ((NavigatorReportStreamInfoList)bs.Bs.DataSource).Where(i => i.ItemTypeInfo == NavigatorItemType.NavigatorCase).ToExcel("Комплекты отчётности", bs.GetList(), ref path);
             }
             else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorCaseStatistic) {
                 path = Path.Combine(path, "Статистика_комплекта") + ".xlsx";
                 var bs = NavigatorDetails.Controls[0] as ReportPeriodListViewModel;
                 if(bs != null)
-                    path = ((NavigatorReportPeriodInfoList)bs.Bs.DataSource).Where(i => i.ItemType != NavigatorItemType.ReportPeriodSummary).ToExcel("Статистика_комплекта", bs.GetList(false, false), ref path);
+                    path = ((NavigatorReportPeriodInfoList)bs.Bs.DataSource).Where(i => i.ItemType != NavigatorItemType.ReportPeriodSummary).ToExcel("Статистика_комплекта", bs.GetList(), ref path);
             }
             else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Project ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Period) ||
@@ -297,13 +297,13 @@ namespace DrasaVex.Client.Desktop.Navigator {
                 path = Path.Combine(path, ("Комплект " + ((string)NavigationTree.FocusedNode["LABEL"]).RemoveIllegalSymbolFileName(" ") + ".xlsx"));
                 var bs = NavigatorDetails.Controls[0] as ReportStreamDetailsViewModel;
                 if(bs != null)
-                    path = ((NavigatorReportStreamDetailsInfoList)bs.Bs.DataSource).Where(i => i.ItemType != NavigatorItemType.ReportPeriodSummary).ToExcel("Комплект", bs.GetList(false, false), ref path);
+                    path = ((NavigatorReportStreamDetailsInfoList)bs.Bs.DataSource).Where(i => i.ItemType != NavigatorItemType.ReportPeriodSummary).ToExcel("Комплект", bs.GetList(), ref path);
             }
             else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllExecutiveBody) {
                 path = Path.Combine(path, "Должностные_лица.xlsx");
                 var bs = NavigatorDetails.Controls[0] as ExecutiveOrEnvoyListViewModel;
                 if(bs != null)
-                    path = ((NavigatorExecutiveOrEnvoyInfoList)bs.Bs.DataSource).Where(i => i.ItemType != NavigatorItemType.ReportPeriodSummary).ToExcel("Должностные_лица", bs.GetList(false, false), ref path);
+                    path = ((NavigatorExecutiveOrEnvoyInfoList)bs.Bs.DataSource).Where(i => i.ItemType != NavigatorItemType.ReportPeriodSummary).ToExcel("Должностные_лица", bs.GetList(), ref path);
             }
             // The exporter opens the file only when some path is present. The dummy id and form
             // number tell it that this is a list export, not a document.
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Desktop.Navigator {
 			if(SelectedReportSlot == null || fatcaSponsorId != SelectedReportSlot.DocFormTypeId) return false;
 			// The report stream record is loaded from storage on every evaluation, so each requery
 			// of the command costs a load.
-			var reportStream = RecordBase<ReportStream, Guid>.LoadRecord(SelectedReportSlot.ReportStreamId);
+			var reportStream = RecordBase<Main.Common.Records.ReportStream, Guid>.LoadRecord(SelectedReportSlot.ReportStreamId);
 			if(string.IsNullOrEmpty(reportStream.OfrForeignTaxCode)) return false;
 			// ToUpper makes the ".SP." match case-insensitive. An empty or null code disables the
 			// command.
@@ -340,7 +340,7 @@ namespace DrasaVex.Client.Desktop.Navigator {
 			string[] filenames = null;
 			// Short-circuit order matters here. The import runs only after at least one file has
 			// been chosen, and the refresh is published only when the import reports success.
-			if(excelDialogs.SelectExcelFile(ref filenames) && FatcaSponsor.execFatcaSponsor(filenames,SelectedReportSlot,log)) {
+			if(excelDialogs.SelectExcelFile(out filenames) && FatcaSponsor.execFatcaSponsor(filenames,SelectedReportSlot,log)) {
 				B2NodeChildRefreshEvent evt = ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>();
 				// ShowKrutilka asks the subscribers to show a busy indicator while they reload the
 				// Project children.

@@ -358,7 +358,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         SelectedReportSlots.Where(x =>
                             x.DocStatus != DocumentStatus.New &&
                             x.DocumentId.HasValue)
-                            .Select(x => x.DocFormNum)
+                            .Select(x => int.Parse(x.DocFormNum))
                     );
                 }
             }

@@ -142,7 +142,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     if (newSlotInfo != null)
                     {
                         // The new correction opens in edit mode inside the main window.
-                        ShowDocumentForm(newSlotInfo, MdiParent, isReadOnly: false, readOnlyCreateByControl: true);
+                        ShowDocumentForm(newSlotInfo, MdiParent, false, true);
                     }
                 }
 
@@ -643,7 +643,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             // DocumentId.Value is safe here only because InProgressStatusCanExecute already needed
             // a document id.
-            var k = new DocStatusChanger(SelectedReportSlot.DocumentId.Value);
+            var k = new B2DocumentManager.DocStatusChanger(SelectedReportSlot.DocumentId.Value);
             k.OnLockError = (S) => { showLockErrorMsg(S); };
             k.AfterSet = (docID) => { AfterDocumentStateSet(docID); };
             k.EnableChangeDocStatus = (nris) =>
@@ -655,7 +655,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 if (nris.DocKonGuid != "" && KELite.DocumentKonStatus_Level(nris.DocKonStatus) >= 6
                     && KELite.DocumentKonStatus_Level(nris.DocKonStatus) != 9
                     && KELite.DocumentKonStatus_Level(nris.DocKonStatus) != 14
-                    && !LocalSettings.LocalSettings.Instance.PossibleChangeDocStateFromSendToWork)
+                    && !Module.Interface.LocalSettings.LocalSettings.Instance.PossibleChangeDocStateFromSendToWork)
                 {
                     XtraMessageBox.Show("Документ уже был отправлен контролирующий орган. Такие документы не могут " +
                         "быть переведены в состояние <В работе>.", "Отказано");
@@ -670,7 +670,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     string textAgency = string.Empty;
                     // The receiver text uses SelectedReportSlot.PeriodEnd, while the office lookup
                     // below uses nris.PeriodEnd.
-                    budgetReceiver = DocFormReceiverInfoDict.GetTextAgency(DocFormReceiverInfoDict.StringBudgetReceiver.Normal,
+                    budgetReceiver = DocFormReceiverInfoDict.GetTextAgency(DocFormReceiverInfoDict.StringBudgetReceiver.SendedQuote,
                         nris.DocFormId, nris.ReportStreamTypeValue,
                         nris.DocFormTypeId, SelectedReportSlot.PeriodEnd);
                     textAgency = DocFormReceiverInfoDict.GetOffice(nris.DocFormId, nris.ReportStreamTypeValue,

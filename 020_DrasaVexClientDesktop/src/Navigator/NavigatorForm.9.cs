@@ -24,6 +24,7 @@ namespace DrasaVex.Client.Desktop.Navigator
     using DrasaVex.Client.Exchange.Excel;
     using DrasaVex.Client.Interface.MessageBox;
     using DrasaVex.Client.Main.Controller.Event;
+    using DrasaVex.Client.Main.Controller.UserInterface;
     using DrasaVex.Client.Main.Controller.UserInterface.Excel;
     using DrasaVex.Client.Main.Controller.UserInterface.ExcelDialogs;
     using DrasaVex.Client.Main.Export;
@@ -156,7 +157,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 question =
                     "Удаляется обособленное подразделение и все относящиеся к нему данные. Отменить удаление будет невозможно.\nВы действительно хотите удалить обособленное подразделение?";
             }
-            else if ((this.SelectedTaxPayer != null && this.SelectedTaxPayer.SubjectType == PfrType.Entrepreneur)
+            else if ((this.SelectedTaxPayer != null && this.SelectedTaxPayer.SubjectType == (int)SubjectType.PrivatePerson)
                      || (this.NavigationTree.FocusedNode != null
                          && (TaxPayerTypeEnum)this.NavigationTree.FocusedNode["TAX_PAYER_TYPE"]
                          == TaxPayerTypeEnum.Individual))
@@ -750,7 +751,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 this.SelectedReportSlot.ReportSlotName,
                 this.SelectedReportSlot.DocumentNumber.ToString(),
                 envelopSplash.getSplashEnvelop(this, true)
-            ) { DocFormNum = this.SelectedReportSlot.DocFormNum, mbox = new CMsgBox(), excelRunner = new ExcelRunner() }.Export();
+            ) { DocFormNum = this.SelectedReportSlot.DocFormNum, mbox = new excelDialogs.CMsgBox(), excelRunner = new excelDialogs.ExcelRunner() }.Export();
         }
 
         #endregion

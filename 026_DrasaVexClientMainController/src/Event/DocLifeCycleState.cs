@@ -23,6 +23,11 @@ namespace DrasaVex.Client.Main.Controller.Event
         /// <summary>
         /// Док был удален на сервере на клиенте
         /// </summary>
-        IsDeleted
+        IsDeleted,
+        // names the desktop client (020) uses
+        ChangeStateDoc = IsDirty,
+        Modify = IsDirty,
+        Unchanged = None,
+        Deleted = IsDeleted,
     }
 }

@@ -135,5 +135,7 @@ namespace DrasaVex.Domain.Enums
 		StRightTicketExpected = 1011,
 		StSent = 1012,
 		StWarning = 1013,
+		NoResponse = NotSent,
+		WasCreated = 1014,
 	}
 }

@@ -127,7 +127,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
         /// </summary>
         /// <param name="startNode">Узел, с которого необходимо начать поиск</param>
         /// <returns></returns>
-        public static TreeListNode GetParentTaxPayerNode(TreeList navigationTree, TreeListNode startNode)
+        public static TreeListNode GetParentTaxPayerNode(this TreeList navigationTree, TreeListNode startNode)
         {
             // Falls back to a whole-tree lookup by the node's TAX_PAYER_ID when no taxpayer or
             // note node is found among its ancestors.
