@@ -54,10 +54,10 @@ namespace DrasaVex.Client.Desktop
         private string DocFormNum;
         private int max_len;
 
-        private object ws;
-        private object ws2;
-        private object wb;
-        private object excel_core;
+        private dynamic ws;
+        private dynamic ws2;
+        private dynamic wb;
+        private dynamic excel_core;
 
         private Dictionary<string, string> col_names;
         private int master_count;
