@@ -81,8 +81,9 @@ namespace DrasaVex.Client.Desktop
             open_dialog.FileName = LocalSettings.Instance.ConverterLastMakeExcel;
             open_dialog.Filter = "Файлы Excel|*.xls;*.xlsx";
             if (!excel_maps().Any() || open_dialog.ShowDialog() != DialogResult.OK) return;
-            var folder = new FolderBrowserDialog { SelectedPath = Path.GetDirectoryName(open_dialog.FileName), Description = "Папка для результата" };
+            var folder = new FolderBrowserDialog { SelectedPath = LocalSettings.Instance.ConverterExcelXmlDirOut, Description = "Папка для результата" };
             if (folder.ShowDialog() != DialogResult.OK) return;
+            LocalSettings.Instance.ConverterExcelXmlDirOut = folder.SelectedPath;
             stopWatch.Restart();
             var dict_all = read_excel_maps(open_dialog.FileName);
             if (dict_all != null && dict_all.Count > 0) ConvertExcelToXml(folder.SelectedPath, dict_all, open_dialog.FileName, slot);

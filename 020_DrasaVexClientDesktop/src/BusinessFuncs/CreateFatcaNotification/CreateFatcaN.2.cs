@@ -459,14 +459,14 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
         {
             ISelectFromBdDictionaryService service = _container.Resolve<ISelectFromBdDictionaryService>();
             SelectFromBdDictionaryServiceResult result = service.ShowDialog(
-                headerTitle: null,
+                reportId: null,
                 caption: "Должностные лица",
-                alias: "officials",
+                dictName: "officials",
                 columns: "Id,FullName,PositionName",
-                filterValue: DataPortal.Fetch<DrasaVex.Domain.TaxPayer.Info.TaxPayerInfo>(Slot.TaxPayerId).SubjectId.ToString(),
-                theOrder: null,
-                field: null,
-                isTransferRecord: false);
+                parameters: DataPortal.Fetch<DrasaVex.Domain.TaxPayer.Info.TaxPayerInfo>(Slot.TaxPayerId).SubjectId.ToString(),
+                val: null,
+                lastKey: null,
+                isInputNewValue: false);
             if (result != null)
             {
                 var empId = (result.Row as DrasaVex.Domain.Employee.Info.EmployeeInfo).Id.ToString();

@@ -96,7 +96,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
                 // заполнение документа указанными параметрами
                 await Task.Run(() =>
                 {
-                    FillDocument(reportId, isNull, numSheetPersU, numSheetNonPersU, groupAccount);
+                    FillReport(reportId, isNull, numSheetPersU, numSheetNonPersU, groupAccount);
                 });
                 WriteToLog("[выполнено]", Color.Green, true);
 
@@ -159,6 +159,16 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
                 _errorCount++;
             }
             return docId;
+        }
+
+        private Task<Guid> DoCreate(bool isNull, int? numSheetPersU = null, int? numSheetNonPersU = null, AccountGroup groupAccount = null)
+        {
+            return StartTaskFatcaN(isNull, numSheetPersU, numSheetNonPersU, groupAccount);
+        }
+
+        private void CalculateDocument(Guid reportId)
+        {
+            new DrasaVex.Client.Main.Controller.Calculate.DocCalc.B2ProcessCalculate(reportId.ToString()).Process("algorithms", null, true);
         }
         #endregion
     }
