@@ -61,6 +61,7 @@ namespace DrasaVex.Client.UserInterface
     Delay = None, circle = None, Chart = None, SplashScreen = None, WaitWinForm = None,
     Progress = 16, TopMost = 32,
     Interactive = None,
+    FormIndeterminate = None,
   }
 
   namespace WaitFormInternal
