@@ -368,6 +368,19 @@ namespace DrasaVex.Client.Desktop.ReportStream
             }
         }
 
+        /// <summary>
+        /// Offices of the stream's agency: Pfr fills the PFR popup (second receiver), the others the office popup.
+        /// </summary>
+        private void InitOfficeLookup(ReportStreamType reportStreamType)
+        {
+            StateAgencyOfficeInfoList lookupData =
+                DataPortal.Fetch<StateAgencyOfficeInfoList>(new StateAgencyTypeCriteria(reportStreamType.RSTtoSAT()));
+            if (reportStreamType == ReportStreamType.Pfr)
+                gcPFR.DataSource = lookupData;
+            else
+                FssOfficeGrid.DataSource = lookupData;
+        }
+
         private void InitReportTypeLookup(ReportStreamTypeInfoList reportTypes)
         {
             // RosAlko, RosFinMon and Fss2 are removed from the list, then Fss2 alone is appended,

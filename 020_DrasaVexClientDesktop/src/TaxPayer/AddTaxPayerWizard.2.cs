@@ -85,10 +85,10 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                         InitCountrySearchLookUpEdit(CountryLookUp, _countries);
 
                         // Получение списка типов удостоверений личности
-                        const CertificateTypeGroupEnum pasportIdentity = CertificateTypeGroupEnum.IndividualIdentify;
+                        const CertificateGroup pasportIdentity = CertificateGroup.IdentityDocument;
                         // The lookup preselects the first record of this group. An empty list
                         // leaves the value that ClearAllEditors set to null.
-                        CertificateTypeInfoList certificates = CertificateTypeInfoList.GetRecordsByGroup(pasportIdentity);
+                        CertificateTypeInfoList certificates = CertificateTypeInfoList.GetRecordsByGroup((int)pasportIdentity);
                         InitCertificateTypeLookUp(PersonalIdentityTypeLookup, certificates);
 
                         // Список регионов
@@ -559,7 +559,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                     tedKpp.Text = GetXmlElemOrDefault(root, "КПП");
                     tedShortName.Text = GetXmlElemOrDefault(root, "СокрНаимЮЛ");
                     tedFullName.Text = GetXmlElemOrDefault(root, "НаимЮЛПолн");
-                    tedRegDate.Text = GetXmlElemOrDefault(root, "ДатаРег");
+                    dedRegDate.Text = GetXmlElemOrDefault(root, "ДатаРег");
                     tedRegSeries.Text = GetXmlElemOrDefault(root, "Всерия");
                     tedRegNumber.Text = GetXmlElemOrDefault(root, "Внмр");
                     tedRegDesc.Text = GetXmlElemOrDefault(root, "НаимОргРег");

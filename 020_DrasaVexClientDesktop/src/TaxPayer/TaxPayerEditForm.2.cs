@@ -134,7 +134,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 SelfEmployedPage.PageVisible = false;
 
                 //выбираем НП
-                LegalPerson legalPerson = leger.GetLegalPerson();
+                LegalPersonEdit legalPerson = leger.GetLegalPerson();
                 //привязываем представление для общей части формы
                 legalPersonEditBindingSource.DataSource = legalPerson;
                 //привязываем представление для актуального адреса
