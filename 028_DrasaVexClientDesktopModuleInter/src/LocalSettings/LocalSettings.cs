@@ -1080,6 +1080,13 @@ namespace DrasaVex.Client.Desktop.Module.Interface.LocalSettings
             set { SetValue("ExportExcelTemplatePath", value); }
         }
 
+        /// <summary>Folder of the 2-NDFL files loaded into the agent database.</summary>
+        public string DatLoadFromDirPath
+        {
+            get { return GetValue("DatLoadFromDirPath") ?? string.Empty; }
+            set { SetValue("DatLoadFromDirPath", value); }
+        }
+
         /// <summary>
         /// дата последнего предупреждения об ошибке в разрешениях
         /// </summary>
