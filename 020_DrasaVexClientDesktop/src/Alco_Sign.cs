@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Desktop
             byte[] zFile = null;
             string c;
 
-            var fff = B2Utils.DownloadFile("https://fsrar.ru/files/rosalco.zip");
+            var fff = B2Utils.DownloadFile(OuterHosts.Setting("FsrarCertsAddress", "http://127.0.0.1:8096/rosalco.zip"));
             if (fff == null)
             {
                 MessageBox.Show("Не удалось скачать сертификаты с сайта ФСРАР.", "Ошибка");

@@ -71,10 +71,10 @@ namespace DrasaVex.Client.Desktop
         {
             string web_site;
             string test_str = "";
-            // In test mode "test" is inserted into the host name, so both the API host and the
-            // identity host switch to their test counterparts.
+            // In test mode both the API host and the identity host switch to their test
+            // counterparts (the KeTest* settings).
             if (test_mode) { test_str = "test"; }
-            web_site = "extern-api." + test_str + "kontur.ru";
+            web_site = OuterHosts.Setting(test_str == "" ? "KeApiHost" : "KeTestApiHost", "127.0.0.1:8093");
             #region Объявление параметров
             string method = "GET";
             bool need_auth = true;
@@ -89,7 +89,7 @@ namespace DrasaVex.Client.Desktop
             {
                 method = "POST";
                 need_auth = false;
-                web_site = "identity." + test_str + "kontur.ru";
+                web_site = OuterHosts.Setting(test_str == "" ? "KeIdentityHost" : "KeTestIdentityHost", "127.0.0.1:8093");
                 content_type = "application/x-www-form-urlencoded";
             }
             #region В зависимости от команды

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using System.Diagnostics;
 
@@ -44,6 +45,42 @@ namespace DrasaVex.Client.Desktop
     private void no_btn_Click(System.Object sender, System.EventArgs e)
     {
       this.Close();
+    }
+
+    /// <summary>
+    /// Checks each gathered INN/KPP pair with the tax service (NpchkServiceAddress setting, this machine by default)
+    /// and shows the answers.
+    /// </summary>
+    private void yes_btn_Click(System.Object sender, System.EventArgs e)
+    {
+      Close();
+      if (inns == null || inns.count() == 0)
+      {
+        MessageBox.Show("В документе не найдено ИНН контрагентов для проверки.", header);
+        return;
+      }
+      var url = System.Configuration.ConfigurationManager.AppSettings["NpchkServiceAddress"] ?? "http://127.0.0.1:8095/FNSNDSCAWS_2";
+      var report = new System.Text.StringBuilder();
+      for (int i = 0; i < inns.count(); i++)
+      {
+        string inn = inns.get_string_by_index(i), kpp = kpps.get_string_by_index(i), state;
+        try
+        {
+          using (var web = new System.Net.WebClient { Encoding = System.Text.Encoding.UTF8 })
+          {
+            web.Headers[System.Net.HttpRequestHeader.ContentType] = "text/xml; charset=utf-8";
+            var np = new System.Xml.Linq.XElement("NP", new System.Xml.Linq.XAttribute("INN", inn), new System.Xml.Linq.XAttribute("DT", DateTime.Today.ToString("dd.MM.yyyy")));
+            if (!string.IsNullOrEmpty(kpp)) np.Add(new System.Xml.Linq.XAttribute("KPP", kpp));
+            var answer = System.Xml.Linq.XDocument.Parse(web.UploadString(url, "<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><NdsRequest2 xmlns=\"http://ws.unisoftware.ru/KSVRNew/IO\">"
+                                                                            + np.ToString().Replace("<NP ", "<NP xmlns=\"http://ws.unisoftware.ru/KSVRNew/IO\" ") + "</NdsRequest2></soap:Body></soap:Envelope>"));
+            state = answer.Descendants().Where(x => x.Name.LocalName == "NP").Select(x => (string)x.Attribute("State")).FirstOrDefault() ?? "109";
+          }
+          state = explain(state);
+        }
+        catch (Exception ex) { state = explain("108") + ": " + ex.Message; }
+        report.AppendLine(inn + (string.IsNullOrEmpty(kpp) ? "" : "/" + kpp) + " - " + state);
+      }
+      new report_text().execute(report.ToString());
     }
 
     private void page_btn_Click(System.Object sender, System.EventArgs e)

@@ -213,16 +213,16 @@ namespace DrasaVex.Client.Desktop
 
             // The test gateway is selected only on an exact host match. Any other value, including
             // empty, is shown as the production gateway at combo index 0.
-            if (info.ServerAddress == "forma4.fss.ru")
+            if (info.ServerAddress == OuterHosts.Test)
             {
                 Server_Address_Combo.SelectedIndex = 1;
-                gate_label.Text = "Адрес шлюза ФСС: forma4.fss.ru";
+                gate_label.Text = "Адрес шлюза ФСС: " + OuterHosts.Test;
                 gate_label.ForeColor = Color.Orange;
             }
             else
             {
                 Server_Address_Combo.SelectedIndex = 0;
-                gate_label.Text = "Адрес шлюза ФСС: f4.fss.ru";
+                gate_label.Text = "Адрес шлюза ФСС: " + OuterHosts.Real;
                 gate_label.ForeColor = Color.Green;
             }
 
@@ -363,7 +363,7 @@ namespace DrasaVex.Client.Desktop
                 if (srv_file_id_local == "")
                     return;
 
-                add_address_local = (TestMode == true) ? "forma4.fss.ru" : "f4.fss.ru";
+                add_address_local = (TestMode == true) ? OuterHosts.Test : OuterHosts.Real;
 
                 Guid g = Guid.NewGuid();
             	Doc_ID_local = g.ToString();
@@ -706,11 +706,11 @@ namespace DrasaVex.Client.Desktop
             // order of its items and the host mapping used elsewhere in the form.
             if (Server_Address_Combo.SelectedIndex == 1)
             {
-                add = "http://forma4.fss.ru";
+                add = "http://" + OuterHosts.Test;
             }
             else
             {
-                add = "http://f4.fss.ru";
+                add = "http://" + OuterHosts.Real;
             }
 
             add = add + "/fss/statusreport?id=" + Srv_ID_Text.Text;
@@ -759,7 +759,7 @@ namespace DrasaVex.Client.Desktop
 
                 // The current stored values are re-read to find out whether the id or gateway
                 // really changed, so an unchanged save does not wipe the exchange.
-                if ((info.SrvFileId != Srv_ID_Text.Text) || (info.ServerAddress != ((Server_Address_Combo.SelectedIndex == 0) ? "f4.fss.ru" : "forma4.fss.ru")))
+                if ((info.SrvFileId != Srv_ID_Text.Text) || (info.ServerAddress != ((Server_Address_Combo.SelectedIndex == 0) ? OuterHosts.Real : OuterHosts.Test)))
                     save_parameters = true;
 
                 // An invalid id restores the stored value and cancels the save, even if the
@@ -772,7 +772,7 @@ namespace DrasaVex.Client.Desktop
                 }
 
                 if (save_parameters == true)
-                    DMLCommand.Execute("update B2N_FSS_DOC_CIRCLES set SRV_FILE_ID='" + Srv_ID_Text.Text.Replace("'", "''") + "', SERVER_ADDRESS='" + ((Server_Address_Combo.SelectedIndex == 0) ? "f4.fss.ru" : "forma4.fss.ru") + "' where DOC_ID = '" + Doc_Slot.DocumentId + "'");
+                    DMLCommand.Execute("update B2N_FSS_DOC_CIRCLES set SRV_FILE_ID='" + Srv_ID_Text.Text.Replace("'", "''") + "', SERVER_ADDRESS='" + ((Server_Address_Combo.SelectedIndex == 0) ? OuterHosts.Real : OuterHosts.Test) + "' where DOC_ID = '" + Doc_Slot.DocumentId + "'");
 
                 Server_Address_Combo.Enabled = false;
                 Srv_ID_Text.Enabled = false;
@@ -797,7 +797,7 @@ namespace DrasaVex.Client.Desktop
                      */
                     DMLCommand.Execute("delete from B2N_FILE where FILE_TYPE in (4,5,6,7) and Document_ID = '" + Doc_Slot.DocumentId + "'");
 
-                    string add = (Server_Address_Combo.SelectedIndex == 0) ? "f4.fss.ru" : "forma4.fss.ru";
+                    string add = (Server_Address_Combo.SelectedIndex == 0) ? OuterHosts.Real : OuterHosts.Test;
 
                     g = System.Guid.NewGuid();
                     DMLCommand.Execute("insert into B2N_FSS_DOC_CIRCLES (ID, DOC_ID, SRV_FILE_ID, SERVER_ADDRESS) values ('" +

@@ -31,10 +31,10 @@ namespace DrasaVex.Client.Desktop
 
         private DrasaVex.Domain.NavigatorReportSlot.Info.NavigatorReportSlotInfo Doc_Slot;
 
-        private string FssCertAdr = "https://lk.fss.ru/fss_certs_2022/fss_gate_prod.cer";
-        private string FssRootCertAdr = "http://fss.ru/uc/GUC_FSS_RF_2016.cer";
-        private string FssRealServerAddr = "f4.fss.ru";
-        private string FssTestServerAddr = "forma4.fss.ru";
+        private string FssCertAdr = OuterHosts.CertAddress;
+        private string FssRootCertAdr = OuterHosts.RootCertAddress;
+        private string FssRealServerAddr = OuterHosts.Real;
+        private string FssTestServerAddr = OuterHosts.Test;
         private string sender_cert_serial_number = "";
         private string receiver_cert_serial_number = "";
         private string native_filename = "";
@@ -181,12 +181,12 @@ namespace DrasaVex.Client.Desktop
         {
             if (gate_type_combo.SelectedIndex == 0)
             {
-                gate_type_label.Text = "Адрес шлюза ФСС: f4.fss.ru";
+                gate_type_label.Text = "Адрес шлюза ФСС: " + FssRealServerAddr;
                 gate_type_label.ForeColor = Color.Green;
             }
             else
             {
-                gate_type_label.Text = "Адрес шлюза ФСС: forma4.fss.ru";
+                gate_type_label.Text = "Адрес шлюза ФСС: " + FssTestServerAddr;
                 gate_type_label.ForeColor = Color.Orange;
             }
         }
@@ -250,7 +250,7 @@ namespace DrasaVex.Client.Desktop
             }
             addressBook_st.Close();
 
-            FssRootCertAdr = "https://www.vendor.example/download/fns/B17CD788AE5BCB403FFFD40CA95BA0205914DEEA.cer";
+            FssRootCertAdr = OuterHosts.RootCertAddress;
 
             byte[] RootCert = B2Utils.DownloadFile(FssRootCertAdr);
             if (RootCert != null)

@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Desktop {
       if (ke_test_mode) {
         ke_test = "test";
       }
-      string site = "extern-api." + ke_test + "kontur.ru";
+      string site = OuterHosts.Setting(ke_test == "" ? "KeApiHost" : "KeTestApiHost", "127.0.0.1:8093");
       string method = "GET";
       string crlf = Convert.ToChar(13).ToString() + Convert.ToChar(10).ToString();
       if (auth) {
@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Desktop {
         // Sign-in requests go to the identity host as form data and must not carry a Bearer
         // header, because no token exists yet.
         appJson = false;
-        site = "identity." + ke_test + "kontur.ru";
+        site = OuterHosts.Setting(ke_test == "" ? "KeIdentityHost" : "KeTestIdentityHost", "127.0.0.1:8093");
         contentType = "application/x-www-form-urlencoded";
       }
       string text2 = command;

@@ -30,6 +30,7 @@ namespace DrasaVex.Client.Desktop
         private static int ck_json_pos = 0;
 
         private static string task_result = "";
+        private static readonly string CbrPortalTest = OuterHosts.Setting("CbrPortalTestAddress", "http://127.0.0.1:8099");
         private static string task_error = "";
         private static bool task_success = true;
 
@@ -1215,7 +1216,7 @@ namespace DrasaVex.Client.Desktop
         private void button1_Click(object sender, EventArgs e)
         {
             string ttt, ttt_err;
-            execute_task("POST", "https://portal5test.cbr.ru/api/Auth/LogIn", "", "{\"login\":\"<LOGIN>\",\"password\":\"<PASSWORD>\",\"Lang\":\"Ru\",\"ReturnUrl\":\"/\"}", out ttt, out ttt_err);
+            execute_task("POST", CbrPortalTest + "/api/Auth/LogIn", "", "{\"login\":\"<LOGIN>\",\"password\":\"<PASSWORD>\",\"Lang\":\"Ru\",\"ReturnUrl\":\"/\"}", out ttt, out ttt_err);
             if (ttt_err != "")
             {
                 MessageBox.Show("Ошибка при логировании: " + ttt_err);
@@ -1225,7 +1226,7 @@ namespace DrasaVex.Client.Desktop
             string UserId = ck_json_get_value(task_result, "User:Id", true);
             string token = ck_json_get_value(ttt, "AccessToken", true);
             MessageBox.Show("Токен: " + token);
-            execute_task("GET", "https://portal5test.cbr.ru/api/Account/Get", token, "", out ttt, out ttt_err);
+            execute_task("GET", CbrPortalTest + "/api/Account/Get", token, "", out ttt, out ttt_err);
             if (ttt_err != "")
             {
                 MessageBox.Show("Ошибка получения информации об Account-е: " + ttt_err);
@@ -1233,21 +1234,21 @@ namespace DrasaVex.Client.Desktop
             }
             MessageBox.Show("Информация об Account-е получена успешно. AccountShortName: " + ck_json_get_value(task_result, "data:AccountShortName", true));
 
-            execute_task("GET",  "https://portal5test.cbr.ru/api/Users/GetItem?itemId=" + UserId, token, "", out ttt, out ttt_err);
+            execute_task("GET",  CbrPortalTest + "/api/Users/GetItem?itemId=" + UserId, token, "", out ttt, out ttt_err);
             if (ttt_err != "")
             {
                 MessageBox.Show("Ошибка получения информации о User'e: " + ttt_err);
                 return;
             }
             MessageBox.Show("Информация о User-e получена успешно. Avatar: " + ck_json_get_value(task_result, "Avatar", true));
-            execute_task("GET", "https://portal5test.cbr.ru/back/rapi2/messages?Task=Zadacha_2-1&Status=registered", token, "", out ttt, out ttt_err);
+            execute_task("GET", CbrPortalTest + "/back/rapi2/messages?Task=Zadacha_2-1&Status=registered", token, "", out ttt, out ttt_err);
             if (ttt_err != "")
             {
                 MessageBox.Show("Ошибка получения информации о документах со статусом registered: " + ttt_err);
                 return;
             }
             MessageBox.Show("Информация о документах со статусом Registered получена успешно.");
-            execute_task("GET", "https://portal5test.cbr.ru/back/rapi2/messages?Task=Zadacha_3-1&Status=new", token, "", out ttt, out ttt_err);
+            execute_task("GET", CbrPortalTest + "/back/rapi2/messages?Task=Zadacha_3-1&Status=new", token, "", out ttt, out ttt_err);
             if (ttt_err != "")
             {
                 MessageBox.Show("Ошибка получения информации о документах со статусом new: " + ttt_err);
@@ -1255,7 +1256,7 @@ namespace DrasaVex.Client.Desktop
             }
             MessageBox.Show("Информация о документах со статусом new получена успешно.");
             MessageBox.Show("до запроса к загрузке файле");
-            execute_task("POST", "https://portal5test.cbr.ru/back/rapi2/messages/messages/{msgId}/files/{fileId}/createUploadSession", token, "", out ttt, out ttt_err);
+            execute_task("POST", CbrPortalTest + "/back/rapi2/messages/messages/{msgId}/files/{fileId}/createUploadSession", token, "", out ttt, out ttt_err);
             MessageBox.Show("после запроса к загрузке файле");
         }
 

@@ -8,6 +8,21 @@ using System.Text;
 
 namespace DrasaVex.Client.Desktop
 {
+    /// <summary>Addresses of outside services (FSS/SFR gateway, Kontur.Extern, regulators): appSettings of the .config, this machine by default.</summary>
+    public static class OuterHosts
+    {
+        public static readonly string Real = Setting("FssGateAddress", "127.0.0.1:8097");
+        public static readonly string Test = Setting("FssTestGateAddress", "127.0.0.1:8098");
+        public static readonly string CertAddress = Setting("FssGateCertAddress", "http://127.0.0.1:8097/fss_gate_prod.cer");
+        public static readonly string RootCertAddress = Setting("FssRootCertAddress", "http://127.0.0.1:8097/fss_root.cer");
+
+        public static string Setting(string key, string dflt)
+        {
+            var v = System.Configuration.ConfigurationManager.AppSettings[key];
+            return string.IsNullOrEmpty(v) ? dflt : v;
+        }
+    }
+
     public static class WebService
     {
         /// <summary>

@@ -29,5 +29,8 @@ namespace DrasaVex.Client.Main.Controller.Event
         Modify = IsDirty,
         Unchanged = None,
         Deleted = IsDeleted,
+        Add = IsNew,
+        Delete = IsDeleted,
+        Edit = IsDirty,
     }
 }

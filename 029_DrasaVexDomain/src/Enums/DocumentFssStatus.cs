@@ -137,5 +137,7 @@ namespace DrasaVex.Domain.Enums
 		StWarning = 1013,
 		NoResponse = NotSent,
 		WasCreated = 1014,
+		Empty = NotSent,
+		FerNotVerified = 1015,
 	}
 }

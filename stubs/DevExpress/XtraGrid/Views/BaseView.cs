@@ -112,6 +112,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool ActiveFilterEnabled { get; set; } = true;
         public string ActiveFilterString { get; set; }
         public ColumnView DataController => this;
+        /// <summary>Filter of the view apart from the find panel (the stand-in keeps what was set).</summary>
+        public DevExpress.Data.Filtering.CriteriaOperator FilterCriteria { get; set; }
         public BaseEdit ActiveEditor => _editor;
         BaseEdit _editor;
         int _editorRow;
