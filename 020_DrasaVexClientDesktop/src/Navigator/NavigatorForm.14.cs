@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // Adding a document needs an empty slot (NotExist) of the form node type. The user
             // also needs the Create grant for this form type within the slot's report stream.
             var isAddDocumentCanExecute = IsNotGrOp() && SelectedReportSlot != null
-                                            && SelectedReportSlot.ItemType == AddDocSlotCommand.Context.NodeTypeForForm
+                                            && SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot
                                             && SelectedReportSlot.DocStatus == DocumentStatus.NotExist
                                             && User.SC.Obj.IsGrantForDocType(DocPermissions.Create,
                                                                          SelectedReportSlot.DocFormTypeId,
@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // after the status check, thanks to short-circuit evaluation, so this relies on any
             // slot whose status is not NotExist having a DocumentId.
             var isEditDocCanExecute = IsNotGrOp() && SelectedReportSlot != null
-                                           && SelectedReportSlot.ItemType == AddDocSlotCommand.Context.NodeTypeForForm
+                                           && SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot
                                            && SelectedReportSlot.DocStatus != DocumentStatus.NotExist
                                            && User.SC.Obj.IsGrantForDoc(DocPermissions.Refresh, SelectedReportSlot.DocumentId
                                                                                                                    .Value);

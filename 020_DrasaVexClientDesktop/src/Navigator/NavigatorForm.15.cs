@@ -308,17 +308,16 @@ namespace DrasaVex.Client.Desktop.Navigator
                         
 
         /// <summary>
-        /// Выполняет событие окрашивания отчетного потока превышено допустимое время сдачи
+        /// Выполняет событие окрашивания закрытого отчетного потока
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void NavigationTree_NodeCellStyle(object sender, GetCustomNodeCellStyleEventArgs e)
         {
-            // The IsExpired column must always hold a bool, because a null or other value makes
-            // this cast throw while the tree paints.
-            if ((bool)e.Node.GetValue((int)NavigatorTreeColumnsNumber.IsExpired))
+            // The IS_CLOSED column (ConvertEditToObjects) always holds a bool.
+            if ((bool)e.Node["IS_CLOSED"])
             {
-                // Overdue report streams keep their normal style except for the dimmed text
+                // Closed report streams keep their normal style except for the dimmed text
                 // colour.
                 e.Appearance.ForeColor = B2Color.Dim;
             }

@@ -21,6 +21,7 @@ using NLog;
 using DrasaVex.Client.Desktop.Events;
 using RENBERIO.SysLib;
 using DrasaVex.Client.Interface;
+using DrasaVex.Client.ExternalComm.FSS;
 using DrasaVex.Core;
 using DrasaVex.Domain;
 using DrasaVex.Domain.Enums;
@@ -40,77 +41,77 @@ namespace DrasaVex.Client.Desktop.Navigator
     {
         private async void ContextDeleteReportStreamItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await DeleteReports();
+            await DeleteReportStreamCommand.Execute();
         }
 
         private async void ContextAddDocumentItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await AddDocuments();
+            await OpenDocCommand.Execute();
         }
 
         private async void ContextEditDocItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await EditDoc();
+            await OpenDocCommand.Execute();
         }
 
         private async void ContextDeleteDocItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await DeleteDocs();
+            await RemoveDocCommand.Execute();
         }
 
         private async void ContextReadyStatusItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await StatusReadyStatus();
+            await ReadyStatusCommand.Execute();
         }
 
         private async void ContextInProgressStatusItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await StatusInProgressStatus();
+            await InProgressStatusCommand.Execute();
         }
 
         private async void ContextPassedStatusItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await StatusPassedStatus();
+            await PassedStatusCommand.Execute();
         }
 
         private async void ContextPrintDocItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await PrintDoc();
+            await PrintDocCommand.Execute();
         }
 
         private async void ContextExportToXmlItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await ExportDocToXml();
+            await ExportDocCommand.Execute();
         }
 
         private async void ContextExportToRawItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await ExportRawReport();
+            await ExportRawCommand.Execute();
         }
 
         private async void ContextImportToDoc_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await ImportToDoc();
+            await ImportToDocCommand.Execute();
         }
 
         private async void ContextEditExecutiveItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await EditExecutives();
+            await EditExecutiveCommand.Execute();
         }
 
         private async void ContextDeleteExecutiveItem_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await DeleteExecutives();
+            await DeleteExecutiveCommand.Execute();
         }
 
         private async void KELite_Check_Button_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await KE_Lite_internet_check();
+            await KELite_Check_Command.Execute();
         }
 
         private async void KELite_Options_Button_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await KE_Lite_Options();
+            await KELite_Options_Command.Execute();
         }
 
         private async void GetNews_Ribbon_Button_ItemClick(object sender, ItemClickEventArgs e)
@@ -120,22 +121,22 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void KELite_Send_Button_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await KE_Lite_send();
+            await KELite_Send_Command.Execute();
         }
 
         private async void KELite_Send_PFR_Button_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await KE_Lite_Send_PFR();
+            await KELite_Send_PFR_Command.Execute();
         }
 
         private async void KELite_Info_Button_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await KE_Lite_Browse_Outbox();
+            await KELite_Info_Command.Execute();
         }
 
         private async void KELite_Link_Button_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await KE_lite_Link();
+            await KELite_Link_Command.Execute();
         }        
         
         /// <summary>
@@ -276,8 +277,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void ContextOpenInReadonly_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var menuOpenDocumentInReadonly = new MenuOpenDocumentInReadonly();
-            await menuOpenDocumentInReadonly.Execute(this);
+            await OpenReadonlyCommand.Execute();
         }
 
         private void ContextConvertCRS_ItemClick(object sender, ItemClickEventArgs e)
@@ -443,7 +443,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             // For this specific report form, the user must confirm reuse of data taken from the
             // earlier combined form, because that data becomes the starting values.
-            if (SelectedReportSlot.ReportFormId == Guid.Parse("ba870347-72a0-41b8-a572-302f05b9e692"))
+            if (SelectedReportSlot.DocFormId == Guid.Parse("ba870347-72a0-41b8-a572-302f05b9e692"))
             {
                 if (XtraMessageBox.Show(
                     "Вы уверенны, что хотите использовать данные имеющейся формы <Сведения о коммерческих и некоммерческих организациях> ранее представленной в составе формы Ф6ИООД, как начальные значения при представлении формы <Сведения о коммерческих и некоммерческих организациях и орфных образованиях>" +

@@ -14,6 +14,7 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.WaitFormInternal;
 using DrasaVex.Domain.DocForm.Criteria;
 using DrasaVex.Domain.DocForm.Info;
+using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Document.Criteria;
 using DrasaVex.Domain.File.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;

@@ -36,6 +36,7 @@ namespace DrasaVex.Domain.DocFormReceiver.Info
 			SendedQuote,
 			StateAgencyOffice = Sended,
 			List = Sended,
+			AgencyDocFormReceiver_DativeCase = SendedQuote,
 		};
 
         /// <summary>
