@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 }
                 // NoCreateDoc may clear createBackup through the ref argument; the value it leaves
                 // is the one later passed to CreateFormDocument.
-                if (m.NoCreateDoc(doc.PeriodId, doc.DocFormNum, ref createBackup))
+                if (m.NoCreateDoc(doc.PeriodId, doc.DocFormNum, out createBackup))
                 {
                     return;
                 }
@@ -279,7 +279,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                     overlayForm.ShowWaitForm();                    
                     overlayForm.SendCommand(FormListWaitForm.WaitFormCommand.SendObject, B2LocalContext.WaitFormLocker);
 
-                    var box = m.CreateFormDocument(overlayForm, dataReport, MdiParent, readOnly, createBackup: createBackup) as FormDocument;
+                    var box = m.CreateFormDocument(overlayForm, dataReport, MdiParent, readOnly, askQuestion: createBackup) as FormDocument;
                     box?.Show();
                     
                     var childRefreshEvent = ea.GetEvent<B2NodeChildRefreshEvent>();

@@ -65,6 +65,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			Ok = Success, RecordNotFound = DocumentNotFound,
 			DocumentNotFount = DocumentNotFound, Locked = AlreadyBlocked,
 			NotFound = DocumentNotFound, NotExist = DocumentNotFound,
+			Succesfull = Success,
 		}
 
 		public enum LockDocumentType
@@ -78,6 +79,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			None = Unknown,
 			ExclusiveWrite = DocWrite, SharedRead = DocRead, SharedMultiEdit = DocMultiWrite,
 			Open = DocWrite, AccessToEdit = DocWrite,
+			LockA = DocWrite,
 		}
 
 		#region Data Access

@@ -45,7 +45,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public virtual void EndInit() { }
         public virtual void BeginUpdate() => UpdateLocks++;
         public virtual void EndUpdate() { if (UpdateLocks > 0) UpdateLocks--; if (UpdateLocks == 0) RefreshData(); }
-        public void BeginDataUpdate() => BeginUpdate();
+        /// <summary>Disposing the result ends the update, for callers that wrap it in a using block.</summary>
+        public IDisposable BeginDataUpdate() { BeginUpdate(); return new DataUpdateEnd(this); }
+        sealed class DataUpdateEnd : IDisposable { readonly BaseView v; public DataUpdateEnd(BaseView view) { v = view; } public void Dispose() => v.EndDataUpdate(); }
         public void EndDataUpdate() => EndUpdate();
         public void CancelUpdate() { if (UpdateLocks > 0) UpdateLocks--; }
         public virtual void RefreshData() { }
