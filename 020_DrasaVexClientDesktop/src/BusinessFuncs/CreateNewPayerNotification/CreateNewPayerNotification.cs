@@ -396,7 +396,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
                 e.Page.AllowBack = false;
                 e.Page.AllowCancel = false;
                 System.Windows.Forms.Application.DoEvents();
-                ProcessStart();
+                CreateNewPayerNotification_Load(this, EventArgs.Empty); // sets the first instance, then runs ProcessGromova
                 try
                 {
                     // Entries are saved after ProcessStart returns, whatever its outcome. A
