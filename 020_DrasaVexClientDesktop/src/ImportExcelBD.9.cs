@@ -64,28 +64,26 @@ namespace DrasaVex.Client.Desktop
         }
 
         /// <summary>
-        /// Конвертер в XML-файл сведений из Excel-файла (to_xml) or import of its accounts into the document:
-        /// the workbook's first and second sheets hold the accounts of organisations and individuals.
+        /// Конвертер в XML-файл сведений из Excel-файла: the workbook's first and second sheets hold the
+        /// accounts of organisations and individuals. The result goes to a folder asked for (ask_folder)
+        /// or beside the Excel file.
         /// </summary>
-        public void Import_CRS(NavigatorReportSlotInfo slot, bool to_xml)
+        public void Import_CRS(NavigatorReportSlotInfo slot, bool ask_folder)
         {
-            if (!to_xml)
-            {
-                import_excel(slot.DocFormNum, slot.DocumentId.Value.ToString(), "");
-                return;
-            }
             DocId = slot.DocumentId.Value.ToString();
             DocFormNum = slot.DocFormNum;
-            // The document is not open here: its template is loaded so that row_cell finds its cells.
-            report_id_ = B2StandardReport.LoadReport(DocId, null, new List<string> { "01" }).ReportId;
             open_dialog.FileName = LocalSettings.Instance.ConverterLastMakeExcel;
             open_dialog.Filter = "Файлы Excel|*.xls;*.xlsx";
             if (!excel_maps().Any() || open_dialog.ShowDialog() != DialogResult.OK) return;
             var folder = new FolderBrowserDialog { SelectedPath = LocalSettings.Instance.ConverterExcelXmlDirOut, Description = "Папка для результата" };
-            if (folder.ShowDialog() != DialogResult.OK) return;
-            LocalSettings.Instance.ConverterExcelXmlDirOut = folder.SelectedPath;
+            if (!ask_folder) folder.SelectedPath = Path.GetDirectoryName(open_dialog.FileName);
+            else if (folder.ShowDialog() != DialogResult.OK) return;
+            else LocalSettings.Instance.ConverterExcelXmlDirOut = folder.SelectedPath;
             stopWatch.Restart();
+            // The document is not open here: its template is loaded so that row_cell finds its cells.
+            report_id_ = B2StandardReport.LoadReport(DocId, null, new List<string> { "01" }).ReportId;
             var dict_all = read_excel_maps(open_dialog.FileName);
+            B2StandardReport.ClearReport(report_id_);
             if (dict_all != null && dict_all.Count > 0) ConvertExcelToXml(folder.SelectedPath, dict_all, open_dialog.FileName, slot);
             else if (dict_all != null) XtraMessageBox.Show("Данных для импорта не найдено.", "Конвертер в XML-файл Отчета по ОЭСР из Excel-файла");
         }
