@@ -251,7 +251,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             for (int i = 0; i + 2 < rows.Length; i += 3)
             {
                 var edit = (Control)rows[i + 1];
-                edit.Dock = DockStyle.Fill;
+                edit.Anchor = AnchorStyles.Left | AnchorStyles.Right;
                 if (edit is GridControl) edit.Height = 130;
                 if (rows[i + 2] != null) edit.DataBindings.Add("EditValue", crsErrorSheets, (string)rows[i + 2], true);
                 table.Controls.Add(new LabelControl { Text = (string)rows[i], Anchor = AnchorStyles.Left });
