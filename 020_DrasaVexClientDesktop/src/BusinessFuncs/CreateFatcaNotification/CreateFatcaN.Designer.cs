@@ -90,6 +90,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
             NoticeLics.DataSource = typeof(DrasaVex.Domain.CrsDocument.GroupCreationNotice.NoticeLicEdit);
             NoticeContacts.DataSource = typeof(DrasaVex.Domain.CrsDocument.GroupCreationNotice.NoticeContactEdit);
             ((System.ComponentModel.ISupportInitialize)wizardControl1).BeginInit();
+            foreach (System.ComponentModel.ISupportInitialize grid in new[] { gcLic, gcContact, gcPopup }) grid.BeginInit();
             wizardControl1.SuspendLayout();
             SuspendLayout();
 
@@ -245,6 +246,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
             Name = "CreateFatcaN";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Создание уведомлений по FATCA";
+            foreach (System.ComponentModel.ISupportInitialize grid in new[] { gcLic, gcContact, gcPopup }) grid.EndInit();
             ((System.ComponentModel.ISupportInitialize)wizardControl1).EndInit();
             wizardControl1.ResumeLayout(false);
             ResumeLayout(false);

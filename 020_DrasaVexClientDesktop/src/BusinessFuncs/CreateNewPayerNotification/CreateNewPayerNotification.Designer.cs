@@ -99,6 +99,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
             simpleButton1 = new SimpleButton();
             popupMenu1 = new DevExpress.XtraBars.PopupMenu(components);
             ((System.ComponentModel.ISupportInitialize)wizardControl1).BeginInit();
+            foreach (System.ComponentModel.ISupportInitialize grid in new[] { gcLic, gcContact, gcPopup }) grid.BeginInit();
             wizardControl1.SuspendLayout();
             SuspendLayout();
 
@@ -266,6 +267,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
             Name = "CreateNewPayerNotification";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Создание Уведомлений (КНД 1114702)";
+            foreach (System.ComponentModel.ISupportInitialize grid in new[] { gcLic, gcContact, gcPopup }) grid.EndInit();
             ((System.ComponentModel.ISupportInitialize)wizardControl1).EndInit();
             wizardControl1.ResumeLayout(false);
             ResumeLayout(false);

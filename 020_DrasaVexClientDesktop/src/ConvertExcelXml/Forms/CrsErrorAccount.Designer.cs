@@ -38,7 +38,9 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             panelControl3.Controls.AddRange(new Control[] { sbOk, sbVerifiToKS, sbCancel });
 
             // Accounts (sheets) of the file; the row colour tells whether the account still has errors.
-            gridControl1 = new GridControl { Dock = DockStyle.Fill, DataSource = crsErrorOneSheetList };
+            gridControl1 = new GridControl { Dock = DockStyle.Fill };
+            ((System.ComponentModel.ISupportInitialize)gridControl1).BeginInit();
+            gridControl1.DataSource = crsErrorOneSheetList;
             gridView1 = new GridView(gridControl1) { Name = "gridView1" };
             gridControl1.MainView = gridView1;
             colNumSheet = Column(gridView1, "NumSheet", "№", null, false);
@@ -183,6 +185,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             xtraScrollableControl1.Controls.AddRange(new Control[] { groupControl6, groupControl5, groupControl4, groupControl3, gcAccount });
             panelControl2.Controls.AddRange(new Control[] { xtraScrollableControl1, errorText });
 
+            foreach (System.ComponentModel.ISupportInitialize grid in new[] { gridControl1, gridControl2, gridControl3, gridControl4, gridControl5 }) grid.EndInit();
             AutoScaleMode = AutoScaleMode.Font;
             ClientSize = new Size(1000, 680);
             Controls.AddRange(new Control[] { panelControl2, splitterControl1, panelControl1, panelControl3 });
@@ -220,7 +223,9 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
 
         private GridControl Grid(BindingSource source, RepositoryItem item, out GridView view, string name)
         {
-            var grid = new GridControl { Dock = DockStyle.Fill, DataSource = source };
+            var grid = new GridControl { Dock = DockStyle.Fill };
+            ((System.ComponentModel.ISupportInitialize)grid).BeginInit();
+            grid.DataSource = source;
             grid.RepositoryItems.Add(item);
             view = new GridView(grid) { Name = name };
             view.OptionsView.ShowGroupPanel = false;
