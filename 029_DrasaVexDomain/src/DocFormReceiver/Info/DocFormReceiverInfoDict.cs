@@ -37,6 +37,7 @@ namespace DrasaVex.Domain.DocFormReceiver.Info
 			StateAgencyOffice = Sended,
 			List = Sended,
 			ADDRESSEE = Sended,
+			AgencyDocFormReceiver_DativeCase = SendedQuote,
 		};
 
         /// <summary>
