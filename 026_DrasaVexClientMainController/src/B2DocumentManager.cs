@@ -1166,7 +1166,7 @@ namespace DrasaVex.Client.Main.Controller
 
     /// <summary> Метод проверяет на необходимость создания документа на основе текущего периода и обновления НФ </summary>
     /// <returns> false - создаем документ </returns>
-    public bool NoCreateDoc(Guid periodId, string template, ref bool askQuestion)
+    public bool NoCreateDoc(Guid periodId, string template, out bool askQuestion)
     {
       askQuestion = true;
 

@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Main.Module.Interface
 			/// Decides whether creating a document for this period and template is refused. It also
 			/// reports whether the user should be asked.
 			/// </summary>
-			bool NoCreateDoc(Guid periodId, string template, ref bool askQuestion);
+			bool NoCreateDoc(Guid periodId, string template, out bool askQuestion);
 
 			/// <summary>
 			/// создание сырого снимка документа в БД

@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     if (!Helper.NavHelper.CanCreateDoc(ssi))
                         return;
                     //отключенные виды отчета не запрашиваем, возникают дубликаты
-                    if (!args.ReportSlot.DocumentId.HasValue && docManager.NoCreateDoc(args.ReportSlot.PeriodId, args.ReportSlot.DocFormNum, ref createAndOpen))
+                    if (!args.ReportSlot.DocumentId.HasValue && docManager.NoCreateDoc(args.ReportSlot.PeriodId, args.ReportSlot.DocFormNum, out createAndOpen))
                     {
                         return;
                     }
