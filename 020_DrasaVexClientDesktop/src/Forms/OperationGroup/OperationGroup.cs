@@ -577,10 +577,10 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
                 iBlock.SubCaption = doc.Inn + ", " + doc.Kpp + ", " + doc.Name + ", " + doc.KoName + ", " + doc.ReportSlotName;
 
-                string rezTxt;
+                string rezTxt = null;
                 // The boolean true is passed on to DeleteReportPacket unchanged. On failure the
                 // returned text becomes the row's log with one error.
-                var rez = p.DeleteReportPacket(doc.DocumentId.Value, true, out rezTxt);
+                var rez = p.DeleteReportPacket(doc.DocumentId.Value, true, ref rezTxt);
 
                 if (!rez)
                 {

@@ -47,6 +47,10 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Result
 			ErrorLevel = errorLevel;
 		}
 
+		/// <summary>An error with only its code, type and text (a check that could not run).</summary>
+		public B2TemplateError(string code, string errorType, string condition)
+			: this(code, errorType, condition, null, null, null, null, null, null, null, null, 0, errorLevel: ErrorLevelEnum.Error) { }
+
         [DisplayName("Код")]
         public string Code { get; set; }
 
