@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
             {
                 var edit = (BaseEdit)rows[i * 3 + 1];
                 parent.Controls.Add(new LabelControl { Location = new Point(12, top + 3 + i * 28), Text = (string)rows[i * 3] });
-                edit.SetBounds(220, top + i * 28, parent.Width > 0 && parent.Width < 440 ? 190 : 400, 20);
+                edit.SetBounds(220, top + i * 28, parent is PopupContainerControl ? 190 : 400, 20);
                 if (rows[i * 3 + 2] != null) edit.DataBindings.Add("EditValue", source, (string)rows[i * 3 + 2], true);
                 parent.Controls.Add(edit);
             }

@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             sbOk.Click += sbOk_Click;
             sbVerifiToKS = new SimpleButton { Text = "Проверить по КС", Size = new Size(160, 26), Location = new Point(300, 7) };
             sbVerifiToKS.Click += sbVerifiToKS_Click;
-            sbCancel = new SimpleButton { Text = "Закрыть", Size = new Size(120, 26), Location = new Point(860, 7), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+            sbCancel = new SimpleButton { Text = "Закрыть", Width = 120, Dock = DockStyle.Right };
             sbCancel.Click += sbCancel_Click;
             panelControl3.Controls.AddRange(new Control[] { sbOk, sbVerifiToKS, sbCancel });
 
@@ -56,7 +56,9 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             vDocRefId = new OiTextEdit();
             vCorrDocRefId = new OiTextEdit();
             beDel = new OiButtonEdit();
+            beDel.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
             beDel.DoubleClick += beDel_DoubleClick;
+            vDocRefId.Properties.ReadOnly = vCorrDocRefId.Properties.ReadOnly = true;
             buttonEdit9 = NewButton(buttonEdit9_ButtonClick, buttonEdit9_KeyDown);
             buttonEdit8 = NewButton(buttonEdit8_ButtonClick, buttonEdit8_KeyDown);
             buttonEdit1 = NewButton(buttonEdit1_ButtonClick, buttonEdit1_KeyDown);
