@@ -99,6 +99,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
             simpleButton1 = new SimpleButton();
             popupMenu1 = new DevExpress.XtraBars.PopupMenu(components);
             ((System.ComponentModel.ISupportInitialize)wizardControl1).BeginInit();
+            foreach (System.ComponentModel.ISupportInitialize grid in new[] { gcLic, gcContact, gcPopup }) grid.BeginInit();
             wizardControl1.SuspendLayout();
             SuspendLayout();
 
@@ -266,6 +267,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
             Name = "CreateNewPayerNotification";
             StartPosition = FormStartPosition.CenterParent;
             Text = "Создание Уведомлений (КНД 1114702)";
+            foreach (System.ComponentModel.ISupportInitialize grid in new[] { gcLic, gcContact, gcPopup }) grid.EndInit();
             ((System.ComponentModel.ISupportInitialize)wizardControl1).EndInit();
             wizardControl1.ResumeLayout(false);
             ResumeLayout(false);
@@ -280,7 +282,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
             {
                 var edit = (BaseEdit)rows[i * 3 + 1];
                 parent.Controls.Add(new LabelControl { Location = new Point(12, top + 3 + i * 28), Text = (string)rows[i * 3] });
-                edit.SetBounds(220, top + i * 28, parent.Width > 0 && parent.Width < 440 ? 190 : 400, 20);
+                edit.SetBounds(220, top + i * 28, parent is PopupContainerControl ? 190 : 400, 20);
                 if (rows[i * 3 + 2] != null) edit.DataBindings.Add("EditValue", source, (string)rows[i * 3 + 2], true);
                 parent.Controls.Add(edit);
             }
