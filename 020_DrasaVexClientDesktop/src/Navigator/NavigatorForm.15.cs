@@ -193,64 +193,61 @@ namespace DrasaVex.Client.Desktop.Navigator
         //Контекстное меню - 'Печать'
         private async void biGroupPrint_ItemClick(object sender, ItemClickEventArgs e)
         {           
-            // Every group-menu handler casts its item's Tag, so each of these items must have an
-            // OperationGroupTypeEnum value in Tag or the click throws.
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupPrint.Tag);
+            // Each group-menu handler runs the operation InitGroupContextMenu checks for its item.
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.PrintingGroup);
         }
 
         //Контекстное меню - 'Перевести в статус "В работе"'
         private async void biGroupChangeWork_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupChangeWork.Tag);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusUnFinishedGroup);
         }
 
         //Контекстное меню - 'Перевести в статус "Сформирован"'
         private async void biGroupChangeReady_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupChangeReady.Tag);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusMakedGroup);
         }
 
         //Контекстное меню - 'Перевести в статус "Передан"
         private async void biGroupChangeSend_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupChangeSend.Tag);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusToSendGroup);
         }
 
         //Контекстное меню - 'Экспорт документов'
         private async void biGroupExportDocs_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupExportDocs.Tag);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.StartExportGroup);
         }
 
         //Контекстное меню - 'Проверка по контрольным соотношениям'
         private async void biGroupVerifyKS_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupVerifyKS.Tag);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.Verification_KS);
         }
 
         //Контекстное меню - 'Форматно-логический контроль документов'
         private async void biGroupVerifyXSD_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupVerifyXSD.Tag);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.Verification_KSRD);
         }
 
         //Контекстное меню - 'Проверка в режиме "Лайт"'
         private async void biGroupVerifyKLite_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupVerifyKLite.Tag);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.VerificationLiteKS);
         }
 
         //Контекстное меню - 'Передать в ФПИОВ в режиме "Лайт"'
         private async void biGroupSendKLite_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute((OperationGroupTypeEnum)biGroupSendKLite.Tag);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.SendToFPIOVLite);
         }
 
         //Контекстное меню - 'Изменение номер формы документа'
         private async void biChangeDocFormNum_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // This item uses the same Tag rule as the other group items, although
-            // InitGroupContextMenu does not set its visibility.
             await ChangeDocFormNumCommand.Execute();
         }
 
