@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using Csla;
 using DevExpress.XtraEditors;
 using CommonServiceLocator;
 using Unity;
@@ -8,6 +9,7 @@ using DrasaVex.Client.ExternalComm.Module.Interface.Okved;
 using DrasaVex.Client.Main.Export;
 using DrasaVex.Domain.DocumentLight.Command;
 using DrasaVex.Domain.LegalPerson.Info;
+using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.SQLCommand.DML;
 
@@ -56,6 +58,8 @@ namespace DrasaVex.Client.ExternalComm.FSS
         /// </summary>
         public static void GetResult(NavigatorReportSlotInfo slot, IWin32Window owner)
         {
+            // Read again: the caller's slot may predate the send that has just changed the status.
+            slot = DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(slot.DocumentId.Value));
             Service.GetResultByIdRequest(new GetResultByIdRequestArgs
             {
                 DocId = slot.DocumentId.Value,
