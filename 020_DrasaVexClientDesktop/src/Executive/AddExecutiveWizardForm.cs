@@ -633,7 +633,7 @@ namespace DrasaVex.Client.Desktop.Executive
             // control by then, so Controls[0] is present.
             var privatePersonControl = (PrivatePersonControl)NewPrivatePersonPage.Controls[0];
 
-            _warrant = new WarrantImportControl().Import(Guid.NewGuid(), _subjectEmployerId);
+            _warrant = new WarrantImportControl().Import(Guid.NewGuid(), _subjectEmployerId, null, false);
 
             if (_warrant == null)
                 return;
