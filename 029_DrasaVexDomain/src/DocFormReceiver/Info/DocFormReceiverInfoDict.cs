@@ -37,6 +37,7 @@ namespace DrasaVex.Domain.DocFormReceiver.Info
 			StateAgencyOffice = Sended,
 			List = Sended,
 			AgencyDocFormReceiver_DativeCase = SendedQuote,
+			ADDRESSEE = Sended,
 		};
 
         /// <summary>
