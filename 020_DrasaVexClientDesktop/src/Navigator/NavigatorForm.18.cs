@@ -14,6 +14,7 @@ using DrasaVex.Client.UserInterface;
 using DrasaVex.Client.UserInterface.WaitFormInternal;
 using DrasaVex.Domain.DocForm.Criteria;
 using DrasaVex.Domain.DocForm.Info;
+using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Document.Criteria;
 using DrasaVex.Domain.File.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
@@ -192,7 +193,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     if (!Helper.NavHelper.CanCreateDoc(ssi))
                         return;
                     //отключенные виды отчета не запрашиваем, возникают дубликаты
-                    if (!args.ReportSlot.DocumentId.HasValue && docManager.NoCreateDoc(args.ReportSlot.PeriodId, args.ReportSlot.DocFormNum, ref createAndOpen))
+                    if (!args.ReportSlot.DocumentId.HasValue && docManager.NoCreateDoc(args.ReportSlot.PeriodId, args.ReportSlot.DocFormNum, out createAndOpen))
                     {
                         return;
                     }

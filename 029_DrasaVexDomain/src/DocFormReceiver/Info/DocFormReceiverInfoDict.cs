@@ -36,6 +36,8 @@ namespace DrasaVex.Domain.DocFormReceiver.Info
 			SendedQuote,
 			StateAgencyOffice = Sended,
 			List = Sended,
+			AgencyDocFormReceiver_DativeCase = SendedQuote,
+			ADDRESSEE = Sended,
 		};
 
         /// <summary>

@@ -66,6 +66,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			DocumentNotFount = DocumentNotFound, Locked = AlreadyBlocked,
 			NotFound = DocumentNotFound, NotExist = DocumentNotFound,
 			Succesfull = Success,
+			Failed = AlreadyBlocked,
 		}
 
 		public enum LockDocumentType
@@ -80,6 +81,7 @@ namespace DrasaVex.Domain.DocumentLock.Command
 			ExclusiveWrite = DocWrite, SharedRead = DocRead, SharedMultiEdit = DocMultiWrite,
 			Open = DocWrite, AccessToEdit = DocWrite,
 			LockA = DocWrite,
+			Editor = DocWrite, Reader = DocRead,
 		}
 
 		#region Data Access
