@@ -298,9 +298,9 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             }
             else
             {
-                // This fallback reads _opts.Slot without a null check, so every other form type
-                // must supply a Slot. The three navigator flags are forced to false here.
-                bindingSource1.DataSource = DataPortal.Fetch<DocumentGroupInfoList>(new DocumentGroupCriteria(_mode, _opts.DocId, null, _opts.Slot.TaxPayerId, _opts.Slot.PeriodId, _opts.Slot.ReportStreamId, _opts.Slot.DocFormId, _opts.OnlyExist, false, false, false,_filter.GetServerFilter()));
+                // The remaining types read the slot's ids, or without a slot the taxpayer and stream
+                // ids of the options. The three navigator flags are forced to false here.
+                bindingSource1.DataSource = DataPortal.Fetch<DocumentGroupInfoList>(new DocumentGroupCriteria(_mode, _opts.DocId, null, (_opts.Slot?.TaxPayerId ?? _opts.TaxPayerId), _opts.Slot?.PeriodId, (_opts.Slot?.ReportStreamId ?? _opts.ReportStreamId), _opts.Slot?.DocFormId, _opts.OnlyExist, false, false, false,_filter.GetServerFilter()));
             }
 
             // Проверяем выделенность элементов.
@@ -323,7 +323,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
 
             // The preview, group and stream lists build the tree from the document, taxpayer and
             // stream ids in the options. The approved-profile and formed lists pass no ids at all.
-            // The remaining types read everything from _opts.Slot.
+            // The remaining types read the slot's ids (or the options' taxpayer and stream).
             if (_opts.FormType == TreeContainerNodeTypes.SkTaxApprovedProfilePreview
                 || _opts.FormType == TreeContainerNodeTypes.SkTaxGroupDocuments
                 || _opts.FormType == TreeContainerNodeTypes.SkTaxGroupDocumentsReportStream
@@ -337,7 +337,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 objs = TreeContainerNodeEditList.GetBranchOfficeDocs(null, null, null, null, null, _opts.FormType);
             }
             else
-                objs = TreeContainerNodeEditList.GetBranchOfficeDocs(_opts.DocId, _opts.Slot.TaxPayerId, _opts.Slot.PeriodId, _opts.Slot.ReportStreamId, _opts.Slot.DocFormId, _opts.FormType);
+                objs = TreeContainerNodeEditList.GetBranchOfficeDocs(_opts.DocId, (_opts.Slot?.TaxPayerId ?? _opts.TaxPayerId), _opts.Slot?.PeriodId, (_opts.Slot?.ReportStreamId ?? _opts.ReportStreamId), _opts.Slot?.DocFormId, _opts.FormType);
 
             // If the server returns no nodes, the tree is left empty, and the form keeps its
             // default caption and icon.

@@ -44,8 +44,8 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer {
                         filter: _filter.GetServerFilter()));
                 else
                     bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
-                        new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, _opts.DocId, null, _opts.Slot.TaxPayerId, _opts.Slot.PeriodId,
-                            _opts.Slot.ReportStreamId, _opts.Slot.DocFormId, _opts.OnlyExist,
+                        new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, _opts.DocId, null, (_opts.Slot?.TaxPayerId ?? _opts.TaxPayerId), _opts.Slot?.PeriodId,
+                            (_opts.Slot?.ReportStreamId ?? _opts.ReportStreamId), _opts.Slot?.DocFormId, _opts.OnlyExist,
                                 last4Year: false, excludedMonth: false, excludedArchive: false,
                                 filter: _filter.GetServerFilter()));
             }
@@ -99,8 +99,8 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer {
                         filter: _filter.GetServerFilter()));
             else
                 bindingSource1.DataSource = await Csla.DataPortal.FetchAsync<Domain.DocumentGroup.Info.DocumentGroupInfoList>(
-                    new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, _opts.DocId, null, _opts.Slot.TaxPayerId, _opts.Slot.PeriodId,
-                        _opts.Slot.ReportStreamId, _opts.Slot.DocFormId, _opts.OnlyExist,
+                    new Domain.DocumentGroup.Criteria.DocumentGroupCriteria(_mode, _opts.DocId, null, (_opts.Slot?.TaxPayerId ?? _opts.TaxPayerId), _opts.Slot?.PeriodId,
+                        (_opts.Slot?.ReportStreamId ?? _opts.ReportStreamId), _opts.Slot?.DocFormId, _opts.OnlyExist,
                             last4Year: false, excludedMonth: false, excludedArchive: false,
                             filter: _filter.GetServerFilter()));
 

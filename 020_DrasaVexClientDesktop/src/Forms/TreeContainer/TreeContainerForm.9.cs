@@ -45,7 +45,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             else if (_opts.FormType == TreeContainerNodeTypes.SkTaxGroupDocumentsReportStream)
                 criteria = new DocumentGroupCriteria(_mode, null, null, null, null, _opts.ReportStreamId, null, true, last4Year, excludedMonth, excludedArchive, _filter.GetServerFilter());
             else
-                criteria = new DocumentGroupCriteria(_mode, _opts.DocId, null, _opts.Slot.TaxPayerId, _opts.Slot.PeriodId, _opts.Slot.ReportStreamId, _opts.Slot.DocFormId, _opts.OnlyExist, false, false, false, _filter.GetServerFilter());
+                criteria = new DocumentGroupCriteria(_mode, _opts.DocId, null, (_opts.Slot?.TaxPayerId ?? _opts.TaxPayerId), _opts.Slot?.PeriodId, (_opts.Slot?.ReportStreamId ?? _opts.ReportStreamId), _opts.Slot?.DocFormId, _opts.OnlyExist, false, false, false, _filter.GetServerFilter());
             return DataPortal.FetchAsync<DocumentGroupInfoList>(criteria);
         }
     }
