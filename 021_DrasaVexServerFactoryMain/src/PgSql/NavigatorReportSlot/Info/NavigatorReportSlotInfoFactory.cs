@@ -100,6 +100,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info {
         /// </summary>
         private NavigatorReportSlotImage DocumentStatusToImageIndex(DocumentStatus status) {
             switch (status) {
+                case DocumentStatus.NotExist:
+                case DocumentStatus.InProgress:
+                case DocumentStatus.Corrected:
                 case DocumentStatus.Opened:
                     return NavigatorReportSlotImage.NotApproved;
                 case DocumentStatus.Filled:
@@ -119,7 +122,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info {
         /// Copies the slot row and the offices into result. Either office may be null, and its
         /// properties are then left unset.
         /// </summary>
-        private void GetObject(NavigatorReportSlotInfo result, B2NVNavReportSlot dto, B2NStateAgencyOffice office, B2NStateAgencyOffice office2) {
+        internal void GetObject(NavigatorReportSlotInfo result, B2NVNavReportSlot dto, B2NStateAgencyOffice office, B2NStateAgencyOffice office2) {
             // office.B2NSubject is read without a null check, so each receiving office must have a
             // subject row.
             if (office != null) {
