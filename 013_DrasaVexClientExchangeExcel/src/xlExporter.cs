@@ -59,6 +59,7 @@ namespace DrasaVex.Client.Exchange.Excel
 		/// <summary>Opens a workbook already written (e.g. a list export) the way Export opens its own.</summary>
 		public void Show(string aFileName)
 		{
+			if (!File.Exists(aFileName)) return; // nothing was written (the list was not on screen)
 			FileName = aFileName;
 			if (excelRunner != null) excelRunner.newExcel(aFileName, Path.GetDirectoryName(aFileName));
 		}
