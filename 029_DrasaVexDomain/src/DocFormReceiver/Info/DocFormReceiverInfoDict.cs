@@ -36,8 +36,8 @@ namespace DrasaVex.Domain.DocFormReceiver.Info
 			SendedQuote,
 			StateAgencyOffice = Sended,
 			List = Sended,
-			AgencyDocFormReceiver_DativeCase = SendedQuote,
 			ADDRESSEE = Sended,
+			AgencyDocFormReceiver_DativeCase = SendedQuote,
 		};
 
         /// <summary>
