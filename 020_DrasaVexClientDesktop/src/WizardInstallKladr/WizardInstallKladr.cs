@@ -7,7 +7,7 @@ namespace DrasaVex.Client.Desktop.WizardInstallKladr
 {
 	public partial class WizardInstallKladr : DevExpress.XtraEditors.XtraForm
 	{
-		public const string DownloadUrl = "https://www.nalog.ru/files/kladr/BASE.7z";
+		public static readonly string DownloadUrl = OuterHosts.Setting("KladrDownloadUrl", "http://127.0.0.1:8092/BASE.7z");
 		public static readonly string[] KladrFiles = {
 			"ALTNAMES.dbf", "DOMA.dbf", "FLAT.dbf", "KLADR.dbf", "NAMEMAP.dbf", "SOCRBASE.dbf", "STREET.dbf"
 		};

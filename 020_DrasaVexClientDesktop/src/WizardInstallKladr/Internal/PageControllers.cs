@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Desktop.WizardInstallKladr.Internal
                         form.pgDownloadProgress.EditValue = ev.ProgressPercentage;
                     };
                     Web.DownloadFileCompleted += (o, ev) => webEv = ev;
-                    const string FtpUrl = "https://www.nalog.ru/files/kladr/BASE.7z";
+                    string FtpUrl = WizardInstallKladr.DownloadUrl;
                     
                     // Up to six attempts run (i goes from 0 to 5). Only ProtocolError, meaning the
                     // server answered with an error status, is retried. Any other failure, or a
