@@ -220,7 +220,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                             // may clear isNeedToCreateDoc or end the handler when the user
                             // declines.
                             if (args.ReportSlot.DocumentId == null)//формирование нового документа запрашиваем у пользователя в любом случае
-                                if (frmSlotActionsHelper.NoCreateDoc(args.ReportSlot.PeriodId, args.ReportSlot.DocFormNum, ref isNeedToCreateDoc)) //формируем новый документ из невыполненной ф.н в любом случае
+                                if (frmSlotActionsHelper.NoCreateDoc(args.ReportSlot.PeriodId, args.ReportSlot.DocFormNum, out isNeedToCreateDoc)) //формируем новый документ из невыполненной ф.н в любом случае
                                     return;
 
                             // A true result means the form was not opened (creation failed or the
