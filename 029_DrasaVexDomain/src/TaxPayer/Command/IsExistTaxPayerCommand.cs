@@ -6,10 +6,10 @@ using Csla.Serialization;
 namespace DrasaVex.Domain.TaxPayer.Command
 {
     /// <summary>
-    /// Asks whether a taxpayer with the given Inn and Kpp exists. No object factory is declared, so
-    /// the data portal resolves the server-side handler by its default convention.
+    /// Asks whether a taxpayer with the given Inn and Kpp exists.
     /// </summary>
     [Serializable]
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Command.IsExistTaxPayerCommandFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class IsExistTaxPayerCommand : CommandBase<IsExistTaxPayerCommand>
     {
         public static readonly PropertyInfo<string> InnProperty = RegisterProperty<string>(c => c.Inn);
