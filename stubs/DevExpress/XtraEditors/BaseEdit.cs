@@ -49,6 +49,13 @@ namespace DevExpress.XtraEditors
 		{
 			SetStyle(ControlStyles.Selectable | ControlStyles.SupportsTransparentBackColor, true);
 			SetProperties(CreateRepositoryItem());
+			DataBindings.CollectionChanged += (s, e) => { if (e.Action == CollectionChangeAction.Add && e.Element is Binding b) b.Parse += ParseEmptyToNull; };
+		}
+
+		/// <summary>An empty editor writes null to a nullable data member (Mono's Binding would write DBNull, which such a member refuses).</summary>
+		static void ParseEmptyToNull(object sender, ConvertEventArgs e)
+		{
+			if ((e.Value == null || e.Value == DBNull.Value) && e.DesiredType != null && Nullable.GetUnderlyingType(e.DesiredType) != null) e.Value = null;
 		}
 
 		protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
