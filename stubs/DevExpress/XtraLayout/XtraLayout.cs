@@ -178,7 +178,25 @@ namespace DevExpress.XtraLayout
 		public LayoutControlItem() { }
 		public LayoutControlItem(LayoutControl owner, Control control) { Control = control; }
 		public OptionsTableLayoutItem OptionsTableLayoutItem { get; } = new OptionsTableLayoutItem();
-		public ControlBindingsCollection DataBindings => control?.DataBindings;
+		bool contentVisible = true;
+		Control bindingProxy;
+		/// <summary>Bindings of the item's own properties (ContentVisible), held by a hidden control inside the item's control.</summary>
+		public ControlBindingsCollection DataBindings
+		{
+			get
+			{
+				if (bindingProxy == null && control != null) { bindingProxy = new ItemBindingProxy(this) { Visible = false, Size = Size.Empty }; control.Controls.Add(bindingProxy); }
+				return bindingProxy?.DataBindings;
+			}
+		}
+		/// <summary>Shows or hides the item's control, keeping the item's place.</summary>
+		public bool ContentVisible { get => contentVisible; set { contentVisible = value; if (control != null) control.Visible = value; } }
+		sealed class ItemBindingProxy : Control
+		{
+			readonly LayoutControlItem item;
+			public ItemBindingProxy(LayoutControlItem item) { this.item = item; }
+			public bool ContentVisible { get => item.ContentVisible; set => item.ContentVisible = value; }
+		}
 		public Control Control
 		{
 			get => control;
