@@ -37,6 +37,13 @@ namespace DrasaVex.Client.Desktop
             if (!excel_maps().Any() || open_dialog.ShowDialog() != DialogResult.OK) return false;
             var dict_all = read_excel_maps(open_dialog.FileName);
             if (dict_all == null) return false;
+            // The licence limits the accounts (sheets) a document takes, lic_er names the basic mode's four; -1 is no limit.
+            lic_sheets = new DrasaVex.Client.Solver.SolverRequest().GetDynamicsLimits(new Guid(DocId)).SheetsLimit;
+            if (hor_cells == null && lic_sheets >= 0 && dict_all.Count > lic_sheets)
+            {
+                XtraMessageBox.Show(DocFormNum == "716" || DocFormNum == "777" ? lic_er : "Импортированы первые " + lic_sheets + " листов: больше не позволяет лицензия.", "Лицензионное ограничение");
+                dict_all = dict_all.Where(d => d.Key < lic_sheets).ToDictionary(d => d.Key, d => d.Value);
+            }
             var dict = dict_all.SelectMany(d => d.Value).ToDictionary(d => d.Key, d => d.Value);
             if (dict.Count == 0)
             {
