@@ -423,14 +423,15 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 parent.Nodes.Clear();
             foreach (TreeContainerNodeEdit child in childs)
             {
-                // Child rows pass only three values and leave the image column unset.
-                // SetTreeListImage then reads an empty image cell for every child.
+                // Child rows carry the same four values as the root, so SetTreeListImage finds
+                // the image cell filled.
                 TreeListNode childNode = Tree.AppendNode(
                     new object[]
                     {
                         child.Id,
                         child.Label,
-                        child.NodeType
+                        child.NodeType,
+                        child.Image
                     }, parent);
                 SetTreeListImage(childNode);
                 if (child.Childs != null)
