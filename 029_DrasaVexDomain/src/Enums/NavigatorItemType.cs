@@ -228,7 +228,7 @@ namespace DrasaVex.Domain.Enums
 		КомплектОтчетовОФР = OfrReports,
 		КомплектОтчетовРоссстат = RosstatReports,
 		КомплектОтчетовФНС1 = FnsReports,
-		КомплектОтчетовФНС2 = 623,
+		КомплектОтчетовФНС2 = PfrReports,
 		КомплектОтчетовФСРАР = FsrarReports,
 		КомплектОтчетовФСС = FssReports,
 		НалоговыйПериод = 624,

@@ -489,7 +489,9 @@ namespace DevExpress.XtraTreeList.Columns
     {
         readonly TreeList _tl;
         public TreeListColumnCollection(TreeList treeList) { _tl = treeList; }
-        public TreeListColumn this[string fieldName] => ColumnByFieldName(fieldName) ?? ColumnByName(fieldName);
+        // an unbound column without a field name is found by its caption
+        public TreeListColumn this[string fieldName] => ColumnByFieldName(fieldName) ?? ColumnByName(fieldName)
+            ?? this.FirstOrDefault(c => string.IsNullOrEmpty(c.FieldName) && c.Caption == fieldName);
         public TreeListColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
         public TreeListColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
         public TreeListColumn Add() { var c = new TreeListColumn(); Add(c); return c; }
