@@ -262,7 +262,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer {
                 // Entrepreneur is not preselected as its own value; the radio group gets 1
                 // instead, and every other type is written as its int value. If no head taxpayer
                 // is found, the designer default is kept.
-                if (taxPayer.Type == Domain.Enums.TaxPayerTypeEnum.Entrepreneur) {
+                if (taxPayer.Type == Domain.Enums.TaxPayerTypeEnum.SelfEmployed) {
                     rgTaxPayerType.EditValue = 1;
                 }
                 else {
