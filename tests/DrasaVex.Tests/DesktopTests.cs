@@ -1,0 +1,81 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using Xunit;
+
+namespace DrasaVex.Tests
+{
+    /// <summary>
+    /// 020 started as the README starts it (Program.Main: Bootstrapper, Login, MainForm) on a display of its own, against 033
+    /// started by mono-service; both from a folder of links to bin/ whose configs name the ports 29910/29911.
+    /// </summary>
+    public class DesktopTests
+    {
+        static string Sh(string file, string args, string display = null)
+        {
+            var info = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            if (display != null) info.EnvironmentVariables["DISPLAY"] = display;
+            using (var p = Process.Start(info))
+            {
+                var output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        static bool Listening(int port)
+        {
+            try { using (new TcpClient("127.0.0.1", port)) return true; }
+            catch (SocketException) { return false; }
+        }
+
+        [Fact]
+        public void ClientStartsThroughBootstrapperAndLoginToMainForm()
+        {
+            Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
+                "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
+            var dir = Programs.TempDir();
+            foreach (var f in Directory.GetFiles(Programs.Bin)) Sh("ln", $"-s \"{f}\" \"{dir}\"");
+            foreach (var (exe, config) in new[] { ("B2NWindowsService.exe", "033_part/App.config"), ("Balance-2N.exe", "020_DrasaVexClientDesktop/app.config") })
+            {
+                File.Delete(Path.Combine(dir, exe + ".config"));
+                File.WriteAllText(Path.Combine(dir, exe + ".config"), File.ReadAllText(Path.Combine(Programs.Bin, "..", config)).Replace(":9910/", ":29910/").Replace(":9911/", ":29911/"));
+            }
+            var lockFile = Path.Combine(dir, "srv.lock");
+            var info = new ProcessStartInfo("mono-service", $"-l:{lockFile} -d:{dir} {dir}/B2NWindowsService.exe") { UseShellExecute = false, WorkingDirectory = dir };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            Process.Start(info).WaitForExit();
+            var xvfb = Process.Start(new ProcessStartInfo("Xvfb", ":39 -screen 0 1280x1024x24") { UseShellExecute = false });
+            Process client = null;
+            try
+            {
+                for (var i = 0; i < 60 && !(Listening(29910) && Listening(29911)); i++) Thread.Sleep(500);
+                var run = new ProcessStartInfo("mono", $"\"{dir}/Balance-2N.exe\"") { UseShellExecute = false, WorkingDirectory = dir };
+                run.EnvironmentVariables["MONO_IOMAP"] = "all";
+                run.EnvironmentVariables["DISPLAY"] = ":39";
+                // MainForm_Shown puts the program's version in the main window's caption.
+                Assert.True(File.Exists(Path.Combine(Programs.Bin, "Balance-2N.exe")), "bin/Balance-2N.exe is not built");
+                var version = AssemblyName.GetAssemblyName(Path.Combine(dir, "Balance-2N.exe")).Version.ToString();
+                client = Process.Start(run);
+                var windows = "";
+                for (var i = 0; i < 180 && !client.HasExited && !windows.Contains(" " + version); i++)
+                {
+                    Thread.Sleep(1000);
+                    windows = Sh("xwininfo", "-root -tree", ":39");
+                }
+                Assert.False(client.HasExited, "the client ended at start: " + (client.HasExited ? client.ExitCode.ToString() : ""));
+                Assert.Contains(" " + version, windows);
+                Assert.DoesNotContain("Непредвиденная ошибка", windows);
+            }
+            finally
+            {
+                if (client != null && !client.HasExited) client.Kill();
+                if (File.Exists(lockFile)) Process.Start("kill", File.ReadAllText(lockFile).Trim()).WaitForExit();
+                xvfb.Kill();
+            }
+        }
+    }
+}
