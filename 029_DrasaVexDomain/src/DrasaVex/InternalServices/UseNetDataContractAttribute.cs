@@ -57,7 +57,7 @@ namespace DrasaVex.InternalServices
 
             public object DeserializeReply(Message message, object[] parameters)
             {
-                return message.GetBody<object>(_reply);
+                return message.IsEmpty ? null : message.GetBody<object>(_reply);
             }
 
             public void DeserializeRequest(Message message, object[] parameters)
