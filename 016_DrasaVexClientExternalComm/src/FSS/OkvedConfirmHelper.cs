@@ -47,8 +47,9 @@ namespace DrasaVex.Client.ExternalComm.FSS
             }
 
             // One docflow per document: a new send replaces the earlier link.
-            DMLCommand.Execute($"delete from B2N_FSS_DOC_CIRCLES where DOC_ID = '{docId}'");
-            DMLCommand.Execute($"insert into B2N_FSS_DOC_CIRCLES (ID, DOC_ID, SRV_FILE_ID, SERVER_ADDRESS) values ('{Guid.NewGuid()}','{docId}','{(result.TransportId ?? "").Replace("'", "''")}','{result.FssServerAddress}')");
+            DMLCommand.Execute("delete from B2N_FSS_DOC_CIRCLES where DOC_ID = @p0", docId);
+            DMLCommand.Execute("insert into B2N_FSS_DOC_CIRCLES (ID, DOC_ID, SRV_FILE_ID, SERVER_ADDRESS) values (@p0, @p1, @p2, @p3)",
+                Guid.NewGuid(), docId, result.TransportId ?? "", result.FssServerAddress ?? "");
             UpdateDocFssStatusCommand.Execute(docId, slot.DocFssStatus, result.RequestStatus);
             return true;
         }

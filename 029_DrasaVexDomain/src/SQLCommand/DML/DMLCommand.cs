@@ -21,12 +21,17 @@ namespace DrasaVex.Domain.SQLCommand.DML
             set { LoadProperty(TextProperty, value);  }
 	    }
 
-		public static void Execute(string text)
+        /// <summary>Values of the text's parameters @p0, @p1, ...</summary>
+        public static readonly PropertyInfo<object[]> ArgsProperty = RegisterProperty<object[]>(c => c.Args);
+        public object[] Args => ReadProperty(ArgsProperty);
+
+		public static void Execute(string text, params object[] args)
 		{
 			if (!CanExecuteCommand())
 				throw new SecurityException("Недостаточно прав для выполнения команды");
 
             var command = new DMLCommand(text);
+            command.LoadProperty(ArgsProperty, args);
 			command.BeforeServer();
 			command = DataPortal.Execute(command);
 			command.AfterServer();

@@ -22,6 +22,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.SQLCommand.DML
                 {
                     sqlCommand.CommandType = CommandType.Text;
                     sqlCommand.CommandText = cmd.Text;
+                    for (int i = 0; i < (cmd.Args?.Length ?? 0); i++) sqlCommand.Parameters.AddWithValue("p" + i, cmd.Args[i] ?? System.DBNull.Value);
                     sqlCommand.CommandTimeout = 0; // infinity
                     sqlCommand.Transaction = man.Transaction;
                     sqlCommand.ExecuteNonQuery();

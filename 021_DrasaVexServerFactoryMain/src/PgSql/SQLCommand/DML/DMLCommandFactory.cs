@@ -18,6 +18,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.SQLCommand.DML
 				{
 					command.CommandType = System.Data.CommandType.Text;
 					command.CommandText = cmd.Text;
+					for (int i = 0; i < (cmd.Args?.Length ?? 0); i++) command.Parameters.AddWithValue("p" + i, cmd.Args[i] ?? System.DBNull.Value);
 					command.CommandTimeout = 0;
 					command.Transaction = man.Transaction;
 					command.ExecuteNonQuery();
