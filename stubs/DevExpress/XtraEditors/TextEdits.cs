@@ -340,8 +340,8 @@ namespace DevExpress.XtraEditors
 			var ce = new ClosedEventArgs(accept ? PopupCloseMode.Normal : PopupCloseMode.Cancel);
 			Closed?.Invoke(this, ce); Properties.RaiseClosed(this, ce);
 			accept = false;
-			if (!(content is PopupContainerControl) && dd != null) BeginInvoke((Action)(() => dd.Dispose()));
-			else if (dd != null) { dd.Items.Clear(); }
+			// the drop-down is not disposed: Mono's modal loop of an open dialog may still reach its handle
+			if (dd != null) dd.Items.Clear();
 			Focus();
 		}
 	}

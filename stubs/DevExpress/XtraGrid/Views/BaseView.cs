@@ -296,7 +296,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public int GetDataSourceRowIndex(int rowHandle) => IsValidRowHandle(rowHandle) ? _rows[rowHandle] : GridControl.InvalidRowHandle;
         public int GetRowHandle(int dataSourceIndex) { int h = _rows.IndexOf(dataSourceIndex); return h < 0 ? GridControl.InvalidRowHandle : h; }
         public int GetFocusedDataSourceRowIndex() => GetDataSourceRowIndex(FocusedRowHandle);
-        public override object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? _list[_rows[rowHandle]] : null;
+        public override object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) && InList(_rows[rowHandle]) ? _list[_rows[rowHandle]] : null;
         public int FindRowByValue(string fieldName, object value)
         {
             for (int h = 0; h < _rows.Count; h++) if (Equals(GetRowCellValue(h, fieldName), value)) return h;
