@@ -102,7 +102,7 @@ namespace DrasaVex.Tests
                 return solver.IsOperationAllowedForDocument(docId, SolvOperation.Calc) + "|" + solver.ErrorMessage;
             }
 
-            /// <summary>A stream of a new tax payer, the form 99026 of a doc type of its own, a period of the database.</summary>
+            /// <summary>A stream of a new tax payer, the form 99026 of a doc type of its own, a period of its own.</summary>
             public Guid[] Seed()
             {
                 var ids = services.MakeStream("76" + DateTime.Now.Ticks % 100000000);
@@ -110,10 +110,13 @@ namespace DrasaVex.Tests
                 {
                     var type = new B2NDocType { Id = Guid.NewGuid(), TypeName = "Форма " + Form, Description = "Форма " + Form };
                     var form = new B2NDocForm { Id = Guid.NewGuid(), DocTypeId = type.Id, BeginDate = new DateTime(2010, 1, 1), DocFormNum = Form };
+                    Guid level = Guid.NewGuid(), period = Guid.NewGuid();
                     db.B2NDocType.Add(type);
                     db.B2NDocForm.Add(form);
+                    db.B2NReportLevel.Add(new B2NReportLevel { Id = level, Name = "Месяц", Alias = "month", LevelType = "Month", Visible = true });
+                    db.B2NReportPeriod.Add(new B2NReportPeriod { Id = period, ReportLevelId = level, PeriodIndex = 5, BeginDate = new DateTime(2016, 5, 1), EndDate = new DateTime(2016, 5, 31) });
                     db.SaveChanges();
-                    return ids.Concat(new[] { db.B2NReportPeriod.OrderBy(p => p.BeginDate).First().Id, form.Id, type.Id }).ToArray();
+                    return ids.Concat(new[] { period, form.Id, type.Id }).ToArray();
                 }
             }
 

@@ -42,6 +42,9 @@ namespace DrasaVex.Tests
             foreach (var (exe, config) in new[] { ("B2NWindowsService.exe", "033_part/App.config"), ("Balance-2N.exe", "020_DrasaVexClientDesktop/app.config") })
             {
                 File.Delete(Path.Combine(dir, exe + ".config"));
+                // a copy, not a link: mono reads the config beside the exe's real path
+                File.Delete(Path.Combine(dir, exe));
+                File.Copy(Path.Combine(Programs.Bin, exe), Path.Combine(dir, exe));
                 File.WriteAllText(Path.Combine(dir, exe + ".config"), File.ReadAllText(Path.Combine(Programs.Bin, "..", config)).Replace(":9910/", ":29910/").Replace(":9911/", ":29911/"));
             }
             var lockFile = Path.Combine(dir, "srv.lock");
