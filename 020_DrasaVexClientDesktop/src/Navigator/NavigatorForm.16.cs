@@ -370,6 +370,9 @@ namespace DrasaVex.Client.Desktop.Navigator
                 case NavigatorItemType.SuccessfulReportSlotList:
                 case NavigatorItemType.UnknownStatusReportSlotList:
                 case NavigatorItemType.ReportSlotListRoot:
+                // a period row: the tree gives it its level's b2n_report_level.level_type (PeriodType names)
+                case NavigatorItemType.Month: case NavigatorItemType.Quarter: case NavigatorItemType.Semester: case NavigatorItemType.Year:
+                case NavigatorItemType.Others: case NavigatorItemType.Else: case NavigatorItemType.RequestsAndLetters: case NavigatorItemType.Documents:
                 {
                         TreeListNode reportStreamNode = TreeListHelper.GetParentReportStreamNode(NavigationTree, item);
                         TreeListNode taxPayerNode1 = TreeListHelper.GetParentTaxPayerNode(NavigationTree, item);
