@@ -134,7 +134,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
                                     v.ReportStreamId == criteria.ReportStreamId &&
                                     (
                                         !criteria.WithoutMonthReport ||
-                                        v.LevelType != NavigatorItemType.Month.ToString()
+                                        v.LevelType != nameof(NavigatorItemType.Month)
                                         ) &&
                                     (v.PeriodIndex <= maxYearToShow) &&
                                     (

@@ -149,7 +149,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
 
                 var periods = ctx.DbContext.B2NVNavPeriod
                                       .Where(
-                                          v => v.ReportStreamId == criteria.ReportStreamId && (criteria.WithoutMonthReport == false || v.LevelType != NavigatorItemType.ЭтапФормированияОтчета.ToString())  &&
+                                          v => v.ReportStreamId == criteria.ReportStreamId && (criteria.WithoutMonthReport == false || v.LevelType != nameof(NavigatorItemType.Month))  &&
                                           (criteria.Last4Year == false || v.PeriodIndex.Value > 2022)
                                       )
                                       .GroupBy(
