@@ -175,7 +175,10 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
                 itemType == NavigatorItemType.UniformInformer ||
                 itemType == NavigatorItemType.OuterDocumentConfirm ||
                 itemType == NavigatorItemType.OuterDocument ||
-                itemType == NavigatorItemType.Letter)
+                itemType == NavigatorItemType.Letter ||
+                // the other level kinds (b2n_report_level.level_type) a period row is typed by
+                itemType == NavigatorItemType.Semester || itemType == NavigatorItemType.Year || itemType == NavigatorItemType.Others ||
+                itemType == NavigatorItemType.RequestsAndLetters || itemType == NavigatorItemType.Documents)
                 return startNode;
             else
                 // иначе выполняем поиск среди родителей (если их нет - null)
