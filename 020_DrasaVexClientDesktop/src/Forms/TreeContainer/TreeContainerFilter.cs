@@ -13,7 +13,8 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
     {
         public DateTime? PeriodBegin { get; set; }
         public DateTime? PeriodEnd { get; set; }
-        public bool IncludeEmptyDate { get; set; }
+        /// <summary>Documents without a signing date are listed too (AddDocToList on the server drops them otherwise).</summary>
+        public bool IncludeEmptyDate { get; set; } = true;
         public string Description { get; set; }
         public bool ShowUtoch { get; set; }
         public List<DocumentStatus> DocStatuss { get; set; }
@@ -36,7 +37,8 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         public void TreeContainerFilterDefault()
         {
             PeriodBegin = PeriodEnd = null;
-            IncludeEmptyDate = ShowUtoch = false;
+            IncludeEmptyDate = true;
+            ShowUtoch = false;
             Description = PeriodName = null;
             DocStatuss = null;
             RowCount = 0;
