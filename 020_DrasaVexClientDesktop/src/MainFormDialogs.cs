@@ -141,9 +141,7 @@ namespace DrasaVex.Client.Desktop
         /// </summary>
         public static string propis(string format, int count, string one, string few, string many)
         {
-            int n = Math.Abs(count) % 100, n1 = n % 10;
-            var noun = n > 10 && n < 20 ? many : n1 == 1 ? one : n1 >= 2 && n1 <= 4 ? few : many;
-            var s = count + " " + noun;
+            var s = count + " " + DrasaVex.CoreLib.Lingua.TransformUnitForNumber(count, one, few, many);
             return format != null && format.Contains("U") ? char.ToUpper(s[0]) + s.Substring(1) : s;
         }
     }
