@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Main.Export {
 		}
 
 		private static string GetMainTemplatesRootPath() {
-			return Path.Combine(Application.StartupPath, @"Xml\B2W\MainTemplate");
+			return Path.Combine(Application.StartupPath, DrasaVex.Core.Properties.Settings.Default.MainTemplatePath); // the client's Templates folder (B2DocumentManager)
 		}
 		#endregion
 

@@ -23,7 +23,7 @@ namespace DrasaVex.Tests
 {
     /// <summary>
     /// 026's document path as the desktop joins it: MainModule's loader registers B2DocumentManager, which builds a document of the
-    /// form 99026 (026's Templates, copied beside the program) for a tax payer's stream and period; B2Calculate computes its total,
+    /// form 99026 (026's Templates, copied beside the program; 039's catalogue) for a tax payer's stream and period; B2Calculate computes its total,
     /// the control ratio finds a given mismatch, and the document is saved and read back through the in-process data portal.
     /// </summary>
     public class CalculateTests : IClassFixture<CalculateTests.Domain>
@@ -102,21 +102,16 @@ namespace DrasaVex.Tests
                 return solver.IsOperationAllowedForDocument(docId, SolvOperation.Calc) + "|" + solver.ErrorMessage;
             }
 
-            /// <summary>A stream of a new tax payer, the form 99026 of a doc type of its own, a period of its own.</summary>
+            /// <summary>A stream of a new tax payer and its slot of the form 99026 for the fourth quarter of 2026, as 039's catalogue ships them.</summary>
             public Guid[] Seed()
             {
                 var ids = services.MakeStream("76" + DateTime.Now.Ticks % 100000000);
+                Guid stream = ids[0];
+                DateTime end = new DateTime(2026, 12, 31);
                 using (var db = new B2PgDbContext())
                 {
-                    var type = new B2NDocType { Id = Guid.NewGuid(), TypeName = "Форма " + Form, Description = "Форма " + Form };
-                    var form = new B2NDocForm { Id = Guid.NewGuid(), DocTypeId = type.Id, BeginDate = new DateTime(2010, 1, 1), DocFormNum = Form };
-                    Guid level = Guid.NewGuid(), period = Guid.NewGuid();
-                    db.B2NDocType.Add(type);
-                    db.B2NDocForm.Add(form);
-                    db.B2NReportLevel.Add(new B2NReportLevel { Id = level, Name = "Месяц", Alias = "month", LevelType = "Month", Visible = true });
-                    db.B2NReportPeriod.Add(new B2NReportPeriod { Id = period, ReportLevelId = level, PeriodIndex = 5, BeginDate = new DateTime(2016, 5, 1), EndDate = new DateTime(2016, 5, 31) });
-                    db.SaveChanges();
-                    return ids.Concat(new[] { period, form.Id, type.Id }).ToArray();
+                    var slot = db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == Form && s.PeriodEndDate == end);
+                    return ids.Concat(new[] { slot.ReportPeriodId.Value, slot.DocFormId.Value, slot.DocTypeId.Value }).ToArray();
                 }
             }
 
@@ -134,8 +129,6 @@ namespace DrasaVex.Tests
                 using (var db = new B2PgDbContext())
                 {
                     if (docId != null) db.B2NDocument.Remove(db.B2NDocument.Find(Guid.Parse(docId)));
-                    db.B2NDocForm.Remove(db.B2NDocForm.Find(ids[6]));
-                    db.B2NDocType.Remove(db.B2NDocType.Find(ids[7]));
                     db.SaveChanges();
                 }
                 services.DropStream(ids.Take(5).ToArray());

@@ -277,7 +277,7 @@ namespace DrasaVex.Tests
             Assert.NotEqual(nameof(SecurityMode.SecurityOn), r[0]);
             Assert.Equal(nameof(SecurityMode.SecurityOn), r[1]);  // written by 021's factory and read back
             Assert.Equal(r[0], r[2]);
-            Assert.Equal("0.0.0.0", r[3]);                       // GetDdVersionCommand: the actual row of b2n_version
+            Assert.Equal(typeof(GetDdVersionCommand).Assembly.GetName().Version.ToString(), r[3]); // GetDdVersionCommand: b2n_version's actual row, the build's version
             Assert.Equal("True", r[4]);                          // navigator tax payers
             Assert.Equal("1", r[5]);                             // navigator report streams of the tax payer
             Assert.Equal("0", r[6]);                             // no report slots in a period without forms

@@ -14,7 +14,7 @@ using Xunit;
 namespace DrasaVex.Tests
 {
     // A report form of the test's own (main template, exchange template, XSD) goes where the program
-    // reads them (Xml\B2W beside the program); the document is a cell storage the test fills.
+    // reads them (Templates and Xml\B2W beside the program); the document is a cell storage the test fills.
     public class ExportTests
     {
         const int Num = 99001;
@@ -31,7 +31,8 @@ namespace DrasaVex.Tests
 
         static ExportTests()
         {
-            File.WriteAllText(Path.Combine(B2W("MainTemplate"), Num + ".xml"),
+            Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Templates"));
+            File.WriteAllText(Path.Combine(Application.StartupPath, "Templates", Num + ".xml"),
                 "<package><templates><template key='01' name='Сведения'><rows><row key='0100001'>" +
                 "<cell key='" + InnKey + "' value_type='S'/><cell key='" + SumKey + "' value_type='N'/></row></rows></template></templates></package>");
             File.WriteAllText(Path.Combine(B2W("ExpImpTemplate"), Num + "x.xml"),
