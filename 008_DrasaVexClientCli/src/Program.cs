@@ -723,10 +723,11 @@ namespace DrasaVex.Client.Cli
         {
             try
             {
-                string configPath = "NLog.config";
+                // The program keeps its logging settings (section nlog) in its exe config in this folder.
+                string configPath = "Balance-2N.exe.config";
                 if (!File.Exists(configPath))
                 {
-                    Console.WriteLine("File NLog.config not found.");
+                    Console.WriteLine("File Balance-2N.exe.config not found.");
                     return;
                 }
 
@@ -765,7 +766,7 @@ namespace DrasaVex.Client.Cli
                 // as literal text, and the file check then fails.
                 string realPath = logPathPattern
                     .Replace("${specialfolder:folder=ApplicationData}", appData)
-                    .Replace("/", "\\");
+                    .Replace('/', Path.DirectorySeparatorChar);
 
                 Console.WriteLine("[ Real path to log file ]");
                 Console.WriteLine(realPath);
@@ -774,7 +775,8 @@ namespace DrasaVex.Client.Cli
                 if (File.Exists(realPath))
                 {
                     // Открываем и читаем файл
-                    using (var sr = new StreamReader(realPath, Encoding.GetEncoding(1251)))
+                    // NLog writes the file in the system's default encoding (Windows-1251 on a Russian Windows).
+                    using (var sr = new StreamReader(realPath, Encoding.Default))
                     {
                         string logContent = sr.ReadToEnd();
                         Console.WriteLine("[ Log file content ]");

@@ -7,7 +7,8 @@ namespace DrasaVex.Backup_Restore
         static partial void ShowMapping(string server, string db, string user)
         {
             Application.EnableVisualStyles();
-            Application.Run(new AdditionallyForm(server, db, user));
+            using (var form = new AdditionallyForm(server, db, user))
+                form.ShowDialog();
         }
     }
 }

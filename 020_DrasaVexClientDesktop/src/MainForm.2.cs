@@ -516,12 +516,12 @@ namespace DrasaVex.Client.Desktop
     }
 
         /// <summary>
-        /// Shows the project news (biShowNews) once the form has loaded.
+        /// Shows the project news once the form has loaded: unread ones only, unless all is set.
         /// </summary>
         private async Task LoadProjectNews(bool all = false)
         {
             await Task.Yield(); // after Form1_Load, still on the UI thread
-            biShowNews.PerformClick();
+            await DrasaVex.Client.Desktop.Update.WebNews.SiteNewsHtml.ShowNewsForm(all);
         }
 
         private void NavigatorForm_FormClosed(object sender, FormClosedEventArgs e)

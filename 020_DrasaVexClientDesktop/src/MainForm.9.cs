@@ -506,8 +506,8 @@ namespace DrasaVex.Client.Desktop
         #region Новости Баланс-2н/2025/07/08
         private async void biShowNews_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // Awaited here, so a failure of Check comes back into this async void handler.
-            await NewsChecker.Check();
+            // Awaited here, so a failure of the news check comes back into this async void handler.
+            await DrasaVex.Client.Desktop.Update.WebNews.SiteNewsHtml.ShowNewsForm(true);
         }
         #endregion
 

@@ -741,10 +741,11 @@ namespace DrasaVex.Server.Cli
         {
             try
             {
-                string configFilePath = "NLog.config";
+                // The program keeps its logging settings (section nlog) in its exe config in this folder.
+                string configFilePath = "B2NWindowsService.exe.config";
                 if (!File.Exists(configFilePath))
                 {
-                    Console.WriteLine("File NLog.config not found.");
+                    Console.WriteLine("File B2NWindowsService.exe.config not found.");
                     return;
                 }
 
@@ -782,17 +783,17 @@ namespace DrasaVex.Server.Cli
                 var activeLogFile = GetSystemAccountAppDataPathWine();
                 // Only this one NLog layout token is substituted. Any other ${...} placeholders
                 // stay literal, so the file check fails for such patterns.
-                var resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace("/", "\\");
+                var resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace('/', Path.DirectorySeparatorChar);
 
                 PrintLogs(resolvedPath);
 
                 activeLogFile = GetSystemAccountAppDataPath();
-                resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace("/", "\\");
+                resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace('/', Path.DirectorySeparatorChar);
 
                 PrintLogs(resolvedPath);
 
                 activeLogFile = GetSystemAccountAppDataPath32();
-                resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace("/", "\\");
+                resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace('/', Path.DirectorySeparatorChar);
 
                 PrintLogs(resolvedPath);
             }
@@ -811,9 +812,10 @@ namespace DrasaVex.Server.Cli
 
             if (File.Exists(resolvedPath))
             {
-                // The log is read as Windows-1251, and the whole file is loaded into memory before
+                // The log is read in the system's default encoding, in which NLog writes it (Windows-1251 on a Russian
+                // Windows), and the whole file is loaded into memory before
                 // it is printed.
-                using (var reader = new StreamReader(resolvedPath, Encoding.GetEncoding("Windows-1251")))
+                using (var reader = new StreamReader(resolvedPath, Encoding.Default))
                 {
                     string content = reader.ReadToEnd();
                     Console.WriteLine("[ Log file content ]");

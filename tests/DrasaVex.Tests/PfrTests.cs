@@ -51,7 +51,7 @@ namespace DrasaVex.Tests
                     .Replace(Between(service, "<services>", "</services>"), Between(desktop, "<client>", "</client>").Replace("\"netTcpBinding\"", "\"customBinding\""))
                     // Mono's netTcpBinding always flows transactions: each channel factory it opens leaves a completed TransactionScope
                     // current on the calling thread, which fails the next local EF call there. The same wire without the flow element:
-                    .Replace(Between(service, "<netTcpBinding>", "</netTcpBinding>"), "<customBinding><binding name=\"B2NetTcp\" openTimeout=\"00:30:00\" closeTimeout=\"00:30:00\" " +
+                    .Replace(Between(service, "<netTcpBinding>", "</netTcpBinding>"), "<customBinding><binding name=\"WcfDataPortalBinding\" openTimeout=\"00:30:00\" closeTimeout=\"00:30:00\" " +
                         "receiveTimeout=\"00:30:00\" sendTimeout=\"00:30:00\"><binaryMessageEncoding><readerQuotas maxDepth=\"1024\" maxStringContentLength=\"2147483647\" " +
                         "maxArrayLength=\"2147483647\" maxBytesPerRead=\"2147483647\" /></binaryMessageEncoding><tcpTransport transferMode=\"Streamed\" " +
                         "maxReceivedMessageSize=\"2147483647\" maxBufferSize=\"2147483647\" maxBufferPoolSize=\"2147483647\" /></binding></customBinding>"), out Client);

@@ -38,9 +38,13 @@ namespace DrasaVex.Client.Desktop
                 return new NewsCheckerResult { Error = "Адрес новостей не задан в настройках программы.", StackTrace = "B2NNewsUrl is not set" };
             try
             {
-                string text;
-                using (var wc = new WebClient())
-                    text = await wc.DownloadStringTaskAsync(url).ConfigureAwait(false);
+                // Downloaded on a pool thread: WebClient's own async completes on the caller's synchronization context,
+                // which a caller waiting on Result (GetNews.GetWebNews on the UI thread) would block.
+                var text = await Task.Run(() =>
+                {
+                    using (var wc = new WebClient())
+                        return wc.DownloadString(url);
+                }).ConfigureAwait(false);
                 var news = XDocument.Parse(text).Root.Elements("item").Select(e => new NewsItem
                 {
                     Id = (int)e.Attribute("id"),

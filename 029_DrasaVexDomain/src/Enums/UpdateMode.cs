@@ -15,7 +15,7 @@ namespace DrasaVex.Domain.Enums
         Web = WebUpd,
         WWW = WebUpd,
         WebSite = WebUpd,
-        // no source stored yet (the settings' default); the options form shows the web for it
-        ForceStart = 3,
+        // no source stored yet (the settings' default): the web, as the options form shows it
+        ForceStart = WebUpd,
     }
 }
