@@ -25,6 +25,15 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void NoStoredUpdateSourceIsTheWebTheOptionsFormShows()
+        {
+            var stored = LocalSettings.GetValue("UpdateMode");
+            LocalSettings.SetValue("UpdateMode", "");
+            try { Assert.Equal(UpdateMode.WebSite, LocalSettings.Instance.UpdateModeVal); }
+            finally { LocalSettings.SetValue("UpdateMode", stored ?? ""); }
+        }
+
+        [Fact]
         public void AddressItemsSplitIntoNameAndAbbreviation()
         {
             Assert.True(AddrUtils.SplitAddressItem("10-ый Пигмалионовский проезд", out var name, out var abbrev));

@@ -1,8 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using Xunit;
 
@@ -30,6 +32,39 @@ namespace DrasaVex.Tests
         {
             try { using (new TcpClient("127.0.0.1", port)) return true; }
             catch (SocketException) { return false; }
+        }
+
+        [Fact]
+        public void NewsWindowGetsTheSitesNewsOnTheWindowThread()
+        {
+            // SiteNewsHtml.ShowNewsForm waits for GetNews.GetWebNews on the window thread, whose context the download must not need.
+            var getNews = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.Update.WebNews.GetNews").GetMethod("GetWebNews");
+            string News()
+            {
+                string text = null;
+                var ui = new Thread(() =>
+                {
+                    SynchronizationContext.SetSynchronizationContext(new System.Windows.Forms.WindowsFormsSynchronizationContext());
+                    dynamic news = ((dynamic)getNews.Invoke(null, null)).Result;
+                    text = news.Count == 0 ? "none" : news[0].Text;
+                }) { IsBackground = true };
+                ui.Start();
+                Assert.True(ui.Join(30000), "the news download waits for the window thread");
+                return text;
+            }
+            Assert.Equal("none", News());  // nothing listens at B2NNewsUrl (the tests' config) yet
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:19952/");
+            listener.Start();
+            listener.BeginGetContext(r =>
+            {
+                var ctx = listener.EndGetContext(r);
+                var body = Encoding.UTF8.GetBytes("<news><item id=\"7\" date=\"2026-12-01\" url=\"http://127.0.0.1/7\">Новая форма 99026</item></news>");
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }, null);
+            try { Assert.Equal("Новая форма 99026", News()); }
+            finally { listener.Stop(); }
         }
 
         [Fact]

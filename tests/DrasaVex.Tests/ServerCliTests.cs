@@ -4,7 +4,7 @@ using Xunit;
 
 namespace DrasaVex.Tests
 {
-    /// <summary>043, the server's console tool, run from a folder that holds the service's config.</summary>
+    /// <summary>043, the server's console tool, run from a folder that holds the service's config (and 008's log beside it).</summary>
     public class ServerCliTests
     {
         const string Exe = "DrasaVex.Server.Cli.exe";
@@ -48,6 +48,20 @@ namespace DrasaVex.Tests
             Assert.Contains("SUCCESS", Programs.Run(Exe, ServiceFolder(Programs.PgConnectionString()), "-t").Output);
             var failed = Programs.Run(Exe, ServiceFolder("Server=127.0.0.1;Port=5432;Database=postgres;User Id=nobody;Password=wrong;"), "-t").Output;
             Assert.Contains("FAILED", failed);
+        }
+
+        [Fact]
+        public void LogOptionsPrintTheLogTheProgramsShippedConfigNames()
+        {
+            foreach (var (exe, option, config, program) in new[] { (Exe, "-l", "033_part/App.config", "B2NWindowsService"),
+                ("b2n-clnt.exe", "--log", "020_DrasaVexClientDesktop/app.config", "Balance-2N") })
+            {
+                var dir = Programs.TempDir();
+                File.Copy(Path.Combine(Programs.Bin, "..", config), Path.Combine(dir, program + ".exe.config"));
+                Directory.CreateDirectory(Path.Combine(dir, "logs"));
+                File.WriteAllText(Path.Combine(dir, "logs", program + ".log"), "2026-01-01 00:00:00.0000 INFO Запуск " + program + "\n");
+                Assert.Contains("INFO Запуск " + program, Programs.Run(exe, dir, option).Output);
+            }
         }
 
         [Fact]

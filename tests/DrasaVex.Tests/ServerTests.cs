@@ -34,14 +34,12 @@ namespace DrasaVex.Tests
             {
                 for (var i = 0; i < 60 && !(Listening(9910) && Listening(9911)); i++) Thread.Sleep(500);
 
-                // 008 reads the client's endpoint from Balance-2N.exe.config in its folder.
+                // 008 reads the client's endpoint and its binding's security from Balance-2N.exe.config in its folder (020's, as shipped).
                 var client = Programs.TempDir();
-                File.WriteAllText(Path.Combine(client, "Balance-2N.exe.config"), "<configuration><system.serviceModel>" +
-                    "<bindings><netTcpBinding><binding name=\"WcfDataPortalBinding\"><security mode=\"None\" /></binding></netTcpBinding></bindings>" +
-                    "<client><endpoint name=\"WcfDataPortal\" address=\"net.tcp://127.0.0.1:9910/server/WcfPortal\" binding=\"netTcpBinding\" contract=\"Csla.Server.Hosts.IWcfPortal\" /></client>" +
-                    "</system.serviceModel></configuration>");
+                File.Copy(Path.Combine(Programs.Bin, "..", "020_DrasaVexClientDesktop/app.config"), Path.Combine(client, "Balance-2N.exe.config"));
                 var test = Programs.Run("b2n-clnt.exe", client, "--test").Output;
                 Assert.Contains("Connect to app server: SUCCESS", test);
+                Assert.DoesNotContain("Error", test);
                 var version = Regex.Match(test, @"App server version: (\S+)").Groups[1].Value;
                 Assert.NotEqual("", version);
 

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace DrasaVex.Tests
 {
-    /// <summary>The SQL Server edition (034 factories by name, 041 and 011 without a server) and the update downloader (014).</summary>
+    /// <summary>The SQL Server edition (034 factories by name, 041 and 011 without a server, 011's mapping form) and the update downloader (014).</summary>
     public class SqlServerToolsTests
     {
         public class LoaderProbe : MarshalByRefObject
@@ -52,6 +52,29 @@ namespace DrasaVex.Tests
             var backup = Programs.Run("DrasaVex.Backup_Restore.exe", null, "-S", "127.0.0.1", "-DB", "Balance2N", "-U", "b2app", "-P", "x");
             Assert.Equal(1, backup.Code);
             Assert.Contains("Ошибка соединения с сервером базы данных", backup.Output);
+        }
+
+        [Fact]
+        public void MappingFormClosesOnItsCloseButton()
+        {
+            // 011 -mapping: Program.ShowMapping shows the form; its «Закрыть» (btnClose) only sets the dialog result.
+            var show = Assembly.LoadFrom(Path.Combine(Programs.Bin, "DrasaVex.Backup_Restore.exe")).GetType("DrasaVex.Backup_Restore.Program")
+                .GetMethod("ShowMapping", BindingFlags.NonPublic | BindingFlags.Static);
+            var ui = new Thread(() =>
+            {
+                var click = new System.Windows.Forms.Timer { Interval = 500 };
+                click.Tick += (s, e) =>
+                {
+                    foreach (var form in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms)))
+                        ((System.Windows.Forms.Button)form.Controls.Find("btnClose", true)[0]).PerformClick();
+                };
+                click.Start();
+                show.Invoke(null, new object[] { "127.0.0.1", "Balance2N", "Balance2N" });
+                click.Stop();
+            }) { IsBackground = true };
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Assert.True(ui.Join(60000), "the mapping form stays open after «Закрыть»");
         }
 
         [Fact]
