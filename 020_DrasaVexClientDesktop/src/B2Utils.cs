@@ -749,7 +749,8 @@ namespace DrasaVex.Client.Desktop
             Type signedDataType;
             Type storeType;
 
-
+            try
+            {
             envelopedDataType = Type.GetTypeFromProgID("CAdESCOM.CPEnvelopedData");
             signerType = Type.GetTypeFromProgID("CAdESCOM.CPSigner");
             signedDataType = Type.GetTypeFromProgID("CAdESCOM.CadesSignedData");
@@ -759,8 +760,6 @@ namespace DrasaVex.Client.Desktop
             // absent and no objects are created.
             if (envelopedDataType == null | signerType == null | signedDataType == null | storeType == null)
                 return false;
-            try
-            {
 
                 CPEnvelopedData = Activator.CreateInstance(envelopedDataType);
                 CPSigner = Activator.CreateInstance(signerType);

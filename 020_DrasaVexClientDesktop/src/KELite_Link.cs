@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Desktop
 
         private static bool CheckApi()
         {
-            if (KELite.use_ke_api()) return true;
+            if (KELite.use_ke_api()) return KELite.ke_outer_call(false);
             MessageBox.Show("Функция доступна только в режиме отправки отчетности через веб-службу Контур.Экстерн.", Caption);
             return false;
         }

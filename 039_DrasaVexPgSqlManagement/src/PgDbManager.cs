@@ -472,7 +472,7 @@ namespace DrasaVex.PgSqlManagement
         /// <summary>
         /// Создать функции в БД
         /// </summary>
-        public void CreateFunctions()
+        public void CreateFunctions(NpgsqlTransaction tran = null)
         {
             Assembly thisExe = Assembly.GetExecutingAssembly();
 
@@ -483,7 +483,10 @@ namespace DrasaVex.PgSqlManagement
                 {
                     try
                     {
-                        ExecuteBatchNonQuery(reader.ReadToEnd(), _connection);
+                        if (tran == null)
+                            ExecuteBatchNonQuery(reader.ReadToEnd(), _connection);
+                        else
+                            ExecuteBatchNonQueryTrans(reader.ReadToEnd(), tran);
                     }
                     catch (Exception ex)
                     {
@@ -738,6 +741,8 @@ namespace DrasaVex.PgSqlManagement
                         // Procedures are recreated inside the upgrade transaction so they are
                         // rebuilt against the upgraded tables and roll back with them on failure.
                         CreateStoredProcedures(tran);
+                        LogHelper.LogInfo(_logWriter, "Пересоздание функций.");
+                        CreateFunctions(tran);
                         LogHelper.LogInfo(_logWriter, "Фиксация транзакции.");
                         tran.Commit();
                     }

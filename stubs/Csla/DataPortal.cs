@@ -43,6 +43,7 @@ namespace Csla
             DataPortalResult r;
             try
             {
+                WcfProxy.DropScope();
                 var proxy = GetProxy();
                 if (proxy == null || !proxy.IsServerRemote || IsRunLocal(op, type, arg))
                     r = Portal.Run(op, type, arg, null);

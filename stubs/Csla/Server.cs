@@ -312,23 +312,20 @@ namespace Csla.DataPortalClient
                     return (DataPortalResult)response;
                 }
                 catch { ((IClientChannel)channel).Abort(); throw; }
-                finally { try { factory.Close(); } catch { factory.Abort(); } DropCompletedScope(); }
+                finally { try { factory.Close(); } catch { factory.Abort(); } DropScope(); }
             };
             return isSync ? Task.FromResult(call()) : Task.Run(call);
         }
 
         /// <summary>
-        /// Mono's WCF client leaves a completed TransactionScope current on the calling thread, and later [RunLocal]
-        /// factories there fail in Npgsql and EF ("The current TransactionScope is already complete"): it is dropped.
+        /// Mono's netTcpBinding opens a TransactionScope on the calling thread with each WCF channel factory; WcfProxy's is
+        /// completed at Close, Mono's ClientBase (029's WcfQuerier) never closes its factory, and either left current fails
+        /// the [RunLocal] factories' Npgsql and EF calls there ("already complete", "A transaction is already in progress").
+        /// The program opens no scope of its own: after each call here and before each portal call the thread's is dropped.
         /// </summary>
-        private static void DropCompletedScope()
+        internal static void DropScope()
         {
-            var t = typeof(System.Transactions.Transaction);
-            var ambient = t.GetField("ambient", BindingFlags.Static | BindingFlags.NonPublic);
-            var tx = ambient?.GetValue(null);
-            var scope = tx == null ? null : t.GetField("scope", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(tx);
-            if (scope != null && typeof(System.Transactions.TransactionScope).GetField("completed", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(scope) as bool? == true)
-                ambient.SetValue(null, null);
+            typeof(System.Transactions.Transaction).GetField("ambient", BindingFlags.Static | BindingFlags.NonPublic)?.SetValue(null, null);
         }
     }
 
