@@ -265,6 +265,20 @@ namespace DrasaVex.Tests
                 var power = (int)WcfSolverQueries.SolvePermSys().PowerEx;
                 return new[] { rs.ReportStreamShortName, rs.ReceiverName, rs.TaxPayerName, (missing == null).ToString(), power.ToString() };
             }
+
+            /// <summary>
+            /// Контур.Экстерн ▸ save document flows to the database ▸ «Получить список» (020 KE_SaveBD_Group.get_list): its [RunLocal] select
+            /// after a query-service call on the same thread (Mono's ClientBase leaves its channel factory's TransactionScope current).
+            /// </summary>
+            public int QueryThenSaveToDatabaseList()
+            {
+                if (!CommonServiceLocator.ServiceLocator.IsLocationProviderSet)   // the desktop's bootstrapper sets it; the factory loader resolves through it
+                    CommonServiceLocator.ServiceLocator.SetLocatorProvider(() => new Unity.ServiceLocation.UnityServiceLocator(new UnityContainer()));
+                WcfSolverQueries.SolvePermSys();
+                DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("select b2n_document.id from b2n_document,b2n_doc_form where b2n_doc_form.id=b2n_document.doc_form_id and kondc_guid<>'' and status=3 and kon_status in (12,17,20) and b2n_document.id not in (select doc_id from b2n_workflow_document)",
+                    out var ids, out _, out _, out _);
+                return ids.Count;
+            }
         }
 
         readonly Domains d;
@@ -309,6 +323,12 @@ namespace DrasaVex.Tests
             Assert.Equal("Москва", r[2]);
             Assert.Equal("1", r[3]);
             Assert.Equal("0", r[4]);
+        }
+
+        [Fact]
+        public void ClientSqlRunsAfterAQueryServiceCall()
+        {
+            Assert.True(d.Client.QueryThenSaveToDatabaseList() >= 0);
         }
 
         [Fact]

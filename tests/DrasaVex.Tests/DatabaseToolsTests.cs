@@ -64,8 +64,12 @@ namespace DrasaVex.Tests
                         missing.Add(set.Table + "." + column.Name);
             Assert.True(model.StoreModel.Container.EntitySets.Count() > 100);
             Assert.Empty(missing);
-            // A second run finds the database populated and updates it.
+            // A second run finds the database populated and updates it, bringing the functions it lacks: len, which the operator poll's
+            // given SQL calls (020 Auto_KE.first_sent).
+            Scalar(db, "DROP FUNCTION balance2n.len(text)");
             Programs.Succeeds(PgTool, null, Admin(db));
+            Assert.Null(Scalar(db, "SET search_path = balance2n; SELECT KonDC_GUID FROM b2n_document WHERE len(kondc_guid)=73"));
+            Assert.Equal(2, Scalar(db, "SELECT balance2n.len('ab  ')"));
 
             Programs.Succeeds("DrasaVex.DbUninstall.exe", null, "/b2_rdbms=pgsql", "-s", "127.0.0.1", "-db", db, "-u", db + "_app", "-AU", "drasavex", "-AP", "drasavex");
             Assert.Null(Scalar("postgres", $"SELECT 1 FROM pg_database WHERE datname = '{db}'"));

@@ -32,6 +32,14 @@ namespace DrasaVex.Tests
             catch (SocketException) { return false; }
         }
 
+        /// <summary>The sending jobs' check for CryptoPro (B2Utils.cades_present): Mono has no COM activation, which answers "not installed".</summary>
+        [Fact]
+        public void CryptoProCheckAnswersNotInstalled()
+        {
+            var utils = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.B2Utils", true);
+            Assert.False((bool)utils.GetMethod("cades_present").Invoke(null, null));
+        }
+
         [Fact]
         public void ClientStartsThroughBootstrapperAndLoginToMainForm()
         {
