@@ -50,6 +50,10 @@ namespace DrasaVex.Client.Main.ViewModel.Utils
         ///<param name="direction">Направление, для которого вычисляем PPI.</param>
         public static int GetPPI(MeasureDirection direction)
         {
+            // user32 and gdi32 exist on Windows only; elsewhere (Mono) the screen's resolution comes from GDI+.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                using (var g = System.Drawing.Graphics.FromHwnd(IntPtr.Zero))
+                    return (int)(direction == MeasureDirection.Horizontal ? g.DpiX : g.DpiY);
             int cur;
             // A null window handle asks for the device context of the whole screen, so the PPI
             // reflects the display, not any one window.
