@@ -7,6 +7,8 @@ using DrasaVex.Core;
 using DrasaVex.Domain.App.AppSettings.Edit;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
+using DrasaVex.Domain.Document.Command;
+using DrasaVex.Domain.Document.Edit;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
@@ -248,6 +250,35 @@ namespace DrasaVex.Tests
                 return new[] { rs.Save().Id, ids[0], ids[1], ids[3], ids[4] };
             }
 
+            /// <summary>
+            /// The consolidated FATCA document the navigator makes from FATCA 8966 documents (040 Exporter_1028.CreateNewDoc) in the slot
+            /// of the shipped form 1028, and the template 040 reads to save its cells; the form number its record reads back and the template's.
+            /// </summary>
+            public string ConsolidatedFatcaDocument(string inn)
+            {
+                var ids = MakeStream(inn);
+                Guid doc = Guid.Empty;
+                try
+                {
+                    Guid stream = ids[0], period;
+                    using (var db = new B2PgDbContext())
+                        period = db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == "1028").ReportPeriodId.Value;
+                    doc = CreateDocumentForImportCommand.Execute(new DocumentEdit { IsNewDocument = true, StreamId = ids[0], PeriodId = period,
+                        DocFormId = B2DocForms.Fatca_Consolidated.Form_2023_Guid, Status = DocumentStatus.Production, InstanceNumber = 1, CorrectionNumber = 0, Unit = DocumentUnit.Undefined });
+                    var template = DrasaVex.Client.Main.Export.TemplateProvider.GetMainTemplate(1028, out var error);
+                    return DrasaVex.Client.Main.Common.Records.DocSlot.LoadRecord(doc).DocForm.FormNum + "|" + (template?.TemplateNum.ToString() ?? error);
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                    {
+                        var row = db.B2NDocument.Find(doc);
+                        if (row != null) { db.B2NDocument.Remove(row); db.SaveChanges(); }
+                    }
+                    DropStream(ids);
+                }
+            }
+
             public void DropStream(Guid[] ids)
             {
                 DeleteTaxPayerCommand.Execute(ids[1]);
@@ -329,6 +360,12 @@ namespace DrasaVex.Tests
         public void ClientSqlRunsAfterAQueryServiceCall()
         {
             Assert.True(d.Client.QueryThenSaveToDatabaseList() >= 0);
+        }
+
+        [Fact]
+        public void ConsolidatedFatcaDocumentIsCreatedInItsShippedForm()
+        {
+            Assert.Equal("1028|1028", d.Server.ConsolidatedFatcaDocument("78" + DateTime.Now.Ticks % 100000000));
         }
 
         [Fact]
