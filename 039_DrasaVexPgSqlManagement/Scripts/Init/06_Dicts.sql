@@ -1,8 +1,8 @@
 -- Countries and regions the address and card forms read: KladrForm.InitData fetches the tax payer's country by its id (185,
 -- Russia, when none is stored: CountriesDict.cRussiaCountryID) and lists the regions (KladrInfoListFactory takes b2n_nsi_region
--- while no KLADR archive is loaded; code = the region's two-digit code, highest order_num first). Also run by an update.
+-- while no KLADR archive is loaded; code = the region's two-digit code). Both lists show the highest order_num first (Russia, Moscow). Also run by an update.
 insert into b2n_nsi_country (id, short_name, full_name, number_code, alpha2, alpha3, visible, order_num, eng_name) values
-  (185, 'Россия', 'Российская Федерация', '643', 'RU', 'RUS', 1, 1, 'Russian Federation'),
+  (185, 'Россия', 'Российская Федерация', '643', 'RU', 'RUS', 1, 100, 'Russian Federation'),
   (20, 'Беларусь', 'Республика Беларусь', '112', 'BY', 'BLR', 1, 10, 'Belarus'),
   (57, 'Германия', 'Федеративная Республика Германия', '276', 'DE', 'DEU', 1, 10, 'Germany'),
   (88, 'Казахстан', 'Республика Казахстан', '398', 'KZ', 'KAZ', 1, 10, 'Kazakhstan'),
