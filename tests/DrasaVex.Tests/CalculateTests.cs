@@ -135,7 +135,7 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
-            /// Builds the document, sets the cells as the form's grid does (the total's binding blank), calculates ("algorithms", as the
+            /// Builds the document (the template's grid binds its cells), sets the input cells, calculates ("algorithms", as the
             /// form's Calculate), checks (B2VerifyProcess, as the form's Check), saves (as on the document's first save) and reads it back.
             /// </summary>
             public string[] CalculateCheckSave(string a, string b, string given, bool calculate = true)
@@ -149,7 +149,6 @@ namespace DrasaVex.Tests
                     report.Bk.SetValue(A, a, iscreate: true);
                     report.Bk.SetValue(B, b, iscreate: true);
                     report.Bk.SetValue(Given, given, iscreate: true);
-                    if (calculate) report.Bk.SetValue(Total, "", iscreate: true);
                     var calculated = calculate && new B2ProcessCalculate(reportId).Process("algorithms");
                     var total = report.Bk.GetValue(Total);
                     var check = new B2VerifyProcess().Process(false, null, report.ReportPar);
@@ -197,10 +196,10 @@ namespace DrasaVex.Tests
         public void CheckedBeforeCalculatingTheEmptyTotalIsAMismatch()
         {
             var r = d.Server.CalculateCheckSave("100", "23", "124", false);
-            Assert.Null(r[1]);
+            Assert.Equal("", r[1]);                            // the form's grid binds the total's cell, empty until calculated
             Assert.Equal("RcError", r[2]);
             Assert.Equal("124=0", r[3]);                        // the empty side counts as 0
-            Assert.Null(r[4]);
+            Assert.Equal("", r[4]);
         }
 
         [Fact]
