@@ -58,9 +58,9 @@ namespace DrasaVex.Client.Main.PrintDoc
 
         static PrintingDoc()
         {
-            // Every template path is built from this base folder under the application startup
-            // directory. MainTemplate and PrintTemplate are subfolders of it.
-            _pathToXml = Application.StartupPath + "\\Xml\\B2W\\";
+            // Every template path is built from the client's template folder (Templates, where
+            // B2DocumentManager reads the main templates); PrintTemplate is a subfolder of it.
+            _pathToXml = Application.StartupPath + "\\" + DrasaVex.Core.Properties.Settings.Default.MainTemplatePath + "\\";
         }
         /// <summary>
         /// Для больших данных
@@ -399,7 +399,7 @@ namespace DrasaVex.Client.Main.PrintDoc
         public object DocXML()
         {
             var doc = new XmlDocument();
-            var pathToXml = _pathToXml + "MainTemplate\\";
+            var pathToXml = _pathToXml;
             var docName = _docFormNum + ".xml";
             var fullDocName = pathToXml + docName;
 
