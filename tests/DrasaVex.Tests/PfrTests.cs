@@ -9,6 +9,7 @@ using DrasaVex.Client.Main.Pfr;
 using DrasaVex.Client.Main.Pfr.Export;
 using DrasaVex.Client.Main.Pfr.Implementers;
 using DrasaVex.Client.Main.Pfr.SDCore;
+using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS.Result;
 using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.Document.Edit;
@@ -77,39 +78,28 @@ namespace DrasaVex.Tests
         public class Side : DataPortalTests.Side
         {
             /// <summary>
-            /// Server side: the form (doc type and form of the number), a month period, a PFR office, and a tax payer with its PFR
-            /// number (the add-tax-payer wizard's path) with a PFR report stream. Gives stream, period and form ids.
+            /// Server side: the shipped rows of 039's Init (the month period of the year, the form of the number, the PFR office),
+            /// and a tax payer with its PFR number (the add-tax-payer wizard's path) with a PFR report stream. 605 ships no
+            /// template, so its doc type and form are the test's own. Gives stream, period and form ids.
             /// </summary>
             public Guid[] SeedPfr(string formNum, int year, int month)
             {
                 var inn = "77" + DateTime.Now.Ticks % 100000000;
-                Guid level, period = Guid.NewGuid(), form, office = Guid.NewGuid();
-                var begin = new DateTime(year, month, 1);
+                Guid period, form;
+                B2NStateAgencyOffice office;
                 using (var db = new B2PgDbContext())
                 {
-                    level = db.B2NReportLevel.Where(l => l.LevelType == "Month").Select(l => l.Id).FirstOrDefault();
-                    if (level == Guid.Empty)
-                        db.B2NReportLevel.Add(new B2NReportLevel { Id = level = Guid.NewGuid(), Name = "Месяц", Alias = "month", LevelType = "Month", Visible = true });
-                    db.B2NReportPeriod.Add(new B2NReportPeriod { Id = period, ReportLevelId = level, BeginDate = begin, EndDate = begin.AddMonths(1).AddDays(-1), PeriodIndex = (short)month });
+                    var level = new Guid("00000000-0000-0000-0001-" + month.ToString("D12"));
+                    period = db.B2NReportPeriod.Single(p => p.ReportLevelId == level && p.PeriodIndex == year).Id;
                     form = db.B2NDocForm.Where(f => f.DocFormNum == formNum).Select(f => f.Id).FirstOrDefault();
                     if (form == Guid.Empty)
                     {
                         var type = Guid.NewGuid();
                         db.B2NDocType.Add(new B2NDocType { Id = type, TypeName = "Форма " + formNum, Description = "Форма " + formNum });
                         db.B2NDocForm.Add(new B2NDocForm { Id = form = Guid.NewGuid(), DocTypeId = type, BeginDate = new DateTime(2010, 1, 1), DocFormNum = formNum });
+                        db.SaveChanges();
                     }
-                    Guid oSubject = Guid.NewGuid(), agency = Guid.NewGuid();
-                    db.B2NSubject.Add(new B2NSubject { Id = oSubject, ShortName = "УПФР 087001", Type = 2 });
-                    db.B2NStateAgency.Add(new B2NStateAgency { Id = agency, Code = "pfr" + inn, SubjectId = oSubject, Type = (int)StateAgencyType.Pfr, Alias = "PFR" });
-                    db.B2NStateAgencyOffice.Add(new B2NStateAgencyOffice { Id = office, StateAgencyId = agency, Code = "087001", SubjectId = oSubject });
-                    if (!db.B2NReportStreamType.Any(t => t.Code == (int)ReportStreamType.Pfr))
-                        db.B2NReportStreamType.Add(new B2NReportStreamType { Id = Guid.NewGuid(), Code = (int)ReportStreamType.Pfr, TypeName = "ПФР" });
-                    // The country and region of the address the export writes (the program's dictionaries, not shipped here).
-                    if (db.B2NNsiCountry.Find(643) == null)
-                        db.B2NNsiCountry.Add(new B2NNsiCountry { Id = 643, ShortName = "Россия", NumberCode = "643", Alpha2 = "RU" });
-                    if (db.B2NNsiRegion.Find(77) == null)
-                        db.B2NNsiRegion.Add(new B2NNsiRegion { Id = 77, Code = "77", FullName = "г. Москва", ShortName = "Москва" });
-                    db.SaveChanges();
+                    office = db.B2NStateAgencyOffice.First(o => db.B2NStateAgency.Any(a => a.Id == o.StateAgencyId && a.Type == (int)StateAgencyType.Pfr));
                 }
                 ITaxPayer tp = OsnoTaxPayerEdit.CreateTaxPayer();
                 var lp = ((ILegalPersonTaxPayer)tp).GetLegalPerson();
@@ -125,9 +115,9 @@ namespace DrasaVex.Tests
                 tp = (ITaxPayer)((Csla.Core.ISavable)tp).Save();
                 var rs = ReportStreamEdit.NewReportStream(((OsnoTaxPayerEdit)tp).Id);
                 rs.ReportStreamTypeValue = ReportStreamType.Pfr;
-                rs.ReceiverId = office;
-                rs.ReceiverCode = "087001";
-                rs.ReceiverName = "УПФР 087001";
+                rs.ReceiverId = office.Id;
+                rs.ReceiverCode = office.Code;
+                rs.ReceiverName = office.Code;
                 rs.ReportStreamShortName = "ПФР " + inn;
                 return new[] { rs.Save().Id, period, form };
             }
@@ -176,6 +166,14 @@ namespace DrasaVex.Tests
                 return id;
             }
 
+            /// <summary>The document as FormDocument opens it (B2StandardReport of 026's template): the tabs of its PFR parts.</summary>
+            public string[] PfrTabs(Guid docId)
+            {
+                var report = new B2StandardReport(new ReportParams(docId.ToString()));
+                try { return report.Instance.PfrParts.Select(p => p.Caption + "|" + p.Controls.Count).ToArray(); }
+                finally { B2StandardReport.ClearReport(report.ReportId); }
+            }
+
             /// <summary>The check of the editor's "Проверить": what the checker wrote, as "level|place|text".</summary>
             public string[] Check(Guid docId)
             {
@@ -204,8 +202,10 @@ namespace DrasaVex.Tests
         [Fact]
         public void SzvMWithAGoodPersonPassesTheCheckAndItsExportAsksForTheLicence()
         {
-            var seed = d.Server.SeedPfr("623", 2016, 5);
+            var seed = d.Server.SeedPfr("623", 2026, 5);
             var id = d.Client.MakeDoc(seed, new[] { "Иванов", "Иван", "112-233-445 95", "500100732259" });
+            // The template's PFR parts, which make FormDocument bring up 006's editor: the insurer's data and the persons' list.
+            Assert.Equal(new[] { "Сведения о страхователе|1", "Сведения о застрахованных лицах|1" }, d.Client.PfrTabs(id));
             var errors = d.Client.Check(id);
             Assert.True(errors.Length == 0, string.Join("\n", errors));
             // Without a licence (the limited mode that runs here) the licence server answers no power for the PFR stream, and the
@@ -218,7 +218,7 @@ namespace DrasaVex.Tests
         [Fact]
         public void SzvMCheckFindsAWrongSnils()
         {
-            var seed = d.Server.SeedPfr("623", 2016, 6);
+            var seed = d.Server.SeedPfr("623", 2026, 6);
             var id = d.Client.MakeDoc(seed, new[] { "Петров", "Пётр", "112-233-445 96", "" });
             var errors = d.Client.Check(id);
             Assert.True(errors.Length == 1, string.Join("\n", errors));
@@ -228,7 +228,7 @@ namespace DrasaVex.Tests
         [Fact]
         public void NdflCheckFindsAMissingBirthDateAndPassesACompletePerson()
         {
-            var seed = d.Server.SeedPfr("605", 2016, 12);
+            var seed = d.Server.SeedPfr("605", 2026, 12);
             var bad = d.Client.MakeDoc(seed, new[] { "Сидоров", "Сидор", "500100732259", "" });
             var good = d.Client.MakeDoc(seed, new[] { "Сидоров", "Сидор", "500100732259", "1980-02-03" });
             var errors = d.Client.Check(bad).Where(e => e.Split('|')[0].EndsWith("Error")).ToArray();
