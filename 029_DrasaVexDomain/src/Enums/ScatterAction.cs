@@ -27,8 +27,8 @@ namespace DrasaVex.Domain.Enums
         // names the desktop client (020) uses
         CorrectAndReplace = 1000,
         CreateCorrectAndReplace = 1001,
-        CreateNew = 1002,
-        DoNothing = 1003,
+        CreateNew = Create,
+        DoNothing = NoScatter,
         Error = 1004,
     }
 }

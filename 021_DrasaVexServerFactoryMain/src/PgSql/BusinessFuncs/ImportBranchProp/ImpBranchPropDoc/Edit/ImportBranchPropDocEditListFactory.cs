@@ -136,9 +136,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
                         var docEdit = new ImportBranchPropDocEdit();
                         LoadProperty(docEdit, ImportBranchPropDocEdit.BranchKppProperty, slot.slt.DeliveryKpp);
                         LoadProperty(docEdit, ImportBranchPropDocEdit.DocIdProperty, slot.slt.DocId);
-                        // A null DocStatus is treated as status 0. If 0 is not one of the statuses
-                        // handled in DocumentStatusToImageIndex, the call below throws
-                        // ArgumentOutOfRangeException.
+                        // A null DocStatus (a slot without a document) is treated as status 0.
                         LoadProperty(docEdit, ImportBranchPropDocEdit.DocStatusProperty, (DocumentStatus) (slot.slt.DocStatus ?? 0));
                         LoadProperty(docEdit, ImportBranchPropDocEdit.PeriodIdProperty, slot.slt.ReportPeriodId);
                         LoadProperty(docEdit, ImportBranchPropDocEdit.YearProperty, slot.slt.PeriodAlias);
@@ -219,6 +217,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
         {
             switch (status)
             {
+                case DocumentStatus.NotExist:   // a slot without a document, where the wizard creates one
+                    return NavigatorReportSlotImage.EmptySlotFormalizeDocument;
                 case DocumentStatus.Draft:
                     return NavigatorReportSlotImage.ReportSlotDraft;
                 case DocumentStatus.Signed:
