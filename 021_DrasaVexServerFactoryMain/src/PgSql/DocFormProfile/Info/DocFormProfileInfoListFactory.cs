@@ -128,6 +128,15 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocFormProfile.Info
             }
             return rez;
         }
+
+        /// <summary>
+        /// The form catalogue asks with no criteria: every form's profiles.
+        /// </summary>
+        public DocFormProfileInfoList Fetch()
+        {
+            return Fetch(null);
+        }
+
         private DocFormProfileInfo Tupler2DocFormProfile(Tupler t)
         {
             var rez = new DocFormProfileInfo();

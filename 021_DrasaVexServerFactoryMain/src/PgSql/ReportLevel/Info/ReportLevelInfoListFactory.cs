@@ -49,6 +49,14 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportLevel.Info
     }
 
     /// <summary>
+    /// The form catalogue asks with no criteria: the same visible levels.
+    /// </summary>
+    public DrasaVex.Domain.ReportLevel.Info.ReportLevelInfoList Fetch()
+    {
+      return Fetch(null);
+    }
+
+    /// <summary>
     /// Converts dto to info
     /// </summary>
     private DrasaVex.Domain.ReportLevel.Info.ReportLevelInfo dto2Info(B2NReportLevel l)

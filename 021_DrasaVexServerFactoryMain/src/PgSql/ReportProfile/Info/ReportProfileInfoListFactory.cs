@@ -28,6 +28,15 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportProfile.Info
       return result;
     }
 
+    /// <summary>
+    /// The form catalogue asks with no criteria: every profile.
+    /// </summary>
+    [RunLocal]
+    public ReportProfileInfoList Fetch()
+    {
+      return Fetch(null);
+    }
+
     private ReportProfileInfo loadFromDTO(Server.Factory.Main.PgSqlServer.B2NReportProfile p)
     {
       ReportProfileInfo result = new ReportProfileInfo();

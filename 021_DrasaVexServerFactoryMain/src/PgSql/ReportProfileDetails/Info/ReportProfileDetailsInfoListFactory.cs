@@ -36,6 +36,15 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportProfileDetails.Info
     }
 
     /// <summary>
+    /// The form catalogue asks with no criteria: every detail row.
+    /// </summary>
+    [RunLocal]
+    public ReportProfileDetailsInfoList Fetch()
+    {
+      return Fetch(null);
+    }
+
+    /// <summary>
     /// Copies one row into a read-only info object. LoadProperty sets values without running
     /// business rules.
     /// </summary>
