@@ -196,6 +196,31 @@ namespace DevExpress.XtraEditors
 		protected override void OnEditValueChanged() { base.OnEditValueChanged(); PositionChanged?.Invoke(this, EventArgs.Empty); }
 	}
 
+	/// <summary>A zoom slider: EditValue is the TrackBar's position within the item's Minimum..Maximum.</summary>
+	public class ZoomTrackBarControl : BaseEdit
+	{
+		readonly TrackBar bar = new TrackBar { AutoSize = false, TickStyle = TickStyle.None };
+		bool updating;
+		public ZoomTrackBarControl() { Host(bar); Size = new Size(120, 20); bar.ValueChanged += (s, e) => { if (!updating) SetEditValue(bar.Value, true); }; }
+		protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemZoomTrackBar();
+		public new RepositoryItemZoomTrackBar Properties => (RepositoryItemZoomTrackBar)base.Properties;
+
+		protected override void UpdateDisplay()
+		{
+			updating = true;
+			try
+			{
+				bar.Minimum = Properties.Minimum; bar.Maximum = Math.Max(Properties.Minimum, Properties.Maximum);
+				bar.SmallChange = Properties.SmallChange; bar.LargeChange = Properties.LargeChange;
+				int v; try { v = Convert.ToInt32(EditValue ?? 0); } catch (FormatException) { v = 0; }
+				bar.Value = Math.Max(bar.Minimum, Math.Min(bar.Maximum, v));
+			}
+			finally { updating = false; }
+		}
+
+		protected override void OnPropertiesChanged(object sender, EventArgs e) { base.OnPropertiesChanged(sender, e); if (base.Properties is RepositoryItemZoomTrackBar) UpdateDisplay(); }
+	}
+
 	public class MarqueeProgressBarControl : BaseEdit
 	{
 		public MarqueeProgressBarControl() { Host(new ProgressBar { Style = ProgressBarStyle.Marquee }); }

@@ -476,6 +476,7 @@ namespace DevExpress.XtraEditors.Repository
 		public ScrollThumbStyle ScrollThumbStyle { get; set; }
 		public bool ShowValueToolTip { get; set; }
 		public bool HighlightSelectedRange { get; set; }
+		public override BaseEdit CreateEditor() { var e = new ZoomTrackBarControl(); e.SetProperties(this); return e; }
 	}
 
 	public class RepositoryItemSpinEdit : RepositoryItemButtonEdit
