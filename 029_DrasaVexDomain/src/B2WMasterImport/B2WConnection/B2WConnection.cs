@@ -82,6 +82,9 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WConnection
                     // C:\Data becomes C:\Data\Balance2.mdb.
                     dbPath += @"\";
                 }
+                // Without the database file there is nothing to open (Open fails on it too), so no connection is made:
+                // under Mono, which has no OleDb, even a refused connection's finalizer throws on the finalizer thread.
+                if (!System.IO.File.Exists(dbPath + (onlyPath ? "Balance2.mdb" : ""))) return false;
                 // Jet is 32-bit only, so a 64-bit process must use ACE.
                 if (Environment.Is64BitProcess)
                 {
