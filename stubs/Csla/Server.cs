@@ -150,7 +150,8 @@ namespace Csla.Server
             return s == null ? "DataPortal_Update" : s.IsDeleted ? "DataPortal_DeleteSelf" : s.IsNew ? "DataPortal_Insert" : "DataPortal_Update";
         }
 
-        /// <summary>The method of that name taking no argument (no criteria) or one the argument fits, most specific first.</summary>
+        /// <summary>The method of that name taking no argument (no criteria) or one the argument fits, most specific first
+        /// (a null argument fits several: the first declared, as CSLA's match by name and parameter count takes).</summary>
         internal static MethodInfo Find(Type t, string name, object arg)
         {
             bool none = arg is EmptyCriteria;
@@ -158,7 +159,7 @@ namespace Csla.Server
             {
                 var found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .Where(m => m.Name == name && Fits(m.GetParameters(), arg, none))
-                    .OrderByDescending(m => m.GetParameters().Select(p => Depth(p.ParameterType)).FirstOrDefault())
+                    .OrderByDescending(m => arg == null ? 0 : m.GetParameters().Select(p => Depth(p.ParameterType)).FirstOrDefault())
                     .FirstOrDefault();
                 if (found != null) return found;
             }

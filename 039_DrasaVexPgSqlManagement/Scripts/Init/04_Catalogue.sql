@@ -44,11 +44,11 @@ cross join (values (1, 1, 1), (2, 2, 2), (3, 3, 3), (4, 4, 4), (5, 5, 5), (6, 6,
 on conflict do nothing;
 
 -- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, in the folder «Отчетность», due the 25th day after its quarter.
-insert into b2n_doc_type (id, type_name, description, group_no, order_num) values
-  ('00000000-0000-0000-0003-000000099026', 'Форма 99026', 'Простая форма: две суммы, их итог и контрольное соотношение', 0, 1)
+insert into b2n_doc_type (id, type_name, description, regular_name, group_no, order_num) values
+  ('00000000-0000-0000-0003-000000099026', 'Форма 99026', 'Простая форма: две суммы, их итог и контрольное соотношение', 'Форма 99026', 0, 1)
 on conflict do nothing;
-insert into b2n_doc_form (id, doc_type_id, begin_date, doc_form_num, can_correct, can_instantiate, attachments_set, disabled, sign_exec) values
-  ('00000000-0000-0000-0004-000000099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '99026', true, true, 0, false, false)
+insert into b2n_doc_form (id, doc_type_id, begin_date, doc_form_num, alt_name, can_correct, can_instantiate, attachments_set, disabled, sign_exec) values
+  ('00000000-0000-0000-0004-000000099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '99026', 'Форма 99026', true, true, 0, false, false)
 on conflict do nothing;
 insert into b2n_report_profile (id, doc_type_id, report_level_id, report_stream_type_id)
 select ('00000000-0000-0000-0005-0000990260' || q)::uuid, '00000000-0000-0000-0003-000000099026', ('00000000-0000-0000-0001-0000000000' || q)::uuid,
