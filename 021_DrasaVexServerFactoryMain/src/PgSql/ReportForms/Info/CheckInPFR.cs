@@ -1,11 +1,11 @@
 using System;
+using System.Linq;
 using Csla;
 using Csla.Server;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Csla.Data.EF6;
-using static DrasaVex.CoreLib.CBRFUtils;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
 {
@@ -61,7 +61,17 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
     /// Compares a record's surname, name and patronymic with the stored FIO by the prefix rules
     /// above.
     /// </summary>
-    private bool ara(B2NVLiquidatedUnqualifiedSniList w) => fio.eq(w.USurname, w.UName, w.UPatronymic);
+    private bool ara(B2NPfrSubdoc w) => fio.eq(w.Surname, w.Name, w.Patronymic);
+
+    /// <summary>
+    /// How many person sheets of the document carry the searched name (and the INN, when given).
+    /// </summary>
+    public int Fetch()
+    {
+      using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
+        return ctx.DbContext.B2NPfrSubdoc.Where(s => s.B2NPfrVolume.DocId == docID).ToList()
+          .Count(s => ara(s) && (string.IsNullOrEmpty(inn) || s.Inn == inn));
+    }
   }
 
 }

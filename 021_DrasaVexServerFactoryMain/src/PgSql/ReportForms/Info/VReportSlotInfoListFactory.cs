@@ -11,6 +11,7 @@ using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using DrasaVex.Domain.Security.Context.User;
 using DrasaVex.Domain.Security.Enum;
+using DrasaVex.Domain.Enums;
 
 namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
 {
@@ -314,7 +315,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
 
             //#94391 - Назначение различных дат на основании признака плательщика:
             if(dto.TaxPayerType != null)
-                LoadProperty(obj, VReportSlotInfo.propSLOT_DATE_OF_REPORT, dto.TaxPayerType.Value == (int) TaxPayerTypes.PhysicalEntity ? dto.SlotDateOfReportFl : dto.SlotDateOfReport);
+                LoadProperty(obj, VReportSlotInfo.propSLOT_DATE_OF_REPORT, dto.TaxPayerType.Value == (int) TaxPayerTypeEnum.Individual ? dto.SlotDateOfReportFl : dto.SlotDateOfReport);
             // (- end -) #94391
 
             LoadProperty(obj, VReportSlotInfo.propDOC_HEAD_SIGN_SHORT_NAME, dto.DocHeadSignShortName);
