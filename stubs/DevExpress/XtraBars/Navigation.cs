@@ -208,6 +208,8 @@ namespace DevExpress.XtraBars.Navigation
                 }
                 if (_selected != null && TabPages.Contains(_selected)) SelectedTab = _selected;
                 else if (_selected == null && TabPages.Count > 0) _selected = TabPages[0] as NavigationPageBase;
+                // Mono leaves a page hidden that becomes the selected one by the removal of the others: select it anew.
+                if (SelectedTab != null && want.Count < have.Count) { var i = SelectedIndex; SelectedIndex = -1; SelectedIndex = i; }
             }
             finally { _syncing = false; }
         }

@@ -266,6 +266,12 @@ namespace DevExpress.XtraEditors
 			get => borderStyle;
 			set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
 		}
+		// An auto-sized panel that only grows keeps its size (Mono's shrank it to its anchored children, e.g. to nothing).
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			var s = base.GetPreferredSize(proposedSize);
+			return AutoSizeMode == AutoSizeMode.GrowOnly ? new Size(Math.Max(s.Width, Width), Math.Max(s.Height, Height)) : s;
+		}
 	}
 
 	/// <summary>A panel with a caption strip (Text) at its top or side.</summary>
