@@ -201,7 +201,27 @@ namespace RENBERIO.SysLib.WinAPI
 		[DllImport("user32.dll")] public static extern bool DrawFocusRect(IntPtr hDC, ref TRect lprc);
 		[DllImport("user32.dll")] public static extern int GetSysColor(int nIndex);
 		[DllImport("user32.dll")] public static extern IntPtr GetSysColorBrush(int nIndex);
-		[DllImport("user32.dll")] public static extern int GetSystemMetrics(uint nIndex);
+		[DllImport("user32.dll", EntryPoint = "GetSystemMetrics")] static extern int GetSystemMetricsUser32(uint nIndex);
+		/// <summary>GetSystemMetrics; off Windows (Mono has no user32) the metrics its callers read come from SystemInformation, others are 0 as for an unknown index.</summary>
+		public static int GetSystemMetrics(uint nIndex)
+		{
+			try { return GetSystemMetricsUser32(nIndex); }
+			catch (Exception e) when (e is EntryPointNotFoundException || e is DllNotFoundException)
+			{
+				switch (nIndex)
+				{
+					case 0: return System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Width;
+					case 1: return System.Windows.Forms.SystemInformation.PrimaryMonitorSize.Height;
+					case 2: return System.Windows.Forms.SystemInformation.VerticalScrollBarWidth;
+					case 3: return System.Windows.Forms.SystemInformation.HorizontalScrollBarHeight;
+					case 4: return System.Windows.Forms.SystemInformation.CaptionHeight;
+					case 21: return System.Windows.Forms.SystemInformation.HorizontalScrollBarArrowWidth;
+					case 32: return System.Windows.Forms.SystemInformation.FrameBorderSize.Width;
+					case 33: return System.Windows.Forms.SystemInformation.FrameBorderSize.Height;
+					default: return 0;
+				}
+			}
+		}
 		public static int GetSystemMetrics(int nIndex) { return GetSystemMetrics((uint)nIndex); }
 		[DllImport("user32.dll")] public static extern IntPtr GetDC(IntPtr hWnd);
 		[DllImport("user32.dll")] public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
