@@ -429,9 +429,23 @@ namespace DevExpress.XtraEditors
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
-	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
-	public class VScrollBar : System.Windows.Forms.VScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
-	public class ScrollBarBase : ScrollBar { }
+	public class HScrollBar : ScrollBarBase { public HScrollBar() : base(false) { } }
+	public class VScrollBar : ScrollBarBase { public VScrollBar() : base(true) { } }
+	/// <summary>The base of the scroll bars (handlers cast their sender to it): a WinForms scroll bar whose kind gives its
+	/// orientation (the SBS_VERT style on Windows; Mono keeps it in its own field).</summary>
+	public class ScrollBarBase : ScrollBar
+	{
+		readonly bool vertical;
+		public ScrollBarBase() : this(false) { }
+		protected ScrollBarBase(bool vertical)
+		{
+			this.vertical = vertical;
+			typeof(ScrollBar).GetField("vert", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(this, vertical);
+		}
+		protected override CreateParams CreateParams { get { var p = base.CreateParams; if (vertical) p.Style |= 1; return p; } }
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+		public float Opacity { get; set; } = 1f;
+	}
 
 	public class NavigatorButton
 	{
