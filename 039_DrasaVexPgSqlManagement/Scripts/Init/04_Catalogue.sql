@@ -1,5 +1,5 @@
 -- The form catalogue: report levels, their periods for the years around the program's version year, and the shipped forms with
--- their report profiles. Also run by an update (RefsUpdate): rows that exist keep their values.
+-- their report profiles. Also run by an update (RefsUpdate): rows that exist keep their values (a form name an earlier catalogue left empty is filled).
 --
 -- Levels (fixed ids 00000000-0000-0000-0001-0000000000NN, NN = b2w_level_id, as 010's solver and PeriodQueries read it as B2WMonth):
 --   01..12 months (level_type Month, alias January..December), 13..16 quarters (Quarter, alias Quarter1..Quarter4; quarter 4 is also
@@ -46,10 +46,10 @@ on conflict do nothing;
 -- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, in the folder «Отчетность», due the 25th day after its quarter.
 insert into b2n_doc_type (id, type_name, description, regular_name, group_no, order_num) values
   ('00000000-0000-0000-0003-000000099026', 'Форма 99026', 'Простая форма: две суммы, их итог и контрольное соотношение', 'Форма 99026', 0, 1)
-on conflict do nothing;
+on conflict (id) do update set regular_name = coalesce(b2n_doc_type.regular_name, excluded.regular_name);
 insert into b2n_doc_form (id, doc_type_id, begin_date, doc_form_num, alt_name, can_correct, can_instantiate, attachments_set, disabled, sign_exec) values
   ('00000000-0000-0000-0004-000000099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '99026', 'Форма 99026', true, true, 0, false, false)
-on conflict do nothing;
+on conflict (id) do update set alt_name = coalesce(b2n_doc_form.alt_name, excluded.alt_name);
 insert into b2n_report_profile (id, doc_type_id, report_level_id, report_stream_type_id)
 select ('00000000-0000-0000-0005-0000990260' || q)::uuid, '00000000-0000-0000-0003-000000099026', ('00000000-0000-0000-0001-0000000000' || q)::uuid,
   'b94388e0-e474-4bc6-80d2-7cdd9950dfdc'
