@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -11,6 +12,8 @@ using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Solver;
 using DrasaVex.Core;
 using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.ReportForms.Criteria;
+using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Util;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
@@ -134,6 +137,24 @@ namespace DrasaVex.Tests
                 services.DropStream(ids.Take(5).ToArray());
             }
 
+            /// <summary>The document search (F11, fmSearch): the forms it offers, then the documents of the chosen form and tax payer.</summary>
+            public string[] Search()
+            {
+                var ids = Seed();
+                string docId = null;
+                try
+                {
+                    docId = NewDocument(ids);
+                    var offered = VReportFormsInfoList.getList(new SelectFromVReportSlotCriteria { searchNameOnly = true }).Count(f => f.Id == ids[7]);
+                    var found = VReportSlotInfoList.SelectList(new SelectFromVReportSlotCriteria { FormTypeIDs = new List<Guid> { ids[7] }, TaxPayers = new List<Guid> { ids[1] } });
+                    return new[] { offered.ToString(), string.Join("|", found.Select(f => f.DOC_ID)), docId };
+                }
+                finally
+                {
+                    Drop(ids, docId);
+                }
+            }
+
             /// <summary>
             /// Builds the document, sets the cells as the form's grid does (the total's binding blank), calculates ("algorithms", as the
             /// form's Calculate), checks (B2VerifyProcess, as the form's Check), saves (as on the document's first save) and reads it back.
@@ -182,6 +203,14 @@ namespace DrasaVex.Tests
             Assert.Equal("124=123", r[3]);                      // line 040 given against the calculated 030
             Assert.Equal("123", r[4]);                          // both read back from the database
             Assert.Equal("124", r[5]);
+        }
+
+        [Fact]
+        public void TheDocumentSearchOffersTheFormAndFindsTheDocument()
+        {
+            var r = d.Server.Search();
+            Assert.Equal("1", r[0]);      // one row per document type
+            Assert.Equal(r[2], r[1]);
         }
 
         [Fact]

@@ -5,6 +5,8 @@ using System.Linq;
 using Csla;
 using DrasaVex.Core;
 using DrasaVex.Domain.App.AppSettings.Edit;
+using DrasaVex.Domain.DocForm.Info;
+using DrasaVex.Domain.DocFormProfile.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
 using DrasaVex.Domain.Interfaces;
@@ -16,6 +18,9 @@ using DrasaVex.Domain.NavigatorReportStream.Info;
 using DrasaVex.Domain.NavigatorTaxPayer.Info;
 using DrasaVex.Domain.OsnoTaxPayer.Edit;
 using DrasaVex.Domain.Queries;
+using DrasaVex.Domain.ReportLevel.Info;
+using DrasaVex.Domain.ReportProfile.Info;
+using DrasaVex.Domain.ReportProfileDetails.Info;
 using DrasaVex.Domain.Security;
 using DrasaVex.Domain.ReportStream.Edit;
 using DrasaVex.Domain.Security.Enum;
@@ -258,6 +263,17 @@ namespace DrasaVex.Tests
             public string MissingStreamAndTaxPayers() =>
                 (ReportStreamEdit.GetReportStreamEdit(Guid.NewGuid()) == null) + "|" + (NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()) != null);
 
+            /// <summary>The form catalogue's fetches (F12, ReportFormDictionary.InitData): the forms, and without criteria the levels, profiles and their periods.</summary>
+            public string[] FormCatalogue()
+            {
+                Guid type = new Guid("00000000-0000-0000-0003-000000099026"), form = new Guid("00000000-0000-0000-0004-000000099026");
+                return new[] { DataPortal.Fetch<DocFormInfoList>(null).Single(f => f.Id == form).AltName,
+                    DataPortal.Fetch<ReportLevelInfoList>().Any(l => l.Alias == "Quarter4").ToString(),
+                    DataPortal.Fetch<ReportProfileInfoList>().Count(p => p.DocTypeId == type).ToString(),
+                    DataPortal.Fetch<ReportProfileDetailsInfoList>().Any(p => p.DocFormId == form).ToString(),
+                    (DataPortal.Fetch<DocFormProfileInfoList>() != null).ToString() };
+            }
+
             public string[] ClientCalls(Guid rsId)
             {
                 var rs = ReportStreamEdit.GetReportStreamEdit(rsId);
@@ -309,6 +325,17 @@ namespace DrasaVex.Tests
             Assert.Equal("Москва", r[2]);
             Assert.Equal("1", r[3]);
             Assert.Equal("0", r[4]);
+        }
+
+        [Fact]
+        public void TheFormCatalogueListsFormsLevelsProfilesAndPeriods()
+        {
+            var r = d.Server.FormCatalogue();
+            Assert.Equal("Форма 99026", r[0]);
+            Assert.Equal("True", r[1]);   // the levels
+            Assert.Equal("4", r[2]);      // 99026 is filed for each quarter
+            Assert.Equal("True", r[3]);   // in the periods
+            Assert.Equal("True", r[4]);
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Reflection;
 using Csla;
 using Csla.Rules;
 using Csla.Server;
+using DrasaVex.Domain.B2WMasterImport.B2WConnection;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PrivatePerson.Edit;
@@ -138,6 +139,16 @@ namespace DrasaVex.Tests
                 AppDomain.Unload(domain);
                 File.Delete(config);
             }
+        }
+
+        [Fact]
+        public void WithoutTheOldProgramsDatabaseTheMigrationConnectsToNothingAndTheProgramGoesOn()
+        {
+            Assert.False(B2WConnection.Connect());                     // no old program installed
+            Assert.False(B2WConnection.Connect(Programs.TempDir()));   // a folder without its database
+            GC.Collect();
+            GC.WaitForPendingFinalizers();                             // no connection's finalizer throws on Mono
+            Assert.Null(B2WConnection.GetConnection());
         }
     }
 }

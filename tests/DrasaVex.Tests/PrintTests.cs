@@ -54,6 +54,17 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void ThePrintPreviewWindowIsBuiltWithItsZoomSlider()
+        {
+            using (var preview = new PreViewXtra())
+            {
+                System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> all(System.Windows.Forms.Control c) =>
+                    c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                Assert.Contains(all(preview), c => c is DevExpress.XtraEditors.ZoomTrackBarControl);
+            }
+        }
+
+        [Fact]
         public void TheSickLeaveLookupReportsTheServiceNotAvailable()
         {
             if (!ServiceLocator.IsLocationProviderSet)
