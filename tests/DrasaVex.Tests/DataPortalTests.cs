@@ -7,6 +7,8 @@ using DrasaVex.Core;
 using DrasaVex.Domain.App.AppSettings.Edit;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
+using DrasaVex.Domain.Document.Command;
+using DrasaVex.Domain.Document.Edit;
 using DrasaVex.Domain.Interfaces;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
@@ -248,6 +250,35 @@ namespace DrasaVex.Tests
                 return new[] { rs.Save().Id, ids[0], ids[1], ids[3], ids[4] };
             }
 
+            /// <summary>
+            /// The consolidated FATCA document the navigator makes from FATCA 8966 documents (040 Exporter_1028.CreateNewDoc) in the slot
+            /// of the shipped form 1028, and the template 040 reads to save its cells; the form number its record reads back and the template's.
+            /// </summary>
+            public string ConsolidatedFatcaDocument(string inn)
+            {
+                var ids = MakeStream(inn);
+                Guid doc = Guid.Empty;
+                try
+                {
+                    Guid stream = ids[0], period;
+                    using (var db = new B2PgDbContext())
+                        period = db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == "1028").ReportPeriodId.Value;
+                    doc = CreateDocumentForImportCommand.Execute(new DocumentEdit { IsNewDocument = true, StreamId = ids[0], PeriodId = period,
+                        DocFormId = B2DocForms.Fatca_Consolidated.Form_2023_Guid, Status = DocumentStatus.Production, InstanceNumber = 1, CorrectionNumber = 0, Unit = DocumentUnit.Undefined });
+                    var template = DrasaVex.Client.Main.Export.TemplateProvider.GetMainTemplate(1028, out var error);
+                    return DrasaVex.Client.Main.Common.Records.DocSlot.LoadRecord(doc).DocForm.FormNum + "|" + (template?.TemplateNum.ToString() ?? error);
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                    {
+                        var row = db.B2NDocument.Find(doc);
+                        if (row != null) { db.B2NDocument.Remove(row); db.SaveChanges(); }
+                    }
+                    DropStream(ids);
+                }
+            }
+
             public void DropStream(Guid[] ids)
             {
                 DeleteTaxPayerCommand.Execute(ids[1]);
@@ -264,6 +295,20 @@ namespace DrasaVex.Tests
                 var missing = ReportStreamEdit.GetReportStreamEdit(Guid.NewGuid());
                 var power = (int)WcfSolverQueries.SolvePermSys().PowerEx;
                 return new[] { rs.ReportStreamShortName, rs.ReceiverName, rs.TaxPayerName, (missing == null).ToString(), power.ToString() };
+            }
+
+            /// <summary>
+            /// Контур.Экстерн ▸ save document flows to the database ▸ «Получить список» (020 KE_SaveBD_Group.get_list): its [RunLocal] select
+            /// after a query-service call on the same thread (Mono's ClientBase leaves its channel factory's TransactionScope current).
+            /// </summary>
+            public int QueryThenSaveToDatabaseList()
+            {
+                if (!CommonServiceLocator.ServiceLocator.IsLocationProviderSet)   // the desktop's bootstrapper sets it; the factory loader resolves through it
+                    CommonServiceLocator.ServiceLocator.SetLocatorProvider(() => new Unity.ServiceLocation.UnityServiceLocator(new UnityContainer()));
+                WcfSolverQueries.SolvePermSys();
+                DrasaVex.Domain.SQLCommand.Select.SelectCommand.Execute("select b2n_document.id from b2n_document,b2n_doc_form where b2n_doc_form.id=b2n_document.doc_form_id and kondc_guid<>'' and status=3 and kon_status in (12,17,20) and b2n_document.id not in (select doc_id from b2n_workflow_document)",
+                    out var ids, out _, out _, out _);
+                return ids.Count;
             }
         }
 
@@ -309,6 +354,18 @@ namespace DrasaVex.Tests
             Assert.Equal("Москва", r[2]);
             Assert.Equal("1", r[3]);
             Assert.Equal("0", r[4]);
+        }
+
+        [Fact]
+        public void ClientSqlRunsAfterAQueryServiceCall()
+        {
+            Assert.True(d.Client.QueryThenSaveToDatabaseList() >= 0);
+        }
+
+        [Fact]
+        public void ConsolidatedFatcaDocumentIsCreatedInItsShippedForm()
+        {
+            Assert.Equal("1028|1028", d.Server.ConsolidatedFatcaDocument("78" + DateTime.Now.Ticks % 100000000));
         }
 
         [Fact]
