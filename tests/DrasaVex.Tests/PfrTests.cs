@@ -40,6 +40,7 @@ namespace DrasaVex.Tests
             {
                 Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
                     "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
+                Programs.CopyTemplates();
                 var service = File.ReadAllText(Path.Combine(Programs.Bin, "..", "033_part/App.config"));
                 Make("server", service, out Server);
                 Server.Start();
@@ -109,7 +110,7 @@ namespace DrasaVex.Tests
                 lp.FullName = "Общество Кадры " + inn;
                 lp.PfrNumber = "087-001-000001";
                 lp.IsSameAddress = true;
-                lp.RegAddress.CountryId = 643;
+                lp.RegAddress.CountryId = DrasaVex.Client.Main.Common.Dicts.CountriesDict.cRussiaCountryID;
                 lp.RegAddress.RegionId = 77;
                 lp.RegAddress.City = "Москва";
                 tp = (ITaxPayer)((Csla.Core.ISavable)tp).Save();

@@ -50,6 +50,17 @@ namespace DrasaVex.Tests
             return dir;
         }
 
+        /// <summary>The program's templates (026's, in bin) where the running program reads them: beside it.</summary>
+        public static void CopyTemplates()
+        {
+            foreach (var t in Directory.GetFiles(Path.Combine(Bin, "Templates"), "*.xml", SearchOption.AllDirectories))
+            {
+                var to = Path.Combine(System.Windows.Forms.Application.StartupPath, t.Substring(Bin.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(t, to, true);
+            }
+        }
+
         /// <summary>The PostgreSQL that .ci/run starts: the role and password come from the environment, else .ci/run's.</summary>
         public static string PgConnectionString(string database = "postgres") =>
             $"Server=127.0.0.1;Port=5432;Database={database};User Id={Env("DRASAVEX_PGUSER", "drasavex")};Password={Env("DRASAVEX_PGPASSWORD", "drasavex")};";
