@@ -161,6 +161,8 @@ namespace DrasaVex.Client.Desktop
 
         private void OnMdiChildActivate(object sender, EventArgs e)       
         {
+            // The document in front is the active child: its report and commands fill the menus.
+            ActiveChildForm = ActiveMdiChild is IFormDocument ? (XtraForm)ActiveMdiChild : null;
         }
 
         private void SaveCommandOnCanExecuteChanged(object sender, EventArgs e)

@@ -35,6 +35,21 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
 {
     public partial class FormDocument : IImportToEditorHost
     {
+        /// <summary>
+        /// Runs the action on this thread's dispatcher at the given priority and waits for it, as
+        /// Dispatcher.Invoke(Action, DispatcherPriority) does (Mono's WindowsBase lacks that overload).
+        /// </summary>
+        private static void InvokeOnDispatcher(Action action, DispatcherPriority priority)
+        {
+            var frame = new DispatcherFrame();
+            Dispatcher.CurrentDispatcher.BeginInvoke(priority, (Action)delegate
+            {
+                try { action(); }
+                finally { frame.Continue = false; }
+            });
+            Dispatcher.PushFrame(frame);
+        }
+
         void OnValidateDocument()
         {
             // Runs only when the solver allows control-ratio validation for a saved document. A
@@ -160,7 +175,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                         // An empty delegate at Background priority lets queued higher-priority
                         // work run first. This includes the command state refresh triggered above,
                         // so the buttons show as disabled before the long UI rebuild.
-                        Dispatcher.CurrentDispatcher.Invoke(delegate { }, DispatcherPriority.Background);
+                        InvokeOnDispatcher(delegate { }, DispatcherPriority.Background);
 
                         // The old result control is unhooked before Panel2 is cleared, so its
                         // handlers do not keep firing against the form.
@@ -195,7 +210,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                         IsFormBusy = false;
                         // Re-enabling is queued at Background priority, so the commands are
                         // re-evaluated after the pending UI work has settled.
-                        Dispatcher.CurrentDispatcher.Invoke(delegate
+                        InvokeOnDispatcher(delegate
                         {
                             XsdValidateDocCommand.RaiseCanExecuteChanged();
                             ValidateDocumentCommand.RaiseCanExecuteChanged();
@@ -290,7 +305,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                             IsFormBusy = true;
                             XsdValidateDocCommand.RaiseCanExecuteChanged();
                             ValidateDocumentCommand.RaiseCanExecuteChanged();
-                            Dispatcher.CurrentDispatcher.Invoke(delegate { }, DispatcherPriority.Background);
+                            InvokeOnDispatcher(delegate { }, DispatcherPriority.Background);
 
                             DetachBottomControlsFromEvents();
                             var ucr = new VerifyUk(vr, Rp, false) { Dock = DockStyle.Fill };
@@ -311,7 +326,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                         {
                             IsFormBusy = false;
                             Cursor = oldCursor;
-                            Dispatcher.CurrentDispatcher.Invoke(delegate
+                            InvokeOnDispatcher(delegate
                             {
                                 XsdValidateDocCommand.RaiseCanExecuteChanged();
                                 ValidateDocumentCommand.RaiseCanExecuteChanged();
@@ -373,14 +388,14 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 IsFormBusy = true;
                 XsdValidateDocCommand.RaiseCanExecuteChanged();
                 ValidateDocumentCommand.RaiseCanExecuteChanged();
-                Dispatcher.CurrentDispatcher.Invoke(delegate { }, DispatcherPriority.Background);
+                InvokeOnDispatcher(delegate { }, DispatcherPriority.Background);
 
                 OnXsdValidateDocument(grdCrs.GetFocusedRowId());
             }
             finally
             {
                 IsFormBusy = false;
-                Dispatcher.CurrentDispatcher.Invoke(delegate
+                InvokeOnDispatcher(delegate
                 {
                     XsdValidateDocCommand.RaiseCanExecuteChanged();
                     ValidateDocumentCommand.RaiseCanExecuteChanged();
@@ -437,7 +452,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 IsFormBusy = true;
                 XsdValidateDocCommand.RaiseCanExecuteChanged();
                 ValidateDocumentCommand.RaiseCanExecuteChanged();
-                Dispatcher.CurrentDispatcher.Invoke(delegate { }, DispatcherPriority.Background);
+                InvokeOnDispatcher(delegate { }, DispatcherPriority.Background);
 
                 OnXsdValidateDocument();
             }
@@ -449,7 +464,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             finally
             {
                 IsFormBusy = false;
-                Dispatcher.CurrentDispatcher.Invoke(delegate
+                InvokeOnDispatcher(delegate
                 {
                     XsdValidateDocCommand.RaiseCanExecuteChanged();
                     ValidateDocumentCommand.RaiseCanExecuteChanged();
