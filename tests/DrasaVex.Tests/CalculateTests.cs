@@ -13,6 +13,9 @@ using DrasaVex.Core;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Util;
+using DrasaVex.Domain.UniInterfaceTable.Command;
+using DrasaVex.Domain.UniInterfaceTable.Criteria;
+using DrasaVex.Domain.UniInterfaceTable.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Prism.Events;
 using Unity;
@@ -174,6 +177,52 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>
+            /// The editor's exchange with the universal interface tables (ExchangeUniITForm): the outside system's load document for
+            /// the document's form, tax payer and period is listed, loaded into the document's cell, and the document unloaded back.
+            /// </summary>
+            public string[] InterfaceTables()
+            {
+                var ids = Seed();
+                string docId = null;
+                const int it = 99026;
+                try
+                {
+                    docId = NewDocument(ids);
+                    var doc = Guid.Parse(docId);
+                    var import = new UniInterfaceTableCriteria(doc, true);
+                    using (var db = new B2PgDbContext())
+                    {
+                        db.B2NExternalTemplate.Add(new B2NExternalTemplate { Id = it, TemplateName = Form });
+                        db.B2NExternalAttribute.Add(new B2NExternalAttribute { Id = it, ExtTemplateId = it, CellNum = "010001000001" });
+                        db.B2NExternalLoadDoc.Add(new B2NExternalLoadDoc { Id = it, ExtTemplateId = it, Status = 2, Inn = import.Inn, Kpp = import.Kpp,
+                            PeriodType = import.PeriodType, PeriodNo = import.PeriodNo, PeriodYear = (short)import.PeriodYear });
+                        db.B2NExternalLoadCell.Add(new B2NExternalLoadCell { Id = it, ExtDocId = it, ExtAttrId = it, CellValue = "777" });
+                        db.SaveChanges();
+                    }
+                    var listed = string.Join("|", Csla.DataPortal.Fetch<UniInterfaceTableInfoList>(import).Select(r => r.Id + ":" + r.CellCount + ":" + r.StatusText));
+                    ImportUniITCommand.Execute(it, doc);
+                    var back = new B2StandardReport(new ReportParams(docId));
+                    var a = back.Bk.GetValue(A);
+                    B2StandardReport.ClearReport(back.ReportId);
+                    ExportUniITCommand.Execute(0, doc);
+                    var unloaded = Csla.DataPortal.Fetch<UniInterfaceTableInfoList>(new UniInterfaceTableCriteria(doc, false)).Select(r => r.CellCount + ":" + r.StatusText);
+                    return new[] { listed, a, string.Join("|", unloaded) };
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                    {
+                        foreach (var table in new[] { "unload_cell", "load_cell" })
+                            db.Database.ExecuteSqlCommand("delete from b2n_external_" + table + " where ext_attr_id in (select id from b2n_external_attribute where ext_template_id = @p0)", it);
+                        foreach (var table in new[] { "unload_doc", "load_doc", "attribute" })
+                            db.Database.ExecuteSqlCommand("delete from b2n_external_" + table + " where ext_template_id = @p0", it);
+                        db.Database.ExecuteSqlCommand("delete from b2n_external_template where id = @p0", it);
+                    }
+                    Drop(ids, docId);
+                }
+            }
         }
 
         readonly Domain d;
@@ -225,6 +274,15 @@ namespace DrasaVex.Tests
             {
                 d.Server.Drop(ids, docId);
             }
+        }
+
+        [Fact]
+        public void TheInterfaceTablesLoadIntoTheDocumentAndTakeItBack()
+        {
+            var r = d.Server.InterfaceTables();
+            Assert.Equal("99026:1:Готов к загрузке", r[0]);   // the outside system's document for this form, tax payer and period
+            Assert.Equal("777", r[1]);                          // its cell in the document's cell 010
+            Assert.Equal("1:Выгружен", r[2]);                   // and the document's cell back in the unload tables
         }
     }
 }

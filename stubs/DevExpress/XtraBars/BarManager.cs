@@ -296,7 +296,7 @@ namespace DevExpress.XtraBars
         {
             foreach (var l in links)
             {
-                if (l.Item.Visibility == BarItemVisibility.Never && !(l.Item is BarEditItem)) { l.Item.CreateView(l, inMenu, inStatus).Visible = false; continue; }
+                if (l.Item.Visibility == BarItemVisibility.Never && !(l.Item is BarEditItem)) { target.Add(l.Item.CreateView(l, inMenu, inStatus)); continue; }
                 if (l.BeginGroup && target.Count > 0) target.Add(inStatus ? (ToolStripItem)new ToolStripStatusLabel("|") { ForeColor = SystemColors.ControlDark } : new ToolStripSeparator());
                 target.Add(l.Item.CreateView(l, inMenu, inStatus));
             }
