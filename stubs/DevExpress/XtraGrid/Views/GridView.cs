@@ -361,12 +361,13 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void OnCellPainting(object s, DataGridViewCellPaintingEventArgs e)
         {
-            var c = e.ColumnIndex >= 0 && e.ColumnIndex < Dgv.Columns.Count ? Dgv.Columns[e.ColumnIndex].Tag as GridColumn : null;
+            var dgv = (DataGridView)s;
+            var c = e.ColumnIndex >= 0 && e.ColumnIndex < dgv.Columns.Count ? dgv.Columns[e.ColumnIndex].Tag as GridColumn : null;
             if (c == null) return;
             if (e.RowIndex < 0)
             {
                 if (CustomDrawColumnHeader == null) { e.Handled = PaintHeader(e, c); return; }
-                var he = new ColumnHeaderCustomDrawEventArgs(new GraphicsCache(e.Graphics), c, new DevExpress.XtraGrid.Drawing.GridColumnInfoArgs { Column = c, Bounds = e.CellBounds, Graphics = e.Graphics, Caption = Dgv.Columns[e.ColumnIndex].HeaderText });
+                var he = new ColumnHeaderCustomDrawEventArgs(new GraphicsCache(e.Graphics), c, new DevExpress.XtraGrid.Drawing.GridColumnInfoArgs { Column = c, Bounds = e.CellBounds, Graphics = e.Graphics, Caption = dgv.Columns[e.ColumnIndex].HeaderText });
                 CustomDrawColumnHeader(this, he);
                 e.Handled = he.Handled;
                 return;
