@@ -853,6 +853,8 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnDgvMouseDown(object s, MouseEventArgs e)
         {
             _lastMouse = e.Location; _lastClicks = e.Clicks; _lastButton = e.Button;
+            // A click takes the keyboard, as the real grid does (Mono leaves it nowhere once the focused overlay editor is disposed).
+            if (!Dgv.Focused) Dgv.Focus();
             if (e.Button == MouseButtons.Right)
             {
                 var h = Dgv.HitTest(e.X, e.Y);
@@ -867,7 +869,12 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnDgvMouseWheel(object s, MouseEventArgs e) => RaiseMouseWheel(ToDX(e));
         void OnDgvKeyDown(object s, KeyEventArgs e) => RaiseKeyDown(e);
         void OnDgvKeyUp(object s, KeyEventArgs e) => RaiseKeyUp(e);
-        void OnDgvKeyPress(object s, KeyPressEventArgs e) => RaiseKeyPress(e);
+        void OnDgvKeyPress(object s, KeyPressEventArgs e)
+        {
+            // The keystroke that opened the overlay editor is its first character, as the real grid's editor takes it.
+            if (_editor is TextEdit te && !char.IsControl(e.KeyChar)) { te.MaskBox.Text = e.KeyChar.ToString(); te.MaskBox.SelectionStart = 1; e.Handled = true; return; }
+            RaiseKeyPress(e);
+        }
         void OnDgvEnter(object s, EventArgs e) => RaiseGotFocus();
         void OnDgvScroll(object s, ScrollEventArgs e) => CloseEditor();
 
