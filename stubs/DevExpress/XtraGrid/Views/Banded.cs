@@ -95,6 +95,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         {
             base.InsertItem(index, item);
             item.Collection = this; item.ParentBand = OwnerBand;
+            View?.AdoptColumns(item);
             View?.OnColumnsChanged();
         }
 
@@ -112,6 +113,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             if (item.OwnerBand != null && item.OwnerBand != Band) item.OwnerBand.Columns.Remove(item);
             base.InsertItem(index, item);
             item.OwnerBand = Band;
+            Band.View?.AdoptColumns(Band);
             Band.View?.OnColumnsChanged();
         }
         protected override void RemoveItem(int index) { this[index].OwnerBand = null; base.RemoveItem(index); }
@@ -173,6 +175,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         protected virtual GridBandCollection CreateBands() => new GridBandCollection(this, null);
         protected override GridColumnCollection CreateColumnCollection() => new BandedGridColumnCollection(this);
         public new BandedGridColumnCollection Columns => (BandedGridColumnCollection)base.Columns;
+
+        /// <summary>A band's columns (and its child bands') are the view's columns too, as in the real view, so Columns[fieldName] finds them.</summary>
+        internal void AdoptColumns(GridBand band)
+        {
+            foreach (var c in band.Columns) if (!Columns.Contains(c)) Columns.Add(c);
+            foreach (var b in band.Children) AdoptColumns(b);
+        }
 
         public event BandHeaderCustomDrawEventHandler CustomDrawBandHeader;
         public event BandEventHandler BandWidthChanged;
