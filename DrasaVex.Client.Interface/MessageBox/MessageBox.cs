@@ -49,7 +49,9 @@ namespace DrasaVex.Client.Interface.MessageBox
             if (!File.Exists(excelFile)) throw new FileNotFoundException("Не найден файл " + excelFile, excelFile);
             var psi = new ProcessStartInfo(excelFile) { UseShellExecute = true };
             if (Directory.Exists(myDocsFolder)) psi.WorkingDirectory = myDocsFolder;
-            Process.Start(psi);
+            // Where no program is registered for workbooks the file stays where it was written.
+            try { Process.Start(psi); }
+            catch (System.ComponentModel.Win32Exception) { }
         }
     }
 
