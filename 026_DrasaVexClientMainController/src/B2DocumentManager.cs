@@ -304,6 +304,7 @@ namespace DrasaVex.Client.Main.Controller
       }
 
       var rep = new B2StandardReport(rp);
+      rep.Document.InstanceNumber = rp.InstanceNumber;
       
       // BeforeInstantiate runs before rep.Document is handed to InstantiateDocCommand.
       rep.BeforeInstantiate();

@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 if (!(IsGrOp())) 
                 {
                     if (IsNotGrOp() && SelectedReportSlot != null &&
-                    SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot &&
+                    SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot &&
                     SelectedReportSlot.DocKonGuid != "" &&
                     SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotSend &&
                     !TemplateUtils.IsOfrAll(SelectedReportSlot.DocFormNum) &&
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // DocKonStatus other than Unsent means the document was sent at some point, so a
             // delivery confirmation may exist.
             return IsNotGrOp() && KELite.installed && SelectedReportSlot != null &&
-                SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot &&
+                SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot &&
                 SelectedReportSlot.DocKonGuid != "" && SelectedReportSlot.DocKonStatus != DocumentKonStatus.Unsent &&     //был отправлен
                 (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.External || 
                     KELite.for_pfr.Contains(SelectedReportSlot.DocFormNum) ||  
@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // Needs a sent, undamaged document with an export format, lying outside any folder,
             // and not in the prohibited form list.
             if (SelectedReportSlot != null &&
-                SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot &&
+                SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot &&
                 SelectedReportSlot.DocStatus != DocumentStatus.Damaged && SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotSend &&
                 SelectedReportSlot.DocKonStatus != DocumentKonStatus.Unsent
                 )
@@ -283,7 +283,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         private bool KELite_Check_CanExecute()
         {
             if (IsNotGrOp() && KELite.installed && SelectedReportSlot != null &&
-                SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot)
+                SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot)
             {
                 // Only Completed documents that were never sent, were rejected, or have a broken
                 // certificate can be checked. Folder documents are allowed only in the two named
@@ -318,7 +318,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         private bool KELite_Send_PFR_CanExecute()
         {
             if (IsNotGrOp() && KELite.installed && SelectedReportSlot != null &&
-                SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot)
+                SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot)
             {
                 // Sending requires a Completed document that is not yet sent, of a PFR form, with
                 // an export format and the StateChange right.
@@ -342,7 +342,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         private bool KELite_Send_SFR_CanExecute()
         {
             if (IsNotGrOp() && KELite.installed && SelectedReportSlot != null &&
-                SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot)
+                SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot)
             {
                 // Same rules as the PFR send but against the SFR form list. The command itself
                 // only shows a notice.
@@ -390,7 +390,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 if (SelectedReportSlot != null)
                 {
-                    if (SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot)
+                    if (SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot)
                     {
                         if (SelectedReportSlot.DocStatus == DocumentStatus.Completed)
                         {
@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             // Creating an instance requires an undamaged document that allows instantiation and
             // the CreateDoc right for its form type within its report stream.
-            return IsNotGrOp() && SelectedReportSlot != null && SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot && SelectedReportSlot.DocStatus != DocumentStatus.Damaged && SelectedReportSlot.CanInstantiate
+            return IsNotGrOp() && SelectedReportSlot != null && SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot && SelectedReportSlot.DocStatus != DocumentStatus.Damaged && SelectedReportSlot.CanInstantiate
                 && User.SC.Obj.IsGrantForDocType(DocPermissions.CreateDoc, SelectedReportSlot.DocFormTypeId, SelectedReportSlot.ReportStreamId);
         }
 
@@ -579,7 +579,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 if (SelectedReportSlot != null)
                 {
-                    if (SelectedReportSlot.ItemType != NavigatorItemType.ReportSlot)
+                    if (SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot)
                     {
                         // Only New documents can be marked ready, and the user needs EditContent
                         // on the document.

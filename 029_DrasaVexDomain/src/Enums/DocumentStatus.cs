@@ -87,7 +87,7 @@ namespace DrasaVex.Domain.Enums
 		Null = NotExist,
 		OK = FLCCorrect,
 		PendingSent = 1017,
-		PlAccepted = Accepted,
+		PlAccepted = Ready,
 		Posted = 1018,
 		PrintEnded = 1019,
 		Printing = 1020,

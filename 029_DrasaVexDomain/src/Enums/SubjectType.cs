@@ -31,5 +31,6 @@ namespace DrasaVex.Domain.Enums
         H = PrivatePerson, Физ = PrivatePerson,
         JurPerson = LegalPerson, JPerson = LegalPerson, PhysPerson = PrivatePerson,
         LawDirector = LegalPerson,
+        Fizik = PrivatePerson,
     }
 }

@@ -143,6 +143,14 @@ namespace DevExpress.XtraEditors
 			set { imageList = value; base.ImageList = value as ImageList ?? (value as ImageCollection)?.ToImageList(); }
 		}
 
+		// A collection filled after it was assigned (the designer inserts its images later) is copied again before painting,
+		// so an image index set with the empty collection finds its image.
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (imageList is ImageCollection c && base.ImageList?.Images.Count != c.Count) base.ImageList = c.ToImageList();
+			base.OnPaint(e);
+		}
+
 		public Size CalcBestSize() => GetPreferredSize(Size.Empty);
 		protected override void OnMouseEnter(EventArgs e) { base.OnMouseEnter(e); if (!string.IsNullOrEmpty(ToolTip ?? SuperTip?.ToString())) BaseControl.SetTip(this, ToolTip ?? SuperTip.ToString()); }
 	}

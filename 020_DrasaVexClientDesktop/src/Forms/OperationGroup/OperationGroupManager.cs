@@ -86,6 +86,14 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                     case OperationGroupTypeEnum.SetAccepted:
                     case OperationGroupTypeEnum.Delete:
                     case OperationGroupTypeEnum.AddForTransportation:
+                    case OperationGroupTypeEnum.ChangeStatusWork:
+                    case OperationGroupTypeEnum.ChangeStatusReady:
+                    case OperationGroupTypeEnum.ChangeStatusSend:
+                    case OperationGroupTypeEnum.ExportToDisk:
+                    case OperationGroupTypeEnum.Print:
+                    case OperationGroupTypeEnum.VerifyToKs:
+                    case OperationGroupTypeEnum.VerifyToXsd:
+                    case OperationGroupTypeEnum.VerifyToKLite:
                         {
                             lInfos = null;
                             OperationGroupOptions opts1 = null;

@@ -137,3 +137,28 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData
         internal static string GetTableCellName(this string dbName, string tableName) => BigDataControlClass.GetTableCellName(dbName, tableName);
     }
 }
+
+namespace DrasaVex.Server.Factory.Main.PgSql
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using Csla.Data.EF6;
+
+    /// <summary>The big-data parts a new document of a form gets: those of the latest document of the same form that has parts.</summary>
+    internal static class PartList
+    {
+        public static Dictionary<int, string> GetPartList(string docFormNum)
+        {
+            List<B2NDocument> docs;
+            using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
+                docs = ctx.DbContext.B2NDocument.Where(d => d.B2NDocForm.DocFormNum == docFormNum).OrderByDescending(d => d.RegDate).Take(20).ToList();
+            foreach (var d in docs)
+            {
+                var parts = BigData.Operation.PartOperationFactory.GetPartList(d.Id, d.DbNo, d.TableNo);
+                if (parts.Count > 0)
+                    return parts.OrderBy(p => p.Key).Select((p, i) => new { i, p.Value }).ToDictionary(x => x.i, x => x.Value);
+            }
+            return new Dictionary<int, string>();
+        }
+    }
+}

@@ -37,7 +37,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Edit
                         command.Transaction = ctx.Transaction;
                         command.CommandType = CommandType.Text;
                         command.CommandTimeout = 0;
-                        command.CommandText = "call createdocument(@p_id, @p_doctypeid, @p_status, @p_taxpayerid, @p_unit, @p_regdate, @p_dbname, @p_tbname, @p_reportstreamid, @p_reportperiodid, @p_docformid, @p_calc_status, @p_check_status, @p_xsd_check_status, @p_doc_number);";
+                        command.CommandText = "call createdocument(@p_id, @p_doctypeid, @p_status, @p_taxpayerid, @p_unit, @p_regdate, @p_dbname, @p_tbname, @p_reportstreamid, @p_reportperiodid, @p_docformid, @p_calc_status, @p_check_status, @p_xsd_check_status, @p_doc_number, @p_instance_number, @p_correction_number);";
                         command.Parameters.Add("p_id", NpgsqlDbType.Uuid).Value = obj.Id;
                         command.Parameters.Add("p_doctypeid", NpgsqlDbType.Uuid).Value = obj.TypeId;
                         command.Parameters.Add("p_status", NpgsqlDbType.Smallint).Value = Convert.ToInt16(obj.Status);
@@ -58,6 +58,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Edit
                         command.Parameters.Add("p_xsd_check_status", NpgsqlDbType.Smallint).Value = Convert.ToInt16(obj.XsdCheckStatus);
                         command.Parameters.Add("p_doc_number", NpgsqlDbType.Integer).Value = DBNull.Value;
                         command.Parameters["p_doc_number"].Direction = ParameterDirection.InputOutput;
+                        command.Parameters.Add("p_instance_number", NpgsqlDbType.Integer).Value = obj.InstanceNumber;
+                        command.Parameters.Add("p_correction_number", NpgsqlDbType.Integer).Value = obj.CorrectionNumber;
                         command.ExecuteNonQuery();
                         try
                         {

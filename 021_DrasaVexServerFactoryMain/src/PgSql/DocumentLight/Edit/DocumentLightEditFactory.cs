@@ -19,6 +19,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentLight.Edit
     using DrasaVex.Domain.Warrant.Criteria;
     using DrasaVex.Domain.Envoy.Criteria;
     using DrasaVex.Domain.Envoy.Info;
+    using SubjectTypeEnum = DrasaVex.Domain.Enums.SubjectType;
 
     public partial class DocumentLightEditFactory : ObjectFactory
     {

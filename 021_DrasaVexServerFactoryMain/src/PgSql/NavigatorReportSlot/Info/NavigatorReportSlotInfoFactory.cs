@@ -246,6 +246,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info {
                 LoadProperty(result, NavigatorReportSlotInfo.CalcStatusProperty, dto.CalcStatus != null ? dto.CalcStatus.GetValueOrDefault() : -1);
                 LoadProperty(result, NavigatorReportSlotInfo.CheckStatusProperty, dto.CheckStatus != null ? dto.CheckStatus.GetValueOrDefault() : -1);
                 LoadProperty(result, NavigatorReportSlotInfo.XsdCheckStatusProperty, dto.XsdCheckStatus != null ? dto.XsdCheckStatus.GetValueOrDefault() : -1);
+                using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
+                    LoadProperty(result, NavigatorReportSlotInfo.WorkflowExistProperty, ctx.DbContext.B2NWorkflowDocument.Any(w => w.DocId == dto.DocId));
             }
         }
     }
