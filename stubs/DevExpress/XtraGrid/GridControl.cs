@@ -60,6 +60,11 @@ namespace DevExpress.XtraGrid
             _grid.RaiseProcessGridKey(e);
             return e.Handled || base.ProcessCmdKey(ref msg, keyData);
         }
+        // A double-click handler may replace the list (the navigator opens the row's node): Mono's grid then reads its disposed handle.
+        protected override void OnDoubleClick(EventArgs e)
+        {
+            try { base.OnDoubleClick(e); } catch (ObjectDisposedException) when (IsDisposed) { }
+        }
     }
 
     public interface IViewController { DevExpress.XtraGrid.Drawing.EditorHelper EditorHelper { get; } }

@@ -40,9 +40,11 @@ namespace DevExpress.XtraEditors
             for (int h = 0; h < view.RowCount; h++)
                 if (Equals(edit.Properties.GetKeyValue(view.GetRow(h)), edit.EditValue)) { view.FocusedRowHandle = h; break; }
             void Close(object s, EventArgs e) { if (view.GridControl == grid) edit.ClosePopup(); }
-            view.RowClick += Close;
+            // the grid raises the row click before it moves its focus: the clicked row is the one taken
+            void Click(object s, RowClickEventArgs e) { view.FocusedRowHandle = e.RowHandle; Close(s, e); }
+            view.RowClick += Click;
             grid.ProcessGridKey += (s, e) => { if (e.KeyCode == Keys.Enter) { e.Handled = true; Close(s, e); } };
-            grid.Disposed += (s, e) => view.RowClick -= Close;
+            grid.Disposed += (s, e) => view.RowClick -= Click;
             return grid;
         }
     }

@@ -295,8 +295,10 @@ namespace DevExpress.XtraEditors.Repository
 	{
 		object dataSource;
 		public object DataSource { get => dataSource; set { dataSource = value; OnPropertiesChanged(); } }
-		public string DisplayMember { get; set; } = "";
-		public string ValueMember { get; set; } = "";
+		string displayMember = "", valueMember = "";
+		// the editors show their value anew when the members change (a form sets them after the data source)
+		public string DisplayMember { get => displayMember; set { displayMember = value; OnPropertiesChanged(); } }
+		public string ValueMember { get => valueMember; set { valueMember = value; OnPropertiesChanged(); } }
 		public bool ShowClearButton { get; set; } = true;
 		public BestFitMode BestFitMode { get; set; }
 		public DefaultBoolean AcceptEditorTextAsNewValue { get; set; }
@@ -333,8 +335,9 @@ namespace DevExpress.XtraEditors.Repository
 
 		protected override string FormatValue(object value)
 		{
+			// a value no row holds shows the null text, as an unset one does
 			var r = GetRowByKeyValue(value);
-			return r != null ? GetRowText(r) : (value == null || value is DBNull ? "" : base.FormatValue(value));
+			return r != null ? GetRowText(r) : NullText ?? "";
 		}
 	}
 

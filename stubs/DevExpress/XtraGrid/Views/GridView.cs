@@ -249,7 +249,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (hi.InRow)
             {
                 var r = Dgv.GetRowDisplayRectangle(h.RowIndex, false);
-                int w = Dgv.Columns.GetColumnsWidth(DataGridViewElementStates.Visible);
+                // Mono's GetColumnsWidth(Visible) counts no column (their state lacks the flag): the visible columns' widths
+                int w = Dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Sum(c => c.Width);
                 hi.RowInfo = new GridRowInfo { RowHandle = h.RowIndex, RowKey = GetRow(h.RowIndex), Bounds = r, DataBounds = new Rectangle(r.X + Dgv.RowHeadersWidth, r.Y, w, r.Height) };
             }
             return hi;
