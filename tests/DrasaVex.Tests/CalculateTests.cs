@@ -10,7 +10,11 @@ using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Solver;
 using DrasaVex.Core;
+using DrasaVex.Domain.DocumentLight.Criteria;
+using DrasaVex.Domain.DocumentLight.Edit;
 using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.NavigatorReportSlot.Criteria;
+using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Util;
 using DrasaVex.Domain.UniInterfaceTable.Command;
@@ -216,10 +220,55 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+            /// <summary>
+            /// The navigator's document commands on a saved document: its slot row as the slot list reads it (the row kind the
+            /// commands ask for, the workflow mark), the signing dialog's fetch (as «Готов» opens it) and a new instance
+            /// (B2DocumentManager.InstantiateReport, as «Новый экземпляр»), with the instance number written.
+            /// </summary>
+            public string[] SlotCommands()
+            {
+                var ids = Seed();
+                string docId = null;
+                Guid inst = Guid.Empty, flow = Guid.NewGuid();
+                try
+                {
+                    docId = NewDocument(ids);
+                    var doc = Guid.Parse(docId);
+                    using (var db = new B2PgDbContext())
+                    {
+                        db.B2NWorkflowDocument.Add(new B2NWorkflowDocument { Id = flow, DocumentName = "flow", DocId = doc });
+                        db.SaveChanges();
+                    }
+                    var slot = Csla.DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(doc));
+                    var light = Csla.DataPortal.Fetch<DocumentLightEdit>(new DocSigningCriteria(doc));
+                    inst = docs.InstantiateReport(slot);
+                    using (var db = new B2PgDbContext())
+                        return new[] { (slot.ItemType == NavigatorItemType.ReportSlot).ToString(), slot.WorkflowExist.ToString(), light.DocFormNum, db.B2NDocument.Find(inst).InstanceNumber.ToString() };
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                    {
+                        db.Database.ExecuteSqlCommand("delete from b2n_workflow_document where id = @p0", flow);
+                        db.Database.ExecuteSqlCommand("delete from b2n_document where id = @p0", inst);
+                    }
+                    Drop(ids, docId);
+                }
+            }
         }
 
         readonly Domain d;
         public CalculateTests(Domain domain) { d = domain; }
+
+        [Fact]
+        public void TheSlotListsDocumentRowOffersItsCommandsAndANewInstanceIsNumberTwo()
+        {
+            var r = d.Server.SlotCommands();
+            Assert.Equal("True", r[0]);                         // a ReportSlot row: the kind the ready/submitted/new-instance items ask for
+            Assert.Equal("True", r[1]);                         // a workflow file is loaded: view/export are offered
+            Assert.Equal(Form, r[2]);                           // the signing dialog's document (021's DocumentLightEditFactory)
+            Assert.Equal("2", r[3]);                            // createdocument writes the instance number asked
+        }
 
         [Fact]
         public void TheTotalIsCalculatedTheControlRatioFindsTheMismatchAndTheDocumentIsSaved()

@@ -308,7 +308,7 @@ namespace DrasaVex.Domain.Enums
 		ExecutiveList = AllExecutive,
 		ExecutiveOrEnvoy = OneExecutive,
 		FNS2 = 1037,
-		FNSDocument = 1038,
+		FNSDocument = ReportSlot,
 		FavoriteDocument = 1039,
 		FavoriteNode = 1040,
 		Final = 1041,
