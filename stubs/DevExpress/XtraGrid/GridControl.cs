@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
@@ -59,6 +60,14 @@ namespace DevExpress.XtraGrid
             var e = new KeyEventArgs(keyData);
             _grid.RaiseProcessGridKey(e);
             return e.Handled || base.ProcessCmdKey(ref msg, keyData);
+        }
+        // Mono's grid selects the row under a right click alone; DevExpress keeps a selection the click falls in (the menu acts on it).
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            var h = e.Button == MouseButtons.Right ? HitTest(e.X, e.Y) : null;
+            var keep = h != null && h.RowIndex >= 0 && h.RowIndex < RowCount && Rows[h.RowIndex].Selected ? SelectedRows.Cast<DataGridViewRow>().ToList() : null;
+            base.OnMouseDown(e);
+            if (keep != null) BeginInvoke((Action)(() => { foreach (var r in keep) if (r.Index >= 0 && r.DataGridView == this && !r.Selected) r.Selected = true; }));
         }
         // A double-click handler may replace the list (the navigator opens the row's node): Mono's grid then reads its disposed handle.
         protected override void OnDoubleClick(EventArgs e)
