@@ -462,6 +462,8 @@ namespace DevExpress.XtraEditors
 		public new RepositoryItemLookUpEditBase Properties => (RepositoryItemLookUpEditBase)base.Properties;
 
 		public object GetSelectedDataRow() => Properties.GetRowByKeyValue(EditValue);
+		// the rows or members set after the value (a form fills the lookup later) show the value's row text
+		protected override void OnPropertiesChanged(object sender, EventArgs e) { base.OnPropertiesChanged(sender, e); if (MaskBox != null) UpdateDisplay(); }
 		public object ItemIndex { get { int i = Properties.GetRows().IndexOf(GetSelectedDataRow()); return i; } }
 
 		protected override void OnTextTyped()
