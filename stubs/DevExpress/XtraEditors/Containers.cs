@@ -274,6 +274,12 @@ namespace DevExpress.XtraEditors
 			get => borderStyle;
 			set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : value == BorderStyles.Style3D ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; }
 		}
+		// An auto-sized panel that only grows keeps its size (Mono's shrank it to its anchored children, e.g. to nothing).
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			var s = base.GetPreferredSize(proposedSize);
+			return AutoSizeMode == AutoSizeMode.GrowOnly ? new Size(Math.Max(s.Width, Width), Math.Max(s.Height, Height)) : s;
+		}
 	}
 
 	/// <summary>A panel with a caption strip (Text) at its top or side.</summary>
@@ -431,9 +437,23 @@ namespace DevExpress.XtraEditors
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 
-	public class HScrollBar : System.Windows.Forms.HScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
-	public class VScrollBar : System.Windows.Forms.VScrollBar { public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel(); public float Opacity { get; set; } = 1f; }
-	public class ScrollBarBase : ScrollBar { }
+	public class HScrollBar : ScrollBarBase { public HScrollBar() : base(false) { } }
+	public class VScrollBar : ScrollBarBase { public VScrollBar() : base(true) { } }
+	/// <summary>The base of the scroll bars (handlers cast their sender to it): a WinForms scroll bar whose kind gives its
+	/// orientation (the SBS_VERT style on Windows; Mono keeps it in its own field).</summary>
+	public class ScrollBarBase : ScrollBar
+	{
+		readonly bool vertical;
+		public ScrollBarBase() : this(false) { }
+		protected ScrollBarBase(bool vertical)
+		{
+			this.vertical = vertical;
+			typeof(ScrollBar).GetField("vert", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(this, vertical);
+		}
+		protected override CreateParams CreateParams { get { var p = base.CreateParams; if (vertical) p.Style |= 1; return p; } }
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+		public float Opacity { get; set; } = 1f;
+	}
 
 	public class NavigatorButton
 	{
