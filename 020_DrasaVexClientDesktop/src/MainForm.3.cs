@@ -68,10 +68,9 @@ namespace DrasaVex.Client.Desktop
       // session is not overwritten.
       if (!this._isFirstTimeFavorite) return;
       int result;
-      // If the stored value is missing or not a number, TryParse leaves result at 0 and the panel
-      // gets zero width.
-      int.TryParse(LocalSettings.GetFavoriteValue("FavoriteDockPanelWidth"), out result);
-      this.dpFavorite.Width = result;
+      // A missing or non-numeric stored value keeps the designer's width.
+      if (int.TryParse(LocalSettings.GetFavoriteValue("FavoriteDockPanelWidth"), out result) && result > 0)
+        this.dpFavorite.Width = result;
       this._isFirstTimeFavorite = false;
     }
 

@@ -427,11 +427,11 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                             // формируем комплекты для определения ТОГС
                             var criteria = new Domain.ReportStream.Criteria.
-                                ReportStreamCriteria(taxPayer.Id, Domain.Enums.ReportStreamType.Common);
+                                ReportStreamCriteria(taxPayer.Id, Domain.Enums.ReportStreamType.RosStat);
                             var reportStreams = Csla.DataPortal.Fetch<DrasaVex.Domain.ReportStream.Info.ReportStreamInfoList>(criteria);
                             if (reportStreams.Any())
                             {
-                                // Only the receiver of the first common report set is used for
+                                // Only the receiver (TOGS) of the first Rosstat report set is used for
                                 // togs; a taxpayer with none gets no togs attribute.
                                 var receiverId = reportStreams.FirstOrDefault().ReceiverId;
 
@@ -442,7 +442,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                             }
 
                             xmlTemplateHelper.AddAttributeN("short_name", taxPayer.TaxPayerShortName);
-                            xmlTemplateHelper.AddAttributeN("full_name", taxPayer.TaxPayerShortName);
+                            xmlTemplateHelper.AddAttributeN("full_name", taxPayer.TaxPayerFullName);
                             xmlTemplateHelper.AddAttributeN("address", taxPayer.LegalPersonId != null ? taxPayer.AddressU : taxPayer.Address);
                             
                             // формируем список сотрудников

@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                           Guid.Parse(NavigationTree.FocusedNode["ID"].ToString()),
                           IsDoubleClickFromNavigatorDetails, IsBackNavigation,
                           LocalSettings.Instance.NavigatorFilter[2] == '1',
-                          NavigatorItemType.ReportStream, SortTypeRs, SortByAscRs, true);
+                          NavigatorItemType.TaxPayerInfo, SortTypeRs, SortByAscRs, true);
 
                         NavReportStreamSearchForm searchForm = new NavReportStreamSearchForm(criteria, _navigatorId);
                         searchForm.ShowDialog(this);
@@ -489,7 +489,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             return IsNotGrOp()
                 && NavigationTree.Focused && NavigationTree.FocusedNode != null
-                && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Slot;
+                && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStream;
         }
 
         private void OnShowReportStreamDocs()

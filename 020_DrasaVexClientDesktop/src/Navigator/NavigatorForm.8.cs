@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         executiveId = SelectedExecOrEnvoy.Id;
                     }
 
-                    // Any value other than Man, including null, is normalised to Subject.
+                    // The SFR choice (Man) opens the SFR list; any other value, including null, the FNS list (Subject).
                     WarrantListForm form = new WarrantListForm(SelectedExecOrEnvoy.SubjectId.Value, taxPayer.SubjectId, executiveId,
                         warrantContoraType == WarrantContoraType.Man ? WarrantContoraType.Man : WarrantContoraType.Subject);
                     form.ShowDialog();

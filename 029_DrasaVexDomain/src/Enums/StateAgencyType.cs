@@ -54,7 +54,7 @@ namespace DrasaVex.Domain.Enums
         Unknown = NoMatter, All = NoMatter,
         FederalTaxService = Fns, IMNS = Fns, OtherStatePensionFund = Fss, FsinRussia = Pfr, Rosstat = RosStat, Rosprirodnadzor = Rpn, RSA = 30, Rospotrebnadzor = 31, MRIFNS = 32,
         // names the desktop client (020) uses
-        Fts = 1000,
+        Fts = Fns,
         Treasury = 1001,
         none = 1002,
         Pfrf = Pfr, SubRegistryPfr = Pfr,

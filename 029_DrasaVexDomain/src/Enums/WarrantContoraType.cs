@@ -11,14 +11,14 @@ namespace DrasaVex.Domain.Enums
         Empty = None,
         Customer = 3,
         // names the desktop client (020) uses
-        Employee = 1000,
-        Fts = 1001,
-        Man = 1002,
+        Employee = None,
+        Fts = Fns,
+        Man = Sfr,
         Organ = 1003,
         Pfr = Sfr,
         SFR = Sfr,
         SelfNalog = 1004,
-        Subject = 1005,
+        Subject = Fns,
         Supplier = 1006,
     }
 }

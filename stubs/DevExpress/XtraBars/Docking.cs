@@ -197,6 +197,21 @@ namespace DevExpress.XtraBars.Docking
         {
             foreach (var p in RootPanels.Concat(HiddenPanels)) Hook(p);
             foreach (var p in HiddenPanels) p.Visibility = DockVisibility.Hidden;
+            foreach (var p in RootPanels.Concat(HiddenPanels)) Place(p);
+        }
+
+        // A panel the designer left off the form (a hidden one) is put on the manager's form, docked inside the bars
+        // and menus that TopZIndexControls names, as the real manager holds its panels on the form.
+        void Place(DockPanel p)
+        {
+            if (p.Parent != null || _form == null) return;
+            int index = _form.Controls.Count;
+            foreach (Control c in _form.Controls)
+                for (var t = c.GetType(); t != null; t = t.BaseType)
+                    if (TopZIndexControls.Contains(t.FullName)) { index = Math.Min(index, _form.Controls.GetChildIndex(c)); break; }
+            _form.Controls.Add(p);
+            _form.Controls.SetChildIndex(p, index);
+            p.Dock = p.Dock;
         }
 
         void Hook(DockPanel p)

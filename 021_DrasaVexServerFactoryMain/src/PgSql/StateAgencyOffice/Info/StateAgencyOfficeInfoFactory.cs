@@ -71,6 +71,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.StateAgencyOffice.Info
             using (var ctxMgr = DbContextManager<B2PgDbContext>.GetManager(B2PgDbContext.KeyName))
             {
                 dataObj = ctxMgr.DbContext.B2NStateAgencyOffice
+                    .Include(o => o.B2NSubject)
                     .Include(o => o.B2NStateAgency)
                     .FirstOrDefault(sao =>
                         sao.Code == criteria.Code &&
