@@ -459,6 +459,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 catch (InvalidOperationException) { }
                 finally { _syncing--; }
             }
+            // A bound BindingSource follows the focused row (its Current is the focused row), before the event's handlers read it.
+            if (IsValidRowHandle(row) && GridControl?.DataSource is BindingSource bs && _list == bs && bs.Position != _rows[row]) bs.Position = _rows[row];
             if (prevRow != row || force) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prevRow, row));
             if (prevCol != col) FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(prevCol, col));
         }
