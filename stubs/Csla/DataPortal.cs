@@ -45,7 +45,11 @@ namespace Csla
             {
                 var proxy = GetProxy();
                 if (proxy == null || !proxy.IsServerRemote || IsRunLocal(op, type, arg))
+                {
+                    // a call over another WCF client of this thread (the query service's) may have left its completed scope current too
+                    if (proxy is DataPortalClient.WcfProxy) DataPortalClient.WcfProxy.DropLeftScope();
                     r = Portal.Run(op, type, arg, null);
+                }
                 else
                 {
                     var principal = ApplicationContext.User;

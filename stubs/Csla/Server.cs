@@ -312,22 +312,23 @@ namespace Csla.DataPortalClient
                     return (DataPortalResult)response;
                 }
                 catch { ((IClientChannel)channel).Abort(); throw; }
-                finally { try { factory.Close(); } catch { factory.Abort(); } DropCompletedScope(); }
+                finally { try { factory.Close(); } catch { factory.Abort(); } DropLeftScope(); }
             };
             return isSync ? Task.FromResult(call()) : Task.Run(call);
         }
 
         /// <summary>
-        /// Mono's WCF client leaves a completed TransactionScope current on the calling thread, and later [RunLocal]
-        /// factories there fail in Npgsql and EF ("The current TransactionScope is already complete"): it is dropped.
+        /// Mono's WCF client leaves a TransactionScope current on the calling thread, and later [RunLocal] factories there fail
+        /// in Npgsql and EF ("The current TransactionScope is already complete") or, when it is not complete, enlist in it and
+        /// their writes are never committed: it is dropped (no own code of the client opens a TransactionScope).
         /// </summary>
-        private static void DropCompletedScope()
+        internal static void DropLeftScope()
         {
             var t = typeof(System.Transactions.Transaction);
             var ambient = t.GetField("ambient", BindingFlags.Static | BindingFlags.NonPublic);
             var tx = ambient?.GetValue(null);
             var scope = tx == null ? null : t.GetField("scope", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(tx);
-            if (scope != null && typeof(System.Transactions.TransactionScope).GetField("completed", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(scope) as bool? == true)
+            if (scope != null)
                 ambient.SetValue(null, null);
         }
     }

@@ -7,6 +7,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Favorite.Edit
 {
     public partial class FavoriteEditFactory
     {
+        // DataPortal.Create<FavoriteEdit>() without criteria: a new, empty favorite, as Create(null) makes it.
+        [Csla.RunLocal]
+        public DrasaVex.Domain.Favorite.Edit.FavoriteEdit Create() => Create(null);
+
         private void UpdateObject(DrasaVex.Domain.Favorite.Edit.FavoriteEdit obj)
         {
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))

@@ -102,6 +102,8 @@ namespace DevExpress.XtraGrid
             FindBox.TextChanged += (s, e) => { timer.Stop(); timer.Start(); };
             close.Click += (s, e) => { FindBox.Text = ""; (MainView as ColumnView)?.HideFindPanel(); };
             Dgv.KeyDown += (s, e) => { if (e.Control && e.KeyCode == Keys.F && MainView is ColumnView cv) cv.ShowFindPanel(); };
+            // Drops on the hosted grid are the control's own, as the real grid is one control.
+            Dgv.DragEnter += (s, e) => OnDragEnter(e); Dgv.DragOver += (s, e) => OnDragOver(e); Dgv.DragDrop += (s, e) => OnDragDrop(e); Dgv.DragLeave += (s, e) => OnDragLeave(e);
             Controls.Add(Dgv);
             Controls.Add(FindPanel);
             Controls.Add(Footer);
@@ -120,6 +122,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
+        public override bool AllowDrop { get => base.AllowDrop; set { base.AllowDrop = value; Dgv.AllowDrop = value; } }
         public string DataMember { get; set; }
         public event EventHandler DataSourceChanged;
 
