@@ -261,7 +261,7 @@ namespace DrasaVex.Domain.Enums
 		PermissionForPresentationNeutralPackage = 818, RefusalInPresentationNeutralPackage = 819, ExtractRegisterNeutralPackage = 820, PackageNotificationPresentation = 821, ReceiptCancellationPermission = 822, ReceiptRefusal = 823,
 		AttachedFileMultiPart = 824, Letter = 825, MigToBilan = 826,
 		// names the desktop client (020) uses
-		Address = 1000,
+		Address = ReportPeriod,
 		AllAttachCulture = 1001,
 		AllAttachDocument = 1002,
 		AllExecutiveBody = AllExecutive,
