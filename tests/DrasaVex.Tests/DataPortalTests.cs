@@ -8,6 +8,10 @@ using DrasaVex.Domain.App.AppSettings.Edit;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.Enums.Navigator;
 using DrasaVex.Domain.Interfaces;
+using DrasaVex.Domain.NavigatorReportStreamDetails.Criteria;
+using DrasaVex.Domain.NavigatorReportStreamDetails.Info;
+using DrasaVex.Domain.StateAgencyOffice.Info;
+using DrasaVex.Domain.Favorite.Edit;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
@@ -235,6 +239,49 @@ namespace DrasaVex.Tests
                 return new[] { back.LegalPerson.ShortName, back.LegalPerson.Inn, back.LegalPerson.RegAddress.City, listed.ToString(), left.ToString() };
             }
 
+            /// <summary>
+            /// The navigator's jobs of issue 27 through their business objects: a tax office found by code (021 includes its
+            /// subject), an entrepreneur listed with the OGRNIP of its self-employed row, a favourite made without criteria and
+            /// saved, and a new stream's year rows typed as the list's double-click opens them.
+            /// </summary>
+            public string[] NavigatorJobs(string inn)
+            {
+                var ids = Seed(inn);
+                Guid sub = Guid.NewGuid(), pp = Guid.NewGuid(), ip = Guid.NewGuid();
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NSubject.Add(new B2NSubject { Id = sub, Inn = inn + "01", ShortName = "Иванов И.", FullName = "Иванов Иван", Type = 0 });
+                    db.B2NPrivatePerson.Add(new B2NPrivatePerson { Id = pp, SubjectId = sub, LastName = "Иванов", FirstName = "Иван" });
+                    db.B2NTaxPayer.Add(new B2NTaxPayer { Id = ip, SubjectId = sub, TaxPayerType = (short)TaxPayerTypeEnum.SelfEmployed });
+                    db.B2NSelfEmployed.Add(new B2NSelfEmployed { Id = Guid.NewGuid(), PrivatePersonId = pp, Ogrnip = "304500116000157" });
+                    db.SaveChanges();
+                }
+                var office = StateAgencyOfficeInfo.GetByCodeAndType("7701", StateAgencyType.Fns);
+                var ogrnip = NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()).First(t => t.Id == ip).Ogrn;
+                var fav = DataPortal.Create<FavoriteEdit>();
+                fav.ItemId = ids[0]; fav.TaxPayerId = ids[0]; fav.ItemName = "Избранное " + inn; fav.ItemFullName = fav.ItemName;
+                fav.NavigatorItemType = NavigatorItemType.OneTaxPayer.ToString(); fav.ItemHashCode = inn.GetHashCode();
+                fav = fav.Save();
+                int saved;
+                using (var db = new B2PgDbContext()) saved = db.B2NFavorite.Count(f => f.ItemName == "Избранное " + inn);
+                var rs = ReportStreamEdit.NewReportStream(ids[0]);
+                rs.ReportStreamTypeValue = ReportStreamType.Fns;
+                rs.ReceiverId = office.Id;
+                rs.ReportStreamShortName = "Годы " + inn;
+                rs = rs.Save();
+                var years = NavigatorReportStreamDetailsInfoList.GetList(new NavigatorReportStreamDetailsCriteria(rs.Id, false, Guid.Empty, Guid.Empty, null, false, false)).Where(r => r.PeriodAlias != "..").ToList();
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NFavorite.RemoveRange(db.B2NFavorite.Where(f => f.ItemName == "Избранное " + inn));
+                    db.B2NSelfEmployed.RemoveRange(db.B2NSelfEmployed.Where(s => s.PrivatePersonId == pp));
+                    db.SaveChanges();
+                }
+                DeleteTaxPayerCommand.Execute(ip);
+                DeleteTaxPayerCommand.Execute(ids[0]);
+                Unseed(ids);
+                return new[] { office.Name, ogrnip, saved.ToString(), years.Count.ToString(), string.Join(",", years.Select(y => y.ItemType).Distinct()) };
+            }
+
             /// <summary>A stream made here (server side) for the client to fetch over WCF.</summary>
             public Guid[] MakeStream(string inn)
             {
@@ -309,6 +356,17 @@ namespace DrasaVex.Tests
             Assert.Equal("Москва", r[2]);
             Assert.Equal("1", r[3]);
             Assert.Equal("0", r[4]);
+        }
+
+        [Fact]
+        public void NavigatorFindsOfficeByCodeListsEntrepreneurStoresFavouriteAndTypesYearRows()
+        {
+            var r = d.Server.NavigatorJobs("76" + DateTime.Now.Ticks % 100000000);
+            Assert.StartsWith("ИФНС", r[0]);                                       // its subject's name: read after the context closed, it threw
+            Assert.Equal("304500116000157", r[1]);                                // entrepreneurs are stored as SelfEmployed
+            Assert.Equal("1", r[2]);                                              // Create() without criteria, then Save inserts
+            Assert.NotEqual("0", r[3]);                                           // the catalogue gives the new stream its years
+            Assert.Equal(NavigatorItemType.Address, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[4]));   // the year row's type is the double-click's year case
         }
 
         [Fact]
