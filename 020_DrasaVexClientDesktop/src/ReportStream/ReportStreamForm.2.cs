@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
         {
             Text = _entity.IsNew ? "Добавление комплекта отчетности" : "Сведения о комплекте отчетности";
 
-            // For this taxpayer type the TFOMS number belongs to the employer, so the label says
+            // For an entrepreneur the TFOMS number is the one as employer (the other is his own), so the label says
             // so.
             if (_entity.TaxPayerTypeValue == TaxPayerTypeEnum.CompanyWithManyLocalOfficeSelfOffice)
             {
@@ -494,7 +494,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
             FssSubCodeLabel.Visible = FssSubCodeTextEdit.Visible = TfomsLabel.Visible = TfomsTextEdit.Visible =
                       curComplectType == ReportStreamType.Fss2;
 
-            // Delivery KPP is hidden only for the taxpayer type with many local offices.
+            // Delivery KPP is hidden only for an entrepreneur, who has no KPP.
             DeliveryKppLabel.Visible = DeliveryKppTextEdit.Visible = !EditObject.TaxPayerTypeValue.Equals(TaxPayerTypeEnum.CompanyWithManyLocalOfficeSelfOffice);
 
             TfomsSelfLabel.Visible = TfomsSelfEdit.Visible = _entity.TaxPayerTypeValue == TaxPayerTypeEnum.CompanyWithManyLocalOfficeSelfOffice 

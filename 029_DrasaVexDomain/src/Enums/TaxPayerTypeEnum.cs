@@ -81,15 +81,15 @@ namespace DrasaVex.Domain.Enums
             
         // names the desktop client (020) uses
             
-        CampaignOfFarmers = 1000,
+        CampaignOfFarmers = SelfEmployed,
             
-        CompanyWithManyLocalOfficeSelfOffice = 1001,
+        CompanyWithManyLocalOfficeSelfOffice = SelfEmployed,
             
         Entrepreneur = 1002,
             
         FederalGovCountry = 1003,
             
-        ForeignRepresentation = 1004,
+        ForeignRepresentation = ForeignOrgRep,
             
         LocalGov = 1005,
             
