@@ -42,10 +42,10 @@ namespace DrasaVex.Domain.Enums
         // names the desktop client (020) uses
         Empty = 1000,
         Lack = 1001,
-        Nothing_NotEnoughData = 1002,
-        Nothing_ReceiverCodeIsNotRecognizableAsUinOfStateAgency = 1003,
+        Nothing_NotEnoughData = Green,
+        Nothing_ReceiverCodeIsNotRecognizableAsUinOfStateAgency = Disable,
         Nothing_ReceiverCodeIsNotValid = 1004,
         Unknown = 1005,
-        Update = 1006,
+        Update = Edit,
     }
 }
