@@ -10,9 +10,16 @@ using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Solver;
 using DrasaVex.Core;
+using DrasaVex.Domain.DocumentLight.Criteria;
+using DrasaVex.Domain.DocumentLight.Edit;
 using DrasaVex.Domain.Enums;
+using DrasaVex.Domain.NavigatorReportSlot.Criteria;
+using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Util;
+using DrasaVex.Domain.UniInterfaceTable.Command;
+using DrasaVex.Domain.UniInterfaceTable.Criteria;
+using DrasaVex.Domain.UniInterfaceTable.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Prism.Events;
 using Unity;
@@ -166,10 +173,101 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>
+            /// The editor's exchange with the universal interface tables (ExchangeUniITForm): the outside system's load document for
+            /// the document's form, tax payer and period is listed, loaded into the document's cell, and the document unloaded back.
+            /// </summary>
+            public string[] InterfaceTables()
+            {
+                var ids = Seed();
+                string docId = null;
+                const int it = 99026;
+                try
+                {
+                    docId = NewDocument(ids);
+                    var doc = Guid.Parse(docId);
+                    var import = new UniInterfaceTableCriteria(doc, true);
+                    using (var db = new B2PgDbContext())
+                    {
+                        db.B2NExternalTemplate.Add(new B2NExternalTemplate { Id = it, TemplateName = Form });
+                        db.B2NExternalAttribute.Add(new B2NExternalAttribute { Id = it, ExtTemplateId = it, CellNum = "010001000001" });
+                        db.B2NExternalLoadDoc.Add(new B2NExternalLoadDoc { Id = it, ExtTemplateId = it, Status = 2, Inn = import.Inn, Kpp = import.Kpp,
+                            PeriodType = import.PeriodType, PeriodNo = import.PeriodNo, PeriodYear = (short)import.PeriodYear });
+                        db.B2NExternalLoadCell.Add(new B2NExternalLoadCell { Id = it, ExtDocId = it, ExtAttrId = it, CellValue = "777" });
+                        db.SaveChanges();
+                    }
+                    var listed = string.Join("|", Csla.DataPortal.Fetch<UniInterfaceTableInfoList>(import).Select(r => r.Id + ":" + r.CellCount + ":" + r.StatusText));
+                    ImportUniITCommand.Execute(it, doc);
+                    var back = new B2StandardReport(new ReportParams(docId));
+                    var a = back.Bk.GetValue(A);
+                    B2StandardReport.ClearReport(back.ReportId);
+                    ExportUniITCommand.Execute(0, doc);
+                    var unloaded = Csla.DataPortal.Fetch<UniInterfaceTableInfoList>(new UniInterfaceTableCriteria(doc, false)).Select(r => r.CellCount + ":" + r.StatusText);
+                    return new[] { listed, a, string.Join("|", unloaded) };
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                    {
+                        foreach (var table in new[] { "unload_cell", "load_cell" })
+                            db.Database.ExecuteSqlCommand("delete from b2n_external_" + table + " where ext_attr_id in (select id from b2n_external_attribute where ext_template_id = @p0)", it);
+                        foreach (var table in new[] { "unload_doc", "load_doc", "attribute" })
+                            db.Database.ExecuteSqlCommand("delete from b2n_external_" + table + " where ext_template_id = @p0", it);
+                        db.Database.ExecuteSqlCommand("delete from b2n_external_template where id = @p0", it);
+                    }
+                    Drop(ids, docId);
+                }
+            }
+            /// <summary>
+            /// The navigator's document commands on a saved document: its slot row as the slot list reads it (the row kind the
+            /// commands ask for, the workflow mark), the signing dialog's fetch (as «Готов» opens it) and a new instance
+            /// (B2DocumentManager.InstantiateReport, as «Новый экземпляр»), with the instance number written.
+            /// </summary>
+            public string[] SlotCommands()
+            {
+                var ids = Seed();
+                string docId = null;
+                Guid inst = Guid.Empty, flow = Guid.NewGuid();
+                try
+                {
+                    docId = NewDocument(ids);
+                    var doc = Guid.Parse(docId);
+                    using (var db = new B2PgDbContext())
+                    {
+                        db.B2NWorkflowDocument.Add(new B2NWorkflowDocument { Id = flow, DocumentName = "flow", DocId = doc });
+                        db.SaveChanges();
+                    }
+                    var slot = Csla.DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(doc));
+                    var light = Csla.DataPortal.Fetch<DocumentLightEdit>(new DocSigningCriteria(doc));
+                    inst = docs.InstantiateReport(slot);
+                    using (var db = new B2PgDbContext())
+                        return new[] { (slot.ItemType == NavigatorItemType.ReportSlot).ToString(), slot.WorkflowExist.ToString(), light.DocFormNum, db.B2NDocument.Find(inst).InstanceNumber.ToString() };
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                    {
+                        db.Database.ExecuteSqlCommand("delete from b2n_workflow_document where id = @p0", flow);
+                        db.Database.ExecuteSqlCommand("delete from b2n_document where id = @p0", inst);
+                    }
+                    Drop(ids, docId);
+                }
+            }
         }
 
         readonly Domain d;
         public CalculateTests(Domain domain) { d = domain; }
+
+        [Fact]
+        public void TheSlotListsDocumentRowOffersItsCommandsAndANewInstanceIsNumberTwo()
+        {
+            var r = d.Server.SlotCommands();
+            Assert.Equal("True", r[0]);                         // a ReportSlot row: the kind the ready/submitted/new-instance items ask for
+            Assert.Equal("True", r[1]);                         // a workflow file is loaded: view/export are offered
+            Assert.Equal(Form, r[2]);                           // the signing dialog's document (021's DocumentLightEditFactory)
+            Assert.Equal("2", r[3]);                            // createdocument writes the instance number asked
+        }
 
         [Fact]
         public void TheTotalIsCalculatedTheControlRatioFindsTheMismatchAndTheDocumentIsSaved()
@@ -217,6 +315,15 @@ namespace DrasaVex.Tests
             {
                 d.Server.Drop(ids, docId);
             }
+        }
+
+        [Fact]
+        public void TheInterfaceTablesLoadIntoTheDocumentAndTakeItBack()
+        {
+            var r = d.Server.InterfaceTables();
+            Assert.Equal("99026:1:Готов к загрузке", r[0]);   // the outside system's document for this form, tax payer and period
+            Assert.Equal("777", r[1]);                          // its cell in the document's cell 010
+            Assert.Equal("1:Выгружен", r[2]);                   // and the document's cell back in the unload tables
         }
     }
 }
