@@ -49,6 +49,13 @@ namespace DrasaVex.Tests
                 // The database of the server's config, made (or updated) by 039 as ServerTests does.
                 Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
                     "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
+                // The program's templates (026's, in bin) where 040 reads them: beside the running program, as CalculateTests does.
+                foreach (var t in Directory.GetFiles(Path.Combine(Programs.Bin, "Templates"), "*.xml", SearchOption.AllDirectories))
+                {
+                    var to = Path.Combine(System.Windows.Forms.Application.StartupPath, t.Substring(Programs.Bin.Length + 1));
+                    Directory.CreateDirectory(Path.GetDirectoryName(to));
+                    File.Copy(t, to, true);
+                }
                 server = Make("server", "033_part/App.config", out Server);
                 Server.Start();
                 var mode = Server.ClientStart(null);
@@ -253,8 +260,9 @@ namespace DrasaVex.Tests
             /// <summary>
             /// The consolidated FATCA document the navigator makes from FATCA 8966 documents (040 Exporter_1028.CreateNewDoc) in the slot
             /// of the shipped form 1028, and the template 040 reads to save its cells; the form number its record reads back and the template's.
+            /// The same for the notifications the navigator's wizards create by form id (020 CreateFatcaN, CreateNewPayerNotification).
             /// </summary>
-            public string ConsolidatedFatcaDocument(string inn)
+            public string ConsolidatedFatcaDocument(string inn, string num = "1028", Guid? form = null)
             {
                 var ids = MakeStream(inn);
                 Guid doc = Guid.Empty;
@@ -262,10 +270,10 @@ namespace DrasaVex.Tests
                 {
                     Guid stream = ids[0], period;
                     using (var db = new B2PgDbContext())
-                        period = db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == "1028").ReportPeriodId.Value;
+                        period = db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == num).ReportPeriodId.Value;
                     doc = CreateDocumentForImportCommand.Execute(new DocumentEdit { IsNewDocument = true, StreamId = ids[0], PeriodId = period,
-                        DocFormId = B2DocForms.Fatca_Consolidated.Form_2023_Guid, Status = DocumentStatus.Production, InstanceNumber = 1, CorrectionNumber = 0, Unit = DocumentUnit.Undefined });
-                    var template = DrasaVex.Client.Main.Export.TemplateProvider.GetMainTemplate(1028, out var error);
+                        DocFormId = form ?? B2DocForms.Fatca_Consolidated.Form_2023_Guid, Status = DocumentStatus.Production, InstanceNumber = 1, CorrectionNumber = 0, Unit = DocumentUnit.Undefined });
+                    var template = DrasaVex.Client.Main.Export.TemplateProvider.GetMainTemplate(int.Parse(num), out var error);
                     return DrasaVex.Client.Main.Common.Records.DocSlot.LoadRecord(doc).DocForm.FormNum + "|" + (template?.TemplateNum.ToString() ?? error);
                 }
                 finally
@@ -366,6 +374,13 @@ namespace DrasaVex.Tests
         public void ConsolidatedFatcaDocumentIsCreatedInItsShippedForm()
         {
             Assert.Equal("1028|1028", d.Server.ConsolidatedFatcaDocument("78" + DateTime.Now.Ticks % 100000000));
+        }
+
+        [Fact]
+        public void FatcaNotificationsAreCreatedInTheirShippedForms()
+        {
+            Assert.Equal("830|830", d.Server.ConsolidatedFatcaDocument("77" + DateTime.Now.Ticks % 100000000, "830", new Guid("9c303938-2904-430d-8e5d-e70e881fb4b4")));
+            Assert.Equal("828|828", d.Server.ConsolidatedFatcaDocument("76" + DateTime.Now.Ticks % 100000000, "828", new Guid("B96A84DE-2A7C-4A69-8394-35081798A8BB")));
         }
 
         [Fact]
