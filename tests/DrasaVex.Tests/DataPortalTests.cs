@@ -380,7 +380,7 @@ namespace DrasaVex.Tests
         public void FatcaNotificationsAreCreatedInTheirShippedForms()
         {
             Assert.Equal("830|830", d.Server.ConsolidatedFatcaDocument("77" + DateTime.Now.Ticks % 100000000, "830", new Guid("9c303938-2904-430d-8e5d-e70e881fb4b4")));
-            Assert.Equal("828|828", d.Server.ConsolidatedFatcaDocument("76" + DateTime.Now.Ticks % 100000000, "828", new Guid("B96A84DE-2A7C-4A69-8394-35081798A8BB")));
+            Assert.Equal("828|828", d.Server.ConsolidatedFatcaDocument("76" + DateTime.Now.Ticks % 100000000, "828", new Guid("E8CF6F8E-347D-4366-811A-FEFBCDABF647")));
         }
 
         [Fact]

@@ -2,23 +2,23 @@
 -- «Сформировать консолидированный документ FATCA 8966» creates from selected 739 documents (040 Exporter_1028) and that
 -- «Создать Уведомления (КНД 1114704)» reads its documents from: on the FNS stream beside 739, yearly (level Quarter4), due July 1st.
 -- The notifications on the same stream and level: KND 1114704 (form 830, FR_UVED4, id 9c303938-…) that «Создать Уведомления (КНД 1114704)»
--- (020 CreateFatcaN) creates, one per client of a 739 or 1028 document, and KND 1114702 (form 828, FR_UVED2, type E8CF6F8E-…, form
+-- (020 CreateFatcaN) creates, one per client of a 739 or 1028 document, and KND 1114702 (form 828, FR_UVED2, form E8CF6F8E-…, type
 -- B96A84DE-…) on whose document «Создать уведомление 1114702» (020 CreateNewPayerNotification) offers to create more.
 -- Also run by an update (RefsUpdate): rows that exist keep their values. Ids as in 05_Forms.sql.
 insert into b2n_doc_type (id, type_name, description, knd, group_no, order_num) values
   ('4A9980A5-0A24-4314-863F-56482504E2F0', 'FATCA (консолидированный)', 'Консолидированный отчет FATCA', null, 0, 6),
   ('03B88E6C-D2D5-44E7-852F-1CDB98A3DEBD', 'Уведомление FATCA (КНД 1114704)', 'Уведомление о клиентах - налоговых резидентах США', null, 0, 7),
-  ('E8CF6F8E-347D-4366-811A-FEFBCDABF647', 'Уведомление (КНД 1114702)', 'Уведомление об открытии счета клиенту', null, 0, 8)
+  ('B96A84DE-2A7C-4A69-8394-35081798A8BB', 'Уведомление (КНД 1114702)', 'Уведомление об открытии счета клиенту', null, 0, 8)
 on conflict do nothing;
 insert into b2n_doc_form (id, doc_type_id, begin_date, doc_form_num, can_correct, can_instantiate, scatter_to_doc_type_id, attachments_set, disabled, sign_exec) values
   ('14A25181-265F-4989-A5D3-F0C8EFF3467A', '4A9980A5-0A24-4314-863F-56482504E2F0', '2023-01-01', '1028', true, true, null, 0, false, false),
   ('9C303938-2904-430D-8E5D-E70E881FB4B4', '03B88E6C-D2D5-44E7-852F-1CDB98A3DEBD', '2020-01-01', '830', true, true, null, 0, false, false),
-  ('B96A84DE-2A7C-4A69-8394-35081798A8BB', 'E8CF6F8E-347D-4366-811A-FEFBCDABF647', '2020-01-01', '828', true, true, null, 0, false, false)
+  ('E8CF6F8E-347D-4366-811A-FEFBCDABF647', 'B96A84DE-2A7C-4A69-8394-35081798A8BB', '2020-01-01', '828', true, true, null, 0, false, false)
 on conflict do nothing;
 insert into b2n_report_profile (id, doc_type_id, report_level_id, report_stream_type_id) values
   ('00000000-0000-0000-0005-000000102816', '4A9980A5-0A24-4314-863F-56482504E2F0', '00000000-0000-0000-0001-000000000016', 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc'),
   ('00000000-0000-0000-0005-000000083016', '03B88E6C-D2D5-44E7-852F-1CDB98A3DEBD', '00000000-0000-0000-0001-000000000016', 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc'),
-  ('00000000-0000-0000-0005-000000082816', 'E8CF6F8E-347D-4366-811A-FEFBCDABF647', '00000000-0000-0000-0001-000000000016', 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc')
+  ('00000000-0000-0000-0005-000000082816', 'B96A84DE-2A7C-4A69-8394-35081798A8BB', '00000000-0000-0000-0001-000000000016', 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc')
 on conflict do nothing;
 insert into b2n_report_prof_details (id, report_profile_id, date_of_report, report_period_id, doc_form_id, full_path)
 select md5(rp.id::text || per.id::text)::uuid, rp.id, make_date(per.period_index + 1, 7, 1), per.id, df.id, 'Отчетность'
