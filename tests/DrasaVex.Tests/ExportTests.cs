@@ -102,5 +102,14 @@ namespace DrasaVex.Tests
             Assert.Equal("7701234567", importer.Cells.GetString(new CellKey(InnKey)));
             Assert.Equal(1234.5m, decimal.Parse(importer.Cells.GetString(new CellKey(SumKey)), System.Globalization.CultureInfo.InvariantCulture));
         }
+
+        /// <summary>The print check every document's context menu asks (PrintDocCanExecute) reads 040's shipped form registry:
+        /// a form it does not list has no print images (the registry's 825 record that 040's code extends was missing: NullReferenceException).</summary>
+        [Fact]
+        public void TheShippedFormRegistryAnswersThePrintCheck()
+        {
+            File.Copy(Path.Combine(Programs.Bin, "Xml", "B2W", "MainTemplatesDict.xml"), Path.Combine(B2W(""), "MainTemplatesDict.xml"), true);
+            Assert.False(TemplateProvider.Has417Template("99026", System.DateTime.Today));
+        }
     }
 }
