@@ -51,13 +51,7 @@ namespace DrasaVex.Tests
             {
                 Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
                     "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
-                // The program's templates (026's, in bin) where the running program reads them: beside it.
-                foreach (var t in Directory.GetFiles(Path.Combine(Programs.Bin, "Templates"), "*.xml", SearchOption.AllDirectories))
-                {
-                    var to = Path.Combine(Application.StartupPath, t.Substring(Programs.Bin.Length + 1));
-                    Directory.CreateDirectory(Path.GetDirectoryName(to));
-                    File.Copy(t, to, true);
-                }
+                Programs.CopyTemplates();
                 server = Make("033_part/App.config", out Server);
                 Server.Start();
                 client = Make("020_DrasaVexClientDesktop/app.config", out Client);
