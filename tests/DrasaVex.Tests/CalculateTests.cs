@@ -275,6 +275,29 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>«Изменить статус по ТКС» → «Принят» + «Сдан» as OuterTKS stores it, then the slot's correction.</summary>
+            public string[] Correction()
+            {
+                var ids = Seed();
+                string docId = null;
+                Guid corr = Guid.Empty;
+                try
+                {
+                    docId = NewDocument(ids);
+                    DrasaVex.Domain.SQLCommand.DML.DMLCommand.Execute("update B2N_DOCUMENT set STATUS=3 where ID = '" + docId + "'");
+                    var slot = Csla.DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(Guid.Parse(docId)));
+                    corr = docs.CorrectReport(slot, false);
+                    using (var db = new B2PgDbContext())
+                        return new[] { (slot.DocStatus == DocumentStatus.Passed && slot.CanCorrect).ToString(), db.B2NDocument.Find(corr).CorrectionNumber.ToString() };
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                        db.Database.ExecuteSqlCommand("delete from b2n_document where id = @p0", corr);
+                    Drop(ids, docId);
+                }
+            }
         }
 
         readonly Domain d;
@@ -288,6 +311,14 @@ namespace DrasaVex.Tests
             Assert.Equal("True", r[1]);                         // a workflow file is loaded: view/export are offered
             Assert.Equal(Form, r[2]);                           // the signing dialog's document (021's DocumentLightEditFactory)
             Assert.Equal("2", r[3]);                            // createdocument writes the instance number asked
+        }
+
+        [Fact]
+        public void AnAcceptedDocumentIsCorrectedWithCorrectionNumberOne()
+        {
+            var r = d.Server.Correction();
+            Assert.Equal("True", r[0]);                         // stored «Сдан» (3): the status the navigator offers a correction at
+            Assert.Equal("1", r[1]);
         }
 
         [Fact]

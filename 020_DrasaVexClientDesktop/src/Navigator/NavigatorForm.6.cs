@@ -44,12 +44,12 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         {
             // Enabled only for an accepted, correctable document that is not a purchase-book
-            // request, with write permission on that document. DocumentId.HasValue is checked
-            // before DocumentId.Value is read, so the permission check never sees a null id.
+            // request, with write permission on that document. An accepted document is stored
+            // «Сдан» (Passed, 3: the TKS status change «Принят» sets it, the server corrects only it).
             return IsNotGrOp() && SelectedReportSlot != null &&
                    SelectedReportSlot.ItemType != NavigatorItemType.BookBuyReq &&
                    SelectedReportSlot.CanCorrect &&
-                   SelectedReportSlot.DocStatus == DocumentStatus.Accepted &&
+                   SelectedReportSlot.DocStatus == DocumentStatus.Passed &&
                    SelectedReportSlot.DocumentId.HasValue &&
                    Context.User.SC.Obj.IsGrantForDoc(DocPermissions.Write, SelectedReportSlot.DocumentId.Value);
         }
