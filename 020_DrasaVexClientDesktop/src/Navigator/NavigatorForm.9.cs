@@ -657,7 +657,10 @@ namespace DrasaVex.Client.Desktop.Navigator
                     || nodeType == NavigatorItemType.NotFull
                     || nodeType == NavigatorItemType.Always
                     || nodeType == NavigatorItemType.NotSuppose
-                    || nodeType == NavigatorItemType.Yearly)
+                    || nodeType == NavigatorItemType.Yearly
+                    // a period row: the tree gives it its level's b2n_report_level.level_type (PeriodType names)
+                    || nodeType == NavigatorItemType.Quarter || nodeType == NavigatorItemType.Month || nodeType == NavigatorItemType.Semester
+                    || nodeType == NavigatorItemType.Others || nodeType == NavigatorItemType.Else)
                 {
                     return true;
                 }
@@ -680,7 +683,10 @@ namespace DrasaVex.Client.Desktop.Navigator
                     || nodeType == NavigatorItemType.NotFull
                     || nodeType == NavigatorItemType.Always
                     || nodeType == NavigatorItemType.NotSuppose
-                    || nodeType == NavigatorItemType.Yearly)
+                    || nodeType == NavigatorItemType.Yearly
+                    // a period row: the tree gives it its level's b2n_report_level.level_type (PeriodType names)
+                    || nodeType == NavigatorItemType.Quarter || nodeType == NavigatorItemType.Month || nodeType == NavigatorItemType.Semester
+                    || nodeType == NavigatorItemType.Others || nodeType == NavigatorItemType.Else)
                 {
                     focusedNodeFolder = true;
                 }
