@@ -113,7 +113,7 @@ namespace DrasaVex.Domain.Enums
         Send = ChangeStatusSend,
         SendToFPIOVLite = SendToKLite,
         SetAccepted = 1015,
-        StartExportGroup = ExportToDisk,
+        StartExportGroup = ExportImagesToFile, // the navigator's group export: OperationGroupManager exports through Exporter.AskAndExportDocuments
         ToInProgress = ChangeStatusWork,
         ToPassed = ChangeStatusSend,
         ToReady = ChangeStatusReady,
