@@ -38,7 +38,8 @@ namespace RENBERIO.SysLib.WinAPI
 				biXPelsPerMeter = (int)Math.Round(aXDpi / 0.0254), biYPelsPerMeter = (int)Math.Round(aYDpi / 0.0254),
 				biClrUsed = aBits == 1 ? 2 : 0, c0 = 0, c1 = 0xFFFFFF
 			};
-			fHandle = _WinAPI.CallApi(CreateDIBSection(aDC, ref lInfo, 0, out fBits, IntPtr.Zero, 0), "GdiDIBitmap.Create() | CreateDIBSection()");
+			fHandle = _WinAPI.CallApi(GdiStandIn.Active ? GdiStandIn.CreateDIBSection(aWidth, aHeight, aBits, aXDpi, aYDpi, out fBits)
+				: CreateDIBSection(aDC, ref lInfo, 0, out fBits, IntPtr.Zero, 0), "GdiDIBitmap.Create() | CreateDIBSection()");
 			fWidth = aWidth;
 			fHeight = aHeight;
 		}

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 
 namespace RENBERIO.SysLib.WinAPI
 {
-	/// <summary>GDI, USER and KERNEL declarations the drawing and printing code calls.</summary>
+	/// <summary>GDI, USER and KERNEL declarations the drawing and printing code calls; off Windows the screen drawing calls go to GdiStandIn.</summary>
 	public static class _WinAPI
 	{
 		#region Structures
@@ -159,27 +159,42 @@ namespace RENBERIO.SysLib.WinAPI
 		#endregion
 
 		#region gdi32
-		[DllImport("gdi32.dll", SetLastError = true)] public static extern IntPtr SelectObject(IntPtr hdc, IntPtr h);
-		[DllImport("gdi32.dll", SetLastError = true)] public static extern bool DeleteObject(IntPtr ho);
-		[DllImport("gdi32.dll", SetLastError = true)] public static extern bool DeleteDC(IntPtr hdc);
-		[DllImport("gdi32.dll", SetLastError = true)] public static extern IntPtr CreateCompatibleDC(IntPtr hdc);
+		[DllImport("gdi32.dll", EntryPoint = "SelectObject", SetLastError = true)] static extern IntPtr SelectObjectApi(IntPtr hdc, IntPtr h);
+		public static IntPtr SelectObject(IntPtr hdc, IntPtr h) { return GdiStandIn.Active ? GdiStandIn.SelectObject(hdc, h) : SelectObjectApi(hdc, h); }
+		[DllImport("gdi32.dll", EntryPoint = "DeleteObject", SetLastError = true)] static extern bool DeleteObjectApi(IntPtr ho);
+		public static bool DeleteObject(IntPtr ho) { return GdiStandIn.Active ? GdiStandIn.DeleteObject(ho) : DeleteObjectApi(ho); }
+		[DllImport("gdi32.dll", EntryPoint = "DeleteDC", SetLastError = true)] static extern bool DeleteDCApi(IntPtr hdc);
+		public static bool DeleteDC(IntPtr hdc) { return GdiStandIn.Active ? GdiStandIn.DeleteDC(hdc) : DeleteDCApi(hdc); }
+		[DllImport("gdi32.dll", EntryPoint = "CreateCompatibleDC", SetLastError = true)] static extern IntPtr CreateCompatibleDCApi(IntPtr hdc);
+		public static IntPtr CreateCompatibleDC(IntPtr hdc) { return GdiStandIn.Active ? GdiStandIn.CreateCompatibleDC(hdc) : CreateCompatibleDCApi(hdc); }
 		[DllImport("gdi32.dll", CharSet = CharSet.Unicode, SetLastError = true)] public static extern IntPtr CreateDC(string lpszDriver, string lpszDevice, string lpszOutput, IntPtr lpInitData);
 		[DllImport("gdi32.dll", EntryPoint = "CreateDCA", CharSet = CharSet.Ansi, SetLastError = true)] public static extern IntPtr CreateDC_Any(string lpszDriver, string lpszDevice, string lpszOutput, HandleRef lpInitData);
 		[DllImport("gdi32.dll", EntryPoint = "ResetDCA", SetLastError = true)] public static extern IntPtr ResetDC(HandleRef hdc, HandleRef lpInitData);
-		[DllImport("gdi32.dll")] public static extern bool GdiFlush();
+		[DllImport("gdi32.dll", EntryPoint = "GdiFlush")] static extern bool GdiFlushApi();
+		public static bool GdiFlush() { return GdiStandIn.Active ? GdiStandIn.GdiFlush() : GdiFlushApi(); }
 		[DllImport("gdi32.dll")] public static extern int GetDeviceCaps(IntPtr hdc, int nIndex);
-		[DllImport("gdi32.dll")] public static extern IntPtr GetStockObject(int fnObject);
-		[DllImport("gdi32.dll")] public static extern IntPtr GetCurrentObject(IntPtr hdc, uint uObjectType);
-		[DllImport("gdi32.dll", EntryPoint = "GetObjectW")] public static extern int GetObject(IntPtr hgdiobj, int cbBuffer, ref LOGFONT lpvObject);
-		[DllImport("gdi32.dll", EntryPoint = "CreateFontIndirectW")] public static extern IntPtr CreateFontIndirect(ref LOGFONT lplf);
-		[DllImport("gdi32.dll")] public static extern int SetTextColor(IntPtr hdc, int crColor);
-		[DllImport("gdi32.dll")] public static extern int SetBkColor(IntPtr hdc, int crColor);
-		[DllImport("gdi32.dll")] public static extern int SetBkMode(IntPtr hdc, BkMode iBkMode);
-		[DllImport("gdi32.dll")] public static extern bool MoveToEx(IntPtr hdc, int X, int Y, IntPtr lpPoint);
-		[DllImport("gdi32.dll")] public static extern bool LineTo(IntPtr hdc, int nXEnd, int nYEnd);
-		[DllImport("gdi32.dll")] public static extern bool Rectangle(IntPtr hdc, int nLeftRect, int nTopRect, int nRightRect, int nBottomRect);
+		[DllImport("gdi32.dll", EntryPoint = "GetStockObject")] static extern IntPtr GetStockObjectApi(int fnObject);
+		public static IntPtr GetStockObject(int fnObject) { return GdiStandIn.Active ? GdiStandIn.GetStockObject(fnObject) : GetStockObjectApi(fnObject); }
+		[DllImport("gdi32.dll", EntryPoint = "GetCurrentObject")] static extern IntPtr GetCurrentObjectApi(IntPtr hdc, uint uObjectType);
+		public static IntPtr GetCurrentObject(IntPtr hdc, uint uObjectType) { return GdiStandIn.Active ? GdiStandIn.GetCurrentObject(hdc, uObjectType) : GetCurrentObjectApi(hdc, uObjectType); }
+		[DllImport("gdi32.dll", EntryPoint = "GetObjectW")] static extern int GetObjectApi(IntPtr hgdiobj, int cbBuffer, ref LOGFONT lpvObject);
+		public static int GetObject(IntPtr hgdiobj, int cbBuffer, ref LOGFONT lpvObject) { return GdiStandIn.Active ? GdiStandIn.GetObject(hgdiobj, cbBuffer, ref lpvObject) : GetObjectApi(hgdiobj, cbBuffer, ref lpvObject); }
+		[DllImport("gdi32.dll", EntryPoint = "CreateFontIndirectW")] static extern IntPtr CreateFontIndirectApi(ref LOGFONT lplf);
+		public static IntPtr CreateFontIndirect(ref LOGFONT lplf) { return GdiStandIn.Active ? GdiStandIn.CreateFontIndirect(ref lplf) : CreateFontIndirectApi(ref lplf); }
+		[DllImport("gdi32.dll", EntryPoint = "SetTextColor")] static extern int SetTextColorApi(IntPtr hdc, int crColor);
+		public static int SetTextColor(IntPtr hdc, int crColor) { return GdiStandIn.Active ? GdiStandIn.SetTextColor(hdc, crColor) : SetTextColorApi(hdc, crColor); }
+		[DllImport("gdi32.dll", EntryPoint = "SetBkColor")] static extern int SetBkColorApi(IntPtr hdc, int crColor);
+		public static int SetBkColor(IntPtr hdc, int crColor) { return GdiStandIn.Active ? GdiStandIn.SetBkColor(hdc, crColor) : SetBkColorApi(hdc, crColor); }
+		[DllImport("gdi32.dll", EntryPoint = "SetBkMode")] static extern int SetBkModeApi(IntPtr hdc, BkMode iBkMode);
+		public static int SetBkMode(IntPtr hdc, BkMode iBkMode) { return GdiStandIn.Active ? GdiStandIn.SetBkMode(hdc, iBkMode) : SetBkModeApi(hdc, iBkMode); }
+		[DllImport("gdi32.dll", EntryPoint = "MoveToEx")] static extern bool MoveToExApi(IntPtr hdc, int X, int Y, IntPtr lpPoint);
+		public static bool MoveToEx(IntPtr hdc, int X, int Y, IntPtr lpPoint) { return GdiStandIn.Active ? GdiStandIn.MoveToEx(hdc, X, Y) : MoveToExApi(hdc, X, Y, lpPoint); }
+		[DllImport("gdi32.dll", EntryPoint = "LineTo")] static extern bool LineToApi(IntPtr hdc, int nXEnd, int nYEnd);
+		public static bool LineTo(IntPtr hdc, int nXEnd, int nYEnd) { return GdiStandIn.Active ? GdiStandIn.LineTo(hdc, nXEnd, nYEnd) : LineToApi(hdc, nXEnd, nYEnd); }
+		[DllImport("gdi32.dll", EntryPoint = "Rectangle")] static extern bool RectangleApi(IntPtr hdc, int nLeftRect, int nTopRect, int nRightRect, int nBottomRect);
+		public static bool Rectangle(IntPtr hdc, int nLeftRect, int nTopRect, int nRightRect, int nBottomRect) { return GdiStandIn.Active ? GdiStandIn.Rectangle(hdc, nLeftRect, nTopRect, nRightRect, nBottomRect) : RectangleApi(hdc, nLeftRect, nTopRect, nRightRect, nBottomRect); }
 		[DllImport("gdi32.dll", EntryPoint = "ExtCreatePen")] private static extern IntPtr ExtCreatePenApi(int dwPenStyle, int dwWidth, ref LOGBRUSH lplb, int dwStyleCount, int[] lpStyle);
-		public static IntPtr ExtCreatePen(int aPenStyle, int aWidth, LOGBRUSH aBrush, int aStyleCount, int[] aStyle) { return ExtCreatePenApi(aPenStyle, aWidth, ref aBrush, aStyleCount, aStyle); }
+		public static IntPtr ExtCreatePen(int aPenStyle, int aWidth, LOGBRUSH aBrush, int aStyleCount, int[] aStyle) { return GdiStandIn.Active ? GdiStandIn.ExtCreatePen(aPenStyle, aWidth, aBrush) : ExtCreatePenApi(aPenStyle, aWidth, ref aBrush, aStyleCount, aStyle); }
 		[DllImport("gdi32.dll")] public static extern int SaveDC(IntPtr hdc);
 		[DllImport("gdi32.dll")] public static extern bool RestoreDC(IntPtr hdc, int nSavedDC);
 		[DllImport("gdi32.dll")] public static extern bool OffsetViewportOrgEx(IntPtr hdc, int nXOffset, int nYOffset, IntPtr lpPoint);
@@ -194,13 +209,18 @@ namespace RENBERIO.SysLib.WinAPI
 		[DllImport("comdlg32.dll", CharSet = CharSet.Ansi)] public static extern int PrintDlgExA(ref TPrintDlgEx lppd);
 
 		#region user32
-		[DllImport("user32.dll", EntryPoint = "DrawTextW", CharSet = CharSet.Unicode)] public static extern int DrawText(IntPtr hdc, string lpString, int nCount, ref TRect lpRect, uint uFormat);
+		[DllImport("user32.dll", EntryPoint = "DrawTextW", CharSet = CharSet.Unicode)] static extern int DrawTextApi(IntPtr hdc, string lpString, int nCount, ref TRect lpRect, uint uFormat);
+		public static int DrawText(IntPtr hdc, string lpString, int nCount, ref TRect lpRect, uint uFormat) { return GdiStandIn.Active ? GdiStandIn.DrawText(hdc, lpString, nCount, ref lpRect, uFormat) : DrawTextApi(hdc, lpString, nCount, ref lpRect, uFormat); }
 		/// <summary>DrawText used to measure: callers pass DT_CALCRECT, and lpRect receives the text's extent.</summary>
 		public static int CalcText(IntPtr hdc, string lpString, int nCount, ref TRect lpRect, uint uFormat) { return DrawText(hdc, lpString, nCount, ref lpRect, uFormat | DT_CALCRECT); }
-		[DllImport("user32.dll")] public static extern int FillRect(IntPtr hDC, ref TRect lprc, IntPtr hbr);
-		[DllImport("user32.dll")] public static extern bool DrawFocusRect(IntPtr hDC, ref TRect lprc);
-		[DllImport("user32.dll")] public static extern int GetSysColor(int nIndex);
-		[DllImport("user32.dll")] public static extern IntPtr GetSysColorBrush(int nIndex);
+		[DllImport("user32.dll", EntryPoint = "FillRect")] static extern int FillRectApi(IntPtr hDC, ref TRect lprc, IntPtr hbr);
+		public static int FillRect(IntPtr hDC, ref TRect lprc, IntPtr hbr) { return GdiStandIn.Active ? GdiStandIn.FillRect(hDC, ref lprc, hbr) : FillRectApi(hDC, ref lprc, hbr); }
+		[DllImport("user32.dll", EntryPoint = "DrawFocusRect")] static extern bool DrawFocusRectApi(IntPtr hDC, ref TRect lprc);
+		public static bool DrawFocusRect(IntPtr hDC, ref TRect lprc) { return GdiStandIn.Active ? GdiStandIn.DrawFocusRect(hDC, ref lprc) : DrawFocusRectApi(hDC, ref lprc); }
+		[DllImport("user32.dll", EntryPoint = "GetSysColor")] static extern int GetSysColorApi(int nIndex);
+		public static int GetSysColor(int nIndex) { return GdiStandIn.Active ? GdiStandIn.GetSysColor(nIndex) : GetSysColorApi(nIndex); }
+		[DllImport("user32.dll", EntryPoint = "GetSysColorBrush")] static extern IntPtr GetSysColorBrushApi(int nIndex);
+		public static IntPtr GetSysColorBrush(int nIndex) { return GdiStandIn.Active ? GdiStandIn.GetSysColorBrush(nIndex) : GetSysColorBrushApi(nIndex); }
 		[DllImport("user32.dll", EntryPoint = "GetSystemMetrics")] static extern int GetSystemMetricsUser32(uint nIndex);
 		/// <summary>GetSystemMetrics; off Windows (Mono has no user32) the metrics its callers read come from SystemInformation, others are 0 as for an unknown index.</summary>
 		public static int GetSystemMetrics(uint nIndex)
