@@ -53,6 +53,9 @@ namespace DevExpress.XtraEditors
 		protected bool IsCustomPainter => false;
 		public void ForceRefresh() => Refresh();
 		protected DevExpress.Skins.XtraForm.FormPainter FormPainter => new DevExpress.Skins.XtraForm.FormPainter(this, LookAndFeel);
+		/// <summary>A modal form hidden by its own code ends its ShowDialog with Cancel, as on .NET; Mono ends the loop on Hide but
+		/// leaves the owner disabled (024's print forms end their dialogs by hiding, and the main window stayed greyed out).</summary>
+		protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); if (Modal && !Visible && DialogResult == DialogResult.None) DialogResult = DialogResult.Cancel; }
 	}
 
 	public class FormIconOptions
