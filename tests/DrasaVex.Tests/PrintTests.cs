@@ -65,6 +65,32 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void ThePreviewDrawsThePageWithItsText()
+        {
+            var (_, doc, _) = Build("'Сумма ' + DataXML:Документ\\Сумма");
+            int dark = 0;
+            using (var preview = new PreViewXtra())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 300 })
+            {
+                System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> all(System.Windows.Forms.Control c) =>
+                    c.Controls.Cast<System.Windows.Forms.Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                timer.Tick += (s, e) =>
+                {
+                    timer.Stop();
+                    var page = all(preview).OfType<System.Windows.Forms.PictureBox>().Where(p => p.Image != null).OrderByDescending(p => p.Width * p.Height).First();
+                    using (var image = new System.Drawing.Bitmap(page.Image))
+                        for (int y = 0; y < image.Height; y += 2)
+                            for (int x = 0; x < image.Width; x += 2)
+                                if (image.GetPixel(x, y).GetBrightness() < 0.5f) dark++;
+                    preview.Close();
+                };
+                timer.Start();
+                preview.Execute(doc.GetReport());
+            }
+            Assert.True(dark > 20, "the page's text drawn in the preview: " + dark + " dark points");
+        }
+
+        [Fact]
         public void TheSickLeaveLookupReportsTheServiceNotAvailable()
         {
             if (!ServiceLocator.IsLocationProviderSet)
