@@ -192,6 +192,34 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
+            /// A file in the internal format written by hand (the header nodes RawFileHeader asks for, the form's number, one cell
+            /// «sheet:sheet index:row:row index:column», as RawExporter writes it) loaded into a saved document (RawImporter, «Загрузить в документ»), which
+            /// reads the form's shipped template; the document read back.
+            /// </summary>
+            public string[] LoadRaw(string value)
+            {
+                var ids = Seed();
+                string docId = null;
+                try
+                {
+                    docId = NewDocument(ids);
+                    string error, file = Path.Combine(Programs.TempDir(), "doc.xml");
+                    File.WriteAllText(file, "<B2RawDoc><Source app='B2N'/><Taxpayer/><AccStream/><Template template_num='" + Form + "'/><TimePeriod year='2026' month='12'/><Doc/>" +
+                        "<KprCells><c k='1::10::1' v='" + value + "'/></KprCells></B2RawDoc>");
+                    var slot = DrasaVex.Client.Main.Export.Importer.CheckAndLoadDocumentForImport(Guid.Parse(docId), out error);
+                    var imported = new DrasaVex.Client.Main.Export.Raw.RawImporter { SilentMode = true }.ImportFileToDocument(slot, file);
+                    var back = new B2StandardReport(new ReportParams(docId));
+                    var r = new[] { imported.IsCompleted + ":" + imported.ErrorMessage, back.Bk.GetValue(A) };
+                    B2StandardReport.ClearReport(back.ReportId);
+                    return r;
+                }
+                finally
+                {
+                    Drop(ids, docId);
+                }
+            }
+
+            /// <summary>
             /// The editor's exchange with the universal interface tables (ExchangeUniITForm): the outside system's load document for
             /// the document's form, tax payer and period is listed, loaded into the document's cell, and the document unloaded back.
             /// </summary>
@@ -304,6 +332,14 @@ namespace DrasaVex.Tests
             Assert.Equal("99026:1:Готов к загрузке", r[0]);   // the outside system's document for this form, tax payer and period
             Assert.Equal("777", r[1]);                          // its cell in the document's cell 010
             Assert.Equal("1:Выгружен", r[2]);                   // and the document's cell back in the unload tables
+        }
+
+        [Fact]
+        public void AFileInTheInternalFormatLoadsIntoTheDocument()
+        {
+            var r = d.Server.LoadRaw("555");
+            Assert.Equal("True:", r[0]);                        // the shipped template read (its column keys were refused before)
+            Assert.Equal("555", r[1]);                          // the file's number in the document's line 010
         }
     }
 }
