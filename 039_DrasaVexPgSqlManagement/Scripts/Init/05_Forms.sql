@@ -38,3 +38,5 @@ join b2n_report_period per on per.report_level_id = rp.report_level_id
 join b2n_doc_form df on df.doc_type_id = rp.doc_type_id
 where df.doc_form_num in ('623', '748', '716', '739')
 on conflict do nothing;
+-- The form catalogue (F12) groups forms by their alt name: a form without one takes its type's name.
+update b2n_doc_form df set alt_name = t.type_name from b2n_doc_type t where t.id = df.doc_type_id and df.alt_name is null;

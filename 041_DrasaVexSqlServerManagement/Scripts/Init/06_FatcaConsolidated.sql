@@ -41,3 +41,6 @@ JOIN [dbo].[B2N_DOC_FORM] df ON df.[DOC_TYPE_ID] = rp.[DOC_TYPE_ID]
 WHERE df.[DOC_FORM_NUM] IN ('1028', '830', '828')
     AND NOT EXISTS (SELECT 1 FROM [dbo].[B2N_REPORT_PROF_DETAILS] d WHERE d.[REPORT_PROFILE_ID] = rp.[ID] AND d.[REPORT_PERIOD_ID] = per.[ID]);
 GO
+-- The form catalogue (F12) groups forms by their alt name: a form without one takes its type's name.
+UPDATE df SET df.[ALT_NAME] = t.[TYPE_NAME] FROM [dbo].[B2N_DOC_FORM] df JOIN [dbo].[B2N_DOC_TYPE] t ON t.[ID] = df.[DOC_TYPE_ID] WHERE df.[ALT_NAME] IS NULL;
+GO
