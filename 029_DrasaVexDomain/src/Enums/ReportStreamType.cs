@@ -77,7 +77,7 @@ namespace DrasaVex.Domain.Enums
         PHARMACEUTICAL = 1016,
         Pf = Pfr,
         Pfr9m = 1017,
-        PfrExch = 1018,
+        PfrExch = Pfr,
         Registration = 1019,
         RegistrationFL = 1020,
         Regular = 1021,
