@@ -548,6 +548,8 @@ namespace DevExpress.XtraEditors
 			if (c == null) return null;
 			c.OwnerEdit = this;
 			c.Parent?.Controls.Remove(c);
+			// The popup shows the control at its location: the designer's place on the form is outside it.
+			c.Location = Point.Empty;
 			c.Visible = true;
 			return c;
 		}

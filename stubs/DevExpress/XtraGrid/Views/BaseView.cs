@@ -842,7 +842,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnEditingControlShowing(object s, DataGridViewEditingControlShowingEventArgs e) { }
 
-        protected DXMouseEventArgs ToDX(MouseEventArgs e) => new DXMouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta);
+        // The view's mouse points are the grid control's, as in the real grid: the rows' table lies below the find panel.
+        protected DXMouseEventArgs ToDX(MouseEventArgs e) => new DXMouseEventArgs(e.Button, e.Clicks, e.X + Dgv.Left, e.Y + Dgv.Top, e.Delta);
         Point _lastMouse;
         int _lastClicks;
         MouseButtons _lastButton;
@@ -852,7 +853,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnDgvMouseDown(object s, MouseEventArgs e)
         {
-            _lastMouse = e.Location; _lastClicks = e.Clicks; _lastButton = e.Button;
+            _lastMouse = new Point(e.X + Dgv.Left, e.Y + Dgv.Top); _lastClicks = e.Clicks; _lastButton = e.Button;
             // A click takes the keyboard, as the real grid does (Mono leaves it nowhere once the focused overlay editor is disposed).
             if (!Dgv.Focused) Dgv.Focus();
             if (e.Button == MouseButtons.Right)

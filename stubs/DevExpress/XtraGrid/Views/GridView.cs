@@ -229,7 +229,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             hi.View = this;
             hi.HitPoint = new Point(x, y);
             if (Dgv == null) return hi;
-            var h = Dgv.HitTest(x, y);
+            var h = Dgv.HitTest(x - Dgv.Left, y - Dgv.Top);
             hi.Column = h.ColumnIndex >= 0 && h.ColumnIndex < Dgv.Columns.Count ? Dgv.Columns[h.ColumnIndex].Tag as GridColumn : null;
             switch (h.Type)
             {
@@ -262,7 +262,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         protected internal override void OnViewMouseUp(MouseEventArgs e)
         {
-            var hi = CalcHitInfo(e.Location);
+            var hi = CalcHitInfo(ToDX(e).Location);
             if (e.Button == MouseButtons.Right)
             {
                 var type = hi.InRow ? GridMenuType.Row : hi.HitTest == GridHitTest.Column ? GridMenuType.Column : GridMenuType.User;
@@ -275,7 +275,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         protected internal override void OnViewMouseDown(MouseEventArgs e)
         {
             if (RowClick == null) return;
-            var hi = CalcHitInfo(e.Location);
+            var hi = CalcHitInfo(ToDX(e).Location);
             if (hi.InRow) RowClick(this, new RowClickEventArgs(ToDX(e), hi.RowHandle, hi));
         }
 
