@@ -32,6 +32,8 @@ namespace DevExpress.XtraEditors
 		public SuperToolTip SuperTip { get; set; }
 		public ToolTipController ToolTipController { get; set; }
 		internal static void SetTip(Control c, string text) { tips.SetToolTip(c, text); foreach (Control ch in c.Controls) tips.SetToolTip(ch, text); }
+		// An editor's Text may be null (e.g. an empty SNILS editor's): the window gets no caption then, where Mono's X11 window creation throws on a null one.
+		protected override CreateParams CreateParams { get { var p = base.CreateParams; if (p.Caption == null) p.Caption = string.Empty; return p; } }
 	}
 
 
