@@ -131,12 +131,16 @@ namespace DevExpress.XtraEditors
 		public string ErrorText { get; set; }
 		public bool ReadOnly { get => properties.ReadOnly; set => properties.ReadOnly = value; }
 		public virtual bool IsNullValue(object v) => v == null || v is DBNull;
-		public bool IsEmptyValue => IsNullValue(EditValue) || (EditValue is string s && s.Length == 0);
+		public bool IsEmptyValue => IsEmpty(EditValue);
+		bool IsEmpty(object v) => IsNullValue(v) || (v is string s && s.Length == 0);
 
 		/// <summary>Sets the value, raising EditValueChanging (may cancel) and EditValueChanged; fromUser keeps the typed text.</summary>
 		protected internal bool SetEditValue(object value, bool fromUser)
 		{
 			if (Equals(editValue, value)) return true;
+			// A program's set of one empty value over another (null, DBNull, "") changes nothing: Mono's binding, which pushes DBNull
+			// for a null and, unlike the framework's, reads the control back while it pushes, would write DBNull into a string member.
+			if (!fromUser && IsEmpty(editValue) && IsEmpty(value)) return true;
 			var ch = new ChangingEventArgs(editValue, value);
 			OnEditValueChanging(ch);
 			if (ch.Cancel) { if (fromUser) UpdateDisplay(); return false; }
