@@ -167,6 +167,10 @@ namespace DrasaVex.Tests
                 return id;
             }
 
+            /// <summary>The stream form's save of a typed PFR office: the office of the code under the PFR agency.</summary>
+            public Guid? PfrOffice(string code, string name) =>
+                DrasaVex.Domain.B2WMasterImport.B2NImportContora.Command.GetOrAddContoraCommand.Execute(code, (int)StateAgencyType.Pfr, name);
+
             /// <summary>The document as FormDocument opens it (B2StandardReport of 026's template): the tabs of its PFR parts.</summary>
             public string[] PfrTabs(Guid docId)
             {
@@ -214,6 +218,16 @@ namespace DrasaVex.Tests
             var export = d.Client.Export(id);
             Assert.True(export.Length == 1, string.Join("\n", export));
             Assert.StartsWith("error|Для выгрузки требуется лицензия", export[0]);
+        }
+
+        [Fact]
+        public void PfrStreamOfficeIsTheShippedOneOrANewOneOfItsCode()
+        {
+            Assert.Equal(new Guid("2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e04"), d.Client.PfrOffice("087001", "ОСФР"));
+            var code = "0879" + DateTime.Now.Ticks % 100;
+            var added = d.Client.PfrOffice(code, "ОСФР " + code);
+            Assert.NotNull(added);
+            Assert.Equal(added, d.Client.PfrOffice(code, "другое"));
         }
 
         [Fact]
