@@ -7,6 +7,7 @@ using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.GenericQueries;
 using DrasaVex.Domain.QueryRecords;
 using DrasaVex.Domain.QueryRecords.Pfr;
+using DrasaVex.Domain.QueryRecords.TrRecords;
 using DrasaVex.Server.Factory.Main.PgSql.WcfQueries.PfrUtils;
 using DrasaVex.Domain.WcfServer;
 using System.Collections.Generic;
@@ -14,7 +15,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 {
 	using ReportStreamType = DrasaVex.Domain.Enums.ReportStreamType;
 
-	/// <summary> Query types and their PostgreSQL handlers (the SQL Server catalogue without the PfrPersonQueries entries, which no edition has; keys under this version's QueryType names) </summary>
+	/// <summary> Query types and their PostgreSQL handlers (the SQL Server catalogue's twin; keys under this version's QueryType names) </summary>
 	internal static class Catalogue
 	{
 		private static readonly Dictionary<QueryType, IWcfQueryCaller<IWcfQueryContext>> fCatalogue =
@@ -63,6 +64,25 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 				{ QueryType.PfrDoc_GetDocsToCopyFrom, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, Guid, DateTime?, DateTime?, Guid?, List<Guid>>(PfrDocQueries.GetDocsToCopyFrom) },
 				{ QueryType.PfrDoc_GetNonLinkedSubdocsStatistics, WcfQueryCallers<IWcfQueryContext>.MethodCaller<string, int, List<PfrSubDocType>, int, int, int>(PfrDocQueries.GetNonLinkedSubdocsStatistics) },
 				{ QueryType.PfrDoc_GetPfrPersonsBySubdocsBuffered, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<string, List<long>, OiDataList<PfrBufferedPerson>>(PfrDocQueries.GetPfrPersonsBySubdocsBuffered) },
+				{ QueryType.LoadPfrPerson, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, bool, bool, TrPfrPerson>( PfrPersonQueries.LoadPfrPerson)},
+				{ QueryType.SavePfrPerson, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<TrPfrPerson, bool, Guid>( PfrPersonQueries.SavePfrPerson)},
+				{ QueryType.DeletePfrPerson, WcfQueryCallers<IWcfQueryContext>.MethodCaller<Guid>( PfrPersonQueries.DeletePfrPerson)},
+				{ QueryType.GetPfrPersonInfoList, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, OiDataTable>( PfrPersonQueries.GetPfrPersonsInfoList)},
+				{ QueryType.CanDeletePfrPerson, WcfQueryCallers<IWcfQueryContext>.MethodCaller<Guid, bool, string>( PfrPersonQueries.CanDeletePfrPerson)},
+				{ QueryType.FindPfrPersonsByInn, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, string, List<FoundPfrPerson>>( PfrPersonQueries.FindPfrPersonsByInn)},
+				{ QueryType.FindPfrPersonsByCustomID, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, string, List<FoundPfrPerson>>( PfrPersonQueries.FindPfrPersonsByCustomID)},
+				{ QueryType.FindPfrPersonsByPassportDul, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, string, string, string, int, string, string, List<FoundPfrPerson>>( PfrPersonQueries.FindPfrPersonsByPassport)},
+				{ QueryType.FindPfrPersonsBySnils, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, string, List<FoundPfrPerson>>( PfrPersonQueries.FindPfrPersonsBySnils)},
+				{ QueryType.FindPfrPersonsByFio, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, string, string, string, List<FoundPfrPerson>>( PfrPersonQueries.FindPfrPersonsByFio)},
+				{ QueryType.GetPfrPersonDismissDate, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, DateTime?>( PfrPersonQueries.GetPfrPersonDismissDate)},
+				{ QueryType.LinkPfrPersons, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, string, List<PfrLinker_Link>, OiDataList<PfrLinker_SubDocResult>>( PfrPersonQueries.LinkPfrPersons)},
+				{ QueryType.UnlinkSubDocs, WcfQueryCallers<IWcfQueryContext>.MethodCaller<string, long[]>( PfrPersonQueries.UnlinkSubDocs)},
+				{ QueryType.IsPfrPersonsUsedInDocs, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<List<Guid>, bool>( PfrPersonQueries.IsPfrPersonsUsedInDocs)},
+				{ QueryType.UnlinkPfrPersons, WcfQueryCallers<IWcfQueryContext>.MethodCaller<List<Guid>>( PfrPersonQueries.UnlinkPfrPersons)},
+				{ QueryType.FindPfrPersonsUsedInDocumens, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<List<Guid>, List<Guid>>( PfrPersonQueries.FindPfrPersonsUsedInDocumens)},
+				{ QueryType.DeletePfrPersons, WcfQueryCallers<IWcfQueryContext>.MethodCaller<List<Guid>, bool>( PfrPersonQueries.DeletePfrPersons)},
+				{ QueryType.MergePfrPersons, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<List<PfrMerge_Group>, OiDataList<PfrMerge_Result>>( PfrPersonQueries.MergePfrPersons)},
+				{ QueryType.FindOrCreatePersonForRawImport, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, TrPfrPerson, PfrRawPersonImportOptions, PfrRawPersonImportResult>( PfrPersonQueries.FindOrCreatePersonForRawImport)},
 				{ QueryType.PfrDoc_GetPersonPresenceInAdjustmentsChain, WcfQueryCallers<IWcfQueryContext>.FunctionCaller<Guid, Guid, OiDataTable>(PfrDocQueries.GetPersonPresenceInAdjustmentsChain) },
 				{ QueryType.PfrDoc_CheckAndCorrectSequences, WcfQueryCallers<IWcfQueryContext>.MethodCaller<int>(PfrDocQueries.CheckAndCorrectSequences) },
 				{ QueryType.PfrForm_SetEndFormOptions, WcfQueryCallers<IWcfQueryContext>.MethodCaller<int, int>(PfrFormQueries.SetEndFormOptions) },
