@@ -373,13 +373,13 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
         /// <param name="reportId"></param>
         public static void ClearReport(string reportId)
         {
-            // Очищаем формулы
-            B2Calculate.RemoveItem(reportId);
-
             // Очищаем Binding
             B2KeyBindingContainer.RemoveContainer(reportId);
             B2CalculateContextList.RemoveItem(reportId);
             B2BindingContainer.Instance.RemoveReportBinding(reportId);
+
+            // Очищаем формулы (после Binding: снятие команд листов ещё спрашивает расчет отчета)
+            B2Calculate.RemoveItem(reportId);
 
             // Удаляем отчеты из памяти
             foreach (var report in ListReport.Where(r => r.ReportPar.ReportId == reportId))
