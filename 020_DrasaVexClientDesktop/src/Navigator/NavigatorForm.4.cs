@@ -338,9 +338,9 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private bool OperationGroupCommandCanExecute(OperationGroupTypeEnum? type)
         {
-            // The base rule requires a group selection with at least one slot that is not New. The
+            // The base rule requires a group selection with at least one slot that holds a document. The
             // type-specific checks below can only narrow this further.
-            bool canExecute = IsGrOp(type) && SelectedReportSlots.Any(s => s.DocStatus != DocumentStatus.New);
+            bool canExecute = IsGrOp(type) && SelectedReportSlots.Any(s => s.DocStatus != DocumentStatus.NotExist);
 
             if (type.HasValue)
             {

@@ -322,7 +322,7 @@ namespace DrasaVex.Domain.Enums
 		KubWarn = 1048,
 		KvitOff = 1049,
 		KvitOn = 1050,
-		LawsuitInjunction = 1051,
+		LawsuitInjunction = ReportSlot,
 		LevelUp = 1052,
 		LogicCheckReport = 1053,
 		MRO = 1054,

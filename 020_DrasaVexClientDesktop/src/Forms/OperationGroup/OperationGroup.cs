@@ -211,8 +211,8 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
         /// <summary>
         /// Decides which documents the operation can act on and which start selected. "Work" lists
-        /// Editing and Ready and preselects Editing. "Submitted" lists Editing and Create and
-        /// preselects Editing. "Ready" lists only Create. Check skips Sended, and Delete skips
+        /// Ready and Passed and preselects Ready. "Submitted" lists Ready and Create and
+        /// preselects Ready. "Ready" lists only Create. Check skips Sended, and Delete skips
         /// Sended and Extended. Save and Print keep all.
         /// </summary>
         private bool IsIncludeList(DrasaVex.Domain.DocumentGroup.Info.DocumentGroupInfo elem, ref bool isSelected)
@@ -221,12 +221,12 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
             switch (_opts.OperType)
             {
                 case OperationGroupTypeEnum.ChangeStatusWork:
-                    rez = elem.DocStatus == DocumentStatus.Editing || elem.DocStatus == DocumentStatus.Ready;
-                    isSelected = elem.DocStatus == DocumentStatus.Editing;
+                    rez = elem.DocStatus == DocumentStatus.Ready || elem.DocStatus == DocumentStatus.Passed;
+                    isSelected = elem.DocStatus == DocumentStatus.Ready;
                     break;
                 case OperationGroupTypeEnum.ChangeStatusSend:
-                    rez = elem.DocStatus == DocumentStatus.Editing || elem.DocStatus == DocumentStatus.Create;
-                    isSelected = elem.DocStatus == DocumentStatus.Editing;
+                    rez = elem.DocStatus == DocumentStatus.Ready || elem.DocStatus == DocumentStatus.Create;
+                    isSelected = elem.DocStatus == DocumentStatus.Ready;
                     break;
                 case OperationGroupTypeEnum.ChangeStatusReady:
                     rez = elem.DocStatus == DocumentStatus.Create;
@@ -279,7 +279,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
         }
 
         /// <summary>
-        /// The "work" buttons act on Create documents, "ready" on Editing and "send" on Ready, as
+        /// The "work" buttons act on Create documents, "ready" on Ready and "send" on Passed, as
         /// mapped in these handlers.
         /// </summary>
         private void btnSelectWork_Click(object sender, EventArgs e)
@@ -294,23 +294,23 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
         private void btnSelectReady_Click(object sender, EventArgs e)
         {
-            SetCheck(DocumentStatus.Editing, true);
+            SetCheck(DocumentStatus.Ready, true);
         }
 
         private void btnUnselectReady_Click(object sender, EventArgs e)
         {
-            SetCheck(DocumentStatus.Editing, false);
+            SetCheck(DocumentStatus.Ready, false);
         }
 
         private void btnSelectSend_Click(object sender, EventArgs e)
         {
 
-            SetCheck(DocumentStatus.Ready, true);
+            SetCheck(DocumentStatus.Passed, true);
         }
 
         private void btnUnselectSend_Click(object sender, EventArgs e)
         {
-            SetCheck(DocumentStatus.Ready, false);
+            SetCheck(DocumentStatus.Passed, false);
         }
 
         private void btnSelectUtoch_Click(object sender, EventArgs e)
@@ -424,6 +424,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                 case OperationGroupTypeEnum.Save:
                     break;
                 case OperationGroupTypeEnum.Print:
+                    OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.CreateGroupImage, null, _listDoc.Where(d => d.IsSelected).Select(d => d.DocumentId.Value).ToList());
                     break;
             }
             // DialogResult is OK for every path past validation, even when deletion is declined.

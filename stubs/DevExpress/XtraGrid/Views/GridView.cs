@@ -319,8 +319,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             d.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             d.RowHeadersVisible = OptionsView.ShowIndicator;
-            d.AutoSizeColumnsMode = OptionsView.ColumnAutoWidth ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
-            if (OptionsView.ColumnAutoWidth)
+            // A DataGridView refuses Fill while a column is frozen (a Fixed column), which DevExpress allows: such a view keeps its widths.
+            bool fill = OptionsView.ColumnAutoWidth && !d.Columns.Cast<DataGridViewColumn>().Any(dc => dc.Frozen);
+            d.AutoSizeColumnsMode = fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            if (fill)
                 foreach (DataGridViewColumn dc in d.Columns) { var c = (GridColumn)dc.Tag; dc.FillWeight = Math.Max(1, c.Width); if (c.OptionsColumn.FixedWidth) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None; }
             d.CellBorderStyle = OptionsView.ShowVerticalLines == DefaultBoolean.False
                 ? (OptionsView.ShowHorizontalLines == DefaultBoolean.False ? DataGridViewCellBorderStyle.None : DataGridViewCellBorderStyle.SingleHorizontal)
