@@ -50,6 +50,10 @@ on conflict (id) do update set regular_name = coalesce(b2n_doc_type.regular_name
 insert into b2n_doc_form (id, doc_type_id, begin_date, doc_form_num, alt_name, can_correct, can_instantiate, attachments_set, disabled, sign_exec) values
   ('00000000-0000-0000-0004-000000099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '99026', 'Форма 99026', true, true, 0, false, false)
 on conflict (id) do update set alt_name = coalesce(b2n_doc_form.alt_name, excluded.alt_name);
+-- Its earlier version (the same template), valid until 2024: the version a document can be changed to («Изменить версию бланка»).
+insert into b2n_doc_form (id, doc_type_id, begin_date, end_date, doc_form_num, alt_name, can_correct, can_instantiate, attachments_set, disabled, sign_exec) values
+  ('00000000-0000-0000-0004-002010099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '2024-12-31', '99026', 'Форма 99026 (до 2025 г.)', true, true, 0, false, false)
+on conflict (id) do update set alt_name = coalesce(b2n_doc_form.alt_name, excluded.alt_name);
 insert into b2n_report_profile (id, doc_type_id, report_level_id, report_stream_type_id)
 select ('00000000-0000-0000-0005-0000990260' || q)::uuid, '00000000-0000-0000-0003-000000099026', ('00000000-0000-0000-0001-0000000000' || q)::uuid,
   'b94388e0-e474-4bc6-80d2-7cdd9950dfdc'
