@@ -15,10 +15,11 @@ namespace DrasaVex.CoreLib
 	{
 		public const string Delimiter = "$#$";
 
+		/// <summary>The record's own properties: those a framework base declares in another assembly (a CSLA child's IsNew, IsDirty, …) are no values.</summary>
 		private static PropertyInfo[] Props(Type aType)
 		{
 			return aType.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-				.Where(p => p.CanRead && p.GetIndexParameters().Length == 0).OrderBy(p => p.MetadataToken).ToArray();
+				.Where(p => p.CanRead && p.GetIndexParameters().Length == 0 && p.DeclaringType.Assembly == aType.Assembly).OrderBy(p => p.MetadataToken).ToArray();
 		}
 
 		/// <summary>One column per property (nullable types as their underlying type), one row per item.</summary>

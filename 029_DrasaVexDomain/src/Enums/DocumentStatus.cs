@@ -28,7 +28,7 @@ namespace DrasaVex.Domain.Enums
 		FormalLogicalCheck = 108,
 		Intermediate = 109,
 		NotAccepted = 110,
-		NotSigned = 111,
+		NotSigned = NotExist,
 		Opened = 112,
 		Original = 113,
 		Paid = 114,

@@ -319,11 +319,11 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                                                              ? CellKey.SimpleConvertCellNumber(tuple.Item2, item.PageNum, -1)
                                                              : CellKey.SimpleConvertCellNumber(tuple.Item2, -1, -1);
 
-                                        bc.SetValue(targetKey, _headBc.GetValue(headKey));
+                                        bc.SetValue(targetKey, _headBc.GetValue(headKey), iscreate: true);
                                     }
                                     else
                                     {
-                                        bc.SetValue(targetKey, tuple.Item2);
+                                        bc.SetValue(targetKey, tuple.Item2, iscreate: true);
                                     }
                                 }
                             }
@@ -358,11 +358,11 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                                                                  ? CellKey.SimpleConvertCellNumber(tuple.Item2, n, -1)
                                                                  : CellKey.SimpleConvertCellNumber(tuple.Item2, -1, -1);
 
-                                            bc.SetValue(targetKey, _headBc.GetValue(headKey));
+                                            bc.SetValue(targetKey, _headBc.GetValue(headKey), iscreate: true);
                                         }
                                         else
                                         {
-                                            bc.SetValue(targetKey, tuple.Item2);
+                                            bc.SetValue(targetKey, tuple.Item2, iscreate: true);
                                         }
                                     }
                                 }
@@ -462,6 +462,8 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                 WriteToLog("[выполнено]", Color.Green, true);
                 WriteToLog("    Перенос данных в документ ...", Color.Black, false);
 
+                // The cells are set with iscreate: a report without a window has no bindings for the
+                // cells of its dynamic sheets (a grid registers them when it shows a sheet).
                 await Task.Run(() =>
                                    {
                                        var bc = B2KeyBindingContainer.GetContainer(reportId.ToString());
@@ -478,11 +480,11 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                                                                         : CellKey.SimpleConvertCellNumber(tuple.Item2, -1,
                                                                                                           -1);
                                             
-                                                   bc.SetValue(targetKey, _headBc.GetValue(headKey));
+                                                   bc.SetValue(targetKey, _headBc.GetValue(headKey), iscreate: true);
                                                }
                                                else
                                                {
-                                                   bc.SetValue(targetKey, tuple.Item2);
+                                                   bc.SetValue(targetKey, tuple.Item2, iscreate: true);
                                                }
                                            }
                                        }
@@ -514,11 +516,11 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                                                                             : CellKey.SimpleConvertCellNumber(
                                                                                 tuple.Item2, -1, -1);
 
-                                                       bc.SetValue(targetKey, _headBc.GetValue(headKey));
+                                                       bc.SetValue(targetKey, _headBc.GetValue(headKey), iscreate: true);
                                                    }
                                                    else
                                                    {
-                                                       bc.SetValue(targetKey, tuple.Item2);
+                                                       bc.SetValue(targetKey, tuple.Item2, iscreate: true);
                                                    }
                                                }
                                            }
@@ -653,11 +655,11 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                                                              ? CellKey.SimpleConvertCellNumber(tuple.Item2, item.PageNum, -1)
                                                              : CellKey.SimpleConvertCellNumber(tuple.Item2, -1, -1);
 
-                                        bc.SetValue(targetKey, _headBc.GetValue(headKey));
+                                        bc.SetValue(targetKey, _headBc.GetValue(headKey), iscreate: true);
                                     }
                                     else
                                     {
-                                        bc.SetValue(targetKey, tuple.Item2);
+                                        bc.SetValue(targetKey, tuple.Item2, iscreate: true);
                                     }
                                 }
                             }
@@ -686,11 +688,11 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                                                                  ? CellKey.SimpleConvertCellNumber(tuple.Item2, n, -1)
                                                                  : CellKey.SimpleConvertCellNumber(tuple.Item2, -1, -1);
 
-                                            bc.SetValue(targetKey, _headBc.GetValue(headKey));
+                                            bc.SetValue(targetKey, _headBc.GetValue(headKey), iscreate: true);
                                         }
                                         else
                                         {
-                                            bc.SetValue(targetKey, tuple.Item2);
+                                            bc.SetValue(targetKey, tuple.Item2, iscreate: true);
                                         }
                                     }
                                 }
