@@ -37,6 +37,9 @@ namespace DrasaVex.Client.Desktop.ReportStream
         /// <param name="e">Аргументы события.</param>
        private void EntityOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            // Mono's binding does not push a member changed by the program to its controls: the controls bound to it read it here.
+            if (reportStreamEditBindingSource.Current == _entity)
+                foreach (Binding b in reportStreamEditBindingSource.CurrencyManager.Bindings) if (b.BindingMemberInfo.BindingField == e.PropertyName) b.ReadValue();
             #region Выбор Кода и Наименования получателя
             // ReceiverId is handled twice: this block serves Fns and Ofr, which pick from
             // FnsLookup, and the Pfr block further down reads FnsPfrLookup; both fill the same

@@ -61,6 +61,8 @@ namespace DevExpress.XtraGrid
             _grid.RaiseProcessGridKey(e);
             return e.Handled || base.ProcessCmdKey(ref msg, keyData);
         }
+        // Enter reaches the view's KeyDown, as in the real grid (Mono's grid takes it as a dialog key and raises no KeyDown).
+        protected override bool IsInputKey(Keys keyData) => (keyData & Keys.KeyCode) == Keys.Enter || base.IsInputKey(keyData);
         // Mono's grid selects the row under a right click alone; DevExpress keeps a selection the click falls in (the menu acts on it).
         protected override void OnMouseDown(MouseEventArgs e)
         {
@@ -93,6 +95,10 @@ namespace DevExpress.XtraGrid
         BaseView _mainView;
         int _init, _update;
 
+        // Mono's ContainerControl offers every key to the menus' shortcuts, which take the top-level control for a Form: in a
+        // popup (a drop-down) that cast threw InvalidCastException, so a grid there keeps its keys.
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData) => TopLevelControl is Form && base.ProcessCmdKey(ref msg, keyData);
+
         public GridControl()
         {
             Dgv = new GridDataView(this)
@@ -114,6 +120,8 @@ namespace DevExpress.XtraGrid
             var timer = new Timer { Interval = 400 };
             timer.Tick += (s, e) => { timer.Stop(); if (MainView is ColumnView cv) cv.FindFilterText = FindBox.Text; };
             FindBox.TextChanged += (s, e) => { timer.Stop(); timer.Start(); };
+            // Down in the find box goes on to the rows, as in the real grid.
+            FindBox.KeyDown += (s, e) => { if (e.KeyCode == Keys.Down) { e.Handled = true; Dgv.Focus(); } };
             close.Click += (s, e) => { FindBox.Text = ""; (MainView as ColumnView)?.HideFindPanel(); };
             Dgv.KeyDown += (s, e) => { if (e.Control && e.KeyCode == Keys.F && MainView is ColumnView cv) cv.ShowFindPanel(); };
             // Drops on the hosted grid are the control's own, as the real grid is one control.
