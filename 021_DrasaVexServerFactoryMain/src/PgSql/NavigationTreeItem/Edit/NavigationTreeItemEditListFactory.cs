@@ -244,6 +244,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
                         // branch-like types all collapse to НалоговыйПериод.
                         switch ((NavigatorItemType)Enum.Parse(typeof(NavigatorItemType),(dto1.LevelType)))
                         {
+                            // the catalogue's levels (b2n_report_level.level_type, PeriodType names): the year node opens its period list
+                            case NavigatorItemType.Month: case NavigatorItemType.Quarter: case NavigatorItemType.Semester: case NavigatorItemType.Year:
+                            case NavigatorItemType.Others: case NavigatorItemType.Else: case NavigatorItemType.RequestsAndLetters: case NavigatorItemType.Documents:
                             case NavigatorItemType.ОтчетныйПериод:
                                 LoadProperty(levelDto, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.ОтчетныйПериод);
                                 break;
