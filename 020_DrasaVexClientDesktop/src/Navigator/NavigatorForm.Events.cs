@@ -402,6 +402,9 @@ namespace DrasaVex.Client.Desktop.Navigator
                     case NavigatorItemType.Back:
                         NavigationTree.FocusedNode = NavigationTree.FocusedNode.ParentNode;
                         break;
+                    // a period row: the period list gives it its level's b2n_report_level.level_type (PeriodType names)
+                    case NavigatorItemType.Month: case NavigatorItemType.Quarter: case NavigatorItemType.Semester: case NavigatorItemType.Year:
+                    case NavigatorItemType.Others: case NavigatorItemType.Else: case NavigatorItemType.RequestsAndLetters: case NavigatorItemType.Documents:
                     case NavigatorItemType.RosstatRUCode:
                     case NavigatorItemType.RosstatRUCodeCity:
                     case NavigatorItemType.RosstatOKATO:
