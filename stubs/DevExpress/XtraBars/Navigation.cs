@@ -105,7 +105,8 @@ namespace DevExpress.XtraBars.Navigation
     {
         readonly TabPane _owner;
         internal NavigationPageCollection(TabPane owner) { _owner = owner; }
-        public void AddRange(NavigationPageBase[] pages) { foreach (var p in pages) Add(p); }
+        // The pages take the range's order: the designer adds them as controls first, in another order (SelectedPageIndex counts in this one).
+        public void AddRange(NavigationPageBase[] pages) { foreach (var p in pages) { Remove(p); Add(p); } }
         public void ForEach(Action<NavigationPageBase> action) { foreach (var p in this.ToList()) action(p); }
         public NavigationPageBase this[string name] => this.FirstOrDefault(p => p.Name == name || p.Caption == name);
         protected override void InsertItem(int index, NavigationPageBase item)

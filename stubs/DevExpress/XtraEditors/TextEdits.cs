@@ -336,7 +336,8 @@ namespace DevExpress.XtraEditors
 			dropDown = null; popupContent = null;
 			var e = new CloseUpEventArgs(accept ? GetPopupValue(content) : EditValue, accept);
 			CloseUp?.Invoke(this, e); Properties.RaiseCloseUp(this, e);
-			if (e.AcceptValue) SetEditValue(e.Value, true);
+			// a pick shows its value's text at once (the box showed it only once the focus left)
+			if (e.AcceptValue && SetEditValue(e.Value, true)) UpdateDisplay();
 			var ce = new ClosedEventArgs(accept ? PopupCloseMode.Normal : PopupCloseMode.Cancel);
 			Closed?.Invoke(this, ce); Properties.RaiseClosed(this, ce);
 			accept = false;
