@@ -154,6 +154,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         NavigationTree.FocusedNode = NavigationTree.FocusedNode.ParentNode;
                         break;
 
+                    case NavigatorItemType.Folder: // a folder row of a period's list (ReportSlotListViewModel gives its name)
                     case NavigatorItemType.ReportPeriod:
                         // Matching on the label separates period folders that share the same
                         // stream and period ids.

@@ -37,6 +37,21 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info
                 var stream = ctx.DbContext.B2NReportStream.Include(s => s.Receiver.B2NSubject).Include(s => s.Receiver2.B2NSubject)
                     .FirstOrDefault(s => s.Id == criteria.ReportStreamId);
                 string folder = criteria.FolderName ?? "";
+                // A period's own list shows its folders first (the tree's folder nodes), as rows the double-click opens.
+                if (criteria.FolderName == null)
+                    foreach (var name in ctx.DbContext.B2NVNavReportSlot.Where(s => s.ReportStreamId == criteria.ReportStreamId && s.ReportPeriodId == criteria.ReportPeriodId
+                            && s.FolderName != null && s.FolderName != "" && (criteria.IsBranch ? s.AllowedBranch == true : s.AllowedHead == true))
+                        .Select(s => s.FolderName).Distinct().ToList().OrderBy(NavigationTreeItem.Edit.NavigationTreeItemEditFactory.GetNavDirOrder))
+                    {
+                        var dir = new NavigatorReportSlotInfo();
+                        LoadProperty(dir, NavigatorReportSlotInfo.IdProperty, criteria.ReportPeriodId);
+                        LoadProperty(dir, NavigatorReportSlotInfo.ReportSlotNameProperty, name);
+                        LoadProperty(dir, NavigatorReportSlotInfo.ItemTypeProperty, NavigatorItemType.Folder);
+                        LoadProperty(dir, NavigatorReportSlotInfo.ImageIndexProperty, (int)NavigatorReportSlotImage.ReportFolder);
+                        LoadProperty(dir, NavigatorReportSlotInfo.ReportStreamIdProperty, criteria.ReportStreamId);
+                        LoadProperty(dir, NavigatorReportSlotInfo.PeriodIdProperty, criteria.ReportPeriodId);
+                        list.Add(dir);
+                    }
                 var rows = ctx.DbContext.B2NVNavReportSlot.Where(s => s.ReportStreamId == criteria.ReportStreamId
                         && s.ReportPeriodId == criteria.ReportPeriodId
                         && (s.FolderName ?? "") == folder
