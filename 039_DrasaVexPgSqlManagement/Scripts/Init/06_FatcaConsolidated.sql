@@ -29,3 +29,5 @@ where df.doc_form_num in ('1028', '830', '828')
 on conflict do nothing;
 -- The form catalogue (F12) groups forms by their alt name: a form without one takes its type's name.
 update b2n_doc_form df set alt_name = t.type_name from b2n_doc_type t where t.id = df.doc_type_id and df.alt_name is null;
+-- The document search (F11) lists forms by their type's regular name: a type without one takes its name.
+update b2n_doc_type set regular_name = type_name where regular_name is null;

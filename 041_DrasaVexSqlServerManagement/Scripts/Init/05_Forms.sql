@@ -44,4 +44,6 @@ WHERE df.[DOC_FORM_NUM] IN ('623', '748', '716', '739')
 GO
 -- The form catalogue (F12) groups forms by their alt name: a form without one takes its type's name.
 UPDATE df SET df.[ALT_NAME] = t.[TYPE_NAME] FROM [dbo].[B2N_DOC_FORM] df JOIN [dbo].[B2N_DOC_TYPE] t ON t.[ID] = df.[DOC_TYPE_ID] WHERE df.[ALT_NAME] IS NULL;
+-- The document search (F11) lists forms by their type's regular name: a type without one takes its name.
+UPDATE [dbo].[B2N_DOC_TYPE] SET [REGULAR_NAME] = [TYPE_NAME] WHERE [REGULAR_NAME] IS NULL;
 GO
