@@ -30,11 +30,11 @@ namespace DrasaVex.Domain.Enums
         Imns = Fns, Ind = Pfr, Ofr = FinMarket, Rfm = RosFinMon, Frs = Rpn, TaxSniffer = TaxMon, MchdDover = TrustMcd, Omsu = Pfr, Rosstat = RosStat, Alco = FsRar,
         Stream_IMNS = Fns, Stream_Ind = Pfr, Stream_FSS = Fss, Stream_Rosstat = RosStat, Stream_Fsrar = FsRar, Stream_OFR = FinMarket,
         Stream_Rfm = RosFinMon, Stream_Rpn = Rpn, Stream_TaxMonitoring = TaxMon, Stream_B2B = B2B, Stream_AttrCertif = TrustMcd,
-        // account-stream kinds of the licence engine (002 GearsPlane)
+        // account-stream kinds of the licence engine (002 GearsPlane); its SzvTd sets take the Ind (PFR) licences: the PFR stream
         FatcaClient = FinMarket, Taxmon = TaxMon,
         // names the licence map (010) uses
         ReportingInFtsOrFsrar = Fns, Indicators = Pfr, SocialTaxes = Fss, Fsrar = FsRar, Fsfm = FinMarket, Fm = RosFinMon, BtoB = B2B, Mchd = TrustMcd,
-        Nds = 101, Profit = 102, CapitalFee = 103, SzvTd = 104, SalaryReport = 105, Personnel = 106, Uslugi = 107, Fyuo = 108, SooBk = 109,
+        Nds = 101, Profit = 102, CapitalFee = 103, SzvTd = Pfr, SalaryReport = 105, Personnel = 106, Uslugi = 107, Fyuo = 108, SooBk = 109,
         EDO = B2B,
         FINMARK = FinMarket,
         FNS = Fns,

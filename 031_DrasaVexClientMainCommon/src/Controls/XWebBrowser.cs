@@ -200,8 +200,8 @@ namespace DrasaVex.Client.Main.Common.Controls
 			// 2ch Open new document for the htmlText
 			OpenNewDocument(true);
 
-			// 3ch Write htmlText to document
-			this.Document.Write(aHtmlText);
+			// 3ch Write htmlText to document (a host without a browser engine, e.g. Mono, makes none: the text stays for the menu actions)
+			this.Document?.Write(aHtmlText);
 
 			// 4ch Subscribe to document events 
 			SubscribeToDocumentEvents();

@@ -58,7 +58,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
         {
             var res = new OiDataTable("PersonID", typeof(Guid), "Surname", typeof(string), "Name", typeof(string), "Patronymic", typeof(string),
                 "Inn", typeof(string), "Snils", typeof(string), "PCertType", typeof(int), "PSeries", typeof(string), "PNumber", typeof(string),
-                "BirthDate", typeof(DateTime?), "ResidentStatus", typeof(int?), "CitizenshipID", typeof(int?), "TabNumber", typeof(string));
+                "BirthDate", typeof(DateTime?), "ResidentStatus", typeof(int?), "CitizenshipID", typeof(int?), "TabNumber", typeof(string), "DismissDate", typeof(DateTime?));
             using (var db = aCtx.GetDbManager())
             {
                 var rows = from p in db.DbContext.B2NPfrPersons.Where(x => x.EmployerTpId == aEmployerTpID)
@@ -68,7 +68,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
                            select new { p, c };
                 foreach (var x in rows.ToList())
                     res.AddRow(x.p.Id, x.p.Surname, x.p.Name, x.p.Patronymic, x.p.Inn, x.p.Snils, x.c == null ? 0 : x.c.TypeId ?? 0, x.c?.Series, x.c?.Number,
-                        x.p.BirthDate, (int?)x.p.ResidentStatus, x.p.CitizenshipId, x.p.TabNumber);
+                        x.p.BirthDate, (int?)x.p.ResidentStatus, x.p.CitizenshipId, x.p.TabNumber, x.p.DismissDate);
             }
             return res;
         }
