@@ -59,8 +59,9 @@ namespace DrasaVex.Core.Utils
         public static bool IsNotNormalized(this string formNum) => IsAnyBigData(formNum);
         public static bool IsOnlyDebug(this string formNum) => In(formNum, OnlyDebug);
         public static bool IsMessageDelayThreeMonth(this string formNum) => In(formNum, DelayThreeMonth);
-        /// <summary>Forms exchanged with the universal interface tables (MS SQL only): the big-data ones.</summary>
-        public static bool IsImportUinITTable(this string formNum) => IsNdsBigData(formNum) || IsInoBigData(formNum);
+        /// <summary>Forms exchanged with the universal interface tables (MS SQL only): the big-data ones, and the CRS/FATCA forms whose
+        /// dictionary cells the editor refills after such an import (FormDocument's import from them).</summary>
+        public static bool IsImportUinITTable(this string formNum) => IsNdsBigData(formNum) || IsInoBigData(formNum) || IsFillDictForms(formNum);
         public static bool IsExportUinITTable(this string formNum) => IsImportUinITTable(formNum);
     }
 }
