@@ -106,7 +106,7 @@ namespace DrasaVex.Tests
                 try { return DoImport(); } catch (Exception e) { return new[] { e.ToString() }; }   // the domain's exceptions may not cross
             }
 
-            string[] DoImport()
+            static void Desktop()
             {
                 B2LocalContext.IsPgSql = true;
                 var uc = new UnityContainer();
@@ -115,8 +115,10 @@ namespace DrasaVex.Tests
                 ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(uc));
                 ApplicationContext.ClientContext.SetIsDebugMode(false);
                 ApplicationContext.ClientContext.SetSecurityMode(AppSettingsEdit.Obj.SecurityMode);
-                Templates();
+            }
 
+            static Guid[] Stream()
+            {
                 var inn = "76" + DateTime.Now.Ticks % 100000000;
                 var ids = new DataPortalTests.Side().Seed(inn);
                 var rs = ReportStreamEdit.NewReportStream(ids[0]);
@@ -125,10 +127,56 @@ namespace DrasaVex.Tests
                 rs.ReceiverCode = "7701";
                 rs.ReceiverName = "ИФНС 7701";
                 rs.ReportStreamShortName = "Excel " + inn;
-                var docId = Document(ids[0], rs.Save().Id);
+                return new[] { ids[0], rs.Save().Id };
+            }
+
+            string[] DoImport()
+            {
+                Desktop();
+                Templates();
+                var ids = Stream();
+                var docId = Document(ids[0], ids[1]);
 
                 return Run(docId, new[] { "1", null, "ТОВАР-1", "Шт" }, new[] { "2", null, "ТОВАР-2", null, "Коробка" })
                     .Concat(Run(docId, new[] { "7", null, "ТОВАР-7" })).ToArray();
+            }
+
+            /// <summary>
+            /// A CRS (716) document of the shipped form with an account number on its first sheet, exported as the editor's «Экспортировать
+            /// сведения о счетах в Excel-файл» does (ReportOESR over the shipped template); gives the texts of the legal persons' sheet.
+            /// </summary>
+            public string[] CrsExport()
+            {
+                try
+                {
+                    Desktop();
+                    Programs.CopyTemplates();
+                    var ids = Stream();
+                    var doc = Guid.NewGuid();
+                    using (var db = new B2PgDbContext())
+                    {
+                        db.B2NDocument.Add(new B2NDocument { Id = doc, DocTypeId = new Guid("639365BC-9DBB-4F81-ACA1-27B02760AE29"), Status = 1, TaxPayerId = ids[0],
+                            DocNumber = 1, DocVersion = DateTime.Now, KondcGuid = "", InstanceNumber = 1, ReportPeriodId = new Guid("00000000-0000-0000-0002-202500000016"),
+                            DocFormId = new Guid("8E2CEBF7-3D28-468F-BD6B-AAC5A13F5A43"), ReportStreamId = ids[1] });
+                        db.SaveChanges();
+                    }
+                    var dm = new DocMan(doc);
+                    var page = dm.getDynamicPagesIndexes("010000000000").DefaultIfEmpty(-1).First();
+                    if (page < 0) page = dm.appendDynaSheet("010000000000");
+                    dm.SetCellValue("40817810000000000001", "010000500002", page);
+                    dm.saveImport();
+                    var path = Path.Combine(Programs.TempDir(), "crs.xlsx");
+                    var ok = new DrasaVex.Client.Exchange.Excel.OESR_Template.CRS_06_2023.ReportOESR(new ExcelRepParams { docFormNum = "716", docID = doc,
+                        fileNames = new[] { Path.Combine(Programs.Bin, "Xml", "B2N", "Xlsx", "master_CRS_2022_ф5-06_2023-03-31.xlsx") }, dstPath = path }).exec();
+                    if (!ok) return new[] { "export failed" };
+                    using (var xl = SpreadsheetDocument.Open(path, false))
+                    {
+                        var sheet = xl.WorkbookPart.Workbook.Descendants<Sheet>().Single(x => x.Name == "Счета ЮЛ (СБОЮЛ)");
+                        return ((WorksheetPart)xl.WorkbookPart.GetPartById(sheet.Id)).Worksheet.Descendants<Row>().Where(r => r.RowIndex > 2)
+                            .Select(r => string.Join("|", r.Elements<Cell>().Select(c => c.CellValue?.Text).Where(t => !string.IsNullOrEmpty(t)))).ToArray();
+                    }
+                }
+                catch (Exception e) { return new[] { e.ToString() }; }
             }
 
             /// <summary>Imports the rows as FormDocument's command does; gives back the result, the messages shown and the cells read back through a new DocMan.</summary>
@@ -143,6 +191,26 @@ namespace DrasaVex.Tests
                     .Concat(read.SelectMany(i => new[] { dm.getDynaRowCellValue("010000100001", i), dm.getDynaRowCellValue("010000100003", i),
                         dm.getDynaRowCellValue("010000100004", i), dm.getDynaRowCellValue("010000100005", i) })).ToArray();
             }
+        }
+
+        static T InServerDomain<T>(Func<Side, T> run)
+        {
+            Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
+                "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
+            var file = Path.Combine(Programs.TempDir(), "server.config");
+            File.Copy(Path.Combine(Programs.Bin, "..", "033_part", "App.config"), file);
+            var domain = AppDomain.CreateDomain("excel", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
+            try { return run((Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName)); }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        [Fact]
+        public void CrsAccountsAreExportedToTheShippedExcelTemplate()
+        {
+            var rows = InServerDomain(side => side.CrsExport());
+            Assert.True(rows.Length == 1, string.Join("\n", rows));
+            Assert.StartsWith("1|", rows[0]);                          // the row number, then the account's cells
+            Assert.Contains("|40817810000000000001", rows[0]);
         }
 
         [Fact]

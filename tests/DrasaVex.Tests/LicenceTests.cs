@@ -18,13 +18,14 @@ namespace DrasaVex.Tests
 {
     /// <summary>
     /// The licence engine (002) run in-process behind its query dispatcher, with the database side
-    /// answered by a test portal that holds one taxpayer's FNS stream and no licence; the client (010)
+    /// answered by a test portal that holds one taxpayer's FNS and PFR streams and no licence; the client (010)
     /// turns the engine's answers into its limits and messages. No key, no TestNewLics value.
     /// </summary>
     public class LicenceTests
     {
         static int DocsInPeriod;
         static readonly Guid Stream = new Guid("6f1c2d1e-0000-4000-8000-000000000001");
+        static readonly Guid PfrStream = new Guid("6f1c2d1e-0000-4000-8000-000000000002");
 
         /// <summary>What the server's database would answer: one FNS stream, no licence records.</summary>
         class DbPortal : RealProxy
@@ -49,6 +50,8 @@ namespace DrasaVex.Tests
                         "ContoraCode2", typeof(string), "LastYear", typeof(int), "LastMonth", typeof(int));
                     t.AddRow(Stream, (int)PersonNature.LegalPerson, "ООО Тест", "7707083893", "770701001", (int)TaxPayerTypeEnum.Osno,
                         "", (int)ReportStreamType.Fns, "ООО Тест", "7707", "", 0, 0);
+                    t.AddRow(PfrStream, (int)PersonNature.LegalPerson, "ООО Тест", "7707083893", "770701001", (int)TaxPayerTypeEnum.Osno,
+                        "", (int)ReportStreamType.Pfr, "ООО Тест", "087001", "", 0, 0);
                     ret = t;
                 }
                 else if (Tables.TryGetValue(m.Name, out var cols))
@@ -129,6 +132,19 @@ namespace DrasaVex.Tests
             Assert.Contains("не более", over.ErrorMessage);
             Console.WriteLine("engine: " + over.ErrorMessage);
             Assert.Equal(SolvMessages.cStdCaptionLimit_Gray, SolvMessages.GetCaption_StdLimit(over.Power));
+        }
+
+        [Fact]
+        public void WithoutALicenceAPfrDocumentHoldsOnePersonInFull()
+        {
+            var month = B2WMonth.Month01 + (DateTime.Today.Month - 1);
+            var answer = Ask<TrSolvResponse>(QueryType.SolverSolvePeriodAndDocument,
+                new TrSolvRequestData { AccStreamID = PfrStream, PeriodYear = DateTime.Today.Year, PeriodMonthID = month, TemplTypeID = Guid.NewGuid() });
+            Assert.Equal(SolvPower.Gray, answer.Power);
+            // what the SZV-M editor and its export ask (010 SolverRequest): base mode's one person
+            Assert.Equal(1, new SolverRequest(true).GetPfrWorkersLimit(PfrStream, DateTime.Today.Year, month, Guid.NewGuid()));
+            SolvMessages.GetMessage_SubDocsLimitExceededWarningInEditor(answer.Power, answer.WorkersCount, 2, out var text, out var caption);
+            Assert.Contains("ограничено 1.", text);
         }
     
         [Fact]
