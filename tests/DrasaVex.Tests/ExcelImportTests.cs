@@ -193,21 +193,21 @@ namespace DrasaVex.Tests
             }
         }
 
-        static T InServerDomain<T>(Func<Side, T> run)
+        /// <summary>The domain with the server's config; it stays loaded (Mono's unload of a domain that has run EF can bring the test host down).</summary>
+        static readonly Lazy<Side> Server = new Lazy<Side>(() =>
         {
             Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
                 "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
             var file = Path.Combine(Programs.TempDir(), "server.config");
             File.Copy(Path.Combine(Programs.Bin, "..", "033_part", "App.config"), file);
             var domain = AppDomain.CreateDomain("excel", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
-            try { return run((Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName)); }
-            finally { AppDomain.Unload(domain); }
-        }
+            return (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
+        });
 
         [Fact]
         public void CrsAccountsAreExportedToTheShippedExcelTemplate()
         {
-            var rows = InServerDomain(side => side.CrsExport());
+            var rows = Server.Value.CrsExport();
             Assert.True(rows.Length == 1, string.Join("\n", rows));
             Assert.StartsWith("1|", rows[0]);                          // the row number, then the account's cells
             Assert.Contains("|40817810000000000001", rows[0]);
@@ -216,24 +216,11 @@ namespace DrasaVex.Tests
         [Fact]
         public void AWorkbookImportsIntoTheDynamicRowsOfTheDocument()
         {
-            Programs.Succeeds("B2NextPgSqlManagement.exe", null, "-h", "127.0.0.1", "-d", "balance2n", "-U", "b2app", "-W", "b2app",
-                "-AU", "drasavex", "-AP", "drasavex", "-co", "C.UTF-8", "-ct", "C.UTF-8", "-verysilent");
-            var file = Path.Combine(Programs.TempDir(), "server.config");
-            File.Copy(Path.Combine(Programs.Bin, "..", "033_part", "App.config"), file);
-            var domain = AppDomain.CreateDomain("excel", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file });
-            try
-            {
-                var side = (Side)domain.CreateInstanceAndUnwrap(typeof(Side).Assembly.FullName, typeof(Side).FullName);
-                var r = side.Import();
-                Assert.True(r[0] == "True" && r[12] == "True", string.Join("\n", r));
-                Assert.Equal(new[] { "", "", "2", "1", "ТОВАР-1", "Шт", "", "2", "ТОВАР-2", "", "Коробка" }, r.Take(12).Skip(1).ToArray());
-                // a second import replaces the section's rows (the warning FormDocument asks first)
-                Assert.Equal(new[] { "", "", "1", "7", "ТОВАР-7", "", "" }, r.Skip(13).ToArray());
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
+            var r = Server.Value.Import();
+            Assert.True(r[0] == "True" && r[12] == "True", string.Join("\n", r));
+            Assert.Equal(new[] { "", "", "2", "1", "ТОВАР-1", "Шт", "", "2", "ТОВАР-2", "", "Коробка" }, r.Take(12).Skip(1).ToArray());
+            // a second import replaces the section's rows (the warning FormDocument asks first)
+            Assert.Equal(new[] { "", "", "1", "7", "ТОВАР-7", "", "" }, r.Skip(13).ToArray());
         }
     }
 }
