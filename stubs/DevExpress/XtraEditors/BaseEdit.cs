@@ -54,10 +54,12 @@ namespace DevExpress.XtraEditors
 			DataBindings.CollectionChanged += (s, e) => { if (e.Action == CollectionChangeAction.Add && e.Element is Binding b) b.Parse += ParseEmptyToNull; };
 		}
 
-		/// <summary>An empty editor writes null to a nullable data member (Mono's Binding would write DBNull, which such a member refuses).</summary>
+		/// <summary>An empty editor writes null to a nullable data member and "" to a string one, as its EditValue is (Mono's Binding would
+		/// write DBNull, which such a member refuses).</summary>
 		static void ParseEmptyToNull(object sender, ConvertEventArgs e)
 		{
 			if ((e.Value == null || e.Value == DBNull.Value) && e.DesiredType != null && Nullable.GetUnderlyingType(e.DesiredType) != null) e.Value = null;
+			else if (e.Value == DBNull.Value && e.DesiredType == typeof(string)) e.Value = "";
 		}
 
 		protected virtual RepositoryItem CreateRepositoryItem() => new RepositoryItem();
