@@ -34,6 +34,14 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void TheProtocolBrowserTakesItsTextWhereTheHostHasNoBrowserEngine()
+        {
+            // the export protocol's window (040 LogBrowserForm) shows its report this way; under Mono no document is made
+            using (var browser = new XWebBrowser())
+                browser.DisplayHtml("<p>Ошибки и замечания отсутствуют.</p>");
+        }
+
+        [Fact]
         public void AddressItemsSplitIntoNameAndAbbreviation()
         {
             Assert.True(AddrUtils.SplitAddressItem("10-ый Пигмалионовский проезд", out var name, out var abbrev));

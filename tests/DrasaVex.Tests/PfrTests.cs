@@ -167,6 +167,10 @@ namespace DrasaVex.Tests
                 return id;
             }
 
+            /// <summary>The columns the person dictionary's dialog (PfrPersonsListForm2) reads from the tax payer's person list.</summary>
+            public string PersonListColumns() =>
+                string.Join("|", DrasaVex.Domain.Queries.WcfPfrPersonQueries.GetPfrPersonsInfoList_Solo(Guid.NewGuid()).Columns.Select(c => c.Name));
+
             /// <summary>The stream form's save of a typed PFR office: the office of the code under the PFR agency.</summary>
             public Guid? PfrOffice(string code, string name) =>
                 DrasaVex.Domain.B2WMasterImport.B2NImportContora.Command.GetOrAddContoraCommand.Execute(code, (int)StateAgencyType.Pfr, name);
@@ -228,6 +232,12 @@ namespace DrasaVex.Tests
             var added = d.Client.PfrOffice(code, "ОСФР " + code);
             Assert.NotNull(added);
             Assert.Equal(added, d.Client.PfrOffice(code, "другое"));
+        }
+
+        [Fact]
+        public void ThePersonListGivesTheDismissDateItsDialogReads()
+        {
+            Assert.Contains("|DismissDate", d.Client.PersonListColumns());
         }
 
         [Fact]
