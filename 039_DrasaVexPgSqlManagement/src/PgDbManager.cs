@@ -769,6 +769,9 @@ namespace DrasaVex.PgSqlManagement
                         LogHelper.LogError(_logWriter, ex.ToString());
                         throw;
                     }
+                    // The views are "create or replace" scripts: recreated, so that an update brings their changes too.
+                    LogHelper.LogInfo(_logWriter, "Пересоздание представлений.");
+                    CreateViews();
 
                     break;
             }

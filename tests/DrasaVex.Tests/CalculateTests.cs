@@ -10,7 +10,13 @@ using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Solver;
+using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Core;
+using DrasaVex.Domain.BranchOffice.DocumentToPost.Criteria;
+using DrasaVex.Domain.BranchOffice.DocumentToPost.Edit;
+using DrasaVex.Domain.DocForm.Changer;
+using DrasaVex.Domain.DocForm.Info;
+using DrasaVex.Domain.Document.Command;
 using DrasaVex.Domain.DocumentLight.Criteria;
 using DrasaVex.Domain.DocumentLight.Edit;
 using DrasaVex.Domain.Enums;
@@ -18,6 +24,8 @@ using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
+using DrasaVex.Domain.ReportStreamInBranch.Command;
+using DrasaVex.Domain.ReportStreamInBranch.Criteria;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Util;
 using DrasaVex.Domain.UniInterfaceTable.Command;
@@ -25,6 +33,7 @@ using DrasaVex.Domain.UniInterfaceTable.Criteria;
 using DrasaVex.Domain.UniInterfaceTable.Info;
 using DrasaVex.Server.Factory.Main.PgSqlServer;
 using Prism.Events;
+using System.Xml.Linq;
 using Unity;
 using Unity.ServiceLocation;
 using Xunit;
@@ -298,6 +307,80 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>
+            /// «Изменить версию бланка»: the versions of the document's form its dialog offers (DocFormInfoList.GetHistoryForDocType), the earlier
+            /// one saved for the document (DocFormChangerEditList, as the dialog saves it), then the actual one again (UpdateDocFormCommand, as on opening).
+            /// </summary>
+            public string[] FormVersion()
+            {
+                var ids = Seed();
+                string docId = null;
+                try
+                {
+                    docId = NewDocument(ids);
+                    var doc = Guid.Parse(docId);
+                    var versions = DocFormInfoList.GetHistoryForDocType(ids[7], 2025);
+                    var earlier = versions.Single(f => f.Id != ids[6]).Id.Value;
+                    var list = DocFormChangerEditList.GetDocuments(new List<Guid> { doc });
+                    list[0].NewDocFormId = earlier;
+                    list.Save();
+                    var changed = NavigatorReportSlotInfo.GetObject(doc);
+                    UpdateDocFormCommand.Execute(doc, ObsoleteDocFormActions.Update);
+                    return new[] { versions.Count.ToString(), (changed.DocFormId == earlier) + ":" + changed.IsActualDocForm + ":" + changed.ObsoleteFormNotify,
+                        (NavigatorReportSlotInfo.GetObject(doc).DocFormId == ids[6]).ToString() };
+                }
+                finally
+                {
+                    Drop(ids, docId);
+                }
+            }
+
+            /// <summary>
+            /// The property tax's branches: a head document whose two sheets of section 2 name two branches (saved as the desktop's first save),
+            /// read by 748's group_operations/scattering as the branch wizards read it: the branch streams the stream wizard offers to create, and
+            /// the branches the posting wizard lists (before their streams exist).
+            /// </summary>
+            public string[] Branches()
+            {
+                var ids = Seed();
+                string docId = null;
+                try
+                {
+                    Guid stream = ids[0], period, form, type;
+                    using (var db = new B2PgDbContext())
+                    {
+                        var slot = db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == "748" && s.PeriodEndDate == new DateTime(2026, 12, 31));
+                        period = slot.ReportPeriodId.Value; form = slot.DocFormId.Value; type = slot.DocTypeId.Value;
+                    }
+                    var reportId = docs.CreateNewDocument(stream, period, form, ids[1], "748", type).ToString();
+                    var report = B2StandardReport.GetItem(reportId);
+                    B2DynamicContainer.Instance.AddSheet(reportId, "010000000000");
+                    for (int n = 0; n < 2; n++)
+                    {
+                        report.Bk.SetValue(CellKey.ConvertCellNumber("010090100003", numsheet: n), "77010" + (n + 2) + "001", iscreate: true);
+                        report.Bk.SetValue(CellKey.ConvertCellNumber("010090200003", numsheet: n), "7701", iscreate: true);
+                        report.Bk.SetValue(CellKey.ConvertCellNumber("010090300003", numsheet: n), "ОП " + n, iscreate: true);
+                    }
+                    report.SaveReport(false, false, false, false, false);
+                    docId = report.ReportPar.DocId;
+                    B2StandardReport.ClearReport(reportId);
+
+                    var node = XDocument.Load(Path.Combine(Application.StartupPath, "Templates", "748.xml")).Root.Element("group_operations").Element("scattering");
+                    var sc = new PostStreamsToBranchCriteria(Guid.Parse(docId), ids[1], "748", stream) { ReportPartKeyTmpl = (string)node.Attribute("ScanMask"),
+                        BranchKppKeyTmpl = (string)node.Attribute("BranchKpp"), BranchNameKeyTmpl = (string)node.Attribute("BranchName"),
+                        ReceiverCodeKeyTmpl = (string)node.Attribute("AccStreamImns"), OktmoKeyTmpl = "", CalcFlag = "", MainOrgMethod = ScatterMainOrgMethod.KppCompare };
+                    var offered = ValidateBeforePostStreamsCommand.Execute(sc).Result;
+                    var pc = new PostProfitToBranchCriteria(Guid.Parse(docId), "748", type, ids[1]) { ReportPartKeyTmpl = sc.ReportPartKeyTmpl,
+                        BranchKppKeyTmpl = sc.BranchKppKeyTmpl, BranchNameKeyTmpl = sc.BranchNameKeyTmpl, ReceiverCodeKeyTmpl = sc.ReceiverCodeKeyTmpl, CalcFlag = "" };
+                    return new[] { string.Join("|", offered.Select(l => l.NewBranchKpp + ":" + l.EffectiveReceiverCode + ":" + l.NewBranchName + ":" + (l.Action == ScatterStreamAction.CreateNew))),
+                        string.Join("|", DocumentToPostEditEditList.GetList(pc).Select(r => r.BranchKpp + ":" + (r.ScatterActionValue == ScatterAction.Unknown))) };
+                }
+                finally
+                {
+                    Drop(ids, docId);
+                }
+            }
+
             /// <summary>«Изменить статус по ТКС» → «Принят» + «Сдан» as OuterTKS stores it, then the slot's correction.</summary>
             public string[] Correction()
             {
@@ -333,6 +416,23 @@ namespace DrasaVex.Tests
             Assert.Equal("True", r[1]);                         // a workflow file is loaded: view/export are offered
             Assert.Equal(Form, r[2]);                           // the signing dialog's document (021's DocumentLightEditFactory)
             Assert.Equal("2", r[3]);                            // createdocument writes the instance number asked
+        }
+
+        [Fact]
+        public void TheFormVersionIsChangedToTheEarlierOneAndBackToTheActualOne()
+        {
+            var r = d.Server.FormVersion();
+            Assert.Equal("2", r[0]);                            // 039 ships an earlier version of 99026
+            Assert.Equal("True:False:True", r[1]);              // the document on it: not actual for its period, marked for the notice on opening
+            Assert.Equal("True", r[2]);
+        }
+
+        [Fact]
+        public void TheHeadsPropertyTaxNamesTwoBranchesForTheBranchWizards()
+        {
+            var r = d.Server.Branches();
+            Assert.Equal("770102001:7701:ОП 0:True|770103001:7701:ОП 1:True", r[0]);   // both sheets of section 2 stored and read
+            Assert.Equal("770102001:True|770103001:True", r[1]);   // no branch stream yet to post to
         }
 
         [Fact]

@@ -19,7 +19,7 @@ create or replace view b2n_v_nav_report_slot as select
   d.doc_number::int4 as doc_number,
   d.signing_date::date as signing_date,
   d.id::uuid as doc_id,
-  df.id::uuid as doc_form_id,
+  coalesce(d.doc_form_id, df.id)::uuid as doc_form_id,
   pd.date_of_report::date as date_of_report,
   pd.date_of_report_fl::date as date_of_report_fl,
   rst.code::int4 as report_stream_type_code,
@@ -33,7 +33,7 @@ create or replace view b2n_v_nav_report_slot as select
   sa.short_name::text as acc_sign,
   se.short_name::varchar as exec_sign,
   sv.short_name::text as envoy_sign,
-  df.doc_form_num::varchar as doc_form_num,
+  coalesce((select f.doc_form_num from b2n_doc_form f where f.id = d.doc_form_id), df.doc_form_num)::varchar as doc_form_num,
   dt.id::uuid as doc_type_id,
   dt.type_name::varchar as doc_type_name,
   dt.description::varchar as doc_type_description,
@@ -61,7 +61,8 @@ create or replace view b2n_v_nav_report_slot as select
   false::bool as is_error,
   pd.id::uuid as prof_detail_id,
   d.obsolete_form_notify::bool as obsolete_form_notify,
-  not df.disabled and df.begin_date <= per.end_date and (df.end_date is null or df.end_date >= per.end_date)::bool as is_actual_doc_form,
+  coalesce((select not f.disabled and f.begin_date <= per.end_date and (f.end_date is null or f.end_date >= per.end_date) from b2n_doc_form f where f.id = d.doc_form_id),
+    not df.disabled and df.begin_date <= per.end_date and (df.end_date is null or df.end_date >= per.end_date))::bool as is_actual_doc_form,
   tp.tax_payer_type::int2 as tax_payer_type,
   d.calc_status::int2 as calc_status,
   d.check_status::int2 as check_status,
@@ -82,7 +83,7 @@ join b2n_report_period per on per.id = pd.report_period_id
 join b2n_report_level lvl on lvl.id = per.report_level_id
 join b2n_doc_form df on df.id = pd.doc_form_id
 join b2n_doc_type dt on dt.id = df.doc_type_id
-left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_form_id = df.id
+left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_type_id = df.doc_type_id
 left join b2n_state_agency_office o1 on o1.id = rs.receiver_id left join b2n_state_agency a1 on a1.id = o1.state_agency_id left join b2n_subject r1 on r1.id = o1.subject_id
 left join b2n_state_agency_office o2 on o2.id = rs.receiver2_id left join b2n_state_agency a2 on a2.id = o2.state_agency_id left join b2n_subject r2 on r2.id = o2.subject_id
 left join b2n_employee eh on eh.id = coalesce(d.head_sign_id, rs.head_sign_id) left join b2n_private_person ph on ph.id = eh.private_person_id left join b2n_subject sh on sh.id = ph.subject_id

@@ -31,14 +31,14 @@ create or replace view b2n_v_report_slot as select
   lvl.id::uuid as report_level_id,
   pd.date_of_report::date as slot_date_of_report,
   pd.date_of_report_fl::date as slot_date_of_report_fl,
-  df.id::uuid as doc_form_id,
+  coalesce(d.doc_form_id, df.id)::uuid as doc_form_id,
   per.id::uuid as report_period_id,
   dt.type_name::varchar as doc_type_type_name,
   dt.description::varchar as doc_type_description,
   dt.regular_name::varchar as doc_type_regular_name,
   dt.knd::varchar as doc_type_knd,
   dt.order_num::int4 as doc_type_order_num,
-  df.doc_form_num::varchar as doc_form_num,
+  coalesce((select f.doc_form_num from b2n_doc_form f where f.id = d.doc_form_id), df.doc_form_num)::varchar as doc_form_num,
   df.begin_date::date as doc_form_begin_date,
   df.end_date::date as doc_form_end_date,
   df.doc_type_id::uuid as doc_form_doc_type_id,
@@ -114,7 +114,7 @@ join b2n_report_period per on per.id = pd.report_period_id
 join b2n_report_level lvl on lvl.id = per.report_level_id
 join b2n_doc_form df on df.id = pd.doc_form_id
 join b2n_doc_type dt on dt.id = df.doc_type_id
-left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_form_id = df.id
+left join b2n_document d on d.report_stream_id = rs.id and d.report_period_id = per.id and d.doc_type_id = df.doc_type_id
 left join b2n_state_agency_office o1 on o1.id = rs.receiver_id left join b2n_state_agency a1 on a1.id = o1.state_agency_id left join b2n_subject r1 on r1.id = o1.subject_id
 left join b2n_state_agency_office o2 on o2.id = rs.receiver2_id left join b2n_state_agency a2 on a2.id = o2.state_agency_id left join b2n_subject r2 on r2.id = o2.subject_id
 left join b2n_employee eh on eh.id = coalesce(d.head_sign_id, rs.head_sign_id) left join b2n_private_person ph on ph.id = eh.private_person_id left join b2n_subject sh on sh.id = ph.subject_id
