@@ -218,6 +218,40 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
+            /// The editor's «Выгрузить в XML» of a saved document (Exporter, through the KPR exporter: the catalogue's export format xml,
+            /// 040's registry branch, its exchange template and schema check) and the file loaded into another tax payer's document of the
+            /// form (Importer, as «Загрузить из XML» and the navigator's «Загрузить в документ»), which is read back.
+            /// </summary>
+            public string[] ExchangeXml(string value)
+            {
+                Guid[] ids = Seed(), to = Seed();
+                string docId = null, toId = null;
+                try
+                {
+                    var reportId = docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString();
+                    var report = B2StandardReport.GetItem(reportId);
+                    report.Bk.SetValue(A, value, iscreate: true);
+                    report.SaveReport(false, false, false, false, false);
+                    docId = report.ReportPar.DocId;
+                    B2StandardReport.ClearReport(reportId);
+                    toId = NewDocument(to);
+                    string folder = Programs.TempDir();
+                    var exporter = new DrasaVex.Client.Main.Export.Exporter();
+                    bool exported = exporter.ExportDocument(Guid.Parse(docId), folder);
+                    var imported = DrasaVex.Client.Main.Export.Importer.ImportFileToDocument(Guid.Parse(toId), Directory.GetFiles(folder, "*.xml").Single());
+                    var back = new B2StandardReport(new ReportParams(toId));
+                    var r = new[] { exported + ":" + exporter.ExportResult.MaxErrorLevel(), imported.ImportedDocsCount().ToString(), back.Bk.GetValue(A) };
+                    B2StandardReport.ClearReport(back.ReportId);
+                    return r;
+                }
+                finally
+                {
+                    Drop(to, toId);
+                    Drop(ids, docId);
+                }
+            }
+
+            /// <summary>
             /// The editor's exchange with the universal interface tables (ExchangeUniITForm): the outside system's load document for
             /// the document's form, tax payer and period is listed, loaded into the document's cell, and the document unloaded back.
             /// </summary>
@@ -406,6 +440,15 @@ namespace DrasaVex.Tests
             Assert.Equal("99026:1:Готов к загрузке", r[0]);   // the outside system's document for this form, tax payer and period
             Assert.Equal("777", r[1]);                          // its cell in the document's cell 010
             Assert.Equal("1:Выгружен", r[2]);                   // and the document's cell back in the unload tables
+        }
+
+        [Fact]
+        public void AnExportedXmlFileLoadsIntoADocumentOfTheForm()
+        {
+            var r = d.Server.ExchangeXml("4321");
+            Assert.Equal("True:None", r[0]);                    // written and accepted by the form's schema
+            Assert.Equal("1", r[1]);
+            Assert.Equal("4321", r[2]);                         // the file's line 010 in the other document
         }
 
         [Fact]

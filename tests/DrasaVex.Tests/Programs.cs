@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace DrasaVex.Tests
 {
@@ -50,10 +51,10 @@ namespace DrasaVex.Tests
             return dir;
         }
 
-        /// <summary>The program's templates (026's, in bin) where the running program reads them: beside it.</summary>
+        /// <summary>The program's templates (026's and 040's exchange files, in bin) where the running program reads them: beside it.</summary>
         public static void CopyTemplates()
         {
-            foreach (var t in Directory.GetFiles(Path.Combine(Bin, "Templates"), "*.xml", SearchOption.AllDirectories))
+            foreach (var t in new[] { "Templates", "Xml" }.SelectMany(d => Directory.GetFiles(Path.Combine(Bin, d), "*.x*", SearchOption.AllDirectories)))
             {
                 var to = Path.Combine(System.Windows.Forms.Application.StartupPath, t.Substring(Bin.Length + 1));
                 Directory.CreateDirectory(Path.GetDirectoryName(to));

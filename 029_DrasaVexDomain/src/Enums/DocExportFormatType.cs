@@ -8,7 +8,7 @@ namespace DrasaVex.Domain.Enums
 		None,
 		Xml,
 		Txt,
-		Kpr,
+		Kpr = Xml,
 		Text = Txt,
 	}
 }

@@ -43,13 +43,15 @@ cross join (values (1, 1, 1), (2, 2, 2), (3, 3, 3), (4, 4, 4), (5, 5, 5), (6, 6,
   (12, 12, 12), (13, 1, 3), (14, 4, 6), (15, 7, 9), (16, 10, 12), (17, 1, 12)) as m (b2w, m1, m2)
 on conflict do nothing;
 
--- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, in the folder «Отчетность», due the 25th day after its quarter.
+-- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, in the folder «Отчетность», due the 25th day after its quarter;
+-- its export format xml (021 GetExportFormatsOfAllForms) exchanges it through 040's registry branch and Xml\B2W\ExpImpTemplate\99026x.xml.
 insert into b2n_doc_type (id, type_name, description, regular_name, group_no, order_num) values
   ('00000000-0000-0000-0003-000000099026', 'Форма 99026', 'Простая форма: две суммы, их итог и контрольное соотношение', 'Форма 99026', 0, 1)
 on conflict (id) do update set regular_name = coalesce(b2n_doc_type.regular_name, excluded.regular_name);
-insert into b2n_doc_form (id, doc_type_id, begin_date, doc_form_num, alt_name, can_correct, can_instantiate, attachments_set, disabled, sign_exec) values
-  ('00000000-0000-0000-0004-000000099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '99026', 'Форма 99026', true, true, 0, false, false)
-on conflict (id) do update set alt_name = coalesce(b2n_doc_form.alt_name, excluded.alt_name);
+insert into b2n_doc_form (id, doc_type_id, begin_date, doc_form_num, alt_name, can_correct, can_instantiate, export_format_type, attachments_set, disabled, sign_exec) values
+  ('00000000-0000-0000-0004-000000099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '99026', 'Форма 99026', true, true, 'xml', 0, false, false)
+on conflict (id) do update set alt_name = coalesce(b2n_doc_form.alt_name, excluded.alt_name),
+  export_format_type = coalesce(b2n_doc_form.export_format_type, excluded.export_format_type);
 insert into b2n_report_profile (id, doc_type_id, report_level_id, report_stream_type_id)
 select ('00000000-0000-0000-0005-0000990260' || q)::uuid, '00000000-0000-0000-0003-000000099026', ('00000000-0000-0000-0001-0000000000' || q)::uuid,
   'b94388e0-e474-4bc6-80d2-7cdd9950dfdc'

@@ -30,13 +30,15 @@ FROM (SELECT CAST('00000000-0000-0000-0002-' + CAST(y.[Y] AS varchar(4)) + RIGHT
     (12, 12, 12), (13, 1, 3), (14, 4, 6), (15, 7, 9), (16, 10, 12), (17, 1, 12)) m ([B2W], [M1], [M2])) p
 WHERE NOT EXISTS (SELECT 1 FROM [dbo].[B2N_REPORT_PERIOD] e WHERE e.[ID] = p.[ID]);
 
--- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, in the folder «Отчетность», due the 25th day after its quarter.
+-- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, in the folder «Отчетность», due the 25th day after its quarter;
+-- its export format xml exchanges it through 040's registry branch and Xml\B2W\ExpImpTemplate\99026x.xml.
 IF NOT EXISTS (SELECT 1 FROM [dbo].[B2N_DOC_TYPE] WHERE [ID] = '00000000-0000-0000-0003-000000099026')
     INSERT INTO [dbo].[B2N_DOC_TYPE] ([ID], [TYPE_NAME], [DESCRIPTION], [GROUP_NO], [ORDER_NUM])
     VALUES ('00000000-0000-0000-0003-000000099026', 'Форма 99026', 'Простая форма: две суммы, их итог и контрольное соотношение', 0, 1);
 IF NOT EXISTS (SELECT 1 FROM [dbo].[B2N_DOC_FORM] WHERE [ID] = '00000000-0000-0000-0004-000000099026')
-    INSERT INTO [dbo].[B2N_DOC_FORM] ([ID], [DOC_TYPE_ID], [BEGIN_DATE], [DOC_FORM_NUM], [CAN_CORRECT], [CAN_INSTANTIATE], [ATTACHMENTS_SET], [DISABLED], [SIGN_EXEC])
-    VALUES ('00000000-0000-0000-0004-000000099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '99026', 1, 1, 0, 0, 0);
+    INSERT INTO [dbo].[B2N_DOC_FORM] ([ID], [DOC_TYPE_ID], [BEGIN_DATE], [DOC_FORM_NUM], [CAN_CORRECT], [CAN_INSTANTIATE], [EXPORT_FORMAT_TYPE], [ATTACHMENTS_SET], [DISABLED], [SIGN_EXEC])
+    VALUES ('00000000-0000-0000-0004-000000099026', '00000000-0000-0000-0003-000000099026', '2010-01-01', '99026', 1, 1, 'xml', 0, 0, 0);
+UPDATE [dbo].[B2N_DOC_FORM] SET [EXPORT_FORMAT_TYPE] = 'xml' WHERE [ID] = '00000000-0000-0000-0004-000000099026' AND [EXPORT_FORMAT_TYPE] IS NULL;
 INSERT INTO [dbo].[B2N_REPORT_PROFILE] ([ID], [DOC_TYPE_ID], [REPORT_LEVEL_ID], [REPORT_STREAM_TYPE_ID])
 SELECT CAST('00000000-0000-0000-0005-0000990260' + v.[Q] AS uniqueidentifier), '00000000-0000-0000-0003-000000099026',
     CAST('00000000-0000-0000-0001-0000000000' + v.[Q] AS uniqueidentifier), 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc'
