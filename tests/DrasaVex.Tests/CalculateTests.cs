@@ -119,10 +119,11 @@ namespace DrasaVex.Tests
                 }
             }
 
-            /// <summary>A new document of the form saved as the desktop's first save does; its id.</summary>
-            public string NewDocument(Guid[] ids)
+            /// <summary>A new document of the form (with its line 010 when given) saved as the desktop's first save does; its id.</summary>
+            public string NewDocument(Guid[] ids, string a = null)
             {
                 var report = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString());
+                if (a != null) report.Bk.SetValue(A, a, iscreate: true);
                 report.SaveReport(false, false, false, false, false);
                 B2StandardReport.ClearReport(report.ReportId);
                 return report.ReportPar.DocId;
@@ -228,12 +229,7 @@ namespace DrasaVex.Tests
                 string docId = null, toId = null;
                 try
                 {
-                    var reportId = docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString();
-                    var report = B2StandardReport.GetItem(reportId);
-                    report.Bk.SetValue(A, value, iscreate: true);
-                    report.SaveReport(false, false, false, false, false);
-                    docId = report.ReportPar.DocId;
-                    B2StandardReport.ClearReport(reportId);
+                    docId = NewDocument(ids, value);
                     toId = NewDocument(to);
                     string folder = Programs.TempDir();
                     var exporter = new DrasaVex.Client.Main.Export.Exporter();
@@ -242,6 +238,48 @@ namespace DrasaVex.Tests
                     var back = new B2StandardReport(new ReportParams(toId));
                     var r = new[] { exported + ":" + exporter.ExportResult.MaxErrorLevel(), imported.ImportedDocsCount().ToString(), back.Bk.GetValue(A) };
                     B2StandardReport.ClearReport(back.ReportId);
+                    return r;
+                }
+                finally
+                {
+                    Drop(to, toId);
+                    Drop(ids, docId);
+                }
+            }
+
+            class Box : DrasaVex.Client.Interface.MessageBox.IMessageBox
+            {
+                public readonly List<string> Shown = new List<string>();
+                public DrasaVex.Client.Interface.MessageBox.HDialogResult MessageBox(string text, string caption, DrasaVex.Client.Interface.MessageBox.HMessageBoxButtons buttons,
+                    DrasaVex.Client.Interface.MessageBox.HMessageBoxIcon icon) { Shown.Add(text); return DrasaVex.Client.Interface.MessageBox.HDialogResult.OK; }
+            }
+
+            /// <summary>
+            /// The editor's «Выгрузить в Excel» of a saved document (013's xlExporter) and the workbook loaded into another tax payer's
+            /// document of the form as «Загрузить из Excel» does (013's Import.ExcelImporter: both read and write the workbook through
+            /// OpenXML, no Excel program), which is read back.
+            /// </summary>
+            public string[] ExchangeExcel(string value)
+            {
+                Guid[] ids = Seed(), to = Seed();
+                string docId = null, toId = null;
+                try
+                {
+                    docId = NewDocument(ids, value);
+                    toId = NewDocument(to);
+                    var exporter = new DrasaVex.Client.Exchange.Excel.xlExporter(Guid.Parse(docId), Form, docId, null) { DocFormNum = Form };
+                    exporter.Export();
+                    string file = exporter.FileName, key;
+                    var target = new B2StandardReport(new ReportParams(toId));
+                    var box = new Box();
+                    var rp = new DrasaVex.Client.Exchange.Excel.ExcelRepParams { standardReport = target, activePart = target.Instance.AllParts.First(),
+                        docID = Guid.Parse(toId), docFormNum = Form, fileNames = new[] { file }, MessageBox = box };
+                    bool ok = DrasaVex.Client.Exchange.Excel.Import.ExcelImporter.ExecuteExcelImport(rp, (binds, part) => binds, out key);
+                    B2StandardReport.ClearReport(target.ReportId);
+                    var back = new B2StandardReport(new ReportParams(toId));
+                    var r = new[] { ok + ":" + string.Join("|", box.Shown), back.Bk.GetValue(A) };
+                    B2StandardReport.ClearReport(back.ReportId);
+                    File.Delete(file);
                     return r;
                 }
                 finally
@@ -449,6 +487,14 @@ namespace DrasaVex.Tests
             Assert.Equal("True:None", r[0]);                    // written and accepted by the form's schema
             Assert.Equal("1", r[1]);
             Assert.Equal("4321", r[2]);                         // the file's line 010 in the other document
+        }
+
+        [Fact]
+        public void AWorkbookTheExcelExportWroteLoadsIntoADocumentOfTheForm()
+        {
+            var r = d.Server.ExchangeExcel("2468");
+            Assert.Equal("True:", r[0]);
+            Assert.Equal("2468", r[1]);                         // the workbook's line 010 in the other document
         }
 
         [Fact]
