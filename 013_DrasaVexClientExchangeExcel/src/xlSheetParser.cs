@@ -1142,7 +1142,7 @@ namespace DrasaVex.Client.Exchange.Excel
         {
             if (ShiftColCnt != 0)
             {
-                Enumerable.Repeat(0, (int)ShiftColCnt).ForEach(i => xlRow.AppendChild(CellA()));
+                Enumerable.Repeat(0, (int)ShiftColCnt).ForEach(i => xlRow.AppendChild(CellA()).CellReference = ExcelUtils.colIndexToAZ((uint)(xlRow.ChildElements.Count - 1)) + xlRow.RowIndex);
 
                 // Row 1 carries the sheet key in its first cell: a big-part key, or the report
                 // template, with ";1" added when the report is turned.

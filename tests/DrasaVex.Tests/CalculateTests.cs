@@ -87,8 +87,22 @@ namespace DrasaVex.Tests
             public void Start()
             {
                 services.Start();
+                Desktop();
+            }
+
+            /// <summary>In place of the desktop's event log (020 registers its NewEvent), which a save with its log writes to.</summary>
+            class Events : DrasaVex.Client.Desktop.Module.Interface.INewEvent
+            {
+                public void Create(DrasaVex.Domain.EventLog.EventType eType, Guid? docId = null, string othersInfo = null) { }
+            }
+
+            /// <summary>The desktop's own start, once (on the client's side its data portal and queries go over WCF to the server's).</summary>
+            public void Desktop()
+            {
+                if (docs != null) return;
                 var container = new UnityContainer();
                 container.RegisterInstance(new EventAggregator());
+                container.RegisterType<DrasaVex.Client.Desktop.Module.Interface.INewEvent, Events>();
                 var locator = new UnityServiceLocator(container);
                 ServiceLocator.SetLocatorProvider(() => locator);
                 new MainModule(container).Initialize();
@@ -229,6 +243,13 @@ namespace DrasaVex.Tests
                 string docId = null, toId = null;
                 try
                 {
+                    using (var db = new B2PgDbContext())   // the tax payer's legal person card with its address (the wizard writes them), which the export reads
+                    {
+                        var address = new B2NAddress { Id = Guid.NewGuid(), CountryId = DrasaVex.Client.Main.Common.Dicts.CountriesDict.cRussiaCountryID, RegionId = 77, City = "Москва" };
+                        db.B2NAddress.Add(address);
+                        db.B2NLegalPerson.Add(new B2NLegalPerson { Id = Guid.NewGuid(), SubjectId = db.B2NTaxPayer.Find(ids[1]).SubjectId, RegAddressId = address.Id, IsSameAddress = true });
+                        db.SaveChanges();
+                    }
                     docId = NewDocument(ids, value);
                     toId = NewDocument(to);
                     string folder = Programs.TempDir();
@@ -483,8 +504,9 @@ namespace DrasaVex.Tests
         [Fact]
         public void AnExportedXmlFileLoadsIntoADocumentOfTheForm()
         {
-            var r = d.Server.ExchangeXml("4321");
-            Assert.Equal("True:None", r[0]);                    // written and accepted by the form's schema
+            d.Client.Desktop();
+            var r = d.Client.ExchangeXml("4321");                 // the export and the load ask the server's queries and solver
+            Assert.Equal("True:NoError", r[0]);                 // written and accepted by the form's schema
             Assert.Equal("1", r[1]);
             Assert.Equal("4321", r[2]);                         // the file's line 010 in the other document
         }
