@@ -96,8 +96,22 @@ namespace DrasaVex.Tests
             public void Start()
             {
                 services.Start();
+                Desktop();
+            }
+
+            /// <summary>In place of the desktop's event log (020 registers its NewEvent), which a save with its log writes to.</summary>
+            class Events : DrasaVex.Client.Desktop.Module.Interface.INewEvent
+            {
+                public void Create(DrasaVex.Domain.EventLog.EventType eType, Guid? docId = null, string othersInfo = null) { }
+            }
+
+            /// <summary>The desktop's own start, once (on the client's side its data portal and queries go over WCF to the server's).</summary>
+            public void Desktop()
+            {
+                if (docs != null) return;
                 var container = new UnityContainer();
                 container.RegisterInstance(new EventAggregator());
+                container.RegisterType<DrasaVex.Client.Desktop.Module.Interface.INewEvent, Events>();
                 var locator = new UnityServiceLocator(container);
                 ServiceLocator.SetLocatorProvider(() => locator);
                 new MainModule(container).Initialize();
@@ -128,10 +142,11 @@ namespace DrasaVex.Tests
                 }
             }
 
-            /// <summary>A new document of the form saved as the desktop's first save does; its id.</summary>
-            public string NewDocument(Guid[] ids)
+            /// <summary>A new document of the form (with its line 010 when given) saved as the desktop's first save does; its id.</summary>
+            public string NewDocument(Guid[] ids, string a = null)
             {
                 var report = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString());
+                if (a != null) report.Bk.SetValue(A, a, iscreate: true);
                 report.SaveReport(false, false, false, false, false);
                 B2StandardReport.ClearReport(report.ReportId);
                 return report.ReportPar.DocId;
@@ -222,6 +237,84 @@ namespace DrasaVex.Tests
                 }
                 finally
                 {
+                    Drop(ids, docId);
+                }
+            }
+
+            /// <summary>
+            /// The editor's «Выгрузить в XML» of a saved document (Exporter, through the KPR exporter: the catalogue's export format xml,
+            /// 040's registry branch, its exchange template and schema check) and the file loaded into another tax payer's document of the
+            /// form (Importer, as «Загрузить из XML» and the navigator's «Загрузить в документ»), which is read back.
+            /// </summary>
+            public string[] ExchangeXml(string value)
+            {
+                Guid[] ids = Seed(), to = Seed();
+                string docId = null, toId = null;
+                try
+                {
+                    using (var db = new B2PgDbContext())   // the tax payer's legal person card with its address (the wizard writes them), which the export reads
+                    {
+                        var address = new B2NAddress { Id = Guid.NewGuid(), CountryId = DrasaVex.Client.Main.Common.Dicts.CountriesDict.cRussiaCountryID, RegionId = 77, City = "Москва" };
+                        db.B2NAddress.Add(address);
+                        db.B2NLegalPerson.Add(new B2NLegalPerson { Id = Guid.NewGuid(), SubjectId = db.B2NTaxPayer.Find(ids[1]).SubjectId, RegAddressId = address.Id, IsSameAddress = true });
+                        db.SaveChanges();
+                    }
+                    docId = NewDocument(ids, value);
+                    toId = NewDocument(to);
+                    string folder = Programs.TempDir();
+                    var exporter = new DrasaVex.Client.Main.Export.Exporter();
+                    bool exported = exporter.ExportDocument(Guid.Parse(docId), folder);
+                    var imported = DrasaVex.Client.Main.Export.Importer.ImportFileToDocument(Guid.Parse(toId), Directory.GetFiles(folder, "*.xml").Single());
+                    var back = new B2StandardReport(new ReportParams(toId));
+                    var r = new[] { exported + ":" + exporter.ExportResult.MaxErrorLevel(), imported.ImportedDocsCount().ToString(), back.Bk.GetValue(A) };
+                    B2StandardReport.ClearReport(back.ReportId);
+                    return r;
+                }
+                finally
+                {
+                    Drop(to, toId);
+                    Drop(ids, docId);
+                }
+            }
+
+            class Box : DrasaVex.Client.Interface.MessageBox.IMessageBox
+            {
+                public readonly List<string> Shown = new List<string>();
+                public DrasaVex.Client.Interface.MessageBox.HDialogResult MessageBox(string text, string caption, DrasaVex.Client.Interface.MessageBox.HMessageBoxButtons buttons,
+                    DrasaVex.Client.Interface.MessageBox.HMessageBoxIcon icon) { Shown.Add(text); return DrasaVex.Client.Interface.MessageBox.HDialogResult.OK; }
+            }
+
+            /// <summary>
+            /// The editor's «Выгрузить в Excel» of a saved document (013's xlExporter) and the workbook loaded into another tax payer's
+            /// document of the form as «Загрузить из Excel» does (013's Import.ExcelImporter: both read and write the workbook through
+            /// OpenXML, no Excel program), which is read back.
+            /// </summary>
+            public string[] ExchangeExcel(string value)
+            {
+                Guid[] ids = Seed(), to = Seed();
+                string docId = null, toId = null;
+                try
+                {
+                    docId = NewDocument(ids, value);
+                    toId = NewDocument(to);
+                    var exporter = new DrasaVex.Client.Exchange.Excel.xlExporter(Guid.Parse(docId), Form, docId, null) { DocFormNum = Form };
+                    exporter.Export();
+                    string file = exporter.FileName, key;
+                    var target = new B2StandardReport(new ReportParams(toId));
+                    var box = new Box();
+                    var rp = new DrasaVex.Client.Exchange.Excel.ExcelRepParams { standardReport = target, activePart = target.Instance.AllParts.First(),
+                        docID = Guid.Parse(toId), docFormNum = Form, fileNames = new[] { file }, MessageBox = box };
+                    bool ok = DrasaVex.Client.Exchange.Excel.Import.ExcelImporter.ExecuteExcelImport(rp, (binds, part) => binds, out key);
+                    B2StandardReport.ClearReport(target.ReportId);
+                    var back = new B2StandardReport(new ReportParams(toId));
+                    var r = new[] { ok + ":" + string.Join("|", box.Shown), back.Bk.GetValue(A) };
+                    B2StandardReport.ClearReport(back.ReportId);
+                    File.Delete(file);
+                    return r;
+                }
+                finally
+                {
+                    Drop(to, toId);
                     Drop(ids, docId);
                 }
             }
@@ -506,6 +599,24 @@ namespace DrasaVex.Tests
             Assert.Equal("99026:1:Готов к загрузке", r[0]);   // the outside system's document for this form, tax payer and period
             Assert.Equal("777", r[1]);                          // its cell in the document's cell 010
             Assert.Equal("1:Выгружен", r[2]);                   // and the document's cell back in the unload tables
+        }
+
+        [Fact]
+        public void AnExportedXmlFileLoadsIntoADocumentOfTheForm()
+        {
+            d.Client.Desktop();
+            var r = d.Client.ExchangeXml("4321");                 // the export and the load ask the server's queries and solver
+            Assert.Equal("True:NoError", r[0]);                 // written and accepted by the form's schema
+            Assert.Equal("1", r[1]);
+            Assert.Equal("4321", r[2]);                         // the file's line 010 in the other document
+        }
+
+        [Fact]
+        public void AWorkbookTheExcelExportWroteLoadsIntoADocumentOfTheForm()
+        {
+            var r = d.Server.ExchangeExcel("2468");
+            Assert.Equal("True:", r[0]);
+            Assert.Equal("2468", r[1]);                         // the workbook's line 010 in the other document
         }
 
         [Fact]
