@@ -298,6 +298,102 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>Two documents of one slot: a document with 100 in line 010 and its instance 2 with 10; the seed's ids, then theirs.</summary>
+            public Guid[] TwoDocuments()
+            {
+                var ids = Seed();
+                var report = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString());
+                report.Bk.SetValue(A, "100", iscreate: true);
+                report.SaveReport(false, false, false, false, false);
+                B2StandardReport.ClearReport(report.ReportId);
+                var doc = Guid.Parse(report.ReportPar.DocId);
+                var inst = docs.InstantiateReport(Csla.DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(doc)));
+                var second = new B2StandardReport(new ReportParams(inst.ToString()));
+                second.Bk.SetValue(A, "10", iscreate: true);
+                second.SaveReport(false, false, false, false, false);
+                B2StandardReport.ClearReport(second.ReportId);
+                using (var db = new B2PgDbContext())   // the wizard's legal person of the tax payer and its address, which the print form reads
+                    db.Database.ExecuteSqlCommand("insert into b2n_address (id) values (@p0); insert into b2n_legal_person (id, subject_id, reg_address_id, lp_category) " +
+                        "select @p0, subject_id, @p0, 0 from b2n_tax_payer where id = @p1", inst, ids[1]);
+                return ids.Concat(new[] { doc, inst }).ToArray();
+            }
+
+            public void DropTwo(Guid[] all)
+            {
+                using (var db = new B2PgDbContext())
+                {
+                    db.Database.ExecuteSqlCommand("delete from b2n_legal_person where id = @p0; delete from b2n_address where id = @p0", all[all.Length - 1]);
+                    db.Database.ExecuteSqlCommand("delete from b2n_document where id = @p0", all[all.Length - 1]);
+                }
+                Drop(all.Take(all.Length - 2).ToArray(), all[all.Length - 2].ToString());
+            }
+
+            /// <summary>
+            /// The slot list's group commands on the two documents, as NavigatorForm's OperationGroupCommand runs them (020's
+            /// OperationGroupManager.GroupOperationShow, on the desktop's side): the group form's OK pressed for «ready» (head «from the stream»),
+            /// «submitted» and print; the stored statuses and signing dates after each, the refreshes published, and the pages of the group
+            /// print window (what its preview shows).
+            /// </summary>
+            public string[] GroupOperations(Guid[] group)
+            {
+                if (!ServiceLocator.IsLocationProviderSet)
+                {
+                    var container = new UnityContainer();
+                    container.RegisterInstance(new EventAggregator());
+                    var locator = new UnityServiceLocator(container);
+                    ServiceLocator.SetLocatorProvider(() => locator);
+                }
+                var refreshed = new List<NavigatorItemType>();
+                ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<DrasaVex.Client.Main.Controller.Event.B2NodeChildRefreshEvent>().Subscribe(e => refreshed.Add(e.ItemType));
+                var manager = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.Forms.OperationGroup.OperationGroupManager", true);
+                var r = new List<string>();
+                var pressed = new HashSet<Form>();
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !pressed.Contains(f)).ToList())
+                            if (f.GetType().Name == "OperationGroup")
+                            {
+                                pressed.Add(f);
+                                var head = (DevExpress.XtraEditors.ComboBoxEdit)f.Controls.Find("cbHead", true)[0];
+                                if (head.Enabled) head.SelectedIndex = 0;
+                                var ok = (DevExpress.XtraEditors.SimpleButton)f.Controls.Find("btnOK", true)[0];
+                                f.BeginInvoke(new Action(ok.PerformClick));   // after this tick: Mono fires no tick while one runs, and print opens its window inside
+                            }
+                            else if (f is DrasaVex.Client.PrintDoc.Visual.CreateGroupXtra && f.Controls.Find("theMessage", true)[0].Text.StartsWith("Сформировано"))
+                            {
+                                pressed.Add(f);
+                                var rows = (System.Data.DataTable)((DevExpress.XtraGrid.GridControl)f.Controls.Find("theListView", true)[0]).DataSource;
+                                foreach (System.Data.DataRow row in rows.Rows)
+                                {
+                                    var pages = new RENBERIO.Report.Report();
+                                    pages.InitReportFromSwapFolder((string)row["Path"]);
+                                    var page = pages.Pages(1);
+                                    r.Add((string)row["CountPageInReport"] + ":" + string.Join(" ", Enumerable.Range(0, page.Count).Select(i => page[i].Text)));
+                                }
+                                ((DevExpress.XtraEditors.SimpleButton)f.Controls.Find("theClose", true)[0]).PerformClick();
+                            }
+                            else if (f.GetType().Name == "OverSharingForm")
+                            {
+                                pressed.Add(f);
+                                r.Add("sharing refused");
+                                f.Close();
+                            }
+                    };
+                    timer.Start();
+                    foreach (var op in new[] { OperationGroupTypeEnum.ChangeStatusReady, OperationGroupTypeEnum.ChangeStatusSend, OperationGroupTypeEnum.Print })
+                    {
+                        manager.GetMethod("GroupOperationShow").Invoke(null, new object[] { op, null, group.ToList(), null, TreeContainerNodeTypes._Undefined });
+                        using (var db = new B2PgDbContext())
+                            r.Add(string.Join(",", group.Select(g => db.B2NDocument.Find(g)).Select(g => g.Status + (g.SigningDate.HasValue ? "+date" : ""))));
+                    }
+                }
+                foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close();
+                r.Add(string.Join(",", refreshed.Distinct()));
+                return r.ToArray();
+            }
+
             /// <summary>«Изменить статус по ТКС» → «Принят» + «Сдан» as OuterTKS stores it, then the slot's correction.</summary>
             public string[] Correction()
             {
@@ -333,6 +429,24 @@ namespace DrasaVex.Tests
             Assert.Equal("True", r[1]);                         // a workflow file is loaded: view/export are offered
             Assert.Equal(Form, r[2]);                           // the signing dialog's document (021's DocumentLightEditFactory)
             Assert.Equal("2", r[3]);                            // createdocument writes the instance number asked
+        }
+
+        [Fact]
+        public void TwoDocumentsGetReadyThenSubmittedAndPrintThroughTheGroupForm()
+        {
+            var all = d.Server.TwoDocuments();
+            string[] r;
+            try { r = d.Client.GroupOperations(all.Skip(all.Length - 2).ToArray()); }
+            finally { d.Server.DropTwo(all); }
+            Assert.Equal("2+date,2+date", r[0]);                // ready, both signed on the form's date (a document leaving work keeps its signers)
+            Assert.Equal("3+date,3+date", r[1]);                // submitted
+            Assert.StartsWith("1:", r[2]);                      // the print window built both, with their numbers
+            Assert.Contains("100", r[2]);
+            Assert.StartsWith("1:", r[3]);
+            Assert.Contains(" 10", r[3]);
+            Assert.DoesNotContain("100", r[3]);
+            Assert.Equal("3+date,3+date", r[4]);                // printing changes no status
+            Assert.Contains(NavigatorItemType.ReportSlot.ToString(), r[5].Split(','));   // the refresh the slot list reloads on
         }
 
         [Fact]
