@@ -17,6 +17,7 @@ using DrasaVex.Domain.NavigatorReportStreamDetails.Info;
 using DrasaVex.Domain.StateAgencyOffice.Info;
 using DrasaVex.Domain.Favorite.Edit;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
+using DrasaVex.Domain.NavigationTreeItem.Edit;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
 using DrasaVex.Domain.NavigatorReportSlot.Info;
 using DrasaVex.Domain.NavigatorReportStream.Criteria;
@@ -290,6 +291,26 @@ namespace DrasaVex.Tests
                 return new[] { office.Name, ogrnip, saved.ToString(), years.Count.ToString(), string.Join(",", years.Select(y => y.ItemType).Distinct()) };
             }
 
+            /// <summary>
+            /// A new FNS stream in the navigator's tree and lists: its year nodes (the tree's lazy load) open a period list, and
+            /// the list of a period whose forms sit in a folder shows that folder as a row the double-click opens.
+            /// </summary>
+            public string[] NavigatorPeriodLists(string inn)
+            {
+                var ids = MakeStream(inn);
+                try
+                {
+                    var years = NavigationTreeItemEditList.LoadReportStreamDynamic(ids[0], ids[1], false, false, null, false);
+                    var year = years.First(y => y.Childs != null && y.Childs.Any());
+                    var period = year.Childs.First(p => p.Childs != null && p.Childs.Any());
+                    var rows = NavigatorReportSlotInfoList.GetList(new NavigatorReportSlotByPeriodCriteria(ids[0], period.Id, null, false, Guid.Empty, null,
+                        period.Id, false, period.ItemType, false, NavigatorSlotSortTypeEnum.TaxPayerName, false));
+                    var folder = rows.First(r => r.ItemType != NavigatorItemType.Back);
+                    return new[] { year.ItemType.ToString(), folder.ItemType.ToString(), folder.ReportSlotName, period.Childs.First().Label };
+                }
+                finally { DropStream(ids); }
+            }
+
             /// <summary>A stream made here (server side) for the client to fetch over WCF.</summary>
             public Guid[] MakeStream(string inn)
             {
@@ -453,6 +474,15 @@ namespace DrasaVex.Tests
             Assert.Equal("1", r[2]);                                              // Create() without criteria, then Save inserts
             Assert.NotEqual("0", r[3]);                                           // the catalogue gives the new stream its years
             Assert.Equal(NavigatorItemType.Address, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[4]));   // the year row's type is the double-click's year case
+        }
+
+        [Fact]
+        public void StreamYearNodesOpenPeriodListsAndPeriodListsShowTheirFolders()
+        {
+            var r = d.Server.NavigatorPeriodLists("75" + DateTime.Now.Ticks % 100000000);
+            Assert.Equal(NavigatorItemType.ReportPeriodList, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[0]));   // was Root: the details kept the years
+            Assert.Equal(NavigatorItemType.Folder, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[1]));             // the slot handler's folder case
+            Assert.Equal(r[3], r[2]);                                                                                            // the tree's folder node
         }
 
         [Fact]
