@@ -103,6 +103,49 @@ namespace DrasaVex.Tests
             Assert.Equal(1234.5m, decimal.Parse(importer.Cells.GetString(new CellKey(SumKey)), System.Globalization.CultureInfo.InvariantCulture));
         }
 
+        /// <summary>«Создать пакет FATCA» and the consolidated 1028 export a FATCA 739 document by its shipped exchange template (040
+        /// Xml\B2W\ExpImpTemplate\739x.xml, the KPR exporter): the FATCA message, one account report per filled sheet of section 01.</summary>
+        [Fact]
+        public void AFatcaDocumentExportsToItsFatcaMessage()
+        {
+            Programs.CopyTemplates();
+            File.Copy(Path.Combine(Programs.Bin, "Xml", "B2W", "ExpImpTemplate", "739x.xml"), Path.Combine(B2W("ExpImpTemplate"), "739x.xml"), true);
+            var cells = new ImpCellsStorage();
+            foreach (var c in new[] { "010002600001=ACC-1", "010000700001=Smith", "010001000001=John", "010002800001=150.00", "010002700001=USD",
+                "010102600001=ACC-2", "010100600001=Acme Inc", "010102000001=FATCA101", "010101200001=US", "010101200002=1 Main St, Dover" })
+                cells.SetString(new CellKey(c.Substring(0, 12)), c.Substring(13));
+            var subjects = new ExchangeSubjects();
+            subjects.Tp.OfrGiin = "98Q96B.00000.LE.643";
+            string folder = Programs.TempDir(), fileName = Path.Combine(folder, "fatca.xml");
+            var file = new ExportResult().AddDocument(null).AddFile(FileType.MainFile, fileName);
+            using (var xml = XmlFormer.CreateForFileWriting(fileName, Encoding.UTF8))
+            {
+                file.Map.PosProvider = xml;
+                xml.StartXml();
+                xml.OpenNode("ftc:FATCA_OECD");
+                xml.AddAttribute("xmlns:ftc", "urn:oecd:ties:fatca:v2");
+                xml.AddAttribute("xmlns:sfa", "urn:oecd:ties:stffatcatypes:v2");
+                new KprExporter().ExportSubTags(new Exporter.ExportSubTagParams
+                {
+                    CellsStorage = cells, Folder = folder, ExportTemplateNum = 739, TagsToExport = new List<string> { "ftc:MessageSpec", "ftc:FATCA" }, ResFile = file, Xml = xml,
+                    Subjects = subjects, Sender = new SenderProperties(), MainTemplate = TemplateProvider.GetMainTemplate(739, false)
+                });
+                xml.CloseNode();
+                xml.EndXml();
+            }
+            var ftc = System.Xml.Linq.XNamespace.Get("urn:oecd:ties:fatca:v2");
+            var sfa = System.Xml.Linq.XNamespace.Get("urn:oecd:ties:stffatcatypes:v2");
+            var doc = System.Xml.Linq.XDocument.Load(fileName);
+            Assert.Equal("98Q96B.00000.LE.643", doc.Descendants(sfa + "SendingCompanyIN").Single().Value);
+            var reports = doc.Descendants(ftc + "AccountReport").ToList();
+            Assert.Equal(new[] { "ACC-1", "ACC-2" }, reports.Select(r => r.Element(ftc + "AccountNumber").Value));
+            Assert.Equal("Smith", reports[0].Descendants(sfa + "LastName").Single().Value);
+            Assert.Equal("USD", (string)reports[0].Element(ftc + "AccountBalance").Attribute("currCode"));
+            Assert.Empty(reports[0].Descendants(ftc + "Organisation"));
+            Assert.Equal("Acme Inc", reports[1].Descendants(ftc + "Organisation").Single().Element(sfa + "Name").Value);
+            Assert.Equal("FATCA101", reports[1].Descendants(ftc + "AcctHolderType").Single().Value);
+        }
+
         /// <summary>The print check every document's context menu asks (PrintDocCanExecute) reads 040's shipped form registry:
         /// a form it does not list has no print images (the registry's 825 record that 040's code extends was missing: NullReferenceException).</summary>
         [Fact]

@@ -15,7 +15,7 @@ namespace DrasaVex.CoreLib.Collections
 		LesserOrEqual = 2,
 		GreaterOrEqual = 1,
 		Greater = 0,
-		GE = GreaterOrEqual
+		GE = Lesser // ImpCellsStorage seeks the last key before the next sheet or row with it, as its twin RoCellsStorage does with Lesser
 	}
 
 	/// <summary>

@@ -40,3 +40,5 @@ where df.doc_form_num in ('623', '748', '716', '739')
 on conflict do nothing;
 -- The form catalogue (F12) groups forms by their alt name: a form without one takes its type's name.
 update b2n_doc_form df set alt_name = t.type_name from b2n_doc_type t where t.id = df.doc_type_id and df.alt_name is null;
+-- 739 is exchanged in XML through its exchange template (040's Xml\B2W\ExpImpTemplate\739x.xml, the KPR exporter and importer).
+update b2n_doc_form set export_format_type = 'xml' where id = '11C18161-BEB1-4308-8008-512DBE4630A9' and export_format_type is null;

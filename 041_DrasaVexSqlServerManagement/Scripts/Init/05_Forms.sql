@@ -44,4 +44,6 @@ WHERE df.[DOC_FORM_NUM] IN ('623', '748', '716', '739')
 GO
 -- The form catalogue (F12) groups forms by their alt name: a form without one takes its type's name.
 UPDATE df SET df.[ALT_NAME] = t.[TYPE_NAME] FROM [dbo].[B2N_DOC_FORM] df JOIN [dbo].[B2N_DOC_TYPE] t ON t.[ID] = df.[DOC_TYPE_ID] WHERE df.[ALT_NAME] IS NULL;
+-- 739 is exchanged in XML through its exchange template (040's Xml\B2W\ExpImpTemplate\739x.xml, the KPR exporter and importer).
+UPDATE [dbo].[B2N_DOC_FORM] SET [EXPORT_FORMAT_TYPE] = 'xml' WHERE [ID] = '11C18161-BEB1-4308-8008-512DBE4630A9' AND [EXPORT_FORMAT_TYPE] IS NULL;
 GO
