@@ -861,7 +861,8 @@ namespace DevExpress.XtraGrid.Views.Base
             if (e.Button == MouseButtons.Right)
             {
                 var h = Dgv.HitTest(e.X, e.Y);
-                if (h.RowIndex >= 0 && h.RowIndex < _rows.Count && !IsRowSelected(h.RowIndex)) FocusedRowHandle = h.RowIndex;
+                // The row the click selects is announced as the real grid does, before the menu that acts on it (the navigator's slot menu read the row selected before).
+                if (h.RowIndex >= 0 && h.RowIndex < _rows.Count && !IsRowSelected(h.RowIndex)) { FocusedRowHandle = h.RowIndex; OnDgvSelectionChanged(Dgv, EventArgs.Empty); }
             }
             RaiseMouseDown(ToDX(e));
             OnViewMouseDown(e);
