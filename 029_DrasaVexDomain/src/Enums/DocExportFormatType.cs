@@ -8,7 +8,7 @@ namespace DrasaVex.Domain.Enums
 		None,
 		Xml,
 		Txt,
-		Kpr = Xml, // the KPR exporter and importer exchange the forms whose export format is xml by their exchange templates
+		Kpr = Xml,
 		Text = Txt,
 	}
 }

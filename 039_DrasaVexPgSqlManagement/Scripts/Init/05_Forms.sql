@@ -18,6 +18,8 @@ insert into b2n_doc_form (id, doc_type_id, begin_date, doc_form_num, can_correct
   ('8E2CEBF7-3D28-468F-BD6B-AAC5A13F5A43', '639365BC-9DBB-4F81-ACA1-27B02760AE29', '2017-01-01', '716', true, true, null, 0, false, false),
   ('11C18161-BEB1-4308-8008-512DBE4630A9', '074DFAA0-3C8D-480B-AF12-A4AB4EC09A9B', '2018-01-01', '739', true, true, null, 0, false, false)
 on conflict do nothing;
+-- 739 is exchanged in XML through its exchange template (040's Xml\B2W\ExpImpTemplate\739x.xml, the KPR exporter and importer).
+update b2n_doc_form set export_format_type = 'xml' where id = '11C18161-BEB1-4308-8008-512DBE4630A9' and export_format_type is null;
 insert into b2n_report_profile (id, doc_type_id, report_level_id, report_stream_type_id)
 select ('00000000-0000-0000-0005-' || lpad(v.num, 10, '0') || lpad(l.b2w::text, 2, '0'))::uuid, v.type::uuid,
   ('00000000-0000-0000-0001-' || lpad(l.b2w::text, 12, '0'))::uuid, v.stream::uuid
@@ -40,5 +42,3 @@ where df.doc_form_num in ('623', '748', '716', '739')
 on conflict do nothing;
 -- The form catalogue (F12) groups forms by their alt name: a form without one takes its type's name.
 update b2n_doc_form df set alt_name = t.type_name from b2n_doc_type t where t.id = df.doc_type_id and df.alt_name is null;
--- 739 is exchanged in XML through its exchange template (040's Xml\B2W\ExpImpTemplate\739x.xml, the KPR exporter and importer).
-update b2n_doc_form set export_format_type = 'xml' where id = '11C18161-BEB1-4308-8008-512DBE4630A9' and export_format_type is null;

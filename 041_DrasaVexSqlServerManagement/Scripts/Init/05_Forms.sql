@@ -18,6 +18,8 @@ SELECT v.[ID], v.[DOC_TYPE_ID], v.[BEGIN_DATE], v.[NUM], 1, 1, v.[SCATTER], 0, 0
     ('8E2CEBF7-3D28-468F-BD6B-AAC5A13F5A43', '639365BC-9DBB-4F81-ACA1-27B02760AE29', '2017-01-01', '716', NULL),
     ('11C18161-BEB1-4308-8008-512DBE4630A9', '074DFAA0-3C8D-480B-AF12-A4AB4EC09A9B', '2018-01-01', '739', NULL)) v ([ID], [DOC_TYPE_ID], [BEGIN_DATE], [NUM], [SCATTER])
 WHERE NOT EXISTS (SELECT 1 FROM [dbo].[B2N_DOC_FORM] f WHERE f.[ID] = v.[ID]);
+-- 739 is exchanged in XML through its exchange template (040's Xml\B2W\ExpImpTemplate\739x.xml, the KPR exporter and importer).
+UPDATE [dbo].[B2N_DOC_FORM] SET [EXPORT_FORMAT_TYPE] = 'xml' WHERE [ID] = '11C18161-BEB1-4308-8008-512DBE4630A9' AND [EXPORT_FORMAT_TYPE] IS NULL;
 INSERT INTO [dbo].[B2N_REPORT_PROFILE] ([ID], [DOC_TYPE_ID], [REPORT_LEVEL_ID], [REPORT_STREAM_TYPE_ID])
 SELECT CAST('00000000-0000-0000-0005-' + RIGHT('0000000000' + v.[NUM], 10) + RIGHT('0' + CAST(l.[B2W] AS varchar(2)), 2) AS uniqueidentifier),
     v.[DOC_TYPE_ID], CAST('00000000-0000-0000-0001-' + RIGHT('00000000000' + CAST(l.[B2W] AS varchar(2)), 12) AS uniqueidentifier),
@@ -44,6 +46,4 @@ WHERE df.[DOC_FORM_NUM] IN ('623', '748', '716', '739')
 GO
 -- The form catalogue (F12) groups forms by their alt name: a form without one takes its type's name.
 UPDATE df SET df.[ALT_NAME] = t.[TYPE_NAME] FROM [dbo].[B2N_DOC_FORM] df JOIN [dbo].[B2N_DOC_TYPE] t ON t.[ID] = df.[DOC_TYPE_ID] WHERE df.[ALT_NAME] IS NULL;
--- 739 is exchanged in XML through its exchange template (040's Xml\B2W\ExpImpTemplate\739x.xml, the KPR exporter and importer).
-UPDATE [dbo].[B2N_DOC_FORM] SET [EXPORT_FORMAT_TYPE] = 'xml' WHERE [ID] = '11C18161-BEB1-4308-8008-512DBE4630A9' AND [EXPORT_FORMAT_TYPE] IS NULL;
 GO
