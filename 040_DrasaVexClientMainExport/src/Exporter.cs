@@ -114,6 +114,7 @@ namespace DrasaVex.Client.Main.Export
 			}
 			else if (CleanupExportFolder && IsFolderContainFilesToCleanup(folder))
 				foreach (var f in Directory.GetFiles(folder)) File.Delete(f);
+			if (folder.NotNullOrEmpty()) Directory.CreateDirectory(folder); // the FATCA package exports into a new temporary folder
 			var prms = CreateParams(aAction == ExportAction.Check);
 			foreach (var doc in docs)
 			{

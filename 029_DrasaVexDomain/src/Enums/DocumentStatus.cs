@@ -98,7 +98,7 @@ namespace DrasaVex.Domain.Enums
 		TKS = 1022,
 		TKSRejected = Rejected,
 		ToSend = Ready,
-		Validated = FLCCorrect,
+		Validated = Ready,
 		_Undefined = NotExist,
 		finished = 1023,
 		sent = Passed,
