@@ -57,6 +57,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.Dialog.SelectFromBDDicti
             _search.TextChanged += (s, e) => Filter();
             _grid.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) { DialogResult = DialogResult.OK; Close(); } };
             _search.Text = !string.IsNullOrEmpty(lastKey) ? lastKey : val ?? "";
+            Filter(); // an empty search box raises no TextChanged: the rows are shown here (the officials' list of the FATCA notices stayed empty)
             if (_grid.Rows.Count == 0 && !string.IsNullOrEmpty(_search.Text) && !isInputNewValue) _search.Text = "";
         }
 
