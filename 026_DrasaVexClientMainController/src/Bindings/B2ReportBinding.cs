@@ -17,7 +17,8 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 {
     /// <summary>
     /// The binding of a whole report to its tabbed view: one tab (document) per report part, the active part,
-    /// captions, part visibility and the refresh of the parts after a calculation. It is registered first, with
+    /// captions, part visibility and the refresh of the parts after a calculation. Its UI control is the view's
+    /// DocumentManager (FormDocument reaches the view through it). It is registered first, with
     /// the ReportPart control type and no part id, so B2BindingContainer.GetReportBinding finds it.
     /// </summary>
     public class B2ReportBinding : IB2Binding
@@ -35,7 +36,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             _form = form;
             ReportId = report.Id;
             B2ControlType = ControlTypeEnum.ReportPart;
-            UiControlType = "TabbedView";
+            UiControlType = "DocumentManager";
             ErrCell = new List<string>();
         }
 
@@ -44,7 +45,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         public string ReportPartId { get; set; }
         public string UiControlType { get; set; }
         public ControlTypeEnum B2ControlType { get; set; }
-        public object UiControl { get { return _view; } }
+        public object UiControl { get { return _manager; } }
         public IB2Control B2Control { get { return _report; } }
         public FormDocument DocumentForm { get { return _form; } }
 

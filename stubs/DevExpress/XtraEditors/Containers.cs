@@ -365,7 +365,15 @@ namespace DevExpress.XtraEditors
 	public class SplitContainerControl : SplitContainer, ISupportInitialize
 	{
 		SplitPanelVisibility visibility;
-		public SplitContainerControl() { Orientation = Orientation.Vertical; }
+		// The panels stay hidden until the control is created, and PanelVisibility is applied then: as the real control, a panel
+		// raises VisibleChanged only when its visibility changes in a created control, not while the designer sets it up.
+		public SplitContainerControl() { Orientation = Orientation.Vertical; Panel1.Visible = Panel2.Visible = false; }
+		protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); ShowPanels(); }
+		void ShowPanels()
+		{
+			Panel1Collapsed = visibility == SplitPanelVisibility.Panel2; Panel2Collapsed = visibility == SplitPanelVisibility.Panel1;
+			Panel1.Visible = !Panel1Collapsed; Panel2.Visible = !Panel2Collapsed;
+		}
 		public new BorderStyles BorderStyle
 		{
 			get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? BorderStyles.NoBorder : base.BorderStyle == System.Windows.Forms.BorderStyle.Fixed3D ? BorderStyles.Style3D : BorderStyles.Simple;
@@ -376,7 +384,7 @@ namespace DevExpress.XtraEditors
 		public SplitPanelVisibility PanelVisibility
 		{
 			get => visibility;
-			set { visibility = value; Panel1Collapsed = value == SplitPanelVisibility.Panel2; Panel2Collapsed = value == SplitPanelVisibility.Panel1; }
+			set { visibility = value; if (IsHandleCreated) ShowPanels(); }
 		}
 		public new SplitFixedPanel FixedPanel
 		{
