@@ -8,6 +8,7 @@ using DrasaVex.Client.Main.Controller;
 using DrasaVex.Client.Main.Controller.Calculate.DocCalc;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS;
+using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface;
 using DrasaVex.Client.Solver;
 using DrasaVex.Core;
@@ -320,6 +321,34 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>
+            /// The editor's window built as the navigator opens a document (B2DocumentManager.CreateFormDocument), shown, and built again
+            /// and shown while it stays open; then the first one's bottom panel opened and closed, as a check's result shows and hides it.
+            /// </summary>
+            public string[] OpenTwice()
+            {
+                var ids = Seed();
+                string docId = null;
+                var forms = new List<Form>();
+                try
+                {
+                    docId = NewDocument(ids);
+                    ServiceLocator.Current.GetInstance<IUnityContainer>().RegisterType<INewEvent, ExcelImportTests.Side.Events>();
+                    forms.Add((Form)docs.CreateFormDocument(Guid.Parse(docId)));
+                    forms[0].Show();
+                    forms.Add((Form)docs.CreateFormDocument(Guid.Parse(docId)));
+                    forms[1].Show();
+                    ((Client.Main.Controller.UserInterface.FormDocument)forms[0]).OpenClosePanel(false);
+                    ((Client.Main.Controller.UserInterface.FormDocument)forms[0]).OpenClosePanel(true);
+                    return forms.Select(f => f.Text).ToArray();
+                }
+                finally
+                {
+                    forms.ForEach(f => f.Close());
+                    Drop(ids, docId);
+                }
+            }
         }
 
         readonly Domain d;
@@ -414,6 +443,14 @@ namespace DrasaVex.Tests
             var r = d.Server.LoadRaw("555");
             Assert.Equal("True:", r[0]);                        // the shipped template read (its column keys were refused before)
             Assert.Equal("555", r[1]);                          // the file's number in the document's line 010
+        }
+
+        [Fact]
+        public void ASecondWindowOfTheDocumentOpensWhileTheFirstStaysOpen()
+        {
+            var r = d.Server.OpenTwice();
+            Assert.StartsWith("99026 - 4 квартал, год 2026", r[0]);   // both windows up, the program going on
+            Assert.Equal(r[0], r[1]);
         }
     }
 }

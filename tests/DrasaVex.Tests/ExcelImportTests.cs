@@ -43,7 +43,7 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>In place of the desktop's event log (020 registers its NewEvent), which the save writes to.</summary>
-            class Events : DrasaVex.Client.Desktop.Module.Interface.INewEvent
+            internal class Events : DrasaVex.Client.Desktop.Module.Interface.INewEvent
             {
                 public void Create(DrasaVex.Domain.EventLog.EventType eType, Guid? docId = null, string othersInfo = null) { }
             }
