@@ -41,7 +41,7 @@ namespace DrasaVex.Domain.Enums
 		SendingAccepted = 118,
 		Sent = Passed,
 		Sign = 119,
-		Signed = 120,
+		Signed = Ready,
 		Test = 121,
 		WaitForSend = 122,
 		WaitSign = InProgress,
