@@ -43,7 +43,7 @@ cross join (values (1, 1, 1), (2, 2, 2), (3, 3, 3), (4, 4, 4), (5, 5, 5), (6, 6,
   (12, 12, 12), (13, 1, 3), (14, 4, 6), (15, 7, 9), (16, 10, 12), (17, 1, 12)) as m (b2w, m1, m2)
 on conflict do nothing;
 
--- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, in the folder «Отчетность», due the 25th day after its quarter;
+-- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, shown directly under its period (no folder: the KE check and send take only such documents and two named folders), due the 25th day after its quarter;
 -- its export format xml (021 GetExportFormatsOfAllForms) exchanges it through 040's registry branch and Xml\B2W\ExpImpTemplate\99026x.xml.
 insert into b2n_doc_type (id, type_name, description, regular_name, group_no, order_num) values
   ('00000000-0000-0000-0003-000000099026', 'Форма 99026', 'Простая форма: две суммы, их итог и контрольное соотношение', 'Форма 99026', 0, 1)
@@ -63,7 +63,7 @@ select ('00000000-0000-0000-0005-0000990260' || q)::uuid, '00000000-0000-0000-00
 from (values ('13'), ('14'), ('15'), ('16')) as v (q)
 on conflict do nothing;
 insert into b2n_report_prof_details (id, report_profile_id, date_of_report, report_period_id, doc_form_id, full_path)
-select md5(rp.id::text || per.id::text)::uuid, rp.id, per.end_date + 25, per.id, '00000000-0000-0000-0004-000000099026', 'Отчетность'
+select md5(rp.id::text || per.id::text)::uuid, rp.id, per.end_date + 25, per.id, '00000000-0000-0000-0004-000000099026', null
 from b2n_report_profile rp join b2n_report_period per on per.report_level_id = rp.report_level_id
 where rp.doc_type_id = '00000000-0000-0000-0003-000000099026'
 on conflict do nothing;

@@ -30,7 +30,7 @@ FROM (SELECT CAST('00000000-0000-0000-0002-' + CAST(y.[Y] AS varchar(4)) + RIGHT
     (12, 12, 12), (13, 1, 3), (14, 4, 6), (15, 7, 9), (16, 10, 12), (17, 1, 12)) m ([B2W], [M1], [M2])) p
 WHERE NOT EXISTS (SELECT 1 FROM [dbo].[B2N_REPORT_PERIOD] e WHERE e.[ID] = p.[ID]);
 
--- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, in the folder «Отчетность», due the 25th day after its quarter;
+-- Form 99026 (026's Templates): a plain quarterly form of the FNS stream type, shown directly under its period (no folder: the KE check and send take only such documents and two named folders), due the 25th day after its quarter;
 -- its export format xml exchanges it through 040's registry branch and Xml\B2W\ExpImpTemplate\99026x.xml.
 IF NOT EXISTS (SELECT 1 FROM [dbo].[B2N_DOC_TYPE] WHERE [ID] = '00000000-0000-0000-0003-000000099026')
     INSERT INTO [dbo].[B2N_DOC_TYPE] ([ID], [TYPE_NAME], [DESCRIPTION], [GROUP_NO], [ORDER_NUM])
@@ -45,7 +45,7 @@ SELECT CAST('00000000-0000-0000-0005-0000990260' + v.[Q] AS uniqueidentifier), '
 FROM (VALUES ('13'), ('14'), ('15'), ('16')) v ([Q])
 WHERE NOT EXISTS (SELECT 1 FROM [dbo].[B2N_REPORT_PROFILE] rp WHERE rp.[ID] = CAST('00000000-0000-0000-0005-0000990260' + v.[Q] AS uniqueidentifier));
 INSERT INTO [dbo].[B2N_REPORT_PROF_DETAILS] ([ID], [REPORT_PROFILE_ID], [DATE_OF_REPORT], [REPORT_PERIOD_ID], [DOC_FORM_ID], [FULL_PATH])
-SELECT d.[ID], d.[PROFILE_ID], d.[DATE_OF_REPORT], d.[PERIOD_ID], '00000000-0000-0000-0004-000000099026', 'Отчетность'
+SELECT d.[ID], d.[PROFILE_ID], d.[DATE_OF_REPORT], d.[PERIOD_ID], '00000000-0000-0000-0004-000000099026', NULL
 FROM (SELECT CAST(HASHBYTES('MD5', CAST(rp.[ID] AS varchar(36)) + CAST(per.[ID] AS varchar(36))) AS uniqueidentifier) AS [ID], rp.[ID] AS [PROFILE_ID],
         DATEADD(day, 25, per.[END_DATE]) AS [DATE_OF_REPORT], per.[ID] AS [PERIOD_ID]
     FROM [dbo].[B2N_REPORT_PROFILE] rp JOIN [dbo].[B2N_REPORT_PERIOD] per ON per.[REPORT_LEVEL_ID] = rp.[REPORT_LEVEL_ID]
