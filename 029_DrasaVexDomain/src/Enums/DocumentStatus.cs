@@ -85,7 +85,7 @@ namespace DrasaVex.Domain.Enums
 		NotCreated = NotExist,
 		NotDefined = NotExist,
 		Null = NotExist,
-		OK = FLCCorrect,
+		OK = Ready,
 		PendingSent = 1017,
 		PlAccepted = Ready,
 		Posted = 1018,
