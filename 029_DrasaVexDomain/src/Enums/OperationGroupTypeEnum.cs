@@ -90,8 +90,8 @@ namespace DrasaVex.Domain.Enums
         // names the desktop client (020) uses
         AddForTransportation = 1000,
         Common = 1001,
-        ConturCheck = VerifyToKLite,
-        ConturSend = SendToKLite,
+        ConturCheck = KeLite, // the document list's KE check: OperationGroupManager runs KELite_Group in check mode
+        ConturSend = DeKeLite, // and its KE send: KELite_Group in send mode
         CreateFatcaDoc = CreateConsolidatedFatca,
         CreateGroupDoc = 1002,
         CreateGroupImage = 1003,
