@@ -55,13 +55,11 @@ namespace DrasaVex.Domain.Enums
         /// Проверить документ на соответствие структуре K-Lite
         /// </summary>             
         VerifyToKLite,
-        VerifyKE = VerifyToKLite,
 
         /// <summary>
         /// Отправить документ в K-Lite на портал
         /// </summary>
         SendToKLite,
-        SendDocumentKE = SendToKLite,
 
         /// <summary>
         /// Удалить документ(ы)
@@ -92,6 +90,8 @@ namespace DrasaVex.Domain.Enums
         Common = 1001,
         ConturCheck = KeLite, // the document list's KE check: OperationGroupManager runs KELite_Group in check mode
         ConturSend = DeKeLite, // and its KE send: KELite_Group in send mode
+        VerifyKE = KeLite, // the same two of the tree container's document list
+        SendDocumentKE = DeKeLite,
         CreateFatcaDoc = CreateConsolidatedFatca,
         CreateGroupDoc = 1002,
         CreateGroupImage = 1003,
