@@ -72,7 +72,7 @@ namespace DrasaVex.Domain.Enums
         InternalDocOrRegister = B2B,
         Ion = 1013,
         Mon = FinMarket,
-        OfrSigned = 1015,
+        OfrSigned = FinMarket,
         PFR = Pfr,
         PHARMACEUTICAL = FsRar,
         Pf = Pfr,

@@ -3,8 +3,10 @@
 --   623  SZV-M (B2DocForms.SzvM), the PFR stream type, monthly, due the 15th of the next month: 006's PFR editor (ImplementersProvider).
 --   748  property-tax declaration (B2DocForms.PropertyOrg, TemplateUtils.PropertyTaxDocTypeId), FNS, yearly (level Quarter4, as
 --        ImpBranchPropDocWzrd names it), due March 30th; it scatters to its own type (the branch wizards).
---   716  CRS (B2DocForms.CRS, TemplateUtils.IsOfrcrsMain), FNS, yearly, due June 1st.
---   739  FATCA (B2DocForms.Fatca, TemplateUtils.IsOfrfatcaMain), FNS, yearly, due July 1st.
+--   716  CRS (B2DocForms.CRS, TemplateUtils.IsOfrcrsMain), OFR, yearly, due June 1st.
+--   739  FATCA (B2DocForms.Fatca, TemplateUtils.IsOfrfatcaMain), OFR, yearly, due July 1st.
+--        Both on the OFR stream type (code 6): the licence engine solves them on its OFR branch (FatcaClient = FinMarket),
+--        the notice wizards read the stream's OFR licences, and only the OFR stream form edits the GIIN (OfrForeignTaxCode).
 -- Profile ids: 00000000-0000-0000-0005-00000NNNNNLL (NNNNN the form number, LL the level's b2w_level_id).
 insert into b2n_doc_type (id, type_name, description, knd, group_no, order_num) values
   ('B6458DDA-447B-4BB9-BC1E-11248A048900', 'СЗВ-М', 'Сведения о застрахованных лицах', null, 0, 2),
@@ -26,10 +28,14 @@ select ('00000000-0000-0000-0005-' || lpad(v.num, 10, '0') || lpad(l.b2w::text, 
 from (values
   ('623', 'B6458DDA-447B-4BB9-BC1E-11248A048900', '63402d0a-2e23-49e6-8240-b3062a3479b4', 1, 12),
   ('748', 'BA46D772-28AB-455F-BEF2-52CD1A357A1E', 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc', 16, 16),
-  ('716', '639365BC-9DBB-4F81-ACA1-27B02760AE29', 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc', 16, 16),
-  ('739', '074DFAA0-3C8D-480B-AF12-A4AB4EC09A9B', 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc', 16, 16)) as v (num, type, stream, l1, l2)
+  ('716', '639365BC-9DBB-4F81-ACA1-27B02760AE29', '688cfb1f-a546-49ea-9d49-0dcd5efba680', 16, 16),
+  ('739', '074DFAA0-3C8D-480B-AF12-A4AB4EC09A9B', '688cfb1f-a546-49ea-9d49-0dcd5efba680', 16, 16)) as v (num, type, stream, l1, l2)
 join generate_series(1, 17) as l (b2w) on l.b2w between v.l1 and v.l2
 on conflict do nothing;
+-- An update moves 716 and 739 from the FNS stream type, where earlier versions of this script put them, to OFR.
+update b2n_report_profile set report_stream_type_id = '688cfb1f-a546-49ea-9d49-0dcd5efba680'
+where id in ('00000000-0000-0000-0005-000000071616', '00000000-0000-0000-0005-000000073916')
+  and report_stream_type_id = 'b94388e0-e474-4bc6-80d2-7cdd9950dfdc';
 insert into b2n_report_prof_details (id, report_profile_id, date_of_report, report_period_id, doc_form_id, full_path)
 select md5(rp.id::text || per.id::text)::uuid, rp.id,
   case df.doc_form_num when '623' then per.end_date + 15 when '748' then make_date(per.period_index + 1, 3, 30)

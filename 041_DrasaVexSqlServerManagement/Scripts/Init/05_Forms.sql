@@ -1,9 +1,9 @@
 -- The twin of 039's Init/05_Forms.sql: the forms that jobs are tied to (026's Templates\{number}.xml) on the catalogue's levels and
 -- periods (ids 00000000-0000-0000-0001-0000000000NN, NN = b2w_level_id); also run by an update (RefsUpdate): rows that exist keep
 -- their values. Doc type and form ids are those of DrasaVex.Domain.Enums.B2DocForms; the stream type is found by its code
--- (0 FNS, 2 PFR); profile ids 00000000-0000-0000-0005-00000NNNNNLL (NNNNN the form number, LL the level).
---   623 SZV-M, PFR, monthly, due the 15th of the next month; 748 property tax, 716 CRS, 739 FATCA: FNS, yearly (level Quarter4),
---   due March 30th, June 1st and July 1st of the next year; 748 scatters to its own type (the branch wizards).
+-- (0 FNS, 2 PFR, 6 OFR); profile ids 00000000-0000-0000-0005-00000NNNNNLL (NNNNN the form number, LL the level).
+--   623 SZV-M, PFR, monthly, due the 15th of the next month; 748 property tax (FNS), 716 CRS, 739 FATCA (OFR, as in 039's): yearly
+--   (level Quarter4), due March 30th, June 1st and July 1st of the next year; 748 scatters to its own type (the branch wizards).
 INSERT INTO [dbo].[B2N_DOC_TYPE] ([ID], [TYPE_NAME], [DESCRIPTION], [GROUP_NO], [ORDER_NUM])
 SELECT v.[ID], v.[TYPE_NAME], v.[DESCRIPTION], 0, v.[ORDER_NUM] FROM (VALUES
     ('B6458DDA-447B-4BB9-BC1E-11248A048900', 'СЗВ-М', 'Сведения о застрахованных лицах', 2),
@@ -27,11 +27,15 @@ SELECT CAST('00000000-0000-0000-0005-' + RIGHT('0000000000' + v.[NUM], 10) + RIG
 FROM (VALUES
     ('623', 'B6458DDA-447B-4BB9-BC1E-11248A048900', 2, 1, 12),
     ('748', 'BA46D772-28AB-455F-BEF2-52CD1A357A1E', 0, 16, 16),
-    ('716', '639365BC-9DBB-4F81-ACA1-27B02760AE29', 0, 16, 16),
-    ('739', '074DFAA0-3C8D-480B-AF12-A4AB4EC09A9B', 0, 16, 16)) v ([NUM], [DOC_TYPE_ID], [STREAM_CODE], [L1], [L2])
+    ('716', '639365BC-9DBB-4F81-ACA1-27B02760AE29', 6, 16, 16),
+    ('739', '074DFAA0-3C8D-480B-AF12-A4AB4EC09A9B', 6, 16, 16)) v ([NUM], [DOC_TYPE_ID], [STREAM_CODE], [L1], [L2])
 JOIN (VALUES (1), (2), (3), (4), (5), (6), (7), (8), (9), (10), (11), (12), (13), (14), (15), (16), (17)) l ([B2W]) ON l.[B2W] BETWEEN v.[L1] AND v.[L2]
 WHERE NOT EXISTS (SELECT 1 FROM [dbo].[B2N_REPORT_PROFILE] p
     WHERE p.[ID] = CAST('00000000-0000-0000-0005-' + RIGHT('0000000000' + v.[NUM], 10) + RIGHT('0' + CAST(l.[B2W] AS varchar(2)), 2) AS uniqueidentifier));
+-- An update moves 716 and 739 from the FNS stream type (code 0), where earlier versions of this script put them, to OFR (code 6).
+UPDATE [dbo].[B2N_REPORT_PROFILE] SET [REPORT_STREAM_TYPE_ID] = (SELECT TOP 1 t.[ID] FROM [dbo].[B2N_REPORT_STREAM_TYPE] t WHERE t.[CODE] = 6)
+WHERE [ID] IN ('00000000-0000-0000-0005-000000071616', '00000000-0000-0000-0005-000000073916')
+    AND [REPORT_STREAM_TYPE_ID] = (SELECT TOP 1 t.[ID] FROM [dbo].[B2N_REPORT_STREAM_TYPE] t WHERE t.[CODE] = 0);
 INSERT INTO [dbo].[B2N_REPORT_PROF_DETAILS] ([ID], [REPORT_PROFILE_ID], [DATE_OF_REPORT], [REPORT_PERIOD_ID], [DOC_FORM_ID], [FULL_PATH])
 SELECT CAST(HASHBYTES('MD5', CAST(rp.[ID] AS varchar(36)) + CAST(per.[ID] AS varchar(36))) AS uniqueidentifier), rp.[ID],
     CASE df.[DOC_FORM_NUM] WHEN '623' THEN DATEADD(day, 15, per.[END_DATE])
