@@ -182,7 +182,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
                     _entity.ReceiverId = Guid.Empty;
                     _entity.ReceiverCode = string.Empty;
                     _entity.ReceiverName = string.Empty;
-                    _entity.ReceiverId2 = Guid.Empty;
+                    _entity.ReceiverId2 = null;
                     _entity.ReceiverCode2 = string.Empty;
                     _entity.ReceiverName2 = string.Empty;
                 }

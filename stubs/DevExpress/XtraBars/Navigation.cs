@@ -84,6 +84,15 @@ namespace DevExpress.XtraBars.Navigation
             set { if (_pageVisible == value) return; _pageVisible = value; (Owner as TabPane)?.SyncTabs(); }
         }
 
+        // A hidden page is off the WinForms tab control, so Mono never binds the bindings of its controls (none was checked while the
+        // page had no form): shown again, the page adds each unbound binding anew, which binds it (as on a page never taken off).
+        protected override void OnParentChanged(EventArgs e) { base.OnParentChanged(e); if (Parent != null) Rebind(this); }
+        static void Rebind(Control c)
+        {
+            foreach (var b in c.DataBindings.Cast<Binding>().Where(b => !b.IsBinding).ToList()) { c.DataBindings.Remove(b); c.DataBindings.Add(b); }
+            foreach (Control child in c.Controls) Rebind(child);
+        }
+
         internal TabPane Owner;
     }
 
