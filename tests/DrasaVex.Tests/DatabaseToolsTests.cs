@@ -67,7 +67,11 @@ namespace DrasaVex.Tests
             // A second run finds the database populated and updates it, bringing the functions it lacks: len, which the operator poll's
             // given SQL calls (020 Auto_KE.first_sent).
             Scalar(db, "DROP FUNCTION balance2n.len(text)");
+            // It also moves FATCA 739, which an earlier catalogue put on the FNS stream type, to the OFR stream type whose form holds the GIIN.
+            const string fatca = "FROM balance2n.b2n_report_profile p JOIN balance2n.b2n_report_stream_type t ON t.id = p.report_stream_type_id WHERE p.id = '00000000-0000-0000-0005-000000073916'";
+            Scalar(db, "UPDATE balance2n.b2n_report_profile SET report_stream_type_id = (SELECT id FROM balance2n.b2n_report_stream_type WHERE code = 0) WHERE id = '00000000-0000-0000-0005-000000073916'");
             Programs.Succeeds(PgTool, null, Admin(db));
+            Assert.Equal("6", Scalar(db, "SELECT t.code::text " + fatca));
             Assert.Null(Scalar(db, "SET search_path = balance2n; SELECT KonDC_GUID FROM b2n_document WHERE len(kondc_guid)=73"));
             Assert.Equal(2, Scalar(db, "SELECT balance2n.len('ab  ')"));
 
