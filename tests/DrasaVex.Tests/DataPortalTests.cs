@@ -312,11 +312,11 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>A stream made here (server side) for the client to fetch over WCF.</summary>
-            public Guid[] MakeStream(string inn)
+            public Guid[] MakeStream(string inn, ReportStreamType type = ReportStreamType.Fns)
             {
                 var ids = Seed(inn);
                 var rs = ReportStreamEdit.NewReportStream(ids[0]);
-                rs.ReportStreamTypeValue = ReportStreamType.Fns;
+                rs.ReportStreamTypeValue = type;
                 rs.ReceiverId = ids[1];
                 rs.ReceiverCode = "7701";
                 rs.ReceiverName = "ИФНС 7701";
@@ -326,12 +326,12 @@ namespace DrasaVex.Tests
 
             /// <summary>
             /// The consolidated FATCA document the navigator makes from FATCA 8966 documents (040 Exporter_1028.CreateNewDoc) in the slot
-            /// of the shipped form 1028, and the template 040 reads to save its cells; the form number its record reads back and the template's.
+            /// of the shipped form 1028 on an OFR stream, and the template 040 reads to save its cells; the form number its record reads back and the template's.
             /// The same for the notifications the navigator's wizards create by form id (020 CreateFatcaN, CreateNewPayerNotification).
             /// </summary>
             public string ConsolidatedFatcaDocument(string inn, string num = "1028", Guid? form = null)
             {
-                var ids = MakeStream(inn);
+                var ids = MakeStream(inn, ReportStreamType.Ofr);
                 Guid doc = Guid.Empty;
                 try
                 {
