@@ -198,12 +198,12 @@ namespace DrasaVex.Client.Desktop.Navigator
                     var taxPayer =
                         TreeListHelper.GetParentTaxPayerNode(NavigationTree, NavigationTree.FocusedNode);
 
-                    // Only the taxpayer entry among the parent node's children is reloaded, not
-                    // the whole tree. If no child has the TaxPayer type, the tree is left as is
-                    // and only the refresh steps below run.
+                    // Only the taxpayer's branches node is reloaded, not the whole tree. If the
+                    // taxpayer has no such node, the tree is left as is and only the refresh
+                    // steps below run.
                     var tpNode =
                         taxPayer.Nodes
-                                .FirstOrDefault(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.TaxPayer);
+                                .FirstOrDefault(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.AllBranches);
                     if (tpNode != null)
                     {
                         // The empty Guid goes first because the taxpayer ID is passed separately

@@ -75,7 +75,7 @@ namespace DrasaVex.Domain.Enums
 		Extended = Corrected,
 		Finalized = 1010,
 		Fixed = 1011,
-		InStore = 1012,
+		InStore = InProgress,
 		InWork = InProgress,
 		Integrated = 1013,
 		KndArrived = 1014,

@@ -416,7 +416,7 @@ namespace DrasaVex.Domain.Enums
 		ReportStreamListPowerOfAttorney = 1130,
 		ReportStreamListSbEeSt = 1131,
 		ReportStreamListSbEo = 1132,
-		Reports = 1133,
+		Reports = ReportSlot,
 		Request = 1134,
 		RestSos = 1135,
 		RootPeriod = Navigation,
