@@ -788,7 +788,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void OnDgvSelectionChanged(object s, EventArgs e)
         {
-            if (_syncing > 0) return;
+            if (_syncing > 0 || (GridControl != null && GridControl.Disposing)) return;   // a DataGridView clears its selection when disposed; the grid raises nothing then
             SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs(CollectionChangeAction.Refresh, FocusedRowHandle));
         }
 
