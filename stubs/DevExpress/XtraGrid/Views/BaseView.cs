@@ -779,7 +779,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 // Columns that take no focus are stepped over to the next one that does.
                 var next = Dgv.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Tag is GridColumn g && g.OptionsColumn.AllowFocus)
                     .OrderBy(c => Math.Abs(c.Index - a.X)).FirstOrDefault();
-                if (next != null && a.Y >= 0) { BeginInvokeSafe(() => { if (Dgv != null && a.Y < Dgv.RowCount) Dgv.CurrentCell = Dgv[next.Index, a.Y]; }); }
+                // Mono's grid selects the current row alone when the current cell is set: the rows a Ctrl/Shift click selected stay selected.
+                if (next != null && a.Y >= 0) { BeginInvokeSafe(() => { if (Dgv != null && a.Y < Dgv.RowCount) { var keep = Dgv.SelectedRows.Cast<DataGridViewRow>().ToList(); Dgv.CurrentCell = Dgv[next.Index, a.Y]; foreach (var r in keep) if (r.Index >= 0 && r.DataGridView == Dgv && !r.Selected) r.Selected = true; } }); }
             }
             _syncing++;
             try { SetFocus(a.Y >= 0 ? a.Y : GridControl.InvalidRowHandle, col, false); }
