@@ -1132,7 +1132,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
             vbItem.Inn = ServerUtils.XGetString(reader, 7);
             vbItem.DismissDate = ServerUtils.XGetDateOrNull(reader, 8);
             vbItem.BirthDate = ServerUtils.XGetDateOrNull(reader, 9);
-            vbItem.BirthPlaceType = (PfrBirthPlaceType) ServerUtils.XGetByte(reader, 10);
+            vbItem.BirthPlaceType = (PfrBirthPlaceType) ServerUtils.XGetInt16(reader, 10);
             vbItem.BirthCountry = ServerUtils.XGetString(reader, 11);
             vbItem.BirthRegion = ServerUtils.XGetString(reader, 12);
             vbItem.BirthDistrict = ServerUtils.XGetString(reader, 13);
