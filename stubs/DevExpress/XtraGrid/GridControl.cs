@@ -73,10 +73,6 @@ namespace DevExpress.XtraGrid
             Action restore = () => { foreach (var r in keep) if (r.Index >= 0 && r.DataGridView == this && !r.Selected) r.Selected = true; };
             if (keep != null) { restore(); BeginInvoke(restore); }
         }
-        // Mono's grid clears its selection while it is disposed: a closing form's handlers then read controls already gone.
-        bool _disposing;
-        protected override void Dispose(bool disposing) { _disposing = true; base.Dispose(disposing); }
-        protected override void OnSelectionChanged(EventArgs e) { if (!_disposing) base.OnSelectionChanged(e); }
         // A double-click handler may replace the list (the navigator opens the row's node): Mono's grid then reads its disposed handle.
         protected override void OnDoubleClick(EventArgs e)
         {
