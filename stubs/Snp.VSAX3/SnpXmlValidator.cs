@@ -1,5 +1,5 @@
 // Stand-in for Snp.VSAX3 (XML validator): XSD validation through the framework (System.Xml.Schema); Schematron
-// rules are not checked.
+// rules are not checked, so every validating type runs the XSD check alone.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,14 +54,14 @@ namespace Snp.VSAX3.Contract.Xml.Schema
 
         public SnpXmlValidator(SnpXmlValidatorSettings settings) { _settings = settings; }
 
-        // Loads the file (a malformed one throws XmlException) and checks it against the settings' schemas;
-        // errors are collected up to ErrorsLimit.
+        // Loads the file (a malformed one throws XmlException) and checks it against the settings' schemas, whatever
+        // the validating type; errors are collected up to ErrorsLimit.
         public IVResult Validate(Uri uri)
         {
             var result = new VResult();
             var doc = XDocument.Load(uri.IsFile ? uri.LocalPath : uri.AbsoluteUri, LoadOptions.SetLineInfo);
             var schemas = _settings.Settings != null ? _settings.Settings.Schemas : null;
-            if (_settings.ValidatingType == EValidateType.IgnoreXSDandSchematron || schemas == null || schemas.Count == 0) return result;
+            if (schemas == null || schemas.Count == 0) return result;
             doc.Validate(schemas, (s, e) =>
             {
                 if (_settings.ErrorsLimit > 0 && result.Errors.Count >= _settings.ErrorsLimit) return;

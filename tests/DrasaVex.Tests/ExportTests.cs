@@ -93,6 +93,22 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void TheMenusFileCheckReportsAMissingElementAndAWrongType()
+        {
+            // Сервис ▸ «Проверить файл по XSD-схеме» asks for the Schematron rules too.
+            string dir = Programs.TempDir();
+            System.Func<string, List<SchemaCheckResult.ErrorItem>> check = aXml =>
+            {
+                string fileName = Path.Combine(dir, Path.GetRandomFileName());
+                File.WriteAllText(fileName, aXml);
+                return SchemaChecker.CheckFileByVsaxLight(fileName, Xsd, true, 200).Errors;
+            };
+            Assert.Empty(check("<Файл><Документ ИНН='7701234567' Сумма='1.5'/></Файл>"));
+            Assert.Contains(check("<Файл><Документ ИНН='7701234567' Сумма='много'/></Файл>"), e => e.Value == "много");
+            Assert.Contains(check("<Файл/>"), e => e.Message.Contains("Документ"));
+        }
+
+        [Fact]
         public void AnExportedFileImportsBackIntoDocumentCells()
         {
             var file = new ImportResult().AddUnit().AddFile(Export("7701234567"));
