@@ -57,12 +57,12 @@ namespace DevExpress.XtraEditors
 		protected override void OnEditValueChanged()
 		{
 			base.OnEditValueChanged();
-			CheckedChanged?.Invoke(this, EventArgs.Empty);
-			CheckStateChanged?.Invoke(this, EventArgs.Empty);
-			Properties.RaiseCheckedChanged(this);
 			if (IsRadio && Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
 				foreach (Control c in Parent.Controls)
 					if (c != this && c is CheckEdit o && o.Properties.RadioGroupIndex == Properties.RadioGroupIndex && o.Checked) o.Checked = false;
+			CheckedChanged?.Invoke(this, EventArgs.Empty);
+			CheckStateChanged?.Invoke(this, EventArgs.Empty);
+			Properties.RaiseCheckedChanged(this);
 		}
 
 		protected override void UpdateDisplay() { box.CheckState = CheckState; }
