@@ -9,6 +9,7 @@ using DrasaVex.Domain.B2WMasterImport.B2WConnection;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PrivatePerson.Edit;
+using DrasaVex.Domain.SelfEmployedTaxPayer.Edit;
 using DrasaVex.Domain.Util;
 using DrasaVex.Domain.Version.Command;
 using DrasaVex.Server.Factory.Base;
@@ -38,6 +39,16 @@ namespace DrasaVex.Tests
 
             p.LastName = "Иванов2";
             Assert.Contains(p.GetBrokenRules(), r => r.Property == "LastName" && r.Severity == RuleSeverity.Warning);
+        }
+
+        [Fact]
+        public void EntrepreneurOktmoRuleTakesEightOrElevenDigits()
+        {
+            var tp = SelfEmployedTaxPayerEdit.CreateTaxPayer();
+            tp.Oktmo = "45383000";
+            Assert.DoesNotContain(tp.GetBrokenRules(), r => r.Property == "Oktmo");
+            tp.Oktmo = "453830001";
+            Assert.Contains(tp.GetBrokenRules(), r => r.Property == "Oktmo" && r.Severity == RuleSeverity.Error);
         }
 
         [Fact]

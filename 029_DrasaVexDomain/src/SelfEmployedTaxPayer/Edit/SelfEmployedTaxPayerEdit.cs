@@ -237,9 +237,10 @@ namespace DrasaVex.Domain.SelfEmployedTaxPayer.Edit
             // the number is optional.
             BusinessRules.AddRule(new RegExMatch(PfrRegnumProperty, @"^$|\d{3}-\d{3}-\d{6}", "Неверный формат рег. номера в ПФР"));
             BusinessRules.AddRule(new RegExMatch(PfrRegnumSelfProperty, @"^$|\d{3}-\d{3}-\d{6}", "Неверный формат рег. номера в ПФР"));
-            // Unlike the fund numbers, both lengths are anchored: only empty, exactly 9 digits or
-            // exactly 11 digits pass, so "1234567890" (10 digits) or a value with spaces fails.
-            BusinessRules.AddRule(new RegExMatch(OktmoProperty, @"^$|^\d{9}$|^\d{11}$", "Неверный формат ОКТМО"));
+            // Unlike the fund numbers, both lengths are anchored: only empty, exactly 8 digits or
+            // exactly 11 digits (the two lengths of an OKTMO code) pass, so "1234567890" (10 digits)
+            // or a value with spaces fails.
+            BusinessRules.AddRule(new RegExMatch(OktmoProperty, @"^$|^\d{8}$|^\d{11}$", "Неверный формат ОКТМО"));
         }
 
         /// <summary>
