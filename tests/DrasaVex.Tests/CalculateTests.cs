@@ -621,10 +621,65 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            static readonly System.Reflection.Assembly Desktop020 = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
+
+            /// <summary>A navigator list (020 NavigatorForm's details pane) shown in a window of its own; its grid's view.</summary>
+            static DevExpress.XtraGrid.Views.Grid.GridView Show(Form form, Control list)
+            {
+                list.Dock = DockStyle.Fill;
+                form.Controls.Add(list);
+                form.Show();
+                Application.DoEvents();
+                return (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)list.Controls.Find("gridControl", true)[0]).MainView;
+            }
+
+            /// <summary>
+            /// The period's slot list (020 ReportSlotListViewModel) with its last row focused, reloaded as the navigator does after a delete
+            /// (RefreshData) once that row's document, a second instance, is deleted (B2StandardReport.DeleteReport, as B2DocumentManager.DeleteReport does): rows, focus, position.
+            /// </summary>
+            public string[] SlotListAfterDelete()
+            {
+                var ids = Seed();
+                string docId = null;
+                Guid inst = Guid.Empty;
+                try
+                {
+                    docId = NewDocument(ids);
+                    inst = docs.InstantiateReport(Csla.DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(Guid.Parse(docId))));
+                    var criteria = new NavigatorReportSlotByPeriodCriteria(ids[0], ids[5], null, false, Guid.Empty, null, ids[5], false, NavigatorItemType.Quarter, false, NavigatorSlotSortTypeEnum.TaxPayerName, false);
+                    using (var form = new Form())
+                    {
+                        var list = (Control)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.ReportSlotListViewModel", true), criteria, Guid.NewGuid(), null);
+                        var view = Show(form, list);
+                        var before = view.RowCount;
+                        view.FocusedRowHandle = before - 1;
+                        B2StandardReport.DeleteReport(inst.ToString());
+                        list.GetType().GetMethod("RefreshData").Invoke(list, null);
+                        var bs = (BindingSource)list.GetType().GetProperty("Bs").GetValue(list);
+                        return new[] { (before - view.RowCount).ToString(), (view.FocusedRowHandle == view.RowCount - 1).ToString(), (bs.Current == view.GetFocusedRow()).ToString() };
+                    }
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                        db.Database.ExecuteSqlCommand("delete from b2n_document where id = @p0", inst);
+                    Drop(ids, docId);
+                }
+            }
         }
 
         readonly Domain d;
         public CalculateTests(Domain domain) { d = domain; }
+
+        [Fact]
+        public void TheSlotListGoesOnAfterTheDocumentOfItsFocusedLastRowIsDeleted()
+        {
+            var r = d.Server.SlotListAfterDelete();
+            Assert.Equal("1", r[0]);                            // the second instance's row went
+            Assert.Equal("True", r[1]);                         // the focus moved to the new last row
+            Assert.Equal("True", r[2]);                         // and the list's position with it (it stayed past the shorter list: "list position")
+        }
 
         [Fact]
         public void TheSlotListsDocumentRowOffersItsCommandsAndANewInstanceIsNumberTwo()

@@ -175,8 +175,10 @@ namespace DevExpress.XtraGrid.Views.Base
                 int h = _rows.IndexOf(e.NewIndex);
                 if (h >= 0) { Dgv?.InvalidateRow(h); return; }
             }
+            // A change of the rows' properties re-reads them only: Mono's BindingSource raises it when its DataSource is replaced, before
+            // its position knows the new list (focusing a row then set a position past a shorter list: "list position"); the Reset after it rebuilds the rows.
             if (e.ListChangedType == ListChangedType.PropertyDescriptorAdded || e.ListChangedType == ListChangedType.PropertyDescriptorDeleted
-                || e.ListChangedType == ListChangedType.PropertyDescriptorChanged) _props = ListBindingHelper.GetListItemProperties(_list);
+                || e.ListChangedType == ListChangedType.PropertyDescriptorChanged) { _props = ListBindingHelper.GetListItemProperties(_list); return; }
             RebuildRows();
         }
 
