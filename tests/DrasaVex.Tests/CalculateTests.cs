@@ -667,6 +667,33 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>A right click on a row's cell in the tax payer's stream list (020 ReportStreamListViewModel): whether its menu opens.</summary>
+            public bool StreamListMenuFromACell()
+            {
+                var ids = Seed();
+                try
+                {
+                    var criteria = new DrasaVex.Domain.NavigatorReportStream.Criteria.NavigatorReportStreamCriteria(ids[1], Guid.Empty, Guid.Empty, Guid.Empty, false, false, false,
+                        NavigatorItemType.ReportStreamList, DrasaVex.Domain.Enums.Navigator.NavSortType.ByName, true, false);
+                    var menu = new DevExpress.XtraBars.PopupMenu();
+                    var opened = false;
+                    menu.BeforePopup += (s, e) => { opened = true; e.Cancel = true; };
+                    using (var form = new Form { Width = 800, Height = 400 })
+                    {
+                        var list = (Control)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.ReportStreamListViewModel", true), criteria, Guid.NewGuid(), menu, null);
+                        Show(form, list);
+                        var grid = list.Controls.Find("gridControl", true)[0];
+                        var rows = grid.Controls.OfType<DataGridView>().Single();
+                        var cell = rows.GetCellDisplayRectangle(rows.Columns.Cast<DataGridViewColumn>().First(c => c.Visible && c.Width > 20).Index, 0, false);
+                        var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+                            typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(rows, new object[] { click });
+                    }
+                    return opened;
+                }
+                finally { Drop(ids, null); }
+            }
         }
 
         readonly Domain d;
@@ -679,6 +706,12 @@ namespace DrasaVex.Tests
             Assert.Equal("1", r[0]);                            // the second instance's row went
             Assert.Equal("True", r[1]);                         // the focus moved to the new last row
             Assert.Equal("True", r[2]);                         // and the list's position with it (it stayed past the shorter list: "list position")
+        }
+
+        [Fact]
+        public void ARightClickOnAStreamRowsCellOpensTheNavigatorsMenu()
+        {
+            Assert.True(d.Server.StreamListMenuFromACell());
         }
 
         [Fact]

@@ -376,10 +376,10 @@ namespace DrasaVex.Client.Desktop.Navigator
 					gridControl.Focus();
 				}
 				GridHitInfo hi = view.CalcHitInfo(new Point(e.X, e.Y));
-				if (hi.HitTest == GridHitTest.RowIndicator || hi.HitTest == GridHitTest.Column)
+				if (hi.InRow || hi.HitTest == GridHitTest.Column)
 				{
-					// The menu appears only when the click lies within the row's data width, or
-					// when no row was hit.
+					// The menu appears on a row (its cells and indicator) or a column header, and on a row
+					// only when the click lies within the row's data width.
 					if ((hi.RowInfo != null && e.X <= hi.RowInfo.DataBounds.X + hi.RowInfo.DataBounds.Width) ||
 					    hi.RowInfo == null)
 					{
