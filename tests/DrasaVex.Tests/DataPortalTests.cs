@@ -375,6 +375,23 @@ namespace DrasaVex.Tests
                     (DataPortal.Fetch<DocFormProfileInfoList>() != null).ToString() };
             }
 
+            /// <summary>The form catalogue's window (020 ReportFormDictionary) shown: its form list's first image cell, its value and the text its grid gives it.</summary>
+            public string FormCatalogueImageCell()
+            {
+                var type = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.ReportFormsDict.ReportFormDictionary", true);
+                using (var form = (System.Windows.Forms.Form)Activator.CreateInstance(type))
+                {
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    var grid = (DevExpress.XtraGrid.GridControl)form.Controls.Find("gcontrolForms", true)[0];
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+                    var rows = grid.Controls.OfType<System.Windows.Forms.DataGridView>().Single();
+                    var column = view.Columns["colImage"];
+                    var cell = rows[rows.Columns.Cast<System.Windows.Forms.DataGridViewColumn>().Single(c => c.Tag == column).Index, 0];
+                    return view.GetRowCellValue(0, column)?.GetType().Name + "|" + view.GetRowCellDisplayText(0, column) + "|" + cell.FormattedValue;
+                }
+            }
+
             public string[] ClientCalls(Guid rsId)
             {
                 var rs = ReportStreamEdit.GetReportStreamEdit(rsId);
@@ -463,6 +480,12 @@ namespace DrasaVex.Tests
             Assert.Equal("4", r[2]);      // 99026 is filed for each quarter
             Assert.Equal("True", r[3]);   // in the periods
             Assert.Equal("True", r[4]);
+        }
+
+        [Fact]
+        public void TheFormCataloguesImageColumnShowsAnImageNotItsTypeName()
+        {
+            Assert.Equal("Bitmap||", d.Server.FormCatalogueImageCell());   // the cell is drawn as its image; it wrote «System.Drawing.Bitmap»
         }
 
         [Fact]

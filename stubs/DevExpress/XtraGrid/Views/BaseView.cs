@@ -400,7 +400,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         static string FormatValue(GridColumn c, object v, RepositoryItem edit)
         {
-            if (v == null || v is DBNull) return "";
+            if (v == null || v is DBNull || v is Image) return "";   // an image is drawn, not written
             if (edit != null) return edit.GetDisplayText(v);
             var f = c.DisplayFormat.FormatString;
             if (!string.IsNullOrEmpty(f) && v is IFormattable fm)

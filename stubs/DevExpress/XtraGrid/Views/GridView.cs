@@ -375,7 +375,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 e.Handled = he.Handled;
                 return;
             }
-            if (CustomDrawCell == null || !IsValidRowHandle(e.RowIndex)) return;
+            if (!IsValidRowHandle(e.RowIndex)) return;
+            if (CustomDrawCell == null) { if (e.Value is Image image) { e.PaintBackground(e.CellBounds, true); DrawImage(e.Graphics, image, e.CellBounds); e.Handled = true; } return; }
             var a = new AppearanceObject();
             if (e.CellStyle != null) { a.BackColor = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor; a.ForeColor = e.CellStyle.ForeColor; a.Font = e.CellStyle.Font; }
             var ce = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, a, e.RowIndex, c, GetRowCellValue(e.RowIndex, c), Convert.ToString(e.FormattedValue));
@@ -385,9 +386,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             e.PaintBackground(e.CellBounds, true);
             using (var b = new SolidBrush(a.BackColor.IsEmpty ? e.CellStyle.BackColor : a.BackColor))
                 if (!a.BackColor.IsEmpty && (e.State & DataGridViewElementStates.Selected) == 0) e.Graphics.FillRectangle(b, Rectangle.Inflate(e.CellBounds, -1, -1));
-            TextRenderer.DrawText(e.Graphics, ce.DisplayText, a.Options.UseFont ? a.Font : e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, 0),
+            if (ce.CellValue is Image cellImage) DrawImage(e.Graphics, cellImage, e.CellBounds);
+            else TextRenderer.DrawText(e.Graphics, ce.DisplayText, a.Options.UseFont ? a.Font : e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, 0),
                 a.ForeColor.IsEmpty ? e.CellStyle.ForeColor : a.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             e.Handled = true;
+        }
+
+        // A cell's image is drawn in its middle, shrunk to the cell where it is larger (a picture edit's Squeeze).
+        static void DrawImage(Graphics g, Image image, Rectangle cell)
+        {
+            var r = Rectangle.Inflate(cell, -1, -1);
+            float scale = Math.Min(1f, Math.Min((float)r.Width / image.Width, (float)r.Height / image.Height));
+            int w = (int)(image.Width * scale), h = (int)(image.Height * scale);
+            g.DrawImage(image, r.X + (r.Width - w) / 2, r.Y + (r.Height - h) / 2, w, h);
         }
 
         protected internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
