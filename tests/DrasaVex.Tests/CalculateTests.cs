@@ -621,10 +621,98 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            static readonly System.Reflection.Assembly Desktop020 = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
+
+            /// <summary>A navigator list (020 NavigatorForm's details pane) shown in a window of its own; its grid's view.</summary>
+            static DevExpress.XtraGrid.Views.Grid.GridView Show(Form form, Control list)
+            {
+                list.Dock = DockStyle.Fill;
+                form.Controls.Add(list);
+                form.Show();
+                Application.DoEvents();
+                return (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)list.Controls.Find("gridControl", true)[0]).MainView;
+            }
+
+            /// <summary>
+            /// The period's slot list (020 ReportSlotListViewModel) with its last row focused, reloaded as the navigator does after a delete
+            /// (RefreshData) once that row's document, a second instance, is deleted (B2StandardReport.DeleteReport, as B2DocumentManager.DeleteReport does): rows, focus, position.
+            /// </summary>
+            public string[] SlotListAfterDelete()
+            {
+                var ids = Seed();
+                string docId = null;
+                Guid inst = Guid.Empty;
+                try
+                {
+                    docId = NewDocument(ids);
+                    inst = docs.InstantiateReport(Csla.DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(Guid.Parse(docId))));
+                    var criteria = new NavigatorReportSlotByPeriodCriteria(ids[0], ids[5], null, false, Guid.Empty, null, ids[5], false, NavigatorItemType.Quarter, false, NavigatorSlotSortTypeEnum.TaxPayerName, false);
+                    using (var form = new Form())
+                    {
+                        var list = (Control)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.ReportSlotListViewModel", true), criteria, Guid.NewGuid(), null);
+                        var view = Show(form, list);
+                        var before = view.RowCount;
+                        view.FocusedRowHandle = before - 1;
+                        B2StandardReport.DeleteReport(inst.ToString());
+                        list.GetType().GetMethod("RefreshData").Invoke(list, null);
+                        var bs = (BindingSource)list.GetType().GetProperty("Bs").GetValue(list);
+                        return new[] { (before - view.RowCount).ToString(), (view.FocusedRowHandle == view.RowCount - 1).ToString(), (bs.Current == view.GetFocusedRow()).ToString() };
+                    }
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                        db.Database.ExecuteSqlCommand("delete from b2n_document where id = @p0", inst);
+                    Drop(ids, docId);
+                }
+            }
+
+            /// <summary>A right click on a row's cell in the tax payer's stream list (020 ReportStreamListViewModel): whether its menu opens.</summary>
+            public bool StreamListMenuFromACell()
+            {
+                var ids = Seed();
+                try
+                {
+                    var criteria = new DrasaVex.Domain.NavigatorReportStream.Criteria.NavigatorReportStreamCriteria(ids[1], Guid.Empty, Guid.Empty, Guid.Empty, false, false, false,
+                        NavigatorItemType.ReportStreamList, DrasaVex.Domain.Enums.Navigator.NavSortType.ByName, true, false);
+                    var menu = new DevExpress.XtraBars.PopupMenu();
+                    var opened = false;
+                    menu.BeforePopup += (s, e) => { opened = true; e.Cancel = true; };
+                    using (var form = new Form { Width = 800, Height = 400 })
+                    {
+                        var list = (Control)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.ReportStreamListViewModel", true), criteria, Guid.NewGuid(), menu, null);
+                        Show(form, list);
+                        var grid = list.Controls.Find("gridControl", true)[0];
+                        var rows = grid.Controls.OfType<DataGridView>().Single();
+                        var cell = rows.GetCellDisplayRectangle(rows.Columns.Cast<DataGridViewColumn>().First(c => c.Visible && c.Width > 20).Index, 0, false);
+                        var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+                            typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(rows, new object[] { click });
+                    }
+                    return opened;
+                }
+                finally { Drop(ids, null); }
+            }
         }
 
         readonly Domain d;
         public CalculateTests(Domain domain) { d = domain; }
+
+        [Fact]
+        public void TheSlotListGoesOnAfterTheDocumentOfItsFocusedLastRowIsDeleted()
+        {
+            var r = d.Server.SlotListAfterDelete();
+            Assert.Equal("1", r[0]);                            // the second instance's row went
+            Assert.Equal("True", r[1]);                         // the focus moved to the new last row
+            Assert.Equal("True", r[2]);                         // and the list's position with it (it stayed past the shorter list: "list position")
+        }
+
+        [Fact]
+        public void ARightClickOnAStreamRowsCellOpensTheNavigatorsMenu()
+        {
+            Assert.True(d.Server.StreamListMenuFromACell());
+        }
 
         [Fact]
         public void TheSlotListsDocumentRowOffersItsCommandsAndANewInstanceIsNumberTwo()
