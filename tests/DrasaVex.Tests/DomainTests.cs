@@ -9,6 +9,7 @@ using DrasaVex.Domain.B2WMasterImport.B2WConnection;
 using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PrivatePerson.Edit;
+using DrasaVex.Domain.ReportStream.Edit;
 using DrasaVex.Domain.SelfEmployedTaxPayer.Edit;
 using DrasaVex.Domain.Util;
 using DrasaVex.Domain.Version.Command;
@@ -49,6 +50,17 @@ namespace DrasaVex.Tests
             Assert.DoesNotContain(tp.GetBrokenRules(), r => r.Property == "Oktmo");
             tp.Oktmo = "453830001";
             Assert.Contains(tp.GetBrokenRules(), r => r.Property == "Oktmo" && r.Severity == RuleSeverity.Error);
+        }
+
+        [Fact]
+        public void StreamOfTheWizardsEntrepreneurNeedsNoDeliveryKpp()
+        {
+            var s = new ReportStreamEdit { TaxPayerTypeValue = TaxPayerTypeEnum.Osno };
+            s.CheckBusinessRules();                                   // as the stream form's save does
+            Assert.Contains(s.GetBrokenRules(), r => r.Property == "DeliveryKpp");
+            s.TaxPayerTypeValue = TaxPayerTypeEnum.SelfEmployed;      // the wizard's choice, as 021 stores it
+            s.CheckBusinessRules();
+            Assert.DoesNotContain(s.GetBrokenRules(), r => r.Property == "DeliveryKpp");
         }
 
         [Fact]

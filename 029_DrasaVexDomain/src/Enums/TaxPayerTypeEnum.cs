@@ -60,8 +60,7 @@ namespace DrasaVex.Domain.Enums
         Ip = Individual,
         IP = Individual,
         PhysicalPersonBusinessman = Individual,
-        // Самозанятый (налог на профессиональный доход)
-        SelfEmployed = 9,
+        SelfEmployed = Individual, // the wizard's «Физическое лицо и индивидуальный предприниматель», 021's stored type
         BaseTaxPayer = Credit, Foreign = ForeignOrgRep, FizJiloeLizo = Individual,
         OkaznajuwijePhysicalPerson = 10, OkaznajuwijeLegalPerson = 11, OkaznajuwijeBudgetInstitution = 12, OkaznajuwijePublicLegalPerson = 13,
         Basic = Osno, Insure = Insurance, SimpleTax = Usno, Fond = NongovPf,
