@@ -75,7 +75,7 @@ namespace DrasaVex.Domain.Enums
         Undefined = None, LegalPerson = Osno, IndividualEntrepreneur = Individual, ForeignLegalPerson = ForeignOrgRep, SeparateDivision = 14, ForeignIndividualEntrepreneur = 15, NaturalPerson = 16, InPassingWithoutBranch = 17, InPassingWithoutBranch1 = 18,
         PersonalEntrepreneurs = Individual,
         Budgetary = Budget, USNO = Usno, PPF = NongovPf, PBOUL = Individual, LargestTaxpayer = 30, MediumTaxpayer = 31, SmallTaxpayer = 32, Consolidation = 33, ConsolidatedControll = 34, FastConsolidation = 35, Mixin = 36, FastpayerType = 37,
-        IpUl = 40, // individual entrepreneur icon of the navigator (020 NavHelper)
+        IpUl = Individual, // the navigator gives it its "people" icon (020 NavHelper, image 15), as 037 gives Person
         PrivatePerson = Individual,
             
         // names the desktop client (020) uses
