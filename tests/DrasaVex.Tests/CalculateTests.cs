@@ -621,6 +621,31 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>
+            /// The developer menu's Doc Forms item opening 99026 in test mode (MainForm.biReportList_ListItemClick's parameters, no stored
+            /// document): the window shown, its commands registered as the main window does and asked whether they can run.
+            /// </summary>
+            public bool[] OpenInTestMode()
+            {
+                var dir = Application.StartupPath + "\\";
+                var paths = DrasaVex.Core.Properties.Settings.Default;
+                var rp = new ReportParams { IsNew = true, IsTestMode = true, MainTemplate = dir + paths.MainTemplatePath + "\\" + Form + ".xml",
+                    AddTemplate = dir + paths.AddTemplatePath + "\\" + Form + "_B2N.xml",
+                    DocTypeId = Guid.Empty.ToString(), TaxPayerId = Guid.Empty.ToString(), DocFormNum = Form };
+                DrasaVex.Domain.Security.ContextDictionaryExtensions.SetGnivcTesterInstalled(Csla.ApplicationContext.LocalContext, false);   // as 020's Bootstrapper finds it on this machine
+                var form = new Client.Main.Controller.UserInterface.FormDocument(new B2StandardReport(rp));
+                try
+                {
+                    form.Show();
+                    form.RegisterReportCommands();
+                    var r = new[] { form.CheckByGnivcTesterCommand, form.SaveDocumentCommand, form.PrintDocumentCommand, form.PilotExportToXmlCommand,
+                        form.RawImportToDocCommand, form.RawExportDocCommand }.Select(c => c.CanExecute()).ToArray();
+                    form.Close();   // a test-mode document closes without asking to save it
+                    return r;
+                }
+                finally { form.Dispose(); }
+            }
         }
 
         readonly Domain d;
@@ -776,6 +801,13 @@ namespace DrasaVex.Tests
             var r = d.Server.OpenTwice();
             Assert.StartsWith("99026 - 4 квартал, год 2026", r[0]);   // both windows up, the program going on
             Assert.Equal(r[0], r[1]);
+        }
+
+        [Fact]
+        public void TheDeveloperMenuOpensAFormInTestModeWithItsStoredDocumentCommandsOff()
+        {
+            // no GNIVC tester here; save and print are off in test mode; the XML and internal-format exchange need a stored document
+            Assert.Equal(new[] { false, false, false, false, false, false }, d.Server.OpenInTestMode());
         }
     }
 }

@@ -676,8 +676,9 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 return false;
             }
 
-            // An empty or malformed DocId disables the raw import instead of throwing.
-            if (!Guid.TryParse(Rp.DocId, out Guid checkDocId))
+            // A test-mode document (never stored) or an empty or malformed DocId disables the raw
+            // import instead of throwing.
+            if (Rp.IsTestMode || !Guid.TryParse(Rp.DocId, out Guid checkDocId))
             {
                 return false;
             }
@@ -726,7 +727,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         /// </summary>
         private bool RawExportDocCanExecute()
         {
-            if (!Guid.TryParse(Rp.DocId, out Guid checkDocId))
+            if (Rp.IsTestMode || !Guid.TryParse(Rp.DocId, out Guid checkDocId))
             {
                 return false;
             }

@@ -80,8 +80,10 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             var reportBinding = (B2ReportBinding)B2BindingContainer.Instance.GetReportBinding(_report.ReportId);
             reportBinding.UpdateListName();
 
-            // Rp is copied after Execute has run, so the copy carries whatever Execute set.
-            Rp = new ReportParams(Rp);
+            // Rp is copied after Execute has run, so the copy carries whatever Execute set. The copy
+            // re-reads the stored document; a test-mode document is not stored, so it keeps its own.
+            if (!Rp.IsTestMode)
+                Rp = new ReportParams(Rp);
             // The old document is cleared and the panel refreshed before the new content is added,
             // so both controls are never shown together.
             splitContainerControl1.Panel1.Controls.Clear();
@@ -401,15 +403,15 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         }
 
         /// <summary>
-        /// The slot is loaded once and cached. If DocId is not a GUID, this returns null and leaves
-        /// the cache empty, so the next call tries again.
+        /// The slot is loaded once and cached. In test mode (no stored document) or if DocId is not a
+        /// GUID, this returns null and leaves the cache empty, so the next call tries again.
         /// </summary>
         private DocSlot GetDocSlot()
         {
             if (_docSlot == null)
             {
                 Guid documentID;
-                if (!Guid.TryParse(Rp.DocId, out documentID))
+                if (Rp.IsTestMode || !Guid.TryParse(Rp.DocId, out documentID))
                     return null;
                 _docSlot = DocSlot.LoadRecord(documentID);
             }
