@@ -639,8 +639,8 @@ namespace DrasaVex.Tests
                 {
                     form.Show();
                     form.RegisterReportCommands();
-                    var r = new[] { form.CheckByGnivcTesterCommand, form.SaveDocumentCommand, form.PrintDocumentCommand, form.PilotExportToXmlCommand,
-                        form.RawImportToDocCommand, form.RawExportDocCommand }.Select(c => c.CanExecute()).ToArray();
+                    var r = new[] { form.CheckByGnivcTesterCommand, form.SaveDocumentCommand, form.SaveAndExitDocumentCommand, form.PrintDocumentCommand,
+                        form.PilotExportToXmlCommand, form.RawImportToDocCommand, form.RawExportDocCommand }.Select(c => c.CanExecute()).ToArray();
                     form.Close();   // a test-mode document closes without asking to save it
                     return r;
                 }
@@ -806,8 +806,9 @@ namespace DrasaVex.Tests
         [Fact]
         public void TheDeveloperMenuOpensAFormInTestModeWithItsStoredDocumentCommandsOff()
         {
-            // no GNIVC tester here; save and print are off in test mode; the XML and internal-format exchange need a stored document
-            Assert.Equal(new[] { false, false, false, false, false, false }, d.Server.OpenInTestMode());
+            // no GNIVC tester here; save, save-and-close and print are off in test mode; the XML and internal-format exchange need a
+            // stored document
+            Assert.Equal(new[] { false, false, false, false, false, false, false }, d.Server.OpenInTestMode());
         }
     }
 }

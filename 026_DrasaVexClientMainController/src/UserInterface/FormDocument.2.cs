@@ -304,8 +304,9 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
     /// <returns></returns>
     private bool SaveAndExitDocumentCanExecute()
     {
-      // Read-only documents cannot be saved, so save-and-close is disabled for them.
-      return (!Rp.Readonly);
+      // Read-only and test-mode documents cannot be saved (the Save command's rule), so
+      // save-and-close is disabled for them.
+      return SaveDocumentCanExecute();
     }
 
     /// <summary>
