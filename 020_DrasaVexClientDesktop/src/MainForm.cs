@@ -258,9 +258,8 @@ namespace DrasaVex.Client.Desktop
 
 		private void gridFavorite_DragOver(object sender, DragEventArgs e)
 		{
-			// Only tree-list nodes show a move cursor; a report slot alone is refused here even
-			// though DragDrop reads one.
-			e.Effect = e.Data.GetDataPresent(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode)) ? DragDropEffects.Move : DragDropEffects.None;
+			// A tree-list node or a report slot (what DragDrop reads) shows a move cursor; anything else is refused.
+			e.Effect = e.Data.GetDataPresent(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode)) || e.Data.GetDataPresent(typeof(Domain.NavigatorReportSlot.Info.NavigatorReportSlotInfo)) ? DragDropEffects.Move : DragDropEffects.None;
 		}
 
 		#region Admin

@@ -432,6 +432,21 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private void gridView_MouseMove(object sender, MouseEventArgs e)
         {
+            var view = sender as GridView;
+            if (view == null || e.Button != MouseButtons.Left || _downHitInfo == null) return;
+
+            // A press on a row (MouseDown) that leaves the system drag rectangle drags that row's
+            // slot, which the favourites panel keeps as a favourite document (a row without a
+            // document, such as a folder, is not dragged); one press starts at most one drag.
+            Size dragSize = SystemInformation.DragSize;
+            var dragRect = new Rectangle(new Point(_downHitInfo.HitPoint.X - dragSize.Width / 2, _downHitInfo.HitPoint.Y - dragSize.Height / 2), dragSize);
+            if (dragRect.Contains(new Point(e.X, e.Y))) return;
+
+            var slot = view.GetRow(_downHitInfo.RowHandle) as NavigatorReportSlotInfo;
+            _downHitInfo = null;
+            if (slot?.DocumentId != null)
+                view.GridControl.DoDragDrop(slot, DragDropEffects.Move);
+            DXMouseEventArgs.GetMouseArgs(e).Handled = true;
         }
 
         private GridHitInfo _downHitInfo;
