@@ -595,6 +595,41 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
+            /// A favourite document opened (the favourites panel's «Открыть»): the navigator places its period's slot list (020's
+            /// ReportSlotListViewModel, the list loading its rows in its own Load), then publishes FavoriteJerkSlotEvent with the document;
+            /// the row the list then stands on (its binding source's current row).
+            /// </summary>
+            public string FavouriteOpensOnItsDocument()
+            {
+                var ids = Seed();
+                string docId = null;
+                var desktop = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
+                using (var form = new Form())
+                {
+                    try
+                    {
+                        docId = NewDocument(ids);
+                        var criteria = new NavigatorReportSlotByPeriodCriteria(ids[0], ids[5], null, false, Guid.Empty, null, ids[5], false,
+                            NavigatorItemType.Quarter, false, NavigatorSlotSortTypeEnum.TaxPayerName, false);
+                        dynamic list = Activator.CreateInstance(desktop.GetType("DrasaVex.Client.Desktop.Navigator.ReportSlotListViewModel", true),
+                            criteria, Guid.NewGuid(), new DevExpress.XtraBars.PopupMenu());
+                        form.Show();
+                        form.Controls.Add(list);
+                        list.SubscibeToEvents();
+                        var jerk = desktop.GetType("DrasaVex.Client.Desktop.Events.FavoriteJerkSlotEvent", true);
+                        dynamic args = Activator.CreateInstance(desktop.GetType("DrasaVex.Client.Desktop.Events.FavoriteJerkSlotEventArgs", true));
+                        args.DocumentId = Guid.Parse(docId);
+                        dynamic ev = typeof(EventAggregator).GetMethod("GetEvent").MakeGenericMethod(jerk).Invoke(ServiceLocator.Current.GetInstance<EventAggregator>(), null);
+                        ev.Publish(args);
+                        for (var i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        list.UnsubscribeFromEvents();
+                        return ((NavigatorReportSlotInfo)list.Bs.Current).DocumentId + "|" + docId;
+                    }
+                    finally { Drop(ids, docId); }
+                }
+            }
+
+            /// <summary>
             /// The editor's window built as the navigator opens a document (B2DocumentManager.CreateFormDocument), shown, and built again
             /// and shown while it stays open; then the first one's bottom panel opened and closed, as a check's result shows and hides it.
             /// </summary>
@@ -768,6 +803,13 @@ namespace DrasaVex.Tests
             var r = d.Server.LoadRaw("555");
             Assert.Equal("True:", r[0]);                        // the shipped template read (its column keys were refused before)
             Assert.Equal("555", r[1]);                          // the file's number in the document's line 010
+        }
+
+        [Fact]
+        public void AFavouriteDocumentOpensOnItsRowOfTheSlotList()
+        {
+            var r = d.Server.FavouriteOpensOnItsDocument().Split('|');
+            Assert.Equal(r[1], r[0]);
         }
 
         [Fact]

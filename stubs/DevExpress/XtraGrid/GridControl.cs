@@ -228,7 +228,13 @@ namespace DevExpress.XtraGrid
             if (_init == 0) MainViewOrDefault()?.Attach(Dgv);
         }
 
-        protected override void OnLoad(EventArgs e) { base.OnLoad(e); IsLoaded = true; }
+        // A child's Load comes before its container's, but the real grid's comes once the container's own Load has bound the rows
+        // and the work in hand is done (the navigator lists focus a row there): it is raised after the messages in hand.
+        protected override void OnLoad(EventArgs e)
+        {
+            if (!IsHandleCreated) { base.OnLoad(e); IsLoaded = true; return; }
+            BeginInvoke((Action)(() => { if (IsDisposed) return; base.OnLoad(e); IsLoaded = true; }));
+        }
 
         // Keys reach the grid's handlers before the view.
         public event KeyEventHandler ProcessGridKey;
