@@ -1,6 +1,7 @@
 -- Report stream kinds (code = ReportStreamType, names as ReportStreamTypeInfoListFactory shows them), and one sample FNS
 -- office as the receiver of an FNS stream, the FNS office 9965 an OFR stream sends to (ReportStreamForm's receiver list for OFR
--- takes the offices coded 9965) and one sample PFR (social fund) office for a PFR stream: the program has no form
+-- takes the offices coded 9965), one sample PFR (social fund) office for a PFR stream, and one sample office of the FSS and of the
+-- alcohol regulator (FSRAR) for their streams (the navigator lists a stream with its receiving office only): the program has no form
 -- or import that adds offices. Also run by an update.
 insert into b2n_report_stream_type (id, type_name, code)
 select v.id::uuid, v.name, v.code from (values
@@ -20,14 +21,22 @@ insert into b2n_subject (id, short_name, full_name, type) values
   ('574fe739-b438-4160-ae54-c4892a334617', 'ИФНС России № 1 по г. Москве', 'Инспекция Федеральной налоговой службы № 1 по г. Москве', 2),
   ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e01', 'СФР', 'Фонд пенсионного и социального страхования Российской Федерации', 2),
   ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e02', 'ОСФР по г. Москве', 'Отделение Фонда пенсионного и социального страхования Российской Федерации по г. Москве', 2),
-  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e05', 'МИ ФНС России по ЦОД', 'Межрегиональная инспекция Федеральной налоговой службы по централизованной обработке данных', 2)
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e05', 'МИ ФНС России по ЦОД', 'Межрегиональная инспекция Федеральной налоговой службы по централизованной обработке данных', 2),
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e07', 'ФСС РФ', 'Фонд социального страхования Российской Федерации', 2),
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e08', 'МРО ФСС РФ', 'Московское региональное отделение Фонда социального страхования Российской Федерации', 2),
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e09', 'Росалкогольрегулирование', 'Федеральная служба по регулированию алкогольного рынка', 2),
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e0a', 'МРУ Росалкогольрегулирования по ЦФО', 'Межрегиональное управление Федеральной службы по регулированию алкогольного рынка по Центральному федеральному округу', 2)
 on conflict do nothing;
 insert into b2n_state_agency (id, code, subject_id, type, alias) values
   ('a9fc9b01-9789-4089-aec4-a4096c277c1c', 'FNS', '1685fe38-6306-468a-a054-abebd33634df', 0, 'FNS'),
-  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e03', 'PFR', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e01', 2, 'PFR')
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e03', 'PFR', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e01', 2, 'PFR'),
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e0b', 'FSS', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e07', 1, 'FSS'),
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e0c', 'FSRAR', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e09', 5, 'FSRAR')
 on conflict do nothing;
 insert into b2n_state_agency_office (id, state_agency_id, code, subject_id, islocal) values
   ('9c28253d-4d4d-4359-8bc4-1cd6fd376711', 'a9fc9b01-9789-4089-aec4-a4096c277c1c', '7701', '574fe739-b438-4160-ae54-c4892a334617', false),
   ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e04', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e03', '087001', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e02', false),
-  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e06', 'a9fc9b01-9789-4089-aec4-a4096c277c1c', '9965', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e05', false)
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e06', 'a9fc9b01-9789-4089-aec4-a4096c277c1c', '9965', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e05', false),
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e0d', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e0b', '7700', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e08', false),
+  ('2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e0e', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e0c', '01', '2d0c3f7e-5b8a-4c61-9a3e-7f1b6c2d4e0a', false)
 on conflict do nothing;
