@@ -327,11 +327,12 @@ namespace DrasaVex.Tests
             /// <summary>
             /// The consolidated FATCA document the navigator makes from FATCA 8966 documents (040 Exporter_1028.CreateNewDoc) in the slot
             /// of the shipped form 1028 on an OFR stream, and the template 040 reads to save its cells; the form number its record reads back and the template's.
-            /// The same for the notifications the navigator's wizards create by form id (020 CreateFatcaN, CreateNewPayerNotification).
+            /// The same for the notifications the navigator's wizards create by form id (020 CreateFatcaN, CreateNewPayerNotification),
+            /// and for the plain forms of the FSS and FsRar streams, whose slots offer the FSS send and the alcohol regulator's signing.
             /// </summary>
-            public string ConsolidatedFatcaDocument(string inn, string num = "1028", Guid? form = null)
+            public string ConsolidatedFatcaDocument(string inn, string num = "1028", Guid? form = null, ReportStreamType type = ReportStreamType.Ofr)
             {
-                var ids = MakeStream(inn, ReportStreamType.Ofr);
+                var ids = MakeStream(inn, type);
                 Guid doc = Guid.Empty;
                 try
                 {
@@ -490,6 +491,13 @@ namespace DrasaVex.Tests
         {
             Assert.Equal("830|830", d.Server.ConsolidatedFatcaDocument("77" + DateTime.Now.Ticks % 100000000, "830", new Guid("9c303938-2904-430d-8e5d-e70e881fb4b4")));
             Assert.Equal("828|828", d.Server.ConsolidatedFatcaDocument("76" + DateTime.Now.Ticks % 100000000, "828", new Guid("E8CF6F8E-347D-4366-811A-FEFBCDABF647")));
+        }
+
+        [Fact]
+        public void TheFssAndAlcoholFormsAreCreatedInTheirShippedFormsOnTheirStreams()
+        {
+            Assert.Equal("99004|99004", d.Server.ConsolidatedFatcaDocument("74" + DateTime.Now.Ticks % 100000000, "99004", new Guid("00000000-0000-0000-0004-000000099004"), ReportStreamType.Fss));
+            Assert.Equal("499|499", d.Server.ConsolidatedFatcaDocument("73" + DateTime.Now.Ticks % 100000000, "499", new Guid("00000000-0000-0000-0004-000000000499"), ReportStreamType.FsRar));
         }
 
         [Fact]
