@@ -694,6 +694,21 @@ namespace DrasaVex.Tests
                 }
                 finally { Drop(ids, null); }
             }
+
+            /// <summary>The icon column's texts of the stream's year list (020 ReportStreamDetailsViewModel) and of its period's slot list (ReportSlotListViewModel), row by row.</summary>
+            public string[] NavigatorIconColumnTexts()
+            {
+                var ids = Seed();
+                try
+                {
+                    var years = new DrasaVex.Domain.NavigatorReportStreamDetails.Criteria.NavigatorReportStreamDetailsCriteria(ids[0], false, Guid.Empty, Guid.Empty, null, false, false);
+                    var slots = new NavigatorReportSlotByPeriodCriteria(ids[0], ids[5], null, false, Guid.Empty, null, ids[5], false, NavigatorItemType.Quarter, false, NavigatorSlotSortTypeEnum.TaxPayerName, false);
+                    return new[] { Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.ReportStreamDetailsViewModel", true), years, Guid.NewGuid(), null, null),
+                                   Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.ReportSlotListViewModel", true), slots, Guid.NewGuid(), null) }
+                        .Select(list => { using (var form = new Form()) { var view = Show(form, (Control)list); return string.Join("|", Enumerable.Range(0, view.RowCount).Select(h => view.GetRowCellDisplayText(h, "ImageIndex"))); } }).ToArray();
+                }
+                finally { Drop(ids, null); }
+            }
         }
 
         readonly Domain d;
@@ -712,6 +727,13 @@ namespace DrasaVex.Tests
         public void ARightClickOnAStreamRowsCellOpensTheNavigatorsMenu()
         {
             Assert.True(d.Server.StreamListMenuFromACell());
+        }
+
+        [Fact]
+        public void TheNavigatorsIconColumnsShowNoNumbers()
+        {
+            // a value no item of the column's image combo has shows nothing: the year rows' icon (101) showed «101», the empty slot's (10) «10»
+            Assert.Equal(new[] { "||", "||" }, d.Server.NavigatorIconColumnTexts());
         }
 
         [Fact]

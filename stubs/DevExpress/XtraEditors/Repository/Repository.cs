@@ -75,6 +75,9 @@ namespace DevExpress.XtraEditors.Repository
 
 		protected virtual string FormatValue(object value) { return DisplayFormat.GetDisplayText(value); }
 
+		/// <summary>The image a grid cell of this item draws for a value (an image combo's item image); none here.</summary>
+		internal virtual Image GetDisplayImage(object value) => null;
+
 		/// <summary>Converts the text typed in an editor into its value (ParseEditValue handlers first).</summary>
 		public virtual object ParseText(string text)
 		{
@@ -284,10 +287,15 @@ namespace DevExpress.XtraEditors.Repository
 		public object LargeImages { get; set; }
 		public HorzAlignment GlyphAlignment { get; set; }
 		public override BaseEdit CreateEditor() { var e = new ImageComboBoxEdit(); e.SetProperties(this); return e; }
-		protected override string FormatValue(object value)
+		protected override string FormatValue(object value) => Items.GetItem(value)?.Description ?? "";   // a value no item has shows nothing
+
+		/// <summary>The value's item's image, from SmallImages (else LargeImages); none for a value no item has.</summary>
+		internal override Image GetDisplayImage(object value)
 		{
-			var i = Items.GetItem(value);
-			return i != null ? i.Description : base.FormatValue(value);
+			int i = Items.GetItem(value)?.ImageIndex ?? -1;
+			var images = SmallImages ?? LargeImages;
+			if (i < 0) return null;
+			return images is ImageCollection c ? (i < c.Images.Count ? c.Images[i] : null) : images is ImageList l && i < l.Images.Count ? l.Images[i] : null;
 		}
 	}
 

@@ -376,7 +376,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return;
             }
             if (!IsValidRowHandle(e.RowIndex)) return;
-            if (CustomDrawCell == null) { if (e.Value is Image image) { e.PaintBackground(e.CellBounds, true); DrawImage(e.Graphics, image, e.CellBounds); e.Handled = true; } return; }
+            var glyph = e.Value is Image ? null : GetRowCellRepositoryItem(e.RowIndex, c)?.GetDisplayImage(e.Value);
+            if (CustomDrawCell == null)
+            {
+                if (e.Value is Image || glyph != null) e.Paint(e.CellBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);   // Mono's PaintBackground leaves out the selection
+                if (e.Value is Image image) { DrawImage(e.Graphics, image, e.CellBounds); e.Handled = true; }
+                else if (glyph != null) { DrawGlyph(e.Graphics, glyph, Convert.ToString(e.FormattedValue), e.CellStyle.Font, (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionForeColor : e.CellStyle.ForeColor, e.CellBounds); e.Handled = true; }
+                return;
+            }
             var a = new AppearanceObject();
             if (e.CellStyle != null) { a.BackColor = (e.State & DataGridViewElementStates.Selected) != 0 ? e.CellStyle.SelectionBackColor : e.CellStyle.BackColor; a.ForeColor = e.CellStyle.ForeColor; a.Font = e.CellStyle.Font; }
             var ce = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, a, e.RowIndex, c, GetRowCellValue(e.RowIndex, c), Convert.ToString(e.FormattedValue));
@@ -387,6 +394,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             using (var b = new SolidBrush(a.BackColor.IsEmpty ? e.CellStyle.BackColor : a.BackColor))
                 if (!a.BackColor.IsEmpty && (e.State & DataGridViewElementStates.Selected) == 0) e.Graphics.FillRectangle(b, Rectangle.Inflate(e.CellBounds, -1, -1));
             if (ce.CellValue is Image cellImage) DrawImage(e.Graphics, cellImage, e.CellBounds);
+            else if (glyph != null) DrawGlyph(e.Graphics, glyph, ce.DisplayText, a.Options.UseFont ? a.Font : e.CellStyle.Font, a.ForeColor.IsEmpty ? e.CellStyle.ForeColor : a.ForeColor, e.CellBounds);
             else TextRenderer.DrawText(e.Graphics, ce.DisplayText, a.Options.UseFont ? a.Font : e.CellStyle.Font, Rectangle.Inflate(e.CellBounds, -2, 0),
                 a.ForeColor.IsEmpty ? e.CellStyle.ForeColor : a.ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
             e.Handled = true;
@@ -399,6 +407,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             float scale = Math.Min(1f, Math.Min((float)r.Width / image.Width, (float)r.Height / image.Height));
             int w = (int)(image.Width * scale), h = (int)(image.Height * scale);
             g.DrawImage(image, r.X + (r.Width - w) / 2, r.Y + (r.Height - h) / 2, w, h);
+        }
+
+        // An image combo's cell: its item's image at the left (GlyphAlignment Near), the item's text beside it; the image alone is centred.
+        static void DrawGlyph(Graphics g, Image glyph, string text, Font font, Color fore, Rectangle cell)
+        {
+            var r = new Rectangle(cell.X, cell.Y, text.Length == 0 ? cell.Width : Math.Min(cell.Width, cell.Height), cell.Height);
+            DrawImage(g, glyph, r);
+            if (text.Length > 0) TextRenderer.DrawText(g, text, font, Rectangle.FromLTRB(r.Right + 2, cell.Y, cell.Right, cell.Bottom), fore, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
         }
 
         protected internal override DevExpress.XtraEditors.Repository.RepositoryItem GetRowCellRepositoryItem(int rowHandle, GridColumn column)
