@@ -212,7 +212,10 @@ namespace DevExpress.XtraBars.Docking2010.Views.Tabbed
         public override void ActivateDocument(Control control)
         {
             var d = Documents.FirstOrDefault(x => x.Control == control);
-            if (d != null && _tabs != null) _tabs.SelectedTab = d.Page;
+            if (d == null || _tabs == null) return;
+            _tabs.SelectedTab = d.Page;
+            // activating a document focuses its control, so the view's GotFocus reaches the document's listeners
+            if (!control.SelectNextControl(null, true, true, true, false)) _tabs.Focus();
         }
     }
 }
