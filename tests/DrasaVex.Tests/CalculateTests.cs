@@ -10,6 +10,7 @@ using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS;
 using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Main.Module.Interface;
+using DrasaVex.Client.Main.Module.Interface.CompositeCommands;
 using DrasaVex.Client.Solver;
 using DrasaVex.Client.Main.Controller.Calculate.Dynamic;
 using DrasaVex.Core;
@@ -622,6 +623,34 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>
+            /// The editor's window opened as the navigator opens it, in the main window, and shown: whether its first sheet is activated, as
+            /// it must be for the main window's menu to be set for the document (the sheet's binding registers its commands and hands itself
+            /// to the main window, whose Menu_Set then runs).
+            /// </summary>
+            public bool FirstSheetActiveOnOpening()
+            {
+                var ids = Seed();
+                string docId = null;
+                var main = new Form { IsMdiContainer = true };
+                try
+                {
+                    docId = NewDocument(ids);
+                    ServiceLocator.Current.GetInstance<IUnityContainer>().RegisterType<INewEvent, ExcelImportTests.Side.Events>();
+                    DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.FindCommand);
+                    main.Show();
+                    var form = (Form)docs.CreateFormDocument(Guid.Parse(docId), main);
+                    form.Show();
+                    Application.DoEvents();
+                    return DocumentCommands.FindCommand.RegisteredCommands.Count == 1;
+                }
+                finally
+                {
+                    main.Close();
+                    Drop(ids, docId);
+                }
+            }
+
             static readonly System.Reflection.Assembly Desktop020 = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
 
             /// <summary>A navigator list (020 NavigatorForm's details pane) shown in a window of its own; its grid's view.</summary>
@@ -864,6 +893,12 @@ namespace DrasaVex.Tests
             var r = d.Server.OpenTwice();
             Assert.StartsWith("99026 - 4 квартал, год 2026", r[0]);   // both windows up, the program going on
             Assert.Equal(r[0], r[1]);
+        }
+
+        [Fact]
+        public void TheFirstSheetOfAnOpenedDocumentIsActivatedForTheMainMenu()
+        {
+            Assert.True(d.Server.FirstSheetActiveOnOpening());
         }
     }
 }
