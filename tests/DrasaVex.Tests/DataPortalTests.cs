@@ -30,7 +30,9 @@ using DrasaVex.Domain.ReportProfile.Info;
 using DrasaVex.Domain.ReportProfileDetails.Info;
 using DrasaVex.Domain.Security;
 using DrasaVex.Domain.ReportStream.Edit;
+using DrasaVex.Domain.Security.Command;
 using DrasaVex.Domain.Security.Enum;
+using SC = DrasaVex.Domain.Security.Context.User.SC;
 using DrasaVex.Domain.TaxPayer.Command;
 using DrasaVex.Domain.Version.Command;
 using DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStream.Info;
@@ -401,6 +403,23 @@ namespace DrasaVex.Tests
                 return new[] { rs.ReportStreamShortName, rs.ReceiverName, rs.TaxPayerName, (missing == null).ToString(), power.ToString() };
             }
 
+            /// <summary>Program.Login with security on: the admin CreateBasePermissionsCommand makes (empty password) signs in through LoginForm's command.</summary>
+            public string[] SignIn()
+            {
+                var (user, mode) = (ApplicationContext.User, ApplicationContext.ClientContext.GetSecurityMode());
+                CreateBasePermissionsCommand.Execute();
+                var wrong = LoginCommand.Execute("admin", "wrong", LoginMode.Password);
+                try
+                {
+                    var right = LoginCommand.Execute("admin", "", LoginMode.Password);
+                    ApplicationContext.ClientContext.SetSecurityMode(SecurityMode.SecurityOn);
+                    // what MainForm reads first
+                    return new[] { wrong.ToString(), right.ToString(), SC.Obj.User.Name, SC.Obj.IsGrantForGlobal(GlobalPermissions.B2N_SHOW_JOURNAL).ToString(),
+                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString() };
+                }
+                finally { ApplicationContext.User = user; ApplicationContext.ClientContext.SetSecurityMode(mode); }
+            }
+
             /// <summary>
             /// Контур.Экстерн ▸ save document flows to the database ▸ «Получить список» (020 KE_SaveBD_Group.get_list): its [RunLocal] select
             /// after a query-service call on the same thread (Mono's ClientBase leaves its channel factory's TransactionScope current).
@@ -521,6 +540,12 @@ namespace DrasaVex.Tests
         {
             Assert.Equal("99004|99004", d.Server.ConsolidatedFatcaDocument("74" + DateTime.Now.Ticks % 100000000, "99004", new Guid("00000000-0000-0000-0004-000000099004"), ReportStreamType.Fss));
             Assert.Equal("499|499", d.Server.ConsolidatedFatcaDocument("73" + DateTime.Now.Ticks % 100000000, "499", new Guid("00000000-0000-0000-0004-000000000499"), ReportStreamType.FsRar));
+        }
+
+        [Fact]
+        public void AdministratorSignsInWithSecurityOnAndAWrongPasswordIsRefused()
+        {
+            Assert.Equal(new[] { "2", "0", "admin", "True", "True" }, d.Client.SignIn());
         }
 
         [Fact]

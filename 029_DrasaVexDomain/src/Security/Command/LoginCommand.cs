@@ -141,6 +141,8 @@ namespace DrasaVex.Domain.Security.Command
             var identity = new B2NIdentity(true, UserId, UserName, UserType, Roles);
             var principal = new B2NPrincipal(identity);
             ApplicationContext.User = principal;
+            ApplicationContext.LocalContext.SetLoginMode(LoginModeValue);
+            Context.User.SC.InitClientSc(identity);
         }
         #endregion Методы
     }
