@@ -403,8 +403,11 @@ namespace DrasaVex.Tests
                 return new[] { rs.ReportStreamShortName, rs.ReceiverName, rs.TaxPayerName, (missing == null).ToString(), power.ToString() };
             }
 
-            /// <summary>Program.Login with security on: the admin CreateBasePermissionsCommand makes (empty password) signs in through LoginForm's command.</summary>
-            public string[] SignIn()
+            /// <summary>
+            /// Program.Login with security on: the admin CreateBasePermissionsCommand makes (empty password) signs in through LoginForm's
+            /// command; then what MainForm reads first, and the navigator's tree, whose rights the server checks.
+            /// </summary>
+            public string[] SignIn(Guid taxPayer)
             {
                 var (user, mode) = (ApplicationContext.User, ApplicationContext.ClientContext.GetSecurityMode());
                 CreateBasePermissionsCommand.Execute();
@@ -413,9 +416,9 @@ namespace DrasaVex.Tests
                 {
                     var right = LoginCommand.Execute("admin", "", LoginMode.Password);
                     ApplicationContext.ClientContext.SetSecurityMode(SecurityMode.SecurityOn);
-                    // what MainForm reads first
+                    var tree = NavigationTreeItemEditList.SelectNavigationTree(NavSortType.ByName, true, NavSortType.ByName, true, NavSortType.ByName, true, false, false);
                     return new[] { wrong.ToString(), right.ToString(), SC.Obj.User.Name, SC.Obj.IsGrantForGlobal(GlobalPermissions.B2N_SHOW_JOURNAL).ToString(),
-                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString() };
+                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString(), tree.Any(r => r.Childs?.Any(t => t.Id == taxPayer) == true).ToString() };
                 }
                 finally { ApplicationContext.User = user; ApplicationContext.ClientContext.SetSecurityMode(mode); }
             }
@@ -545,7 +548,9 @@ namespace DrasaVex.Tests
         [Fact]
         public void AdministratorSignsInWithSecurityOnAndAWrongPasswordIsRefused()
         {
-            Assert.Equal(new[] { "2", "0", "admin", "True", "True" }, d.Client.SignIn());
+            var ids = d.Server.Seed("72" + DateTime.Now.Ticks % 100000000);
+            try { Assert.Equal(new[] { "2", "0", "admin", "True", "True", "True" }, d.Client.SignIn(ids[0])); }
+            finally { d.Server.DropStream(new[] { Guid.Empty, ids[0], ids[1], ids[3], ids[4] }); }
         }
 
         [Fact]

@@ -16,17 +16,17 @@ namespace DrasaVex.Domain.Security.Context.User
     {
 
         /// <summary>
-        /// Reads User directly, so this throws if User has not been loaded, as on the empty
-        /// instance from Obj.
+        /// Reads User directly, so this throws where no user is loaded and the caller has not
+        /// signed in.
         /// </summary>
         public bool IsAdmin => User.UserType == UserType.Admin;
         #region Business Properties
 
         public static readonly PropertyInfo<B2NIdentity> UserProperty = RegisterProperty<B2NIdentity>(c => c.User);
         /// <summary> 
-        /// Denotes the Logged In Users information
+        /// Denotes the Logged In Users information: the loaded user, else (the server's shared context) the caller's
         /// </summary>
-        public B2NIdentity User => GetProperty(UserProperty);
+        public B2NIdentity User => GetProperty(UserProperty) ?? global::Csla.ApplicationContext.User?.Identity as B2NIdentity;
 
         /// <summary>
         /// Denotes if the security is on or off
