@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.IO;
 using System.Linq;
 using Csla;
+using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Core;
 using DrasaVex.Domain.App.AppSettings.Edit;
 using DrasaVex.Domain.DocForm.Info;
@@ -423,6 +424,31 @@ namespace DrasaVex.Tests
                 finally { ApplicationContext.User = user; ApplicationContext.ClientContext.SetSecurityMode(mode); }
             }
 
+            /// <summary>Сервис ▸ Настройки ▸ OK (MainForm.biOptions1_ItemClick) with no update folder stored: the option is saved and shown again.</summary>
+            public string[] Options()
+            {
+                var exe = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
+                var kelite = exe.GetType("DrasaVex.Client.Desktop.KELite", true);   // as MainForm hands them on
+                kelite.GetField("timer_out").SetValue(null, new System.Windows.Forms.Timer());
+                kelite.GetField("nav_Attention").SetValue(null, new DevExpress.XtraBars.BarStaticItem());
+                var form = exe.GetType("DrasaVex.Client.Desktop.Options.OptionsForm", true);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var s = LocalSettings.Instance;
+                var (filter, dir, mode) = (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal);
+                (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal) = ("100001", "", UpdateMode.WebSite);
+                try
+                {
+                    using (var f = (System.Windows.Forms.Form)Activator.CreateInstance(form))
+                    {
+                        ((DevExpress.XtraEditors.CheckEdit)form.GetField("chWithoutMonthReport", flags).GetValue(f)).Checked = true;
+                        form.GetMethod("btnOk_Click", flags).Invoke(f, new object[] { null, EventArgs.Empty });
+                    }
+                    using (var f = (System.Windows.Forms.Form)Activator.CreateInstance(form))
+                        return new[] { s.NavigatorFilter, ((DevExpress.XtraEditors.CheckEdit)form.GetField("chWithoutMonthReport", flags).GetValue(f)).Checked.ToString() };
+                }
+                finally { (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal) = (filter, dir, mode); }
+            }
+
             /// <summary>
             /// Контур.Экстерн ▸ save document flows to the database ▸ «Получить список» (020 KE_SaveBD_Group.get_list): its [RunLocal] select
             /// after a query-service call on the same thread (Mono's ClientBase leaves its channel factory's TransactionScope current).
@@ -551,6 +577,12 @@ namespace DrasaVex.Tests
             var ids = d.Server.Seed("72" + DateTime.Now.Ticks % 100000000);
             try { Assert.Equal(new[] { "2", "0", "admin", "True", "True", "True" }, d.Client.SignIn(ids[0])); }
             finally { d.Server.DropStream(new[] { Guid.Empty, ids[0], ids[1], ids[3], ids[4] }); }
+        }
+
+        [Fact]
+        public void OptionsOkSavesAChangedOptionThatTheFormShowsOnReopening()
+        {
+            Assert.Equal(new[] { "110001", "True" }, d.Client.Options());
         }
 
         [Fact]

@@ -140,9 +140,9 @@ namespace DevExpress.XtraEditors
 		protected internal bool SetEditValue(object value, bool fromUser)
 		{
 			if (Equals(editValue, value)) return true;
-			// A program's set of one empty value over another (null, DBNull, "") changes nothing: Mono's binding, which pushes DBNull
-			// for a null and, unlike the framework's, reads the control back while it pushes, would write DBNull into a string member.
-			if (!fromUser && IsEmpty(editValue) && IsEmpty(value)) return true;
+			// A DBNull over an empty value changes nothing: Mono's binding, which pushes DBNull for a null and, unlike the framework's,
+			// reads the control back while it pushes, would write DBNull into a string member. Any other value the program sets is held.
+			if (!fromUser && value is DBNull && IsEmpty(editValue)) return true;
 			var ch = new ChangingEventArgs(editValue, value);
 			OnEditValueChanging(ch);
 			if (ch.Cancel) { if (fromUser) UpdateDisplay(); return false; }
