@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.IO;
 using System.Linq;
 using Csla;
+using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Core;
 using DrasaVex.Domain.App.AppSettings.Edit;
 using DrasaVex.Domain.DocForm.Info;
@@ -30,7 +31,9 @@ using DrasaVex.Domain.ReportProfile.Info;
 using DrasaVex.Domain.ReportProfileDetails.Info;
 using DrasaVex.Domain.Security;
 using DrasaVex.Domain.ReportStream.Edit;
+using DrasaVex.Domain.Security.Command;
 using DrasaVex.Domain.Security.Enum;
+using SC = DrasaVex.Domain.Security.Context.User.SC;
 using DrasaVex.Domain.TaxPayer.Command;
 using DrasaVex.Domain.Version.Command;
 using DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStream.Info;
@@ -402,6 +405,51 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
+            /// Program.Login with security on: the admin CreateBasePermissionsCommand makes (empty password) signs in through LoginForm's
+            /// command; then what MainForm reads first, and the navigator's tree, whose rights the server checks.
+            /// </summary>
+            public string[] SignIn(Guid taxPayer)
+            {
+                var (user, mode) = (ApplicationContext.User, ApplicationContext.ClientContext.GetSecurityMode());
+                CreateBasePermissionsCommand.Execute();
+                var wrong = LoginCommand.Execute("admin", "wrong", LoginMode.Password);
+                try
+                {
+                    var right = LoginCommand.Execute("admin", "", LoginMode.Password);
+                    ApplicationContext.ClientContext.SetSecurityMode(SecurityMode.SecurityOn);
+                    var tree = NavigationTreeItemEditList.SelectNavigationTree(NavSortType.ByName, true, NavSortType.ByName, true, NavSortType.ByName, true, false, false);
+                    return new[] { wrong.ToString(), right.ToString(), SC.Obj.User.Name, SC.Obj.IsGrantForGlobal(GlobalPermissions.B2N_SHOW_JOURNAL).ToString(),
+                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString(), tree.Any(r => r.Childs?.Any(t => t.Id == taxPayer) == true).ToString() };
+                }
+                finally { ApplicationContext.User = user; ApplicationContext.ClientContext.SetSecurityMode(mode); }
+            }
+
+            /// <summary>Сервис ▸ Настройки ▸ OK (MainForm.biOptions1_ItemClick) with no update folder stored: the option is saved and shown again.</summary>
+            public string[] Options()
+            {
+                var exe = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
+                var kelite = exe.GetType("DrasaVex.Client.Desktop.KELite", true);   // as MainForm hands them on
+                kelite.GetField("timer_out").SetValue(null, new System.Windows.Forms.Timer());
+                kelite.GetField("nav_Attention").SetValue(null, new DevExpress.XtraBars.BarStaticItem());
+                var form = exe.GetType("DrasaVex.Client.Desktop.Options.OptionsForm", true);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                var s = LocalSettings.Instance;
+                var (filter, dir, mode) = (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal);
+                (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal) = ("100001", "", UpdateMode.WebSite);
+                try
+                {
+                    using (var f = (System.Windows.Forms.Form)Activator.CreateInstance(form))
+                    {
+                        ((DevExpress.XtraEditors.CheckEdit)form.GetField("chWithoutMonthReport", flags).GetValue(f)).Checked = true;
+                        form.GetMethod("btnOk_Click", flags).Invoke(f, new object[] { null, EventArgs.Empty });
+                    }
+                    using (var f = (System.Windows.Forms.Form)Activator.CreateInstance(form))
+                        return new[] { s.NavigatorFilter, ((DevExpress.XtraEditors.CheckEdit)form.GetField("chWithoutMonthReport", flags).GetValue(f)).Checked.ToString() };
+                }
+                finally { (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal) = (filter, dir, mode); }
+            }
+
+            /// <summary>
             /// Контур.Экстерн ▸ save document flows to the database ▸ «Получить список» (020 KE_SaveBD_Group.get_list): its [RunLocal] select
             /// after a query-service call on the same thread (Mono's ClientBase leaves its channel factory's TransactionScope current).
             /// </summary>
@@ -521,6 +569,20 @@ namespace DrasaVex.Tests
         {
             Assert.Equal("99004|99004", d.Server.ConsolidatedFatcaDocument("74" + DateTime.Now.Ticks % 100000000, "99004", new Guid("00000000-0000-0000-0004-000000099004"), ReportStreamType.Fss));
             Assert.Equal("499|499", d.Server.ConsolidatedFatcaDocument("73" + DateTime.Now.Ticks % 100000000, "499", new Guid("00000000-0000-0000-0004-000000000499"), ReportStreamType.FsRar));
+        }
+
+        [Fact]
+        public void AdministratorSignsInWithSecurityOnAndAWrongPasswordIsRefused()
+        {
+            var ids = d.Server.Seed("72" + DateTime.Now.Ticks % 100000000);
+            try { Assert.Equal(new[] { "2", "0", "admin", "True", "True", "True" }, d.Client.SignIn(ids[0])); }
+            finally { d.Server.DropStream(new[] { Guid.Empty, ids[0], ids[1], ids[3], ids[4] }); }
+        }
+
+        [Fact]
+        public void OptionsOkSavesAChangedOptionThatTheFormShowsOnReopening()
+        {
+            Assert.Equal(new[] { "110001", "True" }, d.Client.Options());
         }
 
         [Fact]
