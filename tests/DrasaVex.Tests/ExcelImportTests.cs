@@ -67,7 +67,7 @@ namespace DrasaVex.Tests
                     db.B2NDocType.Add(new B2NDocType { Id = type, TypeName = "Отчет об операциях", Description = "Отчет об операциях" });
                     db.B2NDocForm.Add(new B2NDocForm { Id = form, DocTypeId = type, BeginDate = new DateTime(2024, 1, 1), DocFormNum = Form });
                     db.B2NReportLevel.Add(new B2NReportLevel { Id = level, Name = "Квартал", Alias = "quarter", LevelType = "Quarter", Visible = true });
-                    db.B2NReportPeriod.Add(new B2NReportPeriod { Id = period, ReportLevelId = level, PeriodIndex = 1, BeginDate = new DateTime(2025, 1, 1), EndDate = new DateTime(2025, 3, 31) });
+                    db.B2NReportPeriod.Add(new B2NReportPeriod { Id = period, ReportLevelId = level, PeriodIndex = 1, PeriodAlias = "2025", BeginDate = new DateTime(2025, 1, 1), EndDate = new DateTime(2025, 3, 31) });
                     db.B2NDocument.Add(new B2NDocument { Id = doc, DocTypeId = type, Status = 1, TaxPayerId = tp, DocNumber = 1, DocVersion = DateTime.Now, KondcGuid = "",
                         InstanceNumber = 1, ReportPeriodId = period, DocFormId = form, ReportStreamId = stream });
                     db.SaveChanges();
