@@ -314,6 +314,29 @@ namespace DrasaVex.Tests
                 finally { DropStream(ids); }
             }
 
+            /// <summary>
+            /// «Скрывать ежемесячную отчетность» on: the years of a stream's list (the details the double-click opens from) that its
+            /// tree node lacks, for a PFR stream (monthly forms only) and an FNS stream, with the count of the FNS years.
+            /// </summary>
+            public string[] NavigatorYearsWithoutMonths(string inn)
+            {
+                var res = new System.Collections.Generic.List<string>();
+                foreach (var type in new[] { ReportStreamType.Pfr, ReportStreamType.Fns })
+                {
+                    var ids = MakeStream(inn + (int)type, type);
+                    try
+                    {
+                        var tree = NavigationTreeItemEditList.LoadReportStreamDynamic(ids[0], ids[1], true, false, null, false).Select(y => y.Tag).ToList();
+                        var list = NavigatorReportStreamDetailsInfoList.GetList(new NavigatorReportStreamDetailsCriteria(ids[0], false, Guid.Empty, Guid.Empty, null, false, false, true))
+                            .Where(r => r.PeriodAlias != "..").Select(r => r.PeriodIndex).ToList();
+                        res.Add(string.Join(",", list.Where(y => !tree.Contains(y))));
+                        if (type == ReportStreamType.Fns) res.Add(list.Count.ToString());
+                    }
+                    finally { DropStream(ids); }
+                }
+                return res.ToArray();
+            }
+
             /// <summary>A stream made here (server side) for the client to fetch over WCF.</summary>
             public Guid[] MakeStream(string inn, ReportStreamType type = ReportStreamType.Fns)
             {
@@ -555,6 +578,15 @@ namespace DrasaVex.Tests
             Assert.Equal(NavigatorItemType.ReportPeriodList, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[0]));   // was Root: the details kept the years
             Assert.Equal(NavigatorItemType.Folder, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[1]));             // the slot handler's folder case
             Assert.Equal(r[3], r[2]);                                                                                            // the tree's folder node
+        }
+
+        [Fact]
+        public void WithoutMonthReportsAStreamsYearRowsAreYearNodesOfItsTree()
+        {
+            var r = d.Server.NavigatorYearsWithoutMonths("73" + DateTime.Now.Ticks % 10000000);
+            Assert.Equal("", r[0]);        // PFR: the list kept the years whose periods are all monthly, which the tree leaves out
+            Assert.Equal("", r[1]);        // FNS: its quarters stay
+            Assert.NotEqual("0", r[2]);
         }
 
         [Fact]

@@ -345,7 +345,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                             id, 
                             PrevSelectedTagInNavigatorDetails, 
                             IsBackNavigation, 
-                            LocalSettings.Instance.NavigatorFilter[3] == '1');
+                            LocalSettings.Instance.NavigatorFilter[3] == '1', LocalSettings.Instance.NavigatorFilter[1] == '1');
 
                         vm = new ReportStreamDetailsViewModel(criteria, _navigatorId, popupMenu, NavigationTree.FocusedNode);
                         break;

@@ -99,11 +99,22 @@ namespace DrasaVex.Domain.NavigatorReportStreamDetails.Criteria
             get { return ReadProperty(Last4YearProperty); }
         }
 
+        public static readonly Csla.PropertyInfo<bool> WithoutMonthReportProperty =
+            RegisterProperty<bool>(c => c.WithoutMonthReport);
+
+        /// <summary>
+        /// Без ежемесячной отчетности: the years are those the stream's tree node has under the same filter
+        /// </summary>
+        public bool WithoutMonthReport
+        {
+            get { return ReadProperty(WithoutMonthReportProperty); }
+        }
+
         /// <summary>
         /// Arguments are stored in the order given and without checks. Guid.Empty ids and a null
         /// periodIndex pass through unchanged to the server factory.
         /// </summary>
-        public NavigatorReportStreamDetailsCriteria(Guid reportStreamId, bool isNeedFocusedOnFirstRow, Guid navigationBackId, Guid navigationForwardId, string periodIndex, bool isBackNavigation, bool last4Year)
+        public NavigatorReportStreamDetailsCriteria(Guid reportStreamId, bool isNeedFocusedOnFirstRow, Guid navigationBackId, Guid navigationForwardId, string periodIndex, bool isBackNavigation, bool last4Year, bool withoutMonthReport = false)
         {
             LoadProperty(ReportStreamIdProperty, reportStreamId);
             LoadProperty(IsNeedFocusedOnGridProperty, isNeedFocusedOnFirstRow);
@@ -112,6 +123,7 @@ namespace DrasaVex.Domain.NavigatorReportStreamDetails.Criteria
             LoadProperty(PeriodIndexProperty, periodIndex);
             LoadProperty(IsBackNavigationProperty, isBackNavigation);
             LoadProperty(Last4YearProperty, last4Year);
+            LoadProperty(WithoutMonthReportProperty, withoutMonthReport);
         }
     }
 }

@@ -30,7 +30,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportStreamDetails.In
             {
                 // With Last4Year set, only periods with an index above Y2022 are kept.
                 var periodInfos = ctx.DbContext.B2NVNavPeriod.Where(v=>v.ReportStreamId==criteria.ReportStreamId 
-                && v.PeriodIndex <= maxYearToShow && (!criteria.Last4Year || v.PeriodIndex.Value > (Int32)EnumSchoolYear.Y2022));
+                && v.PeriodIndex <= maxYearToShow && (!criteria.Last4Year || v.PeriodIndex.Value > (Int32)EnumSchoolYear.Y2022) && (!criteria.WithoutMonthReport || v.LevelType != nameof(NavigatorItemType.Month)));
 	
                 // The grouping removes duplicate rows from the view. Sorting newest first fixes
                 // the order of the items in the tree.

@@ -30,8 +30,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStreamDetails.Info
             {
                 // Distinct keys per level and period: the grouping only removes duplicates, no
                 // aggregate is taken. Last4Year keeps indexes above 2022, and outside debug the
-                // upper bound is capped.
-                var levelDataRep = ctx.DbContext.B2NVNavPeriod.Where(v => v.ReportStreamId == criteria.ReportStreamId && v.PeriodIndex <= maxYearToShow && (!criteria.Last4Year || v.PeriodIndex > 2022)).GroupBy(g =>
+                // upper bound is capped. WithoutMonthReport leaves the month levels out, as the
+                // stream's tree node does, so each year row names a year node the tree has.
+                var levelDataRep = ctx.DbContext.B2NVNavPeriod.Where(v => v.ReportStreamId == criteria.ReportStreamId && v.PeriodIndex <= maxYearToShow && (!criteria.Last4Year || v.PeriodIndex > 2022) && (!criteria.WithoutMonthReport || v.LevelType != nameof(NavigatorItemType.Month))).GroupBy(g =>
 
 
 
