@@ -1,6 +1,7 @@
 // Stand-in for DevExpress WinForms (not served): forms, panels, labels, buttons and lists over their WinForms counterparts, written from the callers.
 using System;
 using System.Collections;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -232,6 +233,15 @@ namespace DevExpress.XtraEditors
 			if (autoSizeMode != LabelAutoSizeMode.Vertical || Width <= 0) return;
 			var s = TextRenderer.MeasureText(Text ?? "", Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak);
 			if (s.Height + Padding.Vertical != Height) Height = s.Height + Padding.Vertical;
+		}
+
+		// Mono's font (DejaVu Sans) is wider than the designer's Tahoma: an auto-sized label that runs into the control
+		// beside it on its right takes a smaller font, so that its text ends before that control, as the designer placed them
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			int next = !AutoSize || Parent == null ? 0 : Parent.Controls.Cast<Control>().Where(c => c != this && c.Left > Left && c.Left < Right && c.Top < Bottom && c.Bottom > Top).Select(c => c.Left).DefaultIfEmpty(0).Min();
+			if (next > Left + 4) Font = new Font(Font.FontFamily, Font.Size * (next - Left - 4) / Width, Font.Style);
 		}
 
 		protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitHeight(); }
