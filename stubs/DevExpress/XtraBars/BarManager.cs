@@ -206,6 +206,7 @@ namespace DevExpress.XtraBars
             {
                 if (_form == value) return;
                 _form = value;
+                if (value != null) BarShortcuts.Register(this);
                 if (value != null && _init == 0) Build();
             }
         }

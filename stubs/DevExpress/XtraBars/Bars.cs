@@ -160,7 +160,8 @@ namespace DevExpress.XtraBars
         {
             ToolStripItem v = inMenu ? new ToolStripMenuItem() : inStatus ? new ToolStripStatusLabel() { IsLink = false } : (ToolStripItem)new ToolStripButton();
             v.Click += (s, e) => OnClick(link);
-            if (v is ToolStripMenuItem mi && ItemShortcut != null && ItemShortcut.IsExist) try { mi.ShortcutKeys = ItemShortcut.Key; } catch (InvalidEnumArgumentException) { }
+            // The shortcut is shown in the menu; the key itself is taken by the manager's BarShortcuts.
+            if (v is ToolStripMenuItem mi && ItemShortcut != null && ItemShortcut.IsExist && ShowItemShortcut != DefaultBoolean.False) mi.ShortcutKeyDisplayString = new KeysConverter().ConvertToString(ItemShortcut.Key);
             return v;
         }
 
