@@ -141,12 +141,14 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
+        /// <summary>A banded column's place among the view's visible columns, which its bands order, as in the real view.</summary>
         public int VisibleIndex
         {
-            get => _visibleIndex;
+            get => _visible && this is DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn b && b.OwnerBand != null && View != null ? View.VisibleColumns.IndexOf(this) : _visibleIndex;
             set { _visibleIndex = value; _visible = value >= 0; Changed(); }
         }
 
+        internal int SetVisibleIndex => _visibleIndex;
         public int Width { get => _width; set { _width = value; Changed(); } }
         public int MinWidth { get; set; } = 20;
         public int MaxWidth { get; set; }

@@ -59,6 +59,9 @@ namespace DevExpress.XtraGrid
         {
             var e = new KeyEventArgs(keyData);
             _grid.RaiseProcessGridKey(e);
+            // Ctrl+C (Ctrl+Insert) copies the selected cells, as the real grid does unless its clipboard options forbid it.
+            if (!e.Handled && (keyData == (Keys.Control | Keys.C) || keyData == (Keys.Control | Keys.Insert))
+                && _grid.MainView is DevExpress.XtraGrid.Views.Grid.GridView v && v.OptionsClipboard.AllowCopy != DevExpress.Utils.DefaultBoolean.False) { v.CopyToClipboard(); return true; }
             return e.Handled || base.ProcessCmdKey(ref msg, keyData);
         }
         // Enter reaches the view's KeyDown, as in the real grid (Mono's grid takes it as a dialog key and raises no KeyDown).

@@ -194,7 +194,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         {
             var result = new List<GridColumn>();
             foreach (var leaf in Bands.Ordered().SelectMany(b => b.Leaves()))
-                result.AddRange(leaf.Columns.Where(c => c.Visible).OrderBy(c => c.RowIndex).ThenBy(c => c.ColVIndex).ThenBy(c => c.VisibleIndex));
+                result.AddRange(leaf.Columns.Where(c => c.Visible).OrderBy(c => c.RowIndex).ThenBy(c => c.ColVIndex).ThenBy(c => c.SetVisibleIndex));
             if (Bands.Count == 0) return base.GetOrderedVisibleColumns();
             return result;
         }

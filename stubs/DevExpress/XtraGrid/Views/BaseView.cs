@@ -521,7 +521,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         // ---- editing ----
         public virtual void ShowEditor() { if (Dgv != null && Dgv.CurrentCell != null && !Dgv.CurrentCell.ReadOnly) Dgv.BeginEdit(true); }
-        public virtual void HideEditor() => Dgv?.CancelEdit();
+        /// <summary>Closes the active editor, the overlay too, discarding its value (CloseEditor keeps it).</summary>
+        public virtual void HideEditor() { DropEditor(); Dgv?.CancelEdit(); }
         public virtual bool PostEditor()
         {
             if (_editor != null) { var v = _editor.EditValue; if (!Equals(v, GetRowCellValue(_editorRow, _editorCol))) SetRowCellValue(_editorRow, _editorCol, v); return true; }
