@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CommonServiceLocator;
 using DrasaVex.Client.Main.Controller;
+using DrasaVex.Client.Main.Controller.Bindings;
 using DrasaVex.Client.Main.Controller.Calculate.DocCalc;
 using DrasaVex.Client.Main.Controller.StandardReport;
 using DrasaVex.Client.Main.Controller.VerifyKS;
@@ -621,6 +622,43 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>
+            /// The editor's copy and paste: in the window the navigator opens, line 010's amount copied and pasted onto line 020's
+            /// (the grid binding's commands, which the menus and Ctrl+C/Ctrl+V run), the document saved and read back.
+            /// </summary>
+            public string[] PasteCell(string a)
+            {
+                var ids = Seed();
+                string docId = null;
+                Form form = null;
+                try
+                {
+                    docId = NewDocument(ids, a);
+                    ServiceLocator.Current.GetInstance<IUnityContainer>().RegisterType<INewEvent, ExcelImportTests.Side.Events>();
+                    form = (Form)docs.CreateFormDocument(Guid.Parse(docId), isReadonly: false);   // opened for editing, as the navigator opens it
+                    form.Show();
+                    var reportId = ((DrasaVex.Client.Main.Module.Interface.DocEditor.IFormDocument2)form).ReportID;
+                    var grid = B2BindingContainer.Instance.GetBindings(reportId).OfType<B2GridBinding>().Single();
+                    grid.GridView.FocusedRowHandle = 0;
+                    grid.GridView.FocusedColumn = grid.GridView.VisibleColumns.Last();   // the amount, beside the line's code
+                    grid.CopyToClipboardCommand.Execute();
+                    grid.GridView.FocusedRowHandle = 1;
+                    grid.PasteFromClipboardCommand.Execute();
+                    var report = B2StandardReport.GetItem(reportId);
+                    var pasted = report.Bk.GetValue(B);
+                    report.SaveReport(false, false, false, false, false);
+                    var back = new B2StandardReport(new ReportParams(docId));
+                    var r = new[] { pasted, back.Bk.GetValue(B) };
+                    B2StandardReport.ClearReport(back.ReportId);
+                    return r;
+                }
+                finally
+                {
+                    form?.Close();
+                    Drop(ids, docId);
+                }
+            }
         }
 
         readonly Domain d;
@@ -776,6 +814,14 @@ namespace DrasaVex.Tests
             var r = d.Server.OpenTwice();
             Assert.StartsWith("99026 - 4 квартал, год 2026", r[0]);   // both windows up, the program going on
             Assert.Equal(r[0], r[1]);
+        }
+
+        [Fact]
+        public void ACopiedAmountIsPastedOntoAnotherLineAndSaved()
+        {
+            var r = d.Server.PasteCell("1234");
+            Assert.Equal("1234", r[0]);                         // line 020's amount (the banded grid's paste once wrote to the code column)
+            Assert.Equal("1234", r[1]);                         // and so it is saved
         }
     }
 }

@@ -115,6 +115,14 @@ namespace DrasaVex.Tests
                 Assert.False(client.HasExited, "the client ended at start: " + (client.HasExited ? client.ExitCode.ToString() : ""));
                 Assert.Contains(" " + version, windows);
                 Assert.DoesNotContain("Непредвиденная ошибка", windows);
+                // F11, the shortcut of Сервис ▸ «Поиск документов», opens the document search though no menu was opened.
+                for (var i = 0; i < 60 && !windows.Contains("Критерии поиска документов"); i++)
+                {
+                    if (i % 10 == 0) Sh("xdotool", "key F11", ":39");   // again while the window may still be busy starting
+                    Thread.Sleep(1000);
+                    windows = Sh("xwininfo", "-root -tree", ":39");
+                }
+                Assert.Contains("Критерии поиска документов", windows);
             }
             finally
             {
