@@ -29,7 +29,8 @@ namespace DevExpress.XtraBars
         {
             if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) return false;
             var keys = (Keys)((int)m.WParam.ToInt64() & 0xFFFF) | Control.ModifierKeys;
-            var focused = Control.FromChildHandle(m.HWnd);
+            // Mono's TreeView takes keys in a window no control owns: the active (MDI child's) form stands for it.
+            var focused = Control.FromChildHandle(m.HWnd) ?? (Control)Form.ActiveForm?.ActiveMdiChild ?? Form.ActiveForm;
             if (focused == null || focused is TextBoxBase && TextKeys.Contains(keys)) return false;
             List<BarManager> live;
             lock (Managers) live = Managers.Select(w => w.TryGetTarget(out var bm) ? bm : null).Where(bm => bm != null).ToList();
