@@ -732,6 +732,30 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>A left click on the first cell of the period's slot list (020 ReportSlotListViewModel) in a narrow window: the list's horizontal scroll offset after it.</summary>
+            public int SlotListScrollAfterAClick()
+            {
+                var ids = Seed();
+                string docId = null;
+                try
+                {
+                    docId = NewDocument(ids);
+                    var criteria = new NavigatorReportSlotByPeriodCriteria(ids[0], ids[5], null, false, Guid.Empty, null, ids[5], false, NavigatorItemType.Quarter, false, NavigatorSlotSortTypeEnum.TaxPayerName, false);
+                    using (var form = new Form { Width = 500, Height = 300 })
+                    {
+                        Show(form, (Control)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.ReportSlotListViewModel", true), criteria, Guid.NewGuid(), null));
+                        var rows = form.Controls[0].Controls.Find("gridControl", true)[0].Controls.OfType<DataGridView>().Single();
+                        var cell = rows.GetCellDisplayRectangle(rows.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, 0, false);
+                        var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+                            typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(rows, new object[] { click });
+                        for (var i = 0; i < 10; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        return rows.HorizontalScrollingOffset;
+                    }
+                }
+                finally { Drop(ids, docId); }
+            }
+
             /// <summary>A right click on a row's cell in the tax payer's stream list (020 ReportStreamListViewModel): whether its menu opens.</summary>
             public bool StreamListMenuFromACell()
             {
@@ -810,6 +834,12 @@ namespace DrasaVex.Tests
             Assert.Equal("1", r[0]);                            // the second instance's row went
             Assert.Equal("True", r[1]);                         // the focus moved to the new last row
             Assert.Equal("True", r[2]);                         // and the list's position with it (it stayed past the shorter list: "list position")
+        }
+
+        [Fact]
+        public void ASlotListRowClickedKeepsTheListScrolledToItsLeft()
+        {
+            Assert.Equal(0, d.Server.SlotListScrollAfterAClick());   // the focus stepped to the far «ДО сохранён» column and scrolled to it
         }
 
         [Fact]

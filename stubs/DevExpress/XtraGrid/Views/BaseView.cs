@@ -783,7 +783,8 @@ namespace DevExpress.XtraGrid.Views.Base
                     .OrderBy(c => Math.Abs(c.Index - a.X)).FirstOrDefault();
                 // Mono's grid selects the current row alone when the current cell is set: the rows a Ctrl/Shift click selected stay selected.
                 // The step is made on the row that is current when it runs (the program may have focused another row meanwhile).
-                if (next != null && a.Y >= 0) { BeginInvokeSafe(() => { var y = Dgv?.CurrentCellAddress.Y ?? -1; if (y >= 0 && y < Dgv.RowCount && Dgv.CurrentCellAddress.X == a.X) { var keep = Dgv.SelectedRows.Cast<DataGridViewRow>().ToList(); Dgv.CurrentCell = Dgv[next.Index, y]; foreach (var r in keep) if (r.Index >= 0 && r.DataGridView == Dgv && !r.Selected) r.Selected = true; } }); }
+                // A column out of view is not stepped to: the real grid keeps the horizontal scroll position when a row gets focus.
+                if (next != null && a.Y >= 0) { BeginInvokeSafe(() => { var y = Dgv?.CurrentCellAddress.Y ?? -1; if (y >= 0 && y < Dgv.RowCount && Dgv.CurrentCellAddress.X == a.X && next.Displayed) { var keep = Dgv.SelectedRows.Cast<DataGridViewRow>().ToList(); Dgv.CurrentCell = Dgv[next.Index, y]; foreach (var r in keep) if (r.Index >= 0 && r.DataGridView == Dgv && !r.Selected) r.Selected = true; } }); }
             }
             _syncing++;
             try { SetFocus(a.Y >= 0 ? a.Y : GridControl.InvalidRowHandle, col, false); }
