@@ -3,6 +3,7 @@ using System.Data.Entity;
 using System.IO;
 using System.Linq;
 using Csla;
+using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Core;
 using DrasaVex.Domain.App.AppSettings.Edit;
@@ -441,10 +442,22 @@ namespace DrasaVex.Tests
                     var right = LoginCommand.Execute("admin", "", LoginMode.Password);
                     ApplicationContext.ClientContext.SetSecurityMode(SecurityMode.SecurityOn);
                     var tree = NavigationTreeItemEditList.SelectNavigationTree(NavSortType.ByName, true, NavSortType.ByName, true, NavSortType.ByName, true, false, false);
+                    // the event log's user: the login event Program.Main writes through 020's NewEvent (fire and forget), found by its text
+                    var text = "SignIn " + Guid.NewGuid();
+                    if (!CommonServiceLocator.ServiceLocator.IsLocationProviderSet)   // the desktop's bootstrapper sets it; the factory loader resolves through it
+                        CommonServiceLocator.ServiceLocator.SetLocatorProvider(() => new Unity.ServiceLocation.UnityServiceLocator(new UnityContainer()));
+                    ((INewEvent)Activator.CreateInstance(System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"))
+                        .GetType("DrasaVex.Client.Desktop.EventLog.NewEvent", true))).Create(DrasaVex.Domain.EventLog.EventType.UserLoggedIn, null, text);
+                    B2NEventLog ev = null;
+                    for (int i = 0; i < 100 && ev == null; i++, System.Threading.Thread.Sleep(100))
+                        using (var db = new B2PgDbContext()) ev = db.B2NEventLog.FirstOrDefault(e => e.OthersInfo == text);
+                    Guid admin;
+                    using (var db = new B2PgDbContext()) admin = db.B2NUser.Single(u => u.UserName == "admin").Id;
                     return new[] { wrong.ToString(), right.ToString(), SC.Obj.User.Name, SC.Obj.IsGrantForGlobal(GlobalPermissions.B2N_SHOW_JOURNAL).ToString(),
-                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString(), tree.Any(r => r.Childs?.Any(t => t.Id == taxPayer) == true).ToString() };
+                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString(), tree.Any(r => r.Childs?.Any(t => t.Id == taxPayer) == true).ToString(),
+                        (ApplicationContext.ClientContext.GetUserKey() == admin).ToString(), ev?.UserId == admin ? ev.UserName : "user " + ev?.UserId };
                 }
-                finally { ApplicationContext.User = user; ApplicationContext.ClientContext.SetSecurityMode(mode); }
+                finally { ApplicationContext.User = user; ApplicationContext.ClientContext.SetSecurityMode(mode); ApplicationContext.ClientContext.SetUserKey(null); }
             }
 
             /// <summary>Сервис ▸ Настройки ▸ OK (MainForm.biOptions1_ItemClick) with no update folder stored: the option is saved and shown again.</summary>
@@ -607,7 +620,7 @@ namespace DrasaVex.Tests
         public void AdministratorSignsInWithSecurityOnAndAWrongPasswordIsRefused()
         {
             var ids = d.Server.Seed("72" + DateTime.Now.Ticks % 100000000);
-            try { Assert.Equal(new[] { "2", "0", "admin", "True", "True", "True" }, d.Client.SignIn(ids[0])); }
+            try { Assert.Equal(new[] { "2", "0", "admin", "True", "True", "True", "True", "admin" }, d.Client.SignIn(ids[0])); }   // the last two: the user key and the logged event name him
             finally { d.Server.DropStream(new[] { Guid.Empty, ids[0], ids[1], ids[3], ids[4] }); }
         }
 

@@ -142,6 +142,7 @@ namespace DrasaVex.Domain.Security.Command
             var principal = new B2NPrincipal(identity);
             ApplicationContext.User = principal;
             ApplicationContext.LocalContext.SetLoginMode(LoginModeValue);
+            ApplicationContext.ClientContext.SetUserKey(UserId);
             Context.User.SC.InitClientSc(identity);
         }
         #endregion Методы
