@@ -29,6 +29,7 @@ using DrasaVex.Domain.ReportForms.Criteria;
 using DrasaVex.Domain.ReportForms.Info;
 using DrasaVex.Domain.ReportStreamInBranch.Command;
 using DrasaVex.Domain.ReportStreamInBranch.Criteria;
+using DrasaVex.Domain.Security;
 using DrasaVex.Domain.Security.Enum;
 using DrasaVex.Domain.Util;
 using DrasaVex.Domain.UniInterfaceTable.Command;
@@ -687,6 +688,49 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>
+            /// Two windows of a document in the main window (020 MainForm), as the navigator opens them, each chosen in turn from
+            /// Окна ▸ «Список окон»: whether the main menu's «Закрыть» (DocumentCommands.ExitCommand) then closes the chosen one.
+            /// </summary>
+            public bool[] ChosenFromTheWindowList()
+            {
+                var ids = Seed();
+                string docId = null;
+                Form main = null;
+                try
+                {
+                    docId = NewDocument(ids);
+                    ServiceLocator.Current.GetInstance<IUnityContainer>().RegisterType<INewEvent, ExcelImportTests.Side.Events>();
+                    Csla.ApplicationContext.ClientContext.SetNeedLogEvent(false);   // as the bootstrapper fills them before the main window
+                    Csla.ApplicationContext.LocalContext.SetGnivcTesterInstalled(false);
+                    main = (Form)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.MainForm", true), new object[] { new string[0] });
+                    main.Show();
+                    var docs2 = new[] { docs.CreateFormDocument(Guid.Parse(docId), main), docs.CreateFormDocument(Guid.Parse(docId), main) }
+                        .Cast<Client.Main.Controller.UserInterface.FormDocument>().ToArray();
+                    foreach (var d in docs2) d.Show();
+                    IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => All(x).Concat(new[] { x }));
+                    ToolStripMenuItem Open(ToolStripItemCollection items, string text)
+                    {
+                        var item = items.OfType<ToolStripMenuItem>().First(m => m.Text == text);
+                        item.ShowDropDown();
+                        return item;
+                    }
+                    var menu = All(main).OfType<MenuStrip>().First(m => m.FindForm() == main).Items;
+                    return docs2.Select(d =>
+                    {
+                        Open(Open(menu, "Окна").DropDownItems, "Список окон").DropDownItems[Array.IndexOf(main.MdiChildren, d)].PerformClick();
+                        Application.DoEvents();
+                        return DocumentCommands.ExitCommand.RegisteredCommands.SequenceEqual(new[] { d.ExitDocumentCommand });
+                    }).ToArray();
+                }
+                finally
+                {
+                    foreach (var f in main?.MdiChildren ?? new Form[0]) f.Close();   // the main window's own closing asks the user
+                    main?.Dispose();
+                    Drop(ids, docId);
+                }
+            }
+
             static readonly System.Reflection.Assembly Desktop020 = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
 
             /// <summary>A navigator list (020 NavigatorForm's details pane) shown in a window of its own; its grid's view.</summary>
@@ -1064,6 +1108,13 @@ namespace DrasaVex.Tests
         public void TheFirstSheetOfAnOpenedDocumentIsActivatedForTheMainMenu()
         {
             Assert.True(d.Server.FirstSheetActiveOnOpening());
+        }
+
+        [Fact]
+        public void ADocumentChosenFromTheWindowListTakesTheMainMenusCommands()
+        {
+            d.Client.Desktop();
+            Assert.Equal(new[] { true, true }, d.Client.ChosenFromTheWindowList());
         }
 
         [Fact]

@@ -537,7 +537,9 @@ namespace DevExpress.XtraBars
         }
     }
 
-    // The open MDI child forms as menu items; a click activates the form.
+    // The open MDI child forms as menu items; a click activates the form as Windows does: the child in front is deactivated and
+    // the chosen one activated (an XtraForm child is entered then). Mono's Form.Activate raises the parent's MdiChildActivate, but
+    // the old child's Deactivate only now and then and the new one's Activated not at all; a document's menus follow these.
     public class BarMdiChildrenListItem : BarItem
     {
         public bool ShowNumbers { get; set; }
@@ -554,11 +556,24 @@ namespace DevExpress.XtraBars
                 {
                     var f = child;
                     var mi = new ToolStripMenuItem((ShowNumbers ? (v.DropDownItems.Count + 1) + " " : "") + f.Text) { Checked = form.ActiveMdiChild == f };
-                    mi.Click += (o, a) => f.Activate();
+                    mi.Click += (o, a) =>
+                    {
+                        var front = form.ActiveMdiChild;
+                        if (front == f) return;
+                        bool off = false;
+                        EventHandler raised = (s2, e2) => off = true;
+                        if (front != null) front.Deactivate += raised;
+                        f.Activate();
+                        if (front != null) { front.Deactivate -= raised; if (!off) Raise(front, "OnDeactivate"); }
+                        Raise(f, "OnActivated");
+                    };
                     v.DropDownItems.Add(mi);
                 }
             };
             return v;
         }
+
+        static void Raise(Form f, string on) =>
+            typeof(Form).GetMethod(on, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, new object[] { EventArgs.Empty });
     }
 }

@@ -57,6 +57,9 @@ namespace DevExpress.XtraEditors
 		/// <summary>A modal form hidden by its own code ends its ShowDialog with Cancel, as on .NET; Mono ends the loop on Hide but
 		/// leaves the owner disabled (024's print forms end their dialogs by hiding, and the main window stayed greyed out).</summary>
 		protected override void OnVisibleChanged(EventArgs e) { base.OnVisibleChanged(e); if (Modal && !Visible && DialogResult == DialogResult.None) DialogResult = DialogResult.Cancel; }
+		/// <summary>An MDI child activated is entered, as on .NET (a document editor takes the main menu on its Enter); Mono raises an
+		/// MDI child's Activated but never its Enter.</summary>
+		protected override void OnActivated(EventArgs e) { base.OnActivated(e); if (IsMdiChild) OnEnter(e); }
 	}
 
 	public class FormIconOptions
