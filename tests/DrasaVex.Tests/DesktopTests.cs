@@ -123,6 +123,16 @@ namespace DrasaVex.Tests
                     windows = Sh("xwininfo", "-root -tree", ":39");
                 }
                 Assert.Contains("Критерии поиска документов", windows);
+                // Escape closes the search and takes the focused window with it; F12, the form catalogue, still opens from the
+                // navigator's tree once its first node is clicked.
+                Sh("xdotool", "sleep 1 key Escape sleep 2 mousemove 195 132 click 1 sleep 1 key F12", ":39");
+                for (var i = 0; i < 15 && !windows.Contains("Поиск бланков отчетных форм\":"); i++)
+                {
+                    Thread.Sleep(1000);
+                    windows = Sh("xwininfo", "-root -tree", ":39");
+                }
+                Assert.DoesNotContain("Критерии поиска документов", windows);
+                Assert.Contains("Поиск бланков отчетных форм\":", windows);
             }
             finally
             {

@@ -29,8 +29,13 @@ namespace DevExpress.XtraBars
         {
             if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN) return false;
             var keys = (Keys)((int)m.WParam.ToInt64() & 0xFFFF) | Control.ModifierKeys;
-            // Mono's TreeView takes keys in a window no control owns: the active (MDI child's) form stands for it.
-            var focused = Control.FromChildHandle(m.HWnd) ?? (Control)Form.ActiveForm?.ActiveMdiChild ?? Form.ActiveForm;
+            // Without a window manager Mono has no active form (the X focus stays PointerRoot), and its own focus may stay on a window
+            // that closed (keys then come with none) or on a control taken out of its form (a grid's editor), since selecting a control
+            // (a click in the navigator's tree) focuses it only while its form holds the focus: the innermost active control of the
+            // last open top-level form then stands for the focused one.
+            var focused = Control.FromChildHandle(m.HWnd);
+            if (focused?.TopLevelControl?.Visible != true)
+                for (Control c = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.TopLevel); c != null; c = (c as ContainerControl)?.ActiveControl) focused = c;
             if (focused == null || focused is TextBoxBase && TextKeys.Contains(keys)) return false;
             List<BarManager> live;
             lock (Managers) live = Managers.Select(w => w.TryGetTarget(out var bm) ? bm : null).Where(bm => bm != null).ToList();
