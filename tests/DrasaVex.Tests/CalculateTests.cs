@@ -785,6 +785,35 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
+            /// The tax payer's document list (020 TreeContainerForm, the navigator's Ctrl+F10) as wide as the main window's MDI area at its
+            /// default size, its grid as high as its header and rows and a pixel more (no room left for a horizontal scroll bar): the grid's
+            /// paints in 2 s. Bounded: the 200th paint makes the window higher, which ends an endless repaint.
+            /// </summary>
+            public int DocumentListPaints()
+            {
+                var ids = Seed();
+                try
+                {
+                    dynamic opts = Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Forms.TreeContainer.TreeContainerOptions", true));
+                    opts.FormType = TreeContainerNodeTypes.TreeTaxPayer;
+                    opts.TaxPayerId = ids[1];
+                    using (var form = (Form)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Forms.TreeContainer.TreeContainerForm", true), (object)opts))
+                    {
+                        form.ClientSize = new System.Drawing.Size(1020, 649);
+                        form.Show();
+                        Application.DoEvents();
+                        var rows = form.Controls.Find("gcOP", true)[0].Controls.OfType<DataGridView>().Single();
+                        form.Height += rows.ColumnHeadersHeight + rows.Rows.GetRowsHeight(DataGridViewElementStates.Visible) + 1 - rows.Height;
+                        var paints = 0;
+                        rows.Paint += (s, e) => { if (++paints == 200) form.Height += 100; };
+                        for (var i = 0; i < 40; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        return paints;
+                    }
+                }
+                finally { Drop(ids, null); }
+            }
+
+            /// <summary>
             /// The developer menu's Doc Forms item opening 99026 in test mode (MainForm.biReportList_ListItemClick's parameters, no stored
             /// document): the window shown, its commands registered as the main window does and asked whether they can run.
             /// </summary>
@@ -884,6 +913,12 @@ namespace DrasaVex.Tests
         public void ARightClickOnAStreamRowsCellOpensTheNavigatorsMenu()
         {
             Assert.True(d.Server.StreamListMenuFromACell());
+        }
+
+        [Fact]
+        public void TheTaxPayersDocumentListSettlesAtTheMainWindowsSize()
+        {
+            Assert.InRange(d.Server.DocumentListPaints(), 1, 20);   // its grid's scroll bars flipped on and off: it painted without end
         }
 
         [Fact]

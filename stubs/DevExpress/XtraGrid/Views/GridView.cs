@@ -322,6 +322,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             // A DataGridView refuses Fill while a column is frozen (a Fixed column), which DevExpress allows: such a view keeps its widths.
             bool fill = OptionsView.ColumnAutoWidth && !d.Columns.Cast<DataGridViewColumn>().Any(dc => dc.Frozen);
             d.AutoSizeColumnsMode = fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+            // Filled columns have no horizontal scroll bar, as in DevExpress: Mono rounds each filled width, so they may pass the grid by a
+            // pixel without the vertical bar and not with it; rows that fit only without a horizontal bar then flipped both bars in each paint.
+            d.ScrollBars = fill ? ScrollBars.Vertical : ScrollBars.Both;
             if (fill)
                 foreach (DataGridViewColumn dc in d.Columns) { var c = (GridColumn)dc.Tag; dc.FillWeight = Math.Max(1, c.Width); if (c.OptionsColumn.FixedWidth) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None; }
             d.CellBorderStyle = OptionsView.ShowVerticalLines == DefaultBoolean.False
