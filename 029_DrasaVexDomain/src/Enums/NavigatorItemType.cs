@@ -443,7 +443,7 @@ namespace DrasaVex.Domain.Enums
 		TaxPayerList = GlobalTaxPayers,
 		TaxPayerRoot = GlobalTaxPayersRoot,
 		Taxpayer = TaxPayer,
-		ToReportStream = 1152,
+		ToReportStream = AllReportStreams,
 		TpBranchs = AllBranches,
 		TpCons = 1153,
 		TpList = GlobalTaxPayers,
