@@ -454,7 +454,7 @@ namespace DrasaVex.Tests
                     Guid admin;
                     using (var db = new B2PgDbContext()) admin = db.B2NUser.Single(u => u.UserName == "admin").Id;
                     return new[] { wrong.ToString(), right.ToString(), SC.Obj.User.Name, SC.Obj.IsGrantForGlobal(GlobalPermissions.B2N_SHOW_JOURNAL).ToString(),
-                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString(), tree.Any(r => r.Childs?.Any(t => t.Id == taxPayer) == true).ToString(),
+                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString(), tree.Any(r => r.Childs?.Any(t => t.Id == taxPayer && t.Childs.Any(c => c.ItemType == NavigatorItemType.ToReportStream)) == true).ToString(),
                         (ApplicationContext.ClientContext.GetUserKey() == admin).ToString(), ev?.UserId == admin ? ev.UserName : "user " + ev?.UserId };
                 }
                 finally { ApplicationContext.User = user; ApplicationContext.ClientContext.SetSecurityMode(mode); ApplicationContext.ClientContext.SetUserKey(null); }
@@ -620,7 +620,8 @@ namespace DrasaVex.Tests
         public void AdministratorSignsInWithSecurityOnAndAWrongPasswordIsRefused()
         {
             var ids = d.Server.Seed("72" + DateTime.Now.Ticks % 100000000);
-            try { Assert.Equal(new[] { "2", "0", "admin", "True", "True", "True", "True", "admin" }, d.Client.SignIn(ids[0])); }   // the last two: the user key and the logged event name him
+            try { Assert.Equal(new[] { "2", "0", "admin", "True", "True", "True", "True", "admin" }, d.Client.SignIn(ids[0])); }   // the sixth: the tax payer's node and its «Комплекты отчетности» child, which «Показать документ в
+            // Навигаторе» (020 NavigatorForm.ShowSlot) walks through; the last two: the user key and the logged event name him
             finally { d.Server.DropStream(new[] { Guid.Empty, ids[0], ids[1], ids[3], ids[4] }); }
         }
 
