@@ -933,6 +933,26 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>A click on «Все комплекты отчетности» ▸ «Отчетность в ФНС» in the navigator (020 NavigatorForm): whether its details list the stream.</summary>
+            public bool NavigatorGroupListsItsStreams()
+            {
+                var ids = Seed();
+                try
+                {
+                    using (var nav = (Form)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.NavigatorForm", true)))
+                    {
+                        nav.Show();
+                        Application.DoEvents();
+                        var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                        var tree = (DevExpress.XtraTreeList.TreeList)nav.GetType().GetField("NavigationTree", flags).GetValue(nav);
+                        tree.FocusedNode = tree.FindNode(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.FnsReports);
+                        var list = ((Control)nav.GetType().GetField("NavigatorDetails", flags).GetValue(nav)).Controls[0];
+                        return (list.GetType().GetProperty("Bs")?.GetValue(list) as BindingSource)?.List.OfType<DrasaVex.Domain.NavigatorReportStream.Info.NavigatorReportStreamInfo>().Any(s => s.Id == ids[0]) == true;
+                    }
+                }
+                finally { Drop(ids, null); }
+            }
         }
 
         readonly Domain d;
@@ -1158,6 +1178,12 @@ namespace DrasaVex.Tests
             var r = d.Server.PasteCell("1234");
             Assert.Equal("1234", r[0]);                         // line 020's amount (the banded grid's paste once wrote to the code column)
             Assert.Equal("1234", r[1]);                         // and so it is saved
+        }
+
+        [Fact]
+        public void AClickOnAGroupOfAllReportStreamsListsItsStreams()
+        {
+            Assert.True(d.Server.NavigatorGroupListsItsStreams());   // the FNS group's node (FnsReports) reached no case of the details' switch
         }
     }
 }

@@ -458,16 +458,16 @@ namespace DrasaVex.Client.Desktop.Navigator
                         vm = new GlobalReportStreamsViewModel(criteria, _navigatorId, popupMenu, NavigationTree.FocusedNode);
                         break;
                     }
-                case NavigatorItemType.ReportStreamListEO:
-                case NavigatorItemType.ReportStreamListEeSt:
-                case NavigatorItemType.ReportStreamListB:
-                case NavigatorItemType.ReportStreamListSbEo:
-                case NavigatorItemType.ReportStreamListSbEeSt:
-                case NavigatorItemType.ReportStreamListPowerOfAttorney:
-                case NavigatorItemType.ReportStreamListOther:
-                case NavigatorItemType.ReportStreamListNdfl:
-                case NavigatorItemType.ReportStreamListPfr:
-                case NavigatorItemType.ReportStreamListFss:
+                case NavigatorItemType.FnsReports:
+                case NavigatorItemType.PfrReports:
+                case NavigatorItemType.FssReports:
+                case NavigatorItemType.RosstatReports:
+                case NavigatorItemType.FsrarReports:
+                case NavigatorItemType.RpnReports:
+                case NavigatorItemType.OfrReports:
+                case NavigatorItemType.FsfmReports:
+                case NavigatorItemType.B2BReports:
+                case NavigatorItemType.TrustMcdReports:
                 {
                         // parent -> --
                         NavigatorReportStreamCriteria criteria = new NavigatorReportStreamCriteria(
