@@ -933,6 +933,29 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>The tax payer's document list (020 TreeContainerForm, Ctrl+F10) with a document: each row's texts of its icon and F7/F8/F9 columns.</summary>
+            public string DocumentListIconTexts()
+            {
+                var ids = Seed();
+                string docId = null;
+                try
+                {
+                    docId = NewDocument(ids);
+                    dynamic opts = Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Forms.TreeContainer.TreeContainerOptions", true));
+                    opts.FormType = TreeContainerNodeTypes.TreeTaxPayer;
+                    opts.TaxPayerId = ids[1];
+                    using (var form = (Form)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Forms.TreeContainer.TreeContainerForm", true), (object)opts))
+                    {
+                        form.Show();
+                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)form.Controls.Find("gcOP", true)[0]).MainView;
+                        for (var i = 0; i < 100 && view.RowCount == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                        return string.Join(";", Enumerable.Range(0, view.RowCount).Select(h =>
+                            string.Join("|", new[] { "ImageIndex", "CalcStatus", "CheckStatus", "XsdCheckStatus" }.Select(f => view.GetRowCellDisplayText(h, f)))));
+                    }
+                }
+                finally { Drop(ids, docId); }
+            }
         }
 
         readonly Domain d;
@@ -1158,6 +1181,15 @@ namespace DrasaVex.Tests
             var r = d.Server.PasteCell("1234");
             Assert.Equal("1234", r[0]);                         // line 020's amount (the banded grid's paste once wrote to the code column)
             Assert.Equal("1234", r[1]);                         // and so it is saved
+        }
+
+        [Fact]
+        public void TheDocumentListsIconColumnsShowNoNumbers()
+        {
+            // the document's row showed «0|0|0|0», the slots' rows without one «14|-1|-1|-1» (or XSD «4»): an icon or nothing now
+            var r = d.Server.DocumentListIconTexts();
+            Assert.Contains(";", r);
+            Assert.DoesNotMatch("[0-9]", r);
         }
     }
 }

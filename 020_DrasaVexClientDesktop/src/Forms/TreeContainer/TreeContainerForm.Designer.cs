@@ -104,9 +104,9 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             ((System.ComponentModel.ISupportInitialize)(this.gvOP)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenu)).BeginInit();
             this.SuspendLayout();
-            // Image lists: blank placeholders at the indexes the code reads (tree root 0 and branch 8, statuses up to 8).
+            // Image lists: blank placeholders at the indexes the code reads (tree root 0 and branch 8, statuses up to 8, row icons up to 14).
             foreach (var images in new[] { this.TreeListImages, this.imageCollection, this.ColumnImages, this.imgCheckStatuses, this.imgKonDcStatus, this.imgWorkflowExist })
-                for (int i = 0; i < 9; i++)
+                for (int i = 0; i < 15; i++)
                     images.Images.Add(new System.Drawing.Bitmap(16, 16));
             // 
             // barManager1
@@ -486,6 +486,38 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             this.gridColumn8.FieldName = "TksStatus";
             this.gridColumn8.Name = "gridColumn8";
             this.colNote.ColumnEdit = this.repositoryItemMemoEdit1;
+            this.colImageIndex.ColumnEdit = this.repositoryItemImageComboBox2;
+            this.colImageIndex.OptionsColumn.ShowCaption = false;
+            this.colCalcStatus.ColumnEdit = this.repositoryItemImageComboBox3;
+            this.colCheckStatus.ColumnEdit = this.repositoryItemImageComboBox3;
+            this.colXsdCheckStatus.ColumnEdit = this.repositoryItemImageComboBox3;
+            // 
+            // repositoryItemImageComboBox2: the row's icon as 021/034's DocumentGroupInfoList give it (0/1 a head's/branch's document,
+            // 9..12 by its status, 13/14 a slot without one), from imageCollection, whose 2..8 are the KoName cell's (GetNumImage)
+            // 
+            this.repositoryItemImageComboBox2.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 9, 9),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 10, 10),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 11, 11),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 12, 12),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 13, 13),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 14, 14)});
+            this.repositoryItemImageComboBox2.LargeImages = this.imageCollection;
+            this.repositoryItemImageComboBox2.Name = "repositoryItemImageComboBox2";
+            // 
+            // repositoryItemImageComboBox3: the F7/F8/F9 statuses (DocCheckStatus 0..3) as the navigator's slot list draws them;
+            // 4 (no XML format) and -1 (none yet) show nothing
+            // 
+            this.repositoryItemImageComboBox3.Items.AddRange(new DevExpress.XtraEditors.Controls.ImageComboBoxItem[] {
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 0, 0),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 1, 1),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 2, 2),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 3, 3),
+            new DevExpress.XtraEditors.Controls.ImageComboBoxItem("", 4, -1)});
+            this.repositoryItemImageComboBox3.LargeImages = this.imgCheckStatuses;
+            this.repositoryItemImageComboBox3.Name = "repositoryItemImageComboBox3";
             // 
             // popupMenu
             // 
