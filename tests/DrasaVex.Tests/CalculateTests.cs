@@ -933,6 +933,46 @@ namespace DrasaVex.Tests
                     Drop(ids, docId);
                 }
             }
+
+            /// <summary>
+            /// The tax payer's document list (020 TreeContainerForm, the navigator's Ctrl+F10) shown, and each command run on its rows: the
+            /// windows the command opened, by type (a timer closes the modal ones: the group form, a message, the licence notice), and of a
+            /// document window it left open whether it is read-only.
+            /// </summary>
+            string[] OnTheDocumentList(Guid taxPayer, Func<Form, DevExpress.XtraGrid.Views.Grid.GridView, DrasaVex.Domain.DocumentGroup.Info.DocumentGroupInfo[], Action[]> commands)
+            {
+                dynamic opts = Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Forms.TreeContainer.TreeContainerOptions", true));
+                opts.FormType = TreeContainerNodeTypes.TreeTaxPayer;
+                opts.TaxPayerId = taxPayer;
+                var opened = new List<string>();
+                using (var list = (Form)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Forms.TreeContainer.TreeContainerForm", true), (object)opts))
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { opened.Add(f.GetType().Name); f.Close(); } };
+                    list.Show();
+                    timer.Start();
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)list.Controls.Find("gcOP", true)[0]).MainView;
+                    var rows = Enumerable.Range(0, view.RowCount).Select(h => (DrasaVex.Domain.DocumentGroup.Info.DocumentGroupInfo)view.GetRow(h)).ToArray();
+                    return commands(list, view, rows).Select(run =>
+                    {
+                        opened.Clear();
+                        run();
+                        foreach (var f in Application.OpenForms.OfType<Client.Main.Controller.UserInterface.FormDocument>().ToList())
+                        {
+                            opened.Add("FormDocument:" + f.Report?.ReportPar.Readonly);
+                            f.Close();
+                        }
+                        return string.Join(",", opened);
+                    }).ToArray();
+                }
+            }
+
+            static object Call(Form list, string method, params object[] args) =>
+                list.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, args);
+
+            /// <summary>The list's print, F8 and group delete (its menu's items, OnPrintCommnand, VerifyKS, OnDeleteDocsCommand) with its rows selected.</summary>
+            public string[] ListCommands(Guid taxPayer) => OnTheDocumentList(taxPayer, (list, view, rows) =>
+                new[] { "OnPrintCommnand", "VerifyKS", "OnDeleteDocsCommand" }.Select(m => (Action)(() => { view.SelectAll(); Call(list, m); })).ToArray());
         }
 
         readonly Domain d;
@@ -1158,6 +1198,16 @@ namespace DrasaVex.Tests
             var r = d.Server.PasteCell("1234");
             Assert.Equal("1234", r[0]);                         // line 020's amount (the banded grid's paste once wrote to the code column)
             Assert.Equal("1234", r[1]);                         // and so it is saved
+        }
+
+        [Fact]
+        public void TheDocumentListsPrintF8AndGroupDeleteTakeAnInWorkDocument()
+        {
+            var ids = d.Server.Seed();
+            var docId = d.Server.NewDocument(ids);              // «В работе», beside the list's rows without a document
+            d.Client.Desktop();
+            try { Assert.Equal(new[] { "OperationGroup", "OperationGroup", "OperationGroup" }, d.Client.ListCommands(ids[1])); }   // each said «Не найдено подходящих…» (a message)
+            finally { d.Server.Drop(ids, docId); }
         }
     }
 }

@@ -92,10 +92,10 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             try
             {
                 var gnivc = _container.Resolve<IGnivcTester>();
-                // Documents still in Created status and those without a KND code are left out of
+                // Rows without a document (NotCreated) and those without a KND code are left out of
                 // the batch; if every document is filtered out, an empty list is passed on.
                 gnivc.CallsTester(
-                    docs.Where(w => w.DocStatus != DocumentStatus.Created && !String.IsNullOrEmpty(w.KndCode)).Select(s => s.DocumentId.Value)
+                    docs.Where(w => w.DocStatus != DocumentStatus.NotCreated && !String.IsNullOrEmpty(w.KndCode)).Select(s => s.DocumentId.Value)
                     .ToList());
             }
             catch (Exception ex)
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             // Every group command saves the grid selection before opening the operation dialog and
             // restores it afterwards, because the dialog may refresh the grid.
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyKS, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.Created), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyKS, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
@@ -210,7 +210,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void SaveWorkflowKE()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SaveWorkflowKE, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.Created), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SaveWorkflowKE, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
@@ -339,9 +339,9 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         /// </summary>
         private void OnChangeStateСommand(DocumentStatus state)
         {
-            // Documents in Created status are never re-statused; the filter is applied before
-            // counting, so "single document" means a single non-Created one.
-            var docs = GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.Created);
+            // Rows without a document (NotCreated) are never re-statused; the filter is applied before
+            // counting, so "single document" means a single existing document.
+            var docs = GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated);
 
             // из выделенных документов отбираются только те, которые представлены в гриде
             var docInfos = ((DocumentGroupInfoList)bindingSource1.DataSource).Where(w => w.DocumentId != null && docs.Contains(w.DocumentId.Value)).ToList();
@@ -419,7 +419,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnPrintCommnand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Print, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.Created));
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Print, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated));
             RestoreSelected();
         }
 
@@ -449,7 +449,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnDeleteDocsCommand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.DeleteDocs, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.Created), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.DeleteDocs, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
