@@ -973,6 +973,34 @@ namespace DrasaVex.Tests
             /// <summary>The list's print, F8 and group delete (its menu's items, OnPrintCommnand, VerifyKS, OnDeleteDocsCommand) with its rows selected.</summary>
             public string[] ListCommands(Guid taxPayer) => OnTheDocumentList(taxPayer, (list, view, rows) =>
                 new[] { "OnPrintCommnand", "VerifyKS", "OnDeleteDocsCommand" }.Select(m => (Action)(() => { view.SelectAll(); Call(list, m); })).ToArray());
+
+            /// <summary>
+            /// The document moved to the fourth quarter of 2025, as an older document stands, then the list's «Редактировать документ» on it and
+            /// «Создать документ» on the third quarter's row without a document (both OpenForm).
+            /// </summary>
+            public string[] OlderPeriodFromTheList(Guid[] ids, string docId)
+            {
+                Guid[] periods;
+                var stream = ids[0];
+                using (var db = new B2PgDbContext())
+                {
+                    periods = new[] { new DateTime(2025, 12, 31), new DateTime(2025, 9, 30) }.Select(end => db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == Form && s.PeriodEndDate == end).ReportPeriodId.Value).ToArray();
+                    db.Database.ExecuteSqlCommand("update b2n_document set report_period_id = @p0 where id = @p1", periods[0], Guid.Parse(docId));
+                }
+                return OnTheDocumentList(ids[1], (list, view, rows) => new Action[] {
+                    () => Call(list, "OpenForm", rows.Single(r => r.DocumentId == Guid.Parse(docId)), false),
+                    () => Call(list, "OpenForm", rows.Single(r => r.DocumentId == null && r.PeriodId == periods[1]), false) });
+            }
+
+            /// <summary>A double click (gvOP_DoubleClick, the mouse over the row) on the row of the seed's slot, which has no document.</summary>
+            public string[] DoubleClickOnARowWithoutADocument(Guid[] ids) => OnTheDocumentList(ids[1], (list, view, rows) => new Action[] { () =>
+            {
+                view.FocusedRowHandle = Array.FindIndex(rows, r => r.DocumentId == null && r.PeriodId == ids[5]);
+                var grid = view.GridControl.Controls.OfType<DataGridView>().Single();
+                var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, view.FocusedRowHandle, false);
+                Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+                Call(list, "gvOP_DoubleClick", view, EventArgs.Empty);
+            } });
         }
 
         readonly Domain d;
@@ -1208,6 +1236,25 @@ namespace DrasaVex.Tests
             d.Client.Desktop();
             try { Assert.Equal(new[] { "OperationGroup", "OperationGroup", "OperationGroup" }, d.Client.ListCommands(ids[1])); }   // each said «Не найдено подходящих…» (a message)
             finally { d.Server.Drop(ids, docId); }
+        }
+
+        [Fact]
+        public void AnOlderPeriodsInWorkDocumentOpensFromTheListAndItsRowWithoutADocumentMeetsTheLicenceNotice()
+        {
+            var ids = d.Server.Seed();
+            var docId = d.Server.NewDocument(ids);
+            d.Client.Desktop();
+            try { Assert.Equal(new[] { "FormDocument:False", "LicLimitationForm" }, d.Client.OlderPeriodFromTheList(ids, docId)); }   // the notice came on the document, the creation on the empty row
+            finally { d.Server.Drop(ids, docId); }
+        }
+
+        [Fact]
+        public void ADoubleClickOnTheListsRowWithoutADocumentCreatesItForEditingOrMeetsTheLicence()
+        {
+            var ids = d.Server.Seed();
+            d.Client.Desktop();
+            try { Assert.Contains(d.Client.DoubleClickOnARowWithoutADocument(ids)[0], new[] { "LicLimitationForm", "MessageBoxForm,FormDocument:False" }); }   // the licence's answer for the seed's stream, as «Создать документ»; it was «Создать документ…?», then the new document read-only (the main window's menu failed on it and the client ended)
+            finally { d.Server.Drop(ids, null); }
         }
     }
 }

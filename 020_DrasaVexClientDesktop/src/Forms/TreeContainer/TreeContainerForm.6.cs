@@ -189,7 +189,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             var createBackup = true;
             var m = _container.Resolve<IB2DocumentManager>();
 
-            if (doc.DocStatus == DocumentStatus.New)
+            if (doc.DocStatus == DocumentStatus.NotCreated)
             {
                 if (!NavHelper.CanCreateDoc(doc.ReportStreamId, doc.PeriodId, doc.DocTypeId, doc.DocFormId))
                 {
@@ -207,7 +207,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 if (doc.DocStatus == DocumentStatus.Fixed)
                 {
                     // A fixed document is opened only with edit rights on it; DocumentId is
-                    // assumed to have a value for any status other than New.
+                    // assumed to have a value for any status other than NotCreated.
                     if (!SC.Obj.IsGrantForDoc(DocPermissions.OperationEdit, doc.DocumentId.Value))
                     {
                         return;
@@ -351,9 +351,9 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                     return;
                 }
                 var dg = (DocumentGroupInfo)row;
-                // Only Fixed and New documents open for editing; every other status opens
-                // read-only.
-                var readOnly = !(dg.DocStatus == DocumentStatus.Fixed || dg.DocStatus == DocumentStatus.New);
+                // Only in-work documents and rows without a document open for editing; every other
+                // status opens read-only.
+                var readOnly = !(dg.DocStatus == DocumentStatus.InWork || dg.DocStatus == DocumentStatus.NotCreated);
                 OpenForm(dg, readOnly);
             }
         }
