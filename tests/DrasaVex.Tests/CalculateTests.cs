@@ -137,6 +137,8 @@ namespace DrasaVex.Tests
             public Guid[] Seed()
             {
                 var ids = services.MakeStream("76" + DateTime.Now.Ticks % 100000000);
+                if (AppDomain.CurrentDomain.FriendlyName.StartsWith("020")) DrasaVex.Client.Solver.SolverEngine.InvalidateSolverCaches();   // as the navigator after its wizard
+                else DrasaVex.Server.Solver.SolverEngine.InvalidateSolverCaches();   // adds one (the server's own in its domain): the licence engine's plane learns the stream
                 Guid stream = ids[0];
                 DateTime end = new DateTime(2026, 12, 31);
                 using (var db = new B2PgDbContext())
@@ -539,7 +541,7 @@ namespace DrasaVex.Tests
                                 var head = (DevExpress.XtraEditors.ComboBoxEdit)f.Controls.Find("cbHead", true)[0];
                                 if (head.Enabled) head.SelectedIndex = 0;
                                 var ok = (DevExpress.XtraEditors.SimpleButton)f.Controls.Find("btnOK", true)[0];
-                                f.BeginInvoke(new Action(ok.PerformClick));   // after this tick: Mono fires no tick while one runs, and print opens its window inside
+                                f.BeginInvoke(new Action(() => { try { ok.PerformClick(); } catch (Exception ex) { r.Add(ex.GetBaseException().ToString()); f.Close(); } }));   // after this tick: Mono fires no tick while one runs, and print opens its window inside; Mono drops what a BeginInvoke throws, which left the form open
                             }
                             else if (f is DrasaVex.Client.PrintDoc.Visual.CreateGroupXtra && f.Controls.Find("theMessage", true)[0].Text.StartsWith("Сформировано"))
                             {
