@@ -1037,10 +1037,17 @@ namespace DrasaVex.Tests
                     () => Call(list, "OpenForm", rows.Single(r => r.DocumentId == null && r.PeriodId == periods[1]), false) });
             }
 
-            /// <summary>A double click (gvOP_DoubleClick, the mouse over the row) on the row of the seed's slot, which has no document.</summary>
+            /// <summary>
+            /// A double click (gvOP_DoubleClick, the mouse over the row) on the seed's row of the third quarter of 2025, which has no document (the
+            /// base mode's answer there is fixed; on the seed's own slot it turns on the other streams in the database).
+            /// </summary>
             public string[] DoubleClickOnARowWithoutADocument(Guid[] ids) => OnTheDocumentList(ids[1], (list, view, rows) => new Action[] { () =>
             {
-                view.FocusedRowHandle = Array.FindIndex(rows, r => r.DocumentId == null && r.PeriodId == ids[5]);
+                Guid stream = ids[0], older;
+                DateTime end = new DateTime(2025, 9, 30);
+                using (var db = new B2PgDbContext())
+                    older = db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == Form && s.PeriodEndDate == end).ReportPeriodId.Value;
+                view.FocusedRowHandle = Array.FindIndex(rows, r => r.DocumentId == null && r.PeriodId == older);
                 var grid = view.GridControl.Controls.OfType<DataGridView>().Single();
                 var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, view.FocusedRowHandle, false);
                 Cursor.Position = grid.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
