@@ -689,10 +689,11 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
-            /// Two windows of a document in the main window (020 MainForm), as the navigator opens them, each chosen in turn from
-            /// Окна ▸ «Список окон»: whether the main menu's «Закрыть» (DocumentCommands.ExitCommand) then closes the chosen one.
+            /// Two windows of a document in the main window (020 MainForm), as the navigator opens them, each brought in turn to the front:
+            /// chosen from Окна ▸ «Список окон», or clicked into while behind (the X11 driver hands the window a WM_PARENTNOTIFY of the left
+            /// button's press): whether the main menu's «Закрыть» (DocumentCommands.ExitCommand) then closes that one.
             /// </summary>
-            public bool[] ChosenFromTheWindowList()
+            public bool[] BroughtToTheFront(bool click)
             {
                 var ids = Seed();
                 string docId = null;
@@ -718,7 +719,9 @@ namespace DrasaVex.Tests
                     var menu = All(main).OfType<MenuStrip>().First(m => m.FindForm() == main).Items;
                     return docs2.Select(d =>
                     {
-                        Open(Open(menu, "Окна").DropDownItems, "Список окон").DropDownItems[Array.IndexOf(main.MdiChildren, d)].PerformClick();
+                        if (click) typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                            .Invoke(d, new object[] { Message.Create(d.Handle, 0x210, (IntPtr)0x201, IntPtr.Zero) });
+                        else Open(Open(menu, "Окна").DropDownItems, "Список окон").DropDownItems[Array.IndexOf(main.MdiChildren, d)].PerformClick();
                         Application.DoEvents();
                         return DocumentCommands.ExitCommand.RegisteredCommands.SequenceEqual(new[] { d.ExitDocumentCommand });
                     }).ToArray();
@@ -1260,7 +1263,14 @@ namespace DrasaVex.Tests
         public void ADocumentChosenFromTheWindowListTakesTheMainMenusCommands()
         {
             d.Client.Desktop();
-            Assert.Equal(new[] { true, true }, d.Client.ChosenFromTheWindowList());
+            Assert.Equal(new[] { true, true }, d.Client.BroughtToTheFront(false));
+        }
+
+        [Fact]
+        public void ADocumentClickedToTheFrontTakesTheMainMenusCommands()
+        {
+            d.Client.Desktop();
+            Assert.Equal(new[] { true, true }, d.Client.BroughtToTheFront(true));
         }
 
         [Fact]

@@ -556,24 +556,11 @@ namespace DevExpress.XtraBars
                 {
                     var f = child;
                     var mi = new ToolStripMenuItem((ShowNumbers ? (v.DropDownItems.Count + 1) + " " : "") + f.Text) { Checked = form.ActiveMdiChild == f };
-                    mi.Click += (o, a) =>
-                    {
-                        var front = form.ActiveMdiChild;
-                        if (front == f) return;
-                        bool off = false;
-                        EventHandler raised = (s2, e2) => off = true;
-                        if (front != null) front.Deactivate += raised;
-                        f.Activate();
-                        if (front != null) { front.Deactivate -= raised; if (!off) Raise(front, "OnDeactivate"); }
-                        Raise(f, "OnActivated");
-                    };
+                    mi.Click += (o, a) => f.Activate();
                     v.DropDownItems.Add(mi);
                 }
             };
             return v;
         }
-
-        static void Raise(Form f, string on) =>
-            typeof(Form).GetMethod(on, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(f, new object[] { EventArgs.Empty });
     }
 }

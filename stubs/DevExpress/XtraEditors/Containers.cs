@@ -60,6 +60,27 @@ namespace DevExpress.XtraEditors
 		/// <summary>An MDI child activated is entered, as on .NET (a document editor takes the main menu on its Enter); Mono raises an
 		/// MDI child's Activated but never its Enter.</summary>
 		protected override void OnActivated(EventArgs e) { base.OnActivated(e); if (IsMdiChild) OnEnter(e); }
+		/// <summary>An MDI child brought to the front (a click on its title bar or into it, or the window list) is activated and the one
+		/// it covers deactivated, as on .NET; Mono raises the child's Activated only while its parent's active control is not yet the
+		/// child, which the focus it hands the child first (and a document's Deactivate) has already made it.</summary>
+		protected override void OnControlAdded(ControlEventArgs e)
+		{
+			base.OnControlAdded(e);
+			Form front = null;
+			if (e.Control is MdiClient client) client.Layout += (s, a) =>
+			{
+				var now = client.Controls.Count > 0 ? (Form)client.Controls[0] : null;
+				if (now == front || now != null && !now.Visible) return;
+				Raise(front, "RaiseDeactivate");
+				Raise(front = now, "RaiseActivated");
+			};
+		}
+		/// <summary>Mono's own raise of an MDI child's event (its window manager's), which raises each once per change.</summary>
+		static void Raise(Form f, string raise)
+		{
+			var wm = f == null ? null : typeof(Form).GetField("window_manager", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(f);
+			wm?.GetType().GetMethod(raise)?.Invoke(wm, null);
+		}
 	}
 
 	public class FormIconOptions
