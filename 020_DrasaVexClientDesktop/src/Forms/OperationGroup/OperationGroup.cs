@@ -422,6 +422,11 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                     }
                     break;
                 case OperationGroupTypeEnum.Save:
+                    OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.StartExportGroup, null, _listDoc.Where(d => d.IsSelected).Select(d => d.DocumentId.Value).ToList());
+                    break;
+                case OperationGroupTypeEnum.VerifyToXsd:
+                    VerifyToXsd();
+                    _result = true;
                     break;
                 case OperationGroupTypeEnum.Print:
                     OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.CreateGroupImage, null, _listDoc.Where(d => d.IsSelected).Select(d => d.DocumentId.Value).ToList());
@@ -555,6 +560,21 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                 frrm.Owner = this;
                 frrm.ShowDialog(Application.OpenForms[0]);
             }
+        }
+
+        /// <summary>
+        /// The editor's F9 on each ticked document: the solver's leave (its notice where refused), the check by the
+        /// schemas (the exporter's results window) and the result stored for the lists' XSD column.
+        /// </summary>
+        private void VerifyToXsd()
+        {
+            var ids = _listDoc.Where(d => d.IsSelected && new SolverRequest().IsOperationAllowedForDocument(d.DocumentId.Value, SolvOperation.FormatLogicControl)).Select(d => d.DocumentId.Value).ToList();
+            if (ids.Count == 0) return;
+            var exporter = new DrasaVex.Client.Main.Export.Exporter();
+            exporter.CheckDocumentsAndShowResults(ids);
+            foreach (var doc in exporter.ExportResult.Documents)
+                SetCheckStatusCommand.Execute(doc.Doc.ID, xsdCheckStatus: doc.MaxErrorLevel() < DrasaVex.Enums.ErrorLevel.Warning ? DocCheckStatus.Ok
+                    : doc.MaxErrorLevel() < DrasaVex.Enums.ErrorLevel.Error ? DocCheckStatus.Warnings : DocCheckStatus.Errors);
         }
 
         private bool DeleteDocsProcess(IProgressBlock iBlock)

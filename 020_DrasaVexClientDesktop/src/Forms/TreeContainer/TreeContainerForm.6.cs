@@ -125,17 +125,17 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         }
         
         /// <summary>
-        /// Statuses other than Accepted, Fixed and Integrated map to null.
+        /// Statuses other than InWork, ReadyToPass and Passed (those the row menu passes) map to null.
         /// </summary>
         private OperationGroupTypeEnum? Recode(DocumentStatus st)
         {
             switch (st)
             {
-                case DocumentStatus.Accepted:
-                    return OperationGroupTypeEnum.CreateSameDoc;
-                case DocumentStatus.Fixed:
-                    return OperationGroupTypeEnum.Fixed;
-                case DocumentStatus.Integrated:
+                case DocumentStatus.InWork:
+                    return OperationGroupTypeEnum.ChangeStatusWork;
+                case DocumentStatus.ReadyToPass:
+                    return OperationGroupTypeEnum.ChangeStatusReady;
+                case DocumentStatus.Passed:
                     return OperationGroupTypeEnum.Send;
               
             }
