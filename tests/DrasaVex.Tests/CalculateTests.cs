@@ -252,19 +252,25 @@ namespace DrasaVex.Tests
             /// 040's registry branch, its exchange template and schema check) and the file loaded into another tax payer's document of the
             /// form (Importer, as «Загрузить из XML» and the navigator's «Загрузить в документ»), which is read back.
             /// </summary>
+            /// <summary>The tax payer's legal person card with its address (the wizard writes them), which the export reads.</summary>
+            public void LegalPersonCard(Guid taxPayer)
+            {
+                using (var db = new B2PgDbContext())
+                {
+                    var address = new B2NAddress { Id = Guid.NewGuid(), CountryId = DrasaVex.Client.Main.Common.Dicts.CountriesDict.cRussiaCountryID, RegionId = 77, City = "Москва" };
+                    db.B2NAddress.Add(address);
+                    db.B2NLegalPerson.Add(new B2NLegalPerson { Id = Guid.NewGuid(), SubjectId = db.B2NTaxPayer.Find(taxPayer).SubjectId, RegAddressId = address.Id, IsSameAddress = true });
+                    db.SaveChanges();
+                }
+            }
+
             public string[] ExchangeXml(string value)
             {
                 Guid[] ids = Seed(), to = Seed();
                 string docId = null, toId = null;
                 try
                 {
-                    using (var db = new B2PgDbContext())   // the tax payer's legal person card with its address (the wizard writes them), which the export reads
-                    {
-                        var address = new B2NAddress { Id = Guid.NewGuid(), CountryId = DrasaVex.Client.Main.Common.Dicts.CountriesDict.cRussiaCountryID, RegionId = 77, City = "Москва" };
-                        db.B2NAddress.Add(address);
-                        db.B2NLegalPerson.Add(new B2NLegalPerson { Id = Guid.NewGuid(), SubjectId = db.B2NTaxPayer.Find(ids[1]).SubjectId, RegAddressId = address.Id, IsSameAddress = true });
-                        db.SaveChanges();
-                    }
+                    LegalPersonCard(ids[1]);
                     docId = NewDocument(ids, value);
                     toId = NewDocument(to);
                     string folder = Programs.TempDir();
@@ -985,10 +991,12 @@ namespace DrasaVex.Tests
             /// <summary>
             /// The tax payer's document list (020 TreeContainerForm, the navigator's Ctrl+F10) shown, and each command run on its rows: the
             /// windows the command opened, by type (a timer closes the modal ones: the group form, a message, the licence notice), and of a
-            /// document window it left open whether it is read-only.
+            /// document window it left open whether it is read-only. A window that press gives a button has it pressed once instead.
             /// </summary>
-            string[] OnTheDocumentList(Guid taxPayer, Func<Form, DevExpress.XtraGrid.Views.Grid.GridView, DrasaVex.Domain.DocumentGroup.Info.DocumentGroupInfo[], Action[]> commands)
+            string[] OnTheDocumentList(Guid taxPayer, Func<Form, DevExpress.XtraGrid.Views.Grid.GridView, DrasaVex.Domain.DocumentGroup.Info.DocumentGroupInfo[], Action[]> commands,
+                Func<Form, DevExpress.XtraEditors.SimpleButton> press = null)
             {
+                var pressed = new Dictionary<Form, int>();
                 dynamic opts = Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Forms.TreeContainer.TreeContainerOptions", true));
                 opts.FormType = TreeContainerNodeTypes.TreeTaxPayer;
                 opts.TaxPayerId = taxPayer;
@@ -996,7 +1004,18 @@ namespace DrasaVex.Tests
                 using (var list = (Form)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Forms.TreeContainer.TreeContainerForm", true), (object)opts))
                 using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
                 {
-                    timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { opened.Add(f.GetType().Name); f.Close(); } };
+                    timer.Tick += (s, e) =>
+                    {
+                        var modal = Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList();
+                        foreach (var f in modal)
+                        {
+                            if (pressed.ContainsKey(f) && (f != modal.Last() || ++pressed[f] < 50)) continue;   // a pressed window closes itself (one left 10 s is closed)
+                            opened.Add(f.GetType().Name);
+                            var ok = pressed.ContainsKey(f) ? null : press?.Invoke(f);
+                            if (ok != null) { pressed[f] = 0; f.BeginInvoke(new Action(() => { try { ok.PerformClick(); } catch (Exception ex) { opened.Add(ex.GetBaseException().Message); f.Close(); } })); }
+                            else f.Close();   // after this tick (Mono fires no tick while one runs, and drops what a BeginInvoke throws)
+                        }
+                    };
                     list.Show();
                     timer.Start();
                     var view = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)list.Controls.Find("gcOP", true)[0]).MainView;
@@ -1038,6 +1057,31 @@ namespace DrasaVex.Tests
                 return OnTheDocumentList(ids[1], (list, view, rows) => new Action[] {
                     () => Call(list, "OpenForm", rows.Single(r => r.DocumentId == Guid.Parse(docId)), false),
                     () => Call(list, "OpenForm", rows.Single(r => r.DocumentId == null && r.PeriodId == periods[1]), false) });
+            }
+
+            /// <summary>
+            /// A command of the list's row menu (by its method and argument) on its rows, the group form's OK pressed (head «from the
+            /// stream» where it asks for signers) and the export options' (their folder given): per run the windows it opened, then the
+            /// document's stored status and XSD check status.
+            /// </summary>
+            public string[] ThroughTheGroupForm(Guid taxPayer, Guid docId, string folder, string method, params object[] args)
+            {
+                var stored = new List<string>();
+                var opened = OnTheDocumentList(taxPayer, (list, view, rows) => args.DefaultIfEmpty().Select(a => (Action)(() =>
+                {
+                    view.SelectAll();
+                    Call(list, method, args.Length == 0 ? new object[0] : new[] { a });
+                    foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "OperationGroupProcForm").ToList()) f.Close();
+                    using (var db = new B2PgDbContext()) { var doc = db.B2NDocument.Find(docId); stored.Add(doc.Status + ":" + doc.XsdCheckStatus); }
+                })).ToArray(), f =>
+                {
+                    var head = f.Controls.Find("cbHead", true).OfType<DevExpress.XtraEditors.ComboBoxEdit>().FirstOrDefault();
+                    if (head?.Enabled == true) head.SelectedIndex = 0;
+                    var export = f.Controls.Find("theExportFolder", true).FirstOrDefault();
+                    if (export != null) export.Text = folder;
+                    return (DevExpress.XtraEditors.SimpleButton)f.Controls.Find(f.GetType().Name == "OperationGroup" ? "btnOK" : export != null ? "theOK" : "-", true).FirstOrDefault();
+                });
+                return opened.Zip(stored, (o, s) => o + "|" + s).ToArray();
             }
 
             /// <summary>
@@ -1312,6 +1356,54 @@ namespace DrasaVex.Tests
             var docId = d.Server.NewDocument(ids);              // «В работе», beside the list's rows without a document
             d.Client.Desktop();
             try { Assert.Equal(new[] { "OperationGroup", "OperationGroup", "OperationGroup" }, d.Client.ListCommands(ids[1])); }   // each said «Не найдено подходящих…» (a message)
+            finally { d.Server.Drop(ids, docId); }
+        }
+
+        [Fact]
+        public void TheListsStatusItemsMoveItsDocumentToReadyAndBackToWork()
+        {
+            var ids = d.Server.Seed();
+            var docId = d.Server.NewDocument(ids);              // «В работе»
+            d.Client.Desktop();
+            try
+            {
+                // «Готов к сдаче», then «В работе» from ready (OnChangeStateСommand): Recode took neither, «Nullable object must have a value» ended the client
+                Assert.Equal(new[] { "OperationGroup|2:0", "OperationGroup|1:0" },
+                    d.Client.ThroughTheGroupForm(ids[1], Guid.Parse(docId), null, "OnChangeStateСommand", DocumentStatus.ReadyToPass, DocumentStatus.InWork));
+            }
+            finally { d.Server.Drop(ids, docId); }
+        }
+
+        [Fact]
+        public void TheListsExportWritesItsInWorkDocumentsFileWhereTheUserPoints()
+        {
+            var ids = d.Server.Seed();
+            var docId = d.Server.NewDocument(ids, "4321");      // «В работе»
+            d.Server.LegalPersonCard(ids[1]);
+            var folder = Path.Combine(Programs.TempDir(), "export");
+            d.Client.Desktop();
+            try
+            {
+                var r = d.Client.ThroughTheGroupForm(ids[1], Guid.Parse(docId), folder, "OnExportCommand");
+                Assert.StartsWith("OperationGroup,ExportOneOptionsForm", r[0]);   // the group form's OK wrote nothing and asked for no folder
+                Assert.Contains("Стр010=\"4321\"", File.ReadAllText(Assert.Single(Directory.GetFiles(folder, "NO_99026_*.xml"))));
+            }
+            finally { d.Server.Drop(ids, docId); }
+        }
+
+        [Fact]
+        public void TheListsXsdCheckOfAnInWorkDocumentRunsAsTheEditorsF9()
+        {
+            var ids = d.Server.Seed();
+            var docId = d.Server.NewDocument(ids);
+            d.Client.Desktop();
+            try
+            {
+                // the editor's F9 without a licence: its notice, no status; with one the results window and the stored status (1, no errors).
+                // The group form's OK checked nothing and the column stayed 0
+                Assert.Contains(d.Client.ThroughTheGroupForm(ids[1], Guid.Parse(docId), null, "OnXsdCheckCommand")[0],
+                    new[] { "OperationGroup,LicLimitationForm|1:0", "OperationGroup,ExportOneResultsForm|1:1" });
+            }
             finally { d.Server.Drop(ids, docId); }
         }
 

@@ -429,7 +429,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnExportCommand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Export, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.Created));
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Export, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated));
             RestoreSelected();
         }
 
@@ -439,7 +439,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnXsdCheckCommand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.XsdCheck, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.Created), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.XsdCheck, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
