@@ -3,6 +3,7 @@ using System.IO;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Client.Main.Common.Address;
 using DrasaVex.Client.Main.Common.Controls;
+using DrasaVex.Client.UserInterface;
 using DrasaVex.Domain.Enums;
 using Xunit;
 
@@ -39,6 +40,14 @@ namespace DrasaVex.Tests
             // the export protocol's window (040 LogBrowserForm) shows its report this way; under Mono no document is made
             using (var browser = new XWebBrowser())
                 browser.DisplayHtml("<p>Ошибки и замечания отсутствуют.</p>");
+        }
+
+        [Fact]
+        public void AWaitAfterACancellableOneShowsNoCancelButton()
+        {
+            using (WaitFormManager.Show("Подождите", "Идет экспорт данных...", EnWait.Cancelable)) { }
+            using (WaitFormManager.Show("Подождите", "Идет сохранение данных..."))
+                Assert.False(WaitFormManager.CancelVisible);   // it kept the closed wait's cancel button
         }
 
         [Fact]

@@ -113,6 +113,7 @@ namespace DrasaVex.Client.UserInterface.WaitFormInternal
         {
           SplashScreenManager.CloseForm(false/*aFadeClose*/);
           fIsFormOpen = false;
+          fCancelVisible = aNew.IsCancelVisible;
         }
       }
 
