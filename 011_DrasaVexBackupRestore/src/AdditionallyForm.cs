@@ -50,7 +50,8 @@ namespace DrasaVex.Backup_Restore
                     string script = ScriptHelper.GetScriptFromResources("DrasaVex.Backup_Restore.Scripts.UserMappingFix.sql");
                     if (!string.IsNullOrWhiteSpace(script))
                     {
-                        script = script.Replace("@@@userName@@@", teLogin.Text).Replace("@@@dbName@@@", teDbName.Text);
+                        script = script.Replace("N'@@@userName@@@'", "N'" + teLogin.Text.Replace("'", "''") + "'")
+                            .Replace("@@@userName@@@", teLogin.Text.Replace("]", "]]")).Replace("@@@dbName@@@", teDbName.Text.Replace("]", "]]"));
                         if (sse.CreateConnect())
                         {
                             try
