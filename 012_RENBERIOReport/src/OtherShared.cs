@@ -337,9 +337,7 @@ namespace RENBERIO.Report
         /// <returns>Печатаемое</returns>
         public static TPrintable Printable(int Left, int Top, int Width, int Height, string Text, uint Aligns = 0, int NFont = 0, uint Frame = 0, int LeftMargin = 0, int TopMargin = 0, int RightMargin = 0, int BottomMargin = 0, int RedLine = 0, int FillStyle = 0, string Cages = "", object Bitmap = null)
         {
-            // Bitmap is accepted but never assigned here, so a TPrintable built by this helper
-            // always keeps whatever Bitmap value TPrintable itself starts with; pass images by
-            // setting the property on the returned object.
+            // Bitmap is passed through to the returned TPrintable together with the other values.
             return new TPrintable
             {
                 Left = Left, 
@@ -356,7 +354,8 @@ namespace RENBERIO.Report
                 BottomMargin = BottomMargin, 
                 RedLine = RedLine,
                 FillStyle = FillStyle, 
-                Cages = Cages
+                Cages = Cages,
+                Bitmap = Bitmap
             };
         }
 
