@@ -6,6 +6,8 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Spreadsheet;
 using Xunit;
 
 namespace DrasaVex.Tests
@@ -40,6 +42,31 @@ namespace DrasaVex.Tests
         {
             var utils = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.B2Utils", true);
             Assert.False((bool)utils.GetMethod("cades_present").Invoke(null, null));
+        }
+
+        /// <summary>The branch-property import (OpenXlParser) reads a cell with a built-in date style as the date it shows.</summary>
+        [Fact]
+        public void BranchPropertyImportReadsADateStyledCellAsADate()
+        {
+            var path = Path.Combine(Programs.TempDir(), "branches.xlsx");
+            string sheetId;
+            using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                var book = doc.AddWorkbookPart();
+                var styles = book.AddNewPart<WorkbookStylesPart>();
+                styles.Stylesheet = new Stylesheet(new CellFormats(new CellFormat { NumberFormatId = 0 }, new CellFormat { NumberFormatId = 14, ApplyNumberFormat = true }));
+                var sheet = book.AddNewPart<WorksheetPart>();
+                sheet.Worksheet = new Worksheet(new SheetData(new Row(new Cell { CellReference = "B2", CellValue = new CellValue("2024") }) { RowIndex = 2 },
+                    new Row(new Cell { CellReference = "B5", CellValue = new CellValue("45000"), StyleIndex = 1 }) { RowIndex = 5 }));
+                sheetId = book.GetIdOfPart(sheet);
+                book.Workbook = new Workbook(new Sheets(new Sheet { Id = sheetId, SheetId = 1, Name = "Общий" }));
+            }
+            var type = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.Excel.OpenXlParser", true);
+            using (var parser = (IDisposable)Activator.CreateInstance(type, path))
+            {
+                var value = (string)type.GetMethod("GetCellValue", new[] { typeof(Sheet), typeof(string) }).Invoke(parser, new object[] { new Sheet { Id = sheetId }, "B5" });
+                Assert.StartsWith("15.03.2023", value);
+            }
         }
 
         [Fact]

@@ -264,7 +264,8 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.Excel
                     return value;
                 }
                 decimal decVal;
-                if (decimal.TryParse(value, out decVal))
+                bool isDate = cell.StyleIndex != null && IsDateFormat(cell);
+                if (!isDate && decimal.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out decVal))
                 {
                     // Whole numbers are returned as stored text, so "100" never gains a decimal
                     // separator in the client culture.
@@ -284,8 +285,8 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.Excel
                     return String.Format(B2Culture.ClientCulture, "{0:0.##########}", decVal);
                 }
                 double doubleVal;
-                // Date styles are checked only after the decimal parse fails, so a date serial
-                // that parses as a decimal comes back as its number, not as a date.
+                // Cells with a date style skip the decimal branch, so a date serial comes back as
+                // a date, not as its number.
                 if (cell.StyleIndex != null && IsDateFormat(cell) && double.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out doubleVal))
                 {
                     var dt = DateTime.FromOADate(doubleVal);
