@@ -29,6 +29,7 @@ using DrasaVex.Domain.OsnoTaxPayer.Edit;
 using DrasaVex.Domain.Queries;
 using DrasaVex.Domain.ReportLevel.Info;
 using DrasaVex.Domain.ReportProfile.Info;
+using DrasaVex.Domain.ReportProfileDetails.Criterias;
 using DrasaVex.Domain.ReportProfileDetails.Info;
 using DrasaVex.Domain.Security;
 using DrasaVex.Domain.ReportStream.Edit;
@@ -403,6 +404,10 @@ namespace DrasaVex.Tests
                     (DataPortal.Fetch<DocFormProfileInfoList>() != null).ToString() };
             }
 
+            /// <summary>The navigator's fetch of a form's blanks folder (020 NavigatorForm) for a period with no details row of that form.</summary>
+            public string MissingProfileDetails() => DataPortal.Fetch<ReportProfileDetailsInfo>(new ReportProfileDetailsCriteria
+                { DocFormID = new Guid("00000000-0000-0000-0004-000000099026"), ReportPeriodID = new Guid("00000000-0000-0000-0002-202500000017") }).FullPath ?? "";
+
             /// <summary>The form catalogue's window (020 ReportFormDictionary) shown: its form list's first image cell, its value and the text its grid gives it.</summary>
             public string FormCatalogueImageCell()
             {
@@ -565,6 +570,12 @@ namespace DrasaVex.Tests
             Assert.Equal("4", r[2]);      // 99026 is filed for each quarter
             Assert.Equal("True", r[3]);   // in the periods
             Assert.Equal("True", r[4]);
+        }
+
+        [Fact]
+        public void AFormsBlanksForAPeriodWithoutDetailsAreNone()
+        {
+            Assert.Equal("", d.Server.MissingProfileDetails());   // 99026 is quarterly, the year 2025 has no row: the fetch threw
         }
 
         [Fact]

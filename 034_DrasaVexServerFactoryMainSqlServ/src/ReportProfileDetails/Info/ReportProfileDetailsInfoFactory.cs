@@ -28,8 +28,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportProfileDetails.Info
                 var dto = ctx.DbContext.B2NReportProfDetails
                             .Include(rpd => rpd.B2NReportPeriod)
                             .FirstOrDefault(w => cr.DocFormID == w.DocFormId && cr.ReportPeriodID == w.ReportPeriodId.Value);
-                // When nothing matches, dto is null and LoadFromDto throws on d.Id.
-                result = LoadFromDto(dto);
+                // When nothing matches, an empty info object is returned.
+                result = dto != null ? LoadFromDto(dto) : new ReportProfileDetailsInfo();
             }
             return result;
         }

@@ -36,9 +36,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportProfileDetails.Info
                 // Only the first row is taken when several rows match the same form and period.
                 B2NReportProfDetails loadedValue = ctx.DbContext.B2NReportProfDetails.Include(rpd => rpd.B2NReportPeriod)
                                                                             .FirstOrDefault(w => cr.DocFormID == w.DocFormId && cr.ReportPeriodID == w.ReportPeriodId.Value);
-                // LoadFromDto dereferences its argument, so criteria that match no row cause an
-                // exception here.
-                aInfo = LoadFromDto(loadedValue);
+                // LoadFromDto dereferences its argument, so criteria that match no row yield an
+                // empty info object instead.
+                aInfo = loadedValue != null ? LoadFromDto(loadedValue) : new ReportProfileDetailsInfo();
             }
 
             return aInfo;
