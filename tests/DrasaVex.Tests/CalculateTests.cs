@@ -945,6 +945,60 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>A child grid's dialog (BigDataChildGridForm, as ChildGridService fills it) with a cell changed, closed and answered
+            /// «Нет» to «Внесённые изменения будут потеряны. Продолжить?»: whether it stays open, and the cell's value.</summary>
+            public string ChildGridClosedAnsweringNo()
+            {
+                var table = new System.Data.DataTable();
+                table.Columns.Add("Id", typeof(long));
+                table.Columns.Add("Col1");
+                table.Rows.Add(-1L, "a");
+                var grid = new DevExpress.XtraGrid.GridControl { MainView = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView(), DataSource = table };
+                using (var form = new DrasaVex.Client.Main.Controller.BigData.Forms.BigDataChildGridForm())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    form.AddDataGridControl("Прослеживаемость", grid, null, false, new List<DrasaVex.Client.Main.ViewModel.BigData.B2BigGridBandColumn>());
+                    form.Show();
+                    Application.DoEvents();
+                    ((DevExpress.XtraGrid.Views.Base.ColumnView)grid.MainView).SetRowCellValue(0, "Col1", "b");
+                    timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.No; };
+                    timer.Start();
+                    form.Close();   // as its «Выход»
+                    timer.Stop();
+                    return form.Visible + ":" + table.Rows[0]["Col1"];
+                }
+            }
+
+            /// <summary>Ctrl+V in a child grid's dialog on its one amount row, of two copied lines whose second is no number: the amounts after it.</summary>
+            public string ChildGridPastedPastItsLastRow()
+            {
+                var table = new System.Data.DataTable();
+                table.Columns.Add("Id", typeof(long));
+                table.Columns.Add("Col1", typeof(decimal));
+                table.Rows.Add(-1L, 1m);
+                var grid = new DevExpress.XtraGrid.GridControl { MainView = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridView(), DataSource = table };
+                var amount = new DrasaVex.Client.Main.ViewModel.BigData.B2BigGridBandColumn { FieldName = "Col1", Properties = new DrasaVex.Client.Main.ViewModel.AllProperties.B2BigColProperties { Type = DrasaVex.Client.Main.ViewModel.Enums.CellTypeEnum.Decimal } };
+                using (var form = new DrasaVex.Client.Main.Controller.BigData.Forms.BigDataChildGridForm())
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    form.AddDataGridControl("Прослеживаемость", grid, null, false, new List<DrasaVex.Client.Main.ViewModel.BigData.B2BigGridBandColumn> { amount });
+                    form.Show();
+                    Application.DoEvents();
+                    var view = (DevExpress.XtraGrid.Views.Base.ColumnView)grid.MainView;
+                    view.Columns["Id"].Visible = false;
+                    view.FocusedRowHandle = 0;
+                    view.FocusedColumn = view.Columns["Col1"];
+                    Clipboard.SetText("5\r\nabc");
+                    timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.DialogResult = DialogResult.OK; };
+                    timer.Start();
+                    form.GetType().GetMethod("GridControl1OnProcessGridKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(form, new object[] { grid, new KeyEventArgs(Keys.Control | Keys.V) });
+                    timer.Stop();
+                    form.DialogResult = DialogResult.OK;
+                    return string.Join(",", table.Rows.Cast<System.Data.DataRow>().Select(r => r["Col1"]));
+                }
+            }
+
             /// <summary>A click on «Все комплекты отчетности» ▸ «Отчетность в ФНС» in the navigator (020 NavigatorForm): whether its details list the stream.</summary>
             public bool NavigatorGroupListsItsStreams()
             {
@@ -1332,6 +1386,18 @@ namespace DrasaVex.Tests
             var r = d.Server.PasteCell("1234");
             Assert.Equal("1234", r[0]);                         // line 020's amount (the banded grid's paste once wrote to the code column)
             Assert.Equal("1234", r[1]);                         // and so it is saved
+        }
+
+        [Fact]
+        public void AChildGridAnsweredNoToLosingItsChangeStaysOpenWithIt()
+        {
+            Assert.Equal("True:b", d.Server.ChildGridClosedAnsweringNo());   // the question came once the form had closed: «Нет» lost the change
+        }
+
+        [Fact]
+        public void AChildGridsPasteWithABadLineBelowItsLastRowChangesNothing()
+        {
+            Assert.Equal("1", d.Server.ChildGridPastedPastItsLastRow());   // the lines past the last row went unchecked: «5» was written, then «abc» failed
         }
 
         [Fact]

@@ -173,7 +173,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Forms
             this.Name = "BigDataChildGridForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "BigDataChildGridForm";
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.BigDataChildGridForm_FormClosed);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.BigDataChildGridForm_FormClosing);
             this.Shown += new System.EventHandler(this.BigDataChildGridForm_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.layoutControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlGroup1)).EndInit();

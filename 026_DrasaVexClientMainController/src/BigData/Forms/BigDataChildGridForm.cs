@@ -330,7 +330,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Forms
             }
         }
 
-        private void BigDataChildGridForm_FormClosed(object sender, FormClosedEventArgs e)
+        private void BigDataChildGridForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A close by Save skips the unsaved-changes prompt.
             if (DialogResult == DialogResult.OK)
@@ -340,6 +340,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Forms
             if (_isDirty && XtraMessageBox.Show("Внесённые изменения будут потеряны. Продолжить?", "Выход", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
             {
                 DialogResult = DialogResult.None;
+                e.Cancel = true;
                 return;
             }
 
@@ -440,7 +441,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Forms
                                 // loop below, once every check has passed.
                                 for (int rowNum = 0; rowNum < csvRows.Count; rowNum++)
                                 {
-                                    if (!_view.IsValidRowHandle(startRowHandle + rowNum))
+                                    if (!_view.IsValidRowHandle(startRowHandle + rowNum) && startRowHandle + rowNum < _view.RowCount)
                                         break;
 
                                     for (int colNum = 0; colNum < csvRows[rowNum].Length; colNum++)
