@@ -342,14 +342,14 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             });
 
             // This column keeps its value in a separate list of sub-fields rather than in one
-            // cell: ColumnCodeCount 1126 is paired with the four sub-codes 1127, 1186, 1129 and
+            // cell: ColumnCodeCount 1126 is paired with the four sub-codes 1127, 1128, 1129 and
             // 1130, in that order, and the cell is read-only with a LookUpEdit editor, so data
             // comes only through the "Trace" dialog. Caption "210-240" covers four report lines,
             // one per sub-code, so adding or removing a sub-code must keep that range and count in
             // step.
             grid.BandColumns.Add(new ViewModel.BigData.B2BigGridBandColumn()
             {
-                Caption = "210-240", CaptionBand = "Информация по прослеживаемости товаров", FieldName = "Col23", IsUnbound = true, NumberColumns = 23, ColumnCodeCount = 1126, SubColumnCode = new List<int>() { 1127, 1186, 1129, 1130 }, RowCount = 1, Visible = true, Width = 200,
+                Caption = "210-240", CaptionBand = "Информация по прослеживаемости товаров", FieldName = "Col23", IsUnbound = true, NumberColumns = 23, ColumnCodeCount = 1126, SubColumnCode = new List<int>() { 1127, 1128, 1129, 1130 }, RowCount = 1, Visible = true, Width = 200,
                 DialogKey = "Trace",
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df110,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
