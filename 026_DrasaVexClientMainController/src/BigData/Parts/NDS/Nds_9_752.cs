@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           EditorTypeEnum = CellEditorTypeEnum.TextEditor
         }
       });
-      // Unlike its neighbours, this date column sets neither ColumnCode nor ColumnCodeCount.
+      // Like its neighbours, this date column sets a single ColumnCode.
       grid.BandColumns.Add(new B2BigGridBandColumn
       {
         Caption = "030",
@@ -110,6 +110,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldName = "Col4",
         IsUnbound = true,
         NumberColumns = 4,
+        ColumnCode = 9003,
         RowCount = 1,
         Visible = true,
         Width = 200,

@@ -114,8 +114,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             #endregion
             #region Графа 030
             // The seller's invoice date. The cell is typed as Date and uses a date editor, and the
-            // value is right-aligned, unlike the other date columns, which are centred. Unlike its
-            // neighbours, this column sets no ColumnCode.
+            // value is right-aligned, unlike the other date columns, which are centred.
             newBigGrid.BandColumns.Add(new B2BigGridBandColumn
             {
                 Caption = "030",
@@ -123,6 +122,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldName = "Col4",
                 IsUnbound = true,
                 NumberColumns = 4,
+                ColumnCode = 9003,
                 RowCount = 1,
                 Visible = true,
                 Width = 200,
