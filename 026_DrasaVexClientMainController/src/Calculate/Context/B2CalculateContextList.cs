@@ -490,8 +490,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Context
 
         /// <summary>
         /// Maps the taxpayer type to the reporting-variant code. A separate-division flag overrides
-        /// the type and always yields "8"; unknown types fall through to "0". The returned codes
-        /// follow this switch, not the list in the comment.
+        /// the type and always yields "8"; unknown types fall through to "0".
         /// </summary>
         private string GetTaxVariant(TaxPayerTypeEnum tPt, bool isBranch)
         {
@@ -516,9 +515,9 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Context
                 switch (tPt)
                 {
                     case TaxPayerTypeEnum.IndividualEntrepreneur:
-                        return "1";
+                        return "10";
                     case TaxPayerTypeEnum.LegalPerson:
-                        return "2";
+                        return "1";
                     case TaxPayerTypeEnum.SeparateDivision:
                         return "3";
                     case TaxPayerTypeEnum.Undefined:
