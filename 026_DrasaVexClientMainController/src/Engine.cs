@@ -40,8 +40,7 @@ namespace DrasaVex.Client.Main.Controller
         #region public methods
 
         /// <summary>
-        /// Only the top-level call receives addParams, isWizard and form; children are rendered
-        /// with the defaults, so a child that needs BigDataParams or PfrPartParams would get null.
+        /// Children are rendered with the same addParams, isWizard and form as their parent.
         /// </summary>
         public static void RenderControl(IB2Control ctrl, LayoutControlGroup group, IB2AdditionalPartParams addParams = null, bool isWizard = false, FormDocument form = null)
         {
@@ -373,7 +372,7 @@ namespace DrasaVex.Client.Main.Controller
             {
                 foreach (IB2Control childCtrl in ctrl.Controls)
                 {
-                    RenderControl(childCtrl, group1);
+                    RenderControl(childCtrl, group1, addParams, isWizard, form);
                 }
             }
 
