@@ -7,6 +7,6 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
 {
     public static partial class NdflDicts
     {
-        // The fields of this piece stand, with their initial values, in NdflDicts.8.cs.
+        // The fields of this piece stand, with their initial values, in NdflDicts.Fields.cs.
     }
 }
