@@ -254,7 +254,7 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
-            /// The navigator's jobs of issue 27 through their business objects: a tax office found by code (021 includes its
+            /// The navigator's jobs through their business objects: a tax office found by code (021 includes its
             /// subject), an entrepreneur listed with the OGRNIP of its self-employed row, a favourite made without criteria and
             /// saved, and a new stream's year rows typed as the list's double-click opens them.
             /// </summary>
