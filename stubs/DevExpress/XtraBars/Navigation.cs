@@ -81,7 +81,7 @@ namespace DevExpress.XtraBars.Navigation
         public bool PageVisible
         {
             get => _pageVisible;
-            set { if (_pageVisible == value) return; _pageVisible = value; (Owner as TabPane)?.SyncTabs(); }
+            set { if (_pageVisible == value) return; _pageVisible = value; Owner?.SyncTabs(); }
         }
 
         // A hidden page is off the WinForms tab control, so Mono never binds the bindings of its controls (none was checked while the

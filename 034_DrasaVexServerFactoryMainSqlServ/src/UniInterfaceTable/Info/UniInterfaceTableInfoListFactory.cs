@@ -53,8 +53,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.UniInterfaceTable.Info
                     {
                         var item = new UniInterfaceTableInfo();
                         LoadProperty(item, UniInterfaceTableInfo.IdProperty, r.Id);
-                        LoadProperty(item, UniInterfaceTableInfo.StatusProperty, (short)(r.Status ?? 0));
-                        LoadProperty(item, UniInterfaceTableInfo.StatusTextProperty, StatusText((short)(r.Status ?? 0)));
+                        LoadProperty(item, UniInterfaceTableInfo.StatusProperty, r.Status ?? 0);
+                        LoadProperty(item, UniInterfaceTableInfo.StatusTextProperty, StatusText(r.Status ?? 0));
                         LoadProperty(item, UniInterfaceTableInfo.PeriodProperty,
                             (r.PeriodType == 1 ? "месяц " : "период ") + r.PeriodNo + " " + r.PeriodYear);
                         LoadProperty(item, UniInterfaceTableInfo.InnProperty, r.Inn);

@@ -188,7 +188,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int IndicatorWidth { get; set; } = -1;
         public int GroupCount { get; set; }
         public string GroupFormat { get; set; }
-        public GridViewInfo ViewInfo => (GridViewInfo)GetViewInfo();
+        public GridViewInfo ViewInfo => GetViewInfo();
 
         public int TopRowIndex
         {
