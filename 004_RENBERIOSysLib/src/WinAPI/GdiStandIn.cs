@@ -18,7 +18,7 @@ namespace RENBERIO.SysLib.WinAPI
 	{
 		internal static readonly bool Active = Environment.OSVersion.Platform != PlatformID.Win32NT;
 
-		private class Dc { public Dib Bitmap; public IntPtr BitmapHandle, Pen, Brush, Font; public int TextColor, BkColor = 0xFFFFFF, BkMode = 2; public Point Pos; }
+		private class Dc { public Dib Bitmap; public IntPtr BitmapHandle, Pen, Brush, Font; public int TextColor, BkColor = 0xFFFFFF; public _WinAPI.BkMode BkMode = _WinAPI.BkMode.OPAQUE; public Point Pos; }
 		private class Dib
 		{
 			public Bitmap Surface, Mono; public Graphics G; public int Width, Height;
@@ -65,7 +65,7 @@ namespace RENBERIO.SysLib.WinAPI
 		internal static IntPtr GetSysColorBrush(int aIndex) { return Add(new SolidBrush(ToColor(GetSysColor(aIndex)))); }
 		internal static int GetSysColor(int aIndex)
 		{
-			Color c = aIndex == 5 ? SystemColors.Window : aIndex == 8 ? SystemColors.WindowText : aIndex == 15 ? SystemColors.Control : Color.Black;
+			Color c = aIndex == _WinAPI.COLOR_WINDOW ? SystemColors.Window : aIndex == _WinAPI.COLOR_WINDOWTEXT ? SystemColors.WindowText : aIndex == 15 ? SystemColors.Control : Color.Black;
 			return ColorTranslator.ToWin32(c);
 		}
 
@@ -156,7 +156,7 @@ namespace RENBERIO.SysLib.WinAPI
 
 		internal static int SetTextColor(IntPtr hdc, int c) { var dc = Get(hdc) as Dc; if (dc == null) return -1; var r = dc.TextColor; dc.TextColor = c; return r; }
 		internal static int SetBkColor(IntPtr hdc, int c) { var dc = Get(hdc) as Dc; if (dc == null) return -1; var r = dc.BkColor; dc.BkColor = c; return r; }
-		internal static int SetBkMode(IntPtr hdc, _WinAPI.BkMode m) { var dc = Get(hdc) as Dc; if (dc == null) return 0; var r = dc.BkMode; dc.BkMode = (int)m; return r; }
+		internal static int SetBkMode(IntPtr hdc, _WinAPI.BkMode m) { var dc = Get(hdc) as Dc; if (dc == null) return 0; var r = (int)dc.BkMode; dc.BkMode = m; return r; }
 
 		internal static IntPtr ExtCreatePen(int aStyle, int aWidth, _WinAPI.LOGBRUSH aBrush)
 		{
@@ -254,7 +254,7 @@ namespace RENBERIO.SysLib.WinAPI
 					y = (f & _WinAPI.DT_VCENTER) != 0 ? r.Top + (r.Bottom - r.Top - h) / 2f : (f & _WinAPI.DT_BOTTOM) != 0 ? r.Bottom - h : r.Top;
 				using (var br = new SolidBrush(ToColor(dc.TextColor)))
 				{
-					if (dc.BkMode == 2) using (var bk = new SolidBrush(ToColor(dc.BkColor))) g.FillRectangle(bk, r.Left, y, lWidth, h);
+					if (dc.BkMode == _WinAPI.BkMode.OPAQUE) using (var bk = new SolidBrush(ToColor(dc.BkColor))) g.FillRectangle(bk, r.Left, y, lWidth, h);
 					var lAngle = ((FontObj)Get(dc.Font)).Lf.lfEscapement / 10f;
 					if (lAngle != 0)
 					{
