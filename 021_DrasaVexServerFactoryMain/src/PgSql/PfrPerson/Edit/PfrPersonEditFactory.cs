@@ -141,7 +141,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PfrPerson.Edit {
               aDto.ActualAddressId = null;
             aDto.HomePhone = aRecord.HomePhone;
             aDto.WorkPhone = aRecord.WorkPhone;
-            aDto.ResidentStatus = ((int)aRecord.ResidentStatus != -1) ? (short)aRecord.ResidentStatus : (short?)null;
+            aDto.ResidentStatus = (aRecord.ResidentStatus != PfrResidentStatus.None) ? (short)aRecord.ResidentStatus : (short?)null;
             aDto.ForeignCountryId = aRecord.ForeignCountryId.ZeroToNull();
             aDto.ForeignAddress = aRecord.ForeignAddress;
             aDto.InnForeign = aRecord.ForeignInn;
