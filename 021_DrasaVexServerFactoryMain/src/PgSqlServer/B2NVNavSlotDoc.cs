@@ -180,7 +180,7 @@ public class B2NVNavSlotDoc
     /// <summary>
     /// Код получателя
     /// </summary>
-    public string ReceiverCode2 { get; set; } // receiver_code_2 (length: 20)
+    public string ReceiverCode2 { get; set; } // receiver_code2 (length: 20)
     /// <summary>
     /// Ссылка "Субъект РФ" налогоплательщика на момент создания документа
     /// </summary>
