@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Xml.Linq;
 
 namespace DrasaVex.Client.Main.ViewModel.Parsing.Utils
@@ -21,9 +22,9 @@ namespace DrasaVex.Client.Main.ViewModel.Parsing.Utils
             if (el.Attribute(name) != null)
             {
                 double v;
-                // TryParse uses the current culture, so a decimal separator from another culture
-                // yields null.
+                // TryParse uses the invariant culture, so the decimal separator is always a point.
                 if (double.TryParse(el.Attribute(name).Value,
+                                    NumberStyles.Float, CultureInfo.InvariantCulture,
                                     out v))
                 {
                     return v;
