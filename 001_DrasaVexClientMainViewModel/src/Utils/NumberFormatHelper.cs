@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.ViewModel.Utils
             StringBuilder r = new StringBuilder();
 
             // Only the first character of the separator splits the value.
-            string[] sizes = value.Split(new[] {decimalSeparator[0]}, StringSplitOptions.RemoveEmptyEntries);
+            string[] sizes = value.Split(new[] {decimalSeparator[0]});
             string[] types = formatMask.Split(new[] {'.'}, StringSplitOptions.RemoveEmptyEntries);
             string valInt = sizes[0];
             string valDouble = sizes.Length > 1 ? sizes[1] : null;
