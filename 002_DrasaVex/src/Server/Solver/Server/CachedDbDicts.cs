@@ -320,8 +320,8 @@ namespace DrasaVex.Server.Solver.Server
                     vOne.AttachmentsSet = vRow.GetInt32(col_AttachmentsSet);
                     vOne.Disabled = vRow.GetBool(col_Disabled);
                     vOne.SignExec = vRow.GetBool(col_SignExec);
-                    // ReceiverType is nullable but is filled through GetInt32.
-                    vOne.ReceiverType = vRow.GetInt32(col_ReceiverType);
+                    // ReceiverType is nullable and is filled through GetNuInt32.
+                    vOne.ReceiverType = vRow.GetNuInt32(col_ReceiverType);
 
                     vR.Enrich(vOne.ID, vOne);
                 } // foreach vRow
