@@ -186,8 +186,8 @@ namespace RENBERIO.SysLib.DrawText
           {
           fFirstLine = lpString.Substring( 0, fCountBreak );
           // The single space at the break is dropped, so the second line begins right after it.
-          fWidthRect = nCount - fCountBreak - 1;
-          fSecondLine = lpString.Substring( fCountBreak + 1, fWidthRect );
+          fWidthRect = System.Math.Max( 0, nCount - fCountBreak - 1 );
+          fSecondLine = lpString.Substring( System.Math.Min( fCountBreak + 1, nCount ), fWidthRect );
           }
 
         // Расчет высоты второй строки
@@ -273,7 +273,7 @@ namespace RENBERIO.SysLib.DrawText
           do
             {
             ByteCount++;
-            if ( lpString[ByteCount - 1] != ' ' )
+            if ( lpString[ByteCount - 1] != ' ' || ByteCount >= nCount )
               {
               WinAPI._WinAPI.CalcText( hDC1, lpString, ByteCount, ref CalcRect, WinAPI._WinAPI.DT_CALCRECT | 2048u );
               if ( CalcRect.Right > WidthRect )
@@ -406,6 +406,10 @@ namespace RENBERIO.SysLib.DrawText
             {
             RealFormat |= 2048u;
             }
+          if ( ( uFormat & WinAPI._WinAPI.DT_CALCRECT ) == WinAPI._WinAPI.DT_CALCRECT )
+            {
+            RealFormat |= WinAPI._WinAPI.DT_CALCRECT;
+            }
 
           ///////////////////////////////////////////////////////////////////
           ///                                                             ///
@@ -433,8 +437,8 @@ namespace RENBERIO.SysLib.DrawText
             throw new InvalidOperationException( "Не получилось считать параметры шрифта устройства." );
             }
           
-          // lfOrientation is in tenths of a degree, so 900 means 90 degrees.
-          Angle = logFont.lfOrientation;
+          // lfEscapement is in tenths of a degree, so 900 means 90 degrees.
+          Angle = logFont.lfEscapement;
           
 
 
