@@ -40,7 +40,7 @@ namespace RENBERIO.SysLib.Lib2
             tVTyp = Microsoft.VisualBasic.Information.VarType(nNumber);
             // Null, Empty and "" all count as missing values and produce filler output instead of
             // a number.
-            if (tVTyp == Microsoft.VisualBasic.VariantType.Null || tVTyp == Microsoft.VisualBasic.VariantType.Empty)
+            if (nNumber == null || tVTyp == Microsoft.VisualBasic.VariantType.Null || tVTyp == Microsoft.VisualBasic.VariantType.Empty)
             {
                 bNull = true;
             }
@@ -139,6 +139,11 @@ namespace RENBERIO.SysLib.Lib2
                     {
                         viRest = length;
                         vi_Width = vWidth - viRest - 1;
+                        if (vi_Width <= 0)
+                        {
+                            viRest = 0;
+                            vi_Width = vWidth;
+                        }
                     }
                     else
                     {
