@@ -479,6 +479,7 @@ namespace RENBERIO.SysLib.Lib2
                             case "sh": vCyr[i] = "ш"; i = i + 2; continue;
                             case "kh": vCyr[i] = "х"; i = i + 2; continue;
                             case "e`": vCyr[i] = "э"; i = i + 2; continue;
+                            case "y`": vCyr[i] = "ы"; i = i + 2; continue;
                             case "``": vCyr[i] = "ъ"; i = i + 2; continue;
                             case "cz": vCyr[i] = "ц"; i = i + 2; continue;
                         }
@@ -492,7 +493,7 @@ namespace RENBERIO.SysLib.Lib2
                     }
                     else
                     {
-                        vCyr[i] = Strings.Mid(aText, i, 1);
+                        vCyr[i] = Strings.Mid(aText, i, 1) == "`" ? "ь" : Strings.Mid(aText, i, 1);
                     }
                     i = i + 1;
                 }
@@ -701,8 +702,10 @@ namespace RENBERIO.SysLib.Lib2
                             case "sh": vCyr[i] = "ш"; i = i + 2; continue;
                             case "kh": vCyr[i] = "х"; i = i + 2; continue;
                             case "e`": vCyr[i] = "э"; i = i + 2; continue;
-                            // The backtick and apostrophe spellings of э and ъ are both accepted.
+                            // The backtick and apostrophe spellings of э, ы and ъ are both accepted.
                             case "e\'": vCyr[i] = "э"; i = i + 2; continue;
+                            case "y`": vCyr[i] = "ы"; i = i + 2; continue;
+                            case "y\'": vCyr[i] = "ы"; i = i + 2; continue;
                             case "``": vCyr[i] = "ъ"; i = i + 2; continue;
                             case "\'\'": vCyr[i] = "ъ"; i = i + 2; continue;
                             case "cz": vCyr[i] = "ц"; i = i + 2; continue;
@@ -715,7 +718,7 @@ namespace RENBERIO.SysLib.Lib2
                         vCyr[i] = Strings.Mid("абцдефгхийклмнопщрстувыхыз", rPosChar, 1);
                     } else
                     {
-                        vCyr[i] = Strings.Mid(aText, i, 1);
+                        vCyr[i] = (Strings.Mid(aText, i, 1) == "`" || Strings.Mid(aText, i, 1) == "\'") ? "ь" : Strings.Mid(aText, i, 1);
                     }
                     i = i + 1;
 
