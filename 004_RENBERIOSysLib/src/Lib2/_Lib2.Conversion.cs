@@ -90,7 +90,7 @@ namespace RENBERIO.SysLib.Lib2
                 else
                     try
                     {
-                        xResult = Convert.ToDateTime(v);
+                        xResult = Convert.ToDateTime(CharRem("_", aValue));
                     } catch
                     {
                         xResult = default(DateTime);
