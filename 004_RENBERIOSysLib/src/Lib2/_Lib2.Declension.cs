@@ -22,6 +22,7 @@ namespace RENBERIO.SysLib.Lib2
                     case TypeCode.UInt32:
                     case TypeCode.UInt64:
                     case TypeCode.Single:
+                    case TypeCode.Double:
                     case TypeCode.Decimal:
                     case TypeCode.Byte:
                     case TypeCode.SByte:
