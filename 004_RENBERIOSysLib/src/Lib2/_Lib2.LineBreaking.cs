@@ -95,7 +95,7 @@ namespace RENBERIO.SysLib.Lib2
                                 // Both the head and the tail keep at least minChars characters.
                                 // For example, a 10-character word with minChars 3 tries cuts 7
                                 // down to 3.
-                                for (int cut = word.Length - minChars; cut >= minChars; cut--)
+                                for (int cut = word.Length - minChars; cut >= Math.Max(minChars, 1); cut--)
                                 {
                                     string head = Strings.Left(word, cut);
                                     string tail = Strings.Mid(word, cut + 1);
