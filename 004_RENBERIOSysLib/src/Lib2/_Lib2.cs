@@ -18,7 +18,7 @@ namespace RENBERIO.SysLib.Lib2 {
 
         public static dynamic DefValue(dynamic v, dynamic Default) {
             // Both null and the empty string fall back to Default.
-            return ( v == null || v == "" ) ? Default : v;
+            return ( v == null || ( v is string && (string)v == "" ) ) ? Default : v;
         }
 
         public static WinAPI._WinAPI.TRect ToRect(int aLeft, int aTop, int aRight, int aBottom) {
