@@ -12,7 +12,7 @@ namespace RENBERIO.SysLib {
       var vResult = new Bitmap(aWidth, aHeight, PixelFormat.Format8bppIndexed);
 
       var vPalette = vResult.Palette;
-      for (var i = 0; i < 255; i++) {
+      for (var i = 0; i < 256; i++) {
         vPalette.Entries[i] = Color.FromArgb(i, i, i);
       }
 
