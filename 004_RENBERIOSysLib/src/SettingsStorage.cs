@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Xml;
 using System.Xml.Linq;
 using System.Windows.Forms;
 
@@ -45,8 +46,14 @@ namespace RENBERIO.SysLib {
         try {
           vNewStore = XDocument.Load(vFileName);
         }
-        catch {
+        catch (XmlException) {
           vNewStore = null;
+        }
+        catch {
+          // The file could not be read (e.g. locked): the defaults are used and the file is not
+          // written over.
+          vNewStore = null;
+          vFileName = "";
         }
       }
       if (vNewStore == null) {
@@ -59,7 +66,9 @@ namespace RENBERIO.SysLib {
     }
 
     public void Save() {
-      fStore.Save(fFileName);
+      if (!String.IsNullOrEmpty(fFileName)) {
+        fStore.Save(fFileName);
+      }
       fModified = false;
     }
 
