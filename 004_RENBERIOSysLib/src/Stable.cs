@@ -474,10 +474,11 @@ namespace RENBERIO.SysLib
         {
             // The high four bits choose the first character and the low four bits the second, so
             // 0xAB gives "AB" and 10 gives "0A".
-            fIntToHexTwoDigits[0] = cIntToHexDigits[aValue >> 4];
-            fIntToHexTwoDigits[1] = cIntToHexDigits[aValue & 0x0F];
+            char[] lTwoDigits = new char[2];
+            lTwoDigits[0] = cIntToHexDigits[aValue >> 4];
+            lTwoDigits[1] = cIntToHexDigits[aValue & 0x0F];
 
-            return new string(fIntToHexTwoDigits);
+            return new string(lTwoDigits);
         }
 
         public static void ByteToHex(byte aValue, out char rC1, out char rC2)
