@@ -45,7 +45,7 @@ namespace RENBERIO.SysLib
                       else if (mod >= 2 && mod <= 4) mm = "рубля";
                       else mm = "рублей";
                     }
-                    dynamic k = Math.Round(Summa%100, 0);
+                    dynamic k = Convert.ToInt32(Strings.Right(d, 2));
                     mod = Mod100(k);
                     var kk = (mod >= 10 && mod <= 20) ? "ек" : ((Mod10(k) == 1) ? "йка" : ((Mod10(k) >= 2 && Mod10(k) <= 4) ? "йки" : "ек"));
                     // The kopeck digits are taken from the formatted string, so 5.07 prints "07".
@@ -55,8 +55,8 @@ namespace RENBERIO.SysLib
             }
             private static int Mod100(dynamic N)
             {
-                // Takes the last two characters of N's text, so 1234 gives 34.
-                return Convert.ToInt32(Strings.Right("00" + N.ToString(), 2));
+                // Takes the last two digits of N's whole part, so 1234 gives 34.
+                return Convert.ToInt32(Strings.Left(Strings.Right("00" + Strings.Format(N, "0.00"), 5), 2));
             }
         }
     }

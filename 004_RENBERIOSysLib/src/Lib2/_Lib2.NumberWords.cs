@@ -11,11 +11,10 @@ namespace RENBERIO.SysLib.Lib2
         #region Private
 
         /// <summary>
-        /// Padding with "0" lets a one-digit value still yield two characters, so the result is the
-        /// last two digits as an int, e.g. 7 -&gt; "07" -&gt; 7 and 123 -&gt; 23.
+        /// The last digit of N's whole part, e.g. 7 -&gt; 7, 123 -&gt; 3 and 1234.5 -&gt; 4.
         /// </summary>
         static int Mod10(dynamic N) {
-            return Convert.ToInt32(Strings.Right("0" + N.ToString(), 2));
+            return Convert.ToInt32(Strings.Left(Strings.Right("0" + Strings.Format(N, "0.00"), 4), 1));
         }
 
         /// <summary>
