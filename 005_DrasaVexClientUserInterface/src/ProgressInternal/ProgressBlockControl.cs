@@ -18,7 +18,7 @@ namespace DrasaVex.Client.UserInterface.ProgressInternal
         /// </summary>
         internal class ProgressBlockDesigner : ControlDesigner
         {
-            private ProgressBlockDesigner()
+            public ProgressBlockDesigner()
             {
                 this.AutoResizeHandles = true;
             }
