@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			// Корректироветки...
 			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.PFR_SD_VIPOPT, false) as Concrete.SzvM.SzvMOpt_2016.RootRec;
 			// Defaults to the document's own period; the title sheet may override it below, but
-			// only when both its year and month are positive.
+			// only when its year is positive and its month lies between 1 and 12.
 			fCorrYear = fDoc.Period.Year;
 			fCorrMonth = fDoc.Period.EndDate.Denull().Month;
 			if (fOptRec != null)
@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 					case PfrCorrType.PFR_CT_CORRALLOWED:
 						// A zero year or month leaves the document period in force, so a
 						// half-filled title sheet cannot yield an invalid date here.
-						if (fOptRec.CorrYear > 0 && fOptRec.CorrMonth > 0)
+						if (fOptRec.CorrYear > 0 && fOptRec.CorrMonth > 0 && fOptRec.CorrMonth <= 12)
 						{
 							fCorrYear = fOptRec.CorrYear;
 							fCorrMonth = fOptRec.CorrMonth;
