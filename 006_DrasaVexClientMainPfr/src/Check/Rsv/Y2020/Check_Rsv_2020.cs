@@ -343,8 +343,8 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 {
                     // A tariff at or below 0.0001 counts as zero. Such a record adds no
                     // contributions and is not counted for the tolerance.
-                    opsNew01Sum = 0;
-                    basePastYear = 0;
+                    opsNew01Sum = RoundToCents(opsNew01Sum);
+                    opsNew01PastYear = RoundToCents(opsNew01PastYear);
                 }
 
                 // This counts only records with a positive tariff. It sets the per-record cent
@@ -461,12 +461,12 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
             {
                 // Records with the same code are added into one CalcRec. A null code as a
                 // dictionary key would throw in Add.
-                calc = fMainRecs3.GetValueDef(mainRec.Code);
+                calc = fMainRecs3.GetValueDef(mainRec.Code ?? "");
                 if (calc == null)
                 {
                     calc = new CalcRec();
                     calc.Code = mainRec.Code;
-                    fMainRecs3.Add(calc.Code, calc);
+                    fMainRecs3.Add(mainRec.Code ?? "", calc);
                 }
 
                 calc.Fees1 = RoundToCents(calc.Fees1 + mainRec.Fees1);
@@ -488,12 +488,12 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
             // Доп. тарифы
             foreach (AddRec addRec in aRec.AddRecs)
             {
-                calc = fAddRecs3.GetValueDef(addRec.Code);
+                calc = fAddRecs3.GetValueDef(addRec.Code ?? "");
                 if (calc == null)
                 {
                     calc = new CalcRec();
                     calc.Code = addRec.Code;
-                    fAddRecs3.Add(calc.Code, calc);
+                    fAddRecs3.Add(addRec.Code ?? "", calc);
                 }
 
                 calc.Fees1 = RoundToCents(calc.Fees1 + addRec.Fees1);
