@@ -403,8 +403,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                     tax_past_opsmax_sum = RoundToCents(tax_past_opsmax_sum + rec.TaxPast * topEstimateRate / lowRate);
                 }
                 else {
-                    tax_opsmax_sum = 0m;
-                    base_past_sum = 0m;
+                    // A category without a real rate adds nothing to the converted totals.
+                    tax_opsmax_sum = RoundToCents(tax_opsmax_sum);
+                    tax_past_opsmax_sum = RoundToCents(tax_past_opsmax_sum);
                 }
 
                 // Counts the categories with a real rate. Each one allows one kopeck of rounding
