@@ -515,8 +515,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
                     xCalculatedNvPastSum = RoundToCents(xCalculatedNvPastSum + xRateRec.TaxPast * xTopTariff / xLowRate);
                 }
                 else {
-                    xCalculatedNvSum = 0;
-                    xBasePastSum = 0;
+                    // A zero-rate category adds no contributions to the top-rate totals.
+                    xCalculatedNvSum = RoundToCents(xCalculatedNvSum);
+                    xCalculatedNvPastSum = RoundToCents(xCalculatedNvPastSum);
                 }
 
                 // Only categories with a non-zero rate are counted; this count widens the rounding
