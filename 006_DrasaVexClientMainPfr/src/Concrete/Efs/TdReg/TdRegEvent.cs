@@ -159,9 +159,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.TdReg
                 }
 
                 // An explicit DismReasonCode takes priority. Otherwise the code is built from its
-                // parts without suppressing the "тк" suffix.
+                // parts with the "тк" suffix suppressed, since the label already shows it.
                 vDbName = Stuff.Combine(vDbName, " ",
-                                        Stuff.NotNullOrEmpty(this.DismReasonCode) ? this.DismReasonCode : BuildDismReasonCode(false),
+                                        Stuff.NotNullOrEmpty(this.DismReasonCode) ? this.DismReasonCode : BuildDismReasonCode(true),
                                         this.DismReason);
 
                 // If only the bare "ТК" label is left (no code, no reason), the column is shown
