@@ -76,14 +76,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017
 				      
 		protected override void PrepareSelfControls()
 		{
-			// No record is bound yet, so the reorganisation list is built for the current calendar
-			// year rather than the report period.
-			PopulateReorgType(null);
+			// Runs at load, which can come after the record is set; without a record the list is
+			// built for the current calendar year.
+			PopulateReorgType(Record);
 			RefreshControls();
 		}
 
 		protected override void OnRecordChanged(RootRec aValue)
 		{
+			PopulateReorgType(aValue);
 			RefreshControls();
 			base.OnRecordChanged(aValue);
 		}
