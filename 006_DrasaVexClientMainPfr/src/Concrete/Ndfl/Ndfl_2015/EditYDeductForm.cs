@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
             {
                 if (lDeduct.DeductID == fRecord.DeductID)
                 {
-                    if (fRecord.ThisItem != null && !ReferenceEquals(fRecord.ThisItem, lDeduct))
+                    if (fRecord.ThisItem == null || !ReferenceEquals(fRecord.ThisItem, lDeduct))
                     {
                         OiDialogs.ErrorMsgBox("Вычет с таким кодом уже присутствует в списке вычетов.", Text);
                         return false;
