@@ -58,6 +58,21 @@ public abstract class OiBindableRecordBase : IOiBindableRecord, INotifyPropertyC
 		}
 	}
 
+	/// <summary>
+	/// ДОБАВИТЬ в хешер запись, не реализующую IFieldsHasheable: простые свойства строкой, под-записи вложенно (списки не добавляются).
+	/// </summary>
+	protected static void AddPropertiesToHasher(DrasaVex.CoreLib.Crypto.FieldsHasher aHasher, OiBindableRecordBase aRecord) {
+		if (aRecord == null) { aHasher.AddNullReference(); return; }
+		aHasher.Dive();
+		foreach (OiPropertyInfoBase prop in aRecord.Properties) {
+			if (prop.StructuralType == OiPropStructuralType.Simple)
+				aHasher.Add(prop.GetAs_String(aRecord, true));
+			else if (prop.StructuralType == OiPropStructuralType.SubRecord)
+				AddPropertiesToHasher(aHasher, prop.GetAs_SubRecord(aRecord) as OiBindableRecordBase);
+		}
+		aHasher.Undive();
+	}
+
 	#endregion
 
 	#region Unleashing

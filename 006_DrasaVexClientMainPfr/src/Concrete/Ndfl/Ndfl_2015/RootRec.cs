@@ -445,6 +445,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015 {
 			aHasher.Add(PassportCertType);
 			aHasher.Add(PassportSeries);
 			aHasher.Add(PassportNumber);
+			AddPropertiesToHasher(aHasher, RusAddress);
+			AddPropertiesToHasher(aHasher, ForeignAddress);
 			aHasher.Add(SheetNum);
 			aHasher.AddEnum<PfrCorrType>(CorrType);
 			aHasher.Add(CorrNum);
