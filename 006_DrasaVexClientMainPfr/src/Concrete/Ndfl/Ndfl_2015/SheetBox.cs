@@ -26,6 +26,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
         // контроллер
         private RootRec RootRecord;
 
+        // запись, к событиям доходов и вычетов которой мы подцеплены
+        private SheetRec fSubscribedRecord;
+
         // Флаг "в данный момент в объекте выполняется пересчет автоматически
         // рассчитываемых значений". Используется с целью предотвратить
         // повторный стек обработчика события OnPropertyChanged при повторном
@@ -84,12 +87,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
                 RootRecord.PropertyChanged -= OnRootPropertyChanged;
             }
             // By the time this override runs, Record already holds the new value (see the header),
-            // so this unsubscribe and the later subscribe both act on the same record. Any earlier
-            // record's StructuredIncomes and YDeducts handlers are not removed here.
-            if ( Record != null )
+            // so the handlers are removed from the record remembered at the last subscribe.
+            if ( fSubscribedRecord != null )
             {
-                Record.StructuredIncomes.OnChanged -= OnStructuredIncomesChanged;
-                Record.YDeducts.OnOiListChanged -= OnYDeductsChanged;
+                fSubscribedRecord.StructuredIncomes.OnChanged -= OnStructuredIncomesChanged;
+                fSubscribedRecord.YDeducts.OnOiListChanged -= OnYDeductsChanged;
             }
 
             // подготовить новую запись
@@ -130,10 +132,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
                 // RecalcTaxes while the grids still point at the old lists.
                 RootRecord.PropertyChanged += OnRootPropertyChanged;
             }
-            if ( Record != null )
+            fSubscribedRecord = aValue;
+            if ( fSubscribedRecord != null )
             {
-                Record.StructuredIncomes.OnChanged += OnStructuredIncomesChanged;
-                Record.YDeducts.OnOiListChanged += OnYDeductsChanged;
+                fSubscribedRecord.StructuredIncomes.OnChanged += OnStructuredIncomesChanged;
+                fSubscribedRecord.YDeducts.OnOiListChanged += OnYDeductsChanged;
             }
 
             // перерисовка и вызов базового
