@@ -30,7 +30,8 @@ namespace DrasaVex.Client.Main.Pfr
     internal enum EnWjDismBaseType { None, WorkCodex, Other, Unknown, NotUsed }
     internal enum EnTdAppState { None, Applied, Cancelled }
     internal enum EnEfsTdRecType { None, Event, Cancel }
-    internal enum EnNdflYDeductCategory { Standard, Social, Invest, Property }
+    // the category numbers NdflDicts gives the year deduct codes (GetYearDeductCategoryName)
+    internal enum EnNdflYDeductCategory { Standard = 1, Social = 2, Property = 3, Invest = 4 }
 
     /// <summary>Boxes (editor controls) of sub-documents, one per key, made on first demand.</summary>
     internal class SDBoxesCache
