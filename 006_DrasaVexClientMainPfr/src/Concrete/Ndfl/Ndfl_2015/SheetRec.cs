@@ -354,7 +354,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015 {
         }
         public bool HasYDeductsWithCategoryAndRequiringNotification(EnNdflYDeductCategory aCategory) {
             int lCategory = (int)aCategory;
-            return this.YDeducts.Any(x => (x.Category == lCategory) && (!NdflDicts.IsYearDeductRequireNotification(x.DeductID)));
+            return this.YDeducts.Any(x => (x.Category == lCategory) && (NdflDicts.IsYearDeductRequireNotification(x.DeductID)));
         }
         public decimal TotalYDeduct_Standard {
             get { return this.TotalYDeductSumByCategory(1); }
