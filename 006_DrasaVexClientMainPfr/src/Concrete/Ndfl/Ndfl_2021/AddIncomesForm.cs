@@ -183,6 +183,7 @@ internal partial class AddIncomesForm : XtraForm {
                 }
             }
         }
+        RefreshDeductsDict();
         UnlockRefresh();
     }
 
