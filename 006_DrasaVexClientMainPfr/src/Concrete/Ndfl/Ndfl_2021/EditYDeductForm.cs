@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
             // A code counts as a duplicate only if another list item has it. The edited item is
             // matched by reference so it is not compared with itself.
             foreach(YDeductRec aItem in fRecord.AllItems) {
-                if(aItem.DeductID == fRecord.DeductID && fRecord.ThisItem != null && !ReferenceEquals(fRecord.ThisItem, aItem)) {
+                if(aItem.DeductID == fRecord.DeductID && !ReferenceEquals(fRecord.ThisItem, aItem)) {
                     OiDialogs.ErrorMsgBox("Вычет с таким кодом уже присутствует в списке вычетов.", Text);
                     return false;
                 }
