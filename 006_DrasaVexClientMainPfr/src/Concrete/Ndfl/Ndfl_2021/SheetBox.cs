@@ -17,6 +17,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 		/// </summary>
 		private bool fRecalcTaxesInProgress;
 
+		// запись, к событиям доходов и вычетов которой мы подцеплены
+		private SheetRec fSubscribedRecord;
+
 
 		public SheetBox()
 		{
@@ -56,10 +59,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 				RootRecord.PropertyChanged -= OnRootPropertyChanged;
 			}			
 
-			if (Record != null)
+			if (fSubscribedRecord != null)
 			{
-				Record.StructuredIncomes.OnChanged -= OnStructuredIncomesChanged;
-				Record.YDeducts.OnOiListChanged -= OnYDeductsChanged;
+				fSubscribedRecord.StructuredIncomes.OnChanged -= OnStructuredIncomesChanged;
+				fSubscribedRecord.YDeducts.OnOiListChanged -= OnYDeductsChanged;
 			}
 
 			if (aValue != null)
@@ -91,10 +94,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 				RootRecord.PropertyChanged += OnRootPropertyChanged;
 			}           
 
-			if (Record != null)
+			fSubscribedRecord = aValue;
+			if (fSubscribedRecord != null)
 			{
-				Record.StructuredIncomes.OnChanged += OnStructuredIncomesChanged;
-				Record.YDeducts.OnOiListChanged += OnYDeductsChanged;
+				fSubscribedRecord.StructuredIncomes.OnChanged += OnStructuredIncomesChanged;
+				fSubscribedRecord.YDeducts.OnOiListChanged += OnYDeductsChanged;
 			}
 
 			// Rates depend on the root's resident status, so they are refreshed after RootRecord
