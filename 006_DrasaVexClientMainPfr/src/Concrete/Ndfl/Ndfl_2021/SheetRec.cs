@@ -434,8 +434,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 		{
 			int category = (int)aCategory;
 			// Matches deductions of the category for which IsYearDeductRequireNotification returns
-			// false, even though the method name suggests the opposite.
-			return YDeducts.Any(x => (x.Category == category) && (!NdflDicts.IsYearDeductRequireNotification(x.DeductID)));
+			// true.
+			return YDeducts.Any(x => (x.Category == category) && NdflDicts.IsYearDeductRequireNotification(x.DeductID));
 		}
 
 		#region Суммы по категориям годовых вычетов
