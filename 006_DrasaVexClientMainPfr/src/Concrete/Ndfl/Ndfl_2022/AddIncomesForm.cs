@@ -202,8 +202,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			{
 			Record = aParams;
 			// The order matters. Lookups must have their data sources before RestorePersistent
-			// assigns the remembered income code. That assignment fires EditValueChanged, which
-			// rebuilds the deduct dictionary and drops restored deducts that are not allowed.
+			// assigns the remembered income code. The deduct dictionary is then rebuilt, and
+			// restored deducts that are not allowed are dropped.
 			PopulateLookups(aParams);
 			RestorePersistent();
 			// This call is needed because the earlier steps ran with refresh locked, so the
@@ -281,6 +281,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 				// makes the user enter each sum before OK succeeds.
 				foreach (int lDeductID in lDeductIDs)
 					Record.Deducts.Add(new AddIncomesParams.TDeduct() { ID = lDeductID });
+				// Restored deducts are checked against the income code, and those not allowed are dropped
+				RefreshDeductsDict();
 				}
 			UnlockRefresh();
 			}
