@@ -116,11 +116,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024 {
 				OiDialogs.ErrorMsgBox("Необходимо указать сумму вычета.", Text);
 				return false;
 			}
-			// AllItems must not be null. A duplicate is only reported when ThisItem is set; with
-			// ThisItem null, no code ever counts as a duplicate. The entry being edited is skipped
+			// AllItems must not be null. A duplicate is reported whether or not ThisItem is set;
+			// with ThisItem null, every matching code counts as a duplicate. The entry being edited is skipped
 			// by reference, so keeping its own code passes.
 			foreach (YDeductRec i_Rec in fRecord.AllItems) {
-				if (i_Rec.DeductID == fRecord.DeductID && fRecord.ThisItem != null && !Object.ReferenceEquals(fRecord.ThisItem, i_Rec)) {
+				if (i_Rec.DeductID == fRecord.DeductID && !Object.ReferenceEquals(fRecord.ThisItem, i_Rec)) {
 					OiDialogs.ErrorMsgBox("Вычет с таким кодом уже присутствует в списке вычетов.", Text);
 					return false;
 				}
