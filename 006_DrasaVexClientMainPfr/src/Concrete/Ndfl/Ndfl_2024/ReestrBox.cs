@@ -1284,7 +1284,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             this.oiGridColumn17.FieldName = "SubDocsCount";
             this.oiGridColumn17.Name = "oiGridColumn17";
             this.oiGridColumn17.Summary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-            new DevExpress.XtraGrid.GridColumnSummaryItem(DevExpress.Data.SummaryItemType.Sum, "SheetsCount", "0")});
+            new DevExpress.XtraGrid.GridColumnSummaryItem(DevExpress.Data.SummaryItemType.Sum, "SubDocsCount", "0")});
             this.oiGridColumn17.Visible = true;
             this.oiGridColumn17.VisibleIndex = 3;
             this.oiGridColumn17.Width = 60;
@@ -1297,7 +1297,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             this.oiGridColumn15.FieldName = "SheetsCount";
             this.oiGridColumn15.Name = "oiGridColumn15";
             this.oiGridColumn15.Summary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] {
-            new DevExpress.XtraGrid.GridColumnSummaryItem(DevExpress.Data.SummaryItemType.Sum, "RatesCount", "0")});
+            new DevExpress.XtraGrid.GridColumnSummaryItem(DevExpress.Data.SummaryItemType.Sum, "SheetsCount", "0")});
             this.oiGridColumn15.Visible = true;
             this.oiGridColumn15.VisibleIndex = 4;
             this.oiGridColumn15.Width = 60;
