@@ -21,6 +21,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         /// </summary>
         private RootRec RootRecord;
         /// <summary>
+        /// Sheet whose income and deduct lists carry this box's handlers. Record already holds the
+        /// new sheet when OnRecordChanged runs, so the old one is known only from here.
+        /// </summary>
+        private SheetRec fSubscribedRecord;
+        /// <summary>
         /// Set while Record.RecalcTaxes runs. Recalculation writes the tax properties back to the
         /// record, and those writes would otherwise re-enter OnRecordPropertyChanged and start the
         /// recalculation again.
@@ -80,10 +85,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             if (RootRecord != null)
                 RootRecord.PropertyChanged -= OnRootPropertyChanged;
-            if (Record != null)
+            if (fSubscribedRecord != null)
             {
-                Record.StructuredIncomes.OnChanged -= OnStructuredIncomesChanged;
-                Record.YDeducts.OnOiListChanged -= OnYDeductsChanged;
+                fSubscribedRecord.StructuredIncomes.OnChanged -= OnStructuredIncomesChanged;
+                fSubscribedRecord.YDeducts.OnOiListChanged -= OnYDeductsChanged;
             }
 
             if (aValue != null)
@@ -109,10 +114,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
             if (RootRecord != null)
                 RootRecord.PropertyChanged += OnRootPropertyChanged;
-            if (Record != null)
+            fSubscribedRecord = aValue;
+            if (fSubscribedRecord != null)
             {
-                Record.StructuredIncomes.OnChanged += OnStructuredIncomesChanged;
-                Record.YDeducts.OnOiListChanged += OnYDeductsChanged;
+                fSubscribedRecord.StructuredIncomes.OnChanged += OnStructuredIncomesChanged;
+                fSubscribedRecord.YDeducts.OnOiListChanged += OnYDeductsChanged;
             }
 
             fActualYear = GetActualYear();
