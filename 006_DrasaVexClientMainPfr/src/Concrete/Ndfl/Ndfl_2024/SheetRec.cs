@@ -564,13 +564,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         }
 
         /// <summary>
-        /// Matches deducts of the category for which IsYearDeductRequireNotification returns false.
+        /// Matches deducts of the category for which IsYearDeductRequireNotification returns true.
         /// </summary>
         public bool HasYDeductsWithCategoryAndRequiringNotification(EnNdflYDeductCategory aCategory)
         {
             int lCategory = (int)aCategory;
             return (from x in YDeducts where (x.Category == lCategory) &&
-                    (!NdflDicts.IsYearDeductRequireNotification(x.DeductID))
+                    (NdflDicts.IsYearDeductRequireNotification(x.DeductID))
                     select x).Any();
         }
 
