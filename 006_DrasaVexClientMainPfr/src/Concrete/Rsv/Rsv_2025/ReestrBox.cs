@@ -715,6 +715,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
             this.theListView.OptionsView.ShowGroupPanel = false;
             this.theListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.Allow;
             this.theListView.CellMerge += new DevExpress.XtraGrid.Views.Grid.CellMergeEventHandler(this.theListView_CellMerge);
+            this.theListView.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.theListView_RowClick);
+            this.theListView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.theListView_PopupMenuShowing);
             // 
             // gridBand1
             // 
