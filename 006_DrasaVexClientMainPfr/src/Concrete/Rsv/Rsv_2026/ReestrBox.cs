@@ -852,6 +852,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
             SetupGridSelectionAndView(this.theListView);
             this.theListView.XShowOiStockPopups = OiGridStockPopup.Default;
             this.theListView.CellMerge += new CellMergeEventHandler(this.theListView_CellMerge);
+            this.theListView.RowClick += new RowClickEventHandler(this.theListView_RowClick);
+            this.theListView.PopupMenuShowing += new PopupMenuShowingEventHandler(this.theListView_PopupMenuShowing);
             // 
             // gridBand1
             // 
