@@ -146,7 +146,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023 {
       }
 
       void theListView_PopupMenuShowing(object sender, PopupMenuShowingEventArgs e) {
-         if (e.HitInfo.HitTest == GridHitTest.Row) {
+         if (e.HitInfo.HitTest == GridHitTest.Row || e.HitInfo.HitTest == GridHitTest.RowCell) {
             // When the grid supplies no menu of its own, one is created so the item can still be
             // added; BeginGroup draws a separator only when stock items come before it.
             if (e.Menu == null) { e.Menu = new GridViewMenu(theListView); }
