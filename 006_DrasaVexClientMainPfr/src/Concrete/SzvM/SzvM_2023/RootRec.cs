@@ -71,13 +71,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
       }
 
     /// <summary>
-    /// Only the amount and flag are copied here; the base class is relied on for the remaining
+    /// The numbers, amount and flag are copied here; the base class is relied on for the remaining
     /// fields.
     /// </summary>
     public override void AssignFrom(RootRec aSrc)
       {
       base.AssignFrom(aSrc);
 
+      fSnils = aSrc.fSnils;
+      fInn = aSrc.fInn;
       fIncome = aSrc.fIncome;
       fIsCancelling = aSrc.fIsCancelling;
       }
