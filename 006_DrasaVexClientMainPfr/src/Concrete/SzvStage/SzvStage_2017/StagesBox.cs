@@ -545,7 +545,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
 
         private void theAddStage_Click(object sender, EventArgs e)
         {
-            if (ReadOnly)
+            if (this.fStages == null || ReadOnly)
             {
                 return;
             }
