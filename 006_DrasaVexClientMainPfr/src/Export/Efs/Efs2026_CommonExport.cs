@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
         protected override void FillSchemaInfo()
         {
             // The schema file must correspond to the namespaces declared in WriteHeader.
-            FileResult.Schema = "sfr_efs-1_2026-01-01.xsd";
+            FileResult.Schema = "sfr_efs-1_2026-06-01.xsd";
             FileResult.SchemaCheckMethod = SchemaCheckMethod.EitherXsdOrXmlCatalog;
         } //procedure FillSchemaInfo
 
