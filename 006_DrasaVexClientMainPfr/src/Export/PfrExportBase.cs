@@ -556,7 +556,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
 			/// Flag enum where bit 1 marks surname, 2 name and 4 patronymic as not required. The
 			/// Required members are 0 and add nothing when combined, so wfNNN equals 7.
 			/// </summary>
-			wfRRN = 1,																		// Все обязательно
+			wfRRN = wzSurnameRequired | wzNameRequired | wzPatronymicNotRequired,			// Фамилия и имя обязательны
 			wfNNN = wzSurnameNotRequired | wzNameNotRequired | wzPatronymicNotRequired,		// Все не обязательно
 
 			// По-умолчанию - обязательно фамилия и имя. Для проверки только на количество символов
@@ -578,7 +578,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
 		protected void WriteFioForImns(string aSurname, string aName, string aPatronymic, string aNodeName,
 			EnWriteFio aOptions = EnWriteFio.wfRRN)
 		{
-			bool lSurnameRequired = (aOptions & EnWriteFio.wfRRN) == EnWriteFio.wfRRN;
+			bool lSurnameRequired = (aOptions & EnWriteFio.zzzSurnameReqMask) == EnWriteFio.wzSurnameNotRequired;
 			bool lNameRequired = (aOptions & EnWriteFio.wzNameNotRequired) == EnWriteFio.wzNameNotRequired;
 			bool lPatronymicRequired = (aOptions & EnWriteFio.wzPatronymicNotRequired) == EnWriteFio.wzPatronymicNotRequired;
 			fXml.OpenNode(aNodeName);
@@ -608,9 +608,9 @@ namespace DrasaVex.Client.Main.Pfr.Export
         protected void WriteFioForPfr(string aSurname, string aName, string aPatronymic,
             EnWriteFio aOptions = EnWriteFio.wfRRN, string aOuterTagPrefix = null, string aInnerTagPrefix = null)
         {
-            bool lSurnameRequired = (aOptions & EnWriteFio.wfRRN) == EnWriteFio.wfRRN;
-            bool lNameRequired = (aOptions & EnWriteFio.wfRRN) == EnWriteFio.wzNameNotRequired;
-            bool lPatronymicRequired = (aOptions & EnWriteFio.wfRRN) == EnWriteFio.wzPatronymicNotRequired;
+            bool lSurnameRequired = (aOptions & EnWriteFio.zzzSurnameReqMask) == EnWriteFio.wzSurnameNotRequired;
+            bool lNameRequired = (aOptions & EnWriteFio.zzzNameReqMask) == EnWriteFio.wzNameNotRequired;
+            bool lPatronymicRequired = (aOptions & EnWriteFio.zzzPatronymicReqMask) == EnWriteFio.wzPatronymicNotRequired;
             fXml.OpenNode(aOuterTagPrefix, "ФИО");
             if (!lSurnameRequired || aSurname.NotNullOrEmpty())
                 fXml.SimpleNode(aInnerTagPrefix, "Фамилия", aSurname);
