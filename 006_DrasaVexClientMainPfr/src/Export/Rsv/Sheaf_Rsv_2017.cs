@@ -274,7 +274,6 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 				fXml.OpenNode("УдЛичнФЛ");
 				fXml.AddAttribute("КодВидДок", lTaxPayer.Passport.DocTypeCode);
 				fXml.AddAttribute("СерНомДок", lTaxPayer.Passport.Series.Combine(" ", lTaxPayer.Passport.Number));
-				fXml.AddAttribute("КодВидДок", lTaxPayer.Passport.DocTypeCode);
 				fXml.AddAttribute("ВыдДок", lTaxPayer.Passport.IssueOrg);
 				fXml.AddAttribute("ДатаДок", lTaxPayer.Passport.IssueDate.StableToString());
 				fXml.CloseNode();
