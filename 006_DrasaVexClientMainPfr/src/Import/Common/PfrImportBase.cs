@@ -898,11 +898,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 var dFirstPerson = aImPersons[0];
                 var dFoundPersonsWithFio_Any =
                     fExistingPersons.FindByFio(dFirstPerson.Surname, dFirstPerson.Name, dFirstPerson.Patronymic);
-                // No record with this name exists, so every person in the group is created,
-                // including ones already linked above; Create does not clear Candidate2.
+                // No record with this name exists, so every person in the group not linked
+                // above is created.
                 if (dFoundPersonsWithFio_Any.Count == 0)
                 {
-                    foreach (var dImPerson in aImPersons)
+                    foreach (var dImPerson in dUnify)
                         dImPerson.CreateAction = EnImPersonAction.Create;
                     return;
                 }
@@ -957,11 +957,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             // registers persons for creation.
             foreach (var dImPerson in fImPersonsByFio.AllCoupledValues().Where(x => x.Count == 1))
             {
-                LinkPersonsByInn_SingleWithThisFio(dImPerson[0]);
+                LinkPersonsUni_SingleWithThisFio(dImPerson[0]);
             }
             foreach (var dImPerson in fImPersonsByFio.AllCoupledValues().Where(x => x.Count > 1))
             {
-                LinkPersonsByInn_SeveralWithThisFio(dImPerson);
+                LinkPersonsUni_SeveralWithThisFio(dImPerson);
             }
         }
 
@@ -1177,12 +1177,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 var dFirstPerson = aImPersons[0];
                 var dFoundPersonsWithFio_Any =
                     fExistingPersons.FindByFio(dFirstPerson.Surname, dFirstPerson.Name, dFirstPerson.Patronymic);
-                // No same-name record exists, so the whole group is registered for creation;
-                // duplicate INN or SNILS within the group becomes AnotherLink to the first
-                // registered person.
+                // No same-name record exists, so every person in the group not linked above is
+                // registered for creation; duplicate INN or SNILS within the group becomes
+                // AnotherLink to the first registered person.
                 if (dFoundPersonsWithFio_Any.Count == 0)
                 {
-                    foreach (var dImPerson in aImPersons)
+                    foreach (var dImPerson in dUnify)
                         RegisterPersonForCreation(dImPerson);
                     return;
                 }
