@@ -130,6 +130,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 			// DSV post-processing runs once per file, after the whole file has been scanned,
 			// because linking needs every ZL subdocument from that file to be registered first.
 			PostProcessDsv();
+			fDsvEntries.Clear();
 		}
 
 		#endregion
