@@ -156,6 +156,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
 
       // после импорта файла - делаем постобработку
       this.PostProcessDsv();
+      this.fDsvEntries.Clear();
     }
 
 
