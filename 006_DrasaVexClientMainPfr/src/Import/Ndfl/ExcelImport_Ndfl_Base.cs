@@ -59,7 +59,6 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			 Convert.ToDateTime("06.01.2022", B2Culture.ClientCulture), 
 			 Convert.ToDateTime("07.01.2022", B2Culture.ClientCulture), 
 			 Convert.ToDateTime("08.01.2022", B2Culture.ClientCulture), 
-			 Convert.ToDateTime("10.01.2022", B2Culture.ClientCulture), 
 			 Convert.ToDateTime("23.02.2022", B2Culture.ClientCulture), 
 			 Convert.ToDateTime("07.03.2022", B2Culture.ClientCulture), 
 			 Convert.ToDateTime("08.03.2022", B2Culture.ClientCulture),
