@@ -350,9 +350,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             dRec.S_ProfitTaxCredit = aRow.XValues(45);
             dRec.S_ForeignTax = aRow.XValues(46);
             dRec.S_TakenTax = aRow.XValues(47);
+            dRec.S_TakenPeriodNum = aRow.XValues(48);
             dRec.S_NonTakenTax = aRow.XValues(49);
             dRec.S_OverTakenTax = aRow.XValues(50);
             dRec.S_RetTax = aRow.XValues(51);
+            dRec.S_RetPeriodNum = aRow.XValues(52);
 
             dRec.Q_Kbk = aRow.XValues(53);
             dRec.Q_TransferTax = aRow.XValues(54);
