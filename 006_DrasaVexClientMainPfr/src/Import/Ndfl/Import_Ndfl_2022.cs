@@ -210,7 +210,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			{
 				fImUnit.Doc.Subjects.Tp.Nature = PersonNature;
 				fImUnit.Doc.Subjects.Tp.Inn = Inn;
-				fImUnit.Doc.Subjects.Tp.Inn = Kpp;
+				fImUnit.Doc.Subjects.Tp.Kpp = Kpp;
 			}
 
 			// Year 0 marks a document period that has not been filled yet. Only in that case are
