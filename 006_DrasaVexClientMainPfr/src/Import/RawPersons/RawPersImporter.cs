@@ -594,10 +594,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.RawPersons
         // в базе данных нет сотрудников с такими же фамилией, именем и отчеством - означает, что загруженных сотрудников можно смело добавлять
         if (r2.Count == 0)
         {
-          // With no database namesakes, every member of the group, including those already linked
-          // above, is marked Create. SaveImportedPerson checks Create first, so a linked person is
-          // then also created as a new record.
-          foreach (ImPfrPerson impPerson in aImPersons)
+          // With no database namesakes, every member of the group not already linked above is
+          // marked Create. Linked people keep Candidate2 and go through the collision option.
+          foreach (ImPfrPerson impPerson in unclearPersons)
             impPerson.CreateAction = EnImPersonAction.Create;
         }
 
