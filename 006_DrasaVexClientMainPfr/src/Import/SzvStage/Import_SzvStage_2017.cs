@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 			var tSzvNode = HeaderCheck_ChildNodeRequired(fXml.Root, fDef + cFormName);
 			
 			// Unlike LoadAndCheckTaxpayer, an unknown type code only gives a warning and is
-			// treated as Source, while code "2" always aborts here.
+			// treated as Source, while code "2" aborts here outside the pension variant.
 			var tTypeStr = HeaderCheck_StringNodeRequired(tSzvNode, fDef + "Тип");
 			switch (tTypeStr)
 			{
@@ -363,7 +363,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 					fCorrType = PfrCorrType.Addendum;
 					break;
 				case "2":
-					throw CriticalError("Файл содержит сведения СЗВ-СТАЖ о назначении пенсии и не предназначен для загрузки в текущий документ.");
+					if (!fIsPension)
+						throw CriticalError("Файл содержит сведения СЗВ-СТАЖ о назначении пенсии и не предназначен для загрузки в текущий документ.");
+					fCorrType = PfrCorrType.PensionMaintenance;
+					break;
 				default:
 					fCorrType = PfrCorrType.Source;
 					AddError(ErrorLevel.Warning, "Отсутствует или неверно указан тип формы. Тип формы принимается как \"Исходная\".");
@@ -460,8 +463,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 					tRec.StageRecs.Add(tStage);
 			}
 
-			// Unlike the other lookups, this one passes the element name without a namespace.
-			tRec.IsDismiss1231 = aDocNode.DateElement("ДатаУвольнения") != null;
+			// Like the other person-level lookups, this one uses the file's namespace.
+			tRec.IsDismiss1231 = aDocNode.DateElement(fDef + "ДатаУвольнения") != null;
 			
 			tRec.ResumePropertyChangedEvents(true);
 						
