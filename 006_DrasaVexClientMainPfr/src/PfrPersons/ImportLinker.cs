@@ -568,7 +568,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
 
         /// <summary>
         /// Looks up each distinct valid SNILS and INN of the group in the directory. Even when no
-        /// candidate or several candidates are found, the decision stays Link. The outcome is
+        /// candidate is found, the decision stays Link; several candidates give DontLink. The outcome is
         /// recorded in BadReason and Message.
         /// </summary>
         void LinkCombinedItemsToExistingPersons()
@@ -603,9 +603,8 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
                         }
                     }
 
-                    // Zero candidates or several candidates still give Link, but with NoCandidate
-                    // set. MakeLinkBatch then sends a link to the first candidate only, or sends
-                    // nothing when DictPersons is empty.
+                    // Zero candidates still give Link, but with NoCandidate set, and several
+                    // candidates give DontLink. MakeLinkBatch sends nothing when DictPersons is empty.
                     if (item.DictPersons.Count == 1)
                     {
                         item.Decision = EnLinkDecision.Link;
@@ -634,7 +633,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
                     }
                     else
                     {
-                        item.Decision = EnLinkDecision.Link;
+                        item.Decision = EnLinkDecision.DontLink;
                         item.BadReason = EnLinkBadReason.NoCandidate;
 
                         if (hasValidSnils && hasValidInn)
