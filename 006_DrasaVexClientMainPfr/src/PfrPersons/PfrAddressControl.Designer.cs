@@ -295,7 +295,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             // 
             this.theArea.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Area", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.theArea.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
-            this.theArea.Location = new System.Drawing.Point(355, 52);
+            this.theArea.Location = new System.Drawing.Point(355, 26);
             this.theArea.Name = "theArea";
             this.theArea.Size = new System.Drawing.Size(207, 20);
             this.theArea.TabIndex = 4;
@@ -379,7 +379,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             // 
             this.theLocality.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.theRecordBS, "Locality", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.theLocality.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.theControlBS, "IsReadOnly", true));
-            this.theLocality.Location = new System.Drawing.Point(355, 26);
+            this.theLocality.Location = new System.Drawing.Point(355, 52);
             this.theLocality.Name = "theLocality";
             this.theLocality.Size = new System.Drawing.Size(207, 20);
             this.theLocality.TabIndex = 6;
