@@ -461,6 +461,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             List<PfrMerge_Group> dBatchData = PrepareMergingBatch(aGroups);
 
             //Список успешно обработанных записей:
+            HashSet<Guid> dDoneHashIDs = new HashSet<Guid>();
             try
             {
                 // Each server call carries at most 128 groups. For example, 300 prepared groups go
@@ -484,6 +485,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
                             if (dGroup != null)
                             {
                                 dGroup.LoadMergeResult(dMergeRslt);
+                                dDoneHashIDs.Add(dMergeRslt.HashID);
                             }
                         }
                     }
@@ -498,7 +500,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             NeedRefresh = true;
 
             //Удаляем успешно обработанные записи:
-            fMergeGroups.RemoveAll(dGr => {MergeGroup dGro = dGroupsByHashID.GetValueDef(dGr.HashID); return dGro != null && !dGro.IsError;});
+            fMergeGroups.RemoveAll(dGr => {MergeGroup dGro = dGroupsByHashID.GetValueDef(dGr.HashID); return dGro != null && dDoneHashIDs.Contains(dGr.HashID) && !dGro.IsError;});
         }
 
         // PrepareMergingBatch(...) - подготовка данных для отправки на сервер для объединения:
