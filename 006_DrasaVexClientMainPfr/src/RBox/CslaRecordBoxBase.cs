@@ -63,6 +63,7 @@ namespace DrasaVex.Client.Main.Pfr.RBox
       }
       if ( fNeedPropertyChangedEvent )
       {
+        DetachFromRecordEvents();
         AttachToRecordEvents();
       }
       fIsLoaded = true;
