@@ -57,6 +57,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 
             if (this.fNeedPropertyChangedEvent)
             {
+                DetachFromRecordEvents();
                 AttachToRecordEvents();
             }
 
