@@ -66,10 +66,10 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
         //в это время мы можем объявить, что изменения закончились - и в принципе, сообщить вовне, что "мол, изменилось вот это и вот это тоже".
         //однако вместо того, чтобы тут формировать полный перечень изменений, разошлем одно сводное сообщение
         fPropertyChangedIsPending = false;
-        // One summary notice goes only to the parent; OnOiListChanged listeners are not called for
-        // changes made while suspended.
-        if (!aSuppressPendingNotification && fParent != null)
-          fParent.OperateChildPropertyChanged(fInParentProperty);
+        // One summary notice goes to OnOiListChanged listeners and to the parent for changes made
+        // while suspended.
+        if (!aSuppressPendingNotification)
+          OperateListChanged();
       }
     }
 
