@@ -328,6 +328,8 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 		{
 			fErrorsOfSubDocs.Clear();
 			fMaxErrLevelsOfSubDocs.Clear();
+			fErrorsOfSpecialSubDocs.Clear();
+			fMaxErrLevelsOfSpecialSubDocs.Clear();
 		}
 
 		/// <summary>
