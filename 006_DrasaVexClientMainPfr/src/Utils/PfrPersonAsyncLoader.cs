@@ -33,6 +33,7 @@ namespace DrasaVex.Client.Main.Pfr.Utils
     public int Delay { get; set; }
 
     private Guid fWaitingID = Guid.Empty;
+    private bool fCancelled;
     private AsyncLoaderState fState;
     private Guid fID = Guid.Empty;
     private PfrPersonEdit fRecord;
@@ -49,6 +50,7 @@ namespace DrasaVex.Client.Main.Pfr.Utils
     public void RequestLoad(Guid aID)
     {
       this.fWaitingID = aID;
+      this.fCancelled = Stuff.IsEmpty(aID);
 
       if (this.fState != AsyncLoaderState.Loading)
         this.StartLoading();
@@ -63,6 +65,7 @@ namespace DrasaVex.Client.Main.Pfr.Utils
     public void CancelRequest()
     {
       fWaitingID = Guid.Empty;
+      fCancelled = true;
 
       if (this.fState != AsyncLoaderState.Loading)
         this.StartLoading();
@@ -105,13 +108,13 @@ namespace DrasaVex.Client.Main.Pfr.Utils
           // rapid selection changes cost one fetch.
           await Task.Delay(this.Delay);
 
-          if (Stuff.IsEmpty(this.fWaitingID))
+          if (Stuff.IsEmpty(this.fWaitingID) && !this.fCancelled)
           {
             lRecord = await PfrPersonEdit.GetRecordAsync(lWaitID);
 
             // A request that arrived while fetching makes this result stale; it is discarded and
             // the loop runs again.
-            if (Stuff.IsEmpty(this.fWaitingID))
+            if (Stuff.IsEmpty(this.fWaitingID) && !this.fCancelled)
             {
               this.fRecord = lRecord;
               this.fID = lWaitID;
