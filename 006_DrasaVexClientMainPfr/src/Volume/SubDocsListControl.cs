@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
         private BindingList<SubDocExItem> fSubDocs;
         private bool fXCheckBoxes;
         private bool fXFindPanel;
-        private bool fXMultiSelect;
+        private bool fXMultiSelect = true;
 
         public SubDocsListControl()
         {
@@ -35,8 +35,8 @@ namespace DrasaVex.Client.Main.Pfr.Volume
         [DefaultValue(false)]
         public bool XFindPanel { get { return fXFindPanel; } set { fXFindPanel = value; } }
         /// <summary>
-        /// The attribute says true, but the field starts false, so an instance not set by the
-        /// designer begins in single-select mode.
+        /// The field starts true to match the attribute, so an instance not set by the
+        /// designer begins in multi-select mode.
         /// </summary>
         [DefaultValue(true)]
         public bool XMultiSelect { get { return fXMultiSelect; } set { fXMultiSelect = value; } }
