@@ -31,7 +31,13 @@ namespace DrasaVex.CoreLib.Containers
 				fStack.Add((default(T) != null) ? default(T) : new T());
 			}
 			// The pushed value is copied, so later changes to aValue do not affect the stack.
-			fStack[fTop].AssignFrom(aValue);
+			AssignSlot(fTop, aValue);
+		}
+		private void AssignSlot(int aIndex, T aValue)
+		{
+			T slot = fStack[aIndex];
+			slot.AssignFrom(aValue);
+			fStack[aIndex] = slot;
 		}
 		/// <summary>
 		/// Meant for a using block: disposing the keeper pops this push, unless ReleaseKeeper was
@@ -65,7 +71,7 @@ namespace DrasaVex.CoreLib.Containers
 			}
 			set
 			{
-				if (fTop >= 0) { fStack[fTop] = value; }
+				if (fTop >= 0) { AssignSlot(fTop, value); }
 				else           { throw new IndexOutOfRangeException("Stack is empty."); }
 			}
 		}
@@ -84,7 +90,7 @@ namespace DrasaVex.CoreLib.Containers
 		}
 		public void PokeAt(int aIndex,T aValue)
 		{
-			if ((fTop - aIndex) >= 0) { fStack[fTop - aIndex] = aValue; }
+			if ((fTop - aIndex) >= 0) { AssignSlot(fTop - aIndex, aValue); }
 		}
 
 		/// <summary>
