@@ -179,8 +179,8 @@ namespace DrasaVex.CoreLib.Data.Columns
 				// a real value never reaches the nullable branch below.
 				var VType = aValue.GetType();
 				// For speed, the most common types are tested first. A value type not in this
-				// list, such as an enum, TimeSpan or DateTimeOffset, falls through without writing
-				// anything and without throwing.
+				// list, such as an enum, TimeSpan or DateTimeOffset, throws
+				// InvalidOperationException.
 				if (VType.IsValueType)
 				{
 					if (typeof(int) == VType)
@@ -213,6 +213,8 @@ namespace DrasaVex.CoreLib.Data.Columns
 						this.SetFrom_Bool(aRowIndex, (bool)aValue);
 					else if (typeof(char) == VType)
 						this.SetFrom_Char(aRowIndex, (char)aValue);
+					else
+						throw new InvalidOperationException("Тип " + VType.ToString() + " не поддерживается.");
 				}
 				else
 				{
