@@ -56,9 +56,8 @@ namespace DrasaVex.CoreLib.Delimiter
         /// </summary>
         public static string GetDelimeter(string val, string delimeter, string altdelimeter)
         {
-            // Unlike Split, this does not check altdelimeter for being blank before calling
-            // Contains.
-            if (!string.IsNullOrEmpty(val) && val.Contains(altdelimeter))
+            // A null altdelimeter is skipped; unlike Split, a blank one is not.
+            if (!string.IsNullOrEmpty(val) && altdelimeter != null && val.Contains(altdelimeter))
                 return altdelimeter;
             return delimeter;
         }
