@@ -32,9 +32,9 @@ namespace DrasaVex.CoreLib.Meta
             }
             else
             {
-                // For Nullable<X>, DenullStdType is left as None rather than X's std type. The
-                // Size switch below reads it, so a nullable non-enum type ends with Size 0.
-                DenullStdType = EnStdType.None;
+                // For Nullable<X>, DenullStdType is X's std type. The Size switch below reads it,
+                // so a nullable non-enum type gets the same Size as X.
+                DenullStdType = TypeStuff.GetStdType(DenullType);
                 IsNullableType = true;
             }
             CanBeNull = !IsValueType || IsNullableType;
@@ -155,8 +155,7 @@ namespace DrasaVex.CoreLib.Meta
             {
                 enumType = DenullStdType;
             }
-            // Size stays 0 for any std type not listed below, such as String or the nullable forms
-            // reaching here through DenullStdType = None.
+            // Size stays 0 for any std type not listed below, such as String.
             Size = 0;
             switch (enumType)
             {
