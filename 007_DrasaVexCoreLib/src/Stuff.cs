@@ -1028,10 +1028,9 @@ namespace DrasaVex.CoreLib
 		{
 		// A null aData throws here; there is no null guard.
 		int vLen = aData.Length;
-		// Shared static 3-byte buffer reused for every "%XX" triple; concurrent calls from two
-		// threads would overwrite each other's bytes, so this method is not reentrant across
-		// threads.
-		byte[] vOut = fUrlencode3;
+		// Per-call 3-byte buffer reused for every "%XX" triple, so concurrent calls from two
+		// threads do not share it.
+		byte[] vOut = new byte[3];
 
 		char vChar1;
 		char vChar2;
@@ -1797,9 +1796,8 @@ namespace DrasaVex.CoreLib
 		/// </summary>
 		public static bool BetweenDateTimes(this DateTime aDate, DateTime aDate1, DateTime aDate2)
 			{
-			// Only the bounds are truncated to dates; a time later than midnight on aDate2's day
-			// falls outside the range.
-			return aDate >= aDate1.Date && aDate <= aDate2.Date;
+			// The bounds are truncated to dates; any time on aDate2's day falls inside the range.
+			return aDate >= aDate1.Date && aDate.Date <= aDate2.Date;
 			}
 
 		public static DateTime AncientDate { get; private set; } = new DateTime(1899, 12, 29);
@@ -2328,11 +2326,16 @@ namespace DrasaVex.CoreLib
 		/// </summary>
 		public static bool DeleteFileToRecycleBin(string aFileName, bool aRaiseExceptionOnFileError)
 		{
-		// aRaiseExceptionOnFileError is not consulted; failures only show in the returned flag.
+		// With aRaiseExceptionOnFileError set, a failure throws IOException; otherwise it only
+		// shows in the returned flag.
 		string vError;
 		bool vSuccess = ShellApiUtils.ShellDeleteFile(aFileName,
 			ShellApiUtils.EnShellDeleteFileFlags.NoUIAtAll | ShellApiUtils.EnShellDeleteFileFlags.UseRecycleBin,
 			out vError);
+		if(!vSuccess && aRaiseExceptionOnFileError)
+			{
+			throw new IOException(vError);
+			}
 		return vSuccess;
 		}
 
@@ -2409,7 +2412,6 @@ namespace DrasaVex.CoreLib
 		return vRes;
 		}
 
-		private static readonly byte[] fUrlencode3 = new byte[3];
 		private static readonly double[] fPowsOf10 = new double[] {
 			1e-15,
 			1e-14,
