@@ -143,8 +143,7 @@ namespace DrasaVex.CoreLib.Xml
       {
         aChild.Parent = this;
         fChilds.Add(aChild);
-        // Only the added child's path is rebuilt, so grandchildren added earlier keep paths built
-        // without this parent.
+        // The added child's path is rebuilt together with the paths of its whole subtree.
         aChild.BuildPath();
       }
       return this;
@@ -213,6 +212,11 @@ namespace DrasaVex.CoreLib.Xml
           // A root with no local name has a null path, which children then combine with.
           PathString = null;
         }
+      }
+
+      foreach (XglModelNode lChild in fChilds)
+      {
+        lChild.BuildPath();
       }
     }
   }
