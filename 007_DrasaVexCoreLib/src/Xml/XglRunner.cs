@@ -261,7 +261,7 @@ namespace DrasaVex.CoreLib.Xml
       if (aModelNode.NodeEndAction != null)
       {
         fContext.AddInfo = aModelNode.AddInfoForAction;
-        aModelNode.Action( fContext );
+        aModelNode.NodeEndAction( fContext );
         fContext.AddInfo = null;
       }
     }
