@@ -173,6 +173,7 @@ namespace DrasaVex.CoreLib.Xml
                     if (hookAction == EnXmlModHookAction.Default)
                     {
                       /// Вариант: решение внешней хук-функции: оставить данный элемент и далее продолжать его чтение и модификацию
+                      reader.MoveToElement();
                       ProcessElement(reader, writer);
                     }
                     else
