@@ -22,9 +22,15 @@ namespace DrasaVex.Client.Solver.LicList
 		/// <summary> Сохраняет карту лицензий в html-файл </summary>
 		public static void AskAndBuildToHtml()
 		{
-			// Fixed path; BuildToHtml does not create the folder, so it must already exist for the
-			// file to appear.
-			var dFileName = @"c:\1\b2n_licmap.html";
+			// The user chooses where to save the file; nothing is built if the dialog is cancelled.
+			string dFileName;
+			using (var dDialog = new System.Windows.Forms.SaveFileDialog())
+			{
+				dDialog.Filter = "HTML (*.html)|*.html";
+				dDialog.FileName = "b2n_licmap.html";
+				if (dDialog.ShowDialog() != System.Windows.Forms.DialogResult.OK) { return; }
+				dFileName = dDialog.FileName;
+			}
 
 			LicMapBuilder_Html fMapBuilder = new LicMapBuilder_Html();
 			fMapBuilder.BuildToHtml(dFileName);
