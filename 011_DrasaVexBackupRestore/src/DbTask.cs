@@ -154,7 +154,7 @@ namespace DrasaVex.Backup_Restore {
 				LastBackup = string.Format("{0}{1}_{2}", backupPath, DatabaseName, BakFileNameSuffix());
 				var script = ScriptHelper.GetScriptFromResources("DrasaVex.Backup_Restore.Scripts.BackupDb.sql");
 				if (!string.IsNullOrWhiteSpace(script)){
-					script = script.Replace("@@@DbName@@@", DatabaseName).Replace("@@@BakFolder@@@", backupPath).Replace("@@@BakFileNameSuffix@@@", BakFileNameSuffix());
+					script = script.Replace("[@@@DbName@@@]", "["+(DatabaseName ?? "").Replace("]", "]]")+"]").Replace("@@@DbName@@@", (DatabaseName ?? "").Replace("'", "''")).Replace("@@@BakFolder@@@", backupPath.Replace("'", "''")).Replace("@@@BakFileNameSuffix@@@", BakFileNameSuffix());
 					if (!RunScript(script, true)){
 						LastError = string.Format("При создании резервной копии базы данных {0} произошла ошибка:", DatabaseName)+Environment.NewLine+Environment.NewLine+LastError;
 					}
