@@ -119,6 +119,13 @@ namespace DrasaVex.Backup_Restore
                 }
                 catch (Exception)
                 {
+                    _fDbServer = defDbServerName;
+                    _fDbName = defDbName;
+                    _fDbUser = defDbUserName;
+                    _fDbPassword = defDbUserPassword;
+                    _backupFile = defBackupFile;
+                    _backupDir = defBackupDir;
+                    _fDbDirectory = defDBDirectory;
                 }
             }
         }
