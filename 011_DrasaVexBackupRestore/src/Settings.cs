@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Xml;
 
@@ -31,8 +32,16 @@ namespace DrasaVex.Backup_Restore {
 			this.fileName = fileName;
 			if (!forSave) {
 				load();
-			} 
+			} else {
+				AppDomain.CurrentDomain.ProcessExit += onProcessExit;
+			}
 			this.forSave = forSave;
+		}
+		private void onProcessExit(object sender, EventArgs e) {
+			if (forSave) {
+				save();
+			}
+			GC.SuppressFinalize(this);
 		}
 		~Settings() {
 			if (forSave) {
@@ -131,6 +140,9 @@ namespace DrasaVex.Backup_Restore {
 		private string readText(XmlReader r) {
 			string res = string.Empty;
 			string name = r.Name;
+			if (r.IsEmptyElement) {
+				return res;
+			}
 			while (!((r.NodeType == XmlNodeType.EndElement) && (r.Name == name))) {
 				if ((r.NodeType == XmlNodeType.Text) && (!r.Value.Trim().Equals(string.Empty))) {
 					res = r.Value.Trim();

@@ -55,6 +55,19 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void BackupStateWithAnUnnamedServiceKeepsItsDatabase()
+        {
+            // 011's Settings as saved for a default instance: the service's name is written as <name />.
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, "<state>\n\t<Server>\n\t\t<name>srv</name>\n\t\t<Service>\n\t\t\t<name />\n\t\t\t<DataBase>\n\t\t\t\t<name>Balance2N</name>\n\t\t\t</DataBase>\n\t\t</Service>\n\t</Server>\n</state>");
+            var type = Assembly.LoadFrom(Path.Combine(Programs.Bin, "DrasaVex.Backup_Restore.exe")).GetType("DrasaVex.Backup_Restore.Settings");
+            object Get(object o, string name) => o.GetType().GetProperty(name).GetValue(o);
+            var service = ((System.Collections.IList)Get(((System.Collections.IList)Get(Activator.CreateInstance(type, file, false), "servers"))[0], "services"))[0];
+            Assert.Null(Get(service, "name"));
+            Assert.Equal(1, ((System.Collections.IList)Get(service, "dataBase")).Count);
+        }
+
+        [Fact]
         public void MappingFormClosesOnItsCloseButton()
         {
             // 011 -mapping: Program.ShowMapping shows the form; its «Закрыть» (btnClose) only sets the dialog result.
