@@ -543,6 +543,7 @@ namespace RENBERIO.Report
 			newEmptyBand.NewPage = false;
 			newEmptyBand.Node = null;
 			newEmptyBand.WithNext = false;
+			newEmptyBand.ItemCountPage.IndexItem = -1;
 			return newEmptyBand;
 		}
 		private TBody NewEmptyBody()
@@ -589,6 +590,7 @@ namespace RENBERIO.Report
 			StackBodys[Level].FooterBreakFirst = NewEmptyBand(Level);
 			StackBodys[Level].FooterBreak = NewEmptyBand(Level);
 			StackBodys[Level].Footer = NewEmptyBand(Level);
+			StackBodys[Level].CountPushedFooters = 0;
 			StackBodys[Level].Node = Element;
 
 			XmlElement tEle;
@@ -656,7 +658,7 @@ namespace RENBERIO.Report
 				XmlElement XmlElementLink = null;
 				string attrLinkPart = null;
 				string tattr = Element.GetAttribute("PrivateBody");
-				if (tattr != null)
+				if (tattr != "")
 				{
 					tattr = GetAttr("PrivateBody", tattr, ref Element);
 					if (tattr != "")
@@ -708,7 +710,7 @@ namespace RENBERIO.Report
 
 
 				//Загрузка полос body::band
-				foreach (XmlNode XmlNode in Element.ChildNodes)
+				foreach (XmlNode XmlNode in XmlElementLink.ChildNodes)
 				{
 					if (XmlNode.NodeType == XmlNodeType.Element)
 					{
@@ -994,6 +996,7 @@ namespace RENBERIO.Report
 										PushBand(LastBody.FooterBreak);
 									}
 									LastBody.CountPushedFooters += 1;
+									StackBodys[LastBand.Level - 1].CountPushedFooters += 1;
 								}
 								lWithFooter = true;
 							}
@@ -1073,7 +1076,7 @@ namespace RENBERIO.Report
 
 
 			//Запоминание элементов полосы для вставки в будущем счётчика страниц
-			if (Band.ItemCountPage.IndexItem > 0)
+			if (Band.ItemCountPage.IndexItem >= 0)
 			{
 				int l2 = StackItemCountPage.Length + 1;
 				Array.Resize(ref StackItemCountPage, l2);
@@ -1249,6 +1252,7 @@ namespace RENBERIO.Report
 
 			//Расчет полосы
 			Array.Resize(ref Band.Items, 0);
+			Band.ItemCountPage.IndexItem = -1;
 			BandAllocateTop = 0;
 			BandAllocateH = 0;
 			BandNextY = 0;
@@ -2133,20 +2137,16 @@ namespace RENBERIO.Report
 									{
 										//Перенос последнего неполного слова
 										i = Microsoft.VisualBasic.Strings.InStrRev(mLine, " ", -1, Microsoft.VisualBasic.CompareMethod.Binary);
-										peren = Microsoft.VisualBasic.Strings.Mid(mLine, i + 1) + peren;
-										if (i == 0)
+										if (i > 0)
 										{
-											mLine = " ";
-										}
-										else
-										{
+											peren = Microsoft.VisualBasic.Strings.Mid(mLine, i + 1) + peren;
 											mLine = Microsoft.VisualBasic.Strings.Left(mLine, i - 1);
 										}
 									}
 
 									// Drops trailing words back into peren until the line fits
 									// 24/25 of the width minus the red line. A line with no space
-									// becomes " " and the whole word moves on.
+									// gives back single characters and keeps at least one.
 									while (true)
 									{
 										//Строка должна занимать не более 24/25 доступной ширины
@@ -2156,8 +2156,18 @@ namespace RENBERIO.Report
 											break;
 										}
 
-										peren = " " + peren;
 										i = Microsoft.VisualBasic.Strings.InStrRev(mLine, " ", -1, Microsoft.VisualBasic.CompareMethod.Binary);
+										if (i == 0)
+										{
+											if (mLine.Length <= 1)
+											{
+												break;
+											}
+											peren = Microsoft.VisualBasic.Strings.Right(mLine, 1) + peren;
+											mLine = Microsoft.VisualBasic.Strings.Left(mLine, mLine.Length - 1);
+											continue;
+										}
+										peren = " " + peren;
 										peren = Microsoft.VisualBasic.Strings.Mid(mLine, i + 1) + peren;
 										if (i == 0)
 										{
@@ -2483,8 +2493,15 @@ namespace RENBERIO.Report
 			// No resolver is set, so external DTDs and entities are not fetched while the template
 			// loads.
 			PrintTemplate.XmlResolver = null;
-			PrintTemplate.Load(aFileName);
-			fSuccessOpen = true;
+			try
+			{
+				PrintTemplate.Load(aFileName);
+				fSuccessOpen = true;
+			}
+			catch (Exception)
+			{
+				PrintTemplate = null;
+			}
 
 
 			//Имя документа
@@ -2578,6 +2595,7 @@ namespace RENBERIO.Report
 				BottomMarginDef = 0;
 				Array.Resize(ref StackBodys, 0);
 				Array.Resize(ref StackAttributEx, 0);
+				StackItemCountPage = new TItemCountPage[0];
 				CachBands = null;
 				CachBands = new System.Collections.ObjectModel.Collection<TBand>();
 				CurPage = null;

@@ -15,17 +15,17 @@ namespace DrasaVex.Tests
     /// <summary>024's print-form engine builds a document's print form into report pages in its swap folder; 016's sick-leave lookup without its service.</summary>
     public class PrintTests
     {
-        static string Template(string expr) => "<?xml version='1.0' encoding='utf-8'?><DocTemplate><Fonts Name='Arial' Size='10'/>" +
+        static string Template(string expr, string bands = "") => "<?xml version='1.0' encoding='utf-8'?><DocTemplate><Fonts Name='Arial' Size='10'/>" +
             "<Part Paper='A4' Margins='10,10,10,10'><Band><Item Rect='0,0,900,50' Expr=\"'ИНН ' + DataXML:Документ\\НП:ИНН\"/>" +
-            "<Item Rect='0,60,900,50' Expr=\"" + expr + "\"/></Band></Part></DocTemplate>";
+            "<Item Rect='0,60,900,50' Expr=\"" + expr + "\"/></Band>" + bands + "</Part></DocTemplate>";
 
-        static (VPDX, OiXMLDoc, string) Build(string expr)
+        static (VPDX, OiXMLDoc, string) Build(string expr, string bands = "")
         {
             var dir = Programs.TempDir();
             var data = Path.Combine(dir, "doc.xml");
             File.WriteAllText(data, "<?xml version='1.0' encoding='utf-8'?><Документ><НП ИНН='7701234567'/><Сумма>1234.5</Сумма></Документ>");
             var template = new XmlDocument();
-            template.LoadXml(Template(expr));
+            template.LoadXml(Template(expr, bands));
             var swap = Path.Combine(dir, "oip") + Path.DirectorySeparatorChar;
             Directory.CreateDirectory(Path.Combine(swap, "0"));
             var engine = new VPDX { SilentLastError = true };
@@ -44,6 +44,14 @@ namespace DrasaVex.Tests
             Assert.Contains("ИНН 7701234567", texts);
             Assert.Contains("Сумма 1234.5", texts);
             Assert.True(File.Exists(Path.Combine(swap, "0", "P.1.oip")), "the page file in the swap folder");
+        }
+
+        [Fact]
+        public void APageCountFirstInItsBandIsFilledIn()
+        {
+            var (_, doc, _) = Build("'x'", "<Band><Item Rect='0,0,300,50' Expr='CountPages()'/></Band>");
+            var page = doc.GetReport().Pages(1);
+            Assert.Contains("1", Enumerable.Range(0, page.Count).Select(i => page[i].Text));
         }
 
         [Fact]
