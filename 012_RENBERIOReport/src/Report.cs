@@ -661,8 +661,8 @@ namespace RENBERIO.Report
                         fMetricsCanvas.CreateMonochrome(64,64, 600, 600);
                         // 600 dpi over 96 dpi; this must match the dpi passed to CreateMonochrome
                         // above.
-                        fMetricsScaleFactor     = 6.25; //600/96;
                     }
+                    fMetricsScaleFactor         = 6.25; //600/96;
                     if (fMetricsFonts == null)
                     {
                         fMetricsFonts           = new DeviceFontSet();
