@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Exchange.Excel.BigData
         public void setXLColumnsSection(ar.Columns xlColumns)
         {
             uint colunmNo = 0;
-            EnumerableExtensions.ForEach<uint>(Enumerable.Repeat<uint>(++colunmNo, (int)shiftColProps.count), no => xlSheetParser.appendXLColumn(xlColumns,no, shiftColProps.width, shiftColProps.visible));
+            EnumerableExtensions.ForEach<uint>(Enumerable.Repeat<uint>(0, (int)shiftColProps.count), no => xlSheetParser.appendXLColumn(xlColumns, ++colunmNo, shiftColProps.width, shiftColProps.visible));
             EnumerableExtensions.ForEach<int>(widths, w => xlSheetParser.appendXLColumn(xlColumns, ++colunmNo, (uint)w, true));
         }
 
