@@ -70,10 +70,10 @@ namespace DrasaVex.Client.Exchange.Excel
 			int colno = 0;
 			foreach (var gridCol in gridColumns)
 			{
-				var inx = Math.Abs(gridCol.NumberColumns);
+				var inx = gridCol.NumberColumns == int.MinValue ? -1 : Math.Abs(gridCol.NumberColumns);
 				// Only the first grid column with a given |number| is recorded, so sub-columns
 				// sharing a negated number resolve to the first one.
-				if (int.MinValue == xCellIndex[inx]) xCellIndex[inx] = colno;
+				if (inx >= 0 && int.MinValue == xCellIndex[inx]) xCellIndex[inx] = colno;
 				appendCellStyle(gridCol);
 				colno++;
 			}
