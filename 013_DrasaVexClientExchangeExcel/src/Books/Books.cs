@@ -169,14 +169,14 @@ namespace DrasaVex.Client.Exchange.Excel.Books {
         {
             var delim = getSplitter(ct.p.colRef, ' ');
             // A space-separated value such as "Rub 643" can hold extra words, so the code is taken
-            // from index 2 for spaces and from index 1 for any other splitter.
-            writeData(ct, extractTwo(cellStringValue(ct.c), delim, ' ' == delim ? 2 : 1));
+            // from the last part for spaces and from index 1 for any other splitter.
+            writeData(ct, extractTwo(cellStringValue(ct.c), delim, ' ' == delim ? 0 : 1));
         }
 
         protected void moneyOnlyCode(cellType ct)
         {
             var delim = getSplitter(ct.p.colRef, ' ');
-            var parts = extractTwo(cellStringValue(ct.c), delim, ' ' == delim ? 2 : 1);
+            var parts = extractTwo(cellStringValue(ct.c), delim, ' ' == delim ? 0 : 1);
             if (parts.Any())
             {
                 writeData(ct, new string[] { parts.Last() });
