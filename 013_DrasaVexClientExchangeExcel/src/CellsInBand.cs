@@ -80,9 +80,9 @@ namespace DrasaVex.Client.Exchange.Excel
                 for (uint idY = startY; idY < maxLevel; idY++)
                     for (var idX = startX; idX < colCount; idX++)
                         cellsInBand[idX, idY] = aCell;
-                // The leaf width is its total column count, counting hidden columns as well. A
+                // The leaf width is its visible column count; hidden columns take no width. A
                 // band with a null Columns list counts as one column wide.
-                return b.Columns == null ? 1U : (uint)b.Columns.Count;
+                return b.Columns == null ? 1U : (uint)b.Columns.Count(c => c.Visible);
             }
 
             // The caption fills its level out to the right edge, and siblings that follow
