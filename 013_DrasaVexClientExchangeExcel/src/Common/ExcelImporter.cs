@@ -19,8 +19,13 @@ namespace DrasaVex.Client.Exchange.Excel.Common
       try
       {
         // FileShare.ReadWrite lets a file already open in another program still be read.
-        FileStream stream = new FileStream(xlFileMame, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-        doc = SpreadsheetDocument.Open(stream, false);
+        using (FileStream stream = new FileStream(xlFileMame, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+        {
+          MemoryStream ms = new MemoryStream();
+          stream.CopyTo(ms);
+          ms.Position = 0;
+          doc = SpreadsheetDocument.Open(ms, false);
+        }
       }
       catch (Exception ex)
       {
