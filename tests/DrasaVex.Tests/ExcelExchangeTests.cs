@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
 using DrasaVex.Client.Exchange.Excel.ExcelReport;
@@ -54,6 +56,17 @@ namespace DrasaVex.Tests
             Assert.True(new Report().createXL(path));
             var texts = SheetTexts(path, "Счета");
             Assert.Equal(new[] { "Сведения о счетах", "Номер счета", "Остаток", "40817810", "1234.5", "40702810", "7" }, texts.ToArray());
+        }
+
+        [Fact]
+        public void NumbersAreWrittenWithADotUnderTheRussianCulture()
+        {
+            var path = Path.Combine(Programs.TempDir(), "report-ru.xlsx");
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+            try { Assert.True(new Report().createXL(path)); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Contains("1234.5", SheetTexts(path, "Счета"));
         }
 
         [Fact]

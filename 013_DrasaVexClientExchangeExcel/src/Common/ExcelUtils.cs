@@ -89,7 +89,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
       decimal d;
       // On the fast path the full decimal precision is kept; only cleaned-up text is rounded to 6
       // places.
-      return string.IsNullOrEmpty(value) ? string.Empty : decimalTryParse(value, out d) ? d.ToString() : refineryNumb(value);
+      return string.IsNullOrEmpty(value) ? string.Empty : decimalTryParse(value, out d) ? d.ToString(CultureInfo.InvariantCulture) : refineryNumb(value);
     }
 
     private static string refineryNumb(string value)
@@ -365,8 +365,8 @@ namespace DrasaVex.Client.Exchange.Excel.Common
     {
       double oaDate;
       // Accepts only positive values below the largest OADate FromOADate takes. Parsing uses the
-      // current culture.
-      if (double.TryParse(date, out oaDate) && oaDate > 0d && oaDate < 2958465.99999999)
+      // invariant culture.
+      if (double.TryParse(date, NumberStyles.Float, CultureInfo.InvariantCulture, out oaDate) && oaDate > 0d && oaDate < 2958465.99999999)
       {
         // Rounding to 8 places smooths floating-point noise in a stored serial before conversion.
         double corrected = doubleAccuracyCorrect(oaDate);
