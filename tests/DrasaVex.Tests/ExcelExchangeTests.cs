@@ -5,6 +5,8 @@ using System.Linq;
 using System.Threading;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
+using DrasaVex.Client.Exchange.Excel;
+using DrasaVex.Client.Exchange.Excel.Common;
 using DrasaVex.Client.Exchange.Excel.ExcelReport;
 using DrasaVex.Client.Main.ViewModel.DataGrid;
 using DrasaVex.Client.Main.ViewModel.DataGridSource;
@@ -78,6 +80,31 @@ namespace DrasaVex.Tests
             var rp = new DrasaVex.Client.Exchange.Excel.ExcelRepParams { fileNames = new[] { path }, docFormNum = "598" };
             Assert.Null(DrasaVex.Client.Exchange.Excel.Books.Books.execImport(rp, ds => asked = true));
             Assert.False(asked);
+        }
+
+        class RowReader : TemplateImporter
+        {
+            public RowReader(SpreadsheetDocument doc) : base(doc) { }
+            protected override bool formatIsValid() => true;
+            protected override sheetDescriptor[] setSheetDescriptors() => new sheetDescriptor[0];
+            public override bool execute() => true;
+            public IEnumerable<Row> From(int startRowNo) => extractRowsSAX(xlSheets.Elements<Sheet>().First(), startRowNo);
+        }
+
+        [Fact]
+        public void ImportReadsTheRowsAfterABlankRowBeforeTheStartRow()
+        {
+            var path = Path.Combine(Programs.TempDir(), "rows.xlsx");
+            using (var doc = SpreadsheetDocument.Create(path, DocumentFormat.OpenXml.SpreadsheetDocumentType.Workbook))
+            {
+                var wb = doc.AddWorkbookPart();
+                wb.Workbook = new Workbook();
+                var ws = wb.AddNewPart<WorksheetPart>();
+                ws.Worksheet = new Worksheet(new SheetData(new Row { RowIndex = 1 }, new Row { RowIndex = 5 }, new Row { RowIndex = 6 }));   // row 4 is blank, so not stored
+                wb.Workbook.AppendChild(new Sheets(new Sheet { Id = wb.GetIdOfPart(ws), SheetId = 1, Name = "Лист1" }));
+            }
+            using (var doc = SpreadsheetDocument.Open(path, false))
+                Assert.Equal(new uint[] { 5, 6 }, new RowReader(doc).From(5).Select(r => r.RowIndex.Value).ToArray());
         }
 
         [Fact]

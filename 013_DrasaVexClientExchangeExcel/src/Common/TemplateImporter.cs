@@ -284,10 +284,15 @@ namespace DrasaVex.Client.Exchange.Excel.Common
                     {
                         row = oxr.LoadCurrentElement() as Row;
                         // Stops on the row just before startRowNo, so the next row read is the
-                        // first one returned. If that row number is not stored, the loop runs to
-                        // the end and nothing is returned.
+                        // first one returned. If that row number is not stored, the first row at
+                        // or after startRowNo is returned and the loop stops there.
                         if (1U + (uint)row.RowIndex == startRowNo)
                             break;
+                        if ((uint)row.RowIndex >= startRowNo)
+                        {
+                            yield return row;
+                            break;
+                        }
                     }
                 }
 
@@ -335,6 +340,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
             crt.cols           = s.Select(s1 => int.Parse(s1.Trim())).ToArray();
             crt.dataType       = t;
             crt.action         = a;
+            crt.func           = f;
 
             return crt;
         }
@@ -1030,10 +1036,9 @@ namespace DrasaVex.Client.Exchange.Excel.Common
         {
             var val = string.Empty;
             {
-                // A prefix match: "A1" also matches "A10" or "A12", whichever comes first in cell
-                // order.
+                // Matches the full reference, or the column letters when only a column is given.
                 var cell   = cells.FirstOrDefault(c => c.CellReference.HasValue 
-                             && c.CellReference.Value.StartsWith(cellRef));
+                             && (c.CellReference.Value == cellRef || ExcelUtils.columnReference(c) == cellRef));
                 if (null != cell)
                 {
                     val = cellStringValue(cell);
