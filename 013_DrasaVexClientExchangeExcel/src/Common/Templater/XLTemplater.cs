@@ -259,6 +259,9 @@ namespace DrasaVex.Client.Exchange.Excel.Common.Templater
                         }
                         // Comments Part         
                         clonePart(srcWsPart.WorksheetCommentsPart, dstWsPart);
+                        // Drawings part, copied with its images and charts under the template's id
+                        if (null != srcWsPart.DrawingsPart)
+                            dstWsPart.AddPart(srcWsPart.DrawingsPart, srcWsPart.GetIdOfPart(srcWsPart.DrawingsPart));
                     }
                 }
 
@@ -284,14 +287,16 @@ namespace DrasaVex.Client.Exchange.Excel.Common.Templater
 
             if (null != srcWorkbookPart.ExternalWorkbookParts)
             {
-                // Only the first external workbook link is copied; any further links in the
-                // template are not carried over.
-                ExternalWorkbookPart part = srcWorkbookPart.ExternalWorkbookParts.FirstOrDefault();
+                // Every external workbook link is copied together with its link to the external
+                // file.
+                foreach (ExternalWorkbookPart part in srcWorkbookPart.ExternalWorkbookParts)
                 if (null != part)
                     {
                         ExternalWorkbookPart newPart = dstWorkbookPart.AddNewPart<ExternalWorkbookPart>();
                         Stream stream = part.GetStream();
                         newPart.FeedData(stream);
+                        foreach (ExternalRelationship rel in part.ExternalRelationships)
+                            newPart.AddExternalRelationship(rel.RelationshipType, rel.Uri, rel.Id);
 
                         // The stream is disposed only after FeedData has read it.
                         using (stream)
