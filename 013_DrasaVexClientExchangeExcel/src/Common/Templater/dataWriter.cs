@@ -155,6 +155,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common.Templater
         /// <param name="row">Строка или массив значений ячеек</param>
         public void WriteRow(IEnumerable<string> row)
         {
+            if (null == theWriter) return;
             if (null == row) return; 
 
             DS.Row r = newRow(); //define new row
