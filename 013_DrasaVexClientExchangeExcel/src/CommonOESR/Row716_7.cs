@@ -290,7 +290,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
 			IList <IList <string>> ret = new List <IList <string>> ();
 			// The second table's row indexes are taken once, up front, so the loop can pair them
 			// by position with the owner rows.
-			int [] overs2Idxs = docMan.getDynamicRowsIndexes ("010005300000", SheetNum).ToArray ();
+			int [] overs2Idxs = docMan.getDynamicRowsIndexes ("0100085000", SheetNum).ToArray ();
 			int overs2Idxs_cnt = 0;
 			// каждый элемент этого таблица - это данные по строке документа
 			foreach (var i in docMan.getDynamicRowsIndexes ("010005300000", SheetNum))
