@@ -101,14 +101,15 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
                     int last = first + startIdx;
                     last = Math.Min(last, sheetList.Sheets.Count - 1);
                     var dict = getPortionCrsSheetCells(startIdx, last);
-                    foreach (var kv in dict) {
-                        // Pairs dictionary entries with sheets by position, which assumes every
-                        // sheet in the range has cells and that entries come back in sheet order.
-                        // startIdx only advances here, so a batch with no cells would loop
-                        // forever.
-                        var cur = cnt[startIdx++];
-                        yield return createRow777(cur.NumSheet, kv.Value);
+                    for (var idx = startIdx; idx <= last; idx++) {
+                        // Matches dictionary entries to sheets by sheet id; a sheet without
+                        // stored cells gives no row.
+                        var cur = cnt[idx];
+                        List<CrsCell> cells;
+                        if (dict.TryGetValue(Convert.ToInt32(cur.Id), out cells))
+                            yield return createRow777(cur.NumSheet, cells);
                     }
+                    startIdx = last + 1;
                 }
             }
             // Runs only after the caller enumerates to the end, releasing the list; the rows can
