@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Exchange.Excel.Doc777
                            {"Open".ToCharArray()[0],"Счет открыт"},
                            {"ClosedAccount".ToCharArray()[0],"Закрытый договор (счет или его аналог)".Substring(0,"Закрытый договор".Length)},
                            {"DormantAccount".ToCharArray()[0],"Спящий договор (счет или его аналог)".Substring(0,"Спящий договор".Length)},
-                           {"UndocumentedAccount".ToCharArray()[1],"Незадокументированный счет"}
+                           {"UndocumentedAccount".ToCharArray()[0],"Незадокументированный счет"}
                        };
         int _sheetNum = 0, _sheetID = 0, _rowNo = 0;
         bool _isIndividual = false;
