@@ -39,8 +39,8 @@ namespace DrasaVex.Client.Exchange.Excel
         public override bool Equals(object obj)
         {
             var cf = obj as cellFont;
-            // Throws if this instance's color is null and the other object is a cellFont.
-            return null != cf && cf.size == size && cf.color.Equals(color) && cf.bold == bold;
+            // Colors may be null; two null colors count as equal.
+            return null != cf && cf.size == size && string.Equals(cf.color, color) && cf.bold == bold;
         }
     }
 
@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Exchange.Excel
         public override bool Equals(object obj)
         {
             var cf = obj as cellFill;
-            return null != cf && cf.color.Equals(color);
+            return null != cf && string.Equals(cf.color, color);
         }
     }
 
