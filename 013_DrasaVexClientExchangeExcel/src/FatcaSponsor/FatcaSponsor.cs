@@ -335,10 +335,10 @@ namespace DrasaVex.Client.Exchange.Excel.FatcaSponsor
             // The sequence is lazy. Each enumeration of the cached property walks the sheet again.
             foreach (var irow in RowsByDescriptorIndexEn(Helpers.FindIndex<sheetDescriptor>(sheetDescriptors, (sd) => { return sheetName == sd.Name; })))
             {
-                var row = irow.OfType<Cell>().Where(refIs).ToList();
+                var row = irow.OfType<Cell>().ToList();
                 // Rows with no cell in the column are skipped, so gaps in the sheet do not produce
                 // empty entries.
-                if (0 < row.Count)
+                if (row.Any(refIs) && GIIN == valueOfCell(colName, row))
                 {
                     yield return row as IList<Cell>;
                 }
