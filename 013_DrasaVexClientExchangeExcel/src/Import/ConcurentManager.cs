@@ -154,6 +154,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
             // Once every portion has been handed out, the last number becomes the stop point for
             // the save loop.
             this.lastPartNo = this.currentParcerMo;
+            this.canProceedSaveToDB.Set();
             // Blocks the caller until the save loop has reached the last portion.
             this.allDataSaved.WaitOne();
         }
@@ -165,10 +166,13 @@ namespace DrasaVex.Client.Exchange.Excel.Import
         public void saveToDB(ParserExcelPart parser)
         {
             this.parcedParts.Add(parser);
-            if (!this.saveToDBLoopRunning)
+            lock (this.lockerParsingThreadCounter)
             {
-                this.saveToDBLoopRunning = true;
-                Task.Factory.StartNew(saveToDBLoop);
+                if (!this.saveToDBLoopRunning)
+                {
+                    this.saveToDBLoopRunning = true;
+                    Task.Factory.StartNew(saveToDBLoop);
+                }
             }
             // Wakes the save loop so it checks whether the next portion in order has arrived.
             this.canProceedSaveToDB.Set();
@@ -182,10 +186,11 @@ namespace DrasaVex.Client.Exchange.Excel.Import
             while (!stopIt)
             {
                 this.canProceedSaveToDB.WaitOne();
+                stopIt = lastPartNo > 0 && nextPartNoToSave > lastPartNo;
                 ParserExcelPart pp;
                 // Saves as many consecutive portions as are ready; if portion 3 arrives before 2,
                 // it stays queued until 2 is saved.
-                while (null != (pp = this.parcedParts.FirstOrDefault((ParserExcelPart x) => nextPartNoToSave == x.partNo)))
+                while (null != (pp = this.findPart(nextPartNoToSave)))
                 {
                     this.parcedParts.Remove(pp);
                     bool avoidWaining;
@@ -216,7 +221,19 @@ namespace DrasaVex.Client.Exchange.Excel.Import
                         break;
                 }
             }
+            lock (this.lockerParsingThreadCounter)
+            {
+                this.saveToDBLoopRunning = false;
+            }
             this.allDataSaved.Set();
+        }
+
+        private ParserExcelPart findPart(int partNo)
+        {
+            lock (this.parcedParts.SyncRoot)
+            {
+                return this.parcedParts.FirstOrDefault((ParserExcelPart x) => partNo == x.partNo);
+            }
         }
 
         private void partSaved(int savedCount)
