@@ -67,7 +67,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
                         rowCurrent = this.getJunction(R.Current);
                         // Compares the first matched cell of each row, so the key is whichever
                         // configured column comes first in the row, not a fixed column.
-                        if (rowMaster[0].cellValue == rowCurrent[0].cellValue)
+                        if (rowMaster.Count > 0 && rowCurrent.Count > 0 && rowMaster[0].cellValue == rowCurrent[0].cellValue)
                         {
                             correctRowMaster(rowMaster, rowCurrent);
                         }
@@ -121,6 +121,13 @@ namespace DrasaVex.Client.Exchange.Excel.Import
                             string[] d = col.cellValue.Split(this.Splitter);
                             colurmas.cellValue = String.Join(this.Splitter.ToString(), c.Concat<string>(d));
                         }
+                    }
+                    else
+                    {
+                        // Goes right after the master's cells of the same column, so the
+                        // translator sees that column's cells together and writes one parent.
+                        var at = rowMaster.Select((f, i) => f.p.colNo == col.p.colNo ? i + 1 : 0).DefaultIfEmpty(0).Max();
+                        rowMaster.Insert(at > 0 ? at : rowMaster.Count, col);
                     }
                 }
             }
