@@ -49,6 +49,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import {
         public void rowToLinStructs(IList<cellType> lstline) {
             int len = lstline.Count;
             int oldColNo = -1;
+            B2BGLinearStruct parent = null;
             if (len > 0) {
                 int idx = -1;
                 while (++idx < len) {
@@ -68,7 +69,9 @@ namespace DrasaVex.Client.Exchange.Excel.Import {
                     // records.
                     if (oldColNo != ct.p.colNo) {
                         addBigData(first);
+                        parent = first;
                         oldColNo = ct.p.colNo;
+                        if (ct.p.subColNo > 0 && !ct.p.IsMutliSelectDict) parent.сellValue = string.Empty;
                     }
 
                     if (ct.p.subColNo > 0) {
@@ -85,7 +88,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import {
                         // For single-choice dictionaries the parent value is replaced by a summary
                         // of the split pieces. Multi-select cells keep the whole raw text as the
                         // parent value.
-                        if (!ct.p.IsMutliSelectDict) assignNlsCellValue(ct.p.subColNo, first, arrStr);    
+                        if (!ct.p.IsMutliSelectDict) assignNlsCellValue(ct.p.subColNo, parent, arrStr);    
 
                         foreach (var s1 in arrStr) {
                             if (!string.IsNullOrEmpty(s1)) {
