@@ -5,6 +5,7 @@ using System.Linq;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Runtime.ExceptionServices;
 
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -46,6 +47,7 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752
         protected int proslInfosColNo;
         protected IList<ProslInfo> proslInfos;
         private AutoResetEvent _signalSaved = null;
+        private Exception _saveError;
 
         /// <summary>
         /// Maps a template key to a concrete importer. Keys 13 and 14 are reached only through the
@@ -282,14 +284,21 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752
                 // start at 1 because the completion check sums them.
                 foreach (List<B2BGLinearStruct> block in rowBlocks(rows))
                 {
-                    taskSaveBigData(++blockNo, block);
+                    if (block.Any())
+                        taskSaveBigData(++blockNo, block);
                     ProgressInc();
                 }
                 clearSharedStringCache();
                 // The wait happens only when at least one block was queued. With no blocks nothing
                 // would ever set the signal, and the wait would never return.
                 if (sumBlockNo > 0)
+                {
+                    _semaphore.Wait();
+                    _semaphore.Release();
                     _signalSaved.WaitOne();
+                }
+                if (null != _saveError)
+                    ExceptionDispatchInfo.Capture(_saveError).Throw();
                 result = true;
             }
             finally
@@ -375,6 +384,7 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752
             objSumExecuted = new object();
             sumBlockNo = 0;
             sumExecuted = 0;
+            _saveError = null;
             _signalSaved = new AutoResetEvent(false);
             _semaphore = B2LocalContext.IsPgSql ? new SemaphoreSlim(1, 1) : new SemaphoreSlim(1, 1);
         }
@@ -403,15 +413,25 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752
             _semaphore.Wait();
             Task.Run(() =>
             {
-                docManager.saveBigDataPart(bigPartCode, bigDataLst);
-                bigDataLst.Clear();
-                lock (objSumExecuted)
+                try
                 {
-                    sumExecuted += ++cntExecuted;
+                    docManager.saveBigDataPart(bigPartCode, bigDataLst);
+                    bigDataLst.Clear();
                 }
-                _semaphore.Release();
-                if (sumExecuted == sumBlockNo)
-                    _signalSaved.Set();
+                catch (Exception ex)
+                {
+                    _saveError = ex;
+                }
+                finally
+                {
+                    lock (objSumExecuted)
+                    {
+                        sumExecuted += ++cntExecuted;
+                    }
+                    _semaphore.Release();
+                    if (sumExecuted == sumBlockNo)
+                        _signalSaved.Set();
+                }
             });
         }
 
@@ -452,8 +472,11 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752
             {
                 if (null != ct.p.func)
                     setBigDBCellValue(ct.p.func(ct), currentRowNo, ct.p.cols.First());
-                string value = extractValue(ct);
-                setBigDBCellValue(value, currentRowNo, ct.p.cols.First());
+                else
+                {
+                    string value = extractValue(ct);
+                    setBigDBCellValue(value, currentRowNo, ct.p.cols.First());
+                }
             }
         }
 
