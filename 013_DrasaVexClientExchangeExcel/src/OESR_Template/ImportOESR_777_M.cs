@@ -180,14 +180,19 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
             _semaphore.Wait();
             Task.Run(() =>
             {
-                execSave(new BlocNoCellVals()
+                try
                 {
-                    BlockNo = blocNo,
-                    CellVals = _cellValues
-                });
-                // Release is not in a finally block, so an exception from execSave keeps one slot
-                // taken and leaves the completion sum short.
-                _semaphore.Release();
+                    execSave(new BlocNoCellVals()
+                    {
+                        BlockNo = blocNo,
+                        CellVals = _cellValues
+                    });
+                }
+                finally
+                {
+                    // Release is in a finally block, so the slot is freed even if execSave throws.
+                    _semaphore.Release();
+                }
             });
         }
 
@@ -325,14 +330,19 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
 
             // This is published only after all saves are queued. A save finishing earlier sees a
             // target of 0 and cannot signal.
-            flSumBlockNo = sumBlockNo;
+            bool waitSaves;
+            lock (_saveSync) {
+                waitSaves = sumBlockNo > 0 && sumExecuted != sumBlockNo;
+                if (waitSaves) flSumBlockNo = sumBlockNo;
+            }
 
-            // If every save has already finished by now, nothing will set the event, and WaitOne
-            // would not return.
-            if (flSumBlockNo > 0) {
+            // The target is only published while saves are outstanding, so the last of them
+            // sets the event and WaitOne returns.
+            if (waitSaves) {
                 signalSaved_FizL.WaitOne();
+                eventSetAndClear(ref signalSaved_FizL);
             } else {
-                // When there are no blocks, no save will ever signal, so the event is closed here
+                // When no save is outstanding, none will signal, so the event is closed here
                 // instead of being waited on.
                 eventSetAndClear(ref signalSaved_FizL);
             }
@@ -367,10 +377,15 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
             }
             splashController = null;
 
-            ylSumBlockNo = sumBlockNo;
+            bool waitSaves;
+            lock (_saveSync) {
+                waitSaves = sumBlockNo > 0 && sumExecuted != sumBlockNo;
+                if (waitSaves) ylSumBlockNo = sumBlockNo;
+            }
 
-            if (ylSumBlockNo > 0) {
+            if (waitSaves) {
                 signalSaved_YurL.WaitOne();
+                eventSetAndClear(ref signalSaved_YurL);
             } else {
                 eventSetAndClear(ref signalSaved_YurL);
             }
@@ -382,10 +397,15 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
         private void execSave(BlocNoCellVals bv) {
             // CorrectionNo 0 saves the data as new. Any other value applies it as a correction to
             // stored data.
-            if (0 == xlRp.CorrectionNo) {
-                docManager.crsSaveCellValues(bv.CellVals);
-            } else {
-                docManager.crsUpdateImport(bv.CellVals);
+            try {
+                if (0 == xlRp.CorrectionNo) {
+                    docManager.crsSaveCellValues(bv.CellVals);
+                } else {
+                    docManager.crsUpdateImport(bv.CellVals);
+                }
+            } catch (Exception) {
+                // A failed save is logged and still counted, so the phase can complete.
+                logError();
             }
 
             // The batch dictionary is cleared once saved, so it can only be saved once.
@@ -402,13 +422,13 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
                 if (ylSumBlockNo > 0 && ylSumBlockNo == sumExecuted) {
                     ylSumBlockNo = 0;
                     sumExecuted = 0;
-                    eventSetAndClear(ref signalSaved_YurL);
+                    signalSaved_YurL.Set();
                 }
 
                 if (flSumBlockNo > 0 && flSumBlockNo == sumExecuted) {
                     flSumBlockNo = 0;
                     sumExecuted = 0;
-                    eventSetAndClear(ref signalSaved_FizL);
+                    signalSaved_FizL.Set();
                 }
             }
         }
