@@ -409,7 +409,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0,
               FillId = bkgr2FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)47,
+              NumberFormatId = (uint)cFormatMoneyFracEightID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
               {
