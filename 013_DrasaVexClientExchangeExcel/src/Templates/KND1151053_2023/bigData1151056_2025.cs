@@ -57,9 +57,9 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
                         // Column 0 is never filled, so it stays null, and index -1 at
                         // translateData42[0] is never read. For example, output column 12 takes
                         // source field translateData42[12] = 10.
-                        var fromI = i - 1;
+                        var fromI = translateData42[i];
                         if (fromI >= 0)
-                            res[i] = sourB[translateData42[i]];
+                            res[i] = sourB[fromI];
                     }
                 yield return res;
             }
