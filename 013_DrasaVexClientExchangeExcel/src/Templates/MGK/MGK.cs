@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.MGK {
         }
 
         // Only forms 727 and 728 create an importer; any other number leaves it null here.
-        if (импорт.formatIsValid()) {
+        if (импорт != null && импорт.formatIsValid()) {
           DialogSetting dlgSetting = new DialogSetting {
             xlFileName = Rp.fileNames.First(),
             OwnerForm = Rp.mainMenuForm,
@@ -61,14 +61,18 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.MGK {
             else
               FormatErrorMSG(Rp);
             } finally {
-               // The file stream and document are disposed only on this path, after the dialog was
-               // accepted.
+               // The file stream and document are disposed here after the dialog was accepted;
+               // the other paths dispose them below.
                fs.Dispose();
                doc.Dispose();
             }
           }
         }
 
+        if (res == null) {
+          fs.Dispose();
+          doc.Dispose();
+        }
       }
       return res;
     }
