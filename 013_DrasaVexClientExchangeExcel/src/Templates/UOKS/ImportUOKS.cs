@@ -103,11 +103,12 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.UOKS
                 clearParts(new[] { 4 });
 
             string shName = sheetDescriptors.First().Name;
-            // The chosen name must start with the sheet's name after both are normalized, so a
-            // sheet whose name is a prefix of the chosen one also matches, and the first match in
-            // workbook order wins. If nothing matches, sheet is null and the next line throws;
-            // under execImport the catch logs that and the result stays false.
-            Sheet sheet = xlSheets.OfType<Sheet>().FirstOrDefault(sh => normalizeSheetName(shName).StartsWith(normalizeSheetName(sh.Name)));
+            // A sheet whose normalized name equals the chosen one is preferred; otherwise the
+            // chosen name must start with the sheet's name after both are normalized, and the
+            // first match in workbook order wins. If nothing matches, sheet is null and the next
+            // line throws; under execImport the catch logs that and the result stays false.
+            Sheet sheet = xlSheets.OfType<Sheet>().FirstOrDefault(sh => normalizeSheetName(shName) == normalizeSheetName(sh.Name))
+                ?? xlSheets.OfType<Sheet>().FirstOrDefault(sh => normalizeSheetName(shName).StartsWith(normalizeSheetName(sh.Name)));
 
             // The lookup uses the matched sheet's name, not shName, and needs a descriptor with
             // exactly that name. First throws InvalidOperationException when there is none.
