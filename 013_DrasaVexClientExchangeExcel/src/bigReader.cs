@@ -376,28 +376,34 @@ namespace DrasaVex.Client.Exchange.Excel
             Task.Run(() =>
             {
                 DateTime start = DateTime.Now;
-                lsn.linStruct = getLinStruct(lsn.part_code, lsn.firstRowId, lsn.lastRowId);
-                TimeSpan ts = DateTime.Now - start;
-
-                lock (lock_ExtractData)
+                try
                 {
-                    ts_ExtractData += ts;
-                    Sum_Extracted += lsn.No;
+                    lsn.linStruct = getLinStruct(lsn.part_code, lsn.firstRowId, lsn.lastRowId);
                 }
-
-                // The slot is released before the block is queued, so the next fetch can start
-                // without waiting for the consumer.
-                semaphore_ExtractData.Release();
-
-                queueLinStructNo.queueAdd(lsn);
-                // Wakes the consumer so it checks the queue again for the block number it is
-                // waiting on.
-                signalCanDequeue.Set();
-
-                if (Sum_Extracted == Sum_ToExtract)
+                finally
                 {
-                    // Заказ реализован
-                    signal_ExtractData.Set();
+                    TimeSpan ts = DateTime.Now - start;
+
+                    lock (lock_ExtractData)
+                    {
+                        ts_ExtractData += ts;
+                        Sum_Extracted += lsn.No;
+                    }
+
+                    // The slot is released before the block is queued, so the next fetch can start
+                    // without waiting for the consumer.
+                    semaphore_ExtractData.Release();
+
+                    queueLinStructNo.queueAdd(lsn);
+                    // Wakes the consumer so it checks the queue again for the block number it is
+                    // waiting on.
+                    signalCanDequeue.Set();
+
+                    if (Sum_Extracted == Sum_ToExtract)
+                    {
+                        // Заказ реализован
+                        signal_ExtractData.Set();
+                    }
                 }
             });
 
@@ -425,15 +431,15 @@ namespace DrasaVex.Client.Exchange.Excel
                 int noTake = 1;
                 do
                 {
+                    // Reset before the take, so a Set that comes after the take is kept for the
+                    // WaitOne below.
+                    signalCanDequeue.Reset();
                     // Взять из очереди структурный блок №№ noTake
                     lsn = queueLinStructNo.queueTakeOrNull(noTake);
 
                     //В очереди нет элемента с номером noTake
                     if (null == lsn)
                     {
-                        // Reset then WaitOne. A Set that comes between the failed take and this
-                        // Reset is lost, so the consumer then depends on a later block's Set.
-                        signalCanDequeue.Reset();
                         // Заблокировать текущий поток ...
                         signalCanDequeue.WaitOne();
                         // Попробовать перепроверить, наверное в очереди есть
@@ -633,7 +639,7 @@ namespace DrasaVex.Client.Exchange.Excel
                 }
                 // The tallest nested table decides how many extra sheet rows this record takes.
                 if (maxTablesRowsCount < tableRowCount) maxTablesRowsCount = tableRowCount;
-                idx++;
+                if (0 == tableRowCount) idx++;
             }
 
             // Добавить дополнительные строки
