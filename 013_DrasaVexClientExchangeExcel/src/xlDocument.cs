@@ -47,9 +47,9 @@ namespace DrasaVex.Client.Exchange.Excel
 		/// <returns>Полное имя для создаваемого файла</returns>
 		public static string createDocName(string aDocName, string aDocNo)
 		{
-			// Spaces, including the ones around "№", become underscores. Only the title is cleaned
-			// of invalid characters; aDocNo is used as given.
-			return (validFileName(aDocName) + " № " + aDocNo).Replace(' ', '_');
+			// Spaces, including the ones around "№", become underscores. Both the title and aDocNo
+			// are cleaned of invalid characters.
+			return validFileName(aDocName + " № " + aDocNo).Replace(' ', '_');
 		}
 		public static string validFileName(string fileName)
 		{
@@ -324,8 +324,8 @@ namespace DrasaVex.Client.Exchange.Excel
 
 		/// <summary>
 		/// Sub-sheets after the first get " лист N" added, with N = subSheetNo + 1, so subSheetNo 1
-		/// gives "... лист 2". This suffix bypasses getSheetName, so it is neither checked for
-		/// uniqueness nor limited to 31 characters.
+		/// gives "... лист 2". The base name is cut so the result stays within 31 characters,
+		/// and a counter is added if the name is already taken.
 		/// </summary>
 		public infoXlSheet getNewLargeXlSheet(string sheetName, int subSheetNo = 0)
 		{
@@ -335,10 +335,22 @@ namespace DrasaVex.Client.Exchange.Excel
 			{
 				Id = xlDoc.WorkbookPart.GetIdOfPart(wsp),
 				SheetId = genSheetID(),
-				Name = subSheetNo == 0 ? sheetName : sheetName + " лист " + (subSheetNo + 1),
+				Name = subSheetNo == 0 ? sheetName : getSubSheetName(sheetName, " лист " + (subSheetNo + 1)),
 			};
 			sheets.AppendChild(sheet);
 			return new infoXlSheet(wsp, sheet);
+		}
+
+		private string getSubSheetName(string sheetName, string suffix)
+		{
+			string name = sheetName.Substring(0, Math.Min(sheetName.Length, 31 - suffix.Length)) + suffix;
+			for (int i = 1; shNames.Contains(name, StringComparer.OrdinalIgnoreCase); ++i)
+			{
+				string tail = suffix + "_" + i;
+				name = sheetName.Substring(0, Math.Min(sheetName.Length, 31 - tail.Length)) + tail;
+			}
+			shNames.Add(name);
+			return name;
 		}
 
 		private void newLargeXlSheet(SheetNfo nfo)
