@@ -324,7 +324,7 @@ namespace DrasaVex.Client.Exchange.Excel
 
         private uint getDataCellStyleIndex(B2Cell c)
         {
-            bool bold = c.Properties.FontStyle.Contains(FontStyle.Bold);
+            bool bold = null != c && c.Properties.FontStyle.Contains(FontStyle.Bold);
             if (null != c)
             {
                 // A null cell type, or one of "S" or "C" (including an empty type), is treated as
@@ -556,7 +556,7 @@ namespace DrasaVex.Client.Exchange.Excel
                 for (int i = (int)colStart; i <= colEnd; i++)
                 {
                     Column c = columns.ElementAt(i) as Column;
-                    colWidth += (float)c.Width;
+                    if (null != c.Width) colWidth += (float)c.Width;
                 }
 
                 int rowCount = 0;// высота равна высоте ячейки
