@@ -61,12 +61,25 @@ namespace DrasaVex.Client.ExternalComm.B2ApiPdf
         /// </summary>
         public async void ExportAndExecute(Guid docId)
         {
-            var strPathIn = B2TempDir.PrepareWorkingDir("apipdf", true);
             List<string> lstExportedFileNames;
 
-            using (WaitFormManager.Show("Подождите", "Идет выгрузка документа ..."))
+            try
             {
-                lstExportedFileNames = ExportFiles(docId, strPathIn);
+                var strPathIn = B2TempDir.PrepareWorkingDir("apipdf", true);
+
+                using (WaitFormManager.Show("Подождите", "Идет выгрузка документа ..."))
+                {
+                    lstExportedFileNames = ExportFiles(docId, strPathIn);
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.GetCurrentClassLogger().Error(ex);
+
+                XtraMessageBox.Show(string.Format("{0}: {1}", "Ошибка при выгрузке документа", ex.Message),
+                    Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+                return;
             }
 
             if (lstExportedFileNames == null || lstExportedFileNames.Count == 0)
