@@ -148,7 +148,7 @@ namespace DrasaVex.Client.ExternalComm.Eln
                     LnCode = row.LN_CODE,
                     Status = row.STATUS,
                     LnHash = row.LN_HASH,
-                    LnState = row.LN_HASH,
+                    LnState = row.LN_STATE,
                     RowNo = row.ROW_NO,
                     Errors = new List<ParsReestrResult.InfoRowError>()
                 };

@@ -69,6 +69,7 @@ namespace DrasaVex.Client.ExternalComm.ElnServiceReference
         public string ROW_NO { get; set; }
         public string LN_CODE { get; set; }
         public string LN_HASH { get; set; }
+        public string LN_STATE { get; set; }
         public int STATUS { get; set; }
         public INFO_ERROR[] ERRORS { get; set; }
     }
