@@ -250,7 +250,7 @@ namespace DrasaVex.Client.ExternalComm.FatcaContainer
 
 					XmlWriter xw = null;
 					var date = "";
-					date = (DateTime.Now).ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ssZ");
+					date = (DateTime.UtcNow).ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ssZ");
 					{
 						XmlWriterSettings xset = new XmlWriterSettings();
 						xset.Indent = true;
@@ -583,13 +583,8 @@ namespace DrasaVex.Client.ExternalComm.FatcaContainer
             #region INITIALIZATION
             // An absent or non-XML path leaves the file box empty. Only ".xml" and ".XML" are
             // accepted, so other casings are skipped.
-            if (!File.Exists(_xmlPath))
-            {
-                return;
-            }
-
             var ext = Path.GetExtension(_xmlPath);
-            if (ext == ".xml" || ext == ".XML")
+            if (File.Exists(_xmlPath) && (ext == ".xml" || ext == ".XML"))
             {
                 txtXmlFile.Text = _xmlPath;
                 btnReportFileView.Enabled = true;
