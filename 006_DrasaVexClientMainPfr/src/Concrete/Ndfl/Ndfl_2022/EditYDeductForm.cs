@@ -171,11 +171,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
           OiDialogs.ErrorMsgBox("Необходимо указать сумму вычета.", this.Text);
           return false;
           }
-        // A duplicate counts only when ThisItem is set and is a different instance; a null
-        // ThisItem skips the check entirely, and a null AllItems throws.
+        // A duplicate is any other instance with the code (a new deduction has a null ThisItem,
+        // so every match counts); a null AllItems throws.
         foreach (var wItem in fRecord.AllItems)
           {
-          if (wItem.DeductID == fRecord.DeductID && fRecord.ThisItem != null && !ReferenceEquals(fRecord.ThisItem, wItem))
+          if (wItem.DeductID == fRecord.DeductID && !ReferenceEquals(fRecord.ThisItem, wItem))
             {
             OiDialogs.ErrorMsgBox("Вычет с таким кодом уже присутствует в списке вычетов.", this.Text);
             return false;
