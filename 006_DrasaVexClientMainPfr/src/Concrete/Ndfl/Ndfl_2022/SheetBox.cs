@@ -35,6 +35,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
   internal class SheetBox : SheetBox_Base
   {
     private RootRec RootRecord;
+    // запись, к событиям доходов и вычетов которой мы подцеплены
+    private SheetRec fSubscribedRecord;
     private bool fRecalcTaxesInProgress;
     private int fKbkYear;
 
@@ -94,9 +96,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
       if ( RootRecord != null ) {
         RootRecord.PropertyChanged -= OnRootPropertyChanged;
       }
-      if ( Record != null ) {
-        Record.StructuredIncomes.OnChanged -= OnStructuredIncomesChanged;
-        Record.YDeducts.OnOiListChanged -= OnYDeductsChanged;
+      if ( fSubscribedRecord != null ) {
+        fSubscribedRecord.StructuredIncomes.OnChanged -= OnStructuredIncomesChanged;
+        fSubscribedRecord.YDeducts.OnOiListChanged -= OnYDeductsChanged;
       }
 
 
@@ -127,9 +129,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
       if ( RootRecord != null ) {
         RootRecord.PropertyChanged += OnRootPropertyChanged;
       }
-      if ( Record != null ) {
-        Record.StructuredIncomes.OnChanged += OnStructuredIncomesChanged;
-        Record.YDeducts.OnOiListChanged += OnYDeductsChanged;
+      fSubscribedRecord = aValue;
+      if ( fSubscribedRecord != null ) {
+        fSubscribedRecord.StructuredIncomes.OnChanged += OnStructuredIncomesChanged;
+        fSubscribedRecord.YDeducts.OnOiListChanged += OnYDeductsChanged;
       }
 
 
