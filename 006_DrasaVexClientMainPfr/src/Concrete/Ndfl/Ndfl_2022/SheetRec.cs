@@ -410,12 +410,12 @@ internal class SheetRec : SDChildRecord<SheetRec>, IFieldsHasheable
   }
 
   /// <summary>
-  /// Matches deductions of the category whose deduction ID does not require a notification.
+  /// Matches deductions of the category whose deduction ID requires a notification.
   /// </summary>
   public bool HasYDeductsWithCategoryAndRequiringNotification( EnNdflYDeductCategory aCategory )
   {
     Int32 vTargetCategory = (Int32) aCategory;
-    return this.YDeducts.Any( x => { return x.Category == vTargetCategory && !NdflDicts.IsYearDeductRequireNotification( x.DeductID ); } );
+    return this.YDeducts.Any( x => { return x.Category == vTargetCategory && NdflDicts.IsYearDeductRequireNotification( x.DeductID ); } );
   }
 
   /// <summary>
