@@ -155,7 +155,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
         int lIncomeId = storage.GetInt(GetContextKey() + "_IncomeID", 0);
         // Setting EditValue raises EditValueChanged, which rebuilds the deducts dictionary and
         // prunes Record.Deducts; the saved deducts are loaded only after that, so they replace
-        // whatever survived.
+        // whatever survived and are pruned by the call below.
         if (lIncomeId != 0)
           theIncomeCode.EditValue = lIncomeId;
         
@@ -167,6 +167,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
         foreach (int lDeductId in lDeductIDs)
           Record.Deducts.Add(new AddIncomesParams.TDeduct {ID = lDeductId});
       }
+      RefreshDeductsDict();
       
       UnlockRefresh();
     }
