@@ -170,8 +170,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024 {
 				int lIncomeID = lSettings.GetInt(GetContextKey() + "_IncomeID", 0);
 				if (lIncomeID != 0) {
 					// Setting EditValue raises EditValueChanged, which runs RefreshDeductsDict
-					// against Record.Deducts. The deducts restored just below are then not
-					// filtered by that call.
+					// against Record.Deducts. The deducts restored just below are filtered by
+					// the call after them.
 					theIncomeCode.EditValue = lIncomeID;
 				}
 
@@ -187,6 +187,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024 {
 					Record.Deducts.Add(new AddIncomesParams.TDeduct {ID = lID});
 				}
 			}
+			RefreshDeductsDict();
 			UnlockRefresh();
 		}
 
