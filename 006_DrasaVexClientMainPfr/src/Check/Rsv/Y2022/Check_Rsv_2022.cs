@@ -442,11 +442,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
 				}
 				else
 				{
-					// A zero (or near-zero) rate resets the accumulated 22% tax and the past base,
-					// so everything gathered for earlier records of this person is dropped from
-					// both yearly-limit checks.
-					tot_base_cat_22 = 0;
-					tot_basepast = 0;
+					// A zero (or near-zero) rate adds nothing to the 22% totals.
+					tot_base_cat_22 = RoundToCents(tot_base_cat_22);
+					tot_taxpast_cat_22 = RoundToCents(tot_taxpast_cat_22);
 				}
 
 				// Each record with a non-zero rate adds one cent of slack to the yearly tax-limit
