@@ -450,8 +450,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                 }
                 else
                 {
-                    lSumTopEstimate = 0;
-                    lSumBasePast = 0;
+                    // A zero-rate category adds nothing to the estimate-rate totals.
+                    lSumTopEstimate = RoundToCents(lSumTopEstimate);
+                    lSumTopEstimatePast = RoundToCents(lSumTopEstimatePast);
                 }
 
                 // Only categories with a non-zero rate add their one-cent rounding allowance to
