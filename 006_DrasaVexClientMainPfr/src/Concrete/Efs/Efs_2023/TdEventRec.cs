@@ -371,7 +371,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         { case EnWjDismBaseType.WorkCodex: { strref = "ТК"; } break; case EnWjDismBaseType.Other: { if (Stuff.XLength(DismBasisName) > 6) strref = Stuff.Left(DismBasisName, 6) + "…"; else strref = DismBasisName; } break; }
         // A stored reason code wins over one rebuilt from the article, part, paragraph,
         // subparagraph and indent fields; the free-text reason follows.
-        strref = Stuff.Combine(strref, " ", Stuff.NotNullOrEmpty(DismReasonCode) ? DismReasonCode : BuildDismReasonCode(), DismReason);
+        strref = Stuff.Combine(strref, " ", Stuff.NotNullOrEmpty(DismReasonCode) ? DismReasonCode : BuildDismReasonCode(true), DismReason);
         // When nothing but the "ТК" prefix came out of the combination, the column shows nothing
         // rather than a bare prefix.
         if (strref == "ТК")
