@@ -271,6 +271,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023
             this.theListView.OptionsView.ShowGroupPanel = false;
             this.theListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.Standard;
             this.theListView.CellMerge += new DevExpress.XtraGrid.Views.Grid.CellMergeEventHandler(this.theListView_CellMerge);
+            this.theListView.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.theListView_RowClick);
+            this.theListView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.theListView_PopupMenuShowing);
             // 
             // gridBand1
             // 
