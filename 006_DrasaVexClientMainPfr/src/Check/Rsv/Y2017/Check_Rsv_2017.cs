@@ -500,7 +500,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
 				{
 					rec = new CalcRec();
 					rec.Code = mainRec.Code;
-					fMainRecs3.Add(rec.Code, rec);
+					fMainRecs3.Add(rec.Code ?? "", rec);
 				}
 
 				// The running totals are rounded to cents after every addition. This keeps the
@@ -532,7 +532,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
 				{
 					rec = new CalcRec();
 					rec.Code = addRec.Code;
-					fAddRecs3.Add(rec.Code, rec);
+					fAddRecs3.Add(rec.Code ?? "", rec);
 				}
 
 				rec.Fees1 = RoundToCents(rec.Fees1 + addRec.Fees1);
