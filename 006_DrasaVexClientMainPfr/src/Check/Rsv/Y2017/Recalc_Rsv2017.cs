@@ -154,7 +154,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
                     if (lRec == null)
                     {
                         lRec = new CalcRec() { Code = lMainRec.Code };
-                        this.fMainRecs3.Add(lRec.Code, lRec);
+                        this.fMainRecs3.Add(lRec.Code ?? "", lRec);
                     }
                     // Each addition is rounded to two places, so the totals match a sum of rounded
                     // amounts instead of one rounded sum.
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
                     if (lRec == null)
                     {
                         lRec = new CalcRec() { Code = lAddRec.Code };
-                        this.fAddRecs3.Add(lRec.Code, lRec);
+                        this.fAddRecs3.Add(lRec.Code ?? "", lRec);
                     }
                     lRec.Fees1 = RoundToCents(lRec.Fees1 + lAddRec.Fees1);
                     lRec.Fees2 = RoundToCents(lRec.Fees2 + lAddRec.Fees2);
