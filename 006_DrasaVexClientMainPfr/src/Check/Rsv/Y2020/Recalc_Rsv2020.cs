@@ -234,7 +234,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
               {
                 aRec = new CalcRec();
                 aRec.Code = aMainRec.Code;
-                fMainRecs3.Add(aRec.Code, aRec);
+                fMainRecs3.Add(aRec.Code ?? "", aRec);
               }
               // Each field is rounded to cents after every addition, so the running total never
               // holds more than two decimals.
@@ -259,7 +259,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
               {
                 aRec = new CalcRec();
                 aRec.Code = aAddRec.Code;
-                fAddRecs3.Add(aRec.Code, aRec);
+                fAddRecs3.Add(aRec.Code ?? "", aRec);
               }
               aRec.Fees1 = RoundToCents(aRec.Fees1 + aAddRec.Fees1);
               aRec.Fees2 = RoundToCents(aRec.Fees2 + aAddRec.Fees2);
