@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
 				{
 					crec = new CalcRec();
 					crec.Code = mrec.Code;
-					fMainRecs3.Add(crec.Code, crec);
+					fMainRecs3.Add(crec.Code ?? "", crec);
 				}
 
 				// Each addition is rounded to kopecks so that the running totals don't drift from
@@ -295,7 +295,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
 				{
 					crec = new CalcRec();
 					crec.Code = arec.Code;
-					fAddRecs3.Add(crec.Code, crec);
+					fAddRecs3.Add(crec.Code ?? "", crec);
 				}
 
 				crec.Fees1 = RoundToCents(crec.Fees1 + arec.Fees1);
