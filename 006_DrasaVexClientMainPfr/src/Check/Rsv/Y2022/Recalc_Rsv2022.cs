@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
             {
               theRec = new CalcRec();
               theRec.Code = theMainRec.Code;
-              fMainRecs3.Add(theRec.Code, theRec);
+              fMainRecs3.Add(theRec.Code ?? "", theRec);
             }
             // Each addition is rounded to cents, so the totals stay at two decimals however many
             // records are added.
@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
             {
               theRec = new CalcRec();
               theRec.Code = theAddRec.Code;
-              fAddRecs3.Add(theRec.Code, theRec);
+              fAddRecs3.Add(theRec.Code ?? "", theRec);
             }
             theRec.Fees1 = RoundToCents(theRec.Fees1 + theAddRec.Fees1);
             theRec.Fees2 = RoundToCents(theRec.Fees2 + theAddRec.Fees2);
