@@ -271,7 +271,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                 {
                     lSummaryRec = new CalcRec();
                     lSummaryRec.Code = lRec.Code;
-                    fMainRecs3.Add(lSummaryRec.Code, lSummaryRec);
+                    fMainRecs3.Add(lSummaryRec.Code ?? "", lSummaryRec);
                 }
 
                 // Each addition is rounded to cents, so the totals stay in whole cents however
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                 {
                     lSummaryRec = new CalcRec();
                     lSummaryRec.Code = lRec.Code;
-                    fAddRecs3.Add(lSummaryRec.Code, lSummaryRec);
+                    fAddRecs3.Add(lSummaryRec.Code ?? "", lSummaryRec);
                 }
 
                 lSummaryRec.Fees1 = RoundToCents(lSummaryRec.Fees1 + lRec.Fees1);
