@@ -259,7 +259,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 							{
 								xRec3 = new CalcRec();
 								xRec3.Code = xRaz3Rec.Code;
-								fMainRecs3.Add(xRec3.Code, xRec3);
+								fMainRecs3.Add(xRec3.Code ?? "", xRec3);
 							}
 
 							xRec3.Fees1 = RoundToCents(xRec3.Fees1 + xRaz3Rec.Fees1);
@@ -287,7 +287,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 							{
 								xRec3 = new CalcRec();
 								xRec3.Code = xRaz3Rec.Code;
-								fAddRecs3.Add(xRec3.Code, xRec3);
+								fAddRecs3.Add(xRec3.Code ?? "", xRec3);
 							}
 
 							xRec3.Fees1 = RoundToCents(xRec3.Fees1 + xRaz3Rec.Fees1);
