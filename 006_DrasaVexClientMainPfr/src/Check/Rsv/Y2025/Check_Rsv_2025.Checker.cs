@@ -207,7 +207,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 if (rrec == null) {
                     rrec = new CalcRec();
                     rrec.Code = mr.Code;
-                    fMainRecs3.Add(rrec.Code, rrec);
+                    fMainRecs3.Add(rrec.Code ?? "", rrec);
                 }
 
                 rrec.Fees1 = RoundToCents(rrec.Fees1 + mr.Fees1);
@@ -231,7 +231,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 if (rrec == null) {
                     rrec = new CalcRec();
                     rrec.Code = ar.Code;
-                    fAddRecs3.Add(rrec.Code, rrec);
+                    fAddRecs3.Add(rrec.Code ?? "", rrec);
                 }
 
                 rrec.Fees1 = RoundToCents(rrec.Fees1 + ar.Fees1);
