@@ -231,7 +231,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
 							vItem = fMainRecs3.GetValueDef(vMainRec.Code);
 							if (vItem == null) {
 								vItem = new CalcRec() { Code = vMainRec.Code };
-								fMainRecs3.Add(vItem.Code, vItem);
+								fMainRecs3.Add(vItem.Code ?? "", vItem);
 							}
 	
 							// Each addition is rounded to cents, so the totals never carry more
@@ -262,7 +262,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
 							vItem = fAddRecs3.GetValueDef(vAddRec.Code);
 							if (vItem == null) {
 								vItem = new CalcRec() { Code = vAddRec.Code };
-								fAddRecs3.Add(vItem.Code, vItem);
+								fAddRecs3.Add(vItem.Code ?? "", vItem);
 							}
 	
 							vItem.Fees1 = RoundToCents(vItem.Fees1 + vAddRec.Fees1);
