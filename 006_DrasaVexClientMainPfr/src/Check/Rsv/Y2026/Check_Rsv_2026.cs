@@ -321,7 +321,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
                 if (xPeriodSum == null) {
                     xPeriodSum = new CalcRec();
                     xPeriodSum.Code = xRateRec.Code;
-                    fMainRecs3.Add(xPeriodSum.Code, xPeriodSum);
+                    fMainRecs3.Add(xPeriodSum.Code ?? "", xPeriodSum);
                 }
                 xPeriodSum.Fees1 = RoundToCents(xPeriodSum.Fees1 + xRateRec.EfFees1);
                 xPeriodSum.Fees2 = RoundToCents(xPeriodSum.Fees2 + xRateRec.EfFees2);
@@ -345,7 +345,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
                 if (xPeriodSum == null) {
                     xPeriodSum = new CalcRec();
                     xPeriodSum.Code = xRateRec.Code;
-                    fAddRecs3.Add(xPeriodSum.Code, xPeriodSum);
+                    fAddRecs3.Add(xPeriodSum.Code ?? "", xPeriodSum);
                 }
                 xPeriodSum.Fees1 = RoundToCents(xPeriodSum.Fees1 + xRateRec.EfFees1);
                 xPeriodSum.Fees2 = RoundToCents(xPeriodSum.Fees2 + xRateRec.EfFees2);
