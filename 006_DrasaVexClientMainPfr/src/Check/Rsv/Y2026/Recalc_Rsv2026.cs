@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
             if (vRec == null) {
               vRec = new CalcRec();
               vRec.Code = vMainRec.Code;
-              fMainRecs3.Add(vRec.Code, vRec);
+              fMainRecs3.Add(vRec.Code ?? "", vRec);
             }
 
             // Each addition is rounded to two decimals, so the running totals never carry more
@@ -283,7 +283,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
             if (vRec == null) {
               vRec = new CalcRec();
               vRec.Code = vAddRec.Code;
-              fAddRecs3.Add(vRec.Code, vRec);
+              fAddRecs3.Add(vRec.Code ?? "", vRec);
             }
 
             vRec.Fees1 = RoundToCents(vRec.Fees1 + vAddRec.Fees1);
