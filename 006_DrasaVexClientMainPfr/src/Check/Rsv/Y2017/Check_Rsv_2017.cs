@@ -658,7 +658,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
 					tax31Sum     = RoundToCents(tax31Sum + mainRec.Tax1 + mainRec.Tax2 + mainRec.Tax3);
 					tax32Sum     = RoundToCents(tax32Sum + mainRec.TaxPast);
 				}
-				else   // условно пересчитываем взносы на тариф 22%
+				else if(mainRate > 0.0001m)   // условно пересчитываем взносы на тариф 22%
 				{
 					// The category's tax is rescaled as tax * 0.22 / rate. For example, 1 000.00
 					// charged at 10% counts as 2 200.00. This step divides by mainRate, so it
