@@ -55,9 +55,16 @@ namespace DrasaVex.CoreLib
 				{
 					store = XDocument.Load(fileName);
 				}
-				catch
+				catch (System.Xml.XmlException)
 				{
 					store = null;
+				}
+				catch
+				{
+					// The file could not be read (e.g. locked): the defaults are used and the file
+					// is not written over.
+					store = null;
+					fileName = "";
 				}
 			}
 			if (store == null)
@@ -70,7 +77,8 @@ namespace DrasaVex.CoreLib
 
 		public void Save()
 		{
-			fStore.Save(fFileName);
+			if (fFileName.NotNullOrEmpty())
+				fStore.Save(fFileName);
 			fModified = false;
 		}
 
