@@ -26,7 +26,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
 			dynamic Summ = EvalExpression(Value);
 			// An empty amount is treated as zero so that the conversion to float receives a
 			// number.
-			if (Summ == "")
+			if (Summ is string && Summ == "")
 			{
 				Summ = "0";
 			}

@@ -29,6 +29,14 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void EvaluatorSpellsAnAmountInWords()
+        {
+            var ev = WithVariables();
+            Assert.Equal("Двадцать два рубля 50 копеек", (string)ev.ExecuteAlgoritm("SummPropis(22.5)"));
+            Assert.Equal("Двадцать один рубль 03 копейки", (string)ev.ExecuteAlgoritm("SummPropis(21.03)"));
+        }
+
+        [Fact]
         public void EvaluatorReportsAMissingBracket()
         {
             var error = Assert.ThrowsAny<Exception>(() => (object)WithVariables().ExecuteAlgoritm("Сумма*(2+"));
