@@ -23,9 +23,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
             // param2 unused here.
             Razbor(tmp, out param1, out param2, out param3, new string[] { ",", ";" });
             Expres = EvalExpression(param1);
-            // Expres is dynamic, so this test binds at run time; a non-string result would fail
-            // the string.IsNullOrEmpty overload.
-            if (!string.IsNullOrEmpty(Expres))
+            // Expres is dynamic, so it is turned into text first: a number is formatted, not
+            // refused by the string.IsNullOrEmpty overload.
+            if (!string.IsNullOrEmpty(Convert.ToString(Expres)))
             {
                 typ = Type.GetTypeCode(Expres.GetType());
                 switch (typ)
