@@ -167,6 +167,15 @@ namespace DrasaVex.Tests
                 return id;
             }
 
+            /// <summary>The SZV-M title sheet as its editor saves it: a supplementing form for the typed year and month.</summary>
+            public void SzvMTitle(Guid docId, int year, int month)
+            {
+                var ctx = PfrDocContextProvider.GetDocContext(docId);
+                var title = (Client.Main.Pfr.Concrete.SzvM.SzvMOpt_2016.RootRec)ctx.GetSpecialSubdocForEditing("static", PfrSubDocType.SzvMSpVyp);
+                title.CorrType = PfrCorrType.Additional; title.CorrYear = year; title.CorrMonth = month;
+                ctx.SetSpecialSubdoc("static", PfrSubDocType.SzvMSpVyp, title);
+            }
+
             /// <summary>The columns the person dictionary's dialog (PfrPersonsListForm2) reads from the tax payer's person list.</summary>
             public string PersonListColumns() =>
                 string.Join("|", DrasaVex.Domain.Queries.WcfPfrPersonQueries.GetPfrPersonsInfoList_Solo(Guid.NewGuid()).Columns.Select(c => c.Name));
@@ -251,6 +260,17 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void SzvMCheckReportsAMonthOutOfRangeOnTheTitleSheet()
+        {
+            var seed = d.Server.SeedPfr("623", 2026, 7);
+            var id = d.Client.MakeDoc(seed, new[] { "Петров", "Пётр", "112-233-445 95", "" });
+            d.Client.SzvMTitle(id, 2026, 13);   // the month's spin edit takes any number
+            var errors = d.Client.Check(id);
+            Assert.True(errors.Length == 1, string.Join("\n", errors));
+            Assert.Contains("Месяц отчетного периода должен быть в пределах от 1 до 12.", errors[0]);
+        }
+
+        [Fact]
         public void NdflCheckFindsAMissingBirthDateAndPassesACompletePerson()
         {
             var seed = d.Server.SeedPfr("605", 2026, 12);
@@ -264,6 +284,66 @@ namespace DrasaVex.Tests
             var export = d.Client.Export(good);
             Assert.True(export.Length == 1, string.Join("\n", export));
             Assert.StartsWith("error|Для выгрузки требуется лицензия", export[0]);
+        }
+
+        [Fact]
+        public void Ndfl2015CertificatesOfOtherAddressesAreNoFullCopies()
+        {
+            // The 2-NDFL merge deletes all but one of the certificates of one hash as full copies.
+            string Hash(string city)
+            {
+                var rec = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015.RootRec { Surname = "Сидоров", Name = "Сидор", Inn = "500100732259" };
+                rec.RusAddress.CustomAddress.City = city;
+                return rec.GetHash();
+            }
+            Assert.Equal(Hash("Москва"), Hash("Москва"));
+            Assert.NotEqual(Hash("Москва"), Hash("Тверь"));
+        }
+
+        [Fact]
+        public void NdflSocialDeductionsAskForTheirNotificationBut326And327()
+        {
+            bool Asks(int deductId)
+            {
+                var sheet = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015.SheetRec();
+                sheet.YDeducts.Add(new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015.YDeductRec { DeductID = deductId });
+                return sheet.HasYDeductsWithCategoryAndRequiringNotification(EnNdflYDeductCategory.Social);
+            }
+            Assert.True(Asks(320));
+            Assert.False(Asks(326));
+            Assert.False(Asks(104));   // a standard deduction
+        }
+
+        /// <summary>The editor's lists tell their own listeners (the NDFL sheet recalculates its taxes on OnOiListChanged) of a batch change too.</summary>
+        [Fact]
+        public void ABatchRemovalFromAListTellsItsListeners()
+        {
+            var deducts = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022.SheetRec().YDeducts;
+            deducts.SetCount(2);
+            var told = 0;
+            deducts.OnOiListChanged += (s, e) => told++;
+            deducts.RemoveAll(x => true);
+            Assert.Equal(1, told);
+        }
+
+        /// <summary>The tax-service files' ФИО as the exporters write it (wfRRN): surname and name always, no empty patronymic.</summary>
+        [Fact]
+        public void TheFioNodeLeavesOutAnEmptyPatronymic()
+        {
+            Assert.Equal("<ФИО Фамилия=\"Иванов\" Имя=\"\"/>", new FioWriter().Write("Иванов", "", ""));
+        }
+
+        class FioWriter : PfrExportBase
+        {
+            protected override void DoExport() { }
+
+            public string Write(string surname, string name, string patronymic)
+            {
+                fXml = DrasaVex.CoreLib.Xml.XmlFormer.CreateForMemoryWriting();
+                WriteFioForImns(surname, name, patronymic, EnWriteFio.wfRRN);
+                fXml.EndXml();
+                return fXml.StringContent().Trim();
+            }
         }
     }
 }
