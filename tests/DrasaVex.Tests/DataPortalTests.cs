@@ -18,6 +18,9 @@ using DrasaVex.Domain.NavigatorReportStreamDetails.Criteria;
 using DrasaVex.Domain.NavigatorReportStreamDetails.Info;
 using DrasaVex.Domain.StateAgencyOffice.Info;
 using DrasaVex.Domain.Favorite.Edit;
+using DrasaVex.Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Command;
+using DrasaVex.Domain.BusinessFuncs.ImportBranchProp.ImpBranchPropStream.Edit;
+using DrasaVex.Domain.StateAgencyOffice.Criteria;
 using DrasaVex.Domain.NavigationTreeItem.Criteria;
 using DrasaVex.Domain.NavigationTreeItem.Edit;
 using DrasaVex.Domain.NavigatorReportSlot.Criteria;
@@ -383,6 +386,38 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>
+            /// The branch wizard's merge (ImpBranchPropStreamWzrd.MergeReportStreams) of a workbook's rows with the tax payer's
+            /// streams that BeforeImpStreamCommand lists: a row of an existing stream without a second office, a row with a new KPP.
+            /// </summary>
+            public string[] BranchStreamMerge(string inn)
+            {
+                var ids = Seed(inn);
+                var rs = ReportStreamEdit.NewReportStream(ids[0]);
+                rs.ReportStreamTypeValue = ReportStreamType.BS;
+                rs.DeliveryKpp = "775543001";
+                rs.ReceiverId = ids[1];
+                rs.ReportStreamShortName = "Филиал " + inn;
+                rs.Save();
+                var desktop = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
+                var wizard = desktop.GetType("DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.ImpBranchPropStreamWzrd", true);
+                var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+                wizard.GetField("_receivers", flags).SetValue(null, DataPortal.Fetch<StateAgencyOfficeInfoList>(new ShortStateAgencyTypeCriteria(StateAgencyType.Fts)));
+                var rowType = desktop.GetType("DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.Excel.XlReportStream", true);
+                var rows = Array.CreateInstance(rowType, 2);
+                foreach (var (i, kpp) in new[] { (0, "775543001"), (1, "775643001") })
+                {
+                    var row = Activator.CreateInstance(rowType);
+                    rowType.GetProperty("Kpp").SetValue(row, kpp);
+                    rowType.GetProperty("ReceiverCode").SetValue(row, "7701");
+                    rows.SetValue(row, i);
+                }
+                var merged = (ImpBranchPropStreamEditList)wizard.GetMethod("MergeReportStreams", flags).Invoke(null, new object[] { rows, BeforeImpStreamCommand.Execute(ids[0]).Result });
+                DeleteTaxPayerCommand.Execute(ids[0]);
+                Unseed(ids);
+                return merged.Select(m => m.Action + " " + m.ReportStreamName).ToArray();
+            }
+
             public void DropStream(Guid[] ids)
             {
                 DeleteTaxPayerCommand.Execute(ids[1]);
@@ -593,6 +628,15 @@ namespace DrasaVex.Tests
             Assert.Equal("1", r[2]);                                              // Create() without criteria, then Save inserts
             Assert.NotEqual("0", r[3]);                                           // the catalogue gives the new stream its years
             Assert.Equal(NavigatorItemType.Address, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[4]));   // the year row's type is the double-click's year case
+        }
+
+        [Fact]
+        public void BranchStreamImportMeetsAnOrdinaryPayersExistingStreamAndCreatesANewKpps()
+        {
+            var r = d.Server.BranchStreamMerge("75" + DateTime.Now.Ticks % 100000000);
+            Assert.Equal(ScatterStreamAction.Replace, (ScatterStreamAction)Enum.Parse(typeof(ScatterStreamAction), r[0].Split(' ')[0]));
+            Assert.Contains("Филиал", r[0]);
+            Assert.Equal(ScatterStreamAction.Create + " ", r[1]);
         }
 
         [Fact]

@@ -462,13 +462,13 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                     // The first lookup matches an existing set by KPP, the primary receiver code
                     // and a non-empty location receiver equal to this row's one. With no match,
                     // the second lookup takes a set that has no location receiver and whose
-                    // primary code equals this row's location receiver. So a row carrying codes A
-                    // (primary) and B (location) can match a stored set coded A+B, or a stored
-                    // single-code set coded B.
+                    // primary code equals this row's location receiver, or its own code where it
+                    // has none. So a row carrying codes A (primary) and B (location) can match a
+                    // stored set coded A+B, or a stored single-code set coded B.
                     var stream = streams.FirstOrDefault(rs => rs.NewBranchKpp == rec.Kpp && rs.NewReceiverCode == item.EffectiveReceiverCode && !string.IsNullOrEmpty(rs.ReceiverByLocation) && rs.ReceiverByLocation == item.ReceiverByLocation);
                     if (stream == null)
                     {
-                        stream = streams.FirstOrDefault(rs => rs.NewBranchKpp == rec.Kpp && string.IsNullOrEmpty(rs.ReceiverByLocation) && rs.NewReceiverCode == item.ReceiverByLocation);
+                        stream = streams.FirstOrDefault(rs => rs.NewBranchKpp == rec.Kpp && string.IsNullOrEmpty(rs.ReceiverByLocation) && rs.NewReceiverCode == (string.IsNullOrEmpty(item.ReceiverByLocation) ? item.EffectiveReceiverCode : item.ReceiverByLocation));
                     }
                     if (stream == null)
                     {
