@@ -34,6 +34,7 @@ namespace DrasaVex.Tests
             var ev = WithVariables();
             Assert.Equal("Двадцать два рубля 50 копеек", (string)ev.ExecuteAlgoritm("SummPropis(22.5)"));
             Assert.Equal("Двадцать один рубль 03 копейки", (string)ev.ExecuteAlgoritm("SummPropis(21.03)"));
+            Assert.Equal("Два миллиона одна тысяча десять рублей 00 копеек", (string)ev.ExecuteAlgoritm("SummPropis(2001010)"));
         }
 
         [Fact]
