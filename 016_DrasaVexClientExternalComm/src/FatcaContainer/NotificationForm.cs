@@ -96,7 +96,14 @@ namespace DrasaVex.Client.ExternalComm.FatcaContainer
                     txbNotifyReceiverCert.Text = string.Empty;
                     txtNotificationFolder.Text = string.Empty;
                     btnNotifyCert.Enabled = false;
-                    DeserializeNotification();
+                    try
+                    {
+                        DeserializeNotification();
+                    }
+                    catch (Exception ex)
+                    {
+                        ex.DisplayException(this.Text, _logger, "Ошибка при чтении уведомления по FATCA.");
+                    }
                 }
 
             }
