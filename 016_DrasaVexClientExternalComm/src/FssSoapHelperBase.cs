@@ -32,8 +32,7 @@ namespace DrasaVex.Client.ExternalComm
             public const string Oc = @"http://ws.fss.ru/services/okvedconfirm";
         }
         /// <summary>
-        /// The key transport algorithm URI is fixed to the 2001 variant whichever certificate is
-        /// passed in.
+        /// The key transport algorithm URI of the 2001 variant.
         /// </summary>
         private const string XmlEncGostKeyTransportUrl = @"urn:ietf:params:xml:ns:cpxmlsec:algorithms:transport-gost2001";
 
@@ -221,7 +220,7 @@ namespace DrasaVex.Client.ExternalComm
                     var encryptedKey = new EncryptedKey
                     {
                         CipherData = new CipherData(encryptedSymmetricKey),
-                        EncryptionMethod = new EncryptionMethod(XmlEncGostKeyTransportUrl)
+                        EncryptionMethod = new EncryptionMethod(publicKey.KeyExchangeAlgorithm ?? XmlEncGostKeyTransportUrl)
                     };
                     encryptedKey.KeyInfo.AddClause(
                         new KeyInfoX509Data(myCert));
@@ -259,9 +258,9 @@ namespace DrasaVex.Client.ExternalComm
             manager.AddNamespace("xenc", XmlNs.Xenc);
             var nodes = xmlDoc.SelectNodes("//xenc:EncryptedData", manager);
 
-            // SelectNodes returns an empty list rather than null, so a reply with no encrypted
-            // data still reaches the Envelope[1] lookup below.
-            if (nodes == null)
+            // SelectNodes returns an empty list rather than null, so an empty list is treated as
+            // a reply with no encrypted data.
+            if (nodes == null || nodes.Count == 0)
             {
                 return xmlDoc.OuterXml;
             }
