@@ -98,6 +98,8 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 				if(!_docId.HasValue || _docId != value )
 				{
 					_docId = value;
+					_di = null;
+					kv = null;
 					if(SimpleDC)
 					{
 						initSimpleDocContainer ();
@@ -254,7 +256,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 		{
 			var x = dynContainer.GetAllElementsOfReport (this._ReportID).FirstOrDefault (dc => SheetKey.Equals (dc.SheetKey));
 			
-			return x.GetDynamicsList ();
+			return x == null ? new List<int> () : x.GetDynamicsList ();
 		}
 
 		public static string cellKeyTorowKey (string cellKey)
