@@ -297,6 +297,7 @@ namespace DrasaVex.Client.Desktop
                 if (txt_end == 0)
                 {
                     txt_end = str.instr(str_begin + 1, json_text, "}");
+                    if (txt_end > 0) { txt_end = txt_end - 1; }
                 }
             }
             json_txt = str.mid(json_text, str_begin, txt_end - str_begin + 1);
@@ -339,7 +340,7 @@ namespace DrasaVex.Client.Desktop
                             "len(kondc_guid)=73 and id in " +
                             "(select object_id1 from B2N_EVENT_LOG where " +
                             "b2n_document.id=B2N_EVENT_LOG.OBJECT_ID1 and " +
-                            "host_info='" + host_info + "' and event_type='28' and kon_status='2' or event_type='26' and KON_STATUS in (6,7,8,10,15,18)) " +
+                            "host_info='" + host_info + "' and (event_type='28' and kon_status='2' or event_type='26' and KON_STATUS in (6,7,8,10,15,18))) " +
                             "order by kon_status, signing_date desc";
                 SelectCommand.Execute(sq, out ArrayList out_id, out ArrayList out_num, out ArrayList out_date, out ArrayList out_name);
                 if (out_id.Count > 0)
