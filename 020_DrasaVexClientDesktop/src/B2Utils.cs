@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Desktop
                         var memStream = new System.IO.MemoryStream();
                         // Reads one byte at a time until the stream ends or the buffer passes the
                         // announced ContentLength.
-                        while (pos != -1 & memStream.Length <= pos1)
+                        while (pos != -1 & (pos1 < 0 | memStream.Length <= pos1))
                         {
                             pos = stream.ReadByte();
                             if (pos >= 0) memStream.WriteByte((byte)pos);
@@ -369,6 +369,7 @@ namespace DrasaVex.Client.Desktop
             GZipStream gs = new GZipStream(fi, CompressionMode.Decompress);
             // Копируем данные из исходного файла в файл с распакованным архивом
             gs.CopyTo(fo);
+            gs.Close();
             // Перемещаемся в начало файла
             fo.Position = 0;
             // Читаем данные из файла в переменную
@@ -453,11 +454,13 @@ namespace DrasaVex.Client.Desktop
         public static void UnZip(string inputFileName, string destFolder)
         {
             // Sample UnZip
-            FileStream name = new FileStream(inputFileName, FileMode.Open, FileAccess.Read);
+            using (FileStream name = new FileStream(inputFileName, FileMode.Open, FileAccess.Read))
             // First param input file, second param out folder
-            ZipArchive archive = new ZipArchive(name, ZipArchiveMode.Read);
-            // ExtractToDirectory throws if a file with the same name already exists in destFolder.
-            archive.ExtractToDirectory(destFolder);
+            using (ZipArchive archive = new ZipArchive(name, ZipArchiveMode.Read))
+            {
+                // ExtractToDirectory throws if a file with the same name already exists in destFolder.
+                archive.ExtractToDirectory(destFolder);
+            }
         }
         /// <summary>
         /// Создание архива

@@ -44,6 +44,25 @@ namespace DrasaVex.Tests
             Assert.False((bool)utils.GetMethod("cades_present").Invoke(null, null));
         }
 
+        /// <summary>B2Utils.DownloadFile (the FSS and FSRAR certificates) reads a reply sent without Content-Length, here a chunked one.</summary>
+        [Fact]
+        public void DownloadFileReadsAReplyWithoutContentLength()
+        {
+            var utils = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.B2Utils", true);
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:19953/");
+            listener.Start();
+            listener.BeginGetContext(r =>
+            {
+                var ctx = listener.EndGetContext(r);
+                ctx.Response.SendChunked = true;
+                ctx.Response.OutputStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                ctx.Response.Close();
+            }, null);
+            try { Assert.Equal(new byte[] { 1, 2, 3 }, (byte[])utils.GetMethod("DownloadFile").Invoke(null, new object[] { "http://127.0.0.1:19953/cert.cer" })); }
+            finally { listener.Stop(); }
+        }
+
         /// <summary>The branch-property import (OpenXlParser) reads a cell with a built-in date style as the date it shows.</summary>
         [Fact]
         public void BranchPropertyImportReadsADateStyledCellAsADate()
