@@ -298,6 +298,7 @@ namespace DrasaVex.Client.Desktop
                 try
                 {
                     service.Start();
+                    service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                 }
                 catch (Exception ex)
                 {
@@ -395,7 +396,6 @@ namespace DrasaVex.Client.Desktop
 
             Application.SetCompatibleTextRenderingDefault(false);
             System.Net.ServicePointManager.SecurityProtocol =
-                System.Net.SecurityProtocolType.Ssl3 |
                 System.Net.SecurityProtocolType.Tls |
                 System.Net.SecurityProtocolType.Tls11 |
                 System.Net.SecurityProtocolType.Tls12;
