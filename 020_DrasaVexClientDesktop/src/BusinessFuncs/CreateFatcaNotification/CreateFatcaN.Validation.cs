@@ -147,10 +147,14 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
                 licids = licids.Where(HasGroupErrors2).ToList();
             this._isPif = (_bk.GetValue2("600000500003", 0) == "03" && _bk.GetValue2("700002600003", 0) == "FATCA609");
 
-            // Returning here skips the finally block, so the turn-mode change above is not
-            // restored on this path.
+            // Returning here skips the finally block, so the turn mode and report are restored
+            // on this path directly.
             if (pers == null && licids == null)
+            {
+                LocalSettings.Instance.DocumentDataTurnMode = dataTurnMode;
+                B2StandardReport.ClearReport(this._reportId);
                 return false;
+            }
 
             // One notification per account group plus a single one for all flagged licence
             // records, e.g. 3 groups and 2 flagged licences gives 4.
@@ -160,6 +164,8 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
             if ((_totalCount == 0) && _bk.GetValue2("700009900002", 0) != "1")
             {
                 this.WriteToLog("В документе не найдено информации для создания уведомлений.", Color.Red, true);
+                LocalSettings.Instance.DocumentDataTurnMode = dataTurnMode;
+                B2StandardReport.ClearReport(this._reportId);
                 return true;
             }
             this._successCount = 0;
