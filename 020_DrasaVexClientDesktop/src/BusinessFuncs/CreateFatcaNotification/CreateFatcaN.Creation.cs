@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
                 {
                     // The first call in a series creates a brand new document with instance number
                     // 1. Later calls add instances of that document.
-                    if (!_isCreatedDoc) // если документ не создавался вообще
+                    if (!_isCreatedDoc || _firstDoc == Guid.Empty) // если документ не создавался вообще
                     {
                         reportId = dm.CreateNewDocument(Slot.ReportStreamId, Slot.PeriodId, _newDocForm,
                             (Guid)Slot.TaxPayerId, _newDocFormNum, _newDocType);
