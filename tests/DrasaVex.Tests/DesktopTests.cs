@@ -88,6 +88,18 @@ namespace DrasaVex.Tests
             }
         }
 
+        /// <summary>The CRS XML-to-Excel reader yields every AccountReport, also those written one right after the other.</summary>
+        [Fact]
+        public void CrsXmlReaderYieldsAdjacentAccounts()
+        {
+            var path = Path.Combine(Programs.TempDir(), "crs.xml");
+            File.WriteAllText(path, "<CRS_OECD><CrsBody><AccountReport><N>1</N></AccountReport><AccountReport><N>2</N></AccountReport><AccountReport><N>3</N></AccountReport></CrsBody></CRS_OECD>");
+            var type = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.ConvertExcelXml.ConvertXmlExcel", true);
+            var items = (System.Collections.Generic.IEnumerable<System.Xml.Linq.XElement>)type.GetMethod("StreamAccountReportItem", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Activator.CreateInstance(type), new object[] { path });
+            Assert.Equal(new[] { "1", "2", "3" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(items, x => x.Value)));
+        }
+
         [Fact]
         public void NewsWindowGetsTheSitesNewsOnTheWindowThread()
         {

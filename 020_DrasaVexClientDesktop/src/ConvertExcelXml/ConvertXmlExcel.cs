@@ -417,14 +417,14 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
 				                              	: ";";
 				individual.ControllerCodeCountry += individid.Attribute("issuedBy") != null
 				                                    	? individid.Attribute("issuedBy").Value + ";"
-				                                    	: ":";
-				individual.ContollerIndividualId += individid != null ? individid.Value + ";" : ":";
+				                                    	: ";";
+				individual.ContollerIndividualId += individid != null ? individid.Value + ";" : ";";
 				individual.ResIndiciaInd += individid.Attribute("ResIndiciaInd") != null
 				                         	? individid.Attribute("ResIndiciaInd").Value + ";"
-				                         	: ":";
+				                         	: ";";
 				individual.RequestResult += individid.Attribute("RequestResult") != null
 				                            	? individid.Attribute("RequestResult").Value + ";"
-				                            	: ":";
+				                            	: ";";
 			}
 			// TrimLastExt returns an empty string whenever the input does not end in ';', so it
 			// blanks rather than keeps such values.
@@ -1238,18 +1238,23 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
                 // Positions the reader on the root element so the loop below starts inside the
                 // document rather than on the declaration.
                 xReader.MoveToContent();
-                while (xReader.Read())
+                xReader.Read();
+                while (!xReader.EOF)
                 {
                     XElement accountReport = null;
                     // Matches on the prefixed name, so AccountReport elements written with a
                     // namespace prefix are not picked up.
                     if (xReader.NodeType == XmlNodeType.Element && xReader.Name == "AccountReport")
                     {
-                        // XNode.ReadFrom moves the reader past the whole element, so the following
-                        // Read can skip the sibling right after it; each AccountReport is
+                        // XNode.ReadFrom moves the reader past the whole element, onto the node
+                        // right after it; each AccountReport is
                         // materialised alone, which keeps memory flat on large files.
                         accountReport = XNode.ReadFrom(xReader) as XElement;
                         yield return accountReport;
+                    }
+                    else
+                    {
+                        xReader.Read();
                     }
                 }
             }

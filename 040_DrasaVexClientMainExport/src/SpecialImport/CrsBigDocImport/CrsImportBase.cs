@@ -260,8 +260,12 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
 
             using (var reader = XmlReader.Create(aFileName))
             {
-                while (reader.Read())
+                // ReadFrom leaves the reader on the node right after the element, so that node is
+                // looked at without another Read and an adjacent sibling is not skipped.
+                bool skipRead = false;
+                while (skipRead || reader.Read())
                 {
+                    skipRead = false;
                     // MessageSpec and ReportingFI are read only in full-replace mode. In add mode
                     // the header cells are left as they are, and only account reports are
                     // appended.
@@ -272,12 +276,14 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                         // section is materialised as an XElement at a time, which keeps memory
                         // flat for large files.
                         ParsingMessageSpec((XElement)XNode.ReadFrom(reader));
+                        skipRead = true;
                         continue;
                     }
                     if (reader.NodeType == XmlNodeType.Element && reader.Name == "ReportingFI" && !isAdd)
                     {
                         reader.MoveToContent();
                         ParsingReportingFi((XElement)XNode.ReadFrom(reader));
+                        skipRead = true;
                         continue;
                     }
                     if (reader.NodeType == XmlNodeType.Element && reader.Name == "AccountReport")
@@ -287,6 +293,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                         // previous account cannot carry over into this one.
                         _oneSheet = new CrsSheetEdit();
                         ParsingAccountReport((XElement)XNode.ReadFrom(reader));
+                        skipRead = true;
                         //исключить пустую строку и дополнить заполненной строкой
                         foreach (var x in
                             CrsSheetEdit.ToDictionary(numberSheet, _oneSheet).Where(v => !string.IsNullOrWhiteSpace(v.Value)))
