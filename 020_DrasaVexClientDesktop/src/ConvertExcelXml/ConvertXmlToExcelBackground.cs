@@ -44,11 +44,11 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
 
             // Делаем имя
             var file = new FileInfo(SourceFile[0]);
-            // The first 49 characters of the source file name are kept, so a source name shorter
-            // than 49 characters throws here; a timestamp and the correction number follow, e.g.
+            // At most the first 49 characters of the source file name are kept; a shorter name is
+            // kept whole; a timestamp and the correction number follow, e.g.
             // "..._20240105093012" style text then "_ут_0.xlsx".
             string fileName1 = string.Format("{0}{1}_ут_{2}.xlsx",
-                file.Name.Substring(0, 49),
+                file.Name.Substring(0, Math.Min(49, file.Name.Length)),
                 DateTime.Now.ToString("yyyyMMddhhmmss"),
                 CorrectNum);
             string resultFile = System.IO.Path.Combine(TargetDir, fileName1);
