@@ -423,7 +423,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
                     // from it, so the "del" entry is what tells later processing to drop that
                     // sheet. Removing it from _list only takes it off the grid.
                     _dict[num]["del"] = "del";
-                    _list.RemoveAt(focusedRowHandle);
+                    _list.RemoveAt(gridView1.GetDataSourceRowIndex(focusedRowHandle));
                     crsErrorOneSheetList.DataSource = _list;
                     gridView1.RefreshData();
                     if (_list.Count >= 0)
@@ -452,19 +452,19 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
                 switch (i)
                 {
                     case 1:
-                        _oneAccount.CitizenShipFl.RemoveAt(focusedRowHandle);
+                        _oneAccount.CitizenShipFl.RemoveAt(view.GetDataSourceRowIndex(focusedRowHandle));
                         citizenShipFlBindingSource.DataSource = _oneAccount.CitizenShipFl;
                         break;
                     case 2:
-                        _oneAccount.CitizenShipUl.RemoveAt(focusedRowHandle);
+                        _oneAccount.CitizenShipUl.RemoveAt(view.GetDataSourceRowIndex(focusedRowHandle));
                         citizenshipUlBindingSource.DataSource = _oneAccount.CitizenShipUl;
                         break;
                     case 3:
-                        _oneAccount.Address.RemoveAt(focusedRowHandle);
+                        _oneAccount.Address.RemoveAt(view.GetDataSourceRowIndex(focusedRowHandle));
                         addressBindingSource.DataSource = _oneAccount.Address;
                         break;
                     case 4:
-                        _oneAccount.ControlPersons.RemoveAt(focusedRowHandle);
+                        _oneAccount.ControlPersons.RemoveAt(view.GetDataSourceRowIndex(focusedRowHandle));
                         controlPersonBindingSource.DataSource = _oneAccount.ControlPersons;
                         break;                    
                 }
