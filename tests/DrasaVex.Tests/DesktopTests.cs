@@ -88,6 +88,18 @@ namespace DrasaVex.Tests
             }
         }
 
+        /// <summary>The CRS rules (Verify716RuleList) refuse a report kind out of their list, and keep doing so on the next call.</summary>
+        [Fact]
+        public void CrsRulesRefuseAReportKindOutOfTheList()
+        {
+            var rules = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.ConvertExcelXml.Verify716RuleList", true);
+            var verify = rules.GetMethod("Verify");
+            var mes = new System.Collections.Generic.List<string>();
+            Assert.True((bool)verify.Invoke(null, new object[] { "600000200003", "CRS701", mes }));
+            Assert.False((bool)verify.Invoke(null, new object[] { "600000200003", "CRS799", mes }));
+            Assert.Contains("CRS799", Assert.Single(mes));
+        }
+
         /// <summary>The CRS XML-to-Excel reader yields every AccountReport, also those written one right after the other.</summary>
         [Fact]
         public void CrsXmlReaderYieldsAdjacentAccounts()

@@ -79,7 +79,6 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
             int len;
             bool res = true;
 
-            RuleList.Clear();
 
             // Rule keys are 12 characters, so longer keys are cut to 12 and matched by prefix.
             // Several rules can share one key (for example TIN and issuedBy under 010006300004),
@@ -329,9 +328,9 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
         {
             string s;
             // The UL account sheet is tested before the FL one. The controlling-person row is
-            // appended only while the matching account flag is also set. Example: "Счета ЮЛ,
+            // appended while the matching controlling-person flag is set. Example: "Счета ЮЛ,
             // строка №7, контролирующие лица, строка №12: ".
-            if (_isAccUL)
+            if (_isAccUL || _isControlUL)
             {
                 s = "Счета ЮЛ, строка №" + _rowAccUl;
                 if (_isControlUL)
@@ -340,7 +339,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
                 }
                 s = s + ": ";
             }
-            else if (_isAccFL)
+            else if (_isAccFL || _isControlFL)
             {
                 s = "Счета ФЛ, строка №" + _rowAccFL;
                 if (_isControlFL)
