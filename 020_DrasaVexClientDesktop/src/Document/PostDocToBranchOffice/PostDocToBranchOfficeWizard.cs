@@ -874,12 +874,20 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 		/// </summary>
 		private DocumentToPostEdit GetObjectFromDs(int rowHandle)
 		{
-			return ((DocumentToPostEditEditList)documentInBranchEditListBindingSource.DataSource)[DocGridView.GetDataSourceRowIndex(rowHandle)];
+			var index = DocGridView.GetDataSourceRowIndex(rowHandle);
+			if (index < 0)
+				return null;
+			return ((DocumentToPostEditEditList)documentInBranchEditListBindingSource.DataSource)[index];
 		}
 
 		private void DocGridView_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
 		{
 			var obj = GetObjectFromDs(e.FocusedRowHandle);
+			if (obj == null)
+			{
+				descriptionMemo.Text = String.Empty;
+				return;
+			}
 			switch (obj.ScatterActionValue)
 			{
 				case ScatterAction.Create:
@@ -935,7 +943,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 			if (e.Column == colAction)
 			{
 				var obj = GetObjectFromDs(e.RowHandle);
-				if (obj.ScatterActionValue == ScatterAction.Error)
+				if (obj != null && obj.ScatterActionValue == ScatterAction.Error)
 					e.Appearance.ForeColor = Color.DarkRed;
 			}
 		}
