@@ -947,11 +947,13 @@ namespace DrasaVex.Client.Main.Controller.Crs
         // written, so one account must stay under the 2 MiB gap or the file can pass MaxSize.
         if (_form.CommittedLengthInBytes() + Difference > MaxSize)
         {
-          // CloseFile also closes and ends _formAll when this is a correction, yet only _form is
-          // reopened here. Any later ExportAcc call on _formAll writes after EndXml has been
-          // called.
+          // CloseFile also closes and ends _formAll when this is a correction, so both files are
+          // reopened here under one new GUID.
           CloseFile();
-          OpenFile(mes, ref isError, ref _form, Guid.NewGuid());
+          var newGuid = Guid.NewGuid();
+          OpenFile(mes, ref isError, ref _form, newGuid);
+          if (_isUtoch)
+            OpenFile(mes, ref isError, ref _formAll, newGuid, true);
         }
 
         // полный файл уточнения
@@ -1196,6 +1198,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
         var res = _ver.VerifyDoc();
         if (res.Count > 0)
         {
+          isError = true;
           mes.AddRange(res.Select(r => r[0]));
         }
       }
