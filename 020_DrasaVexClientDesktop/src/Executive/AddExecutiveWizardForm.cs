@@ -239,6 +239,20 @@ namespace DrasaVex.Client.Desktop.Executive
 
                     RebindUi(true);
 
+                    // RebindUi only reports a failed save; the employee is then still new, so the
+                    // bindings are restored and the wizard stays open.
+                    if (_employee.IsNew)
+                    {
+                        BindUi();
+                        if (NewPrivatePersonPage.Controls.Count > 0)
+                        {
+                            ((PrivatePersonControl) NewPrivatePersonPage.Controls[0]).BindUi();
+                        }
+
+                        e.Cancel = true;
+                        return;
+                    }
+
                     // _warrant is set only by the import button on the new-person page and cleared
                     // after this prompt, so the question is asked at most once per import.
                     if (_warrant != null)
@@ -251,8 +265,7 @@ namespace DrasaVex.Client.Desktop.Executive
                         _warrant = null;
                     }
 
-                    // The form closes even if the save in RebindUi failed, since that method only
-                    // reports the error.
+                    // The form closes only once the employee has been saved.
                     Close();
                 }
             }
@@ -260,10 +273,21 @@ namespace DrasaVex.Client.Desktop.Executive
             {
                 // The representative organisation path saves the entered subject as the envoy,
                 // with the current employer as principal.
-                _envoy.Subject = _subject;
-                _envoy.PrincipalId = _subjectEmployerId;
-                _envoy.ApplyEdit();
-                _envoy = _envoy.Save();
+                try
+                {
+                    _envoy.Subject = _subject;
+                    _envoy.PrincipalId = _subjectEmployerId;
+                    _envoy.ApplyEdit();
+                    _envoy = _envoy.Save();
+                    Close();
+                }
+                catch (Exception ex)
+                {
+                    string errMess = "Ошибка при сохранении представителя.";
+                    _logger.Error(ex, errMess);
+                    XtraMessageBox.Show(errMess + "\n" + ex, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    e.Cancel = true;
+                }
 
 
             }
