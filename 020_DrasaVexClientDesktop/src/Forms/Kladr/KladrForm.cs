@@ -151,8 +151,8 @@ namespace DrasaVex.Client.Desktop.Forms.Kladr
                 if (string.IsNullOrEmpty(this.Address.Locality))
                 {
                     // Streets are rebuilt from the nearest parent still known: the last area or
-                    // city pick, else the region.
-                    var btm = _secondKladr.LastOrDefault();
+                    // city pick that is still set, else the region.
+                    var btm = _secondKladr.LastOrDefault(f => f.ObjectNameFull == this.Address.City || f.ObjectNameFull == this.Address.Area);
                     if (btm != null)
                         this.BindingDataById(btm, 4);
                     else
