@@ -409,6 +409,8 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                     e.Menu.Items.Add(new DXMenuItem("Отмена фильтра", (o, args) => CancelFilter(), ImageResourceCache.Default.GetImage("images/filter/clearfilter_16x16.png")));
                 }
                 // Refresh is added last and always, separated from the rest.
+                if (e.Menu == null)
+                    e.Menu = new GridViewMenu(gvOP);
                 e.Menu.Items.Add(new DXMenuItem("Обновить список", (o, args) => RefreshData(), ImageResourceCache.Default.GetImage("images/actions/refresh_16x16.png")) { Shortcut = Shortcut.F5 });
                 e.Menu.Items[e.Menu.Items.Count - 1].BeginGroup = true;
             }
