@@ -567,7 +567,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void gvOP_CustomColumnDisplayText(object sender, CustomColumnDisplayTextEventArgs e)
         {
             var dgList = bindingSource1.DataSource as DocumentGroupInfoList;
-            if (dgList == null)
+            if (dgList == null || e.ListSourceRowIndex < 0 || e.ListSourceRowIndex >= dgList.Count)
             {
                 return;
             }
