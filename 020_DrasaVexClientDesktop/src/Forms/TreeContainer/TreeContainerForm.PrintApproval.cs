@@ -52,9 +52,9 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 new PrintApprovalPafrItem(){ PrintType ="s1", PrintTypeName = PrismInd.ReportCard.S1, PafrType = "6", PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
                 new PrintApprovalPafrItem(){ PrintType ="s1", PrintTypeName = PrismInd.ReportCard.S1, PafrType = "null", PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
 
-                new PrintApprovalPafrItem(){ PrintType ="SV-STAZH", PrintTypeName = PrismInd.ReportCard.SV_STAZH, PafrType = "5",  PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
-                new PrintApprovalPafrItem(){ PrintType ="SV-STAZH", PrintTypeName = PrismInd.ReportCard.SV_STAZH, PafrType = "6",  PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
-                new PrintApprovalPafrItem(){ PrintType ="SV-STAZH", PrintTypeName = PrismInd.ReportCard.SV_STAZH, PafrType = "null",  PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
+                new PrintApprovalPafrItem(){ PrintType ="SZV-STAZH", PrintTypeName = PrismInd.ReportCard.SV_STAZH, PafrType = "5",  PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
+                new PrintApprovalPafrItem(){ PrintType ="SZV-STAZH", PrintTypeName = PrismInd.ReportCard.SV_STAZH, PafrType = "6",  PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
+                new PrintApprovalPafrItem(){ PrintType ="SZV-STAZH", PrintTypeName = PrismInd.ReportCard.SV_STAZH, PafrType = "null",  PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
 
                 new PrintApprovalPafrItem(){ PrintType ="SZV-M-ind", PrintTypeName = PrismInd.ReportCard.SZV_M_IND, PafrType = "5",  PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
                 new PrintApprovalPafrItem(){ PrintType ="SZV-M-ind", PrintTypeName = PrismInd.ReportCard.SZV_M_IND, PafrType = "6",  PafrTypeName = PrismInd.ReportCard.Pafr.FORM_FFOMS, IsSupported=true},
