@@ -80,7 +80,7 @@ namespace DrasaVex.Client.Desktop
                 return false;
             }
 
-            vers_format = "";
+            if (!B2Utils.in_(new string[] { DocFormNum, "656", "562" })) vers_format = "";
 
             // These forms and sections may come with extra header columns, so the first attempt
             // assumes the extended layout and falls back when the header does not match.
