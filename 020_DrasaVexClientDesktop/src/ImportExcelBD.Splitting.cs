@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Desktop
                             {
                                 return "'пробел'";
                             }
-                            else if (str.mid(r, 11, 1) == "\r" && str.isnumeric(str.mid(r, 12, 1)))
+                            else if (str.mid(r, 11, 1) == "\n" && str.isnumeric(str.mid(r, 12, 1)))
                             {
                                 return "'перенос'";
                             }
