@@ -388,6 +388,10 @@ namespace DrasaVex.Client.Desktop
                         // empty even if later columns are filled.
                         for (var pro_count_8 = 0; pro_count_8 <= min(3, data_table.Rows.Count - 2); pro_count_8++)
                         {
+                            if (value_table[pro_count_8, 0] == "")
+                            {
+                                continue;
+                            }
                             source_cell = source[pro_row, Convert.ToInt32(col_names[value_table[pro_count_8, 0]])];
                             if (source_cell == null)
                             {
@@ -1208,6 +1212,7 @@ namespace DrasaVex.Client.Desktop
                                 if (big == true)
                                 {
                                     DrasaVex.Domain.BigData.Command.ImportListBigDataCommand.Execute(docguid, PartCode, list);
+                                    list.Clear();
                                 }
                                 else
                                 {
