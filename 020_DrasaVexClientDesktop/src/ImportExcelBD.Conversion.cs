@@ -814,8 +814,8 @@ namespace DrasaVex.Client.Desktop
                 " Контролирующих лиц счетов ФЛ - " + count[1] + System.Environment.NewLine + System.Environment.NewLine +
                 "Сформировано файлов: " + fPath.Count + System.Environment.NewLine;
 
-            // Any, not All: one clean file with no ratio errors selects the success text.
-            if (mess.Count == 0 && checkResults.Any(r => r.Errors.Count == 0))
+            // All files must be clean, with no ratio errors, to select the success text.
+            if (mess.Count == 0 && checkResults.All(r => r.Errors.Count == 0))
             {
                 str_message = str_message + "Сформирован XML-файл: " + System.Environment.NewLine + Path.GetFileName(fPath[0]) + (fPath.Count > 1 ? " ..... " : "") + System.Environment.NewLine + System.Environment.NewLine;
                 str_message = str_message + "Сформирована новая версия Excel-файла для возможного внесения изменений: " + System.Environment.NewLine + final_excel + System.Environment.NewLine;
