@@ -81,6 +81,7 @@ namespace DrasaVex.Client.Desktop
                 {
                     separator_value_text.Text = proverka;
                 }
+                if (col2_combo.Items.Count > 0) col2_combo.SelectedIndex = 0;
                 while (col2_combo.Text != Module.Rules_Info.rule3) col2_combo.SelectedIndex++;
             }            
             if (Module.Rules_Info.data_str != "")
