@@ -1004,14 +1004,15 @@ namespace DrasaVex.Client.Desktop
             int i;
             if (str.mid(json_cont, json_pos, 1) == "\"")
             {
-                // A quoted value runs to the closing quote; other values run to the next comma, or
-                // to "}" when there is none.
+                // A quoted value runs to the closing quote; other values run to the next comma or
+                // "}", whichever comes first, without the "}".
                 i = str.instr(json_pos + 1, json_cont, "\""); // вывод в кавычках
             }
             else
             {
                 i = str.instr(json_pos + 1, json_cont, ",");
-                if (i == 0) { i = str.instr(json_pos + 1, json_cont, "}"); }
+                int j = str.instr(json_pos + 1, json_cont, "}");
+                if (i == 0 || (j != 0 && j < i)) { i = j - 1; }
             }
             string v = str.mid(json_cont, json_pos, i - json_pos + 1);
             if (str.left(v, 1) == "\"") { v = str.mid(v, 2, str.len(v) - 2); }

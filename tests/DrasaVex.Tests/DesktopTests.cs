@@ -63,6 +63,14 @@ namespace DrasaVex.Tests
             finally { listener.Stop(); }
         }
 
+        /// <summary>The e-filing sign-in (KELite.ke_command) reads the token's lifetime, the last field of the answer, without the closing brace.</summary>
+        [Fact]
+        public void KeSignInReadsTheLastFieldOfTheTokenAnswer()
+        {
+            var kelite = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.KELite", true);
+            Assert.Equal("3600", kelite.GetMethod("json_auth_value").Invoke(null, new object[] { "{\"access_token\":\"abc\",\"expires_in\":3600}", "expires_in" }));
+        }
+
         /// <summary>The branch-property import (OpenXlParser) reads a cell with a built-in date style as the date it shows.</summary>
         [Fact]
         public void BranchPropertyImportReadsADateStyledCellAsADate()
