@@ -75,7 +75,8 @@ namespace DrasaVex.Client.Desktop
 							// the current position as its second signature; the second occurrence
 							// is skipped.
 							int num4 = str.instr(num3 + 1, KELite.ke_answer, "signatures/");
-							ke_docVar.sig2_id = str.mid(KELite.ke_answer, num4 + 11, 36);
+							if (num4 > 0)
+								ke_docVar.sig2_id = str.mid(KELite.ke_answer, num4 + 11, 36);
 						}
 					}
 				}
