@@ -50,21 +50,22 @@ namespace DrasaVex.Client.Desktop {
         case "rename_org": {
           method = "PUT";
           methodName = "v1/" + ke_cur_acc + "/organizations/" + ke_cur_org.org_id;
-          endParam = "{\"name\":\"" + acc_naim + "\"}";
+          endParam = "{\"name\":\"" + acc_naim.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
           utf8 = true;
           break;
         }
         case "add_org": {
           method = "POST";
           methodName = "v1/" + ke_cur_acc + "/organizations";
-          endParam = "{\"inn\":\"" + acc_inn + "\",\"kpp\":\"" + acc_kpp + "\",\"name\":\"" + acc_naim + "\"}";
+          endParam = "{\"inn\":\"" + acc_inn + "\",\"kpp\":\"" + acc_kpp + "\",\"name\":\"" + acc_naim.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
           utf8 = true;
           break;
         }
         case "create_account": {
           method = "POST";
           methodName = "v1";
-          endParam = "{\"inn\":\"" + acc_inn + "\",\"kpp\":\"" + acc_kpp + "\",\"organization-name\":\"" + acc_naim + "\"}";
+          endParam = "{\"inn\":\"" + acc_inn + "\",\"kpp\":\"" + acc_kpp + "\",\"organization-name\":\"" + acc_naim.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
+          utf8 = true;
           break;
         }
         case "get_auth1": {
@@ -435,7 +436,7 @@ namespace DrasaVex.Client.Desktop {
           // Only HTTP error statuses reach here with a response. The status and message are pulled
           // out of the body by fixed offsets rather than from the response object, so str2 stays
           // empty when the body has no "status-code".
-          stream2 = exception.Response.GetResponseStream();
+          stream2 = (exception.Response != null) ? exception.Response.GetResponseStream() : new MemoryStream();
           num3 = 0;
           list2 = new List<byte>();
           while (true) {
