@@ -125,13 +125,12 @@ namespace DrasaVex.Client.Desktop
                 // ends the whole run.
                 Guid id = new Guid((dynamic)item1);
                 // A document that already has workflow data is rewritten only when overwrite is
-                // on. It is cleared before the new load, so a failed export leaves it empty.
+                // on. The loader clears it only after the export has produced files and the new list is built.
                 if (!IsEmptyWorkflowCommand.Execute(id))
                 {
                     can_write = false;
                     if (this.overwrite_on == true)
                     {
-                        ClearWorkflowCommand.Execute(id);
                         can_write = true;
                     }
                 }
