@@ -24,16 +24,16 @@ namespace DrasaVex.Client.Desktop
 
             //если это сведения о доставке - все данные хранятся в протоколе
             //если это сведения об обработке - все данные хранятся в квитке
-            try { doc = KELite.get_ke_data(fnsdc, gp? "report" : type_doc); } catch { }
-            // A failed lookup is swallowed, so doc may be left from an earlier call unless the
-            // lookup itself returns null.
+            try { doc = KELite.get_ke_data(fnsdc, gp? "report" : type_doc); } catch { doc = null; }
+            // A failed lookup is swallowed and leaves doc null, as when the lookup itself
+            // returns null.
             if (doc == null) return false;
 
             if (gp)
             {
                 // The delivery notice is fetched as a child of the report, keyed by the report's
                 // Id.
-                try { doc = KELite.get_ke_data(fnsdc, type_doc, doc.Id); } catch { }
+                try { doc = KELite.get_ke_data(fnsdc, type_doc, doc.Id); } catch { doc = null; }
                 if (doc == null) return false;
             }
             if (type_doc == "warrantProviderProtocol")
