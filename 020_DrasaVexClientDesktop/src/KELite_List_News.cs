@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Desktop
                         // message created through add_line with a null id. This keeps links
                         // index-aligned with tasks.Items, so exec_click and go_to_doc can open the
                         // slot for this row.
-                        links[links.Count - 1] = navigator_slot;
+                        links[links.Count - 1] = doc_id;
                         UpdateDocKonStatusCommand.Execute(doc_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, doc_status);
                         bool test_final = false;
                         // Which statuses count as final depends on the recipient, and only final
@@ -388,19 +388,19 @@ namespace DrasaVex.Client.Desktop
             string msg_id = str.mid(KELite.ke_answer, ns1 + 15, 36);
             if (str.len(msg_id) != 36) return "";
             // ke_save_content and the later calls work through shared KELite state. The answer is
-            // saved here and put back at the end so the caller's later searches in ke_answer still
+            // saved here and put back before every later return so the caller's later searches in ke_answer still
             // see the docflow.
             string holder = KELite.ke_answer;
             KELite.ke_content_id = msg_id;
             KELite.dc_info_view = false;
             KELite.download_only_first = false;
-            if (!KELite.ke_save_content()) return "";
+            if (!KELite.ke_save_content()) { KELite.ke_answer = holder; return ""; }
             string text_of_DC = "";
             // Social-fund and statistics receipts are decoded as UTF-8, and the others as code
             // page 1251.
             if (sfr || rosstat) text_of_DC = Encoding.UTF8.GetString(KELite.ke_content_blob);
             else text_of_DC = Encoding.GetEncoding(1251).GetString(KELite.ke_content_blob);
-            if (str.len(text_of_DC) == 0) return "";
+            if (str.len(text_of_DC) == 0) { KELite.ke_answer = holder; return ""; }
             string sender_time = "";
             if (sfr || rosstat)
             {
@@ -418,9 +418,9 @@ namespace DrasaVex.Client.Desktop
             else
             {
                 string xmlDate = KELite.get_date(text_of_DC, "Файл/Документ/СведПодтв", "ДатаОтпр");
-                if (xmlDate == "") return "";
+                if (xmlDate == "") { KELite.ke_answer = holder; return ""; }
                 string xmlTime = KELite.get_date(text_of_DC, "Файл/Документ/СведПодтв", "ВремяОтпр");
-                if (xmlTime == "") return "";
+                if (xmlTime == "") { KELite.ke_answer = holder; return ""; }
                 // The date and time come as separate XML attributes. Dots in the time become
                 // colons, so "10.15.30" is shown as "10:15:30".
                 sender_time = xmlDate + " " + str.replace(xmlTime, ".", ":");
@@ -482,7 +482,12 @@ namespace DrasaVex.Client.Desktop
             send_date_time = "";
             // Accounts are loaded only when KELite.auto_cert_vkl is off, and a failed load ends
             // the poll with 0.
-            if (!KELite.auto_cert_vkl && !KELite.load_accounts()) return 0;
+            if (!KELite.auto_cert_vkl && !KELite.load_accounts())
+            {
+                if (one_doc_id == "") simpleButton1.Enabled = true;
+                else KELite.SplashManager1.CloseWaitForm();
+                return 0;
+            }
             ArrayList array_Id = null;
             ArrayList array_KonDC_GUID = null;
             ArrayList array_Doc_Status = null;
@@ -813,8 +818,8 @@ namespace DrasaVex.Client.Desktop
                     KELite.ke_account_id = KELite.loaded_accounts_ids[k].ToString();
                     KELite.ke_command("get_news", false, false);
                     string total_do = KELite.json_get_value(KELite.ke_answer, "total-count", true);
-                    if (str.trim(total_do) == "0") return 0;
-                    if (!KELite.json_start_array(KELite.ke_answer, "docflows-page-item", false)) return 0;
+                    if (str.trim(total_do) == "0") continue;
+                    if (!KELite.json_start_array(KELite.ke_answer, "docflows-page-item", false)) continue;
                     // The array is sized from the reported total-count, and the do-while fills it
                     // in the order the JSON array is walked.
                     KELite.ke_do[] lic_docs_all = new KELite.ke_do[Convert.ToInt64(total_do)];
