@@ -17,8 +17,7 @@ namespace DrasaVex.Client.Desktop
 
         /// <summary>
         /// Writes every record in coll into the folder held in path, then its non-empty signatures.
-        /// Returns false only when a path passes 255 characters; any thrown error ends the loop and
-        /// still returns true.
+        /// Returns false when a path passes 255 characters or when any thrown error ends the loop.
         /// </summary>
         private bool save_part(ArrayList coll)
         {
@@ -66,6 +65,7 @@ namespace DrasaVex.Client.Desktop
             }
             catch
             {
+                return false;
             }
             return true;
         }
