@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Desktop
             if (dn)
             {
                 try { ke_data = KELite.get_ke_data(fnsdc, keyword, ke_data.Id); }
-                catch { };
+                catch { ke_data = null; };
 
                 if (ke_data == null) {return false;}
             }

@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Desktop
             {
                 doc = KELite.get_ke_data(dc, (yes) ? "report" : type_doc);
             }
-            catch { }
+            catch { doc = null; }
             if (doc == null)
                 return false;
             if (yes)
@@ -95,7 +95,7 @@ namespace DrasaVex.Client.Desktop
                     // for later use on the form.
                     doc = KELite.get_ke_data(dc, type_doc, doc.Id);
                 }
-                catch { }
+                catch { doc = null; }
                 if (doc == null)
                     return false;
             }
