@@ -696,7 +696,13 @@ namespace DrasaVex.Client.Desktop
 
             // From here on, this is the non-API path only. jqObject, coreObject and dcpObject are
             // null here if the API is in use. For a document that is not NotSent, the API path
-            // still reaches these calls with null objects.
+            // returns before these calls.
+            if (KELite.use_ke_api())
+            {
+                KELite.SplashManager1.CloseWaitForm();
+                KELite.KELite_Error_Text = "Отправка документа с текущим статусом через Контур.Экстерн невозможна.";
+                return;
+            }
             if (sfr)
             {
                 success = ((dynamic)jqObject).CanCheck(draft_uuid);
@@ -772,7 +778,16 @@ namespace DrasaVex.Client.Desktop
                 return;
             }
             KELite.SplashManager1.SetWaitFormDescription("Отправка документа в "+(sfr ? "СФР" : "ПФР"));
-            KELite.Run_Queue((sfr ? "80" : "60") + draft_uuid);
+            try
+            {
+                KELite.Run_Queue((sfr ? "80" : "60") + draft_uuid);
+            }
+            catch (System.Exception pe)
+            {
+                KELite.SplashManager1.CloseWaitForm();
+                KELite.KELite_Error_Text = "Во время отправки отчета в " + (sfr ? "СФР" : "ПФР") + " произошла ошибка: " + pe.Message;
+                return;
+            }
             KELite.Event_Catcher_Local();
             KELite.SplashManager1.CloseWaitForm();
             // The send error is shown and cleared. The final status is then taken from the flow
