@@ -185,12 +185,18 @@ namespace DrasaVex.Client.Desktop
                 {
                     // перевод статуса документа из КЭ-Лайт в статус документа по ТКС
                     stat = Convert.ToString((int)KELite.DocumentKonStatusByKonturStatus(doc.Status));
-                    // An sfr code of 7 becomes 15 before the comparison, so a row already stored
-                    // as 15 does not count as changed. The sfr branch below recomputes the code
-                    // from scratch.
+                    // An sfr code of 7 becomes 15 (or 3 when an impossible-delivery notice is present)
+                    // before the comparison, so a row already stored with that code does not count as
+                    // changed. The sfr branch below recomputes the code from scratch.
                     if (str.lcase(doc.DCType) == "sfr" && stat == "7") 
                     { 
                        stat = "15"; 
+                       try
+                       {
+                           if (KELite.get_ke_data(doc, "impossibleDeliveryNotice") != null)
+                               stat = "3";
+                       }
+                       catch { }
                     }
                     if (stat != kon_status[i].ToString()) 
                     {
