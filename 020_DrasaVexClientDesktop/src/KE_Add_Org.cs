@@ -30,7 +30,9 @@ namespace DrasaVex.Client.Desktop
             btn_create.Text = "Создать";
 
             txt_inn.Text = "";
+            txt_inn.Enabled = true;
             txt_kpp.Text = "";
+            txt_kpp.Enabled = true;
             txt_naim.Text = "";
 
             lbl_vnimanie.Visible = true;
