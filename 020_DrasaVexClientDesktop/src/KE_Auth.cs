@@ -411,7 +411,10 @@ namespace DrasaVex.Client.Desktop
             KELite.ke_command("empty", false, false);
             KELite.ke_cur_acc = acc_ids.get_string_by_index(combo_account.SelectedIndex);
             refresh_orgs();
-            KELite.ke_cur_org = KELite.orgs[combo_org.SelectedIndex];
+            if (combo_org.SelectedIndex >= 0)
+            {
+                KELite.ke_cur_org = KELite.orgs[combo_org.SelectedIndex];
+            }
             btn_add_org.Enabled = true;
             btn_edit_org.Enabled = true;
             btn_del_org.Enabled = true;
@@ -1283,6 +1286,10 @@ namespace DrasaVex.Client.Desktop
         /// </summary>
         private void simpleButton1_Click(object sender, EventArgs e)
         {
+            if (grid_cert.SelectedRows.Count == 0)
+            {
+                return;
+            }
             KELite.ke_ser_num = grid_cert.Rows[grid_cert.SelectedRows[0].Index].Cells[4].Value.ToString();
             bool ff = KELite.ke_auth();
             if (ff)
@@ -1322,6 +1329,9 @@ namespace DrasaVex.Client.Desktop
             if (authorize != "")
                 request.Headers.Add("Authorization", "Bearer " + authorize);
             byte[] bodyBytes = null;
+            byte[] bytes = null;
+            try
+            {
             // A body is written only when non-empty, so GET calls never open the request stream.
             if (body != "")
             {
@@ -1332,9 +1342,6 @@ namespace DrasaVex.Client.Desktop
                 }
             }
 
-            byte[] bytes = null;
-            try
-            {
                 response = (HttpWebResponse)request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
                 int readByte = 0;
