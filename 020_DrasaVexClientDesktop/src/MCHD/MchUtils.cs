@@ -143,26 +143,46 @@ namespace DrasaVex.Client.Desktop.MCHD
                             }
                             else
                             {
-                                var nav1 = doc.CreateNavigator().SelectSingleNode("//Файл/Документ/Довер/СвУпПред/СвПред/СведФизЛ/@ИННФЛ");
+                                var nsm = new XmlNamespaceManager(new NameTable());
+                                nsm.AddNamespace("dv", "urn://x-artefacts/EMCHD_1");
+                                String p = "";
+                                String d = "//Файл/Документ/Довер";
+                                // Paths of the 5.0x layout; EMCHD_1 nests the representative
+                                // under Пред and the principal under Доверит, as the warrant import reads it.
+                                String pred = "СвПред/", ul = "НПЮЛ/@ИННЮЛ", io = "ИО/@ИННЮЛ", fl = "НПФЛ/@ИННФЛ";
+                                if (docNum == "955")
+                                {
+                                    d = "//Доверенность/Документ/Довер";
+                                }
+                                else if (docNum == "1024" || docNum == "1058" || docNum == "974" || docNum == "1062")
+                                {
+                                    p = "dv:";
+                                    d = "//dv:Доверенность/dv:Документ/dv:Довер";
+                                    pred = "Пред/";
+                                    ul = "dv:Доверит/dv:РосОргДовер/dv:СвРосОрг/@ИННЮЛ";
+                                    io = "dv:Доверит/dv:ИнОргДовер/dv:СвИнОрг/@ИННЮЛ";
+                                    fl = "dv:Доверит/dv:ФЛДовер/@ИННФЛ";
+                                }
+                                var nav1 = doc.CreateNavigator().SelectSingleNode(d + "/" + p + "СвУпПред/" + p + pred + p + "СведФизЛ/@ИННФЛ", nsm);
                                 if (nav1 != null)
                                 {
                                     inn2 = nav1.Value;
                                 }
-                                nav1 = doc.CreateNavigator().SelectSingleNode("//Файл/Документ/Довер/СвДоверит/НПЮЛ/@ИННЮЛ");
+                                nav1 = doc.CreateNavigator().SelectSingleNode(d + "/" + p + "СвДоверит/" + ul, nsm);
                                 if (nav1 != null)
                                 {
                                     inn1 = nav1.Value;
                                 }
                                 else
                                 {
-                                    nav1 = doc.CreateNavigator().SelectSingleNode("//Файл/Документ/Довер/СвДоверит/ИО/@ИННЮЛ");
+                                    nav1 = doc.CreateNavigator().SelectSingleNode(d + "/" + p + "СвДоверит/" + io, nsm);
                                     if (nav1 != null)
                                     {
                                         inn1 = nav1.Value;
                                     }
                                     else
                                     {
-                                        nav1 = doc.CreateNavigator().SelectSingleNode("//Файл/Документ/Довер/СвДоверит/НПФЛ/@ИННФЛ");
+                                        nav1 = doc.CreateNavigator().SelectSingleNode(d + "/" + p + "СвДоверит/" + fl, nsm);
                                         if (nav1 != null)
                                         {
                                             inn1 = nav1.Value;
