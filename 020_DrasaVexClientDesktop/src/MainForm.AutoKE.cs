@@ -82,10 +82,13 @@ namespace DrasaVex.Client.Desktop
 
                 if (response_type == "2" && str.lcase(status) == "checked")
                 {
+                    this.Invoke((MethodInvoker)delegate
+                    {
                     ((BarItem)KELite.nav_Attention).Visibility = BarItemVisibility.Always;
                     ((DevExpress.XtraBars.StateAppearances)((BarItem)KELite.nav_Attention).ItemAppearance).Normal.ForeColor = System.Drawing.Color.Red;
                     ((BarItem)KELite.nav_Attention).Caption = "Документ проверен!";
                     ((DevExpress.XtraBars.BarItem)KELite.nav_Attention).Hint = "Ранее отправленный Вами на проверку документ уже проверен. Нажмите на эту кнопку, чтобы получить результаты проверки.";
+                    });
                 }
 
                 // Type "2" always ends here, whether or not the document was checked. The status
@@ -113,10 +116,13 @@ namespace DrasaVex.Client.Desktop
                 // states). Type "8" does not count "delivered".
                 if (mask || response_type == "8" && (pr == "response-arrived" || pr == "finished" || pr == "response-processed"))
                 {
+                    this.Invoke((MethodInvoker)delegate
+                    {
                     ((BarItem)KELite.nav_Attention).Visibility = BarItemVisibility.Always;
                     ((DevExpress.XtraBars.StateAppearances)((BarItem)KELite.nav_Attention).ItemAppearance).Normal.ForeColor = System.Drawing.Color.DarkViolet;
                     ((BarItem)KELite.nav_Attention).Caption = "Документ обработан!";
                     ((DevExpress.XtraBars.BarItem)KELite.nav_Attention).Hint = "Статус ранее отправленного Вами документа изменился! Нажмите на эту кнопку, чтобы получить актуальный статус.";
+                    });
                 }
             }
 
