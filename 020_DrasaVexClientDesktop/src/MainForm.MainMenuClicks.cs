@@ -291,7 +291,7 @@ namespace DrasaVex.Client.Desktop
       // template keeps the full name.
       string strMain = Application.StartupPath + "\\" + Properties.Settings.Default.MainTemplatePath + "\\" + strFormNum.Replace("_B2N.", ".");
       string strAdd = Application.StartupPath + "\\" + Properties.Settings.Default.AddTemplatePath + "\\" + strFormNum;
-      if (!File.Exists(strMain) || !File.Exists(strMain)) {
+      if (!File.Exists(strMain) || !File.Exists(strAdd)) {
         int num = (int) XtraMessageBox.Show("Шаблон документа не найден.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Hand);
       } else {
         DevExpress.XtraSplashScreen.SplashScreenManager splashScreenManager = new DevExpress.XtraSplashScreen.SplashScreenManager((Form) null, typeof(TreeListWaitForm), false, false);
