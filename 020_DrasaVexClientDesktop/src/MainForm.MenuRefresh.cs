@@ -21,8 +21,8 @@ namespace DrasaVex.Client.Desktop
 
       if (ActivePfrBinding == null)
       {
-        // No PFR binding is active, so drop every PFR person command and Copy and Paste, and
-        // detach their menu handlers.
+        // No PFR binding is active, so drop every PFR person command, and Copy and Paste unless a
+        // grid supplies them, and detach their menu handlers.
         DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.FindPfrPersonCommand);
         DocumentCommands.FindPfrPersonCommand.CanExecuteChanged -= FindPfrPersonCommandOnCanExecuteChanged;
         DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.AddExistingPfrPersonCommand);
@@ -36,10 +36,13 @@ namespace DrasaVex.Client.Desktop
         DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ViewPfrPersonCommand);
         DocumentCommands.ViewPfrPersonCommand.CanExecuteChanged -= ViewPfrPersonCommandOnCanExecuteChanged;
 
-        DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.CopyCommand);
-        DocumentCommands.CopyCommand.CanExecuteChanged -= CopyCommandOnCanExecuteChanged;
-        DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.PasteCommand);
-        DocumentCommands.PasteCommand.CanExecuteChanged -= PasteCommandOnCanExecuteChanged;
+        if (!(ActiveGridBinding is B2GridBinding))
+        {
+          DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.CopyCommand);
+          DocumentCommands.CopyCommand.CanExecuteChanged -= CopyCommandOnCanExecuteChanged;
+          DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.PasteCommand);
+          DocumentCommands.PasteCommand.CanExecuteChanged -= PasteCommandOnCanExecuteChanged;
+        }
       }
       else
       {
@@ -91,14 +94,17 @@ namespace DrasaVex.Client.Desktop
 
     private void RefreshMenuForButtonEdit()
     {
-      // With no button editor active, only Copy and Paste are cleared. Clear row and clear column
-      // are left to the grid refresh.
+      // With no button editor active, only Copy and Paste are cleared, and only when no grid
+      // supplies them. Clear row and clear column are left to the grid refresh.
       if (ActiveButtonEditBinding == null)
       {
-        DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.CopyCommand);
-        DocumentCommands.CopyCommand.CanExecuteChanged -= CopyCommandOnCanExecuteChanged;
-        DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.PasteCommand);
-        DocumentCommands.PasteCommand.CanExecuteChanged -= PasteCommandOnCanExecuteChanged;
+        if (!(ActiveGridBinding is B2GridBinding))
+        {
+          DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.CopyCommand);
+          DocumentCommands.CopyCommand.CanExecuteChanged -= CopyCommandOnCanExecuteChanged;
+          DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.PasteCommand);
+          DocumentCommands.PasteCommand.CanExecuteChanged -= PasteCommandOnCanExecuteChanged;
+        }
       }
       else
       {
@@ -191,7 +197,7 @@ namespace DrasaVex.Client.Desktop
 
       // Order matters here: grid, button-edit and PFR refreshes all rewire CopyCommand and
       // PasteCommand, so whichever runs later decides their final registration. A null button-edit
-      // or PFR binding clears Copy and Paste even when the grid refresh has just registered them.
+      // or PFR binding clears Copy and Paste only when the grid refresh has not registered them.
       RefreshMenuForGrid();
       RefreshMenuForButtonEdit();
       RefreshMenuForPfr();
