@@ -125,7 +125,7 @@ namespace DrasaVex.Client.Desktop
 				DocumentCommands.ExcelImportDocVisible.CanExecuteChanged += ExcelImportDocVisibleCanExecuteChanged;
 
 				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ExportToExcelShortCommand);
-				DocumentCommands.ExportToExcelCommand.CanExecuteChanged += ExportToExcelShortCommandOnCanExecuteChanged;
+				DocumentCommands.ExportToExcelShortCommand.CanExecuteChanged += ExportToExcelShortCommandOnCanExecuteChanged;
 
                 DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ImportFromXmlCommand);
                 DocumentCommands.ImportFromXmlCommand.CanExecuteChanged += ImportFromXmlCommandOnCanExecuteChanged;
@@ -151,16 +151,32 @@ namespace DrasaVex.Client.Desktop
 
 
 				//Форма ПФР
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.FindCommand);
+				DocumentCommands.FindCommand.CanExecuteChanged -= FindCommandOnCanExecuteChanged;
 				DocumentCommands.FindCommand.CanExecuteChanged += FindCommandOnCanExecuteChanged;
-				// Unlike the commands above, the find and person-record commands are subscribed
-				// without clearing them first. They are cleared on the close branch instead.
+				// Like the commands above, the find and person-record commands are cleared first,
+				// and their handlers are detached before being hooked again.
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.FindNextCommand);
+				DocumentCommands.FindNextCommand.CanExecuteChanged -= FindNextCommandOnCanExecuteChanged;
 				DocumentCommands.FindNextCommand.CanExecuteChanged += FindNextCommandOnCanExecuteChanged;
 				
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.AddExistingPfrPersonCommand);
+				DocumentCommands.AddExistingPfrPersonCommand.CanExecuteChanged -= AddExistingPfrPersonCommandOnCanExecuteChanged;
 				DocumentCommands.AddExistingPfrPersonCommand.CanExecuteChanged += AddExistingPfrPersonCommandOnCanExecuteChanged;
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.AddNewPfrPersonCommand);
+				DocumentCommands.AddNewPfrPersonCommand.CanExecuteChanged -= AddNewPfrPersonCommandOnCanExecuteChanged;
 				DocumentCommands.AddNewPfrPersonCommand.CanExecuteChanged += AddNewPfrPersonCommandOnCanExecuteChanged;
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ClonePfrPersonCommand);
+				DocumentCommands.ClonePfrPersonCommand.CanExecuteChanged -= ClonePfrPersonCommandOnCanExecuteChanged;
 				DocumentCommands.ClonePfrPersonCommand.CanExecuteChanged += ClonePfrPersonCommandOnCanExecuteChanged;
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.FindPfrPersonCommand);
+				DocumentCommands.FindPfrPersonCommand.CanExecuteChanged -= FindPfrPersonCommandOnCanExecuteChanged;
 				DocumentCommands.FindPfrPersonCommand.CanExecuteChanged += FindPfrPersonCommandOnCanExecuteChanged;
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ViewPfrPersonCommand);
+				DocumentCommands.ViewPfrPersonCommand.CanExecuteChanged -= ViewPfrPersonCommandOnCanExecuteChanged;
 				DocumentCommands.ViewPfrPersonCommand.CanExecuteChanged += ViewPfrPersonCommandOnCanExecuteChanged;
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.DeletePfrPersonCommand);
+				DocumentCommands.DeletePfrPersonCommand.CanExecuteChanged -= DeletePfrPersonCommandOnCanExecuteChanged;
 				DocumentCommands.DeletePfrPersonCommand.CanExecuteChanged += DeletePfrPersonCommandOnCanExecuteChanged;
 
 				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.RawImportToDocumentCommand);
@@ -298,6 +314,9 @@ namespace DrasaVex.Client.Desktop
                 DocumentCommands.ExcelImportDocVisible.CanExecuteChanged -= ExcelImportDocVisibleCanExecuteChanged;
 				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ExcelImportDocVisible);
 
+				DocumentCommands.ExportToExcelShortCommand.CanExecuteChanged -= ExportToExcelShortCommandOnCanExecuteChanged;
+				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ExportToExcelShortCommand);
+
                 DocumentCommands.ImportFromXmlCommand.CanExecuteChanged -= ImportFromXmlCommandOnCanExecuteChanged;
                 DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ImportFromXmlCommand);
 
@@ -321,8 +340,7 @@ namespace DrasaVex.Client.Desktop
 				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ClearDocumentCommand);
 				DocumentCommands.ClearDocumentCommand.CanExecuteChanged -= ClearDocumentCommandOnCanExecuteChanged;
                 
-				// The find and person-record commands are cleared here, on close, because the open
-				// branch only adds handlers to them.
+				// The find and person-record commands are cleared here as well, on close.
 				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.FindCommand);
 				DocumentCommands.FindCommand.CanExecuteChanged -= FindCommandOnCanExecuteChanged;
 				DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.FindNextCommand);
