@@ -340,7 +340,7 @@ namespace DrasaVex.Client.Desktop
 
         private void ImportCrsTinFromExcelCommandOnCanExecuteChanged(object sender, EventArgs eventArgs)
         {
-            biImportCrsTinFromExcel.Enabled = DocumentCommands.ImportCrsAmountFromExcelCommand.CanExecute();
+            biImportCrsTinFromExcel.Enabled = DocumentCommands.ImportCrsTinFromExcelCommand.CanExecute();
         }
 
         private void ImportCrsUpdateFromExcelCommandOnCanExecuteChanged(object sender, EventArgs eventArgs)
