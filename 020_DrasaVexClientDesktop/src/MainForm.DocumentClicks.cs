@@ -73,6 +73,14 @@ namespace DrasaVex.Client.Desktop
                 DocumentCommands.ImportFromExcelPatternCmd.CanExecuteChanged -= ImportFromExcelPatternCmd_OnCanExecuteChanged;
                 DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ImportFromBookToNdsCommand);
                 DocumentCommands.ImportFromBookToNdsCommand.CanExecuteChanged -= ImportFromBookToNdsCommandOnCanExecuteChanged;
+                DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ImportCrsAmountFromExcelCommand);
+                DocumentCommands.ImportCrsAmountFromExcelCommand.CanExecuteChanged -= ImportCrsAmountFromExcelCommandOnCanExecuteChanged;
+                DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ImportCrsTinFromExcelCommand);
+                DocumentCommands.ImportCrsTinFromExcelCommand.CanExecuteChanged -= ImportCrsTinFromExcelCommandOnCanExecuteChanged;
+                DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ImportCrsUpdateFromExcelCommand);
+                DocumentCommands.ImportCrsUpdateFromExcelCommand.CanExecuteChanged -= ImportCrsUpdateFromExcelCommandOnCanExecuteChanged;
+                DocumentCommands.UnregisterAllDelegateCommands(DocumentCommands.ImportFromExcelCommand);
+                DocumentCommands.ImportFromExcelCommand.CanExecuteChanged -= ImportFromExcelCommandOnCanExecuteChanged;
 
                 // The enter-direction button is switched off whenever no report part is active.
                 FormDocument theFormDoc = ActiveChildForm as FormDocument;
