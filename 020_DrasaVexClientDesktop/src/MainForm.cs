@@ -135,8 +135,8 @@ namespace DrasaVex.Client.Desktop
 		{
             if (XtraMessageBox.Show("Удалить закладку?", "Удаление", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 			{
-				// Current is the focused row; the menu is raised from a right click, which does
-				// not necessarily move focus to the clicked item.
+				// Current is the focused row; the right click that raises the menu moves focus to
+				// the clicked item first.
 				var infoObject = (Domain.Favorite.Info.FavoriteInfo)favoriteInfoListBindingSource.Current;
 				// The edit object is created from the info object so the delete targets the same
 				// stored favourite, and Save commits the delete.
@@ -169,6 +169,7 @@ namespace DrasaVex.Client.Desktop
 			// selection.
 			if (e.MouseInfo.Button == MouseButtons.Right)
 			{
+				wevFavoriteGrid.FocusedRowHandle = e.ItemInfo.RowHandle;
 				var popupMenu = new DevExpress.Utils.Menu.DXPopupMenu() { MenuViewType = DevExpress.Utils.Menu.MenuViewType.Menu };
 
 				popupMenu.Items.Add(new DevExpress.Utils.Menu.DXMenuItem("Открыть", (o, args) => OnFindFavorite(), DrasaVex.Client.Desktop.Properties.Resources.feature_16x16));
