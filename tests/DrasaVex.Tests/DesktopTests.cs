@@ -71,6 +71,14 @@ namespace DrasaVex.Tests
             Assert.Equal("3600", kelite.GetMethod("json_auth_value").Invoke(null, new object[] { "{\"access_token\":\"abc\",\"expires_in\":3600}", "expires_in" }));
         }
 
+        /// <summary>The INN check of the taxpayer wizard (InnValidatorService) answers "invalid" for a letter typed among the digits.</summary>
+        [Fact]
+        public void InnCheckAnswersInvalidForALetterAmongTheDigits()
+        {
+            dynamic validator = Activator.CreateInstance(Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.Module.InnValidator.InnValidatorService", true));
+            Assert.False((bool)validator.InnCrcValidate("77O7083893").IsValid);
+        }
+
         /// <summary>The branch-property import (OpenXlParser) reads a cell with a built-in date style as the date it shows.</summary>
         [Fact]
         public void BranchPropertyImportReadsADateStyledCellAsADate()

@@ -81,6 +81,9 @@ namespace DrasaVex.Domain.CslaValidationRules
                     return new InnValidatorResult() { IsValid = false, ErrorMessage = "В ИНН не совпадает контрольное число" };
                 }
             }
+            foreach (char c in inn)
+                if (c < '0' || c > '9')
+                    return new InnValidatorResult() { IsValid = false, ErrorMessage = "В ИНН не совпадает контрольное число." };
             // For 10 digits, weights n10 cover digits 0-8 and the result is compared with digit 9.
             // If the sum mod 11 is 10, the final mod 10 turns it into 0.
             if (inn.Length == 10)

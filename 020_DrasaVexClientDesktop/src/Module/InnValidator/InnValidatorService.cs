@@ -35,6 +35,10 @@ namespace DrasaVex.Client.Desktop.Module.InnValidator
             if (inn.Trim().Length > 0 && inn.Length != 10 && inn.Length != 12)
                 return new InnValidatorResult() { IsValid = false, ErrorMessage = "В ИНН не совпадает контрольное число" };
 
+            foreach (char c in inn)
+                if (c < '0' || c > '9')
+                    return new InnValidatorResult() { IsValid = false, ErrorMessage = "В ИНН не совпадает контрольное число." };
+
             if (inn.Length == 10)
             {               
                 // Расчет контрольного числа

@@ -1697,15 +1697,16 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 				8
 			};
 			// Only lengths 10 and 12 are checked; any other length, including empty, returns
-			// false. A null inn throws.
+			// false, and so does any character other than 0-9. A null inn throws.
+			if (inn.Any(c => c < '0' || c > '9'))
+				return false;
 			if (inn.Length == 10)
 			{
 				// Проверяем ИНН из 10 цифр
 				var checkSum11 = 0M; // сумма для вычисления контрольного разряда ИНН из 10 цифр
 				for (var i = 0; i < n11.Length; i++)
 				{
-					// Each character is parsed as a digit; a non-digit character throws
-					// FormatException rather than returning false.
+					// Each character is parsed as a digit; non-digits were refused above.
 					checkSum11 += n11[i] * int.Parse(inn[i].ToString());
 				}
 				// Check digit is the weighted sum mod 11, then mod 10, so a remainder of 10
