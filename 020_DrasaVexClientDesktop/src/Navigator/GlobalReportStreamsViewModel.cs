@@ -129,8 +129,13 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (e.KeyCode == Keys.Return)
             {
                 var view = (GridView)sender;
-                // Enter uses the first selected row. If no row is selected, First() throws.
-                string id = view.GetRowCellValue(view.GetSelectedRows().First(), view.Columns["Id"]).ToString();
+                // Enter uses the first selected row. If no row is selected, nothing is published.
+                var selectedRows = view.GetSelectedRows();
+                if (selectedRows.Length == 0)
+                {
+                    return;
+                }
+                string id = view.GetRowCellValue(selectedRows.First(), view.Columns["Id"]).ToString();
                 this.PublishDoubleClickEvent(id);
             }
             else if (e.KeyCode == Keys.Back)
