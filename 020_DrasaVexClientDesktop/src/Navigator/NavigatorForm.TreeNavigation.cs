@@ -361,7 +361,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             biSortByDescTp.Checked = lastSortTp[1] == "biSortByDescTp";
 
             biSortByKppBr.Checked = lastSortOp[0] == "biSortByKppBr";
-            biSortByNameBr.Checked = lastSortOp[0] == "biSortByKppBr"; //Support of old LocalSettings value
+            biSortByNameBr.Checked = lastSortOp[0] == "biSortByNameBr"; //Support of old LocalSettings value
 
             biSortByAscBr.Checked = lastSortOp[1] == "biSortByAscBr";
             biSortByDescBr.Checked = lastSortOp[1] == "biSortByDescBr";
