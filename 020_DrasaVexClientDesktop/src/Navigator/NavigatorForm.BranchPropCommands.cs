@@ -492,9 +492,10 @@ namespace DrasaVex.Client.Desktop.Navigator
                         }
                 }
             }
-            // These selection checks run even after the tree branch has set itemType. Any non-null
-            // selection overrides the focused tree node, unlike the enable check, which prefers
-            // the tree.
+            // These selection checks run only when the tree branch has not set itemType, so the
+            // focused tree node takes priority, as in the enable check.
+            if (itemType == null)
+            {
             if (SelectedTaxPayer != null)
             {
                 itemType = PermissionItemType.TaxPayer;
@@ -519,6 +520,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 itemId = SelectedReportSlot.DocFormTypeId;
                    //Устанавливаем ObjParentId для слота (его отчетного комплекта)
                 ObjParentId = SelectedReportSlot.ReportStreamId;
+            }
             }
             
 
