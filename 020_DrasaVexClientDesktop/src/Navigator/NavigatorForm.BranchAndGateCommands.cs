@@ -334,11 +334,12 @@ namespace DrasaVex.Client.Desktop.Navigator
             try
             {
                 // The tree takes priority. The details selection is used only when the tree is
-                // unfocused or its focused node is not a taxpayer, which keeps the same order as
-                // the CanExecute check.
+                // unfocused or its focused node is not a taxpayer with the BranchOffice permission,
+                // which keeps the same order as the CanExecute check.
                 if (NavigationTree.Focused
                     && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] ==
-                    NavigatorItemType.TaxPayer)
+                    NavigatorItemType.TaxPayer
+                    && DrasaVex.Domain.Security.Context.User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.BranchOffice, (Guid)NavigationTree.FocusedNode["TAX_PAYER_ID"]))
                 {
                     parentTaxPayerNode = TreeListHelper.GetParentTaxPayerNode(NavigationTree,
                         NavigationTree.FocusedNode);
@@ -421,7 +422,8 @@ namespace DrasaVex.Client.Desktop.Navigator
                 var taxPayerId = Guid.Empty.ToString();
                 if (NavigationTree.Focused
                     && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] ==
-                    NavigatorItemType.TaxPayer)
+                    NavigatorItemType.TaxPayer
+                    && DrasaVex.Domain.Security.Context.User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.BranchOffice, (Guid)NavigationTree.FocusedNode["TAX_PAYER_ID"]))
                 {
                     var parentTaxPayerNode =
                         TreeListHelper.GetParentTaxPayerNode(NavigationTree,
