@@ -112,9 +112,9 @@ namespace DrasaVex.Client.Desktop.Navigator
             Guid taxPayerId = Guid.Empty;
             var isNotTaxPayer = false;
             var hasBranch = false;
-            // The tree node is used even when the tree is not focused, as long as it is a taxpayer
+            // The tree node is used only when the tree is focused, as long as it is a taxpayer
             // or branch node. The details-view selection is only the fallback.
-            if (this.NavigationTree.FocusedNode != null
+            if (this.NavigationTree.Focused && this.NavigationTree.FocusedNode != null
                 && (((NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] ==
                      NavigatorItemType.TaxPayer)
                     || ((NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] ==
