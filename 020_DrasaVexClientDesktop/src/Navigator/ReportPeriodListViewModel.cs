@@ -255,8 +255,11 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (e.KeyCode == Keys.Enter)
             {
                 GridView view = (GridView)sender;
-                // Enter opens the first selected row; with no selected rows First() throws.
-                string selectedId = view.GetRowCellValue(view.GetSelectedRows().First(), view.Columns["Id"]).ToString();
+                // Enter opens the first selected row; with no selected rows the key is ignored.
+                int[] selectedRows = view.GetSelectedRows();
+                if (selectedRows.Length == 0)
+                    return;
+                string selectedId = view.GetRowCellValue(selectedRows.First(), view.Columns["Id"]).ToString();
                 PublishDoubleClickEvent(selectedId);
             }
             else
