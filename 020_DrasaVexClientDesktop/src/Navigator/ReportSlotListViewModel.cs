@@ -374,6 +374,8 @@ namespace DrasaVex.Client.Desktop.Navigator
                 return;
 
             // ListSourceRowIndex indexes the bound list directly, not a row handle.
+            if (e.ListSourceRowIndex < 0)
+                return;
             var row = tmpBindingSource[e.ListSourceRowIndex];
 
             // The instance number is blanked when the layout has no instances. It is also blanked

@@ -146,6 +146,8 @@ namespace DrasaVex.Client.Desktop.Search
         {
             // The row is taken by ListSourceRowIndex from the data source itself, so sorting or
             // the find panel cannot point at the wrong record.
+            if (e.ListSourceRowIndex < 0)
+                return;
             var nfo = (G.DataSource as IList<VReportSlotInfo>)[e.ListSourceRowIndex];
             var dv = e != null && e.Value != null ? e.Value.ToString() : string.Empty;
             DocumentStatus docStatus = (DocumentStatus)nfo.DOC_STATUS;
