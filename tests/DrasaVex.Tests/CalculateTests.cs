@@ -839,6 +839,32 @@ namespace DrasaVex.Tests
                 finally { Drop(ids, null); }
             }
 
+            /// <summary>A right click on a cell of the tax payers' list (020 TaxPayerListViewModel): whether the navigator's menu opens.</summary>
+            public bool TaxPayerListMenuFromACell()
+            {
+                var ids = Seed();
+                try
+                {
+                    var criteria = new DrasaVex.Domain.NavigationTreeItem.Criteria.NavTreeDefaultCriteria(Guid.Empty, Guid.Empty, false, false,
+                        DrasaVex.Domain.Enums.Navigator.NavSortType.ByName, true, DrasaVex.Domain.Enums.Navigator.NavSortType.ByName, true, DrasaVex.Domain.Enums.Navigator.NavSortType.ByName, true, false);
+                    var menu = new DevExpress.XtraBars.PopupMenu();
+                    var opened = false;
+                    menu.BeforePopup += (s, e) => { opened = true; e.Cancel = true; };
+                    using (var form = new Form { Width = 800, Height = 400 })
+                    {
+                        var list = (Control)Activator.CreateInstance(Desktop020.GetType("DrasaVex.Client.Desktop.Navigator.TaxPayerListViewModel", true), criteria, Guid.NewGuid(), menu, null);
+                        Show(form, list);
+                        var rows = list.Controls.Find("gridControl", true)[0].Controls.OfType<DataGridView>().Single();
+                        var cell = rows.GetCellDisplayRectangle(rows.Columns.Cast<DataGridViewColumn>().First(c => c.Visible && c.Width > 20).Index, 0, false);
+                        var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                        foreach (var name in new[] { "OnMouseDown", "OnMouseUp" })
+                            typeof(Control).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(rows, new object[] { click });
+                    }
+                    return opened;
+                }
+                finally { Drop(ids, null); }
+            }
+
             /// <summary>
             /// The tax payer's document list (020 TreeContainerForm, the navigator's Ctrl+F10) as wide as the main window's MDI area at its
             /// default size, its grid as high as its header and rows and a pixel more (no room left for a horizontal scroll bar): the grid's
@@ -1178,6 +1204,12 @@ namespace DrasaVex.Tests
         public void ARightClickOnAStreamRowsCellOpensTheNavigatorsMenu()
         {
             Assert.True(d.Server.StreamListMenuFromACell());
+        }
+
+        [Fact]
+        public void ARightClickOnATaxPayerRowsCellOpensTheNavigatorsMenu()
+        {
+            Assert.True(d.Server.TaxPayerListMenuFromACell());
         }
 
         [Fact]

@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (e.Button != MouseButtons.Right) return;
             if (!gridControl.Focused) gridControl.Focus();
             GridHitInfo info = gridView.CalcHitInfo(new Point(e.X, e.Y));
-            if ((info.HitTest == GridHitTest.EmptyRow || info.HitTest == GridHitTest.RowIndicator)
+            if ((info.HitTest == GridHitTest.EmptyRow || info.HitTest == GridHitTest.RowIndicator || info.HitTest == GridHitTest.RowCell)
                 && (info.RowInfo == null || e.X <= info.RowInfo.DataBounds.X + info.RowInfo.DataBounds.Width))
                 _contextMenu.ShowPopup(MousePosition);
         }

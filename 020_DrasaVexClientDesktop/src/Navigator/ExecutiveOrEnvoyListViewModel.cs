@@ -275,10 +275,11 @@ namespace DrasaVex.Client.Desktop.Navigator
                 Point pt = new Point(e.X, e.Y);
                 info = view.CalcHitInfo(pt);
                 if (info.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.EmptyRow ||
-                    info.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowIndicator)
+                    info.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowIndicator ||
+                    info.HitTest == DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitTest.RowCell)
                 {
                     // This parses as (RowInfo != null && X within the data area) || RowInfo ==
-                    // null. The menu shows over empty space or the indicator, but not to the right
+                    // null. The menu shows over empty space, the indicator or a row cell, but not to the right
                     // of a row's data bounds.
                     if (info.RowInfo != null && e.X <= info.RowInfo.DataBounds.X + info.RowInfo.DataBounds.Width || info.RowInfo == null)
                     {

@@ -453,9 +453,9 @@ namespace DrasaVex.Client.Desktop.Navigator
                     gridControl.Focus();
 
                 GridHitInfo hitInfo = view.CalcHitInfo(new Point(e.X, e.Y));
-                if (hitInfo.HitTest == GridHitTest.EmptyRow || hitInfo.HitTest == GridHitTest.RowIndicator)
+                if (hitInfo.HitTest == GridHitTest.EmptyRow || hitInfo.HitTest == GridHitTest.RowIndicator || hitInfo.HitTest == GridHitTest.RowCell)
                 {
-                    // The menu opens only on empty space or a row indicator; for an indicator the
+                    // The menu opens on empty space, a row indicator or a row cell; for a row the
                     // click must lie no further right than the row's data area.
                     if (hitInfo.RowInfo != null && e.X <= hitInfo.RowInfo.DataBounds.X + hitInfo.RowInfo.DataBounds.Width || hitInfo.RowInfo == null)
                         _contextMenu.ShowPopup(Control.MousePosition);

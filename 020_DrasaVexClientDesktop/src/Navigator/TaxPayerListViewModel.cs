@@ -294,9 +294,9 @@ namespace DrasaVex.Client.Desktop.Navigator
                 if (!this.gridControl.Focused)
                     this.gridControl.Focus();
                 GridHitInfo info = view.CalcHitInfo(new Point(e.X, e.Y));
-                if (info.HitTest == GridHitTest.EmptyRow || info.HitTest == GridHitTest.RowIndicator)
+                if (info.HitTest == GridHitTest.EmptyRow || info.HitTest == GridHitTest.RowIndicator || info.HitTest == GridHitTest.RowCell)
                 {
-                    // The menu opens on an empty area or a row indicator, and for a row only when
+                    // The menu opens on an empty area, a row indicator or a row cell, and for a row only when
                     // the click falls within the right edge of its data area.
                     if (((info.RowInfo != null) && (e.X <= info.RowInfo.DataBounds.X + info.RowInfo.DataBounds.Width)) || (info.RowInfo == null))
                     {
