@@ -604,9 +604,9 @@ namespace DrasaVex.Client.Desktop.Options
             // Печать документов в состоянии "В работе"
             switch (Options.GetDefault_PrintWarning_DocumentNotCompleted())
             {
-                // The default print-warning value is mapped to indexes in a different order than
-                // in LoadPrintOptions.
-                case 2:
+                // The default print-warning value is mapped to indexes in the same order as in
+                // LoadPrintOptions.
+                case 0:
                     thePrintInWorking.SelectedIndex = 0;
                     break;
                 case 1:
