@@ -14,6 +14,7 @@ namespace DrasaVex.Client.Desktop.PrivatePerson
     private PrivatePersonEdit _privatePersonEdit;
 
     private bool _isReadOnly;
+    private bool _saveFailed;
     private readonly bool _isEditable;
 
     public PrivatePersonEditForm(PrivatePersonEdit privatePersonEdit, bool isReadonly, bool isEditable)
@@ -88,7 +89,7 @@ namespace DrasaVex.Client.Desktop.PrivatePerson
           try
           {
             // Save returns a new instance, so the field must be replaced. If Save throws, the
-            // error is only logged and shown, and the field keeps the unsaved object.
+            // error is logged and shown, the UI is rebound, and the field keeps the unsaved object.
             _privatePersonEdit = _privatePersonEdit.Save();
           }
           catch (Csla.DataPortalException ex)
@@ -98,12 +99,16 @@ namespace DrasaVex.Client.Desktop.PrivatePerson
             // original one.
             _logger.Error(ex.BusinessException, message);
             XtraMessageBox.Show(message + "\n" + ex.BusinessException.ToString(), "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            _saveFailed = true;
+            rebind = true;
           }
           catch (Exception ex)
           {
             string message = "Ошибка при сохранении должностного лица.";
             _logger.Error(ex, message);
             XtraMessageBox.Show(message + "\n" + ex.ToString(), "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            _saveFailed = true;
+            rebind = true;
           }            
         }
         else
@@ -156,7 +161,10 @@ namespace DrasaVex.Client.Desktop.PrivatePerson
       
       
       // No rebind is needed, because setting DialogResult closes the dialog.
+      _saveFailed = false;
       RebindUi(true, false);
+      if (_saveFailed)
+        return;
 
       this.DialogResult = DialogResult.OK;
     }
