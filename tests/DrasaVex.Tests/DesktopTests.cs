@@ -128,6 +128,24 @@ namespace DrasaVex.Tests
             Assert.Equal(new[] { "1", "2", "3" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(items, x => x.Value)));
         }
 
+        /// <summary>The forms reference (ReportFormDictionary) shows a form's begin date whether or not it has an XML format date.</summary>
+        [Fact]
+        public void FormsReferenceShowsTheBeginDateOfAForm()
+        {
+            var type = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.ReportFormsDict.ReportFormDictionary", true);
+            var reduce = type.GetMethod("reduce", BindingFlags.Instance | BindingFlags.NonPublic);
+            var infoType = reduce.GetParameters()[0].ParameterType;
+            string BeginDate(DateTime? begin, DateTime? xmlFormat)
+            {
+                var nfo = Activator.CreateInstance(infoType, true);
+                infoType.GetMethod("InitInfo").Invoke(null, new object[] { nfo, Guid.NewGuid(), null, begin, null, 99026, false, false, "", "99026", null, 0, false, false, null, xmlFormat, "", "" });
+                var row = reduce.Invoke(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(type), new[] { nfo });
+                return (string)row.GetType().GetProperty("BeginDate").GetValue(row);
+            }
+            Assert.Equal("01.01.2025", BeginDate(new DateTime(2025, 1, 1), null));
+            Assert.Equal("", BeginDate(null, new DateTime(2025, 1, 1)));
+        }
+
         [Fact]
         public void NewsWindowGetsTheSitesNewsOnTheWindowThread()
         {

@@ -153,7 +153,7 @@ namespace DrasaVex.Client.Desktop.ReportFormsDict
                            AltName = nfo.AltName,
                            Knd = nfo.Knd,
                            Description = nfo.Description,
-                           BeginDate = nfo.XmlFormatDate.HasValue ? nfo.BeginDate.Value.ToString("dd.MM.yyyy") : string.Empty,
+                           BeginDate = nfo.BeginDate.HasValue ? nfo.BeginDate.Value.ToString("dd.MM.yyyy") : string.Empty,
                            XmlFormatVersion = nfo.XmlFormatVersion
                        };
         }
