@@ -143,8 +143,8 @@ namespace DrasaVex.Client.Desktop.ReportStream.PostStreamToBranchOffice
 
 		/// <summary>
 		/// The head taxpayer, head stream and branch list are loaded once per run, and every item
-		/// reads them. _branches is not reloaded after CreateBranchIfNeeded adds a branch, so two
-		/// rows with the same new KPP would each try to create that branch.
+		/// reads them. _branches is reloaded after CreateBranchIfNeeded adds a branch, so a later
+		/// row with the same new KPP reuses that branch.
 		/// </summary>
 		private async Task ProcessCheckedItems(List<ReportStreamInBranchEdit> list)
 		{
@@ -380,6 +380,7 @@ namespace DrasaVex.Client.Desktop.ReportStream.PostStreamToBranchOffice
 				WriteToLog(string.Format("    Добавление обособленного подразделения \"{0}\" \"{1}\" ... ", branchName, branchKpp), Color.Black, false);
 				InheritBranchFromHeadCommand cmd = null;
 				await Task.Run(() => cmd = InheritBranchFromHeadCommand.Execute(branchKpp, branchName, _headTp.Id, _headTp.Type, oktmo));
+				_branches = BranchOfficeInfoList.Select(_criteria.HeadTaxPayerId);
 				WriteToLog("[выполнено]", Color.Green, true);
 				return cmd.BranchTaxPayerId;
 			}
