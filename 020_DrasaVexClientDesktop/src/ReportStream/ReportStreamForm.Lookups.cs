@@ -446,7 +446,8 @@ namespace DrasaVex.Client.Desktop.ReportStream
                     }
                     else
                     {
-                        FnsLookup.EditValue = ((StateAgencyOfficeInfoList) FnsLookup.Properties.DataSource).First().Id;
+                        if (((StateAgencyOfficeInfoList) FnsLookup.Properties.DataSource).Any())
+                            FnsLookup.EditValue = ((StateAgencyOfficeInfoList) FnsLookup.Properties.DataSource).First().Id;
                         FnsLookup.ReadOnly = true;
                     }
 
@@ -454,9 +455,10 @@ namespace DrasaVex.Client.Desktop.ReportStream
                 }
                 case ReportStreamType.Pfr:
                 {
-                        // Pfr reloads only when nothing is bound at all, so it reuses a list
-                        // loaded for Fns or Ofr, including the "9965"-filtered Ofr list.
-                        if (FnsLookup.Properties.DataSource == null)
+                        // Pfr reloads when nothing is bound or the "9965"-filtered Ofr list is
+                        // bound, so it reuses only a list loaded for Fns or Pfr.
+                        if (FnsLookup.Properties.DataSource == null ||
+                            ReportStreamType.Ofr.Equals(FnsLookup_Stream_Type))
                         {
                             if (!_entity.IsNew)
                                 InitFnsLookup(curComplectType);
