@@ -252,10 +252,12 @@ namespace DrasaVex.Client.Desktop.ReportStream
             //зашифровка
             _entity.FatcaPassword = _crypto.ShufflePassword(PasswordEdit.Text);
 
-            // The edit is committed and saved here. DialogResult is set to OK even if the save
-            // inside RebindUi catches an error, because the catch blocks there only log and show a
-            // message.
+            // The edit is committed and saved here. When the save inside RebindUi fails, its catch
+            // blocks log and show the error and rebind, and the form stays open.
+            _saveFailed = false;
             RebindUi(true, false);
+            if (_saveFailed)
+                return;
 
             DialogResult = DialogResult.OK;
         }
@@ -306,6 +308,8 @@ namespace DrasaVex.Client.Desktop.ReportStream
                         XtraMessageBox.Show(ms + "\n" + ex.BusinessException.ToString(), "Ошибка",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
+                        _saveFailed = true;
+                        rebind = true;
                     }
                     catch (Exception ex)
                     {
@@ -315,6 +319,8 @@ namespace DrasaVex.Client.Desktop.ReportStream
                         XtraMessageBox.Show(ms + "\n" + ex.ToString(), "Ошибка",
                             MessageBoxButtons.OK,
                             MessageBoxIcon.Error);
+                        _saveFailed = true;
+                        rebind = true;
 
                     }
 

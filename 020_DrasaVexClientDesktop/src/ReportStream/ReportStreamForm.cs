@@ -35,6 +35,7 @@ namespace DrasaVex.Client.Desktop.ReportStream {
 		/// copy.
 		/// </summary>
 		private ReportStreamEdit _entity;
+		private bool _saveFailed;
 		private ReportStreamOfrLicTypeInfoList _licType;
 
 		/// <summary>
