@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Desktop
             }
             try
             {
-                System.Diagnostics.Process.Start(exe, path_ + "Files.b2t");
+                System.Diagnostics.Process.Start(exe, "\"" + path_ + "Files.b2t\"");
                 this.Close();
             }
             catch (Exception ex)
