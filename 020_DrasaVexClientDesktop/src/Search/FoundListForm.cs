@@ -278,7 +278,7 @@ namespace DrasaVex.Client.Desktop.Search
             SplashScreenManager waitManager = null;
             try
             {
-                foreach (VReportSlotInfo nfo in SelectedSlotInfos)
+                foreach (VReportSlotInfo nfo in SelectedSlotInfos ?? new List<VReportSlotInfo>())
                 {
                     if (nfo.DOC_ID != null)
                     {
@@ -479,7 +479,7 @@ namespace DrasaVex.Client.Desktop.Search
             IList<VReportSlotInfo> list = this.G.DataSource as IList<VReportSlotInfo>;
             // Only rows in the grid are removed, and only when the bound list allows it. The
             // documents themselves are untouched.
-            if (!list.IsReadOnly)
+            if (list != null && !list.IsReadOnly)
                 V.DeleteSelectedRows();
         }
 
@@ -660,7 +660,7 @@ namespace DrasaVex.Client.Desktop.Search
         {
             // Empty slots and Guid.Empty ids are left out, so group operations get only real
             // documents.
-            return SelectedSlotInfos.Where(w => null != w.DOC_ID && Guid.Empty != w.DOC_ID.Value).Select(i => i.DOC_ID.Value).ToList();
+            return (SelectedSlotInfos ?? new List<VReportSlotInfo>()).Where(w => null != w.DOC_ID && Guid.Empty != w.DOC_ID.Value).Select(i => i.DOC_ID.Value).ToList();
         }
 
         private void showMultiline(OperationGroupTypeEnum otype)
@@ -698,6 +698,8 @@ namespace DrasaVex.Client.Desktop.Search
             // With several rows selected, the group operation dialog handles the change. With one
             // row, DOC_ID.Value is read directly; V_SelectionChanged enables this button only when
             // that row has a document.
+            if (SelectedSlotInfos == null)
+                return;
             if (SelectedSlotInfos.Count > 1)
             {
                 showMultiline(OperationGroupTypeEnum.ToInProgress);
@@ -754,6 +756,8 @@ namespace DrasaVex.Client.Desktop.Search
 
         private void biReady_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            if (SelectedSlotInfos == null)
+                return;
             if (SelectedSlotInfos.Count > 1)
             {
                 showMultiline(OperationGroupTypeEnum.ToReady);
@@ -820,6 +824,8 @@ namespace DrasaVex.Client.Desktop.Search
 
         private void biPassed_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
+            if (SelectedSlotInfos == null)
+                return;
             if (SelectedSlotInfos.Count > 1)
             {
                 showMultiline(OperationGroupTypeEnum.ToPassed);
