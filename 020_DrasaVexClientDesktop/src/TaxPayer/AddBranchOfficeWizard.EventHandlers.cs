@@ -35,12 +35,13 @@ namespace DrasaVex.Client.Desktop.TaxPayer
         {
             GridView view = (GridView)sender;
             Point pt = view.GridControl.PointToClient(Control.MousePosition);
-            view.CalcHitInfo(pt);
+            var hitInfo = view.CalcHitInfo(pt);
+            if (!hitInfo.InDataRow)
+                return;
 
-            // Takes the focused row, not the row under the cursor. ToString throws if the Name or
-            // Code cell is null.
-            sluOkfs.EditValue = view.GetRowCellValue(view.FocusedRowHandle, view.Columns["Name"]).ToString();
-            tedOkfs.EditValue = view.GetRowCellValue(view.FocusedRowHandle, view.Columns["Code"]).ToString();
+            // Takes the row under the cursor. A null Name or Code cell gives an empty string.
+            sluOkfs.EditValue = System.Convert.ToString(view.GetRowCellValue(hitInfo.RowHandle, view.Columns["Name"]));
+            tedOkfs.EditValue = System.Convert.ToString(view.GetRowCellValue(hitInfo.RowHandle, view.Columns["Code"]));
             sluOkfs.ClosePopup();
         }
 
