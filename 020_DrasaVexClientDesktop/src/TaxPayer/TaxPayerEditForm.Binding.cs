@@ -33,6 +33,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 {
     public partial class TaxPayerEditForm : XtraForm
     {
+        private bool _taxPayerSaveFailed;
         
         private void InitOkopfPopupContainer()
         {
@@ -458,6 +459,8 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                     {
                         const string msg = @"Ошибка при сохранении налогоплательщика.";
                         _logger.Error(ex.BusinessException, msg);
+                        _taxPayerSaveFailed = true;
+                        rebind = true;
                         XtraMessageBox.Show(msg + "\n" + ex.BusinessException, "Ошибка", MessageBoxButtons.OK,
                                             MessageBoxIcon.Error);
                     }
@@ -465,6 +468,8 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                     {
                         const string msg = @"Ошибка при сохранении налогоплательщика.";
                         _logger.Error(ex, msg);
+                        _taxPayerSaveFailed = true;
+                        rebind = true;
                         XtraMessageBox.Show(msg + "\n" + ex, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
@@ -625,7 +630,12 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 }
             }
 
+            _taxPayerSaveFailed = false;
             RebindUi(true, false);
+            if (_taxPayerSaveFailed)
+            {
+                return;
+            }
 
             DialogResult = DialogResult.OK;
         }
