@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             // 
             this.tedOkopf.Location = new System.Drawing.Point(239, 336);
             this.tedOkopf.Name = "tedOkopf";
-            this.tedOkopf.Properties.Mask.EditMask = "\\d{5}\r\n";
+            this.tedOkopf.Properties.Mask.EditMask = "\\d{5}";
             this.tedOkopf.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.tedOkopf.Properties.Mask.ShowPlaceHolders = false;
             this.tedOkopf.Properties.MaxLength = 10;
@@ -164,7 +164,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             // 
             this.tedOkfs.Location = new System.Drawing.Point(239, 288);
             this.tedOkfs.Name = "tedOkfs";
-            this.tedOkfs.Properties.Mask.EditMask = "\\d{2}\r\n";
+            this.tedOkfs.Properties.Mask.EditMask = "\\d{2}";
             this.tedOkfs.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.tedOkfs.Properties.Mask.ShowPlaceHolders = false;
             this.tedOkfs.Properties.MaxLength = 10;

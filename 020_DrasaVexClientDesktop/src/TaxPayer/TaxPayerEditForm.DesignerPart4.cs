@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             this.tedOkopf.DataBindings.Add(new System.Windows.Forms.Binding("ReadOnly", this.taxPayerEditFormBindingSource, "IsReadOnly", true));
             this.tedOkopf.Location = new System.Drawing.Point(225, 314);
             this.tedOkopf.Name = "tedOkopf";
-            this.tedOkopf.Properties.Mask.EditMask = "\\d{5}\r\n";
+            this.tedOkopf.Properties.Mask.EditMask = "\\d{5}";
             this.tedOkopf.Properties.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
             this.tedOkopf.Properties.Mask.ShowPlaceHolders = false;
             this.tedOkopf.Properties.MaxLength = 10;
