@@ -71,8 +71,8 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 }
                 else
                 {
-                    sluOkfs.EditValue = view.GetRowCellValue(view.FocusedRowHandle, view.Columns["Name"]).ToString();
-                    tedOkfs.EditValue = view.GetRowCellValue(view.FocusedRowHandle, view.Columns["Code"]).ToString();
+                    sluOkfs.EditValue = view.GetRowCellValue(info.RowHandle, view.Columns["Name"]).ToString();
+                    tedOkfs.EditValue = view.GetRowCellValue(info.RowHandle, view.Columns["Code"]).ToString();
                     sluOkfs.ClosePopup();
                 }
             }

@@ -75,8 +75,8 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 				}
 				else
 				{
-                    sluOkfs.EditValue = (gv.GetRowCellValue(gv.FocusedRowHandle, gv.Columns["Name"])).ToString();
-                    tedOkfs.EditValue = (gv.GetRowCellValue(gv.FocusedRowHandle, gv.Columns["Code"])).ToString();
+                    sluOkfs.EditValue = (gv.GetRowCellValue(info.RowHandle, gv.Columns["Name"])).ToString();
+                    tedOkfs.EditValue = (gv.GetRowCellValue(info.RowHandle, gv.Columns["Code"])).ToString();
                     sluOkfs.ClosePopup();
 				}
 			}
