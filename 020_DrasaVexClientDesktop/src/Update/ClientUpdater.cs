@@ -279,7 +279,7 @@ namespace DrasaVex.Client.Desktop.Update
                 if (fileInformationArray.Any())
                 {
                     //find file with the biggest version
-                    fileForUpdate = fileInformationArray.OrderByDescending(f => f.Name).FirstOrDefault();
+                    fileForUpdate = fileInformationArray.OrderByDescending(f => ParseSetupVersion(f.Name, sFileNameMask.IndexOf("@ver@", System.StringComparison.Ordinal))).FirstOrDefault();
                     //get version
                     versionInFileName = fileForUpdate.Name.Substring(sFileNameMask.IndexOf("@ver@", System.StringComparison.Ordinal));
                     if (versionInFileName.EndsWith(".exe"))
@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Desktop.Update
                         Arguments = QuoteArgument(newFileFullPath)
                     };
                     process.Start();
-                });
+                }).Wait();
 
                 //close program
                 Environment.Exit(0);
@@ -537,6 +537,12 @@ namespace DrasaVex.Client.Desktop.Update
             sb.Append('\\', backslashes * 2);
             sb.Append('"');
             return sb.ToString();
+        }
+
+        private static Version ParseSetupVersion(string fileName, int start)
+        {
+            Version version;
+            return Version.TryParse(Path.GetFileNameWithoutExtension(fileName).Substring(start), out version) ? version : new Version();
         }
 
         public static string GetTemporaryDirectory()
