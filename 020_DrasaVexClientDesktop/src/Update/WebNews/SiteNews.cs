@@ -107,7 +107,7 @@ namespace DrasaVex.Client.Desktop.Update.WebNews
             if (onenew != null)
             {
                 if (!onenew.IsRead)
-                    Appearance.ForeColor = Color.DarkRed;
+                    e.Appearance.ForeColor = Color.DarkRed;
 
                 // Per-item colour and font override the row appearance set in the designer.
                 if (onenew.Col != null)
