@@ -330,7 +330,9 @@ namespace DrasaVex.Client.Desktop.Warrant
 				if (_wrntEnvoyLegalEdit == null && _wrntEnvoyPrivateEdit == null)
 				{
 					_wrntEnvoyLegalEdit = new WarrantSubjectEdit();
-					_wrntEnvoyPrivateEdit = new WarrantSubjectEdit();
+					_wrntEnvoyPrivateEdit = _subjectType == SubjectType.PrivatePerson
+						? GetExistsPrivatePerson(_warrant.SubjectId)
+						: new WarrantSubjectEdit();
 
 					//Первоначальное отображение догового лица
 					//если руководитель юр лица тянем его из данных текущей организации (формы дов лица) т.е._warrant.OriginSubjectId
@@ -726,9 +728,11 @@ namespace DrasaVex.Client.Desktop.Warrant
 
 //сохраним само тело доверенности
 			_warrant.ApplyEdit();
-			_warrant.Save();
+			_warrant = _warrant.Save();
+			warrantEditBindingSource.DataSource = _warrant;
 			// Power places are saved after the warrant they refer to by WarrantId.
-			_wrntPowerPlaceEditList.Save();
+			_wrntPowerPlaceEditList = _wrntPowerPlaceEditList.Save();
+			warrantPowerPlaceBinding.DataSource = _wrntPowerPlaceEditList;
 
 			// формирование по требованию пользователя варианта доверенности представительства для отправки
 			if (_warrant.ContoraType == WarrantContoraType.SelfNalog)
