@@ -304,7 +304,7 @@ namespace DrasaVex.Client.Desktop.Warrant
             }
 
             _warrant.ApplyEdit();
-            _warrant.Save();
+            _warrant = _warrant.Save();
 
             // Every power row is pointed at the warrant's Id again right before saving, since the
             // rows were built with that Id while the warrant was still unsaved.
