@@ -216,13 +216,17 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
             
             foreach (string file in files)
             {
+                try
+                {
                 using (XmlReader reader = XmlReader.Create(file))
                 {
                     // The reader is advanced inside the body by XNode.ReadFrom, which consumes the
                     // whole element. An exception thrown after that point is caught per element,
                     // so one bad record does not stop the file.
-                    while (reader.Read())
+                    bool skipRead = false;
+                    while (skipRead || reader.Read())
                     {
+                        skipRead = false;
                         try
                         {
                             //Переходим к метаинф для каждого документа
@@ -234,10 +238,11 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                                 Application.DoEvents();
                                 bool normim = true;
                                 reader.MoveToContent();
-                                // ReadFrom leaves the reader positioned after the element. The
-                                // next Read() can then step over a directly adjacent sibling, so
-                                // this relies on whitespace or other nodes between elements.
+                                // ReadFrom leaves the reader positioned on the node after the
+                                // element, so the next loop pass uses that node without calling
+                                // Read() and a directly adjacent sibling is not skipped.
                                 XElement el = XNode.ReadFrom(reader) as XElement;
+                                skipRead = true;
                                 XmlReader elementReader = el.CreateReader();
                                 var doc = new XPathDocument(elementReader);
 
@@ -419,6 +424,13 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                             _logger.Error(ex);
                         }
                     }
+                }
+                }
+                catch (Exception ex)
+                {
+                    WriteToLog(" Ошибка при чтении файла " + file + ": ", Color.Red, true);
+                    WriteToLog(ex.Message, Color.Red, true);
+                    _logger.Error(ex);
                 }
             }
 
@@ -714,14 +726,14 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
 
                 try
                 {
-                    // The old document is deleted before saving. If Save then fails, the old
-                    // document stays deleted and the link still points to it.
+                    // The old document is deleted only after the new one is saved. If Save
+                    // fails, the old document stays and the link still points to it.
+                    documentLightEdit.Save();
+
                     if (oldDoc != Guid.Empty)
                     {
                         DeleteDocumentCommand.Execute(oldDoc.ToString());
                     }
-
-                    documentLightEdit.Save();
                 }
                 catch (Exception ex)
                 {
