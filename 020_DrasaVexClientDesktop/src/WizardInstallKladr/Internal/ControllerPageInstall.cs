@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Desktop.WizardInstallKladr.Internal
 
             var files = await Extract(form, page, folder);
 
-            // Null means unpacking was cancelled. An empty archive also skips loading.
+            // Null means unpacking was cancelled or failed. An empty archive also skips loading.
             if (files != null && files.Count > 0)
             {
                 PumpIn(form, page, folder);
@@ -214,7 +214,16 @@ namespace DrasaVex.Client.Desktop.WizardInstallKladr.Internal
 
             }, TokenSource.Token, TaskCreationOptions.LongRunning);
 
-            await Work;
+            try
+            {
+                await Work;
+            }
+            catch (Exception ex)
+            {
+                LogManager.GetCurrentClassLogger().Error("КЛАДР - ошибка распаковки: {0}", ex);
+                form.lblDebug.Text += "Ошибка распаковки архива\n";
+                return null;
+            }
             // On cancellation, the files already extracted are dropped and null is returned, so
             // PumpIn never runs.
             if (TokenSource.IsCancellationRequested) return null;
@@ -326,13 +335,13 @@ namespace DrasaVex.Client.Desktop.WizardInstallKladr.Internal
                         // = 5001 selects Ids 5001 to 10000. This assumes Ids are numbered from 1
                         // upward, and any Id at or above the last range start plus 5000 is never
                         // written.
-                        for (var i = 1; i < p.ObjectsList.List.Count; i += WriteStep)
+                        for (var i = 1; i <= p.ObjectsList.List.Count; i += WriteStep)
                         {
                             var stopWatch = new Stopwatch();
                             stopWatch.Start();
 
                             // Percent is taken at the start of each batch. With 12000 objects and
-                            // i = 5001, it shows 42%, and 100% is never displayed.
+                            // i = 5001, it shows 42%, and 100% shows only if a batch starts at the last Id.
                             int step = (int) Math.Round((decimal) i/p.ObjectsList.List.Count*100);
 
                             page.Invoke(new Action(() =>
@@ -377,7 +386,17 @@ namespace DrasaVex.Client.Desktop.WizardInstallKladr.Internal
 
             }, TokenSource.Token, TaskCreationOptions.LongRunning);
 
-            await Work;
+            try
+            {
+                await Work;
+            }
+            catch (Exception ex)
+            {
+                LogManager.GetCurrentClassLogger().Error("КЛАДР - ошибка загрузки: {0}", ex);
+                form.lblDebug.Text += "Ошибка загрузки справочников КЛАДР\n";
+                page.AllowCancel = true;
+                return;
+            }
             // Next is enabled only after the loading task finishes without cancellation.
             if (TokenSource.IsCancellationRequested) return;
 
