@@ -189,7 +189,7 @@ namespace DrasaVex.Client.Desktop.WizardInstallKladr.Internal
                 {
                     form.PathToArch = form.btnSelArch.Text;
                 }
-                if (string.IsNullOrEmpty(form.btnSelArch.Text))
+                if (ev.Page != page || string.IsNullOrEmpty(form.btnSelArch.Text))
                 {
                     return;
                 }
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Desktop.WizardInstallKladr.Internal
             form.btnDownloadRetry.Click += (o, ev) => DownloadFile(form);
             form.FormClosing += async (o, ev) =>
             {
-                if (form.wizardControl1.SelectedPage == page && !DownloadInProgress)
+                if (form.wizardControl1.SelectedPage == page && DownloadInProgress)
                 {
                     //Abort archive download
                     var res = XtraMessageBox.Show("Вы действительно хотите прервать процесс загрузки КЛАДР?", "Подтверждение", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
