@@ -118,12 +118,6 @@ namespace DrasaVex.Client.Desktop.Workflow.Utils
 			}
 			if (wflist.Any())
 			{
-				if (alwaysClear)
-				{
-					// Stored files are cleared only when there are some, and only after the folder
-					// is known to have files.
-					if (!IsEmptyWorkflowCommand.Execute(docId)) ClearWorkflowCommand.Execute(docId);
-				}
 				// The constructor already builds a list without file data. This second build reads
 				// the bytes for saving.
 				WorkflowListFormer wf = new WorkflowListFormer(docId, wflist, directory, fromDb: false);
@@ -131,7 +125,14 @@ namespace DrasaVex.Client.Desktop.Workflow.Utils
 				{
 					try
 					{
-						wf.GetEditList(loadData: true).Save();
+						var toSave = wf.GetEditList(loadData: true);
+						if (alwaysClear)
+						{
+							// Stored files are cleared only when there are some, and only after the
+							// new list has been built from the folder.
+							if (!IsEmptyWorkflowCommand.Execute(docId)) ClearWorkflowCommand.Execute(docId);
+						}
+						toSave.Save();
 					}
 					catch (Exception ex)
 					{
