@@ -244,7 +244,7 @@ namespace DrasaVex.Client.Desktop.Workflow
             finally
             {
                 // The former is disposed in finally on both the success and the failure path.
-                tmpList.Dispose();
+                tmpList?.Dispose();
                 GC.Collect();
                 try
                 {
