@@ -205,7 +205,11 @@ namespace DrasaVex.Client.Desktop
 
 
             cbPeriodY.SelectedIndexChanged
+                        -= new EventHandler(cbPeriodY_SelectedIndexChanged);
+            cbPeriodY.SelectedIndexChanged
                         += new EventHandler(cbPeriodY_SelectedIndexChanged);
+            cbPeriodP.SelectedIndexChanged
+                        -= new EventHandler(cbPeriodY_SelectedIndexChanged);
             cbPeriodP.SelectedIndexChanged
                         += new EventHandler(cbPeriodY_SelectedIndexChanged);
 
