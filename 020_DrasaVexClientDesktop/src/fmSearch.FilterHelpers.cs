@@ -337,7 +337,7 @@ namespace DrasaVex.Client.Desktop
              if (criteria.ToString() == lastCriteria)
                  return lastEvaluator;
              lastCriteria = criteria.ToString();
-             var properties = System.ComponentModel.TypeDescriptor.GetProperties(((IList<ReportFormsInfo>)_View.DataSource));
+             var properties = System.ComponentModel.TypeDescriptor.GetProperties(typeof(ReportFormsInfo));
              lastEvaluator = new ExpressionEvaluator(properties, criteria, false);
              return lastEvaluator;
          }
