@@ -2127,7 +2127,7 @@ namespace DrasaVex.Client.Desktop
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
             this.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.MaximizeBox = false;
-            this.MaximumSize = new System.Drawing.Size(885, 800);
+            this.MaximumSize = new System.Drawing.Size(0, 800);
             this.MinimizeBox = false;
             this.MinimumSize = new System.Drawing.Size(860, 620);
             this.Name = "fmSearch";
