@@ -623,9 +623,9 @@ namespace DrasaVex.Client.Desktop
                     INN_UL_CERT = B2Utils.FindCertSubject(FIO_CERT, "SN");
 					if (INN_UL_CERT != "")
 					{
-						// The ФИО element is looked up without the namespace tag, unlike its
+						// The ФИО element is looked up with the namespace tag, like its
 						// parents.
-						INN_UL_DOC = dom_string(doc.Element(tag + "Файл").Element(tag + "Документ").Element(tag + "Подписант").Element("ФИО").Attribute("Фамилия"));
+						INN_UL_DOC = dom_string(doc.Element(tag + "Файл").Element(tag + "Документ").Element(tag + "Подписант").Element(tag + "ФИО").Attribute("Фамилия"));
 						if (string.IsNullOrWhiteSpace(INN_UL_DOC))
 						{
 							if (!show_set_warning("ФИО владельца сертификата не соответствует ФИО подписанта."))
@@ -657,7 +657,7 @@ namespace DrasaVex.Client.Desktop
                     INN_UL_CERT = B2Utils.FindCertSubject(FIO_CERT, "G");
 					if (INN_UL_CERT != "")
 					{
-						INN_UL_DOC = dom_string(doc.Element(tag + "Файл").Element(tag + "Документ").Element(tag + "Подписант").Element("ФИО").Attribute("Имя"));
+						INN_UL_DOC = dom_string(doc.Element(tag + "Файл").Element(tag + "Документ").Element(tag + "Подписант").Element(tag + "ФИО").Attribute("Имя"));
 						if (string.IsNullOrWhiteSpace(INN_UL_DOC))
 						{
 							if (!error_show)
@@ -674,12 +674,12 @@ namespace DrasaVex.Client.Desktop
 						}
 						else
 						{
-							if (dom_string(doc.Element(tag + "Файл").Element(tag + "Документ").Element(tag + "Подписант").Element("ФИО").Attribute("Отчество")) != "")
+							if (dom_string(doc.Element(tag + "Файл").Element(tag + "Документ").Element(tag + "Подписант").Element(tag + "ФИО").Attribute("Отчество")) != "")
 							{
 								// The certificate's "G" field is compared with the given name plus
 								// the patronymic, separated by a space. For example, "Иван" and
 								// "Петрович" become "Иван Петрович". The comparison ignores case.
-								INN_UL_DOC = INN_UL_DOC + " " + dom_string(doc.Element(tag + "Файл").Element(tag + "Документ").Element(tag + "Подписант").Element("ФИО").Attribute("Отчество"));
+								INN_UL_DOC = INN_UL_DOC + " " + dom_string(doc.Element(tag + "Файл").Element(tag + "Документ").Element(tag + "Подписант").Element(tag + "ФИО").Attribute("Отчество"));
 							}
 							INN_UL_DOC = str.trim(INN_UL_DOC);
 							if (str.lcase(INN_UL_DOC) != str.lcase(INN_UL_CERT))
