@@ -38,8 +38,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Address.Edit
                 dto = ctx.DbContext.B2NAddress.FirstOrDefault(f => (f.Id == id));
             }
 
-            // A missing id gives a null dto here, and Fetch(dto) dereferences it without a check,
-            // so callers must pass an existing id.
+            // A missing id gives a null dto here, which is reported as not found.
+            if (dto == null) throw new System.Collections.Generic.KeyNotFoundException("Address not found: " + id);
             return Fetch(dto);
         }
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 
@@ -28,14 +29,14 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Address.Edit
         [RunLocal]
         public AddressEdit Fetch(Guid id)
         {
-            // Stays null when no row matches the id, and Fetch(B2NAddress) below dereferences it
-            // without a check.
+            // Stays null when no row matches the id, which is reported as not found.
             B2NAddress dto = null;
 
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 dto = ctx.DbContext.B2NAddress.FirstOrDefault(f => f.Id == id);
             }
+            if (dto == null) throw new KeyNotFoundException("Address not found: " + id);
             var edit = Fetch(dto);
 
             return edit;
