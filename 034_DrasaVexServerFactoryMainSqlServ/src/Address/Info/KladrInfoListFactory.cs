@@ -33,9 +33,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Address.Info
 
             foreach (var item in lRows)
             {
-                // A region is matched by the first two characters of GniNum against its code,
-                // ignoring case; with no match the region id stays null.
-                var reg = lNsiRows.FirstOrDefault(f => (f.Code.ToUpper() == item.GniNum.Substring(0, 2).ToUpper()));
+                // A region is matched by the first two characters of GniNum (or "83" for "2983")
+                // against its code, ignoring case; with no match the region id stays null.
+                var reg = lNsiRows.FirstOrDefault(f => (f.Code.ToUpper() == (item.GniNum == "2983" ? "83" : item.GniNum.Substring(0, 2)).ToUpper()));
                 int? regId = null;
                 if (reg != null)
                 {

@@ -35,8 +35,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Address.Info
                 foreach (var item in dblist)
                 {
 				    // Links an object to a region by matching the first two GniNum characters
-				    // against Code, ignoring case. With no match, NsiRegionId stays null.
-				    var fregion = regionlist.FirstOrDefault(f => f.Code.ToUpper() == item.GniNum.Substring(0, 2).ToUpper());
+				    // (or "83" for "2983") against Code, ignoring case. With no match, NsiRegionId stays null.
+				    var fregion = regionlist.FirstOrDefault(f => f.Code.ToUpper() == (item.GniNum == "2983" ? "83" : item.GniNum.Substring(0, 2)).ToUpper());
 				    int? regionid = null;
                     if (fregion != null) regionid = fregion.Id;
 
