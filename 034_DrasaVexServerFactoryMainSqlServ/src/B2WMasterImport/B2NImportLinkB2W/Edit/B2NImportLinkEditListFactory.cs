@@ -32,9 +32,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                     foreach (var doc in GetDeletedList<B2NImportLinkEdit>(obj))
                     {
                         // Deleted items are matched by B2NId only. When no row exists, tmpDoc is
-                        // null and that null is what gets passed on for removal.
+                        // null and there is nothing to remove.
                         var tmpDoc = ctx.DbContext.B2NImportLinkB2W.FirstOrDefault(l => l.B2NId == doc.B2NId);
-                        DeleteObject(doc, tmpDoc);
+                        if (tmpDoc != null)
+                            DeleteObject(doc, tmpDoc);
                     }
                     // The deleted list is cleared only after every removal has been queued, so the
                     // same item is never queued twice within one pass.
@@ -69,8 +70,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                     ctx.DbContext.SaveChanges();
                     parentTransaction.Commit();
                 }
-                // The list returned is always a new empty one and does not carry the saved items.
-                return rez;
+                // The saved obj is returned to the client.
+                return obj;
             }
         }
 
@@ -154,20 +155,19 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                             _listEmployeForBranch.Add(emp.Id, emp);
                         }
                     }
-                    else
-                    {
-                        // The parent's flagged employees are added again once for each employee
-                        // the branch has. A branch without employees gets none of them.
-                        foreach (var b in _listEmployeForBranch)
-                        {
-                            rez.AddElem(b.Key, GetLinkW(B2WObjectType.Employee, b.Key),
-                                B2WObjectType.Employee, GetContext(B2WObjectType.Employee, b.Value, ogrnipOrOgrnInnKpp));
-                        }
-                    }
 
                     // PrivatePersonId.Value throws if an employee has no private person.
                     rez.AddElem(emp.PrivatePersonId.Value, GetLinkW(B2WObjectType.PrivatPerson, emp.PrivatePersonId.Value),
                         B2WObjectType.PrivatPerson, GetContext(B2WObjectType.PrivatPerson, emp.B2NPrivatePerson));
+                }
+                if (parentTp != null)
+                {
+                    // The parent's flagged employees are added once for each branch.
+                    foreach (var b in _listEmployeForBranch)
+                    {
+                        rez.AddElem(b.Key, GetLinkW(B2WObjectType.Employee, b.Key),
+                            B2WObjectType.Employee, GetContext(B2WObjectType.Employee, b.Value, ogrnipOrOgrnInnKpp));
+                    }
                 }
                 
                 //представители

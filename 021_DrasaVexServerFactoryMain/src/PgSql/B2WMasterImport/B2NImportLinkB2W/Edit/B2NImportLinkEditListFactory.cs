@@ -36,10 +36,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Ed
 
                     foreach (var item in deletedList)
                     {
-                        // When no stored row exists for a deleted item, doc is null and is passed
-                        // to DeleteObject as it is.
+                        // When no stored row exists for a deleted item, doc is null and there is
+                        // nothing to remove.
                         var doc = ctx.DbContext.B2NImportLinkB2W.FirstOrDefault(l => l.B2NId == item.B2NId);
-                        DeleteObject(item, doc);
+                        if (doc != null)
+                            DeleteObject(item, doc);
                     }
 
                     // Clearing the deleted list keeps a repeated save from removing the same links
@@ -69,8 +70,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Ed
                 
                 }
 
-                // The returned list is always a new, empty list and not the saved obj.
-                return lista;
+                // The saved obj is returned to the client.
+                return obj;
             }
         }
 
@@ -141,16 +142,15 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Ed
                     rez.AddElem(surs.Id, GetLinkW(B2WObjectType.Должностные_лица, surs.Id), B2WObjectType.Должностные_лица, GetContext(B2WObjectType.Должностные_лица, surs, j));
                     if (parentTp == null && surs.ShowInBranches.HasValue && surs.ShowInBranches.Value)
                         _listEmployeForBranch.Add(surs.Id, surs);
-                    else if (parentTp != null)
-                    {
-                        // The shared officials are added once for each official of the branch. A
-                        // branch with no officials of its own gets none of them.
-                        foreach (var s in _listEmployeForBranch)
-                            rez.AddElem(s.Key, GetLinkW(B2WObjectType.Должностные_лица, s.Key), B2WObjectType.Должностные_лица, GetContext(B2WObjectType.Должностные_лица, s.Value, j));
-                    }
 
                     rez.AddElem(surs.PrivatePersonId.Value, GetLinkW(B2WObjectType.Физические_лица, surs.PrivatePersonId.Value), B2WObjectType.Физические_лица, GetContext(
                         B2WObjectType.Физические_лица, surs.B2NPrivatePerson));
+                }
+                if (parentTp != null)
+                {
+                    // The shared officials of the head are added once for each branch.
+                    foreach (var s in _listEmployeForBranch)
+                        rez.AddElem(s.Key, GetLinkW(B2WObjectType.Должностные_лица, s.Key), B2WObjectType.Должностные_лица, GetContext(B2WObjectType.Должностные_лица, s.Value, j));
                 }
                 // Only envoys whose subject has Type 3 are listed.
                 foreach (var env in ctx.DbContext.B2NEnvoy.Where(t => t.PrincipalId.Value == tp.SubjectId && t.Subject.Type == 3).ToList())
