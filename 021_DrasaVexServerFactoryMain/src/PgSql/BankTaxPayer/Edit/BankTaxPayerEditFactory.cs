@@ -85,9 +85,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BankTaxPayer.Edit
                 // A bank counts as a branch only when its subject has child branch-office links.
                 LoadProperty(bankTaxPayer, BankTaxPayerEdit.IsBranchOfficeProperty, bank.B2NLegalPerson.B2NSubject.B2NBranchOffice_ChildId.Any());
             }
-            // When no bank matches, bankTaxPayer is still null here and is passed to MarkOld as
-            // is.
-            MarkOld(bankTaxPayer);
+            // When no bank matches, bankTaxPayer is still null here and is returned as is.
+            if (bankTaxPayer != null) MarkOld(bankTaxPayer);
             return bankTaxPayer;
         }
 
