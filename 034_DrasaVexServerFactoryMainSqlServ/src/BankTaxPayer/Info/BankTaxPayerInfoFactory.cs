@@ -17,7 +17,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BankTaxPayer.Info
             B2NBank bank;
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
                 bank = ctx.DbContext.B2NBank.Include(b => b.B2NLegalPerson.B2NSubject.B2NTaxPayer).Include(b => b.B2NLegalPerson.B2NSubject.B2NBranchOffice_ChildId)
-                    .FirstOrDefault(b => b.LegalPersonId == legalPersonId);
+                    .FirstOrDefault(b => b.LegalPersonId == legalPersonId && b.B2NLegalPerson.B2NSubject.B2NTaxPayer.Any());
             if (bank == null) return null;
             var result = new BankTaxPayerInfo();
             var lp = bank.B2NLegalPerson;

@@ -30,14 +30,14 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BankTaxPayer.Info
                     .Include(b => b.B2NLegalPerson.PostAddress)
                     .Include(b => b.B2NLegalPerson.RegAddress)
                     .Include(b => b.B2NLegalPerson.B2NCertificate)
-                    .FirstOrDefault(b => b.LegalPersonId == legalPersonId);
+                    .FirstOrDefault(b => b.LegalPersonId == legalPersonId && b.B2NLegalPerson.B2NSubject.B2NTaxPayer.Any());
             }
 
             if (bank != null)
             {
                 bankTaxPayer = new BankTaxPayerInfo();
-                // Takes the first tax payer of the subject; unlike the edit factory the filter
-                // does not ensure one exists, so First() throws when there is none.
+                // Takes the first tax payer of the subject; as in the edit factory the filter
+                // ensures one exists.
                 LoadProperty(bankTaxPayer, BankTaxPayerInfo.IdProperty, bank.B2NLegalPerson.B2NSubject.B2NTaxPayer.First().Id);
                 LoadProperty(bankTaxPayer, BankTaxPayerInfo.SubjectIdProperty, bank.B2NLegalPerson.SubjectId);
                 // Only the id and the two book numbers of the legal person are filled; its other
