@@ -17,7 +17,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Command
     {
         public GetExportListCommand Execute(GetExportListCommand cmd2)
         {
-            string dbName = "";
+            string dbName = cmd2.DbName;
             string tbName = cmd2.TbName;
 
             int partIdInculeSet = 0;
