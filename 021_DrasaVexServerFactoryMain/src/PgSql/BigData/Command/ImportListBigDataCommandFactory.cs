@@ -166,7 +166,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Command
                                     if (string.IsNullOrEmpty(s.cellValue)) continue;
 
                                     // Only cells with a value are written; if none have one, the
-                                    // loop exits without completing the copy and the cell sequence
+                                    // loop exits after completing an empty copy and the cell sequence
                                     // stays unchanged.
                                     allOk = true;
                                     bulkCopy.StartRow();
@@ -194,7 +194,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Command
                                         cellsReverse.Add(s.childCellId.Value + newCellId, s.childCellId.Value + newCellId);
                                     }
                                 }
-                                if (!allOk) break;
+                                if (!allOk) { bulkCopy.Complete(); break; }
 
                                 bulkCopy.Complete();
                                 import = 5;
