@@ -172,9 +172,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info
                             if (reader["CELL_VALUE"] != null && reader["CELL_VALUE"] != DBNull.Value)
                                 cl.Value = (string)reader["CELL_VALUE"];
                             else cl.Value = null;
-                            // A DBNull ISEDITED passes the null check, and the cast to bool then
-                            // throws.
-                            if (reader["ISEDITED"] != null)
+                            // A DBNull ISEDITED leaves IsEdited at its default.
+                            if (reader["ISEDITED"] != null && reader["ISEDITED"] != DBNull.Value)
                                 cl.IsEdited = (bool)reader["ISEDITED"];
                             cls.Add(cl);
                         }
