@@ -75,6 +75,7 @@ BigDataControlClass.GetTableCellName(dbName, criteria.TableNum) + @" bcell on rw
 BigDataControlClass.GetTableRowName(dbName, criteria.TableNum) + @" prw on prw.PARENT_CELL_ID = bcell.ID join " + 
 BigDataControlClass.GetTableCellName(dbName, criteria.TableNum) + @" pcell on prw.ID = pcell.ROW_ID where rw.PART_ID = @Id and rw.ID between (@rowNum - @offset) and (@rownum + @offset)";
                     }
+                    cmd.CommandText = cmd.CommandText + " order by rowid";
 
                     // Parameters are added again after the earlier Clear; docId and partCode are
                     // not referenced by this query.
@@ -93,8 +94,7 @@ BigDataControlClass.GetTableCellName(dbName, criteria.TableNum) + @" pcell on pr
                     int currRow = 0;
                     bool someValue = false;
                     // Rows are grouped by watching rowid change, so all cells of one row must come
-                    // back together; no ORDER BY is given, so this rests on the order the database
-                    // returns.
+                    // back together; the query orders by rowid to keep them so.
                     while (dr.Read())
                     {
                         someValue = true;
