@@ -60,7 +60,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Operation
                 }
                 else
                 {
-                    cmd.Parameters.Add("@PARTS", SqlDbType.VarChar, 20).Value = parts;
+                    cmd.Parameters.Add("@PARTS", SqlDbType.VarChar).Value = parts;
                 }
                 cmd.ExecuteNonQuery();
             }

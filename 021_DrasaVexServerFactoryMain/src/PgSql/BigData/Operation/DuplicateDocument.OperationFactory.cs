@@ -61,7 +61,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Operation
                 if (string.IsNullOrEmpty(parts))
                     d.Parameters.Add("PARTS", NpgsqlDbType.Varchar, 20).Value = DBNull.Value;
                 else
-                    d.Parameters.Add("PARTS", NpgsqlDbType.Varchar, 20).Value = parts;                
+                    d.Parameters.Add("PARTS", NpgsqlDbType.Varchar).Value = parts;
 
                 d.ExecuteNonQuery();
             }
