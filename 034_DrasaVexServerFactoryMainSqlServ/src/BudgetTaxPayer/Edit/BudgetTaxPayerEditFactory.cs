@@ -81,8 +81,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
                 // branch office.
                 LoadProperty(resBudget, BudgetTaxPayerEdit.IsBranchOfficeProperty, budget.B2NLegalPerson.B2NSubject.B2NBranchOffice_ChildId.Any());
             }
-            // Runs even when nothing was found, with a null argument.
-            MarkOld(resBudget);
+            // Runs only when an object was built.
+            if (resBudget != null)
+                MarkOld(resBudget);
             return resBudget;
         }	
 

@@ -92,8 +92,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BudgetTaxPayer.Edit
                 LoadProperty(budgetTaxPayerObj, BudgetTaxPayerEdit.IsBranchOfficeProperty, budgetOrgEnt.B2NLegalPerson.B2NSubject.B2NBranchOffice_ChildId.Any());               
 
             }
-            // Runs even when nothing was found, so it is reached with a null argument.
-            MarkOld(budgetTaxPayerObj);
+            // Runs only when an object was built.
+            if (budgetTaxPayerObj != null)
+                MarkOld(budgetTaxPayerObj);
             return budgetTaxPayerObj;
         }
 
