@@ -46,7 +46,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Certificate.Edit
         }
 
         /// <summary>
-        /// Throws if no certificate has this id, because the row is read without a null check.
+        /// Throws a not-found error if no certificate has this id.
         /// </summary>
         [RunLocal]
         public CertificateEdit Fetch(Guid id)
@@ -55,6 +55,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Certificate.Edit
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 var dto = ctx.DbContext.B2NCertificate.FirstOrDefault(f => f.Id == id);
+                if (dto == null)
+                    throw new System.Collections.Generic.KeyNotFoundException("Certificate " + id + " was not found.");
 
                 // load the object's fields
                 LoadProperty(obj, CertificateEdit.IdProperty, dto.Id);

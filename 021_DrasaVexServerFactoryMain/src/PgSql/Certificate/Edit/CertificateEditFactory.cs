@@ -58,7 +58,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Certificate.Edit
     }
 
     /// <summary>
-    /// Loads by id inside the context; the mapping assumes the row exists and reads dto directly.
+    /// Loads by id inside the context; when no row has that id a not-found error is thrown.
     /// </summary>
     [Csla.RunLocal]
     public DrasaVex.Domain.Certificate.Edit.CertificateEdit Fetch(System.Guid id)
@@ -68,6 +68,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Certificate.Edit
       using (var ctx = Csla.Data.EF6.DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
       {
         var dto = ctx.DbContext.B2NCertificate.FirstOrDefault(f => f.Id == id);
+        if (dto == null)
+          throw new System.Collections.Generic.KeyNotFoundException("Certificate " + id + " was not found.");
 
         LoadProperty(result, DrasaVex.Domain.Certificate.Edit.CertificateEdit.IdProperty, dto.Id);
         LoadProperty(result, DrasaVex.Domain.Certificate.Edit.CertificateEdit.CertificateNumberProperty, dto.Number);
