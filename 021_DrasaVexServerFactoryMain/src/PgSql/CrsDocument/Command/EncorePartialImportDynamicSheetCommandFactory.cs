@@ -84,9 +84,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command {
                                     }
                                     else {
                                         // A sync cell missing from the sheet is created with the
-                                        // removal notice as its value, not with the imported
-                                        // value.
-                                        var newS = new B2NDocKeyValue { Id = Guid.NewGuid(), DocId = cmd.DocumentId, KeyCell = CellKey.ConvertCellNumber(oneCell, null, nn), KeyTemplate = oneCell, Isedited = false, Value = "Сведения о текущем счете/аналоге удаляются из отчета" };
+                                        // imported value.
+                                        var newS = new B2NDocKeyValue { Id = Guid.NewGuid(), DocId = cmd.DocumentId, KeyCell = CellKey.ConvertCellNumber(oneCell, null, nn), KeyTemplate = oneCell, Isedited = false, Value = val };
                                         ctxTm.DbContext.B2NDocKeyValue.Add(newS);
                                     }
                                 }
