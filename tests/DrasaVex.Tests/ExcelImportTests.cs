@@ -179,6 +179,22 @@ namespace DrasaVex.Tests
                 catch (Exception e) { return new[] { e.ToString() }; }
             }
 
+            /// <summary>A CRS sheet stored with a correction reference of its own, read back through SelectCrsDocCommand: its CorrRefId.</summary>
+            public string CrsSheetCorrRef()
+            {
+                Desktop();
+                var doc = Guid.NewGuid();
+                using (var db = new B2PgDbContext())
+                    db.Database.ExecuteSqlCommand("insert into b2n_crs_sheet (id, doc_id, doc_ref_id, corr_doc_ref_id, num_sheet) values (@p0, @p1, 'DOC-REF', 'CORR-REF', 1)",
+                        (int)(DateTime.Now.Ticks % 1000000000), doc);
+                try { return DrasaVex.Domain.CrsDocument.Command.SelectCrsDocCommand.Execute(doc).Sheets.Single().CorrRefId; }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                        db.Database.ExecuteSqlCommand("delete from b2n_crs_sheet where doc_id = @p0", doc);
+                }
+            }
+
             /// <summary>Imports the rows as FormDocument's command does; gives back the result, the messages shown and the cells read back through a new DocMan.</summary>
             static string[] Run(Guid docId, params string[][] rows)
             {
@@ -211,6 +227,12 @@ namespace DrasaVex.Tests
             Assert.True(rows.Length == 1, string.Join("\n", rows));
             Assert.StartsWith("1|", rows[0]);                          // the row number, then the account's cells
             Assert.Contains("|40817810000000000001", rows[0]);
+        }
+
+        [Fact]
+        public void ACrsSheetIsReadWithItsOwnCorrectionReference()
+        {
+            Assert.Equal("CORR-REF", Server.Value.CrsSheetCorrRef());
         }
 
         [Fact]

@@ -36,9 +36,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
                     var sh = new CrsSheet();
                     sh.Id = sheet.Id;
                     sh.Caption = sheet.Caption;
-                    // CorrRefId is filled from DocRefId here, not from the stored correction
-                    // reference.
-                    sh.CorrRefId = sheet.DocRefId;
+                    sh.CorrRefId = sheet.CorrDocRefId;
                     // DocId and NumSheet are read with .Value, so a stored null throws; ModeWork
                     // and Excluded keep their defaults when null.
                     sh.DocId = sheet.DocId.Value;

@@ -29,7 +29,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
 					{
 						Id = oneRow.Id,
 						Caption = oneRow.Caption,
-						CorrRefId = oneRow.DocRefId,
+						CorrRefId = oneRow.CorrDocRefId,
 						DocId = oneRow.DocId.Value,
 						DocRefId = oneRow.DocRefId,
 						FormVersion = oneRow.FormVersion
