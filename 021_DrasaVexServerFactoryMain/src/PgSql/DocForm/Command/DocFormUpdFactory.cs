@@ -16,7 +16,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocForm.Command
         {
             // Uses the given id or a fresh one; the same value is used to reload the form after
             // the call.
-            Guid? id = cmd.Info.Id ?? Guid.NewGuid();
+            Guid? id = (cmd.Info.Id != null && Guid.Empty != cmd.Info.Id.Value) ? cmd.Info.Id : Guid.NewGuid();
             using (var manager = TransactionManager<NpgsqlConnection, NpgsqlTransaction>.GetManager("B2PgDbContext"))
             {
                 using (var exe = new NpgsqlCommand("upd_DOC_FORM", manager.Connection))
@@ -54,10 +54,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocForm.Command
                     exe.Parameters.Add("EXPORT_FORMAT_TYPE", NpgsqlDbType.Varchar).Value = cmd.Info.ExportFormatType;
                     exe.Parameters.Add("ALT_NAME", NpgsqlDbType.Varchar).Value = cmd.Info.AltName;
                     exe.Parameters.Add("ATTACHMENTS_SET", NpgsqlDbType.Smallint).Value = cmd.Info.AttachmentsSet;
-                    // The disabled flag is only added when true; when false no DISABLED parameter
-                    // exists.
+                    // The disabled flag is always sent: 1 when true, 0 when false.
                     if (cmd.Info.Disabled)
                         exe.Parameters.Add("DISABLED", NpgsqlDbType.Bit).Value = 1;
+                    else
+                        exe.Parameters.Add("DISABLED", NpgsqlDbType.Bit).Value = 0;
                     exe.Parameters.Add("CAN_SIGN_EXECUTOR", NpgsqlDbType.Bit).Value = cmd.Info.CanSignExecutor;
                     // Profile details are always flagged as changed on every call.
                     exe.Parameters.Add("ALTER_PROF_DETAILS", NpgsqlDbType.Bit).Value = 1;
