@@ -25,7 +25,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Document.Command
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 //Getting Last Sheet Number Based On The Document ID & cmd.PartCode
-                var datalast = ctx.DbContext.B2NDynamicSheet.Where(ds=>ds.DocId == cmd.DocumentId && ds.ReportPartKey == cmd.PartCode);
+                var partKey = cmd.PartCode.PadRight(12, '0');
+                var datalast = ctx.DbContext.B2NDynamicSheet.Where(ds=>ds.DocId == cmd.DocumentId && ds.ReportPartKey == partKey);
                 // Sheet numbering continues after the existing sheets of this part; with stored
                 // OrderNum values 0..4, new sheets start at 5, and with none they start at 0.
                 if (datalast.Count() > 0)

@@ -31,7 +31,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
             var maxValueSheetNum = 0;
             using (var dbContextManager = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
-                var li = dbContextManager.DbContext.B2NDynamicSheet.Where(ds => ds.DocId == cmd.DocumentId && ds.ReportPartKey == cmd.PartCode);
+                var partKey = cmd.PartCode.PadRight(12, '0');
+                var li = dbContextManager.DbContext.B2NDynamicSheet.Where(ds => ds.DocId == cmd.DocumentId && ds.ReportPartKey == partKey);
                 if (li.Count() > 0)
                     maxValueSheetNum = li.Max(m => m.OrderNum) + 1;
             }
