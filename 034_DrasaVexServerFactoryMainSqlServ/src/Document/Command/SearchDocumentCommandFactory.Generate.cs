@@ -72,6 +72,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Document.Command
                     .Where(d => d.Id != docId && d.ReportStreamId == cmd.StreamId && d.TaxPayerId == taxPayerId
                         && d.B2NReportPeriod.EndDate == itogDate && d.InstanceNumber == instanceNo).ToList();
 
+            var allDocList = docList;
             if (docList.Count > 0)
             {
                 if (!String.IsNullOrEmpty(cmd.TemplateId)) docList = docList.Where(d => d.B2NDocForm.DocFormNum == cmd.TemplateId).ToList();
@@ -81,7 +82,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Document.Command
                     foreach (var tmp in cmd.Templates)
                         if (docList.Any(d => d.B2NDocForm.DocFormNum == (String.IsNullOrWhiteSpace(tmp) ? docFormNum : tmp)))
                         {
-                            docList = docList.Where(d => d.B2NDocForm.DocFormNum == tmp).ToList();
+                            docList = docList.Where(d => d.B2NDocForm.DocFormNum == (String.IsNullOrWhiteSpace(tmp) ? docFormNum : tmp)).ToList();
                             break;
                         }
                 }
@@ -89,7 +90,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Document.Command
             }
 
             var aType = AlterDocType.GetDocType(docTypeId);
-            if (docList.Count == 0 && aType != Guid.Empty) docList = docList.Where(d => d.DocTypeId == aType).ToList();
+            if (docList.Count == 0 && aType != Guid.Empty) docList = allDocList.Where(d => d.DocTypeId == aType).ToList();
 
             if (docList.Count > 1 && document != null)
             {

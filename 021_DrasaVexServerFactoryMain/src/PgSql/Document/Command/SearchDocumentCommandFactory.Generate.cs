@@ -153,6 +153,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
 							).ToList();
 			}
 			
+			var allDocList = docList;
 			if (docList.Count > 0)
 			{
 				if (!String.IsNullOrEmpty(cmd.TemplateId))
@@ -167,7 +168,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
 					{
 						if (docList.Any(d => d.B2NDocForm.DocFormNum == (String.IsNullOrWhiteSpace(tmp) ? docFormNum : tmp)))
 						{
-							docList = docList.Where(d => d.B2NDocForm.DocFormNum == tmp).ToList();
+							docList = docList.Where(d => d.B2NDocForm.DocFormNum == (String.IsNullOrWhiteSpace(tmp) ? docFormNum : tmp)).ToList();
 							break;
 						}
 					}
@@ -182,7 +183,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
 			var aType = AlterDocType.GetDocType(docTypeId);
 			if (docList.Count == 0 && aType != Guid.Empty)
 			{
-				docList = docList.Where(d => d.DocTypeId == aType).ToList();
+				docList = allDocList.Where(d => d.DocTypeId == aType).ToList();
 			}
 
 			// Keeps only the highest correction number, and only when the source document exists.
