@@ -100,9 +100,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentGroup.Info
                 return war;
 
             // ind - 1 drops the character before the word, for example "X Доверенность ..."
-            // becomes "X". A string that begins with the word gives ind 0, and Substring then
-            // throws.
-            return war.Substring(0, ind - 1);
+            // becomes "X". A string that begins with the word gives ind 0 and becomes empty.
+            return war.Substring(0, Math.Max(ind - 1, 0));
         }
 
         private readonly List<Guid> _excludingSfr = new List<Guid>()
