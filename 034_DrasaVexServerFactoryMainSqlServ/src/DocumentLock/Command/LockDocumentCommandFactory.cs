@@ -80,15 +80,14 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentLock.Command
                     {
                         // A lock counts as stale when its computer and user have no active client
                         // row, or that row was last active more than 65 seconds ago.
-                        activeUser = ctx.B2NActiveClient.FirstOrDefault(a => a.CompName == item.CompName && a.UserName == item.UserName);
-                        if (activeUser != null)
+                        var owner = ctx.B2NActiveClient.FirstOrDefault(a => a.CompName == item.CompName && a.UserName == item.UserName);
+                        if (owner != null)
                         {
-                            if ((DateTime.UtcNow.Subtract(activeUser.LastActiveTime).TotalSeconds <= 65)) continue;
+                            if ((DateTime.UtcNow.Subtract(owner.LastActiveTime).TotalSeconds <= 65)) { activeUser = owner; continue; }
                         }
                         // Removal here is saved only together with the new lock by SaveChanges
                         // below, so if an existing lock is returned instead, the stale rows stay.
                         ctx.B2NDocumentLock.Remove(item);
-                        activeUser = null;
                     }
                 }
                 //- проверка занята ли запись
@@ -112,8 +111,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentLock.Command
                 {
                     lockProps.Clear();
                 }
-                // A conflict is reported only when activeUser is still set, which means the last
-                // lock checked belonged to a client active within 65 seconds.
+                // A conflict is reported only when activeUser is set, which means a lock checked
+                // belonged to a client active within 65 seconds.
                 if (lockProps != null && lockProps.Count() > 0
                     && activeUser != null)
                 {

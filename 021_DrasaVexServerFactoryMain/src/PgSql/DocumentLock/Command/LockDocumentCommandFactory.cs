@@ -60,18 +60,19 @@ public DrasaVex.Domain.DocumentLock.Command.LockDocumentCommand Execute(
           foreach (DrasaVex.Server.Factory.Main.PgSqlServer.B2NDocumentLock itm in lockList.ToList())
           {
             var l = itm;
-            client = dbContextManager.DbContext.B2NActiveClient.FirstOrDefault(
+            var owner = dbContextManager.DbContext.B2NActiveClient.FirstOrDefault(
                 a => a.CompName == l.CompName && a.UserName == l.UserName);
             // A lock counts as stale when its owner has no active-client row or was last active
             // more than 65 seconds ago. Such locks are removed.
-            if ((client == null) ||
-                (DateTime.UtcNow.Subtract(client.LastActiveTime).TotalSeconds>65))
+            if ((owner == null) ||
+                (DateTime.UtcNow.Subtract(owner.LastActiveTime).TotalSeconds>65))
             {
               dbContextManager.DbContext.B2NDocumentLock.Remove(itm);
-              // Client is reset to null for a stale lock, so after the loop it is non-null only if
-              // the last checked lock's owner is live.
-              client = null;
             }
+            else
+              // Client is set only for a live owner, so after the loop it is non-null if any
+              // checked lock's owner is live.
+              client = owner;
           }
         }
         
@@ -92,8 +93,7 @@ public DrasaVex.Domain.DocumentLock.Command.LockDocumentCommand Execute(
         else
           lockList.Clear();
 
-        // Whether conflicting locks are reported depends on the owner of the last lock checked,
-        // not on every lock.
+        // Conflicting locks are reported when the owner of any checked lock is live.
         if (lockList != null && lockList.Count() > 0 && client != null)
         {
           var lockInfoList = new List<DocumentLockInfo>();
