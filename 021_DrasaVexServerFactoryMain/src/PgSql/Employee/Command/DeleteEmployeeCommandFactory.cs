@@ -37,7 +37,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Employee.Command
 
                 // The personal records stay while another employee row or a taxpayer still refers
                 // to the same person or subject.
-                var anyEmployee = managerDispose.DbContext.B2NEmployee.Any(e => e.PrivatePersonId == pp.Id)
+                var anyEmployee = managerDispose.DbContext.B2NEmployee.Any(e => e.PrivatePersonId == pp.Id && e.Id != emp.Id)
                                     || managerDispose.DbContext.B2NTaxPayer.Any(e => e.SubjectId == pp.SubjectId);
                 // These checks are made before any removal, so they do not depend on pending
                 // deletions.
