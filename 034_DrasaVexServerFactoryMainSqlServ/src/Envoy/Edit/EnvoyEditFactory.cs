@@ -146,6 +146,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Envoy.Edit
                 LoadProperty(resultOjb, EnvoyEdit.ShowInBranchesProperty, dto.ShowInBranches);
                 LoadProperty(resultOjb, EnvoyEdit.EmployeeIdProperty, dto.EmployeeId);
 
+                if (dto.B2NSubject_SubjectId != null)
+                {
                 var subject = new Domain.Subject.Edit.SubjectEdit
                 {
                     Id = dto.B2NSubject_SubjectId.Id,
@@ -156,6 +158,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Envoy.Edit
                 };
 
                 LoadProperty(resultOjb, EnvoyEdit.SubjectProperty, subject);
+                }
                 // Marks the loaded object as existing and clean so a save performs an update
                 // rather than an insert.
                 MarkOld(resultOjb);

@@ -90,6 +90,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Edit
                 // commit to it.
                 if (dbm.RefCount == 1)
                     dbm.DbContext.SaveChanges();
+
+                LoadProperty(obj, EnvoyEdit.IdProperty, envoy.Id);
+                LoadProperty(obj, EnvoyEdit.SubjectIdProperty, subject.Id);
             }
         }
 
@@ -131,7 +134,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Edit
             using (var dbm = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 // Subject and Principal are loaded eagerly because the subject is read after the
-                // query; dto.Subject is assumed non-null.
+                // query; dto.Subject may be null.
                 var dto =
                     dbm.DbContext.B2NEnvoy.Include(e => e.Subject).Include(e => e.Principal)
                     .FirstOrDefault(f => f.Id == id);
@@ -147,6 +150,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Edit
                     
                     // Name is filled from ShortName, which InsertObject and UpdateObject set equal
                     // to FullName.
+                    if (dto.Subject != null)
+                    {
                     var enSubject = new DrasaVex.Domain.Subject.Edit.SubjectEdit
                     {
                         Id = dto.Subject.Id,
@@ -157,6 +162,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Edit
                     };
 
                     LoadProperty(res, EnvoyEdit.SubjectProperty, enSubject);
+                    }
 
                     // Loaded objects must be marked old so a later save updates rather than
                     // inserts.
