@@ -109,9 +109,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.FormInspector
                     cmdFO.Parameters.Add("@REPORT_PROFILE_ID", SqlDbType.UniqueIdentifier).Value = e.REPORT_PROFILE_ID;
                     cmdFO.Parameters.Add("@REPORT_PERIOD_ID", SqlDbType.UniqueIdentifier).Value = e.REPORT_PERIOD_ID;
                     cmdFO.Parameters.Add("@DOC_FORM_ID", SqlDbType.UniqueIdentifier).Value = e.DOC_FORM_ID;
-                    // Empty path and null dates omit the parameter entirely, leaving the
+                    // Empty or null path and null dates omit the parameter entirely, leaving the
                     // procedure's default for it.
-                    if (!e.FULL_PATH.Equals(string.Empty))
+                    if (!string.IsNullOrEmpty(e.FULL_PATH))
                         cmdFO.Parameters.Add("@FULL_PATH", SqlDbType.VarChar).Value = e.FULL_PATH;
                     if (e.DATE_OF_REPORT != null)
                         cmdFO.Parameters.Add("@DATE_OF_REPORT", SqlDbType.Date).Value = e.DATE_OF_REPORT.Value.Date;

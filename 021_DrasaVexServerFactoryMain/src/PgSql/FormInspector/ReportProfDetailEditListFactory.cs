@@ -114,14 +114,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.FormInspector
                     cmd.Parameters.Add("@REPORT_PROFILE_ID", NpgsqlDbType.Uuid).Value = e.REPORT_PROFILE_ID;
                     cmd.Parameters.Add("@REPORT_PERIOD_ID", NpgsqlDbType.Uuid).Value = e.REPORT_PERIOD_ID;
                     cmd.Parameters.Add("@DOC_FORM_ID", NpgsqlDbType.Uuid).Value = e.DOC_FORM_ID;
-                    // Empty path, missing dates: the parameter is left off entirely rather than
-                    // sent as null. Equals also throws if FULL_PATH is null.
-                    if (!e.FULL_PATH.Equals(string.Empty))
-                        cmd.Parameters.Add("@FULL_PATH", NpgsqlDbType.Varchar).Value = e.FULL_PATH;
-                    if (e.DATE_OF_REPORT.HasValue)                    
-                        cmd.Parameters.Add("@DATE_OF_REPORT", NpgsqlDbType.Date).Value = e.DATE_OF_REPORT.Value.Date;
-                    if (e.DATE_OF_REPORT_FL.HasValue)
-                        cmd.Parameters.Add("@DATE_OF_REPORT_FL", NpgsqlDbType.Date).Value = e.DATE_OF_REPORT_FL.Value.Date;
+                    // Empty or null path, missing dates: the parameter is sent as null.
+                    cmd.Parameters.Add("@FULL_PATH", NpgsqlDbType.Varchar).Value = string.IsNullOrEmpty(e.FULL_PATH) ? (object)DBNull.Value : e.FULL_PATH;
+                    cmd.Parameters.Add("@DATE_OF_REPORT", NpgsqlDbType.Date).Value = e.DATE_OF_REPORT.HasValue ? (object)e.DATE_OF_REPORT.Value.Date : DBNull.Value;
+                    cmd.Parameters.Add("@DATE_OF_REPORT_FL", NpgsqlDbType.Date).Value = e.DATE_OF_REPORT_FL.HasValue ? (object)e.DATE_OF_REPORT_FL.Value.Date : DBNull.Value;
                     cmd.ExecuteNonQuery();
                     ctxTM.Commit();
                 }
