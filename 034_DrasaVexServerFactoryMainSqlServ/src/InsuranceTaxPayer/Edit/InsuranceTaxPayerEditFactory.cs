@@ -98,7 +98,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.InsuranceTaxPayer.Edit
                    , InsuranceTaxPayerEdit.IsBranchOfficeProperty
                 , insurance.B2NLegalPerson.B2NSubject.B2NBranchOffice_ChildId.Any());
             }
-            MarkOld(result);
+            if (result != null)
+            {
+                MarkOld(result);
+            }
 
             return result;
 

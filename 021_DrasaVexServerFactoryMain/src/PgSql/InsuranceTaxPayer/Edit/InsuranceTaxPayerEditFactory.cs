@@ -105,8 +105,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.InsuranceTaxPayer.Edit
                 LoadProperty(insuranceTaxPayer, InsuranceTaxPayerEdit.IsBranchOfficeProperty, insurance.B2NLegalPerson.B2NSubject.B2NBranchOffice_ChildId.Any());
             }
 
-            // Reached also when nothing was found, with a null object.
-            MarkOld(insuranceTaxPayer);
+            // Skipped when nothing was found.
+            if (insuranceTaxPayer != null)
+            {
+                MarkOld(insuranceTaxPayer);
+            }
 
             return insuranceTaxPayer;
         }
