@@ -81,7 +81,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit
             if (legalPerson != null)
             {
                 obj = new NongovPfTaxPayerEdit();
-                LoadProperty(obj, NongovPfTaxPayerEdit.IdProperty, legalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                LoadProperty(obj, NongovPfTaxPayerEdit.IdProperty, legalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(obj, NongovPfTaxPayerEdit.SubjectIdProperty, legalPerson.SubjectId);
 
                 LoadProperty(obj, NongovPfTaxPayerEdit.LegalPersonProperty, DataPortal.Fetch<LegalPersonEdit>(legalPerson));
@@ -89,7 +89,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit
                 LoadProperty(obj, NongovPfTaxPayerEdit.IsBranchOfficeProperty, legalPerson.B2NSubject.B2NBranchOffice_ChildId.Any());
             }
 
-            MarkOld(obj);
+            if (obj != null) MarkOld(obj);
             return obj;
         }
 

@@ -69,10 +69,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NongovPfTaxPayer.Edit
             if (legalPerson != null)
             {
                 item = new NongovPfTaxPayerEdit();
-                // The Id is taken from the subject's first taxpayer, which is not necessarily the
-                // one matching the requested id if a subject has several.
+                // The Id is taken from the subject's taxpayer that matches the requested id, since
+                // a subject may have several.
                 LoadProperty(item, NongovPfTaxPayerEdit.IdProperty,
-                    legalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                    legalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(item, NongovPfTaxPayerEdit.SubjectIdProperty, legalPerson.SubjectId);
                 LoadProperty(item, NongovPfTaxPayerEdit.LegalPersonProperty,
                     DataPortal.Fetch<Domain.LegalPerson.Edit.LegalPersonEdit>(legalPerson));
@@ -81,8 +81,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NongovPfTaxPayer.Edit
                 LoadProperty(item, NongovPfTaxPayerEdit.IsBranchOfficeProperty, 
                     legalPerson.B2NSubject.B2NBranchOffice_ChildId.Any());
             }
-            // Runs even when nothing was found, so item can be null here.
-            MarkOld(item);
+            // Skipped when nothing was found, so a null item is returned as null.
+            if (item != null) MarkOld(item);
             return item;
         }
         #endregion
