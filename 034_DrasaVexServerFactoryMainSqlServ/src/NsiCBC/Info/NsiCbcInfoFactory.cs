@@ -76,13 +76,17 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NsiCbc.Info
                     }
                     rdr.Close();
 
-                    // The fallback query filters on id_cbc_first with cr.Idb2W, so it uses the
-                    // Idb2W even when the lookup was by code.
+                    // The fallback query filters on id_cbc_first when Idb2W is set, otherwise on
+                    // the code.
                     if (!isOk)
                     {
                         cmd.Parameters.Clear();
-                        cmd.CommandText = "SELECT TOP 1 [ID_B2W] FROM [dbo].[B2N_V_CBC_FULL_HISTORY] where [id_cbc_first] = @id order by begin_date desc ";
-                        SqlParameter p3 = new SqlParameter { Direction = ParameterDirection.Input, DbType = DbType.Int32, Value = cr.Idb2W, ParameterName = "@id" };
+                        cmd.CommandText = cr.Idb2W.HasValue
+                            ? "SELECT TOP 1 [ID_B2W] FROM [dbo].[B2N_V_CBC_FULL_HISTORY] where [id_cbc_first] = @id order by begin_date desc "
+                            : "SELECT TOP 1 [ID_B2W] FROM [dbo].[B2N_V_CBC_FULL_HISTORY] where [code] = @code order by begin_date desc ";
+                        SqlParameter p3 = cr.Idb2W.HasValue
+                            ? new SqlParameter { Direction = ParameterDirection.Input, DbType = DbType.Int32, Value = cr.Idb2W, ParameterName = "@id" }
+                            : new SqlParameter { Direction = ParameterDirection.Input, DbType = DbType.String, Value = cr.Code, ParameterName = "@code" };
                         cmd.Parameters.Add(p3);
 
                         rdr = cmd.ExecuteReader();

@@ -84,20 +84,21 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NsiCbc.Info
                     }
                     rdr.Close();
                     // Fallback: no version valid at the date, so take the newest version by
-                    // begin_date. It always filters by Idb2W, so a lookup by code alone gets no
-                    // fallback match.
+                    // begin_date. It filters by Idb2W when set, otherwise by code.
                     if (!found)
                     {
                         // The date parameters must be removed because the fallback query does not
                         // use them.
                         cmd.Parameters.Clear();
-                        cmd.CommandText = "SELECT ID_B2W FROM B2N_V_CBC_FULL_HISTORY where id_cbc_first = @id order by begin_date desc limit 1";
+                        cmd.CommandText = cr.Idb2W != null
+                            ? "SELECT ID_B2W FROM B2N_V_CBC_FULL_HISTORY where id_cbc_first = @id order by begin_date desc limit 1"
+                            : "SELECT ID_B2W FROM B2N_V_CBC_FULL_HISTORY where code = @code order by begin_date desc limit 1";
                         var param = new NpgsqlParameter
                         {
                             Direction = ParameterDirection.Input,
-                            DbType = DbType.Int32,
-                            Value = cr.Idb2W,
-                            ParameterName = "@id"
+                            DbType = cr.Idb2W != null ? DbType.Int32 : DbType.String,
+                            Value = cr.Idb2W != null ? (object)cr.Idb2W : cr.Code,
+                            ParameterName = cr.Idb2W != null ? "@id" : "@code"
                         };
                         cmd.Parameters.Add(param);
                         rdr = cmd.ExecuteReader();
