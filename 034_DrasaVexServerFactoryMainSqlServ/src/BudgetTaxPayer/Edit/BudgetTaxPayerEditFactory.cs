@@ -71,7 +71,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
             if (budget != null)
             {
                 resBudget = new BudgetTaxPayerEdit();
-                LoadProperty(resBudget, BudgetTaxPayerEdit.IdProperty, budget.B2NLegalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                LoadProperty(resBudget, BudgetTaxPayerEdit.IdProperty, budget.B2NLegalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(resBudget, BudgetTaxPayerEdit.SubjectIdProperty, budget.B2NLegalPerson.SubjectId);
                 LoadProperty(resBudget, BudgetTaxPayerEdit.LegalPersonProperty, DataPortal.Fetch<LegalPersonEdit>(budget.B2NLegalPerson));
                 LoadProperty(resBudget, BudgetTaxPayerEdit.RbsCodeProperty, budget.RbsCode);

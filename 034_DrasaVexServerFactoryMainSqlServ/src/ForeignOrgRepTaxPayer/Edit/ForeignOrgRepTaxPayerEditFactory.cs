@@ -94,9 +94,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Edit
             {
                 tpForeign = new ForeignOrgRepTaxPayerEdit();
 
-                // The taxpayer set is only known to contain the requested id; if the subject had
-                // several taxpayers this takes the first, which may differ from the id asked for.
-                LoadProperty(tpForeign, ForeignOrgRepTaxPayerEdit.IdProperty, fOrg.B2NLegalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                // The taxpayer set is known to contain the requested id; that taxpayer is taken
+                // even if the subject has several.
+                LoadProperty(tpForeign, ForeignOrgRepTaxPayerEdit.IdProperty, fOrg.B2NLegalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(tpForeign, ForeignOrgRepTaxPayerEdit.SubjectIdProperty, fOrg.B2NLegalPerson.SubjectId);
                 LoadProperty(tpForeign, ForeignOrgRepTaxPayerEdit.LegalPersonProperty, DataPortal.Fetch<LegalPersonEdit>(fOrg.B2NLegalPerson));
                 LoadProperty(tpForeign, ForeignOrgRepTaxPayerEdit.ForeignOrgRepIdProperty, fOrg.Id);

@@ -76,11 +76,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.InsuranceTaxPayer.Edit
             if (insurance != null)
             {
                 result = new InsuranceTaxPayerEdit();
-                // Only the taxpayer matched by the filter is known to exist; First takes the first
-                // loaded one.
+                // Only the taxpayer matched by the filter is known to exist; First takes that one.
                 LoadProperty(result
                    , InsuranceTaxPayerEdit.IdProperty
-                   , insurance.B2NLegalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                   , insurance.B2NLegalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
 
                 // id головной компании = идентификатору субъекта юл 
                 LoadProperty(result, InsuranceTaxPayerEdit.SubjectIdProperty,

@@ -70,9 +70,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.OsnoTaxPayer.Edit
             if (dto != null)
             {
                 res = new OsnoTaxPayerEdit();
-                // Takes the first taxpayer of the subject, which may not be the one whose id was
-                // asked for when the subject has several.
-                LoadProperty(res, OsnoTaxPayerEdit.IdProperty, dto.B2NSubject.B2NTaxPayer.First().Id);
+                // Takes the subject's taxpayer whose id was asked for, since the subject may have
+                // several.
+                LoadProperty(res, OsnoTaxPayerEdit.IdProperty, dto.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(res, OsnoTaxPayerEdit.SubjectIdProperty, dto.SubjectId);
                 LoadProperty(res, OsnoTaxPayerEdit.LegalPersonProperty, 
                     Csla.DataPortal.Fetch<LegalPersonEdit>(dto));
@@ -83,8 +83,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.OsnoTaxPayer.Edit
                     dto.B2NSubject.B2NBranchOffice_ChildId.Any());
 
             }
-            // MarkOld is called even when nothing was found and res is null.
-            MarkOld(res);
+            // MarkOld is skipped when nothing was found and res is null.
+            if (res != null) MarkOld(res);
             return res;
         }
 

@@ -72,9 +72,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BankTaxPayer.Edit
             {
                 bankTaxPayer = new BankTaxPayerEdit();
 
-                // Assumes the subject has at least one tax payer; the filter above guarantees it,
-                // so First() does not throw here.
-                LoadProperty(bankTaxPayer, BankTaxPayerEdit.IdProperty, bank.B2NLegalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                // Takes the subject's tax payer with the requested id; the filter above guarantees
+                // it exists, so First() does not throw here.
+                LoadProperty(bankTaxPayer, BankTaxPayerEdit.IdProperty, bank.B2NLegalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(bankTaxPayer, BankTaxPayerEdit.SubjectIdProperty, bank.B2NLegalPerson.SubjectId);
                 LoadProperty(bankTaxPayer, BankTaxPayerEdit.LegalPersonProperty, DataPortal.Fetch<LegalPersonEdit>(bank.B2NLegalPerson));
                 LoadProperty(bankTaxPayer, BankTaxPayerEdit.RegNumberProperty, bank.RegNumber);

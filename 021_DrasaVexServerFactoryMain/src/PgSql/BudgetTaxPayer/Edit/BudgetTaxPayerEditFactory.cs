@@ -78,9 +78,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BudgetTaxPayer.Edit
             if (budgetOrgEnt != null)
             {
                 budgetTaxPayerObj = new BudgetTaxPayerEdit();
-                // Takes the first taxpayer of the subject, which need not be the one whose id was
-                // requested if the subject has several.
-                LoadProperty(budgetTaxPayerObj, BudgetTaxPayerEdit.IdProperty, budgetOrgEnt.B2NLegalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                // Takes the subject's taxpayer whose id was requested, since a subject may have
+                // several.
+                LoadProperty(budgetTaxPayerObj, BudgetTaxPayerEdit.IdProperty, budgetOrgEnt.B2NLegalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(budgetTaxPayerObj, BudgetTaxPayerEdit.SubjectIdProperty, budgetOrgEnt.B2NLegalPerson.SubjectId);
                 LoadProperty(budgetTaxPayerObj, BudgetTaxPayerEdit.LegalPersonProperty,
                     DataPortal.Fetch<LegalPersonEdit>(budgetOrgEnt.B2NLegalPerson));

@@ -80,9 +80,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ForeignOrgRepTaxPayer.Edit
             if (dto != null)
             {
                 result = new ForeignOrgRepTaxPayerEdit();
-                // Takes the first taxpayer of the subject as the id; the filter guarantees at
-                // least one exists.
-                LoadProperty(result, ForeignOrgRepTaxPayerEdit.IdProperty, dto.B2NLegalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                // Takes the subject's taxpayer with the requested id; the filter guarantees it
+                // exists.
+                LoadProperty(result, ForeignOrgRepTaxPayerEdit.IdProperty, dto.B2NLegalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(result, ForeignOrgRepTaxPayerEdit.SubjectIdProperty, dto.B2NLegalPerson.SubjectId);
                 LoadProperty(result, ForeignOrgRepTaxPayerEdit.LegalPersonProperty, Csla.DataPortal.Fetch<LegalPersonEdit>(dto.B2NLegalPerson));
                 LoadProperty(result, ForeignOrgRepTaxPayerEdit.ForeignOrgRepIdProperty, dto.Id);

@@ -93,9 +93,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.InsuranceTaxPayer.Edit
             if (insurance != null)
             {
                 insuranceTaxPayer = new InsuranceTaxPayerEdit();
-                // Takes the first taxpayer of the subject, which need not be the one matching id
-                // if the subject has several.
-                LoadProperty(insuranceTaxPayer, InsuranceTaxPayerEdit.IdProperty, insurance.B2NLegalPerson.B2NSubject.B2NTaxPayer.First().Id);
+                // Takes the subject's taxpayer matching id, since the subject may have several.
+                LoadProperty(insuranceTaxPayer, InsuranceTaxPayerEdit.IdProperty, insurance.B2NLegalPerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(insuranceTaxPayer, InsuranceTaxPayerEdit.SubjectIdProperty, insurance.B2NLegalPerson.SubjectId);
                 LoadProperty(insuranceTaxPayer, InsuranceTaxPayerEdit.LegalPersonProperty, DataPortal.Fetch<LegalPersonEdit>(insurance.B2NLegalPerson));
                 LoadProperty(insuranceTaxPayer, InsuranceTaxPayerEdit.RegNumberProperty, insurance.RegNumber);

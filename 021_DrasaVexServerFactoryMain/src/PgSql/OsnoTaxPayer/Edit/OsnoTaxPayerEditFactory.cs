@@ -77,9 +77,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.OsnoTaxPayer.Edit
       if (tp != null)
       {
         obj = new OsnoTaxPayerEdit();
-        // The row was found by this taxpayer id, but First() takes the subject's first taxpayer,
-        // which is this one only while a subject holds a single taxpayer.
-        LoadProperty(obj, OsnoTaxPayerEdit.IdProperty, tp.B2NSubject.B2NTaxPayer.First().Id);
+        // The row was found by this taxpayer id, so that id is loaded rather than whichever
+        // taxpayer comes first in the subject.
+        LoadProperty(obj, OsnoTaxPayerEdit.IdProperty, id);
         LoadProperty(obj, OsnoTaxPayerEdit.SubjectIdProperty, tp.SubjectId);
 
         LoadProperty(obj, OsnoTaxPayerEdit.LegalPersonProperty, DataPortal.Fetch<LegalPersonEdit>(tp));
@@ -88,9 +88,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.OsnoTaxPayer.Edit
         LoadProperty(obj, OsnoTaxPayerEdit.IsBranchOfficeProperty, tp.B2NSubject.B2NBranchOffice_ChildId.Any());
       }
 
-      // Runs even when no row matched, so obj is still null when it reaches MarkOld and when it is
-      // returned.
-      MarkOld(obj);
+      // Runs only when a row matched; otherwise obj stays null and is returned as null.
+      if (obj != null) MarkOld(obj);
 
       watch.Stop();
       NLog.LogManager.GetCurrentClassLogger().Info(" Чисто работа в БД " + watch.Elapsed);
