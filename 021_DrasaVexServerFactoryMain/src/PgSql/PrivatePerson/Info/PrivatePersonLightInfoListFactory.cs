@@ -43,15 +43,14 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Info
                 LoadProperty(item, PrivatePersonLightInfo.LastNameProperty, dto.LastName);
                 LoadProperty(item, PrivatePersonLightInfo.PatrNameProperty, dto.PatrName);
 
-                // Subject, address and certificate are dereferenced with no null check, so a
-                // person missing any of them throws here. Only region and certificate type may be
-                // null.
+                // Subject is dereferenced with no null check, so a person missing it throws here.
+                // Address, certificate, region and certificate type may be null.
                 LoadProperty(item, PrivatePersonLightInfo.InnProperty, dto.B2NSubject.Inn);
 
                 // Joins the address parts with commas and trims only the outer commas, so inner
                 // gaps stay, e.g. "Region,,City,,Street,1,,5".
                 LoadProperty(item, PrivatePersonLightInfo.AddressDataProperty, 
-                    string.Format("{0},{1},{2},{3},{4},{5},{6},{7}",
+                    dto.B2NAddress == null ? string.Empty : string.Format("{0},{1},{2},{3},{4},{5},{6},{7}",
                     dto.B2NAddress.B2NNsiRegion == null ? string.Empty : dto.B2NAddress.B2NNsiRegion.ShortName,
                     dto.B2NAddress.Area, 
                     dto.B2NAddress.City, 
@@ -62,7 +61,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Info
                 // Issue date is formatted with ToShortDateString, so its text follows the current
                 // culture of the server thread.
                 LoadProperty(item, PrivatePersonLightInfo.CertificateDataProperty, 
-                    string.Format("{0},{1},{2},{3},{4}",
+                    dto.B2NCertificate == null ? string.Empty : string.Format("{0},{1},{2},{3},{4}",
                         dto.B2NCertificate.B2NCertificateType == null ? string.Empty : dto.B2NCertificate.B2NCertificateType.Name,
                         dto.B2NCertificate.Series, dto.B2NCertificate.Number, dto.B2NCertificate.IssueDate.HasValue ?
                     dto.B2NCertificate.IssueDate.Value.ToShortDateString() : string.Empty,
