@@ -23,9 +23,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportForms.Info
                 DbSet<B2NStateAgency> StateAgencies = dbContextManager.DbContext.B2NStateAgency;
                 DbSet<B2NReportStreamType> StreamTypes = dbContextManager.DbContext.B2NReportStreamType;
 
-                // Only stream types whose code matches an agency type are kept. Distinct includes
-                // the agency columns, so a stream type linked to two agencies yields two rows with
-                // the same id, name and code.
+                // Only stream types whose code matches an agency type are kept. Distinct runs on
+                // the stream type columns only, so a stream type linked to two agencies yields one
+                // row.
                 var data =
                         (from agc in StateAgencies
                          join st in StreamTypes
@@ -34,10 +34,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportForms.Info
                          {
                              streamTypeID = st.Id,
                              TypeName = st.TypeName,
-                             Code = st.Code,
-                             agencyID = agc.Id,
-                             agencyType = agc.Type,
-                             agencyAlias = agc.Alias
+                             Code = st.Code
                          }).Distinct().OrderBy(p => p.TypeName).ToList();
 
                 // An empty join returns an empty list rather than null.

@@ -29,10 +29,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
         var streamtypes = dbContextManager.DbContext.B2NReportStreamType;
 
         // Inner join on agency type matching stream type code, so only stream types used by at
-        // least one agency are kept. Distinct runs on the whole projection, so a type shared by
-        // two agencies still yields two rows and is added twice.
+        // least one agency are kept. Distinct runs on the stream type fields only, so a type shared
+        // by two agencies yields one row.
         var result = agencies.Join(streamtypes, agc => agc.Type, st => st.Code,
-          (agc, st) => new { streamTypeID = st.Id, st.TypeName, st.Code, agencyID = agc.Id, agencyType = agc.Type, agencyAlias = agc.Alias }).Distinct().OrderBy(p => p.TypeName);
+          (agc, st) => new { streamTypeID = st.Id, st.TypeName, st.Code }).Distinct().OrderBy(p => p.TypeName);
 
         // Query runs here; an empty result leaves the list empty, not null.
         var streamlist = result.ToList();
