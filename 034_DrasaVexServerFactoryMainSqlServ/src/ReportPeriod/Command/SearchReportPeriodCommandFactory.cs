@@ -35,14 +35,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportPeriod.Command
             short btime = 0;
             short etime = 0;
             // Text that does not parse leaves the value at 0. A date such as 31.12.2020 fails as a
-            // short, so Param1 is only checked as a date when it parses to a non-zero number.
+            // short, so Param1 is checked as a date whether or not it parses to a number.
             short.TryParse(obj.Param1, out btime);
             short.TryParse(obj.Param2, out etime);
 
-            if (btime != 0)
+            DateTime customDate;
+            var isDate = DateTime.TryParseExact(obj.Param1, "dd.MM.yyyy", B2Culture.ClientCulture, DateTimeStyles.None, out customDate);
+            if (btime != 0 || isDate)
             {
-                DateTime customDate;
-                if (DateTime.TryParseExact(obj.Param1, "dd.MM.yyyy", B2Culture.ClientCulture, DateTimeStyles.None, out customDate))
+                if (isDate)
                 {
                     itogDate = customDate;
                 }
@@ -69,9 +70,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportPeriod.Command
 
 
                         // A negative offset goes back that many periods. For a quarter ending
-                        // 30.06.2021 and offset -1, the result is 30.03.2021, since AddMonths
-                        // clamps to the month's last day.
-                        itogDate = itogDate.AddMonths(monthCount * btime);
+                        // 30.06.2021 and offset -1, the result is 31.03.2021: the shift runs from
+                        // the next day and steps back one day, so it ends on a month's last day.
+                        itogDate = itogDate.AddDays(1).AddMonths(monthCount * btime).AddDays(-1);
                     }
                     else
                     {

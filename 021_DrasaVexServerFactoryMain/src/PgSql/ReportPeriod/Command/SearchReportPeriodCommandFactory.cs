@@ -46,12 +46,13 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportPeriod.Command
       short.TryParse(obj.Param1, out param1);
       short.TryParse(obj.Param2, out param2);
 
-      if (param1 != 0)
-      {
-        DateTime newItogDate;
+      DateTime newItogDate;
 
-        // A date in Param1 is only tried when Param1 also parses as a nonzero short.
-        var succes = DateTime.TryParseExact(obj.Param1, "dd.MM.yyyy", B2Culture.ClientCulture, System.Globalization.DateTimeStyles.None, out newItogDate);
+      // A date in Param1 is tried whether or not Param1 also parses as a short.
+      var succes = DateTime.TryParseExact(obj.Param1, "dd.MM.yyyy", B2Culture.ClientCulture, System.Globalization.DateTimeStyles.None, out newItogDate);
+
+      if (param1 != 0 || succes)
+      {
 
         if (succes)
           itogDate = newItogDate;
@@ -81,7 +82,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportPeriod.Command
           // A negative Param1 steps back from the current end date, for example Quarter with -1
           // moves 31.03 to 31.12 of the previous year.
           if (param1 < 0)
-            itogDate = itogDate.AddMonths(conversion * param1);
+            itogDate = itogDate.AddDays(1).AddMonths(conversion * param1).AddDays(-1);
           else
           {
             // A positive Param1 counts periods from the start of the year, for example Quarter
