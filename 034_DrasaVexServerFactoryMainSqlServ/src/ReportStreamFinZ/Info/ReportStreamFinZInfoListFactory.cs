@@ -110,7 +110,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamFinZ.Info
                 IQueryable<Finz> rqsForDocsToFind = null;
 
                 // The per-document queries are joined with Concat, so they run as one database
-                // query. If docsToFind is empty, no query is built.
+                // query. If docsToFind is empty, no query is built and no rows are fetched.
                 foreach (var dtf in criteria.docsToFind)
                 {
                     if (rqsForDocsToFind == null)
@@ -122,7 +122,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamFinZ.Info
                 // This order fixes both the order of streams in the result and the order of
                 // documents inside each stream: latest period name first, then higher navigation
                 // order.
-                List<Finz> rawRes = rqsForDocsToFind.OrderBy(o => o.ShortName).ThenBy(o => o.StreamName).
+                List<Finz> rawRes = rqsForDocsToFind == null ? new List<Finz>() : rqsForDocsToFind.OrderBy(o => o.ShortName).ThenBy(o => o.StreamName).
                         ThenByDescending(o => o.PeriodName).ThenByDescending(o => o.PeriodNavOrderNum).ToList();
 
                 ReportStreamFinZInfo rsfz;

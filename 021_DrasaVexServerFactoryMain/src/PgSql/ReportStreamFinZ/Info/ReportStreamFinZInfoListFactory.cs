@@ -95,14 +95,14 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportStreamFinZ.Info
             {
                 var db = dbContextManager.DbContext;
                 // Concatenates one query per requested document kind into a single IQueryable.
-                // With an empty docsToFind the seed stays null and the OrderBy below throws.
+                // With an empty docsToFind the seed stays null and no rows are fetched.
                 var q = criteria.docsToFind.Aggregate<docToFind, IQueryable<Finz>>(null,
                    (IQueryable<Finz> current, docToFind dtf) => current == null
                        ? getQuery(db, dtf)
                        : current.Concat(getQuery(db, dtf)));
                 // Sorting before grouping fixes both the order of streams (first seen wins) and
                 // the order of documents inside each stream.
-                var fzFin = q.OrderBy(o => o.ShortName).ThenBy(o => o.StreamName).ThenByDescending(o => o.PeriodName).ThenByDescending(o => o.PeriodNavOrderNum).ToList();
+                var fzFin = q == null ? new System.Collections.Generic.List<Finz>() : q.OrderBy(o => o.ShortName).ThenBy(o => o.StreamName).ThenByDescending(o => o.PeriodName).ThenByDescending(o => o.PeriodNavOrderNum).ToList();
                 foreach (var fz in fzFin)
                 {
                     // Linear search per row, so grouping cost grows with streams times rows.
