@@ -45,7 +45,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.Context.B2NEntity.Info
                     if (branch != null)
                     {
                         branchId = branch.Id;
-                        branchTaxPayerId = branch.Parent.B2NTaxPayer.FirstOrDefault().Id;
+                        branchTaxPayerId = branch.Parent.B2NTaxPayer.FirstOrDefault()?.Id ?? taxPayerId;
                     }
 
                     // Without a document type nothing is loaded, not even the taxpayer or stream
