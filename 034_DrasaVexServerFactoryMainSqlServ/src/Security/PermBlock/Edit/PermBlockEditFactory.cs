@@ -221,6 +221,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.PermBlock.Edit
 					existing.V3 = obj.V3;
 					existing.M4 = obj.M4;
 					existing.V4 = obj.V4;
+					existing.M5 = obj.M5;
+					existing.V5 = obj.V5;
 					existing.OrderNum = obj.OrderNum;
 					// Children are saved inside the same context manager, so they share this
 					// context. The assignment keeps the objects returned by Save in place of the
@@ -255,13 +257,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.PermBlock.Edit
 						V3 = obj.V3,
 						M4 = obj.M4,
 						V4 = obj.V4,
+						M5 = obj.M5,
+						V5 = obj.V5,
 						OrderNum = obj.OrderNum
 					};
 				// The block is added before the children are saved, so their rows join the same
 				// unsaved change set as their parent.
 				man.DbContext.B2NPermBlock.Add(b2NPermBlock);
-					obj.MultiBlocks.Save();
-					obj.PermObjects.Save();
+					obj.MultiBlocks = obj.MultiBlocks.Save();
+					obj.PermObjects = obj.PermObjects.Save();
 					if (man.RefCount == 1)
 					{
 						man.DbContext.SaveChanges();

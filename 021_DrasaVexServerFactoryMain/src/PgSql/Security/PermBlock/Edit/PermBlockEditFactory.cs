@@ -256,6 +256,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.PermBlock.Edit
                     perm.V3 = obj.V3;
                     perm.M4 = obj.M4;
                     perm.V4 = obj.V4;
+                    perm.M5 = obj.M5;
+                    perm.V5 = obj.V5;
                     perm.OrderNum = obj.OrderNum;
                     
 
@@ -297,12 +299,15 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.PermBlock.Edit
                     V3 = obj.V3,
                     M4 = obj.M4,
                     V4 = obj.V4,
+                    M5 = obj.M5,
+                    V5 = obj.V5,
                     OrderNum = obj.OrderNum
                 };
                 dbContextManager.DbContext.B2NPermBlock.Add(myB2nMultiBlock);
 
-                obj.MultiBlocks.Save();
-                obj.PermObjects.Save();
+                obj.MultiBlocks =
+                    (DrasaVex.Domain.Security.PermMultiBlock.Edit.PermMultiBlockEditList)obj.MultiBlocks.Save();
+                obj.PermObjects = (PermObjectEditList) obj.PermObjects.Save();
                 // SaveChanges runs only when this call owns the context (RefCount 1). Otherwise
                 // the enclosing caller commits.
                 if (dbContextManager.RefCount == 1)
