@@ -82,7 +82,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.PermMultiBlock.Edit
         }
 
         /// <summary>
-        /// PermBlockId is not copied, so an existing block cannot be moved to another parent block
+        /// PermBlockId is copied too, so an existing block can be moved to another parent block
         /// here.
         /// </summary>
         private void UpdateObject(PermMultiBlockEdit obj)
@@ -93,6 +93,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.PermMultiBlock.Edit
                 if (pData != null)
                 {
                     pData.AreaType = (int) obj.AreaType;
+                    pData.PermBlockId = obj.PermBlockId;
                     pData.ItemType = (int) obj.ItemType;
                     pData.M = obj.M;
                     pData.V = obj.V;

@@ -64,6 +64,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.PermMultiBlock.Edit
                 if (dtoMultiB != null)
                 {
                     dtoMultiB.AreaType = (int)obj.AreaType;
+                    dtoMultiB.PermBlockId = obj.PermBlockId;
                     dtoMultiB.ItemType = (int)obj.ItemType;
                     dtoMultiB.M = obj.M;
                     dtoMultiB.V = obj.V;
