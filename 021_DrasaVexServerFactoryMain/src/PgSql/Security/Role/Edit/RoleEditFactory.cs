@@ -97,7 +97,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.Role.Edit
                 });
                 // Blocks are saved in the same context as the new role row, so with a shared
                 // context both are committed together.
-                obj.RolePermBlocks.Save();
+                obj.RolePermBlocks = obj.RolePermBlocks.Save();
                 if (context.RefCount == 1)
                     context.DbContext.SaveChanges();
             }
