@@ -256,6 +256,29 @@ namespace DrasaVex.Tests
                 return new[] { back.LegalPerson.ShortName, back.LegalPerson.Inn, back.LegalPerson.RegAddress.City, listed.ToString(), left.ToString() };
             }
 
+            /// <summary>An entrepreneur's own fields edited on a fetched tax payer and saved through 021's factory.</summary>
+            public string EntrepreneurEditRoundTrip(string inn)
+            {
+                var tp = DrasaVex.Domain.SelfEmployedTaxPayer.Edit.SelfEmployedTaxPayerEdit.CreateTaxPayer();
+                tp.PrivatePerson.LastName = "Петров";
+                tp.PrivatePerson.FirstName = "Пётр";
+                tp.PrivatePerson.Inn = inn + "01";
+                tp.Ogrnip = "304500116000157";
+                var id = tp.Save().Id;
+                var back = DrasaVex.Domain.SelfEmployedTaxPayer.Edit.SelfEmployedTaxPayerEdit.GetTaxPayerEdit(id);
+                back.Okpo = "0123456789";
+                back.Save();
+                string okpo;
+                using (var db = new B2PgDbContext())
+                {
+                    okpo = db.B2NSelfEmployed.First(s => s.Id == back.SelfEmployedId).Okpo;
+                    db.B2NSelfEmployed.RemoveRange(db.B2NSelfEmployed.Where(s => s.Id == back.SelfEmployedId));
+                    db.SaveChanges();
+                }
+                DeleteTaxPayerCommand.Execute(id);
+                return okpo;
+            }
+
             /// <summary>
             /// The navigator's jobs through their business objects: a tax office found by code (021 includes its
             /// subject), an entrepreneur listed with the OGRNIP of its self-employed row, a favourite made without criteria and
@@ -582,6 +605,12 @@ namespace DrasaVex.Tests
             Assert.Equal("Москва", r[2]);
             Assert.Equal("1", r[3]);
             Assert.Equal("0", r[4]);
+        }
+
+        [Fact]
+        public void EntrepreneursOwnFieldsAreSavedOnUpdate()
+        {
+            Assert.Equal("0123456789", d.Server.EntrepreneurEditRoundTrip("75" + DateTime.Now.Ticks % 100000000));
         }
 
         [Fact]

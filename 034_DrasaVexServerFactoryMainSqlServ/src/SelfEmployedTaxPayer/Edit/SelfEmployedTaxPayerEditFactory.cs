@@ -57,10 +57,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.SelfEmployedTaxPayer.Edit
             if (selfEmp != null)
             {
                 data = new SelfEmployedTaxPayerEdit();
-                // Only the first linked tax payer's Id is read, and the query matched any of them
-                // to the requested id, so with several tax payers on one subject the loaded Id can
-                // differ from the one asked for.
-                LoadProperty(data, SelfEmployedTaxPayerEdit.IdProperty, selfEmp.B2NPrivatePerson.B2NSubject.B2NTaxPayer.First().Id);
+                // The query matched one linked tax payer to the requested id, and that one's Id is
+                // read, even with several tax payers on one subject.
+                LoadProperty(data, SelfEmployedTaxPayerEdit.IdProperty, selfEmp.B2NPrivatePerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(data, SelfEmployedTaxPayerEdit.SelfEmployedIdProperty, selfEmp.Id);
                 LoadProperty(data, SelfEmployedTaxPayerEdit.SubjectIdProperty, selfEmp.B2NPrivatePerson.SubjectId);
                 // The nested private person is built from the entity already loaded here, reusing

@@ -59,10 +59,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.SelfEmployedTaxPayer.Edit
 			if (dto != null)
 			{
 				selfEmployedTaxPayerEdit = new SelfEmployedTaxPayerEdit();
-				// Takes the first tax payer of the subject, which may not be the one matched by id
-				// if the subject has several.
+				// Takes the tax payer of the subject that matches the requested id.
 				LoadProperty(selfEmployedTaxPayerEdit, SelfEmployedTaxPayerEdit.IdProperty,
-				             dto.B2NPrivatePerson.B2NSubject.B2NTaxPayer.First().Id);
+				             dto.B2NPrivatePerson.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
 				LoadProperty(selfEmployedTaxPayerEdit, SelfEmployedTaxPayerEdit.SelfEmployedIdProperty, dto.Id);
 				LoadProperty(selfEmployedTaxPayerEdit, SelfEmployedTaxPayerEdit.SubjectIdProperty,
 				             dto.B2NPrivatePerson.SubjectId);
@@ -174,11 +173,30 @@ namespace DrasaVex.Server.Factory.Main.PgSql.SelfEmployedTaxPayer.Edit
 		{
 			using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
 			{
-				// The subject is updated before the person is saved. The self-employed fields
-				// themselves are not written here.
+				// The subject is updated before the person is saved, then the self-employed fields
+				// are written.
 				PgSql.Subject.Edit.SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.PrivatePerson,
 				                                                    SubjectType.PrivatePerson);
 				LoadProperty(obj, SelfEmployedTaxPayerEdit.PrivatePersonProperty, obj.PrivatePerson.Save());
+				var selfEmployed = ctx.DbContext.B2NSelfEmployed.FirstOrDefault(b => b.Id == obj.SelfEmployedId);
+				if (selfEmployed != null)
+				{
+					selfEmployed.Oktmo = obj.Oktmo;
+					selfEmployed.BookOrderNum = obj.BookOrderNumber;
+					selfEmployed.BookRegNum = obj.BookRegNumber;
+					selfEmployed.FssRegnum = obj.FssRegnum;
+					selfEmployed.FssRegnumSelf = obj.FssRegnumSelf;
+					selfEmployed.Ogrnip = obj.Ogrnip;
+					selfEmployed.OkfsCode = obj.OkfsCode;
+					selfEmployed.OkfsName = obj.OkfsName;
+					selfEmployed.OkopfCode = obj.OkopfCode;
+					selfEmployed.OkopfName = obj.OkopfName;
+					selfEmployed.Okpo = obj.Okpo;
+					selfEmployed.OkvedCode = obj.OkvedCode;
+					selfEmployed.OkvedName = obj.OkvedName;
+					selfEmployed.PfrRegnum = obj.PfrRegnum;
+					selfEmployed.PfrRegnumSelf = obj.PfrRegnumSelf;
+				}
 				// As on insert, only the outermost user of the context commits.
 				if (ctx.RefCount == 1) ctx.DbContext.SaveChanges();
 			}
