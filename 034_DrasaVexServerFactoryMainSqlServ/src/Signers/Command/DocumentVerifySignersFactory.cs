@@ -181,7 +181,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Signers.Command
                     }
 
                     // Only the first private person of the trustee's subject is used for matching.
-                    WarrantPersonInfo findEnv = _envoyList.FirstOrDefault(f => f.PrivatePersonId == env.B2NSubject_SubjectId.B2NPrivatePerson.FirstOrDefault().Id);
+                    WarrantPersonInfo findEnv = _envoyList.FirstOrDefault(f => f.PrivatePersonId != null && f.PrivatePersonId == env.B2NSubject_SubjectId.B2NPrivatePerson.FirstOrDefault()?.Id);
 
                     if (findEnv != null)
                     {

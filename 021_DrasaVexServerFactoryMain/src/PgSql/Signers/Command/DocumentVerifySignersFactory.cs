@@ -166,11 +166,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Signers.Command
                 var user =
                             _envoyList.FirstOrDefault(
                                 f =>
-                                    f.PrivatePersonId == env.Subject.B2NPrivatePerson.FirstOrDefault().Id &&
+                                    f.PrivatePersonId != null && f.PrivatePersonId == env.Subject.B2NPrivatePerson.FirstOrDefault()?.Id &&
                                     f.PositionId == env.B2NEmployee.PositionId) ??
                             _envoyList.FirstOrDefault(
                                 f =>
-                                    f.Name.Trim() == env.Subject.B2NPrivatePerson.FirstOrDefault().B2NSubject.FullName.Trim() &&
+                                    f.Name.Trim() == env.Subject.B2NPrivatePerson.FirstOrDefault()?.B2NSubject.FullName.Trim() &&
                                     f.PositionId == env.B2NEmployee.PositionId);
                 if (user == null)
                 {
