@@ -49,6 +49,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.StateAgencyOffice.Info
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
                 sa = ctx.DbContext.B2NStateAgencyOffice
+                    .Include(o => o.B2NSubject)
                     .Include(o => o.B2NStateAgency)
                     .FirstOrDefault(sao => sao.Code == criteria.Code
                                            && sao.B2NStateAgency.Type == (int) criteria.SaType);
