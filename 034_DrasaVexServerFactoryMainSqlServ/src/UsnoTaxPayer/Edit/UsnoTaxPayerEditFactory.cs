@@ -65,18 +65,18 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.UsnoTaxPayer.Edit
 			if (item != null)
 			{
 				retVal = new DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit();
-				// The key is read from the first taxpayer of the subject, which need not be the
-				// one whose id matched the query when a subject has several.
-				LoadProperty(retVal, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.IdProperty, item.B2NSubject.B2NTaxPayer.First().Id);
+				// The key is read from the subject's taxpayer whose id matched the query, as a
+				// subject may have several.
+				LoadProperty(retVal, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.IdProperty, item.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
 				LoadProperty(retVal, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.SubjectIdProperty, item.SubjectId);
 				LoadProperty(retVal, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.LegalPersonProperty, Csla.DataPortal.Fetch<DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit>(item));
 				// The flag is true when the subject appears as a child in at least one
 				// branch-office link.
 				LoadProperty(retVal, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.IsBranchOfficeProperty, item.B2NSubject.B2NBranchOffice_ChildId.Any());
 			}
-			// MarkOld is called even when no taxpayer matched the id; in that case retVal is still
-			// null when it is passed in.
-			MarkOld(retVal);
+			// MarkOld is skipped when no taxpayer matched the id and retVal is still null.
+			if (null != retVal)
+				MarkOld(retVal);
 			return retVal;
 		}
 

@@ -67,19 +67,18 @@ namespace DrasaVex.Server.Factory.Main.PgSql.UsnoTaxPayer.Edit
             if (null != lp)
             {
 				taxpayer = new DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit();
-                // The filter only proves that one taxpayer of the subject has this id; First()
-                // takes the first loaded one, which matches the requested id only while a subject
-                // has a single taxpayer.
-                LoadProperty(taxpayer, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.IdProperty, lp.B2NSubject.B2NTaxPayer.First().Id);
+                // The filter proves that one taxpayer of the subject has this id; that one is
+                // taken, even when a subject has several.
+                LoadProperty(taxpayer, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.IdProperty, lp.B2NSubject.B2NTaxPayer.First(tp => tp.Id == id).Id);
                 LoadProperty(taxpayer, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.SubjectIdProperty, lp.SubjectId);
                 LoadProperty(taxpayer, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.LegalPersonProperty, Csla.DataPortal.Fetch<DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit>(lp));
                 // The flag is true when the subject appears as a child in at least one
                 // branch-office link.
                 LoadProperty(taxpayer, DrasaVex.Domain.UsnoTaxPayer.Edit.UsnoTaxPayerEdit.IsBranchOfficeProperty, lp.B2NSubject.B2NBranchOffice_ChildId.Any());
             }
-            // Runs even when taxpayer is null, so a missing record reaches MarkOld with a null
-            // argument.
-            MarkOld(taxpayer);
+            // Runs only when a taxpayer was loaded, so a missing record returns null.
+            if (null != taxpayer)
+                MarkOld(taxpayer);
             return taxpayer;
         }
         [Csla.RunLocal]
