@@ -107,7 +107,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Util
                       "declare dmax int8; " + Environment.NewLine +
                       "begin" + Environment.NewLine +
                       "select max(" + colName + ") into dmax from " + tableName + ";" + Environment.NewLine +
-                      "perform setval('" + sequenceName + "', " + ( val == 0 ? "dmax" : val.ToString() ) + ", false); " + Environment.NewLine +
+                      "perform setval('" + sequenceName + "', " + ( val == 0 ? "dmax + 1" : val.ToString() ) + ", false); " + Environment.NewLine +
                       "end$$" + Environment.NewLine +
                       ";";
                     // Необходимо установить теймаут в ноль, так как процесс установки значения последовательности
