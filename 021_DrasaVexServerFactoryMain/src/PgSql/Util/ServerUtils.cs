@@ -79,8 +79,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Util
             var sConnectionString =
                 System.Configuration.ConfigurationManager.ConnectionStrings[cB2PgDbContext].ConnectionString;
 
-            var sbConnectionString = new SqlConnectionStringBuilder(sConnectionString);
-            sbConnectionString.InitialCatalog = dbName;
+            var sbConnectionString = new NpgsqlConnectionStringBuilder(sConnectionString);
+            sbConnectionString.Database = dbName;
             return sbConnectionString.ConnectionString;
         }
 
@@ -374,10 +374,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Util
 
         public static NpgsqlParameter AddInputParam(this NpgsqlCommand aCmd, string aName, object aValue, NpgsqlDbType aType = cUnspecifiedDbType)
         {
-            var param = new NpgsqlParameter(aName, aType);
+            var param = aType != cUnspecifiedDbType ? new NpgsqlParameter(aName, aType) : new NpgsqlParameter { ParameterName = aName };
             param.Direction = System.Data.ParameterDirection.Input;
             // cUnspecifiedDbType is the enum default. Leaving aType at it skips the explicit type
-            // assignment, so the type comes from the constructor and the value.
+            // assignment, so the type comes from the value.
             if (aType != cUnspecifiedDbType)
                 param.NpgsqlDbType = aType;
             

@@ -81,7 +81,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Pfr.PfrCell.Info
 
             // Everything in the configured string except the database name is kept. For example,
             // dbName "firm2" keeps the same server and credentials but points at firm2.
-            var cb = new SqlConnectionStringBuilder(cs) { InitialCatalog = dbName };
+            var cb = new Npgsql.NpgsqlConnectionStringBuilder(cs) { Database = dbName };
 
             return cb.ConnectionString;
         }
