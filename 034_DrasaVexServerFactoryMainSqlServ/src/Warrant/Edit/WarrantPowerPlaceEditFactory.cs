@@ -112,7 +112,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
         {
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
-                // The stored row always gets a fresh key; obj.Id is neither read nor updated here.
+                // The stored row always gets a fresh key, copied back to obj.Id once saved.
                 var id = Guid.NewGuid();
                 var data = new B2NWrntPowerPlace
                 {
@@ -138,6 +138,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
                     }
                 }
                 ctx.DbContext.SaveChanges();
+                LoadProperty(obj, WarrantPowerPlaceEdit.IdProperty, id);
             }
 
         }

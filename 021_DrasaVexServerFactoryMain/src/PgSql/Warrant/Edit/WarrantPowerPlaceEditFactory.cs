@@ -100,8 +100,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
         {
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
-                // A fresh key is made here and is not copied back to obj.Id, so the object keeps
-                // whatever Id it had before.
+                // A fresh key is made here and is copied back to obj.Id once the rows are saved.
                 var id = System.Guid.NewGuid();
                 var warrantPowerPlaceDto = new B2NWrntPowerPlace()
                 {
@@ -127,6 +126,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
                     }
                 }
                 ctx.DbContext.SaveChanges();
+                LoadProperty(obj, WarrantPowerPlaceEdit.IdProperty, id);
             }
         }
 
