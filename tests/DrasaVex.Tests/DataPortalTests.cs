@@ -279,6 +279,23 @@ namespace DrasaVex.Tests
                 return okpo;
             }
 
+            /// <summary>A new warrant place saved through its list: the list that comes back, and the row under its item's key.</summary>
+            public string WarrantPlacesRoundTrip(string inn)
+            {
+                var list = new DrasaVex.Domain.Warrant.Edit.WarrantPowerPlaceEditList();
+                list.AddNew().Inn = inn;
+                list = list.Save();
+                var id = list.Count == 1 ? list[0].Id : Guid.Empty;
+                int rows;
+                using (var db = new B2PgDbContext())
+                {
+                    rows = db.B2NWrntPowerPlace.Count(p => p.Id == id && p.Inn == inn);
+                    db.B2NWrntPowerPlace.RemoveRange(db.B2NWrntPowerPlace.Where(p => p.Inn == inn));
+                    db.SaveChanges();
+                }
+                return list.Count + "|" + (list.Count == 1 && list[0].IsNew) + "|" + rows;
+            }
+
             /// <summary>
             /// The navigator's jobs through their business objects: a tax office found by code (021 includes its
             /// subject), an entrepreneur listed with the OGRNIP of its self-employed row, a favourite made without criteria and
@@ -611,6 +628,12 @@ namespace DrasaVex.Tests
         public void EntrepreneursOwnFieldsAreSavedOnUpdate()
         {
             Assert.Equal("0123456789", d.Server.EntrepreneurEditRoundTrip("75" + DateTime.Now.Ticks % 100000000));
+        }
+
+        [Fact]
+        public void WarrantPlacesListGivesBackItsSavedPlaces()
+        {
+            Assert.Equal("1|False|1", d.Server.WarrantPlacesRoundTrip("74" + DateTime.Now.Ticks % 100000000));
         }
 
         [Fact]

@@ -18,8 +18,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
             // удаляем строки
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
-                // The returned list is a new empty list, not the saved one.
-                var retVal = new WarrantPowerPlaceEditList();
+                // The returned list is the saved one, with its children marked old.
+                var retVal = obj;
                 using (var dpContextTransaction = ctx.DbContext.Database.BeginTransaction())
                 {
 
@@ -48,6 +48,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
                     // is committed only after it succeeds.
                     ctx.DbContext.SaveChanges();
                     dpContextTransaction.Commit();
+
+                    foreach (var obj2 in obj)
+                    {
+                        MarkOld(obj2);
+                    }
                 }
                 return retVal;
             }
@@ -133,8 +138,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
         {
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
-                // A fresh key is made for every insert; obj.Id is not set from it.
+                // A fresh key is made for every insert and copied back to obj.Id.
                 var id = Guid.NewGuid();
+                obj.Id = id;
                 var data = new B2NWrntPowerPlace
                 {
                     Id = id,

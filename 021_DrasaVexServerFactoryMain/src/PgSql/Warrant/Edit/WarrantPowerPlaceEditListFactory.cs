@@ -18,7 +18,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
             // and take part in its transaction.
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
-                WarrantPowerPlaceEditList warrantPowerPlaceList = new WarrantPowerPlaceEditList();
+                WarrantPowerPlaceEditList warrantPowerPlaceList = obj;
                 // Deletes, inserts and updates all run in one transaction; if any step throws,
                 // Commit is never reached and nothing is kept.
                 using (var transaction = ctx.DbContext.Database.BeginTransaction())
@@ -47,10 +47,14 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
                     ctx.DbContext.SaveChanges();
 
                     transaction.Commit();
+
+                    foreach (WarrantPowerPlaceEdit item in obj)
+                    {
+                        MarkOld(item);
+                    }
                 }
 
-                // The list returned here is new and empty; the saved children are not copied into
-                // it.
+                // The saved list itself is returned, with its children marked old.
                 return warrantPowerPlaceList;
             }
         }
@@ -132,8 +136,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
         {
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
-                // The inserted row gets a fresh key that is not copied back to the object.
+                // The inserted row gets a fresh key, which is copied back to the object.
                 var id = System.Guid.NewGuid();
+                obj.Id = id;
                 var warrantPowerPlaceDto = new B2NWrntPowerPlace()
                 {
                     Id = id,
