@@ -69,8 +69,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
             {
                 // Address and certificate are saved first and the returned objects replace the
                 // child properties, since a CSLA save may give back a different instance.
-                LoadProperty(obj, WarrantSubjectEdit.AddressProperty, obj.Address.Save());
-                LoadProperty(obj, WarrantSubjectEdit.CertificateProperty, obj.Certificate.Save());
+                LoadProperty(obj, WarrantSubjectEdit.AddressProperty, obj.Address?.Save());
+                LoadProperty(obj, WarrantSubjectEdit.CertificateProperty, obj.Certificate?.Save());
                 var data = ctx.DbContext.B2NWrntSubject.FirstOrDefault(f => f.Id == obj.Id);
                 if (data != null)
                 {
@@ -102,9 +102,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
         {
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
-                // This finds the first subject row with the same address id, which is not
-                // necessarily the row being deleted.
-                var data = ctx.DbContext.B2NWrntSubject.FirstOrDefault(w => w.AddressId == obj.AddressId);
+                // This finds the subject row by its own id.
+                var data = ctx.DbContext.B2NWrntSubject.FirstOrDefault(w => w.Id == obj.Id);
                 if (data != null)
                     ctx.DbContext.B2NWrntSubject.Remove(data);
                 // The identity document row is removed with the subject; the address row is not

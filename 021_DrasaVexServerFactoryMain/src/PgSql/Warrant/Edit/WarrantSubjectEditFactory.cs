@@ -78,9 +78,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
             using (var dbCtx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 // Update Adress
-                LoadProperty(obj, WarrantSubjectEdit.AddressProperty, obj.Address.Save());
+                LoadProperty(obj, WarrantSubjectEdit.AddressProperty, obj.Address?.Save());
                 // Update Certificate Passport
-                LoadProperty(obj, WarrantSubjectEdit.CertificateProperty, obj.Certificate.Save());
+                LoadProperty(obj, WarrantSubjectEdit.CertificateProperty, obj.Certificate?.Save());
                 // Update Principal
                 var wrntSubject = dbCtx.DbContext.B2NWrntSubject.FirstOrDefault(f => f.Id == obj.Id);
                 // If the row is missing, nothing is written and no error is raised.
@@ -121,9 +121,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
             {
                 #region B2NWrntSubject
 
-                // This lookup matches on the address id, not the subject id. Any null checks guard
+                // This lookup matches on the subject id. Any null checks guard
                 // against rows that are already gone.
-                var wrntSubject = dbCtx.DbContext.B2NWrntSubject.FirstOrDefault(w => w.Addressid == obj.AddressId);
+                var wrntSubject = dbCtx.DbContext.B2NWrntSubject.FirstOrDefault(w => w.Id == obj.Id);
                 if (wrntSubject != null)
                     dbCtx.DbContext.B2NWrntSubject.Remove(wrntSubject);
 
