@@ -130,8 +130,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
         #region IsPartEmpty
 
         /// <summary>
-        /// Despite the name, the result is true when the part has at least one row and false when
-        /// it has none.
+        /// The result is true when the part has no rows and false when it has at least one.
         /// </summary>
         public static Boolean IsPartEmpty(IWcfQueryContext aCtx, Guid aDocID, String aPartCode, String aDbName = "?")
         {
@@ -158,7 +157,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
                 }
             }
 
-            return (intEmpty != 0);
+            return (intEmpty == 0);
         }
 
         #endregion // IsPartEmpty

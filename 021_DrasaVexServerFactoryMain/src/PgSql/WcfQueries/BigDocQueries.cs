@@ -79,8 +79,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries {
           ServerUtils.QueryFirstOrDefault(cmd, out rowCount, 0);
         }
         // This count covers the cells of the single row, so the part is cleared only when that row
-        // has at least one cell; a row with no cells returns here.
-        if (rowCount == 0) {
+        // has no cells; a row with at least one cell returns here.
+        if (rowCount != 0) {
           return;
         }
         SrvClearPart(aCtx, aDocID, partId, aDbName, tbName);
@@ -106,9 +106,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries {
           ServerUtils.QueryFirstOrDefault(cmd, out rowCount, 0);
         }
       }
-      // Despite the method name, the result is true when at least one row exists for the part and
-      // false when it has none.
-      bool result = rowCount != 0;
+      // The result is true when the part has no rows and false when at least one row exists for
+      // the part.
+      bool result = rowCount == 0;
       return result;
     } // IsPartEmpty
 

@@ -58,7 +58,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
         }
 
         /// <summary>
-        /// Returns true when at least one data row exists for the part, despite the method name.
+        /// Returns true when no data row exists for the part.
         /// </summary>
         public static bool IsPartEmpty(Guid aDocID, string aPartCode, string aDbName = "?")
         {
@@ -88,7 +88,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
                     ServerUtils.QueryFirstOrDefault(cmd, out res, default(int));
                 }
             }
-            return res != 0;
+            return res == 0;
         }
 
         /// <summary>
