@@ -1090,30 +1090,29 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
                         }
 
 
-                        // When an actual-address ID is present, columns 51 to 68 are written into
-                        // the same Ra fields, so they replace the registration-address values read
-                        // above.
+                        // When an actual-address ID is present, columns 51 to 68 fill the Aa fields,
+                        // next to the registration-address values read above.
                         buff.AaId = ServerUtils.XGetGuidOrNull(dr, 50);
                         if (buff.AaId.NotNullOrEmpty())
                         {
-                            buff.RaAddressType = (PfrAddressType)ServerUtils.XGetByte(dr, 51, 0);
-                            buff.RaKladrCode = ServerUtils.XGetString(dr, 52);
-                            buff.RaCountryId = ServerUtils.XGetInt32OrNull(dr, 53);
-                            buff.RaZipCode = ServerUtils.XGetString(dr, 54);
-                            buff.RaRegionId = ServerUtils.XGetInt32OrNull(dr, 55);
-                            buff.RaArea = ServerUtils.XGetString(dr, 56);
-                            buff.RaCity = ServerUtils.XGetString(dr, 57);
-                            buff.RaLocality = ServerUtils.XGetString(dr, 58);
-                            buff.RaStreet = ServerUtils.XGetString(dr, 59);
-                            buff.RaBuild = ServerUtils.XGetString(dr, 60);
-                            buff.RaApartment = ServerUtils.XGetString(dr, 61);
-                            buff.RaAbArea = ServerUtils.XGetString(dr, 62);
-                            buff.RaAbCity = ServerUtils.XGetString(dr, 63);
-                            buff.RaAbLocality = ServerUtils.XGetString(dr, 64);
-                            buff.RaAbStreet = ServerUtils.XGetString(dr, 65);
-                            buff.RaAbBuild = ServerUtils.XGetString(dr, 66);
-                            buff.RaAbApartment = ServerUtils.XGetString(dr, 67);
-                            buff.RaNonStruct = ServerUtils.XGetString(dr, 68);
+                            buff.AaAddressType = (PfrAddressType)ServerUtils.XGetByte(dr, 51, 0);
+                            buff.AaKladrCode = ServerUtils.XGetString(dr, 52);
+                            buff.AaCountryId = ServerUtils.XGetInt32OrNull(dr, 53);
+                            buff.AaZipCode = ServerUtils.XGetString(dr, 54);
+                            buff.AaRegionId = ServerUtils.XGetInt32OrNull(dr, 55);
+                            buff.AaArea = ServerUtils.XGetString(dr, 56);
+                            buff.AaCity = ServerUtils.XGetString(dr, 57);
+                            buff.AaLocality = ServerUtils.XGetString(dr, 58);
+                            buff.AaStreet = ServerUtils.XGetString(dr, 59);
+                            buff.AaBuild = ServerUtils.XGetString(dr, 60);
+                            buff.AaApartment = ServerUtils.XGetString(dr, 61);
+                            buff.AaAbArea = ServerUtils.XGetString(dr, 62);
+                            buff.AaAbCity = ServerUtils.XGetString(dr, 63);
+                            buff.AaAbLocality = ServerUtils.XGetString(dr, 64);
+                            buff.AaAbStreet = ServerUtils.XGetString(dr, 65);
+                            buff.AaAbBuild = ServerUtils.XGetString(dr, 66);
+                            buff.AaAbApartment = ServerUtils.XGetString(dr, 67);
+                            buff.AaNonStruct = ServerUtils.XGetString(dr, 68);
                         }
 
                         rc.Add(buff);

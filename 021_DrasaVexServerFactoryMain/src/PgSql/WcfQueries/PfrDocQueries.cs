@@ -1185,24 +1185,24 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
             vbItem.AaId = ServerUtils.XGetGuidOrNull(reader, 50);
             if (vbItem.AaId.NotNullOrEmpty())
             {
-              vbItem.RaAddressType = (PfrAddressType) ServerUtils.XGetByte(reader, 51);
-              vbItem.RaKladrCode = ServerUtils.XGetString(reader, 52);
-              vbItem.RaCountryId = ServerUtils.XGetInt32OrNull(reader, 53);
-              vbItem.RaZipCode = ServerUtils.XGetString(reader, 54);
-              vbItem.RaRegionId = ServerUtils.XGetInt32OrNull(reader, 55);
-              vbItem.RaArea = ServerUtils.XGetString(reader, 56);
-              vbItem.RaCity = ServerUtils.XGetString(reader, 57);
-              vbItem.RaLocality = ServerUtils.XGetString(reader, 58);
-              vbItem.RaStreet = ServerUtils.XGetString(reader, 59);
-              vbItem.RaBuild = ServerUtils.XGetString(reader, 60);
-              vbItem.RaApartment = ServerUtils.XGetString(reader, 61);
-              vbItem.RaAbArea = ServerUtils.XGetString(reader, 62);
-              vbItem.RaAbCity = ServerUtils.XGetString(reader, 63);
-              vbItem.RaAbLocality = ServerUtils.XGetString(reader, 64);
-              vbItem.RaAbStreet = ServerUtils.XGetString(reader, 65);
-              vbItem.RaAbBuild = ServerUtils.XGetString(reader, 66);
-              vbItem.RaAbApartment = ServerUtils.XGetString(reader, 67);
-              vbItem.RaNonStruct = ServerUtils.XGetString(reader, 68);
+              vbItem.AaAddressType = (PfrAddressType) ServerUtils.XGetByte(reader, 51);
+              vbItem.AaKladrCode = ServerUtils.XGetString(reader, 52);
+              vbItem.AaCountryId = ServerUtils.XGetInt32OrNull(reader, 53);
+              vbItem.AaZipCode = ServerUtils.XGetString(reader, 54);
+              vbItem.AaRegionId = ServerUtils.XGetInt32OrNull(reader, 55);
+              vbItem.AaArea = ServerUtils.XGetString(reader, 56);
+              vbItem.AaCity = ServerUtils.XGetString(reader, 57);
+              vbItem.AaLocality = ServerUtils.XGetString(reader, 58);
+              vbItem.AaStreet = ServerUtils.XGetString(reader, 59);
+              vbItem.AaBuild = ServerUtils.XGetString(reader, 60);
+              vbItem.AaApartment = ServerUtils.XGetString(reader, 61);
+              vbItem.AaAbArea = ServerUtils.XGetString(reader, 62);
+              vbItem.AaAbCity = ServerUtils.XGetString(reader, 63);
+              vbItem.AaAbLocality = ServerUtils.XGetString(reader, 64);
+              vbItem.AaAbStreet = ServerUtils.XGetString(reader, 65);
+              vbItem.AaAbBuild = ServerUtils.XGetString(reader, 66);
+              vbItem.AaAbApartment = ServerUtils.XGetString(reader, 67);
+              vbItem.AaNonStruct = ServerUtils.XGetString(reader, 68);
             }
             rRetVal.Add(vbItem);
           }
