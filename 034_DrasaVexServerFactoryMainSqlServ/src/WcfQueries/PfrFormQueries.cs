@@ -131,8 +131,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
             {
               string _sqlCond = SqlUtils.BelongsToListCondition("PFR_PERSON_ID", _list, " and ");
 
-              const string cSqlPart = "select [ID], [PFR_PERSON_ID] as PersonID, [SUBDOC_TYPE] as SubdocType from [dbo].[B2N_PFR_SUBDOC] where [VOLUME_ID] = @VolumeID {0} and [SUBDOC_TYPE] = @SubDocType;";
-              string _sql = cSqlPart.Fmt(_sqlCond);
+              const string cSqlPart = "select [ID], [PFR_PERSON_ID] as PersonID, [SUBDOC_TYPE] as SubdocType from {1}[dbo].[B2N_PFR_SUBDOC] where [VOLUME_ID] = @VolumeID {0} and [SUBDOC_TYPE] = @SubDocType;";
+              string _sql = cSqlPart.Fmt(_sqlCond, SqlUtils.SqlDbPrefix(_doc.DbNo));
 
               using (SqlCommand _cmd = _man.CreateTextSqlCommand(_sql))
               {

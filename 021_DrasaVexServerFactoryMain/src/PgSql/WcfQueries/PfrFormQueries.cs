@@ -134,7 +134,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 						var sqlPids = SqlUtils.BelongsToListCondition("PFR_PERSON_ID", subPlist, " and ");
 
 
-						string sqlSubDocs = $"select ID, PFR_PERSON_ID as PersonID, SUBDOC_TYPE as SubdocType from B2N_PFR_SUBDOC where VOLUME_ID = @VolumeID {sqlPids} and SUBDOC_TYPE = @SubDocType;";
+						string sqlSubDocs = $"select ID, PFR_PERSON_ID as PersonID, SUBDOC_TYPE as SubdocType from {SqlUtils.SqlDbPrefix(sourceDoc.DbNo)}B2N_PFR_SUBDOC where VOLUME_ID = @VolumeID {sqlPids} and SUBDOC_TYPE = @SubDocType;";
 						using (var cmdQuery = ServerUtils.CreateTextSqlCommand(db, sqlSubDocs)) {
 							ServerUtils.AddInputParam(cmdQuery, "VolumeID", volumeID, NpgsqlDbType.Integer);
 							ServerUtils.AddInputParam(cmdQuery, "SubDocType", (int) aSubDocType, NpgsqlDbType.Integer);
