@@ -259,7 +259,7 @@ from
 
 								var accStreamFullName = ReportStreamEdit.GetReportStreamFullName(
 									(ReportStreamType)accStreamType,
-									receiver1Code, receiver1Code,
+									receiver1Code, receiver2Code,
 									accStreamKpp, accStreamName,
 									ofrForeignTaxCode
 									);
@@ -398,7 +398,7 @@ var q =
 
 						var v24 = ReportStreamEdit.GetReportStreamFullName(
 							(ReportStreamType)v2,
-							v9, v9, v5, v3,
+							v9, v12, v5, v3,
 							dataRow.OfrForeignTaxCode
 							);
 						v.AddRow(v1, v2, v3, v24, v5, v6,

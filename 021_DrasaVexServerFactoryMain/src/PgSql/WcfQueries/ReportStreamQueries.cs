@@ -206,7 +206,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 								var parentName = reader.XGetString(24);
 
 								var streamFullName = ReportStreamEdit.GetReportStreamFullName(
-									(ReportStreamType) selfType, senderName, senderName, aname, sname, req2);
+									(ReportStreamType) selfType, senderName, receiver1Name, aname, sname, req2);
 
 								// Argument order follows the table's column list, so the first
 								// receiver fills Receiver* and the second fills Receiver2*.
