@@ -271,7 +271,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
 
                             Guid SubDocPersonID;
                             Int32 SubDocCorrType;
-                            String Sql = @"select [ID], [PFR_PERSON_ID] as PersonID, [SUBDOC_TYPE] as SubdocType, [CORRTYPE] from [dbo].[B2N_PFR_SUBDOC] where [VOLUME_ID] = @VolumeID " + l_aPfrPersonIDs_Condition + @" and [SUBDOC_TYPE] = @SubDocType;";
+                            String Sql = @"select [ID], [PFR_PERSON_ID] as PersonID, [SUBDOC_TYPE] as SubdocType, [CORRTYPE] from " + SqlUtils.SqlDbPrefix(CorrInfo.DbNo) + "[dbo].[B2N_PFR_SUBDOC] where [VOLUME_ID] = @VolumeID " + l_aPfrPersonIDs_Condition + @" and [SUBDOC_TYPE] = @SubDocType;";
                             using (SqlCommand Cmd = ServerUtils.CreateTextSqlCommand(DbManager, Sql))
                             {
                                 ServerUtils.AddInputParam(Cmd, "@VolumeID", VolumeID, SqlDbType.Int);

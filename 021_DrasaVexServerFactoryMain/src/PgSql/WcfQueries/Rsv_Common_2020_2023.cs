@@ -437,9 +437,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
                     foreach (var personsGroup in personsGroups)
                     {
                         string querySql = SqlUtils.BelongsToListCondition("PFR_PERSON_ID", personsGroup, " and ");
-                        // This query has no database prefix, so it reads the table without the
-                        // per-DbNo prefix used by the other queries.
-                        string sqlText = "select ID, PFR_PERSON_ID as PersonID, SUBDOC_TYPE as SubdocType, CORRTYPE from B2N_PFR_SUBDOC where VOLUME_ID = @VolumeID " +
+                        // This query reads the table under the document's database prefix, as
+                        // the other queries do.
+                        string sqlText = "select ID, PFR_PERSON_ID as PersonID, SUBDOC_TYPE as SubdocType, CORRTYPE from " + SqlUtils.SqlDbPrefix(docCorrInfo.DbNo) + "B2N_PFR_SUBDOC where VOLUME_ID = @VolumeID " +
                             querySql +
                         " and SUBDOC_TYPE = @SubDocType;";
                         var cmd = ServerUtils.CreateTextSqlCommand(dbManager, sqlText);
