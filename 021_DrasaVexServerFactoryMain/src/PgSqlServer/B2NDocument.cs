@@ -21,9 +21,9 @@ namespace DrasaVex.Server.Factory.Main.PgSqlServer
             this.IsAccGeneralSign = false;
             this.IsExecutorSign = false;
             this.KonStatus = 0;
-            // The string holds the SQL text ''::varchar (a Postgres cast of an empty literal), not
-            // an empty value, so it is stored verbatim unless replaced before saving.
-            this.KondcGuid = "''::varchar";
+            // The string starts as an empty value, so it is stored empty unless replaced before
+            // saving.
+            this.KondcGuid = "";
             this.InstanceNumber = 1;
             this.CorrectionNumber = 0;
             this.Unit = 0;
