@@ -259,11 +259,26 @@ namespace DrasaVex.Server.Admin.Data
                 cmd.Parameters.AddRange(parameters);
             // With isCommit the single statement runs inside its own transaction, which is
             // committed right after it. Without it the statement runs in autocommit mode.
+            NpgsqlTransaction tran = null;
             if (isCommit)
-                cmd.Transaction = _conn.BeginTransaction();
-            cmd.ExecuteNonQuery();
-            if (isCommit)
-                cmd.Transaction.Commit();
+                cmd.Transaction = tran = _conn.BeginTransaction();
+            try
+            {
+                cmd.ExecuteNonQuery();
+                if (tran != null)
+                    tran.Commit();
+            }
+            catch
+            {
+                if (tran != null)
+                    tran.Rollback();
+                throw;
+            }
+            finally
+            {
+                if (tran != null)
+                    tran.Dispose();
+            }
         }
 
         /// <summary>
