@@ -329,12 +329,12 @@ namespace DrasaVex.SqlServerManager
             if (string.IsNullOrWhiteSpace(databaseName))
                 return;
 
-            // Doubling single quotes keeps the name inside the T-SQL string literal.
-            var escapedName = databaseName.Replace("'", "''");
+            // Doubling single quotes keeps the name inside the T-SQL string literal; [, _ and % are
+            // bracketed so that LIKE takes them literally.
+            var escapedName = databaseName.Replace("'", "''").Replace("[", "[[]").Replace("_", "[_]").Replace("%", "[%]");
             // Every database whose name starts with the given text is switched. "Shop" matches
-            // Shop and Shop_Test. Any % or _ in the name also acts as a LIKE wildcard, and the
-            // prefix is cut to 64 characters. ROLLBACK IMMEDIATE rolls back other sessions' open
-            // transactions.
+            // Shop and Shop_Test. The prefix is cut to 64 characters. ROLLBACK IMMEDIATE rolls back
+            // other sessions' open transactions.
             var sql = $" DECLARE \t@DB_NAME varchar(64) = '{escapedName}' + '%' \t,@sql varchar(max) = '' ;  select @sql = @sql + ' alter DATABASE [' + name + '] set single_user with rollback immediate; ' from sys.databases where name like @DB_NAME;  EXEC(@sql);  ";
 
             DoExecuteBatchNonQuery(sql, conn);
@@ -350,7 +350,7 @@ namespace DrasaVex.SqlServerManager
             if (string.IsNullOrWhiteSpace(databaseName))
                 return;
 
-            var escapedName = databaseName.Replace("'", "''");
+            var escapedName = databaseName.Replace("'", "''").Replace("[", "[[]").Replace("_", "[_]").Replace("%", "[%]");
             var sql = $" DECLARE \t @DB_NAME varchar(64) = '{escapedName}' + '%' \t,@sql varchar(max) = '';  select @sql = @sql + ' alter database [' + name + '] set multi_user;' from sys.databases where name like @DB_NAME;  EXEC(@sql); ";
 
             DoExecuteBatchNonQuery(sql, conn);

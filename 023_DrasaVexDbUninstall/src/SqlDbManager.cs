@@ -182,11 +182,12 @@ namespace DrasaVex.DbUninstall
             // Also matches databases named with the base name, an underscore and any suffix, e.g.
             // App gives App_1. "!" escapes "_" so it matches a literal underscore, not any
             // character.
-            var sql = "select name from sys.databases where name = @db_name or name like @db_name + '!_%' escape '!'";
+            var sql = "select name from sys.databases where name = @db_name or name like @db_pattern + '!_%' escape '!'";
             try
             {
                 var command = new SqlCommand(sql, _saConnection);
                 command.Parameters.AddWithValue("@db_name", DatabaseName ?? string.Empty);
+                command.Parameters.AddWithValue("@db_pattern", (DatabaseName ?? string.Empty).Replace("!", "!!").Replace("_", "!_").Replace("%", "!%").Replace("[", "!["));
                 var result = command.ExecuteReader();
                 var listDBs = new List<string>();
                 while (result.Read())
