@@ -243,7 +243,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     {
                         fVolumeType = fVolType;
                         fVolumeID = fBigDocWrapper.InitVolumeData(fVolType.ToString());
-                        fSubDocs = null; fSubDocID = 0;
+                        fSubDocs = null; fSubDocID = 0; fSubDocsElementsCount = 0;
 
                         if (fVolumeID != 0)
                         {
