@@ -62,9 +62,9 @@ namespace DrasaVex.Client.PrintDoc.Visual
             {
                 oStr_роль = fPFRDocWrapper_GetValue(iРаздела3_РСВ, i, PfrKey._3_sLastName_СтрахЛицо);
                 oStr_снилс = fPFRDocWrapper_GetValue(iРаздела3_РСВ, i, PfrKey._3_sSnils_СтрахЛицо);
-                oStr_фамилия = fPFRDocWrapper_GetValue(iРаздела3_РСВ, i, PfrKey._3_iChS_СтрахЛицо);
+                oStr_фамилия = fPFRDocWrapper_GetValue(iРаздела3_РСВ, i, PfrKey._3_iChSvzn_СтрахЛицо);
                 oStr_имя = fPFRDocWrapper_GetValue(iРаздела3_РСВ, i, PfrKey._3_iBz_СтрахЛицо);
-                oStr_отчество = fPFRDocWrapper_GetValue(iРаздела3_РСВ, i, PfrKey._3_iChSvzn_СтрахЛицо);
+                oStr_отчество = fPFRDocWrapper_GetValue(iРаздела3_РСВ, i, PfrKey._3_iChS_СтрахЛицо);
 
                 // A group is placed only if at least one of its four values is non-empty. An
                 // all-empty group takes no slot and does not advance the grid.
