@@ -442,7 +442,8 @@ namespace DrasaVex.Tests
                 var desktop = System.Reflection.Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe"));
                 var wizard = desktop.GetType("DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.ImpBranchPropStreamWzrd", true);
                 var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-                wizard.GetField("_receivers", flags).SetValue(null, DataPortal.Fetch<StateAgencyOfficeInfoList>(new ShortStateAgencyTypeCriteria(StateAgencyType.Fts)));
+                // The offices' fetch that the welcome page starts hasn't finished: the merge fetches them itself.
+                wizard.GetField("_receivers", flags).SetValue(null, null);
                 var rowType = desktop.GetType("DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.Excel.XlReportStream", true);
                 var rows = Array.CreateInstance(rowType, 2);
                 foreach (var (i, kpp) in new[] { (0, "775543001"), (1, "775643001") })

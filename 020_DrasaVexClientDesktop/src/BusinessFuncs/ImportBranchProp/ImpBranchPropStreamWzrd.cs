@@ -420,10 +420,9 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             if (_receivers == null)
             {
                 // _receivers is filled by InitStateAgencyOffices, which is started without being
-                // awaited when the wizard leaves the welcome page. This pause gives that fetch one
-                // more chance to finish. If the list is still null after it, an empty list comes
-                // back and the grid shows no rows.
-                System.Threading.Thread.Sleep(3000);
+                // awaited when the wizard leaves the welcome page. If that fetch has not finished
+                // yet, the list is fetched here directly.
+                _receivers = DataPortal.Fetch<StateAgencyOfficeInfoList>(new ShortStateAgencyTypeCriteria(StateAgencyType.Fts));
             }
             if (_receivers == null)
             {
@@ -607,8 +606,9 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
         {
             var data = impBranchPropStreamEditBindingSource.DataSource as ImpBranchPropStreamEditList;
             // Converts the grid row handle into a list index. An invalid handle, such as one given
-            // when the grid has no rows, is not handled here.
-            var resultRow = data[gridView.GetDataSourceRowIndex(rowHandle)];
+            // when the grid has no rows, gives null.
+            var index = gridView.GetDataSourceRowIndex(rowHandle);
+            var resultRow = data != null && index >= 0 && index < data.Count ? data[index] : null;
             return resultRow;
         }
 
@@ -617,7 +617,8 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             var obj = GetObjectFromDs(gridView.FocusedRowHandle);
             // Blocks the checkbox editor on rows that cannot be processed, so they always stay
             // unchecked.
-            if (obj.Action == ScatterStreamAction.Empty ||
+            if (obj == null ||
+                obj.Action == ScatterStreamAction.Empty ||
                 obj.Action == ScatterStreamAction.Lack ||
                 obj.Action == ScatterStreamAction.Unknown)
             {
