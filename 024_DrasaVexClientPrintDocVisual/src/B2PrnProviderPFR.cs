@@ -196,10 +196,19 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     // with GetVisualValueByKey, so both methods rely on one cache.
                     if (siKeyPFRDocWrapper != fKeyPFR1) {
                         array = Strings.Split(siKeyPFRDocWrapper, "(");
-                        array = Strings.Split(array[0], ")");
+                        array = Strings.Split(array[array.GetUpperBound(0)], ")");
                         int GetНомерВШаблоне;
                         int.TryParse(array[0], out GetНомерВШаблоне);
                         fHandleСправки = GetНомерВШаблоне;
+                        // As in GetVisualValueByKey, "2НДФЛ13(5)" counts within dimension 3, so the
+                        // certificates of the lower dimensions are added first.
+                        if (Strings.Left(source[1], 6) == "2НДФЛ1" && Strings.Mid(source[1], 7, 1) != "(") {
+                            int GetИзмерениеФормы;
+                            int.TryParse(Strings.Mid(source[1], 7, 1), out GetИзмерениеФормы);
+                            for (int iTemp = 1; iTemp < GetИзмерениеФормы; iTemp++) {
+                                fHandleСправки += (int)fКоличествоСправокСПризнаком[iTemp];
+                            }
+                        }
                         // The subdocument must be selected before the Generate call, because the
                         // generator reads values of the current certificate through the wrapper.
                         fPFRDocWrapper_SetSubdoc(fHandleСправки);
@@ -220,7 +229,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                         string siKeyPFRDocWrapper = source[1];
                         if (siKeyPFRDocWrapper != fKeyPFR1) {
                             array = Strings.Split(siKeyPFRDocWrapper, "(");
-                            array = Strings.Split(array[0], ")");
+                            array = Strings.Split(array[array.GetUpperBound(0)], ")");
                             int GetНомерВШаблоне;
                             int.TryParse(array[0], out GetНомерВШаблоне);
                             fHandleСправки = GetНомерВШаблоне;
@@ -232,7 +241,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                         string siKeyPFRDocWrapper = source[1];
                         if (siKeyPFRDocWrapper != fKeyPFR1) {
                             array = Strings.Split(siKeyPFRDocWrapper, "(");
-                            array = Strings.Split(array[0], ")");
+                            array = Strings.Split(array[array.GetUpperBound(0)], ")");
                             int GetНомерВШаблоне;
                             int.TryParse(array[0], out GetНомерВШаблоне);
                             fHandleСправки = GetНомерВШаблоне;
@@ -246,7 +255,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     string siKeyPFRDocWrapper = source[1];
                     if (siKeyPFRDocWrapper != fKeyPFR1) {
                         array = Strings.Split(siKeyPFRDocWrapper, "(");
-                        array = Strings.Split(array[0], ")");
+                        array = Strings.Split(array[array.GetUpperBound(0)], ")");
                         int GetНомерВШаблоне;
                         int.TryParse(array[0], out GetНомерВШаблоне);
                         fHandleСправки = GetНомерВШаблоне;
@@ -260,7 +269,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     string siKeyPFRDocWrapper = source[1];
                     if (siKeyPFRDocWrapper != fKeyPFR1) {
                         array = Strings.Split(siKeyPFRDocWrapper, "(");
-                        array = Strings.Split(array[0], ")");
+                        array = Strings.Split(array[array.GetUpperBound(0)], ")");
                         int GetНомерВШаблоне;
                         int.TryParse(array[0], out GetНомерВШаблоне);
                         fHandleСправки = GetНомерВШаблоне;

@@ -1,9 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
 using System.Xml;
 using CommonServiceLocator;
 using DrasaVex.Client.ExternalComm.Eln;
+using DrasaVex.Client.Main.Module.Interface.PrintDoc;
 using DrasaVex.Client.PrintDoc.Visual;
 using RENBERIO.Report;
 using Unity;
@@ -96,6 +100,31 @@ namespace DrasaVex.Tests
                 preview.Execute(doc.GetReport());
             }
             Assert.True(dark > 20, "the page's text drawn in the preview: " + dark + " dark points");
+        }
+
+        /// <summary>Answers an interface's calls through a function; value types it leaves unanswered get their default.</summary>
+        class Answers : RealProxy
+        {
+            readonly Func<IMethodCallMessage, object> answer;
+            public Answers(Type type, Func<IMethodCallMessage, object> answer) : base(type) { this.answer = answer; }
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                var type = ((MethodInfo)call.MethodBase).ReturnType;
+                var ret = answer(call) ?? (type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null);
+                return new ReturnMessage(ret, null, 0, call.LogicalCallContext, call);
+            }
+        }
+
+        [Fact]
+        public void ThePagesOfAPfrCertificateAreCountedForTheCertificateInItsKey()
+        {
+            int current = -1;
+            // certificate n of the 6-НДФЛ part has n blocks, one page each
+            var part = (IPfrPrintProvider)new Answers(typeof(IPfrPrintProvider), c =>
+                c.MethodName == "SetSubdoc" ? (object)((current = (int)c.Args[0]) >= 0) : c.MethodName == "GetCount" && c.ArgCount == 1 ? (object)current : null).GetTransparentProxy();
+            var doc = (IPrnProvider)new Answers(typeof(IPrnProvider), c => c.MethodName == "GetPfrPart" ? part : null).GetTransparentProxy();
+            Assert.Equal(3u, new B2PrnProviderPFR { Provider6 = doc }.GetDynamicCount("PFR:6НДФЛ1(3):Page", EnDynamicCount.dcTable));
         }
 
         [Fact]
