@@ -113,7 +113,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         private void FillControls()
         {
             // Selected is 1-based. An out-of-range value falls back to the first variant.
-            if (fVariants.Selected < 1 || fVariants.Selected > fVariants.Count())
+            if (fVariants.Selected < 1 || fVariants.Selected > Math.Min(fVariants.Count(), cMaxVariants))
                 fVariants.Selected = 1;
 
             if (fVariants.Count() == 1)
