@@ -760,9 +760,9 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     lCountPageInReport = 0;
 
                     DataRow mDataRow = ((DataTable)theListView.DataSource).Rows[((DataTable)theListView.DataSource).Rows.Count - 1];
-                    // Fetching the slot name parses the item as a Guid string, including here.
-                    NavigatorReportSlotInfo oi = DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(Guid.Parse((string)item)));
-                    mDataRow.SetField<String>("Name", oi.ReportSlotName);
+                    // Only a string item is a slot id; a provider item has no slot, so its row keeps no name.
+                    NavigatorReportSlotInfo oi = item is IPrnProvider ? null : DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(Guid.Parse((string)item)));
+                    mDataRow.SetField<String>("Name", oi != null ? oi.ReportSlotName : "");
                     mDataRow.SetField<String>("CountPageInReport", lCountPageInReport.ToString());
                     mDataRow.SetField<String>("Path", "");
                 }
@@ -818,8 +818,8 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     lCountPageInReport = lOI.GetReport().CountPageInReport();
 
                     DataRow lDataRow = ((DataTable)theListView.DataSource).Rows[((DataTable)theListView.DataSource).Rows.Count - 1];
-                    NavigatorReportSlotInfo lNavigatorReportSlotInfo = DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(Guid.Parse((string)item)));
-                    lDataRow.SetField<String>("Name", lNavigatorReportSlotInfo.ReportSlotName);
+                    NavigatorReportSlotInfo lNavigatorReportSlotInfo = item is IPrnProvider ? null : DataPortal.Fetch<NavigatorReportSlotInfo>(new NavigatorReportSlotByIdCriteria(Guid.Parse((string)item)));
+                    lDataRow.SetField<String>("Name", lNavigatorReportSlotInfo != null ? lNavigatorReportSlotInfo.ReportSlotName : "");
                     lDataRow.SetField<String>("CountPageInReport", lCountPageInReport.ToString());
                     lDataRow.SetField<String>("Path", lPathItem);
 
