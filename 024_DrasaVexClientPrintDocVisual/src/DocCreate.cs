@@ -84,10 +84,12 @@ namespace DrasaVex.Client.PrintDoc.Visual
             fCreatedFiles = new Collection<string>();
             string vAppName = System.Windows.Forms.Application.ProductName;
 
-            // A string argument is treated as a source file for the template path; any other value
-            // falls through to the provider branch. GetType() is called before the null check, so
+            // A string argument that is not a GUID is treated as a source file for the template path;
+            // any other value falls through to the provider branch. GetType() is called before the null check, so
             // a null argument fails here rather than reaching the else branch.
-            if (Type.GetTypeCode(aProviderOrId.GetType()) == TypeCode.String && aProviderOrId != null)
+            Guid vParsedId;
+            if (Type.GetTypeCode(aProviderOrId.GetType()) == TypeCode.String && aProviderOrId != null
+                && !Guid.TryParse((string)aProviderOrId, out vParsedId))
             {
                 if (!string.IsNullOrEmpty(fRootForTiffFiles))
                     aTempDir = fRootForTiffFiles;
