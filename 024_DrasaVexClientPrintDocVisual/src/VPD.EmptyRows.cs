@@ -134,6 +134,10 @@ namespace DrasaVex.Client.PrintDoc.Visual
                             }
 
                         }
+                        else
+                        {
+                            vRezCount = fProvider.GetDynamicCount(aKey, aType, (int)aIndexTable);
+                        }
                     }
                     else
                     {
