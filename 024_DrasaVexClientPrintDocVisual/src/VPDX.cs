@@ -174,9 +174,11 @@ namespace DrasaVex.Client.PrintDoc.Visual
         internal void DocPreviewEx(string aXmlDataFileName, XmlDocument aXmlTemplate, string aPathFolderSwap = "")
         {
             // State from a previous print is reset because the same instance may print several
-            // documents; the error flag is not reset, so an earlier error still shows after a
-            // later successful call.
+            // documents; the error flag and text are reset too, so an earlier error does not show
+            // after a later successful call.
             fStackLevels = new TStackItem[0];
+            fIsLastError = false;
+            fLastErrorText = null;
 
             mStepCancel = false;
             if (aXmlTemplate == null)
@@ -259,6 +261,8 @@ namespace DrasaVex.Client.PrintDoc.Visual
             object Result = null;
 
             fStackLevels = new TStackItem[0];
+            fIsLastError = false;
+            fLastErrorText = null;
 
             mStepCancel = false;
 
@@ -356,6 +360,8 @@ namespace DrasaVex.Client.PrintDoc.Visual
             object result = null;
 
             fStackLevels = new TStackItem[0];
+            fIsLastError = false;
+            fLastErrorText = null;
 
             mStepCancel = false;
             if (aXmlTemplate == null)
