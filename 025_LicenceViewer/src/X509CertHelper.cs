@@ -30,9 +30,9 @@ namespace LicenceViewer
                 string[] pss = cert.Subject.Split(',');
                 if (pss.Length>0)
                 {
-                    // Matches by prefix, so asking for "O" also matches an "OU=" entry that comes
-                    // first.
-                    string prop = pss.FirstOrDefault(p => p.Trim().StartsWith(propName));
+                    // Matches the whole key before '=', so asking for "O" does not match an "OU="
+                    // entry.
+                    string prop = pss.FirstOrDefault(p => p.Split('=')[0].Trim() == propName);
                     if (prop != null)
                     {
                         string[] props = prop.Split('=');
