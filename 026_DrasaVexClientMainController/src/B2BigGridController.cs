@@ -347,11 +347,10 @@ namespace DrasaVex.Client.Main.Controller
 
                 else if (colInfo.Properties.EditorTypeEnum == CellEditorTypeEnum.SetDictionary)
                 {
-                    // The same ButtonEditor instance is used for every dictionary column, and each
-                    // such column adds another set of handlers to it. Each handler captures its
-                    // own colInfo, so several dictionary columns mean several lookups run per
-                    // click, enter or double-click on that shared editor.
-                    var cR = cedit.ButtonEditor;
+                    // Each dictionary column gets its own ButtonEditor instance with its own set of
+                    // handlers. Each handler captures that column's colInfo, so a click, enter or
+                    // double-click runs only that column's lookup.
+                    var cR = new B2CellEditors().ButtonEditor;
                     cR.ButtonClick += (sender, eventArgs) =>
                     {
                         var edit = sender as TextEdit;
@@ -369,7 +368,7 @@ namespace DrasaVex.Client.Main.Controller
                     };
                     // The lookup also runs when the editor gains focus and on double-click, not
                     // only when its button is pressed.
-                    cedit.ButtonEditor.Enter += (sender, eventArgs) =>
+                    cR.Enter += (sender, eventArgs) =>
                     {
                         var edit = sender as TextEdit;
                         string code, name;
@@ -379,7 +378,7 @@ namespace DrasaVex.Client.Main.Controller
                             (edit.EditValue ?? "").ToString()))
                             edit.EditValue = colInfo.SetDictValue ? name : code;
                     };
-                    cedit.ButtonEditor.DoubleClick += (sender, eventArgs) =>
+                    cR.DoubleClick += (sender, eventArgs) =>
                     {
 
                         var edit = sender as TextEdit;
@@ -390,7 +389,7 @@ namespace DrasaVex.Client.Main.Controller
                             (edit.EditValue ?? "").ToString()))
                             edit.EditValue = colInfo.SetDictValue ? name : code;
                     };
-                    column.ColumnEdit = cedit.ButtonEditor;
+                    column.ColumnEdit = cR;
                     
                 }
 
