@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Main.Controller
                 Name = _model.Id,
                 EditValue = string.IsNullOrWhiteSpace(_model.Value) || !DateTime.TryParseExact(_model.Value, "dd.MM.yyyy", B2Culture.ClientCulture, System.Globalization.DateTimeStyles.None,out var time)
                     ? null
-                    : (object)Convert.ToDateTime(_model.Value),
+                    : (object)time,
                 ToolTip = _model.Tooltip,
                 EnterMoveNextControl = true,
                 Properties = { ReadOnly = _model.IsReadOnly, Mask =
