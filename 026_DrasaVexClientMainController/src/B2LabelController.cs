@@ -46,11 +46,11 @@ namespace DrasaVex.Client.Main.Controller
             result.AutoSizeMode = LabelAutoSizeMode.Vertical; // Чтобы текст целиком отображался, изменяя размер контрола.
 
             result.Appearance.BorderColor = Color.Black;
-            // A true ShowBorder gives NoBorder and a false one gives the default border, so the
-            // flag acts in reverse.
+            // A true ShowBorder gives a simple border in BorderColor (a label's Default has none)
+            // and a false one gives NoBorder.
             result.BorderStyle = _model.ShowBorder
-                                ? DevExpress.XtraEditors.Controls.BorderStyles.NoBorder
-                                : DevExpress.XtraEditors.Controls.BorderStyles.Default;
+                                ? DevExpress.XtraEditors.Controls.BorderStyles.Simple
+                                : DevExpress.XtraEditors.Controls.BorderStyles.NoBorder;
             result.LineVisible = false;
 
             if (label.ShowIcon)
