@@ -353,6 +353,8 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
             // Empty string is never returned on its own: a cached row without the column, or a row
             // the server does not return, yields null.
             var ret = String.Empty;
+            lock (_lock)
+            {
             if (Rows.ContainsKey(rowid))
             {
                 if (this[rowid].Cells.ContainsKey(numcol))
@@ -363,7 +365,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
             else
             {
 
-                // Only the miss path is locked; the hit path above reads Rows without the lock.
+                // The miss path takes the same lock again while it loads a batch.
                 lock (_lock)
                 {
 
@@ -408,12 +410,16 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
                 }
             }
 
+            }
+
             return ret;
         }
 
         public B2BgCell GetDataCell(Int32 rowid, Int32 numcol)
         {
             B2BgCell ret = null;
+            lock (_lock)
+            {
             if (Rows.ContainsKey(rowid))
             {
                 ret = this[rowid].Cells.ContainsKey(numcol) ? this[rowid][numcol] : null;
@@ -427,6 +433,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
                 {
                     ret = this[rowid].Cells.ContainsKey(numcol) ? this[rowid][numcol] : null;
                 }
+            }
             }
 
             return ret;
