@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                                         dd = "0";
                                 }
                                 // When the section is skipped, no node is opened and delBtn stays
-                                // false. The row loop below still runs.
+                                // false. The row loop below then writes no rows.
                                 if (dd != "1")
                                 {
                                     _x.OpenNode("КнигаПокуп");
@@ -334,6 +334,8 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                     }
                     break;
             }
+
+            if (dd == "1") iterationList.Clear();
 
             // In foreign-entity mode the counter starts at the smallest Id for this UniqueNo.
             // ProcessIteration uses ii as the lower bound of the Id window, so the two must line
