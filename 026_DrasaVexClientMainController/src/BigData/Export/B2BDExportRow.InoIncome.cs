@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 _listOneRowChild = this.GetRowChild(i);
                 //если строка пустая, ничего не выгружаем
                 if (_listOneRowChild.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
-                    return;
+                    continue;
                 x.OpenNode("СвЛицПравДох");
                 x.AddAttribute("КодПрЛиц", this.GetColValue2(i, BDFieldDict.ino_col_ChastIIInfo_col_33));
                 // Both message fields are read before the check, so the node appears when either
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 _listOneRowChild = this.GetRowChild(i);
                 //если строка пустая, ничего не выгружаем
                 if (_listOneRowChild.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
-                    return;
+                    continue;
                 x.OpenNode("СвЛицПравДох");
                 x.AddAttribute("КодПрЛиц", this.GetColValue2(i, BDFieldDict.ino_col_col_33));
                 // Both message fields are read before the check, so the node appears when either

@@ -202,10 +202,9 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
 
                 if (_listOneRowChild.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
                 {
-                    // An all-blank child row returns from the whole method, not just this
-                    // iteration, so later holders are skipped and the open ДохРасчНал node is
-                    // never closed by this call.
-                    return;
+                    // An all-blank child row is skipped; later holders are still written and the
+                    // open ДохРасчНал node is closed after the loop.
+                    continue;
                 }
 
                 // открыть СвЛицПрав
