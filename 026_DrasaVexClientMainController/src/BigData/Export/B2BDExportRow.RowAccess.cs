@@ -204,13 +204,12 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 decimal ddd;
                 // A plain whole number is kept as it is. A value with a fraction, such as "12.6",
                 // falls through to decimal parsing and is rounded to "13". The decimal parse uses
-                // the current thread culture, not B2Culture.ClientCulture, so which separator it
-                // accepts depends on that culture.
+                // B2Culture.ClientCulture, so it accepts the client's decimal separator.
                 if(long.TryParse(val, out ival))
                 {
                     return ival.ToString("0");
                 }
-                else if (decimal.TryParse(val, out ddd))
+                else if (decimal.TryParse(val, System.Globalization.NumberStyles.Number, B2Culture.ClientCulture, out ddd))
                 {
                     // Decimal.Round uses banker's rounding: 2.5 becomes 2 and 3.5 becomes 4.
                     // Convert.ToInt64 throws if the rounded value is outside the long range.
