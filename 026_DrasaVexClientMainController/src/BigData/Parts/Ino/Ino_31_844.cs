@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 			// columns sit under this group.
 			dataGrid.Bands.Add(new B2GridBand
 			{
-				BandName = "b4",Caption = @"Сообщение о налогообложении доходов (их части), направленное налоговым агентом в налоговый орган",Visible = true,Align = CellAlignmentEnum.Center,RowCount =3,
+				BandName = "b4",Caption = @"Сведения о физическом лице",Visible = true,Align = CellAlignmentEnum.Center,RowCount =3,
 				Childs = new List<B2GridBand>
 				{
 					new B2GridBand
