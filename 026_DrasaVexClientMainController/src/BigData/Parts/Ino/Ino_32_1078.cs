@@ -428,7 +428,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.IncomeTaxIncomePayment_Form_201_201_201_101_Rate,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Decimal2,
+                    Type = CellTypeEnum.QuatroAmount,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,

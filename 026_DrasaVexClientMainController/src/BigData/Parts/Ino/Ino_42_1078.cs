@@ -270,7 +270,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                 FieldDictName = BDFieldDict.BigField134,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.QuatroAmount,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Text
