@@ -202,7 +202,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field3,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Date,
+                    Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Near,
                     EditorTypeEnum = CellEditorTypeEnum.Square
