@@ -76,10 +76,10 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
             grid.Bands.Add(band);
             #endregion
             #region Bands_4
-            // This caption is identical to that of b1, although its children hold personal details
-            // (surname, name, birth data, identity document). Only the BandName distinguishes the
-            // two groups, which is why columns bind by BandName and not by caption.
-            band = new B2GridBand() { BandName = "b4", Caption = "Сообщение о налогообложении доходов (их части), направленное налоговым агентом в налоговый орган", Visible = true, Align = CellAlignmentEnum.Center, RowCount = 3, Childs = new List<B2GridBand>() {
+            // This caption names the group of personal details held by its children
+            // (surname, name, birth data, identity document). Columns bind to the
+            // group by BandName and not by caption.
+            band = new B2GridBand() { BandName = "b4", Caption = "Сведения о физическом лице", Visible = true, Align = CellAlignmentEnum.Center, RowCount = 3, Childs = new List<B2GridBand>() {
             new B2GridBand() { BandName = "b4.1", Caption = "Фамилия", Visible = true, Align = CellAlignmentEnum.Center, RowCount = 2},
             new B2GridBand() { BandName = "b4.2", Caption = "Имя", Visible = true, Align = CellAlignmentEnum.Center, RowCount = 2},
             new B2GridBand() { BandName = "b4.3", Caption = "Отчество", Visible = true, Align = CellAlignmentEnum.Center, RowCount = 2},
