@@ -995,6 +995,15 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>The VAT return's big-data models of form 1084 (026 BigData/Parts): section 9's columns, and the cell of line 180's buyer grid.</summary>
+            public string[] VatBigDataGrids()
+            {
+                var rp = new ReportParams { DocFormNum = "1084" };
+                var part9 = DrasaVex.Client.Main.Controller.BigData.Parts.ModelSelector.GetPart("9", "Раздел 9", "", rp);
+                var line180 = DrasaVex.Client.Main.Controller.BigData.Parts.ModelSelector.GetGrid("9.1", "Покупатель", "", rp, "180", 7);
+                return new[] { part9.Controls.OfType<DrasaVex.Client.Main.ViewModel.BigData.B2BigGrid>().Single().BandColumns.Count.ToString(), line180.CellId.ToString() };
+            }
+
             /// <summary>Ctrl+V in a child grid's dialog on its one amount row, of two copied lines whose second is no number: the amounts after it.</summary>
             public string ChildGridPastedPastItsLastRow()
             {
@@ -1430,6 +1439,14 @@ namespace DrasaVex.Tests
         public void AChildGridsPasteWithABadLineBelowItsLastRowChangesNothing()
         {
             Assert.Equal("1", d.Server.ChildGridPastedPastItsLastRow());   // the lines past the last row went unchecked: «5» was written, then «abc» failed
+        }
+
+        [Fact]
+        public void TheVatReturnsBigDataSectionAndLineDialogGetTheirGrids()
+        {
+            var r = d.Server.VatBigDataGrids();
+            Assert.True(int.Parse(r[0]) > 2);                   // section 9's columns joined the grid AllModel made (looked up as a plain grid, none was found)
+            Assert.Equal("7", r[1]);                            // line 180's grid, tied to its cell
         }
 
         [Fact]

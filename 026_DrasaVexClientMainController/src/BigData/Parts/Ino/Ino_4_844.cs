@@ -23,10 +23,10 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // The warning text sits on a light orange band in the centre. The title is drawn on
             // grey and aligned top left.
             B2ReportBigPart big = AllModel.CreateAllModel(partCode, partName, partHint, rp, "В Н И М А Н И Е! Данный раздел и его продолжение автоматически формируются из Раздела 3 и не подлежат редактированию! (см. инструкцию)", Color.FromArgb(250, 200, 146), CellAlignmentEnum.CenterCenter, title, Color.FromArgb(202, 200, 204), CellAlignmentEnum.LeftTop);
-            // The cast picks the first Grid control that CreateAllModel placed in the part. Every
+            // The cast picks the first B2BigGrid control that CreateAllModel placed in the part. Every
             // column below is appended to that grid, so they follow whatever columns
             // CreateAllModel already put there.
-            var grid = (B2BigGrid)big.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.Grid);
+            var grid = (B2BigGrid)big.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
             // RowNum is hidden only when the base model supplies it. The null check lets the
             // method work with models that have no such column.
             if (grid["RowNum"] != null) grid["RowNum"].Visible = false;

@@ -28,11 +28,11 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             StandardReport.ReportParams rp)
         {
             B2ReportBigPart model = AllModel.CreateAllModel(partCode, partName, partHint, rp);
-            // This method requires the base model to hold a GRID control that is a B2BigGrid. If
+            // This method requires the base model to hold a B2BigGrid control. If
             // there is no grid, FirstOrDefault yields null and the first BandColumns.Add throws
             // NullReferenceException. If the control is some other type, the cast throws
             // InvalidCastException.
-            B2BigGrid gridPart = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.GRID);
+            B2BigGrid gridPart = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
 
             // The first column holds the record's sequence number. It is typed as STRING but
             // right-aligned like a number, and RowCount is 4 rather than 1.

@@ -24,11 +24,11 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             var hint = @"Данный раздел предназначен для заполнения только в уточненной декларации." + Environment.NewLine
             + @"Выгрузка раздела для первичной декларации не производится в соответствии с утвержденным ФНС форматом.";
             var model = AllModel.CreateAllModel(partCode, partName, partHint, rp, hint);
-            // CreateAllModel must return a model holding a control of type Grid that is a
+            // CreateAllModel must return a model holding a control of type B2BigGrid that is a
             // B2BigGrid. If there is none, grid is null and the first Add throws
             // NullReferenceException. If the control is another type, the cast throws
             // InvalidCastException.
-            B2BigGrid grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.Grid);
+            B2BigGrid grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
 
             // Every column below follows one pattern: FieldName "ColN" matches NumberColumns = N.
             // Inserting or removing a column means renumbering both on all the columns after it.

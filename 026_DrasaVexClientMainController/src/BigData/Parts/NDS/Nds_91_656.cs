@@ -23,9 +23,9 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             var allModel = AllModel.CreateAllModel(partCode, partName, partHint, rp, textLabel: tooltip);
             // The builder must put a grid control into Controls. If it does not, FirstOrDefault
             // returns null and the first BandColumns.Add below throws a NullReferenceException.
-            // The cast also needs the control typed as Grid to be a B2BigGrid, or an
+            // The cast also needs that control to be a B2BigGrid, or an
             // InvalidCastException is thrown here.
-            var grid = (B2BigGrid) allModel.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.Grid);
+            var grid = (B2BigGrid) allModel.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
 
             // Columns are added in display order. Across all columns, FieldName "ColN" and
             // NumberColumns N must stay in step, from 1 to 24, so inserting or removing a column

@@ -21,9 +21,9 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         public static B2BigGrid CreateModel(string partCode, string partName, string partHint, ReportParams rp, long? cellId)
         {
             var allPart = AllModel.CreateAllModel(partCode, partName, partHint, rp);
-            // Same cast as the main table: a model without a grid gives null here and the next
+            // Takes the big-grid control of the model: a model without one gives null here and the next
             // line throws.
-            var grid = (B2BigGrid)allPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.Grid);
+            var grid = allPart.Controls.OfType<B2BigGrid>().FirstOrDefault();
             grid.CellId = cellId;
             grid.Caption = partName;
             // Columns are bound (IsUnbound false) and carry no ColumnCode, unlike the main table,

@@ -22,13 +22,13 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
         /// </summary>
         public static B2ReportBigPart CreateModel(string partCode, string partName, string partHint, Controller.StandardReport.ReportParams rp)
         {
-            // The rest of the method needs a control of type TypeGrid in the model returned here.
+            // The rest of the method needs a control of type B2BigGrid in the model returned here.
             // If FirstOrDefault finds none, grid is null and the first BandColumns.Add throws a
             // NullReferenceException. If a matching control is not a B2BigGrid, the cast throws
             // instead.
             var model = AllModel.CreateAllModel(partCode, partName, partHint, rp);
             //getting grid for adding some columns
-            var grid = (B2BigGrid) model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.TypeGrid);
+            var grid = (B2BigGrid) model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
             //numbering based on specification
             grid.BandColumns.Add(new B2BigGridBandColumn
             {
