@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 
         /// <summary>
         /// Default bounds of -1 make every non-blank value fail the minimum test only if min is
-        /// set; with max left at -1 every non-blank value fails.
+        /// set; a max left at -1 sets no upper bound.
         /// </summary>
         public static bool NeedStringCode(string colName, string val, out string dMessage, bool aRequired, long aMinLength = -1, long aMaxLength = -1, 
                                         string aAbsentErrorPrefix = "")
@@ -194,10 +194,12 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                 return true;
             }
 
-            if (val.Length > aMaxLength || val.Length < aMinLength)
+            if ((aMaxLength >= 0 && val.Length > aMaxLength) || val.Length < aMinLength)
             {
                 if (aMinLength == aMaxLength)
                     dMessage = "Длина должна составлять ровно " + aMinLength + " символов.";
+                else if (aMaxLength < 0)
+                    dMessage = "Длина должна составлять не менее " + aMinLength + " символов.";
                 else
                     dMessage = "Длина должна составлять от " + aMinLength + " до " + aMaxLength + " символов.";
                 return false;
@@ -238,7 +240,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                         return false;
                     }
                 }
-                else if (res < aMin || res > aMax)
+                else if ((aMin != -1 || aMax != -1) && (res < aMin || res > aMax))
                 {
                     // Ranges of two or three values list them: 1..2 reads "1 or 2", 1..3 reads "1,
                     // 2 or 3".
