@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 			{
 				// The uniqueness check uses the INN and KPP returned by CheckInvoiceBlock, and any
 				// failure is reported against column 1.
-				if (!CheckUniqueAtrr(isImplification ? Parts.NDS_91 : Parts.NDS_9, rowNum, inn, kpp, "", out res))
+				if (!CheckUniqueAtrr(isImplification ? Parts.NDS_91 : Parts.NDS_9, rowNum, inn, kpp, un, out res))
 					errList.Add(CreateRowLog(nameRow, _grid, 1, res, rowNum));
 			}
 			#endregion
