@@ -583,9 +583,9 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                     number = 0;
                     if (decimal.TryParse(values[7], out number))
                     {
-                        // A rate below 20, which includes 10, or equal to 99.99, requires 160 to
+                        // A rate below 20 other than 10, or equal to 99.99, requires 160 to
                         // be filled in.
-                        if (number < 20 || values[7] == "99.99") { flag1 = true; }
+                        if ((number < 20 && number != 10) || values[7] == "99.99") { flag1 = true; }
                         if (flag1 && string.IsNullOrWhiteSpace(values[16]))
                         {
                             errorLogs.Add(CreateRowLog(rowName, _grid, B2BaseFunctions.ListConformity_3_844[16],
