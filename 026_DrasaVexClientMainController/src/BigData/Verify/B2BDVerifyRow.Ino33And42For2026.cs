@@ -577,8 +577,8 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                 }
             }
 
-            if (_calc.Bp.Bf.IsExist42 && string.IsNullOrWhiteSpace(cellsData[15]) ||
-                string.IsNullOrWhiteSpace(B2DictionaryContainer.GetRefVal(dict_knun_990, cellsData[15], 0, 0)))
+            if (_calc.Bp.Bf.IsExist42 && (string.IsNullOrWhiteSpace(cellsData[15]) ||
+                string.IsNullOrWhiteSpace(B2DictionaryContainer.GetRefVal(dict_knun_990, cellsData[15], 0, 0))))
             {// а это - <128> В Р.4.2 значение "Основание освобождения от исчисления и удержания налога" стр. 100 
                 // должно содержать 1 символ и заполняться из Справочника
                 result.Add(CreateRowLog(rowName, _grid, B2BaseFunctions.ListConformity_42_990[6],
