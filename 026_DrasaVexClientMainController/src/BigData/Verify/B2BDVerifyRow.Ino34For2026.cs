@@ -33,10 +33,9 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             // list.
             if (_rp.PeriodEnd.ToString("dd.MM") == "31.12")  // Если Период Конец = «31.12»
             {
-                // This compares the rate as exact text, so only "0.00" counts here. Line 48 uses
-                // IsZeroValue instead, so a rate such as "0" skips both these warnings and the
-                // deadline check.
-                if (dict[6] == "0.00")  // Если Ставка налога 050 = 0, то
+                // This uses IsZeroValue, the same zero test as the deadline check below, so any
+                // written form of a zero rate gets these warnings; a blank rate gets none.
+                if (!string.IsNullOrWhiteSpace(dict[6]) && Main.Controller.Bindings.B2KeyBindingContainer.IsZeroValue(dict[6]))  // Если Ставка налога 050 = 0, то
                 {
                     if (!string.IsNullOrWhiteSpace(dict[7])) // если графа 060 «Сумма налога (в рублях)» заполнена, то
                         listLog.Add(CreateRowLog(rowName, _grid, B2BaseFunctions.ListConformity_34_1078[7], "<152> - Если Ставка налога стр.050 = 0, то стр.060 \"Cумма налога (в рублях)\" не заполняется", rowNum, 0, 0, ErrorLevelEnum.Warning));
