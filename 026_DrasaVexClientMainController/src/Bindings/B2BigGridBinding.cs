@@ -442,7 +442,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 				// always keeps one row.
 				if (((List<BdId>)_uiControl.DataSource).Count > 1)
 				{
-					((List<BdId>)_uiControl.DataSource).RemoveAt(GridView.FocusedRowHandle);
+					((List<BdId>)_uiControl.DataSource).RemoveAt(GridView.GetDataSourceRowIndex(GridView.FocusedRowHandle));
 					cash.RemoveRow(Convert.ToInt32(id));
 				}
 				else
