@@ -660,7 +660,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             // when the cell type is not blank. Both branches open the pattern dialog.
             if (!string.IsNullOrWhiteSpace(tmpl2.CellType) && tmpl2.CellType == "SP" || tmpl2.CellType == "SF")
             {
-                var pattern = tmpl2.CellType == "SP" ? B2PatternList.Instance.GetPattern(ReportId, tmpl2.KeyPattern, _reportCalculate, tmpl2.Key) : B2PatternList.Instance.GetPattern(null, "SF", null, null);
+                var pattern = tmpl2.CellType == "SP" ? B2PatternList.Instance.GetPattern(ReportId, tmpl2.KeyPattern, ReportCalculate, tmpl2.Key) : B2PatternList.Instance.GetPattern(null, "SF", null, null);
                 // An unbound field seeds the dialog with its current text. A bound field seeds it
                 // with the value stored in the key container for its cell.
                 var patternInput = B2PatternManager.GetPatternInput(pattern, ReportId, tmpl2.KeyPattern, tmpl2.KeyTemplate == "000000000000" ? be.Text : B2KeyBindingContainer.GetContainer(ReportId).GetValue(tmpl2.Key));
