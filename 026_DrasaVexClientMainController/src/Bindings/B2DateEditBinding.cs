@@ -267,6 +267,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
       if (e.Control && e.KeyCode == Keys.C)
       {
         DoCopy();
+        return;
       }
       else if (e.Control && e.KeyCode == Keys.V)
       {
