@@ -165,9 +165,8 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             else
             {
                 var i = 0;
-                // A definition that has express but no columns element makes Element("columns")
-                // null here.
-                foreach (var column in xml.Element("columns").Elements("column"))
+                // A definition that has express but no columns element yields no columns here.
+                foreach (var column in xml.Elements("columns").Elements("column"))
                 {
                     columns.Add(new B2DictionaryGridColumn
                     {
@@ -630,13 +629,22 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 if (!string.IsNullOrWhiteSpace(grid.AttrName))
                     col = nn.Columns.FindIndex(c => c.Name == grid.AttrName);
 
+                var field = numCol != -1
+                    ? nn.Columns[numCol - 1].Name
+                    : (col >= 0 && col < nn.Columns.Count ? nn.Columns[col].Name : null);
+
                 foreach (var name in grid.DataSource.Values)
                 {
                     var lst = name.Columns;
                     // A match in any cell counts, so a code equal to some other column's text also
                     // matches.
                     if (lst.Any(c => c.Value == code.Trim()))
-                        return numCol == -1 ? name[col].Value : name[numCol - 1].Value;
+                    {
+                        if (field == null)
+                            return name[col].Value;
+                        var cell = lst.FirstOrDefault(c => c.Name == field);
+                        return cell != null ? cell.Value : "";
+                    }
                 }
 
             }
@@ -1160,6 +1168,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     Bindings[code + "_" + reportId] = new B2DictionaryGrid()
                     {
                         DataSource = lst.ToDictionary(k => Guid.NewGuid().ToString(), v => v),
+                        ReportId = reportId,
                         IsDbRef = true
                     };
             }
