@@ -295,10 +295,16 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         dtEdit.Properties.Validating += (s, eventArgs) =>
                         {
                             // The store keeps dates as yyyy-MM-dd. For example, 05.03.2021 is
-                            // stored as 2021-03-05. ParseExact throws when the text does not match
+                            // stored as 2021-03-05. Nothing is stored when the text does not match
                             // dd.MM.yyyy, which includes an empty or partly typed value.
-                            string val = DateTime.ParseExact(dtEdit.Text, "dd.MM.yyyy",
-                                                       System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
+                            DateTime parsedDate;
+                            if (!DateTime.TryParseExact(dtEdit.Text, "dd.MM.yyyy",
+                                                       System.Globalization.CultureInfo.InvariantCulture,
+                                                       System.Globalization.DateTimeStyles.None, out parsedDate))
+                            {
+                                return;
+                            }
+                            string val = parsedDate.ToString("yyyy-MM-dd");
                             this.ReportKeyBindingContainer.SetValue(cell.Key,
                                 val,
                                 false,
@@ -693,13 +699,12 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                                                                     }
                                                                 }
                                                             };
-                            // The second handler parses the text again and stores it. Cancelling
-                            // in the first handler does not stop this one from running, because it
-                            // checks only its own parse.
+                            // The second handler parses the text again and stores it. It does
+                            // nothing when the first handler has already cancelled validation.
                             txtEdit.Validating += (s, e) =>
                                                       {
                                                           TextEdit te = s as TextEdit;
-                                                          if (te != null)
+                                                          if (te != null && !e.Cancel)
                                                           {
                                                               if (!string.IsNullOrEmpty(te.Text))
                                                               {
