@@ -511,9 +511,9 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         int rowHandle;
                         if (!DoAddRow(out rowHandle, true))
                         {
-                            // Returning here also skips focusing and the report-part refresh
-                            // below.
-                            return;
+                            // Stopping here still focuses and refreshes below when rows were
+                            // already added.
+                            break;
                         }
 
                         // Focus goes to the first row added in this batch. Each later row is
@@ -522,6 +522,10 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         {
                             firstHandle = rowHandle;
                         }
+                    }
+                    if (firstHandle == -1)
+                    {
+                        return;
                     }
                     GridView.FocusedRowHandle = firstHandle;
 
