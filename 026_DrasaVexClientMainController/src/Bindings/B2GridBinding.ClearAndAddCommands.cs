@@ -194,8 +194,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     ReportKeyBindingContainer.MarkIsEdit(cell.Key, false);
                     List<B2Formula> restoreCellData;
                     ReportKeyBindingContainer.ClearDictionarySetCell(cell, out restoreCellData, true);
-                    // The out list from ClearDictionarySetCell is overwritten here, so only the
-                    // formulas returned by RefreshModel are collected.
+                    restoreData.AddRange(restoreCellData);
                     modelRefreshed |= ReportKeyBindingContainer.RefreshModel(cell.Key, out restoreCellData);
                     if (restoreCellData != null && restoreCellData.Count > 0)
                     {
@@ -280,6 +279,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                             ReportKeyBindingContainer.MarkIsEdit(column.Key, false);
                             List<B2Formula> restoreCellData;
                             ReportKeyBindingContainer.ClearDictionarySetCell(column, out restoreCellData, true);
+                            restoreData.AddRange(restoreCellData);
                             modelRefreshed |= ReportKeyBindingContainer.RefreshModel(column.Key, out restoreCellData);
                             if (restoreCellData != null && restoreCellData.Count > 0)
                             {

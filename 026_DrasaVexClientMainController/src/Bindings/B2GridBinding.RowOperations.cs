@@ -127,9 +127,9 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     false, false, false,
                     true);
 
-                // The formula list returned here is overwritten by RefreshModel below, so only the
-                // formulas from RefreshModel reach rezl.
+                // The formula list returned here is added to rezl before RefreshModel reuses lf.
                 ReportKeyBindingContainer.ClearDictionarySetCell(c, out lf);
+                if (lf != null) rezl.AddRange(lf);
 
                 ReportKeyBindingContainer.RefreshModel(c.Key, out lf);
                 // AddRange throws if RefreshModel leaves lf null, so RefreshModel is relied on to
