@@ -289,7 +289,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 		}
 
         /// <summary>
-        /// Mirrors SubscribeToEvents. HiddenEditor is subscribed there but not removed here.
+        /// Mirrors SubscribeToEvents.
         /// </summary>
         public void UnsubscribeFromEvents()
         {
@@ -301,8 +301,10 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             GridView.CellValueChanged -= GridViewCellChange;
             GridView.RowCellDefaultAlignment -= GridViewOnRowCellDefaultAlignment;
             GridView.KeyDown -= GridViewOnKeyDown;
+            GridView.LostFocus -= GridViewOnLostFocus;
             GridView.ShownEditor -= GridViewOnShownEditor;
              GridView.ShowingEditor -= GridViewOnShowingEditor;
+            GridView.HiddenEditor -= GridViewOnHiddenEditor;
             GridView.CellMerge -= GridViewCellMerge;
             GridView.PopupMenuShowing -= GridViewOnPopupMenuShowing;
             GridView.MouseWheel -= GridViewOnMouseWheel;
