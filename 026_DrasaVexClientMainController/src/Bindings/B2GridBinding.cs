@@ -308,8 +308,10 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             return
                 GridView.GetSelectedCells()
-                    .Select(oneCell => _b2Control.DataSource.Rows[GridView.GetRowCellValue(oneCell.RowHandle, "Id").ToString()][oneCell.Column.FieldName])
-                    .Any(cell => cell.IsCalculate && !cell.IsReadOnly);
+                    .Select(oneCell => GridView.GetRowCellValue(oneCell.RowHandle, "Id") is object id
+                        ? _b2Control.DataSource.Rows[id.ToString()][oneCell.Column.FieldName]
+                        : null)
+                    .Any(cell => cell != null && cell.IsCalculate && !cell.IsReadOnly);
         }
 
         private void OnMarkManualChange()
