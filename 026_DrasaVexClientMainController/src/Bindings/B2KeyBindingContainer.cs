@@ -165,8 +165,8 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             this.Bindings = new Dictionary<string, B2KeyBinding>();
             _reportId = reportId;
-            // StCell stays null when neither a form number nor a path is given. GetValue checks
-            // for null, but GetOrnamentalValue does not and will throw in that case.
+            // StCell stays null when neither a form number nor a path is given. GetValue and
+            // GetOrnamentalValue check for null and fall back to null in that case.
             if (formNum != -1 || !string.IsNullOrEmpty(formPath))
             {
                 // ищем первый контейнер у которого либо такой номер формы либо такой путь, для того чтобы взять существующий объект SceneryCells, а не создавать новый 
@@ -384,7 +384,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             string val;
             // The blank cache is keyed by the first 12 characters of a cell key, the template
             // part. Shorter keys return null.
-            if (key.Length >= 12 && StCell.TryGetValue(key.Substring(0, 12), out val))
+            if (key.Length >= 12 && StCell != null && StCell.TryGetValue(key.Substring(0, 12), out val))
             {
                 return val;
             }
@@ -527,14 +527,13 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             if (key.Length != 28) return rezNums;
 
             int ns = Convert.ToInt32(CellKey.GetSheet_N(key));
-            int nr = Convert.ToInt32(CellKey.GetSheet_W(key));
+            int nr = Convert.ToInt32(CellKey.GetRow_N(key));
             List<int> listSheets = B2DynamicContainer.Instance.GetListElement(_reportId, key.Substring(0, 12));
 
             if (listSheets != null && listSheets.Contains(ns)) rezNums[0] = listSheets.FindIndex(n => n == ns);
 
-            // The row list is looked up by the sheet ordinal just computed, not by the sheet
-            // number itself.
-            List<int> listRows = B2DynamicContainer.Instance.GetListElement(_reportId, key.Substring(0, 12), key.Substring(0, 12), rezNums[0].ToString());
+            // The row list is looked up by the key's sheet number, as in GetDynamicKey.
+            List<int> listRows = B2DynamicContainer.Instance.GetListElement(_reportId, key.Substring(0, 12), key.Substring(0, 12), ns.ToString());
 
             if (listRows != null && listRows.Contains(nr)) rezNums[1] = listRows.FindIndex(n => n == nr);
 
@@ -1007,6 +1006,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 };
                 // создаем новую привязку
                 Register(newD, _bc != null ? IsProcess : false, !isNotReCalc);
+                this.Bindings.TryGetValue(key, out binding);
                 if (isReplaceZero)
                 {
                     // Register may have kept an existing deleted binding instead of newD; then the
@@ -1041,8 +1041,8 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             }
 
             // Any change against the saved value invalidates earlier verification and checks for
-            // the whole report. On the create path, binding stays null when isReplaceZero is
-            // false, so the reset is skipped there.
+            // the whole report. On the create path, the binding registered for the key is
+            // checked the same way.
             if (binding != null && binding.Value != binding.OldValue)
             {
                 B2StandardReport.SetVerify(_reportId, false);
