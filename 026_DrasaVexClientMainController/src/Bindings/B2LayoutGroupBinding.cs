@@ -322,7 +322,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             {
                 return;
             }
-            this._currentLayout++;
+            this._currentLayout = this._layoutOrder[num + 1];
 
             this.SetLayout(num + 1);
         }
@@ -335,7 +335,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             {
                 return;
             }
-            this._currentLayout--;
+            this._currentLayout = this._layoutOrder[num - 1];
 
             this.SetLayout(num - 1);
         }

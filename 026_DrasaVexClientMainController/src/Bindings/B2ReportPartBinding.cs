@@ -509,14 +509,13 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
     private void OnClickNext(object sender, EventArgs e)
     {
-      // _currentLayout holds a value from _layoutOrder while c is its position. Stepping the value
-      // by one is consistent only when the order holds consecutive numbers, e.g. {0,1,2}.
+      // _currentLayout holds a value from _layoutOrder while c is its position.
       var c = Array.FindIndex(_layoutOrder, ee => ee == _currentLayout);
       // On the last layout Next does nothing, and on the first layout Prev does nothing, so the
       // index never leaves the array.
       if (c == _layoutOrder.Count() - 1)
         return;
-      _currentLayout++;
+      _currentLayout = _layoutOrder[c + 1];
       SetLayout(c + 1);
     }
 
@@ -525,7 +524,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
       var c = Array.FindIndex(_layoutOrder, ee => ee == _currentLayout);
       if (c == 0)
         return;
-      _currentLayout--;
+      _currentLayout = _layoutOrder[c - 1];
       SetLayout(c - 1);
     }
 
