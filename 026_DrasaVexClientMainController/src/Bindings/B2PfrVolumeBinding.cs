@@ -473,12 +473,14 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         #endregion //Command Infrastructure
 
         /// <summary>
-        /// Dispose only removes the event subscriptions. Any commands still registered stay with
-        /// the composites until DeactivateDocument runs.
+        /// Dispose removes the event subscriptions, deactivates the page if it is active and takes
+        /// any commands still registered out of the composites.
         /// </summary>
         public void Dispose()
         {
             UnsubscribeFromEvents();
+            DeactivateDocument();
+            DetachFromCommands();
         }
         
         /// <summary>
