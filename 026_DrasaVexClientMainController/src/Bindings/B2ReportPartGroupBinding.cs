@@ -236,6 +236,8 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             // cleared sheet.
             B2BindingContainer.CloseEdit(this.ReportId);
             ClearPage(reportPartInfo.ReportPart, ref rezl);
+            if (rezl.Count > 0)
+                ReportBinding.RefreshList(rezl);
             if (activeDoc != null)
               ReportBinding.DocumentForm.BeginInvoke(new Action(() => { ReportBinding.ActivateExistingReportPart(activeDoc); }));
         }
