@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Args
         {
             var result = IsNotNull();
 
-            if (!result)
+            if (result)
             {
                 decimal val;
                 if (decimal.TryParse(ArgVal, out val))
