@@ -263,7 +263,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
             try
             {
                 // isProcess suppresses Validate while the previous-year copy writes its values. It
-                // is reset only after a successful calculation.
+                // is reset once the copy finishes, whatever the outcome.
                 isProcess = true;
                 if (string.IsNullOrWhiteSpace(formula))
                 {
@@ -277,6 +277,10 @@ namespace DrasaVex.Client.Main.Controller.Calculate
             catch (Exception e)
             {
                 _logger.Error(e, " Ошибка в формуле из атрибута PreviosCopy.");
+            }
+            finally
+            {
+                isProcess = false;
             }
         }
 
@@ -2190,22 +2194,21 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                     string docIdOrigin = SearchUtochDocumentCommand.Execute(Report.DocId);
                     if (!string.IsNullOrWhiteSpace(docIdOrigin))
                     {
-                        // Here the previous-filing values are read from Report.DocId, not from
-                        // docIdOrigin.
-                        originValues["005"] = DocKeyCommand.Execute(Report.DocId, "0900012000040000000000000000");
-                        originValues["020"] = DocKeyCommand.Execute(Report.DocId, "0900022000040000000000000000");
-                        originValues["030"] = DocKeyCommand.Execute(Report.DocId, "0900023000040000000000000000");
-                        originValues["040"] = DocKeyCommand.Execute(Report.DocId, "0900024000040000000000000000");
-                        originValues["050"] = DocKeyCommand.Execute(Report.DocId, "0900025000040000000000000000");
-                        originValues["060"] = DocKeyCommand.Execute(Report.DocId, "0900026000040000000000000000");
-                        originValues["070"] = DocKeyCommand.Execute(Report.DocId, "0900027000040000000000000000");
-                        originValues["190"] = DocKeyCommand.Execute(Report.DocId, "0900010000040000000000000000");
-                        originValues["230"] = DocKeyCommand.Execute(Report.DocId, "0900015000040000000000000000");
-                        originValues["240"] = DocKeyCommand.Execute(Report.DocId, "0900016000040000000000000000");
-                        originValues["250"] = DocKeyCommand.Execute(Report.DocId, "0900017000040000000000000000");
-                        originValues["260"] = DocKeyCommand.Execute(Report.DocId, "0900018000040000000000000000");
-                        originValues["270"] = DocKeyCommand.Execute(Report.DocId, "0900019000040000000000000000");
-                        originValues["280"] = DocKeyCommand.Execute(Report.DocId, "0900020000040000000000000000");
+                        // Here the previous-filing values are read from docIdOrigin.
+                        originValues["005"] = DocKeyCommand.Execute(docIdOrigin, "0900012000040000000000000000");
+                        originValues["020"] = DocKeyCommand.Execute(docIdOrigin, "0900022000040000000000000000");
+                        originValues["030"] = DocKeyCommand.Execute(docIdOrigin, "0900023000040000000000000000");
+                        originValues["040"] = DocKeyCommand.Execute(docIdOrigin, "0900024000040000000000000000");
+                        originValues["050"] = DocKeyCommand.Execute(docIdOrigin, "0900025000040000000000000000");
+                        originValues["060"] = DocKeyCommand.Execute(docIdOrigin, "0900026000040000000000000000");
+                        originValues["070"] = DocKeyCommand.Execute(docIdOrigin, "0900027000040000000000000000");
+                        originValues["190"] = DocKeyCommand.Execute(docIdOrigin, "0900010000040000000000000000");
+                        originValues["230"] = DocKeyCommand.Execute(docIdOrigin, "0900015000040000000000000000");
+                        originValues["240"] = DocKeyCommand.Execute(docIdOrigin, "0900016000040000000000000000");
+                        originValues["250"] = DocKeyCommand.Execute(docIdOrigin, "0900017000040000000000000000");
+                        originValues["260"] = DocKeyCommand.Execute(docIdOrigin, "0900018000040000000000000000");
+                        originValues["270"] = DocKeyCommand.Execute(docIdOrigin, "0900019000040000000000000000");
+                        originValues["280"] = DocKeyCommand.Execute(docIdOrigin, "0900020000040000000000000000");
                     }
 
                     string zero1 = Bk.GetValue("0900001000030000000000000000");
@@ -2232,15 +2235,15 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                     ////если номер корректировки>0,  налоговая база  по ставке 0 процентов
                     if (Report.CorrectionNumber > 0)
                     {
-                        // In this form, the corrected base is read before it is overwritten, so
-                        // the total below uses the cell's previous value.
+                        // In this form, the corrected base is written first and then read back, so
+                        // the total below uses the value just written.
+                        Bk.SetValue("0900012000040000000000000000", zero1 == "0" ? nalogpodl190.ToString() : string.IsNullOrWhiteSpace(originValues["005"]) ? originValues["190"] : originValues["005"], isCalculate: true);
                         string nalogpodl190Correct = Bk.GetValue("0900012000040000000000000000");
                         if (string.IsNullOrWhiteSpace(nalogpodl190Correct))
                         {
                             nalogpodl190Correct = "0";
                         }
 
-                        Bk.SetValue("0900012000040000000000000000", zero1 == "0" ? nalogpodl190.ToString() : string.IsNullOrWhiteSpace(originValues["005"]) ? originValues["190"] : originValues["005"], isCalculate: true);
                         Bk.SetValue("0900013000040000000000000000", (correctnalogpodl190 + Convert.ToDouble(nalogpodl190Correct, B2Culture.ClientCulture)).ToString(B2Culture.ClientCulture), isCalculate: true);
                     }
                     else
