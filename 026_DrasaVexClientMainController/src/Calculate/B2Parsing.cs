@@ -419,7 +419,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
             {
                 foreach (var k in keysRegex.Matches(context))
                 {
-                    context = keysRegex.Replace(context, NestedFunctionsDictionary[k.ToString()].Formula);
+                    context = keysRegex.Replace(context, m => NestedFunctionsDictionary[m.Value].Formula);
                 }
             }
             return context;
@@ -463,8 +463,9 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                     {
                         retStr = "";
                     }
-                    newRet = newRet.Replace(oldRetStr.Substring(startIndex, endIndex - startIndex),
-                        "Message_" + NestedMessageDictionary.Count);
+                    if (endIndex > startIndex)
+                        newRet = newRet.Replace(oldRetStr.Substring(startIndex, endIndex - startIndex),
+                            "Message_" + NestedMessageDictionary.Count);
                     NestedMessageDictionary.Add("Message_" + NestedMessageDictionary.Count, oldRetStr.Substring(startIndex, endIndex - startIndex));
                 }
                 newRet += retStr;
