@@ -219,6 +219,23 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>A formula as the form's calculation evaluates it, in a new document of the form.</summary>
+            public string Formula(string formula)
+            {
+                var ids = Seed();
+                try
+                {
+                    var report = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString());
+                    var r = (report.Bc.Bp.Calculate(formula) ?? "").ToString();
+                    B2StandardReport.ClearReport(report.ReportId);
+                    return r;
+                }
+                finally
+                {
+                    Drop(ids, null);
+                }
+            }
+
             /// <summary>
             /// A file in the internal format written by hand (the header nodes RawFileHeader asks for, the form's number, one cell
             /// «sheet:sheet index:row:row index:column», as RawExporter writes it) loaded into a saved document (RawImporter, «Загрузить в документ»), which
@@ -1324,6 +1341,12 @@ namespace DrasaVex.Tests
             Assert.Equal("RcError", r[2]);
             Assert.Equal("124=0", r[3]);                        // the empty side counts as 0
             Assert.Equal("", r[4]);
+        }
+
+        [Fact]
+        public void TheMonthsBetweenTwoDatesCountTwelveForEachWholeYear()
+        {
+            Assert.Equal("38", d.Server.Formula("DATEDIFF(#m;15.03.2020;14.06.2023)"));
         }
 
         [Fact]

@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
 			// Dates are ordered so that every branch below can assume dt1 is not later than dt2.
 			if (dt1 > dt2) {
-				sign = 1;
+				sign = -1;
 				var dttmp = dt1;
 				dt1 = dt2;
 				dt2 = dttmp;
@@ -144,12 +144,14 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 					break;
 
 				case "m":
-					stn = t2y - t1y - (t2m > t1m ? 0 : (t2m == t1m && t2d >= t1d ? 0 : 1));
+					stn = 12 * (t2y - t1y - (t2m > t1m ? 0 : (t2m == t1m && t2d >= t1d ? 0 : 1)));
 
 					if (t2m < t1m)
 						stn = stn + Month(new DateTime(t2y - 1, t1m, 1), new DateTime(t2y, 1, 1)) - 1 + t2m - (t2d >= t1d ? 0 : 1);
 					else if (t2m > t1m) // разница в месяцах
 						stn = stn + t2m - t1m - (t2d >= t1d ? 0 : 1);
+					else if (t2d < t1d)
+						stn = stn + 11;
 
 					break;
 
@@ -167,7 +169,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 					if (t2d >= t1d)
 						stn = t2d - t1d;
 					else
-						stn = (int)(new DateTime(t2y, t1m, t1d) - new DateTime(t2y, t1m + 1, 1)).TotalDays + t2d - 1;
+						stn = DateTime.DaysInMonth(t1y, t1m) - t1d + t2d;
 					break;
 
 				case "d":
