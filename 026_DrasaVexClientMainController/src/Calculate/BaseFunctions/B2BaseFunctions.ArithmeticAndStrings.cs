@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             var args = GetArgs(arg); 
             if (!string.IsNullOrEmpty(args[0]))
             {
-                if (args[0].Contains("Nobject_") || args[0].Substring(0, 0) == "$")
+                if (args[0].Contains("Nobject_") || args[0].Substring(0, 1) == "$")
                 {
                     return MaxFromList(arg);
                 }
@@ -878,7 +878,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
             // "EF" (or "#EF") picks the last part. Numeric positions are 1-based, and a position
             // past the part count gives null.
-            if (args[2] != "EF" && Convert.ToInt16(args[2]) > strings.Count())
+            if (args[2] != "EF" && args[2] != "#EF" && Convert.ToInt16(args[2]) > strings.Count())
                 return null;
 
             if (args[2] == "EF" || args[2] == "#EF")
@@ -909,10 +909,9 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         {
             var args = GetArgs(arg, "111");
 
-            // With no count, the count defaults to the string length. The bounds check below then
-            // rejects it unless the start is 1.
+            // With no count, the count defaults to the rest of the string from the start position.
             if (args.Count() < 3)
-                args.Add(args[0].Count().ToString(), ArgTypeEnum.All);
+                args.Add((args[0].Length - Convert.ToInt16(args[1]) + 1).ToString(), ArgTypeEnum.All);
 
             if (args.Count() < 3 || string.IsNullOrEmpty(args[0]))
                 return null;
