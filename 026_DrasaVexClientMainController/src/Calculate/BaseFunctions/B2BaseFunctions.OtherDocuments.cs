@@ -379,8 +379,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             {
                 // A limit containing a comma is a list of forbidden values, compared as text with
                 // the cell value; otherwise it is a numeric bound.
-                decimal min = arguments[1].Contains(",") ? 0 : Convert.ToDecimal(arguments[1] ?? "0");
-                decimal max = arguments[2].Contains(",") ? 0 : Convert.ToDecimal(arguments[2] ?? "0");
+                decimal min = string.IsNullOrEmpty(arguments[1]) || arguments[1].Contains(",") ? 0 : Convert.ToDecimal(arguments[1]);
+                decimal max = string.IsNullOrEmpty(arguments[2]) || arguments[2].Contains(",") ? 0 : Convert.ToDecimal(arguments[2]);
 
                 // A list in [1] or [2] marks a violation when the value matches an item, not when
                 // it lies outside.
