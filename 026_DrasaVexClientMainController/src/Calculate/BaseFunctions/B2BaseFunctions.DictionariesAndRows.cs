@@ -364,9 +364,9 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 var row = new B2ListRowCell();
                 row.AddCell("1", b ? "1" : "0");
                 row.AddCell("2", dyn.DynamicList.Values.ToList().IndexOf(unum).ToString().PadLeft(1, '0'));
-                // The position is looked up with this report's sheet number unum, not unumU;
+                // The position is looked up with the later period's sheet number unumU;
                 // IndexOf gives -1 when the number is absent, which prints as "-1".
-                row.AddCell("3", dynUtoch.DynamicList.Values.ToList().IndexOf(unum).ToString().PadLeft(1, '0'));
+                row.AddCell("3", dynUtoch.DynamicList.Values.ToList().IndexOf(unumU).ToString().PadLeft(1, '0'));
                 // j is advanced only past properties that compare equal, so after a break it
                 // indexes the first differing property name in param; with no difference the
                 // column stays empty.
@@ -413,7 +413,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             }
             else
             {
-                lsKeys = Dc.GetListElement(_reportId, CellKey.GetTemplate(_cell), CellKey.GetTemplate(_cell), CellKey.GetSheet_N(_cell).Trim('0'));
+                lsKeys = Dc.GetListElement(_reportId, CellKey.GetTemplate(_cell), CellKey.GetTemplate(_cell), Convert.ToInt32(CellKey.GetSheet_N(_cell)).ToString());
                 dynamic = Convert.ToInt16(_cell.Substring(CellKey.KeyLengthOld + CellKey.KeyLengthDynamicShet, CellKey.KeyLengthDynamicRow));
             }
 
