@@ -129,9 +129,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 }
                 else
                 {
-                    // The bound is recomputed on every pass while the list grows, so this loop
-                    // adds fewer sheets than the gap.
-                    for (var i = 1; i <= rowsCount - sheets.DynamicList.Count; i++)
+                    // The gap is measured once, before the list starts to grow.
+                    for (int i = 1, n = rowsCount - sheets.DynamicList.Count; i <= n; i++)
                         B2DynamicContainer.Instance.AddSheet(_reportId, templateSheet, -1); //pridam na koniec
                 }
             }
@@ -144,7 +143,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 }
                 else
                 {
-                    for (var i = 1; i <= sheets.DynamicList.Count - rowsCount; i++)
+                    for (int i = 1, n = sheets.DynamicList.Count - rowsCount; i <= n; i++)
                         B2DynamicContainer.Instance.DeleteSheet(_reportId, templateSheet, sheets.DynamicList[0]);
                 }
             }
@@ -230,14 +229,14 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     sheet = _numSheet;
                 }
 
-                // IndexOf returns -1 when the sheet is not found. That passes the check below and
-                // reaches DynamicList[-1].
+                // IndexOf returns -1 when the sheet is not found. That case is treated like a
+                // sheet past the end below.
                 int index = rt == null? 0 : rt.DynamicList.IndexOf(sheet + "");
                 int dsheet;
 
-                // Past the end of the known sheets, the current sheet is registered under its own
+                // Outside the known sheets, the current sheet is registered under its own
                 // number.
-                if (index < sheets.DynamicList.Count)
+                if (index >= 0 && index < sheets.DynamicList.Count)
                 {
                     dsheet = sheets.DynamicList[index];
                 }
@@ -381,9 +380,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     }
                     else
                     {
-                        // The bound shrinks while rows are added, so this loop does not close the
-                        // whole gap.
-                        for (var i = 1; i <= rowsCount - rows.DynamicList.Count; i++)
+                        // The gap is measured once, before rows are added.
+                        for (int i = 1, n = rowsCount - rows.DynamicList.Count; i <= n; i++)
                             B2DynamicContainer.Instance.AddRow(_reportId, templateSheet, "0", templateRow); //pridam na koniec
                     }
                 }
@@ -396,7 +394,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     else
                     {
 
-                        for (var i = 1; i <= rows.DynamicList.Count - rowsCount; i++)
+                        for (int i = 1, n = rows.DynamicList.Count - rowsCount; i <= n; i++)
                         {
                             
                             var nonDeleteMe = B2DynamicContainer.Instance.GetListElement(
