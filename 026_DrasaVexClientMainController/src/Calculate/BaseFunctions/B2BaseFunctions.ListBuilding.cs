@@ -44,8 +44,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     // Values are compared as decimals, so "1.0" and "1" fall into the same group;
                     // every row that equals the current extreme value is moved together, which
                     // keeps tied rows in their input order.
-                    var val = a[2] == "0" ? l.Rows.Min(rc => Convert.ToDecimal(rc.Cells[numCol].Value, B2Culture.ClientCulture)) : l.Rows.Max(rc => Convert.ToDecimal(rc.Cells[numCol].Value, B2Culture.ClientCulture));
-                    foreach (var c in l.Rows.Where(r => Convert.ToDecimal(r.Cells[numCol].Value, B2Culture.ClientCulture) == val).ToList())
+                    var val = a[2] == "0" ? l.Rows.Min(rc => Convert.ToDecimal(string.IsNullOrWhiteSpace(rc.Cells[numCol].Value) ? "0" : rc.Cells[numCol].Value, B2Culture.ClientCulture)) : l.Rows.Max(rc => Convert.ToDecimal(string.IsNullOrWhiteSpace(rc.Cells[numCol].Value) ? "0" : rc.Cells[numCol].Value, B2Culture.ClientCulture));
+                    foreach (var c in l.Rows.Where(r => Convert.ToDecimal(string.IsNullOrWhiteSpace(r.Cells[numCol].Value) ? "0" : r.Cells[numCol].Value, B2Culture.ClientCulture) == val).ToList())
                     {
                         rl.AddRow(c);
                         l.Rows.Remove(c);
