@@ -145,8 +145,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions {
             var list = GetList(args[0]);
             var wasAdd = false;
             var result = 0M;
-            // There is no null check, so a missing list throws. A non-numeric cell also throws
-            // through Convert.ToDecimal.
+            // A missing list returns null. A non-numeric cell throws through Convert.ToDecimal.
+            if (list == null) return null;
             foreach (var r in list.Rows) {
                 if (!wasAdd) {
                     wasAdd = true;
@@ -169,6 +169,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions {
             var list = GetList(args[0]);
             var wasAdd = false;
             var result = 0M;
+            if (list == null) return null;
             foreach (var r in list.Rows) {
                 if (!wasAdd) {
                     wasAdd = true;
