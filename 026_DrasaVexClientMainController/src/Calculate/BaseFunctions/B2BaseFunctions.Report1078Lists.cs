@@ -159,9 +159,9 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 WorkDays.GetNextWorkDayString(new DateTime(RepPar.PeriodStart.Year, 6, 28))));
             list.Add(new TwoString("28.07." + (RepPar.PeriodStart.Year),
                 WorkDays.GetNextWorkDayString(new DateTime(RepPar.PeriodStart.Year, 7, 28))));
-            // This key has no dot before the year, so it reads as "28.082024" for a 2024 period,
-            // unlike the other month keys.
-            list.Add(new TwoString("28.08" + (RepPar.PeriodStart.Year),
+            // This key has a dot before the year, so it reads as "28.08.2024" for a 2024 period,
+            // like the other month keys.
+            list.Add(new TwoString("28.08." + (RepPar.PeriodStart.Year),
                 WorkDays.GetNextWorkDayString(new DateTime(RepPar.PeriodStart.Year, 8, 28))));
             list.Add(new TwoString("28.09." + (RepPar.PeriodStart.Year),
                 WorkDays.GetNextWorkDayString(new DateTime(RepPar.PeriodStart.Year, 9, 28))));

@@ -260,9 +260,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             _1_1Dict.Add(new TwoString("28.05." + this.RepPar.PeriodStart.Year, WorkDays.GetNextWorkDayString(new DateTime(this.RepPar.PeriodStart.Year, 5, 28))));
             _1_1Dict.Add(new TwoString("28.06." + this.RepPar.PeriodStart.Year, WorkDays.GetNextWorkDayString(new DateTime(this.RepPar.PeriodStart.Year, 6, 28))));
             _1_1Dict.Add(new TwoString("28.07." + this.RepPar.PeriodStart.Year, WorkDays.GetNextWorkDayString(new DateTime(this.RepPar.PeriodStart.Year, 7, 28))));
-            // This key has no dot between month and year, unlike the others, so a period starting
-            // in 2024 gives "28.082024".
-            _1_1Dict.Add(new TwoString("28.08" + this.RepPar.PeriodStart.Year, WorkDays.GetNextWorkDayString(new DateTime(this.RepPar.PeriodStart.Year, 8, 28))));
+            _1_1Dict.Add(new TwoString("28.08." + this.RepPar.PeriodStart.Year, WorkDays.GetNextWorkDayString(new DateTime(this.RepPar.PeriodStart.Year, 8, 28))));
             _1_1Dict.Add(new TwoString("28.09." + this.RepPar.PeriodStart.Year, WorkDays.GetNextWorkDayString(new DateTime(this.RepPar.PeriodStart.Year, 9, 28))));
             _1_1Dict.Add(new TwoString("28.10." + this.RepPar.PeriodStart.Year, WorkDays.GetNextWorkDayString(new DateTime(this.RepPar.PeriodStart.Year, 10, 28))));
             _1_1Dict.Add(new TwoString("28.11." + this.RepPar.PeriodStart.Year, WorkDays.GetNextWorkDayString(new DateTime(this.RepPar.PeriodStart.Year, 11, 28))));
