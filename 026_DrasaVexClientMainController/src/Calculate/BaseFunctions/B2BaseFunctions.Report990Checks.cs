@@ -209,7 +209,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     + "#37;520003700002;#1;#1;"
                     + "#38;520003800002;#1;#1;"
                     + "#39;520003900002;#1;#1;"
-                    + "#40;520004000002;#1);2))))");
+                    + "#40;520004000002;#1;#1);2))))");
             }
 
             Parent.Calculate("SETVARIABLE("
