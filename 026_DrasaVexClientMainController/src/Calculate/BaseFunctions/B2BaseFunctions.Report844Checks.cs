@@ -250,7 +250,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
         public bool CreateListFomOiTable(int partId, string list2, OiDataTable par)
         {
-            CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "CreateListFomOiTable", new List<string> { list2 }, Id3, null, null ,par);
+            CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName, RepPar.TableNo, "CreateListFomOiTable", new List<string> { list2 }, partId, null, null ,par);
             return true;
         }
 
