@@ -1350,6 +1350,12 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void ARangeOfAnEarlierDocumentsCellsKeepsItsMarkOnEveryCell()
+        {
+            Assert.Equal("-010000100001;-010000200001", DrasaVex.Client.Main.Controller.Calculate.BaseFunctions.B2BaseFunctions.ExtractList("-/1/1-2/1"));
+        }
+
+        [Fact]
         public void WithoutALicenceTheServerRefusesTheDesktopsCalculation()
         {
             var ids = d.Server.Seed();

@@ -1188,7 +1188,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 								var date = "";
 								if (
 									!SearchDocumentCommand.Execute(RepPar.DocId, RepPar.ReportStreamId, RepPar.PeriodId, RepPar.DocFormId,
-											val.StartsWith("--") ? "--;" : "-;" + Cl.GetContextItemValue("PERIODBEGIN"), ref date, ref keyNew,
+											(val.StartsWith("--") ? "--;" : "-;") + Cl.GetContextItemValue("PERIODBEGIN"), ref date, ref keyNew,
 											RepPar.TaxPayerId))
 								{
 									// If no earlier document is found, the value is null rather
@@ -1477,6 +1477,10 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 				{
 					foreach (var mos in dicNums[3])
 					{
+						if (code.EndsWith(";"))
+						{
+							code += args[0];
+						}
 						// First group becomes 4 digits: "5" gives "0500", "33.1" gives "3301".
 						if (!aNum.Contains("."))
 						{
