@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                             while (otAddress.Split(',').Count() < lenAddress)
                                 otAddress += ",";
                         }
-                        string[] curr = {Cl.GetContextItemValue("Kpp").ToString(), otAddress, Cl.GetContextItemValue("FullName").ToString()};
+                        string[] curr = {Cl.GetContextItemValue("Kpp").ToString(), otAddress, Cl.GetContextItemValue("FullName").ToString(), (i + 1).ToString()};
                         okato_address_name_list.Add(curr);
                         
                     }
@@ -112,7 +112,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                             // padding above, GetRange always has enough items.
                             string[] curr = { Kb.GetValue(CellKey.ConvertCellNumber(args[3 * j + 1], null, dynItem, -1)),
                                                 string.Join(",", address.Split(',').ToList().GetRange(0, lenAddress)),
-                                                Kb.GetValue(CellKey.ConvertCellNumber(args[3 * j + 3], null, dynItem, -1))};
+                                                Kb.GetValue(CellKey.ConvertCellNumber(args[3 * j + 3], null, dynItem, -1)),
+                                                (i + 1).ToString()};
 
                             // Same key with a different address: each earlier conflicting entry is
                             // reported as "earlier и current", where the current number is the
@@ -125,7 +126,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                                     {
                                         err1 += ";";
                                     }
-                                    err1 += okato_address_name_list.IndexOf(item) + 1 + " и " + (i + 1);
+                                    err1 += item[3] + " и " + (i + 1);
                                 }
                             }
 
@@ -139,7 +140,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                                     {
                                         err2 += ";";
                                     }
-                                    err2 += okato_address_name_list.IndexOf(item) + 1 + " и " + (i + 1);
+                                    err2 += item[3] + " и " + (i + 1);
                                 }
                             }
 
@@ -463,7 +464,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 var result = Cl.GetContextItemValue("PERIODNAME").ToString();
                 if (Cl.GetContextItemValue("PERIODBEGIN") != null)
                 {
-                    result = result + " " + Cl.GetContextItemValue("PERIODBEGIN").ToString().Substring(6, 2) + "года";
+                    result = result + " " + Cl.GetContextItemValue("PERIODBEGIN").ToString().Substring(8, 2) + "года";
                 }
 
                 return result;
