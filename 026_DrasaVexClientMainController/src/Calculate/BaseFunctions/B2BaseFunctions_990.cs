@@ -155,6 +155,10 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     rezR = ss2[0];
                 }
             }
+            else
+            {
+                return false;
+            }
             return true;
         }
 
@@ -440,7 +444,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                         {
                             // Values are truncated, not rounded, and zero is written as an empty
                             // cell; for example 1234.9 becomes "1234".
-                            this.Kb.SetValue2("010000200003", val0 == 0 ? "" : Math.Truncate(val0).ToString());
+                            this.Kb.SetValue2("010000200003", val0 == 0 ? "" : Math.Truncate(val0).ToString(), 0, dyn.Value);
                         }
 
                         #endregion
@@ -452,13 +456,13 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                         decimal val2 =
                             dtAll.Rows.Where(rr => rr.GetString("tp1") == kod)
                                 .Sum(r => r.GetDecimal("sm"));
-                        this.Kb.SetValue2("010000200004", val2 == 0 ? "" : Math.Truncate(val2).ToString());
+                        this.Kb.SetValue2("010000200004", val2 == 0 ? "" : Math.Truncate(val2).ToString(), 0, dyn.Value);
                         #endregion
 
                         // Column 2 is receipts plus paid before truncation, e.g. 10.6 + 5.6 =
                         // 16.2, giving "16", not 10 + 5.
                         decimal val3 = val0 + val2;
-                        this.Kb.SetValue2("010000200002", val3 == 0 ? "" : Math.Truncate(val3).ToString());
+                        this.Kb.SetValue2("010000200002", val3 == 0 ? "" : Math.Truncate(val3).ToString(), 0, dyn.Value);
                     }
                     else
                     {
