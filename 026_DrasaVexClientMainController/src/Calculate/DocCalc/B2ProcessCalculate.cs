@@ -335,10 +335,13 @@ namespace DrasaVex.Client.Main.Controller.Calculate.DocCalc
       // rows inside each sheet.
       int?[] sheetOrder = new int?[] { 0, 0 };
 
-      // The checkup context is set before this filter, so a false filter returns with Checkup
-      // still set.
+      // The checkup context is set before this filter, so a false filter clears it before
+      // returning.
       if (tag.Attribute("filter") != null && !_calc.Filter(tag.Attribute("filter").Value))
+      {
+        _calc.Bp.Checkup = null;
         return;
+      }
 
       foreach (var n in lst)
       {
