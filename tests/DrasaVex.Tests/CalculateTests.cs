@@ -503,6 +503,34 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>
+            /// Two open documents of one form, each with a second copy of a repeating sheet holding two repeating rows; that copy deleted
+            /// in the first (B2DynamicContainer.DeleteSheet, as «Удалить лист»): the rows the second still has on it.
+            /// </summary>
+            public int RowsLeftInTheOtherDocumentAfterASheetIsDeleted()
+            {
+                const string sheet = "010000000000", row = "0100001XXX00";
+                string first = Guid.NewGuid().ToString(), second = Guid.NewGuid().ToString();
+                var dc = B2DynamicContainer.Instance;
+                try
+                {
+                    foreach (var doc in new[] { first, second })
+                    {
+                        dc.AddSheet(doc, sheet);
+                        var copy = dc.AddSheet(doc, sheet).ToString();
+                        dc.AddRow(doc, sheet, copy, row);
+                        dc.AddRow(doc, sheet, copy, row);
+                    }
+                    dc.DeleteSheet(first, sheet, 1);
+                    return dc.GetListElement(second, sheet, row, "1").Count;
+                }
+                finally
+                {
+                    dc.RemoveBinding(first);
+                    dc.RemoveBinding(second);
+                }
+            }
+
             /// <summary>Two documents of one slot: a document with 100 in line 010 and its instance 2 with 10; the seed's ids, then theirs.</summary>
             public Guid[] TwoDocuments()
             {
@@ -1276,6 +1304,12 @@ namespace DrasaVex.Tests
             var r = d.Server.Branches();
             Assert.Equal("770102001:7701:ОП 0:True|770103001:7701:ОП 1:True", r[0]);   // both sheets of section 2 stored and read
             Assert.Equal("770102001:True|770103001:True", r[1]);   // no branch stream yet to post to
+        }
+
+        [Fact]
+        public void DeletingASheetLeavesTheRowsOfAnotherOpenDocument()
+        {
+            Assert.Equal(2, d.Server.RowsLeftInTheOtherDocumentAfterASheetIsDeleted());   // its rows on that sheet were dropped with the first's
         }
 
         [Fact]

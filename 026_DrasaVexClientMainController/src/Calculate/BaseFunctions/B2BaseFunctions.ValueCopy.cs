@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             // sheet number for modes 1, 2, 5 and 6. Max throws if that list is empty.
             var maxr = dynref.DynamicList.Values.Max();
             // поиск последнего элемента модели строки шаблона - источника
-            foreach (var dst in Dc.Elements.Where(e => e.Type == 2 && e.KeySheet == code && e.NumSheet == currsh.ToString()).ToList())
+            foreach (var dst in Dc.Elements.Where(e => e.ReportId == RepPar.ReportId && e.Type == 2 && e.KeySheet == code && e.NumSheet == currsh.ToString()).ToList())
             {
                 // проверка наличия в динамическом элементе - источнике нового элемента модели
                 var refdst = Dc.GetElement(RepPar.ReportId, dst.KeySheet, dst.KeyRow, maxr.ToString());

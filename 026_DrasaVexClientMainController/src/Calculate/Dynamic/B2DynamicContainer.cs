@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
                     Type = 2,
                     KeySheet = NormalizedSheet(keySheet),
                     KeyRow = NormalizedRow(keyRow),
-                    NumSheet = numSheet,
+                    NumSheet = string.IsNullOrEmpty(numSheet) ? "0" : numSheet,
                     ElemCount = 1,
                     ElemMaxNum = 0
                 };
@@ -572,7 +572,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
         {
             // Deferred query. It is enumerated safely because DeleteRow changes only DynamicList
             // and Logs, never Elements.
-            var dynEls = Elements.Where(w => w.KeySheet == keySheet && w.Type == 2 && w.NumSheet == numSheet.ToString());
+            var dynEls = Elements.Where(w => w.ReportId == reportId && w.KeySheet == keySheet && w.Type == 2 && w.NumSheet == numSheet.ToString());
 
             foreach (var element in dynEls)
             {
@@ -585,7 +585,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
 
             // Row elements for that page copy are removed only after every row deletion has been
             // logged.
-            Elements.RemoveAll(w => w.KeySheet == keySheet && w.Type == 2 && w.NumSheet == numSheet.ToString());
+            Elements.RemoveAll(w => w.ReportId == reportId && w.KeySheet == keySheet && w.Type == 2 && w.NumSheet == numSheet.ToString());
         }
 
         /// <summary>
@@ -960,8 +960,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
             // num must be numeric text, or Convert.ToInt32 throws FormatException.
             if (element != null && element.DynamicList.Count > Convert.ToInt32(num))
             {
-                // Indexes DynamicList by the text key num.
-                return element.DynamicList[num].ToString();
+                // Indexes DynamicList by the position num.
+                return element.DynamicList[Convert.ToInt32(num)].ToString();
             }
 
             return num;
