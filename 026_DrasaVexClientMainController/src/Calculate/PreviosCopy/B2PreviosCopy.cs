@@ -163,19 +163,20 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
                 else
                 {
                     // When no group binding is bound, the container is edited directly. This
-                    // branch goes in the opposite direction to the bound branch above.
-                    if (addElements > 0)
+                    // branch goes in the same direction as the bound branch above.
+                    if (addElements < 0)
                     {
-                        for (var i = 0; i < addElements; i++)
+                        for (var i = 0; i < Math.Abs(addElements); i++)
                         {
                             _dc.AddSheet(_rep.ReportId, prevDc.KeySheet, -1);
                         }
                     }
                     else
                     {
-                        for (var i = 1; i <= Math.Abs(addElements); i++)
+                        for (var i = 1; i <= addElements; i++)
                         {
-                            Dynamic.B2DynamicContainer.Instance.DeleteSheet(_rep.ReportId, prevDc.KeySheet, prevDc.DynamicList[0]);
+                            var dcur = _dc.GetElement(_rep.ReportId, prevDc.KeySheet, null, "0");
+                            Dynamic.B2DynamicContainer.Instance.DeleteSheet(_rep.ReportId, prevDc.KeySheet, dcur.DynamicList[dcur.DynamicList.Count - 1]);
                         }
                     }
                 }
@@ -469,10 +470,9 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
                         if (!string.IsNullOrWhiteSpace(docId))
                         {
                             _docPrev = new Guid(docId);
-                            // SynchDynamic already ran when result is true, so it is skipped here.
-                            // In the formula branch result can also be true, and then it is
-                            // skipped as well.
-                            if (!result)
+                            // SynchDynamic already ran when processDataPrev is true, so it is skipped here.
+                            // In the formula branch it has not run, so it runs here.
+                            if (!processDataPrev)
                             {
                                 SynchDynamic();
                             }
@@ -660,7 +660,8 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
 
         /// <summary>
         /// Does the inverse of CreateNewKey: it maps a current key to the earlier report by list
-        /// index. Unlike CreateNewKey, it does not bounds-check or catch exceptions.
+        /// index. Like CreateNewKey, it keeps the numbers when there is no mapping, but it does not
+        /// catch exceptions.
         /// </summary>
         public string CreateOldKey(string newKey)
         {
@@ -683,9 +684,10 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
             if (existSheet)
             {
                 var _prevDyn = _prevDc.GetElement(_prevRep.ReportId, keySheet, null, "0");
-                if (_prevDyn != null)
+                int newSheetVal = _rowDyn.DynamicList.IndexOf(vsheet);
+                if (_prevDyn != null && newSheetVal >= 0 && newSheetVal < _prevDyn.DynamicList.Count)
                 {
-                    row = _prevDyn.DynamicList[_rowDyn.DynamicList.IndexOf(vsheet)];
+                    row = _prevDyn.DynamicList[newSheetVal];
                 }
                 else
                 {
@@ -701,9 +703,10 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
             {
                 _dyn = _dc.GetElement(_rep.ReportId, keySheet, keyRow, vsheet);
                 var _prevRowDyn = _prevDc.GetElement(_prevRep.ReportId, keySheet, keyRow, row.ToString());
-                if (_prevRowDyn != null)
+                int newRowVal = (_dyn != null) ? _dyn.DynamicList.IndexOf(vrow) : -1;
+                if (_prevRowDyn != null && newRowVal >= 0 && newRowVal < _prevRowDyn.DynamicList.Count)
                 {
-                    col = _prevRowDyn.DynamicList[_dyn.DynamicList.IndexOf(vrow)];
+                    col = _prevRowDyn.DynamicList[newRowVal];
                 }
                 else
                 {
