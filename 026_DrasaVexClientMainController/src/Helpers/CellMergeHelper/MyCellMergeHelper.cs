@@ -303,6 +303,12 @@ namespace DrasaVex.Client.Main.Controller.Helpers.CellMergeHelper
                 mergedHeader.Columns.Add(mergedCol1);
                 mergedCol2 = null;
             }
+            else
+            {
+                mergedCol1 = null;
+                mergedCol2 = null;
+                mergedHeader = null;
+            }
         }
 
         /// <summary>
