@@ -40,7 +40,7 @@ namespace DrasaVex.Client.Main.Controller.Helpers
                         int startCurrEdit = grid.PointToScreen(grid.Location).Y + currEd.Bounds.Y;
                         int endCurrEdit = grid.PointToScreen(grid.Location).Y + currEd.Bounds.Y + currEd.Bounds.Height;
 
-                        int actSrollPositionY = grid.PointToScreen(new System.Drawing.Point(0, layoutControl.Location.Y)).Y;
+                        int actSrollPositionY = grid.PointToScreen(new System.Drawing.Point(0, 0)).Y;
                         int actScrollPositionEndY = grid.PointToScreen(new System.Drawing.Point(0, layoutControl.DisplayRectangle.Height)).Y;
 
                         // Scrolls at least one cell height, so a cell that only just touches the
@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Controller.Helpers
                 {
                     // Visible band edges are converted through the editor's own coordinates, the
                     // same way the grid branch does it.
-                    int actSrollPositionY = settings.CurrentControl.PointToScreen(new System.Drawing.Point(0, layoutControl.Location.Y)).Y;
+                    int actSrollPositionY = settings.CurrentControl.PointToScreen(new System.Drawing.Point(0, 0)).Y;
                     int actScrollPositionEndY = settings.CurrentControl.PointToScreen(new System.Drawing.Point(0, layoutControl.DisplayRectangle.Height)).Y;
 
                     int startCurrEdit = settings.CurrentControl.PointToScreen(settings.CurrentControl.Location).Y;
