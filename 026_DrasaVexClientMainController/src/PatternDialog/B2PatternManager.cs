@@ -119,11 +119,10 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog {
                     rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.ButtonEdit;
                     rezNotDate.BColor = B2Color.Dictionary;
                     // A two-character code such as "C3" carries the dictionary column count in its
-                    // second character, and the type is then cut down to "C". Convert.ToInt16 is
-                    // applied to a char, so it yields the character code, not the digit's value:
-                    // for '3' it gives 51, not 3.
+                    // second character, and the type is then cut down to "C". The digit's value is
+                    // taken by subtracting '0' from the character: for '3' it gives 3.
                     if (rezNotDate.CellType.Length == 2) {
-                        rezNotDate.DictProperties.NumCol = Convert.ToInt16(rezNotDate.CellType[1]);
+                        rezNotDate.DictProperties.NumCol = Convert.ToInt16(rezNotDate.CellType[1] - '0');
                         rezNotDate.CellType = rezNotDate.CellType[0].ToString();
                     }
                     break;
