@@ -67,9 +67,8 @@ namespace DrasaVex.Client.Main.Controller.Pfr.Parts
                     if (lBox != null)
                     {
                         lRes.Controls.Add(lBox);
-                        // This break leaves the foreach, so only the first valid box in a part is
-                        // added.
-                        break;
+                        // Go on to the next child, so every valid box in a part is added.
+                        continue;
                     }
                 }
             }
