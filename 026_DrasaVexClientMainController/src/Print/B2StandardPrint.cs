@@ -35,9 +35,8 @@ namespace DrasaVex.Client.Main.Controller.Print
 
                 try
                 {
-                    // A successful export takes the first exported file. If the export throws, the
-                    // exception is swallowed and fileName stays empty, but printing still goes
-                    // ahead with that empty name.
+                    // A successful export takes the first exported file. If the export throws, or
+                    // reports no file names, an error is shown and printing does not go ahead.
                     if (exp.ExportDocument(docId, path))
                         fileName = exp.ExportResult.AllFileNames()[0];
                     else
@@ -56,7 +55,8 @@ namespace DrasaVex.Client.Main.Controller.Print
                 }
                 catch
                 {
-                    //ignore
+                    XtraMessageBox.Show("При подготовке данных для печати произошла ошибка.\nБолее подробную информацию можно просмотреть в протоколе работы программы.", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 try
