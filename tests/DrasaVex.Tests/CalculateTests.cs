@@ -237,6 +237,32 @@ namespace DrasaVex.Tests
             }
 
             /// <summary>
+            /// Two documents open, the second with a dynamic sheet of its own; the first one cleared (ClearReportInstance, as the
+            /// manager's Clear task): the second's dynamic elements that are left.
+            /// </summary>
+            public int DynamicsOfAnotherDocumentAfterAClear()
+            {
+                var ids = Seed();
+                string docId = null;
+                try
+                {
+                    docId = NewDocument(ids);
+                    var first = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString());
+                    var second = new B2StandardReport(new ReportParams(docId));
+                    B2DynamicContainer.Instance.AddSheet(second.ReportId, "020000000000");
+                    first.ClearReportInstance();
+                    var left = B2DynamicContainer.Instance.Elements.Count(e => e.ReportId == second.ReportId);
+                    B2StandardReport.ClearReport(first.ReportId);
+                    B2StandardReport.ClearReport(second.ReportId);
+                    return left;
+                }
+                finally
+                {
+                    Drop(ids, docId);
+                }
+            }
+
+            /// <summary>
             /// A file in the internal format written by hand (the header nodes RawFileHeader asks for, the form's number, one cell
             /// «sheet:sheet index:row:row index:column», as RawExporter writes it) loaded into a saved document (RawImporter, «Загрузить в документ»), which
             /// reads the form's shipped template; the document read back.
@@ -1348,6 +1374,12 @@ namespace DrasaVex.Tests
             Assert.Equal("124=123", r[3]);                      // line 040 given against the calculated 030
             Assert.Equal("123", r[4]);                          // both read back from the database
             Assert.Equal("124", r[5]);
+        }
+
+        [Fact]
+        public void ClearingOneDocumentKeepsTheDynamicSheetsOfAnotherOpenOne()
+        {
+            Assert.Equal(1, d.Server.DynamicsOfAnotherDocumentAfterAClear());
         }
 
         [Fact]

@@ -427,10 +427,9 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
         {
             // Очищается все. Динамическая структура должна быть 1 в 1 восстановлена
             var container = B2DynamicContainer.Instance;
-            // This replaces the dynamics and logs of all reports, not just this one, because the
-            // container is shared.
-            container.Elements = new List<B2Dynamic>();
-            container.Logs = new List<B2DynamicLog>();
+            // Only this report's dynamics and logs are removed, because the container is shared.
+            container.Elements = container.Elements.Where(e => e.ReportId != ReportPar.ReportId).ToList();
+            container.Logs.RemoveAll(l => l.ReportId == ReportPar.ReportId);
             
             // Все ячейки пропадут, формулы ищем только по шаблону
             var binding = B2KeyBindingContainer.GetContainer(ReportPar.ReportId);
