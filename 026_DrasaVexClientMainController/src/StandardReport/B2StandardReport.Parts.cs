@@ -292,10 +292,10 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 {
                     if (isB2NVisible(template, e, numSheet))
                     {
-                        if (e.Attribute("layout_group") != null)
+                        if (parent != null)
                         {
                             // Контрол группы по номеру(разметке) для layout_group
-                            var layoutGroup = layoutGroups[Convert.ToInt16(e.Attribute("layout_group").Value)];
+                            var layoutGroup = parent;
 
                             // Кнопка
                             var bEdit = GetButtonEdit(template, e, id, part, numSheet);
