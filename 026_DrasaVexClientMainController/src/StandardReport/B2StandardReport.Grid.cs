@@ -227,14 +227,14 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                             CalcAfterAdd = rowT.Attribute("calc_after_add") != null ? rowT.Attribute("calc_after_add").Value : null,
                             CalcAfterDel = rowT.Attribute("calc_after_del") != null ? rowT.Attribute("calc_after_del").Value : null,
                             NoAdding = rowT.Attribute("no_adding") != null ? rowT.Attribute("no_adding").Value : null,
-                            PatternRow = rowT.Attribute("pattern") != null ? template.Attribute("pattern").Value : null
+                            PatternRow = rowT.Attribute("pattern") != null ? rowT.Attribute("pattern").Value : null
                         };
 
                         if (!string.IsNullOrWhiteSpace(gridRow.DynamicRowGroup.CalcAfterDel))
                         {      
                             B2FormulaList.Instance.AddFormula(new B2Formula
                             {
-                                KeyTemplate = gridRow.DynamicRowGroup.RowTemplate,
+                                KeyTemplate = rowT.Attribute("key") != null ? rowT.Attribute("key").Value : rowT.Attribute("link_key")?.Value,
                                 Attribute = CalculateAttributeEnum.DeleteRow,
                                 ReportId = ReportPar.ReportId,
                                 Formula = gridRow.DynamicRowGroup.CalcAfterDel
