@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     : 0,
                 VisibleIndex = vi,
                 IsUnbound = true,
-                Zoom = templateB2N.Attribute("zoom") != null ? Convert.ToDouble(templateB2N.Attribute("zoom").Value) : 1,
+                Zoom = templateB2N.Attribute("zoom") != null ? Convert.ToDouble(templateB2N.Attribute("zoom").Value, System.Globalization.CultureInfo.InvariantCulture) : 1,
                 NumberColumns = nk,
                 DictKey = templateB2N.Attribute("dict_key") != null ? templateB2N.Attribute("dict_key").Value : null
             };
@@ -507,7 +507,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 // parsable keys starts numbering padding cells at 01.
                 var kt2 =
                     row.Columns.Select(
-                        s => string.IsNullOrEmpty(s.Key) ? 0 : (int.TryParse(s.Key.Substring(10, 2), out x) ? x : 0)).Max();
+                        s => string.IsNullOrEmpty(s.Key) ? 0 : (int.TryParse(s.Key.Substring(10, 2), out x) ? x : 0)).DefaultIfEmpty(0).Max();
                 // Pads up to one less than the column count, matching the limit used when the row
                 // cells were filled, so the last grid column never receives a cell.
                 for (var i = row.Columns.Count; i < (cols.Count - 1); i++)
