@@ -196,11 +196,11 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             var grid = ((GridControl)_fs.CurrentControl).DefaultView as GridView;
             if (grid != null)
             {
-                for (int rowIdx = _fs.CurrentRowIdx + 1; rowIdx < grid.RowCount; rowIdx++)
+                for (int rowIdx = Math.Max(_fs.CurrentRowIdx, 0); rowIdx < grid.RowCount; rowIdx++)
                 {
                     // Only the first row searched resumes after the saved column; later rows start
                     // at column 0.
-                    for (int colIdx = rowIdx == _fs.CurrentRowIdx + 1 ? _fs.CurrentColumnIdx + 1 : 0; colIdx < grid.VisibleColumns.Count; colIdx++)
+                    for (int colIdx = rowIdx == Math.Max(_fs.CurrentRowIdx, 0) ? _fs.CurrentColumnIdx + 1 : 0; colIdx < grid.VisibleColumns.Count; colIdx++)
                     {
                         if (grid.VisibleColumns[colIdx].Visible)
                             if (CompareValue(grid.GetRowCellValue(rowIdx, grid.VisibleColumns[colIdx])))
