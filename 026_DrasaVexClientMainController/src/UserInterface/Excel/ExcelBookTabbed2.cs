@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.Excel
             var i = ds.codeNames.Select(cn => cn.code).ToList().IndexOf(ds.activeKey);
             ceDest.SelectedIndex = i;
 
-            setCodeSplitters(i);
+            if (i < 0) setCodeSplitters(i);
         }
 
         protected override bool canLoad()
@@ -55,7 +55,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.Excel
 
         private void ceDest_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var code = ds.codeNames[ceDest.SelectedIndex].code.Substring(0, 2);
+            var code = ceDest.SelectedIndex < 0 ? null : ds.codeNames[ceDest.SelectedIndex].code.Substring(0, 2);
             // A section is matched to a separator by the first two characters of their codes, so
             // codes "ab1" and "ab7" share one entry.
             int r = ceDest.SelectedIndex < 0 ? -1 : ds.colSeparators.Select(cs => cs.Key.Substring(0, 2)).ToList().IndexOf(code);
