@@ -82,6 +82,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.Excel
 
         private void xlSheets_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (xlSheets.SelectedIndex < 0) { setCanLoad(); return; }
             sheetDescriptor S = ds.descXlBooks[xlSheets.SelectedIndex];
 
             this.seRowNo.Value = S.startRowNo;
@@ -179,7 +180,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.Excel
         {
             Options O = new Options()
             {
-                sheetName = (string)this.xlSheets.Properties.Items[this.xlSheets.SelectedIndex],
+                sheetName = (this.xlSheets.SelectedIndex >= 0 ? (string)this.xlSheets.Properties.Items[this.xlSheets.SelectedIndex] : string.Empty),
                 firstRowNo = (int)this.seRowNo.Value,
                 firstColumnLetter = (ddColumns.SelectedIndex>=0?ddColumns.Items[ddColumns.SelectedIndex]:"A")+string.Empty,
                 lastRowNo = (int)(this.ceLoadRowNo.Checked?this.seLastLine.Value:0),
@@ -291,7 +292,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.Excel
         }
         private void btOptions0_Click(object sender, EventArgs e)
         {
-            string tn = (string)this.xlSheets.Properties.Items[this.xlSheets.SelectedIndex];
+            string tn = (this.xlSheets.SelectedIndex >= 0 ? (string)this.xlSheets.Properties.Items[this.xlSheets.SelectedIndex] : string.Empty);
             // When the sheet name is empty, the default name is used for the suggested file name.
             tn = (string.IsNullOrEmpty(tn)? defFname : tn) + '.' + defExt;
             
