@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Spreadsheet;
@@ -105,6 +106,22 @@ namespace DrasaVex.Tests
             }
             using (var doc = SpreadsheetDocument.Open(path, false))
                 Assert.Equal(new uint[] { 5, 6 }, new RowReader(doc).From(5).Select(r => r.RowIndex.Value).ToArray());
+        }
+
+        /// <summary>The export dialog's check on OK that its folder takes files (formExcelExport.wrongPath) leaves a user's «1.txt» there.</summary>
+        [Fact]
+        public void ExportFolderCheckLeavesTheUsersFilesThere()
+        {
+            var dir = Programs.TempDir();
+            File.WriteAllText(Path.Combine(dir, "1.txt"), "мой файл");
+            using (var form = new DrasaVex.Client.Main.Controller.UserInterface.ExcelDialogs.formExcelExport())
+            {
+                const BindingFlags own = BindingFlags.NonPublic | BindingFlags.Instance;
+                ((System.Windows.Forms.Control)form.GetType().GetField("edExportFolder", own).GetValue(form)).Text = dir;
+                Assert.False((bool)form.GetType().GetMethod("wrongPath", own).Invoke(form, null));
+            }
+            Assert.Equal(new[] { "1.txt" }, Directory.GetFiles(dir).Select(Path.GetFileName).ToArray());
+            Assert.Equal("мой файл", File.ReadAllText(Path.Combine(dir, "1.txt")));
         }
 
         [Fact]

@@ -59,10 +59,10 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.ExcelDialogs
                 {
                     // wrongPath returns true (fails) when the folder is missing or writing a probe
                     // file there throws; false only after the probe is created and deleted.
-                    var fi = new FileInfo(Path.Combine(edExportFolder.Text, "1.txt"));
-                    // FileMode.Create overwrites any existing "1.txt" in the export folder, and
-                    // File.Delete then removes it.
-                    using (var writer = new StreamWriter(new FileStream(fi.FullName, FileMode.Create), Encoding.GetEncoding(866)))
+                    var fi = new FileInfo(Path.Combine(edExportFolder.Text, Path.GetRandomFileName()));
+                    // FileMode.CreateNew never opens an existing file in the export folder, and
+                    // File.Delete then removes the new probe.
+                    using (var writer = new StreamWriter(new FileStream(fi.FullName, FileMode.CreateNew), Encoding.GetEncoding(866)))
                     {
                         writer.WriteLine("===");
                     }
