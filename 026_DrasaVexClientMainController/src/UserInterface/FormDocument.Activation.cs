@@ -114,7 +114,10 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                         // Reapplies dictionary-backed cells only for the section whose
                         // two-character prefix matches the key of the part that was active when
                         // the import started, so other sections keep their current values.
-                        B2KeyBindingContainer.GetContainer(Rp.ReportId, -1).FillDictionaryCell(new List<string> { list_code.Substring(0, 2) });
+                        if (list_code.Length >= 2)
+                        {
+                            B2KeyBindingContainer.GetContainer(Rp.ReportId, -1).FillDictionaryCell(new List<string> { list_code.Substring(0, 2) });
+                        }
                         if (Rp.DocFormNum == "803")
                         {
                             ((B2ReportBinding)B2BindingContainer.Instance.GetReportBinding(Rp.ReportId)).ActivateTabForName(currentControl);
@@ -203,12 +206,18 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                         saved_cur_part = list_code;
                     }
 
-                    // The value returned here must be passed back to TurnAfterProcess on the
-                    // success path, so the report's display mode ends up as it was before the
-                    // import.
+                    // The value returned here must be passed back to TurnAfterProcess whether or
+                    // not the import succeeds, so the report's display mode ends up as it was
+                    // before the import.
                     int prev = _report.TurnBeforeProcess(true);
 
-                    if (dataExchangeForm.import_excel(Rp.DocFormNum, Rp.DocId, Rp.ReportId))
+                    bool imported = dataExchangeForm.import_excel(Rp.DocFormNum, Rp.DocId, Rp.ReportId);
+                    if (!imported)
+                    {
+                        _report.TurnAfterProcess(prev, true);
+                    }
+
+                    if (imported)
                     {
                         ((IImportToEditorHost)this).ReloadDocumentNeeded();
 
@@ -263,8 +272,8 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                             }
                         }
 
-                        // Restores the mode saved by TurnBeforeProcess only when the import
-                        // succeeded; when import_excel returns false this call is not reached.
+                        // Restores the mode saved by TurnBeforeProcess; a failed import
+                        // restored it right after import_excel.
                         _report.TurnAfterProcess(prev, true);
 
                         //обновление формы
