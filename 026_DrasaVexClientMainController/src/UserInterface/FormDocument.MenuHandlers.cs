@@ -465,7 +465,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     var crsB = B2BindingContainer.Instance.GetBindingForCrsUc(Rp.ReportId);
                     if (crsB != null) 
                         crsB.SetFocusedRow(aArea[0].Sheet);
-                    if (aArea[0].Cells != null && aArea[0].Cells.Any())
+                    if (crsB != null && aArea[0].Cells != null && aArea[0].Cells.Any())
                     {
                         crsB.ReColorSheet(aArea[0].Sheet, aArea[0].Cells);
                         // The cursor goes to the first cell of the error area.
