@@ -559,8 +559,8 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             }
 
             // TurnBeforeProcess returns the previous enabling state, which TurnAfterProcess
-            // restores after either calculation path. The NDS dialog cancel below returns before
-            // that restore happens.
+            // restores after either calculation path. The NDS dialog cancel below restores it
+            // before returning.
             var prevEnabling = _report.TurnBeforeProcess(false);
 
             // Очистка фильтров крупноразмерных таблиц
@@ -584,6 +584,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 {
                     // Cancelling the NDS parameters dialog ends the calculation with no status
                     // change and no message.
+                    _report.TurnAfterProcess(prevEnabling);
                     return;
                 }
             }
@@ -657,8 +658,11 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             // The version is re-read after every calculation outcome, including an interrupted
             // one, because the solver may already have written to the document. Both copies are
             // assigned so that Rp and _report.ReportPar stay equal.
-            Rp.DocVersion = GetDocTimeStamp.Execute(Guid.Parse(Rp.DocId));
-            _report.ReportPar.DocVersion = Rp.DocVersion;
+            if (!string.IsNullOrWhiteSpace(Rp.DocId))
+            {
+                Rp.DocVersion = GetDocTimeStamp.Execute(Guid.Parse(Rp.DocId));
+                _report.ReportPar.DocVersion = Rp.DocVersion;
+            }
             // The tab is activated a second time after the message boxes. The first posted
             // activation may run while a modal box is still open.
             if (activeDoc != null)
