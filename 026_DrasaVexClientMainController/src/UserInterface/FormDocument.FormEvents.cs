@@ -515,7 +515,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             // already closed and an asynchronous save could run after teardown.
             if (TemplateUtils.IsOfrCrsBigData(_report.ReportPar.DocFormNum))
             {
-                B2BindingContainer.Instance.GetBindingForCrsUc(_report.ReportPar.ReportId).SaveCurrentAccount(false);
+                B2BindingContainer.Instance.GetBindingForCrsUc(_report.ReportPar.ReportId)?.SaveCurrentAccount(false);
             }
 
             // Changes still pending at this point are recorded as an event that the document was
