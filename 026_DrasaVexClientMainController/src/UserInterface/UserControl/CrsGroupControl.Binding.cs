@@ -231,12 +231,12 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
         /// </summary>
         public int GetMaxSheetNum()
         {
-            if (_list.Count == 0)
+            if (_dictAll.Count == 0)
             {
                 return 0;
             }
-            // Taken over the displayed list, so an active filter affects the result.
-            return _list.Max(l => l.NumSheet);
+            // Taken over all records, so an active filter does not affect the result.
+            return _dictAll.Values.Max(l => l.NumSheet);
         }
 
         /// <summary>
