@@ -538,11 +538,12 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
                     if (XtraMessageBox.Show("Удалить счет - " + gridView1.GetFocusedRowCellValue("Caption") + "?", "Отчёт по уведомлениям ОЭСР", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // The command receives the sheet before it leaves the local collections.
-                        // _dictAll.Remove reads _list[i].Id, so it must run before
-                        // _list.RemoveAt(i).
-                        SyncSheetCrsDocCommand.Execute((CrsSheet)_list[i], 3);
-                        _dictAll.Remove(_list[i].Id);
-                        _list.RemoveAt(i);
+                        // _dictAll.Remove reads _list[idx].Id, so it must run before
+                        // _list.RemoveAt(idx).
+                        int idx = gridView1.GetDataSourceRowIndex(i);
+                        SyncSheetCrsDocCommand.Execute((CrsSheet)_list[idx], 3);
+                        _dictAll.Remove(_list[idx].Id);
+                        _list.RemoveAt(idx);
                         // If the filter now matches no sheet, it is cleared so the remaining
                         // sheets become visible.
                         if (_list.Count == 0)
@@ -663,7 +664,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             // and a new Guid with hyphens. Two sheets with the same year and Inn still get
             // different references.
             newSheet.DocRefId = "RU" + _rp.PeriodEnd.ToString("yyyy") + "-" + _tp.Inn + "-" + Guid.NewGuid();
-            if (_list.Count == 0)
+            if (_dictAll.Count == 0)
             {
                 newSheet.NumSheet = 0;
             }
@@ -671,7 +672,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             {
                 // The number is the current maximum plus one, not the count, so gaps left by
                 // deletions are never refilled; sheets numbered 0, 1 and 4 give the new sheet 5.
-                newSheet.NumSheet = _list.Max(l => l.NumSheet) + 1;
+                newSheet.NumSheet = _dictAll.Values.Max(l => l.NumSheet) + 1;
             }
             // The Id comes back from the sync command, and only then is the sheet added to _list
             // and _dictAll under that key.
