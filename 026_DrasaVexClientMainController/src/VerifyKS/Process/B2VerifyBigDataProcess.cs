@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Process
                                     logCount++;
                                 }
                                 //Пишим в лог не более 1000 за раз
-                                if (logCount <= MaxLogRow) 
+                                if (typ || logCount <= MaxLogRow) 
                                     rez.Add(new B2BigDataError(arr[0], arr[1], ConvertRazd(Convert.ToDecimal(arr[2])), Convert.ToInt32(arr[3]), arr[4], ConvertToEnum.FromString(arr[5])));
 
                                 if (!_isGroupVerify)
