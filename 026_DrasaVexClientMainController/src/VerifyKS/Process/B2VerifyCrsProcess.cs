@@ -80,7 +80,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Process
 
         /// <summary>
         /// Returns false when the user presses stop and true otherwise, including after a break on
-        /// an exception or on the error limit.
+        /// the error limit.
         /// </summary>
         public bool StartProcess(VerifyParams verParams, List<B2CrsError> rez, IProgressBlock progressBlock)
         {
@@ -135,9 +135,9 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Process
                 }
                 catch (Exception ex)
                 {
-                    // One failing sheet ends the whole loop, but the method still returns true.
+                    // A failing sheet is logged and skipped, and the loop goes on with the next one.
                     _logger.Error(ex, " ****** Ошибка в цикле по правилам ", ex);
-                    break;
+                    i++;
                 }
                 if (!_aSuivre && rez.Count > _maxLogLimit && !verParams.IsGroupVerification)
                 {
