@@ -375,8 +375,8 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
 
             #region Признак расхождения
 
-            // A record is produced only for a failed check; if the evaluation produced system
-            // errors the difference is still computed but the error text is replaced.
+            // A record is produced only for a failed check whose sides evaluated; a check whose
+            // evaluation raised system errors gets no record.
             if (!checkupResult && errB2.Count == 0)
             {
                 decimal l, r;
@@ -480,7 +480,12 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
                     // Each pass substitutes one $`expression` segment, repeated until none remain.
                     while (b2.Contains("$`"))
                     {
-                        b2 = GetFormula(b2, cell, orderNum);
+                        string next = GetFormula(b2, cell, orderNum);
+                        if (next == b2)
+                        {
+                            break;
+                        }
+                        b2 = next;
                     }
                     // Placeholders: $n and nn take the sheet number, $x and xxx the one-based row
                     // number, $E the evaluated tolerance and ^ a line break. Because $n is
@@ -491,7 +496,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
                         .Replace("$x", (orderNum[1].Value + 1).ToString())
                         .Replace("xxx", (orderNum[1].Value + 1).ToString())
                         .Replace("$L", sResults[0])
-                        .Replace("$R", sResults[0])
+                        .Replace("$R", sResults[2])
                         .Replace("$E", preciSy)
                         .Replace("^", Environment.NewLine);
 
@@ -515,7 +520,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
                                 .Replace("nn", num.ToString())
                                 .Replace("$x", (orderNum[1].Value + 1).ToString())
                                 .Replace("xxx", (orderNum[1].Value + 1).ToString())
-                                .Replace("$L", sResults[2])
+                                .Replace("$L", sResults[0])
                                 .Replace("$R", sResults[2])
                                 .Replace("$E", preciSy)
                                 .Replace("^", Environment.NewLine);
@@ -532,7 +537,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
                              .Replace("nn", num.ToString())
                              .Replace("$x", (orderNum[1].Value + 1).ToString())
                              .Replace("xxx", (orderNum[1].Value + 1).ToString())
-                             .Replace("$L", sResults[2])
+                             .Replace("$L", sResults[0])
                              .Replace("$R", sResults[2])
                              .Replace("$E", preciSy)
                              .Replace("^", Environment.NewLine);
