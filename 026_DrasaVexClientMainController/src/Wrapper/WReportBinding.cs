@@ -168,14 +168,14 @@ namespace DrasaVex.Client.Main.Controller.Wrapper
 
                     var gridControl = gb.GridView.GridControl;
 
-                    // Showing the result is queued on the grid's UI thread. The method returns
-                    // before the queued action runs and sets rez.
+                    // Showing the result is queued on the grid's UI thread. The cell was found,
+                    // so success is reported without waiting for the queued action.
                     gridControl.BeginInvoke(new System.Action(
                         () =>
                         {
                             gb.ShowSearchResult(fs);
-                            rez = true;
                         }));
+                    rez = true;
                     return rez;
                 }
 
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Controller.Wrapper
                 this.SetColorCell(item);
             }
 
-            _reportBinding.ErrCell = cellStd;
+            _reportBinding.ErrCell = new List<string>(cellStd);
         }
 
         /// <summary>
@@ -233,8 +233,8 @@ namespace DrasaVex.Client.Main.Controller.Wrapper
                 this.SetColorCell(item, true);
             }
 
-            // Clear empties the list instance that CellPaint stored, which is the caller's own
-            // list.
+            // Clear empties the list instance that CellPaint stored, which is a copy of the
+            // caller's list.
             _reportBinding.ErrCell.Clear();
         }
 
@@ -248,7 +248,8 @@ namespace DrasaVex.Client.Main.Controller.Wrapper
             var cell = key0;
 
             var partForPhone =
-                ((B2Report)_reportBinding.B2Control).Parts.FirstOrDefault();
+                ((B2Report)_reportBinding.B2Control).Parts.FirstOrDefault(
+                    p => p.KeyTemplate == CellKey.GetTemplateCode(key0));
             if (partForPhone is { Turn: 1 })
             {
                 cell = CellKey.SwapKeyDyn(key0);
