@@ -19,6 +19,7 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WAccStream
         /// Set on each fetch and used only to run the query below. It is not a registered property,
         /// so it is not part of the object's managed field state.
         /// </summary>
+        [NonSerialized]
         private OleDbConnection _conn;
 
         /// <summary>

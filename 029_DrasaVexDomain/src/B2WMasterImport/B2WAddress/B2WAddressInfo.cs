@@ -167,6 +167,7 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WAddress
             get { return GetProperty(NonStructProperty); }
         }
 
+        [NonSerialized]
         private OleDbConnection _conn;
 
         #region Фабрика объекта

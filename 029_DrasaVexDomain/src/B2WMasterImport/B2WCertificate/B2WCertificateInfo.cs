@@ -20,6 +20,7 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WCertificate
         /// Not owned: this is the shared connection from B2WConnection, so it must not be closed
         /// here.
         /// </summary>
+        [NonSerialized]
         OleDbConnection _conn;
 
 		#endregion

@@ -15,6 +15,7 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WContoraSearch
     {
         public static B2WContoraSearchInfo GetB2WContoraInfo(int idB2W, Guid idB2N, string contoraCode) => Csla.DataPortal.Fetch<B2WContoraSearchInfo>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode));
 
+        [NonSerialized]
         private OleDbConnection _conn;
 
         #region Properties

@@ -13,6 +13,7 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WLegalPerson
     {
         public static B2WLegalPersonInfo GetB2WLegalPersonInfo(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WLegalPersonInfo>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
 
+        [NonSerialized]
         OleDbConnection _conn;
 
         #region Properties

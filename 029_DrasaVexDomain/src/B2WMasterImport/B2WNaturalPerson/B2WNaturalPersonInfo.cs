@@ -22,6 +22,7 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WNaturalPerson
         /// <summary>
         /// Holds the connection obtained in DataPortal_Fetch. It stays null if the fetch never ran.
         /// </summary>
+        [NonSerialized]
         private System.Data.OleDb.OleDbConnection _conn = null;
 
         /// <summary>

@@ -16,6 +16,7 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WNavigatorTree
     {
         public static B2WNavigationTreeItemEditList GetB2WNavigationTreeItemEditList(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WNavigationTreeItemEditList>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
 
+        [NonSerialized]
         private OleDbConnection _conn;
         B2WUniversalCriteria _criteria;
 

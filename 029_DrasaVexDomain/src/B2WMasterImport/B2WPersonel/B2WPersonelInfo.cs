@@ -15,6 +15,7 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WPersonel
     {
         public static B2WPersonelInfo GetB2WPersonelInfo(int idB2W, Guid idB2N, string contoraCode, int contoraType, bool isMerge) => Csla.DataPortal.Fetch<B2WPersonelInfo>(new DrasaVex.Domain.B2WMasterImport.Criteria.B2WUniversalCriteria(idB2W, idB2N, contoraCode, contoraType, isMerge));
 
+        [NonSerialized]
         private OleDbConnection _conn;
 
         #region Properties
