@@ -39,8 +39,9 @@ namespace DrasaVex.Domain.CrsDocument.Command
             // than 20 characters throw here or below, and keys whose prefix is not in
             // CrsList.AllCells2 are dropped.
             listValues = listValues.Where(lv => CrsList.AllCells2.Contains(lv.Key.Substring(0, 12))).ToDictionary(k => k.Key, v => v.Value);
-            // Min throws if no key survives the filter, so an empty or fully filtered input fails
-            // before any server call.
+            // If no key survives the filter there is nothing to import, so no server call is made.
+            if (listValues.Count == 0)
+                return true;
             int min = listValues.Select(l => l.Key.Substring(12, 8)).Min(m => Convert.ToInt32(m));
             int max = listValues.Select(l => l.Key.Substring(12, 8)).Max(m => Convert.ToInt32(m));
 
