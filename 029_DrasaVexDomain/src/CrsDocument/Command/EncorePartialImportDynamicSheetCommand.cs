@@ -119,11 +119,12 @@ namespace DrasaVex.Domain.CrsDocument.Command
             //если удастся добиться уменьшения объема передаваемых данных, можно увеличить этот параметр для ускорения импорта
             listValues = listValues.Where(lv => CrsList.AllCells.Contains(lv.Key.Substring(0, 12))).
                 ToDictionary(k => k.Key, v => v.Value);
+            // If no key survives the filter there is nothing to import, so no server call is made.
+            if (listValues.Count == 0)
+                return true;
             // Characters 12 to 19 of each key hold the sheet number as eight digits; characters 0
             // to 11 are the cell code that was checked against CrsList.AllCells. A key shorter
-            // than 20 characters, or with non-digits there, throws here. If no key survives the
-            // filter, Min throws on the empty sequence, so an import with no known cells fails
-            // before anything is sent.
+            // than 20 characters, or with non-digits there, throws here.
             var startSheet = listValues.Select(l => l.Key.Substring(12, 8)).Select(m => Convert.ToInt32(m)).Min();
             var endSheet = listValues.Select(l => l.Key.Substring(12, 8)).Select(m => Convert.ToInt32(m)).Max();
             var begSh = startSheet;
@@ -149,7 +150,7 @@ namespace DrasaVex.Domain.CrsDocument.Command
                 result.AfterServer();
                 begSh = endSh + 1;
                 endSh += oneQuerySize;
-            } while (begSh < endSheet);
+            } while (begSh <= endSheet);
             // The result is true whenever every batch returns without throwing; the server's
             // Result property is never read.
             return true;
