@@ -46,7 +46,9 @@ namespace DrasaVex.Domain.CrsDocument.Command
             // CrsList.AllCells, and the next 8 hold a row number. A shorter key makes Substring
             // throw.
             listValues = listValues.Where(lv => CrsList.AllCells.Contains(lv.Key.Substring(0, 12))).ToDictionary(k=>k.Key, v=>v.Value);
-            // If the filter leaves the dictionary empty, Min throws InvalidOperationException. A
+            if (listValues.Count == 0)
+                return true;
+            // If the filter leaves the dictionary empty, nothing is imported. A
             // row part that is not numeric makes Convert.ToInt32 throw.
             var min = listValues.Select(l => l.Key.Substring(12, 8)).Min(m => Convert.ToInt32(m));
             var max = listValues.Select(l => l.Key.Substring(12, 8)).Max(m => Convert.ToInt32(m));

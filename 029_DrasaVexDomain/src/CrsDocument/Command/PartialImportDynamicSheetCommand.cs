@@ -64,8 +64,9 @@ namespace DrasaVex.Domain.CrsDocument.Command
             // CrsList.AllCells, and characters 12 to 19 hold the row number. Shorter keys throw
             // from Substring, and non-numeric row parts throw from Convert.ToInt32.
             listValues = listValues.Where(lv => CrsList.AllCells.Contains(lv.Key.Substring(0, 12))).ToDictionary(k => k.Key, v => v.Value);
-            // Min and Max throw on an empty sequence, so if no key passes the filter above, the
-            // call fails here before anything is sent.
+            // If no key passes the filter above, there is nothing to import and nothing is sent.
+            if (listValues.Count == 0)
+                return true;
             int beg = listValues.Select(l => l.Key.Substring(12, 8)).Min(m => Convert.ToInt32(m));
             int end = listValues.Select(l => l.Key.Substring(12, 8)).Max(m => Convert.ToInt32(m));
             #endregion
