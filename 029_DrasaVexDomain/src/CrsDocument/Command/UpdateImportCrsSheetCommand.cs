@@ -63,9 +63,13 @@ namespace DrasaVex.Domain.CrsDocument.Command
             listValues = listValues
                 .Where(lv => !CrsList.NotSyncCells.Contains(lv.Key.Substring(0, 12)))
                 .ToDictionary(k => k.Key, v => v.Value);
+            if (listValues.Count == 0)
+            {
+                return true;
+            }
 
             // Characters 12 to 19 of the key hold the row number and must parse as an integer. If
-            // every cell was filtered out, Min throws on the empty sequence.
+            // every cell was filtered out, nothing is sent.
             int begMin = listValues.Select(l => l.Key.Substring(12, 8)).Select(m => Convert.ToInt32(m)).Min();
             int begMax = listValues.Select(l => l.Key.Substring(12, 8)).Select(m => Convert.ToInt32(m)).Max();
 
