@@ -38,10 +38,10 @@ namespace DrasaVex.Domain.CslaValidationRules
         protected override void Execute(RuleContext context)
         {
             string inn = (string)ReadProperty(context.Target, PrimaryProperty);
-            InnValidatorResult maskResult = InnMaskValidate(inn, _isLegalPerson);
             // With emptyInnAllow set, a null or empty value skips both the mask error and the
             // checksum.
             if (_emptyInnAllow && string.IsNullOrEmpty(inn)) return;
+            InnValidatorResult maskResult = InnMaskValidate(inn, _isLegalPerson);
             if (!maskResult.IsValid)
             {
                 context.AddErrorResult(maskResult.ErrorMessage);
@@ -136,8 +136,8 @@ namespace DrasaVex.Domain.CslaValidationRules
         public InnValidatorResult InnMaskValidate(string inn, bool isLegalPerson)
         {
             var regInn = isLegalPerson
-                             ? new Regex(@"\d{10}")
-                             : new Regex(@"\d{12}");
+                             ? new Regex(@"^[0-9]{10}\z")
+                             : new Regex(@"^[0-9]{12}\z");
             bool valid = regInn.IsMatch(inn);
             if (!valid)
             {
