@@ -23,14 +23,14 @@ namespace DrasaVex.Domain.CslaValidationRules
 
 
         /// <summary>
-        /// Values count as equal here when their hash codes are the same.
+        /// Values count as equal here when Object.Equals reports them as equal.
         /// </summary>
         protected override void Execute(RuleContext context)
         {
             T value = (T)ReadProperty(context.Target, PrimaryProperty);
 
             // if the two values are equal, add an error result...
-            if (value.GetHashCode() == _sample.GetHashCode())
+            if (object.Equals(value, _sample))
                 context.AddErrorResult(string.Format("Значение \"{0}\" не должно быть равно {1}", PrimaryProperty.FriendlyName, _sample.ToString()));
         }
     }
