@@ -97,43 +97,52 @@ namespace DrasaVex.Domain.Dicts
         private IdType fLastID = default(IdType);
         private TItem fLastItem = default(TItem); 
         private bool fIsLastSaved;
+        private static readonly object fSync = new object();
         
         protected TItem IntGetItem(IdType aID) 
         {
-            if (fIsLastSaved) 
+            lock (fSync)
             {
-                var xme = fMe;
-                if (xme.IdsEqual(ref fLastID, ref aID)) 
+                if (fIsLastSaved) 
                 {
-                    return fLastItem;
+                    var xme = fMe;
+                    if (xme.IdsEqual(ref fLastID, ref aID)) 
+                    {
+                        return fLastItem;
+                    }
                 }
             }
             var xresult = default(TItem);
 
             var xme2 = fMe;
             bool xkechable = xme2.IsCacheable();
-            if (xkechable && Cache().TryGetValue(aID, out xresult))
+            lock (fSync)
             {
-                fLastID = aID;
-                fLastItem = xresult;
-                fIsLastSaved = true;
-                return xresult;
+                if (xkechable && Cache().TryGetValue(aID, out xresult))
+                {
+                    fLastID = aID;
+                    fLastItem = xresult;
+                    fIsLastSaved = true;
+                    return xresult;
+                }
             }
 
             var xme3 = fMe;
             // A null fetch is replaced by the shared default item. That default is cached as well,
             // so a missing id is not fetched again.
             xresult = xme3.FetchItem(aID);
-            if (xresult == null) 
+            lock (fSync)
             {
-                xresult = DefaultItem();
+                if (xresult == null) 
+                {
+                    xresult = DefaultItem();
+                }
+                // Another thread may have stored this id meanwhile; the indexer replaces that entry.
+                if (xkechable) Cache()[aID] = xresult;
+                fLastID = aID; 
+                fLastItem = xresult; 
+                fIsLastSaved = true;
             }
-            // Add would throw on a duplicate key, but this point is reached only after TryGetValue
-            // has missed for this id.
-            if (xkechable) Cache().Add(aID, xresult);
-            fLastID = aID; 
-            fLastItem = xresult; 
-            fIsLastSaved = true;
             return xresult;
         }
     }
