@@ -107,8 +107,8 @@ namespace DrasaVex.Domain.Document.Command
             if (!CanExecuteCommand())
                 throw new Exception();
             // Every '#' is removed and the rest is split on ';'. For example, "#FORDOC#;-1;2"
-            // gives ["FORDOC", "-1", "2"]. FORDOC and CELLPREV read index 2 without a length
-            // check, so they need at least three fields.
+            // gives ["FORDOC", "-1", "2"]. FORDOC and CELLPREV read index 2 only when it is
+            // present, so the third field is optional for them.
             var contextInfo = context.Replace("#", "").Split(new[] { ';' });
             // An empty or blank keyword returns false with result null, and the server is not
             // called.
@@ -137,9 +137,9 @@ namespace DrasaVex.Domain.Document.Command
                         typePeriod = tagType;
                 }
 
-                if (!String.IsNullOrEmpty(contextInfo[2]))
+                if (contextInfo.Length > 2 && !String.IsNullOrEmpty(contextInfo[2]))
                 {
-                    // An empty third field leaves offSetYear null.
+                    // An empty or missing third field leaves offSetYear null.
                     offSetYear = Convert.ToInt16(contextInfo[2]);
                 }
             }
@@ -193,7 +193,7 @@ namespace DrasaVex.Domain.Document.Command
                 else
                     typePeriod = tagType;
 
-                if (!String.IsNullOrEmpty(contextInfo[2]))
+                if (contextInfo.Length > 2 && !String.IsNullOrEmpty(contextInfo[2]))
                 {
                     offSetYear = Convert.ToInt16(contextInfo[2]);
                 }
