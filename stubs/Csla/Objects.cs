@@ -139,6 +139,9 @@ namespace Csla.Core
 
         protected virtual void DataPortal_Create() => BusinessRules.CheckRules();
         protected virtual void Child_Create() => BusinessRules.CheckRules();
+        protected virtual void OnDeserialized(System.Runtime.Serialization.StreamingContext context) { }
+        [System.Runtime.Serialization.OnDeserialized]
+        private void OnDeserializedHandler(System.Runtime.Serialization.StreamingContext context) => OnDeserialized(context);
 
         public void BeginEdit()
         {

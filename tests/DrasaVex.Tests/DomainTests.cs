@@ -7,6 +7,7 @@ using Csla.Rules;
 using Csla.Server;
 using DrasaVex.Domain.B2WMasterImport.B2WConnection;
 using DrasaVex.Domain.BigData;
+using DrasaVex.Domain.DocumentLight.Edit;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PrivatePerson.Edit;
 using DrasaVex.Domain.ReportStream.Edit;
@@ -40,6 +41,17 @@ namespace DrasaVex.Tests
 
             p.LastName = "Иванов2";
             Assert.Contains(p.GetBrokenRules(), r => r.Property == "LastName" && r.Severity == RuleSeverity.Warning);
+        }
+
+        [Fact]
+        public void ClearingASignatureFlagClearsItsErrorOnEveryDocument()
+        {
+            new DocumentLightEdit().CheckBusinessRules();             // the type's rules come with the first object
+            var d = new DocumentLightEdit { IsEnvoySign = true };
+            d.CheckBusinessRules();
+            Assert.Contains(d.GetBrokenRules(), r => r.Property == "EnvoySignId");
+            d.IsEnvoySign = false;
+            Assert.DoesNotContain(d.GetBrokenRules(), r => r.Property == "EnvoySignId");   // it stayed on all but the first
         }
 
         [Fact]

@@ -530,8 +530,18 @@ namespace DrasaVex.Domain.DocumentLight.Edit
             BusinessRules.AddRule(new SignatureRequiredRule(DocumentLightEdit.AccGeneralSignIdProperty, DocumentLightEdit.IsAccGeneralSignProperty, null));
             BusinessRules.AddRule(new SignatureRequiredRule(DocumentLightEdit.ExecutorSignIdProperty, DocumentLightEdit.IsExecutorSignProperty, null));
 
+        }
+
+        public DocumentLightEdit()
+        {
             // The object subscribes to its own PropertyChanged so that the handler below runs
             // after each property change has been applied.
+            PropertyChanged += OnPropertyChangedHandler;
+        }
+
+        protected override void OnDeserialized(System.Runtime.Serialization.StreamingContext context)
+        {
+            base.OnDeserialized(context);
             PropertyChanged += OnPropertyChangedHandler;
         }
 
