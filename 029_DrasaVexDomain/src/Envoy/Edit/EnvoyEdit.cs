@@ -52,7 +52,7 @@ namespace DrasaVex.Domain.Envoy.Edit
 		/// This is a child SubjectEdit object, and it is held in the same property store as the
 		/// plain values.
 		/// </summary>
-		public static readonly PropertyInfo<SubjectEdit> SubjectProperty = RegisterProperty(c => c.Subject);
+		public static readonly PropertyInfo<SubjectEdit> SubjectProperty = RegisterProperty<SubjectEdit>(c => c.Subject);
 		public SubjectEdit Subject
 		{
 			get { return GetProperty(SubjectProperty); }
