@@ -6,6 +6,7 @@ namespace DrasaVex.Domain.NavigationTreeItem.Criteria
     /// <summary>
     /// A wrapper for mandatory criteria arguments. 
     /// </summary>
+    [Serializable]
     public sealed class RefreshReportStreamRecursiveCriteria : CriteriaBase<RefreshReportStreamRecursiveCriteria>
     {
         #region Properties
@@ -20,8 +21,7 @@ namespace DrasaVex.Domain.NavigationTreeItem.Criteria
         /// </summary>
         public Guid ReportStreamIdName
         {
-            // This class has no [Serializable] attribute, unlike its siblings, so it holds only
-            // this one id.
+            // This class holds only this one id.
             get { return ReadProperty(ReportStreamIdNameProperty); }
         }
 
