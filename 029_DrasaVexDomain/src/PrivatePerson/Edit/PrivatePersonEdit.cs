@@ -177,10 +177,9 @@ namespace DrasaVex.Domain.PrivatePerson.Edit
             BusinessRules.AddRule(new Csla.Rules.CommonRules.Required(LastNameProperty, "Необходимо указать хотя бы фамилию."));
             BusinessRules.AddRule(new ContainsDigitRule(LastNameProperty));
             BusinessRules.AddRule(new InnRule(InnProperty, false, true));
-            // The empty-string branch lets a blank insurance number pass. The second branch has no
-            // anchors, so any value that contains the pattern somewhere, such as "x123-456-789
-            // 01y", also matches.
-            BusinessRules.AddRule(new Csla.Rules.CommonRules.RegExMatch(SnilsProperty, @"^$|\d{3}-\d{3}-\d{3} \d{2}", "Неверный формат СНИЛС"));
+            // The empty-string branch lets a blank insurance number pass. The second branch is
+            // anchored, so the whole value must match the pattern.
+            BusinessRules.AddRule(new Csla.Rules.CommonRules.RegExMatch(SnilsProperty, @"^$|^\d{3}-\d{3}-\d{3} \d{2}$", "Неверный формат СНИЛС"));
         }
 
 
