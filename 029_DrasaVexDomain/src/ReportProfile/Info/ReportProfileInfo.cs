@@ -4,9 +4,10 @@ using Csla;
 namespace DrasaVex.Domain.ReportProfile.Info
 {
     /// <summary>
-    /// Unlike the other info types here, this class carries neither [Serializable] nor an
-    /// ObjectFactory attribute, yet the list that holds it is fetched through the data portal.
+    /// Unlike the other info types here, this class carries no ObjectFactory attribute,
+    /// yet the list that holds it is fetched through the data portal.
     /// </summary>
+    [Serializable]
     public class ReportProfileInfo : ReadOnlyBase<ReportProfileInfo>
     {
         public static readonly PropertyInfo<Guid> IdProperty = RegisterProperty<Guid>(c => c.Id);
