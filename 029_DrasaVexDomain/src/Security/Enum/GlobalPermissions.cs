@@ -20,7 +20,7 @@ namespace DrasaVex.Domain.Security.Enum
         SearchTaxPayer = ReceiveFromComm,
         Manage = ImportFromFns30,
         ViewPayerVersion = ReadEventLog,
-        All = 0xF,
+        All = 0x1F,
         Supervisors = SpecOps,
         // names the desktop client (020) uses
         B2N_KE_GET_NEW = ReceiveFromComm,
