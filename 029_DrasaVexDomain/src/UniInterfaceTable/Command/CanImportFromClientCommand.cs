@@ -144,11 +144,6 @@ namespace DrasaVex.Domain.UniInterfaceTable.Command
             LoadProperty(CorrectionNoProperty, corrno);
         }
 
-        /// <summary>
-        /// Template goes through Convert.ToInt16 before widening to int, so a value outside the
-        /// Int16 range throws OverflowException even though the property holds an Int32. For
-        /// example, 40000 fails here, while 7 is stored as 7.
-        /// </summary>
         public CanImportFromClientCommand(Criteria.UniInterfaceTableCriteria criteria)
         {
             LoadProperty(InnProperty, criteria.Inn);
@@ -157,7 +152,7 @@ namespace DrasaVex.Domain.UniInterfaceTable.Command
             LoadProperty(PeriodNoProperty, criteria.PeriodNo);
             LoadProperty(PeriodYearProperty, criteria.PeriodYear);
             LoadProperty(CorrectionNoProperty, criteria.CorrectionNo);
-            LoadProperty(TemplateProperty, (int)Convert.ToInt16(criteria.Template));
+            LoadProperty(TemplateProperty, Convert.ToInt32(criteria.Template));
         }
 
         #endregion

@@ -139,7 +139,7 @@ namespace DrasaVex.Domain.UniInterfaceTable.Command
             LoadProperty(PeriodYearProperty, criteria.PeriodYear);
             LoadProperty(CorrectionNoProperty, criteria.CorrectionNo);
 
-            LoadProperty(TemplateProperty, Convert.ToInt16(criteria.Template));
+            LoadProperty(TemplateProperty, Convert.ToInt32(criteria.Template));
         }
 
         #endregion
