@@ -123,10 +123,10 @@ namespace DrasaVex.Domain.Util
             }
             else if (beginDate.Month == endDate.Month - 5)
             {
-                // Half-year by its end month: July–December gives 18 + 12/6 = 20. The dictionary
+                // Half-year by its end month: July–December gives 16 + 12/6 = 18. The dictionary
                 // has no key 17–20, so the lookup at 426 throws for half-years, including
                 // "Others".
-                periodType = 18 + endDate.Month / 6;
+                periodType = 16 + endDate.Month / 6;
             }
             else return "";
 
