@@ -164,7 +164,7 @@ namespace DrasaVex.Domain.Util {
         static public string ConvertCellNumber(string keyB2W, string cell = null, int numsheet = -1, int numrow = -1)
         {
             // Leading and trailing '#' characters are removed before the template is built. The
-            // sheet and row numbers read from keyB2W later do not strip them.
+            // sheet and row numbers read from keyB2W later strip them as well.
             var stringBuilder = new StringBuilder(GetTemplate(keyB2W.Trim('#')), _keyLength);
             // When a cell is given, its sheet and row numbers take priority, and numsheet and
             // numrow are ignored.
@@ -177,11 +177,11 @@ namespace DrasaVex.Domain.Util {
                 if (numsheet != -1)
                     stringBuilder.Append(numsheet.ToString().PadLeft(_keyLengthDynamicShet, '0'));
                 else
-                    stringBuilder.Append(GetSheet_W(keyB2W, true));
+                    stringBuilder.Append(GetSheet_W(keyB2W.Trim('#'), true));
                 if (numrow != -1)
                     stringBuilder.Append(numrow.ToString().PadLeft(_keyLengthDynamicRow, '0'));
                 else
-                    stringBuilder.Append(GetRow_W(keyB2W, true));
+                    stringBuilder.Append(GetRow_W(keyB2W.Trim('#'), true));
             }
             return stringBuilder.ToString();
         }
@@ -200,7 +200,7 @@ namespace DrasaVex.Domain.Util {
             // positions 2-3 become "00".
             var stringBuilder = new StringBuilder(GetTemplate(keyB2W.Trim('#')), _keyLength);
             if (numsheet < 0)
-                stringBuilder.Append(keyB2W.Substring(2, 2).PadLeft(_keyLengthDynamicShet, '0'));
+                stringBuilder.Append(keyB2W.Trim('#').Substring(2, 2).PadLeft(_keyLengthDynamicShet, '0'));
             else
                 stringBuilder.Append(numsheet.ToString().PadLeft(_keyLengthDynamicShet, '0'));
             var stringSheet = stringBuilder.ToString();
@@ -209,7 +209,7 @@ namespace DrasaVex.Domain.Util {
             // again here.
             stringBuilder.Append(stringSheet.Substring(0, 2)).Append("00").Append(stringSheet.Substring(4));
             if (numrow < 0)
-                stringBuilder.Append(keyB2W.Substring(7, 3).PadLeft(_keyLengthDynamicRow, '0'));
+                stringBuilder.Append(keyB2W.Trim('#').Substring(7, 3).PadLeft(_keyLengthDynamicRow, '0'));
             else
                 stringBuilder.Append(numrow.ToString().PadLeft(_keyLengthDynamicRow, '0'));
             stringSheet = stringBuilder.ToString();
