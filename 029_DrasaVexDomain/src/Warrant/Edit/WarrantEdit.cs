@@ -120,19 +120,17 @@ namespace DrasaVex.Domain.Warrant.Edit
         public Guid? RepresentLegalId
         {
             get { return GetProperty(RepresentLegalIdProperty); }
-            // LoadProperty skips business rules and authorization and does not mark the object
-            // dirty. Changing only this value leaves IsDirty unchanged, so a save may do nothing
-            // for it.
-            set { LoadProperty(RepresentLegalIdProperty, value); }
+            // SetProperty runs business rules and authorization and marks the object dirty, so
+            // changing only this value is still saved.
+            set { SetProperty(RepresentLegalIdProperty, value); }
         }
 
         public static readonly PropertyInfo<Guid?> RepresentPrivateIdProperty = RegisterProperty(c => c.RepresentPrivateId);
         public Guid? RepresentPrivateId
         {
             get { return GetProperty(RepresentPrivateIdProperty); }
-            // Same as RepresentLegalId: LoadProperty does not mark the object dirty and runs no
-            // rules.
-            set { LoadProperty(RepresentPrivateIdProperty, value); }
+            // Same as RepresentLegalId: SetProperty marks the object dirty and runs the rules.
+            set { SetProperty(RepresentPrivateIdProperty, value); }
         }
 
         public static readonly PropertyInfo<Guid?> PrincipalLegalIdProperty = RegisterProperty(c => c.PrincipalLegalId);
