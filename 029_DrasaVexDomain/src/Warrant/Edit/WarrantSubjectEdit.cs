@@ -83,7 +83,7 @@ namespace DrasaVex.Domain.Warrant.Edit
         /// <summary>
         /// Идентификатор адреса
         /// </summary>
-		public static readonly PropertyInfo<System.Guid> AddressIdProperty = RegisterProperty<System.Guid>(c => c.AddressId);
+		public static readonly PropertyInfo<System.Guid?> AddressIdProperty = RegisterProperty<System.Guid?>(c => c.AddressId);
 		/// <summary>
 		/// Nullable, so an empty value means no address is linked. The full address is held
 		/// separately in the Address child object.
