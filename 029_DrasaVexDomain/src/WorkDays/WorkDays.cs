@@ -154,14 +154,14 @@ namespace DrasaVex.Domain.WorkDays
         /// <returns> Day. </returns>
         public static DateTime GetNextWorkDay(DateTime day)
         {
-            // The time of day is kept, and List.Contains compares the full DateTime, so a value
-            // with a nonzero time never matches the midnight entries in either list.
+            // The time of day is kept in the result, and the lookups compare only the date part
+            // against the midnight entries in both lists.
             DayOfWeek dow = day.DayOfWeek;
 
             // Working Saturdays are checked first so that a transferred working day is returned as
             // is, before the weekend rule would skip it. For example, 02.11.2024 is a Saturday but
             // is returned unchanged.
-            if (Workdays.Contains(day))
+            if (Workdays.Contains(day.Date))
             {
                 return day;
             }
@@ -180,7 +180,7 @@ namespace DrasaVex.Domain.WorkDays
             // A weekday holiday moves forward by one day and is checked again, so a holiday that
             // runs into a weekend also skips the weekend. For example, 31.12.2024 gives
             // 09.01.2025.
-            return (Holidays.Contains(day)) ? GetNextWorkDay(day.AddDays(1)) : day;
+            return (Holidays.Contains(day.Date)) ? GetNextWorkDay(day.AddDays(1)) : day;
         }
 
         /// <summary>
