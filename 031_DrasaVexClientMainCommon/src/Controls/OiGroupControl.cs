@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 
         // Shifts the text by half of the spare caption height, e.g. caption 30, margins 4+4, text
         // 14 gives (30-22)/2 = 4 px; a taller text gives a negative offset.
-        textBounds.Y -= topOffset;
+        textBounds.Y += topOffset;
 
 
         // The size is recalculated after the base layout so that the wrapped multi-line size
