@@ -56,6 +56,8 @@ namespace DrasaVex.Client.Main.Common.Controls
       : base()
     {
       InitializeComponent();
+
+      RefreshContent();
     }
 
 		protected override void Dispose(bool disposing)
