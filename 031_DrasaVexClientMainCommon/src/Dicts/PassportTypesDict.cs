@@ -142,8 +142,8 @@ namespace DrasaVex.Client.Main.Common.Dicts
 
         static void EnsureDictLoaded()
         {
-            // Only fAllItems is checked. LoadDict assigns it first, so a throw while the maps are
-            // being built leaves them null while later calls skip loading. There is no locking.
+            // Only fAllItems is checked. LoadDict assigns it last, after the maps are built.
+            // There is no locking.
             if (fAllItems == null)
                 LoadDict();
         }
@@ -152,20 +152,23 @@ namespace DrasaVex.Client.Main.Common.Dicts
         {
             // Only group 3 of certificate types is cached, and the list is loaded once for the
             // lifetime of the process.
-            fAllItems = CertificateTypeInfoList.GetRecordsByGroup(3);
-            fAllItems_ByID = new Dictionary<int, CertificateTypeInfo>();
+            var xItems = CertificateTypeInfoList.GetRecordsByGroup(3);
+            var xByID = new Dictionary<int, CertificateTypeInfo>();
 
             // Code lookups ignore case under invariant culture, so "ab" and "AB" resolve to the
             // same item.
-            fAllItems_ByCode = new Dictionary<string, CertificateTypeInfo>(StringComparer.InvariantCultureIgnoreCase);
+            var xByCode = new Dictionary<string, CertificateTypeInfo>(StringComparer.InvariantCultureIgnoreCase);
 
-            foreach (var xItem in fAllItems)
+            foreach (var xItem in xItems)
             {
-                CoreLib.Stuff.Enrich(fAllItems_ByID, xItem.Id, xItem);
+                CoreLib.Stuff.Enrich(xByID, xItem.Id, xItem);
                 // Items with an empty code are reachable only by ID.
                 if (CoreLib.Stuff.NotNullOrEmpty(xItem.Code))
-                    CoreLib.Stuff.Enrich(fAllItems_ByCode, xItem.Code, xItem);
+                    CoreLib.Stuff.Enrich(xByCode, xItem.Code, xItem);
             }
+            fAllItems_ByID = xByID;
+            fAllItems_ByCode = xByCode;
+            fAllItems = xItems;
         }
     }
 }

@@ -465,9 +465,10 @@ namespace DrasaVex.Client.Main.Common.Dicts
             // The shared sentinel is returned for misses in place of null. Callers that mutate it
             // would change it for every later miss.
             fEmptyPeriod = new CachedPeriod { IsEmpty = true };
-            fPeriods_ByID = ReadPeriodsFromDb();
-            fPeriods_ByYearMonth = IndexPeriodsMyYearAndMonth(fPeriods_ByID.Values);
-            fGlobalOtherPeriod = FindGlobalOtherPeriod(fPeriods_ByID.Values);
+            var xPeriods_ByID = ReadPeriodsFromDb();
+            fPeriods_ByYearMonth = IndexPeriodsMyYearAndMonth(xPeriods_ByID.Values);
+            fGlobalOtherPeriod = FindGlobalOtherPeriod(xPeriods_ByID.Values);
+            fPeriods_ByID = xPeriods_ByID;
         }
 
         static void EnsurePopulated()

@@ -17,8 +17,8 @@ namespace DrasaVex.Client.Main.Common.Dicts
 	{
 		#region private fields
 		/// <summary>
-		/// fAllItems doubles as the "loaded" flag, so it must be assigned before the index
-		/// dictionaries are rebuilt from it.
+		/// fAllItems doubles as the "loaded" flag, so it must be assigned only after the index
+		/// dictionaries are built from it.
 		/// </summary>
 		private static RegionInfoList fAllItems;
         private static Dictionary<int, RegionInfo> fAllItems_ByID;
@@ -104,19 +104,22 @@ namespace DrasaVex.Client.Main.Common.Dicts
 		/// </summary>
 		private static void LoadDict()
 		{
-			fAllItems = RegionInfoList.GetAllRegions();
+			var items = RegionInfoList.GetAllRegions();
 
-            fAllItems_ByID = new Dictionary<int, RegionInfo>();
+            var byId = new Dictionary<int, RegionInfo>();
             // Code lookups ignore case, so "ab" and "AB" find the same region.
-            fAllItems_ByCode = new Dictionary<string, RegionInfo>(StringComparer.InvariantCultureIgnoreCase);
-            foreach( RegionInfo item in fAllItems )
+            var byCode = new Dictionary<string, RegionInfo>(StringComparer.InvariantCultureIgnoreCase);
+            foreach( RegionInfo item in items )
 			{
-				 fAllItems_ByID.Enrich( item.Id, item);
+				 byId.Enrich( item.Id, item);
 				// Regions without a code are still reachable by ID but are left out of the code
 				// index.
 				if( item.Code.NotNullOrEmpty() )
-					 fAllItems_ByCode.Enrich( item.Code, item);
+					 byCode.Enrich( item.Code, item);
             }
+            fAllItems_ByID = byId;
+            fAllItems_ByCode = byCode;
+            fAllItems = items;
 		}
 		#endregion private methods
 	}

@@ -137,12 +137,11 @@ namespace DrasaVex.Client.Main.Common.Dicts
 				// each TemplTypeID against the type dictionary.
 				TemplTypesDict.EnsureDictsLoaded();
 
-				// fDict is assigned before types are filled and the form-number index is built, so
-				// if a later step throws, the dictionary counts as loaded and fDict_ByFormNum can
-				// remain null.
-				fDict = ReadTemplatesFromDb();
-				FillTemplTypesInTemplates( fDict.Values );
-				IndexByFormNum();
+				// fDict is assigned only after types are filled and the form-number index is built.
+				var xDict = ReadTemplatesFromDb();
+				FillTemplTypesInTemplates( xDict.Values );
+				IndexByFormNum( xDict );
+				fDict = xDict;
 			}
 		}
 
@@ -204,15 +203,16 @@ namespace DrasaVex.Client.Main.Common.Dicts
 			}
 		}
 
-		private static void IndexByFormNum()
+		private static void IndexByFormNum( Dictionary<Guid, TTemplate> aDict )
 		{
-			fDict_ByFormNum = new Dictionary<int, TTemplate>();
-			foreach ( var item in fDict.Values )
+			var xByFormNum = new Dictionary<int, TTemplate>();
+			foreach ( var item in aDict.Values )
 			{
 				// Form number 0 means the template has no form number, so it is not indexed.
 				if ( item.DocFormNum != 0 )
-					fDict_ByFormNum.Enrich( item.DocFormNum, item );
+					xByFormNum.Enrich( item.DocFormNum, item );
 			}
+			fDict_ByFormNum = xByFormNum;
 		}
 		#endregion reading from DB
 		#endregion private methods
