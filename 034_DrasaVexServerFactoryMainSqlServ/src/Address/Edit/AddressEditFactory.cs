@@ -129,22 +129,22 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Address.Edit
                     cmd.CommandType = CommandType.StoredProcedure;
                     cmd.Transaction = ctx.Transaction;
                     cmd.Parameters.Add("@ID", SqlDbType.UniqueIdentifier).Value = obj.Id;
-                    cmd.Parameters.Add("@KLADR_CODE", SqlDbType.VarChar, 25).Value = obj.KladrCode;
+                    cmd.Parameters.Add("@KLADR_CODE", SqlDbType.VarChar, 25).Value = (object)obj.KladrCode ?? System.DBNull.Value;
                     // Nullable ids are sent as DBNull because a null parameter value would not be
                     // sent as SQL NULL.
                     cmd.Parameters.Add("@COUNTRY_ID", SqlDbType.Int).Value = obj.CountryId != null ? (int)obj.CountryId : (object)System.DBNull.Value;
                     // Sizes follow the procedure parameters; a longer zip code than 6 characters,
                     // or text over the stated lengths, is cut or rejected by SqlClient.
-                    cmd.Parameters.Add("@ZIP_CODE", SqlDbType.VarChar, 6).Value = obj.ZipCode;
+                    cmd.Parameters.Add("@ZIP_CODE", SqlDbType.VarChar, 6).Value = (object)obj.ZipCode ?? System.DBNull.Value;
                     cmd.Parameters.Add("@REGION_ID", SqlDbType.Int).Value = obj.RegionId != null ? (int)obj.RegionId : (object)System.DBNull.Value;
-                    cmd.Parameters.Add("@AREA", SqlDbType.VarChar, 50).Value = obj.Area;
-                    cmd.Parameters.Add("@CITY", SqlDbType.VarChar, 50).Value = obj.City;
-                    cmd.Parameters.Add("@LOCALITY", SqlDbType.VarChar, 50).Value = obj.Locality;
-                    cmd.Parameters.Add("@STREET", SqlDbType.VarChar, 50).Value = obj.Street;
-                    cmd.Parameters.Add("@BUILDING", SqlDbType.VarChar, 20).Value = obj.Building;
-                    cmd.Parameters.Add("@BLOCK", SqlDbType.VarChar, 20).Value = obj.Block;
-                    cmd.Parameters.Add("@APARTMENT", SqlDbType.VarChar, 20).Value = obj.Apartment;
-                    cmd.Parameters.Add("@NON_STRUCT", SqlDbType.VarChar, 255).Value = obj.NonStruct;
+                    cmd.Parameters.Add("@AREA", SqlDbType.VarChar, 50).Value = (object)obj.Area ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@CITY", SqlDbType.VarChar, 50).Value = (object)obj.City ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@LOCALITY", SqlDbType.VarChar, 50).Value = (object)obj.Locality ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@STREET", SqlDbType.VarChar, 50).Value = (object)obj.Street ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@BUILDING", SqlDbType.VarChar, 20).Value = (object)obj.Building ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@BLOCK", SqlDbType.VarChar, 20).Value = (object)obj.Block ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@APARTMENT", SqlDbType.VarChar, 20).Value = (object)obj.Apartment ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@NON_STRUCT", SqlDbType.VarChar, 255).Value = (object)obj.NonStruct ?? System.DBNull.Value;
 
                     cmd.ExecuteNonQuery();
                     ctx.Commit();
@@ -164,18 +164,18 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Address.Edit
                     if (obj.Id == Guid.Empty)
                         obj.Id = Guid.NewGuid();
                     cmd.Parameters.Add("@ID", SqlDbType.UniqueIdentifier).Value = obj.Id;
-                    cmd.Parameters.Add("@KLADR_CODE", SqlDbType.VarChar, 25).Value = obj.KladrCode;
+                    cmd.Parameters.Add("@KLADR_CODE", SqlDbType.VarChar, 25).Value = (object)obj.KladrCode ?? System.DBNull.Value;
                     cmd.Parameters.Add("@COUNTRY_ID", SqlDbType.Int).Value = obj.CountryId != null ? (int)obj.CountryId : (object)System.DBNull.Value;
-                    cmd.Parameters.Add("@ZIP_CODE", SqlDbType.VarChar, 6).Value = obj.ZipCode;
+                    cmd.Parameters.Add("@ZIP_CODE", SqlDbType.VarChar, 6).Value = (object)obj.ZipCode ?? System.DBNull.Value;
                     cmd.Parameters.Add("@REGION_ID", SqlDbType.Int).Value = obj.RegionId != null ? (int)obj.RegionId : (object)System.DBNull.Value;
-                    cmd.Parameters.Add("@AREA", SqlDbType.VarChar, 50).Value = obj.Area;
-                    cmd.Parameters.Add("@CITY", SqlDbType.VarChar, 50).Value = obj.City;
-                    cmd.Parameters.Add("@LOCALITY", SqlDbType.VarChar, 50).Value = obj.Locality;
-                    cmd.Parameters.Add("@STREET", SqlDbType.VarChar, 50).Value = obj.Street;
-                    cmd.Parameters.Add("@BUILDING", SqlDbType.VarChar, 20).Value = obj.Building;
-                    cmd.Parameters.Add("@BLOCK", SqlDbType.VarChar, 20).Value = obj.Block;
-                    cmd.Parameters.Add("@APARTMENT", SqlDbType.VarChar, 20).Value = obj.Apartment;
-                    cmd.Parameters.Add("@NON_STRUCT", SqlDbType.VarChar, 255).Value = obj.NonStruct;
+                    cmd.Parameters.Add("@AREA", SqlDbType.VarChar, 50).Value = (object)obj.Area ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@CITY", SqlDbType.VarChar, 50).Value = (object)obj.City ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@LOCALITY", SqlDbType.VarChar, 50).Value = (object)obj.Locality ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@STREET", SqlDbType.VarChar, 50).Value = (object)obj.Street ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@BUILDING", SqlDbType.VarChar, 20).Value = (object)obj.Building ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@BLOCK", SqlDbType.VarChar, 20).Value = (object)obj.Block ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@APARTMENT", SqlDbType.VarChar, 20).Value = (object)obj.Apartment ?? System.DBNull.Value;
+                    cmd.Parameters.Add("@NON_STRUCT", SqlDbType.VarChar, 255).Value = (object)obj.NonStruct ?? System.DBNull.Value;
 
                     cmd.ExecuteNonQuery();
                     ctx.Commit();
