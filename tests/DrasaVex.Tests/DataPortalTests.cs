@@ -7,6 +7,9 @@ using DrasaVex.Client.Desktop.Module.Interface;
 using DrasaVex.Client.Desktop.Module.Interface.LocalSettings;
 using DrasaVex.Core;
 using DrasaVex.Domain.App.AppSettings.Edit;
+using DrasaVex.Domain.BigData.Criteria;
+using DrasaVex.Domain.BigData.ExportList;
+using DrasaVex.Domain.BigData.Info;
 using DrasaVex.Domain.DocForm.Info;
 using DrasaVex.Domain.DocFormProfile.Info;
 using DrasaVex.Domain.Enums;
@@ -294,6 +297,29 @@ namespace DrasaVex.Tests
                     db.SaveChanges();
                 }
                 return list.Count + "|" + (list.Count == 1 && list[0].IsNew) + "|" + rows;
+            }
+
+            /// <summary>An export's fetch of given rows of a big-data part (ListLinearStructInoCriteria), more than 3000 of them with gaps: the rows it gives back.</summary>
+            public string LinearStructOfGappedRows()
+            {
+                var doc = Guid.NewGuid();
+                int[] rows;
+                string schema;
+                using (var db = new B2PgDbContext())
+                {
+                    schema = db.Database.SqlQuery<string>("select current_schema()").Single();
+                    db.Database.ExecuteSqlCommand("with p as (insert into b2n_big_data_part (code, document_id) values ('1', @p0) returning id), " +
+                        "r as (insert into b2n_big_data_row (part_id) select p.id from p, generate_series(1, 6001) returning id) " +
+                        "insert into b2n_big_data_cell (row_id, col_num, cell_value) select id, 1, 'x' from r", doc);
+                    rows = db.Database.SqlQuery<int>("select r.id from b2n_big_data_row r join b2n_big_data_part p on p.id = r.part_id where p.document_id = @p0 order by r.id", doc).ToArray();
+                }
+                var list = new DrasaVex.CoreLib.Data.OiDataList<B2ExportRow>();
+                list.AddRange(rows.Where((r, i) => i % 2 == 0).Select(r => new B2ExportRow { RowId = r }));
+                var got = DataPortal.Fetch<LinearStruct>(new ListLinearStructInoCriteria(doc, "1", list, schema)).Srows.Rows.Select(r => r.GetNuInt32("rowId")).Distinct().Count();
+                using (var db = new B2PgDbContext())
+                    db.Database.ExecuteSqlCommand("delete from b2n_big_data_cell where row_id in (select r.id from b2n_big_data_row r join b2n_big_data_part p on p.id = r.part_id where p.document_id = @p0); " +
+                        "delete from b2n_big_data_row where part_id in (select id from b2n_big_data_part where document_id = @p0); delete from b2n_big_data_part where document_id = @p0", doc);
+                return list.Count + "|" + got;
             }
 
             /// <summary>
@@ -635,6 +661,12 @@ namespace DrasaVex.Tests
         public void WarrantPlacesListGivesBackItsSavedPlaces()
         {
             Assert.Equal("1|False|1", d.Server.WarrantPlacesRoundTrip("74" + DateTime.Now.Ticks % 100000000));
+        }
+
+        [Fact]
+        public void AnExportsRowsOfABigDataPartComeBackWithoutTheRowsBetweenThem()
+        {
+            Assert.Equal("3001|3001", d.Server.LinearStructOfGappedRows());
         }
 
         [Fact]

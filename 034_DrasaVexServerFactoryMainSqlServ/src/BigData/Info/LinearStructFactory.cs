@@ -271,14 +271,14 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Info
                     if (criteria.ListRow.Any())
                         rowsId = criteria.ListRow.Select(s => s.RowId).ToList();
                     string rowsIn = "";
-                    // A gap-free id set, or one with more than 3000 ids, becomes a range. Example:
-                    // ids 4,5,6 give count 3 = 6-4+1, so "between 4 and 6". A large set with gaps
-                    // also returns the rows lying between its ids. Duplicates break the count
-                    // test: 4,4,5 gives 3 against 2, so an IN list is used.
-                    if (rowsId.Count == rowsId.Max() - rowsId.Min() + 1 || rowsId.Count > 3000)
+                    // A gap-free id set becomes a range. Example: ids 4,5,6 give count 3 = 6-4+1,
+                    // so "between 4 and 6". Any other set becomes an IN list. Duplicates are
+                    // counted once: 4,4,5 gives 2 against 2, so a range is used.
+                    var distinctRowsId = rowsId.Distinct().ToList();
+                    if (distinctRowsId.Count == rowsId.Max() - rowsId.Min() + 1)
                         rowsIn = " row_id between " + rowsId.Min() + " and " + rowsId.Max();
                     else
-                        rowsIn = " row_id in (" + String.Join(",", rowsId) + ") ";
+                        rowsIn = " row_id in (" + String.Join(",", distinctRowsId) + ") ";
 
                     cmdEs.Parameters.Clear();
                     cmdEs.CommandType = CommandType.Text;

@@ -270,7 +270,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info
 
                     string whereStr = "";
 
-                    if (listRowIds.Count == listRowIds.Max() - listRowIds.Min() + 1 || listRowIds.Count > 3000)
+                    if (listRowIds.Count == listRowIds.Max() - listRowIds.Min() + 1)
                         whereStr = " row_id between " + listRowIds.Min() + " and " + listRowIds.Max();
                     else
                         whereStr = " row_id in (" + string.Join(",", listRowIds) + ") ";
