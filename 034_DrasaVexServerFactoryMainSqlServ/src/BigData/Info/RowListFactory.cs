@@ -103,6 +103,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Info
 											" join " + BigDataControlClass.GetTableRowName(dbName, criteria.TableNum) + " prw on prw.PARENT_CELL_ID = bcell.ID "+
 											" join " + BigDataControlClass.GetTableCellName(dbName, criteria.TableNum) + " pcell on prw.ID = pcell.ROW_ID "+
 											" where rw.PART_ID = @Id and rw.ID between (@rowNum - @offset) and (@rownum + @offset)" ;
+					cmdEs.CommandText = cmdEs.CommandText + " order by pcellid, rowid";
 					sqlParam = new SqlParameter();
 					sqlParam.Direction = ParameterDirection.Input;
 					sqlParam.DbType = DbType.Guid;
