@@ -58,7 +58,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Operation
                     var p4 = new SqlParameter
                     {
                         Direction = ParameterDirection.Output,
-                        DbType = DbType.Int32,
+                        DbType = DbType.Int64,
                         ParameterName = "@id"
                     };
                     cmd.Parameters.Add(p4);
@@ -74,8 +74,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Operation
 
                     cmd.ExecuteNonQuery();
 
-                    // Returns the new cell id, narrowed to int.
-                    return System.Convert.ToInt32(cmd.Parameters["@id"].Value);
+                    // Returns the new cell id.
+                    return System.Convert.ToInt64(cmd.Parameters["@id"].Value);
                 }
             }
             else

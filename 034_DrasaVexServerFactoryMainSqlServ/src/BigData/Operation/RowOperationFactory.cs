@@ -113,7 +113,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Operation
                 var p1 = new SqlParameter
                 {
                     Direction = ParameterDirection.Input,
-                    DbType = DbType.Int32,
+                    DbType = DbType.Int64,
                     Value = cellId,
                     ParameterName = "@cellid"
                 };
@@ -132,7 +132,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Operation
                 var p2 = new SqlParameter
                 {
                     Direction = ParameterDirection.Input,
-                    DbType = DbType.Int32,
+                    DbType = DbType.Int64,
                     Value = cellId,
                     ParameterName = "@cellid"
                 };
@@ -185,7 +185,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Operation
                 var p1 = new SqlParameter
                 {
                     Direction = ParameterDirection.Input,
-                    DbType = DbType.Int32,
+                    DbType = DbType.Int64,
                     Value = cellId,
                     ParameterName = "@cellid"
                 };
@@ -205,7 +205,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Operation
                 var p2 = new SqlParameter
                 {
                     Direction = ParameterDirection.Input,
-                    DbType = DbType.Int32,
+                    DbType = DbType.Int64,
                     Value = cellId,
                     ParameterName = "@cellid"
                 };

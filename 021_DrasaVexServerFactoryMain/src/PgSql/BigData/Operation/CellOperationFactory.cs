@@ -65,9 +65,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Operation
                 };
                     cmd.Parameters.Add(p4);
                 cmd.ExecuteNonQuery();
-                // The bigint id goes through Convert.ToInt32, so ids above int.MaxValue overflow
-                // here.
-                return Convert.ToInt32(cmd.Parameters["id"].Value);
+                return Convert.ToInt64(cmd.Parameters["id"].Value);
             }
             else
             {
