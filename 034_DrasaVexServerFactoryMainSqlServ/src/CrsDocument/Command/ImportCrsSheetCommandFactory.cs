@@ -222,12 +222,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
                 #region Массовая вставка записей
 
                 if (listCrsSheet.Count > 0)
+                using (var transaction = connection.BeginTransaction())
                 {
                     #region Вставка B2N_CRS_SHEET
 
                     // Sheets are inserted before cells, since cells reference the sheet ids.
                     using (var reader = listCrsSheet.GetDataReader())
-                    using (var bulkCopy = new SqlBulkCopy(connection))
+                    using (var bulkCopy = new SqlBulkCopy(connection, SqlBulkCopyOptions.Default, transaction))
                     {
                         bulkCopy.DestinationTableName = "B2N_CRS_SHEET";
                         bulkCopy.ColumnMappings.Add("Id", "ID");
@@ -248,7 +249,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
                     #region Вставка B2N_CRS_SHEET_CELL
 
                     using (var reader = listCrsSheetCell.GetDataReader())
-                    using (var bulkCopy = new SqlBulkCopy(connection))
+                    using (var bulkCopy = new SqlBulkCopy(connection, SqlBulkCopyOptions.Default, transaction))
                     {
                         bulkCopy.DestinationTableName = "B2N_CRS_SHEET_CELL";
                         bulkCopy.ColumnMappings.Add("CrsSheetId", "CRS_SHEET_ID");
@@ -259,6 +260,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
                     }
 
                     #endregion
+
+                    transaction.Commit();
                 }
                 #endregion
 

@@ -196,6 +196,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
                     //открываем соединение
                     if (npgsqlConnection.State != System.Data.ConnectionState.Open)
                         npgsqlConnection.Open();
+                    // Sheets and cells are copied in one transaction, so a failed cell copy leaves no
+                    // sheet without its cells.
+                    using var transaction = npgsqlConnection.BeginTransaction();
 
                     // The column order written must match the B2N_CRS_SHEET table column order
                     // exactly, because COPY binary has no column names.
@@ -251,6 +254,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
 
                         writer.Complete();
                     }
+                    transaction.Commit();
                 }
             }
 
