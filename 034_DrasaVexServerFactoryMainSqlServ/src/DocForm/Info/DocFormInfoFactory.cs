@@ -100,10 +100,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocForm.Info
                         formQ = formQ.Where(pd => pd.B2NReportProfile.B2NReportStreamType.Code == repStreamCode);
                     }
 
-                    // DocFormNum is compared as a string, so Max orders lexically: "9" outranks
-                    // "10". If formQ is empty, Max yields null and no form is found.
-                    dto = ctx.DbContext.B2NDocForm
-                        .FirstOrDefault(df => df.DocFormNum == formQ.Max(pd => pd.B2NDocForm.DocFormNum));
+                    // DocFormNum is stored as a string, so it is ordered by length and then by text
+                    // to rank numbers correctly. If formQ is empty, no form is found.
+                    dto = formQ
+                        .Select(pd => pd.B2NDocForm)
+                        .OrderByDescending(df => df.DocFormNum.Length)
+                        .ThenByDescending(df => df.DocFormNum)
+                        .FirstOrDefault();
                 }
 
                 if(dto != null)

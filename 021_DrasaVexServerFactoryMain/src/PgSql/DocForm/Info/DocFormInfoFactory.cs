@@ -191,9 +191,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocForm.Info
                                 select dfp;
                     }
                     // Ищем ФОД с наибольшим номером
-                    dtoDf = pgContext.DbContext.B2NDocForm
-                        .FirstOrDefault(df => df.DocFormNum
-                            == formQ.Max(pd => pd.B2NDocForm.DocFormNum));
+                    dtoDf = formQ.Select(pd => pd.B2NDocForm)
+                        .OrderByDescending(df => df.DocFormNum.Length)
+                        .ThenByDescending(df => df.DocFormNum)
+                        .FirstOrDefault();
                 }
                 // Mapping happens inside the using block, so any navigation property read by
                 // LoadFromDto is read while the context is still open.
