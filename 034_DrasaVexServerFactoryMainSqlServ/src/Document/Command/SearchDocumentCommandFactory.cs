@@ -157,7 +157,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Document.Command
                                 DocumentGridInfo dc = mresult[d.DocTypeId];
                                 // If the kept row's correction is "0", a later row replaces it and
                                 // its correction is set to "0".
-                                if (dc.CorrectionNumber != 0)
+                                if (dc.CorrectionNumber != "0")
                                 {
                                     // Int32.Parse throws unless the correction text is a plain
                                     // integer.
