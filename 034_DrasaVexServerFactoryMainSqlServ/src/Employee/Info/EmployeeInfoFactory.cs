@@ -29,8 +29,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Employee.Info
                     .Include(e => e.B2NPrivatePerson.B2NSubject)
                     .FirstOrDefault(e => e.Id == employeeId);
 
-                // dtoToEmployeeInfo is called even when dto is null, and it dereferences dto.
-                employee = dtoToEmployeeInfo(dto);
+                // dtoToEmployeeInfo dereferences dto, so it is only called when a match is found.
+                if (dto != null)
+                {
+                    employee = dtoToEmployeeInfo(dto);
+                }
             }
             return employee;
         }
