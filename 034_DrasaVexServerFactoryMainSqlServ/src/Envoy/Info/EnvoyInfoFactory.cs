@@ -112,9 +112,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Envoy.Info
                 {
 
                     // Loads the warrant subjects for the agent and for the principal private
-                    // person; their order is not fixed.
+                    // person; the agent's subject comes first.
                     lWrntSubject = lDB.DbContext.B2NWrntSubject.Where(w => w.Id == lEmplWarrant.NAgentSubjectId ||
-                            w.Id == lEmplWarrant.PrincipalPrivateId).ToList();
+                            w.Id == lEmplWarrant.PrincipalPrivateId).AsEnumerable()
+                        .OrderBy(w => w.Id == lEmplWarrant.NAgentSubjectId ? 0 : 1).ToList();
 
                     lWrntCaption = lEmplWarrant.Caption;
 

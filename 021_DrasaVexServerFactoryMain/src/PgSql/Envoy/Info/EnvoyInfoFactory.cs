@@ -93,10 +93,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Info
                 if (warrant != null)
                 {
                     // Only the subjects named by the warrant's NagentSubjectid and
-                    // PrincipalPrivateId are loaded, and the list has no set order.
+                    // PrincipalPrivateId are loaded; the agent's subject comes first.
                     wrSubject =
                         dbm.DbContext.B2NWrntSubject.Where(w => w.Id == warrant.NagentSubjectid || w.Id == warrant.PrincipalPrivateId).
-                            ToList();
+                            AsEnumerable().OrderBy(w => w.Id == warrant.NagentSubjectid ? 0 : 1).ToList();
                     caption = warrant.Caption;
 
                     // The series is followed by a space only when present, e.g. series "AB",
@@ -170,8 +170,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Info
                     {
                         LoadProperty(res, EnvoyInfo.IsLegalProperty, true);
                         
-                            // Only the first warrant subject is used, and since the list has no
-                            // order, which one is first is not fixed.
+                            // Only the first warrant subject is used: the agent's when the
+                            // warrant names one.
                             if (wrSubject != null)
                                 if (wrSubject.Count > 0)
                                 {
