@@ -77,9 +77,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Favorite.Edit
             {
                 // A favourite counts as a duplicate when both ItemHashCode and DocumentId match; a
                 // null DocumentId on both sides is meant to match too.
-                var exists = dbm.DbContext.B2NFavorite.Any(w => w.ItemHashCode == objEdit.ItemHashCode && w.DocumentId == objEdit.DocumentId);
-                if (exists)
+                var existing = dbm.DbContext.B2NFavorite.FirstOrDefault(w => w.ItemHashCode == objEdit.ItemHashCode && w.DocumentId == objEdit.DocumentId);
+                if (existing != null)
                 {
+                    LoadProperty(objEdit, FavoriteEdit.IdProperty, existing.Id);
                     return;
                 }
             }

@@ -87,9 +87,14 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Favorite.Edit
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 // A favorite counts as a duplicate by ItemHashCode and DocumentId only. The insert
-                // is then skipped silently, and the caller still marks the object old.
-                if (ctx.DbContext.B2NFavorite.Any(w => w.ItemHashCode == objEdit.ItemHashCode && w.DocumentId == objEdit.DocumentId))
+                // is then skipped, and the object, which the caller marks old, takes the existing
+                // row's Id.
+                var existing = ctx.DbContext.B2NFavorite.FirstOrDefault(w => w.ItemHashCode == objEdit.ItemHashCode && w.DocumentId == objEdit.DocumentId);
+                if (existing != null)
+                {
+                    LoadProperty(objEdit, FavoriteEdit.IdProperty, existing.Id);
                     return;
+                }
 
                 ctx.DbContext.B2NFavorite.Add(new B2NFavorite
                 {
