@@ -69,7 +69,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.File.Edit
                     file.AttachmentType = (int)fileEdit.AttachmentType;
                     file.FileName = fileEdit.FileName;
                     file.DocumentId = fileEdit.DocId;
-                    file.FileData = fileEdit.FileData;
+                    if (fileEdit.FileData != null)
+                        file.FileData = fileEdit.FileData;
                     file.Modified = fileEdit.ModifiedUtc;
                     file.SubFolder = fileEdit.SubFolder;
                     if (ctx.RefCount == 1)
