@@ -42,14 +42,14 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ForeignOrgRepTaxPayer.Info
                 LoadProperty(entity, ForeignOrgRepTaxPayerInfo.OrgNameProperty, fOrg.OrgName ?? "");
                 LoadProperty(entity, ForeignOrgRepTaxPayerInfo.ForeignTpCodeProperty, fOrg.ForeignTpCode ?? "");
 
-                // The location country is loaded into RegCountryProperty and the registration
-                // country into LocationCountryProperty, so each property holds the other country;
+                // The registration country is loaded into RegCountryProperty and the location
+                // country into LocationCountryProperty;
                 // each lookup runs only when its id is present.
-                if (fOrg.LocationCountryId != null)
-                    LoadProperty(entity, ForeignOrgRepTaxPayerInfo.RegCountryProperty, DataPortal.Fetch<CountryInfo>(fOrg.LocationCountryId));
-                LoadProperty(entity, ForeignOrgRepTaxPayerInfo.RegCountryAddressProperty, fOrg.RegCountryAddress ?? "");
                 if (fOrg.RegCountryId != null)
-                    LoadProperty(entity, ForeignOrgRepTaxPayerInfo.LocationCountryProperty, DataPortal.Fetch<CountryInfo>(fOrg.RegCountryId));
+                    LoadProperty(entity, ForeignOrgRepTaxPayerInfo.RegCountryProperty, DataPortal.Fetch<CountryInfo>(fOrg.RegCountryId));
+                LoadProperty(entity, ForeignOrgRepTaxPayerInfo.RegCountryAddressProperty, fOrg.RegCountryAddress ?? "");
+                if (fOrg.LocationCountryId != null)
+                    LoadProperty(entity, ForeignOrgRepTaxPayerInfo.LocationCountryProperty, DataPortal.Fetch<CountryInfo>(fOrg.LocationCountryId));
 
             }
 
