@@ -71,13 +71,17 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.FormInspector
             MarkAsChild(item);
             lst.Add(item);
 
-            // These last two items are not marked old or child, unlike the four above.
+            // These last two items are marked old and child, like the four above.
             item = new ReportStreamTypeEdit();
             item.SetObject(Domain.Enums.ReportStreamType.EDO_B2B, "Документы ЭДО B2B (между контрагентами)", "Документы ЭДО B2B");
+            MarkOld(item);
+            MarkAsChild(item);
             lst.Add(item);
 
             item = new ReportStreamTypeEdit();
             item.SetObject(Domain.Enums.ReportStreamType.MCHD, "Доверенности (МЧД)", "Доверенности");
+            MarkOld(item);
+            MarkAsChild(item);
             lst.Add(item);
 
             return lst;
