@@ -198,8 +198,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
 
 
 					sqlCommand.Parameters.Add("@LEGAL_PERSON_ID", System.Data.SqlDbType.UniqueIdentifier).Value = obj.LegalPerson.Id;
-					sqlCommand.Parameters.Add("@RBS_NAME", System.Data.SqlDbType.VarChar, 500).Value = obj.RbsName;
-					sqlCommand.Parameters.Add("@RBS_CODE", System.Data.SqlDbType.VarChar, 32).Value = obj.RbsCode;
+					sqlCommand.Parameters.Add("@RBS_NAME", System.Data.SqlDbType.VarChar, 500).Value = (obj.RbsName ?? "");
+					sqlCommand.Parameters.Add("@RBS_CODE", System.Data.SqlDbType.VarChar, 32).Value = (obj.RbsCode ?? "");
 					
 					sqlCommand.ExecuteNonQuery();
 				}
