@@ -495,6 +495,11 @@ namespace DrasaVex.Tests
             public string MissingStreamAndTaxPayers() =>
                 (ReportStreamEdit.GetReportStreamEdit(Guid.NewGuid()) == null) + "|" + (NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()) != null);
 
+            /// <summary>A person fetched by a subject and by an id that have none (020 WarrantDetailForm, EmployeeEditForm): whether null comes back.</summary>
+            public string MissingPrivatePerson() =>
+                (DataPortal.Fetch<DrasaVex.Domain.PrivatePerson.Edit.PrivatePersonEdit>(new DrasaVex.Domain.PrivatePerson.Criteria.PrivatePersonBySubjectID(Guid.NewGuid())) == null)
+                + "|" + (DrasaVex.Domain.PrivatePerson.Edit.PrivatePersonEdit.GetPrivatePersonEdit(Guid.NewGuid()) == null);
+
             /// <summary>The form catalogue's fetches (F12, ReportFormDictionary.InitData): the forms, and without criteria the levels, profiles and their periods.</summary>
             public string[] FormCatalogue()
             {
@@ -624,6 +629,12 @@ namespace DrasaVex.Tests
             Assert.StartsWith("Изменён", r[7]);
             Assert.Equal("True", r[8]);                          // fetch of an id that isn't there: the factory returns null
             Assert.Equal("False", r[9]);                         // DeleteTaxPayerCommand removed the tax payer
+        }
+
+        [Fact]
+        public void APersonFetchThatFindsNoneGivesNull()
+        {
+            Assert.Equal("True|True", d.Server.MissingPrivatePerson());   // the factory marked the null result old and threw
         }
 
         [Fact]

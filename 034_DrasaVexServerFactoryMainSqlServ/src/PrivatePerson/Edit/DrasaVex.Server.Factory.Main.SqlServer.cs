@@ -127,8 +127,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Edit
             cmd2.Parameters.Add("@BIRTH_PLACE", SqlDbType.VarChar, 500).Value = obj.BirthPlace;
             // A missing citizenship is sent as NULL, not as 0.
             cmd2.Parameters.Add("@CITIZENSHIP_ID", SqlDbType.Int).Value = (obj.CitizenshipId.HasValue) ? obj.CitizenshipId : (object)System.DBNull.Value;
-            cmd2.Parameters.Add("@IDENTITY_CARD_ID", SqlDbType.UniqueIdentifier).Value = obj.IdentityCard.Id;
-            cmd2.Parameters.Add("@HOME_ADRESS_ID", SqlDbType.UniqueIdentifier).Value = obj.Address.Id;
+            cmd2.Parameters.Add("@IDENTITY_CARD_ID", SqlDbType.UniqueIdentifier).Value = (obj.IdentityCard != null) ? (object)obj.IdentityCard.Id : System.DBNull.Value;
+            cmd2.Parameters.Add("@HOME_ADRESS_ID", SqlDbType.UniqueIdentifier).Value = (obj.Address != null) ? (object)obj.Address.Id : System.DBNull.Value;
             cmd2.Parameters.Add("@HOME_PHONE", SqlDbType.VarChar, 100).Value = obj.HomePhone;
             cmd2.Parameters.Add("@WORK_PHONE", SqlDbType.VarChar, 100).Value = obj.WorkPhone;
             cmd2.Parameters.Add("@FOREIGN_ADDRESS", SqlDbType.VarChar, 500).Value = obj.ForeignAddress;
@@ -214,8 +214,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Edit
             
             cmd2.Parameters.Add("@BIRTH_PLACE", SqlDbType.VarChar, 500).Value = obj.BirthPlace;
             cmd2.Parameters.Add("@CITIZENSHIP_ID", SqlDbType.Int).Value = (obj.CitizenshipId.HasValue) ? obj.CitizenshipId : (object)System.DBNull.Value;
-            cmd2.Parameters.Add("@IDENTITY_CARD_ID", SqlDbType.UniqueIdentifier).Value = obj.IdentityCard.Id;
-            cmd2.Parameters.Add("@HOME_ADRESS_ID", SqlDbType.UniqueIdentifier).Value = obj.Address.Id;
+            cmd2.Parameters.Add("@IDENTITY_CARD_ID", SqlDbType.UniqueIdentifier).Value = (obj.IdentityCard != null) ? (object)obj.IdentityCard.Id : System.DBNull.Value;
+            cmd2.Parameters.Add("@HOME_ADRESS_ID", SqlDbType.UniqueIdentifier).Value = (obj.Address != null) ? (object)obj.Address.Id : System.DBNull.Value;
             cmd2.Parameters.Add("@HOME_PHONE", SqlDbType.VarChar, 100).Value = obj.HomePhone;
             cmd2.Parameters.Add("@WORK_PHONE", SqlDbType.VarChar, 100).Value = obj.WorkPhone;
             cmd2.Parameters.Add("@FOREIGN_ADDRESS", SqlDbType.VarChar, 500).Value = obj.ForeignAddress;
@@ -300,7 +300,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Edit
         //СНИЛС
         this.LoadProperty(obj, PrivatePersonEdit.SnilsProperty, item.Snils);
       }
-      this.MarkOld(obj);
+      if (obj != null) this.MarkOld(obj);
       return obj;
     }
 
@@ -339,7 +339,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Edit
         this.LoadProperty(obj, PrivatePersonEdit.SnilsProperty, dto.Snils);
       }
 
-      this.MarkOld(obj);
+      if (obj != null) this.MarkOld(obj);
       return obj;
     }
   }

@@ -252,8 +252,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
                 LoadProperty(result, PrivatePersonEdit.IdentityCardProperty, card);
             }
 
-            // MarkOld also runs when nothing was found, with a null result.
-            MarkOld(result);
+            // MarkOld runs only when a row was found; otherwise the result is null.
+            if (result != null) MarkOld(result);
             return result;
         }
 
@@ -290,7 +290,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
                 LoadProperty(result, PrivatePersonEdit.IdentityCardProperty, card);
             }
 
-            MarkOld(result);
+            if (result != null) MarkOld(result);
             return result;
         }
 
