@@ -89,7 +89,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
             using (var dbManager = aCtx.GetDbManager())
             {
                 Int32 cntRows = 0;
-                String qtext1 = @"select count(*) a from " + aDbName.SqlDbPrefix() + @"[dbo].[B2N_BIG_DATA_ROW] where [PART_ID] = @PartId; ";
+                // A document with a table number keeps its rows and cells in its own tables.
+                String rowTable = String.IsNullOrWhiteSpace(tbName) ? aDbName.SqlDbPrefix() + "[dbo].[B2N_BIG_DATA_ROW]" : BigData.BigDataControlClass.GetTableRowName(aDbName, tbName);
+                String cellTable = String.IsNullOrWhiteSpace(tbName) ? aDbName.SqlDbPrefix() + "[dbo].[B2N_BIG_DATA_CELL]" : BigData.BigDataControlClass.GetTableCellName(aDbName, tbName);
+                String qtext1 = @"select count(*) a from " + rowTable + @" where [PART_ID] = @PartId; ";
 
                 using (SqlCommand cmd = dbManager.CreateTextSqlCommand(qtext1))
                 {
@@ -105,8 +108,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
                     return;
                 }
 
-                qtext1 = @"select count(*) a from " + aDbName.SqlDbPrefix() + @"[dbo].[B2N_BIG_DATA_ROW] r ";
-                qtext1 += @"INNER JOIN " + aDbName.SqlDbPrefix() + @"[dbo].[B2N_BIG_DATA_CELL] c ON c.[ROW_ID] = r.[ID] where r.[PART_ID] = @PartId; ";
+                qtext1 = @"select count(*) a from " + rowTable + @" r ";
+                qtext1 += @"INNER JOIN " + cellTable + @" c ON c.[ROW_ID] = r.[ID] where r.[PART_ID] = @PartId; ";
 
                 using (SqlCommand cmd = dbManager.CreateTextSqlCommand(qtext1))
                 {
@@ -143,7 +146,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
             Int32 partId = GetPartIDByPartCode(aDocID, aPartCode, aDbName, tbName);
 
             String qtext = "select case when exists ";
-            qtext += "(select top 1 1 from " + aDbName.SqlDbPrefix() + "[dbo].[B2N_BIG_DATA_ROW] where [PART_ID] = @PartId ) ";
+            // A document with a table number keeps its rows in its own table, the one its part ids
+            // come from.
+            qtext += "(select top 1 1 from " + (String.IsNullOrWhiteSpace(tbName) ? aDbName.SqlDbPrefix() + "[dbo].[B2N_BIG_DATA_ROW]" : BigData.BigDataControlClass.GetTableRowName(aDbName, tbName)) + " where [PART_ID] = @PartId ) ";
             qtext += "then 1 else 0 end AS x;";
 
             Int32 intEmpty = 0;

@@ -58,8 +58,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries {
       int partId = GetPartIDByPartCode(aDocID, aPartCode, aDbName, tbName);
       using (var db = aCtx.GetDbManager()) {
         int rowCount = 0; // кол-во строк в длинной таблице
-        string cmdText = "select count(*) a from " + SqlUtils.SqlDbPrefix(aDbName)
-            + "B2N_BIG_DATA_ROW where PART_ID = @PartId; ";
+        // A document with a table number keeps its rows and cells in its own tables.
+        string rowTable = string.IsNullOrWhiteSpace(tbName) ? SqlUtils.SqlDbPrefix(aDbName) + "B2N_BIG_DATA_ROW" : BigData.BigDataControlClass.GetTableRowName(aDbName, tbName);
+        string cellTable = string.IsNullOrWhiteSpace(tbName) ? SqlUtils.SqlDbPrefix(aDbName) + "B2N_BIG_DATA_CELL" : BigData.BigDataControlClass.GetTableCellName(aDbName, tbName);
+        string cmdText = "select count(*) a from " + rowTable + " where PART_ID = @PartId; ";
         using (var cmd = ServerUtils.CreateTextSqlCommand(db, cmdText)) {
           ServerUtils.AddInputParam(cmd, "PartId", partId, NpgsqlDbType.Integer);
           ServerUtils.QueryFirstOrDefault(cmd, out rowCount, 0);
@@ -70,9 +72,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries {
           return;
         }
         // проверка на строчку в которой есть записи
-        cmdText = "select count(*) a from " + SqlUtils.SqlDbPrefix(aDbName)
-          + "B2N_BIG_DATA_ROW r INNER JOIN "
-          + SqlUtils.SqlDbPrefix(aDbName) + "B2N_BIG_DATA_CELL c ON c.ROW_ID = r.ID"
+        cmdText = "select count(*) a from " + rowTable + " r INNER JOIN "
+          + cellTable + " c ON c.ROW_ID = r.ID"
           + " where r.PART_ID = @PartId; ";
         using (var cmd = ServerUtils.CreateTextSqlCommand(db, cmdText)) {
           ServerUtils.AddInputParam(cmd, "PartId", partId, NpgsqlDbType.Integer);
@@ -97,8 +98,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries {
       }
       string tbName = GetTbName(aDocID);
       int partId = GetPartIDByPartCode(aDocID, aPartCode, aDbName, tbName);
-      string cmdText = "select case when exists (select 1 from " + SqlUtils.SqlDbPrefix(aDbName)
-        + "B2N_BIG_DATA_ROW where PART_ID = @PartId limit 1 ) then 1 else 0 end AS x;";
+      // A document with a table number keeps its rows in its own table, the one its part ids come
+      // from.
+      string cmdText = "select case when exists (select 1 from " + (string.IsNullOrWhiteSpace(tbName)
+        ? SqlUtils.SqlDbPrefix(aDbName) + "B2N_BIG_DATA_ROW" : BigData.BigDataControlClass.GetTableRowName(aDbName, tbName))
+        + " where PART_ID = @PartId limit 1 ) then 1 else 0 end AS x;";
       int rowCount = 0; // кол-во строк в длинной таблице
       using (var db = aCtx.GetDbManager()) {
         using (var cmd = ServerUtils.CreateTextSqlCommand(db, cmdText)) {

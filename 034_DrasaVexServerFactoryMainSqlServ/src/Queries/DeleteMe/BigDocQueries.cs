@@ -75,9 +75,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
             // database is queried.
             string dbPrefix = aDbName.NotNullOrEmpty() ? QuoteName(aDbName) + "." : "";
 
+            // A document with a table number keeps its rows in its own table, the one its part ids
+            // come from (e.g. "7" gives B2N_BIG_DATA_ROW_7).
             string sql = "select case when exists (select top 1 1 from "
-                                   + dbPrefix
-                                   + "[dbo].[B2N_BIG_DATA_ROW] where [PART_ID] = @PartId ) then 1 else 0 end AS x;";
+                                   + (string.IsNullOrWhiteSpace(tbName) ? dbPrefix + "[dbo].[B2N_BIG_DATA_ROW]" : BigData.BigDataControlClass.GetTableRowName(aDbName, tbName))
+                                   + " where [PART_ID] = @PartId ) then 1 else 0 end AS x;";
 
             int res = 0;
             using (ConnectionManager<SqlConnection> cm = ServerUtils.GetConnManager())
