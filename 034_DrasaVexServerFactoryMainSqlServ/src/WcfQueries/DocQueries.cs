@@ -91,6 +91,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
             List<PeriodQueries.TPeriodItem> years = new List<PeriodQueries.TPeriodItem>();
             foreach (PeriodQueries.TPeriodItem item in allPeriodsOfYear)
             {
+                // A period missing from the cache is a null entry and is skipped.
+                if (item == null)
+                    continue;
                 if (item.ID == aLastPeriodID)
                 {
                     if (aIncludeLastPeriod)

@@ -122,6 +122,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
             // the year is taken.
             foreach (var xItem in xPeriods)
             {
+                // A period missing from the cache is a null entry and is skipped.
+                if (xItem == null)
+                    continue;
                 if (xItem.ID == aLastPeriodID)
                 {
                     if (aIncludeLastPeriod)

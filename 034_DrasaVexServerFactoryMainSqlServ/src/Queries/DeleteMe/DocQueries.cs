@@ -89,8 +89,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 				Periods = new List<PeriodDocCorrections>(),
 			};
 
-			// Entries can be null when the cache has no period for that year and month. That null
-			// would fail on per.ID below.
+			// Entries can be null when the cache has no period for that year and month. Such
+			// entries are skipped below.
 			PeriodQueries.TPeriodItem[] periods = null;
 			if( aIsMonthlyForm )
 				periods = PeriodQueries.GetAllMonthsOfYear( lastPeriodInfo.Year );
@@ -103,6 +103,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 			// is not in the list, all periods are taken.
 			foreach( PeriodQueries.TPeriodItem per in periods )
 			{
+				if( per == null )
+					continue;
+
 				if( per.ID == aLastPeriodID )
 				{
 					if( aIncludeLastPeriod ) // HighSpeed
