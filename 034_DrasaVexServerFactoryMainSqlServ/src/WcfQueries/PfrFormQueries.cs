@@ -1207,23 +1207,29 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
               // wins. The sheet number follows that winner, or the first sheet found if no version
               // has a positive number.
               int _corrNum = _data.StableToInt(0);
+              bool _taken = false;
               if (_corrNum > _result.CorrNum)
               {
                 _result.CorrNum = _corrNum;
                 _result.SheetNum = _num;
+                _taken = true;
               }
               else if (_result.SheetNum == 0)
+              {
                 _result.SheetNum = _num;
+                _taken = true;
+              }
 
-              // The source fields are overwritten on every match. Since documents are walked
-              // backwards, they end up pointing at the last document visited, which may not be the
-              // one whose number won.
-              _result.SrcDocID = _doc.DocID;
-              _result.SrcDbName = _doc.DbNo;
-              _result.SrcVolumeID = _nVolumeID;
+              // The source fields point at the document whose numbers were taken.
+              if (_taken)
+              {
+                _result.SrcDocID = _doc.DocID;
+                _result.SrcDbName = _doc.DbNo;
+                _result.SrcVolumeID = _nVolumeID;
 
-              _result.SrcSubDocID = _subDocID;
-              _result.SrcSubDocType = PfrSubDocType.Rsv2017DataRecord_v6;
+                _result.SrcSubDocID = _subDocID;
+                _result.SrcSubDocType = PfrSubDocType.Rsv2017DataRecord_v6;
+              }
             }
           }
         }

@@ -1108,25 +1108,29 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 						ServerUtils.QueryFirstOrDefault(cmdGetCurSheetNum, out rNonZeroFlag, out srcSubDoc, out curSheetNum, out corrDataNum, 0, 0L, 0, (string)null);
 					}
 
-					// The sheet with the highest stored correction number gives the sheet number.
-					// The last document in the loop order that holds the person gives the source
-					// ids.
+					// The sheet with the highest stored correction number gives the sheet number,
+					// and its document gives the source ids.
 					if (rNonZeroFlag != 0) {
 						//should be always true.
 
 						touchDirectSource = true;
 						var dataNum = corrDataNum.StableToInt(0);
+						bool taken = false;
 						if (dataNum > resPack.CorrNum) {
 							resPack.CorrNum = dataNum;
 							resPack.SheetNum = curSheetNum;
+							taken = true;
 						} else if (resPack.SheetNum == 0) {
 							resPack.SheetNum = curSheetNum;
+							taken = true;
 						}
-						resPack.SrcDocID = sourceDoc.DocID;
-						resPack.SrcDbName = sourceDoc.DbNo;
-						resPack.SrcVolumeID = volumeID;
-						resPack.SrcSubDocID = srcSubDoc;
-						resPack.SrcSubDocType = PfrSubDocType.Rsv2017_MainSheet;
+						if (taken) {
+							resPack.SrcDocID = sourceDoc.DocID;
+							resPack.SrcDbName = sourceDoc.DbNo;
+							resPack.SrcVolumeID = volumeID;
+							resPack.SrcSubDocID = srcSubDoc;
+							resPack.SrcSubDocType = PfrSubDocType.Rsv2017_MainSheet;
+						}
 					}
 				}
 

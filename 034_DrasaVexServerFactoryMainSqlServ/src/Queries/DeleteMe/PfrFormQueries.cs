@@ -380,26 +380,31 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 							// DATA1 holds the correction number as text; an unparsable or empty
 							// value counts as 0.
 							int tCorrNum = Stable.StableToInt(tCorrNumStr, 0);
+							bool tTaken = false;
 							// Each earlier document holding this person is checked; the highest
 							// correction number wins and brings its sheet number along. On a tie
-							// the first sheet number found is kept, but the Src* fields below
-							// always end up pointing at the last matching document in iteration
-							// order.
+							// the first sheet number found is kept, and the Src* fields below
+							// point at the document whose numbers were taken.
 							if (tCorrNum > res.CorrNum)
 							{
 								res.CorrNum = tCorrNum;
 								res.SheetNum = nextLine;
+								tTaken = true;
 							}
 							else if (res.SheetNum == 0)
 							{
 								res.SheetNum = nextLine;
+								tTaken = true;
 							}
 							
-							res.SrcDocID = cdi.DocID;
-							res.SrcDbName = cdi.DbNo;
-							res.SrcVolumeID = volumeID;
-							res.SrcSubDocID = foundSubDocID;
-							res.SrcSubDocType = PfrSubDocType.Type_rsv_main;
+							if (tTaken)
+							{
+								res.SrcDocID = cdi.DocID;
+								res.SrcDbName = cdi.DbNo;
+								res.SrcVolumeID = volumeID;
+								res.SrcSubDocID = foundSubDocID;
+								res.SrcSubDocType = PfrSubDocType.Type_rsv_main;
+							}
 						}
 					}
 				}
