@@ -16,16 +16,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportForms.Info
         /// <returns>Информация об имени и последней версии формы отчета</returns>
         public NameVersionFormsInfo Fetch(string code)
         {
-            // Starts null so that an empty table leads to a null result.
+            // Starts null so that a code no form type has leads to a null result.
             B2NDocType databaseObject = null;
             using (Csla.Data.EF6.DbContextManager<B2SqlDbContext> ctx = Csla.Data.EF6.DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
-                // The code argument is not used in this query, so the first form type returned is
-                // taken regardless of code.
-                databaseObject = ctx.DbContext.B2NDocType.Include(dt => dt.B2NDocForm_DocTypeId).FirstOrDefault();
+                // The form type is selected by its code.
+                databaseObject = ctx.DbContext.B2NDocType.Include(dt => dt.B2NDocForm_DocTypeId).FirstOrDefault(dt => dt.Knd == code);
             }
 
-            // Callers must handle a null result when no form type exists.
+            // Callers must handle a null result when no form type has the code.
             if (databaseObject != null)
             {
                 NameVersionFormsInfo reportFormNameVersionInfo = new NameVersionFormsInfo();

@@ -13,8 +13,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
      #region Factory Methods
 
     /// <summary>
-    /// The code argument is not used in the query, so the first document type the database returns
-    /// is loaded. Returns null when the table is empty.
+    /// Loads the document type whose KND is the given code. Returns null when there is none.
     /// </summary>
     public NameVersionFormsInfo Fetch(string code)
     {
@@ -24,7 +23,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportForms.Info
         // The context is disposed after this block, so anything needed must be read before it
         // closes.
         typeDoc = dbContextManager.DbContext.B2NDocType.Include(dt => dt.B2NDocForm_DocTypeId)
-          .FirstOrDefault();
+          .FirstOrDefault(dt => dt.Knd == code);
       }
 
       if (typeDoc != null)
