@@ -421,6 +421,34 @@ namespace DrasaVex.Tests
                 return new[] { rs.Save().Id, ids[0], ids[1], ids[3], ids[4] };
             }
 
+            /// <summary>A stream saved with two offices, then with its first office cleared (020 ReportStreamForm): whether it reads back with the second one only.</summary>
+            public string SecondReceiverOnly(string inn)
+            {
+                var ids = MakeStream(inn, ReportStreamType.Fss);
+                var office2 = Guid.NewGuid();
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NStateAgencyOffice.Add(new B2NStateAgencyOffice { Id = office2, StateAgencyId = ids[4], Code = "7702", SubjectId = ids[3] });
+                    db.SaveChanges();
+                }
+                try
+                {
+                    var rs = ReportStreamEdit.GetReportStreamEdit(ids[0]);
+                    rs.ReceiverId2 = office2;
+                    rs.Save();
+                    rs = ReportStreamEdit.GetReportStreamEdit(ids[0]);
+                    rs.ReceiverId = Guid.Empty;
+                    rs.Save();
+                    rs = ReportStreamEdit.GetReportStreamEdit(ids[0]);
+                    return (rs.ReceiverId == Guid.Empty) + "|" + (rs.ReceiverId2 == office2);
+                }
+                finally
+                {
+                    DropStream(ids);
+                    using (var db = new B2PgDbContext()) { db.B2NStateAgencyOffice.Remove(db.B2NStateAgencyOffice.Find(office2)); db.SaveChanges(); }
+                }
+            }
+
             /// <summary>
             /// The consolidated FATCA document the navigator makes from FATCA 8966 documents (040 Exporter_1028.CreateNewDoc) in the slot
             /// of the shipped form 1028 on an OFR stream, and the template 040 reads to save its cells; the form number its record reads back and the template's.
@@ -648,6 +676,12 @@ namespace DrasaVex.Tests
             Assert.Equal("1", r[2]);
             Assert.StartsWith("EF2 ", r[3]);
             Assert.Equal("True", r[4]);
+        }
+
+        [Fact]
+        public void AStreamLeftWithItsSecondOfficeOnlyReadsBackSo()
+        {
+            Assert.Equal("True|True", d.Server.SecondReceiverOnly("71" + DateTime.Now.Ticks % 100000000));   // it kept the old second office: both slots showed it
         }
 
         [Fact]

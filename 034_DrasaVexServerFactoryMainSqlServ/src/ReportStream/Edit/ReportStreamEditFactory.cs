@@ -272,12 +272,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStream.Edit
                 {
                     one.Name = obj.ReportStreamShortName;
                     one.SenderId = obj.TaxPayerId;
-                    // Same receiver shift as on insert. In this branch Receiver2Id is left as it
-                    // was, so a stream moved to second-receiver-only keeps any earlier
-                    // Receiver2Id.
+                    // Same receiver shift as on insert. In this branch Receiver2Id is cleared,
+                    // so a stream moved to second-receiver-only keeps no earlier Receiver2Id.
                     if (obj.ReceiverId == default(Guid) && obj.ReceiverId2 != null)
                     {
                         one.ReceiverId = (Guid)obj.ReceiverId2;
+                        one.Receiver2Id = null;
                         obj.IsSecondReceiver = true;
                     }
                     else

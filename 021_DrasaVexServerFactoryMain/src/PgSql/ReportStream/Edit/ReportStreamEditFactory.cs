@@ -301,10 +301,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportStream.Edit
                     one.Name = obj.ReportStreamShortName;
                     one.SenderId = obj.TaxPayerId;
                     // Same receiver mapping as in InsertObject; Fetch relies on both writing it
-                    // this way.
+                    // this way, so an earlier Receiver2Id is cleared here.
                     if (obj.ReceiverId == Guid.Empty && obj.ReceiverId2.HasValue)
                     {
                         one.ReceiverId = obj.ReceiverId2.Value;
+                        one.Receiver2Id = null;
                         obj.IsSecondReceiver = true;
                     }
                     else
