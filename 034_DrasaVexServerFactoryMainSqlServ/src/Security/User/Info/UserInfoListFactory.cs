@@ -107,7 +107,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.User.Info
                 LoadProperty(obj, UserInfo.UserIdProperty, dto.Id);
                 LoadProperty(obj, UserInfo.UserNameProperty, dto.UserName);
                 LoadProperty(obj, UserInfo.FioProperty, String.Format("{0} {1} {2}", dto.LastName, dto.FirstName, dto.PatrName).Trim());
-                LoadProperty(obj, UserInfo.PasswordProperty, dto.UserPassword);
+                LoadProperty(obj, UserInfo.PasswordProperty, null);
                 LoadProperty(obj, UserInfo.CommentProperty, dto.Comment);
 
                 var sb = new StringBuilder();

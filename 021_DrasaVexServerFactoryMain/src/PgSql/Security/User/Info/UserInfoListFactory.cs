@@ -111,7 +111,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.User.Info
                 // missing last name or patronymic, but a missing first name leaves a double space
                 // inside.
                 LoadProperty(record, UserInfo.FioProperty, string.Format("{0} {1} {2}", u.LastName, u.FirstName, u.PatrName).Trim());
-                LoadProperty(record, UserInfo.PasswordProperty, u.UserPassword);
+                LoadProperty(record, UserInfo.PasswordProperty, null);
                 LoadProperty(record, UserInfo.CommentProperty, u.Comment);
 
                 var roles = new StringBuilder();
