@@ -69,7 +69,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Info
 
                 t.LoadProperty(TaxPayerInfo.TaxPayerCategoryProperty, 2);
 
-                t.LoadProperty(TaxPayerInfo.TypeProperty, (TaxPayerTypeEnum)dto.TaxPayerType);
+                if (dto.TaxPayerType.HasValue)
+                {
+                    t.LoadProperty(TaxPayerInfo.TypeProperty, (TaxPayerTypeEnum)dto.TaxPayerType.Value);
+                }
                 if (dto.Archived)
                 {
                     t.LoadProperty(TaxPayerInfo.IsArchivedProperty, true);

@@ -82,7 +82,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.TaxPayer.Info
 
                 // The category is always 2 here.
                 LoadProperty(info, TaxPayerInfo.TaxPayerCategoryProperty, 2);
-                LoadProperty(info, TaxPayerInfo.TypeProperty, (TaxPayerTypeEnum)dto.TaxPayerType);
+                if (dto.TaxPayerType.HasValue)
+                    LoadProperty(info, TaxPayerInfo.TypeProperty, (TaxPayerTypeEnum)dto.TaxPayerType.Value);
                 // Archived is only ever set to true; otherwise it keeps the default of a new info.
                 if (dto.Archived)
                     LoadProperty(info, TaxPayerInfo.IsArchivedProperty, true);
