@@ -70,6 +70,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.UniInterfaceTable.Command
                     {
                             _logger.Error(ex);
                             _logger.Info(command.CommandText);
+                            throw;
                     }
                 }
             }
