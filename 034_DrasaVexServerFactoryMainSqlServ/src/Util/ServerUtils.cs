@@ -1067,10 +1067,9 @@ public static class ServerUtils
         // Any further rows or result sets produced by the command are not read. The using
         // declaration closes the reader when the method returns.
         using var reader = aCmd.ExecuteReader(CommandBehavior.SingleRow | CommandBehavior.SingleResult);
-        // An empty result returns aDefault1. A row whose first column is NULL returns the type
-        // default from ReadReaderColumn instead. For example, with T1 = int and aDefault1 = -1, no
-        // row gives -1 and a NULL value gives 0.
-        if(reader.Read())
+        // An empty result and a row whose first column is NULL both return aDefault1. For example,
+        // with T1 = int and aDefault1 = -1, no row and a NULL value both give -1.
+        if(reader.Read() && !reader.IsDBNull(0))
         {
             ReadReaderColumn(reader, 0, out T1 r1);
             return r1;
@@ -1318,7 +1317,7 @@ public static class ServerUtils
         if(vTarget == typeof(int))
         {
             // A NULL column gives 0 here, not the caller's aDefault. In the QueryFirstOrDefault
-            // methods, aDefaultN only applies when there is no row at all.
+            // methods with out values, aDefaultN only applies when there is no row at all.
             rValue = CastTo<T>.From(XGetInt32(aReader, aColumnIndex, 0));
         }
         else if(vTarget == typeof(string))
