@@ -24,7 +24,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Util
             // An empty list must match no row, unlike null, which matches every row.
             if (aInList.Count == 0)
             {
-                return aPrefix + @" false "; // заведом фолз, нету в списке - ни один вар не подойдет
+                return aPrefix + @" 1 = 0 "; // заведом фолз, нету в списке - ни один вар не подойдет
             }
             // One element gives "=" instead of "in". For example, field "ID" with list {7} and the
             // default prefix gives " and ID = 7 ".
@@ -47,7 +47,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Util
             }
             if (aInList.Count == 0)
             {
-                return aPrefix + @" false "; // заведом фолз, нету в списке - ни один вар не подойдет
+                return aPrefix + @" 1 = 0 "; // заведом фолз, нету в списке - ни один вар не подойдет
             }
             if (aInList.Count == 1)
             {
@@ -67,7 +67,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Util
             }
             if (aInList.Count == 0)
             {
-                return aPrefix + @" false "; // заведом фолз, нету в списке - ни один вар не подойдет
+                return aPrefix + @" 1 = 0 "; // заведом фолз, нету в списке - ни один вар не подойдет
             }
             if (aInList.Count == 1)
             {
