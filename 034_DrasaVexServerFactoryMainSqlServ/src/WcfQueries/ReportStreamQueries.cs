@@ -367,12 +367,12 @@ var q =
 						var v14 = dataRow.Okato;
 						var v15 = dataRow.SenderId;
 
-						// The taxpayer and its subject are dereferenced without null checks, so a
-						// stream with no sender or no subject throws here.
-						var v16 = (int)dataRow.B2NTaxPayer.B2NSubject.Type;
-						var v17 = dataRow.B2NTaxPayer.B2NSubject != null ? dataRow.B2NTaxPayer.B2NSubject.Inn : null;
-						var v18 = dataRow.B2NTaxPayer.B2NSubject != null ? dataRow.B2NTaxPayer.B2NSubject.Kpp : null;
-						var v19 = dataRow.B2NTaxPayer.B2NSubject != null ? dataRow.B2NTaxPayer.B2NSubject.ShortName : null;
+						// A stream with no sender or no subject leaves the taxpayer columns null.
+						var tpSubject = dataRow.B2NTaxPayer != null ? dataRow.B2NTaxPayer.B2NSubject : null;
+						var v16 = tpSubject != null ? (int?)tpSubject.Type : null;
+						var v17 = tpSubject != null ? tpSubject.Inn : null;
+						var v18 = tpSubject != null ? tpSubject.Kpp : null;
+						var v19 = tpSubject != null ? tpSubject.ShortName : null;
 
 						var v20 = (Guid?)null;
 						var v21 = (String)null; //INN         
@@ -381,7 +381,7 @@ var q =
 
 						// Only the first loaded branch link is used, matching the top 1 in the SQL
 						// variant.
-						var parentSubject = dataRow.B2NTaxPayer.B2NSubject.B2NBranchOffice_ChildId.FirstOrDefault();
+						var parentSubject = tpSubject != null ? tpSubject.B2NBranchOffice_ChildId.FirstOrDefault() : null;
 						if (parentSubject != null)
 						{
 							var psguid = parentSubject.ParentId;
