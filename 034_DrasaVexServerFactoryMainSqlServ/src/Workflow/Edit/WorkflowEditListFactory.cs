@@ -22,7 +22,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Workflow.Edit
             // in this context and are saved by the SaveChanges below.
             using (var ctx = Csla.Data.EF6.DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
             {
-                var res = new WorkflowEditList();
+                var res = obj;
                 // Deletes, inserts and the save commit together; if anything throws first,
                 // disposing the transaction rolls it back.
                 using (var transaction = ctx.DbContext.Database.BeginTransaction())
@@ -51,8 +51,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Workflow.Edit
                         //выгрузить все изменения в БД
                         ctx.DbContext.SaveChanges();
                         transaction.Commit();
+
+                        foreach (var item in obj.Where(o => o.IsSave))
+                            MarkOld(item);
                 }
-                // The result is the new, empty res, not the list that was passed in.
+                // The result is res, the list that was passed in, its saved items marked old.
                 return res;
             }
         }

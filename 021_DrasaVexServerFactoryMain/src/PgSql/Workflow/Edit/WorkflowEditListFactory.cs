@@ -20,7 +20,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Workflow.Edit
     {
       using (var outCtxMan = DbContextManager<PgSqlServer.B2PgDbContext>.GetManager("B2PgDbContext"))
       {
-        WorkflowEditList result = new WorkflowEditList();
+        WorkflowEditList result = obj;
 
         // Deletes and inserts are committed together; an exception before Commit rolls back the
         // whole transaction.
@@ -44,8 +44,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Workflow.Edit
 
           outCtxMan.DbContext.SaveChanges();
           transaction.Commit();
+
+          foreach (WorkflowEdit entity in obj.Where(o => o.IsSave))
+            MarkOld(entity);
         }
-        // The result list returned to the caller is new and empty, not the saved items.
+        // The result is the saved list itself, its saved items marked old.
         return result;
       }
     }
