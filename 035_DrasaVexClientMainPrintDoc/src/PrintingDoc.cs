@@ -174,14 +174,19 @@ namespace DrasaVex.Client.Main.PrintDoc
                 : slot.StateAgencyOfficeId;
 			var criteria = new DocumentPrintingCriteria(documentId, taxPayerId, stateAgencyOfficeId, slot.ReportStreamId, true, null);
 			var splashScreenManager = new SplashScreenManager(null, typeof(WaitForm5), true, true) { ClosingDelay = 500 };
-			// The wait form is closed only after a successful fetch. If the fetch throws,
-			// CloseWaitForm is not reached.
+			// The wait form is closed when the fetch ends, whether or not it succeeds.
 			splashScreenManager.ShowWaitForm();
-			splashScreenManager.SetWaitFormDescription("Идет обработка данных..");
+			try
+			{
+				splashScreenManager.SetWaitFormDescription("Идет обработка данных..");
 
-			DocPrintInfo = DataPortal.Fetch<DocumentPrintingInfo>(criteria);
-
-			splashScreenManager.CloseWaitForm();
+				DocPrintInfo = DataPortal.Fetch<DocumentPrintingInfo>(criteria);
+			}
+			finally
+			{
+				splashScreenManager.CloseWaitForm();
+				splashScreenManager.Dispose();
+			}
 			_docFormNum = DocPrintInfo.Document.DocFormNum;
 		}
 
