@@ -69,7 +69,7 @@ namespace DrasaVex.Client.Main.PrintDoc
             }
             if (tag == "Подр") //Признак Подразделения
                 retValue = PrintingDoc.DocPrintInfo.HeadLp != null ? "1" : "0";
-            if (tag == "Gender")
+            if (tag == "Gender" && PrintingDoc.DocPrintInfo.DocumentSigner.Envoy != null && PrintingDoc.DocPrintInfo.DocumentSigner.Envoy.PrivatePerson != null)
                 retValue = PrintingDoc.DocPrintInfo.DocumentSigner.Envoy.PrivatePerson.Gender == 0 ? "М" : "Ж";
             if (tag == "StateAgencyOffice.Code")
             {
@@ -245,8 +245,8 @@ namespace DrasaVex.Client.Main.PrintDoc
                     new[] {"инспекци", "я", "и", "и", "ю", "ей", "и"},
                     new[] {"межрайонн", "ая", "ой", "ой", "ую", "ой", "ой"},
                     new[] {"межрегиональн", "ая", "ой", "ой", "ую", "ой", "ой"},
-                    new[] {"мест", "о ", "а ", "у ", "о ", "ом ", "е "},
                     new[] {"мест", "а ", " ", "ам ", "а ", "ами ", "ах "},
+                    new[] {"мест", "о ", "а ", "у ", "о ", "ом ", "е "},
                     new[] {"налогов", "ая", "ой", "ой", "ую", "ой", "ой"},
                     new[] {"обособленн", "ое", "ого", "ому", "ое", "ым", "ом"},
                     new[] {"обособленн", "ые", "ых", "ым", "ые", "ыми", "ых"},
@@ -948,8 +948,8 @@ namespace DrasaVex.Client.Main.PrintDoc
 
                 else if (Regex.IsMatch(inValue, @"^Представитель."))
                 {
-                    inValue.Replace("Представитель.", string.Empty);
-                    AttributeDictionary.AdditEmplAttribute.TryGetValue("ЮЛ.Головная.", out retValue);
+                    string emplTag = inValue.Replace("Представитель.", string.Empty);
+                    AttributeDictionary.AdditEmplAttribute.TryGetValue(emplTag, out retValue);
                     if (retValue == null)
                     {
                         if (Regex.IsMatch(inValue, @"^Представитель.Паспорт."))
