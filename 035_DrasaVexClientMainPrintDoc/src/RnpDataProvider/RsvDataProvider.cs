@@ -32,9 +32,8 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
             RootProvider.InitData();
             MainVolume = RootProvider.VolumeList.FirstOrDefault(f => f.Code == "main");
             StaticVolume = RootProvider.VolumeList.FirstOrDefault(f => f.Code == "static");
-            // StaticVolume is dereferenced without a null check, so a document with no "static"
-            // volume throws here during construction.
-            var staticSubdoc = RootProvider.SubdocList.FirstOrDefault(f => f.VolumeId == StaticVolume.Id);
+            // A document with no "static" volume has no static subdoc.
+            var staticSubdoc = StaticVolume != null ? RootProvider.SubdocList.FirstOrDefault(f => f.VolumeId == StaticVolume.Id) : null;
             // When there is no static subdoc, the cell list is empty rather than null, so the
             // checkbox lookups in GetPfrPersonKeyValue still work and just return null.
             StaticCells = staticSubdoc != null ? (PfrCellList)RootProvider.GetSubdocCells(staticSubdoc.Id) : new PfrCellList();
@@ -162,8 +161,8 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
                 }
                 else if (key == PfrKey.PersonCitizenshipCode)
                 {
-                    // This throws if the person has no citizenship set.
-                    rez = RootProvider.PfrPerson.Citizenship.NumberCode;
+                    // With no citizenship set the result is null.
+                    rez = RootProvider.PfrPerson.Citizenship?.NumberCode;
                 }
                 else if (key == PfrKey.PersonGender)
                 {
