@@ -166,7 +166,10 @@ namespace DrasaVex.Client.Security.Admin
                 _userSc = loadUserContextCommand.UserSc;
 
                 if (_userSc == null)
+                {
+                    gcPermGrid.DataSource = null;
                     return;
+                }
 
                 CheckPermissionForUser();
             }
