@@ -121,6 +121,7 @@ namespace DrasaVex.Client.Security.Admin
                         var logMsg1 = $"Ошибка при сохранении роли.";
                         _logger.Error(ex.BusinessException, logMsg1);
                         XtraMessageBox.Show(logMsg1 + "\n" + ex.BusinessException, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                         
                     }
                     catch (Exception ex)
@@ -128,6 +129,7 @@ namespace DrasaVex.Client.Security.Admin
                         var logMsg2 = $"Ошибка при сохранении роли.";
                         _logger.Error(ex, logMsg2);
                         XtraMessageBox.Show(logMsg2 + "\n" + ex, "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        return;
                     }
                 }
                 finally
