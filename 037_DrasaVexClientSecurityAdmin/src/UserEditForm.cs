@@ -128,11 +128,13 @@ namespace DrasaVex.Client.Security.Admin {
                     _logger.Error(dpe.BusinessException, error);
                     XtraMessageBox.Show("Ошибка при сохранении пользователя.\n" + dpe.BusinessException,
                         "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 catch (Exception ex) {
                     _logger.Error(ex, error);
                     XtraMessageBox.Show("Ошибка при сохранении пользователя.\n" + ex,
                         "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 finally {
                     // Rebinds on success and on failure, so the controls stay attached to _edit.
