@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Main.Export.Controls
 
                 Warrant warrant = null;
                 Person envoy = null;
-                if (envoySigned) {
+                if (docHasSpecialIsop && envoySigned) {
                     envoy = X.EnvoySigner.Worker;
                     warrant = X.SignificalEnvoyWarrant();
                     fIsWarrantFrameNeed = true;
