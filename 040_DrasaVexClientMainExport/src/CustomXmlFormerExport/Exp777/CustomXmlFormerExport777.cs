@@ -356,7 +356,7 @@ namespace DrasaVex.Client.Main.Export.CustomXmlFormerExport.Exp777
 
                                 // Если значение этого атрибута не установлено, выбираем автоматически исходя из ИНН
                                 using (OpenCrsSheet(numSheet, new List<string> { "CitizenShipFl.IsSpy." + numResInfo }))
-                                    _form.AddAttributeN("ResIndiciaInd", string.IsNullOrEmpty(cell.IsSpy) ? (idFl[1].Replace("|", "/") == "XX" ? "2" : "1") : cell.IsSpy);
+                                    _form.AddAttributeN("ResIndiciaInd", string.IsNullOrEmpty(cell.IsSpy) ? ((idFl.Count() > 1 ? idFl[1].Replace("|", "/") : "") == "XX" ? "2" : "1") : cell.IsSpy);
 
                                 using (OpenCrsSheet(numSheet, new List<string> { "CitizenShipFl.ResultCode." + numResInfo }))
                                     _form.AddAttributeN("RequestResult", cell.ResultCode);
@@ -661,7 +661,7 @@ namespace DrasaVex.Client.Main.Export.CustomXmlFormerExport.Exp777
 
                         // Если значение этого атрибута не установлено, выбираем автоматически исходя из ИНН
                         using (OpenCrsSheet(numSheet, new List<string> { "ControlPersons.DetectionCode." + numberCtrlPrs }))
-                            _form.AddAttributeN("ResIndiciaInd", string.IsNullOrEmpty(cell.DetectionCode) ? (idCtrlPrsList[1].Replace("|", "/") == "XX" ? "2" : "1") : cell.DetectionCode);
+                            _form.AddAttributeN("ResIndiciaInd", string.IsNullOrEmpty(cell.DetectionCode) ? ((idCtrlPrsList.Count() > 1 ? idCtrlPrsList[1].Replace("|", "/") : "") == "XX" ? "2" : "1") : cell.DetectionCode);
                             
 
                         using (OpenCrsSheet(numSheet, new List<string> { "ControlPersons.ResultCode." + numberCtrlPrs }))
