@@ -164,7 +164,7 @@ namespace DrasaVex.Client.Main.Export.CustomXmlFormerExport.Exp777
                 LogManager.GetCurrentClassLogger().Error(ex);
                 // Terminate is called before _form is nulled, so the finally block does not call
                 // EndXml on the aborted writer. The report is cleared both here and in finally.
-                _form.Terminate();
+                _form?.Terminate();
                 _docMan.ClearReport(_reportId);
                 _form = null;
                 throw ex;

@@ -141,9 +141,8 @@ namespace DrasaVex.Client.Main.Export.CustomXmlFormerExport.Exp844
             {
                 LogManager.GetCurrentClassLogger().Error(exc);
                 // If the failure happened before OpenFile created the writer, form is null here.
-                // In that case this call throws NullReferenceException, and that replaces the
-                // original exception.
-                form.Terminate();
+                // In that case Terminate is skipped and the original exception is kept.
+                form?.Terminate();
                 docMan.ClearReport(fReportId);
                 form = null;
                 throw exc;
