@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Main.Export.Dicts
         {
             if (fB2WAccStreamType_To_ReportStreamTypeID_Dict == null)
             {
-                fB2WAccStreamType_To_ReportStreamTypeID_Dict = new Dictionary<B2WAccStreamType, Guid>();
+                var aDict = new Dictionary<B2WAccStreamType, Guid>();
 
                 var aTypes = WcfReportStreamQueries.GetAllReportStreamTypes_Solo();
 
@@ -108,8 +108,9 @@ namespace DrasaVex.Client.Main.Export.Dicts
                     // Server codes with no B2W counterpart are skipped rather than stored under
                     // None.
                     if (B2WAccStreamType != B2WAccStreamType.None)
-                        fB2WAccStreamType_To_ReportStreamTypeID_Dict.Add(B2WAccStreamType, id);
+                        aDict.Add(B2WAccStreamType, id);
                 }
+                fB2WAccStreamType_To_ReportStreamTypeID_Dict = aDict;
             }
         }
 
