@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Main.Export.Dicts
 
     public IReadOnlyList<MainTemplateRecord> FindTemplatesByKnd(String aKnd)
       {
-      // Nothing in this class ever fills fTemplatesByKnd.
+      // PostProcess fills fTemplatesByKnd.
       return fTemplatesByKnd.GetValues(aKnd);
       }
 
@@ -84,10 +84,12 @@ namespace DrasaVex.Client.Main.Export.Dicts
       {
       fBranchesByKndAndVersion.Clear();
       fBranchesBySchema.Clear();
+      fTemplatesByKnd.Clear();
 
       foreach (var dictRec in fItems.Values)
         {
         dictRec.PostProcess();
+        fTemplatesByKnd.Add(dictRec.Knd, dictRec);
 
         if (dictRec.DefaultExchangeBranch != null)
           {
