@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Main.Export
 			}
 			else
 			{
-				lGroup.Tier = 2;
+				lGroup.Tier = 0;
 			}
 			lGroup.DisplayText = "Общие ошибки";
 			AddGroup(lGroup);
