@@ -58,6 +58,7 @@ namespace DrasaVex.Client.Main.Export {
       Tags = aSrc.Tags;
       SchemaCheckMethod = aSrc.SchemaCheckMethod;
       Schema = aSrc.Schema;
+      SchemaSet = aSrc.SchemaSet != null ? new List<ExportedSchema>(aSrc.SchemaSet) : null;
       IsCheckedBySchema = aSrc.IsCheckedBySchema;
       IsCompleted = aSrc.IsCompleted;
       Map = aSrc.Map;
