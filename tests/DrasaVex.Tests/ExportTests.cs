@@ -119,6 +119,23 @@ namespace DrasaVex.Tests
             Assert.Equal(1234.5m, decimal.Parse(importer.Cells.GetString(new CellKey(SumKey)), System.Globalization.CultureInfo.InvariantCulture));
         }
 
+        /// <summary>The file recognition of an import (Recognizer's ExtraImport.prepareExtraImport) reads a «Форма 3» exchange file that another
+        /// program holds open for reading, as it reads a read-only one (it asked for write access: IOException).</summary>
+        [Fact]
+        public void AForm3FileOpenElsewhereIsRecognized()
+        {
+            if (!CommonServiceLocator.ServiceLocator.IsLocationProviderSet)   // the desktop's bootstrapper sets it; the importer resolves through it
+                CommonServiceLocator.ServiceLocator.SetLocatorProvider(() => new Unity.ServiceLocation.UnityServiceLocator(new Unity.UnityContainer()));
+            string fileName = Path.Combine(Programs.TempDir(), "form3.txt");
+            File.WriteAllText(fileName, "ИдФайл:F1\r\nКНД:1151024\r\nГодПериодОтч:2026\r\nКолПокФОтч:1\r\n###\r\n", Encoding.GetEncoding(866));
+            using (new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read))
+            {
+                var importer = DrasaVex.Client.Main.Export.ExtraImpExp.Import.ExtraImport.prepareExtraImport(fileName);
+                Assert.Equal(163, importer.docFormNum);
+                Assert.Equal("2026", importer.GodPeriodOtch);
+            }
+        }
+
         /// <summary>«Создать пакет FATCA» and the consolidated 1028 export a FATCA 739 document by its shipped exchange template (040
         /// Xml\B2W\ExpImpTemplate\739x.xml, the KPR exporter): the FATCA message, one account report per filled sheet of section 01.</summary>
         [Fact]

@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
         public static void execExtraImport(ImportedFile impFile, ImportResult impResult, RecognizedData recData = null) {
             ExtraImport extraImp = null;
             Dictionary<string, string> hdr = null;
-            using (StreamReader sr = new StreamReader(new FileStream(impFile.FileName, FileMode.Open), Encoding.GetEncoding(866))) {
+            using (StreamReader sr = new StreamReader(new FileStream(impFile.FileName, FileMode.Open, FileAccess.Read), Encoding.GetEncoding(866))) {
 
                 // document form number
                 DocSlot Doc = impFile.Parent.Doc.Doc;
@@ -250,7 +250,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
         /// </summary>
         public static ExtraImport prepareExtraImport(string fileName) {
             Dictionary<string, string> hdr = null;
-            using (StreamReader sr = new StreamReader(new FileStream(fileName, FileMode.Open), Encoding.GetEncoding(866)))
+            using (StreamReader sr = new StreamReader(new FileStream(fileName, FileMode.Open, FileAccess.Read), Encoding.GetEncoding(866)))
                 hdr = readHeader(sr, null);
 
             string kND = null;
@@ -363,7 +363,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
         public void loadDataSection() {
             string aFileName = impFile.FileName;
 
-            using (StreamReader sr = new StreamReader(new FileStream(aFileName, FileMode.Open), Encoding.GetEncoding(866))) {
+            using (StreamReader sr = new StreamReader(new FileStream(aFileName, FileMode.Open, FileAccess.Read), Encoding.GetEncoding(866))) {
                 // docID must be set before parsing because clearing and saving run against the
                 // report built from it.
                 docID = impFile.Parent.Doc.Doc.ID;

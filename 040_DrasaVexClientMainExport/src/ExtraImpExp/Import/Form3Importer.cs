@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
 
         public void loadHeader() {
             // Opens the file exclusively in code page 866 and closes it once the header is read.
-            using (StreamReader sr = new StreamReader(new FileStream(fileName, FileMode.Open), Encoding.GetEncoding(866))) {
+            using (StreamReader sr = new StreamReader(new FileStream(fileName, FileMode.Open, FileAccess.Read), Encoding.GetEncoding(866))) {
                 this.header = ExtraImport.readHeader(sr, null);
             }
         }
