@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Export
                 }
                 // This check runs after the version has been mapped, so an unknown version string
                 // fails above with a different message.
-                if (RequiredFormats != null && Array.IndexOf(RequiredFormats, Format) < 0) throw new OiFormatException(aChecker.PossiblyFormatMismatchMessage("Неподдерживаемая версия формата ВерсФорм (" + FormatStr + ")."));
+                if (RequiredFormats != null && RequiredFormats.Length > 0 && Array.IndexOf(RequiredFormats, Format) < 0) throw new OiFormatException(aChecker.PossiblyFormatMismatchMessage("Неподдерживаемая версия формата ВерсФорм (" + FormatStr + ")."));
                 DocNode = aChecker.ChildNodeRequired(RootNode, XNamespace.None + "Документ");
                 Knd = aChecker.AttributeNotEmptyRequired(DocNode, "КНД");
                 // КНД is compared as an exact string.
