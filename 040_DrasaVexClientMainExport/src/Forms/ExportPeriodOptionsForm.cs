@@ -390,6 +390,16 @@ namespace DrasaVex.Client.Main.Export.Forms
 			}
 		}
 
+		private void theBrowseExportFolder_Click(object sender, EventArgs e)
+		{
+			// An empty result means the user cancelled, and the current path is kept.
+			string folder = OiDialogs.AskFolderName("Укажите папку для выгрузки", theExportFolder.Text, "ExportFolder", true, null);
+			if (folder.NotNullOrEmpty())
+			{
+				theExportFolder.Text = folder;
+			}
+		}
+
 		#endregion Обработчики событий
 
 		#region Windows Form Designer generated code
@@ -525,6 +535,7 @@ namespace DrasaVex.Client.Main.Export.Forms
 			this.theBrowseExportFolder.Size = new System.Drawing.Size(96, 26);
 			this.theBrowseExportFolder.TabIndex = 3;
 			this.theBrowseExportFolder.Text = "Выбор ...";
+			this.theBrowseExportFolder.Click += new System.EventHandler(this.theBrowseExportFolder_Click);
 			// 
 			// theExportFolder
 			// 
