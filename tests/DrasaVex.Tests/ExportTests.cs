@@ -179,6 +179,17 @@ namespace DrasaVex.Tests
             Assert.Equal("FATCA101", reports[1].Descendants(ftc + "AcctHolderType").Single().Value);
         }
 
+        /// <summary>ValueFind with a row-masked find key of the second sheet copy looks through that copy's rows.</summary>
+        [Fact]
+        public void ValueFindSearchesTheRowsOfTheKeysSheetCopy()
+        {
+            var cells = new ImpCellsStorage();
+            foreach (var c in new[] { "010000100001=A", "010000100002=a", "010100100001=B", "010100100002=b" })
+                cells.SetString(new CellKey(c.Substring(0, 12)), c.Substring(13));
+            var calc = DrasaVex.Client.Main.Export.Formula.FormulaCalculator.CreateForKprExport(cells, new ExchangeSubjects());
+            Assert.Equal("b", calc.EvaluateFormula("ValueFind('0';#B;#0101001xxx01;#0101001xxx02)").AsString());
+        }
+
         /// <summary>The print check every document's context menu asks (PrintDocCanExecute) reads 040's shipped form registry:
         /// a form it does not list has no print images (the registry's 825 record that 040's code extends was missing: NullReferenceException).</summary>
         [Fact]

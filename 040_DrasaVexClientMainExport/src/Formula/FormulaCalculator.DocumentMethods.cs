@@ -152,6 +152,7 @@ namespace DrasaVex.Client.Main.Export.Formula
                                 // Only the row index is iterated, inside the sheet index given by
                                 // the find key.
                                 RowsCount = cells.GetRowsCount(findKey.Sheet, findKey.SheetIndex, findKey.Row);
+                                tempKey.SheetIndex = findKey.SheetIndex;
                                 RowIndexStep = 0;
                                 while (RowIndexStep < RowsCount)
                                 {
