@@ -190,6 +190,16 @@ namespace DrasaVex.Tests
             Assert.Equal("b", calc.EvaluateFormula("ValueFind('0';#B;#0101001xxx01;#0101001xxx02)").AsString());
         }
 
+        /// <summary>The exchange templates' DateStr(date;type;format) formats by its third argument; the FATCA template's
+        /// sfa:Timestamp gives the format as the second one (DateStr(DATETIME('0');#yyyy-mm-ddThh:nn:ss)).</summary>
+        [Fact]
+        public void DateStrFormatsByTheFormatArgument()
+        {
+            var calc = DrasaVex.Client.Main.Export.Formula.FormulaCalculator.CreateForKprExport(new ImpCellsStorage(), new ExchangeSubjects());
+            Assert.Equal("2026-03-05", calc.EvaluateFormula("DateStr(DateSerial('2026';'3';'5');'2';#yyyy-mm-dd)").AsString());
+            Assert.Equal("2026-03-05T00:00:00", calc.EvaluateFormula("DateStr(DateSerial('2026';'3';'5');#yyyy-mm-ddThh:nn:ss)").AsString());
+        }
+
         /// <summary>The print check every document's context menu asks (PrintDocCanExecute) reads 040's shipped form registry:
         /// a form it does not list has no print images (the registry's 825 record that 040's code extends was missing: NullReferenceException).</summary>
         [Fact]

@@ -490,9 +490,10 @@ namespace DrasaVex.Client.Main.Export.Formula
         {
             DateTime? date = aArgs.GetDate(0);
             int type = aArgs.GetInt(1, -100);
-            // The format is read from argument 1, the same index as the type, so a type of 0 or 1
-            // takes precedence. A non-numeric string there is used as the format.
-            string format = aArgs.GetString(1, "");
+            // The format is read from argument 2; a two-argument call such as the FATCA template's
+            // DateStr(DATETIME('0');#yyyy-mm-ddThh:nn:ss) gives it in argument 1. A type of 0 or 1
+            // takes precedence over it.
+            string format = aArgs.GetString(aArgs.Count > 2 ? 2 : 1, "");
 
             if (!date.HasValue)
             {
@@ -1627,10 +1628,10 @@ namespace DrasaVex.Client.Main.Export.Formula
                     break;
                 }
 
-                // The search starts at end + 1, one past the character just reached, so a
-                // delimiter standing right after the previous one is not counted as a separate
-                // boundary. With "," as delimiter, "a,b,c" counts 3 and "" counts 0.
-                end = str.IndexOf(delim, end + 1);
+                // The search starts at end, the character just reached, so a delimiter standing
+                // right after the previous one is counted as a separate boundary. With "," as
+                // delimiter, "a,b,c" counts 3 and "" counts 0.
+                end = str.IndexOf(delim, end);
                 if (end < 0)
                 {
                     end = str.Length;
