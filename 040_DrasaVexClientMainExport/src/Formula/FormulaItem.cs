@@ -51,8 +51,7 @@ namespace DrasaVex.Client.Main.Export.Formula
     public void PostCompile()
     {
       switch (Type) {
-        case FormulaItemType.String:
-        case FormulaItemType.StringLiteral:
+        case FormulaItemType.Identifier:
           if (Name == "nn") {
             Type = FormulaItemType.Function;
             Name = "iTable";
@@ -94,9 +93,9 @@ namespace DrasaVex.Client.Main.Export.Formula
           break;
         case FormulaItemType.Function:
           aText.Append(Name).Append(" (");
-          // Args is not null-checked here, so a Function or Macros item with no argument list
-          // throws.
-          foreach (var dItem in Args) {
+          // A Function item with no argument list is dumped as having no arguments; a Macros item
+          // with no argument list still throws.
+          foreach (var dItem in Args ?? new List<FormulaItem>()) {
             dItem.IntDump(aText);
             aText.Append("; ");
           }
