@@ -236,8 +236,8 @@ b.info {
 		}
 
 		/// <summary>
-		/// An empty or null document name becomes a non-breaking space so the heading keeps its
-		/// height.
+		/// An empty document name becomes a non-breaking space so the heading keeps its height. The
+		/// only caller, ExportedDocument.WriteToReport, never passes null.
 		/// </summary>
 		internal override void WriteExportedDocBanner(string aDocIndo, bool aIsCompleted)
 		{
