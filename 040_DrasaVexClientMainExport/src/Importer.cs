@@ -103,6 +103,8 @@ namespace DrasaVex.Client.Main.Export
                 // including null. The null-to-refusal conversion at the end applies only to the
                 // ordinary path.
                 ImportResult imRes = SpecialImporter.ImportFileToDocument(doc, aFileName, aProgress);
+                if (imRes != null && imRes.ImportedDocsCount() > 0)
+                    ResetDocumentCheckingFlags(aDocID);
                 return imRes;
             }
 
@@ -122,6 +124,8 @@ namespace DrasaVex.Client.Main.Export
                     
             // обычный файл
             ImportResult res = ImportCore.ImportToDocument(doc, aFileName, aProgress);
+            if (res != null && res.ImportedDocsCount() > 0)
+                ResetDocumentCheckingFlags(aDocID);
             // A null result from the core importer means the user cancelled. It becomes a critical
             // unit marked by the final true argument, so callers always receive a non-null result
             // on this path.
