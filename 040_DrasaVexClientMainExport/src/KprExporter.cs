@@ -1907,7 +1907,7 @@ namespace DrasaVex.Client.Main.Export
 
       // цикл по листам
       iOccursCounter = 0;
-      sheetCount = fReportData.GetSheetsCount(aKey.Sheet);
+      sheetCount = (aKey != null) ? fReportData.GetSheetsCount(aKey.Sheet) : 0;
       for (ind = 0; ind < sheetCount; ind++)
       {
         if (!fReportData.IsSheetEmpty(aKey.Sheet, ind))
