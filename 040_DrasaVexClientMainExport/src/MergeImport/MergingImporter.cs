@@ -403,7 +403,7 @@ namespace DrasaVex.Client.Main.Export.MergeImport
 						AppendRow(aCtx.JCells, true, aNode.Key.Sheet, aNode.Key.Row, aCtx.MainSheetIndex, aCtx.JSheetIndex);
 						break;
 					case EnMiOperation.Del:
-						aCtx.JCells.RemoveCells(aNode.Key.Sheet, aCtx.MainSheetIndex, aNode.Key.Row);
+						aCtx.JCells.RemoveCells(aNode.Key.Sheet, aCtx.JSheetIndex, aNode.Key.Row);
 						break;
 				}
 			}
@@ -743,10 +743,10 @@ namespace DrasaVex.Client.Main.Export.MergeImport
 		// переназначить индексы вычислителей из контекста
 		private void RefreshCalcIndexes(ref TContext aCtx)
 		{
-			// Both calculators are pointed at the loaded file's indexes; the criteria loops then
+			// Each calculator is pointed at its own file's indexes; the criteria loops then
 			// move the main calculator to the candidate sheet or row one at a time.
-			fMainCalc.SheetIndex = aCtx.JSheetIndex;
-			fMainCalc.RowIndex = aCtx.JRowIndex;
+			fMainCalc.SheetIndex = aCtx.MainSheetIndex;
+			fMainCalc.RowIndex = aCtx.MainRowIndex;
 			aCtx.JCalc.SheetIndex = aCtx.JSheetIndex;
 			aCtx.JCalc.RowIndex = aCtx.JRowIndex;
 		}
