@@ -38,9 +38,9 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12{
 					
 					foreach (int row in MoveIndexes) {
 						// A row counts only when its first column is filled in. Note that this
-						// check reads the cell without the page index, unlike the values passed
+						// check reads the cell with the page index, like the values passed
 						// below.
-						if (!string.IsNullOrEmpty(getDynaRowCellValue("010000800001", row))) {
+						if (!string.IsNullOrEmpty(getDynaRowCellValue("010000800001", row, page))) {
 							appendСведПроизвИмпорт_Движение(lstОборот,
 								getDynaRowCellValue("010000800003", row, page),
 								getDynaRowCellValue("010000800004", row, page),
@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco.Alco_12{
 						}
 					}
 					foreach (int row in ProvIndexes) {
-						if (!string.IsNullOrEmpty(getDynaRowCellValue("010001600001", row))) {
+						if (!string.IsNullOrEmpty(getDynaRowCellValue("010001600001", row, page))) {
 							appendСведПроизвИмпорт_Поставщик(lstОборот,
 								getDynaRowCellValue("010001600003", row, page),
 								getDynaRowCellValue("010001600004", row, page),
