@@ -470,7 +470,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco
 
         /// <summary>
         /// Uses the registration address, then home, then postal; it can still be null, and the
-        /// properties below then dereference null.
+        /// properties below then return null.
         /// </summary>
         private Address отпрв_Адрес
         {
@@ -491,47 +491,47 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco
 
         public string отпрв_КодСтраны
         {
-            get { return отпрв_Адрес.Country.NumberCode; }
+            get { return отпрв_Адрес?.Country.NumberCode; }
         }
 
         public string отпрв_КодРегион
         {
-            get { return отпрв_Адрес.Region.Code; }
+            get { return отпрв_Адрес?.Region.Code; }
         }
 
         public string отпрв_Индекс
         {
-            get { return отпрв_Адрес.PostIndex; }
+            get { return отпрв_Адрес?.PostIndex; }
         }
 
         public string отпрв_Район
         {
-            get { return отпрв_Адрес.Area; }
+            get { return отпрв_Адрес?.Area; }
         }
 
         public string отпрв_Город
         {
-            get { return отпрв_Адрес.City; }
+            get { return отпрв_Адрес?.City; }
         }
 
         public string отпрв_НаселПункт
         {
-            get { return отпрв_Адрес.Point; }
+            get { return отпрв_Адрес?.Point; }
         }
 
         public string отпрв_Улица
         {
-            get { return отпрв_Адрес.Street; }
+            get { return отпрв_Адрес?.Street; }
         }
 
         public string отпрв_Дом
         {
-            get { return отпрв_Адрес.House; }
+            get { return отпрв_Адрес?.House; }
         }
 
         public string отпрв_Корпус
         {
-            get { return отпрв_Адрес.Build; }
+            get { return отпрв_Адрес?.Build; }
         }
         public string отпрв_Литера
         {
@@ -540,7 +540,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Alco
 
         public string отпрв_Кварт
         {
-            get { return отпрв_Адрес.Flat; }
+            get { return отпрв_Адрес?.Flat; }
         }
 
         public string РуководительФамилия
