@@ -24,12 +24,12 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Common
         }
 
         /// <summary>
-        /// These placeholder values stay in place unless a name is set through the constructor or
+        /// These values stay empty unless a name is set through the constructor or
         /// setФИО.
         /// </summary>
-        private xmlString фамилия = new xmlString("фамилия");
-        private xmlString имя = new xmlString("имя");
-        private xmlString отчество = new xmlString("отчество");
+        private xmlString фамилия = new xmlString(string.Empty);
+        private xmlString имя = new xmlString(string.Empty);
+        private xmlString отчество = new xmlString(string.Empty);
 
         public ФИОТип(string Фамилия, string Имя, string Отчество)
         {
