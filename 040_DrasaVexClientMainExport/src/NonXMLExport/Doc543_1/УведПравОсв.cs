@@ -46,10 +46,10 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc543_1
 
         private xmlString _телотвиспбанк;
         /// <summary>
-        /// The phone comes from the first row of the notice's dynamic table. When that table has no
+        /// The phone comes from the first row of this notice page's dynamic table. When that table has no
         /// rows it is an empty string.
         /// </summary>
-        public xmlString ТелОтвИспБанк { get { return xmlString.strProp(ref _телотвиспбанк, Data.индексыУведомления.Any() ? Data.getDynaRowCellValue("010004200002", 0, Data.индексыУведомления.First()) : string.Empty); } }
+        public xmlString ТелОтвИспБанк { get { return xmlString.strProp(ref _телотвиспбанк, Data.индексыУведомления.Any() ? Data.getDynaRowCellValue("010004200002", 0, pageIndex ?? Data.индексыУведомления.First()) : string.Empty); } }
 
         protected override void fillAttribs()
         {

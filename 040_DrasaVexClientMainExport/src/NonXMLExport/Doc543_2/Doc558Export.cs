@@ -270,12 +270,12 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc543_2
         /// </summary>
         public xmlDecimal СумГар => xmlDecimal.dcmProp(ref _сумгар, extractCellValue("010001200002"));
         /// <summary>
-        /// The phone comes from the first row of the notice's dynamic table; with no rows the
+        /// The phone comes from the first row of this notice page's dynamic table; with no rows the
         /// attribute is written as an empty string rather than throwing on First().
         /// </summary>
         public xmlString ТелОтвИспБанк => xmlString.strProp(ref _телотвиспбанк,
             Data.индексыУведомления.Any()
-            ? Data.getDynaRowCellValue("010004200002", 0, Data.индексыУведомления.First())
+            ? Data.getDynaRowCellValue("010004200002", 0, pageIndex ?? Data.индексыУведомления.First())
             : string.Empty);
 
         protected override void fillAttribs()
