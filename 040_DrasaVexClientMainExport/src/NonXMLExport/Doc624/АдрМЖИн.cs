@@ -4,8 +4,8 @@ using DrasaVex.Client.Main.Export.NonXMLExport.Stringer624;
 namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624
 {
     /// <summary>
-    /// Foreign residence address given as a country code plus free text. Unlike the other free-text
-    /// fields here, the text is not escaped.
+    /// Foreign residence address given as a country code plus free text. Like the other free-text
+    /// fields here, the text is escaped.
     /// </summary>
     public class АдрМЖИн : NoXMLStringer624
     {
@@ -17,7 +17,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624
         private string адрИн;
 
         [xmlAttribute("050000100038", true)]
-        public string АдрИн { get { return адрИн; } }
+        public string АдрИн { get { return ecranedString(адрИн); } }
 
 
         public АдрМЖИн(string ОКСМ, string АдрИн)
