@@ -84,6 +84,17 @@ namespace DrasaVex.Tests
             Assert.Equal(0, Check(fileName).GetErrorsCount(true));
         }
 
+        /// <summary>A waybill register entry (668, НомАВН) whose number holds an ampersand is written escaped once.</summary>
+        [Fact]
+        public void AWaybillNumberIsEscapedOnceInItsAttribute()
+        {
+            var svd = DrasaVex.Client.Main.Export.NonXMLExport.Data668.ExportData668.СведАВН.создайСведАВН("1", "12/А&Б", "100.00", "",
+                true, "7701234567", "ООО Ромашка", "Москва", true, "7701234568", "ООО Агент", "Москва", true, "7701234569", "ООО Получатель", "Казань",
+                "643", "643", "Внуково", "VKO", "Казань", "KZN", "SU1234", "01.02.2025");
+            string first = new DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.СведАВН(svd).Print(null).First();
+            Assert.Contains("НомАВН=\"12/А&amp;Б\"", first);
+        }
+
         [Fact]
         public void TheSchemaCheckReportsAWrongValue()
         {

@@ -70,9 +70,9 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2
         protected override void fillAttribs()
         {
             AddAttrib("НомПор", НомПор, true);
-            // НомАВН already comes back from ecranedString in its getter, and it is passed to
+            // НомАВН already comes back from ecranedString in its getter, so it is not passed to
             // ecranedString again here.
-            AddAttrib("НомАВН", ecranedString(НомАВН), true);
+            AddAttrib("НомАВН", НомАВН, true);
             AddAttrib("НалБазаОпПдтв", НалБазаОпПдтв, true);
             AddAttrib("Прим", ecranedString(Прим), false);
         }

@@ -109,9 +109,8 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers2
         protected override void fillAttribs()
         {
             AddAttrib("НомПор", НомПор);
-            // НомАВН already escapes its value, so this applies ecranedString a second time to the
-            // same text.
-            AddAttrib("НомАВН", NoXMLStringer.ecranedString( НомАВН));
+            // НомАВН already escapes its value, so ecranedString is not applied a second time here.
+            AddAttrib("НомАВН", НомАВН);
             AddAttrib("НалБазаОпПдтв", НалБазаОпПдтв);
             // The note is passed with false.
             AddAttrib("Прим", NoXMLStringer.ecranedString( Прим), false);

@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers3
 		protected override void fillAttribs()
 		{
 			AddAttrib("НомПор", НомПор, true);
-			AddAttrib("НомАВН", ecranedString(НомАВН), true);
+			AddAttrib("НомАВН", НомАВН, true);
 			AddAttrib("НалБазаОпПдтв", НалБазаОпПдтв, true);
 			AddAttrib("Прим", ecranedString(Прим), false);
 		}

@@ -353,13 +353,13 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers4
 
 
         /// <summary>
-        /// НомАВН is escaped a second time here, on top of the escaping in its getter. Прим is
+        /// НомАВН is already escaped by its getter, so it is not escaped again here. Прим is
         /// optional and is the only attribute passed false.
         /// </summary>
         protected override void fillAttribs()
         {
             AddAttrib("НомПор",НомПор, true);
-            AddAttrib("НомАВН", ecranedString(НомАВН), true);
+            AddAttrib("НомАВН", НомАВН, true);
             AddAttrib("НалБазаОпПдтв", НалБазаОпПдтв, true);
             AddAttrib("Прим", ecranedString(Прим), false);
         }

@@ -30,8 +30,8 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers5
         protected override void fillAttribs()
         {
             AddAttrib("НомПор", НомПор);
-            // НомАВН is escaped by its getter and escaped again here.
-            AddAttrib("НомАВН", ecranedString(НомАВН));
+            // НомАВН is already escaped by its getter, so it is not escaped again here.
+            AddAttrib("НомАВН", НомАВН);
             AddAttrib("НалБазаОпПдтв", НалБазаОпПдтв);
             // The false argument is passed for the note only, unlike the other waybill attributes.
             AddAttrib("Прим", ecranedString(Прим), false);
