@@ -368,8 +368,8 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06
       return getDynamicRowsIndexes("700062200000", 0).Select((index) => new strInfoLicense()
       {
         InfoLicense = "",
-        DateCancel = getStaticRowCellValue("700062200001", index),
-        ReestrCode = getStaticRowCellValue("700062200003", index),
+        DateCancel = getDynaRowCellValue("700062200001", index, 0),
+        ReestrCode = getDynaRowCellValue("700062200003", index, 0),
       });
     }
 
