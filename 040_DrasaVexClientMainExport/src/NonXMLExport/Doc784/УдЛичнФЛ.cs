@@ -10,13 +10,13 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
     public class УдЛичнФЛ: NoXMLStringer784 
     {
 
-        private string кодВидДокField = "кодВидДокField";
+        private string кодВидДокField = string.Empty;
 
-        private string серНомДокField = "серНомДокField";
+        private string серНомДокField = string.Empty;
 
-        private string датаДокField = "датаДокField";
+        private string датаДокField = string.Empty;
 
-        private string выдДокField = "выдДокField";
+        private string выдДокField = string.Empty;
 
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string КодВидДок
