@@ -493,7 +493,9 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport
             decimal d;
             // Same rule for decimals: "0.00" gives null, while "1.5" gives a value formatted by
             // format.
-            if (!string.IsNullOrEmpty(s) && decimal.TryParse(s, out d) && d != 0)
+            if (!string.IsNullOrEmpty(s)
+                && (decimal.TryParse(s, out d) || decimal.TryParse(s, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out d))
+                && d != 0)
             {
                 return xDec(s, format);
             }
