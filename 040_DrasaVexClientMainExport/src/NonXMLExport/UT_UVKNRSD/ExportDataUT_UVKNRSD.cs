@@ -299,14 +299,14 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.UT_UVKNRSD
                         {
                             // Resetting the type makes the first row of each new transaction
                             // always open a new type group, even when the type repeats.
-                            номТипа = "";
+                            номТипа = null;
                             номСд = номерСделки;
                             Сделка = new СделкаТипы(номСд);
                             _сделкиТипыПредметы.Add(Сделка);
                             типыПредметов = Сделка.типыПредметы;
                         }
                         номерТипа = getDynaRowCellValue("010000800025", indPorSv);
-                        if (!номТипа.Equals(номерТипа))
+                        if (номТипа == null || !номТипа.Equals(номерТипа))
                         {
                             номТипа = номерТипа;
                             // The sheet number is taken from the first row of each type group.
