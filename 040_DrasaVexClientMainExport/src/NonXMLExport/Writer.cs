@@ -67,8 +67,12 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport{
 			// Sub-files are written only if the main file succeeded. A sub-file that fails sets
 			// IsCompleted to false, but the later sub-files are still written.
 			if (_expDocument.IsCompleted) {
-				foreach (FileStringer subFile in stringer.subFiles)
+				bool completed = true;
+				foreach (FileStringer subFile in stringer.subFiles) {
 					writeFile(subFile);
+					completed = completed && _expDocument.IsCompleted;
+				}
+				_expDocument.IsCompleted = completed;
 			}
 		}
 
@@ -93,7 +97,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport{
 				foreach(string l in lines)
 					output.WriteLine(l);
 				expFile.IsCompleted = true;
-				// Each successful file sets the document back to completed, which can override a
+				// Each successful file sets the document back to completed; write() keeps a
 				// failure recorded by an earlier sub-file.
 				_expDocument.IsCompleted = true;
 			}
