@@ -1477,9 +1477,9 @@ namespace DrasaVex.Client.Main.Export {
 				theText.Focus();
 			} catch {
 			}
-			// The line must lie in 1..Lines.Count before fLinesMap is indexed; a grid row that
-			// carries a line number past the end of the text does nothing here.
-			if (aLine>0 && aLine<=theText.Lines.Count()) {
+			// The line must lie in 1..fLinesMap.Count before fLinesMap is indexed; a grid row that
+			// carries a line number past the end of the mapped text does nothing here.
+			if (aLine>0 && aLine<=fLinesMap.Count) {
 				//-- устанавливаем выделение строки целиком
 				int vLineStartCharIndex = 0; int vLineCharLen = 0;
 				// fLinesMap holds the start offset of each line, so the 1-based line N begins at
