@@ -369,7 +369,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
             // UTF-8 is reported with a BOM only when the file actually starts with one.
             case "utf-8": return fIsBom ? CoreLib.Stuff.UTF8WithBom : CoreLib.Stuff.UTF8WithoutBom;
             case "windows-1251": return CoreLib.Stuff.Windows1251;
-            case "utf-16": return Encoding.Unicode;
+            case "utf-16": return aEncoding == Encoding.BigEndianUnicode ? Encoding.BigEndianUnicode : Encoding.Unicode;
             case "utf-16le": return Encoding.Unicode;
             case "utf-16be": return Encoding.BigEndianUnicode;
             case "koi-8r": return Encoding.GetEncoding(20866);
