@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Export
 		public static void CheckFileByVsax(string aFileName, string aSchemaFileName, bool aUseSchematron, ExchangeErrorsList aErrors, ExchangeFileMap aMap = null)
 		{
 			var settings = new XmlSchemaSet();
-			settings.Add(null, aSchemaFileName);
+			AddSchema(settings, null, aSchemaFileName);
 			IntCheckFileByVsax(aFileName, settings, aUseSchematron, aErrors, aMap);
 		}
 
@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Export
 		{
 			var settings = new XmlSchemaSet();
 			foreach (var item in aSchemataList)
-				settings.Add(item.TargetNamespace, item.SchemaFileName);
+				AddSchema(settings, item.TargetNamespace, item.SchemaFileName);
 			IntCheckFileByVsax(aFileName, settings, aUseSchematron, aErrors, aMap);
 		}
 
@@ -102,6 +102,26 @@ namespace DrasaVex.Client.Main.Export
 						LogSchemaError(aErrors, e, aMap, ErrorFlags.None);
 					}
 				}
+			}
+			catch (XmlException e)
+			{
+				throw new ExchangeCriticalErrorException("Ошибка чтения xml-файла " + e.SourceUri + ": " + e.Message.EndWith("."), e);
+			}
+			catch (XmlSchemaException e)
+			{
+				throw new ExchangeCriticalErrorException("Ошибка чтения файла xsd-схемы " + e.SourceUri + ": " + e.Message.EndWith(".") + " Строка " + e.LineNumber + ", позиция " + e.LinePosition + ".", e);
+			}
+			catch (FileNotFoundException e)
+			{
+				throw new ExchangeCriticalErrorException("Ошибка при работе с файлом " + e.FileName + ": " + e.Message.EndWith("."), e);
+			}
+		}
+
+		private static void AddSchema(XmlSchemaSet aSchemaSet, string aTargetNamespace, string aSchemaFileName)
+		{
+			try
+			{
+				aSchemaSet.Add(aTargetNamespace, aSchemaFileName);
 			}
 			catch (XmlException e)
 			{

@@ -103,6 +103,16 @@ namespace DrasaVex.Tests
             Assert.Contains(errors, e => e.Message.Contains("ИНН"));
         }
 
+        /// <summary>A schema file that is not there is reported as the exchange's critical error, which the export's schema check
+        /// (Exporter.CheckFilesBySchema) logs on the file, instead of a FileNotFoundException that ended the export.</summary>
+        [Fact]
+        public void TheSchemaCheckReportsAMissingSchemaAsACriticalError()
+        {
+            string fileName = Export("7701234567");
+            Assert.Throws<DrasaVex.Client.Main.ExchangeCriticalErrorException>(() =>
+                SchemaChecker.CheckFileByVsax(fileName, Path.Combine(Path.GetDirectoryName(Xsd), "Test_none.xsd"), false, new ExchangeErrorsList(100)));
+        }
+
         [Fact]
         public void TheMenusFileCheckReportsAMissingElementAndAWrongType()
         {
