@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                     {
                         while (z.Read())
                         {
-                            if (z.NodeType == XmlNodeType.Element && z.Name == "AccountReport")
+                            if (z.NodeType == XmlNodeType.Element && z.LocalName == "AccountReport")
                             {
                                 numSheet++;
                             }
@@ -269,7 +269,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                     // MessageSpec and ReportingFI are read only in full-replace mode. In add mode
                     // the header cells are left as they are, and only account reports are
                     // appended.
-                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "MessageSpec" && !isAdd)
+                    if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "MessageSpec" && !isAdd)
                     {
                         reader.MoveToContent();
                         // XNode.ReadFrom consumes the whole element from the reader. Only one
@@ -279,14 +279,14 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                         skipRead = true;
                         continue;
                     }
-                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "ReportingFI" && !isAdd)
+                    if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "ReportingFI" && !isAdd)
                     {
                         reader.MoveToContent();
                         ParsingReportingFi((XElement)XNode.ReadFrom(reader));
                         skipRead = true;
                         continue;
                     }
-                    if (reader.NodeType == XmlNodeType.Element && reader.Name == "AccountReport")
+                    if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "AccountReport")
                     {
                         reader.MoveToContent();
                         // A fresh sheet object is created for every report, so values from the
@@ -363,9 +363,23 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             int numSheet;
             try
             {
+                XPathDocument document = new XPathDocument(dFile);
+                var ver = document.CreateNavigator().SelectSingleNode("//@version");
+                _currVer = ver != null ? ver.Value : "";
+                if (_currVer != _ver[0] && _currVer != _ver[1] && _currVer != _ver[4])
+                {
+                    _xmlns = "{urn:oecd:ties:crs:v1}";
+                    _cfc = "{urn:oecd:ties:commontypesfatcacrs:v1}";
+                    _stf = "{urn:oecd:ties:stf:v4}";
+                }
+                else
+                {
+                    _xmlns = "{urn:oecd:ties:crs:v2}";
+                    _cfc = "{urn:oecd:ties:commontypesfatcacrs:v2}";
+                    _stf = "{urn:oecd:ties:crsstf:v5}";
+                }
                 XmlNamespaceManager manager = new XmlNamespaceManager(new NameTable());
                 manager.AddNamespace("x", _xmlns.Trim(new []{'{', '}'}));
-                XPathDocument document = new XPathDocument(dFile);
                 // The XPath count needs a prefix bound to the CRS namespace, because the elements
                 // are namespace-qualified. _xmlns is stored with braces for XName use, so they are
                 // trimmed off here.
@@ -539,7 +553,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                     }
 
                     // Liquidation name attributes mirror the institution's 5.05 name layout.
-                    var nme = s.Element(_xmlns + "NameOrg");
+                    var nme = s != null ? s.Element(_xmlns + "NameOrg") : null;
                     if (nme != null)
                     {
                         _cellDocKey["700062600003"] = nme.StringAttribute("nameType");
