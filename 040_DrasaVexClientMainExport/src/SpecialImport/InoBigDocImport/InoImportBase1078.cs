@@ -216,11 +216,12 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport
                 _progress.Position = 0.01;
             }
 
-            // Only these five dictionaries are emptied here. Everything else this run fills is
+            // Only these six dictionaries are emptied here. Everything else this run fills is
             // either rebuilt by CreateOiTable or overwritten key by key.
             _cellDynamic70Doc.Clear();
             _cellDynamic01Doc.Clear();
             _cellDynamic07Doc.Clear();
+            _cellDynamic09Doc.Clear();
             _cellStaticDoc.Clear();
             _cellSheet.Clear();
 

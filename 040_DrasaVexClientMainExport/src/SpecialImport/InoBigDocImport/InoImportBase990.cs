@@ -179,6 +179,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport
     _cellDynamic70Doc.Clear();
     _cellDynamic01Doc.Clear();
     _cellDynamic07Doc.Clear();
+    _cellDynamic09Doc.Clear();
     _cellStaticDoc.Clear();
     _cellSheet.Clear();
 
