@@ -466,6 +466,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.BigNds
 			fPrepayInvsSubRow.Reset();
 			fTraderSubRow.Reset();
 			fAgentActivitySubRow.Reset();
+			fTrackingSubRow.Reset();
 			
 			fAgent10Count = 0;
 			fCustomDeclNum = null;
@@ -2363,6 +2364,10 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.BigNds
 
 			string errorMsg;
 			cells.SaveToExistingDoc(fDoc.ID, fDoc.DocForm.FormNum, out errorMsg);
+			if (errorMsg.NotNullOrEmpty())
+			{
+				ImUnit.CommonErrors.Add(ErrorLevel.Error, errorMsg, "", ErrorFlags.None, null, 0, 0);
+			}
 		}
 
 		/// <summary>
