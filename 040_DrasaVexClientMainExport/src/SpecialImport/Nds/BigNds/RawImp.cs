@@ -174,6 +174,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.BigNds {
       fPayDocsSubRow.Reset();
       fTraderSubRow.Reset();
       fAgentActivitySubRow.Reset();
+      fTrackingSubRow.Reset();
       fAgent10Count = 0;
       fCustomDeclNum = null;
     }
