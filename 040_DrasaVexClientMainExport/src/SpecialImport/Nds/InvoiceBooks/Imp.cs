@@ -102,6 +102,10 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.InvoiceBooks
 			{
 				foreach(FileShard shard in group.Shards)
 				{
+					if(shard == null)
+					{
+						continue;
+					}
 					ImportShard(shard);
 				}
 			}
@@ -1859,9 +1863,10 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.InvoiceBooks
 						if(fAgent10Count > 1)
 						{
 							StartNewPseudoDynamicLine();
-							// In the non-big layout a new sub-line is opened after the pseudo
-							// line, so the fields that follow go to a fresh row rather than the
+							// In the non-big layout the pseudo line counts as the first sub-line,
+							// so the fields that follow go to that fresh row rather than the
 							// first one.
+							fIsFirstSubLine = true;
 							KprStartNewSubLine();
 							fTrackingSubRow.Reset();
 							USetString(1, BdKey10(1), fRow10Num);
