@@ -268,13 +268,15 @@ namespace DrasaVex.Client.Main.Export {
 			}	
 
 			string tifFolder = Application.StartupPath + @"\TGD\";
-			// A cancelled dialog leaves the default path in place. GetFiles below then throws if
-			// the tif folder still does not exist.
+			// A cancelled dialog ends the check with false for the tif folder; for the xsd folder it
+			// leaves the default path in place, so the schema is then reported missing.
 			string xsdFolder = Application.StartupPath + @"\Xml\B2W\ExpImpSchemata\";
 
 			if (!Directory.Exists(tifFolder)) {
 				if (dialog.ShowDialog() == DialogResult.OK) {
 					tifFolder = dialog.SelectedPath;
+				} else {
+					return false;
 				}
 			}
 			if (!Directory.Exists(xsdFolder)) {
@@ -288,18 +290,17 @@ namespace DrasaVex.Client.Main.Export {
 			string tifSearchPattern = mainTemplate.Knd.Substring(0, 7) + "_" + mainTemplate.DefaultExchangeBranch.FormatVersion + "*.tif";
 
 			bool isPrintAvailable = Directory.GetFiles(tifFolder, tifSearchPattern).Any(); // проверка наличия tif-файла шаблона; он нужен для печати документа
-			// Plain concatenation: a folder picked in the dialog has no trailing separator, so the
-			// schema name is appended without one.
-			bool isExportAvailable = File.Exists(xsdFolder + mainTemplate.DefaultExchangeBranch.SchemaName); // проверка наличия xsd-файла формата; он нужен для выгрузки документа
+			// Path.Combine is used because a folder picked in the dialog has no trailing separator.
+			bool isExportAvailable = File.Exists(Path.Combine(xsdFolder, mainTemplate.DefaultExchangeBranch.SchemaName)); // проверка наличия xsd-файла формата; он нужен для выгрузки документа
 			bool isDateAvailable = date >= mainTemplate.StartDate && date <= mainTemplate.EndDate; // проверка доступности формы для периода, указанного в отчёте
 
-			// When additional branches exist, the one with the latest start date replaces the
-			// default branch for all three checks. The default branch is not consulted again.
+			// When the report date falls within the period of the additional branch with the latest
+			// start date, that branch replaces the default branch for all three checks.
 			ExchangeBranch branch = mainTemplate.AdditionalExchangeBranches.OrderBy(o => o.StartDate).LastOrDefault(); // возможно, есть актуальный шаблон на более поздний период
-			if (branch != null) { // данная форма имеет ещё один шаблон, который может работать в нужном периоде
+			if (branch != null && date >= branch.StartDate && date <= branch.EndDate) { // данная форма имеет ещё один шаблон, который может работать в нужном периоде
 				tifSearchPattern = mainTemplate.Knd.Substring(0, 7) + "_" + branch.FormatVersion + "*.tif";
 				isPrintAvailable = Directory.GetFiles(tifFolder, tifSearchPattern).Any();
-				isExportAvailable = File.Exists(xsdFolder + branch.SchemaName);
+				isExportAvailable = File.Exists(Path.Combine(xsdFolder, branch.SchemaName));
 				isDateAvailable = date >= branch.StartDate && date <= branch.EndDate;
 			}
 
