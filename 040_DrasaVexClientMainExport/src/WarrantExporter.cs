@@ -242,7 +242,7 @@ namespace DrasaVex.Client.Main.Export
             fSmartBranchActive = false;
             fFileID = BuildFileIDForCheckBySchema();
             // The check-by-schema ID returns null only for a taxpayer that is neither juridical
-            // nor natural, and no error is recorded in that case.
+            // nor natural, after an error has been recorded in fErrors.
             if (fFileID.IsNullOrEmpty())
               return;
             fFileName = Path.Combine(fFolder, fFileID + ".xml");
@@ -410,6 +410,7 @@ namespace DrasaVex.Client.Main.Export
           break;
         default:
           result += "_" + "0000000000" + "_" + "000000000";
+          AddError(ErrorLevel.Critical, "Не удается определить тип доверителя (юр- или физлицо). Проверка доверенности невозможна.");
           // An unknown taxpayer nature makes this method return null, which makes DoExport stop
           // without writing a file.
           return null;
