@@ -28,7 +28,7 @@ namespace DrasaVex.Domain.Enums
         LawEntity = LegalPerson, PrivateEntrepreneur = Envoy,
         NaturalPerson = PrivatePerson, LegalEntity = LegalPerson,
         Sponsor = 102,
-        H = PrivatePerson, Физ = PrivatePerson,
+        H = LegalPerson, Физ = PrivatePerson,
         JurPerson = LegalPerson, JPerson = LegalPerson, PhysPerson = PrivatePerson,
         LawDirector = LegalPerson,
         Fizik = PrivatePerson,

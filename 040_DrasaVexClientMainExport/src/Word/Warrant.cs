@@ -69,7 +69,7 @@ namespace DrasaVex.Client.Main.Export.Word
         public WarrantSubjectEdit LegalRepresent
         {
             // When no explicit legal representative is stored, one is built from the origin
-            // subject's legal-person record.
+            // subject's legal-person record, or null when it has none.
             get { return _legalRepresent ?? (_legalRepresent = (W.RepresentLegalId != null) ? Csla.DataPortal.Fetch<WarrantSubjectEdit>(W.RepresentLegalId) : GetExistsLegalPerson(W.OriginSubjectId)); }
         }
 
@@ -85,6 +85,12 @@ namespace DrasaVex.Client.Main.Export.Word
         private WarrantSubjectEdit GetExistsLegalPerson(Guid subjectId)
         {
             var legalPerson = DataPortal.Fetch<LegalPersonInfo>(new LegalPersonBySubjectID(subjectId));
+
+            if (null == legalPerson)
+            {
+                return null;
+            }
+
             var leader = Csla.DataPortal.Fetch<EmployeeInfo>(new SpecialEmployeeCriteria(subjectId, true, string.Empty));
             var legalRepresent = new WarrantSubjectEdit();
             legalRepresent.Id = Guid.NewGuid();

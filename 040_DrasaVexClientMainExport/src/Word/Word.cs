@@ -574,7 +574,7 @@ namespace DrasaVex.Client.Main.Export.Word
 
         /// <summary>
         /// The origin* helpers return LegalRepresent data only when the origin subject's type is
-        /// SubjectType.H. For any other type they return an empty string.
+        /// SubjectType.H, a legal person. For any other type they return an empty string.
         /// </summary>
         protected string originLeaderINN()
         {
