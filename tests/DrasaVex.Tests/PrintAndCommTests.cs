@@ -29,6 +29,12 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void EvaluatorRoundsAWholeNumber()
+        {
+            Assert.Equal(13, Convert.ToInt32(WithVariables().ExecuteAlgoritm("Округлить(Ставка до: 2)")));
+        }
+
+        [Fact]
         public void EvaluatorSpellsAnAmountInWords()
         {
             var ev = WithVariables();

@@ -54,7 +54,9 @@ namespace DrasaVex.Client.PrintDoc
                                 res = Strings.Replace(res, ".", sep);
                             res = Convert.ToDouble(res);
                         }
-                        // Non-text values go to Math.Round as they are; z is the digit count, 0
+                        else if (tc >= TypeCode.SByte && tc <= TypeCode.UInt64)
+                            res = Convert.ToDecimal(res);
+                        // Integer values go to Math.Round as decimal, other values as they are; z is the digit count, 0
                         // when the "до:" part is absent or does not evaluate to an integer.
                         result = Math.Round(res, z);
                     }
