@@ -67,8 +67,8 @@ namespace DrasaVex.Client.PrintDoc.Eval
                         }
                     case TypeCode.Char:
                         {
-                            // A Char compared with a one-space string, not with '\0'.
-                            retValue = V == " ";
+                            // A Char compared with a space character, not with '\0'.
+                            retValue = V == ' ';
                             break;
                         }
                     case TypeCode.Empty:
