@@ -263,9 +263,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtDate))
                     Result = LeftValue != RightValue;
                 else if ((LeftVarType == TSmVarType.svtDate) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue != 0;
+                    Result = LeftValue != RightValue;
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtDate))
-                    Result = 0 != RightValue;
+                    Result = LeftValue != RightValue;
                 else
                     DoError("Несовместимые операнды для операции \"" + Operation + "\" (применяется " + GetTypeName(LeftVarType) + " " + Operation + " " + GetTypeName(RightVarType) + ").", "ExecuteOperation()");
             }
@@ -284,9 +284,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtCharacter))
                     Result = BadCompareStrings(LeftValue, ">", RightValue);
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtCharacter))
-                    Result = "" > RightValue;
+                    Result = BadCompareStrings("", ">", RightValue);
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue > "";
+                    Result = BadCompareStrings(LeftValue, ">", "");
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtNumeric))
                     Result = RENBERIO.SysLib.Lib2._Lib2.SmToFloat(LeftValue) > RightValue;
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtCharacter))
@@ -298,9 +298,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtDate))
                     Result = LeftValue > RightValue;
                 else if ((LeftVarType == TSmVarType.svtDate) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue > 0;
+                    Result = LeftValue > RightValue;
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtDate))
-                    Result = 0 > RightValue;
+                    Result = LeftValue > RightValue;
                 else
                     DoError("Несовместимые операнды для операции \">\" (применяется " + GetTypeName(LeftVarType) + " > " + GetTypeName(RightVarType) + ").", "ExecuteOperation()");
             }
@@ -317,9 +317,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtCharacter))
                     Result = BadCompareStrings(LeftValue, "<", RightValue);
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtCharacter))
-                    Result = "" < RightValue;
+                    Result = BadCompareStrings("", "<", RightValue);
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue < "";
+                    Result = BadCompareStrings(LeftValue, "<", "");
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtNumeric))
                     Result = RENBERIO.SysLib.Lib2._Lib2.SmToFloat(LeftValue) < RightValue;
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtCharacter))
@@ -331,9 +331,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtDate))
                     Result = LeftValue < RightValue;
                 else if ((LeftVarType == TSmVarType.svtDate) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue < 0;
+                    Result = LeftValue < RightValue;
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtDate))
-                    Result = 0 < RightValue;
+                    Result = LeftValue < RightValue;
                 else
                     DoError("Несовместимые операнды для операции \"<\" (применяется " + GetTypeName(LeftVarType) + " < " + GetTypeName(RightVarType) + ").", "ExecuteOperation()");
             }
@@ -351,9 +351,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtCharacter))
                     Result = BadCompareStrings(LeftValue, ">=", RightValue);
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtCharacter))
-                    Result = "" >= RightValue;
+                    Result = BadCompareStrings("", ">=", RightValue);
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue >= "";
+                    Result = BadCompareStrings(LeftValue, ">=", "");
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtNumeric))
                     Result = RENBERIO.SysLib.Lib2._Lib2.SmToFloat(LeftValue) >= RightValue;
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtCharacter))
@@ -365,9 +365,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtDate))
                     Result = LeftValue >= RightValue;
                 else if ((LeftVarType == TSmVarType.svtDate) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue >= 0;
+                    Result = LeftValue >= RightValue;
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtDate))
-                    Result = 0 >= RightValue;
+                    Result = LeftValue >= RightValue;
                 else
                     DoError("Несовместимые операнды для операции \">=\" (применяется " + GetTypeName(LeftVarType) + " >= " + GetTypeName(RightVarType) + ").", "ExecuteOperation()");
             }
@@ -384,9 +384,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtCharacter))
                     Result = BadCompareStrings(LeftValue, "<=", RightValue);
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtCharacter))
-                    Result = "" <= RightValue;
+                    Result = BadCompareStrings("", "<=", RightValue);
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue <= "";
+                    Result = BadCompareStrings(LeftValue, "<=", "");
                 else if ((LeftVarType == TSmVarType.svtCharacter) && (RightVarType == TSmVarType.svtNumeric))
                     Result = RENBERIO.SysLib.Lib2._Lib2.SmToFloat(LeftValue) <= RightValue;
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtCharacter))
@@ -398,9 +398,9 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 else if ((LeftVarType == TSmVarType.svtNumeric) && (RightVarType == TSmVarType.svtDate))
                     Result = LeftValue <= RightValue;
                 else if ((LeftVarType == TSmVarType.svtDate) && (RightVarType == TSmVarType.svtNull))
-                    Result = LeftValue <= 0;
+                    Result = LeftValue <= RightValue;
                 else if ((LeftVarType == TSmVarType.svtNull) && (RightVarType == TSmVarType.svtDate))
-                    Result = 0 <= RightValue;
+                    Result = LeftValue <= RightValue;
                 else
                     DoError("Несовместимые операнды для операции \"<=\" (применяется " + GetTypeName(LeftVarType) + " <= " + GetTypeName(RightVarType) + ").", "ExecuteOperation()");
             }
