@@ -192,12 +192,13 @@ public partial class Evaluator
 						ch = Strings.Mid(formatted, markPos + digits + 1, 1);
 						formatted = Strings.Left(formatted, markPos - 1) + ((digits > 0) ? (Strings.Mid(formatted, markPos + 1, digits)) : (""));
 						
-						// Rounds half up on the first dropped digit by adding 1 to the digits
-						// joined without the separator. For example, "2,345" with 2 decimals
-						// becomes 234, then 235, then "2.35".
+						// Rounds half away from zero on the first dropped digit by adding 1 (-1 for
+						// a negative value) to the digits joined without the separator, kept at least
+						// digits + 1 long. For example, "2,345" with 2 decimals becomes 234, then 235,
+						// then "2.35".
 						if (BadCompareStrings(ch, ">", "4")) {
 							number = Convert.ToDecimal(formatted);
-							formatted = (number + 1).ToString();
+							formatted = (number + ((Strings.Left(formatted, 1) == "-") ? -1 : 1)).ToString(new string('0', digits + 1));
 						}
 						pos = formatted.Length;
 						if (digits > 0) {

@@ -11,7 +11,8 @@ namespace DrasaVex.Tests
     {
         static Evaluator WithVariables()
         {
-            var vars = new Dictionary<string, object> { { "Сумма", 1234.567 }, { "Ставка", 13 }, { "ИНН", "7701234567" }, { "Дата", new DateTime(2026, 3, 15) } };
+            var vars = new Dictionary<string, object> { { "Сумма", 1234.567 }, { "Ставка", 13 }, { "ИНН", "7701234567" }, { "Дата", new DateTime(2026, 3, 15) },
+                { "Пеня", -2.345 }, { "Доля", 0.005 } };
             var ev = new Evaluator();
             ev.GetValue += (string name, ref object r) => vars.TryGetValue(name, out r);
             return ev;
@@ -41,6 +42,23 @@ namespace DrasaVex.Tests
             Assert.Equal("Двадцать два рубля 50 копеек", (string)ev.ExecuteAlgoritm("SummPropis(22.5)"));
             Assert.Equal("Двадцать один рубль 03 копейки", (string)ev.ExecuteAlgoritm("SummPropis(21.03)"));
             Assert.Equal("Два миллиона одна тысяча десять рублей 00 копеек", (string)ev.ExecuteAlgoritm("SummPropis(2001010)"));
+        }
+
+        [Fact]
+        public void EvaluatorRoundsToKopecksWhereTheDecimalSeparatorIsAComma()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try
+            {
+                var ev = WithVariables();
+                Assert.Equal("-2.35", (string)ev.ExecuteAlgoritm("tokop(Пеня, 2)"));
+                Assert.Equal("0.01", (string)ev.ExecuteAlgoritm("tokop(Доля, 2)"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
