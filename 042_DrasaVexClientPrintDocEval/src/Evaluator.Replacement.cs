@@ -123,7 +123,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
 					{
 						if (strAttrName == "")
 						{
-							res = ((XmlElement)elemXML).Value;
+							res = ((XmlElement)elemXML).InnerText;
 						}
 						else
 						{
