@@ -43,7 +43,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
                 }
                 else if (ch == "'") { cmt1 = !cmt1; }
                 else if (ch == "\"") { cmt2 = !cmt2; }
-                else if (ch == "/") { if (x < c && Strings.Mid(s, x + 1, 1) == "/") { rem = true; add = true; } } //остаток строки
+                else if (ch == "/") { if (!cmt1 && !cmt2 && x < c && Strings.Mid(s, x + 1, 1) == "/") { rem = true; add = true; } } //остаток строки
                 else if (ch == "\r" || ch == "\n") { if (!cmt1 && !cmt2) { add = true; } } //перевод строки
                 else if (ch == " " && chpred == " " && ((!cmt1) && (!cmt2))) { add = true; } //два пробела подряд
                 // Quote characters themselves are kept, since add stays false when a quote flag is

@@ -36,6 +36,12 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void EvaluatorKeepsTwoSlashesInsideQuotes()
+        {
+            Assert.Equal("http://nalog.ru", (string)WithVariables().ExecuteAlgoritm("'http://nalog.ru'"));
+        }
+
+        [Fact]
         public void EvaluatorSpellsAnAmountInWords()
         {
             var ev = WithVariables();
