@@ -13,6 +13,10 @@ namespace DrasaVex.Client.PrintDoc.Eval
         private object ExecuteOperation(dynamic LeftValue, string Operation, dynamic RightValue)
         {
             object Result = null;
+            // Decimals are taken as doubles, like the constants they meet; dynamic has no
+            // operator between decimal and double.
+            if (LeftValue is decimal) LeftValue = (double)LeftValue;
+            if (RightValue is decimal) RightValue = (double)RightValue;
             TSmVarType LeftVarType = SmVarType(LeftValue);
             TSmVarType RightVarType = SmVarType(RightValue);
 

@@ -117,7 +117,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
 
 		/// <summary>
 		/// Sorts a value into text, number, date, yes/no or empty by its VB variant type. Any
-		/// variant type not listed here, including Long and Decimal, is reported as svtNull, as is
+		/// variant type not listed here is reported as svtNull, as is
 		/// a null value.
 		/// </summary>
 		private TSmVarType SmVarType(object Value)
@@ -130,6 +130,8 @@ namespace DrasaVex.Client.PrintDoc.Eval
 				case VariantType.Double 		: 	return TSmVarType.svtNumeric		;
 				case VariantType.Currency		: 	return TSmVarType.svtNumeric		;
 				case VariantType.Byte   		: 	return TSmVarType.svtNumeric		;
+				case VariantType.Long   		: 	return TSmVarType.svtNumeric		;
+				case VariantType.Decimal		: 	return TSmVarType.svtNumeric		;
 				case VariantType.Date   		: 	return TSmVarType.svtDate			;
 				case VariantType.Boolean		: 	return TSmVarType.svtBoolean		;
 				// An unsigned 32-bit value reaches this branch, so it is told apart by its type

@@ -12,7 +12,7 @@ namespace DrasaVex.Tests
         static Evaluator WithVariables()
         {
             var vars = new Dictionary<string, object> { { "Сумма", 1234.567 }, { "Ставка", 13 }, { "ИНН", "7701234567" }, { "Дата", new DateTime(2026, 3, 15) },
-                { "Пеня", -2.345 }, { "Доля", 0.005 } };
+                { "Пеня", -2.345 }, { "Доля", 0.005 }, { "Итог", 100.5m }, { "Строк", 2L } };
             var ev = new Evaluator();
             ev.GetValue += (string name, ref object r) => vars.TryGetValue(name, out r);
             return ev;
@@ -33,6 +33,12 @@ namespace DrasaVex.Tests
         public void EvaluatorRoundsAWholeNumber()
         {
             Assert.Equal(13, Convert.ToInt32(WithVariables().ExecuteAlgoritm("Округлить(Ставка до: 2)")));
+        }
+
+        [Fact]
+        public void EvaluatorCountsDecimalAndLongValuesAsNumbers()
+        {
+            Assert.Equal(103.5, Convert.ToDouble(WithVariables().ExecuteAlgoritm("Итог + Строк + 1")), 6);
         }
 
         [Fact]
