@@ -685,8 +685,16 @@ namespace DrasaVex.Client.Cli
         private static void ShowConfiguration()
         {
             string configPath = "Balance-2N.exe.config";
-            // Loaded without an existence check, so a missing file throws from this method.
-            XDocument doc = XDocument.Load(configPath);
+            XDocument doc;
+            try
+            {
+                doc = XDocument.Load(configPath);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Error:" + ex.Message);
+                return;
+            }
 
             // Получаем настройки из <appSettings>
             var appSettings = doc.Descendants("appSettings")

@@ -536,7 +536,17 @@ namespace DrasaVex.Server.Cli
             string configPath = "B2NWindowsService.exe.config";
 
             // Загрузка XDocument из файла конфигурации
-            XDocument config = XDocument.Load(configPath);
+            XDocument config;
+            try
+            {
+                config = XDocument.Load(configPath);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("FAILED");
+                Console.WriteLine(ex.Message);
+                return;
+            }
 
             // Only the first connection string that has both a name and a value is tested.
             var connectionStringInfo = config.Descendants("connectionStrings")
@@ -685,7 +695,17 @@ namespace DrasaVex.Server.Cli
             string configPath = "B2NWindowsService.exe.config";
 
             // Загрузка XDocument из файла конфигурации
-            XDocument config = XDocument.Load(configPath);
+            XDocument config;
+            try
+            {
+                config = XDocument.Load(configPath);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("Error:");
+                Console.WriteLine(ex.Message);
+                return;
+            }
 
             var appSettings = config.Descendants("appSettings")
                 .Descendants("add")

@@ -43,6 +43,13 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void ConfigOptionWithoutTheConfigStillRunsTheLogOption()
+        {
+            foreach (var (exe, program) in new[] { (Exe, "B2NWindowsService"), ("b2n-clnt.exe", "Balance-2N") })
+                Assert.Contains("File " + program + ".exe.config not found.", Programs.Run(exe, Programs.TempDir(), "-c", "-l").Output);
+        }
+
+        [Fact]
         public void TestDbConnectsToPostgreSqlAndReportsAFailure()
         {
             Assert.Contains("SUCCESS", Programs.Run(Exe, ServiceFolder(Programs.PgConnectionString()), "-t").Output);
