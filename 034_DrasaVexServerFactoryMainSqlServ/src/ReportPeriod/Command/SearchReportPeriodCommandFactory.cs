@@ -76,10 +76,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportPeriod.Command
                     }
                     else
                     {
-                        // A positive offset uses etime, not btime, counted from 1 January. With
-                        // etime 2 and quarters, this gives 30.06 of the same year, and the year
-                        // shift below is then also applied.
-                        itogDate = new DateTime(itogDate.Year, 1, 1).AddMonths(etime * monthCount).AddDays(-1);
+                        // A positive offset counts periods from 1 January. With btime 2 and
+                        // quarters, this gives 30.06 of the same year; the year shift below is
+                        // then applied.
+                        itogDate = new DateTime(itogDate.Year, 1, 1).AddMonths(btime * monthCount).AddDays(-1);
                     }
                 }
                 
