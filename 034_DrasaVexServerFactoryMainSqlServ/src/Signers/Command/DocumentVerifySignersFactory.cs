@@ -38,6 +38,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Signers.Command
                  where u.Id == cmd.DocumentId
                  select u).FirstOrDefault();
 
+                // A document that is not found leaves the command unchanged.
+                if (_doc == null)
+                    return cmd;
+
                 _taxPayerSub = _doc.B2NTaxPayer.SubjectId;
 
                 _envoyList = DataPortal.Fetch<WarrantPersonInfoList>(_taxPayerSub);
