@@ -69,6 +69,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
         private void UpdateObject(WarrantPowerPlaceEdit obj)
         {
             using (var ctx = DbContextManager<B2SqlDbContext>.GetManager("B2SqlDbContext"))
+            using (var tx = ctx.DbContext.Database.BeginTransaction())
             {
                 var data = ctx.DbContext.B2NWrntPowerPlace.FirstOrDefault(f => f.Id == obj.Id);
                 if (data != null)
@@ -84,7 +85,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
                     {
                         ctx.DbContext.B2NWrntPower.Remove(dataPw);
                     }
-                    // This first save commits the removals and the changed place fields before the
+                    // This first save writes the removals and the changed place fields before the
                     // new power rows are added.
                     ctx.DbContext.SaveChanges();
 
@@ -103,6 +104,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
 
                     }
                     ctx.DbContext.SaveChanges();
+                    tx.Commit();
 
                 }
             }

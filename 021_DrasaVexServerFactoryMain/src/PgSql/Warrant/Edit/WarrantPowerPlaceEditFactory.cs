@@ -58,6 +58,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
         private void UpdateObject(WarrantPowerPlaceEdit obj)
         {
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
+            using (var tx = ctx.DbContext.Database.BeginTransaction())
             {
                 // If the row no longer exists, nothing is changed and no error is raised.
                 var warrantPowerPlace = ctx.DbContext.B2NWrntPowerPlace.FirstOrDefault(f => f.Id == obj.Id);
@@ -92,6 +93,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
                         }
                     }
                     ctx.DbContext.SaveChanges();
+                    tx.Commit();
                 }
             }
         }
