@@ -43,9 +43,7 @@ namespace DrasaVex.Client.Main.Export
 		/// <param name="aMap">['in'] Карта позиций файла.</param>
 		public static void CheckFileByVsax(string aFileName, string aSchemaFileName, bool aUseSchematron, ExchangeErrorsList aErrors, ExchangeFileMap aMap = null)
 		{
-			var settings = new XmlSchemaSet();
-			AddSchema(settings, null, aSchemaFileName);
-			IntCheckFileByVsax(aFileName, settings, aUseSchematron, aErrors, aMap);
+			IntCheckFileByVsax(aFileName, settings => settings.Add(null, aSchemaFileName), aUseSchematron, aErrors, aMap);
 		}
 
 		/// <summary>
@@ -60,10 +58,11 @@ namespace DrasaVex.Client.Main.Export
 		/// <param name="aMap">['in'] Карта позиций файла.</param>
 		public static void CheckFileByVsax(string aFileName, List<SchemaItem> aSchemataList, bool aUseSchematron, ExchangeErrorsList aErrors, ExchangeFileMap aMap = null)
 		{
-			var settings = new XmlSchemaSet();
-			foreach (var item in aSchemataList)
-				AddSchema(settings, item.TargetNamespace, item.SchemaFileName);
-			IntCheckFileByVsax(aFileName, settings, aUseSchematron, aErrors, aMap);
+			IntCheckFileByVsax(aFileName, settings =>
+			{
+				foreach (var item in aSchemataList)
+					settings.Add(item.TargetNamespace, item.SchemaFileName);
+			}, aUseSchematron, aErrors, aMap);
 		}
 
 		/// <summary>
@@ -72,14 +71,17 @@ namespace DrasaVex.Client.Main.Export
 		/// and the list's error threshold is raised to at least the same 400 so that all reported
 		/// errors fit.
 		/// </summary>
-		private static void IntCheckFileByVsax(string aFileName, XmlSchemaSet aSchemaSet, bool aUseSchematron, ExchangeErrorsList aErrors, ExchangeFileMap aMap = null)
+		private static void IntCheckFileByVsax(string aFileName, Action<XmlSchemaSet> aAddSchemata, bool aUseSchematron, ExchangeErrorsList aErrors, ExchangeFileMap aMap = null)
 		{
 			try
 			{
+				// The schemata are read inside the try, so a missing or broken xsd is a critical error too.
+				var schemaSet = new XmlSchemaSet();
+				aAddSchemata(schemaSet);
 				XmlReaderSettings ss = new XmlReaderSettings
 				{
 					ValidationType = ValidationType.Schema,
-					Schemas = aSchemaSet
+					Schemas = schemaSet
 				};
 
 				SnpXmlValidatorSettings sett = new SnpXmlValidatorSettings
@@ -102,26 +104,6 @@ namespace DrasaVex.Client.Main.Export
 						LogSchemaError(aErrors, e, aMap, ErrorFlags.None);
 					}
 				}
-			}
-			catch (XmlException e)
-			{
-				throw new ExchangeCriticalErrorException("Ошибка чтения xml-файла " + e.SourceUri + ": " + e.Message.EndWith("."), e);
-			}
-			catch (XmlSchemaException e)
-			{
-				throw new ExchangeCriticalErrorException("Ошибка чтения файла xsd-схемы " + e.SourceUri + ": " + e.Message.EndWith(".") + " Строка " + e.LineNumber + ", позиция " + e.LinePosition + ".", e);
-			}
-			catch (FileNotFoundException e)
-			{
-				throw new ExchangeCriticalErrorException("Ошибка при работе с файлом " + e.FileName + ": " + e.Message.EndWith("."), e);
-			}
-		}
-
-		private static void AddSchema(XmlSchemaSet aSchemaSet, string aTargetNamespace, string aSchemaFileName)
-		{
-			try
-			{
-				aSchemaSet.Add(aTargetNamespace, aSchemaFileName);
 			}
 			catch (XmlException e)
 			{
