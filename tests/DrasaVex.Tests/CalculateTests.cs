@@ -136,7 +136,7 @@ namespace DrasaVex.Tests
             /// <summary>A stream of a new tax payer and its slot of the form 99026 for the fourth quarter of 2026, as 039's catalogue ships them.</summary>
             public Guid[] Seed()
             {
-                var ids = services.MakeStream("76" + DateTime.Now.Ticks % 100000000);
+                var ids = services.MakeStream("76" + (DateTime.Now.Ticks % 100000000).ToString("D8"));
                 if (AppDomain.CurrentDomain.FriendlyName.StartsWith("020")) DrasaVex.Client.Solver.SolverEngine.InvalidateSolverCaches();   // as the navigator after its wizard
                 else DrasaVex.Server.Solver.SolverEngine.InvalidateSolverCaches();   // adds one (the server's own in its domain): the licence engine's plane learns the stream
                 Guid stream = ids[0];

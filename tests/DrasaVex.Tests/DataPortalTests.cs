@@ -177,7 +177,7 @@ namespace DrasaVex.Tests
                 var version = GetDdVersionCommand.Execute();
 
                 // the navigator's tax payers, a report stream inserted, its slots, the stream updated and deleted
-                var inn = "77" + DateTime.Now.Ticks % 100000000;
+                var inn = "77" + (DateTime.Now.Ticks % 100000000).ToString("D8");
                 var ids = Seed(inn);
                 var inList = NavigatorTaxPayerInfoList.GetTaxPayers(TaxPayers()).Any(t => t.Id == ids[0]);
                 var rs = ReportStreamEdit.NewReportStream(ids[0]);
@@ -206,7 +206,7 @@ namespace DrasaVex.Tests
 
             public string[] EfRoundTrip()
             {
-                var inn = "78" + DateTime.Now.Ticks % 100000000;
+                var inn = "78" + (DateTime.Now.Ticks % 100000000).ToString("D8");
                 var ids = Seed(inn);
                 var rsId = Guid.NewGuid();
                 using (var db = new B2PgDbContext())
@@ -681,13 +681,13 @@ namespace DrasaVex.Tests
         [Fact]
         public void AStreamLeftWithItsSecondOfficeOnlyReadsBackSo()
         {
-            Assert.Equal("True|True", d.Server.SecondReceiverOnly("71" + DateTime.Now.Ticks % 100000000));   // it kept the old second office: both slots showed it
+            Assert.Equal("True|True", d.Server.SecondReceiverOnly("71" + (DateTime.Now.Ticks % 100000000).ToString("D8")));   // it kept the old second office: both slots showed it
         }
 
         [Fact]
         public void OsnoTaxPayerFromTheWizardIsSavedFetchedListedAndRemovedThroughItsFactory()
         {
-            var inn = "77" + DateTime.Now.Ticks % 100000000;
+            var inn = "77" + (DateTime.Now.Ticks % 100000000).ToString("D8");
             var r = d.Server.TaxPayerRoundTrip(inn);
             Assert.Equal("ООО Мастер " + inn, r[0]);
             Assert.Equal(inn, r[1]);
@@ -699,13 +699,13 @@ namespace DrasaVex.Tests
         [Fact]
         public void EntrepreneursOwnFieldsAreSavedOnUpdate()
         {
-            Assert.Equal("0123456789", d.Server.EntrepreneurEditRoundTrip("75" + DateTime.Now.Ticks % 100000000));
+            Assert.Equal("0123456789", d.Server.EntrepreneurEditRoundTrip("75" + (DateTime.Now.Ticks % 100000000).ToString("D8")));
         }
 
         [Fact]
         public void WarrantPlacesListGivesBackItsSavedPlaces()
         {
-            Assert.Equal("1|False|1", d.Server.WarrantPlacesRoundTrip("74" + DateTime.Now.Ticks % 100000000));
+            Assert.Equal("1|False|1", d.Server.WarrantPlacesRoundTrip("74" + (DateTime.Now.Ticks % 100000000).ToString("D8")));
         }
 
         [Fact]
@@ -723,7 +723,7 @@ namespace DrasaVex.Tests
         [Fact]
         public void ConsolidatedFatcaDocumentIsCreatedInItsShippedForm()
         {
-            Assert.Equal("1028|1028", d.Server.ConsolidatedFatcaDocument("78" + DateTime.Now.Ticks % 100000000));
+            Assert.Equal("1028|1028", d.Server.ConsolidatedFatcaDocument("78" + (DateTime.Now.Ticks % 100000000).ToString("D8")));
         }
 
         [Fact]
@@ -752,7 +752,7 @@ namespace DrasaVex.Tests
         [Fact]
         public void NavigatorFindsOfficeByCodeListsEntrepreneurStoresFavouriteAndTypesYearRows()
         {
-            var r = d.Server.NavigatorJobs("76" + DateTime.Now.Ticks % 100000000);
+            var r = d.Server.NavigatorJobs("76" + (DateTime.Now.Ticks % 100000000).ToString("D8"));
             Assert.StartsWith("ИФНС", r[0]);                                       // its subject's name: read after the context closed, it threw
             Assert.Equal("304500116000157", r[1]);                                // entrepreneurs are stored as SelfEmployed
             Assert.Equal("1", r[2]);                                              // Create() without criteria, then Save inserts
@@ -763,7 +763,7 @@ namespace DrasaVex.Tests
         [Fact]
         public void BranchStreamImportMeetsAnOrdinaryPayersExistingStreamAndCreatesANewKpps()
         {
-            var r = d.Server.BranchStreamMerge("75" + DateTime.Now.Ticks % 100000000);
+            var r = d.Server.BranchStreamMerge("75" + (DateTime.Now.Ticks % 100000000).ToString("D8"));
             Assert.Equal(ScatterStreamAction.Replace, (ScatterStreamAction)Enum.Parse(typeof(ScatterStreamAction), r[0].Split(' ')[0]));
             Assert.Contains("Филиал", r[0]);
             Assert.Equal(ScatterStreamAction.Create + " ", r[1]);
@@ -772,7 +772,7 @@ namespace DrasaVex.Tests
         [Fact]
         public void StreamYearNodesOpenPeriodListsAndPeriodListsShowTheirFolders()
         {
-            var r = d.Server.NavigatorPeriodLists("75" + DateTime.Now.Ticks % 100000000);
+            var r = d.Server.NavigatorPeriodLists("75" + (DateTime.Now.Ticks % 100000000).ToString("D8"));
             Assert.Equal(NavigatorItemType.ReportPeriodList, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[0]));   // was Root: the details kept the years
             Assert.Equal(NavigatorItemType.Folder, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[1]));             // the slot handler's folder case
             Assert.Equal(r[3], r[2]);                                                                                            // the tree's folder node
@@ -790,21 +790,21 @@ namespace DrasaVex.Tests
         [Fact]
         public void FatcaNotificationsAreCreatedInTheirShippedForms()
         {
-            Assert.Equal("830|830", d.Server.ConsolidatedFatcaDocument("77" + DateTime.Now.Ticks % 100000000, "830", new Guid("9c303938-2904-430d-8e5d-e70e881fb4b4")));
-            Assert.Equal("828|828", d.Server.ConsolidatedFatcaDocument("76" + DateTime.Now.Ticks % 100000000, "828", new Guid("E8CF6F8E-347D-4366-811A-FEFBCDABF647")));
+            Assert.Equal("830|830", d.Server.ConsolidatedFatcaDocument("77" + (DateTime.Now.Ticks % 100000000).ToString("D8"), "830", new Guid("9c303938-2904-430d-8e5d-e70e881fb4b4")));
+            Assert.Equal("828|828", d.Server.ConsolidatedFatcaDocument("76" + (DateTime.Now.Ticks % 100000000).ToString("D8"), "828", new Guid("E8CF6F8E-347D-4366-811A-FEFBCDABF647")));
         }
 
         [Fact]
         public void TheFssAndAlcoholFormsAreCreatedInTheirShippedFormsOnTheirStreams()
         {
-            Assert.Equal("99004|99004", d.Server.ConsolidatedFatcaDocument("74" + DateTime.Now.Ticks % 100000000, "99004", new Guid("00000000-0000-0000-0004-000000099004"), ReportStreamType.Fss));
-            Assert.Equal("499|499", d.Server.ConsolidatedFatcaDocument("73" + DateTime.Now.Ticks % 100000000, "499", new Guid("00000000-0000-0000-0004-000000000499"), ReportStreamType.FsRar));
+            Assert.Equal("99004|99004", d.Server.ConsolidatedFatcaDocument("74" + (DateTime.Now.Ticks % 100000000).ToString("D8"), "99004", new Guid("00000000-0000-0000-0004-000000099004"), ReportStreamType.Fss));
+            Assert.Equal("499|499", d.Server.ConsolidatedFatcaDocument("73" + (DateTime.Now.Ticks % 100000000).ToString("D8"), "499", new Guid("00000000-0000-0000-0004-000000000499"), ReportStreamType.FsRar));
         }
 
         [Fact]
         public void AdministratorSignsInWithSecurityOnAndAWrongPasswordIsRefused()
         {
-            var ids = d.Server.Seed("72" + DateTime.Now.Ticks % 100000000);
+            var ids = d.Server.Seed("72" + (DateTime.Now.Ticks % 100000000).ToString("D8"));
             try { Assert.Equal(new[] { "2", "0", "admin", "True", "True", "True", "True", "admin" }, d.Client.SignIn(ids[0])); }   // the sixth: the tax payer's node and its «Комплекты отчетности» child, which «Показать документ в
             // Навигаторе» (020 NavigatorForm.ShowSlot) walks through; the last two: the user key and the logged event name him
             finally { d.Server.DropStream(new[] { Guid.Empty, ids[0], ids[1], ids[3], ids[4] }); }
@@ -819,7 +819,7 @@ namespace DrasaVex.Tests
         [Fact]
         public void WcfPortalAndQueriesServeTheDesktopsCalls()
         {
-            var inn = "79" + DateTime.Now.Ticks % 100000000;
+            var inn = "79" + (DateTime.Now.Ticks % 100000000).ToString("D8");
             var ids = d.Server.MakeStream(inn);
             try
             {

@@ -119,7 +119,7 @@ namespace DrasaVex.Tests
 
             static Guid[] Stream()
             {
-                var inn = "76" + DateTime.Now.Ticks % 100000000;
+                var inn = "76" + (DateTime.Now.Ticks % 100000000).ToString("D8");
                 var ids = new DataPortalTests.Side().Seed(inn);
                 var rs = ReportStreamEdit.NewReportStream(ids[0]);
                 rs.ReportStreamTypeValue = ReportStreamType.Fns;

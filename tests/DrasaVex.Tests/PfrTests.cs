@@ -85,7 +85,7 @@ namespace DrasaVex.Tests
             /// </summary>
             public Guid[] SeedPfr(string formNum, int year, int month)
             {
-                var inn = "77" + DateTime.Now.Ticks % 100000000;
+                var inn = "77" + (DateTime.Now.Ticks % 100000000).ToString("D8");
                 Guid period, form;
                 B2NStateAgencyOffice office;
                 using (var db = new B2PgDbContext())
