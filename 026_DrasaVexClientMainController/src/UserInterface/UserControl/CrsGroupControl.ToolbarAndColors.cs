@@ -391,7 +391,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
 
         private void SetFocus(Control cont)
         {
-            Int32 iii = 0;
+            Int32 scrollOffsetY = 0;
             Control c = cont;
             // Scroll to the top first, so the summed Location.Y values give the offset from the
             // top of the content rather than from the current scroll position.
@@ -401,12 +401,12 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             // used.
             while (c != xtraScrollableControl1)
             {
-                iii = iii + c.Location.Y;
+                scrollOffsetY = scrollOffsetY + c.Location.Y;
                 c = c.Parent;
                 if (c == null)
                     break;
             }
-            xtraScrollableControl1.VerticalScroll.Value = iii;
+            xtraScrollableControl1.VerticalScroll.Value = scrollOffsetY;
             cont.Focus();
         }
 
