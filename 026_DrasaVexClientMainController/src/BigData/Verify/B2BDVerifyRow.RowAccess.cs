@@ -319,8 +319,8 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             var bgl = _listOneRow.Where(r => r.colNum == numCol);
             if (bgl.Count() > 0)
             {
-                var aaa = bgl.FirstOrDefault();
-                return aaa.cellId;
+                var firstCell = bgl.FirstOrDefault();
+                return firstCell.cellId;
             }
             return null;
         }
@@ -358,8 +358,8 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             var bgl = _listOneRow.Where(r => r.colNum == numCol);
             if (bgl.Count() > 0)
             {
-                var aaa = bgl.FirstOrDefault();
-                return aaa.сellValue;
+                var firstCell = bgl.FirstOrDefault();
+                return firstCell.сellValue;
             }
             return null;
         }
@@ -375,8 +375,8 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             var bgl = _listOneRow.Where(r => r.colNum == numCol && !r.childCellId.HasValue);
             if (bgl.Count() > 0)
             {
-                var aaa = bgl.FirstOrDefault();
-                return aaa.сellValue;
+                var firstCell = bgl.FirstOrDefault();
+                return firstCell.сellValue;
             }
             return null;
         }
