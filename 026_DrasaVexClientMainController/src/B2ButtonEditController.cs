@@ -349,7 +349,7 @@ namespace DrasaVex.Client.Main.Controller
             {
                 // A binding already stored for this key holds values from an earlier build of the
                 // same cell.
-                var bBb = _bk.GetBinding(_model.Key);
+                var storedBinding = _bk.GetBinding(_model.Key);
                 // Earlier values take priority over the model unless the report loads keys only.
                 _bk.Register(new B2KeyBinding
                 {
@@ -359,8 +359,8 @@ namespace DrasaVex.Client.Main.Controller
                     Type          = ControlTypeEnum.View,
                     RowNumber     = Convert.ToInt32(CellKey.GetRow_N(_model.Key)),
                     SheetNumber   = Convert.ToInt32(CellKey.GetSheet_N(_model.Key)),
-                    Value         = bBb != null && (!reportBinding.OnlyKeys) ? bBb.Value : _model.Value,
-                    OldValue      = bBb != null && (!reportBinding.OnlyKeys) ? bBb.OldValue : _model.OldValue,
+                    Value         = storedBinding != null && (!reportBinding.OnlyKeys) ? storedBinding.Value : _model.Value,
+                    OldValue      = storedBinding != null && (!reportBinding.OnlyKeys) ? storedBinding.OldValue : _model.OldValue,
                     FormatMask    = _model.Properties.FormatMask,
                     CellType      = _model.CellType,
                     TemplateValue = _model.Properties.TemplateValue,
@@ -369,18 +369,18 @@ namespace DrasaVex.Client.Main.Controller
 
                 // When stored values differ from the model, writing them again forces dependent
                 // formulas to recalculate even on protected cells.
-                if (bBb != null && (!reportBinding.OnlyKeys))
+                if (storedBinding != null && (!reportBinding.OnlyKeys))
                 {
                     // нам надо, вопреки установленной паролем защите от изменений, заставить формулу пересчитаться.
-                    if ((bBb.Value != _model.Value) || (bBb.OldValue != _model.OldValue))
+                    if ((storedBinding.Value != _model.Value) || (storedBinding.OldValue != _model.OldValue))
                     {
                         // A deleted binding is not written back, so its stale value cannot reach
                         // the formulas.
-                        if (!bBb.IsDeleted)
+                        if (!storedBinding.IsDeleted)
                         {
-                            _bk.SetValue(_model.Key, bBb.Value, true, false, false, false, false, false, true);
+                            _bk.SetValue(_model.Key, storedBinding.Value, true, false, false, false, false, false, true);
 
-                            _model.OldValue = bBb.OldValue;
+                            _model.OldValue = storedBinding.OldValue;
                         }
                     }
                 }
