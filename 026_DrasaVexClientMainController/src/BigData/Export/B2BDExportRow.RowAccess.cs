@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             if (typ == CellTypeEnum.Integer)
             {
                 long ival;
-                decimal ddd;
+                decimal decimalValue;
                 // A plain whole number is kept as it is. A value with a fraction, such as "12.6",
                 // falls through to decimal parsing and is rounded to "13". The decimal parse uses
                 // B2Culture.ClientCulture, so it accepts the client's decimal separator.
@@ -209,12 +209,12 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 {
                     return ival.ToString("0");
                 }
-                else if (decimal.TryParse(val, System.Globalization.NumberStyles.Number, B2Culture.ClientCulture, out ddd))
+                else if (decimal.TryParse(val, System.Globalization.NumberStyles.Number, B2Culture.ClientCulture, out decimalValue))
                 {
                     // Decimal.Round uses banker's rounding: 2.5 becomes 2 and 3.5 becomes 4.
                     // Convert.ToInt64 throws if the rounded value is outside the long range.
-                    ddd = Decimal.Round(ddd);
-                    ival = Convert.ToInt64(ddd);
+                    decimalValue = Decimal.Round(decimalValue);
+                    ival = Convert.ToInt64(decimalValue);
                     return ival.ToString("0");
                 }                
                 // Text that is not a number is returned unchanged, so export output can hold
