@@ -64,8 +64,8 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         /// </summary>
         public static void CloseAllForm()
         {
-            var xzz = Application.OpenForms.Cast<Form>().Where(form => form.Name == "CoincidenceForm").ToList();
-            foreach (var form in xzz)
+            var coincidenceForms = Application.OpenForms.Cast<Form>().Where(form => form.Name == "CoincidenceForm").ToList();
+            foreach (var form in coincidenceForms)
                 try
                 {
                     form.Close();
