@@ -314,11 +314,11 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             var itpex = args[2] == "0";
             var vid = args[0];
             if (string.IsNullOrWhiteSpace(vid)) return null;
-            var hector = new decimal();
+            var hectares = new decimal();
             // A failed parse leaves the area at zero, and a zero area returns null before any rate
             // is looked up.
-            Decimal.TryParse(args[1], out hector);
-            if (Math.Abs(hector) == 0) return null;
+            Decimal.TryParse(args[1], out hectares);
+            if (Math.Abs(hectares) == 0) return null;
             var massiv = 0;
             // massiv is parsed from the same third argument as itpex and is not read again in this
             // method.
@@ -327,57 +327,57 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             var pex = new decimal();
             if (vid.StartsWith("51"))
             {
-                if (hector <= 100)
+                if (hectares <= 100)
                     ret = 12;
-                else if (hector <= 125)
+                else if (hectares <= 125)
                     ret = 25;
-                else if (hector <= 150)
+                else if (hectares <= 150)
                     ret = 35;
-                else if (hector <= 175)
+                else if (hectares <= 175)
                     ret = 45;
-                else if (hector <= 200)
+                else if (hectares <= 200)
                     ret = 50;
-                else if (hector <= 225)
+                else if (hectares <= 225)
                     ret = 65;
-                else if (hector <= 250)
+                else if (hectares <= 250)
                     ret = 75;
                 else
                     ret = 150;
             }
             else if ("@52@59@".Contains("@" + vid.Substring(0, 2) + "@"))
             {
-                if (hector <= 100)
+                if (hectares <= 100)
                     ret = 15;
-                else if (hector <= 150)
+                else if (hectares <= 150)
                     ret = 26;
-                else if (hector <= 200)
+                else if (hectares <= 200)
                     ret = 38;
-                else if (hector <= 250)
+                else if (hectares <= 250)
                     ret = 55;
                 else
                     ret = 70;
             }
             else if (vid.StartsWith("54"))
             {
-                if (hector <= 110)
+                if (hectares <= 110)
                     ret = 15;
-                else if (hector <= 200)
+                else if (hectares <= 200)
                     ret = 26;
                 else
                     ret = 55;
             }
             else if ("@561@562@".Contains("@" + vid.Substring(0, 3) + "@"))
             {
-                if (hector <= 20)
+                if (hectares <= 20)
                     ret = 7;
-                else if (hector <= 35)
+                else if (hectares <= 35)
                     ret = 15;
                 else
                     ret = 50;
             }
             else if ("@566@567@".Contains("@" + vid.Substring(0, 3) + "@"))
             {
-                if (hector <= 50) 
+                if (hectares <= 50) 
                     ret = 25; 
                 else
                     ret = 50;
@@ -398,14 +398,14 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 ret = 250;
             else if ("@422@426@".Contains("@" + vid.Substring(0, 3) + "@")) // только в областном центре
             {
-                if (hector <= 100)
+                if (hectares <= 100)
                     ret = 200;
                 else
                     ret = 400;
             }
             else if (vid.Substring(0, 3) == "424")
             {
-                if (hector <= 100)
+                if (hectares <= 100)
                     ret = 250;
                 else
                     ret = 500;
@@ -422,7 +422,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             }
             else if (vid.Substring(0, 2) == "42") // прочие
             {
-                if (hector <= 100)
+                if (hectares <= 100)
                     ret = 100;
                 else
                     ret = 200;
