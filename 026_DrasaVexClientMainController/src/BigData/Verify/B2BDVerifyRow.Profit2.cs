@@ -491,8 +491,8 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             numCol++;
             // The second child list has two columns, a three-digit code and an amount. Both are
             // required on every listed child row, with no check for empty rows.
-            var fers = GetColId(numCol);
-            if (fers != null)
+            var colId = GetColId(numCol);
+            if (colId != null)
             {
                 var subRows = _listOneRow.Where(xx => xx.status != 2).Select(xx => xx.childRowId).Distinct();
                 int ChildCol = 2;
