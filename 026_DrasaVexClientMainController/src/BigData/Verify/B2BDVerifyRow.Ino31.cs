@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             //Р.3.2 //0300001xxx
 
             //проверка Р.3.3
-            string ezr = "";
+            string filter = "";
             // Both formulas are evaluated through BigDataCheckup against this row's values in d.
             // Passing means the count from the first expression is at least the count from the
             // second (Signs.MoreOrEqually). A failure is logged against column 1.
@@ -183,7 +183,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             var countG = "LISTCOUNT(LISTSELECTROWS(LISTUNIQUE($LZ4;1;2);1;0300001xxx01;2;0300001xxx02))";
             errMessage =
                 "Если в Р.3.3 указан в гр.001 \"Уникальный номер\" и в гр.010 \"Порядковый номер дохода\", то эти значения должны быть отражены в Р.3.2";
-            if (!BigDataCheckup(ezr, countL,
+            if (!BigDataCheckup(filter, countL,
                     countG, Signs.MoreOrEqually, d, "0300001XXX"))
             {
                 retListAlert.Add(CreateRowLog(pl, _grid, B2BaseFunctions.ListConformity_31_844[1], errMessage, rowNum));
