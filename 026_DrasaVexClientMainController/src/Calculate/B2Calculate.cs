@@ -759,13 +759,13 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                 // isNotUsedCash is passed through so the caller can bypass the cache.
                 string rez = (Bp.Calculate(formula, cell, orderNums, true, isStatic, isNotUsedCash) ?? "").ToString();
 
-                decimal zferoCheck = -1;
+                decimal zeroCheck = -1;
                 if (!string.IsNullOrWhiteSpace(rez))
                 {
                     // A zero result, either "0" or any decimal equal to zero such as "0.00" or
                     // "-0", is blanked for cells of type "N" or "M". IsZeroValue records that the
                     // empty display stands for a computed zero.
-                    if (rez == "0" || (decimal.TryParse(rez, System.Globalization.NumberStyles.Any, B2Culture.ClientCulture, out zferoCheck) && Math.Abs(zferoCheck) == 0))
+                    if (rez == "0" || (decimal.TryParse(rez, System.Globalization.NumberStyles.Any, B2Culture.ClientCulture, out zeroCheck) && Math.Abs(zeroCheck) == 0))
                     {
                         if (!string.IsNullOrWhiteSpace(cell))
                         {
