@@ -457,9 +457,9 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             bool result = false;
 
-            var grampsCollection = _b2Control.DataSource.Rows.Where(r => r.Value.DynamicRowGroup != null && !r.Value.IsDeleted);
+            var groupRows = _b2Control.DataSource.Rows.Where(r => r.Value.DynamicRowGroup != null && !r.Value.IsDeleted);
 
-            foreach (var gr in grampsCollection)
+            foreach (var gr in groupRows)
             {
                 // A row counts as filled when any live editable or bound cell differs from its
                 // template value. Filled rows are kept.
