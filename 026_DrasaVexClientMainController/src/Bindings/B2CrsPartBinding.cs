@@ -461,27 +461,27 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             }
 
             //загружаем листы при первом обращении, оптимизация
-            var binging = B2BindingContainer.Instance.GetBindingForCrsUc(ReportId);
+            var accountGroupBinding = B2BindingContainer.Instance.GetBindingForCrsUc(ReportId);
             // The sheets are loaded once, on first use, behind a splash wait form.
-            if (binging != null && binging.IsActive == false)
+            if (accountGroupBinding != null && accountGroupBinding.IsActive == false)
             {
                 SplashScreenManager splash = new SplashScreenManager(null, typeof(BigData.Forms.WaitForm5), true, true);
                 splash.ShowWaitForm();
                 splash.SetWaitFormCaption(" Подождите ");
                 splash.SetWaitFormDescription(" Идет загрузка данных по счетам ...");
-                binging.Init();
+                accountGroupBinding.Init();
                 // Set only after Init returns. If Init throws, the load is tried again on the next
                 // activation, and the splash form stays open.
-                binging.IsActive = true;
+                accountGroupBinding.IsActive = true;
                 if (splash.IsSplashFormVisible)
                     splash.CloseWaitForm();
             }
             // на 3м уровне редактируем параллельно
             if (!IsEditForm)
             {
-                var binging2 = B2BindingContainer.Instance.GetBindingForCrsUc(ReportId, this.IsEditForm);
+                var otherAccountGroupBinding = B2BindingContainer.Instance.GetBindingForCrsUc(ReportId, this.IsEditForm);
                 B2BindingContainer.Instance.GetBindingForCrsUc(ReportId).SaveCurrentAccount();
-                binging2.Init();
+                otherAccountGroupBinding.Init();
             }
             _isActivated = true;
         }
