@@ -177,10 +177,10 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     // recalculated right away.
                     Kb.RefreshModel(dstcell, out lstfm);
                     if (lstfm.Count > 0) lstf.AddRange(lstfm);
-                    var ferdst = B2CellInfoList.Instance.GetCell(_reportId, CellKey.GetTemplate(dstcell));
-                    if (ferdst != null && !string.IsNullOrWhiteSpace(ferdst.Recalculate))
+                    var dstCellInfo = B2CellInfoList.Instance.GetCell(_reportId, CellKey.GetTemplate(dstcell));
+                    if (dstCellInfo != null && !string.IsNullOrWhiteSpace(dstCellInfo.Recalculate))
                     {
-                        Kb.RecalculateCell(dstcell, ferdst.Recalculate);
+                        Kb.RecalculateCell(dstcell, dstCellInfo.Recalculate);
                     }
                 }
                 else
@@ -205,10 +205,10 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                             Kb.SetValue(dstcell, refter.Value.Value);
                             Kb.RefreshModel(dstcell, out lstfm);
                             if (lstfm.Count > 0) lstf.AddRange(lstfm);
-                            var ferdst = B2CellInfoList.Instance.GetCell(_reportId, CellKey.GetTemplate(dstcell));
-                            if (ferdst != null && !string.IsNullOrWhiteSpace(ferdst.Recalculate))
+                            var dstCellInfo = B2CellInfoList.Instance.GetCell(_reportId, CellKey.GetTemplate(dstcell));
+                            if (dstCellInfo != null && !string.IsNullOrWhiteSpace(dstCellInfo.Recalculate))
                             {
-                                Kb.RecalculateCell(dstcell, ferdst.Recalculate);
+                                Kb.RecalculateCell(dstcell, dstCellInfo.Recalculate);
                             }
                         } 
                     }
