@@ -336,14 +336,14 @@ namespace DrasaVex.Client.Main.Controller
 
         private void CreateBandColumn(GridBand band, B2GridBand bandInfo)
         {
-            bool pirmas = true;
-            int plius = 0;
+            bool isFirstColumn = true;
+            int hintIconWidth = 0;
 
             if (!string.IsNullOrEmpty(bandInfo.Hint))
             {
                 // Adds 17 pixels to the first column of a band that has a hint, to make room for
                 // the band's help icon.
-                plius = 17;
+                hintIconWidth = 17;
                 
             }
 
@@ -353,7 +353,7 @@ namespace DrasaVex.Client.Main.Controller
                 // Example: with width 100, a band hint and a column hint, the first column gets
                 // 100 + 17 + 16 = 133. That value is multiplied by Zoom, so a Zoom of 1.5 gives
                 // 200 after rounding.
-                var width = column.Width + (pirmas ? plius : 0);
+                var width = column.Width + (isFirstColumn ? hintIconWidth : 0);
 
                 var col = new BandedGridColumn
                               {
@@ -403,7 +403,7 @@ namespace DrasaVex.Client.Main.Controller
                 }
 
                 band.Columns.Add(col);
-                pirmas = false;
+                isFirstColumn = false;
             }
             foreach (BandedGridColumn col in band.Columns)
             {
