@@ -733,8 +733,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
                     var val = pair.Value;
                     val.Key = key;
                     var temp = val.RowNumber;
-                    var temp2 = val.SheetNumber;
-                    val.RowNumber = temp2;
+                    val.RowNumber = val.SheetNumber;
                     val.SheetNumber = temp;
 
                     // Add throws ArgumentException if two swapped keys end up equal.
@@ -847,8 +846,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
                         var val = pair.Value;
                         val.Key = key;
                         var temp = val.RowNumber;
-                        var temp2 = val.SheetNumber;
-                        val.RowNumber = temp2;
+                        val.RowNumber = val.SheetNumber;
                         val.SheetNumber = temp;
 
                         container.Bindings.Add(val.Key, val);
