@@ -421,10 +421,10 @@ namespace DrasaVex.Client.Main.PrintDoc
             IEnumerable<string> keyContains = cells.Keys.Where(w => w.StartsWith(temple.Substring(0, 2)));
             var keys = 
                 (from item in keyContains
-                 select new {item, ddd = Regex.Split(item, PentaSplit).ToList().Where(s => s != string.Empty)} into t
-                where (int.Parse(t.ddd.ToArray()[4]) == row)
-                 && (int.Parse(t.ddd.ToArray()[2].Substring(3, 2)) == column)
-                 && (int.Parse(t.ddd.ToArray()[3]) == dynamic)
+                 select new {item, parts = Regex.Split(item, PentaSplit).ToList().Where(s => s != string.Empty)} into t
+                where (int.Parse(t.parts.ToArray()[4]) == row)
+                 && (int.Parse(t.parts.ToArray()[2].Substring(3, 2)) == column)
+                 && (int.Parse(t.parts.ToArray()[3]) == dynamic)
                  select t.item).FirstOrDefault();
 
             // Обычные таблицы - 0
@@ -451,15 +451,15 @@ namespace DrasaVex.Client.Main.PrintDoc
             IEnumerable<string> keyContains = cells.Keys.Where(w => w.StartsWith(temple.Substring(0, 2)));
             var keys =
                 (from item in keyContains
-                let ff = new {item, ddd = Regex.Split(item, PentaSplit).ToList().Where(s => s != string.Empty)}
-                where int.Parse(ff.ddd.ToArray()[3]) == dynamic
-                orderby (ff.ddd.ToArray()[2]), (ff.ddd.ToArray()[4]) 
+                let ff = new {item, parts = Regex.Split(item, PentaSplit).ToList().Where(s => s != string.Empty)}
+                where int.Parse(ff.parts.ToArray()[3]) == dynamic
+                orderby (ff.parts.ToArray()[2]), (ff.parts.ToArray()[4]) 
                 select ff.item);
 
             var columns = from item in keys 
-                          select new { hhh = item, jjj = Regex.Split(item, PentaSplit).ToList().Where(s => s != string.Empty) } into ddd
-                          group ddd.hhh by ddd.jjj.ToArray()[2] into lll
-                          select lll;
+                          select new { key = item, parts = Regex.Split(item, PentaSplit).ToList().Where(s => s != string.Empty) } into split
+                          group split.key by split.parts.ToArray()[2] into columnGroup
+                          select columnGroup;
 
             foreach (var column in columns)
             {
@@ -469,17 +469,17 @@ namespace DrasaVex.Client.Main.PrintDoc
 
             DataRow row;
             var rows = from item in keys
-                       select new { hhh = item, jjj = Regex.Split(item, PentaSplit).ToList().Where(s => s != string.Empty) } into ddd
-                       group ddd.hhh by ddd.jjj.ToArray()[4] into www
-                       select www;
+                       select new { key = item, parts = Regex.Split(item, PentaSplit).ToList().Where(s => s != string.Empty) } into split
+                       group split.key by split.parts.ToArray()[4] into rowGroup
+                       select rowGroup;
 
-            foreach (IGrouping<string, string> bbb in rows)
+            foreach (IGrouping<string, string> rowKeys in rows)
             {
                 row = retTable.NewRow();
-                foreach (string item in bbb)
+                foreach (string item in rowKeys)
                 {
-                    var jjj = Regex.Split(item, PentaSplit).ToList().Where(w => w != string.Empty).ToList();
-                    var columnName = "Column" + int.Parse(jjj[2]);
+                    var parts = Regex.Split(item, PentaSplit).ToList().Where(w => w != string.Empty).ToList();
+                    var columnName = "Column" + int.Parse(parts[2]);
                     var index = cells.Keys.IndexOf(item);
                     if (index != -1)
                         row[columnName] = cells.Values[index];
