@@ -276,14 +276,14 @@ namespace DrasaVex.Client.Main.PrintDoc
             else if (cases == "Pre")
                 n = 6; //предложный
 
-            var cwsd = new MatchEvaluator(WordScrambler);
+            var caseEvaluator = new MatchEvaluator(WordScrambler);
             string Adr1;
             foreach (string[] strings in listCases)
             {
                 Adr1 = strings[0] + strings[1];
                 _newcase = strings[0] + strings[n];
                 // _newcase must be set before each Replace, because WordScrambler reads it.
-                retValue = Regex.Replace(retValue, Adr1, cwsd, RegexOptions.IgnoreCase);
+                retValue = Regex.Replace(retValue, Adr1, caseEvaluator, RegexOptions.IgnoreCase);
             }
             return retValue;
         }
