@@ -1456,7 +1456,7 @@ namespace RENBERIO.Report
 			int RedLine;
 
 			string AttrBitmap = "";
-			object ttt = null;
+			object bitmap = null;
 
 			int MarginLeft;
 			int MarginTop;
@@ -2245,7 +2245,7 @@ namespace RENBERIO.Report
 							Band.ItemCountPage.IndexItem = t;
 							Band.ItemCountPage.InBoxes = lInBoxes;
 
-							Band.Items[t] = OtherShared.Printable(Left + BandAllocateLeft, Top + BandAllocateTop, Width, Height, Expr, AlignPDF, mFontId, FramePDF, MarginLeft, MarginTop, MarginRight, MarginBottom, RedLine, ac, AttrBitmap, ttt);
+							Band.Items[t] = OtherShared.Printable(Left + BandAllocateLeft, Top + BandAllocateTop, Width, Height, Expr, AlignPDF, mFontId, FramePDF, MarginLeft, MarginTop, MarginRight, MarginBottom, RedLine, ac, AttrBitmap, bitmap);
 						}
 						else if (lCountBoxes > 0)
 						{
@@ -2316,7 +2316,7 @@ namespace RENBERIO.Report
 										 Top + BandAllocateTop,
 										 Left_2 - Left_1 + 1,
 										 Height, lChars, (uint)(((i2 == 1) ? 16 : 8) | 32), mFontId, 0, 0, 0, 0, 0, 0,
-										 ac, "", ttt);
+										 ac, "", bitmap);
 										if (i2 != 1)
 										{
 											Left_2 = Left_2 - ttE;
@@ -2330,12 +2330,12 @@ namespace RENBERIO.Report
 											// Frame digit "2" draws each box as a 4 px underline
 											// strip at the bottom of the cell, which takes an
 											// extra item slot.
-											Band.Items[p - 1] = OtherShared.Printable(Left_1 + BandAllocateLeft, Top + BandAllocateTop + Height - 4, Left_2 - Left_1 + 1, 4, " ", AlignPDF, mFontId, 0x54, 0, 0, 0, 0, 0, ac, "", ttt);
+											Band.Items[p - 1] = OtherShared.Printable(Left_1 + BandAllocateLeft, Top + BandAllocateTop + Height - 4, Left_2 - Left_1 + 1, 4, " ", AlignPDF, mFontId, 0x54, 0, 0, 0, 0, 0, ac, "", bitmap);
 											p = p + 1;
 											Array.Resize(ref Band.Items, p);
 										}
 
-										Band.Items[p - 1] = OtherShared.Printable(Left_1 + BandAllocateLeft, Top + BandAllocateTop, Left_2 - Left_1 + 1, Height, lChars, AlignPDF, mFontId, FramePDF, 0, 0, 0, 0, 0, ac, "", ttt);
+										Band.Items[p - 1] = OtherShared.Printable(Left_1 + BandAllocateLeft, Top + BandAllocateTop, Left_2 - Left_1 + 1, Height, lChars, AlignPDF, mFontId, FramePDF, 0, 0, 0, 0, 0, ac, "", bitmap);
 									}
 
 									if (lInBoxes < 0)
@@ -2367,7 +2367,7 @@ namespace RENBERIO.Report
 
 									Array.Resize(ref Band.Items, p);
 
-									Band.Items[p - 1] = OtherShared.Printable(Left + BandAllocateLeft, Top_1 + BandAllocateTop, Width, Top_2 - Top_1 + 1, lChars, AlignPDF, mFontId, FramePDF, 0, 0, 0, 0, 0, ac, "", ttt);
+									Band.Items[p - 1] = OtherShared.Printable(Left + BandAllocateLeft, Top_1 + BandAllocateTop, Width, Top_2 - Top_1 + 1, lChars, AlignPDF, mFontId, FramePDF, 0, 0, 0, 0, 0, ac, "", bitmap);
 								}
 							}
 						}
@@ -2376,7 +2376,7 @@ namespace RENBERIO.Report
 							p = Band.Items.Length + 1;
 							Array.Resize(ref Band.Items, p);
 
-							Band.Items[p - 1] = OtherShared.Printable(Left + BandAllocateLeft, Top + BandAllocateTop, Width, Height, Expr, AlignPDF, mFontId, FramePDF, MarginLeft, MarginTop, MarginRight, MarginBottom, RedLine, ac, AttrBitmap, ttt);
+							Band.Items[p - 1] = OtherShared.Printable(Left + BandAllocateLeft, Top + BandAllocateTop, Width, Height, Expr, AlignPDF, mFontId, FramePDF, MarginLeft, MarginTop, MarginRight, MarginBottom, RedLine, ac, AttrBitmap, bitmap);
 						}
 					}
 				}
