@@ -573,7 +573,7 @@ namespace RENBERIO.Report
                     // A change in system colours requires the page to be rendered again. A change
                     // in system metrics requires the layout to be rebuilt. Either one requires the
                     // image to be stretched again.
-                    bool vNeedDraw = mCOLOR_WINDOW != RENBERIO.SysLib.WinAPI._WinAPI.GetSysColor(5) || mCOLOR_WINDOWTEXT != RENBERIO.SysLib.WinAPI._WinAPI.GetSysColor(8) || mCOLOR_BTNFACE != RENBERIO.SysLib.WinAPI._WinAPI.GetSysColor(15);
+                    bool vNeedDraw = mCOLOR_WINDOW != RENBERIO.SysLib.WinAPI._WinAPI.GetSysColor(RENBERIO.SysLib.WinAPI._WinAPI.COLOR_WINDOW) || mCOLOR_WINDOWTEXT != RENBERIO.SysLib.WinAPI._WinAPI.GetSysColor(RENBERIO.SysLib.WinAPI._WinAPI.COLOR_WINDOWTEXT) || mCOLOR_BTNFACE != RENBERIO.SysLib.WinAPI._WinAPI.GetSysColor(15);
                     bool vNeedResize = WSizeScroll != RENBERIO.SysLib.WinAPI._WinAPI.GetSystemMetrics(21u) || HSizeScroll != RENBERIO.SysLib.WinAPI._WinAPI.GetSystemMetrics(3u) || mSM_CXFRAME != RENBERIO.SysLib.WinAPI._WinAPI.GetSystemMetrics(32u) || mSM_CYFRAME != RENBERIO.SysLib.WinAPI._WinAPI.GetSystemMetrics(33u) || mSM_CYCAPTION != RENBERIO.SysLib.WinAPI._WinAPI.GetSystemMetrics(4u);
                     if (vNeedResize)
                     {
