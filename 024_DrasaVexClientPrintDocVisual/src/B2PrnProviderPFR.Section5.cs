@@ -56,13 +56,13 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     /// A record with no contribution entries still takes one slot, because the
                     /// second pass prints its period dates on a row of their own.
                     /// </summary>
-                    contributionCount = contributionCount + System.Math.Max((int)1, zsvCount);
+                    contributionCount = contributionCount + System.Math.Max(1, zsvCount);
                 }
 
                 // Period rows hold two column blocks side by side, so the height is based on half
                 // the slot count. At least one row is kept even for an empty strip.
                 periodRows = _Lib2.Ceiling(1m * contributionCount, 2);
-                periodRows = System.Math.Max(periodRows, (int)1);
+                periodRows = System.Math.Max(periodRows, 1);
                 nameRows = 1;
                 nameCount = this.fPFRDocWrapper_GetCount(iСправки, strip, PfrKey.ФИО);
                 // Names are laid out four per row, with at least one row kept.
@@ -91,12 +91,12 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 recordCount = this.fPFRDocWrapper_GetCount(iСправки, strip, PfrKey.ЗаписьКорректируемая);
                 // A strip without records still emits one period row, so that its row-type and key
                 // columns are set.
-                recordCount = System.Math.Max((int)1, recordCount);
+                recordCount = System.Math.Max(1, recordCount);
                 for (int record = 1; record <= recordCount; record++)
                 {
                     zsvCount = this.fPFRDocWrapper_GetCount(iСправки, strip, record, PfrKey.ЗСВВнутр);
                     {
-                        zsvItems = System.Math.Max((int)1, zsvCount);
+                        zsvItems = System.Math.Max(1, zsvCount);
                         int item = 1;
                         for (; item <= zsvItems; item++)
                         {
@@ -140,7 +140,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 // Name rows follow the full period height, whatever number of slots was used.
                 rowOffset = rowOffset + stripRows[1, strip];
                 nameCount = this.fPFRDocWrapper_GetCount(iСправки, strip, PfrKey.ФИО);
-                nameCount = System.Math.Max((int)1, nameCount);
+                nameCount = System.Math.Max(1, nameCount);
                 for (int name = 1; name <= nameCount; name++)
                 {
                     // For example, name 5 goes to row 2, column pair 0 (fields 41/42), and name 4
@@ -232,12 +232,12 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     /// A record with no contribution entries still takes one slot for its period
                     /// dates.
                     /// </summary>
-                    contributionCount = contributionCount + System.Math.Max((int)1, zsvCount);
+                    contributionCount = contributionCount + System.Math.Max(1, zsvCount);
                 }
 
                 // Period height is based on two slots per row, with a minimum of one.
                 periodRows = _Lib2.Ceiling(1m * contributionCount, 2);
-                periodRows = System.Math.Max(periodRows, (int)1);
+                periodRows = System.Math.Max(periodRows, 1);
                 nameRows = 1;
                 nameCount = provider.GetCount(strip, PfrKey.ФИО);
                 nameBlocks = _Lib2.Ceiling(1m * nameCount, 4);
@@ -262,12 +262,12 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 blockIndex = 0;
                 recordCount = provider.GetCount(strip, PfrKey.ЗаписьКорректируемая);
                 // At least one record is walked, so every strip writes period rows.
-                recordCount = System.Math.Max((int)1, recordCount);
+                recordCount = System.Math.Max(1, recordCount);
                 for (int record = 1; record <= recordCount; record++)
                 {
                     zsvCount = provider.GetCount(strip, record, PfrKey.ЗСВВнутр);
                     {
-                        zsvItems = System.Math.Max((int)1, zsvCount);
+                        zsvItems = System.Math.Max(1, zsvCount);
                         int item = 1;
                         for (; item <= zsvItems; item++)
                         {
@@ -307,7 +307,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 // Name rows start after the reserved period height.
                 rowOffset = rowOffset + stripRows[1, strip];
                 nameCount = provider.GetCount(strip, PfrKey.ФИО);
-                nameCount = System.Math.Max((int)1, nameCount);
+                nameCount = System.Math.Max(1, nameCount);
                 for (int name = 1; name <= nameCount; name++)
                 {
                     // Four names per row: row = position divided by four, rounded up, and column
