@@ -67,7 +67,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
             if (Raz4 != "")
                 Fill = EvalExpression(Raz4);
             // Fill2 defaults to a single space when its expression is empty, just as Fill does.
-            string Fill2 = (string)"";
+            string Fill2 = "";
             if (Raz5 != "")
                 Fill2 = EvalExpression(Raz5);
             else
