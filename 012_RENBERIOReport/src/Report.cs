@@ -282,7 +282,7 @@ namespace RENBERIO.Report
                     // The array is shrunk to one slot before the count is reset. The Array.Resize
                     // a few lines below then sets it back to the right length, and the old Page
                     // references are dropped.
-                    Array.Resize(ref fPages, (int)1);
+                    Array.Resize(ref fPages, 1);
                     // The offset has to move forward before fCountPageInPages is cleared. The file
                     // name and the page range of the next block both depend on the new offset.
                     fOffsetPageNumber += fCountPageInPages;
