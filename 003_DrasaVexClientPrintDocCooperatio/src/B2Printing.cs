@@ -203,25 +203,25 @@ public class B2Printing
 		{
 			if (pDFLibrary.LoadFromFile(aSourceFile, "") == 1)
 			{
-				double num5;
-				double num6;
-				double num7;
-				double num8;
-				int num9;
+				double firstPageLeftTop;
+				double firstPageRightTop;
+				double lastPageLeftTop;
+				double lastPageRightTop;
+				int i;
 				if (aSignatureData != null)
 				{
 					// Each of the four page and side slots keeps its own running y, starting 32
 					// points from the bottom, so several stamps in one slot stack without
 					// overlapping.
-					num5 = 32d;
-					num6 = 32d;
-					num7 = 32d;
-					num8 = 32d;
+					firstPageLeftTop = 32d;
+					firstPageRightTop = 32d;
+					lastPageLeftTop = 32d;
+					lastPageRightTop = 32d;
 					// Each entry is a string array: [0] is the stamp type and, for type "3", [1]
 					// the page, [2] the side and [3]..[9] the stamp text; other types are ignored.
-					for (num9 = 0; num9 <= aSignatureData.Count - 1; num9++)
+					for (i = 0; i <= aSignatureData.Count - 1; i++)
 					{
-						index = aSignatureData[num9][0];
+						index = aSignatureData[i][0];
 						switch (index)
 						{
 							case "1":
@@ -239,34 +239,34 @@ public class B2Printing
 									flag2 = true;
 									// Adding a page changes which page is last, so the last-page
 									// slots restart at 32.
-									num7 = 32d;
-									num8 = 32d;
+									lastPageLeftTop = 32d;
+									lastPageRightTop = 32d;
 								}
 
 								num3 = 0.0;
 								num2 = num2 - num3 - 10.0;
 								break;
 							case "3":
-								if (aSignatureData[num9][1] == "FirstPage")
+								if (aSignatureData[i][1] == "FirstPage")
 								{
-									if (aSignatureData[num9][2] == "Left")
+									if (aSignatureData[i][2] == "Left")
 									{
-										num5 = DrawStampStyle3(pDFLibrary, num5, aSignatureData[num9]);
+										firstPageLeftTop = DrawStampStyle3(pDFLibrary, firstPageLeftTop, aSignatureData[i]);
 									}
-									else if (aSignatureData[num9][2] == "Right")
+									else if (aSignatureData[i][2] == "Right")
 									{
-										num6 = DrawStampStyle3(pDFLibrary, num6, aSignatureData[num9]);
+										firstPageRightTop = DrawStampStyle3(pDFLibrary, firstPageRightTop, aSignatureData[i]);
 									}
 								}
-								else if (aSignatureData[num9][1] == "LastPage")
+								else if (aSignatureData[i][1] == "LastPage")
 								{
-									if (aSignatureData[num9][2] == "Left")
+									if (aSignatureData[i][2] == "Left")
 									{
-										num7 = DrawStampStyle3(pDFLibrary, num7, aSignatureData[num9]);
+										lastPageLeftTop = DrawStampStyle3(pDFLibrary, lastPageLeftTop, aSignatureData[i]);
 									}
-									else if (aSignatureData[num9][2] == "Right")
+									else if (aSignatureData[i][2] == "Right")
 									{
-										num8 = DrawStampStyle3(pDFLibrary, num8, aSignatureData[num9]);
+										lastPageRightTop = DrawStampStyle3(pDFLibrary, lastPageRightTop, aSignatureData[i]);
 									}
 								}
 
@@ -287,17 +287,17 @@ public class B2Printing
 				}
 				else
 				{
-					var num12 = pDFLibrary.LastErrorCode();
+					var errorCode = pDFLibrary.LastErrorCode();
 					rErrorMessage = "Файл \"" + text + "\" не может быть записан. Код причины " +
-					                num12 + ". " + DebenuPDF_LastErrorText(num12) + ".";
+					                errorCode + ". " + DebenuPDF_LastErrorText(errorCode) + ".";
 					flag = false;
 				}
 			}
 			else
 			{
-				var num13 = pDFLibrary.LastErrorCode();
+				var errorCode = pDFLibrary.LastErrorCode();
 				rErrorMessage = "Не удалось загрузить (открыть) файл \"" + aSourceFile + "\". Код причины " +
-				                num13 + ". " + DebenuPDF_LastErrorText(num13) + ".";
+				                errorCode + ". " + DebenuPDF_LastErrorText(errorCode) + ".";
 				flag = false;
 			}
 		}
