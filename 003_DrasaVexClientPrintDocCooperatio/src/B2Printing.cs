@@ -401,44 +401,44 @@ public class B2Printing
 	private double DrawStampStyle3(PDFLibrary aQP, double aTop, dynamic aArray)
 	{
 		double result;
-		int num;
-		double num2;
+		int status;
+		double stampLeft;
 		var pagePosition = aArray[1];
 		if (pagePosition == "FirstPage")
 		{
-			num = aQP.SelectPage(1);
+			status = aQP.SelectPage(1);
 		}
 		else if (pagePosition == "LastPage")
 		{
-			num = aQP.SelectPage(aQP.PageCount());
+			status = aQP.SelectPage(aQP.PageCount());
 		}
 
 		// Normalizing the page and putting the origin at the bottom-left makes every coordinate
 		// below independent of the page's own rotation or origin.
-		num = aQP.NormalizePage(0);
-		num = aQP.SetOrigin(0);
+		status = aQP.NormalizePage(0);
+		status = aQP.SetOrigin(0);
 		var sidePosition = aArray[2];
 		if (sidePosition == "Left")
 		{
-			num2 = 30.0;
+			stampLeft = 30.0;
 		}
 		else if (sidePosition == "Right")
 		{
 			// Right stamps end 20 points from the right edge: on a 595-point A4 page the left edge
 			// is 595 - 20 - 266 = 309.
-			num2 = aQP.PageWidth() - 20.0 - 266.0;
+			stampLeft = aQP.PageWidth() - 20.0 - 266.0;
 		}
 		else
 		{
-			num2 = -1.0;
+			stampLeft = -1.0;
 		}
 
-		// num holds only the result of SetOrigin, so a failed page selection does not stop
-		// drawing; an unknown side gives num2 = -1 and the stamp is skipped, returning aTop
+		// status holds only the result of SetOrigin, so a failed page selection does not stop
+		// drawing; an unknown side gives stampLeft = -1 and the stamp is skipped, returning aTop
 		// unchanged.
-		if (num == 1 && num2 >= 0.0)
+		if (status == 1 && stampLeft >= 0.0)
 		{
-			result = DrawStampForStyle3(aQP, aArray, num2, aTop, 266.0);
+			result = DrawStampForStyle3(aQP, aArray, stampLeft, aTop, 266.0);
 		}
 		else
 		{
