@@ -473,33 +473,33 @@ public class B2Printing
 		aQP.SaveStyle("SignStampBold");
 		aQP.ApplyStyle("SignStamp");
 		aQP.SetTransparency(12);
-		var num2 = DrawWrappedText(aQP, "Действует с " + validFrom + " по " + validTo, aLeft + 17.0,
+		var cursor = DrawWrappedText(aQP, "Действует с " + validFrom + " по " + validTo, aLeft + 17.0,
 			aTop + aQP.GetTextHeight() * 0.2, aWidth - 17.0 - 4.0);
-		num2 = DrawWrappedText(aQP, "Сертификат № " + certificateNumber, aLeft + 17.0, num2, aWidth - 17.0 - 4.0);
-		num2 = DrawWrappedText(aQP, infoLine, aLeft + 17.0, num2, aWidth - 17.0 - 4.0);
+		cursor = DrawWrappedText(aQP, "Сертификат № " + certificateNumber, aLeft + 17.0, cursor, aWidth - 17.0 - 4.0);
+		cursor = DrawWrappedText(aQP, infoLine, aLeft + 17.0, cursor, aWidth - 17.0 - 4.0);
 		aQP.SetTransparency(0);
 		// The certificate icon is drawn opaque, between the transparent regular and bold blocks,
 		// at the current cursor.
-		DrawCertificateImage(aQP, aLeft + 7.0, num2);
+		DrawCertificateImage(aQP, aLeft + 7.0, cursor);
 		aQP.ApplyStyle("SignStampBold");
 		aQP.SetTransparency(12);
-		num2 = DrawWrappedText(aQP, boldLine1, aLeft + 7.0, num2, aWidth - 7.0 - 4.0, 0.075);
-		num2 = DrawWrappedText(aQP, boldLine2, aLeft + 7.0, num2, aWidth - 7.0 - 4.0);
-		num2 = DrawWrappedText(aQP, bottomLabel, aLeft + 7.0, num2, aWidth - 7.0 - 4.0);
+		cursor = DrawWrappedText(aQP, boldLine1, aLeft + 7.0, cursor, aWidth - 7.0 - 4.0, 0.075);
+		cursor = DrawWrappedText(aQP, boldLine2, aLeft + 7.0, cursor, aWidth - 7.0 - 4.0);
+		cursor = DrawWrappedText(aQP, bottomLabel, aLeft + 7.0, cursor, aWidth - 7.0 - 4.0);
 		aQP.SetLineWidth(1.2);
 		aQP.SetLineColor(0.0, 0.269, 0.609);
 		// The frame's bottom line sits slightly below the last text line and leaves a gap under
 		// bottomLabel, so the label appears to sit in a break in the border.
-		num2 -= aQP.GetTextHeight() * 0.375;
-		aQP.StartPath(aLeft + 7.0 - 3.0, num2);
-		aQP.AddLineToPath(aLeft, num2);
+		cursor -= aQP.GetTextHeight() * 0.375;
+		aQP.StartPath(aLeft + 7.0 - 3.0, cursor);
+		aQP.AddLineToPath(aLeft, cursor);
 		aQP.AddLineToPath(aLeft, aTop);
 		aQP.AddLineToPath(aLeft + aWidth, aTop);
-		aQP.AddLineToPath(aLeft + aWidth, num2);
-		aQP.AddLineToPath(aLeft + 7.0 + aQP.GetTextWidth(bottomLabel) + 3.0, num2);
+		aQP.AddLineToPath(aLeft + aWidth, cursor);
+		aQP.AddLineToPath(aLeft + 7.0 + aQP.GetTextWidth(bottomLabel) + 3.0, cursor);
 		aQP.DrawPath(0);
 		// The next stamp begins a little above this frame's lower line.
-		return num2 + aQP.GetTextHeight() * 0.875;
+		return cursor + aQP.GetTextHeight() * 0.875;
 	}
 
 	/// <summary>
