@@ -534,11 +534,11 @@ public class B2Printing
 			// Spaces become non-breaking (char 160) so the text is wrapped by width rather than
 			// split at words.
 			var text = Strings.Replace(aText, " ", Strings.ChrW(160).ToString(), 1, -1, CompareMethod.Binary);
-			var num = aTop + aQP.GetWrappedTextHeight(aWidth, text);
-			aQP.DrawWrappedText(aLeft, num - aQP.GetTextHeight() * (0.5 - aPlusH), aWidth, text);
+			var blockTop = aTop + aQP.GetWrappedTextHeight(aWidth, text);
+			aQP.DrawWrappedText(aLeft, blockTop - aQP.GetTextHeight() * (0.5 - aPlusH), aWidth, text);
 			// Returns the new cursor just above the drawn block; aPlusH shifts both the baseline
 			// and the returned cursor, with 2x weight on the cursor.
-			result = num - aQP.GetTextHeight() * (0.15 - 2.0 * aPlusH);
+			result = blockTop - aQP.GetTextHeight() * (0.15 - 2.0 * aPlusH);
 		}
 		else
 		{
