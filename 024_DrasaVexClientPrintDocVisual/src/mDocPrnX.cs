@@ -74,8 +74,8 @@ namespace DrasaVex.Client.PrintDoc.Visual
             string path, sr, prefix;
             bool FileExists;
             string ns;
-            string tst2013;
-            string xtst2013;
+            string firstTag;
+            string idFile;
             SAXContentHandler ContentParser = new SAXContentHandler();
             if (RENBERIO.SysLib.Lib2._Lib2.IsFile(aSourceFile))
             {
@@ -83,22 +83,22 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 // program's startup folder.
                 path = Application.StartupPath + @"\Xml\B2W\PrintTemplate" + "\\";
                 ContentParser.RunParsing(aSourceFile);
-                tst2013 = ContentParser.TagFirst;
-                if (tst2013 == "Файл" ||
-                    tst2013 == "Доверенность")
+                firstTag = ContentParser.TagFirst;
+                if (firstTag == "Файл" ||
+                    firstTag == "Доверенность")
                 {
-                    xtst2013 = ContentParser.IdFile;
+                    idFile = ContentParser.IdFile;
 
-                    if (xtst2013 != "")
+                    if (idFile != "")
                     {
-                        string xtst2013159 = ContentParser.VersForm;
-                        if (xtst2013159 != "")
+                        string versForm = ContentParser.VersForm;
+                        if (versForm != "")
                         {
                             // The name is built as prefix, form version with dots changed to
                             // underscores, then "_p0". For example, IdFile "A-B_C" with ВерсФорм
                             // "5.01" gives "A_B_5_01_p0".
-                            prefix = GetFilePrefix(xtst2013);
-                            sr = prefix + "_" + xtst2013159.Replace(".", "_") + "_p0";
+                            prefix = GetFilePrefix(idFile);
+                            sr = prefix + "_" + versForm.Replace(".", "_") + "_p0";
                             // A .b2s template is checked first; the .xml file is looked for only
                             // when no .b2s exists. Both give the same result name.
                             FileExists = RENBERIO.SysLib.Lib2._Lib2.IsFile(path + sr + ".b2s");
@@ -114,8 +114,8 @@ namespace DrasaVex.Client.PrintDoc.Visual
                                 // Fallback: the first token of ИдФайл is joined with the KND value
                                 // from the parsed file. Here "-" is not replaced, unlike in
                                 // GetFilePrefix.
-                                prefix = (RENBERIO.SysLib.Lib2._Lib2.Token(xtst2013, "_", 1) + "_" + ContentParser.KND);
-                                sr = prefix + "_" + xtst2013159.Replace(".", "_") + "_p0";
+                                prefix = (RENBERIO.SysLib.Lib2._Lib2.Token(idFile, "_", 1) + "_" + ContentParser.KND);
+                                sr = prefix + "_" + versForm.Replace(".", "_") + "_p0";
                                 FileExists = RENBERIO.SysLib.Lib2._Lib2.IsFile(path + sr + ".b2s");
                                 if (FileExists == false)
                                     FileExists = RENBERIO.SysLib.Lib2._Lib2.IsFile(path + sr + ".xml");
