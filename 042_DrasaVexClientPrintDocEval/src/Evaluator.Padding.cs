@@ -17,7 +17,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
 		/// </summary>
 		private object EvalStrZero(string Params)
 		{// такс  StrZero(Datet[10 - 8], 8)
-			string Params_loс = Params;
+			string Params_loc = Params;
 			int Par2;
 			dynamic Par1;
 			dynamic Par2_Value;
@@ -27,7 +27,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
 
 			// Razbor splits the text at the first separator (',' or ';'): value expression, the
 			// separator, then the remainder as the width expression.
-			Razbor(Params_loс, out Par1_Expression, out SKZero, out Par2_Expression, ",", ";");
+			Razbor(Params_loc, out Par1_Expression, out SKZero, out Par2_Expression, ",", ";");
 			Par1 = EvalExpression(Par1_Expression);
 
 			if (Par1 != null)
@@ -69,7 +69,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
 
 		private object EvalPadLeft(string Params)
 		{// такс PadLeft('___________', 4, '_', Datet[1], ' ')
-			string Params_loс = Params;
+			string Params_loc = Params;
 			string sParams;
 			string skDs;
 			string Param1;
@@ -81,11 +81,11 @@ namespace DrasaVex.Client.PrintDoc.Eval
 
 			// Three splits peel off value, width, pad text, then whatever follows as the fallback
 			// pad text.
-			Razbor(Params_loс, out skDs, out Param1, out Param2, ",", ";");
-			Params_loс = Param2;
-			Razbor(Params_loс, out sParams, out Param1, out Param2, ",", ";");
-			Params_loс = Param2;
-			Razbor(Params_loс, out Param2, out Param1, out Param3, ",", ";");
+			Razbor(Params_loc, out skDs, out Param1, out Param2, ",", ";");
+			Params_loc = Param2;
+			Razbor(Params_loc, out sParams, out Param1, out Param2, ",", ";");
+			Params_loc = Param2;
+			Razbor(Params_loc, out Param2, out Param1, out Param3, ",", ";");
 
             if (sParams == "")
 			{
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
 		/// </summary>
 		private object EvalPadRight(string Params)
 		{// такс PadRight('___________', 4, '_')
-			string Params_loс = Params;
+			string Params_loc = Params;
 			string sParams;
 			string skDs;
 			string Param1;
@@ -134,11 +134,11 @@ namespace DrasaVex.Client.PrintDoc.Eval
 			string Param2_Ex;
 			string Param3_Ex;
 
-			Razbor(Params_loс, out skDs, out Param1, out Param2, ",", ";");
-			Params_loс = Param2;
-			Razbor(Params_loс, out sParams, out Param1, out Param2, ",", ";");
-			Params_loс = Param2;
-			Razbor(Params_loс, out Param2, out Param1, out Param3, ",", ";");
+			Razbor(Params_loc, out skDs, out Param1, out Param2, ",", ";");
+			Params_loc = Param2;
+			Razbor(Params_loc, out sParams, out Param1, out Param2, ",", ";");
+			Params_loc = Param2;
+			Razbor(Params_loc, out Param2, out Param1, out Param3, ",", ";");
             if (sParams == "")
             {
                 Param1_Ex = 0;
