@@ -486,7 +486,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 		{
 			// Printing a row's certificate is available only for forms "635" and "783", and only
 			// in part "2".
-			bool flag = (_rp.DocFormNum == "635" || _rp.DocFormNum == "783") && (cash.PartСode == "2");
+			bool flag = (_rp.DocFormNum == "635" || _rp.DocFormNum == "783") && (cash.PartCode == "2");
 			return flag;
 		}
 
@@ -494,7 +494,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 		{
 			B2BgRow row = cash.Rows.FirstOrDefault(w => w.Value.Id == Convert.ToInt32(GetIdFromFocusedRow(GridView))).Value;
 			PrintingDoc prnDoc = new PrintingDoc(new BigDataRowPrintParameters() {
-				DbName = cash.DbNum, DocumentId = cash.DocId, TableNo = cash.TbNum, PartNumber = cash.PartСode,
+				DbName = cash.DbNum, DocumentId = cash.DocId, TableNo = cash.TbNum, PartNumber = cash.PartCode,
 				RowNumber = Convert.ToInt32(GetIdFromFocusedRow(GridView)), TaxPayerId = Guid.Parse(_rp.TaxPayerId), ReportStreamId = _rp.ReportStreamId
 			});
 			DrasaVex.Client.PrintDoc.Visual.Starter.MoldAndShowSingleDoc(prnDoc);

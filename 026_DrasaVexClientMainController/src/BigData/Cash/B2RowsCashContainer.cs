@@ -56,11 +56,11 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
             // Same match rule as ClearAllPart, narrowed by part code; the first match wins.
             if (ListInstance.Any(i => (i.ReportId == reportId
                 || (String.IsNullOrWhiteSpace(reportId)  && i.DocId == new Guid(docId)))
-                && i.PartСode == partCode))
+                && i.PartCode == partCode))
             {
                 return ListInstance.Where(i => (i.ReportId == reportId
                 || (String.IsNullOrWhiteSpace(reportId) && i.DocId == new Guid(docId)))
-                && i.PartСode == partCode).FirstOrDefault();
+                && i.PartCode == partCode).FirstOrDefault();
             }
             else
             {
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
         
         public string ReportId { get; set; }
         public Guid DocId    { get; set; }
-        public string PartСode { get; set; }
+        public string PartCode { get; set; }
 
         /// <summary>
         /// Конструктор контейнера
@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
             Rows      = new Dictionary<int, B2BgRow>();
             // partId must be set when a container is created.
             PartId    = partId.Value;
-            PartСode  = partCode;
+            PartCode  = partCode;
             ReportId  = reportId;
             // docId must be a valid Guid string; otherwise the Guid constructor throws.
             DocId     = new Guid(docId);
@@ -390,7 +390,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
                         // registers each one; the requested row may still be absent afterwards, in
                         // which case null is returned.
                         var results = DataPortal.Fetch<RowInfoList>(
-                            new ListRowsInfoCriteria(DocId, PartСode, rowid, 50, DbNum, includeChild, TbNum));
+                            new ListRowsInfoCriteria(DocId, PartCode, rowid, 50, DbNum, includeChild, TbNum));
 
                         foreach (var row1 in results)
                         {
@@ -456,7 +456,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
                     var cellGreader = cell.FirstOrDefault().Value.Id;
 
                     var results = DataPortal.Fetch<ChildRowInfoList>(
-                        new ListChildRowsInfoCriteria(DocId, PartСode, cellGreader, DbNum, TbNum));
+                        new ListChildRowsInfoCriteria(DocId, PartCode, cellGreader, DbNum, TbNum));
 
                     return results;
                 }
