@@ -564,15 +564,15 @@ namespace DrasaVex.Client.PrintDoc.Visual
             string Result;
             dynamic NumberRow;
 
-            string sente = ItemCell.Expr;
+            string cellExpression = ItemCell.Expr;
 
             // The cell text is the evaluated expression; a null result raises an exception through
             // DoError, so the assignment after it is never reached.
-            NumberRow = fEvaluator.ExecuteAlgoritm(sente, Evaluator.TTypeUser.User, Evaluator.TModeEval.Normal, Evaluator.TModeCondition.Normal, true);
+            NumberRow = fEvaluator.ExecuteAlgoritm(cellExpression, Evaluator.TTypeUser.User, Evaluator.TModeEval.Normal, Evaluator.TModeCondition.Normal, true);
             if (NumberRow == null)
             {
-                DoError("Не удалось вычислить: \"" + sente + "\"");
-                Result = sente;
+                DoError("Не удалось вычислить: \"" + cellExpression + "\"");
+                Result = cellExpression;
             }
             else if (Type.GetTypeCode(NumberRow.GetType()) == TypeCode.DateTime)
             {
