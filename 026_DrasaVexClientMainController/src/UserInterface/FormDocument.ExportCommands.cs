@@ -321,8 +321,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         private IB2ReportPart getActivePart()
         {
             var bind = (B2ReportBinding)B2BindingContainer.Instance.GetReportBinding(Rp.ReportId);
-            var part = bind?.GetActivePart();
-            return part;
+            return bind?.GetActivePart();
         }
         private void activatePart(IB2ReportPart part)
         {
