@@ -1285,8 +1285,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 			}
 			// A context item takes priority; only when it is null is the name resolved as a cell
 			// or plain value.
-			var obj = Cl.GetContextItemValue(code) ?? GetVal(code, isCalculate, artType);
-			return obj;
+			return Cl.GetContextItemValue(code) ?? GetVal(code, isCalculate, artType);
 		}
 
 		/// <summary>
@@ -1716,8 +1715,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 				// Check digit is the weighted sum mod 11, then mod 10, so a remainder of 10
 				// becomes digit 0.
 				var checkCifr11 = checkSum11 % 11 % 10; // контрольный разряд ИНН из 10 разрядов
-				var ret11 = checkCifr11.ToString() == inn[9].ToString();
-				return ret11;
+				return checkCifr11.ToString() == inn[9].ToString();
 			}
 			if (inn.Length == 12)
 			{
