@@ -199,8 +199,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 if (b)
                 {
                     // Only the first matching row is used.
-                    var y = r[Convert.ToInt16(a[a.Count() - 1], B2Culture.ClientCulture)].Value;
-                    return y;
+                    return r[Convert.ToInt16(a[a.Count() - 1], B2Culture.ClientCulture)].Value;
                 }
             };
             return null;
