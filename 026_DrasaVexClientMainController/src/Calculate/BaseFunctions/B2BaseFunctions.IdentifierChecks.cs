@@ -311,8 +311,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         out string outStep1, out string outStep2, out string outStep3, out string outCheckType, out string outCheckGender, out string outCheckDate)
         {
             var tB2TinChecker = new B2TinCheckerCom();
-            var ret = tB2TinChecker.CheckTin(country, tin, taxPayerType, gender, bornDate, out outMsg, out outStep1, out outStep2, out outStep3, out outCheckType, out outCheckGender, out outCheckDate);
-            return ret;
+            return tB2TinChecker.CheckTin(country, tin, taxPayerType, gender, bornDate, out outMsg, out outStep1, out outStep2, out outStep3, out outCheckType, out outCheckGender, out outCheckDate);
         }
 
         public static string CheckSnilsInternal(string snils)
