@@ -203,8 +203,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 result *= m;
             }
 
-            var resLast = Convert.ToDecimal(result).ToString(B2Culture.ClientCulture);
-            return resLast;
+            return Convert.ToDecimal(result).ToString(B2Culture.ClientCulture);
         }
 
         /// <summary>
