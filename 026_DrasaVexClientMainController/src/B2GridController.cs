@@ -525,8 +525,7 @@ namespace DrasaVex.Client.Main.Controller
 
         public DataTable RefreshDataTable(B2Grid aB2Grid, OrderedDictionary<string, B2Row> rows, BandedGridView view, MyCellMergeHelper helper)
         {
-            var dataTable = this.CreateDataTable(aB2Grid, rows, view, helper);
-            return dataTable;
+            return this.CreateDataTable(aB2Grid, rows, view, helper);
         }
 
         public DataRow AddDataTableRow(DataTable table, B2Row b2Row, MyCellMergeHelper helper)
