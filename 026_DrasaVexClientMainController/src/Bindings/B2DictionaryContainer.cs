@@ -396,8 +396,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             var item = XDocument.Load(fileName).Root.Element("dictionaries").Elements("dictionary").FirstOrDefault(e => e.Attribute("key").Value == refN);
             if (item == null)
                 return null;
-            var b2NDictionary = new B2NDictionary(item);
-            return b2NDictionary;
+            return new B2NDictionary(item);
         }
 
         /// <summary>
