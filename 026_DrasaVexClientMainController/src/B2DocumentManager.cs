@@ -827,8 +827,7 @@ namespace DrasaVex.Client.Main.Controller
           return true;
         case EnumStandardReportTasks.ObjectID:
           if (rep == null) return null;
-          var isNew = rep.TurnBeforeProcess(false);
-          return isNew;
+          return rep.TurnBeforeProcess(false);
         case EnumStandardReportTasks.RpInit:
           if (reportParams is String || reportParams is Guid)
             return new ReportParams((reportParams.ToString()), Guid.NewGuid().ToString(), false, null);
