@@ -9,8 +9,7 @@ namespace DrasaVex.Client.Main.Controller.MockRepo
         /// </summary>
         public static B2Report GetTobaccoExciseReport()
         {
-            var rep = new B2Report();
-            return rep;
+            return new B2Report();
         }
     }
 }
