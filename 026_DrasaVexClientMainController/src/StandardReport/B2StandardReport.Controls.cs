@@ -658,8 +658,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
             // key padded with zeros to 12.
             var row = cellKey.Substring(0, 7).PadRight(12, '0');
             var b2wRow = extractRowOrNull(b2wTemplate, row);
-            var b2wCell = b2wRow == null ? null : extractCellOrNull(cellKey, b2wRow);
-            return b2wCell;
+            return b2wRow == null ? null : extractCellOrNull(cellKey, b2wRow);
         }
 
     }
