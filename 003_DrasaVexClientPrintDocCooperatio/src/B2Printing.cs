@@ -84,19 +84,19 @@ public class B2Printing
 		var errorText = "";
 		string sourceFile;
 		var targetFile2 = "";
-		string text;
+		string extension;
 		Collection<string> printFormsPath;
-		var flag2 = false;
+		var needsStamping = false;
 		sourceFile = aSourceFile;
 		var targetFile = aTargetFile;
-		text = Path.GetExtension(aSourceFile);
-		text = Strings.LCase(text);
-		if (text.Length > 0 && Strings.Left(text, 1) == ".")
+		extension = Path.GetExtension(aSourceFile);
+		extension = Strings.LCase(extension);
+		if (extension.Length > 0 && Strings.Left(extension, 1) == ".")
 		{
-			text = Strings.Mid(text, 2);
+			extension = Strings.Mid(extension, 2);
 		}
 
-		switch (text)
+		switch (extension)
 		{
 			case "pdf":
 				break;
@@ -110,7 +110,7 @@ public class B2Printing
 					{
 						// With no target given, the target is the source path without its
 						// extension, then ".pdf" is appended, so "a.xml" gives "a.pdf".
-						targetFile = Strings.Left(aSourceFile, aSourceFile.Length - text.Length - 1);
+						targetFile = Strings.Left(aSourceFile, aSourceFile.Length - extension.Length - 1);
 					}
 
 					if (targetFile.Length > 4)
@@ -149,14 +149,14 @@ public class B2Printing
 			// generated print form is always saved, so it reaches the target.
 			if (targetFile2 != "")
 			{
-				flag2 = true;
+				needsStamping = true;
 			}
 			else if (aSignatureData != null)
 			{
-				flag2 = aSignatureData.Count > 0;
+				needsStamping = aSignatureData.Count > 0;
 			}
 
-			if (flag2)
+			if (needsStamping)
 			{
 				flag = AppendToPdfFileInfoSign(sourceFile, targetFile, aSignatureData, ref rErrorMessage);
 			}
