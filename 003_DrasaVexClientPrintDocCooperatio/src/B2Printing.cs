@@ -191,13 +191,13 @@ public class B2Printing
 		ref string rErrorMessage)
 	{
 		bool flag;
-		string text;
+		string savePath;
 		PDFLibrary pDFLibrary;
 		double num;
 		double num2 = 0;
 		double num3;
-		string index;
-		var flag2 = false;
+		string stampType;
+		var blankPageAdded = false;
 		pDFLibrary = OIDebenuQuickPDF.GetDQP();
 		if (pDFLibrary != null)
 		{
@@ -221,12 +221,12 @@ public class B2Printing
 					// the page, [2] the side and [3]..[9] the stamp text; other types are ignored.
 					for (i = 0; i <= aSignatureData.Count - 1; i++)
 					{
-						index = aSignatureData[i][0];
-						switch (index)
+						stampType = aSignatureData[i][0];
+						switch (stampType)
 						{
 							case "1":
 							case "2":
-								if (!flag2)
+								if (!blankPageAdded)
 								{
 									// Types "1" and "2" only add one blank A4 page at the end,
 									// once, and move a cursor 50 points below its top; nothing is
@@ -236,7 +236,7 @@ public class B2Printing
 									pDFLibrary.SetPageSize("A4");
 									num = 50d;
 									num2 = pDFLibrary.PageHeight() - num;
-									flag2 = true;
+									blankPageAdded = true;
 									// Adding a page changes which page is last, so the last-page
 									// slots restart at 32.
 									lastPageLeftTop = 32d;
@@ -275,20 +275,20 @@ public class B2Printing
 					}
 				}
 
-				text = aTargetFile;
-				if (text == "")
+				savePath = aTargetFile;
+				if (savePath == "")
 				{
-					text = aSourceFile;
+					savePath = aSourceFile;
 				}
 
-				if (pDFLibrary.SaveToFile(text) == 1)
+				if (pDFLibrary.SaveToFile(savePath) == 1)
 				{
 					flag = true;
 				}
 				else
 				{
 					var errorCode = pDFLibrary.LastErrorCode();
-					rErrorMessage = "Файл \"" + text + "\" не может быть записан. Код причины " +
+					rErrorMessage = "Файл \"" + savePath + "\" не может быть записан. Код причины " +
 					                errorCode + ". " + DebenuPDF_LastErrorText(errorCode) + ".";
 					flag = false;
 				}
