@@ -17,7 +17,7 @@ public class B2Printing
 		var flag = false;
 		VPDX vPDX;
 		DocPrnEngine docPrnEngine;
-		object obj;
+		object document;
 		var xMLTemplateFileName = "";
 		docPrnEngine = new DocPrnEngine();
 		var fileFormat = "";
@@ -27,7 +27,7 @@ public class B2Printing
 		{
 			vPDX = new VPDX();
 			vPDX.SilentLastError = true;
-			obj = vPDX.SilentCreateOIPEx(aFileName, xMLTemplateFileName, "");
+			document = vPDX.SilentCreateOIPEx(aFileName, xMLTemplateFileName, "");
 			// Errors are collected in silent mode and kept as text instead of being thrown; a
 			// document may still be returned and previewed.
 			if (vPDX.IsLastError())
@@ -35,9 +35,9 @@ public class B2Printing
 				fLastErrorText = vPDX.LastErrorText();
 			}
 
-			if (obj != null)
+			if (document != null)
 			{
-				((OiXMLDoc)obj).GetReport().PreView("");
+				((OiXMLDoc)document).GetReport().PreView("");
 				flag = true;
 			}
 		}
