@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Desktop
         {
             combo_org.Items.Clear();
             string org_full;
-            KELite.ke_org zzz;
+            KELite.ke_org org;
             int count = 0;
             int last_index = 0;
             int work_index = 0;
@@ -123,24 +123,24 @@ namespace DrasaVex.Client.Desktop
             do
             {
                 work_index++;
-                zzz.org_id = KELite.json_get_array_value("id");
-                zzz.org_name = KELite.minus_slash(KELite.json_get_array_value("name"));
-                zzz.org_inn = KELite.json_get_array_value("inn");
-                zzz.org_kpp = "";
+                org.org_id = KELite.json_get_array_value("id");
+                org.org_name = KELite.minus_slash(KELite.json_get_array_value("name"));
+                org.org_inn = KELite.json_get_array_value("inn");
+                org.org_kpp = "";
                 // kpp is optional. If reading it throws, the exception is swallowed and kpp stays
                 // "", so the label falls back to "Name (INN)".
                 try
                 {
-                    zzz.org_kpp = KELite.json_get_array_value("kpp");
+                    org.org_kpp = KELite.json_get_array_value("kpp");
                 }
                 catch { }
-                if (zzz.org_kpp != "")
+                if (org.org_kpp != "")
                 {
-                    org_full = zzz.org_name + " (" + zzz.org_inn + "-" + zzz.org_kpp + ")";
+                    org_full = org.org_name + " (" + org.org_inn + "-" + org.org_kpp + ")";
                 }
                 else
                 {
-                    org_full = zzz.org_name + " (" + zzz.org_inn + ")";
+                    org_full = org.org_name + " (" + org.org_inn + ")";
                 }
                 combo_org.Items.Add(org_full);
                 // Preselects the organization whose label equals the current account text;
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Desktop
                 }
                 // orgs and the combo items are filled in the same order, so a combo index is also
                 // an index into orgs.
-                KELite.orgs[work_index] = zzz;
+                KELite.orgs[work_index] = org;
             }
             while (KELite.json_next_array("id", true));
             // With no organizations, the combo and its label stay disabled and nothing is
