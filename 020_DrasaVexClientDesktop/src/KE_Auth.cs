@@ -375,8 +375,8 @@ namespace DrasaVex.Client.Desktop
                 }
                 // Moves the shared JSON position to the next "abonent-id" so the loop condition
                 // continues with the following account.
-                int ttt = str.instr(KELite.json_pos, KELite.ke_answer, "\"abonent-id\": ");
-                KELite.json_pos = ttt;
+                int abonent_pos = str.instr(KELite.json_pos, KELite.ke_answer, "\"abonent-id\": ");
+                KELite.json_pos = abonent_pos;
             }
             while (KELite.json_accounts_next_array("id", false));
             // Setting SelectedIndex raises combo_account_SelectedIndexChanged, which persists the
