@@ -1218,48 +1218,48 @@ namespace DrasaVex.Client.Desktop
 
         private void button1_Click(object sender, EventArgs e)
         {
-            string ttt, ttt_err;
-            execute_task("POST", CbrPortalTest + "/api/Auth/LogIn", "", "{\"login\":\"<LOGIN>\",\"password\":\"<PASSWORD>\",\"Lang\":\"Ru\",\"ReturnUrl\":\"/\"}", out ttt, out ttt_err);
-            if (ttt_err != "")
+            string answer, answer_err;
+            execute_task("POST", CbrPortalTest + "/api/Auth/LogIn", "", "{\"login\":\"<LOGIN>\",\"password\":\"<PASSWORD>\",\"Lang\":\"Ru\",\"ReturnUrl\":\"/\"}", out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка при логировании: " + ttt_err);
+                MessageBox.Show("Ошибка при логировании: " + answer_err);
                 return;
             }
             
             string UserId = ck_json_get_value(task_result, "User:Id", true);
-            string token = ck_json_get_value(ttt, "AccessToken", true);
+            string token = ck_json_get_value(answer, "AccessToken", true);
             MessageBox.Show("Токен: " + token);
-            execute_task("GET", CbrPortalTest + "/api/Account/Get", token, "", out ttt, out ttt_err);
-            if (ttt_err != "")
+            execute_task("GET", CbrPortalTest + "/api/Account/Get", token, "", out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка получения информации об Account-е: " + ttt_err);
+                MessageBox.Show("Ошибка получения информации об Account-е: " + answer_err);
                 return;
             }
             MessageBox.Show("Информация об Account-е получена успешно. AccountShortName: " + ck_json_get_value(task_result, "data:AccountShortName", true));
 
-            execute_task("GET",  CbrPortalTest + "/api/Users/GetItem?itemId=" + UserId, token, "", out ttt, out ttt_err);
-            if (ttt_err != "")
+            execute_task("GET",  CbrPortalTest + "/api/Users/GetItem?itemId=" + UserId, token, "", out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка получения информации о User'e: " + ttt_err);
+                MessageBox.Show("Ошибка получения информации о User'e: " + answer_err);
                 return;
             }
             MessageBox.Show("Информация о User-e получена успешно. Avatar: " + ck_json_get_value(task_result, "Avatar", true));
-            execute_task("GET", CbrPortalTest + "/back/rapi2/messages?Task=Zadacha_2-1&Status=registered", token, "", out ttt, out ttt_err);
-            if (ttt_err != "")
+            execute_task("GET", CbrPortalTest + "/back/rapi2/messages?Task=Zadacha_2-1&Status=registered", token, "", out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка получения информации о документах со статусом registered: " + ttt_err);
+                MessageBox.Show("Ошибка получения информации о документах со статусом registered: " + answer_err);
                 return;
             }
             MessageBox.Show("Информация о документах со статусом Registered получена успешно.");
-            execute_task("GET", CbrPortalTest + "/back/rapi2/messages?Task=Zadacha_3-1&Status=new", token, "", out ttt, out ttt_err);
-            if (ttt_err != "")
+            execute_task("GET", CbrPortalTest + "/back/rapi2/messages?Task=Zadacha_3-1&Status=new", token, "", out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка получения информации о документах со статусом new: " + ttt_err);
+                MessageBox.Show("Ошибка получения информации о документах со статусом new: " + answer_err);
                 return;
             }
             MessageBox.Show("Информация о документах со статусом new получена успешно.");
             MessageBox.Show("до запроса к загрузке файле");
-            execute_task("POST", CbrPortalTest + "/back/rapi2/messages/messages/{msgId}/files/{fileId}/createUploadSession", token, "", out ttt, out ttt_err);
+            execute_task("POST", CbrPortalTest + "/back/rapi2/messages/messages/{msgId}/files/{fileId}/createUploadSession", token, "", out answer, out answer_err);
             MessageBox.Show("после запроса к загрузке файле");
         }
 
