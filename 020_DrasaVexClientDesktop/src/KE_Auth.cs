@@ -1503,14 +1503,14 @@ namespace DrasaVex.Client.Desktop
 
         private void simpleButton3_Click(object sender, EventArgs e)
         {
-            string kekekeke, kekekeke_err;
-            gardia_getdocs(out kekekeke, out kekekeke_err);
-            if (kekekeke_err != "")
+            string answer, answer_err;
+            gardia_getdocs(out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка: " + kekekeke_err);
+                MessageBox.Show("Ошибка: " + answer_err);
                 return;
             }
-            MessageBox.Show("Ответ: " + kekekeke);
+            MessageBox.Show("Ответ: " + answer);
         }
 
         private void gardia_setdocstatus(string id, string status, string errorcode, string error, out string answer_text, out string error_text)
@@ -1536,44 +1536,44 @@ namespace DrasaVex.Client.Desktop
 
         private void button2_Click(object sender, EventArgs e)
         {
-            string kekekeke, kekekeke_err;
-            gardia_getdocbyid("40aa7c4a-9309-0515-e063-c2204f0af3cd", out kekekeke, out kekekeke_err);
-            if (kekekeke_err != "")
+            string answer, answer_err;
+            gardia_getdocbyid("40aa7c4a-9309-0515-e063-c2204f0af3cd", out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка: " + kekekeke_err);
+                MessageBox.Show("Ошибка: " + answer_err);
                 return;
             }
-            MessageBox.Show("Ответ: " + str.left(kekekeke, 500));
+            MessageBox.Show("Ответ: " + str.left(answer, 500));
 
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
-            string kekekeke, kekekeke_err;
-            gardia_getrevokedocs(out kekekeke, out kekekeke_err);
-            if (kekekeke_err != "")
+            string answer, answer_err;
+            gardia_getrevokedocs(out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка: " + kekekeke_err);
+                MessageBox.Show("Ошибка: " + answer_err);
                 return;
             }
-            MessageBox.Show("Ответ: " + kekekeke);
+            MessageBox.Show("Ответ: " + answer);
 
         }
 
         private void button4_Click(object sender, EventArgs e)
         {
-            string kekekeke, kekekeke_err;
+            string answer, answer_err;
             string id = "40aa7c4a-9309-0515-e063-c2204f0af3cd";
             string status = "loaded";
             string errorcode= "0";
             string error1 = "null";
-            gardia_setdocstatus(id, status, errorcode, error1, out kekekeke, out kekekeke_err);
-            if (kekekeke_err != "")
+            gardia_setdocstatus(id, status, errorcode, error1, out answer, out answer_err);
+            if (answer_err != "")
             {
-                MessageBox.Show("Ошибка: " + kekekeke_err);
+                MessageBox.Show("Ошибка: " + answer_err);
                 return;
             }
-            MessageBox.Show("Ответ: " + kekekeke);
+            MessageBox.Show("Ответ: " + answer);
         }
 
         private void button5_Click(object sender, EventArgs e)
