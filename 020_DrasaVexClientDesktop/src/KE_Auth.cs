@@ -1583,8 +1583,8 @@ namespace DrasaVex.Client.Desktop
             string om_type_do = "rosstat";
             zip_name = @"D:\11\0608003_014_012_00000000_2026_1201__202601051054_c988bfa3-88ba-4a44-87de-fc38552788ee.xml";
 
-            Type zzz = Type.GetTypeFromProgID("b2_ke.KE_Actions");
-            dynamic dd = Activator.CreateInstance(zzz);
+            Type ke_actions_type = Type.GetTypeFromProgID("b2_ke.KE_Actions");
+            dynamic dd = Activator.CreateInstance(ke_actions_type);
             if (dd != null)
             {
                 //обмен с КЭ
@@ -1598,8 +1598,8 @@ namespace DrasaVex.Client.Desktop
         private void button6_Click(object sender, EventArgs e)
         {
 
-            Type zzz = Type.GetTypeFromProgID("b2_ke.KE_Actions");
-            dynamic dd = Activator.CreateInstance(zzz);
+            Type ke_actions_type = Type.GetTypeFromProgID("b2_ke.KE_Actions");
+            dynamic dd = Activator.CreateInstance(ke_actions_type);
             string file_names, file_descrs, file_data;
             if (dd != null)
             {
