@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Desktop
             this.rewrite_chk.Enabled = false;
             this.suspend_button.Enabled = true;
             int j = 0;
-            string temp4 = "";
+            string temp_dir = "";
             string temp3 = "";
             long count_wf = 0;
             string err_msg = "";
@@ -144,13 +144,13 @@ namespace DrasaVex.Client.Desktop
                     // One temp folder name is made on first use and kept for the whole run. It is
                     // deleted after each document and created again here, so every export starts
                     // from an empty folder.
-                    if (temp4 == "")
+                    if (temp_dir == "")
                     {
-                        temp4=Path.Combine(Path.GetTempPath(),Guid.NewGuid().ToString());
+                        temp_dir=Path.Combine(Path.GetTempPath(),Guid.NewGuid().ToString());
                     }
-                    if (!Directory.Exists(temp4))
+                    if (!Directory.Exists(temp_dir))
                     {
-                        Directory.CreateDirectory(temp4); // Create directory for workflow
+                        Directory.CreateDirectory(temp_dir); // Create directory for workflow
                     }
 
                     temp3 = "FNS";
@@ -169,13 +169,13 @@ namespace DrasaVex.Client.Desktop
                     // then the document is skipped without a message or a count.
                     try
                     {
-                        KELite.dc_save(temp4, kondc_guids[j].ToString(), temp3, "draft");
+                        KELite.dc_save(temp_dir, kondc_guids[j].ToString(), temp3, "draft");
                     }
                     catch
                     {
                     }
                     Application.DoEvents();
-                    string[] words_count = Directory.GetFiles(temp4);
+                    string[] words_count = Directory.GetFiles(temp_dir);
                     // A load is tried only when the export left at least one file. An empty folder
                     // means nothing is written for that document.
                     if (words_count.Count() > 0)
@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Desktop
                         err_msg = "неизвестная ошибка";
                         try
                         {
-                            success = WorkflowListFormer.LoadWorkflowToDb(id, temp4, out err_msg, true);
+                            success = WorkflowListFormer.LoadWorkflowToDb(id, temp_dir, out err_msg, true);
                         }
                         catch (Exception er)
                         {
@@ -207,9 +207,9 @@ namespace DrasaVex.Client.Desktop
                         
                     }
                     Application.DoEvents();
-                    if (Directory.Exists(temp4))
+                    if (Directory.Exists(temp_dir))
                     {
-                        Directory.Delete(temp4, true);
+                        Directory.Delete(temp_dir, true);
                     }
                     // Stop is checked only after a document that was actually processed, and it
                     // relies on the DoEvents calls to pick up the button click. A run that only
@@ -234,9 +234,9 @@ namespace DrasaVex.Client.Desktop
             save_db_progress.Position = 0;
             // This cleans up the folder when the loop breaks early or a delete inside the loop was
             // never reached.
-            if ((temp4 != "") && (Directory.Exists(temp4)))
+            if ((temp_dir != "") && (Directory.Exists(temp_dir)))
             {
-                Directory.Delete(temp4, true);
+                Directory.Delete(temp_dir, true);
             }
 
             this.run_button.Enabled = true;
