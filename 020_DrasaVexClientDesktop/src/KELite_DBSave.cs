@@ -93,7 +93,7 @@ namespace DrasaVex.Client.Desktop
             this.suspend_button.Enabled = true;
             int j = 0;
             string temp_dir = "";
-            string temp3 = "";
+            string dc_type = "";
             long count_wf = 0;
             string err_msg = "";
             this.saved_lbl.Text = "ДО сохранено: 0";
@@ -153,23 +153,23 @@ namespace DrasaVex.Client.Desktop
                         Directory.CreateDirectory(temp_dir); // Create directory for workflow
                     }
 
-                    temp3 = "FNS";
+                    dc_type = "FNS";
                     // An SFR match is checked after PFR, so a type in both lists goes to SFR.
                     // Anything in neither stays FNS.
                     if (KELite.for_pfr.Contains(type_names[j]))
                     {
-                        temp3 = "PFR";
+                        dc_type = "PFR";
                     }
                     if (KELite.for_sfr.Contains(type_names[j]))
                     {
-                        temp3 = "SFR";
+                        dc_type = "SFR";
                     }
                     Application.DoEvents();
                     // A failed export is swallowed. The only sign of it is an empty folder, and
                     // then the document is skipped without a message or a count.
                     try
                     {
-                        KELite.dc_save(temp_dir, kondc_guids[j].ToString(), temp3, "draft");
+                        KELite.dc_save(temp_dir, kondc_guids[j].ToString(), dc_type, "draft");
                     }
                     catch
                     {
