@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Desktop
 
         public static bool getMainFileContent(DrasaVex.Domain.NavigatorReportSlot.Info.NavigatorReportSlotInfo Doc_Slot, ref byte[] MainFileContent, ref  string native_filename, ref string out_path, bool test_mode = false, string mri="")
         {
-            string fff;
+            string file_text;
             // Each call exports into its own GUID-named folder under the temp path, so two exports
             // never overwrite each other's files; the folder path is handed back through out_path.
             string outDir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString());
@@ -133,11 +133,11 @@ namespace DrasaVex.Client.Desktop
                 // the byte encoding is kept.
                 if (test_mode)
                 {
-                    fff = System.Text.Encoding.GetEncoding(1251).GetString(MainFileContent);
-                    fff = str.replace(fff, ">OECD1<", ">OECD11<");
-                    fff = str.replace(fff, ">OECD2<", ">OECD12<");
-                    fff = str.replace(fff, ">OECD3<", ">OECD13<");
-                    MainFileContent = System.Text.Encoding.GetEncoding(1251).GetBytes(fff);
+                    file_text = System.Text.Encoding.GetEncoding(1251).GetString(MainFileContent);
+                    file_text = str.replace(file_text, ">OECD1<", ">OECD11<");
+                    file_text = str.replace(file_text, ">OECD2<", ">OECD12<");
+                    file_text = str.replace(file_text, ">OECD3<", ">OECD13<");
+                    MainFileContent = System.Text.Encoding.GetEncoding(1251).GetBytes(file_text);
                 }
                 native_filename = Path.GetFileName(_AllFiles.ElementAt(0));
                 return true;
