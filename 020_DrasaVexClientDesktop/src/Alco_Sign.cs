@@ -187,13 +187,13 @@ namespace DrasaVex.Client.Desktop
             byte[] zFile = null;
             string c;
 
-            var fff = B2Utils.DownloadFile(OuterHosts.Setting("FsrarCertsAddress", "http://127.0.0.1:8096/rosalco.zip"));
-            if (fff == null)
+            var certs_zip = B2Utils.DownloadFile(OuterHosts.Setting("FsrarCertsAddress", "http://127.0.0.1:8096/rosalco.zip"));
+            if (certs_zip == null)
             {
                 MessageBox.Show("Не удалось скачать сертификаты с сайта ФСРАР.", "Ошибка");
                 return;
             }
-            if (fff.Count() == 0)
+            if (certs_zip.Count() == 0)
             {
                 MessageBox.Show("Скаченный с сайта архив сертификатов пуст.", "Ошибка");
                 return;
@@ -209,7 +209,7 @@ namespace DrasaVex.Client.Desktop
             {
                 ;
             }
-            File.WriteAllBytes(B2Utils.slash(temp_folder) + @"1.zip", fff);
+            File.WriteAllBytes(B2Utils.slash(temp_folder) + @"1.zip", certs_zip);
             
             try
             {
