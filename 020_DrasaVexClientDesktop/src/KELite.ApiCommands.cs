@@ -452,21 +452,21 @@ namespace DrasaVex.Client.Desktop {
             bytes[(int)(num6)] = num7;
             num6 = num6 + 1;
           }
-          string sss = Encoding.UTF8.GetString(bytes);
-          int k = str.instr(sss, "status-code");
+          string error_body = Encoding.UTF8.GetString(bytes);
+          int k = str.instr(error_body, "status-code");
           if (k > 0) {
             // Assumes the error body has the layout "status-code": 404, with one space after the
             // colon. Position k is the "s", k+11 is the closing quote, k+12 the colon, k+13 the
             // space, so the three digits start at k+14.
-            str2 = str.mid(sss, k + 14, 3);
+            str2 = str.mid(error_body, k + 14, 3);
           }
-          k = str.instr(sss, "message");
+          k = str.instr(error_body, "message");
           if (k > 0) {
             // Assumes the layout "message": "text". Position k is the "m", k+7 is the closing
             // quote, k+8 the colon, k+9 the space, k+10 the opening quote, so the text starts at
             // k+11. The next quote cuts it off below, so a message that contains an escaped quote
             // comes out shortened.
-            answer_ = str.mid(sss, k + 11, str.len(sss));
+            answer_ = str.mid(error_body, k + 11, str.len(error_body));
             int e = str.instr(answer_, "\"");
             if (e > 0) {
               answer_ = str.left(answer_, e - 1);
