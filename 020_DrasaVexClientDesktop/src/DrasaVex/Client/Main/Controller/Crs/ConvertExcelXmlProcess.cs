@@ -659,43 +659,43 @@ namespace DrasaVex.Client.Main.Controller.Crs
         return;
       // The birth cell is read as "date,city,subentity,country,former country" and padded to five
       // parts. An empty cell returns early, so no BirthInfo node is written.
-      var tmp2 = tmp.Split(',').ToList();
-      //NamePersonType: BirthDate(tmp2[0]), City(tmp2[1]), CitySubentity(tmp2[2]), CountryCode(tmp2[3]), FormerCountryName(tmp2[4]) - требуется пять значений
-      while (tmp2.Count < 5)
-        tmp2.Add("");
+      var birthParts = tmp.Split(',').ToList();
+      //NamePersonType: BirthDate(birthParts[0]), City(birthParts[1]), CitySubentity(birthParts[2]), CountryCode(birthParts[3]), FormerCountryName(birthParts[4]) - требуется пять значений
+      while (birthParts.Count < 5)
+        birthParts.Add("");
       form.OpenNode("BirthInfo");
-      if (!string.IsNullOrEmpty(tmp2[0]))
+      if (!string.IsNullOrEmpty(birthParts[0]))
       {
         form.OpenNode("BirthDate");
-        form.SetText(GetDate(info, tmp2[0], mes));
+        form.SetText(GetDate(info, birthParts[0], mes));
         form.CloseNode("BirthDate");
       }
-      if (!string.IsNullOrEmpty(tmp2[1]))
+      if (!string.IsNullOrEmpty(birthParts[1]))
       {
         form.OpenNode("City");
-        form.SetText(tmp2[1]);
+        form.SetText(birthParts[1]);
         form.CloseNode("City");
       }
-      if (!string.IsNullOrEmpty(tmp2[2]))
+      if (!string.IsNullOrEmpty(birthParts[2]))
       {
         form.OpenNode("CitySubentity");
-        form.SetText(tmp2[2]);
+        form.SetText(birthParts[2]);
         form.CloseNode("CitySubentity");
       }
       // CountryCode wins over FormerCountryName; when both are given only the code is written.
-      if (!string.IsNullOrEmpty(tmp2[3]) || !string.IsNullOrEmpty(tmp2[4]))
+      if (!string.IsNullOrEmpty(birthParts[3]) || !string.IsNullOrEmpty(birthParts[4]))
       {
         form.OpenNode("CountryInfo");
-        if (!string.IsNullOrEmpty(tmp2[3]))
+        if (!string.IsNullOrEmpty(birthParts[3]))
         {
           form.OpenNode("CountryCode");
-          form.SetText(tmp2[3]);
+          form.SetText(birthParts[3]);
           form.CloseNode("CountryCode");
         }
-        else if (!string.IsNullOrEmpty(tmp2[4]))
+        else if (!string.IsNullOrEmpty(birthParts[4]))
         {
           form.OpenNode("FormerCountryName");
-          form.SetText(tmp2[4]);
+          form.SetText(birthParts[4]);
           form.CloseNode("FormerCountryName");
         }
         form.CloseNode("CountryInfo");
