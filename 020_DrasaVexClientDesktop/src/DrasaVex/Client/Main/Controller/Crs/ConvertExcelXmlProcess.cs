@@ -782,74 +782,74 @@ namespace DrasaVex.Client.Main.Controller.Crs
 
       // A free-format address takes priority. The fixed structure is split from a comma list of
       // nine parts, and City is always written even when empty.
-      var tmp = freeAdr.StartsWith("01") ? this.GetFromDict(freeAdr, mes) : this.GetFromDoc(freeAdr, mes);
-      if (!string.IsNullOrWhiteSpace(tmp))
+      var freeAddress = freeAdr.StartsWith("01") ? this.GetFromDict(freeAdr, mes) : this.GetFromDoc(freeAdr, mes);
+      if (!string.IsNullOrWhiteSpace(freeAddress))
       {
         form.OpenNode("cfc:AddressFree");
         {
-          form.SetText(tmp.Translit_RU_ENG());
+          form.SetText(freeAddress.Translit_RU_ENG());
         }
         form.CloseNode("cfc:AddressFree");
       }
       else
       {
-        var tmp2 = fixAdr.StartsWith("01") ? this.GetFromDict(fixAdr, mes) : this.GetFromDoc(fixAdr, mes);
-        if (!string.IsNullOrWhiteSpace(tmp2))
+        var fixAddress = fixAdr.StartsWith("01") ? this.GetFromDict(fixAdr, mes) : this.GetFromDoc(fixAdr, mes);
+        if (!string.IsNullOrWhiteSpace(fixAddress))
         {
-          var tmp3 = tmp2.Split(',').ToList();
-          while (tmp3.Count < 9)
-            tmp3.Add("");
+          var fixParts = fixAddress.Split(',').ToList();
+          while (fixParts.Count < 9)
+            fixParts.Add("");
           form.OpenNode("cfc:AddressFix");
-          //AddressFixType: Street(tmp3[0]), BuildingIdentifier(tmp3[1]), SuiteIdentifier(tmp3[2]), FloorIdentifier(tmp3[3]), DistrictName(tmp3[4]), POB(tmp3[5]), PostCode(tmp3[6]), City(tmp3[7]), CountrySubentity(tmp3[8]) - Обязательные для заполнения: City
-          if (!string.IsNullOrEmpty(tmp3[0]))
+          //AddressFixType: Street(fixParts[0]), BuildingIdentifier(fixParts[1]), SuiteIdentifier(fixParts[2]), FloorIdentifier(fixParts[3]), DistrictName(fixParts[4]), POB(fixParts[5]), PostCode(fixParts[6]), City(fixParts[7]), CountrySubentity(fixParts[8]) - Обязательные для заполнения: City
+          if (!string.IsNullOrEmpty(fixParts[0]))
           {
             form.OpenNode("cfc:Street");
-            form.SetText(tmp3[0].Translit_RU_ENG());
+            form.SetText(fixParts[0].Translit_RU_ENG());
             form.CloseNode("cfc:Street");
           }
-          if (!string.IsNullOrEmpty(tmp3[1]))
+          if (!string.IsNullOrEmpty(fixParts[1]))
           {
             form.OpenNode("cfc:BuildingIdentifier");
-            form.SetText(tmp3[1].Translit_RU_ENG());
+            form.SetText(fixParts[1].Translit_RU_ENG());
             form.CloseNode("cfc:BuildingIdentifier");
           }
-          if (!string.IsNullOrEmpty(tmp3[2]))
+          if (!string.IsNullOrEmpty(fixParts[2]))
           {
             form.OpenNode("cfc:SuiteIdentifier");
-            form.SetText(tmp3[2].Translit_RU_ENG());
+            form.SetText(fixParts[2].Translit_RU_ENG());
             form.CloseNode("cfc:SuiteIdentifier");
           }
-          if (!string.IsNullOrEmpty(tmp3[3]))
+          if (!string.IsNullOrEmpty(fixParts[3]))
           {
             form.OpenNode("cfc:FloorIdentifier");
-            form.SetText(tmp3[3].Translit_RU_ENG());
+            form.SetText(fixParts[3].Translit_RU_ENG());
             form.CloseNode("cfc:FloorIdentifier");
           }
-          if (!string.IsNullOrEmpty(tmp3[4]))
+          if (!string.IsNullOrEmpty(fixParts[4]))
           {
             form.OpenNode("cfc:DistrictName");
-            form.SetText(tmp3[4].Translit_RU_ENG());
+            form.SetText(fixParts[4].Translit_RU_ENG());
             form.CloseNode("cfc:DistrictName");
           }
-          if (!string.IsNullOrEmpty(tmp3[5]))
+          if (!string.IsNullOrEmpty(fixParts[5]))
           {
             form.OpenNode("cfc:POB");
-            form.SetText(tmp3[5].Translit_RU_ENG());
+            form.SetText(fixParts[5].Translit_RU_ENG());
             form.CloseNode("cfc:POB");
           }
-          if (!string.IsNullOrEmpty(tmp3[6]))
+          if (!string.IsNullOrEmpty(fixParts[6]))
           {
             form.OpenNode("cfc:PostCode");
-            form.SetText(tmp3[6].Translit_RU_ENG());
+            form.SetText(fixParts[6].Translit_RU_ENG());
             form.CloseNode("cfc:PostCode");
           }
           form.OpenNode("cfc:City");
-          form.SetText(tmp3[7].Translit_RU_ENG());
+          form.SetText(fixParts[7].Translit_RU_ENG());
           form.CloseNode("cfc:City");
-          if (!string.IsNullOrEmpty(tmp3[8]))
+          if (!string.IsNullOrEmpty(fixParts[8]))
           {
             form.OpenNode("cfc:CountrySubentity");
-            form.SetText(tmp3[8].Translit_RU_ENG());
+            form.SetText(fixParts[8].Translit_RU_ENG());
             form.CloseNode("cfc:CountrySubentity");
           }
           form.CloseNode("cfc:AddressFix");
@@ -857,14 +857,14 @@ namespace DrasaVex.Client.Main.Controller.Crs
       }
 
       // Если адрес в блоке "Свободный формат" не заполнен, экспортировать адрес в блоке "Свободный формат 2"
-      var tmp4 = freeAdr2.StartsWith("01") ? this.GetFromDict(freeAdr2, mes) : this.GetFromDoc(freeAdr2, mes);
+      var freeAddress2 = freeAdr2.StartsWith("01") ? this.GetFromDict(freeAdr2, mes) : this.GetFromDoc(freeAdr2, mes);
       // The second free-format block is written only when the first free block was blank, and it
       // then follows any AddressFix written above.
-      if (string.IsNullOrWhiteSpace(tmp) && !string.IsNullOrWhiteSpace(tmp4))
+      if (string.IsNullOrWhiteSpace(freeAddress) && !string.IsNullOrWhiteSpace(freeAddress2))
       {
         form.OpenNode("cfc:AddressFree");
         {
-          form.SetText(tmp4.Translit_RU_ENG());
+          form.SetText(freeAddress2.Translit_RU_ENG());
         }
         form.CloseNode("cfc:AddressFree");
       }
