@@ -5,18 +5,18 @@ namespace DrasaVex.Client.Desktop
 {
     public class DesktopModule : IB2Module
     {
-        private readonly IUnityContainer _сontainer;
+        private readonly IUnityContainer _container;
 
         public DesktopModule(IUnityContainer container)
         {
-            _сontainer = container;
+            _container = container;
         }
         
         public void Initialize()
         {
             // Named registration: callers must resolve with ModuleLoader's full type name. No
             // lifetime is given, so each resolve creates a new instance.
-            _сontainer.RegisterType<IB2ModuleLoader, ModuleLoader>(typeof(ModuleLoader).FullName);
+            _container.RegisterType<IB2ModuleLoader, ModuleLoader>(typeof(ModuleLoader).FullName);
         }
      }
 }
