@@ -80,7 +80,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
                     if (null != selectedBinds)
                     {
                         if (null != Rp.progress)
-                            Rp.progress.Report(new ProgressExcelExchangeMessage { messageID = ExcelExchangeNessages.documentСontent });
+                            Rp.progress.Report(new ProgressExcelExchangeMessage { messageID = ExcelExchangeNessages.documentContent });
                         importer.Excecute(selectedBinds);
                         // When the active part was not among the imported sections, the first
                         // imported key becomes the active one. This relies on selectedBinds
