@@ -244,7 +244,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
                 // 234 567".
                 this.progress.Report(new ProgressExcelExchangeMessage()
                 {
-                    messageID = ExcelExchangeNessages.nowFoo,
+                    messageID = ExcelExchangeNessages.rowsSaved,
                     messageText = string.Format("Загружено {0} строк", savedCount.ToString("### ### ###"))
                 });
             }

@@ -11,6 +11,6 @@ namespace DrasaVex.Client.Main.Common.ExcelExchange
 		closeWaitForm,
 		setCaptionWaitForm,
 		updateWaitForm,
-		initial, formatIsValid, documentContent, importCompleted, startPage, nowFoo,
+		initial, formatIsValid, documentContent, importCompleted, startPage, rowsSaved,
 	}
 }
