@@ -11,14 +11,14 @@ namespace DrasaVex.Client.Main.Module.Interface
 		List<string[]> items { get; }
 
 		/// <summary>
-		/// Finds the row whose column codeСolumnNo equals code.
+		/// Finds the row whose column codeColumnNo equals code.
 		/// </summary>
-		string[] rowByCode(string code, int codeСolumnNo);
+		string[] rowByCode(string code, int codeColumnNo);
 
 		/// <summary>
 		/// Returns column valueColumnNo of the row found by code.
 		/// </summary>
-		string valueByCode(string code, int codeСolumnNo, int valueColumnNo);
+		string valueByCode(string code, int codeColumnNo, int valueColumnNo);
 
 
 	}

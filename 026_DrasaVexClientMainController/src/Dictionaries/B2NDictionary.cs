@@ -116,9 +116,9 @@ namespace DrasaVex.Client.Main.Controller.Dictionaries
         /// The column number is 1-based, so column 1 maps to index 0. An unknown code gives an
         /// empty array.
         /// </summary>
-        public string[] rowByCode(string code, int codeСolumnNo = 1)
+        public string[] rowByCode(string code, int codeColumnNo = 1)
         {
-            int codeIdx = codeСolumnNo - 1;
+            int codeIdx = codeColumnNo - 1;
 
             //  Формируем словарь по индексу колонки code при первом обращении
             //  и кэшируем его
