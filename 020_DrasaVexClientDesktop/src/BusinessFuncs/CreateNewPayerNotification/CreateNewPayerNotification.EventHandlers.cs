@@ -167,7 +167,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
         {
             // Progress<T> posts UpdateProgress to the synchronization context captured here, so
             // progress updates reach the thread that started the run.
-            await ProcessGromova(_doc, _somebody, _lics, _contacts, new Progress<ProgressInfoExt>(zz), _fileExcel, _cts.Token);
+            await ProcessGromova(_doc, _somebody, _lics, _contacts, new Progress<ProgressInfoExt>(ShowProgress), _fileExcel, _cts.Token);
             threadWriteToLog($"Завершено. Успешно -  {_successCount} Ошибок - {_errorCount}", Color.Black, true);
         }
 

@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
         /// created, so the bar and log can be touched here. Reset sets a new maximum, Position 0
         /// leaves the bar where it is, and empty LogText writes nothing.
         /// </summary>
-        private void zz(ProgressInfoExt info)
+        private void ShowProgress(ProgressInfoExt info)
         {
             if (info.Reset)
             {
@@ -90,7 +90,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
                 WriteToLog(" ", Color.Black, true);
 
                 //Создание потока и запуск работы в нем
-                var progress = new Progress<ProgressInfoExt>(zz);
+                var progress = new Progress<ProgressInfoExt>(ShowProgress);
                 // A new token source for each run. Cancelling it surfaces as
                 // OperationCanceledException in the catch below.
                 _cts = new CancellationTokenSource();
