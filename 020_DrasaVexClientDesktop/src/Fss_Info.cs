@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Desktop
         /// </summary>
         private void set_picture_status(DrasaVex.Domain.Enums.DocumentFssStatus status)
         {
-            int qq = 0;
+            int result_icon = 0;
 
             picture_failure.Visible = false;
             picture_ok.Visible = false;
@@ -57,18 +57,18 @@ namespace DrasaVex.Client.Desktop
            		set_stage(6);
 
             if ((status == DocumentFssStatus.StRightResultError) || (status == DocumentFssStatus.StFormatError))
-                qq = 1;
+                result_icon = 1;
             if (status == DocumentFssStatus.StWarning)
             {
-                qq = 2;
+                result_icon = 2;
             }
             if ((status == DocumentFssStatus.StRightTicketExpected) || (status == DocumentFssStatus.StReceviedNoQuitance))
             {
-                qq = 3;
+                result_icon = 3;
             }
                 
 
-            switch (qq)
+            switch (result_icon)
             {
                 case 1:
                     picture_failure.Visible = true;
