@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog {
                     Caption = one.Desc,
                     CaptionFontStyle = one.FontStyle,
                     CellType = type,
-                    IsReadOnly = one.ReanOnly,
+                    IsReadOnly = one.ReadOnly,
                     Id = Guid.NewGuid().ToString(),
                     IsCalculate = false,
                     Properties = {
@@ -83,7 +83,7 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog {
                 Caption = string.IsNullOrWhiteSpace(one.Desc) ? " " : one.Desc,
                 CaptionFontStyle = one.FontStyle,
                 CellType = type,
-                IsReadOnly = one.ReanOnly,
+                IsReadOnly = one.ReadOnly,
                 Id = Guid.NewGuid().ToString(),
                 IsCalculate = false,
                 Properties = {

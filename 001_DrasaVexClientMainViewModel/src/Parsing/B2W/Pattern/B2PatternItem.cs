@@ -19,7 +19,7 @@ namespace DrasaVex.Client.Main.ViewModel.Parsing.B2W.Pattern
         public string PatternKey;
 
         public FontStyle[] FontStyle;
-        public bool ReanOnly;
+        public bool ReadOnly;
         public string Check;
         public bool CheckBool;
     }

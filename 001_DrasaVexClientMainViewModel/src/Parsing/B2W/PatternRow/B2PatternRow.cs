@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.ViewModel.Parsing.B2W.PatternRow
                     item.Format = ci.FormatMask;
                     item.ValueType = ci.TypeCell; //E - строка, R - число, T - дата
                     item.PatternKey = ci.PatternKey;
-                    item.ReanOnly = ci.ReadOnly;
+                    item.ReadOnly = ci.ReadOnly;
 
                     // обработка стилей в описании
                     if (!string.IsNullOrWhiteSpace(item.Desc) && item.Desc.StartsWith(@"\"))
