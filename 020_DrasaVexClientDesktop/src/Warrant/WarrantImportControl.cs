@@ -770,7 +770,7 @@ namespace DrasaVex.Client.Desktop.Warrant
                     // from "Гражданство".
                     if (kvd == "21")
                     {
-                        wrntSubjectEdit.CitizenshipId = 185;
+                        wrntSubjectEdit.CitizenshipId = DrasaVex.Client.Main.Common.Dicts.CountriesDict.cRussiaCountryID;
                     }
                 }
             }

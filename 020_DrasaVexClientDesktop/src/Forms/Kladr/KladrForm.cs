@@ -385,7 +385,7 @@ namespace DrasaVex.Client.Desktop.Forms.Kladr
                 {
                     this.Address.CountryCode = "643";
                     this.Address.CountryName = "Российская Федерация";
-                    this.Address.CountryId = 185;
+                    this.Address.CountryId = DrasaVex.Client.Main.Common.Dicts.CountriesDict.cRussiaCountryID;
                 }
             }
 
