@@ -1210,7 +1210,7 @@ namespace DrasaVex.Client.Desktop
         {
             // Page Up (33), Page Down (34), Up (38) and Down (40) move the selection, so the
             // accounts are redrawn for the row in focus.
-            if (e.KeyValue == 33 || e.KeyValue == 34 || e.KeyValue == 38 || e.KeyValue == 40)
+            if (e.KeyValue == (int)Keys.PageUp || e.KeyValue == (int)Keys.PageDown || e.KeyValue == (int)Keys.Up || e.KeyValue == (int)Keys.Down)
             {
                 draw_accounts();
             }
