@@ -215,8 +215,7 @@ namespace DrasaVex.Client.Desktop
 
         public static string GetNewGuidWithHyphens()
         {
-            string g = System.Guid.NewGuid().ToString();
-            return g;
+            return System.Guid.NewGuid().ToString();
         }
         /// <summary>
         /// Шифрование CADES

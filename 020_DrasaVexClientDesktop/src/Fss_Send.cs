@@ -387,8 +387,7 @@ namespace DrasaVex.Client.Desktop
             {
                 return "";
             }
-            string Result = B2Utils.cades_cypher(Convert.FromBase64String(Sign_str_B64), sender_cert_serial_number, receiver_cert_serial_number);
-            return Result;
+            return B2Utils.cades_cypher(Convert.FromBase64String(Sign_str_B64), sender_cert_serial_number, receiver_cert_serial_number);
         }
 
         private string Fss_Make_Packet()

@@ -344,8 +344,7 @@ namespace DrasaVex.Client.Desktop
 
          #region Call Find
          CriteriaOperator GetFindPanelCriteria() {
-             CriteriaOperator f = FilterCriteriaHelper.MyConvertFindPanelTextToCriteriaOperator(_View);
-             return f;
+             return FilterCriteriaHelper.MyConvertFindPanelTextToCriteriaOperator(_View);
          }
          #endregion
      }

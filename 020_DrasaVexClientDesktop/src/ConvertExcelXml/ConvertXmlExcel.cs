@@ -1005,8 +1005,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
 			if (sheets.Count() == 0) return null;
 
 			string relationshipId = sheets.First().Id.Value;
-			WorksheetPart worksheetPart = (WorksheetPart)document.WorkbookPart.GetPartById(relationshipId);
-			return worksheetPart;
+			return (WorksheetPart)document.WorkbookPart.GetPartById(relationshipId);
 		}
 
 		#region Data Validators

@@ -47,8 +47,7 @@ namespace DrasaVex.Client.Desktop.DocumentSigning
             // The false argument is passed through as given; subscribeOnly is used only on this
             // path.
             var form = new DocumentSigningForm(doc, false, subscribeOnly);
-            DialogResult result = form.ShowDialog();
-            return result;
+            return form.ShowDialog();
         }
     }
 }

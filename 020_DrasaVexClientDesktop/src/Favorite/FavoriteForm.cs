@@ -48,8 +48,7 @@ namespace DrasaVex.Client.Desktop.Favorite
 
         private DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit GetColumnEditor()
         {
-            var cmbEditor = new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
-            return cmbEditor;
+            return new DevExpress.XtraEditors.Repository.RepositoryItemPictureEdit();
         }
 
         public static FavoriteForm GetInstance(object obj)
@@ -296,8 +295,7 @@ namespace DrasaVex.Client.Desktop.Favorite
 
         private Image GetImage()
         {
-            var image = imageCollection1.Images[0];
-            return image;
+            return imageCollection1.Images[0];
         }
 
     }

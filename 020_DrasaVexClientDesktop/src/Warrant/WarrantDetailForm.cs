@@ -517,8 +517,7 @@ namespace DrasaVex.Client.Desktop.Warrant
 		private List<int> RollDownDows()
 		{
 			gcCheckPermission.RefreshDataSource();
-			var list = TypeStrip.Where(w => w.IsUse).Select(item => item.Id).ToList();
-			return list;
+			return TypeStrip.Where(w => w.IsUse).Select(item => item.Id).ToList();
 		}
 
 		#endregion

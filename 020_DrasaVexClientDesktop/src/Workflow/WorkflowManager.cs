@@ -233,8 +233,7 @@ namespace DrasaVex.Client.Desktop.Workflow
                 tmpList = new WorkflowListFormer(docId, files, tmpdir, true);
                 // The list is cloned so the result stays usable after the former is disposed and
                 // its folder removed.
-                var wf = tmpList.GetList().Clone();
-                return wf;
+                return tmpList.GetList().Clone();
             }
             catch (Exception)
             {

@@ -805,8 +805,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
         // Получение номера периода документа
         private int GetReportPeriodIndex(int year, string fileVersion)
         {
-            int periodNum = year;
-            return periodNum;
+            return year;
         }
         
         // Инициализация списка комплектов и соответствующих контролирующих органов

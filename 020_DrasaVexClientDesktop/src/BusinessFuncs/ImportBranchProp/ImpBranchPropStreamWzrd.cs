@@ -608,8 +608,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             // Converts the grid row handle into a list index. An invalid handle, such as one given
             // when the grid has no rows, gives null.
             var index = gridView.GetDataSourceRowIndex(rowHandle);
-            var resultRow = data != null && index >= 0 && index < data.Count ? data[index] : null;
-            return resultRow;
+            return data != null && index >= 0 && index < data.Count ? data[index] : null;
         }
 
         private void gridView_ShowingEditor(object sender, System.ComponentModel.CancelEventArgs e)

@@ -406,8 +406,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             // through GetHicon. Icon.FromHandle does not take ownership of that handle.
             Bitmap btmp = new Bitmap(TreeListImages.Images[rootNode.ImageIndex]);
             btmp.SetResolution(72,72);
-            Icon icon = Icon.FromHandle(btmp.GetHicon());
-            return icon;
+            return Icon.FromHandle(btmp.GetHicon());
         }
         /// <summary>
         /// Инициализация дерева по полученной ветки.
