@@ -276,8 +276,7 @@ namespace DrasaVex.Client.Desktop.Module.Interface.LocalSettings
                 {
                     // Only the exact string "1" counts as true. "True", as written by the bool
                     // setters elsewhere, reads as false here.
-                    var val = GetValue("isCheckkUniqueVerBD") == "1";
-                    return val;
+                    return GetValue("isCheckkUniqueVerBD") == "1";
                 }
                 catch (Exception ex)
                 {
@@ -752,8 +751,7 @@ namespace DrasaVex.Client.Desktop.Module.Interface.LocalSettings
                 {
                     // Convert.ToBoolean(null) yields false, so a missing key reads as false. Only
                     // a non-boolean string reaches the catch, which stores and returns true.
-                    var val = Convert.ToBoolean(GetValue("ConverterExcelXmlClearFolder"));
-                    return val;
+                    return Convert.ToBoolean(GetValue("ConverterExcelXmlClearFolder"));
                 }
                 catch (Exception)
                 {
@@ -930,8 +928,7 @@ namespace DrasaVex.Client.Desktop.Module.Interface.LocalSettings
                 {
                     // A missing key reads as false, and a malformed value also falls back to
                     // false, with nothing logged.
-                    var val = Convert.ToBoolean(GetValue("GroupCreateXMLFilesCheck"));
-                    return val;
+                    return Convert.ToBoolean(GetValue("GroupCreateXMLFilesCheck"));
                 }
                 catch (Exception)
                 {
@@ -1111,8 +1108,7 @@ namespace DrasaVex.Client.Desktop.Module.Interface.LocalSettings
             {
                 try
                 {
-                    var val = Convert.ToBoolean(GetValue("PossibleChangeDocStateFromSendToWork"));
-                    return val;
+                    return Convert.ToBoolean(GetValue("PossibleChangeDocStateFromSendToWork"));
                 }
                 catch (Exception)
                 {
