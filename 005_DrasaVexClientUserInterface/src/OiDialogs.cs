@@ -60,8 +60,7 @@ namespace DrasaVex.Client.UserInterface {
             if (Stuff.IsNullOrEmpty(aTitle)) {
                 aTitle = "Вопрос";
             }
-            var _rez = IntMessageBox(aMessage, aTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, aDefaultButton);
-            return _rez;
+            return IntMessageBox(aMessage, aTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, aDefaultButton);
         }
 
         public static bool OkCancelMsgBox(string aMessage, string aTitle = null, MessageBoxDefaultButton aDefaultButton = MessageBoxDefaultButton.Button1) {
