@@ -247,8 +247,7 @@ namespace DrasaVex.Client.Main.Common
                 "\nEndFragment:" + (lHeaderSize + lPrefixSize + lHtmlSize).ToString().PadLeft(10, '0') +
                 "\n";
 
-            var lResult = lHeader + lPrefix + lHtml + lSuffix;
-            return lResult;
+            return lHeader + lPrefix + lHtml + lSuffix;
         }
 
         /// <summary>

@@ -15,8 +15,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 		/// </summary>
 		protected override GridColumn CreateColumn()
 		{
-			OiBandedGridColumn xColumn = new OiBandedGridColumn();
-			return xColumn;
+			return new OiBandedGridColumn();
 		}
 	}
 }

@@ -323,8 +323,7 @@ namespace DrasaVex.Client.Main.Common.Controls
         /// </summary>
         public override BaseView CreateView(DevExpress.XtraGrid.GridControl aOwnerGrid)
         {
-            OiBandedGridView vResult = new OiBandedGridView(aOwnerGrid);
-            return vResult;
+            return new OiBandedGridView(aOwnerGrid);
         }
     }
 }

@@ -117,8 +117,7 @@ namespace DrasaVex.Client.Main.Common.DxUtils1
 					return GridControl.InvalidRowHandle;
 
 				var rows = aView.GetSelectedRows();
-				var rowHandle = rows[0];
-				return rowHandle;
+				return rows[0];
 			} else
 				return aView.FocusedRowHandle;
 		}
