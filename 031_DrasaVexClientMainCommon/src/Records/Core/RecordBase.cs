@@ -95,10 +95,7 @@ namespace DrasaVex.Client.Main.Common.Records.Core
         /// <returns>Property information object.</returns>
         protected static PropertyInfo<T> SimpleProperty<T>()
         {
-            // The cast is an identity cast, because the overload taking a value already returns
-            // PropertyInfo<T>.
-            var result = (PropertyInfo<T>) SimpleProperty<T>(GetDefaultValue<T>());
-            return result;
+            return SimpleProperty<T>(GetDefaultValue<T>());
         }
 
         /// <summary>
