@@ -270,8 +270,6 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                                 MessageBoxButtons.OK, MessageBoxIcon.Information);
                             break;
                         }
-                        // Copy of the loop variable that the async helpers capture.
-                        var item1 = item; 
                         if (index >= 1)
                             WriteToLog(" ", Color.Black, true);
                         WriteToLog($"Документ {++index} из {_totalCount} ", Color.Blue);
@@ -282,17 +280,17 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                         {
                             case ScatterAction.CreateNew:
                                 {
-                                    await DoCreate(item1, parser);
+                                    await DoCreate(item, parser);
                                     break;
                                 }
                             case ScatterAction.Replace:
                                 {
-                                    await DoReplace(item1, parser);
+                                    await DoReplace(item, parser);
                                     break;
                                 }
                             case ScatterAction.CorrectAndReplace:
                                 {
-                                    await DoCorrectAndReplace(item1, parser);
+                                    await DoCorrectAndReplace(item, parser);
                                     break;
                                 }
                         }
