@@ -135,8 +135,7 @@ namespace DrasaVex.Client.Security.Admin.Dialog
 
       foreach (var item in list)
       {
-        var item1 = item;
-        var permObject = _edit.PermObjects.FirstOrDefault(p => p.ObjectId == item1.Id);
+        var permObject = _edit.PermObjects.FirstOrDefault(p => p.ObjectId == item.Id);
         if (item.Check)
         {
           if (permObject == null)

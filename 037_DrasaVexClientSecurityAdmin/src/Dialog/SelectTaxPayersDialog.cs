@@ -152,10 +152,9 @@ namespace DrasaVex.Client.Security.Admin.Dialog
             var todel = new System.Collections.Generic.List<TaxPayerData>();
             foreach (var taxPayer in taxPayerList)
             {
-                var taxPayer1 = taxPayer;
                 // Matching is by taxpayer Id against ObjectId; rows whose check state already
                 // matches the block fall into neither list and stay as they are.
-                var po = _edit.PermObjects.FirstOrDefault(p => p.ObjectId == taxPayer1.Id);
+                var po = _edit.PermObjects.FirstOrDefault(p => p.ObjectId == taxPayer.Id);
                 if (taxPayer.Check && po == null)
                 {
                     toadd.Add(taxPayer);
