@@ -247,11 +247,11 @@ namespace DrasaVex.Client.Desktop
 
                 if (mtch.Success)
                 {
-                    string yyy = mtch.Value.ToString().Substring(0, 2);
-                    string nnn = mtch.Value.ToString().Substring(2, 1);
+                    string yearDigits = mtch.Value.ToString().Substring(0, 2);
+                    string quarterDigit = mtch.Value.ToString().Substring(2, 1);
 
-                    int yyyy = 2000 + int.Parse(yyy);
-                    int quarter = int.Parse(nnn); //1..4
+                    int yyyy = 2000 + int.Parse(yearDigits);
+                    int quarter = int.Parse(quarterDigit); //1..4
 
                     // Quarter q starts in month (q - 1) * 3 + 1, so quarter 3 gives July 1st. A
                     // quarter digit outside 1..4 makes the month invalid and throws.
