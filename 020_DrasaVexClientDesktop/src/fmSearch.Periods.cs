@@ -247,8 +247,8 @@ namespace DrasaVex.Client.Desktop
 
                 if (mtch.Success)
                 {
-                    string yearDigits = mtch.Value.ToString().Substring(0, 2);
-                    string quarterDigit = mtch.Value.ToString().Substring(2, 1);
+                    string yearDigits = mtch.Value.Substring(0, 2);
+                    string quarterDigit = mtch.Value.Substring(2, 1);
 
                     int yyyy = 2000 + int.Parse(yearDigits);
                     int quarter = int.Parse(quarterDigit); //1..4
