@@ -160,7 +160,7 @@ namespace DrasaVex.Server.Admin.Data
 
         #endregion
 
-        public bool GeеNeedLogEvent()
+        public bool GetNeedLogEvent()
         {
             var result = false;
             using (var db = new B2NAdminDbContext(_connectionString))

@@ -158,7 +158,7 @@ namespace DrasaVex.Server.Admin.Data
         /// чтение признака: вести ли протоколирование
         /// </summary>
         /// <returns></returns>
-        public bool GeеNeedLogEvent()
+        public bool GetNeedLogEvent()
         {
             var val = false;
             var itemRes = SelectScalar("select value from b2n_settings where key = 'NeedLogEvent';");
@@ -191,7 +191,7 @@ namespace DrasaVex.Server.Admin.Data
 
         public void UpdateNeedLogEvent(bool value)
         {
-            // Stored as "1"/"0", the same form GeеNeedLogEvent compares against.
+            // Stored as "1"/"0", the same form GetNeedLogEvent compares against.
             UpdateB2NSetting(NeedLogEvent, value?"1":"0", "Состояние протоколирования");
         }
 

@@ -50,7 +50,7 @@ namespace DrasaVex.Server.Admin.Data
         /// back must interpret that string themselves.
         /// </summary>
         void UpdatePermConnectMode(bool value);
-        bool GeеNeedLogEvent();
+        bool GetNeedLogEvent();
         short GetClearPeriodLog();
         void UpdateNeedLogEvent(bool value);
         /// <summary>
