@@ -800,20 +800,20 @@ namespace DrasaVex.Server.Cli
                 // printed if it exists. The Wine root is an empty string outside Wine. The pattern
                 // then keeps a path without that root, which is relative to the current directory
                 // or the drive root.
-                var activeLogFile = GetSystemAccountAppDataPathWine();
+                var appDataPath = GetSystemAccountAppDataPathWine();
                 // Only this one NLog layout token is substituted. Any other ${...} placeholders
                 // stay literal, so the file check fails for such patterns.
-                var resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace('/', Path.DirectorySeparatorChar);
+                var resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", appDataPath).Replace('/', Path.DirectorySeparatorChar);
 
                 PrintLogs(resolvedPath);
 
-                activeLogFile = GetSystemAccountAppDataPath();
-                resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace('/', Path.DirectorySeparatorChar);
+                appDataPath = GetSystemAccountAppDataPath();
+                resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", appDataPath).Replace('/', Path.DirectorySeparatorChar);
 
                 PrintLogs(resolvedPath);
 
-                activeLogFile = GetSystemAccountAppDataPath32();
-                resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", activeLogFile).Replace('/', Path.DirectorySeparatorChar);
+                appDataPath = GetSystemAccountAppDataPath32();
+                resolvedPath = fileNamePattern.Replace("${specialfolder:folder=ApplicationData}", appDataPath).Replace('/', Path.DirectorySeparatorChar);
 
                 PrintLogs(resolvedPath);
             }
