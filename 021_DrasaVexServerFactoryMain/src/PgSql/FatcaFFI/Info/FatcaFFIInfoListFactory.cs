@@ -31,17 +31,17 @@ namespace DrasaVex.Server.Factory.Main.PgSql.FatcaFFI.Info
             // The list must be writable while it is filled. Line 45 locks it again before it is
             // returned.
             this.SetIsReadOnly(list, false);
-            IList<B2NNsiFatcaFfi> fff;
+            IList<B2NNsiFatcaFfi> ffiRows;
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 // A null criteria returns every row. An empty or null Code or Name skips that
                 // filter. Otherwise the match is exact, so "ABC" does not match "abc" or "ABC ".
-                fff = criteria == null ? ctx.DbContext.B2NNsiFatcaFfi.ToList() : ctx.DbContext.B2NNsiFatcaFfi.Where(ffi => ((criteria.Code ?? "") == "" || ffi.Giin == criteria.Code)
+                ffiRows = criteria == null ? ctx.DbContext.B2NNsiFatcaFfi.ToList() : ctx.DbContext.B2NNsiFatcaFfi.Where(ffi => ((criteria.Code ?? "") == "" || ffi.Giin == criteria.Code)
                                                                                     && ((criteria.Name ?? "") == "" || ffi.Fin == criteria.Name)).ToList();
             }
             // The rows were materialized by ToList inside the using block, so mapping them here
             // needs no open context.
-            foreach (var item in fff)
+            foreach (var item in ffiRows)
             {
                 var newFatcaFFIInfo = new FatcaFFIInfo();
                 this.LoadProperty(newFatcaFFIInfo, FatcaFFIInfo.FatcaFFINameProperty, item.Fin);
