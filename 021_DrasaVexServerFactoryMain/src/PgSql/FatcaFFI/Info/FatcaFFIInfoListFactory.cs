@@ -28,7 +28,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.FatcaFFI.Info
         {
 
             FatcaFFIInfoList list = new FatcaFFIInfoList();
-            // The list must be writable while it is filled. Line 45 locks it again before it is
+            // The list must be writable while it is filled. It is locked again before it is
             // returned.
             this.SetIsReadOnly(list, false);
             IList<B2NNsiFatcaFfi> ffiRows;
