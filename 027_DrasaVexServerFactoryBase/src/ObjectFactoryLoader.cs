@@ -43,8 +43,7 @@ namespace DrasaVex.Server.Factory.Base
         public object GetFactory(string factoryName)
         {
             Type factoryType = GetFactoryType(factoryName);
-            var instance = ServiceLocator.Current.GetInstance(factoryType);
-            return instance;
+            return ServiceLocator.Current.GetInstance(factoryType);
         }
     }
 }
