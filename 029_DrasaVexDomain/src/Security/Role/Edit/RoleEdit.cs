@@ -87,8 +87,7 @@ namespace DrasaVex.Domain.Security.Role.Edit
         /// </summary>
         public static RoleEdit New(RoleCreateCriteria criteria)
         {
-            var test = DataPortal.Create<RoleEdit>(criteria);
-            return test;
+            return DataPortal.Create<RoleEdit>(criteria);
         }
 
         /// <summary>
@@ -96,8 +95,7 @@ namespace DrasaVex.Domain.Security.Role.Edit
         /// </summary>
         public static RoleEdit Get(Guid id)
         {
-			var test = DataPortal.Fetch<RoleEdit>(id);
-			return test;
+			return DataPortal.Fetch<RoleEdit>(id);
         }
 
         #endregion
