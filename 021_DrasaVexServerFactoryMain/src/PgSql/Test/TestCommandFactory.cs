@@ -61,8 +61,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Test
             }
 
 
-            var returnValue = cmd;
-            return returnValue;
+            return cmd;
         }
     }
 }

@@ -34,8 +34,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CertificateType.Info
                 dto = ctx.DbContext.B2NCertificateType.FirstOrDefault(a => a.Id == aID);
             }
       
-      var result = LoadFromDto(dto);
-      return result;
+      return LoadFromDto(dto);
     }
 
     private DrasaVex.Domain.CertificateType.Info.CertificateTypeInfo LoadFromDto(B2NCertificateType aDto)

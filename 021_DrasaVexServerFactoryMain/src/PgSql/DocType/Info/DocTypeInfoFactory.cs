@@ -25,8 +25,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocType.Info
                 // Returns null when no row has the id, because LoadFromDto passes null through.
                 rec = mgr.DbContext.B2NDocType.FirstOrDefault(s => s.Id == aID);
             }
-            var rez = LoadFromDto(rec);
-            return rez;
+            return LoadFromDto(rec);
         }
         private DocTypeInfo LoadFromDto(B2NDocType aDto)
         {

@@ -32,8 +32,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentLight.Info
                 b2nDocument = ctx.DbContext.B2NDocument.Include(i => i.B2NDocForm).FirstOrDefault(x => x.Id == aID);
             }
             // Mapping runs after the context is closed, so it must touch only data already loaded.
-            var f = LoadFromDto(b2nDocument);
-            return f;
+            return LoadFromDto(b2nDocument);
              
         }
 

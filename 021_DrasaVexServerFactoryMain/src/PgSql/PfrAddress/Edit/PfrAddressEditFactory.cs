@@ -22,8 +22,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PfrAddress.Edit
             }
 
             // A missing Id gives null rather than an exception.
-            var result = LoadFromDto(obj);
-            return result;
+            return LoadFromDto(obj);
         }
 
         [RunLocal]

@@ -27,8 +27,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PfrAddress.Info
             }
 
             // Returns null when no address has that Id.
-            var result = LoadFromDto(obj);
-            return result;
+            return LoadFromDto(obj);
         }
 
         /// <summary>

@@ -38,8 +38,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PfrPerson.Info
             }
             // A missing Id makes res null, and LoadFromDto then returns null rather than throwing,
             // so callers must check the result.
-            var dto = LoadFromDto(res, criteria.BaseName);
-            return dto;
+            return LoadFromDto(res, criteria.BaseName);
         }
         
         public PfrPersonInfo LoadFromDto(B2NPfrPersons dto, string dbName)

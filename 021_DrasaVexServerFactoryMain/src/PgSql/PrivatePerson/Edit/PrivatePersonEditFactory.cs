@@ -202,8 +202,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Edit
             }
 
             // A missing row passes null on, and the dto overload then returns null.
-            var result = Fetch(data);
-            return result;
+            return Fetch(data);
         }
 
         [RunLocal]

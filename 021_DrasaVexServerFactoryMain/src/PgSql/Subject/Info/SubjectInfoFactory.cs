@@ -21,8 +21,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Subject.Info
                 dto = ctx.DbContext.B2NSubject.FirstOrDefault(a => a.Id == aID);
             }
             // A missing id yields null rather than an exception.
-            var result = LoadFromDto(dto);
-            return result;
+            return LoadFromDto(dto);
         }
         #endregion
         #region Helper Methods
