@@ -125,16 +125,14 @@ namespace DrasaVex.Domain.File.Edit
         public static FileEdit GetFile(Guid docId, AttachedFileType fileType, bool withContent = false)
         {
             var criteria = new AttachedFileCriteria(docId, fileType, withContent);
-            FileEdit file = DataPortal.Fetch<FileEdit>(criteria);
-            return file;
+            return DataPortal.Fetch<FileEdit>(criteria);
         }
 
 
         public static FileEdit GetFileById(Guid id)
         {
             var criteria = new DrasaVex.Domain.File.Criteria.FileWithContentCriteria(id);
-            FileEdit file = DataPortal.Fetch<FileEdit>(criteria);
-            return file;
+            return DataPortal.Fetch<FileEdit>(criteria);
         }
 
         public byte[] GetBytes()

@@ -76,8 +76,7 @@ namespace DrasaVex.Domain.NavigationTreeItem.Edit
         /// </summary>
         public static NavigationTreeItemEditList GetNavTreeItems(AddBranchOfficeCriteria criteria)
         {
-            NavigationTreeItemEditList result = DataPortal.Fetch<NavigationTreeItemEditList>(criteria);
-            return result;
+            return DataPortal.Fetch<NavigationTreeItemEditList>(criteria);
         }
 
         /// <summary>

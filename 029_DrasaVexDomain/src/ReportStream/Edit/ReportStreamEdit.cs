@@ -699,8 +699,7 @@ namespace DrasaVex.Domain.ReportStream.Edit
 		{
 			// taxPayerId is passed as the create criteria to the object factory named on the
 			// class. DataPortal_Create below is the local [RunLocal] create path.
-			ReportStreamEdit reportStream = DataPortal.Create<ReportStreamEdit>(taxPayerId);
-			return reportStream;
+			return DataPortal.Create<ReportStreamEdit>(taxPayerId);
 		}
 
 		public static ReportStreamEdit GetReportStreamEdit(Guid id)

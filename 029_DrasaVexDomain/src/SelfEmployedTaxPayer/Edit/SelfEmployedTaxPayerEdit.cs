@@ -202,8 +202,7 @@ namespace DrasaVex.Domain.SelfEmployedTaxPayer.Edit
         /// </summary>
         public static SelfEmployedTaxPayerEdit CreateTaxPayer()
         {
-            var taxPayer = DataPortal.Create<SelfEmployedTaxPayerEdit>();
-            return taxPayer;
+            return DataPortal.Create<SelfEmployedTaxPayerEdit>();
         }
 
         /// <summary>
