@@ -24,8 +24,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.Role.Edit
         [RunLocal]
         public RoleEdit Create(RoleCreateCriteria criteria)
         {
-            var result = new RoleEdit {Id = Guid.NewGuid(), Disabled = false, Type = criteria.Type};
-            return result;
+            return new RoleEdit {Id = Guid.NewGuid(), Disabled = false, Type = criteria.Type};
         }
 
         /// <summary>
