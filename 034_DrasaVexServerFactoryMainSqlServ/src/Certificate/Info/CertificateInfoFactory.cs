@@ -28,8 +28,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Certificate.Info
                 tmpDTO = ctx.DbContext.B2NCertificate.Include(s=>s.B2NCertificateType).FirstOrDefault(a => a.Id == aId);
             }
 
-            var tmpInf = LoadFromDto(tmpDTO);
-            return tmpInf;
+            return LoadFromDto(tmpDTO);
         }
 
         /// <summary>

@@ -60,8 +60,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Info {
                     .Include(s => s.B2NNsiCountry)
                     .FirstOrDefault(a => a.SubjectId == aCriteria.SubjectID);
             }
-            var result = FetchFromDto(dtoResult);
-            return result;
+            return FetchFromDto(dtoResult);
         }
 
         /// <summary>

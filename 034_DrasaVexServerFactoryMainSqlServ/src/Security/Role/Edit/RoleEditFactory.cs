@@ -22,8 +22,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.Role.Edit
         {
             // A new role gets a fresh Id and starts enabled, with its type taken from the
             // criteria.
-            var obj = new RoleEdit { Id = Guid.NewGuid(), Disabled = false, Type = criteria.Type };
-            return obj;
+            return new RoleEdit { Id = Guid.NewGuid(), Disabled = false, Type = criteria.Type };
         }
 
 		#endregion
