@@ -22,12 +22,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Value.Info
             using (var mangaer = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 // Takes the first row with this key, so duplicate keys do not throw.
-                var bbb = mangaer.DbContext.B2NValues.FirstOrDefault(v=>v.DataKey == key);
+                var valueRow = mangaer.DbContext.B2NValues.FirstOrDefault(v=>v.DataKey == key);
 
                 // Values are copied before the manager is disposed, so the context is not touched
                 // afterwards.
-                if (null != bbb)
-                    returnValue = new ValueInfo(bbb.DataKey, bbb.DataValue);
+                if (null != valueRow)
+                    returnValue = new ValueInfo(valueRow.DataKey, valueRow.DataValue);
             }
 
             return returnValue;
