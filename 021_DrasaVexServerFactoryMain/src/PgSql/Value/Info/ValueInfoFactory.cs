@@ -19,10 +19,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Value.Info
         {
             ValueInfo returnValue = null;
 
-            using (var mangaer = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
+            using (var manager = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
                 // Takes the first row with this key, so duplicate keys do not throw.
-                var valueRow = mangaer.DbContext.B2NValues.FirstOrDefault(v=>v.DataKey == key);
+                var valueRow = manager.DbContext.B2NValues.FirstOrDefault(v=>v.DataKey == key);
 
                 // Values are copied before the manager is disposed, so the context is not touched
                 // afterwards.
