@@ -63,12 +63,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Signers.Info
                 { 
                      var envoys = ctx.DbContext.B2NEnvoy.Include(su => su.Subject);
 
-                    var bbb = envoys.Where(w =>
+                    var matchingEnvoys = envoys.Where(w =>
                                         (w.Subject.Type == 3) &&
                                         (w.PrincipalId == criteria.TaxPayerId || 
                                         (w.PrincipalId == headId && w.ShowInBranches.HasValue && w.ShowInBranches.Value))).ToList();
                     
-                    foreach (var dto in bbb)
+                    foreach (var dto in matchingEnvoys)
                     {
                         SignerInfo info = new SignerInfo();
                         LoadProperty(info, SignerInfo.IdProperty, dto.Id);
