@@ -54,12 +54,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Address.Info
 
 			// Sorts by Rank descending, then by ShortCode as a string, so "7700" comes first, then
 			// "5000", then the rest in code order.
-			var foosort = dt.OrderByDescending(d => d.Rank).ThenBy(o => o.ShortCode).ToList();
+			var sortedKladr = dt.OrderByDescending(d => d.Rank).ThenBy(o => o.ShortCode).ToList();
 
 			// The list is emptied and refilled because the sorted copy is a separate list and the
 			// returned type has to be KladrInfoList.
 			dt.Clear();
-			foreach (var kladrInfo in foosort)
+			foreach (var kladrInfo in sortedKladr)
                         {
                             var obj = kladrInfo;
                             dt.Add(obj);
