@@ -114,12 +114,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
                                     // Keeps the first three colon-separated parts of the key, e.g.
                                     // "1:18:2:5" gives "1:18:2", matched against
                                     // CrsList.CopyCells.
-                                    string kay = String.Join(":", itemSource.CellKey.Split(':').ToList().GetRange(0, 3));
+                                    string keyPrefix = String.Join(":", itemSource.CellKey.Split(':').ToList().GetRange(0, 3));
 
                                     // A cell is copied only if its first six characters are not a
                                     // service prefix, its group is in CopyCells and its value is
                                     // not blank.
-                                    if (!CrsList.ServiceCell.Contains(itemSource.CellKey.Substring(0, (itemSource.CellKey.Length > 6 ? 6 : itemSource.CellKey.Length))) && CrsList.CopyCells.Contains(kay) && !string.IsNullOrWhiteSpace(itemSource.CellValue))
+                                    if (!CrsList.ServiceCell.Contains(itemSource.CellKey.Substring(0, (itemSource.CellKey.Length > 6 ? 6 : itemSource.CellKey.Length))) && CrsList.CopyCells.Contains(keyPrefix) && !string.IsNullOrWhiteSpace(itemSource.CellValue))
                                     {
                                         // The rebuilt key keeps the first 12 characters of the
                                         // unpacked key, puts in the target sheet number padded to
