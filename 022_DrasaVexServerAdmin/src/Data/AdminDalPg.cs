@@ -166,7 +166,7 @@ namespace DrasaVex.Server.Admin.Data
             {
                 // Only the exact text "1" counts as true. "0", "true" or any other value reads as
                 // false, and so does a missing row.
-                val = Convert.ToBoolean(itemRes.ToString() == "1");
+                val = itemRes.ToString() == "1";
             }
             return val;
         }
