@@ -200,9 +200,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             // Type 1 gives "[INN/KPP] name", type 0 gives "[INN] ИП full name", and any other type
             // gives a fixed unknown-taxpayer label; for example INN 7701000000 and KPP 770101001
             // give "[7701000000/770101001] name".
-            if (dto.B2NSubject.Type == 1)
+            if (dto.B2NSubject.Type == (int)SubjectType.LegalPerson)
                 return string.Format("[{0}/{1}] {2}", dto.B2NSubject.Inn, dto.B2NSubject.Kpp, taxPayerShortName);
-            else if (dto.B2NSubject.Type == 0)
+            else if (dto.B2NSubject.Type == (int)SubjectType.PrivatePerson)
                 return string.Format("[{0}] {1}", dto.B2NSubject.Inn, "ИП " + dto.B2NSubject.FullName);
             else
                 return "Неизвестный налогоплательщик";
