@@ -197,9 +197,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
         {
             string label;
 
-            if (dto.B2NSubject.Type == 1) 
+            if (dto.B2NSubject.Type == (int)SubjectType.LegalPerson) 
                 label = string.Format("[{0}/{1}] {2}", dto.B2NSubject.Inn, dto.B2NSubject.Kpp, taxPayerShortName);
-            else if (dto.B2NSubject.Type == 0)    
+            else if (dto.B2NSubject.Type == (int)SubjectType.PrivatePerson)    
                 label = string.Format("[{0}] {1}", dto.B2NSubject.Inn, "ИП " + dto.B2NSubject.FullName);
             else
                 label = "Неизвестный налогоплательщик";
