@@ -44,7 +44,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorExecutiveOrEnvoy.Info
                     .Include(e => e.Principal.B2NTaxPayer)
                     .Include(e => e.Subject)
                     .Where(e => e.Principal.B2NTaxPayer.Any(t => t.Id == criteria.TaxPayerId)
-                         && (int)e.Subject.Type == 3)
+                         && (int)e.Subject.Type == (int)SubjectType.Envoy)
                     .ToList();
                 // The flag is true only when the taxpayer's subject has at least one branch office
                 // child. The same value is copied to the parent row and every employee row.

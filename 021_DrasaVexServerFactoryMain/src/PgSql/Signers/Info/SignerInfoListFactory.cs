@@ -64,7 +64,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Signers.Info
                      var envoys = ctx.DbContext.B2NEnvoy.Include(su => su.Subject);
 
                     var matchingEnvoys = envoys.Where(w =>
-                                        (w.Subject.Type == 3) &&
+                                        (w.Subject.Type == (int)DrasaVex.Domain.Enums.SubjectType.Envoy) &&
                                         (w.PrincipalId == criteria.TaxPayerId || 
                                         (w.PrincipalId == headId && w.ShowInBranches.HasValue && w.ShowInBranches.Value))).ToList();
                     

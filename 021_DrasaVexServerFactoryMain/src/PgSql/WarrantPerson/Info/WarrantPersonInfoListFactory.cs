@@ -52,7 +52,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WarrantPerson.Info
                         .Where(
                             w =>
                                 (w.PrincipalId == princeId || w.PrincipalId == headId)
-                                && (int)w.Subject.Type == 0)
+                                && (int)w.Subject.Type == (int)DrasaVex.Domain.Enums.SubjectType.PrivatePerson)
                                .ToList();
 
                 // isBranch decides the work place label: "ОП" only for envoys whose principal is
@@ -132,7 +132,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WarrantPerson.Info
                 foreach (
                         var item in ctx.DbContext.B2NEnvoy.Include(su => su.Subject)
                         .Where(
-                            w => ((int)w.Subject.Type == 3)
+                            w => ((int)w.Subject.Type == (int)DrasaVex.Domain.Enums.SubjectType.Envoy)
                          &&
                          (w.PrincipalId == princeId
                          ||
