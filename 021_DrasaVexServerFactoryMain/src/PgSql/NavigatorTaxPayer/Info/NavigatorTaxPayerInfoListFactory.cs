@@ -120,7 +120,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorTaxPayer.Info
                     LoadProperty(ninfo, NavigatorTaxPayerInfo.AddressProperty, addr);
                     // Subject type 0 gets the "ИП " prefix before the full name; other types show
                     // ShortName, or FullName when ShortName is null or whitespace.
-                    LoadProperty(ninfo, NavigatorTaxPayerInfo.TaxPayerNameProperty, tp.B2NSubject.Type == 0 ?
+                    LoadProperty(ninfo, NavigatorTaxPayerInfo.TaxPayerNameProperty, tp.B2NSubject.Type == (int)SubjectType.PrivatePerson ?
                         "ИП " + tp.B2NSubject.FullName : (string.IsNullOrWhiteSpace(tp.B2NSubject.ShortName) ? tp.B2NSubject.FullName : tp.B2NSubject.ShortName));
 
                     LoadProperty(ninfo, NavigatorTaxPayerInfo.TaxPayerTypeValueProperty, (TaxPayerTypeEnum) tp.TaxPayerType);

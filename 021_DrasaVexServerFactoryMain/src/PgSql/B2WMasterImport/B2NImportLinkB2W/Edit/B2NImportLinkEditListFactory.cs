@@ -153,7 +153,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Ed
                         rez.AddElem(s.Key, GetLinkW(B2WObjectType.Должностные_лица, s.Key), B2WObjectType.Должностные_лица, GetContext(B2WObjectType.Должностные_лица, s.Value, j));
                 }
                 // Only envoys whose subject has Type 3 are listed.
-                foreach (var env in ctx.DbContext.B2NEnvoy.Where(t => t.PrincipalId.Value == tp.SubjectId && t.Subject.Type == 3).ToList())
+                foreach (var env in ctx.DbContext.B2NEnvoy.Where(t => t.PrincipalId.Value == tp.SubjectId && t.Subject.Type == (int)SubjectType.Envoy).ToList())
                 {
                     rez.AddElem(env.Id, GetLinkW(B2WObjectType.Представители, env.Id), B2WObjectType.Представители, GetContext(B2WObjectType.Представители, env, j));
                 }
