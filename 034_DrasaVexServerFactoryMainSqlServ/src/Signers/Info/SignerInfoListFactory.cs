@@ -40,7 +40,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Signers.Info
                         .Where(w => w.EmployerId == criteria.TaxPayerId || (w.EmployerId == headId && w.ShowInBranches == true)).ToList())
                         add(e.Id, 1, e.B2NEnvoy.Select(v => (Guid?)v.Id).FirstOrDefault(), e.B2NPrivatePerson.B2NSubject.FullName, e.B2NPrivatePerson.B2NSubject.Id, e.EmployerId);
                 if (criteria.Type != 1)
-                    foreach (var v in c.B2NEnvoy.Include(s => s.B2NSubject_SubjectId).Where(w => w.B2NSubject_SubjectId.Type == 3
+                    foreach (var v in c.B2NEnvoy.Include(s => s.B2NSubject_SubjectId).Where(w => w.B2NSubject_SubjectId.Type == (int)DrasaVex.Domain.Enums.SubjectType.Envoy
                         && (w.PrincipalId == criteria.TaxPayerId || (w.PrincipalId == headId && w.ShowInBranches == true))).ToList())
                         add(v.Id, 2, v.Id, string.IsNullOrWhiteSpace(v.B2NSubject_SubjectId.ShortName) ? v.B2NSubject_SubjectId.FullName : v.B2NSubject_SubjectId.ShortName,
                             v.B2NSubject_SubjectId.Id, v.EmployeeId);
