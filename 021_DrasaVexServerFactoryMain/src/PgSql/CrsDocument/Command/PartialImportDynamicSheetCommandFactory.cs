@@ -26,12 +26,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
                 var oldpr = ctxMgr.DbContext.B2NDocKeyValue.Where(ds => ds.DocId == cmd.DocumentId && CrsList.AllCells.Contains(ds.KeyTemplate)).ToList();
                 ///Cохранили старые значения
 
-                var lnn = cmd.ListValues.Select(l => l.Key.Substring(12, 8)).Min(m=> Convert.ToInt32(m));
+                var minSheetNum = cmd.ListValues.Select(l => l.Key.Substring(12, 8)).Min(m=> Convert.ToInt32(m));
                 // Characters 12 to 19 of each key hold the sheet number, so the loop runs over
                 // every number between the lowest and highest imported; an empty ListValues makes
                 // Min throw, and a non-numeric slice makes Convert throw.
-                var llnnll = cmd.ListValues.Select(l => l.Key.Substring(12, 8)).Max(m => Convert.ToInt32(m));
-                for (var nlnn = lnn; nlnn <= llnnll; nlnn++)
+                var maxSheetNum = cmd.ListValues.Select(l => l.Key.Substring(12, 8)).Max(m => Convert.ToInt32(m));
+                for (var sheetNum = minSheetNum; sheetNum <= maxSheetNum; sheetNum++)
                 {
                     var lval = "";
                     string ikind;
@@ -39,23 +39,23 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
                     string val;
                     var nameSh = "";
                     // A number with no kind value is skipped, so gaps in the range are harmless.
-                    if (cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber("010002100003", null,nlnn), out ikind))
+                    if (cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber("010002100003", null,sheetNum), out ikind))
                     {
                         // Only "Individual" and "Entity" pick a name field; any other kind leaves
                         // lval empty for GetSheetName.
                         if (ikind == "Individual")
-                            cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber("010006700002", null, nlnn), out lval);
+                            cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber("010006700002", null, sheetNum), out lval);
                         else if (ikind == "Entity")
-                            cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber("010007700002", null, nlnn), out lval);
+                            cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber("010007700002", null, sheetNum), out lval);
 
-                        cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber("010000500002", null, nlnn), out val);
+                        cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber("010000500002", null, sheetNum), out val);
                         nameSh = OfrUtils.GetSheetName(ikind, lval, val);
                     }
 
                     if (!string.IsNullOrWhiteSpace(nameSh))
                     {
                         // The stored sheet is found by its computed name, not by number, so
-                        // imported sheet nlnn may land on stored sheet nn with a different number;
+                        // imported sheet sheetNum may land on stored sheet nn with a different number;
                         // with duplicate names the first match wins.
                         var sheetKey = oldpr.FirstOrDefault(l => l.KeyTemplate.StartsWith("010000900003") &&
                                                                  l.Value == nameSh);
@@ -65,7 +65,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
                             foreach (var oneCell in CrsList.SyncCells)
                             {
                                 string value;
-                                if (cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber(oneCell, null,nlnn), out value))
+                                if (cmd.ListValues.TryGetValue(CellKey.ConvertCellNumber(oneCell, null,sheetNum), out value))
                                 {
                                     // Only the document's preloaded cells are searched, so a cell
                                     // added earlier in this run is not found again.
