@@ -605,7 +605,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 						ServerUtils.AddInputParam(cmdQuery, "VolumeID", volumeID, NpgsqlDbType.Integer);
 						using (var reader = ServerUtils.XExecuteReader(cmdQuery, CommandBehavior.SingleResult)) {
 							while (reader.Read()) {
-								var testID = ServerUtils.XGetGuid(reader, 1);
+								var personID = ServerUtils.XGetGuid(reader, 1);
 								int corrType = 0;
 
 								// Only a correction document stores a correction type per sheet.
@@ -619,7 +619,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 
 
 								if (firstRun) {
-									Guid createKey = testID;
+									Guid createKey = personID;
 									if (createKey.IsEmpty()) createKey = Guid.NewGuid();
 									if (dict.ContainsKey(createKey)) createKey = Guid.NewGuid();
 
@@ -628,7 +628,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 										SubDocID = ServerUtils.XGetInt64(reader, 0, 0),
 										DocID = sourceDoc.DocID,
 										DbNo = sourceDoc.DbNo,
-										PersonID = testID,
+										PersonID = personID,
 										SubDocType = ServerUtils.XGetInt16(reader, 2, 0),
 										Surname = ServerUtils.XGetString(reader, 3),
 										Name = ServerUtils.XGetString(reader, 4),
@@ -637,16 +637,16 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 										Num = ServerUtils.XGetInt32OrNull(reader, 7)
 									});
 								}
-								else if (testID.NotEmpty()) {
-									aDocItem = dict.GetValueDef(testID);
+								else if (personID.NotEmpty()) {
+									aDocItem = dict.GetValueDef(personID);
 									if (aDocItem == null)
 									{
-										dict.Add(testID, new GRAASD_SubDoc()
+										dict.Add(personID, new GRAASD_SubDoc()
 										{
 											SubDocID = ServerUtils.XGetInt64(reader, 0, 0),
 											DocID = sourceDoc.DocID,
 											DbNo = sourceDoc.DbNo,
-											PersonID = testID,
+											PersonID = personID,
 											SubDocType = ServerUtils.XGetInt16(reader, 2, 0),
 											Surname = ServerUtils.XGetString(reader, 3),
 											Name = ServerUtils.XGetString(reader, 4),
@@ -731,8 +731,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 						ServerUtils.AddInputParam(cmdQuery, "VolumeID", volumeID, NpgsqlDbType.Integer);
 						using (var reader = ServerUtils.XExecuteReader(cmdQuery, CommandBehavior.SingleResult)) {
 							while (reader.Read()) {
-								var testID = ServerUtils.XGetGuid(reader, 1);
-								if (testID.IsEmpty())
+								var personID = ServerUtils.XGetGuid(reader, 1);
+								if (personID.IsEmpty())
 								{
 									if (isCurrent) {
 										res.HasNonLinkedInCurrent = true;
@@ -743,7 +743,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 								}
 								else
 								{
-									if (!resHash.Add(testID))
+									if (!resHash.Add(personID))
 									{
 										if (isCurrent) {
 											res.HasDuplicatesInCurrent = true;
@@ -1250,17 +1250,17 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 						ServerUtils.AddInputParam(cmdQuery, "SubDocType", (int)PfrSubDocType.Rsv2017_MainSheet, NpgsqlDbType.Integer);
 						using (var reader = ServerUtils.XExecuteReader(cmdQuery, CommandBehavior.SingleResult)) {
 							while (reader.Read()) {
-								var testID = ServerUtils.XGetGuid(reader, 1);
+								var personID = ServerUtils.XGetGuid(reader, 1);
 								// Only the first sheet for each person is kept, in the order of
 								// the backward chain. All sheets with no person link fall under
 								// one key, so only one of them is kept.
-								if (!dict.ContainsKey(testID)) {
-									dict.Add(testID, new GRAASD_SubDoc()
+								if (!dict.ContainsKey(personID)) {
+									dict.Add(personID, new GRAASD_SubDoc()
 									{
 										SubDocID = ServerUtils.XGetInt64(reader, 0, 0),
 										DocID = sourceDoc.DocID,
 										DbNo = sourceDoc.DbNo,
-										PersonID = testID,
+										PersonID = personID,
 										SubDocType = ServerUtils.XGetInt16(reader, 2, 0),
 										Surname = ServerUtils.XGetString(reader, 3),
 										Name = ServerUtils.XGetString(reader, 4),
