@@ -101,7 +101,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
 			{
 				// The year is taken from the source end date before any shift, so the fixed dates
 				// below are relative to the source year.
-				var yearDate = (int)(itogDate.Value.Year);
+				var yearDate = itogDate.Value.Year;
 				if (cmd.OffSetPeriod != null)
 				{
 					// Adding a day, shifting months, then subtracting the day keeps the period on
