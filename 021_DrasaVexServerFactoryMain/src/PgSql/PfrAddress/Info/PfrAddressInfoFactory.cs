@@ -19,7 +19,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PfrAddress.Info
             // named database rather than the default context.
             var connStr = ServerUtils.GetConnectionString(criteria.BaseName);
             B2NPfrAddress obj;
-            using (var ctx = DbContextManager<B2PgDbContext>.GetManager((string)connStr))
+            using (var ctx = DbContextManager<B2PgDbContext>.GetManager(connStr))
             {
                 // Looks the address up by the criteria's DocumentId, matched against the address
                 // Id.
