@@ -53,29 +53,25 @@ namespace DrasaVex.Domain.Security.Context
         {
             // The None type with an empty id skips the lineage lookup and uses only global
             // permissions.
-            bool ret = CheckIsGrantedForObj((int) perms, B2NEntityType.None, Guid.Empty);
-            return ret;
+            return CheckIsGrantedForObj((int) perms, B2NEntityType.None, Guid.Empty);
         }
 
         /// <summary> Права для плательщика. </summary>
         public bool IsGrantForTaxPayer(int perms, Guid id)
         {
-            bool ret = CheckIsGrantedForObj(perms, B2NEntityType.TaxPayer, id);
-            return ret;
+            return CheckIsGrantedForObj(perms, B2NEntityType.TaxPayer, id);
         }
 
         /// <summary> Права для репортирующего объекта. </summary>
         public bool IsGrantForReportStream(ReportStreamPermissions perms, Guid id)
         {
-            bool ret = CheckIsGrantedForObj((int)perms, B2NEntityType.ReportStream, id);
-            return ret;
+            return CheckIsGrantedForObj((int)perms, B2NEntityType.ReportStream, id);
         }
 
         /// <summary> Права для документа. </summary>
         public bool IsGrantForDoc(DocPermissions perms, Guid id)
         {
-            bool ret = CheckIsGrantedForObj((int)perms, B2NEntityType.Document, id);
-            return ret;
+            return CheckIsGrantedForObj((int)perms, B2NEntityType.Document, id);
         }
 
         /// <summary> Если объект нулевой, то проверка идёт на права только для корневых объектов. 
@@ -135,8 +131,7 @@ namespace DrasaVex.Domain.Security.Context
             }
             
             // Every requested bit must be present; one missing bit means denial.
-            bool ret = (permissions & permsResult) == permsResult;
-            return ret;
+            return (permissions & permsResult) == permsResult;
         }
 
         /// <summary> Получить генеалогию объекта. </summary>
@@ -413,8 +408,7 @@ namespace DrasaVex.Domain.Security.Context
             permsResult |= (int)DocPermissions.Access;
             int permissions = CalcPermissionsForDoc(genInfo.TaxPayerId, genInfo.BranchId, genInfo.ReportStreamId, docTypeId);
 
-            bool ret = (permissions & permsResult) == permsResult;
-            return ret;
+            return (permissions & permsResult) == permsResult;
         }
     }
 }
