@@ -33,8 +33,7 @@ namespace DrasaVex.Domain.Security
         public static B2NPrincipal CreateEmpty()
         {
             var emptyIdenity = new B2NIdentity(false, Guid.Empty, String.Empty, Enum.UserType.User, new System.Collections.Generic.List<Guid>());
-            var emptyPrincipal = new B2NPrincipal(emptyIdenity);
-            return emptyPrincipal;
+            return new B2NPrincipal(emptyIdenity);
         }
 
         #endregion Методы

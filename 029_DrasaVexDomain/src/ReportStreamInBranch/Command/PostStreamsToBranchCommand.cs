@@ -69,8 +69,7 @@ namespace DrasaVex.Domain.ReportStreamInBranch.Command {
         throw new SecurityException("Недостаточно полномочий для выполнения команды ValidateBeforePostStreamsCommand.");
       }
       var tmp = new ValidateBeforePostStreamsCommand(criteria);
-      tmp = DataPortal.Execute(tmp);
-      return tmp;
+      return DataPortal.Execute(tmp);
     }
 
     private ValidateBeforePostStreamsCommand(PostStreamsToBranchCriteria criteria) {
