@@ -32,8 +32,8 @@ namespace DrasaVex.Domain.Security
         /// <returns>Представление пользователя для потока отчетности.</returns>
         public static B2NPrincipal CreateEmpty()
         {
-            var emptyIdenity = new B2NIdentity(false, Guid.Empty, String.Empty, Enum.UserType.User, new System.Collections.Generic.List<Guid>());
-            return new B2NPrincipal(emptyIdenity);
+            var emptyIdentity = new B2NIdentity(false, Guid.Empty, String.Empty, Enum.UserType.User, new System.Collections.Generic.List<Guid>());
+            return new B2NPrincipal(emptyIdentity);
         }
 
         #endregion Методы
