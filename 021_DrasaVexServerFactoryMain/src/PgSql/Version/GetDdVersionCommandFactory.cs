@@ -38,8 +38,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Version
                 firstOrDefault = ctx.DbContext.B2NVersion.FirstOrDefault(v => v.Actual);
             }
 
-            string ex = firstOrDefault != null ? firstOrDefault.VersionNumber : null;
-            return ex;
+            return firstOrDefault != null ? firstOrDefault.VersionNumber : null;
         }
     }
 }

@@ -112,8 +112,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries {
       }
       // The result is true when the part has no rows and false when at least one row exists for
       // the part.
-      bool result = rowCount == 0;
-      return result;
+      return rowCount == 0;
     } // IsPartEmpty
 
     /// <summary>Получить идентификатор БД органа для результата документа </summary>
@@ -152,8 +151,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries {
     private static int GetPartIDByPartCode(Guid aDocID, string aPartCode, string aDbName, string aTbName) {
       var partList = PartOperationFactory.GetPartList(aDocID, aDbName, aTbName);
       // With no matching code the default pair gives 0; with duplicate codes the first match wins.
-      int result = partList.FirstOrDefault(x => x.Value == aPartCode).Key;
-      return result;
+      return partList.FirstOrDefault(x => x.Value == aPartCode).Key;
     } // GetPartIDByPartCode
   }
 }

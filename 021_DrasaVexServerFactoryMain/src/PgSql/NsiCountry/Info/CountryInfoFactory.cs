@@ -25,8 +25,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NsiCountry.Info
                 country = db.DbContext.B2NNsiCountry.FirstOrDefault(a=>a.Id == aID);
             }
 
-            CountryInfo res = LoadFromDto(country);
-            return res;
+            return LoadFromDto(country);
             
         }
 

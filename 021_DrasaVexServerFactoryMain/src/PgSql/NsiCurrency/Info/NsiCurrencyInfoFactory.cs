@@ -31,8 +31,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NsiCurrency.Info
         dto = dbContextManager.DbContext.B2NNsiCurrency.FirstOrDefault(a => a.Id == aID);
       }
 
-      NsiCurrencyInfo rez = LoadFromDto(dto);
-      return rez;
+      return LoadFromDto(dto);
     }
 
     /// <summary>

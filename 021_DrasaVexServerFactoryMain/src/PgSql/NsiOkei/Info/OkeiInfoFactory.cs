@@ -31,8 +31,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NsiOkei.Info
          .FirstOrDefault(a => a.Id == aID);
       }
 
-      OkeiInfo dom = LoadFromDto(dto);
-      return dom;
+      return LoadFromDto(dto);
     }
 
     /// <summary>

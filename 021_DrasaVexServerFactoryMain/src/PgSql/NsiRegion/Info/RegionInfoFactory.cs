@@ -66,8 +66,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NsiRegion.Info
                         FirstOrDefault(a => code.StartsWith(a.ShortName));
                 }
             }
-            RegionInfo objInfo = LoadFromDto(objRegion);
-            return objInfo;
+            return LoadFromDto(objRegion);
         }
     }
 }

@@ -34,8 +34,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Info
                     .Include(s => s.B2NNsiCountry)
                     .FirstOrDefault(lp => lp.Id == aPrivatePersonID);
             }
-            PrivatePersonInfo dto = FetchFromDto(entity);
-            return dto;
+            return FetchFromDto(entity);
         }
 
         [RunLocal]

@@ -35,8 +35,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.StateAgencyOffice.Info
                     .Include(s => s.B2NStateAgency)
                     .FirstOrDefault(a => a.Id == aOfficeID);
             }
-            StateAgencyOfficeInfo retVal = LoadFromDto(dataObj);
-            return retVal;
+            return LoadFromDto(dataObj);
         }
 
 

@@ -26,8 +26,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.PermBlock.Edit
         [RunLocal]
         public PermBlockEdit Create()
         {
-            var emptyPermBlockEdit = new PermBlockEdit();
-            return emptyPermBlockEdit;
+            return new PermBlockEdit();
         }
 
         /// <summary>
