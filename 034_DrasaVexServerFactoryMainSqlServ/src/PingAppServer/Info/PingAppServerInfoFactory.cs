@@ -15,8 +15,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PingAppServer.Info
         {
             // No database is touched here. Getting this object back only shows that the
             // application server answered the call.
-            PingAppServerInfo tmpObj = new PingAppServerInfo();
-            return tmpObj;
+            return new PingAppServerInfo();
         }
     }
 }

@@ -112,8 +112,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportForms.Info
 
         private VReportSlotInfo toInfo(B2NVNavReportSlotOk dto)
         {
-            VReportSlotInfo info = new VReportSlotInfo();
-            return info;
+            return new VReportSlotInfo();
         }
     }
 }
