@@ -22,8 +22,7 @@ namespace RENBERIO.SysLib {
     }
 
     public static Bitmap Create24RgbBitmap(int aWidth, int aHeight) {
-      var vResult = new Bitmap(aWidth, aHeight, PixelFormat.Format24bppRgb);
-      return vResult;
+      return new Bitmap(aWidth, aHeight, PixelFormat.Format24bppRgb);
     }
 
     /// <summary>
