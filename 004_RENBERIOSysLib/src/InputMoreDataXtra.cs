@@ -307,8 +307,7 @@ namespace RENBERIO.SysLib {
     }
 
     private bool CheckValidate() {
-      bool vResult = true;
-      return vResult;
+      return true;
     }
 
     protected override void Dispose(bool disposing) {
