@@ -49,8 +49,7 @@ namespace DrasaVex.CoreLib.Data
 			// A chunk size of zero or less falls back to DefaultChunkSize, so a reader built
 			// without a size reads 50 ids per call.
 			int bChunkSize = this.fChunkSize > 0 ? this.fChunkSize : this.DefaultChunkSize();
-			Enumerator bRetVal = new Enumerator(this.fIdItems,bChunkSize,this.PhysicalReadChunk);
-			return bRetVal;
+			return new Enumerator(this.fIdItems,bChunkSize,this.PhysicalReadChunk);
 		}
 
 		IEnumerator<TEntity> IEnumerable<TEntity>.GetEnumerator() { return this.NewEnumerator(); }
