@@ -1162,13 +1162,11 @@ namespace DrasaVex.CoreLib.Meta.Internal
       // The dynamic method is attached to the module of EmittedModuleStub, and
       // restrictedSkipVisibility is true. This lets the IL read the private fields of Nullable<T>.
       // The name defaults to an empty string.
-      DynamicMethod dynMethod = new DynamicMethod( aName, typeof( R ), new Type[] { typeof( A1 ) }, typeof( EmittedModuleStub ).Module, true );
-      return dynMethod;
+      return new DynamicMethod( aName, typeof( R ), new Type[] { typeof( A1 ) }, typeof( EmittedModuleStub ).Module, true );
     }
     static DynamicMethod CreateDynMethod_Func< A1, A2, R >( string aName = "" )
     {
-      DynamicMethod dynMethod = new DynamicMethod( aName, typeof( R ), new Type[] { typeof( A1 ), typeof( A2 ) }, typeof( EmittedModuleStub ).Module, true );
-      return dynMethod;
+      return new DynamicMethod( aName, typeof( R ), new Type[] { typeof( A1 ), typeof( A2 ) }, typeof( EmittedModuleStub ).Module, true );
     }
   } // EmittedNullableUtils
 }
