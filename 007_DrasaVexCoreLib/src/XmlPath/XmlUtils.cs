@@ -77,8 +77,7 @@ namespace DrasaVex.CoreLib.XmlPath
       // path.
       try
       {
-        var value = parent.XPathSelectElement(path).Attribute(attr).Value;
-        return value;
+        return parent.XPathSelectElement(path).Attribute(attr).Value;
       }
       catch (Exception)
       {
@@ -174,8 +173,7 @@ namespace DrasaVex.CoreLib.XmlPath
       {
         // GetAttribute with an empty namespace finds only unprefixed attributes and returns ""
         // when the attribute is absent.
-        string a = delime + value.GetAttribute(attr, "");
-        return a;
+        return delime + value.GetAttribute(attr, "");
       }
       else
       {
@@ -198,8 +196,7 @@ namespace DrasaVex.CoreLib.XmlPath
       XPathNavigator value = doc.CreateNavigator().SelectSingleNode(path, man);
       if (value != null)
       {
-        string a = value.GetAttribute(attr, "");
-        return a;
+        return value.GetAttribute(attr, "");
       }
       else
       {
