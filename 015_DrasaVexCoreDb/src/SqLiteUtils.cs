@@ -194,8 +194,7 @@ namespace DrasaVex.CoreDb
                 }
                 // The reader stays open and holds the command's statement; the caller must close
                 // it with CloseDataReader before other work on this connection.
-                var res = query.ExecuteReader();
-                return res;
+                return query.ExecuteReader();
             }
             catch(SQLiteException) { return null; }
         }
