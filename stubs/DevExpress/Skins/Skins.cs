@@ -23,7 +23,7 @@ namespace DevExpress.LookAndFeel
 		UserLookAndFeel Active => UseDefaultLookAndFeel && this != Default ? Default : this;
 		public LookAndFeelStyle Style { get => style; set { style = value; } }
 		public string SkinName { get => skinName; set { skinName = value; } }
-		public ActiveLookAndFeelStyle ActiveStyle => (ActiveLookAndFeelStyle)(int)Active.style;
+		public ActiveLookAndFeelStyle ActiveStyle => (ActiveLookAndFeelStyle)Active.style;
 		public string ActiveSkinName => Active.skinName;
 		public UserLookAndFeel ActiveLookAndFeel => Active;
 		public void SetSkinStyle(string name) { style = LookAndFeelStyle.Skin; SkinName = string.IsNullOrEmpty(name) ? skinName : name; }

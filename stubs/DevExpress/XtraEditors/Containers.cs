@@ -422,8 +422,8 @@ namespace DevExpress.XtraEditors
 		}
 		public new SplitFixedPanel FixedPanel
 		{
-			get => (SplitFixedPanel)(int)base.FixedPanel;
-			set => base.FixedPanel = (System.Windows.Forms.FixedPanel)(int)value;
+			get => (SplitFixedPanel)base.FixedPanel;
+			set => base.FixedPanel = (System.Windows.Forms.FixedPanel)value;
 		}
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public bool IsSplitterFixed2 { get => IsSplitterFixed; set => IsSplitterFixed = value; }

@@ -103,7 +103,7 @@ namespace DevExpress.XtraTab
 
 		public TabHeaderLocation HeaderLocation
 		{
-			get => (TabHeaderLocation)(int)Alignment;
+			get => (TabHeaderLocation)Alignment;
 			set => Alignment = value == TabHeaderLocation.Bottom ? TabAlignment.Bottom : value == TabHeaderLocation.Left ? TabAlignment.Left : value == TabHeaderLocation.Right ? TabAlignment.Right : TabAlignment.Top;
 		}
 

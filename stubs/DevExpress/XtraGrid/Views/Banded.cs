@@ -310,6 +310,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
     public class BandedGridHitInfo : GridHitInfo
     {
         public GridBand Band { get; set; }
-        public new BandedGridHitTest HitTest { get => (BandedGridHitTest)(int)base.HitTest; set => base.HitTest = (GridHitTest)(int)value; }
+        public new BandedGridHitTest HitTest { get => (BandedGridHitTest)base.HitTest; set => base.HitTest = (GridHitTest)value; }
     }
 }
