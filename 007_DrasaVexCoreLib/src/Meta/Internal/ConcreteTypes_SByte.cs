@@ -217,7 +217,7 @@ namespace DrasaVex.CoreLib.Meta.Internal
 
         public static bool IsNullOrEmpty(sbyte aValue1)
         {
-            return (sbyte)aValue1 == 0;
+            return aValue1 == 0;
         }
 
 		public static bool IsNull(sbyte aValue1)
@@ -227,7 +227,7 @@ namespace DrasaVex.CoreLib.Meta.Internal
 
 		public static bool IsEmpty(sbyte aValue1)
 		{
-			return ((sbyte)aValue1 == 0);
+			return (aValue1 == 0);
 		}
 
 		public static sbyte Denull(sbyte aValue1)

@@ -219,7 +219,7 @@ namespace DrasaVex.CoreLib.Meta.Internal
 
         public static bool IsNullOrEmpty(ushort aValue1)
         {
-            return (ushort)aValue1 == 0;
+            return aValue1 == 0;
         }
 
 		public static bool IsNull(ushort aValue1)
@@ -229,7 +229,7 @@ namespace DrasaVex.CoreLib.Meta.Internal
 
 		public static bool IsEmpty(ushort aValue1)
 		{
-			return ((ushort)aValue1 == 0);
+			return (aValue1 == 0);
 		}
 
 		public static ushort Denull(ushort aValue1)

@@ -224,7 +224,7 @@ namespace DrasaVex.CoreLib.Meta.Internal
 
         public static bool IsNullOrEmpty(ulong aValue1)
         {
-            return (ulong)aValue1 == 0;
+            return aValue1 == 0;
         }
 
 		public static bool IsNull(ulong aValue1)
@@ -234,7 +234,7 @@ namespace DrasaVex.CoreLib.Meta.Internal
 
 		public static bool IsEmpty(ulong aValue1)
 		{
-			return ((ulong)aValue1 == 0);
+			return (aValue1 == 0);
 		}
 
 		public static ulong Denull(ulong aValue1)
