@@ -137,7 +137,7 @@ namespace DrasaVex.CoreLib.Data
 			// the existing rows.
 			if( this.fRowsCount > 0 ) throw new InvalidOperationException( "Все колонки должны быть определены до начала заполнения данными." );
 			//
-			var col = BaseColumn.CreateColumn( (OiDataType)aType );
+			var col = BaseColumn.CreateColumn( aType );
 			col.Name = aName;
 			//
 			IntAddColumn( col );
