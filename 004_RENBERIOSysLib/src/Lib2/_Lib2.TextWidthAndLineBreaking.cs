@@ -73,7 +73,7 @@ namespace RENBERIO.SysLib.Lib2
               local_width = Convert.ToInt32(aRedLineNext);
             }
 
-            local_array[i] = (string)(_Lib2.LineBreakingA(local_array[i], aWidth, local_width, aMode, aDelimiter, pdfLib));
+            local_array[i] = _Lib2.LineBreakingA(local_array[i], aWidth, local_width, aMode, aDelimiter, pdfLib);
           }
 
           result = string.Join("\n", local_array);
