@@ -166,7 +166,7 @@ namespace RENBERIO.SysLib.Lib2
             if (!vEmpty(dt))
             {
                 _dt = SmToDate(dt);
-                if (!vEmpty((object)_dt))
+                if (!vEmpty(_dt))
                 {
                     _yyyyMMdd = _dt.ToString("yyyyMMdd");
                 }
