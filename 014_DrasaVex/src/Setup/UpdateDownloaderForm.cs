@@ -116,10 +116,10 @@ namespace DrasaVex.Setup
 
         private void DoButton_Click(object sender, EventArgs e)
         {
-            Foo();
+            StartOrCancelDownload();
         }
 
-        private void Foo()
+        private void StartOrCancelDownload()
         {
             if (DoButton.Text == "Прервать")
             {
@@ -288,7 +288,7 @@ namespace DrasaVex.Setup
 
         private void UpdaterForm_Shown(object sender, EventArgs e)
         {
-            Foo();
+            StartOrCancelDownload();
         }
 
         private void CloseButton_Click(object sender, EventArgs e)
