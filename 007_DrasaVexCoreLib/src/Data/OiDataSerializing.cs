@@ -880,20 +880,20 @@ namespace DrasaVex.CoreLib.Data
             public int Read7BitEncodedInt()
             {
                 int result = 0;
-                int num2 = 0;
+                int shift = 0;
                 byte num3;
                 do
                 {
                     // 0x23 is 35 bits, that is five groups of seven; a sixth continuation byte
                     // means the data is corrupt.
-                    if (num2 == 0x23)
+                    if (shift == 0x23)
                     {
                         throw new FormatException("Ошибка десериализации.");
                     }
                     num3 = Buffer[Pos];
                     ++Pos;
-                    result |= (num3 & 0x7f) << num2;
-                    num2 += 7;
+                    result |= (num3 & 0x7f) << shift;
+                    shift += 7;
                 }
                 while ((num3 & 0x80) != 0);
                 return result;
