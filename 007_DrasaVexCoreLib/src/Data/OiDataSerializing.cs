@@ -881,7 +881,7 @@ namespace DrasaVex.CoreLib.Data
             {
                 int result = 0;
                 int shift = 0;
-                byte num3;
+                byte currentByte;
                 do
                 {
                     // 0x23 is 35 bits, that is five groups of seven; a sixth continuation byte
@@ -890,12 +890,12 @@ namespace DrasaVex.CoreLib.Data
                     {
                         throw new FormatException("Ошибка десериализации.");
                     }
-                    num3 = Buffer[Pos];
+                    currentByte = Buffer[Pos];
                     ++Pos;
-                    result |= (num3 & 0x7f) << shift;
+                    result |= (currentByte & 0x7f) << shift;
                     shift += 7;
                 }
-                while ((num3 & 0x80) != 0);
+                while ((currentByte & 0x80) != 0);
                 return result;
             }
 
