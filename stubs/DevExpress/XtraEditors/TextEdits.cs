@@ -205,9 +205,8 @@ namespace DevExpress.XtraEditors
 			foreach (EditorButton b in p.Buttons)
 			{
 				if (!b.Visible) continue;
-				var eb = b;
 				var btn = new EditorButtonControl(b) { Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 18, Height = 20, Margin = Padding.Empty, TabStop = false };
-				btn.Click += (s, e) => PerformClick(eb);
+				btn.Click += (s, e) => PerformClick(b);
 				if (!string.IsNullOrEmpty(b.ToolTip)) BaseControl.SetTip(btn, b.ToolTip);
 				buttons.Controls.Add(btn);
 			}
