@@ -554,9 +554,8 @@ namespace DevExpress.XtraBars
                 if (form == null) return;
                 foreach (var child in form.MdiChildren)
                 {
-                    var f = child;
-                    var mi = new ToolStripMenuItem((ShowNumbers ? (v.DropDownItems.Count + 1) + " " : "") + f.Text) { Checked = form.ActiveMdiChild == f };
-                    mi.Click += (o, a) => f.Activate();
+                    var mi = new ToolStripMenuItem((ShowNumbers ? (v.DropDownItems.Count + 1) + " " : "") + child.Text) { Checked = form.ActiveMdiChild == child };
+                    mi.Click += (o, a) => child.Activate();
                     v.DropDownItems.Add(mi);
                 }
             };
