@@ -1689,8 +1689,7 @@ namespace DrasaVex.CoreLib
 		HashSet<TKey> vKeys = new HashSet<TKey>();
 		foreach(TSource vSource in aSource)
 			{
-			TSource vSrc = vSource;
-			if(vKeys.Add(aKeySelector(vSrc)))
+			if(vKeys.Add(aKeySelector(vSource)))
 				{
 				yield return vSource;
 				}
