@@ -806,9 +806,7 @@ namespace DrasaVex.Client.Cli
         {
             // Returns the roaming AppData folder of the account running this tool, whatever the
             // method name says.
-            string appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-
-            return appData;
+            return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
         }
 
         public class VersionComparer
