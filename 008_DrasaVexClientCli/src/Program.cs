@@ -768,7 +768,7 @@ namespace DrasaVex.Client.Cli
 
                 // Преобразуем путь так, как если бы вместо `${specialfolder:folder=ApplicationData}` стоял реальный путь.
                 // Условно примем, что ApplicationData ~ "C:\Users\username\AppData\Roaming" или "C:\WINDOWS\system32\config\systemprofile\AppData\Roaming" если программа запущена как служба.
-                string appData = GetSystemAccountAppDataPath();
+                string appData = GetAppDataPath();
 
                 // Only this exact special-folder token is replaced. Any other layout token stays
                 // as literal text, and the file check then fails.
@@ -802,10 +802,9 @@ namespace DrasaVex.Client.Cli
             }
         }
 
-        private static string GetSystemAccountAppDataPath()
+        private static string GetAppDataPath()
         {
-            // Returns the roaming AppData folder of the account running this tool, whatever the
-            // method name says.
+            // Returns the roaming AppData folder of the account running this tool.
             return Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
         }
 
