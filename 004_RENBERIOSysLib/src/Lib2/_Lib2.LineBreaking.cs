@@ -173,9 +173,7 @@ namespace RENBERIO.SysLib.Lib2
 
         public static Collection<object> ToCollection(params object[] aParams)
         {
-            Collection<object> collection = new Collection<object>();
-
-            return collection;
+            return new Collection<object>();
         }
 
         /// <summary>
