@@ -127,9 +127,7 @@ namespace DrasaVex.CoreLib.XmlPath
     {
       // The navigator starts at the document root, so the path is resolved from there. The result
       // is null when nothing matches.
-      XPathNavigator value = doc.CreateNavigator().SelectSingleNode(path);
-      
-      return value;
+      return doc.CreateNavigator().SelectSingleNode(path);
     }
 
     /// <summary>
