@@ -33,12 +33,12 @@ namespace DrasaVex.BeforeSetup
             
             // Defaults to SQL Server; a /b2_rdbms switch without "=value" leaves this default.
             Rdbms = "mssql";
-            var tmp = args.FirstOrDefault(a => a.ToLower().StartsWith("/b2_rdbms"));
-            if (tmp != null)
+            var rdbmsArg = args.FirstOrDefault(a => a.ToLower().StartsWith("/b2_rdbms"));
+            if (rdbmsArg != null)
             {
                 try
                 {
-                    Rdbms = tmp.Split('=')[1].ToLower();
+                    Rdbms = rdbmsArg.Split('=')[1].ToLower();
                 }
                 catch 
                 {
