@@ -404,13 +404,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
       // when filled, so indent 2, paragraph 3, article 81 on a labour-code basis gives
       // "а2п3с81тк". Changing the order or the tags changes codes compared with ones already
       // stored.
-      var foo = (Stuff.NotNullOrEmpty(DismBMiniPara) ? "а" + DismBMiniPara : "") +
+      return (Stuff.NotNullOrEmpty(DismBMiniPara) ? "а" + DismBMiniPara : "") +
       (Stuff.NotNullOrEmpty(DismBSubPara) ? "пп" + DismBSubPara : "") +
       (Stuff.NotNullOrEmpty(DismBPara) ? "п" + DismBPara : "") +
       (Stuff.NotNullOrEmpty(DismBPart) ? "ч" + DismBPart : "") +
       (Stuff.NotNullOrEmpty(DismBSect) ? "с" + DismBSect : "") +
       (!aNoTkSuffix && DismBType == EnWjDismBaseType.WorkCodex ? "тк" : "");
-      return foo;
     }
 
     /// <summary>Возвращает true если данные в блоке Bd1 пусты</summary>
