@@ -255,10 +255,10 @@ class AddRec : SDChildRecord<AddRec>, IFieldsHasheable
   {
     decimal rate = 0;
     // A missing tariff for the code and year is not an error here. The rate simply stays 0.
-    var sytem = PfrRatesDicts.GetAddTariff(Code, aYear);
-    if (sytem!=null)
+    var tariff = PfrRatesDicts.GetAddTariff(Code, aYear);
+    if (tariff!=null)
     {
-      rate = sytem.Rate;
+      rate = tariff.Rate;
     }
 
     decimal tax1, tax2, tax3, taxPast;
