@@ -682,18 +682,18 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 c.SetValue("27nn00300003", c3.NuMoneyAttribute("ДохКр5.427_Пер"), n0901_0);
                 c.SetValue("27nn00400003", c3.NuDecimalAttribute("ДолДох5.427_Пер"), n0901_0);
 
-                var rrr = c3.Element("СвРеестрОрг");
-                if (rrr != null)
+                var registrationNode = c3.Element("СвРеестрОрг");
+                if (registrationNode != null)
                 {
-                    c.SetValue("27nn00700003", rrr.DateAttribute("ДатаЗапОрг"), n0901_0);
-                    c.SetValue("27nn00700004", rrr.StringAttribute("НомЗапОрг", null), n0901_0);
+                    c.SetValue("27nn00700003", registrationNode.DateAttribute("ДатаЗапОрг"), n0901_0);
+                    c.SetValue("27nn00700004", registrationNode.StringAttribute("НомЗапОрг", null), n0901_0);
                 }
 
-                rrr = c3.Element("СвСвидУдРег");
-                if (rrr != null)
+                registrationNode = c3.Element("СвСвидУдРег");
+                if (registrationNode != null)
                 {
-                    c.SetValue("27nn01200003", rrr.DateAttribute("ДатаРег"), n0901_0);
-                    c.SetValue("27nn01200004", rrr.StringAttribute("РегНом", null), n0901_0);
+                    c.SetValue("27nn01200003", registrationNode.DateAttribute("ДатаРег"), n0901_0);
+                    c.SetValue("27nn01200004", registrationNode.StringAttribute("РегНом", null), n0901_0);
                 }
 
             }
