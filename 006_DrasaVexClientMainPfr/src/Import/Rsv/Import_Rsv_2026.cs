@@ -801,43 +801,43 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 var xlvl1 = aNode.Element("СвФЛИсч6.2.431");
                 if (xlvl1 != null)
                 {
-                    var xiiivl2 = -1;
+                    var xlvl2Index = -1;
                     foreach (var xlvl2 in xlvl1.Elements("СвФЛВыпл6.2.431"))
                     {
-                        xiiivl2++; ttmp = xlvl2;
-                        c.SetValue("3200001xxx04", ttmp.StringAttribute("ИННФЛ", null), 0, xiiivl2);
-                        c.SetValue("3200001xxx05", ttmp.StringAttribute("СНИЛС", null), 0, xiiivl2);
-                        c.SetValue("3200001xxx08", ttmp.StringAttribute("Гражд", null), 0, xiiivl2);
-                        c.SetValue("3200001xxx12", ttmp.DateAttribute("ДатаРожд"), 0, xiiivl2);
-                        c.SetValue("3200001xxx13", ttmp.StringAttribute("Пол", null), 0, xiiivl2);
-                        c.SetValue("3200001xxx14", ttmp.StringAttribute("КодВидДок", null), 0, xiiivl2);
-                        c.SetValue("3200001xxx15", ttmp.StringAttribute("СерНомДок", null), 0, xiiivl2);
+                        xlvl2Index++; ttmp = xlvl2;
+                        c.SetValue("3200001xxx04", ttmp.StringAttribute("ИННФЛ", null), 0, xlvl2Index);
+                        c.SetValue("3200001xxx05", ttmp.StringAttribute("СНИЛС", null), 0, xlvl2Index);
+                        c.SetValue("3200001xxx08", ttmp.StringAttribute("Гражд", null), 0, xlvl2Index);
+                        c.SetValue("3200001xxx12", ttmp.DateAttribute("ДатаРожд"), 0, xlvl2Index);
+                        c.SetValue("3200001xxx13", ttmp.StringAttribute("Пол", null), 0, xlvl2Index);
+                        c.SetValue("3200001xxx14", ttmp.StringAttribute("КодВидДок", null), 0, xlvl2Index);
+                        c.SetValue("3200001xxx15", ttmp.StringAttribute("СерНомДок", null), 0, xlvl2Index);
 
 
                         ttmple = ttmp.Element("ФИО");
                         if (ttmple != null)
                         {
-                            c.SetValue("3200001xxx01", ttmple.StringAttribute("Фамилия", null), 0, xiiivl2);
-                            c.SetValue("3200001xxx02", ttmple.StringAttribute("Имя", null), 0, xiiivl2);
-                            c.SetValue("3200001xxx03", ttmple.StringAttribute("Отчество", null), 0, xiiivl2);
+                            c.SetValue("3200001xxx01", ttmple.StringAttribute("Фамилия", null), 0, xlvl2Index);
+                            c.SetValue("3200001xxx02", ttmple.StringAttribute("Имя", null), 0, xlvl2Index);
+                            c.SetValue("3200001xxx03", ttmple.StringAttribute("Отчество", null), 0, xlvl2Index);
                         }
 
                         ttmple = ttmp.Element("СумВыплат");
                         if (ttmple != null)
                         {
-                            c.SetValue("3200001xxx07", ttmple.NuMoneyAttribute("СумВсегоПер"), 0, xiiivl2);
-                            c.SetValue("3200001xxx09", ttmple.NuMoneyAttribute("Сум1Посл3М"), 0, xiiivl2);
-                            c.SetValue("3200001xxx10", ttmple.NuMoneyAttribute("Сум2Посл3М"), 0, xiiivl2);
-                            c.SetValue("3200001xxx11", ttmple.NuMoneyAttribute("Сум3Посл3М"), 0, xiiivl2);
+                            c.SetValue("3200001xxx07", ttmple.NuMoneyAttribute("СумВсегоПер"), 0, xlvl2Index);
+                            c.SetValue("3200001xxx09", ttmple.NuMoneyAttribute("Сум1Посл3М"), 0, xlvl2Index);
+                            c.SetValue("3200001xxx10", ttmple.NuMoneyAttribute("Сум2Посл3М"), 0, xlvl2Index);
+                            c.SetValue("3200001xxx11", ttmple.NuMoneyAttribute("Сум3Посл3М"), 0, xlvl2Index);
                         }
 
                         ttmple = ttmp.Element("БазаИсч");
                         if (ttmple != null)
                         {
-                            c.SetValue("3200001xxx16", ttmple.NuMoneyAttribute("СумВсегоПер"), 0, xiiivl2);
-                            c.SetValue("3200001xxx17", ttmple.NuMoneyAttribute("Сум1Посл3М"), 0, xiiivl2);
-                            c.SetValue("3200001xxx18", ttmple.NuMoneyAttribute("Сум2Посл3М"), 0, xiiivl2);
-                            c.SetValue("3200001xxx19", ttmple.NuMoneyAttribute("Сум3Посл3М"), 0, xiiivl2);
+                            c.SetValue("3200001xxx16", ttmple.NuMoneyAttribute("СумВсегоПер"), 0, xlvl2Index);
+                            c.SetValue("3200001xxx17", ttmple.NuMoneyAttribute("Сум1Посл3М"), 0, xlvl2Index);
+                            c.SetValue("3200001xxx18", ttmple.NuMoneyAttribute("Сум2Посл3М"), 0, xlvl2Index);
+                            c.SetValue("3200001xxx19", ttmple.NuMoneyAttribute("Сум3Посл3М"), 0, xlvl2Index);
                         }
 
                     }
