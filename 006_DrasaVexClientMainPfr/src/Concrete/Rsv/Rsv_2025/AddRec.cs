@@ -91,15 +91,15 @@ class AddRec : SDChildRecord<AddRec>, IFieldsHasheable
     // written to cells by this list.
     return new List<PropertyToCellRule>
     {
-      Rule_String(PCode, cSW.CODE), 
-      Rule_Decimal(PFees1, cSW.STRAHOVYH_VZNOSOV_OGR_OB_GOS_PENS_OBESP, CellRuleOptions.None), 
-      Rule_Decimal(PFees2, cSW.STRAHOVYH_VZNOSOV_OGR_VSEH_NAZN_KROME_OG_PO_VREM_NETRUDTS_UHOD_DETYM_I_DR_DOHOD, CellRuleOptions.None), 
-      Rule_Decimal(PFees3, cSW.STRAHOVYH_VZNOSOV_DOPLACH_K_OGRAN_VELICH_BAZY_DLYA_NACHISL_STR_VZNOSOV, CellRuleOptions.None), 
-      Rule_Decimal(PTax1, cSW.STRAHOVYH_VZNOSOV_OVS, CellRuleOptions.None), 
-      Rule_Decimal(PTax2, cSW.STRAHOVYH_VZNOSOV_OPS, CellRuleOptions.None), 
-      Rule_Decimal(PTax3, cSW.STRAHOVYH_VZNOSOV_DOPOLNIT, CellRuleOptions.None),
-      Rule_Decimal(PFeesPast, cSW.SUMMA_VYPLAT_VSEGO_ZA_PROSHLYE_PERIODY, CellRuleOptions.None),
-      Rule_Decimal(PTaxPast, cSW.SUMMA_ISCHISLENNYH_STRAHOVYH_VZNOSOV_VSEGO_ZA_PROSHLYE_PERIODY, CellRuleOptions.None),
+      Rule_String(PCode, AddRecCellKeys.CODE), 
+      Rule_Decimal(PFees1, AddRecCellKeys.STRAHOVYH_VZNOSOV_OGR_OB_GOS_PENS_OBESP, CellRuleOptions.None), 
+      Rule_Decimal(PFees2, AddRecCellKeys.STRAHOVYH_VZNOSOV_OGR_VSEH_NAZN_KROME_OG_PO_VREM_NETRUDTS_UHOD_DETYM_I_DR_DOHOD, CellRuleOptions.None), 
+      Rule_Decimal(PFees3, AddRecCellKeys.STRAHOVYH_VZNOSOV_DOPLACH_K_OGRAN_VELICH_BAZY_DLYA_NACHISL_STR_VZNOSOV, CellRuleOptions.None), 
+      Rule_Decimal(PTax1, AddRecCellKeys.STRAHOVYH_VZNOSOV_OVS, CellRuleOptions.None), 
+      Rule_Decimal(PTax2, AddRecCellKeys.STRAHOVYH_VZNOSOV_OPS, CellRuleOptions.None), 
+      Rule_Decimal(PTax3, AddRecCellKeys.STRAHOVYH_VZNOSOV_DOPOLNIT, CellRuleOptions.None),
+      Rule_Decimal(PFeesPast, AddRecCellKeys.SUMMA_VYPLAT_VSEGO_ZA_PROSHLYE_PERIODY, CellRuleOptions.None),
+      Rule_Decimal(PTaxPast, AddRecCellKeys.SUMMA_ISCHISLENNYH_STRAHOVYH_VZNOSOV_VSEGO_ZA_PROSHLYE_PERIODY, CellRuleOptions.None),
     };
   }
 

@@ -3,7 +3,7 @@ using DrasaVex.Domain.Enums;
 namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 {
   /// <summary>Keys of the additional-tariff (section 2) record's cells.</summary>
-  internal static class cSW
+  internal static class AddRecCellKeys
   {
     public const PfrKey CODE = PfrKey.RsvAddCode;
     public const PfrKey STRAHOVYH_VZNOSOV_OGR_OB_GOS_PENS_OBESP = PfrKey.RsvAddFees1;
