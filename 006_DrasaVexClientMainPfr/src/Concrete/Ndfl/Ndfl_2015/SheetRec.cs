@@ -357,16 +357,16 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015 {
             return this.YDeducts.Any(x => (x.Category == lCategory) && (NdflDicts.IsYearDeductRequireNotification(x.DeductID)));
         }
         public decimal TotalYDeduct_Standard {
-            get { return this.TotalYDeductSumByCategory(1); }
+            get { return this.TotalYDeductSumByCategory((int)EnNdflYDeductCategory.Standard); }
         }
         public decimal TotalYDeduct_Social {
-            get { return this.TotalYDeductSumByCategory(2); }
+            get { return this.TotalYDeductSumByCategory((int)EnNdflYDeductCategory.Social); }
         }
         public decimal TotalYDeduct_Property {
-            get { return this.TotalYDeductSumByCategory(3); }
+            get { return this.TotalYDeductSumByCategory((int)EnNdflYDeductCategory.Property); }
         }
         public decimal TotalYDeduct_Invest {
-            get { return this.TotalYDeductSumByCategory(4); }
+            get { return this.TotalYDeductSumByCategory((int)EnNdflYDeductCategory.Invest); }
         }
         public decimal TotalYDeduct_All {
             get { return this.YDeducts.Sum(x => x.Sum); }

@@ -419,27 +419,27 @@ internal class SheetRec : SDChildRecord<SheetRec>, IFieldsHasheable
   }
 
   /// <summary>
-  /// Categories are passed as plain numbers 1 to 4 for the standard, social, property and
-  /// investment totals.
+  /// Categories are passed as the numbers of EnNdflYDeductCategory (1 to 4) for the standard,
+  /// social, property and investment totals.
   /// </summary>
   public decimal TotalYDeduct_Standard
   {
-    get { return TotalYDeductSumByCategory( (int) 1 ); }
+    get { return TotalYDeductSumByCategory( (int) EnNdflYDeductCategory.Standard ); }
   }
 
   public decimal TotalYDeduct_Social
   {
-    get { return TotalYDeductSumByCategory( (int) 2 ); }
+    get { return TotalYDeductSumByCategory( (int) EnNdflYDeductCategory.Social ); }
   }
 
   public decimal TotalYDeduct_Property
   {
-    get { return TotalYDeductSumByCategory( (int) 3 ); }
+    get { return TotalYDeductSumByCategory( (int) EnNdflYDeductCategory.Property ); }
   }
 
   public decimal TotalYDeduct_Invest
   {
-    get { return TotalYDeductSumByCategory( (int) 4 ); }
+    get { return TotalYDeductSumByCategory( (int) EnNdflYDeductCategory.Invest ); }
   }
 
   public decimal TotalYDeduct_All

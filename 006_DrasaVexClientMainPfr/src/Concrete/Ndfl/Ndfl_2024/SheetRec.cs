@@ -578,7 +578,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             get
             {
-                return TotalYDeductSumByCategory(1);
+                return TotalYDeductSumByCategory((int)EnNdflYDeductCategory.Standard);
             }
         }
 
@@ -586,7 +586,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             get
             {
-                return TotalYDeductSumByCategory(2);
+                return TotalYDeductSumByCategory((int)EnNdflYDeductCategory.Social);
             }
         }
 
@@ -594,7 +594,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             get
             {
-                return TotalYDeductSumByCategory(3);
+                return TotalYDeductSumByCategory((int)EnNdflYDeductCategory.Property);
             }
         }
 
@@ -602,7 +602,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             get
             {
-                return TotalYDeductSumByCategory(4);
+                return TotalYDeductSumByCategory((int)EnNdflYDeductCategory.Invest);
             }
         }
 
