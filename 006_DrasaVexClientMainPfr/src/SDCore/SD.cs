@@ -229,8 +229,7 @@ namespace DrasaVex.Client.Main.Pfr.SDCore
 		public bool SaveExistingSubDocIfChanged(ISDRootRecord aRecord, bool aSaveIfNoOldInfo = false)
 		{
 			aRecord.AssertSubDocIDPresent();
-			var res = SaveExistingSubDocIfChanged(aRecord.SubDocID, aRecord, aSaveIfNoOldInfo);
-			return res;
+			return SaveExistingSubDocIfChanged(aRecord.SubDocID, aRecord, aSaveIfNoOldInfo);
 		}
 		
 		/// <summary>
