@@ -815,8 +815,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
          {
             return null;
          }
-         var res = DsvOrdersCache.GetOrdersFromDocContext(this.Volume.DocContext);
-         return res;
+         return DsvOrdersCache.GetOrdersFromDocContext(this.Volume.DocContext);
       }
 
       /// <summary>
