@@ -86,8 +86,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023 {
 		/// </summary>
 		private DsvOrderRec GetOrder() {
 			if ( fDsvCache != null && OrderID != null ) {
-				var el = fDsvCache.GetByID( OrderID );
-				return el;
+				return fDsvCache.GetByID( OrderID );
 			}
 			return null;
 		}
