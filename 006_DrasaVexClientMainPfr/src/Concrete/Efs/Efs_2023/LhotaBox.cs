@@ -278,8 +278,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         {
             // Only the year matters for choosing lists, so the date is pinned to 1 January. For
             // example, any day in 2023 gives 2023-01-01.
-            DateTime lRes = new DateTime(DateTime.Today.Year, 1, 1);
-            return lRes;
+            return new DateTime(DateTime.Today.Year, 1, 1);
         }
 
         public DateTime? ActualDate
