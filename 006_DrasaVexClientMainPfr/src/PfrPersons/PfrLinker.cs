@@ -1022,8 +1022,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
                 }
             }
 
-            var tmpResult = new DictPerson {ExistingPerson = tmpExistingPerson, LinkMatches = EnLinkMatch.None};
-            return tmpResult;
+            return new DictPerson {ExistingPerson = tmpExistingPerson, LinkMatches = EnLinkMatch.None};
         }
 
 
