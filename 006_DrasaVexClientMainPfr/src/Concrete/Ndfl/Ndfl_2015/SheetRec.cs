@@ -343,8 +343,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015 {
         /// Categories are compared as plain integers. An empty list gives zero.
         /// </summary>
         public decimal TotalYDeductSumByCategory(int aCategory) {
-            decimal lSum = this.YDeducts.Where(x => x.Category == aCategory).Sum(x => x.Sum);
-            return lSum;
+            return this.YDeducts.Where(x => x.Category == aCategory).Sum(x => x.Sum);
         }
         public bool HasYDeductsWithCategory(int aCategory) {
             return this.YDeducts.Any(x => x.Category == aCategory);

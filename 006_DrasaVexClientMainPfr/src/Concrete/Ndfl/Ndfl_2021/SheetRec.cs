@@ -416,8 +416,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 
 		public decimal TotalYDeductSumByCategory(int aCategory)
 		{
-			decimal sum = YDeducts.Where(x => x.Category == aCategory).Sum(x => x.Sum);
-			return sum;
+			return YDeducts.Where(x => x.Category == aCategory).Sum(x => x.Sum);
 		}
 
 		public bool HasYDeductsWithCategory(int aCategory)

@@ -395,8 +395,7 @@ internal class SheetRec : SDChildRecord<SheetRec>, IFieldsHasheable
 
   public decimal TotalYDeductSumByCategory( int aCategory )
   {
-    decimal vRes = this.YDeducts.Where( x => x.Category == aCategory ).Sum( x => x.Sum );
-    return vRes;
+    return this.YDeducts.Where( x => x.Category == aCategory ).Sum( x => x.Sum );
   }
 
   public bool HasYDeductsWithCategory( int aCategory )

@@ -549,8 +549,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         /// </summary>
         public decimal TotalYDeductSumByCategory(int aCategory)
         {
-            decimal lResult = (from x in YDeducts where x.Category == aCategory select x.Sum).Sum();
-            return lResult;
+            return (from x in YDeducts where x.Category == aCategory select x.Sum).Sum();
         }
 
         public bool HasYDeductsWithCategory(int aCategory)
