@@ -1013,7 +1013,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 			// base of 6,200,000 reports an excess of 1,200,000.
 			if (fActualYear <= 2024)
 			{
-				decimal H0 = 5000000;
+				decimal H0 = cMaxIncomeSum13;
 				if (lIncomeSum1 > H0)
 				{
 					string lMessage = $"Если совокупность налоговых баз (за исключением дивидендов) больше, чем {H0.FineMoneyString(-1000)} руб., то сумма превышения ({(lIncomeSum1 - H0).FineMoneyString(-1000)}) должна быть перенесена в ставку 15%. Совокупность налоговых баз (за исключением дивидендов) равна {lIncomeSum1.FineMoneyString(-1000)} руб.";
