@@ -1,4 +1,4 @@
-#pragma warning disable SyntasticMissingXmlDoc
+#pragma warning disable 1591
 
 using System;
 using System.Collections.Generic;
@@ -534,4 +534,4 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
     #endregion
   }
 }
-#pragma warning restore SyntasticMissingXmlDoc
+#pragma warning restore 1591
