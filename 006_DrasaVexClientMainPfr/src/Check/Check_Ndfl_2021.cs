@@ -1069,11 +1069,11 @@ namespace DrasaVex.Client.Main.Pfr.Check
           continue;
         }
 
-        var kkey = new Tuple<decimal, string>(rate, kbk);
+        var rateKbkKey = new Tuple<decimal, string>(rate, kbk);
 
         // On a duplicate rate+KBK the first row read wins, and later rows are neither compared nor
         // reported as unmatched.
-        if (result.ContainsKey(kkey))
+        if (result.ContainsKey(rateKbkKey))
         {
           AddStdError(cSection2Caption, ErrorLevel.Warning,
                       "Лист " + (ws + 1) + ": Ставка " + rate + "% КБК '" + kbk + "' встречаются более одного раза. Проверяется только первая встреченная запись.", (ws + 1).ToString());
@@ -1097,7 +1097,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
         rec.OvertakenTax =          fKpr.GetMoney("020001700003", ws, 0);
         rec.SumRetAgent =           taxRetAgentRecordWord;
 
-        result.Add(kkey, rec);
+        result.Add(rateKbkKey, rec);
       }
 
       return result;
@@ -1159,10 +1159,10 @@ namespace DrasaVex.Client.Main.Pfr.Check
       {
         // Matching with Section 2 is by rate plus KBK, while aggregation was by rate plus tax
         // code, so two aggregated entries sharing a rate and KBK both match the same user row.
-        var kkey = new Tuple<decimal, string>(aCalcRecord.Rate, aCalcRecord.Kbk);
+        var rateKbkKey = new Tuple<decimal, string>(aCalcRecord.Rate, aCalcRecord.Kbk);
         var prefix = "Ставка " + aCalcRecord.Rate + "% КБК '" + aCalcRecord.Kbk + "'";
 
-        var userRec = fUserSection2.GetValueDef(kkey);
+        var userRec = fUserSection2.GetValueDef(rateKbkKey);
 
         if (userRec == null)
         {
