@@ -1059,7 +1059,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
       {
         var rate = fKpr.GetDecimal("020000100003", ws, 0); // Формат 0-0.00
         var kbk = fKpr.GetString("020000200003", ws, 0);
-        var taxRetAgentRecordWord = fKpr.GetMoney("020001800003", ws, 0);
+        var sumRetAgent = fKpr.GetMoney("020001800003", ws, 0);
 
         // Rows with a zero rate are dropped, so they are never compared and never reported as
         // unmatched.
@@ -1095,7 +1095,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
         rec.TakenTax =              fKpr.GetMoney("020001500003", ws, 0);
         rec.NonTakenTax =           fKpr.GetMoney("020001600003", ws, 0);
         rec.OvertakenTax =          fKpr.GetMoney("020001700003", ws, 0);
-        rec.SumRetAgent =           taxRetAgentRecordWord;
+        rec.SumRetAgent =           sumRetAgent;
 
         result.Add(rateKbkKey, rec);
       }
