@@ -96,7 +96,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
                     criticalError = this.fImResult.CommonErrors.GetFirstCriticalError();
                     if (criticalError != null)
                     {
-                        ShowCommmonErrorText(criticalError.Message);
+                        ShowCommonErrorText(criticalError.Message);
                     }
                 }
                 if (criticalError == null)
@@ -107,10 +107,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
                     switch (maxLevel)
                     {
                         case ErrorLevel.Error:
-                            ShowCommmonErrorText("Имеются ошибки загрузки общего плана. Подробнее см. полный текст протокола (кнопка внизу этого окна).");
+                            ShowCommonErrorText("Имеются ошибки загрузки общего плана. Подробнее см. полный текст протокола (кнопка внизу этого окна).");
                             break;
                         case ErrorLevel.Warning:
-                            ShowCommmonErrorText("Имеются предупреждающие сообщения общего плана. Подробнее см. полный текст протокола (кнопка внизу этого окна).");
+                            ShowCommonErrorText("Имеются предупреждающие сообщения общего плана. Подробнее см. полный текст протокола (кнопка внизу этого окна).");
                             break;
                     }
                 }
@@ -154,7 +154,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
             return true;
         }
 
-        private void ShowCommmonErrorText(string aText)
+        private void ShowCommonErrorText(string aText)
         {
             this.theCommonErrorFrame.Location = this.theList.Location;
             this.theCommonErrorFrame.Width = this.theList.Width;
