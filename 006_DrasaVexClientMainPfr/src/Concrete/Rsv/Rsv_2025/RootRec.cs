@@ -355,8 +355,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 				if (Doc != null)
 				{
 					docCorrCache.DocCorrections = WcfDocQueries.CollectYearCorrections_Solo(
-						(Guid)Doc.Stream.ID,
-						(Guid)Doc.Period.ID,
+						Doc.Stream.ID,
+						Doc.Period.ID,
 						B2DocForms.Rsv.Type_Guid,
 						false,
 						false);
@@ -368,8 +368,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 		public static YearDocCorrections PrepareMassive_RecalcOnLoad(DocSlot aDoc)
 		{
 			 YearDocCorrections docCorr = WcfDocQueries.CollectYearCorrections_Solo(
-						(Guid)aDoc.Stream.ID,
-						(Guid)aDoc.Period.ID,
+						aDoc.Stream.ID,
+						aDoc.Period.ID,
 						B2DocForms.Rsv.Type_Guid,
 						false,
 						false);
@@ -409,8 +409,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 				return;
 
 			PfrRsvPersonPastSums data = WcfPfrFormQueries.Rsv2025_CalcPersonPastSums_Solo(
-				(Guid)Doc.Stream.ID,
-				(Guid)Doc.Period.ID,
+				Doc.Stream.ID,
+				Doc.Period.ID,
 				PfrPersonID,
 				"*",
 				"*",
