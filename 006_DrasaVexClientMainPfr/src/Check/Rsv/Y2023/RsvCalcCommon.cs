@@ -108,8 +108,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
             // When the name is unknown or null, the result is a new empty list rather than null,
             // so callers can iterate it without a check. A known name returns the stored list
             // itself, so changing that list also changes what every later call returns.
-            var xRes   = fDict_MainRateToRateCode2023.GetValueDef(aMainCode) ?? new List<string>();
-            return xRes;
+            return fDict_MainRateToRateCode2023.GetValueDef(aMainCode) ?? new List<string>();
         }
 
         private static Dictionary<string, List<string>> fDict_MainRateToRateCode2023;
