@@ -671,8 +671,7 @@ internal class Reestr_2025
       // bits so it fits below the next slot. Example: for a two-letter code whose characters mask
       // to 3 and 5, the result is 5 + 3*2048 = 6149, plus 10,000,000 or 20,000,000 when the code
       // starts with "ВЖ" or "ВП".
-      var vResult = vPartWeight2 + vPartWeight1 * 0x0800 + vBaseWeight1;
-      return vResult;
+      return vPartWeight2 + vPartWeight1 * 0x0800 + vBaseWeight1;
     }
   }
 
