@@ -810,10 +810,9 @@ internal class Reestr_2026
                _summaryItem.SubDocsCount = aReestr.SubDocsCount_Cancel;
          }
 
-         var res = dict.Values
+         return dict.Values
                        .OrderBy(x => GetTariffCodeWeight(x.IsCancelling, x.TariffCode))
                        .ToList();
-         return res;
       }
 
       /// <summary>
