@@ -786,13 +786,12 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				}
 				// Sort order puts "all" rows first (sort key -100) ahead of real values, then
 				// orders by corr type, residency, rate and kbk.
-				var theRetVal = xReprItems.Values
+				return xReprItems.Values
 					.OrderBy(x => x.IsAllCorrType ? -100 : (int)x.CorrType.Denull(default(PfrCorrType)))
 					.ThenBy(x => x.IsAllResidentship ? -100 : (int)x.Residentship.Denull(PfrResidentStatus.None))
 					.ThenBy(x => x.IsAllRates ? -100 : x.Rate.Denull())
 					.ThenBy(x => x.IsAllRates ? "" : x.Kbk.Denull())
 					.ToList();
-				return theRetVal;
 			}
 		}
 	}
