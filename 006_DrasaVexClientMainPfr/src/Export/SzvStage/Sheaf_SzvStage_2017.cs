@@ -525,12 +525,12 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
             }
 
             // Иной стаж
-            var i1 = aLhota.GetStageTimingEnablement();
+            var stageTiming = aLhota.GetStageTimingEnablement();
             if (aLhota.StageCond.NotNullOrEmpty() ||
-                ((i1.IsMonths && aLhota.StageMonths.HasValue) ||
-                 (i1.IsDays && aLhota.StageDays.HasValue) ||
-                 (i1.IsHours && aLhota.StageHours.HasValue) ||
-                 (i1.IsMins && aLhota.StageMins.HasValue)))
+                ((stageTiming.IsMonths && aLhota.StageMonths.HasValue) ||
+                 (stageTiming.IsDays && aLhota.StageDays.HasValue) ||
+                 (stageTiming.IsHours && aLhota.StageHours.HasValue) ||
+                 (stageTiming.IsMins && aLhota.StageMins.HasValue)))
             {
                 fXml.OpenNode(fIndNs, "ИС");
                 fXml.SimpleNodeN(fIndNs, "Основание", aLhota.StageCond);
@@ -544,20 +544,20 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
                     fXml.SimpleNode("ВС2", "Минуты", aLhota.StageMins.Denull());
                     fXml.CloseNode();
                 }
-                else if (i1.IsHours && aLhota.StageHours.HasValue ||
-                         i1.IsMins && aLhota.StageMins.HasValue)
+                else if (stageTiming.IsHours && aLhota.StageHours.HasValue ||
+                         stageTiming.IsMins && aLhota.StageMins.HasValue)
                 {
                     fXml.OpenNode("ВС2", "ВыработкаВчасах");
-                    if (i1.IsHours) { fXml.SimpleNodeN("ВС2", "Часы", aLhota.StageHours); }
-                    if (i1.IsMins) { fXml.SimpleNodeN("ВС2", "Минуты", aLhota.StageMins); }
+                    if (stageTiming.IsHours) { fXml.SimpleNodeN("ВС2", "Часы", aLhota.StageHours); }
+                    if (stageTiming.IsMins) { fXml.SimpleNodeN("ВС2", "Минуты", aLhota.StageMins); }
                     fXml.CloseNode();
                 }
-                if (i1.IsMonths && aLhota.StageMonths.HasValue ||
-                    i1.IsDays && aLhota.StageDays.HasValue)
+                if (stageTiming.IsMonths && aLhota.StageMonths.HasValue ||
+                    stageTiming.IsDays && aLhota.StageDays.HasValue)
                 {
                     fXml.OpenNode("ВС2", "ВыработкаКалендарная");
-                    if (i1.IsMonths) { fXml.SimpleNodeN("ВС2", "ВсеМесяцы", aLhota.StageMonths); }
-                    if (i1.IsDays) { fXml.SimpleNodeN("ВС2", "ВсеДни", aLhota.StageDays); }
+                    if (stageTiming.IsMonths) { fXml.SimpleNodeN("ВС2", "ВсеМесяцы", aLhota.StageMonths); }
+                    if (stageTiming.IsDays) { fXml.SimpleNodeN("ВС2", "ВсеДни", aLhota.StageDays); }
                     fXml.CloseNode();
                 }
 
