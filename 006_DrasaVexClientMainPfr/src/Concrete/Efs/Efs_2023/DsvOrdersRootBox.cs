@@ -142,9 +142,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 			
 			// The new order also goes into the document's orders cache, keeping the cache in step
 			// with the grid.
-			var dacheOrders = GetOrdersCache();
-			if ((dacheOrders != null) && (dOrder != null))
-				dacheOrders.AddOrReplace(dOrder);
+			var dOrdersCache = GetOrdersCache();
+			if ((dOrdersCache != null) && (dOrder != null))
+				dOrdersCache.AddOrReplace(dOrder);
 		}
 		
 		private void theDeleteOrder_Click(object sender, EventArgs e)
@@ -182,9 +182,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 			// afterwards so the detail box does not keep the deleted order.
 			theOrdersView.DeleteRow(iRow);
 			
-			var dacheOrders = GetOrdersCache();
-			if ((dacheOrders != null) && (dOrder != null))
-				dacheOrders.Delete(dOrder.OrderID);
+			var dOrdersCache = GetOrdersCache();
+			if ((dOrdersCache != null) && (dOrder != null))
+				dOrdersCache.Delete(dOrder.OrderID);
 			
 			OnOrdersSelectionChanged();
 		}
