@@ -548,10 +548,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
         return;
 
       // The correction list may be null when none was cached or when there is no document.
-      var calcRelust = WcfPfrFormQueries.Rsv2017_CalcPersonPastSums_Solo(Doc.Stream.ID, Doc.Period.ID,
+      var calcResult = WcfPfrFormQueries.Rsv2017_CalcPersonPastSums_Solo(Doc.Stream.ID, Doc.Period.ID,
         PfrPersonID, "*", "*", aCachedDocCorrs);
 
-      foreach (var dItem in calcRelust.MainItems)
+      foreach (var dItem in calcResult.MainItems)
         {
         // FirstOrDefault means only the first record with a given code is updated if codes repeat.
         var eNewRec = MainRecs.FirstOrDefault(x => x.Code == dItem.Code);
@@ -564,7 +564,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
           }
         }
 
-      foreach (var dItem in calcRelust.AddItems)
+      foreach (var dItem in calcResult.AddItems)
         {
         var eNewRec = AddRecs.FirstOrDefault(x => x.Code == dItem.Code);
         if (eNewRec != null)
