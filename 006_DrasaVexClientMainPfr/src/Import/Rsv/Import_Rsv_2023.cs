@@ -298,10 +298,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             // returns without an error.
             if (xDoc == null) return;
 
-            var xClalc = xDoc.Element("РасчетСВ");
-            if (xClalc == null) return;
+            var xCalc = xDoc.Element("РасчетСВ");
+            if (xCalc == null) return;
 
-            foreach (XElement xSubj in ProgressManager.IterateWithProgress(xClalc.Elements("ПерсСвСтрахЛиц"), aProgress))
+            foreach (XElement xSubj in ProgressManager.IterateWithProgress(xCalc.Elements("ПерсСвСтрахЛиц"), aProgress))
             {
                 xmlFileBookmark = GetXmlNodeBookmark(xSubj);
 
