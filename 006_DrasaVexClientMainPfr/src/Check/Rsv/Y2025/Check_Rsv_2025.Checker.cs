@@ -287,10 +287,10 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
         /// <summary>
         /// Checks one employee's 3.2.1 and 3.2.2: signs, that tax equals base times rate, the
         /// annual base and contribution limits, and the combinations of categories with НР. The
-        /// tarifff array has index 0 unused so months 1..3 map directly.
+        /// calcCharges array has index 0 unused so months 1..3 map directly.
         /// </summary>
         void CheckFees3(RootRec aRec) {
-            var tarifff = new decimal[4];
+            var calcCharges = new decimal[4];
 
             var cancelling = fIsCorrection && aRec.IsCancelling;
             if (cancelling)
@@ -351,7 +351,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                             rec.Base1, rec.Base2, rec.Base3, rec.BasePast,
                             lowRate,
                             finalOpsRate,
-                            out tarifff[1], out tarifff[2], out tarifff[3]
+                            out calcCharges[1], out calcCharges[2], out calcCharges[3]
                         );
                         tax_present = true;
                     }
@@ -378,10 +378,10 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
                     if (tax_present) {
                         // Tolerance of half a kopeck: any difference of 0.01 or more is reported.
-                        if (Math.Abs(tarifff[i] - rec.GetTax(i)) > 0.005m)
+                        if (Math.Abs(calcCharges[i] - rec.GetTax(i)) > 0.005m)
                             AddError(ErrorLevel.ERR_OBV_FOLD,
                                 "Не выполняется соотношение: сумма исчисленных страховых взносов за месяц (стр.170) = база в пределах..., всего (стр.150) * тариф (умножение нарастающим итогом). "
-                                + "Должно быть: " + Stuff.FineMoneyString(rec.GetBase(i), -1000) + " * " + RateToString(lowRate, finalOpsRate) + " = " + Stuff.FineMoneyString(tarifff[i], -1000)
+                                + "Должно быть: " + Stuff.FineMoneyString(rec.GetBase(i), -1000) + " * " + RateToString(lowRate, finalOpsRate) + " = " + Stuff.FineMoneyString(calcCharges[i], -1000)
                                 + ". Значение в документе: " + rec.GetTax(i) + ".",
                                 Place321(rec, i));
                     }
@@ -511,7 +511,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                         Utils.PfrUtils.CalculateMonthCharges(
                             rec.Fees1, rec.Fees2, rec.Fees3, rec.FeesPast,
                             rate,
-                            out tarifff[1], out tarifff[2], out tarifff[3]
+                            out calcCharges[1], out calcCharges[2], out calcCharges[3]
                         );
                         tax_present = true;
                     }
@@ -519,10 +519,10 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
                 for (int i = 1; i <= 3; i++) {
                     if (tax_present) {
-                        if (Math.Abs(tarifff[i] - rec.GetTax(i)) > 0.005m)
+                        if (Math.Abs(calcCharges[i] - rec.GetTax(i)) > 0.005m)
                             AddError(ErrorLevel.ERR_OBV_FOLD,
                                 "Не выполняется соотношение: сумма исчисленных страховых взносов за месяц (стр.200) = сумма выплат... (стр.210) * тариф (умножение нарастающим итогом). "
-                                + "Должно быть: " + Stuff.FineMoneyString(rec.GetFees(i), -1000) + " * " + (rate * 100m).ToString() + "% = " + Stuff.FineMoneyString(tarifff[i], -1000)
+                                + "Должно быть: " + Stuff.FineMoneyString(rec.GetFees(i), -1000) + " * " + (rate * 100m).ToString() + "% = " + Stuff.FineMoneyString(calcCharges[i], -1000)
                                 + ". Значение в документе: " + Stuff.FineMoneyString(rec.GetTax(i), -1000) + ".",
                                 Place322(rec, i));
                     }
