@@ -215,12 +215,12 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2015_Relaxed = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 9,  35, -1 } },
-            { (PfrResidentStatus)1,  new decimal[] { 13, 30, 15, -1 } },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 30, 15, -1 } },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 30, 15, -1 } },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 30, 15, -1 } },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 9,  35, -1 } },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 30, 15, -1 } },
         };
 
         /// <summary>
@@ -228,12 +228,12 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2015_Strict = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 9,  35     } },
-            { (PfrResidentStatus)1,  new decimal[] { 13, 30, 15, -1 } },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 30, 15, -1 } },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 30, 15, -1 } },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 30, 15, -1 } },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 9,  35     } },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 30, 15, -1 } },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 30, 15, -1 } },
         };
 
         /// <summary>
@@ -241,12 +241,12 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2021_Relaxed = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 15, 9,  35, -1 } },
-            { (PfrResidentStatus)1,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 15, 9,  35, -1 } },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 15, 30, -1 } },
         };
 
         /// <summary>
@@ -254,12 +254,12 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2021_Strict = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 15, 9,  35     } },
-            { (PfrResidentStatus)1,  new decimal[] { 13, 15, 30, -1     } },
-			{ (PfrResidentStatus)2,  new decimal[] { 13, 15, 30, -1     } },
-			{ (PfrResidentStatus)3,  new decimal[] { 13, 15, 30, -1     } },
-			{ (PfrResidentStatus)4,  new decimal[] { 13, 15, 30, -1     } },
-			{ (PfrResidentStatus)5,  new decimal[] { 13, 15, 30, -1     } },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 15, 9,  35     } },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 15, 30, -1     } },
+			{ PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 15, 30, -1     } },
+			{ PfrResidentStatus.NRAssistant,  new decimal[] { 13, 15, 30, -1     } },
+			{ PfrResidentStatus.NRRefugee,  new decimal[] { 13, 15, 30, -1     } },
+			{ PfrResidentStatus.Patent,  new decimal[] { 13, 15, 30, -1     } },
         };
 
         /// <summary>
@@ -267,13 +267,13 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2022_Relaxed = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 15, 9,  35, -1 } },
-            { (PfrResidentStatus)1,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)6,  new decimal[] { 13, 15, 9,  35, -1 } },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 15, 9,  35, -1 } },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.ResSpecialist,  new decimal[] { 13, 15, 9,  35, -1 } },
         };
 
         /// <summary>
@@ -281,13 +281,13 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2022_Strict = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 15, 9, 35 } },
-            { (PfrResidentStatus)1,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)6,  new decimal[] { 13, 15, 9,  35 }  },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 15, 9, 35 } },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.ResSpecialist,  new decimal[] { 13, 15, 9,  35 }  },
         };
 
         /// <summary>
@@ -295,21 +295,21 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2024_Relaxed = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 15, 9,  35, -1} },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 15, 9,  35, -1} },
 
-            { (PfrResidentStatus)1,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 15, 30, -1 } },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 15, 30, -1 } },
 
-            { (PfrResidentStatus)6,  new decimal[] { 13, 15, 9,  35, -1 } },
+            { PfrResidentStatus.ResSpecialist,  new decimal[] { 13, 15, 9,  35, -1 } },
 
-            { (PfrResidentStatus)7,  new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.Remote,  new decimal[] { 13, 15, 30, -1 } },
 
-            { (PfrResidentStatus)8,  new decimal[] { 13, 15, 9,  35, -1 } },
+            { PfrResidentStatus.NREaes,  new decimal[] { 13, 15, 9,  35, -1 } },
 			
-            { (PfrResidentStatus)20, new decimal[] { 13, 15, 30, -1 } },
+            { PfrResidentStatus.ForAgent, new decimal[] { 13, 15, 30, -1 } },
         };
 
         /// <summary>
@@ -317,21 +317,21 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2024_Strict = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 15, 9,  35 }     },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 15, 9,  35 }     },
                   
-            { (PfrResidentStatus)1,  new decimal[] { 13, 15, 30, -1  }    },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 15, 30, -1  }    },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 15, 30, -1  }    },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 15, 30, -1  }    },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 15, 30, -1  }    },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 15, 30, -1  }    },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 15, 30, -1  }    },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 15, 30, -1  }    },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 15, 30, -1  }    },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 15, 30, -1  }    },
             
-            { (PfrResidentStatus)6,  new decimal[] { 13, 15, 9,  35 }      },
+            { PfrResidentStatus.ResSpecialist,  new decimal[] { 13, 15, 9,  35 }      },
 
-            { (PfrResidentStatus)7,  new decimal[] { 13, 15, 30, -1  }    },
+            { PfrResidentStatus.Remote,  new decimal[] { 13, 15, 30, -1  }    },
 
-            { (PfrResidentStatus)8,  new decimal[] { 13, 15, 9,  35 }    },
+            { PfrResidentStatus.NREaes,  new decimal[] { 13, 15, 9,  35 }    },
 
-            { (PfrResidentStatus)20, new decimal[] { 13, 15, 30, -1  }    },
+            { PfrResidentStatus.ForAgent, new decimal[] { 13, 15, 30, -1  }    },
         };
 
         /// <summary>
@@ -339,21 +339,21 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2025_Relaxed = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 15, 18, 20, 22, 9,  35, -1 } },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 15, 18, 20, 22, 9,  35, -1 } },
 
-            { (PfrResidentStatus)1,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 15, 30, 18, 20, 22, -1 } },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 15, 30, 18, 20, 22, -1 } },
 
-            { (PfrResidentStatus)6,  new decimal[] { 13, 15, 18, 20, 22, 9,  35, -1 } },
+            { PfrResidentStatus.ResSpecialist,  new decimal[] { 13, 15, 18, 20, 22, 9,  35, -1 } },
 
-            { (PfrResidentStatus)7,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
+            { PfrResidentStatus.Remote,  new decimal[] { 13, 15, 18, 20, 22, 30, -1 } },
 
-            { (PfrResidentStatus)8,  new decimal[] { 13, 15, 18, 20, 22, 9,  35, -1 } },
+            { PfrResidentStatus.NREaes,  new decimal[] { 13, 15, 18, 20, 22, 9,  35, -1 } },
 
-            { (PfrResidentStatus)20, new decimal[] { 13, 15, 18, 20, 22, 30, -1 } }
+            { PfrResidentStatus.ForAgent, new decimal[] { 13, 15, 18, 20, 22, 30, -1 } }
         };
 
 
@@ -362,21 +362,21 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal[]> fRatesByResidentStatus_2025_Strict = new Dictionary<PfrResidentStatus, decimal[]>
         {
-            { (PfrResidentStatus)0,  new decimal[] { 13, 15, 18, 20, 22, 9,  35 }     },
+            { PfrResidentStatus.Resident,  new decimal[] { 13, 15, 18, 20, 22, 9,  35 }     },
 
-            { (PfrResidentStatus)1,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
-            { (PfrResidentStatus)2,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
-            { (PfrResidentStatus)3,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
-            { (PfrResidentStatus)4,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
-            { (PfrResidentStatus)5,  new decimal[] { 13, 15, 30, 18, 20, 22, -1  }    },
+            { PfrResidentStatus.NonResident,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
+            { PfrResidentStatus.NRSpecialist,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
+            { PfrResidentStatus.NRAssistant,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
+            { PfrResidentStatus.NRRefugee,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
+            { PfrResidentStatus.Patent,  new decimal[] { 13, 15, 30, 18, 20, 22, -1  }    },
 
-            { (PfrResidentStatus)6,  new decimal[] { 13, 15, 18, 20, 22, 9,  35  }    },
+            { PfrResidentStatus.ResSpecialist,  new decimal[] { 13, 15, 18, 20, 22, 9,  35  }    },
 
-            { (PfrResidentStatus)7,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
+            { PfrResidentStatus.Remote,  new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
 
-            { (PfrResidentStatus)8,  new decimal[] { 13, 15, 18, 20, 22, 9,  35 }    },
+            { PfrResidentStatus.NREaes,  new decimal[] { 13, 15, 18, 20, 22, 9,  35 }    },
 
-            { (PfrResidentStatus)20, new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
+            { PfrResidentStatus.ForAgent, new decimal[] { 13, 15, 18, 20, 22, 30, -1  }    },
         };
 
 
@@ -397,16 +397,16 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         /// </summary>
         public static readonly Dictionary<PfrResidentStatus, decimal> fDefaultRateByResidentStatus = new Dictionary<PfrResidentStatus, decimal>
         {
-            { (PfrResidentStatus)0,  13 },
-            { (PfrResidentStatus)1,  30 },
-            { (PfrResidentStatus)2,  13 },
-            { (PfrResidentStatus)3,  13 },
-            { (PfrResidentStatus)4,  13 },
-            { (PfrResidentStatus)5,  13 },
-            { (PfrResidentStatus)6,  13 },
-            { (PfrResidentStatus)7,  13 },
-            { (PfrResidentStatus)8,  13 },
-            { (PfrResidentStatus)20,  30 },
+            { PfrResidentStatus.Resident,  13 },
+            { PfrResidentStatus.NonResident,  30 },
+            { PfrResidentStatus.NRSpecialist,  13 },
+            { PfrResidentStatus.NRAssistant,  13 },
+            { PfrResidentStatus.NRRefugee,  13 },
+            { PfrResidentStatus.Patent,  13 },
+            { PfrResidentStatus.ResSpecialist,  13 },
+            { PfrResidentStatus.Remote,  13 },
+            { PfrResidentStatus.NREaes,  13 },
+            { PfrResidentStatus.ForAgent,  30 },
         };
 
         /// <summary>
