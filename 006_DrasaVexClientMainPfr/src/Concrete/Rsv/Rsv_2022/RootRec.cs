@@ -319,18 +319,18 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
 			// already saved under the old one.
 			return new List<PropertyToCellRule>()
 			{
-				SDRecordBase<RootRec>.Rule_String(PSnils, (PfrKey)200),
-				SDRecordBase<RootRec>.Rule_String(PInn, (PfrKey)201),
-				SDRecordBase<RootRec>.Rule_Date(PBirthDate, (PfrKey)202),
-				SDRecordBase<RootRec>.Rule_Int(PCitizenshipID, (PfrKey)203, CellRuleOptions.Nullable),
-				SDRecordBase<RootRec>.Rule_Enum<BioGender>(PGender, (PfrKey)206),
-				SDRecordBase<RootRec>.Rule_Int(PCertType, (PfrKey)210, CellRuleOptions.Nullable),
-				SDRecordBase<RootRec>.Rule_String(PSeriesNumber, (PfrKey)211),
-				SDRecordBase<RootRec>.Rule_Bool(PAutoCalc, (PfrKey)290),
-				SDRecordBase<RootRec>.Rule_List<SDList<MainRec>>(PMainRecs, (PfrKey)500, ListDimension.Tables),
-				SDRecordBase<RootRec>.Rule_List<SDList<AddRec>>(PAddRecs, (PfrKey)700, ListDimension.Tables),
-				SDRecordBase<RootRec>.Rule_Bool(PCopyCorrOrigin, (PfrKey)281),
-				SDRecordBase<RootRec>.Rule_Bool(PExportAllMonths, (PfrKey)282)
+				SDRecordBase<RootRec>.Rule_String(PSnils, PfrKey.RsvSnils),
+				SDRecordBase<RootRec>.Rule_String(PInn, PfrKey.RsvInn),
+				SDRecordBase<RootRec>.Rule_Date(PBirthDate, PfrKey.RsvBirthDate),
+				SDRecordBase<RootRec>.Rule_Int(PCitizenshipID, PfrKey.RsvCitizenshipID, CellRuleOptions.Nullable),
+				SDRecordBase<RootRec>.Rule_Enum<BioGender>(PGender, PfrKey.RsvGender),
+				SDRecordBase<RootRec>.Rule_Int(PCertType, PfrKey.RsvCertType, CellRuleOptions.Nullable),
+				SDRecordBase<RootRec>.Rule_String(PSeriesNumber, PfrKey.RsvSeriesNumber),
+				SDRecordBase<RootRec>.Rule_Bool(PAutoCalc, PfrKey.RsvAutoCalc),
+				SDRecordBase<RootRec>.Rule_List<SDList<MainRec>>(PMainRecs, PfrKey.RsvMainRecsCount, ListDimension.Tables),
+				SDRecordBase<RootRec>.Rule_List<SDList<AddRec>>(PAddRecs, PfrKey.RsvAddRecsCount, ListDimension.Tables),
+				SDRecordBase<RootRec>.Rule_Bool(PCopyCorrOrigin, PfrKey.RsvCopyCorrOrigin),
+				SDRecordBase<RootRec>.Rule_Bool(PExportAllMonths, PfrKey.RsvExportAllMonths)
 			};
 		}
 
