@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
 				fDismissDate = GetPersonDismissDate( fCurrPersonID );
 
-				fResidendStatus = lTypedRec.ResidentStatus.Denull( PfrResidentStatus.Undefined );
+				fResidendStatus = lTypedRec.ResidentStatus.Denull( PfrResidentStatus.None );
 				fPaymentIndicator = fRec.PaymentIndicator;
 
 				// Every record uses the document's period dates; only the person-related fields
@@ -155,15 +155,15 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
 			switch ( fResidendStatus )
 			{
-				case PfrResidentStatus.Undefined:
+				case PfrResidentStatus.None:
 					AddError( ErrorLevel.Error, "Не указан статус сотрудника." );
 					break;
-				case PfrResidentStatus.Резидент:
-				case PfrResidentStatus.НеРезидент:
-				case PfrResidentStatus.НеРезидентВидВНЖ:
-				case PfrResidentStatus.НеРезидентСрочный:
-				case PfrResidentStatus.НеРезидентВременный:
-				case PfrResidentStatus.ИностранныйСпец:
+				case PfrResidentStatus.Resident:
+				case PfrResidentStatus.NonResident:
+				case PfrResidentStatus.NRSpecialist:
+				case PfrResidentStatus.NRAssistant:
+				case PfrResidentStatus.NRRefugee:
+				case PfrResidentStatus.Patent:
 					break;
 				default:
 					AddError( ErrorLevel.Error, "Не указан или указан неверно статус сотрудника." );
@@ -357,14 +357,14 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
 					// Repeated income codes within a month are reported only for residents. The
 					// key is the pair (month, income ID).
-					if ( fResidendStatus == PfrResidentStatus.Резидент && !fCheckSheet_Incomes.Add( Tuple.Create( lIcome.Parent.MonthNum, lIcome.ID ) ) )
+					if ( fResidendStatus == PfrResidentStatus.Resident && !fCheckSheet_Incomes.Add( Tuple.Create( lIcome.Parent.MonthNum, lIcome.ID ) ) )
 					{
 						AddError( ErrorLevel.Warning, "В данном месяце у сотрудника-резидента уже имеется запись о доходе с указанным кодом.", Place( aSheet, lIcome ) );
 					}
 
 					// Each disallowed income code is reported once per sheet, however many months
 					// use it.
-					if ( fResidendStatus != PfrResidentStatus.Undefined && !NdflDicts.IsIncomeAllowed( lIcome.ID, fResidendStatus, aSheet.Rate, fActualDate, true ) )
+					if ( fResidendStatus != PfrResidentStatus.None && !NdflDicts.IsIncomeAllowed( lIcome.ID, fResidendStatus, aSheet.Rate, fActualDate, true ) )
 					{
 						if ( fCheckSheet_DisallowedIncomes.Add( lIcome.ID ) )
 							AddError( ErrorLevel.Warning, "Указанный код дохода не является допустимым для данного статуса, ставки и отчетного года.", Place( aSheet, lIcome ) );
@@ -539,7 +539,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 				{
 					AddError( ErrorLevel.Error, "Не указан тип уведомления.", Place( aSheet, lNotif ) );
 				}
-				else if ( lNotif.DocType == EnNdflNotifType.AdvancesNotif && fResidendStatus != PfrResidentStatus.ИностранныйСпец )
+				else if ( lNotif.DocType == EnNdflNotifType.AdvancesNotif && fResidendStatus != PfrResidentStatus.Patent )
 				{
 					AddError( ErrorLevel.Warning, "Указаны реквизиты уведомления, подтверждающего право на фиксированные авансовые платежи, для лица, не являющегося иностранным гражданином, работающим по патенту.", Place( aSheet, lNotif ) );
 				}
@@ -581,7 +581,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 				AddError( ErrorLevel.Warning, "Социальные вычеты отсутствуют, однако указаны реквизиты уведомления, подтверждающего право на социальный вычет.", Place( aSheet ) );
 
 
-			if ( fResidendStatus == PfrResidentStatus.ИностранныйСпец )
+			if ( fResidendStatus == PfrResidentStatus.Patent )
 			{
 				if ( aSheet.AdvancePayemnt != 0 )
 				{
@@ -625,7 +625,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			if ( lTaxingSum > lAllSum )
 				AddError( ErrorLevel.Error, "Облагаемая сумма дохода (" + lTaxingSum.FineMoneyString() + ") превышает общую сумму дохода (" + lAllSum.FineMoneyString() + ").", Place( aSheet ) );
 
-			if ( fResidendStatus == PfrResidentStatus.ИностранныйСпец && aSheet.AdvancePayemnt > aSheet.CalculTax )
+			if ( fResidendStatus == PfrResidentStatus.Patent && aSheet.AdvancePayemnt > aSheet.CalculTax )
 			{
 				AddError( ErrorLevel.Warning, "Сумма фиксированных авансовых платежей (" + aSheet.AdvancePayemnt.FineMoneyString() + ") превышает сумму исчисленного налога (" + aSheet.CalculTax.FineMoneyString() + ").", Place( aSheet ) );
 			}

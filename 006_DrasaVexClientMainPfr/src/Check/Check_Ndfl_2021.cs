@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
     private DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2021.RootRec fOptRec;                    // НДФЛ (Настройки)
 
     private DateTime? fDismissDate = null;
-    private PfrResidentStatus fResidendStatus = PfrResidentStatus.Unknown;
+    private PfrResidentStatus fResidendStatus = PfrResidentStatus.None;
     private readonly HashSet<int>             fSourceSheetNums     = new HashSet<int>();
     private readonly HashSet<Tuple<int, int>> fCorrSheetNums       = new HashSet<Tuple<int, int>>();
     private readonly HashSet<int>             fCancellingSheetNums = new HashSet<int>();
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
         // below read them through fields.
         fDismissDate = GetPersonDismissDate(fCurrPersonID);
 
-        fResidendStatus = fRec.ResidentStatus.Denull(PfrResidentStatus.Unknown);
+        fResidendStatus = fRec.ResidentStatus.Denull(PfrResidentStatus.None);
 
         CheckPersonalInfo(rec);
 
@@ -249,16 +249,16 @@ namespace DrasaVex.Client.Main.Pfr.Check
       CheckInn(aRec.Inn, EnInnCheck.None);
       switch (fResidendStatus)
       {
-        case PfrResidentStatus.Unknown:
+        case PfrResidentStatus.None:
           AddError(ErrorLevel.Error, "Не указан статус сотрудника.");
           break;
 
         case PfrResidentStatus.Resident:
         case PfrResidentStatus.NonResident:
-        case PfrResidentStatus.ForeignLabourer:
-        case PfrResidentStatus.SolePractitioner:
-        case PfrResidentStatus.HighlyQualifiedResident:
-        case PfrResidentStatus.ForeignLabourerWithPatent:
+        case PfrResidentStatus.NRSpecialist:
+        case PfrResidentStatus.NRAssistant:
+        case PfrResidentStatus.NRRefugee:
+        case PfrResidentStatus.Patent:
           break;
 
         default:
@@ -472,7 +472,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
             AddError(ErrorLevel.Warning, "В данном месяце у сотрудника-резидента уже имеется запись о доходе с указанным кодом.", Place(aSheet, income));
           }
 
-          if (fResidendStatus != PfrResidentStatus.Unknown &&
+          if (fResidendStatus != PfrResidentStatus.None &&
               !NdflDicts.IsIncomeAllowed(income.ID, fResidendStatus, aSheet.Rate, fActualDate, true) &&
               fCheckSheet_DisallowedIncomes.Add(income.ID))
           {
@@ -666,7 +666,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
           AddError(ErrorLevel.Error, "Не указан тип уведомления.", Place(aSheet, notif));
         }
 
-        if (notif.DocType == EnNdflNotifType.AdvancesNotif && fResidendStatus != PfrResidentStatus.ForeignLabourerWithPatent)
+        if (notif.DocType == EnNdflNotifType.AdvancesNotif && fResidendStatus != PfrResidentStatus.Patent)
         {
           AddError(ErrorLevel.Warning, "Указаны реквизиты уведомления, подтверждающего право на фиксированные авансовые платежи, для лица, не являющегося иностранным гражданином, работающим по патенту.", Place(aSheet, notif));
         }
@@ -728,7 +728,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
           AddError(ErrorLevel.Warning, "Социальные вычеты отсутствуют, однако указаны реквизиты уведомления, подтверждающего право на социальный вычет.", Place(aSheet));
         }
 
-      if (fResidendStatus == PfrResidentStatus.ForeignLabourerWithPatent && aSheet.AdvancePayment != 0.00M)
+      if (fResidendStatus == PfrResidentStatus.Patent && aSheet.AdvancePayment != 0.00M)
       {
         if (!aSheet.HasNotifWithType(EnNdflNotifType.AdvancesNotif))
         {
@@ -767,7 +767,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
       if (taxingIncome > totalIncome)
         AddError(ErrorLevel.Error, "Облагаемая сумма дохода (" + Stuff.FineMoneyString(taxingIncome) + ") превышает общую сумму дохода (" + Stuff.FineMoneyString(totalIncome) + ").", Place(aSheet));
 
-      if (fResidendStatus == PfrResidentStatus.ForeignLabourerWithPatent && aSheet.AdvancePayment > aSheet.CalculTax)
+      if (fResidendStatus == PfrResidentStatus.Patent && aSheet.AdvancePayment > aSheet.CalculTax)
       {
         AddError(ErrorLevel.Warning, "Сумма фиксированных авансовых платежей (" + Stuff.FineMoneyString(aSheet.AdvancePayment) + ") превышает сумму исчисленного налога (" +
                                      Stuff.FineMoneyString(aSheet.CalculTax) + ").",

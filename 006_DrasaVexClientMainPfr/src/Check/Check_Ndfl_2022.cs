@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 				// fCurrPersonID is set by SetCurentSubDoc on the line above, so this call has to
 				// stay after it.
 				fDismissDate = GetPersonDismissDate(fCurrPersonID);
-				fResidendStatus = recData.ResidentStatus.Denull(PfrResidentStatus.Undefined);
+				fResidendStatus = recData.ResidentStatus.Denull(PfrResidentStatus.None);
 
 				CheckPersonalInfo(recData);
 				CheckSheetNumber(recData);
@@ -194,14 +194,14 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 			CheckInn(aRec.Inn, EnInnCheck.None);
 
 			switch (fResidendStatus) {
-				case PfrResidentStatus.Undefined: AddError(ErrorLevel.Critical, "Не указан статус сотрудника."); break;
+				case PfrResidentStatus.None: AddError(ErrorLevel.Critical, "Не указан статус сотрудника."); break;
 				case PfrResidentStatus.Resident: break;
-				case PfrResidentStatus.Member_of_the_Eurasian_Economic_Union: break;
-				case PfrResidentStatus.NeResident_UnderContract: break;
-				case PfrResidentStatus.Allow_Resident_Refugee: break;
-				case PfrResidentStatus.Allow_Resident_Temporarily: break;
-				case PfrResidentStatus.HighQualInvite: break;
-				case PfrResidentStatus.NeResident_EduProduction: break;
+				case PfrResidentStatus.NonResident: break;
+				case PfrResidentStatus.NRSpecialist: break;
+				case PfrResidentStatus.NRAssistant: break;
+				case PfrResidentStatus.NRRefugee: break;
+				case PfrResidentStatus.Patent: break;
+				case PfrResidentStatus.ResSpecialist: break;
 				default: AddError(ErrorLevel.Critical, "Не указан или указан неверно статус сотрудника."); break;
 			}
 			if (aRec.BirthDate == null) AddError(ErrorLevel.Critical, "Не указана дата рождения сотрудника.");
@@ -333,11 +333,11 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 					}
 
 					// Уникальность кода дохода в месяце проверяем только для этих статусов
-					if (fResidendStatus == PfrResidentStatus.Resident || fResidendStatus == PfrResidentStatus.NeResident_EduProduction) {
+					if (fResidendStatus == PfrResidentStatus.Resident || fResidendStatus == PfrResidentStatus.ResSpecialist) {
 						if (!fCheckSheet_Incomes.Add(new Tuple<int, int>(inc.Parent.MonthNum, inc.ID))) AddError(ErrorLevel.Warning, "В данном месяце у сотрудника-резидента уже имеется запись о доходе с указанным кодом.", Place(aSheet, inc));
 					}
 					// Если статус неизвестен или неверный (все это было отсеяно ранее), значит, проверить коды доходов невозможно.
-					if (fResidendStatus != PfrResidentStatus.Undefined && !NdflDicts.IsIncomeAllowed(inc.ID, fResidendStatus, aSheet.Rate, fActualDate, true)) {
+					if (fResidendStatus != PfrResidentStatus.None && !NdflDicts.IsIncomeAllowed(inc.ID, fResidendStatus, aSheet.Rate, fActualDate, true)) {
 						// Each disallowed income code is reported only once per sheet, because the
 						// set is cleared at the start of each sheet.
 						if (fCheckSheet_DisallowedIncomes.Add(inc.ID)) AddError(ErrorLevel.Warning, "Указанный код дохода не является допустимым для данного статуса, ставки и отчетного года.", Place(aSheet, inc));
@@ -476,7 +476,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 			else if (!aSheet.HasYDeductsWithCategory(EnNdflYDeductCategory.Social) && aSheet.HasNotifWithType(EnNdflNotifType.SocialNotif)) AddError(ErrorLevel.Warning, "Социальные вычеты отсутствуют, однако указаны реквизиты уведомления, подтверждающего право на социальный вычет.", Place(aSheet));
 
 			// Проверка уведомлений о фиксированных авансовых платежах
-			if (fResidendStatus == PfrResidentStatus.HighQualInvite) {
+			if (fResidendStatus == PfrResidentStatus.Patent) {
 				if (aSheet.AdvancePayment != 0) {
 					if (!aSheet.HasNotifWithType(EnNdflNotifType.AdvancesNotif)) AddError(ErrorLevel.Warning, "При наличии фиксированных авансовых платежей необходимо указать сведения об уведомлении, подтверждающем право на уменьшение налога на фиксированные авансовые платежи (см. вкладку \"Уведомления\").", Place(aSheet));
 					// Если сведения указаны, значит, проверяем на ровно одно уведомление
@@ -500,7 +500,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 			if (taxingIncome > totalIncomes) AddError(ErrorLevel.Critical, "Облагаемая сумма дохода (" + Stuff.FineMoneyString(taxingIncome) + ") превышает общую сумму дохода (" + Stuff.FineMoneyString(totalIncomes) + ").", Place(aSheet));
 			if (totalIncomes < aSheet.NonTakenIncome) AddError(ErrorLevel.Warning, "Сумма дохода, с которой не удержан налог (" + Stuff.FineMoneyString(aSheet.NonTakenIncome) + "), должна быть меньше или равна общей сумме дохода (" + Stuff.FineMoneyString(totalIncomes) + ").", Place(aSheet));
 
-			if (fResidendStatus == PfrResidentStatus.HighQualInvite) {
+			if (fResidendStatus == PfrResidentStatus.Patent) {
 				if (aSheet.AdvancePayment > aSheet.CalculTax) AddError(ErrorLevel.Warning, "Сумма фиксированных авансовых платежей (" + Stuff.FineMoneyString(aSheet.AdvancePayment) + ") превышает сумму исчисленного налога (" + Stuff.FineMoneyString(aSheet.CalculTax) + ").", Place(aSheet));
 			}
 			else {
@@ -616,7 +616,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 			// Records without a resident status are left out of all Section 2 totals.
 			if (aRec.ResidentStatus == null) return;
 			var status = aRec.ResidentStatus.Value;
-			bool isForeign = status == PfrResidentStatus.NeResident_EduProduction || status == PfrResidentStatus.NeResident_UnderContract;
+			bool isForeign = status == PfrResidentStatus.ResSpecialist || status == PfrResidentStatus.NRSpecialist;
 			bool isSpecialist = false;
 			foreach (var sheet in aRec.Sheets) {
 				decimal curRate = sheet.Rate;
@@ -807,7 +807,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 		private RootRec fRec;
 		private Concrete.Ndfl.NdflOpt_2022.RootRec fOptRec;
 		private DateTime? fDismissDate = null;
-		private PfrResidentStatus fResidendStatus = PfrResidentStatus.Undefined;
+		private PfrResidentStatus fResidendStatus = PfrResidentStatus.None;
 		private readonly HashSet<int> fSourceSheetNums = new HashSet<int>();
 		private readonly HashSet<Tuple<int, int>> fCorrSheetNums = new HashSet<Tuple<int, int>>();
 		private readonly HashSet<int> fCancellingSheetNums = new HashSet<int>();

@@ -915,7 +915,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 				return true;
 			}
 			// A missing status in the document counts as Unknown.
-			if((aValue.Denull(PfrResidentStatus.Unknown))==(fCurrPerson.ResidentStatus))
+			if((aValue.Denull(PfrResidentStatus.None))==(fCurrPerson.ResidentStatus))
 			{
 				return true;
 			}

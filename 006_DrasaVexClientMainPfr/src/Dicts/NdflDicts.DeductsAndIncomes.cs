@@ -390,11 +390,11 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
             {
                 switch (aResidentStatus)
                 {
-                    case PfrResidentStatus.Undefined: // условный расчет pfrododft = 0
+                    case PfrResidentStatus.None: // условный расчет pfrododft = 0
                     case PfrResidentStatus.Resident:
-                    case PfrResidentStatus.ResidentEEU:
-                    case PfrResidentStatus.ResidentSpecial:
-                    case PfrResidentStatus.NonResidentEEU: return 0; // Резидент 
+                    case PfrResidentStatus.Remote:
+                    case PfrResidentStatus.ResSpecialist:
+                    case PfrResidentStatus.NREaes: return 0; // Резидент 
                     default: return 3; // Нерезидент
                 }
             }
@@ -403,15 +403,15 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
             // including any value not listed.
             switch (aResidentStatus)
             {
-                case PfrResidentStatus.Undefined: // условный расчет pfrododft = 0
+                case PfrResidentStatus.None: // условный расчет pfrododft = 0
                 case PfrResidentStatus.Resident:
-                case PfrResidentStatus.ResidentEEU:
-                case PfrResidentStatus.ResidentSpecial:
-                case PfrResidentStatus.NonResidentEEU: return 0; // Резидент 
-                case PfrResidentStatus.Employee: return 1; // Служащий
-                case PfrResidentStatus.Special:
+                case PfrResidentStatus.Remote:
+                case PfrResidentStatus.ResSpecialist:
+                case PfrResidentStatus.NREaes: return 0; // Резидент 
+                case PfrResidentStatus.NRSpecialist: return 1; // Служащий
+                case PfrResidentStatus.NRAssistant:
                 case PfrResidentStatus.NonResident:
-                case PfrResidentStatus.NonResidentLLC:
+                case PfrResidentStatus.NRRefugee:
                 default: return 2; // Нерезидент
             }
         }
@@ -452,7 +452,7 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         {
             // Only Resident or NonResidentEEU status at rate 13 allows collisions. The year does
             // not matter.
-            return (aResidentStatus == PfrResidentStatus.Resident || aResidentStatus == PfrResidentStatus.NonResidentEEU) && aRate == 13;
+            return (aResidentStatus == PfrResidentStatus.Resident || aResidentStatus == PfrResidentStatus.NREaes) && aRate == 13;
         }
 
     }

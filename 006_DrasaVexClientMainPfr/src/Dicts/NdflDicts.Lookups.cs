@@ -268,14 +268,14 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         {
           case PfrResidentStatus.Resident: return "резидент";
           case PfrResidentStatus.NonResident: return "нерезидент";
-          case PfrResidentStatus.NonResidentSkilled: return "нерезидент - высококвалифицированный специалист";
+          case PfrResidentStatus.NRSpecialist: return "нерезидент - высококвалифицированный специалист";
           case PfrResidentStatus.NRAssistant: return "нерезидент - участник программы содействия";
           case PfrResidentStatus.NRRefugee: return "нерезидент - беженец";
-          case PfrResidentStatus.NonResidentPatent: return "иностранный гражданин, работающий по патенту";
-          case PfrResidentStatus.ResidentSkilled: return "резидент - высококвалифицированный специалист";
-          case PfrResidentStatus.NonResidentRemote: return "нерезидент – дистанционный работник / работы в сети Интернет";
-          case PfrResidentStatus.NonResidentEAEU: return "нерезидент – гражданин ЕАЭС";
-          case PfrResidentStatus.ForeignAgent: return "иностранный агент";
+          case PfrResidentStatus.Patent: return "иностранный гражданин, работающий по патенту";
+          case PfrResidentStatus.ResSpecialist: return "резидент - высококвалифицированный специалист";
+          case PfrResidentStatus.Remote: return "нерезидент – дистанционный работник / работы в сети Интернет";
+          case PfrResidentStatus.NREaes: return "нерезидент – гражданин ЕАЭС";
+          case PfrResidentStatus.ForAgent: return "иностранный агент";
         }
       }
 
@@ -290,17 +290,17 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
     {
       switch (aValue)
       {
-        case PfrResidentStatus.Undefined: return null;
+        case PfrResidentStatus.None: return null;
         case PfrResidentStatus.Resident: return "резидент";
         case PfrResidentStatus.NonResident: return "нерезидент";
-        case PfrResidentStatus.NonResidentSkilled: return "нерез.-спец.";
+        case PfrResidentStatus.NRSpecialist: return "нерез.-спец.";
         case PfrResidentStatus.NRAssistant: return "прогр. помощи";
         case PfrResidentStatus.NRRefugee: return "нерез. беженец";
-        case PfrResidentStatus.NonResidentPatent: return "иностр. патент";
-        case PfrResidentStatus.ResidentSkilled: return "рез.-спец.";
-        case PfrResidentStatus.NonResidentRemote: return "нерез.-дист.";
-        case PfrResidentStatus.NonResidentEAEU: return "нерез.-ЕАЭС";
-        case PfrResidentStatus.ForeignAgent: return "иноагент";
+        case PfrResidentStatus.Patent: return "иностр. патент";
+        case PfrResidentStatus.ResSpecialist: return "рез.-спец.";
+        case PfrResidentStatus.Remote: return "нерез.-дист.";
+        case PfrResidentStatus.NREaes: return "нерез.-ЕАЭС";
+        case PfrResidentStatus.ForAgent: return "иноагент";
       }
 
       return "???";

@@ -816,7 +816,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
                             tmpLinkItemRecord.BirthDate = tmpFileSource.BirthDate;
 
                             tmpLinkItemRecord.ResidentStatus =
-                                tmpFileSource.ResidentStatus.Denull(PfrResidentStatus.Undefined);
+                                tmpFileSource.ResidentStatus.Denull(PfrResidentStatus.None);
                             tmpLinkItemRecord.CitizenshipCountryID = tmpFileSource.CizizenshipID;
 
                             // A new record with no citizenship, whose status is Resident or
@@ -824,7 +824,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
                             if (tmpLinkItemRecord.CitizenshipCountryID.IsNullOrEmpty()) {
                                 if (
                                     tmpLinkItemRecord.ResidentStatus == PfrResidentStatus.Resident ||
-                                    tmpLinkItemRecord.ResidentStatus == PfrResidentStatus.FromEaes
+                                    tmpLinkItemRecord.ResidentStatus == PfrResidentStatus.NREaes
                                     ) {
                                     tmpLinkItemRecord.CitizenshipCountryID =
                                         CountriesDict.RissiaCountryId;
@@ -910,10 +910,10 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
 
                                 // The resident status is filled only when the directory value is
                                 // null or Undefined and the file gives a defined status.
-                                if (tmpExistingDictPerson.ResidentStatus.Denull(PfrResidentStatus.Undefined) == PfrResidentStatus.Undefined) {
-                                    if (LinkUtils.OiHasFlag(fFieldSet, PersonLinkFieldSet.HasResidentStatus) && tmpFileDictPerson.ResidentStatus.Denull(PfrResidentStatus.Undefined) != PfrResidentStatus.Undefined) {
+                                if (tmpExistingDictPerson.ResidentStatus.Denull(PfrResidentStatus.None) == PfrResidentStatus.None) {
+                                    if (LinkUtils.OiHasFlag(fFieldSet, PersonLinkFieldSet.HasResidentStatus) && tmpFileDictPerson.ResidentStatus.Denull(PfrResidentStatus.None) != PfrResidentStatus.None) {
                                         tmpLinkItemRecord.AddFieldFlag(EnPfrLink_Fields.ResidentStatus);
-                                        tmpLinkItemRecord.ResidentStatus = tmpFileDictPerson.ResidentStatus.HasValue ? tmpFileDictPerson.ResidentStatus.Value : PfrResidentStatus.Undefined;
+                                        tmpLinkItemRecord.ResidentStatus = tmpFileDictPerson.ResidentStatus.HasValue ? tmpFileDictPerson.ResidentStatus.Value : PfrResidentStatus.None;
                                     }
                                 }
 
@@ -935,7 +935,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
                                     ) {
                                     if (
                                         tmpLinkItemRecord.ResidentStatus == PfrResidentStatus.Resident ||
-                                        tmpLinkItemRecord.ResidentStatus == PfrResidentStatus.FromEaes
+                                        tmpLinkItemRecord.ResidentStatus == PfrResidentStatus.NREaes
                                         ) {
                                         tmpLinkItemRecord.CitizenshipCountryID =
                                             CountriesDict.RissiaCountryId;

@@ -109,17 +109,17 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             // status still maps to a listed row.
             var aList = new List<KeyValuePair<PfrResidentStatus, string>>
             {
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.Unknown, "(информация отсутствует)"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsResident, "резидент"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsForeigner, "нерезидент"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsSkilledForeigner, "нерезидент - высококвалифицированный специалист"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsResettlerForeigner, "нерезидент - участник программы содействия"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsRefugeeForeigner, "нерезидент - беженец"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsWorkingUponPatent, "иностранный гражданин, работающий по патенту"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsSkilledResident, "резидент - высококвалифицированный специалист"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsTeleworker, "нерезидент – дистанционный работник / работы в сети Интернет"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsEaesCitizen, "нерезидент – гражданин ЕАЭС"),
-                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.IsForeignAgent, "иностранный агент")
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.None, "(информация отсутствует)"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.Resident, "резидент"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.NonResident, "нерезидент"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.NRSpecialist, "нерезидент - высококвалифицированный специалист"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.NRAssistant, "нерезидент - участник программы содействия"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.NRRefugee, "нерезидент - беженец"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.Patent, "иностранный гражданин, работающий по патенту"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.ResSpecialist, "резидент - высококвалифицированный специалист"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.Remote, "нерезидент – дистанционный работник / работы в сети Интернет"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.NREaes, "нерезидент – гражданин ЕАЭС"),
+                new KeyValuePair<PfrResidentStatus, string>(PfrResidentStatus.ForAgent, "иностранный агент")
             };
 
             theResidentStatus.Properties.DataSource = aList;

@@ -93,7 +93,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
             // Explicit NotSet values and the Russian passport type are the defaults a new record
             // shows in the dialog.
             vRecord.BirthPlaceType = PfrBirthPlaceType.NotSet;
-            vRecord.ResidentStatus = PfrResidentStatus.NotSet;
+            vRecord.ResidentStatus = PfrResidentStatus.None;
             vRecord.Passport.CertificateType = PassportTypesDict.RussianPassportTypeId;
 
             using (PfrPersonEditForm vDlg = new PfrPersonEditForm())

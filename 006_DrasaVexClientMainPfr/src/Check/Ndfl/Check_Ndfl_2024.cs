@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 		private List<S2CalcRec> fSortedRateKbkItems;
 
 		private DateTime? fDismissDate = null;
-		private PfrResidentStatus fResidendStatus = PfrResidentStatus.Undefined;
+		private PfrResidentStatus fResidendStatus = PfrResidentStatus.None;
 		private readonly HashSet<int> fSourceSheetNums = new HashSet<int>();
 		private DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2024.RootRec fOptRec;
 
@@ -178,7 +178,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				// Dismissal date and resident status are per person and must be set before the
 				// sheet checks that use them.
 				fDismissDate = GetPersonDismissDate(fCurrPersonID);
-				fResidendStatus = fRec.ResidentStatus.Denull(PfrResidentStatus.Undefined);
+				fResidendStatus = fRec.ResidentStatus.Denull(PfrResidentStatus.None);
 
 				CheckPersonalInfo(lRec);
 				CheckSheetNumber(lRec);
@@ -217,19 +217,19 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 			CheckInn(aRec.Inn, EnInnCheck.None);
 			switch (fResidendStatus)
 			{
-				case PfrResidentStatus.Undefined:
+				case PfrResidentStatus.None:
 					AddError(ErrorLevel.Critical, "Не указан статус сотрудника.");
 					break;
-				case PfrResidentStatus.ForeignTempLivesInRF:
+				case PfrResidentStatus.ResSpecialist:
 				case PfrResidentStatus.Resident:
 				case PfrResidentStatus.NonResident:
-				case PfrResidentStatus.ForeignTempLivesOutOfRF:
-				case PfrResidentStatus.ForeignAgent:
-				case PfrResidentStatus.ForeignBusy:
-				case PfrResidentStatus.HighQualifiedSpec:
-				case PfrResidentStatus.StaticHighQualifiedSpec:
-				case PfrResidentStatus.ContractForeignEmployee:
-				case PfrResidentStatus.ForeignBusySpec:
+				case PfrResidentStatus.NRRefugee:
+				case PfrResidentStatus.ForAgent:
+				case PfrResidentStatus.Remote:
+				case PfrResidentStatus.Patent:
+				case PfrResidentStatus.NRSpecialist:
+				case PfrResidentStatus.NRAssistant:
+				case PfrResidentStatus.NREaes:
 					break;
 				default:
 					AddError(ErrorLevel.Critical, "Не указан или указан неверно статус сотрудника.");
@@ -406,17 +406,17 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 								// a sheet with no root record, keeps the notice.
 								if (aSheet.GetRootRec() != null)
 								{
-									var residentStatus = aSheet.GetRootRec().ResidentStatus.Denull(PfrResidentStatus.Undefined);
+									var residentStatus = aSheet.GetRootRec().ResidentStatus.Denull(PfrResidentStatus.None);
 									switch (residentStatus)
 									{
 										case PfrResidentStatus.NonResident:
-										case PfrResidentStatus.ForeignTempLivesOutOfRF:
-										case PfrResidentStatus.ForeignAgent:
-										case PfrResidentStatus.ForeignBusy:
+										case PfrResidentStatus.NRRefugee:
+										case PfrResidentStatus.ForAgent:
+										case PfrResidentStatus.Remote:
 											demandMessage = false;
 											break;
 										default:
-											if (residentStatus == PfrResidentStatus.ForeignBusySpec)
+											if (residentStatus == PfrResidentStatus.NREaes)
 												demandMessage = false;
 											break;
 									}
@@ -575,7 +575,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 
 					// Repeated month/income-code pairs are flagged only for residents and for
 					// ForeignTempLivesInRF.
-					if ((fResidendStatus == PfrResidentStatus.Resident) || (fResidendStatus == PfrResidentStatus.ForeignTempLivesInRF))
+					if ((fResidendStatus == PfrResidentStatus.Resident) || (fResidendStatus == PfrResidentStatus.ResSpecialist))
 					{
 						if (!fCheckSheet_Incomes.Add(new Tuple<int, int>(lIncome.Parent.MonthNum, lIncome.ID)))
 						{
@@ -583,7 +583,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 						}
 					}
 
-					if ((fResidendStatus != PfrResidentStatus.Undefined) && !NdflDicts.IsIncomeAllowed(lIncome.ID, fResidendStatus, aSheet.Rate, fActualDate, true))
+					if ((fResidendStatus != PfrResidentStatus.None) && !NdflDicts.IsIncomeAllowed(lIncome.ID, fResidendStatus, aSheet.Rate, fActualDate, true))
 					{
 						// Each disallowed income code is reported once per sheet, however many
 						// months it appears in.
@@ -828,7 +828,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 			}
 
 			// при отсутствии у текущего сотрудника фиксированных авансовых платежей проверка на регистрацию не производится
-			if (fResidendStatus == PfrResidentStatus.HighQualifiedSpec)
+			if (fResidendStatus == PfrResidentStatus.Patent)
 			{
 				if (aSheet.AdvancePayment != 0M)
 				{
@@ -878,7 +878,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				AddError(ErrorLevel.Warning, $"Сумма дохода, с которой не удержан налог ({aSheet.NonTakenIncome.FineMoneyString()}), должна быть меньше или равна общей сумме дохода ({lTotalIncomesSum.FineMoneyString()}).", Place(aSheet));
 			}
 
-			if (fResidendStatus == PfrResidentStatus.HighQualifiedSpec)
+			if (fResidendStatus == PfrResidentStatus.Patent)
 			{
 				if (aSheet.AdvancePayment > aSheet.CalculTax)
 				{

@@ -198,8 +198,8 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				return;
 
 			var isSpecialist =
-				aRec.ResidentStatus == PfrResidentStatus.HighIt ||
-				aRec.ResidentStatus == PfrResidentStatus.Sports;
+				aRec.ResidentStatus == PfrResidentStatus.ResSpecialist ||
+				aRec.ResidentStatus == PfrResidentStatus.NRSpecialist;
 
 			// This flag is set once per statement and never reset between its sheets. After one
 			// sheet finds a specialist income, later sheets of the same person also count as

@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
       if (resStatus == null)
         return;
       var rs = resStatus.Value;
-      var isSpecStat = rs == PfrResidentStatus._2016_Resident_Specialist || rs == PfrResidentStatus._2016_NonResident_Specialist;
+      var isSpecStat = rs == PfrResidentStatus.ResSpecialist || rs == PfrResidentStatus.NRSpecialist;
       var usedSpec = false;
       foreach (SheetRec sheet in aRec.Sheets)
       {

@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                     // The fixed advance payment is taken from the sheet only for the fixed-payment
                     // resident status. Every other status writes 0, so the attribute is always
                     // present.
-                    if (aRecord.ResidentStatus.Denull() == PfrResidentStatus.ResidentFixInstancing)
+                    if (aRecord.ResidentStatus.Denull() == PfrResidentStatus.Patent)
                     {
                         fXml.AddAttribute("АвансПлатФикс", Stable.StableToString(aSheet.AdvancePayemnt, 0, true));
                     }

@@ -164,7 +164,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			fXml.AddAttribute("НалУдерж", aSheet.TakenTax.StableToString(0, true));
 			// The attribute is written in every case; its value is the sheet's advance payment
 			// only for the fixed-advance-payment resident status and zero otherwise.
-			if (aRecord.ResidentStatus.Denull() == PfrResidentStatus.rsFixedAdvancePayment)
+			if (aRecord.ResidentStatus.Denull() == PfrResidentStatus.Patent)
 				fXml.AddAttribute("АвансПлатФикс", aSheet.AdvancePayemnt.StableToString(0, true));
 			else
 				fXml.AddAttribute("АвансПлатФикс", 0m.StableToString(0, true));

@@ -219,7 +219,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
             // The fixed advance payment is taken into account only for the patent status. For
             // every other status the attribute is still written, with a value of 0.
-            if (aRecord.ResidentStatus.Denull() == PfrResidentStatus.NalogOnGossPatentship)
+            if (aRecord.ResidentStatus.Denull() == PfrResidentStatus.Patent)
             {
                 fXml.AddAttribute(@"АвансПлатФикс", aSheet.AdvancePayment.StableToString(0, true));
             }

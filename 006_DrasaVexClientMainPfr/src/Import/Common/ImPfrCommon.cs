@@ -430,7 +430,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             // A Rus or RusInAbroad resident with no stated citizenship is given Russia as the
             // citizenship.
             if (CitizenshipCountryId != 0) rec.CitizenshipCountryId = CitizenshipCountryId;
-            else if (ResidentStatus == PfrResidentStatus.Rus || ResidentStatus == PfrResidentStatus.RusInAbroad)
+            else if (ResidentStatus == PfrResidentStatus.Resident || ResidentStatus == PfrResidentStatus.NonResident)
                 rec.CitizenshipCountryId = CountriesDict.RissiaCountryId;
 
             rec.ResidentStatus = ResidentStatus;
@@ -532,7 +532,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 hasChanges = true;
             }
 
-            if (rec.ResidentStatus == PfrResidentStatus.Unknown && ResidentStatus != PfrResidentStatus.Unknown)
+            if (rec.ResidentStatus == PfrResidentStatus.None && ResidentStatus != PfrResidentStatus.None)
             {
                 rec.ResidentStatus = ResidentStatus;
                 hasChanges = true;

@@ -479,15 +479,15 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             // A missing or unknown status leaves ResidentStatus at its default value.
             switch (aNode.IntAttribute("Статус", -1))
             {
-                case 1: j.ResidentStatus = PfrResidentStatus.Ru; break;
-                case 2: j.ResidentStatus = PfrResidentStatus.Ru2; break;
-                case 3: j.ResidentStatus = PfrResidentStatus.Ru3; break;
-                case 4: j.ResidentStatus = PfrResidentStatus.Ru4; break;
-                case 5: j.ResidentStatus = PfrResidentStatus.Ru5; break;
-                case 6: j.ResidentStatus = PfrResidentStatus.Ru6; break;
-                case 7: j.ResidentStatus = PfrResidentStatus.Ru7; break;
-                case 8: j.ResidentStatus = PfrResidentStatus.Ru8; break;
-                case 9: j.ResidentStatus = PfrResidentStatus.Ru9; break;
+                case 1: j.ResidentStatus = PfrResidentStatus.Resident; break;
+                case 2: j.ResidentStatus = PfrResidentStatus.NonResident; break;
+                case 3: j.ResidentStatus = PfrResidentStatus.NRSpecialist; break;
+                case 4: j.ResidentStatus = PfrResidentStatus.NRAssistant; break;
+                case 5: j.ResidentStatus = PfrResidentStatus.NRRefugee; break;
+                case 6: j.ResidentStatus = PfrResidentStatus.Patent; break;
+                case 7: j.ResidentStatus = PfrResidentStatus.ResSpecialist; break;
+                case 8: j.ResidentStatus = PfrResidentStatus.Remote; break;
+                case 9: j.ResidentStatus = PfrResidentStatus.NREaes; break;
                 case 0: j.ResidentStatus = PfrResidentStatus.ForAgent; break;
                 default: break;
             }

@@ -687,23 +687,23 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common {
 				case 1:
 					return PfrResidentStatus.Resident;
 				case 2:
-					return PfrResidentStatus.Nonresident;
+					return PfrResidentStatus.NonResident;
 				case 3:
-					return PfrResidentStatus.HighlyQualifiedSpecialist;
+					return PfrResidentStatus.NRSpecialist;
 				case 4:
-					return PfrResidentStatus.IrsResident;
+					return PfrResidentStatus.NRAssistant;
 				case 5:
-					return PfrResidentStatus.IrsNonresident;
+					return PfrResidentStatus.NRRefugee;
 				case 6:
-					return PfrResidentStatus.EaresResident;
+					return PfrResidentStatus.Patent;
 				case 7:
-					return PfrResidentStatus.EaresNonresident;
+					return PfrResidentStatus.ResSpecialist;
 				case 8:
-					return PfrResidentStatus.EaresEnergoNonresident;
+					return PfrResidentStatus.Remote;
 				case 9:
-					return PfrResidentStatus.Researcher;
+					return PfrResidentStatus.NREaes;
 				case 0:
-					return PfrResidentStatus.Citizenless;
+					return PfrResidentStatus.ForAgent;
 			}
 			return null;
 		}

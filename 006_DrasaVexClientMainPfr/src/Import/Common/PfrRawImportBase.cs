@@ -344,17 +344,17 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 			Int32 tResident = aNode.IntAttribute("resident_status", -1);
 			switch (tResident)
 			{
-				case 0: rec.ResidentStatus = PfrResidentStatus.ResidentRF; break;
+				case 0: rec.ResidentStatus = PfrResidentStatus.Resident; break;
 				case 1: rec.ResidentStatus = PfrResidentStatus.NonResident; break;
-				case 2: rec.ResidentStatus = PfrResidentStatus.ResidentOther; break;
-				case 3: rec.ResidentStatus = PfrResidentStatus.ResidentNoConfirmDocs; break;
-				case 4: rec.ResidentStatus = PfrResidentStatus.ResidentLackOfConfirmDocs; break;
-				case 5: rec.ResidentStatus = PfrResidentStatus.ResidentUefoErrorInName; break;
-				case 6: rec.ResidentStatus = PfrResidentStatus.ResidentUefoErrorInDocForm; break;
-				case 7: rec.ResidentStatus = PfrResidentStatus.NotAssigned; break;
-				case 8: rec.ResidentStatus = PfrResidentStatus.RefugeeRF; break;
-				case 20: rec.ResidentStatus = PfrResidentStatus.ResidentMultinatIndefiniteName; break;
-				default: rec.ResidentStatus = PfrResidentStatus.Invalid; break;
+				case 2: rec.ResidentStatus = PfrResidentStatus.NRSpecialist; break;
+				case 3: rec.ResidentStatus = PfrResidentStatus.NRAssistant; break;
+				case 4: rec.ResidentStatus = PfrResidentStatus.NRRefugee; break;
+				case 5: rec.ResidentStatus = PfrResidentStatus.Patent; break;
+				case 6: rec.ResidentStatus = PfrResidentStatus.ResSpecialist; break;
+				case 7: rec.ResidentStatus = PfrResidentStatus.Remote; break;
+				case 8: rec.ResidentStatus = PfrResidentStatus.NREaes; break;
+				case 20: rec.ResidentStatus = PfrResidentStatus.ForAgent; break;
+				default: rec.ResidentStatus = PfrResidentStatus.None; break;
 			}
 
 			rec.IsActualAddress = aNode.StringAttribute("is_actual_address") == "1";

@@ -768,35 +768,35 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			switch (xLine.P_Status.StableToInt(0))
 			{
 				case 1:
-					xRec.ResidentStatus = PfrResidentStatus.Russian;
+					xRec.ResidentStatus = PfrResidentStatus.NonResident;
 					break;
 
 				case 2:
-					xRec.ResidentStatus = PfrResidentStatus.MSSU;
+					xRec.ResidentStatus = PfrResidentStatus.NonResident;
 					break;
 
 				case 3:
-					xRec.ResidentStatus = PfrResidentStatus.Diplomat;
+					xRec.ResidentStatus = PfrResidentStatus.NRSpecialist;
 					break;
 
 				case 4:
-					xRec.ResidentStatus = PfrResidentStatus.Military;
+					xRec.ResidentStatus = PfrResidentStatus.NRAssistant;
 					break;
 
 				case 5:
-					xRec.ResidentStatus = PfrResidentStatus.Student;
+					xRec.ResidentStatus = PfrResidentStatus.NRRefugee;
 					break;
 
 				case 6:
-					xRec.ResidentStatus = PfrResidentStatus.Pensioner;
+					xRec.ResidentStatus = PfrResidentStatus.Patent;
 					break;
 
 				case 7:
-					xRec.ResidentStatus = PfrResidentStatus.HighTechSpecialist;
+					xRec.ResidentStatus = PfrResidentStatus.ResSpecialist;
 					break;
 
 				case 8:
-					xRec.ResidentStatus = PfrResidentStatus.UnevictedImigrant;
+					xRec.ResidentStatus = PfrResidentStatus.Remote;
 					break;
 			}
 

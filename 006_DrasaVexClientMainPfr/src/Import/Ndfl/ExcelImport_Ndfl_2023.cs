@@ -767,22 +767,22 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
           vRec.ResidentStatus = PfrResidentStatus.NonResident;
           break;
         case 3:
-          vRec.ResidentStatus = PfrResidentStatus.UncitizenedResident;
+          vRec.ResidentStatus = PfrResidentStatus.NRSpecialist;
           break;
         case 4:
-          vRec.ResidentStatus = PfrResidentStatus.Compatriot;
+          vRec.ResidentStatus = PfrResidentStatus.NRAssistant;
           break;
         case 5:
-          vRec.ResidentStatus = PfrResidentStatus.Refugee;
+          vRec.ResidentStatus = PfrResidentStatus.NRRefugee;
           break;
         case 6:
-          vRec.ResidentStatus = PfrResidentStatus.PatentHolder;
+          vRec.ResidentStatus = PfrResidentStatus.Patent;
           break;
         case 7:
-          vRec.ResidentStatus = PfrResidentStatus.ShipCrew;
+          vRec.ResidentStatus = PfrResidentStatus.ResSpecialist;
           break;
         case 8:
-          vRec.ResidentStatus = PfrResidentStatus.Other;
+          vRec.ResidentStatus = PfrResidentStatus.Patent;
           break;
       }
       vRec.BirthDate = vLine.P_BirthDate.StableToDate();

@@ -837,14 +837,14 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             {
                 case 1: dRec.ResidentStatus = PfrResidentStatus.Resident; break;
                 case 2: dRec.ResidentStatus = PfrResidentStatus.NonResident; break;
-                case 3: dRec.ResidentStatus = PfrResidentStatus.ForeignEmployee; break;
-                case 4: dRec.ResidentStatus = PfrResidentStatus.FlpIp; break;
-                case 5: dRec.ResidentStatus = PfrResidentStatus.FlpStateEmployee; break;
-                case 6: dRec.ResidentStatus = PfrResidentStatus.FlpSmi; break;
-                case 7: dRec.ResidentStatus = PfrResidentStatus.FlpP41; break;
-                case 8: dRec.ResidentStatus = PfrResidentStatus.FlpPrivatePractice; break;
-                case 9: dRec.ResidentStatus = PfrResidentStatus.FlpPrivateEnterprize; break;
-                case 0: dRec.ResidentStatus = PfrResidentStatus.Other; break;
+                case 3: dRec.ResidentStatus = PfrResidentStatus.NRSpecialist; break;
+                case 4: dRec.ResidentStatus = PfrResidentStatus.NRAssistant; break;
+                case 5: dRec.ResidentStatus = PfrResidentStatus.NRRefugee; break;
+                case 6: dRec.ResidentStatus = PfrResidentStatus.Patent; break;
+                case 7: dRec.ResidentStatus = PfrResidentStatus.ResSpecialist; break;
+                case 8: dRec.ResidentStatus = PfrResidentStatus.Remote; break;
+                case 9: dRec.ResidentStatus = PfrResidentStatus.NREaes; break;
+                case 0: dRec.ResidentStatus = PfrResidentStatus.Patent; break;
             }
 
             dRec.BirthDate = dFirst.P_BirthDate.StableToDate();

@@ -626,7 +626,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			rootRec.CitizenshipID = imPerson.CitizenshipCountryId.ZeroToNull();
 			// Zero values become null, so an unset citizenship or residency is stored as empty and
 			// not as a real zero code.
-			rootRec.ResidentStatus = imPerson.ResidentStatus.ZeroToNull(PfrResidentStatus.Unknown);
+			rootRec.ResidentStatus = imPerson.ResidentStatus.ZeroToNull(PfrResidentStatus.None);
 			if (imPerson.Passport != null)
 			{
 				rootRec.PassportCertType = imPerson.Passport.DocType.ZeroToNull();

@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl {
 			// Any code outside 0..7 leaves ResidentStatus at the record's default.
 			switch( iResidentStatus ) {
 				case 0:
-					rootRec.ResidentStatus = PfrResidentStatus.Unknown;
+					rootRec.ResidentStatus = PfrResidentStatus.None;
 					break;
 
 				case 1:
@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl {
 					break;
 
 				case 2:
-					rootRec.ResidentStatus = PfrResidentStatus.NonResidentWork;
+					rootRec.ResidentStatus = PfrResidentStatus.NonResident;
 					break;
 
 				case 3:
@@ -66,19 +66,19 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl {
 					break;
 
 				case 4:
-					rootRec.ResidentStatus = PfrResidentStatus.ResidentKnown;
+					rootRec.ResidentStatus = PfrResidentStatus.NRAssistant;
 					break;
 
 				case 5:
-					rootRec.ResidentStatus = PfrResidentStatus.Forenger;
+					rootRec.ResidentStatus = PfrResidentStatus.NRRefugee;
 					break;
 
 				case 6:
-					rootRec.ResidentStatus = PfrResidentStatus.CitizenFNotResident;
+					rootRec.ResidentStatus = PfrResidentStatus.Patent;
 					break;
 
 				case 7:
-					rootRec.ResidentStatus = PfrResidentStatus.StatelessNotResident;
+					rootRec.ResidentStatus = PfrResidentStatus.ResSpecialist;
 					break;
 			}
 			rootRec.PassportCertType = RawCertTypeIDToCertTypeID(XmlTools.NuIntAttribute(aDataNode, "PassportTypeID"));

@@ -71,14 +71,14 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       int iRawResidentStatus = XmlTools.IntAttribute(aDataNode, "ResidentStatus", 0);
       switch (iRawResidentStatus)
       {
-        case 0: rootRec.ResidentStatus = PfrResidentStatus.NotSet; break;
-        case 1: rootRec.ResidentStatus = PfrResidentStatus.Temporary; break;
-        case 2: rootRec.ResidentStatus = PfrResidentStatus.Migrant; break;
-        case 3: rootRec.ResidentStatus = PfrResidentStatus.LongTermResident; break;
-        case 4: rootRec.ResidentStatus = PfrResidentStatus.NoStatus; break;
-        case 5: rootRec.ResidentStatus = PfrResidentStatus.ProvisionalAsylumSeeker; break;
-        case 6: rootRec.ResidentStatus = PfrResidentStatus.Refugee; break;
-        case 7: rootRec.ResidentStatus = PfrResidentStatus.ProvisionalStay; break;
+        case 0: rootRec.ResidentStatus = PfrResidentStatus.None; break;
+        case 1: rootRec.ResidentStatus = PfrResidentStatus.Resident; break;
+        case 2: rootRec.ResidentStatus = PfrResidentStatus.NonResident; break;
+        case 3: rootRec.ResidentStatus = PfrResidentStatus.NRSpecialist; break;
+        case 4: rootRec.ResidentStatus = PfrResidentStatus.NRAssistant; break;
+        case 5: rootRec.ResidentStatus = PfrResidentStatus.NRRefugee; break;
+        case 6: rootRec.ResidentStatus = PfrResidentStatus.NRRefugee; break;
+        case 7: rootRec.ResidentStatus = PfrResidentStatus.ResSpecialist; break;
             //не известное значение ResidentStatus будет проигнорировано
       }
       rootRec.PassportCertType = RawCertTypeIDToCertTypeID(XmlTools.NuIntAttribute(aDataNode, "PassportTypeID"));

@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			{
 				case 0:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.Unknown;
+						dRootRec.ResidentStatus = PfrResidentStatus.None;
 						break;
 					}
 				case 1:
@@ -107,42 +107,42 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 					}
 				case 2:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.Unknown2;
+						dRootRec.ResidentStatus = PfrResidentStatus.NonResident;
 						break;
 					}
 				case 3:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.HighSkill;
+						dRootRec.ResidentStatus = PfrResidentStatus.NRSpecialist;
 						break;
 					}
 				case 4:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.RefugeeAsylumSeeker;
+						dRootRec.ResidentStatus = PfrResidentStatus.NRAssistant;
 						break;
 					}
 				case 5:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.TempRefugee;
+						dRootRec.ResidentStatus = PfrResidentStatus.NRRefugee;
 						break;
 					}
 				case 6:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.TempResident;
+						dRootRec.ResidentStatus = PfrResidentStatus.Patent;
 						break;
 					}
 				case 7:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.TempResident2;
+						dRootRec.ResidentStatus = PfrResidentStatus.ResSpecialist;
 						break;
 					}
 				case 8:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.TempResident3;
+						dRootRec.ResidentStatus = PfrResidentStatus.Remote;
 						break;
 					}
 				case 20:
 					{
-						dRootRec.ResidentStatus = PfrResidentStatus.ReducedResidency;
+						dRootRec.ResidentStatus = PfrResidentStatus.ForAgent;
 						break;
 					}
 			}

@@ -238,16 +238,16 @@ namespace DrasaVex.Client.Main.Pfr.Import.RawPersons
       int rstat = aNode.IntAttribute("ResidentStatus", 0);
       switch (rstat)
       {
-        case 0: aPers.ResidentStatus = PfrResidentStatus.Code0; break;
-        case 1: aPers.ResidentStatus = PfrResidentStatus.Code1; break;
-        case 2: aPers.ResidentStatus = PfrResidentStatus.Code2; break;
-        case 3: aPers.ResidentStatus = PfrResidentStatus.Code3; break;
-        case 4: aPers.ResidentStatus = PfrResidentStatus.Code4; break;
-        case 5: aPers.ResidentStatus = PfrResidentStatus.Code5; break;
-        case 6: aPers.ResidentStatus = PfrResidentStatus.Code6; break;
-        case 7: aPers.ResidentStatus = PfrResidentStatus.Code7; break;
-        case 8: aPers.ResidentStatus = PfrResidentStatus.Code8; break;
-        case 20: aPers.ResidentStatus = PfrResidentStatus.Code20; break;
+        case 0: aPers.ResidentStatus = PfrResidentStatus.Resident; break;
+        case 1: aPers.ResidentStatus = PfrResidentStatus.NonResident; break;
+        case 2: aPers.ResidentStatus = PfrResidentStatus.NRSpecialist; break;
+        case 3: aPers.ResidentStatus = PfrResidentStatus.NRAssistant; break;
+        case 4: aPers.ResidentStatus = PfrResidentStatus.NRRefugee; break;
+        case 5: aPers.ResidentStatus = PfrResidentStatus.Patent; break;
+        case 6: aPers.ResidentStatus = PfrResidentStatus.ResSpecialist; break;
+        case 7: aPers.ResidentStatus = PfrResidentStatus.Remote; break;
+        case 8: aPers.ResidentStatus = PfrResidentStatus.NREaes; break;
+        case 20: aPers.ResidentStatus = PfrResidentStatus.ForAgent; break;
         default: aPers.ResidentStatus = PfrResidentStatus.None; break;
       }
 

@@ -225,14 +225,14 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Linking
 				new KeyValuePair<PfrResidentStatus?, string>(default(PfrResidentStatus?), ""),
 				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident, "1: резидент"),
 				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident, "2: нерезидент"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentQualifiedSpecialist, "3: нерезидент - высококвалифицированный специалист"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentEnroller, "4: нерезидент - участник программы содействия"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentRefugee, "5: нерезидент - беженец"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ForeignWorkerByPatent, "6: иностранный гражданин, работающий по патенту"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResidentQualifiedSpecialist, "7: резидент - высококвалифицированный специалист"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.DistanceWorkerAndInternet, "8: нерезидент – дистанционный работник / работы в сети Интернет"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentEEUCitizen, "9: нерезидент – гражданин ЕАЭС"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ForeignAgent, "0: иностранный агент"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist, "3: нерезидент - высококвалифицированный специалист"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant, "4: нерезидент - участник программы содействия"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee, "5: нерезидент - беженец"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent, "6: иностранный гражданин, работающий по патенту"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResSpecialist, "7: резидент - высококвалифицированный специалист"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Remote, "8: нерезидент – дистанционный работник / работы в сети Интернет"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NREaes, "9: нерезидент – гражданин ЕАЭС"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ForAgent, "0: иностранный агент"),
 			};
 			theResidentStatus.Properties.DataSource = zSource;
 			theResidentStatus.Properties.ValueMember = "Key";

@@ -801,7 +801,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
 				xWeight += 5;
 			}
 
-			if (aItem.HPerson.ResidentStatus != PfrResidentStatus.NotDefined)
+			if (aItem.HPerson.ResidentStatus != PfrResidentStatus.None)
 			{
 				xWeight += 5;
 			}

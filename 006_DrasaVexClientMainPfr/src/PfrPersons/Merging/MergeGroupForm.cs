@@ -185,16 +185,16 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
             // under the code 0.
             var aItems = new List<KeyValuePair<PfrResidentStatus?, string>>{
                 new KeyValuePair<PfrResidentStatus?, string>(null, ""),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R1Resident, "1: резидент"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R2NotResident, "2: нерезидент"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R3NotResidentHquOrHp, "3: нерезидент - высококвалифицированный специалист"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R4NotResidentParticipantOfAssistance, "4: нерезидент - участник программы содействия"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R5NotResidentPersonWhoHasGrantedRefugeeStatus, "5: нерезидент - беженец"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R6ForeignAgentOnPatent, "6: иностранный гражданин, работающий по патенту"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R7ResidentHquOrHp, "7: резидент - высококвалифицированный специалист"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R8NotResidentInternetWorkers, "8: нерезидент – дистанционный работник / работы в сети Интернет"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R9NotResidentCitizenWorkerOfTheEaurus, "9: нерезидент – гражданин ЕАЭС"),
-                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.R20ForeignAgent, "0: иностранный агент")};
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident, "1: резидент"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident, "2: нерезидент"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist, "3: нерезидент - высококвалифицированный специалист"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant, "4: нерезидент - участник программы содействия"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee, "5: нерезидент - беженец"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent, "6: иностранный гражданин, работающий по патенту"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResSpecialist, "7: резидент - высококвалифицированный специалист"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Remote, "8: нерезидент – дистанционный работник / работы в сети Интернет"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NREaes, "9: нерезидент – гражданин ЕАЭС"),
+                new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ForAgent, "0: иностранный агент")};
 
 
             theResidentStatus.Properties.DataSource = aItems;

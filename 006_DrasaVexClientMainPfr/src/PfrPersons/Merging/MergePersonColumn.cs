@@ -108,14 +108,14 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
             theResidentStatus.EditValue = Stuff.SwitchConvert<PfrResidentStatus, string>(new PfrResidentStatus?(aItem.HPerson.ResidentStatus),
                 PfrResidentStatus.Resident, "1: резидент",
                 PfrResidentStatus.NonResident, "2: нерезидент",
-                PfrResidentStatus.NonResidentHighlyQualified, "3: нерезидент - высококвалифицированный специалист",
-                PfrResidentStatus.NonResidentProgramParticipant, "4: нерезидент - участник программы содействия",
-                PfrResidentStatus.NonResidentRefugee, "5: нерезидент - беженец",
-                PfrResidentStatus.ForeignerWithPatent, "6: иностранный гражданин, работающий по патенту",
-                PfrResidentStatus.ResidentHighlyQualified, "7: резидент - высококвалифицированный специалист",
-                PfrResidentStatus.NonResidentRemoteWorker, "8: нерезидент – дистанционный работник / работы в сети Интернет",
-                PfrResidentStatus.NonResidentEaeuCitizen, "9: нерезидент – гражданин ЕАЭС",
-                PfrResidentStatus.ForeignAgent, "0: иностранный агент",
+                PfrResidentStatus.NRSpecialist, "3: нерезидент - высококвалифицированный специалист",
+                PfrResidentStatus.NRAssistant, "4: нерезидент - участник программы содействия",
+                PfrResidentStatus.NRRefugee, "5: нерезидент - беженец",
+                PfrResidentStatus.Patent, "6: иностранный гражданин, работающий по патенту",
+                PfrResidentStatus.ResSpecialist, "7: резидент - высококвалифицированный специалист",
+                PfrResidentStatus.Remote, "8: нерезидент – дистанционный работник / работы в сети Интернет",
+                PfrResidentStatus.NREaes, "9: нерезидент – гражданин ЕАЭС",
+                PfrResidentStatus.ForAgent, "0: иностранный агент",
                 null);
 
             theForeignCountry.EditValue = CountriesDict.GetNameByID(aItem.HPerson.ForeignCountryId);

@@ -44,12 +44,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
         {
             switch (aValue)
             {
-                case PfrResidentStatus.Russian183 : return 1;
-                case PfrResidentStatus.Russian : return 2;
-                case PfrResidentStatus.Foreign : return 3;
-                case PfrResidentStatus.HighQualifSpec : return 4;
-                case PfrResidentStatus.NonVisa : return 5;
-                case PfrResidentStatus.NonVisaHighQualifSpec : return 6;
+                case PfrResidentStatus.Resident : return 1;
+                case PfrResidentStatus.NonResident : return 2;
+                case PfrResidentStatus.NRSpecialist : return 3;
+                case PfrResidentStatus.NRAssistant : return 4;
+                case PfrResidentStatus.NRRefugee : return 5;
+                case PfrResidentStatus.Patent : return 6;
                 default: return 0;
             }
         }
@@ -71,13 +71,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
         {
             switch (aValue)
             {
-                case 1 : return PfrResidentStatus.Russian183;
-                case 2 : return PfrResidentStatus.Russian;
-                case 3 : return PfrResidentStatus.Foreign;
-                case 4 : return PfrResidentStatus.HighQualifSpec;
-                case 5 : return PfrResidentStatus.NonVisa;
-                case 6 : return PfrResidentStatus.NonVisaHighQualifSpec;
-                default: return PfrResidentStatus.Unknown;
+                case 1 : return PfrResidentStatus.Resident;
+                case 2 : return PfrResidentStatus.NonResident;
+                case 3 : return PfrResidentStatus.NRSpecialist;
+                case 4 : return PfrResidentStatus.NRAssistant;
+                case 5 : return PfrResidentStatus.NRRefugee;
+                case 6 : return PfrResidentStatus.Patent;
+                default: return PfrResidentStatus.None;
             }
         }
 

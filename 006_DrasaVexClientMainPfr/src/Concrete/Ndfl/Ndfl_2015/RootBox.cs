@@ -110,12 +110,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 		{
 			List<KeyValuePair<PfrResidentStatus?, string>> _ = new List<KeyValuePair<PfrResidentStatus?, string>>() {
 				new KeyValuePair<PfrResidentStatus?, string>(null, ""),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Резидент, "1: резидент"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Нерезидент, "2: нерезидент"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.НерезидентСпециалист, "3: нерезидент - специалист"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.НерезидентУчастник, "4: нерезидент - участник программы содействия"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.НерезидентБеженец, "5: нерезидент - беженец"),
-				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ИностранныйПатент, "6: иностранный гражданин, работающий по патенту"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident, "1: резидент"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident, "2: нерезидент"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist, "3: нерезидент - специалист"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant, "4: нерезидент - участник программы содействия"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee, "5: нерезидент - беженец"),
+				new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent, "6: иностранный гражданин, работающий по патенту"),
 			};
 			theResidentStatus.Properties.DataSource = _;
 			theResidentStatus.Properties.ValueMember = "Key";
@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 			switch (aStatus)
 			{
 				case (PfrResidentStatus)(-1):
-				case PfrResidentStatus.Резидент:
+				case PfrResidentStatus.Resident:
 					return false;
 				default:
 					return true;
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 
 		private static bool IsResidentStatus(PfrResidentStatus aStatus)
 		{
-			return aStatus == PfrResidentStatus.Резидент;
+			return aStatus == PfrResidentStatus.Resident;
 		}
 
 		public NdflOpt_2017.RootRec GetOptions()

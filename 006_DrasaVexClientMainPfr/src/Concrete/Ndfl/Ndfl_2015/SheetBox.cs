@@ -279,8 +279,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
             theAdvancePayemnt.ReadOnly = IsReadOnly;
             // The fixed advance payment field is shown only for the SpecNondomiciled status. It is
             // still bound for other statuses, only hidden.
-            theAdvancePayemnt.Visible = residentStatus == PfrResidentStatus.SpecNondomiciled;
-            theAdvancePaymentLabel.Visible = residentStatus == PfrResidentStatus.SpecNondomiciled;
+            theAdvancePayemnt.Visible = residentStatus == PfrResidentStatus.Patent;
+            theAdvancePaymentLabel.Visible = residentStatus == PfrResidentStatus.Patent;
 
             // Taken tax is editable only when it is not mirrored from the calculated tax and tax
             // was actually taken.

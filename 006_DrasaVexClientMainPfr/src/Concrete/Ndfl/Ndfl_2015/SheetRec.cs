@@ -471,15 +471,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015 {
         }
 
         RootRec lRootRec = this.GetRootRec();
-        PfrResidentStatus lResidentship = PfrResidentStatus.Unknown;
+        PfrResidentStatus lResidentship = PfrResidentStatus.None;
         if (lRootRec != null) {
 
-            lResidentship = lRootRec.ResidentStatus.Denull(PfrResidentStatus.Unknown);
+            lResidentship = lRootRec.ResidentStatus.Denull(PfrResidentStatus.None);
         }
         decimal lAdvancePayemnt;
         // The fixed advance payments count only for this residency status. For every other status
         // they are treated as zero, even when the field holds a value.
-        if (lResidentship == PfrResidentStatus.LowQualifiedEmigrant) {
+        if (lResidentship == PfrResidentStatus.Patent) {
             lAdvancePayemnt = this.AdvancePayemnt;
         }else {
             lAdvancePayemnt = 0.ToDecimal();
@@ -572,7 +572,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015 {
 
         RootRec lRootRec = this.GetRootRec();
         if (lRootRec != null) {
-            if (lRootRec.ResidentStatus.Denull(PfrResidentStatus.Unknown) == PfrResidentStatus.LowQualifiedEmigrant) {
+            if (lRootRec.ResidentStatus.Denull(PfrResidentStatus.None) == PfrResidentStatus.Patent) {
     		    if (this.AdvancePayemnt != 0.ToDecimal()) {
     		    	return false;
     		    }

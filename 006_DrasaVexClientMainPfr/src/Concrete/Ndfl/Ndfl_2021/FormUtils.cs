@@ -33,13 +33,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
         /// </summary>
         public static int ResidentStatusToNum(PfrResidentStatus aValue) {
             switch(aValue) {
-                case PfrResidentStatus.REZ: return 1;
-                case PfrResidentStatus.NEREZ: return 2;
-                case PfrResidentStatus.IO_REZ_NEREZ: return 3;
-                case PfrResidentStatus.IO_REZ_REZ: return 4;
-                case PfrResidentStatus.IO_NEREZ_NEREZ: return 5;
-                case PfrResidentStatus.IO_NEREZ_REZ: return 6;
-                case PfrResidentStatus.IO_NEREZ_OTHER: return 7;
+                case PfrResidentStatus.Resident: return 1;
+                case PfrResidentStatus.NonResident: return 2;
+                case PfrResidentStatus.NRSpecialist: return 3;
+                case PfrResidentStatus.NRAssistant: return 4;
+                case PfrResidentStatus.NRRefugee: return 5;
+                case PfrResidentStatus.Patent: return 6;
+                case PfrResidentStatus.ResSpecialist: return 7;
                 default: return 0;
             }
         }
@@ -58,14 +58,14 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
         /// </summary>
         public static PfrResidentStatus NumToResidentStatus(int aValue) {
             switch(aValue) {
-                case 1: return PfrResidentStatus.REZ;
-                case 2: return PfrResidentStatus.NEREZ;
-                case 3: return PfrResidentStatus.IO_REZ_NEREZ;
-                case 4: return PfrResidentStatus.IO_REZ_REZ;
-                case 5: return PfrResidentStatus.IO_NEREZ_NEREZ;
-                case 6: return PfrResidentStatus.IO_NEREZ_REZ;
-                case 7: return PfrResidentStatus.IO_NEREZ_OTHER;
-                default: return PfrResidentStatus.AUTO;
+                case 1: return PfrResidentStatus.Resident;
+                case 2: return PfrResidentStatus.NonResident;
+                case 3: return PfrResidentStatus.NRSpecialist;
+                case 4: return PfrResidentStatus.NRAssistant;
+                case 5: return PfrResidentStatus.NRRefugee;
+                case 6: return PfrResidentStatus.Patent;
+                case 7: return PfrResidentStatus.ResSpecialist;
+                default: return PfrResidentStatus.None;
             }
         }
     }

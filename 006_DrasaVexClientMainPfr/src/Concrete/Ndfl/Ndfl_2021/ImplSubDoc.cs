@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
                 xRec.CitizenshipID = aPfrPerson.CitizenshipCountryId.Denull();
                 // An undefined resident status on the person becomes null on the statement rather
                 // than being copied.
-                if (aPfrPerson.ResidentStatus != PfrResidentStatus.Undefined) {
+                if (aPfrPerson.ResidentStatus != PfrResidentStatus.None) {
                     xRec.ResidentStatus = aPfrPerson.ResidentStatus;
                 }
                 else {

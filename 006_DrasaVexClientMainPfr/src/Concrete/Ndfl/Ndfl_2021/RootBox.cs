@@ -93,12 +93,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
       // The null entry lets the user leave the status empty. The editor shows it as blank through
       // NullText.
       list.Add(new KeyValuePair<PfrResidentStatus?, string>(null, ""));
-      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus._1,  "1: резидент"));
-      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus._2,  "2: нерезидент"));
-      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus._3,  "3: нерезидент - специалист"));
-      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus._4,  "4: нерезидент - участник программы содействия"));
-      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus._5,  "5: нерезидент - беженец"));
-      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus._6,  "6: иностранный гражданин, работающий по патенту"));
+      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident,  "1: резидент"));
+      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident,  "2: нерезидент"));
+      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist,  "3: нерезидент - специалист"));
+      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant,  "4: нерезидент - участник программы содействия"));
+      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee,  "5: нерезидент - беженец"));
+      list.Add(new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent,  "6: иностранный гражданин, работающий по патенту"));
       theResidentStatus.Properties.DataSource = list;
       theResidentStatus.Properties.ValueMember = "Key";
       theResidentStatus.Properties.DisplayMember = "Value";
@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
       switch (aStatus)
       {
         case ((PfrResidentStatus)(-1)):
-        case PfrResidentStatus._1:
+        case PfrResidentStatus.Resident:
           return false;
         default:
           return true;
@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
     }
     private static bool IsResidentStatus(PfrResidentStatus aStatus)
     {
-      return aStatus == PfrResidentStatus._1;
+      return aStatus == PfrResidentStatus.Resident;
     }
 
     #region Options

@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 			{
 				if (RootRecord == null)
 				{
-					return PfrResidentStatus.NotDefined;
+					return PfrResidentStatus.None;
 				}
 
 				return RootRecord.ResidentStatus.Denull();

@@ -15,7 +15,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 				return;
 			}
 			
-			var rates = NdflDicts.GetRatesByResidentStatus(RootRecord.ResidentStatus.Denull(PfrResidentStatus.NotDefined), GetActualYear());
+			var rates = NdflDicts.GetRatesByResidentStatus(RootRecord.ResidentStatus.Denull(PfrResidentStatus.None), GetActualYear());
 			theRate.Rates = rates;
 		}
 

@@ -182,8 +182,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 			theAdvancePayment.ReadOnly = IsReadOnly;
 			// The advance payment applies only to the NotRF_R resident status, so its field and
 			// label are hidden otherwise.
-			theAdvancePayment.Visible = residentStatus == PfrResidentStatus.NotRF_R;
-			theAdvancePaymentLabel.Visible = residentStatus == PfrResidentStatus.NotRF_R;
+			theAdvancePayment.Visible = residentStatus == PfrResidentStatus.Patent;
+			theAdvancePaymentLabel.Visible = residentStatus == PfrResidentStatus.Patent;
 			theTakenTax.ReadOnly = IsReadOnly || Record.TakenTaxSameAsCalc || notTakenTaxReadOnly;
 			theTransferredTax.ReadOnly = IsReadOnly || Record.TransferredSameAsTaken || notTakenTaxReadOnly;
 			theTransferredSameAsTaken.Enabled = !IsReadOnly;

@@ -17,19 +17,19 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
       {
       switch (aValue)
         {
-        case PfrResidentStatus.Rus:
+        case PfrResidentStatus.Resident:
           return 1;
-        case PfrResidentStatus.Eaes:
+        case PfrResidentStatus.NonResident:
           return 2;
-        case PfrResidentStatus.World:
+        case PfrResidentStatus.NRSpecialist:
           return 3;
-        case PfrResidentStatus.WorldWithPatent:
+        case PfrResidentStatus.NRAssistant:
           return 4;
-        case PfrResidentStatus.WorldWithPermission:
+        case PfrResidentStatus.NRRefugee:
           return 5;
-        case PfrResidentStatus.Other:
+        case PfrResidentStatus.Patent:
           return 6;
-        case PfrResidentStatus.OtherWithPermission:
+        case PfrResidentStatus.ResSpecialist:
           return 7;
         default:
           return 0;
@@ -52,19 +52,19 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
       switch (aValue)
         {
         case 1:
-          return PfrResidentStatus.Rus;
+          return PfrResidentStatus.Resident;
         case 2:
-          return PfrResidentStatus.Eaes;
+          return PfrResidentStatus.NonResident;
         case 3:
-          return PfrResidentStatus.World;
+          return PfrResidentStatus.NRSpecialist;
         case 4:
-          return PfrResidentStatus.WorldWithPatent;
+          return PfrResidentStatus.NRAssistant;
         case 5:
-          return PfrResidentStatus.WorldWithPermission;
+          return PfrResidentStatus.NRRefugee;
         case 6:
-          return PfrResidentStatus.Other;
+          return PfrResidentStatus.Patent;
         case 7:
-          return PfrResidentStatus.OtherWithPermission;
+          return PfrResidentStatus.ResSpecialist;
         default:
           return PfrResidentStatus.None;
         }

@@ -84,11 +84,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
                     new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(null, ""),
                     new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident, "1: резидент"),
                     new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident, "2: нерезидент"),
-                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentHighQualified, "3: нерезидент - высококвалифицированный специалист"),
-                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentMigrant, "4: нерезидент - участник программы содействия"),
-                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentRefugee, "5: нерезидент - беженец"),
-                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentPatent, "6: иностранный гражданин, работающий по патенту"),
-                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResidentHighQualified, "7: резидент - высококвалифицированный специалист"),
+                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist, "3: нерезидент - высококвалифицированный специалист"),
+                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant, "4: нерезидент - участник программы содействия"),
+                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee, "5: нерезидент - беженец"),
+                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent, "6: иностранный гражданин, работающий по патенту"),
+                    new System.Collections.Generic.KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResSpecialist, "7: резидент - высококвалифицированный специалист"),
                 };
             theResidentStatus.Properties.DataSource = xData;
             theResidentStatus.Properties.ValueMember = "Key";
@@ -167,7 +167,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
                     return xStatus.Value;
                 }
             }
-            return PfrResidentStatus.Undefined;
+            return PfrResidentStatus.None;
         }
 
         private PfrCorrType GetCorrType()
@@ -183,9 +183,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         {
             switch (aStatus)
             {
-                case PfrResidentStatus.Undefined:
+                case PfrResidentStatus.None:
                 case PfrResidentStatus.Resident:
-                case PfrResidentStatus.ResidentHighQualified:
+                case PfrResidentStatus.ResSpecialist:
                     return false;
                 default:
                     return true;
@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         /// </summary>
         private static bool IsResidentStatus(PfrResidentStatus aStatus)
         {
-            return (aStatus == PfrResidentStatus.Resident) || (aStatus == PfrResidentStatus.ResidentHighQualified);
+            return (aStatus == PfrResidentStatus.Resident) || (aStatus == PfrResidentStatus.ResSpecialist);
         }
 
         public NdflOpt_2022.RootRec GetOptions()

@@ -287,7 +287,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
       {
         // With no root record, the status is Undefined. RefreshControls and the rate checks then
         // work without a root.
-        if ( RootRecord == null ) return PfrResidentStatus.Undefined;
+        if ( RootRecord == null ) return PfrResidentStatus.None;
         else return (PfrResidentStatus) RootRecord.ResidentStatus.Denull();
       }
     }
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
     {
       if ( RootRecord == null ) return;
 
-      decimal[] rates = NdflDicts.GetRatesByResidentStatus( RootRecord.ResidentStatus.Denull( PfrResidentStatus.Undefined ), GetActualYear(), false );
+      decimal[] rates = NdflDicts.GetRatesByResidentStatus( RootRecord.ResidentStatus.Denull( PfrResidentStatus.None ), GetActualYear(), false );
 
       theRate.Rates = rates;
     }

@@ -8,17 +8,17 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024 {
 	internal static class FormUtils {
 		static int ResidentStatusToNum(PfrResidentStatus aValue) {
 			switch (aValue) {
-				case PfrResidentStatus.NonEmployedS0: return 1;
+				case PfrResidentStatus.Resident: return 1;
 				case PfrResidentStatus.NonResident: return 2;
-				case PfrResidentStatus.AsylumSeeker: return 3;
-				case PfrResidentStatus.PfrCypher11: return 4;
-				case PfrResidentStatus.PfrCypher16: return 5;
-				case PfrResidentStatus.TemporaryOutside: return 6;
-				case PfrResidentStatus.PfrCypher12: return 7;
+				case PfrResidentStatus.NRSpecialist: return 3;
+				case PfrResidentStatus.NRAssistant: return 4;
+				case PfrResidentStatus.NRRefugee: return 5;
+				case PfrResidentStatus.Patent: return 6;
+				case PfrResidentStatus.ResSpecialist: return 7;
 				case PfrResidentStatus.Remote: return 8;
-				case PfrResidentStatus.PfrCypher13: return 9;
+				case PfrResidentStatus.NREaes: return 9;
 				// PfrCypher17 maps to 0, so 0 is a real code and -1 is the only "unknown" marker.
-				case PfrResidentStatus.PfrCypher17: return 0;
+				case PfrResidentStatus.ForAgent: return 0;
 				default: return -1;
 			}
 		}
@@ -34,16 +34,16 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024 {
 
 		public static PfrResidentStatus NumToResidentStatus(int aValue) {
 			switch (aValue) {
-				case 1: return PfrResidentStatus.NonEmployedS0;
+				case 1: return PfrResidentStatus.Resident;
 				case 2: return PfrResidentStatus.NonResident;
-				case 3: return PfrResidentStatus.AsylumSeeker;
-				case 4: return PfrResidentStatus.PfrCypher11;
-				case 5: return PfrResidentStatus.PfrCypher16;
-				case 6: return PfrResidentStatus.TemporaryOutside;
-				case 7: return PfrResidentStatus.PfrCypher12;
+				case 3: return PfrResidentStatus.NRSpecialist;
+				case 4: return PfrResidentStatus.NRAssistant;
+				case 5: return PfrResidentStatus.NRRefugee;
+				case 6: return PfrResidentStatus.Patent;
+				case 7: return PfrResidentStatus.ResSpecialist;
 				case 8: return PfrResidentStatus.Remote;
-				case 9: return PfrResidentStatus.PfrCypher13;
-				case 0: return PfrResidentStatus.PfrCypher17;
+				case 9: return PfrResidentStatus.NREaes;
+				case 0: return PfrResidentStatus.ForAgent;
 			}
 			// Unknown numbers produce the out-of-range enum value -1 rather than an exception, so
 			// callers must check for it.

@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
                 // Undefined is kept as null on the record, so the section shows no resident status
                 // rather than a placeholder value.
-                if (aPfrPerson.ResidentStatus != PfrResidentStatus.Undefined)
+                if (aPfrPerson.ResidentStatus != PfrResidentStatus.None)
                 {
                     record.ResidentStatus = aPfrPerson.ResidentStatus;
                 }

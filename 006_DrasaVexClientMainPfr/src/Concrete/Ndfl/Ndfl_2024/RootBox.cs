@@ -119,15 +119,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
                 {
                     new KeyValuePair<PfrResidentStatus?, string>(null, ""),
                     new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident, "1: резидент"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Nonresident, "2: нерезидент"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentHighQualif, "3: нерезидент - высококвалифицированный специалист"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentRelocator, "4: нерезидент - участник программы содействия"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentRefugee, "5: нерезидент - беженец"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentWorkingOnPatent, "6: иностранный гражданин, работающий по патенту"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResidentHighQualif, "7: резидент - высококвалифицированный специалист"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentIT, "8: нерезидент – дистанционный работник / работы в сети Интернет"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentEaesIT, "9: нерезидент – гражданин ЕАЭС"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ForeignAgent, "0: иностранный агент")
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident, "2: нерезидент"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist, "3: нерезидент - высококвалифицированный специалист"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant, "4: нерезидент - участник программы содействия"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee, "5: нерезидент - беженец"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent, "6: иностранный гражданин, работающий по патенту"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResSpecialist, "7: резидент - высококвалифицированный специалист"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Remote, "8: нерезидент – дистанционный работник / работы в сети Интернет"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NREaes, "9: нерезидент – гражданин ЕАЭС"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ForAgent, "0: иностранный агент")
                 };
             }
             else
@@ -136,13 +136,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
                 {
                     new KeyValuePair<PfrResidentStatus?, string>(null, ""),
                     new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident, "1: резидент"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Nonresident, "2: нерезидент"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentHighQualif, "3: нерезидент - высококвалифицированный специалист"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentRelocator, "4: нерезидент - участник программы содействия"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentRefugee, "5: нерезидент - беженец"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentWorkingOnPatent, "6: иностранный гражданин, работающий по патенту"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResidentHighQualif, "7: резидент - высококвалифицированный специалист"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonresidentIT, "8: нерезидент – дистанционный работник / работы в сети Интернет")
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident, "2: нерезидент"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist, "3: нерезидент - высококвалифицированный специалист"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant, "4: нерезидент - участник программы содействия"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee, "5: нерезидент - беженец"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent, "6: иностранный гражданин, работающий по патенту"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.ResSpecialist, "7: резидент - высококвалифицированный специалист"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Remote, "8: нерезидент – дистанционный работник / работы в сети Интернет")
                 };
             }
             theResidentStatus.Properties.DataSource = lData;
@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             {
                 case (PfrResidentStatus)(-1):
                 case PfrResidentStatus.Resident:
-                case PfrResidentStatus.ResidentHighQualif:
+                case PfrResidentStatus.ResSpecialist:
                     return false;
 
                 default:
@@ -258,7 +258,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
         private static bool IsResidentStatus(PfrResidentStatus aStatus)
         {
-            return (aStatus == PfrResidentStatus.Resident || aStatus == PfrResidentStatus.ResidentHighQualif);
+            return (aStatus == PfrResidentStatus.Resident || aStatus == PfrResidentStatus.ResSpecialist);
         }
 
         public NdflOpt_2024.RootRec GetOptions()

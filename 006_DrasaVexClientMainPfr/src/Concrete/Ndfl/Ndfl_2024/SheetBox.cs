@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             get
             {
                 if (RootRecord == null)
-                    return PfrResidentStatus.Unknown;
+                    return PfrResidentStatus.None;
                 return Stuff.Denull<PfrResidentStatus>(RootRecord.ResidentStatus);
             }
         }
@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             // second argument.
             int year = GetActualYear();
             decimal[] rates = NdflDicts.GetRatesByResidentStatus(
-                Stuff.Denull<PfrResidentStatus>(RootRecord.ResidentStatus, PfrResidentStatus.Unknown), year, false);
+                Stuff.Denull<PfrResidentStatus>(RootRecord.ResidentStatus, PfrResidentStatus.None), year, false);
             theRate.SetRatesList(rates, year >= 2025);
         }
 

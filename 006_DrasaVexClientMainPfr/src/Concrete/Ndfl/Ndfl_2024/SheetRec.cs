@@ -816,7 +816,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             var lRootRec = GetRootRec();
             if (lRootRec != null)
             {
-                lRootRec.ResidentStatus.Denull(PfrResidentStatus.Unknown);
+                lRootRec.ResidentStatus.Denull(PfrResidentStatus.None);
             }
             
             decimal lFixAvansPayments = AdvancePayment;

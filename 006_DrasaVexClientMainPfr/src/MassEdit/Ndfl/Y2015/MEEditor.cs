@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015
                     // copying Undefined.
                     if (aRecord.ResidentStatus != person.ResidentStatus)
                     {
-                        if (person.ResidentStatus != PfrResidentStatus.Undefined)
+                        if (person.ResidentStatus != PfrResidentStatus.None)
                             aRecord.ResidentStatus = person.ResidentStatus;
                         else
                             aRecord.ResidentStatus = null;

@@ -77,11 +77,11 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015 {
             List<KeyValuePair<PfrResidentStatus?, string>> aListOfResidentStatus = new List<KeyValuePair<PfrResidentStatus?, string>> {
                     new KeyValuePair<PfrResidentStatus?, string>(null, ""),
                     new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident, "резидент"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NoNResident, "нерезидент"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NoNResidentSpecialist, "нерезидент - специалист"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NoNResidentParticipantProgram, "нерезидент - участник программы содействия"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NoNResidentRefugee, "нерезидент - беженец"),
-                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NoNResidentWorkerByPatent, "иностранный гражданин, работающий по патенту"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident, "нерезидент"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist, "нерезидент - специалист"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant, "нерезидент - участник программы содействия"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee, "нерезидент - беженец"),
+                    new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent, "иностранный гражданин, работающий по патенту"),
                 };
             theResidentStatus.Properties.DataSource = aListOfResidentStatus;
             theResidentStatus.Properties.ValueMember = "Key";

@@ -113,7 +113,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
       // Stored under "IsChangeStatus", not nameof(IsStatus); both methods must keep this key.
       IsStatus = s.GetBool("IsChangeStatus", false);
       // The default is RussiaResident, used when no status is saved.
-      Status = s.GetEnum(nameof(Status), PfrResidentStatus.RussiaResident);
+      Status = s.GetEnum(nameof(Status), PfrResidentStatus.Resident);
       // Only the defaults depend on the action; values that are already saved win in both
       // branches.
       switch(aDefaultAction)

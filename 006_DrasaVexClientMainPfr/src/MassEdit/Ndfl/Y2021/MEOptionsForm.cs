@@ -100,10 +100,10 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
 			                                                               new KeyValuePair<PfrResidentStatus?, string>(null, ""),
 			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Resident, "резидент"),
 			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResident, "нерезидент"),
-			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentSpec, "нерезидент - специалист"),
-			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentProgrammDestinations, "нерезидент - участник программы содействия"),
-			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentRefugee, "нерезидент - беженец"),
-			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NonResidentPatent, "иностранный гражданин, работающий по патенту")
+			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRSpecialist, "нерезидент - специалист"),
+			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRAssistant, "нерезидент - участник программы содействия"),
+			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.NRRefugee, "нерезидент - беженец"),
+			                                                               new KeyValuePair<PfrResidentStatus?, string>(PfrResidentStatus.Patent, "иностранный гражданин, работающий по патенту")
 			};
 			theResidentStatus.Properties.DataSource = dictRStatus;
 			theResidentStatus.Properties.ValueMember = "Key";
@@ -278,7 +278,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
 			if (curRecord.IsStatus) { anyChecked = true;
 				// The status list starts with an entry whose key is null and text is blank. Status
 				// is a nullable enum and is compared after Denull.
-				if (Stuff.Denull(curRecord.Status) == PfrResidentStatus.Unknown)
+				if (Stuff.Denull(curRecord.Status) == PfrResidentStatus.None)
 				{
 					OiDialogs.ErrorMsgBox("Необходимо указать статус.", Text);
 					return false;

@@ -89,11 +89,11 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022 {
       List<KeyValuePair<PfrResidentStatus?, string>> statusList = new List<KeyValuePair<PfrResidentStatus?, string>>() {
           new KeyValuePair<PfrResidentStatus?, string>( null, "" ),
           new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.Resident, "резидент" ),
-          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.NotResident, "нерезидент" ),
-          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.NotResidentSpec, "нерезидент - специалист" ),
-          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.MigrantResidentSpec, "нерезидент - участник программы содействия" ),
-          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.NotResidentBeggar, "нерезидент - беженец" ),
-          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.NotResidentPatent, "иностранный гражданин, работающий по патенту" )
+          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.NonResident, "нерезидент" ),
+          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.NRSpecialist, "нерезидент - специалист" ),
+          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.NRAssistant, "нерезидент - участник программы содействия" ),
+          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.NRRefugee, "нерезидент - беженец" ),
+          new KeyValuePair<PfrResidentStatus?, string>( PfrResidentStatus.Patent, "иностранный гражданин, работающий по патенту" )
         };
       theResidentStatus.Properties.DataSource = statusList;
       theResidentStatus.Properties.ValueMember = "Key";

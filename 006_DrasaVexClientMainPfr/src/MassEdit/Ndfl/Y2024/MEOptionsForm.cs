@@ -96,14 +96,14 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024
 				new KeyValuePair<PfrResidentStatus?, String>(null, ""),
 				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.Resident, "резидент"),
 				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NonResident, "нерезидент"),
-				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NonResidentSpecialist, "нерезидент - специалист"),
-				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NonResidentResettler, "нерезидент - участник программы содействия"),
-				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NonResidentRefugee, "нерезидент - беженец"),
-				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.ForeignPatent, "иностранный гражданин, работающий по патенту"),
-				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.ResidentHighlySkilled, "резидент - высококвалифицированный специалист"),
-				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NonResidentRemote, "нерезидент – дистанционный работник / работы в сети Интернет"),
-				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NonResidentEaeu, "нерезидент – гражданин ЕАЭС"),
-				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.ForeignAgent, "иностранный агент")
+				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NRSpecialist, "нерезидент - специалист"),
+				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NRAssistant, "нерезидент - участник программы содействия"),
+				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NRRefugee, "нерезидент - беженец"),
+				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.Patent, "иностранный гражданин, работающий по патенту"),
+				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.ResSpecialist, "резидент - высококвалифицированный специалист"),
+				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.Remote, "нерезидент – дистанционный работник / работы в сети Интернет"),
+				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.NREaes, "нерезидент – гражданин ЕАЭС"),
+				new KeyValuePair<PfrResidentStatus?, String>(PfrResidentStatus.ForAgent, "иностранный агент")
 			};
 			theResidentStatus.Properties.DataSource = statuses;
 			theResidentStatus.Properties.ValueMember = "Key";
