@@ -64,7 +64,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
 			fIs2018OrLater = fDoc.Period.Year >= 2018;
 			// Can be null. It is read only for payment indicators 3 and 4 in CheckPersonalRecords.
-			fOptRec = fDocContext.GetSpecialSubdoc( "static", PfrSubDocType.NdflOptInfo, false ) as Concrete.Ndfl.NdflOpt_2017.RootRec;
+			fOptRec = fDocContext.GetSpecialSubdoc( "static", PfrSubDocType.Ndfl2Options2017, false ) as Concrete.Ndfl.NdflOpt_2017.RootRec;
 
 			LoadDismissInfo();
 
@@ -78,7 +78,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
 		void CheckPersonalRecords()
 		{
-			var lQuery = fDocContext.QuerySubdocs( "main", new List<PfrSubDocType> { PfrSubDocType.Ndfl2RootRec }, false );
+			var lQuery = fDocContext.QuerySubdocs( "main", new List<PfrSubDocType> { PfrSubDocType.Ndfl2Data2015 }, false );
 
 			fProgressBlock.Position = 0.1;
 

@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
       // aggregation and comparison.
       fNeedS2Check = !fDoc.IsCorrection();
 
-      fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl_Opt_2021, false) as DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2021.RootRec;
+      fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2021, false) as DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2021.RootRec;
 
       // The result of the query is not kept here; GetPersonDismissDate later reads the dismiss
       // dates per person.
@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
     private void CheckPersonalRecords() // Проверка всех подсправок (СВЕДЕНИЯ О ДОХОДАХ ФИЗИЧЕСКОГО ЛИЦА)
     {
-      var reader = fDocContext.QuerySubdocs("main", new List<PfrSubDocType> {PfrSubDocType.Ndfl_Lists}, false);
+      var reader = fDocContext.QuerySubdocs("main", new List<PfrSubDocType> {PfrSubDocType.Ndfl6Data2021}, false);
 
       fProgressBlock.Position = 0.1;
 

@@ -113,7 +113,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 			// Correction documents are not reconciled with Section 2. S2Check_Start must run
 			// before the per-person pass because that pass fills fRateKbkItems.
 			fNeedS2Check = !fDoc.IsCorrection();
-			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.NdflOptionsSubdoc_2022, false) as Concrete.Ndfl.NdflOpt_2022.RootRec;
+			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2022, false) as Concrete.Ndfl.NdflOpt_2022.RootRec;
 
 			LoadDismissInfo();
 
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 		#region Разбор данных
 
 		private void CheckPersonalRecords() {
-			PfrDocContext.QuerySubdocsCollection info = fDocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.Ndfl2022SheetsSubdoc }, false);
+			PfrDocContext.QuerySubdocsCollection info = fDocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.Ndfl6Data2022 }, false);
 			fProgressBlock.Position = 0.1;
 			foreach (ISDRootRecord rec in ProgressManager.IterateWithProgressInRange(new SDBufferedReader(fDocContext, info, false), fProgressBlock, UserBreak(), 0.1, 0.9)) {
 				RootRec recData = rec as RootRec;

@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 				throw CriticalError("Не удаётся определить отчетный период проверяемого документа. Проверка невозможна.");
 			}
 			// Корректироветки...
-			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.PFR_SD_VIPOPT, false) as Concrete.SzvM.SzvMOpt_2016.RootRec;
+			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.SzvMHeader, false) as Concrete.SzvM.SzvMOpt_2016.RootRec;
 			// Defaults to the document's own period; the title sheet may override it below, but
 			// only when its year is positive and its month lies between 1 and 12.
 			fCorrYear = fDoc.Period.Year;
@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 		}
 		private void CheckPersonalRecords()
 		{
-			PfrDocContext.QuerySubdocsCollection vPersrecs = fDocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.PFR_SD_PERSRECS }, false);
+			PfrDocContext.QuerySubdocsCollection vPersrecs = fDocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.SzvMData }, false);
 			int vSubdocsCount = vPersrecs.Count;
 			int vCounter = 0;
 			fProgressBlock.Position = 0.1;

@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 		}
 		private void CheckPersonalRecords()
 		{
-			PfrDocContext.QuerySubdocsCollection vPersrecs = fDocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.PFR_SD_PERSRECS_2023 }, false);
+			PfrDocContext.QuerySubdocsCollection vPersrecs = fDocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.SzvMData2023 }, false);
 			int vSubdocsCount = vPersrecs.Count;
 			int vCounter = 0;
 			fProgressBlock.Position = 0.1;

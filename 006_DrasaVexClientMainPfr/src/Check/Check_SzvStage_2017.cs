@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
       // Вычитываем эталонный подтип
 
-      fOptRec = fDocContext.GetSpecialSubdoc("static", Domain.Enums.PfrSubDocType.SzvStageOpt_2017, false) as RootRec;
+      fOptRec = fDocContext.GetSpecialSubdoc("static", Domain.Enums.PfrSubDocType.SzvStage2017_Def, false) as RootRec;
 
       // Определение текущего отчетного периода
 
@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
     {
       // Чтение списка данных стажа
 
-      PfrDocContext.QuerySubdocsCollection lLst = fDocContext.QuerySubdocs("main", new List<Domain.Enums.PfrSubDocType>() { fIsPension ? Domain.Enums.PfrSubDocType.SzvStagePension_2017 : Domain.Enums.PfrSubDocType.SzvStage_2017 }, false);
+      PfrDocContext.QuerySubdocsCollection lLst = fDocContext.QuerySubdocs("main", new List<Domain.Enums.PfrSubDocType>() { fIsPension ? Domain.Enums.PfrSubDocType.SzvStagePension2017 : Domain.Enums.PfrSubDocType.SzvStage2017 }, false);
 
       // Детальная проверка выбранных данных стажа
       int i = lLst.Count;

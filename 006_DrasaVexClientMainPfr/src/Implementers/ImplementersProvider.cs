@@ -133,40 +133,40 @@ namespace DrasaVex.Client.Main.Pfr.Implementers
 
         private static void FillSubDocImplementers()
         {
-            AddSdi(PfrSubDocType.Ndfl_2_Book, new Concrete.Ndfl.Ndfl_2015.ImplSubDoc());
-            AddSdi(PfrSubDocType.NdflOpt_2_Book, new DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017.ImplSubDoc());
-            AddSdi(PfrSubDocType.Ndfl_6_Book, new Concrete.Ndfl.Ndfl_2021.ImplSubDoc());
-            AddSdi(PfrSubDocType.NdflOpt_6_Book, new Concrete.Ndfl.NdflOpt_2021.ImplSubDoc());
-            AddSdi(PfrSubDocType.Ndfl_6_2_2022_Book, new Concrete.Ndfl.Ndfl_2022.ImplSubDoc());
-            AddSdi(PfrSubDocType.NdflOpt_6_2_2022_Book, new Concrete.Ndfl.NdflOpt_2022.ImplSubDoc());
-            AddSdi(PfrSubDocType.Ndfl_6_3_2024_Book, new Concrete.Ndfl.Ndfl_2024.ImplSubDoc());
-            AddSdi(PfrSubDocType.NdflOpt_6_3_2024_Book, new Concrete.Ndfl.NdflOpt_2024.ImplSubDoc());
+            AddSdi(PfrSubDocType.Ndfl2Data2015, new Concrete.Ndfl.Ndfl_2015.ImplSubDoc());
+            AddSdi(PfrSubDocType.Ndfl2Options2017, new DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017.ImplSubDoc());
+            AddSdi(PfrSubDocType.Ndfl6Data2021, new Concrete.Ndfl.Ndfl_2021.ImplSubDoc());
+            AddSdi(PfrSubDocType.Ndfl6Options2021, new Concrete.Ndfl.NdflOpt_2021.ImplSubDoc());
+            AddSdi(PfrSubDocType.Ndfl6Data2022, new Concrete.Ndfl.Ndfl_2022.ImplSubDoc());
+            AddSdi(PfrSubDocType.Ndfl6Options2022, new Concrete.Ndfl.NdflOpt_2022.ImplSubDoc());
+            AddSdi(PfrSubDocType.Ndfl6Data2024, new Concrete.Ndfl.Ndfl_2024.ImplSubDoc());
+            AddSdi(PfrSubDocType.Ndfl6Options2024, new Concrete.Ndfl.NdflOpt_2024.ImplSubDoc());
 
-            AddSdi(PfrSubDocType.SzvM_1_Book, new Concrete.SzvM.SzvM_2016.ImplSubDoc());
-            AddSdi(PfrSubDocType.SzvMOpt_1_Book, new Concrete.SzvM.SzvMOpt_2016.ImplSubDoc());
-            AddSdi(PfrSubDocType.SzvM_1_2_2023_Book, new Concrete.SzvM.SzvM_2023.ImplSubDoc());
+            AddSdi(PfrSubDocType.SzvMData, new Concrete.SzvM.SzvM_2016.ImplSubDoc());
+            AddSdi(PfrSubDocType.SzvMHeader, new Concrete.SzvM.SzvMOpt_2016.ImplSubDoc());
+            AddSdi(PfrSubDocType.SzvMData2023, new Concrete.SzvM.SzvM_2023.ImplSubDoc());
 
-            AddSdi(PfrSubDocType.Rsv_2017_Data, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017.ImplSubDoc_Data());
-            AddSdi(PfrSubDocType.Rsv_2017_Options, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017.ImplSubDoc_Options());
-            AddSdi(PfrSubDocType.Rsv_2020_Data, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020.ImplSubDoc_Data());
-            AddSdi(PfrSubDocType.Rsv_2020_Options, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020.ImplSubDoc_Options());
-            AddSdi(PfrSubDocType.Rsv_2022_Data, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022.ImplSubDoc_Data());
-            AddSdi(PfrSubDocType.Rsv_2022_Options, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022.ImplSubDoc_Options());
-            AddSdi(PfrSubDocType.Rsv_2023_2_Data, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023.ImplSubDoc_Data());
-            AddSdi(PfrSubDocType.Rsv_2023_2_Options, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023.ImplSubDoc_Options());
-            AddSdi(PfrSubDocType.Rsv_Book_3_2025_Data, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.ImplSubDoc_Data());
-            AddSdi(PfrSubDocType.Rsv_Book_3_2025_Options, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.ImplSubDoc_Options());
-            AddSdi(PfrSubDocType.Rsv_Book_3_2026_Data, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026.ImplSubDoc_Data());
-            AddSdi(PfrSubDocType.Rsv_Book_3_2026_Options, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026.ImplSubDoc_Options());
+            AddSdi(PfrSubDocType.RsvData2017, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017.ImplSubDoc_Data());
+            AddSdi(PfrSubDocType.RsvOptions2017, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017.ImplSubDoc_Options());
+            AddSdi(PfrSubDocType.RsvData2020, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020.ImplSubDoc_Data());
+            AddSdi(PfrSubDocType.RsvOptions2020, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020.ImplSubDoc_Options());
+            AddSdi(PfrSubDocType.RsvData2022, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022.ImplSubDoc_Data());
+            AddSdi(PfrSubDocType.RsvOptions2022, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022.ImplSubDoc_Options());
+            AddSdi(PfrSubDocType.RsvData2023, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023.ImplSubDoc_Data());
+            AddSdi(PfrSubDocType.RsvOptions2023, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023.ImplSubDoc_Options());
+            AddSdi(PfrSubDocType.RsvData2025, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.ImplSubDoc_Data());
+            AddSdi(PfrSubDocType.RsvOptions2025, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025.ImplSubDoc_Options());
+            AddSdi(PfrSubDocType.RsvData2026, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026.ImplSubDoc_Data());
+            AddSdi(PfrSubDocType.RsvOptions2026, new DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026.ImplSubDoc_Options());
 
-            AddSdi(PfrSubDocType.StageData_Book, new Concrete.SzvStage.SzvStage_2017.ImplSubDoc_StageData());
-            AddSdi(PfrSubDocType.StageOptions_Book, new Concrete.SzvStage.SzvStage_2017.ImplSubDoc_StageOptions());
-            AddSdi(PfrSubDocType.PensionData_Book, new Concrete.SzvStage.SzvStage_2017.ImplSubDoc_PensionData());
-            AddSdi(PfrSubDocType.PensionOptions_Book, new Concrete.SzvStage.SzvStage_2017.ImplSubDoc_PensionOptions());
+            AddSdi(PfrSubDocType.SzvStage2017, new Concrete.SzvStage.SzvStage_2017.ImplSubDoc_StageData());
+            AddSdi(PfrSubDocType.SzvStage2017_Def, new Concrete.SzvStage.SzvStage_2017.ImplSubDoc_StageOptions());
+            AddSdi(PfrSubDocType.SzvStagePension2017, new Concrete.SzvStage.SzvStage_2017.ImplSubDoc_PensionData());
+            AddSdi(PfrSubDocType.SzvStagePension2017_Def, new Concrete.SzvStage.SzvStage_2017.ImplSubDoc_PensionOptions());
 
-            AddSdi(PfrSubDocType.Pfr_Book_3_2023_Data, new Concrete.Efs.Efs_2023.ImplSubDoc_Data());
-            AddSdi(PfrSubDocType.Pfr_Book_3_2023_TdData, new Concrete.Efs.Efs_2023.ImplSubDoc_TdData());
-            AddSdi(PfrSubDocType.Pfr_Book_3_2023_Orders, new Concrete.Efs.Efs_2023.ImplSubDoc_Orders());
+            AddSdi(PfrSubDocType.Efs2023, new Concrete.Efs.Efs_2023.ImplSubDoc_Data());
+            AddSdi(PfrSubDocType.EfTd2023, new Concrete.Efs.Efs_2023.ImplSubDoc_TdData());
+            AddSdi(PfrSubDocType.Efs2023_Orders, new Concrete.Efs.Efs_2023.ImplSubDoc_Orders());
         }
 
         #endregion Private static functions

@@ -238,7 +238,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
 
             var tmpDocImplementer = ImplementersProvider.GetDocImplementer(fDoc.DocForm.FormNum);
             var tmpMainSubDocType = tmpDocImplementer.GetSubDocTypeForPersonLinking();
-            if (tmpMainSubDocType == PfrSubDocType.Undefined) {
+            if (tmpMainSubDocType == PfrSubDocType.None) {
                 LastError = "Связывание со справочником сотрудников для данной отчетной формы не реализовано.";
                 throw new TerminateException();
             }

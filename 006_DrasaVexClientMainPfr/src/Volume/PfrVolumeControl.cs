@@ -1939,8 +1939,8 @@ namespace DrasaVex.Client.Main.Pfr.Volume
         public bool CanExecute_LinkSelectedPersons()
         {
             var linkSubDocType = Volume.Implementer.GetSubDocTypeForPersonLinking();
-            // если это не тот volume, то типом будет PfrSubDocType.Unknown.
-            if (PfrSubDocType.Unknown == linkSubDocType)
+            // если это не тот volume, то типом будет PfrSubDocType.None.
+            if (PfrSubDocType.None == linkSubDocType)
             {
                 return false;
             }
@@ -1999,8 +1999,8 @@ namespace DrasaVex.Client.Main.Pfr.Volume
         public bool CanExecute_LinkAllPersons()
         {
             var linkSubDocType = Volume.Implementer.GetSubDocTypeForPersonLinking();
-            // если это не тот volume, то типом будет PfrSubDocType.Unknown.
-            if (PfrSubDocType.Unknown == linkSubDocType)
+            // если это не тот volume, то типом будет PfrSubDocType.None.
+            if (PfrSubDocType.None == linkSubDocType)
             {
                 return false;
             }
@@ -2059,8 +2059,8 @@ namespace DrasaVex.Client.Main.Pfr.Volume
         public bool CanExecute_UnlinkPersons()
         {
             var linkSubDocType = Volume.Implementer.GetSubDocTypeForPersonLinking();
-            // если это не тот volume, то типом будет PfrSubDocType.Unknown.
-            if (PfrSubDocType.Unknown == linkSubDocType)
+            // если это не тот volume, то типом будет PfrSubDocType.None.
+            if (PfrSubDocType.None == linkSubDocType)
             {
                 return false;
             }

@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 			// S2Check_Start, S2Check_ProcessSubdoc and S2Check_Finish.
 			fNeedS2Check = !fDoc.IsCorrection();
 
-			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.NdflOpt_Mark2024, false) as DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2024.RootRec;
+			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2024, false) as DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2024.RootRec;
 
 			LoadDismissInfo();     // Подгрузка (если необходимо) информации об увольнении сотрудников.
 			EnsureKprPartLoaded(); // Подгрузка (если необходимо) реальных сумм по разделу 2 уточняемого документа для получения верной разницы сумм доходов, с которых удержан и не удержан налог в уточнющем документе
@@ -161,7 +161,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 		private void CheckPersonalRecords()
 		{
 			var lReader = fDocContext.QuerySubdocs("main", new List<PfrSubDocType>(1) 
-				{ PfrSubDocType.Ndfl_Mark2024 }, false);
+				{ PfrSubDocType.Ndfl6Data2024 }, false);
 
 			fProgressBlock.Position = 0.1;
 			// Reading advances the progress bar from 0.1 to 0.9 and can be stopped by the user.

@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl {
             fProgress.StopEnabled = true;
             fProgress.Position = 0;
             CheckForUserBreak();
-            var aQuery = fDocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.ndfl_2015 }, false);
+            var aQuery = fDocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.Ndfl2Data2015 }, false);
             var aCnt = aQuery.Count;
             var aCur = 0;
             fProgress.Position = 0.1;

@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl {
                 var aDocID = aQueryRow.GetGuid(col_DocID);
                 var aDbNum = aQueryRow.GetString(col_DbNum);
                 var aSheetNum = aQueryRow.GetNuInt32(col_SheetNum);
-                if (aSubDocType == PfrSubDocType.ndfl_2021) {
+                if (aSubDocType == PfrSubDocType.Ndfl6Data2021) {
                     var aDocInfo = GetDocInfo(aDocInfos, aDocID);
                     RootRec aRec = null;
                     var aIsMainDoc = aDocID == fDoc.ID;
@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl {
         }
 
         private void Process2Ndfl_Old(IProgressBlock aProgress) {
-            var aQuery = fDocContext.QuerySubdocs("main", new List<Domain.Enums.PfrSubDocType> { Domain.Enums.PfrSubDocType.ndfl_2021 }, false);
+            var aQuery = fDocContext.QuerySubdocs("main", new List<Domain.Enums.PfrSubDocType> { Domain.Enums.PfrSubDocType.Ndfl6Data2021 }, false);
             var aCnt = aQuery.Count;
             var aCur = 0;
             fRateKbkItems = new Dictionary<Tuple<decimal, int>, S2CalcRec>();

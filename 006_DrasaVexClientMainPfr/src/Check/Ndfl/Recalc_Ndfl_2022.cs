@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				var dnum = r.GetString(cDbNum);
 				var dsheet = r.GetNuInt32(cSheetNum);
 
-				if (stype != PfrSubDocType.Ndfl48Ts)
+				if (stype != PfrSubDocType.Ndfl6Data2022)
 					continue;
 
 				var docInfo = GetDocInfo(docInfoCache, dbid);

@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
         var dbNum = row.GetString(dbNumColInd);
         var sheetNum = row.GetNuInt32(sheetNumColInd);
 
-        if (subdocType != PfrSubDocType.Ndfl_2024_Root_Main)
+        if (subdocType != PfrSubDocType.Ndfl6Data2024)
           continue;
         // Other documents are loaded once per ID and cached for the whole pass.
         var docInfo = GetDocInfo(docCache, docId);

@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 
 			aProgress.Caption = "Сбор сводных данных...";
 
-			PfrDocContext.QuerySubdocsCollection aC = fDocContext.QuerySubdocs( "main", new List<PfrSubDocType> { PfrSubDocType.R_NDFL_9_Header }, true );
+			PfrDocContext.QuerySubdocsCollection aC = fDocContext.QuerySubdocs( "main", new List<PfrSubDocType> { PfrSubDocType.Ndfl2Data2015 }, true );
 
 			ReestrList = new List<TItem>();
 

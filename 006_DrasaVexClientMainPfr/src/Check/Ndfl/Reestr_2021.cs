@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
             aProgress.SetAppearance(true, 1, 0);
             aProgress.StopEnabled = true;
             aProgress.Caption = "Сбор сводных данных...";
-            var i = fDocContext.QuerySubdocs("main", new List<Domain.Enums.PfrSubDocType> { Domain.Enums.PfrSubDocType.Ndfl2021Root }, true);
+            var i = fDocContext.QuerySubdocs("main", new List<Domain.Enums.PfrSubDocType> { Domain.Enums.PfrSubDocType.Ndfl6Data2021 }, true);
 
             ReestrList = new List<TItem>();
             Summary = new TSummaryDict();

@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 			aProgress.SetAppearance(true, 1, 0);
 			aProgress.StopEnabled = true;
 			aProgress.Caption = "Сбор сводных данных...";
-			PfrDocContext.QuerySubdocsCollection theSubdocs = fDocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.Ndfl2022_main });
+			PfrDocContext.QuerySubdocsCollection theSubdocs = fDocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.Ndfl6Data2022 });
 			ReestrList = new List<TItem>();
 			Summary = new TSummaryDict();
 			fAdjustedPersonIDs = LoadAdjustedPersons(fDocContext.DocId);

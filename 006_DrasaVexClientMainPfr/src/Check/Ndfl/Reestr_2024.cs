@@ -67,7 +67,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 
                 var table = WcfPfrFormQueries.Ndfl2024_GetAllActualSubDocs_Solo(fDocContext.DocId, aSortByFio: true);
 
-                foreach (var rec in ProgressManager.IterateWithProgress(iter.EnumerateActualSubDocsTable<Ndfl_2024.RootRec>(table, PfrSubDocType.Ndfl2024SubDoc).WithCount(table.RowCount), aProgress))
+                foreach (var rec in ProgressManager.IterateWithProgress(iter.EnumerateActualSubDocsTable<Ndfl_2024.RootRec>(table, PfrSubDocType.Ndfl6Data2024).WithCount(table.RowCount), aProgress))
                 {
                     ProcessRecord(rec);
                 }
@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
             }
             else
             {
-                var query = fDocContext.QuerySubdocs("main", aSubDocTypes: new List<PfrSubDocType> { PfrSubDocType.Ndfl2024SubDoc });
+                var query = fDocContext.QuerySubdocs("main", aSubDocTypes: new List<PfrSubDocType> { PfrSubDocType.Ndfl6Data2024 });
 
                 foreach (var rawRec in ProgressManager.IterateWithProgress(new SDBufferedReader(fDocContext, query, aIsUnleashed: IsUnleashed), aProgress))
                 {

@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.SzvM
 			}
 		}
 
-		private const PfrSubDocType cSubDocType = PfrSubDocType.PFR_SD_PERSRECS_2023;
+		private const PfrSubDocType cSubDocType = PfrSubDocType.SzvMData2023;
 
 		private PfrDocContext fDocContext;
 

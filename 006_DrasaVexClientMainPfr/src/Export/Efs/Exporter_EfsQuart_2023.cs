@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
     private void LoadSubDocsList()
     {
       // ЗЛ пишутся из подразделов Main.
-      var list = DocContext.QuerySubdocs("main", new List<PfrSubDocType>(){PfrSubDocType.ReportByNIEContent}, true);
+      var list = DocContext.QuerySubdocs("main", new List<PfrSubDocType>(){PfrSubDocType.Efs2023}, true);
       MainSubDocs = list;
       MainSubDocsCount = list.Count;
     }
@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
         var tp = sd.SubDocType;
         switch(tp)
         {
-          case PfrSubDocType.ReportByNIEContent:
+          case PfrSubDocType.Efs2023:
             // The subdocument is skipped silently when it can't be read as a RootRec.
             r = DocContext.ReadSubDoc(sd.ID, false) as RootRec;
             if (r != null)
@@ -274,7 +274,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
     {
       // When the orders subdocument is missing, no ДСВ nodes are written, even if ЗЛ records had
       // ДСВ entries.
-      var r =  DocContext.GetSpecialSubdoc("static", PfrSubDocType.DsvOrdersRec, false) as DsvOrdersRootRec;
+      var r =  DocContext.GetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders, false) as DsvOrdersRootRec;
       if (r == null)
         return; // Не был загружен список.
 
@@ -283,7 +283,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
       // node is written, so the order sums written below match the registers collected from the ЗЛ
       // subdocuments.
       r.RecalcTotalSumsByPersonalEntries(DocContext.DocId, DocContext.DbName);
-      DocContext.SetSpecialSubdoc("static", PfrSubDocType.DsvOrdersRec, r);
+      DocContext.SetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders, r);
 
       foreach(DsvOrderRec dsvOrder in r.Orders)
       {

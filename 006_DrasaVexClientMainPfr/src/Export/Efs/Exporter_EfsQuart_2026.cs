@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             var lSubDocs = DocContext.QuerySubdocs("main",
                     new List<PfrSubDocType>()
                     {
-                        PfrSubDocType.Szv
+                        PfrSubDocType.Efs2023
                     },
                     true
                 );
@@ -128,7 +128,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                                     , Doc))
             {
                 var lSubdocType = lSubDoc.SubDocType;
-                if (lSubdocType == PfrSubDocType.Szv)
+                if (lSubdocType == PfrSubDocType.Efs2023)
                 {
                     lRec = DocContext.ReadSubDoc(lSubDoc.ID) as RootRec;
                     if (lRec != null)
@@ -220,13 +220,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             // method therefore has to run after WriteZLNodesAndCollectDsvList has filled that
             // dictionary. A stored order with no collected entries is still written, with an empty
             // РеестрДСВ.
-            var lDsvOrdersRootRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.RelCorrectDsvOrders) as DsvOrdersRootRec;
+            var lDsvOrdersRootRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders) as DsvOrdersRootRec;
             if (lDsvOrdersRootRec == null) return;
             // The order totals are recalculated from the personal entries and written back before
             // any ДСВ node is emitted, so the order totals and the stored subdocument reflect the
             // same data.
             lDsvOrdersRootRec.RecalcTotalSumsByPersonalEntries(DocContext.DocId, DocContext.DbName);
-            DocContext.SetSpecialSubdoc("static", PfrSubDocType.RelCorrectDsvOrders, lDsvOrdersRootRec);
+            DocContext.SetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders, lDsvOrdersRootRec);
 
             foreach (var lOrder in lDsvOrdersRootRec.Orders)
             {

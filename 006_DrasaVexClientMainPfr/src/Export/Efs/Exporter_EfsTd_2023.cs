@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
         {
             // Запоминаем список вложенных справок
             PfrDocContext.QuerySubdocsCollection subDocs = DocContext.QuerySubdocs("main",
-                new List<PfrSubDocType>() { PfrSubDocType.Efs1_ChildTdData }, true);
+                new List<PfrSubDocType>() { PfrSubDocType.EfTd2023 }, true);
             MainSubDocs = subDocs;
             MainSubDocsCount = subDocs.Count;
         }
@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             {
                 switch (_subDocItem.SubDocType)
                 {
-                    case PfrSubDocType.Efs1_ChildTdData:
+                    case PfrSubDocType.EfTd2023:
                         Write_SzvItem_2023(_subDocItem);
                         break;
                 } // switch

@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             {
                 switch (_iter.SubDocType)
                 {
-                    case PfrSubDocType.Ndfl_NdflPerson:
+                    case PfrSubDocType.Ndfl2Data2015:
                         Scatter_NdflData_2015(_iter);
                         _subdoclist_isempty = false;
                         break;
@@ -75,11 +75,11 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
         {
             // Запоминаем список вложенных справок
             PfrDocContext.QuerySubdocsCollection subDocs = DocContext.QuerySubdocs("main",
-                new List<PfrSubDocType>() { PfrSubDocType.Ndfl_NdflPerson }, true);
+                new List<PfrSubDocType>() { PfrSubDocType.Ndfl2Data2015 }, true);
             MainSubDocs = subDocs;
 
             // Запоминаем параметры выгрузки
-            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl_Options_2017, false) as RootRec;
+            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl2Options2017, false) as RootRec;
         }
 
 

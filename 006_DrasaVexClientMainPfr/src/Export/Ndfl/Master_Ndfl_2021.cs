@@ -34,7 +34,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             {
                 switch (_doc.SubDocType)
                 {
-                    case PfrSubDocType.Nf6_SubDoc:
+                    case PfrSubDocType.Ndfl6Data2021:
                         Scatter_NdflData_2021(_doc);
                         _subdocCount_isempty = false;
                         break;
@@ -67,11 +67,11 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
         {
             // Запоминаем список вложенных справок
             PfrDocContext.QuerySubdocsCollection subDocs = DocContext.QuerySubdocs( "main",
-                new List<PfrSubDocType>() { PfrSubDocType.Nf6_SubDoc }, true );
+                new List<PfrSubDocType>() { PfrSubDocType.Ndfl6Data2021 }, true );
             MainSubDocs = subDocs;
 
             // Запоминаем параметры выгрузки
-            OptionsRec = DocContext.GetSpecialSubdoc( "static", PfrSubDocType.Nf6_OptionsDoc, false ) as RootRec;
+            OptionsRec = DocContext.GetSpecialSubdoc( "static", PfrSubDocType.Ndfl6Options2021, false ) as RootRec;
         }
 
 

@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             {
                 switch (_doc.SubDocType)
                 {
-                    case PfrSubDocType.Ndfl_SubDoc_2022:
+                    case PfrSubDocType.Ndfl6Data2022:
                         Scatter_NdflData_2022(_doc);
                         _subdocCount_isempty = false;
                         break;
@@ -68,11 +68,11 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
         {
             // Запоминаем список вложенных справок
             PfrDocContext.QuerySubdocsCollection subDocs = DocContext.QuerySubdocs( "main",
-                new List<PfrSubDocType>() { PfrSubDocType.Ndfl_SubDoc_2022 }, true );
+                new List<PfrSubDocType>() { PfrSubDocType.Ndfl6Data2022 }, true );
             MainSubDocs = subDocs;
 
             // Запоминаем параметры выгрузки
-            OptionsRec = DocContext.GetSpecialSubdoc( "static", PfrSubDocType.Ndfl_Options_2022, false ) as RootRec;
+            OptionsRec = DocContext.GetSpecialSubdoc( "static", PfrSubDocType.Ndfl6Options2022, false ) as RootRec;
         }
 
 

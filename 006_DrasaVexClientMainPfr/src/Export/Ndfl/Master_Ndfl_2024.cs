@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
       {
         switch (subDoc.SubDocType)
         {
-          case PfrSubDocType.MainNdfl:
+          case PfrSubDocType.Ndfl6Data2024:
             Scatter_NdflData_2024(subDoc);
             // Set only after a MainNdfl subdocument is actually scattered, so a list of only other
             // types still counts as no data.
@@ -64,11 +64,11 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
     {
       // Only MainNdfl subdocuments from the "main" section are queried, so the switch below has a
       // single live case.
-      var subdocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> {PfrSubDocType.MainNdfl}, true);
+      var subdocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> {PfrSubDocType.Ndfl6Data2024}, true);
       MainSubDocs = subdocs;
 
       // NdflOpt_2024:
-      OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.NdflOpt, false) as NdflOpt2024.RootRec;
+      OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2024, false) as NdflOpt2024.RootRec;
     }
 
     private void Scatter_NdflData_2024(SubDocBaseItem aSubDoc)

@@ -32,8 +32,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
         protected const string cFormVersion508 = "5.08";
         protected const string cKnd = "1151111";
 
-        private const PfrSubDocType cMainSubDocType = PfrSubDocType.Rsv_2026_main;
-        private const PfrSubDocType cOptionsSubDocType = PfrSubDocType.Rsv_2026_static;
+        private const PfrSubDocType cMainSubDocType = PfrSubDocType.RsvData2026;
+        private const PfrSubDocType cOptionsSubDocType = PfrSubDocType.RsvOptions2026;
 
         protected int fPeriodYear;
         protected string fPeriodCode;

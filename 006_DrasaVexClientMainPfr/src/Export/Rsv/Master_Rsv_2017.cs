@@ -40,7 +40,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             {
                 switch (item.SubDocType)
                 {
-                    case PfrSubDocType.Rsv_2017_main:
+                    case PfrSubDocType.RsvData2017:
                         Scatter_RsvData_2017(item);
                         isCreating = false;
                         break;
@@ -67,9 +67,9 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 
         private void LoadSubDocsList()
         {
-            var aSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.Rsv_2017_main }, true);
+            var aSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.RsvData2017 }, true);
             MainSubDocs = aSubDocs;
-            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.Rsv_2017_static) as RootRec;
+            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2017) as RootRec;
         }
 
         private void Scatter_RsvData_2017(SubDocBaseItem aSubDoc)

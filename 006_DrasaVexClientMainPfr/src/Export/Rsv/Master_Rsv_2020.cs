@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             {
                 switch (item.SubDocType)
                 {
-                    case PfrSubDocType.Rsv_2020_main:
+                    case PfrSubDocType.RsvData2020:
                         Scatter_RsvData_2020(item);
                         isCreating = false;
                         break;
@@ -70,9 +70,9 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 
         private void LoadSubDocsList()
         {
-            var aSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.Rsv_2020_main }, true);
+            var aSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.RsvData2020 }, true);
             MainSubDocs = aSubDocs;
-            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.Rsv_2020_static) as RootRec;
+            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2020) as RootRec;
         }
 
         private void Scatter_RsvData_2020(SubDocBaseItem aSubDoc)

@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             {
                 switch (item.SubDocType)
                 {
-                    case PfrSubDocType.Rsv_2022_main:
+                    case PfrSubDocType.RsvData2022:
                         Scatter_RsvData_2022(item);
                         isCreating = false;
                         break;
@@ -70,9 +70,9 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 
         private void LoadSubDocsList()
         {
-            var aSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.Rsv_2022_main }, true);
+            var aSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType> { PfrSubDocType.RsvData2022 }, true);
             MainSubDocs = aSubDocs;
-            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.Rsv_2022_static) as RootRec;
+            OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2022) as RootRec;
         }
 
         private void Scatter_RsvData_2022(SubDocBaseItem aSubDoc)

@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       {
         switch (subDoc.SubDocType)
         {
-          case PfrSubDocType.RsvDataRecNDFL:
+          case PfrSubDocType.RsvData2023:
             Scatter_RsvData_2023(subDoc);
             noSubDocExported = false;
             break;
@@ -79,8 +79,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
     /// </summary>
     private void LoadSubDocsList()
     {
-      MainSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType>() {PfrSubDocType.RsvDataRecNDFL}, true);
-      OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions, false) as Rsv_2023.RootRec;
+      MainSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType>() {PfrSubDocType.RsvData2023}, true);
+      OptionsRec = DocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2023, false) as Rsv_2023.RootRec;
     }
 
     /// <summary>

@@ -27,7 +27,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvM
 			{
 				switch (lSubDoc.SubDocType)
 				{
-					case Domain.Enums.PfrSubDocType.SZVM:
+					case Domain.Enums.PfrSubDocType.SzvMData:
 						Scatter_SzvM_2016(lSubDoc);
 						break;
 					default:
@@ -50,12 +50,12 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvM
 
 		private void LoadSubDocsList()
 		{
-			var lMainSubDocs = DocContext.QuerySubdocs("main", new List<Domain.Enums.PfrSubDocType>() { Domain.Enums.PfrSubDocType.SZVM }, true);
+			var lMainSubDocs = DocContext.QuerySubdocs("main", new List<Domain.Enums.PfrSubDocType>() { Domain.Enums.PfrSubDocType.SzvMData }, true);
 			MainSubDocs = lMainSubDocs;
 
 			// Can be null when the options sub-document is missing or of another type; it is
 			// passed to the sheaf as is.
-			OptionsRec = DocContext.GetSpecialSubdoc("static", Domain.Enums.PfrSubDocType.SzvM_Options, false) as Concrete.SzvM.SzvMOpt_2016.RootRec;
+			OptionsRec = DocContext.GetSpecialSubdoc("static", Domain.Enums.PfrSubDocType.SzvMHeader, false) as Concrete.SzvM.SzvMOpt_2016.RootRec;
 		}
 
 		private void Scatter_SzvM_2016(SubDocBaseItem aSubDoc)

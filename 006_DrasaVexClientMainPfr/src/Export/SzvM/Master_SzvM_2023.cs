@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvM
 			// solver and type happens after that, so skipped items still move the bar.
 			foreach (var lSubDoc in SolvTools.WhereAllowedBySolver(ProgressManager.IterateWithProgressInRange(MainSubDocs, fProgressBlock, 0.1, 0.9), this, Doc))
 			{
-				if(lSubDoc.SubDocType == PfrSubDocType.SZVM_ACT)
+				if(lSubDoc.SubDocType == PfrSubDocType.SzvMData2023)
 				{
 					Scatter_SzvM_2023(lSubDoc);
 				}
@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvM
 
 		private void LoadSubDocsList()
 		{
-			var lMainSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.SZVM_ACT }, true);
+			var lMainSubDocs = DocContext.QuerySubdocs("main", new List<PfrSubDocType>() { PfrSubDocType.SzvMData2023 }, true);
 			MainSubDocs = lMainSubDocs;
 		}
 

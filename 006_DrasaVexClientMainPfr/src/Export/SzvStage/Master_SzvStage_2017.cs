@@ -40,7 +40,7 @@ internal class Master_SzvStage_2017 : PfrExportMasterBase
         case PfrSubDocType.SzvStage2017:
           this.Scatter_SzvStage_2017(iScatterItem);
           break;
-        case PfrSubDocType.SzvPension2017:
+        case PfrSubDocType.SzvStagePension2017:
           this.Scatter_SzvPension_2017(iScatterItem);
           break;
         }
@@ -67,9 +67,9 @@ internal class Master_SzvStage_2017 : PfrExportMasterBase
     {
       // Only main sub-documents of the one type matching IsPension are queried, so a single run
       // never mixes both variants.
-      var aSubDocsList = this.DocContext.QuerySubdocs("main", new List<PfrSubDocType> { this.IsPension ? PfrSubDocType.SzvPension2017: PfrSubDocType.SzvStage2017, }, true);
+      var aSubDocsList = this.DocContext.QuerySubdocs("main", new List<PfrSubDocType> { this.IsPension ? PfrSubDocType.SzvStagePension2017: PfrSubDocType.SzvStage2017, }, true);
       this.MainSubDocs = aSubDocsList;
-      this.OptionsRec = this.DocContext.GetSpecialSubdoc("static", this.IsPension ? PfrSubDocType.EditingStfomSzvPension2017 : PfrSubDocType.EditingStfomSzvStage2017, false) as RootRec;
+      this.OptionsRec = this.DocContext.GetSpecialSubdoc("static", this.IsPension ? PfrSubDocType.SzvStagePension2017_Def : PfrSubDocType.SzvStage2017_Def, false) as RootRec;
     }
 
     private void Scatter_SzvStage_2017(SubDocBaseItem aSubDoc)

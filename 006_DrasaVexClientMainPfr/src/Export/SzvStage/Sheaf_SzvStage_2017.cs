@@ -459,8 +459,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
             // silently skipped.
             switch (aSheet.SubDocType)
             {
-                case PfrSubDocType.SzvReg:
-                case PfrSubDocType.SzvStage:
+                case PfrSubDocType.SzvStagePension2017:
+                case PfrSubDocType.SzvStage2017:
                     RootRec rec = aSheet.Record as RootRec;
                     if (rec == null)
                     {

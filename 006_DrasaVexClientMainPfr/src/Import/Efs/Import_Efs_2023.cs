@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 		}
 
 		protected int fTemplateNum = 961;
-		protected PfrSubDocType fSubDocType = PfrSubDocType.PersTD;
+		protected PfrSubDocType fSubDocType = PfrSubDocType.EfTd2023;
 		protected bool fIsTd = true;
 
 		internal Import_Efs_2023(bool aIsTd)
@@ -48,11 +48,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 			// LoadDataFromFile uses the same flag to choose the schema: the TD schema has no DSV
 			// or OSS sections.
 			if (fIsTd) {
-				fSubDocType = PfrSubDocType.PersTD;
+				fSubDocType = PfrSubDocType.EfTd2023;
 				fTemplateNum = 961;
 			}
 			else {
-				fSubDocType = PfrSubDocType.PersWJ;
+				fSubDocType = PfrSubDocType.Efs2023;
 				fTemplateNum = 963;
 			}
 		}
@@ -1166,7 +1166,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 
 		/// <summary>Создание и сохранение в doc-структуре списка платежек, перечисливших ДСВ</summary>
 		protected bool CreateAndSaveOrdersList() {
-			DsvOrdersRootRec xSubDoc = fDocContext.GetSpecialSubdocForEditing("static", PfrSubDocType.DsvOrders, false) as DsvOrdersRootRec;
+			DsvOrdersRootRec xSubDoc = fDocContext.GetSpecialSubdocForEditing("static", PfrSubDocType.Efs2023_Orders, false) as DsvOrdersRootRec;
 			if (xSubDoc == null) {
 				AddError(ErrorLevel.Critical, "Ошибка получения вкладки со списком платежных поручений ДСВ. Сведения ДСВ не были загружены.", ErrorFlags.ForImportSystem);
 				return false;
@@ -1196,7 +1196,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 				xSubDoc.Orders.Add(xOrderRec);
 			}
 
-			fDocContext.SetSpecialSubdoc("static", PfrSubDocType.DsvOrders, xSubDoc);
+			fDocContext.SetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders, xSubDoc);
 			return true;
 		}
 

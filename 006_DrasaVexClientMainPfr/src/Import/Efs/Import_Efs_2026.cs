@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
     override protected string FormName() => cFormName;
 
     protected int      fTemplateNum = 961;
-    protected PfrSubDocType fSubDocType = PfrSubDocType.Efs1_RootRecord_Ts;
+    protected PfrSubDocType fSubDocType = PfrSubDocType.EfTd2023;
     protected bool     fIsTd = true;
 
     protected int             fRepYear;
@@ -59,10 +59,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
     {
       fIsTd = aIsTd;
       if(fIsTd) {
-        fSubDocType = PfrSubDocType.Efs1_RootRecord_Ts;
+        fSubDocType = PfrSubDocType.EfTd2023;
         fTemplateNum = 961;
       } else {
-        fSubDocType = PfrSubDocType.Efs1_RootRecord_Kv;
+        fSubDocType = PfrSubDocType.Efs2023;
         fTemplateNum = 963;
       }
     }
@@ -1198,7 +1198,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
     protected bool CreateAndSaveOrdersList()
     {
       // получаем заглавную вкладку
-      var xParRec = fDocContext.GetSpecialSubdocForEditing("static", PfrSubDocType.Efs1_DsvOrders) as DsvOrdersRootRec;
+      var xParRec = fDocContext.GetSpecialSubdocForEditing("static", PfrSubDocType.Efs2023_Orders) as DsvOrdersRootRec;
       if(xParRec == null) {
         AddError(ErrorLevel.Error, "Ошибка получения вкладки со списком платежных поручений ДСВ. Сведения ДСВ не были загружены.", ErrorFlags.DocSpecFormat);
         return false;
@@ -1223,7 +1223,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
         xParRec.Orders.Add(xOrderRec);
       }
 
-      fDocContext.SetSpecialSubdoc("static", PfrSubDocType.Efs1_DsvOrders, xParRec);
+      fDocContext.SetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders, xParRec);
       return true;
     }
 

@@ -33,13 +33,13 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
             fIsTd = aIsTd;
             if (fIsTd)
             {   
-                fMainSubDocType = PfrSubDocType.pstEfsTd2023;
-                fDefSubDocType = PfrSubDocType.pstEfsTd2023_Def;
+                fMainSubDocType = PfrSubDocType.EfTd2023;
+                fDefSubDocType = PfrSubDocType.EfTd2023_Def;
             }
             else
             {
-                fMainSubDocType = PfrSubDocType.pstEfs2023;
-                fDefSubDocType = PfrSubDocType.pstEfs2023_Def;
+                fMainSubDocType = PfrSubDocType.Efs2023;
+                fDefSubDocType = PfrSubDocType.Efs2023_Def;
             }
         }
         //

@@ -315,7 +315,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 		}
 
 
-		protected const PfrSubDocType cSubDocType = PfrSubDocType.SDT60_Ndfl_Doc2022;
+		protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl6Data2022;
 		protected const int cMaxColsCount = 60;
 
 

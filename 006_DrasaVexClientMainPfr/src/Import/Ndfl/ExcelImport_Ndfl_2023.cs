@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 {
   internal class ExcelImport_Ndfl_2023 : ExcelImport_Ndfl_Base, IExcelImport_Ndfl
   {
-    protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl_6_2_2022_Book;
+    protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl6Data2022;
     protected const int cMaxColsCount = 60;
 
     protected EnDocForm fForm;

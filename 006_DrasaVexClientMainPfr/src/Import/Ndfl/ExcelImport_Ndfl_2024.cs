@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
     /// </summary>
     internal class ExcelImport_Ndfl_2024 : ExcelImport_Ndfl_Base, IExcelImport_Ndfl
     {
-        protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl_2024;
+        protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl6Data2024;
         protected const int cMaxColsCount = 60;
         protected EnDocForm fForm;
         protected XelDoc fXDoc; // при старте импорта прописывается, в конце выгрузки обнуляется
@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
                                 RootRec dNdflRec = PersonBlockToRecord(dBlock);
                                 if (dNdflRec != null)
                                 {
-                                    SaveImportedSubdoc(PfrSubDocType.Ndfl_2024, dNdflRec, fMainVolumeID);
+                                    SaveImportedSubdoc(PfrSubDocType.Ndfl6Data2024, dNdflRec, fMainVolumeID);
                                 }
                                 break;
                         }

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 	{		
 		protected const string cFormName = "2-НДФЛ";
 		protected const Int32 cTemplateNum = 605;
-		protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl_2015_Main;
+		protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl2Data2015;
 
 		protected enum EnFormatVersion
 		{
@@ -473,7 +473,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 		private void LoadReorgData()
 		{
 			Boolean isReorganized = false;
-			ReorgRootRec OptRootRec = GetSpecialSubdocForEditing("static", PfrSubDocType.NdflOpt_2018_ReorgRec) as ReorgRootRec;
+			ReorgRootRec OptRootRec = GetSpecialSubdocForEditing("static", PfrSubDocType.Ndfl2Options2017) as ReorgRootRec;
 			XElement xIfnsReorg = null;
 			switch (fFormatVersion)
 			{
@@ -514,7 +514,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			{
 				OptRootRec.IsReorg = false;
 			}
-			SetSpecialSubdoc("static", PfrSubDocType.NdflOpt_2018_ReorgRec, OptRootRec);
+			SetSpecialSubdoc("static", PfrSubDocType.Ndfl2Options2017, OptRootRec);
 		}
 
 		private RootRec Parse2NdflDocumentNode_2015_2018(XElement aDocNode, ImPfrPerson aLinkedPerson)

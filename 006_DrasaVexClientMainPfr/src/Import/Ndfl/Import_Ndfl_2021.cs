@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
         [SuppressMessage ("Microsoft.Performance", "CA1802:UseLiteralsWhereAppropriate")]
         protected const string cFormName = "6-НДФЛ";
         protected const int cTemplateNum = 825;
-        protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl_2021;
+        protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl6Data2021;
 
         protected int fRepYear;
         protected B2WMonth fRepMonth;

@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 	{
 		protected const string cFormName = "6-НДФЛ";
 		protected const int cTemplateNum = 908;
-		protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl;
+		protected const PfrSubDocType cSubDocType = PfrSubDocType.Ndfl6Data2022;
 		protected int fRepYear;
 		protected B2WMonth fRepMonth;
 		protected DateTime fRepDate = new DateTime();

@@ -21,7 +21,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
         protected const string cFormName = "6-НДФЛ";
 
         protected int fTemplateNum = 994;
-        protected PfrSubDocType fSubDocType = PfrSubDocType.Ndfl_2024;
+        protected PfrSubDocType fSubDocType = PfrSubDocType.Ndfl6Data2024;
 
         #endregion
         protected string fFileVerStr;

@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl {
 			rootRec.SuspendPropertyChangedEvents();
 
 			rootRec.Doc = fDoc;
-			rootRec.SubDocType = PfrSubDocType.n2NdflData2015;
+			rootRec.SubDocType = PfrSubDocType.Ndfl2Data2015;
 			rootRec.SubDocID = 0;
 			rootRec.Surname = XmlTools.StringAttribute(aDataNode, "Surname", "");
 			rootRec.Name = XmlTools.StringAttribute(aDataNode, "Name", "");
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl {
 				rootRec.Sheets.Add(sheetRec);
 			}
 			rootRec.ResumePropertyChangedEvents(false);
-			SaveImportedSubdoc(PfrSubDocType.n2NdflData2015, rootRec, aImPerson, fMainVolumeID);
+			SaveImportedSubdoc(PfrSubDocType.Ndfl2Data2015, rootRec, aImPerson, fMainVolumeID);
 		}
 
 		private void Read_2NdflTitle2017(XElement aDataNode, string aDataType) {
@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl {
 			rootRec.SuspendPropertyChangedEvents();
 
 			rootRec.Doc = fDoc;
-			rootRec.SubDocType = PfrSubDocType.n2NdflTitle2017;
+			rootRec.SubDocType = PfrSubDocType.Ndfl2Options2017;
 			rootRec.SubDocID = 0;
 			rootRec.IsReorg = XmlTools.BoolAttribute(aDataNode, "IsReorgActive", false);
 			// The reorganisation fields are read only when the flag is set; otherwise they keep
@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl {
 
 			// The title is stored under the "static" key and not per person, so it takes no person
 			// argument.
-			SetSpecialSubdoc("static", PfrSubDocType.n2NdflTitle2017, rootRec);
+			SetSpecialSubdoc("static", PfrSubDocType.Ndfl2Options2017, rootRec);
 		}
 
 		/// <summary>

@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       // not trigger recalculation on half-read data.
       rootRec.SuspendPropertyChangedEvents();
       rootRec.Doc = fDoc;
-      rootRec.SubDocType = PfrSubDocType.pst6Ndfl2021;
+      rootRec.SubDocType = PfrSubDocType.Ndfl6Data2021;
       // Zero marks a record not yet saved; the save call below assigns the real identity.
       rootRec.SubDocID = 0;
       rootRec.Surname = XmlTools.StringAttribute(aDataNode, "Surname", "");
@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       // The root resumes without raising notifications. Its sheets have already been filled and
       // notified.
       rootRec.ResumePropertyChangedEvents(false);
-      SaveImportedSubdoc(PfrSubDocType.pst6Ndfl2021, rootRec, aImPerson, fMainVolumeID);
+      SaveImportedSubdoc(PfrSubDocType.Ndfl6Data2021, rootRec, aImPerson, fMainVolumeID);
 
     }
 

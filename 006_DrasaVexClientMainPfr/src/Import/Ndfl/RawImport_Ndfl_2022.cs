@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       // not trigger recalculation on half-read data.
       rootRec.SuspendPropertyChangedEvents();
       rootRec.Doc = fDoc;
-      rootRec.SubDocType = PfrSubDocType.pst6Ndfl2022;
+      rootRec.SubDocType = PfrSubDocType.Ndfl6Data2022;
       rootRec.SubDocID = 0;
       rootRec.Surname = XmlTools.StringAttribute(aDataNode, "Surname", "");
       rootRec.Name = XmlTools.StringAttribute(aDataNode, "Name", "");
@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       // The root resumes without raising notifications. Its sheets have already been filled and
       // notified.
       rootRec.ResumePropertyChangedEvents(false);
-      SaveImportedSubdoc(PfrSubDocType.pst6Ndfl2022, rootRec, aImPerson, fMainVolumeID);
+      SaveImportedSubdoc(PfrSubDocType.Ndfl6Data2022, rootRec, aImPerson, fMainVolumeID);
 
     }
 

@@ -83,7 +83,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			dRootRec.SuspendPropertyChangedEvents();
 
 			dRootRec.Doc = fDoc;
-			dRootRec.SubDocType = PfrSubDocType.dstSrNdflData;
+			dRootRec.SubDocType = PfrSubDocType.Ndfl6Data2024;
 			dRootRec.SubDocID = 0;
 			dRootRec.Surname = aDataNode.StringAttribute("Surname");
 			dRootRec.Name = aDataNode.StringAttribute("Name");
@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			// recalculated themselves.
 			dRootRec.ResumePropertyChangedEvents(false);
 
-			SaveImportedSubdoc(PfrSubDocType.dstSrNdflData, dRootRec, aImPerson, fMainVolumeID);
+			SaveImportedSubdoc(PfrSubDocType.Ndfl6Data2024, dRootRec, aImPerson, fMainVolumeID);
 		}
 	}
 }

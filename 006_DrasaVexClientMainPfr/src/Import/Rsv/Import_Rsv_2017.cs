@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
         protected const int
             cTemplateNum = 638;
 
-        protected const PfrSubDocType cSubDocType = PfrSubDocType._RSV_2017;
+        protected const PfrSubDocType cSubDocType = PfrSubDocType.RsvData2017;
 
         protected int fRepYear;
         protected B2WMonth fRepMonth;
@@ -463,7 +463,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                         RootRec rep = ParseRsvPBlockNode_2017(inode, person);
                         if (rep != null)
                         {
-                            SaveImportedSubdoc(PfrSubDocType._RSV_2017, rep, person, fMainVolumeID);
+                            SaveImportedSubdoc(PfrSubDocType.RsvData2017, rep, person, fMainVolumeID);
                             // A directory entry already seen in this run means the same employee
                             // occurs in more than one node or file. The data is still saved; only
                             // a warning is added. Unlinked persons are never checked for

@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 
 		protected const string cFormName = "РСВ";
 		protected const int cTemplateNum = 918;
-		protected const PfrSubDocType cSubDocType = PfrSubDocType.Rsv;
+		protected const PfrSubDocType cSubDocType = PfrSubDocType.RsvData2022;
 
 		protected DateTime fRepDate = new DateTime();
 		protected int fRepYear;

@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
         public Import_Rsv_2025()
         {
             fTemplateNum = 1035;
-            fSubDocType = PfrSubDocType.Rsv_Book_3_2025_Data;
+            fSubDocType = PfrSubDocType.RsvData2025;
         }
 
         protected override void FillFilePerson(ISDRootRecord aRecord, ImpFilePerson aFilePerson)

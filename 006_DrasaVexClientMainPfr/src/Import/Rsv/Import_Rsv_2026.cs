@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 
         protected int fTemplateNum = 1090;
         protected string fFileVerStr;
-        protected PfrSubDocType fSubDocType = PfrSubDocType.CheckInPed;
+        protected PfrSubDocType fSubDocType = PfrSubDocType.RsvData2026;
 
         protected DateTime fRepDate = new DateTime();
         protected int fRepYear;

@@ -69,7 +69,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 // The "as" cast yields null if the stored subdocument is not a RootRec, and the
                 // next line would then throw, so the static defaults slot must already hold a 2022
                 // RootRec.
-                NewRec = GetSpecialSubdocForEditing("static", PfrSubDocType.pstRsv2022_Def) as RootRec;
+                NewRec = GetSpecialSubdocForEditing("static", PfrSubDocType.RsvOptions2022) as RootRec;
                 // Events stay suspended for the whole fill so that listeners see no half-built
                 // record; the single resume near the end must stay on every path.
                 NewRec.SuspendPropertyChangedEvents();
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 NewRec = new RootRec();
                 NewRec.SuspendPropertyChangedEvents();
                 NewRec.Doc = fDoc;
-                NewRec.SubDocType = PfrSubDocType.pstRsv2022;
+                NewRec.SubDocType = PfrSubDocType.RsvData2022;
                 // Zero marks an entry that has no stored identity yet; SaveImportedSubdoc receives
                 // it in this state.
                 NewRec.SubDocID = 0;
@@ -166,9 +166,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             // Defaults go back into the static slot; regular entries are saved against the
             // imported person and the main volume.
             if (aIsDef)
-                SetSpecialSubdoc("static", PfrSubDocType.pstRsv2022_Def, NewRec);
+                SetSpecialSubdoc("static", PfrSubDocType.RsvOptions2022, NewRec);
             else
-                SaveImportedSubdoc(PfrSubDocType.pstRsv2022, NewRec, aImPerson, fMainVolumeID);
+                SaveImportedSubdoc(PfrSubDocType.RsvData2022, NewRec, aImPerson, fMainVolumeID);
         }
     }
 }

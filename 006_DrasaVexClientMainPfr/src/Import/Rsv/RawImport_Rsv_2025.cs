@@ -52,13 +52,13 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
         // The as-cast yields null if the stored sub-document is not a RootRec, and the next line
         // would then throw.
         record = GetSpecialSubdocForEditing("static",
-        PfrSubDocType.pstRsv2025_Def) as RootRec;
+        PfrSubDocType.RsvOptions2025) as RootRec;
         record.SuspendPropertyChangedEvents();
       } else {
         record = new RootRec();
         record.SuspendPropertyChangedEvents();
         record.Doc = fDoc;
-        record.SubDocType = PfrSubDocType.pstRsv2025;
+        record.SubDocType = PfrSubDocType.RsvData2025;
         // SubDocID 0 marks the record as new; SaveImportedSubdoc receives it with the person and
         // main volume.
         record.SubDocID = 0;
@@ -147,9 +147,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 
       // Events must be resumed before the record is stored or saved.
       if (aIsDef)
-        SetSpecialSubdoc("static", PfrSubDocType.pstRsv2025_Def, record);
+        SetSpecialSubdoc("static", PfrSubDocType.RsvOptions2025, record);
       else
-        SaveImportedSubdoc(PfrSubDocType.pstRsv2025, record, aImPerson, fMainVolumeID);
+        SaveImportedSubdoc(PfrSubDocType.RsvData2025, record, aImPerson, fMainVolumeID);
     }
   }
 }

@@ -50,14 +50,14 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
         // would then throw.
         record = GetSpecialSubdocForEditing(
           "static",
-          PfrSubDocType.pstRsv2026_Def
+          PfrSubDocType.RsvOptions2026
         ) as RootRec;
         record.SuspendPropertyChangedEvents();
       } else {
         record = new RootRec();
         record.SuspendPropertyChangedEvents();
         record.Doc = fDoc;
-        record.SubDocType = PfrSubDocType.pstRsv2026;
+        record.SubDocType = PfrSubDocType.RsvData2026;
         // SubDocID 0 marks a new record for SaveImportedSubdoc.
         record.SubDocID = 0;
       }
@@ -166,9 +166,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
       // Events must be resumed before the record is stored or saved.
       record.ResumePropertyChangedEvents(false);
       if (aIsDef)
-        SetSpecialSubdoc("static", PfrSubDocType.pstRsv2026_Def, record);
+        SetSpecialSubdoc("static", PfrSubDocType.RsvOptions2026, record);
       else
-        SaveImportedSubdoc(PfrSubDocType.pstRsv2026, record, aImPerson, fMainVolumeID);
+        SaveImportedSubdoc(PfrSubDocType.RsvData2026, record, aImPerson, fMainVolumeID);
     }
   }
 }

@@ -34,8 +34,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 
 		protected const string cFormName = @"СЗВ-М";
 		protected const int	cTemplateNum = 623;
-		protected const PfrSubDocType cSubDocType = PfrSubDocType.SzvM_2016;
-		protected const PfrSubDocType cOptSubDocType = PfrSubDocType.SzvM_Opt_2016;
+		protected const PfrSubDocType cSubDocType = PfrSubDocType.SzvMData;
+		protected const PfrSubDocType cOptSubDocType = PfrSubDocType.SzvMHeader;
 
 		protected int fRepYear;
 		protected int fRepMonth;

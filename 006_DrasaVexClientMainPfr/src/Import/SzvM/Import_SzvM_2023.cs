@@ -29,7 +29,7 @@ internal class Import_SzvM_2023 : Common.PfrDomImportBase
 
 	protected const int cTemplateNum = 934;
 
-	protected const Domain.Enums.PfrSubDocType cSubDocType = Domain.Enums.PfrSubDocType.pstSzvMData;
+	protected const Domain.Enums.PfrSubDocType cSubDocType = Domain.Enums.PfrSubDocType.SzvMData;
 
 	protected int fRepYear;
 	protected Domain.Enums.B2WMonth fRepMonth;

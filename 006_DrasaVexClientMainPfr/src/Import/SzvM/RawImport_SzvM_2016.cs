@@ -71,7 +71,7 @@ internal class RawImport_SzvM_2016 : Common.PfrRawImportBase
 		// overwrites its correction fields rather than adding a row.
 		Concrete.SzvM.SzvMOpt_2016.RootRec rec = null; // (!) Существует в единственном экземпляре на весь документ.
 		// Получить запись для редактирования:
-		rec = GetSpecialSubdocForEditing("static", Domain.Enums.PfrSubDocType.pstSzvMHeader) as Concrete.SzvM.SzvMOpt_2016.RootRec;
+		rec = GetSpecialSubdocForEditing("static", Domain.Enums.PfrSubDocType.SzvMHeader) as Concrete.SzvM.SzvMOpt_2016.RootRec;
 		// Чтение атрибутов записи:
 		rec.SuspendPropertyChangedEvents();
 		// A missing or unknown CorrType falls back to an ordinary report.
@@ -80,6 +80,6 @@ internal class RawImport_SzvM_2016 : Common.PfrRawImportBase
 		rec.CorrMonth = XmlTools.IntAttribute(aDataNode, "CorrMonth");
 		rec.ResumePropertyChangedEvents(aSuppressPendingNotification: true);
 		// Сохранение специальной строки:
-		SetSpecialSubdoc("static", Domain.Enums.PfrSubDocType.pstSzvMHeader, rec);
+		SetSpecialSubdoc("static", Domain.Enums.PfrSubDocType.SzvMHeader, rec);
 	}
 }}

@@ -50,7 +50,7 @@ internal class RawImport_SzvM_2023 : Common.PfrRawImportBase
 		rec.Doc = this.fDoc;
 		// Saved under the same subdocument type as the XML import, so records from both sources
 		// share one table.
-		rec.SubDocType = Domain.Enums.PfrSubDocType.pstSzvMData;
+		rec.SubDocType = Domain.Enums.PfrSubDocType.SzvMData;
 		rec.SubDocID = 0;
 		// Атрибуты Surname, Name, Patronymic, Inn, PfrNumber, IsCancelling, Income:
 		rec.Surname = XmlTools.StringAttribute(aDataNode, "Surname");
@@ -65,6 +65,6 @@ internal class RawImport_SzvM_2023 : Common.PfrRawImportBase
 		
 		// Запись rec, подготовленная для сохранения:
 		rec.ResumePropertyChangedEvents(aSuppressPendingNotification: true);
-		SaveImportedSubdoc(Domain.Enums.PfrSubDocType.pstSzvMData, rec, aImPerson, this.fMainVolumeID);
+		SaveImportedSubdoc(Domain.Enums.PfrSubDocType.SzvMData, rec, aImPerson, this.fMainVolumeID);
 	}
 }}

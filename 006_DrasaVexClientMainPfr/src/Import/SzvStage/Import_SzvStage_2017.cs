@@ -336,8 +336,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 							if (fIsPension)
 								FillRecordWithPensionInfo(tDocRec);
 							SaveImportedSubdoc(fIsPension
-							                   ? PfrSubDocType.SzvStage_Pension
-							                   : PfrSubDocType.SzvStage,
+							                   ? PfrSubDocType.SzvStagePension2017
+							                   : PfrSubDocType.SzvStage2017,
 							                   tDocRec, tAssociatedPerson, fMainVolumeID);
 						}
 					}
@@ -444,7 +444,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 			tRec.SuspendPropertyChangedEvents();
 			
 			tRec.Doc = fDoc;
-			tRec.SubDocType = fIsPension ? PfrSubDocType.SzvStage_Pension : PfrSubDocType.SzvStage;
+			tRec.SubDocType = fIsPension ? PfrSubDocType.SzvStagePension2017 : PfrSubDocType.SzvStage2017;
 			tRec.SubDocID = 0;
 			if (aLinkedPerson != null && aLinkedPerson.Candidate2 != null)
 				tRec.PfrPersonID = aLinkedPerson.Candidate2.ID;

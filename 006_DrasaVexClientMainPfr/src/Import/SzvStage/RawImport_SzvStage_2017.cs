@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 			{
 				// The "as" cast yields null if the stored subdoc is of another type, and the next
 				// line then throws.
-				rec = GetSpecialSubdocForEditing("static", PfrDomain.PfrSubDocType.Szv_Stage_def_2017) as RootRec;
+				rec = GetSpecialSubdocForEditing("static", PfrDomain.PfrSubDocType.SzvStage2017_Def) as RootRec;
 				rec.SuspendPropertyChangedEvents();
 			}
 			else
@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 				rec.SuspendPropertyChangedEvents();
 
 				rec.Doc = fDoc;
-				rec.SubDocType = PfrDomain.PfrSubDocType.Szv_Stage_2017;
+				rec.SubDocType = PfrDomain.PfrSubDocType.SzvStage2017;
 				rec.SubDocID = 0;
 			}
 
@@ -172,11 +172,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 			rec.ResumePropertyChangedEvents();
             if (aIsDef)
             {
-	            SetSpecialSubdoc("static", PfrDomain.PfrSubDocType.Szv_Stage_def_2017, rec);
+	            SetSpecialSubdoc("static", PfrDomain.PfrSubDocType.SzvStage2017_Def, rec);
             }
             else
             {
-	            SaveImportedSubdoc(PfrDomain.PfrSubDocType.Szv_Stage_2017, rec, aImPerson, fMainVolumeID);
+	            SaveImportedSubdoc(PfrDomain.PfrSubDocType.SzvStage2017, rec, aImPerson, fMainVolumeID);
             }
 		}
 	}

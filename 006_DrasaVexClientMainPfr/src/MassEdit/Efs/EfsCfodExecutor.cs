@@ -117,8 +117,8 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Efs
 
 			if (showDocLists)
 			{
-				fSrcOrdersRec = aOptions.SrcDocContext.GetSpecialSubdoc("static", PfrSubDocType.Dsv_Orders_2023, true) as DsvOrdersRootRec;
-				fOrdersRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.Dsv_Orders_2023, true) as DsvOrdersRootRec;
+				fSrcOrdersRec = aOptions.SrcDocContext.GetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders, true) as DsvOrdersRootRec;
+				fOrdersRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders, true) as DsvOrdersRootRec;
 
 				fOrdersMap = new Dictionary<string, string>();
 

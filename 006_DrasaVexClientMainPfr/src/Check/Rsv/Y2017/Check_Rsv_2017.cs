@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
 				throw CriticalError("Не удаётся определить отчетный период проверяемого документа. Проверка невозможна.");
 			}
 
-			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.PrRec_1) as RootRec;
+			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2017) as RootRec;
 			fIsCorrection = fDoc.CorrectionNumber > 0;
 
 			fCorrYear = fDoc.Period.Year;
@@ -383,7 +383,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
 			if(fCheckType == CheckType.OnlyCurrent)
 			{
 				table = WcfPfrDocQueries.GetSubdocsList_Solo(fDoc.DbNo, fDocContext.FindVolumeByCode("main"),
-								new List<PfrSubDocType>{ PfrSubDocType.RsvRows });
+								new List<PfrSubDocType>{ PfrSubDocType.RsvData2017 });
 
 				column_ID = table.FindColumn("ID");
 				column_PersonID = table.FindColumn("PersonID");
@@ -427,7 +427,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
 				}
 				else return;
 
-				if(subdType == PfrSubDocType.RsvRows)
+				if(subdType == PfrSubDocType.RsvData2017)
 				{
 					// конкретный собственный докконтекст связанного документа
 					DocInfo docInfo = GetDocInfo(cache, docID);

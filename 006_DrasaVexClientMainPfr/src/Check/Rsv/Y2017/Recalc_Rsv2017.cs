@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
                 string lDbNum = lSubDocRow.GetString(lColDbNum);
                 // Only SZVRSV sub-documents are summed, but other rows still advance the progress
                 // bar, so it reaches 1.0 at the end.
-                if (lSubDocType != PfrSubDocType.SZVRSV)
+                if (lSubDocType != PfrSubDocType.RsvData2017)
                 {
                     lPos++;
                     aProgress.Position = lPos / (double)lRowCount;

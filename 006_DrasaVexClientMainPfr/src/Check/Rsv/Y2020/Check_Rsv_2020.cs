@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 throw CriticalError("Не удаётся определить отчетный период проверяемого документа. Проверка невозможна.");
 
             // Опорная запись для сравнения
-            fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvRoot, false) as RootRec;
+            fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2020, false) as RootRec;
             // Вначале определим, корректировка ли это
             fIsCorrection = fDoc.IsCorrection();
             // Уст. отчетный год и месяц
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
             // the Clear above.
             if (fCheckType == CheckType.OnlyCurrent)
             {
-                srcTable = WcfPfrDocQueries.GetSubdocsList_Solo(fDoc.DbNo, fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> {PfrSubDocType.RsvRec}, false);
+                srcTable = WcfPfrDocQueries.GetSubdocsList_Solo(fDoc.DbNo, fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> {PfrSubDocType.RsvData2020}, false);
                 colId = srcTable.FindColumn("ID");
                 colPersonID = srcTable.FindColumn("PersonID");
                 colType = srcTable.FindColumn("SubdocType");
@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
 
                 // Rows of any other subdocument type are skipped, but the current subdocument is
                 // still reset.
-                if (type == PfrSubDocType.RsvRec)
+                if (type == PfrSubDocType.RsvData2020)
                 {
                     DocInfo docInfo = GetDocInfo(docInfos, docID);
 

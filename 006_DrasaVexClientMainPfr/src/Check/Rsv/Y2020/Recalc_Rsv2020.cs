@@ -125,7 +125,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
     private EnCalcWay CheckForNonLinkedSubdocs()
     {
       var aStats = WcfPfrDocQueries.GetNonLinkedSubdocsStatistics_Solo(fDocContext.DbName,
-        fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> {PfrSubDocType.PersonVol});
+        fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> {PfrSubDocType.RsvData2020});
 
       if (aStats.NonLinked > 0)
       {
@@ -199,7 +199,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
         Guid aSubDocDocId = aRow.GetGuid(cDocID);
         aRow.GetString(cDbNum);
 
-        if (aSubDocType == PfrSubDocType.PersonVol)
+        if (aSubDocType == PfrSubDocType.RsvData2020)
         {
           var aOtherDoc = GetDocInfo(aDocCache, aSubDocDocId);
 

@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
 			if (Stuff.IsNullOrEmpty(fDoc.Period.BeginDate))
 				throw CriticalError("Не удаётся определить отчетный период проверяемого документа. Проверка невозможна.");
 
-			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvSubRoot_2022, false) as RootRec;
+			fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2022, false) as RootRec;
 			fIsCorrection = fDoc.IsCorrection();
 			fCorrYear = fDoc.Period.Year;
 			// A null end date gives month 1 through GetValueOrDefault; the begin date is checked
@@ -128,7 +128,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
 				//только текущий документ
 				tbl = WcfPfrDocQueries.GetSubdocsList_Solo(
 					fDoc.DbNo, fDocContext.FindVolumeByCode("main"),
-					new List<PfrSubDocType>() { PfrSubDocType.RsvPersonalRecord }, false);
+					new List<PfrSubDocType>() { PfrSubDocType.RsvData2022 }, false);
 				colPersonalRecID = tbl.FindColumn("ID");
 				colPersonalPersonID = tbl.FindColumn("PersonID");
 				colSubdocType = tbl.FindColumn("SubdocType");
@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
 				}
 
 				//проверяем конкретные записи о людях
-				if (subdoctype == PfrSubDocType.RsvPersonalRecord)
+				if (subdoctype == PfrSubDocType.RsvData2022)
 				{
 					docinfo = GetDocInfo(docinfos, docid);
 					// Records come from the context of their own document, which is why documents

@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
     private EnCalcWay CheckForNonLinkedSubdocs()
     {
       var theState = WcfPfrDocQueries.GetNonLinkedSubdocsStatistics_Solo(fDocContext.DbName, fDocContext.FindVolumeByCode("main"),
-        new List<PfrSubDocType>() { PfrSubDocType.Rsv2022_3Subdoc });
+        new List<PfrSubDocType>() { PfrSubDocType.RsvData2022 });
       // Any record not linked to an employee blocks the full calculation. No is the default
       // button, and answering no stops everything.
       if(theState.NonLinked > 0)
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
         string aDBNum = theRow.GetString(colDbName);
 
         // Only section 3 records are summed; other subdocument types in the result are ignored.
-        if(aSubdocType != PfrSubDocType.Rsv2022_3Subdoc)
+        if(aSubdocType != PfrSubDocType.RsvData2022)
         {
           continue;
         }

@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                 throw CriticalError("Не удаётся определить отчетный период проверяемого документа. Проверка невозможна.");
             }
 
-            fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOpt) as RootRec;
+            fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2023) as RootRec;
             fIsCorrection = fDoc.IsCorrection();
 
             // The check runs as of the last month of the reporting period. The year and month of
@@ -174,7 +174,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
             if (fCheckType == CheckType.OnlyCurrent)
             {
                 lSubDocsTable = WcfPfrDocQueries.GetSubdocsList_Solo(fDoc.DbNo,
-                    fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> { PfrSubDocType.RsvPer }, false);
+                    fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> { PfrSubDocType.RsvData2023 }, false);
                 lSubdocID = lSubDocsTable.FindColumn("ID");
                 lPersonID = lSubDocsTable.FindColumn("PersonID");
                 lSubdocType = lSubDocsTable.FindColumn("SubdocType");
@@ -194,7 +194,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 
             long lSubdocID1 = 0;
             Guid? lPersonID1 = null;
-            PfrSubDocType lSubdocType1 = PfrSubDocType.Unknown;
+            PfrSubDocType lSubdocType1 = PfrSubDocType.None;
             Guid lDocID1 = Guid.Empty;
             bool lCheckData = false;
             foreach (OiDataRow lDataRow in lSubDocsTable.Rows)
@@ -222,7 +222,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                 }
                 else return;
 
-                if (lSubdocType1 == PfrSubDocType.RsvPer)
+                if (lSubdocType1 == PfrSubDocType.RsvData2023)
                 {
                     var lDocInfo = lDocInfoCache.GetDocInfo(lDocID1);
                     RootRec lSubDoc = lDocInfo.DocContext.ReadSubDoc(lSubdocID1, false) as RootRec;

@@ -132,7 +132,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 
 		private EnCalcWay CheckForNonLinkedSubdocs()
 		{
-			var xDocInfo = DrasaVex.Domain.Queries.WcfPfrDocQueries.GetNonLinkedSubdocsStatistics_Solo(fDocContext.DbName, fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType>(new[] { PfrSubDocType.Raz3 }));
+			var xDocInfo = DrasaVex.Domain.Queries.WcfPfrDocQueries.GetNonLinkedSubdocsStatistics_Solo(fDocContext.DbName, fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType>(new[] { PfrSubDocType.RsvData2023 }));
 			if (xDocInfo.NonLinked > 0)
 			{
 				var xMsg = $"В Разделе 3 имеются сведения, не привязанные к справочнику сотрудников ({xDocInfo.NonLinked} из {xDocInfo.Total} не привязано к справочнику).\r\n\r\n" +
@@ -223,7 +223,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 				var xRDocID = xRRow.GetGuid(xRDocId);
 				var xRDbNumValue = xRRow.GetString(xRDbNum);
 
-				if (xRT == PfrSubDocType.Raz3) //всегда =тому что надо, перестраховка
+				if (xRT == PfrSubDocType.RsvData2023) //всегда =тому что надо, перестраховка
 				{
 					var xCurrentInfo = GetDocInfo(xDocsCache, xRDocID);
 					var xRaz = default(Concrete.Rsv.Rsv_2023.RootRec);

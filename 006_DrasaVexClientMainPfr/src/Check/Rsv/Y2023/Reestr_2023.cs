@@ -21,7 +21,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023 {
 	/// tariff entry with per-person totals, and a summary by tariff code.
 	/// </summary>
 	internal class Reestr_2023 {
-		private const PfrSubDocType cSubDocType = PfrSubDocType.RsvY2023;
+		private const PfrSubDocType cSubDocType = PfrSubDocType.RsvData2023;
 
 		private PfrDocContext fDocContext;
 

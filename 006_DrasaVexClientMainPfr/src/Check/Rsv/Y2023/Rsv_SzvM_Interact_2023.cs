@@ -32,10 +32,10 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
         //--------------------------------------------------------------------------------
 
         //Код типа подсведения при обработке сведений СЗВ-М
-        private const PfrSubDocType cSzvMSubDocType = PfrSubDocType.szvm7_2018;
+        private const PfrSubDocType cSzvMSubDocType = PfrSubDocType.SzvMData2023;
 
         //Код типа подсведения при обработке сведений РСВ
-        private const PfrSubDocType cRsvSubDocType = PfrSubDocType.rsv6_2018;
+        private const PfrSubDocType cRsvSubDocType = PfrSubDocType.RsvData2023;
 
         //Стандартный заголовок диалогов
         private const string cStdCaption = "Перенос суммы доходов";
@@ -796,7 +796,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 
 
             Dictionary<Guid, Rsv_2023.RootRec> SrcDataPacks = new Dictionary<Guid, Rsv_2023.RootRec>();
-            foreach (Rsv_2023.RootRec iSrcDataPack in fSrcSubDocsIterator.EnumerateActualSubDocsTable<Rsv_2023.RootRec>(DestPersonDataTable, PfrSubDocType.rsv6_2018))
+            foreach (Rsv_2023.RootRec iSrcDataPack in fSrcSubDocsIterator.EnumerateActualSubDocsTable<Rsv_2023.RootRec>(DestPersonDataTable, PfrSubDocType.RsvData2023))
             {
                 // Cancelling corrections and records not linked to the staff directory are left
                 // out; only these two filters apply, and the person ID is the join key to the
@@ -884,7 +884,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                         SrcDataTable[i] = WcfPfrFormQueries.GetAllActualSubDocs_InPeriodForPersons(
                                                                 fDoc.Stream.ID, fSrcPeriods[i].ID,
                                                                 B2DocForms.SzvM_2023.Type_Guid,
-                                                                PfrSubDocType.szvm7_2018,
+                                                                PfrSubDocType.SzvMData2023,
                                                                 DestPersonIDs);
                     }
                 }
@@ -904,7 +904,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                 {
                     if (fIsFoundSrcDocInPeriods[i])
                     {
-                        foreach (SzvM_2023.RootRec iSrcDataPack in fSrcSubDocsIterator.EnumerateActualSubDocsTable<SzvM_2023.RootRec>(SrcDataTable[i], PfrSubDocType.szvm7_2018))
+                        foreach (SzvM_2023.RootRec iSrcDataPack in fSrcSubDocsIterator.EnumerateActualSubDocsTable<SzvM_2023.RootRec>(SrcDataTable[i], PfrSubDocType.SzvMData2023))
                         {
                             if (!iSrcDataPack.IsCancelling && !Stuff.IsEmpty(iSrcDataPack.PfrPersonID))
                             {

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
             // The summary subdocument is requested with false and cast with "as", so fOptRec can
             // be null; code that reads it must allow for that.
-            fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.Y2025_RsvSvod, false) as RootRec;
+            fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2025, false) as RootRec;
 
             fIsCorrection = fDoc.IsCorrection();
 
@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
             var cache = new Common.CalcDocInfoCache();
 
             if (fCheckType == CheckType.OnlyCurrent) {
-                tab = WcfPfrDocQueries.GetSubdocsList_Solo(fDoc.DbNo, fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> { PfrSubDocType.Y2025_RsvRecs1 }, false);
+                tab = WcfPfrDocQueries.GetSubdocsList_Solo(fDoc.DbNo, fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> { PfrSubDocType.RsvData2025 }, false);
                 // ID	PersonID	SubdocType
                 col_ID = tab.FindColumn("ID");
                 col_PersonID = tab.FindColumn("PersonID");
@@ -155,7 +155,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 else
                     return;
 
-                if (subdocType == PfrSubDocType.Y2025_RsvRecs1) {
+                if (subdocType == PfrSubDocType.RsvData2025) {
                     // получаем dic
                     var dic = cache.GetDocInfo(doc_id);
 

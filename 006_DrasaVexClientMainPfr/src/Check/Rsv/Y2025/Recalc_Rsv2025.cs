@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
 			// directory makes the full calculation unreliable.
 			var vNonLinkedStats = 
 				WcfPfrDocQueries.GetNonLinkedSubdocsStatistics_Solo(fDocContext.DbName, fDocContext.FindVolumeByCode("main"),
-				new List<PfrSubDocType> { PfrSubDocType.Section3 });
+				new List<PfrSubDocType> { PfrSubDocType.RsvData2025 });
 			if (vNonLinkedStats.NonLinked > 0) 
 			{
 				string vFmt = 
@@ -199,7 +199,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
 				var vSubdocDocID = vRow.GetGuid(cDocIDCol);
 				var vDbNum = vRow.GetString(cDbNumCol);
 				
-				if (vSubdocType == PfrSubDocType.Section3)
+				if (vSubdocType == PfrSubDocType.RsvData2025)
 				{
 					var vDocInfo = GetDocInfo(vCache, vSubdocDocID);
 					

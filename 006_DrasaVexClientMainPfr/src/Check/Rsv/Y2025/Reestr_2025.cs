@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
 
 internal class Reestr_2025
 {
-  const PfrSubDocType cSubDocType = PfrSubDocType.SecinRSV;
+  const PfrSubDocType cSubDocType = PfrSubDocType.RsvData2025;
 
   #region Items
 

@@ -22,8 +22,8 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
 
     internal class Rsv_SzvM_Interact_2025
     {
-        private const PfrSubDocType cSzvMSubDocType = PfrSubDocType.Szv2Sl;
-        private const PfrSubDocType cRsvSubDocType = PfrSubDocType.SvPl;
+        private const PfrSubDocType cSzvMSubDocType = PfrSubDocType.SzvMData2023;
+        private const PfrSubDocType cRsvSubDocType = PfrSubDocType.RsvData2025;
         private readonly Guid cSzvMTemplateType = DrasaVex.Domain.Enums.B2DocForms.SzvM_2023.Type_Guid;
         private readonly Guid cRsvTemplateType = DrasaVex.Domain.Enums.B2DocForms.Rsv.Type_Guid;
 

@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
             if (Stuff.IsNullOrEmpty(fDoc.Period.BeginDate))
                 throw CriticalError("Не удаётся определить отчетный период проверяемого документа. Проверка невозможна.");
 
-            fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.Rsv2026_Options, false) as RootRec;
+            fOptRec = fDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2026, false) as RootRec;
 
             fIsCorrection = fDoc.IsCorrection();
 
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
             // OnlyCurrent reads only this document's subdocuments; AllCorrs also reads the actual
             // subdocuments of related documents, whose DocID is taken from the row.
             if (fCheckType == CheckType.OnlyCurrent) {
-                xData = WcfPfrDocQueries.GetSubdocsList_Solo(fDoc.DbNo, fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> { PfrSubDocType.Rsv2026_0_Info }, false);
+                xData = WcfPfrDocQueries.GetSubdocsList_Solo(fDoc.DbNo, fDocContext.FindVolumeByCode("main"), new List<PfrSubDocType> { PfrSubDocType.RsvData2026 }, false);
                 xIDColumn = xData.FindColumn("ID");
                 xPersonIDColumn = xData.FindColumn("PersonID");
                 xSubDocTypeColumn = xData.FindColumn("SubdocType");
@@ -273,7 +273,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
                     return;
                 }
 
-                if (xSubDocType == PfrSubDocType.Rsv2026_0_Info) {
+                if (xSubDocType == PfrSubDocType.RsvData2026) {
                     var xOtherDocInfo = xDocInfoCache.GetDocInfo(xDocID);
                     var xOtherDocRec = xOtherDocInfo.DocContext.ReadSubDoc(xSubDocID, false) as RootRec;
                     // fRec and the current subdocument are set so that errors raised inside the

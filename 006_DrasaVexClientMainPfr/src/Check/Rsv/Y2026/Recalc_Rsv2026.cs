@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
     private EnCalcWay CheckForNonLinkedSubdocs()
     {
       var vStats = WcfPfrDocQueries.GetNonLinkedSubdocsStatistics_Solo(fDocContext.DbName, fDocContext.FindVolumeByCode("main"),
-        new List<PfrSubDocType> { PfrSubDocType.EmployeeBody });
+        new List<PfrSubDocType> { PfrSubDocType.RsvData2026 });
 
       if (vStats.NonLinked > 0) {
         var vMsg = "В Разделе 3 имеются сведения, не привязанные к справочнику сотрудников (" + vStats.NonLinked.ToString() + " из " + vStats.Total.ToString() + " не привязано к справочнику).\r\n\r\n" +
@@ -223,7 +223,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
         var vDbDocID = vRow.GetGuid(vColDocID);
         var vDbNum = vRow.GetString(vColDbNum);
 
-        if (vSubdocType != PfrSubDocType.EmployeeBody) {
+        if (vSubdocType != PfrSubDocType.RsvData2026) {
           continue;
         }
 

@@ -16,7 +16,7 @@ using DrasaVex.Client.Main.Common;
 
 internal class Reestr_2026
 {
-   private const PfrSubDocType cSubDocType = PfrSubDocType.RsvRootRec_2026;
+   private const PfrSubDocType cSubDocType = PfrSubDocType.RsvData2026;
 
    private readonly PfrDocContext fDocContext;
    public bool IsUnleashed;

@@ -30,8 +30,8 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
 		//   СЗВ-М 2023 г. = 54
 		//   РСВ 2026 г. = 73
 
-		private const PfrSubDocType cSzvMSubDocType = PfrSubDocType.SzvM_2023;
-        private const PfrSubDocType cRsvSubDocType = PfrSubDocType.Rsv_2026;
+		private const PfrSubDocType cSzvMSubDocType = PfrSubDocType.SzvMData2023;
+        private const PfrSubDocType cRsvSubDocType = PfrSubDocType.RsvData2026;
 
         private readonly Guid cSzvMTemplateType = B2DocForms.SzvM_2023.Type_Guid;
         private readonly Guid cRsvTemplateType = B2DocForms.Rsv.Type_Guid;

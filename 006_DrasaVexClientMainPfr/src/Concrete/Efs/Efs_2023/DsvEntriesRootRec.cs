@@ -253,7 +253,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023 {
 			// Clears first so a reload never mixes orders from a previous document.
 			Clear();
 			fDocID = aDocContext.DocId;
-			var rootSubDoc = aDocContext.GetSpecialSubdoc( Pfr.SDCore.PfrDocContext.SpecialVolumeCodes.Static, PfrSubDocType.DsvOrdersRoot, true ) as DsvOrdersRootRec;
+			var rootSubDoc = aDocContext.GetSpecialSubdoc( Pfr.SDCore.PfrDocContext.SpecialVolumeCodes.Static, PfrSubDocType.Efs2023_Orders, true ) as DsvOrdersRootRec;
 			if ( rootSubDoc == null )
 				return;
 			foreach (DsvOrderRec el in rootSubDoc.Orders ) {

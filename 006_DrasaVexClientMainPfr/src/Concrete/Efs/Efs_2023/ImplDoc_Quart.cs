@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded( IVolumeContext aVolume )
 		{
-			return PfrSubDocType.Ifl;
+			return PfrSubDocType.Efs2023;
 		}
 
 		
@@ -68,8 +68,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 		/// </summary>
 		public void AddNecessarySubDocs( Pfr.SDCore.PfrDocContext aDocContext )
 		{
-			aDocContext.AddSpecialSubdocIfAbsent( Pfr.SDCore.PfrDocContext.SpecialVolumeCodes.Static, PfrSubDocType.EmpPatterns );
-			aDocContext.AddSpecialSubdocIfAbsent( Pfr.SDCore.PfrDocContext.SpecialVolumeCodes.Static, PfrSubDocType.DsvOrdersRoot );
+			aDocContext.AddSpecialSubdocIfAbsent( Pfr.SDCore.PfrDocContext.SpecialVolumeCodes.Static, PfrSubDocType.Efs2023_Def );
+			aDocContext.AddSpecialSubdocIfAbsent( Pfr.SDCore.PfrDocContext.SpecialVolumeCodes.Static, PfrSubDocType.Efs2023_Orders );
 		}
 
 		#endregion
@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 
 		PfrSubDocType Pfr.Implementers.IPfrDocImplementer.GetSubDocTypeForPersonLinking()
 		{
-			return PfrSubDocType.Ifl;
+			return PfrSubDocType.Efs2023;
 		}
 
 		bool Pfr.Implementers.IPfrDocImplementer.CanRawExport()

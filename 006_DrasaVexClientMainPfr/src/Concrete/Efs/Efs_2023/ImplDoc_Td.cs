@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         {
             // New persons always get a tdData section, which is the same type used for person
             // linking and for solver use below.
-            return PfrSubDocType.tdData;
+            return PfrSubDocType.EfTd2023;
         }
 
         /// <summary>
@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         {
             // The "static" efsStatic section holds the defaults copied into every new tdData
             // section, so it must exist before sections are populated.
-            aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.efsStatic);
+            aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.EfTd2023_Def);
         }
 
         /// <inheritdoc />
@@ -230,7 +230,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         /// <inheritdoc />
         PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking()
         {
-            return PfrSubDocType.tdData;
+            return PfrSubDocType.EfTd2023;
         }
 
         /// <inheritdoc />

@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
             // call, so it is re-read each time.
             if (lCache.OptionsRec == null)
             {
-                lCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.efsStatic, false) as RootRec;
+                lCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.EfTd2023_Def, false) as RootRec;
             }
             // The defaults are copied first, and the person fields below then overwrite whatever
             // the defaults hold for them.
@@ -242,7 +242,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         bool IPfrRawSubDocExporter.CanRawExportSubDoc(ISDRootRecord aRecord, string aVolumeCode)
         {
             // Only tdData records on the main volume are raw-exported by this class.
-            return aRecord.SubDocType == PfrSubDocType.tdData && aVolumeCode == ImplDoc_Td.cMainVolumeCode;
+            return aRecord.SubDocType == PfrSubDocType.EfTd2023 && aVolumeCode == ImplDoc_Td.cMainVolumeCode;
         }
 
         /// <inheritdoc />

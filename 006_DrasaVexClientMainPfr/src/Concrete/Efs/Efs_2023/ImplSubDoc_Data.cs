@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
             {
                 // Defaults are taken from the "static" section with type efsTd_TdData, whereas
                 // tdData uses efsStatic.
-                lCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.efsTd_TdData, false) as RootRec;
+                lCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.Efs2023_Def, false) as RootRec;
             }
             // Without the defaults section the new record gets only the person fields.
             if(lCache.OptionsRec != null)
@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         {
             // Only efsData records on the main volume qualify; other types and volumes are
             // skipped.
-            return aRecord.SubDocType == PfrSubDocType.efsData && aVolumeCode == ImplDoc_Td.cMainVolumeCode;
+            return aRecord.SubDocType == PfrSubDocType.Efs2023 && aVolumeCode == ImplDoc_Td.cMainVolumeCode;
         }
 
         /// <inheritdoc />

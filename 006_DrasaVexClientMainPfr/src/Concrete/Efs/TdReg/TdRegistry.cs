@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.TdReg {
             // A null query result yields an empty register rather than an error.
             if (qres == null) return res;
             foreach (var subFields in qres) {
-                if (subFields.SubDocType == DrasaVex.Domain.Enums.PfrSubDocType.Sz || subFields.SubDocType == DrasaVex.Domain.Enums.PfrSubDocType.SzIoPr) {
+                if (subFields.SubDocType == DrasaVex.Domain.Enums.PfrSubDocType.EfTd2023 || subFields.SubDocType == DrasaVex.Domain.Enums.PfrSubDocType.Efs2023) {
                     RootRec rec = PfrDocContext.ReadSubDoc(subFields.SubDocID, subFields.DbName, false, (DocSlot)null) as RootRec;
                     // Only sub-documents marked as employment-history reports contribute events;
                     // other root records are skipped.

@@ -148,7 +148,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Merge
         // ----------------------------------------------------------
         override protected PfrSubDocType GetSubDocTypeForRecords()
         {
-            return PfrSubDocType.Razd2;
+            return PfrSubDocType.Ndfl2Data2015;
         }
         //---------------------------------------------------------
         override protected bool SheetHasKbk()

@@ -773,7 +773,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Merge
 
         protected override PfrSubDocType GetSubDocTypeForRecords()
         {
-            return PfrSubDocType.Ndfl_PersonalData_2021;
+            return PfrSubDocType.Ndfl6Data2021;
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Merge
 
         protected override PfrSubDocType GetSubDocTypeForRecords()
         {
-            return PfrSubDocType.Ndfl_PersonalData_2022;
+            return PfrSubDocType.Ndfl6Data2022;
         }
     }
 
@@ -829,7 +829,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Merge
 
         protected override PfrSubDocType GetSubDocTypeForRecords()
         {
-            return PfrSubDocType.Ndfl_PersonalData_2024;
+            return PfrSubDocType.Ndfl6Data2024;
         }
     }
 

@@ -62,9 +62,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 		/// <summary>
 		/// Обработчик события создания нового субдокумента - для обеспечения продолжения нумерации в субдокументах с указанным типом
 		/// </summary>
-		/// <returns>тип субдокумента для поиска последних номеров или PfrSubDocType.NotSet (0)</returns>
+		/// <returns>тип субдокумента для поиска последних номеров или PfrSubDocType.None (0)</returns>
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded(DrasaVex.Client.Main.Pfr.Volume.IVolumeContext aVolume) {
-			return PfrSubDocType.SubDoc_2NdflCert;
+			return PfrSubDocType.Ndfl2Data2015;
 		}
 
 		/// <summary>
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 		/// </summary>
 		public void AddNecessarySubDocs(PfrDocContext aDocContext) {
 			// The "IfAbsent" call keeps repeated calls from adding a second static subdocument.
-			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.SubDoc_2NdflStatic);
+			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.Ndfl2Options2017);
 		}
 
 		/// <summary>
@@ -186,10 +186,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 			}
 			/////---- $$$ Опрос всех Свидетельств, имеющих тип "Исходная" (CorrType == 1)
 			aEditor.DocContext.FindVolumeByCode(cMainVolumeCode);
-			PfrDocContext.QuerySubdocsCollection subDocs = aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType> { PfrSubDocType.SubDoc_2NdflCert }, true);
+			PfrDocContext.QuerySubdocsCollection subDocs = aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType> { PfrSubDocType.Ndfl2Data2015 }, true);
 			int i = 0;
 			foreach(SubDocBaseItem item in subDocs) {
-				if(item.SubDocType == PfrSubDocType.SubDoc_2NdflCert) {
+				if(item.SubDocType == PfrSubDocType.Ndfl2Data2015) {
 					RootRec cert = aEditor.DocContext.ReadSubDoc(item.ID, true) as RootRec;
 					// Only Initial certificates advance the counter. Given Initial, Corrective,
 					// Initial, the result is 1, unchanged, 2.
@@ -297,7 +297,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 
 		#region сырэкспорт
 		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking() {
-			return PfrSubDocType.NotSet;
+			return PfrSubDocType.None;
 		}
 
 		bool IPfrDocImplementer.CanRawExport() {

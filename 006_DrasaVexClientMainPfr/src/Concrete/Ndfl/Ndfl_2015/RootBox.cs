@@ -246,7 +246,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 
 		public NdflOpt_2017.RootRec GetOptions()
 		{
-			return Volume.DocContext.GetSpecialSubdoc("static", PfrSubDocType.Opt2017, false) as NdflOpt_2017.RootRec;
+			return Volume.DocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl2Options2017, false) as NdflOpt_2017.RootRec;
 		}
 
 		private void theAddSheet_Click(object sender, EventArgs e)

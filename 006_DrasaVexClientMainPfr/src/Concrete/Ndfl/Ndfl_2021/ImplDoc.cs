@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
         }
 
         public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume) {
-            return PfrSubDocType.Ndfl_Sheet;
+            return PfrSubDocType.Ndfl6Data2021;
         }
 
 
@@ -69,7 +69,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
         public void AddNecessarySubDocs(PfrDocContext aDocContext) {
             // Ensures the static statement slot exists; calling it again when it is present adds
             // nothing.
-            aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.Ndfl_Sheet);
+            aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.Ndfl6Data2021);
         }
 
 
@@ -197,9 +197,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
 
             aEditor.DocContext.FindVolumeByCode(cMainVolumeCode);
 
-            var xSubdocs = aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType> { PfrSubDocType.Ndfl_Sheet }, true);
+            var xSubdocs = aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType> { PfrSubDocType.Ndfl6Data2021 }, true);
             foreach (SubDocBaseItem xItem in xSubdocs) {
-                if (xItem.SubDocType == PfrSubDocType.Ndfl_Sheet) {
+                if (xItem.SubDocType == PfrSubDocType.Ndfl6Data2021) {
                     var xRec = aEditor.DocContext.ReadSubDoc(xItem.ID, true) as RootRec;
                     // Statements of any other correction type keep their numbers, so after
                     // renumbering they may share numbers with source ones.
@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
 
         PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking() {
             // Undefined means no subdocument type is used for person linking.
-            return PfrSubDocType.Undefined;
+            return PfrSubDocType.None;
         }
 
         bool IPfrDocImplementer.CanRawExport() {

@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
                 xRec.SheetNum = xSheetNum;
 
 
-                var xOpts = aDocCtx.GetSpecialSubdoc("static", PfrSubDocType.Ndfl_Opt, false) as NdflOpt_2021.RootRec;
+                var xOpts = aDocCtx.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2021, false) as NdflOpt_2021.RootRec;
                 // Adds one rate row when the document options ask for it; the row's default rate
                 // follows resident status, and its tax flags come from those options.
                 if (xOpts.AddOneRate) {

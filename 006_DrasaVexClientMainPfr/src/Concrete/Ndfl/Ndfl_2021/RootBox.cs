@@ -198,7 +198,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
     #region Options
     public NdflOpt_2021.RootRec GetOptions()
     {
-      return Volume.DocContext.GetSpecialSubdoc("static",  PfrSubDocType.NdflOption_2021 , false) as NdflOpt_2021.RootRec;
+      return Volume.DocContext.GetSpecialSubdoc("static",  PfrSubDocType.Ndfl6Options2021 , false) as NdflOpt_2021.RootRec;
     }
     #endregion
 

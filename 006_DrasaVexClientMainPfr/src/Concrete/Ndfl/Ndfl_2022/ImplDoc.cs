@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			return rColumns;
 		}
 
-		public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume) => PfrSubDocType.Ndfl2022;
+		public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume) => PfrSubDocType.Ndfl6Data2022;
 
 		PfrSubDocType[] IPfrDocImplementer.GetSolvUsableSubDocs() => cSolvUsableSubDocs;
 
@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 		{
 			// The "static" subdoc is created only when absent, so calling this on every open never
 			// adds a second one.
-			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.Ndfl2022);
+			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.Ndfl6Data2022);
 		}
 
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod() => ExporterCheckMethod.SchemaOnly;
@@ -201,12 +201,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			aEditor.DocContext.FindVolumeByCode(cMainVolumeCode);
 			var dCollection = aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType>()
 			{
-				PfrSubDocType.Ndfl2022,
+				PfrSubDocType.Ndfl6Data2022,
 			});
 			foreach (SubDocBaseItem dEntry in dCollection)
 			{
 				// Определить тип корректировки нужной справки
-				if (dEntry.SubDocType == PfrSubDocType.Ndfl2022)
+				if (dEntry.SubDocType == PfrSubDocType.Ndfl6Data2022)
 				{
 					var dRec = aEditor.DocContext.ReadSubDoc(dEntry.ID, true) as RootRec;
 					// Only initial certificates get new numbers; corrected or cancelling ones keep
@@ -270,7 +270,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			aEditor.DocContext.FindVolumeByCode(cMainVolumeCode);
 			var dCollection = aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType>()
 			{
-				PfrSubDocType.Ndfl2022,
+				PfrSubDocType.Ndfl6Data2022,
 			}, false);
 
 			aProgress.IsProgressBarVisible = true;
@@ -280,7 +280,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			{
 				foreach (SubDocBaseItem dEntry in ProgressManager.IterateWithProgress<SubDocBaseItem>(dCollection, aProgress, new OiUserBreakException()))
 				{
-					if (dEntry.SubDocType == PfrSubDocType.Ndfl2022)
+					if (dEntry.SubDocType == PfrSubDocType.Ndfl6Data2022)
 					{
 						var dRec = aEditor.DocContext.ReadSubDoc(dEntry.ID, true) as RootRec;
 
@@ -402,7 +402,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 		public IPfrRawImportBase GetRawImporterToDocument() => new RawImport_Ndfl_2022();
 
 
-		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking() => PfrSubDocType.Ndfl2022;
+		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking() => PfrSubDocType.Ndfl6Data2022;
 
 		bool IPfrDocImplementer.CanRawExport() => true;
 		IPfrRawExportBase IPfrDocImplementer.GetRawExporter() => new PfrRawCommonExporter();

@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 				dRec.SheetNum = dNextNum;
 
 				// Одна "основная" ставка
-				var dOpts = aDocCtx.GetSpecialSubdoc("static", PfrSubDocType.NdflOpt2022, false) as NdflOpt_2022.RootRec;
+				var dOpts = aDocCtx.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2022, false) as NdflOpt_2022.RootRec;
 				// The options subdoc is assumed to exist; a null here throws.
 				if (dOpts.AddOneRate)
 				{
@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 		/// Only 2022 certificates in the main volume are raw-exported.
 		/// </summary>
 		bool IPfrRawSubDocExporter.CanRawExportSubDoc(ISDRootRecord aRecord, string aVolumeCode) =>
-			aRecord.SubDocType == PfrSubDocType.Ndfl2022 && ImplDoc.cMainVolumeCode == aVolumeCode;
+			aRecord.SubDocType == PfrSubDocType.Ndfl6Data2022 && ImplDoc.cMainVolumeCode == aVolumeCode;
 
 		void IPfrRawSubDocExporter.RawExportSubDoc(XmlFormer aXml, ISDRootRecord aRecord)
 		{

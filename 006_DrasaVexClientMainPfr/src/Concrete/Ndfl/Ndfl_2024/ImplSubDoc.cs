@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
     internal class ImplSubDoc : IPfrSubDocImplementer, IPfrSubDocPersonLinkingImplementer, IPfrRawSubDocExporter
     {
         /// <summary>The certificate type a person added to the document gets.</summary>
-        internal const PfrSubDocType cSubDocTypeForNewPersonAdded = PfrSubDocType.Ndfl_6_3_2024_Book;
+        internal const PfrSubDocType cSubDocTypeForNewPersonAdded = PfrSubDocType.Ndfl6Data2024;
 
         /// <summary>
         /// Cache shared across calls in batch mode, so each new section's sheet number is queried
@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
                 
                 // Settings come from the document's "static" options section, and that section is
                 // expected to exist.
-                var stat = aDocCtx.GetSpecialSubdoc("static", PfrSubDocType.Ndfl2024_opt, false) as NdflOpt_2024.RootRec;
+                var stat = aDocCtx.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2024, false) as NdflOpt_2024.RootRec;
             	if (stat.AddOneRate)
             	{                
             		// The default rate and KBK depend on resident status, and a null status is
@@ -219,7 +219,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         /// </summary>
         bool IPfrRawSubDocExporter.CanRawExportSubDoc(Pfr.SDCore.ISDRootRecord aRecord, string aVolumeCode)
         {
-            bool isNdflSubdoc = (aRecord.SubDocType == PfrSubDocType.Ndfl2024_pril1);
+            bool isNdflSubdoc = (aRecord.SubDocType == PfrSubDocType.Ndfl6Data2024);
             bool isMainVolume = (aVolumeCode == "main");
             return isNdflSubdoc && isMainVolume;
         }

@@ -265,7 +265,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             // Options come from the static NdflOpt2024 subdocument. The as cast yields null if the
             // subdocument is of another type.
-            return Volume.DocContext.GetSpecialSubdoc("static", PfrSubDocType.NdflOpt2024, false) as NdflOpt_2024.RootRec;
+            return Volume.DocContext.GetSpecialSubdoc("static", PfrSubDocType.Ndfl6Options2024, false) as NdflOpt_2024.RootRec;
         }
         #endregion
 

@@ -72,7 +72,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 		/// </summary>
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded(DrasaVex.Client.Main.Pfr.Volume.IVolumeContext aVolume)
 		{
-			return PfrSubDocType.Rsv17_Main;
+			return PfrSubDocType.RsvData2017;
 		}
 
 		PfrSubDocType[] IPfrDocImplementer.GetSolvUsableSubDocs()
@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 
 		public void AddNecessarySubDocs(PfrDocContext aDocContext)
 		{
-			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.Rsv17_OptionsAndStatic);
+			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.RsvOptions2017);
 		}
 
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 				return;
 
 			var tQueryRes =
-				aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType>() { PfrSubDocType.Rsv17_Main }, true);
+				aEditor.DocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType>() { PfrSubDocType.RsvData2017 }, true);
 
 			int dStartNum;
 			int dInitialStartNum = 1;
@@ -298,7 +298,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 			// from start number 5 get 5, 6 and 7, and the message reports "с 5 по 7".
 			foreach (var item in tQueryRes)
 			{
-				if (item.SubDocType == PfrSubDocType.Rsv17_Main)
+				if (item.SubDocType == PfrSubDocType.RsvData2017)
 				{
 					var tSubdoc = aEditor.DocContext.ReadSubDoc(item.ID, true) as RootRec;
 					// && binds tighter than ||, so this reads (correction and CorrNum == 0) or not
@@ -362,7 +362,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 			tDocContext.InvalidateCache();
 
 			var tQueryRes =
-				tDocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType>() { PfrSubDocType.Rsv17_Main }, true);
+				tDocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType>() { PfrSubDocType.RsvData2017 }, true);
 
 			aProgress.Position = 0.1;
 			// The extra 1 in the total keeps the bar below 100% until the loop ends. For example,
@@ -377,7 +377,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 				if (aProgress.IsStopPressed(true))
 					return false;
 
-				if (item.SubDocType == PfrSubDocType.Rsv17_Main)
+				if (item.SubDocType == PfrSubDocType.RsvData2017)
 				{
 					var tSubdoc = tDocContext.ReadSubDoc(item.ID, true) as RootRec;
 					// Derived values are restored before any recalculation. With a recalc type
@@ -419,7 +419,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 		/// </summary>
 		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking()
 		{
-			return PfrSubDocType.ERROR;
+			return PfrSubDocType.None;
 		}
 
 		/// <summary>

@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 			var tCache = TPopulateCache.GetPopulateCache(aBatchMode, ref aBatchCache);
 			if (tCache.OptionsRec == null)
 			{
-				tCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.Rsv17_OptionsAndStatic, false) as RootRec;
+				tCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2017, false) as RootRec;
 			}
 
 			// Without a person, the record keeps its constructor defaults: no options are applied

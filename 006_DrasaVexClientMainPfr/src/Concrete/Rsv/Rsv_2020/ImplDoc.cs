@@ -69,7 +69,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
         /// </summary>
         public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume)
         {
-            return PfrSubDocType.RSV_Data_Type15;
+            return PfrSubDocType.RsvData2020;
         }
 
         PfrSubDocType[] IPfrDocImplementer.GetSolvUsableSubDocs()
@@ -83,7 +83,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
         {
             // Keeps exactly one settings section under "static"; PopulateNewSubDoc for data
             // sections reads it from there and copies it into new people.
-            aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.RSV_Options_Type20);
+            aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.RsvOptions2020);
         }
 
         ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
@@ -273,7 +273,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
 
             // Only per-person data sections are recalculated; the settings section is left
             // unchanged.
-            var dRootIds = dCtx.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType> { PfrSubDocType.RSV_Data_Type15 }, true);
+            var dRootIds = dCtx.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType> { PfrSubDocType.RsvData2020 }, true);
             aProgress.Position = 0.1;
 
             var dWriter = new SDBufferedWriter(dCtx);
@@ -348,7 +348,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
         PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking()
         {
             // NoType: no section type is used for personal-account linking in this report.
-            return PfrSubDocType.NoType;
+            return PfrSubDocType.None;
         }
 
         #endregion

@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
             var dPopulateCache = TPopulateCache.GetPopulateCache(aBatchMode, ref aBatchCache);
             //заполняем кэш
             if (dPopulateCache.OptionsRec == null)
-                dPopulateCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.RSV_Options_Type20, aIsUnleashed: false) as RootRec;
+                dPopulateCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2020, aIsUnleashed: false) as RootRec;
 
             //обязательно после получения кэша через GetSpecialSubdoc
             if (aPfrPerson == null)
@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
         {
             // Only per-person data sections stored in the main volume are raw-exported.
             return
-                aRecord.SubDocType == PfrSubDocType.RSV_Data_Type15 &&
+                aRecord.SubDocType == PfrSubDocType.RsvData2020 &&
                 aVolumeCode == ImplDoc.cMainVolumeCode;
 
         }

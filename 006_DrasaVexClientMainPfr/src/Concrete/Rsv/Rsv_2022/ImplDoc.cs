@@ -74,7 +74,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
 
     public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume)
       {
-      return PfrSubDocType.Rsv_2022_Data; // Сведения о застрахованных лицах
+      return PfrSubDocType.RsvData2022; // Сведения о застрахованных лицах
       }
 
 
@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
     public void AddNecessarySubDocs(PfrDocContext aDocContext)
       {
       // Ensures the single options record exists, since new person records are filled from it.
-      aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.Rsv_2022_Options);
+      aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.RsvOptions2022);
       }
     ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
       {
@@ -269,7 +269,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
       // Cache is dropped so records are read from storage rather than from stale cached copies.
       dDocContext.InvalidateCache();
       var dSubDocs = dDocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType>()
-        { PfrSubDocType.Rsv_2022_Data }, true);
+        { PfrSubDocType.RsvData2022 }, true);
       // Querying takes the first 10% of the bar; iteration fills 10% to 90%.
       aProgress.Position = 0.1;
       var dWriteCache = new SDBufferedWriter(dDocContext);
@@ -326,7 +326,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
 
     PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking()
       {
-      return PfrSubDocType.Rsv_2022_Data;
+      return PfrSubDocType.RsvData2022;
       }
 
 

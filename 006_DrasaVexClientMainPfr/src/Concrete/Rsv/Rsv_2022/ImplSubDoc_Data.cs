@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
       // In batch mode the same cache object is reused through aBatchCache across calls.
       TPopulateCache dCache = TPopulateCache.GetPopulateCache(aBatchMode, ref aBatchCache);
       if(dCache.OptionsRec == null)
-        dCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.Rsv_2022_Options) as RootRec;
+        dCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2022) as RootRec;
       if(aPfrPerson == null)
         return;
 
@@ -210,7 +210,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
 
     bool IPfrRawSubDocExporter.CanRawExportSubDoc(ISDRootRecord aRecord, string aVolumeCode)
       {
-      return aRecord.SubDocType == PfrSubDocType.Rsv_2022_Data && aVolumeCode == ImplDoc.cMainVolumeCode;
+      return aRecord.SubDocType == PfrSubDocType.RsvData2022 && aVolumeCode == ImplDoc.cMainVolumeCode;
       }
 
     void IPfrRawSubDocExporter.RawExportSubDoc(XmlFormer aXml, ISDRootRecord aRecord)

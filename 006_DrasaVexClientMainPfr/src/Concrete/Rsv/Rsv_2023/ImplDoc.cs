@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume) {
 			// 56. Раздел 3. Сведения о застрахованных лицах
-			return PfrSubDocType.DataPJ_NDFL_5_184;
+			return PfrSubDocType.RsvData2023;
 		}
 
 		PfrSubDocType[] IPfrDocImplementer.GetSolvUsableSubDocs() {
@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 		}
 
 		public void AddNecessarySubDocs(PfrDocContext aDocContext) {
-			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.DataPodp_NDFL_5_141);
+			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.RsvOptions2023);
 		}
 		
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod() {
@@ -236,7 +236,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 			// Cached data is dropped so records are read fresh after the commit.
 			lDocContext.InvalidateCache();
 			
-			PfrDocContext.QuerySubdocsCollection lCollSubDocs = lDocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType> { PfrSubDocType.DataPJ_NDFL_5_184 }, true);
+			PfrDocContext.QuerySubdocsCollection lCollSubDocs = lDocContext.QuerySubdocs(cMainVolumeCode, new List<PfrSubDocType> { PfrSubDocType.RsvData2023 }, true);
 			// Progress layout: 0 to 0.1 querying, 0.1 to 0.9 iterating records; a file of 50
 			// records advances about 0.016 per record.
 			aProgress.Position = 0.1;
@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 		#endregion Импорт загруженных из ПФР протоколов 
 		
 		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking() {
-			return PfrSubDocType.DataPJ_NDFL_5_184;
+			return PfrSubDocType.RsvData2023;
 		}
 		
 		bool IPfrDocImplementer.CanRawExport() { return true; }

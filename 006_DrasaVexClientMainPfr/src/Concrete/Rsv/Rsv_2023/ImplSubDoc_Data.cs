@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 			var lCache = TPopulateCache.GetPopulateCache(aBatchMode, ref aBatchCache);
 			if(lCache.OptionsRec == null) {
 				// Все Записи Данных РСВ ссылаются на одну и ту же копию Настроек, когда генерятся в пакетном режиме
-				lCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.DataPodp_NDFL_5_141 /*57*/, false) as RootRec;
+				lCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2023 /*57*/, false) as RootRec;
 			}
 			
 			// The options record is loaded before this early return so the batch cache is filled
@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 
 		bool IPfrRawSubDocExporter.CanRawExportSubDoc(ISDRootRecord aRecord, string aVolumeCode) {
 			// Raw export applies only to section 3 records in the main volume.
-			return aRecord.SubDocType == PfrSubDocType.DataPJ_NDFL_5_184 && aVolumeCode == "main";
+			return aRecord.SubDocType == PfrSubDocType.RsvData2023 && aVolumeCode == "main";
 		}
 		
 		void IPfrRawSubDocExporter.RawExportSubDoc(XmlFormer aXml, ISDRootRecord aRecord) {

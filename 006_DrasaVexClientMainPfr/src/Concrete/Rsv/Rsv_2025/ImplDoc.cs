@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume)
 		{
 			// таблица Person подраздела 1
-			return PfrSubDocType.Rsv2025_Edlv1_Person;
+			return PfrSubDocType.RsvData2025;
 		}
 
 		/// <summary>
@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 			// PopulateNewSubDoc for person data reads it as defaults.
 			aDocContext.AddSpecialSubdocIfAbsent(
 				"static",
-				PfrSubDocType.Rsv2025_Edlv1_Options);
+				PfrSubDocType.RsvOptions2025);
 		}
 
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 			var xQuerySubdocs = xDocCtx.QuerySubdocs(
 				cMainVolumeCode, new List<PfrSubDocType>
 				{
-					PfrSubDocType.Rsv2025_Edlv1_Person
+					PfrSubDocType.RsvData2025
 				},
 				true);
 
@@ -402,7 +402,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 
 		DrasaVex.Domain.Enums.PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking()
 		{
-			return PfrSubDocType.Rsv2025_Edlv1_Person;
+			return PfrSubDocType.RsvData2025;
 		}
 
 		bool IPfrDocImplementer.CanRawExport()

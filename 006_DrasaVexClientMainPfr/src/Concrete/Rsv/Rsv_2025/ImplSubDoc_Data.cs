@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 			// once per batch.
 			TPopulateCache xCache = PopulateNewSubdocCacheBase<TPopulateCache>.GetPopulateCache(aBatchMode, ref aBatchCache);
 			if (xCache.OptionsRec == null)
-				xCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.Rsv2025_Edlv1_Options, false) as RootRec;
+				xCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2025, false) as RootRec;
 			// Without a person the record keeps its default state; no options or correction data
 			// are copied.
 			if (aPfrPerson == null)
@@ -207,7 +207,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 		bool IPfrRawSubDocExporter.CanRawExportSubDoc(ISDRootRecord aRecord, string aVolumeCode)
 		{
 			// Only person subdocuments of the main volume are exported raw.
-			return aRecord.SubDocType == PfrSubDocType.Rsv2025_Edlv1_Person && aVolumeCode == "main";
+			return aRecord.SubDocType == PfrSubDocType.RsvData2025 && aVolumeCode == "main";
 		}
 
 		void IPfrRawSubDocExporter.RawExportSubDoc(XmlFormer aXml, ISDRootRecord aRecord)

@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume)
 		{
-			return PfrSubDocType.SubDoc_RsvData_2026;
+			return PfrSubDocType.RsvData2026;
 		}
 
 		PfrSubDocType[] IPfrDocImplementer.GetSolvUsableSubDocs()
@@ -90,7 +90,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 		/// </summary>
 		public void AddNecessarySubDocs(PfrDocContext aDocContext)
 		{
-			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.SubDoc_Options_RSV_2026);
+			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.RsvOptions2026);
 		}
 
 		#endregion Группа методов Управление объемами и субдокументами
@@ -355,7 +355,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 											cMainVolumeCode, 
 											new List<PfrSubDocType> 
 											{
-												PfrSubDocType.SubDoc_RsvData_2026, 
+												PfrSubDocType.RsvData2026, 
 											}, 
 											true);
 
@@ -435,7 +435,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 
 		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking()
 		{
-			return PfrSubDocType.SubDoc_RsvData_2026;
+			return PfrSubDocType.RsvData2026;
 		}
 
 		#endregion Linking

@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 			// a call without a person.
 			if(dPopulateCache.OptionsRec == null)
 			{
-				dPopulateCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.SubDoc_Options_RSV_2026, false) as RootRec;
+				dPopulateCache.OptionsRec = aDocContext.GetSpecialSubdoc("static", PfrSubDocType.RsvOptions2026, false) as RootRec;
 			}
 
 			// Without a person the new subdoc keeps the record's own defaults and gets neither
@@ -228,7 +228,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 		{
 			// Only data subdocs in the main volume are exported; the options subdoc and other
 			// volumes are skipped.
-			return aRecord.SubDocType == PfrSubDocType.SubDoc_RsvData_2026 && aVolumeCode == ImplDoc.cMainVolumeCode;
+			return aRecord.SubDocType == PfrSubDocType.RsvData2026 && aVolumeCode == ImplDoc.cMainVolumeCode;
 		}
 
 		void IPfrRawSubDocExporter.RawExportSubDoc(DrasaVex.CoreLib.Xml.XmlFormer aXml, ISDRootRecord aRecord)

@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016
 		//----------------------------------------
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume)
 		{
-			return PfrSubDocType.SzvMPri;
+			return PfrSubDocType.SzvMData;
 		}
 
 		//----------------------------------------
@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016
 		{
 			// The SzvMSpVyp subdocument is added under the "static" key only when absent, so
 			// reopening a document does not create duplicates.
-			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.SzvMSpVyp);
+			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.SzvMHeader);
 		}
 
 		//----------------------------------------
@@ -230,7 +230,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016
 		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking()
 		{
 			// Person linking uses the same subdocument type as newly added persons.
-			return PfrSubDocType.SzvMPri;
+			return PfrSubDocType.SzvMData;
 		}
 
 		#endregion Polymorphing "from yesterday"

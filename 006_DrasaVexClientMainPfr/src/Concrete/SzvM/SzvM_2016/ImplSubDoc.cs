@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016
 		{
 			// Only SzvMPri records in the "main" volume are raw-exported; the SzvMSpVyp special
 			// subdocument is excluded.
-			return aRecord.SubDocType == PfrSubDocType.SzvMPri &&
+			return aRecord.SubDocType == PfrSubDocType.SzvMData &&
 			       aVolumeCode == "main";
 		}
 

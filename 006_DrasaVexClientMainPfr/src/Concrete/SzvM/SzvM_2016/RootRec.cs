@@ -14,7 +14,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016
 	internal class RootRec : SDRootRecord<RootRec>, IFieldsHasheable, ISDPersonLinkSource, ISDPersonFioSource
 	{
 		/// <summary>Type of the person sub-documents this record is stored as.</summary>
-		public const PfrSubDocType TheSubDocType = PfrSubDocType.SzvMPri;
+		public const PfrSubDocType TheSubDocType = PfrSubDocType.SzvMData;
 
 		//========================================
 		static RootRec()

@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
 		/// </summary>
 		public PfrSubDocType GetSubDocTypeForNewPersonAdded(IVolumeContext aVolume)
 		{
-			return PfrSubDocType.SzvM_2023_Root;
+			return PfrSubDocType.SzvMData2023;
 		}
 
 		PfrSubDocType[] IPfrDocImplementer.GetSolvUsableSubDocs() => cSolvUsableSubDocs;
@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
 		{
 			// The special RSV persons subdocument is added only when absent, so repeated calls do
 			// not create duplicates.
-			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.RSV_SzvM_2_32_Persons);
+			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.SzvMHeader2023);
 		}
 
 		/// <summary>
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
 		/// <summary>
 		/// Возвращает тип дочернего, в котором хранятся данные о физлицах.
 		/// </summary>
-		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking() => PfrSubDocType.SzvM_2023_Root;
+		PfrSubDocType IPfrDocImplementer.GetSubDocTypeForPersonLinking() => PfrSubDocType.SzvMData2023;
 
 		/// <summary>
 		/// Определяет, разрешен ли сырой экспорт из документа в XML.

@@ -166,7 +166,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
 		{
 			// Raw export is allowed only for root records in the "main" volume; other subdocument
 			// types and volumes are skipped.
-			return aRecord.SubDocType == PfrSubDocType.SzvM_2023_Root && aVolumeCode == "main";
+			return aRecord.SubDocType == PfrSubDocType.SzvMData2023 && aVolumeCode == "main";
 		}
 
 		/// <summary>

@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
 
         public PfrSubDocType  GetSubDocTypeForNewPersonAdded( IVolumeContext aVolume )
         {
-            return PfrSubDocType.stzvStage_2017;
+            return PfrSubDocType.SzvStage2017;
         }
 
         //////////////////////////////////////////////////
@@ -53,7 +53,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         {
             // Adds the options section under the key "static" only if it is absent, so calling
             // this again on an existing document does not duplicate it.
-            aDocContext.AddSpecialSubdocIfAbsent( "static", PfrSubDocType.stzvStage_2017Options );
+            aDocContext.AddSpecialSubdocIfAbsent( "static", PfrSubDocType.SzvStage2017_Def );
         }
 
         ///////////////////////////////////
@@ -230,7 +230,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         /// People are linked through the same section type that new people get, so the two must
         /// stay in step.
         /// </summary>
-        PfrSubDocType  IPfrDocImplementer.GetSubDocTypeForPersonLinking() { return PfrSubDocType.stzvStage_2017; }
+        PfrSubDocType  IPfrDocImplementer.GetSubDocTypeForPersonLinking() { return PfrSubDocType.SzvStage2017; }
         bool           IPfrDocImplementer.CanRawExport()            { return true; }
         /// <summary>
         /// Raw export goes through the common exporter; sections take part if they implement

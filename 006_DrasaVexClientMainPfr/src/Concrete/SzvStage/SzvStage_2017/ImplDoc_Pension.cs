@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         public PfrSubDocType  GetSubDocTypeForNewPersonAdded( IVolumeContext aVolume )
         {
             // New people get the pension data section, not the standard stzvStage_2017 section.
-            return PfrSubDocType.stzvStage_2017pension;
+            return PfrSubDocType.SzvStagePension2017;
         }
 
         //////////////////////////////////////////////////
@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         {
             // The options section for this variant is the pension one; ImplSubDoc_PensionData
             // looks it up under the same "static" key.
-            aDocContext.AddSpecialSubdocIfAbsent( "static", PfrSubDocType.stzvStage_2017pensionOptions );
+            aDocContext.AddSpecialSubdocIfAbsent( "static", PfrSubDocType.SzvStagePension2017_Def );
         }
 
         ///////////////////////////////////
@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             return  null;
         }
 
-        PfrSubDocType     IPfrDocImplementer.GetSubDocTypeForPersonLinking() { return PfrSubDocType.stzvStage_2017pension; }
+        PfrSubDocType     IPfrDocImplementer.GetSubDocTypeForPersonLinking() { return PfrSubDocType.SzvStagePension2017; }
         /// <summary>
         /// Raw export is off and GetRawExporter returns null; keep the two consistent.
         /// </summary>

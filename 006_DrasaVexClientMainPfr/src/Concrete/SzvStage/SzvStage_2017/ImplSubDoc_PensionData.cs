@@ -40,7 +40,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             // Копируем атрибуты из  сервисного подраздела
 
             if( pc.OptionsRec == null )
-                pc.OptionsRec = aDocContext.GetSpecialSubdoc( "static", PfrSubDocType.stzvStage_2017pensionOptions, false ) as RootRec;
+                pc.OptionsRec = aDocContext.GetSpecialSubdoc( "static", PfrSubDocType.SzvStagePension2017_Def, false ) as RootRec;
 
             // Without an options section the record keeps its defaults and is filled only from the
             // person.

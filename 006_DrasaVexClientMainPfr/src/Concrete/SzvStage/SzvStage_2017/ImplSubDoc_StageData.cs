@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             // Копируем атрибуты из  сервисного подраздела
 
             if( pc.OptionsRec == null )
-                pc.OptionsRec = aDocContext.GetSpecialSubdoc( "static", PfrSubDocType.stzvStage_2017Options, false ) as RootRec;
+                pc.OptionsRec = aDocContext.GetSpecialSubdoc( "static", PfrSubDocType.SzvStage2017_Def, false ) as RootRec;
 
             // Without an options section the record keeps its defaults and is filled only from the
             // person.
@@ -118,7 +118,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         {
             // Exports only standard-variant sections in the main volume; the volume code is shared
             // with ImplDoc.
-            return aRecord.SubDocType == PfrSubDocType.stzvStage_2017 &&
+            return aRecord.SubDocType == PfrSubDocType.SzvStage2017 &&
                     aVolumeCode == ImplDoc.cMainVolumeCode;
         }
         void IPfrRawSubDocExporter.RawExportSubDoc( XmlFormer aXml, ISDRootRecord aRecord )

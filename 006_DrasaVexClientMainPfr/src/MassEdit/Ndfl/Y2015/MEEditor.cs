@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015
             {
                 // Only saved root subdocuments are edited; items with ID 0 have nothing to read
                 // back, and other subdocument types are skipped.
-                if ((di.SubDocType == PfrSubDocType.SdNdflRoot) && (di.ID != 0))
+                if ((di.SubDocType == PfrSubDocType.Ndfl2Data2015) && (di.ID != 0))
                 {
                     RootRec record = aDocContext.ReadSubDoc(di.ID, true) as RootRec;
                     this.IntApplyToRecord(aDocContext, record, meOptions);

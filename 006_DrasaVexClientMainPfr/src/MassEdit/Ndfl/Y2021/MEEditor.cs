@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
       foreach (var xSubDoc in aSubDocs)
       {
         // Subdocuments of any other type are skipped and not counted.
-        if (xSubDoc.SubDocType == PfrSubDocType.Ndfl_2021)
+        if (xSubDoc.SubDocType == PfrSubDocType.Ndfl6Data2021)
         {
           // A zero ID has no stored record to read, so such a subdocument is skipped and not
           // counted.

@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022
 			{
 				// Only 2022 tax subdocuments that already have a saved ID are edited; unsaved ones
 				// (ID 0) are skipped and not counted.
-				if ((xSD.SubDocType == PfrSubDocType.NDFL2022) && (xSD.ID != 0))
+				if ((xSD.SubDocType == PfrSubDocType.Ndfl6Data2022) && (xSD.ID != 0))
 				{
 					RootRec xAr = aDocContext.ReadSubDoc(xSD.ID, true) as RootRec;
 					IntApplyToRecord(aDocContext, xAr, aMEOptions);

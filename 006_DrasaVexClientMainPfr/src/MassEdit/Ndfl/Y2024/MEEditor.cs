@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024 {
 			foreach (var subDoc in aSubDocs) {
 				// Only saved Sub66 subdocuments are edited; new ones with ID 0 and other types are
 				// skipped and not counted.
-				if (subDoc.SubDocType == PfrSubDocType.Sub66 && subDoc.ID != 0) {
+				if (subDoc.SubDocType == PfrSubDocType.Ndfl6Data2024 && subDoc.ID != 0) {
 					var record = aDocContext.ReadSubDoc(subDoc.ID, true) as RootRec;
 					IntApplyToRecord(aDocContext, record, options);
 					// The count rises for every processed subdocument, even when nothing changed

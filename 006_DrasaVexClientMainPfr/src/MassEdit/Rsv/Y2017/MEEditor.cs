@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2017
             {
                 // Внимание!
                 // Редактор подходит только для записей РСВ-1 2017
-                if ((f.SubDocType == Domain.Enums.PfrSubDocType.Rsv_2017) && (f.ID != 0))
+                if ((f.SubDocType == Domain.Enums.PfrSubDocType.RsvData2017) && (f.ID != 0))
                 {
                     RootRec rec = aDocContext.ReadSubDoc(f.ID, true) as RootRec;
                     IntApplyToRecord(aDocContext, rec, opt, cache);

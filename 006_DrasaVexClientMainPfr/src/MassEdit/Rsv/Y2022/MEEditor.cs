@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2022
             {
                 // Only saved report sections of this type are edited; unsaved items (ID 0) and
                 // other section types are skipped.
-                if (item.SubDocType != PfrSubDocType.Rsv || item.ID == 0) continue;
+                if (item.SubDocType != PfrSubDocType.RsvData2022 || item.ID == 0) continue;
 
                 RootRec rec = aDocContext.ReadSubDoc(item.ID, true) as RootRec;
                 IntApplyToRecord(aDocContext, rec, options, cachedData);

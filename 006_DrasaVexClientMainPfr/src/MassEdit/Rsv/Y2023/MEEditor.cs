@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2023
             CachedData cachedData = PrepareCachedData(aDocContext, Options) as CachedData;
             foreach (SubDocBaseItem si in aSubDocs)
             {
-                if ((si.SubDocType == PfrSubDocType.PfrRsv20232) && (si.ID != 0))
+                if ((si.SubDocType == PfrSubDocType.RsvData2023) && (si.ID != 0))
                 {
                     //запись подчиненного документа:
                     RootRec Rec = aDocContext.ReadSubDoc(si.ID, true) as RootRec;

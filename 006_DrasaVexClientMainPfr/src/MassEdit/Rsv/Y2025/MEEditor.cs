@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2025
             foreach (SubDocBaseItem wSubDocItem in aSubDocs)
             {
                 // Other subdocument types and unsaved items (ID 0) are skipped and not counted.
-                if (wSubDocItem.SubDocType == PfrSubDocType.RSV_Rsv_2025 && wSubDocItem.ID != 0)
+                if (wSubDocItem.SubDocType == PfrSubDocType.RsvData2025 && wSubDocItem.ID != 0)
                 {
                     RootRec wSubDoc = aDocContext.ReadSubDoc(wSubDocItem.ID, true) as RootRec;
 

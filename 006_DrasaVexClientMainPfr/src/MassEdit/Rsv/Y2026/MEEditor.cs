@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Rsv.Y2026
             {
                 // Only records of the RSV sub-document type are edited; other types in the list
                 // are passed over and not counted.
-                if (sdItem.SubDocType != PfrSubDocType.RSV)
+                if (sdItem.SubDocType != PfrSubDocType.RsvData2026)
                     continue;
 
                 // An ID of zero is skipped, so such entries never reach ReadSubDoc and are not
