@@ -46,9 +46,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Common.AddressSource
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_Enum<AddrSource>		(PSourceType,	PfrKey.AddrSource,		CellRuleOptions.None),
-				Rule_Int					(PCountryID,	PfrKey.СountryID,		CellRuleOptions.Nullable),
-				Rule_String					(PNonStruct,	PfrKey.NonStruct),
+				Rule_Enum<AddrSource>		(PSourceType,	PfrKey.FgnAddrSrcSourceType,		CellRuleOptions.None),
+				Rule_Int					(PCountryID,	PfrKey.FgnAddrSrcCountryID,		CellRuleOptions.Nullable),
+				Rule_String					(PNonStruct,	PfrKey.FgnAddrSrcNonStruct),
 			};
 		}
 	}

@@ -52,8 +52,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Common.AddressSource
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_Enum<AddrSource>(PSourceType, PfrKey.Rus_AddrSource, CellRuleOptions.None),
-				Rule_SubRec<PfrAddress.Rec>(PCustomAddress, PfrKey.Rus_AddrCustom),
+				Rule_Enum<AddrSource>(PSourceType, PfrKey.RusAddrSrcSourceType, CellRuleOptions.None),
+				Rule_SubRec<PfrAddress.Rec>(PCustomAddress, PfrKey.RusAddrSrcCustomAddress),
 			};
 		}
 

@@ -46,9 +46,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023 {
 
 		protected static List< Pfr.SDCore.PropertyToCellRule > GetCellRules() {
 			return new List< Pfr.SDCore.PropertyToCellRule >() {
-				Rule_String( POrderID, DrasaVex.Domain.Enums.PfrKey.OrderID ),
-				Rule_Decimal( PWorkerSum, DrasaVex.Domain.Enums.PfrKey.WorkerSum, Pfr.SDCore.CellRuleOptions.Nullable ),
-				Rule_Decimal( PEmployerSum, DrasaVex.Domain.Enums.PfrKey.EmployerSum, Pfr.SDCore.CellRuleOptions.Nullable )
+				Rule_String( POrderID, DrasaVex.Domain.Enums.PfrKey.EfDEntOrderID ),
+				Rule_Decimal( PWorkerSum, DrasaVex.Domain.Enums.PfrKey.EfDEntWorkerSum, Pfr.SDCore.CellRuleOptions.Nullable ),
+				Rule_Decimal( PEmployerSum, DrasaVex.Domain.Enums.PfrKey.EfDEntEmployerSum, Pfr.SDCore.CellRuleOptions.Nullable )
 			};
 		}
 

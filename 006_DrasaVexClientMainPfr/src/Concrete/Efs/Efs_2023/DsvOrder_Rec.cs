@@ -129,16 +129,16 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023 {
         /// </summary>
         protected static new List<PropertyToCellRule> GetCellRules() {
             return new List<PropertyToCellRule> {
-                Rule_String(POrderID,         PfrKey.DsvOrders_OrderID),
-                Rule_Date(PDate,              PfrKey.DsvOrders_Date),
-                Rule_String(PNumber,          PfrKey.DsvOrders_Number),
-                Rule_Date(PExecDate,          PfrKey.DsvOrders_ExecDate),
-                Rule_Decimal(PSum,            PfrKey.DsvOrders_Sum, CellRuleOptions.Nullable),
-                Rule_Int(PPeriodYear,         PfrKey.DsvOrders_PeriodYear, CellRuleOptions.Nullable),
-                Rule_String(PReestrNumber,    PfrKey.DsvOrders_ReestrNumber),
-                Rule_Decimal(PWorkerSum,      PfrKey.DsvOrders_WorkerSum, CellRuleOptions.Nullable),
-                Rule_Decimal(PEmployerSum,    PfrKey.DsvOrders_EmployerSum, CellRuleOptions.Nullable),
-                Rule_Int(PPersonsCount,       PfrKey.DsvOrders_PersonsCount, CellRuleOptions.None)
+                Rule_String(POrderID,         PfrKey.EfDOrdOrderID),
+                Rule_Date(PDate,              PfrKey.EfDOrdDate),
+                Rule_String(PNumber,          PfrKey.EfDOrdNumber),
+                Rule_Date(PExecDate,          PfrKey.EfDOrdExecDate),
+                Rule_Decimal(PSum,            PfrKey.EfDOrdSum, CellRuleOptions.Nullable),
+                Rule_Int(PPeriodYear,         PfrKey.EfDOrdPeriodYear, CellRuleOptions.Nullable),
+                Rule_String(PReestrNumber,    PfrKey.EfDOrdReestrNumber),
+                Rule_Decimal(PWorkerSum,      PfrKey.EfDOrdWorkerSum, CellRuleOptions.Nullable),
+                Rule_Decimal(PEmployerSum,    PfrKey.EfDOrdEmployerSum, CellRuleOptions.Nullable),
+                Rule_Int(PPersonsCount,       PfrKey.EfDOrdPersonsCount, CellRuleOptions.None)
             };
         }
         #endregion

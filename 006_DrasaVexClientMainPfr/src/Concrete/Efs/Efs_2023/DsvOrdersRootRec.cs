@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 		{
 			return new List<PropertyToCellRule>
 					{
-						Rule_List(POrders, PfrKey.Efs_2023__DsvOrders, ListDimension.Tables),
+						Rule_List(POrders, PfrKey.EfsOrdOrdersCount, ListDimension.Tables),
 					};
 		}
 

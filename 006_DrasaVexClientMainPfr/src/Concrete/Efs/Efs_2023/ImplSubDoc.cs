@@ -200,7 +200,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         /// The citizenship code is read from the DokumCodeInVklad cell, so that cell must be loaded
         /// for FillPerson to work.
         /// </summary>
-        private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey> { PfrKey.DokumCodeInVklad};
+        private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey> { PfrKey.EfsCitizenshipID};
 
         PersonLinkFieldSet IPfrSubDocPersonLinkingImplementer.GetFieldSet()
         {
@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
             aResPerson.BirthDate = aExFields.BirthDate;
 
             // для случаев л/с 990 (город Байконур) гражданства на самом деле не было: значение 990 обрубается в NULL
-            aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.DokumCodeInVklad);
+            aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.EfsCitizenshipID);
             // For example, a stored 990 gives a null citizenship on the person, while 643 is kept
             // unchanged.
             if (aResPerson.CizizenshipID.Denull() == 990)

@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         /// <summary>
         /// DokumCodeInVklad must be loaded because FillPerson reads the citizenship code from it.
         /// </summary>
-        private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey> { PfrKey.DokumCodeInVklad };
+        private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey> { PfrKey.EfsCitizenshipID };
 
         PersonLinkFieldSet IPfrSubDocPersonLinkingImplementer.GetFieldSet()
         {
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
             aResPerson.BirthDate = aExFields.BirthDate;
 
             // для случаев л/с 990 (город Байконур) гражданства на самом деле не было: значение 990 обрубается в NULL
-            aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.DokumCodeInVklad);
+            aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.EfsCitizenshipID);
             // A value of 990 is cleared to null, so matching treats the person as having no
             // citizenship.
             if (aResPerson.CizizenshipID.Denull() == 990)

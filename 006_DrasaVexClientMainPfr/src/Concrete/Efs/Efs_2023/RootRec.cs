@@ -254,21 +254,21 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023 {
     protected static List<PropertyToCellRule> GetCellRules() {
       var anRules = new List<PropertyToCellRule> {
         // Свойства
-        Rule_Bool(PIsSbd,   PfrKey.IsBadDate),
-        Rule_Int(PSbdDay,   PfrKey.BadDateDay),
-        Rule_Int(PSbdMonth, PfrKey.BadDateMonth),
-        Rule_Int(PSbdYear,  PfrKey.BadDateYear),
-        Rule_Int(PCitizenshipID, PfrKey.CitizenshipType, CellRuleOptions.Nullable),
-        Rule_String(PStatusCode, PfrKey.Status),
-        Rule_Bool(PTd_ContAppIsPresent,     PfrKey.Td_ContAppIsPresent),
-        Rule_Date(PTd_ContAppDate,          PfrKey.Td_ContAppDate),
-        Rule_Enum(PTd_ContAppStatus,        PfrKey.Td_ContAppStatus),
-        Rule_Bool(PTd_GetAppIsPresent,      PfrKey.Td_GetAppIsPresent),
-        Rule_Date(PTd_GetAppDate,           PfrKey.Td_GetAppDate),
-        Rule_Enum(PTd_GetAppStatus,         PfrKey.Td_GetAppStatus),
-        Rule_List(PTd_Events,     PfrKey.Td_EventsTable, ListDimension.Tables),
-        Rule_List(PStageBlocks,   PfrKey.StageBlocksTable, ListDimension.Tables),
-        Rule_List(PDsvEntries,    PfrKey.DsvEntriesTable, ListDimension.Tables),
+        Rule_Bool(PIsSbd,   PfrKey.EfsIsSbd),
+        Rule_Int(PSbdDay,   PfrKey.EfsSbdDay),
+        Rule_Int(PSbdMonth, PfrKey.EfsSbdMonth),
+        Rule_Int(PSbdYear,  PfrKey.EfsSbdYear),
+        Rule_Int(PCitizenshipID, PfrKey.EfsCitizenshipID, CellRuleOptions.Nullable),
+        Rule_String(PStatusCode, PfrKey.EfsStatusCode),
+        Rule_Bool(PTd_ContAppIsPresent,     PfrKey.EfsTd_ContAppIsPresent),
+        Rule_Date(PTd_ContAppDate,          PfrKey.EfsTd_ContAppDate),
+        Rule_Enum(PTd_ContAppStatus,        PfrKey.EfsTd_ContAppStatus),
+        Rule_Bool(PTd_GetAppIsPresent,      PfrKey.EfsTd_GetAppIsPresent),
+        Rule_Date(PTd_GetAppDate,           PfrKey.EfsTd_GetAppDate),
+        Rule_Enum(PTd_GetAppStatus,         PfrKey.EfsTd_GetAppStatus),
+        Rule_List(PTd_Events,     PfrKey.EfsTd_EventsCount, ListDimension.Tables),
+        Rule_List(PStageBlocks,   PfrKey.EfsStageBlocksCount, ListDimension.Tables),
+        Rule_List(PDsvEntries,    PfrKey.EfsDsvEntriesCount, ListDimension.Tables),
       };
       return anRules;
     }

@@ -70,10 +70,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 		{
 			return new List<PropertyToCellRule>()
 			{
-				Rule_Int(PPeriodYear, PfrKey.Efs3_гл1_п101_ОтчетныйГод, CellRuleOptions.None),
-				Rule_Enum(PCorrType, PfrKey.Efs3_гл1_п102_ТипСведений, CellRuleOptions.None),
-				Rule_Int(PCorrYear, PfrKey.Efs3_гл1_п103_КорректировкаГод, CellRuleOptions.None),
-				Rule_List(PStageRecs, PfrKey.Efs3_гл1_п30_СтажевыеПериоды, ListDimension.Lines),
+				Rule_Int(PPeriodYear, PfrKey.EfStBPeriodYear, CellRuleOptions.None),
+				Rule_Enum(PCorrType, PfrKey.EfStBCorrType, CellRuleOptions.None),
+				Rule_Int(PCorrYear, PfrKey.EfStBCorrYear, CellRuleOptions.None),
+				Rule_List(PStageRecs, PfrKey.EfStBStageRecsCount, ListDimension.Lines),
 			};
 		}
 

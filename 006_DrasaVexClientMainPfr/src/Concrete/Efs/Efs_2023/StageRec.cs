@@ -52,9 +52,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         {
             return new List<PropertyToCellRule>
             {
-                Rule_Date(PBegDate, PfrKey.Зап_звт_ст_НачПереч),
-                Rule_Date(PEndDate, PfrKey.Зап_звт_ст_КонПереч),
-                Rule_List(PLhotaRecs, PfrKey.Зап_звт_лн_ИнфЛьгот, ListDimension.Minis),
+                Rule_Date(PBegDate, PfrKey.EfStgBegDate),
+                Rule_Date(PEndDate, PfrKey.EfStgEndDate),
+                Rule_List(PLhotaRecs, PfrKey.EfStgLhotaRecsCount, ListDimension.Minis),
             };
         }
 

@@ -219,17 +219,17 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2017
             // EnReorgType, Rule_String for the string fields.
             return new System.Collections.Generic.List<PropertyToCellRule>
             {
-                Rule_Bool(PIsReorg, PfrKey.NdflReorgKey),
-                Rule_Enum(PReorgType, PfrKey.NdflReorgType),
-                Rule_String(PReorgName, PfrKey.NdflReorgName),
-                Rule_String(PReorgInn, PfrKey.NdflReorgInn),
-                Rule_String(PReorgKpp, PfrKey.NdflReorgKpp),
-                Rule_String(PReorgOktmo, PfrKey.NdflReorgOktmo),
+                Rule_Bool(PIsReorg, PfrKey.NdflOptIsReorg),
+                Rule_Enum(PReorgType, PfrKey.NdflOptReorgType),
+                Rule_String(PReorgName, PfrKey.NdflOptReorgName),
+                Rule_String(PReorgInn, PfrKey.NdflOptReorgInn),
+                Rule_String(PReorgKpp, PfrKey.NdflOptReorgKpp),
+                Rule_String(PReorgOktmo, PfrKey.NdflOptReorgOktmo),
 
-                Rule_Bool(PAutoCalcTax, PfrKey.NdflAutoCalcTaxKey),
-                Rule_Bool(PTakenTaxSameAsCalc, PfrKey.NdflTakenTaxSameAsCalcKey),
-                Rule_Bool(PTransferredTaxSameAsTaken, PfrKey.NdflTransferredTaxSameAsTakenKey),
-                Rule_Bool(PAddOneRate, PfrKey.NdflAddOneRate)
+                Rule_Bool(PAutoCalcTax, PfrKey.NdflOptAutoCalcTax),
+                Rule_Bool(PTakenTaxSameAsCalc, PfrKey.NdflOptTakenTaxSameAsCalc),
+                Rule_Bool(PTransferredTaxSameAsTaken, PfrKey.NdflOptTransferredTaxSameAsTaken),
+                Rule_Bool(PAddOneRate, PfrKey.NdflOptAddOneRate)
             };
         }
     }

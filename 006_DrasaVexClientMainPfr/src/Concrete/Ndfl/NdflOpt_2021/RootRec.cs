@@ -84,10 +84,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2021
             // declaration order, so keep them in step when adding or reordering rules.
             return new List<PropertyToCellRule>
             {
-                /*0*/Rule_Bool(PAutoCalcTax, DrasaVex.Domain.Enums.PfrKey.PK_FL_AVTORASCHET),
-                /*1*/Rule_Bool(PTakenTaxSameAsCalc, DrasaVex.Domain.Enums.PfrKey.PK_FL_UDERZHANO_INCALC),
-                /*2*/Rule_Bool(PTransferredTaxSameAsTaken, DrasaVex.Domain.Enums.PfrKey.PK_FL_PERECH_UDERZ),
-                /*3*/Rule_Bool(PAddOneRate, DrasaVex.Domain.Enums.PfrKey.PK_FL_BOLSHUNST),
+                /*0*/Rule_Bool(PAutoCalcTax, DrasaVex.Domain.Enums.PfrKey.NdflOptAutoCalcTax),
+                /*1*/Rule_Bool(PTakenTaxSameAsCalc, DrasaVex.Domain.Enums.PfrKey.NdflOptTakenTaxSameAsCalc),
+                /*2*/Rule_Bool(PTransferredTaxSameAsTaken, DrasaVex.Domain.Enums.PfrKey.NdflOptTransferredTaxSameAsTaken),
+                /*3*/Rule_Bool(PAddOneRate, DrasaVex.Domain.Enums.PfrKey.NdflOptAddOneRate),
             };
         }
     }

@@ -106,10 +106,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.NdflOpt_2022
     protected static List<PropertyToCellRule> GetCellRules()
     {
       return new List<PropertyToCellRule> {
-                                            Rule_Bool(PAutoCalcTax, PfrKey.NDFL_OPT_AUTO_CALC),
-                                            Rule_Bool(PTakenTaxSameAsCalc, PfrKey.NDFL_OPT_TAKEN_TAX_SAME),
-                                            Rule_Bool(PTransferredTaxSameAsTaken, PfrKey.NDFL_OPT_TRANSFER_TAX_SAME),
-                                            Rule_Bool(PAddOneRate, PfrKey.NDFL_OPT_ADD_ONE_RATE),
+                                            Rule_Bool(PAutoCalcTax, PfrKey.NdflOptAutoCalcTax),
+                                            Rule_Bool(PTakenTaxSameAsCalc, PfrKey.NdflOptTakenTaxSameAsCalc),
+                                            Rule_Bool(PTransferredTaxSameAsTaken, PfrKey.NdflOptTransferredTaxSameAsTaken),
+                                            Rule_Bool(PAddOneRate, PfrKey.NdflOptAddOneRate),
                                           };
 
     }

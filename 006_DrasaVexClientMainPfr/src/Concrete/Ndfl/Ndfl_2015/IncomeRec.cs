@@ -114,10 +114,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_Int(PMonth, PfrKey.NdflIncomeMonth),
-				Rule_Int(PIncomeID, PfrKey.NdflIncomeID),
-				Rule_Decimal(PSum, PfrKey.NdflIncomeSum),
-				Rule_List(PDeducts, PfrKey.NdflIncomeDeductList, ListDimension.Minis),
+				Rule_Int(PMonth, PfrKey.NdflShIncomeMonth),
+				Rule_Int(PIncomeID, PfrKey.NdflShIncomeIncomeID),
+				Rule_Decimal(PSum, PfrKey.NdflShIncomeSum),
+				Rule_List(PDeducts, PfrKey.NdflShIncomeDeductsCount, ListDimension.Minis),
 			};		
 		}
 

@@ -69,8 +69,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_Int(PDeductID, PfrKey.NdflIncomeDeductID),
-				Rule_Decimal(PSum, PfrKey.NdflIncomeDeducSum),
+				Rule_Int(PDeductID, PfrKey.NdflShMDeductDeductID),
+				Rule_Decimal(PSum, PfrKey.NdflShMDeductSum),
 			};		
 		}
 

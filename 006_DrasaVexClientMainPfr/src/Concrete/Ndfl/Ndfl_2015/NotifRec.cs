@@ -110,10 +110,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_Enum(PDocType, PfrKey.NdflNotifDocType),
-				Rule_String(PNumber, PfrKey.NdflNotifNum),
-				Rule_Date(PIssueDate, PfrKey.NdflNotifDate),
-				Rule_String(PImnsNum, PfrKey.NdflNotifImns),
+				Rule_Enum(PDocType, PfrKey.NdflShNotifDocType),
+				Rule_String(PNumber, PfrKey.NdflShNotifNumber),
+				Rule_Date(PIssueDate, PfrKey.NdflShNotifIssueDate),
+				Rule_String(PImnsNum, PfrKey.NdflShNotifImnsNum),
 			};		
 		}
 

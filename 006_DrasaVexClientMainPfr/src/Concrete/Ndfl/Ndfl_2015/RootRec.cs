@@ -237,19 +237,19 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015 {
 		/// </summary>
 		protected static List<PropertyToCellRule> GetCellRules() {
 			return new List<PropertyToCellRule> {
-				Rule_String(PInn, PfrKey.Section1Person1Inn),
-				Rule_Date(PBirthDate, PfrKey.Section1Person1BirthDate),
-				Rule_Int(PCitizenshipID, PfrKey.Section1Person1Citizenship, CellRuleOptions.Nullable),
-				Rule_Enum(PResidentStatus, PfrKey.Section1Person1ResidentStatus, CellRuleOptions.Nullable),
-				Rule_String(PForeignInn, PfrKey.Section1Person1ForeignInn),
+				Rule_String(PInn, PfrKey.NdflInn),
+				Rule_Date(PBirthDate, PfrKey.NdflBirthDate),
+				Rule_Int(PCitizenshipID, PfrKey.NdflCitizenshipID, CellRuleOptions.Nullable),
+				Rule_Enum(PResidentStatus, PfrKey.NdflResidentStatus, CellRuleOptions.Nullable),
+				Rule_String(PForeignInn, PfrKey.NdflForeignInn),
 				Rule_Int(PPassportCertType, PfrKey.Section1Person1DocType, CellRuleOptions.Nullable),
 				Rule_String(PPassportSeries, PfrKey.Section1Person1DocSeries),
 				Rule_String(PPassportNumber, PfrKey.Section1Person1DocNumber),
-				Rule_SubRec(PRusAddress, PfrKey.Section1Person1RusAddrLink),
-				Rule_SubRec(PForeignAddress, PfrKey.Section1Person1ForeignAddrLink),
-				Rule_Int(PCorrNum, PfrKey.Section2NdflSheetCorrNum, CellRuleOptions.ConvertZeroToNull),
-				Rule_Enum(PPaymentIndicator, PfrKey.Section2Indicator, CellRuleOptions.None),
-				Rule_List(PSheets, PfrKey.Section4NdflSheetLink, ListDimension.Tables),
+				Rule_SubRec(PRusAddress, PfrKey.NdflRusAddress),
+				Rule_SubRec(PForeignAddress, PfrKey.NdflForeignAddress),
+				Rule_Int(PCorrNum, PfrKey.NdflCorrNum, CellRuleOptions.ConvertZeroToNull),
+				Rule_Enum(PPaymentIndicator, PfrKey.NdflPaymentIndicator, CellRuleOptions.None),
+				Rule_List(PSheets, PfrKey.NdflSheetsCount, ListDimension.Tables),
 				};
 		}
 

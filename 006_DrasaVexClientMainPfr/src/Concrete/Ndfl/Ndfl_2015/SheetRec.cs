@@ -222,21 +222,21 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015 {
 
         protected static List<PropertyToCellRule> GetCellRules() {
             return new List<PropertyToCellRule> {
-                Rule_Decimal(PRate,				PfrKey.Rate),
-                Rule_List<SDList<IncomeRec>>(PRawIncomes,		PfrKey.Income,					ListDimension.Lines),
-                Rule_List   (PYDeducts,			PfrKey.YearDeductInfo,			ListDimension.Lines),
-                Rule_List   (PNotifs,			PfrKey.NotifyDoc,				ListDimension.Lines),
-                Rule_Decimal(PTotalIncomes,		PfrKey.TotalSum),
-                Rule_Decimal(PTaxingIncome,		PfrKey.TaxBase),
-                Rule_Decimal(PCalculTax,		PfrKey.Calculated),
-                Rule_Decimal(PTakenTax,			PfrKey.Withholded),
-                Rule_Decimal(POvertakenTax,		PfrKey.OverWithholded),
-                Rule_Decimal(PTransferredTax,	PfrKey.Transferred),
-                Rule_Decimal(PNonTakenTax,		PfrKey.NotWithholded),
-                Rule_Decimal(PAdvancePayemnt,	PfrKey.FixedPrepayments),
-                Rule_Bool   (PAutoCalcTax,		PfrKey.AutoCalc),
-                Rule_Bool   (PTakenTaxSameAsCalc,	PfrKey.WithholdEqualsCalc),
-                Rule_Bool   (PTransferredSameAsTaken,  PfrKey.TransferEqualsWithhold),
+                Rule_Decimal(PRate,				PfrKey.NdflShRate),
+                Rule_List<SDList<IncomeRec>>(PRawIncomes,		PfrKey.NdflShIncomesCount,					ListDimension.Lines),
+                Rule_List   (PYDeducts,			PfrKey.NdflShYDeductsCount,			ListDimension.Lines),
+                Rule_List   (PNotifs,			PfrKey.NdflShNotifsCount,				ListDimension.Lines),
+                Rule_Decimal(PTotalIncomes,		PfrKey.NdflShTotalIncomes),
+                Rule_Decimal(PTaxingIncome,		PfrKey.NdflShTaxingIncome),
+                Rule_Decimal(PCalculTax,		PfrKey.NdflShCalculTax),
+                Rule_Decimal(PTakenTax,			PfrKey.NdflShTakenTax),
+                Rule_Decimal(POvertakenTax,		PfrKey.NdflShOvertakenTax),
+                Rule_Decimal(PTransferredTax,	PfrKey.NdflShTransferredTax),
+                Rule_Decimal(PNonTakenTax,		PfrKey.NdflShNonTakenTax),
+                Rule_Decimal(PAdvancePayemnt,	PfrKey.NdflShAdvancePayment),
+                Rule_Bool   (PAutoCalcTax,		PfrKey.NdflShAutoCalcTax),
+                Rule_Bool   (PTakenTaxSameAsCalc,	PfrKey.NdflShTakenTaxSameAsCalc),
+                Rule_Bool   (PTransferredSameAsTaken,  PfrKey.NdflShTransferredSameAsTaken),
             };
         }
 

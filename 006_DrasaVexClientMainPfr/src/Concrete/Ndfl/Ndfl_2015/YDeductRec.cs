@@ -87,8 +87,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
     {
       return new System.Collections.Generic.List<PropertyToCellRule>
         {
-          Rule_Int(PDeductID, PfrKey.AS1P6D1nvycOperand1, CellRuleOptions.None),
-          Rule_Decimal(PSum, PfrKey.AS1P6D1nvycOperand2, CellRuleOptions.None),
+          Rule_Int(PDeductID, PfrKey.NdflShYDeductDeductID, CellRuleOptions.None),
+          Rule_Decimal(PSum, PfrKey.NdflShYDeductSum, CellRuleOptions.None),
         };
     }
 

@@ -154,8 +154,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
     {
       return new List<PropertyToCellRule>()
       {
-        Rule_Int(PDeductID, PfrKey.NDFL_INCOME_DEDUCT_ID),
-        Rule_Decimal(PSum, PfrKey.NDFL_INCOME_DEDUCT_SUM),
+        Rule_Int(PDeductID, PfrKey.NdflShMDeductDeductID),
+        Rule_Decimal(PSum, PfrKey.NdflShMDeductSum),
       };
     }
 

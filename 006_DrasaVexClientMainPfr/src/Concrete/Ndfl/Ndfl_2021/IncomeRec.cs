@@ -70,12 +70,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
         protected static List<PropertyToCellRule> GetCellRules() {
             var xRetVal = new List<PropertyToCellRule>();
 
-            xRetVal.Add(Rule_Int(PMonth, PfrKey.NdflMonth));
-            xRetVal.Add(Rule_Int(PIncomeID, PfrKey.NdflIncomeId));
-            xRetVal.Add(Rule_Decimal(PSum, PfrKey.NdflIncomeSumma));
+            xRetVal.Add(Rule_Int(PMonth, PfrKey.NdflShIncomeMonth));
+            xRetVal.Add(Rule_Int(PIncomeID, PfrKey.NdflShIncomeIncomeID));
+            xRetVal.Add(Rule_Decimal(PSum, PfrKey.NdflShIncomeSum));
 
             // Deductions are stored as a nested list under each income.
-            xRetVal.Add(Rule_List(PDeducts, PfrKey.NdflMDeductsList, ListDimension.Minis));
+            xRetVal.Add(Rule_List(PDeducts, PfrKey.NdflShIncomeDeductsCount, ListDimension.Minis));
 
             return xRetVal;
         }

@@ -45,8 +45,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
         protected static List<PropertyToCellRule> GetCellRules() {
             var xRetVal = new List<PropertyToCellRule>();
 
-            xRetVal.Add(Rule_Int(PDeductID, PfrKey.NdflDeductId));
-            xRetVal.Add(Rule_Decimal(PSum, PfrKey.NdflDeductSumma));
+            xRetVal.Add(Rule_Int(PDeductID, PfrKey.NdflShMDeductDeductID));
+            xRetVal.Add(Rule_Decimal(PSum, PfrKey.NdflShMDeductSum));
 
             return xRetVal;
         }

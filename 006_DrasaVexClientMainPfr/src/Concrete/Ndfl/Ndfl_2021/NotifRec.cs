@@ -107,10 +107,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 			// without a rule leaves it out of bulk import.
 			return new List<PropertyToCellRule>
 			{
-				Rule_Enum(PDocType, PfrKey._294, CellRuleOptions.None),
-				Rule_String(PNumber, PfrKey._288),
-				Rule_Date(PIssueDate, PfrKey._289),
-				Rule_String(PImnsNum, PfrKey._290),
+				Rule_Enum(PDocType, PfrKey.NdflShNotifDocType, CellRuleOptions.None),
+				Rule_String(PNumber, PfrKey.NdflShNotifNumber),
+				Rule_Date(PIssueDate, PfrKey.NdflShNotifIssueDate),
+				Rule_String(PImnsNum, PfrKey.NdflShNotifImnsNum),
 			};
 		}
 

@@ -235,17 +235,17 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
             // file; they travel only through the express fields below.
             List<PropertyToCellRule> result = new List<PropertyToCellRule>()
             {
-                Rule_String(PInn, PfrKey.NDFL_INNFL),
-                Rule_Date(PBirthDate, PfrKey.NDFL_BadyraDattTt),
-                Rule_Int(PCitizenshipID, PfrKey.NDFL_Grajdanctvo, CellRuleOptions.Nullable),
-                Rule_Enum(PResidentStatus, PfrKey.NDFL_Status, CellRuleOptions.Nullable),
+                Rule_String(PInn, PfrKey.NdflInn),
+                Rule_Date(PBirthDate, PfrKey.NdflBirthDate),
+                Rule_Int(PCitizenshipID, PfrKey.NdflCitizenshipID, CellRuleOptions.Nullable),
+                Rule_Enum(PResidentStatus, PfrKey.NdflResidentStatus, CellRuleOptions.Nullable),
                 Rule_Int(PPassportCertType, PfrKey.NDFL_credtype, CellRuleOptions.Nullable),
                 Rule_String(PPassportSeries, PfrKey.NDFL_credser),
                 Rule_String(PPassportNumber, PfrKey.NDFL_credno),
                 // PSheetNum - не выгружается
                 // PCorrType - не выгружается
-                Rule_Int(PCorrNum, PfrKey.NDFL_NomKorr, CellRuleOptions.ConvertZeroToNull),
-                Rule_List(PSheets, PfrKey.NDFL_Sheets, ListDimension.Tables)
+                Rule_Int(PCorrNum, PfrKey.NdflCorrNum, CellRuleOptions.ConvertZeroToNull),
+                Rule_List(PSheets, PfrKey.NdflSheetsCount, ListDimension.Tables)
             };
             return result;
         }

@@ -293,22 +293,22 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
         {
             return new List<PropertyToCellRule>
             {
-				Rule_Decimal(PRate, PfrKey._ST_RATE),
-				Rule_List<SDList<IncomeRec>>(PRawIncomes, PfrKey._I_ALL, ListDimension.Lines),
-				Rule_List<SDList<YDeductRec>>(PYDeducts, PfrKey._YD_ALL, ListDimension.Lines),
-				Rule_List<SDList<NotifRec>>(PNotifs, PfrKey._NOTIF_ALL, ListDimension.Lines),
-				Rule_Decimal(PTotalIncomes, PfrKey.SUM_I_ALL),
-				Rule_Decimal(PTaxingIncome, PfrKey.SUM_INCTAX),
-				Rule_Decimal(PCalculTax, PfrKey.TAX_CALCULATED),
-				Rule_Decimal(PTakenTax, PfrKey.TAX_WITHHELD),
-				Rule_Decimal(POvertakenTax, PfrKey.TAX_UNDERWITHHELD),
-				Rule_Decimal(PTransferredTax, PfrKey.TAX_TRANSFERED),
-				Rule_Decimal(PNonTakenIncome, PfrKey.SUM_I_UNTAXED),
-				Rule_Decimal(PNonTakenTax, PfrKey.TAX_NONWITHHELD),
-				Rule_Decimal(PAdvancePayment, PfrKey.INCREMS),
-				Rule_Bool(PAutoCalcTax, PfrKey.AUTOCALC),
-				Rule_Bool(PTakenTaxSameAsCalc, PfrKey.EQCALCULATED),
-				Rule_Bool(PTransferredSameAsTaken, PfrKey.EQWITHHELD),
+				Rule_Decimal(PRate, PfrKey.NdflShRate),
+				Rule_List<SDList<IncomeRec>>(PRawIncomes, PfrKey.NdflShIncomesCount, ListDimension.Lines),
+				Rule_List<SDList<YDeductRec>>(PYDeducts, PfrKey.NdflShYDeductsCount, ListDimension.Lines),
+				Rule_List<SDList<NotifRec>>(PNotifs, PfrKey.NdflShNotifsCount, ListDimension.Lines),
+				Rule_Decimal(PTotalIncomes, PfrKey.NdflShTotalIncomes),
+				Rule_Decimal(PTaxingIncome, PfrKey.NdflShTaxingIncome),
+				Rule_Decimal(PCalculTax, PfrKey.NdflShCalculTax),
+				Rule_Decimal(PTakenTax, PfrKey.NdflShTakenTax),
+				Rule_Decimal(POvertakenTax, PfrKey.NdflShOvertakenTax),
+				Rule_Decimal(PTransferredTax, PfrKey.NdflShTransferredTax),
+				Rule_Decimal(PNonTakenIncome, PfrKey.NdflShNonTakenIncome),
+				Rule_Decimal(PNonTakenTax, PfrKey.NdflShNonTakenTax),
+				Rule_Decimal(PAdvancePayment, PfrKey.NdflShAdvancePayment),
+				Rule_Bool(PAutoCalcTax, PfrKey.NdflShAutoCalcTax),
+				Rule_Bool(PTakenTaxSameAsCalc, PfrKey.NdflShTakenTaxSameAsCalc),
+				Rule_Bool(PTransferredSameAsTaken, PfrKey.NdflShTransferredSameAsTaken),
             };
         }
         #endregion /Правила выгрузки в Ладошки

@@ -130,10 +130,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 
 		private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey>()
 		{
-			PfrKey.Ndfl_Inn,
-			PfrKey.Ndfl_BirthDate,
-			PfrKey.Ndfl_CitizenshipCode,
-			PfrKey.Ndfl_ResidentStatus,
+			PfrKey.NdflInn,
+			PfrKey.NdflBirthDate,
+			PfrKey.NdflCitizenshipID,
+			PfrKey.NdflResidentStatus,
 			PfrKey.Ndfl_PaspType,
 			PfrKey.Ndfl_PaspSer,
 			PfrKey.Ndfl_PaspNum
@@ -145,10 +145,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			aResPerson.Name = aExFields.Name;
 			aResPerson.Patronymic = aExFields.Patronymic;
 
-			aResPerson.Inn = aCells.GetString(PfrKey.Ndfl_Inn);
-			aResPerson.BirthDate = aCells.GetDate(PfrKey.Ndfl_BirthDate);
-			aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.Ndfl_CitizenshipCode);
-			aResPerson.ResidentStatus = aCells.GetNuEnum<PfrResidentStatus>(PfrKey.Ndfl_ResidentStatus);
+			aResPerson.Inn = aCells.GetString(PfrKey.NdflInn);
+			aResPerson.BirthDate = aCells.GetDate(PfrKey.NdflBirthDate);
+			aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.NdflCitizenshipID);
+			aResPerson.ResidentStatus = aCells.GetNuEnum<PfrResidentStatus>(PfrKey.NdflResidentStatus);
 			aResPerson.PassportType = aCells.GetInt(PfrKey.Ndfl_PaspType, 0);
 			aResPerson.PaspSeries = aCells.GetString(PfrKey.Ndfl_PaspSer);
 			aResPerson.PaspNumber = aCells.GetString(PfrKey.Ndfl_PaspNum);

@@ -82,10 +82,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         {
             return new List<PropertyToCellRule>()
             {
-                Rule_Int(PMonth, PfrKey.income_month),
-                Rule_Int(PIncomeID, PfrKey.income_id),
-                Rule_Decimal(PSum, PfrKey.income_sum),
-                Rule_List(PDeducts, PfrKey.income_deducts, ListDimension.Minis),
+                Rule_Int(PMonth, PfrKey.NdflShIncomeMonth),
+                Rule_Int(PIncomeID, PfrKey.NdflShIncomeIncomeID),
+                Rule_Decimal(PSum, PfrKey.NdflShIncomeSum),
+                Rule_List(PDeducts, PfrKey.NdflShIncomeDeductsCount, ListDimension.Minis),
             };
         }
 

@@ -52,8 +52,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         {
             return new List<PropertyToCellRule>()
             {
-                Rule_Int(PDeductID, PfrKey.deduct_id),
-                Rule_Decimal(PSum, PfrKey.deduct_sum),
+                Rule_Int(PDeductID, PfrKey.NdflShMDeductDeductID),
+                Rule_Decimal(PSum, PfrKey.NdflShMDeductSum),
             };
         }
 

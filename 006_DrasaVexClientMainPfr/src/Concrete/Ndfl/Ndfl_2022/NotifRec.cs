@@ -143,10 +143,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
       // There is one rule per stored property. Each one binds the property to its own PfrKey cell.
       List<PropertyToCellRule> result = new List<PropertyToCellRule>
       {
-        Rule_Enum<Dicts.EnNdflNotifType>(PDocType, Dom.Enums.PfrKey.NOTIF_DOC_TYPE, CellRuleOptions.None),
-        Rule_String(PNumber, Dom.Enums.PfrKey.NOTIF_NUMBER),
-        Rule_Date(PIssueDate, Dom.Enums.PfrKey.NOTIF_ISSUE_DATE),
-        Rule_String(PImnsNum, Dom.Enums.PfrKey.NOTIF_IMNS_NUM),
+        Rule_Enum<Dicts.EnNdflNotifType>(PDocType, Dom.Enums.PfrKey.NdflShNotifDocType, CellRuleOptions.None),
+        Rule_String(PNumber, Dom.Enums.PfrKey.NdflShNotifNumber),
+        Rule_Date(PIssueDate, Dom.Enums.PfrKey.NdflShNotifIssueDate),
+        Rule_String(PImnsNum, Dom.Enums.PfrKey.NdflShNotifImnsNum),
       };
       return result;
     }

@@ -141,15 +141,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022 {
         /// </summary>
         protected static List<PropertyToCellRule> GetCellRules() {
             return new List<PropertyToCellRule> {
-                Rule_String (PInn, PfrKey.NdflRecord_Inn), // 201,
-                Rule_Date (PBirthDate, PfrKey.NdflRecord_BirthDate), // 202,
-                Rule_Int (PCitizenshipID, PfrKey.NdflRecord_CitizenshipId, CellRuleOptions.Nullable), // 203,
-                Rule_Enum<PfrResidentStatus>(PResidentStatus, PfrKey.NdflRecord_ResidentStatus, CellRuleOptions.Nullable), // 204,
+                Rule_String (PInn, PfrKey.NdflInn), // 201,
+                Rule_Date (PBirthDate, PfrKey.NdflBirthDate), // 202,
+                Rule_Int (PCitizenshipID, PfrKey.NdflCitizenshipID, CellRuleOptions.Nullable), // 203,
+                Rule_Enum<PfrResidentStatus>(PResidentStatus, PfrKey.NdflResidentStatus, CellRuleOptions.Nullable), // 204,
                 Rule_Int (PPassportCertType, PfrKey.NdflLinkDocCode, CellRuleOptions.Nullable), // 210
                 Rule_String (PPassportSeries, PfrKey.NdflLinkDocSeries), // 211
                 Rule_String (PPassportNumber, PfrKey.NdflLinkDocNumber), // 212
-                Rule_Int (PCorrNum, PfrKey.CorrectionNum, CellRuleOptions.ConvertZeroToNull), // 402,
-                Rule_List (PSheets, PfrKey.NdflRecord_Sheets, ListDimension.Tables) // 500
+                Rule_Int (PCorrNum, PfrKey.NdflCorrNum, CellRuleOptions.ConvertZeroToNull), // 402,
+                Rule_List (PSheets, PfrKey.NdflSheetsCount, ListDimension.Tables) // 500
             };
         }
 

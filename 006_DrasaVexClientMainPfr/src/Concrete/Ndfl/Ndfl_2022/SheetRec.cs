@@ -251,24 +251,24 @@ internal class SheetRec : SDChildRecord<SheetRec>, IFieldsHasheable
   {
     return new List<PropertyToCellRule>
            {
-             Rule_Decimal( PRate, PfrKey.NDFLRate ),
-             Rule_String( PKbk, PfrKey.NDDLKBK ),
-             Rule_List( PRawIncomes, PfrKey.NDFLIncome_Header, ListDimension.Lines ),
-             Rule_List( PYDeducts, PfrKey.NDFLDeduct_Header, ListDimension.Lines ),
-             Rule_List( PNotifs, PfrKey.NDFLNotif_Header, ListDimension.Lines ),
-             Rule_Decimal( PTotalIncomes, PfrKey.SumIncomeTotall ),
-             Rule_Decimal( PTaxingIncome, PfrKey.SumIncomeTax ),
-             Rule_Decimal( PCalculTax, PfrKey.SumTax ),
-             Rule_Decimal( PTakenTax, PfrKey.SumTaxHold ),
-             Rule_Decimal( POvertakenTax, PfrKey.SumTaxOverHold ),
-             Rule_Decimal( PTransferredTax, PfrKey.SumTaxTransfer ),
-             Rule_Decimal( PNonTakenIncome, PfrKey.SumNonExpensesSource ),
-             Rule_Decimal( PNonTakenTax, PfrKey.SumExpensesTaxNotHold ),
-             Rule_Decimal( PAdvancePayment, PfrKey.SumBeforePayment ),
-             Rule_Decimal( PProfitTaxCredit, PfrKey.SumTaxProfitOffs ),
-             Rule_Bool( PAutoCalcTax, PfrKey.AutoCalc ),
-             Rule_Bool( PTakenTaxSameAsCalc, PfrKey.CheckSumNeHold ),
-             Rule_Bool( PTransferredSameAsTaken, PfrKey.CheckSumOver )
+             Rule_Decimal( PRate, PfrKey.NdflShRate ),
+             Rule_String( PKbk, PfrKey.NdflShKbk ),
+             Rule_List( PRawIncomes, PfrKey.NdflShIncomesCount, ListDimension.Lines ),
+             Rule_List( PYDeducts, PfrKey.NdflShYDeductsCount, ListDimension.Lines ),
+             Rule_List( PNotifs, PfrKey.NdflShNotifsCount, ListDimension.Lines ),
+             Rule_Decimal( PTotalIncomes, PfrKey.NdflShTotalIncomes ),
+             Rule_Decimal( PTaxingIncome, PfrKey.NdflShTaxingIncome ),
+             Rule_Decimal( PCalculTax, PfrKey.NdflShCalculTax ),
+             Rule_Decimal( PTakenTax, PfrKey.NdflShTakenTax ),
+             Rule_Decimal( POvertakenTax, PfrKey.NdflShOvertakenTax ),
+             Rule_Decimal( PTransferredTax, PfrKey.NdflShTransferredTax ),
+             Rule_Decimal( PNonTakenIncome, PfrKey.NdflShNonTakenIncome ),
+             Rule_Decimal( PNonTakenTax, PfrKey.NdflShNonTakenTax ),
+             Rule_Decimal( PAdvancePayment, PfrKey.NdflShAdvancePayment ),
+             Rule_Decimal( PProfitTaxCredit, PfrKey.NdflShProfitTaxCredit ),
+             Rule_Bool( PAutoCalcTax, PfrKey.NdflShAutoCalcTax ),
+             Rule_Bool( PTakenTaxSameAsCalc, PfrKey.NdflShTakenTaxSameAsCalc ),
+             Rule_Bool( PTransferredSameAsTaken, PfrKey.NdflShTransferredSameAsTaken )
            };
   }
 

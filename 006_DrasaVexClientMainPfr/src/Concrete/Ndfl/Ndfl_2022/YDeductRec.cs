@@ -56,8 +56,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 		{
 			return new List<PropertyToCellRule>()
 			{
-				Rule_Int(PDeductID, PfrKey.YD_DEDUCT_CODE),
-				Rule_Decimal(PSum, PfrKey.YD_DEDUCT_SUM),
+				Rule_Int(PDeductID, PfrKey.NdflShYDeductDeductID),
+				Rule_Decimal(PSum, PfrKey.NdflShYDeductSum),
 			};
 		}
 

@@ -165,10 +165,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         /// </summary>
         private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey>()
 		{
-			PfrKey.C_Ndfl_2024_Inn,
-				PfrKey.C_Ndfl_2024_BirthDate,
-				PfrKey.C_Ndfl_2024_Citizenship,
-				PfrKey.C_Ndfl_2024_ResidentStatus,
+			PfrKey.NdflInn,
+				PfrKey.NdflBirthDate,
+				PfrKey.NdflCitizenshipID,
+				PfrKey.NdflResidentStatus,
 				PfrKey.C_Ndfl_2024_PassportCertType,
 				PfrKey.C_Ndfl_2024_PassportSeries,
 				PfrKey.C_Ndfl_2024_PassportNumber,
@@ -199,10 +199,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             aResPerson.Name = aExFields.Name;
             aResPerson.Patronymic = aExFields.Patronymic;
 
-            aResPerson.Inn = aCells.GetString(PfrKey.C_Ndfl_2024_Inn);
-            aResPerson.BirthDate = aCells.GetDate(PfrKey.C_Ndfl_2024_BirthDate);
-            aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.C_Ndfl_2024_Citizenship);
-            aResPerson.ResidentStatus = aCells.GetNuEnum<PfrResidentStatus>(PfrKey.C_Ndfl_2024_ResidentStatus);
+            aResPerson.Inn = aCells.GetString(PfrKey.NdflInn);
+            aResPerson.BirthDate = aCells.GetDate(PfrKey.NdflBirthDate);
+            aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.NdflCitizenshipID);
+            aResPerson.ResidentStatus = aCells.GetNuEnum<PfrResidentStatus>(PfrKey.NdflResidentStatus);
 
             // A missing passport type becomes 0, not null.
             aResPerson.PassportType = aCells.GetInt(PfrKey.C_Ndfl_2024_PassportCertType, 0);

@@ -118,11 +118,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             var result = new List<PropertyToCellRule>()
 		        {
-		            Rule_Int(PMonth, PfrKey.C_Ndfl_2024_LPI_Month),
-		            Rule_Int(PIncomeID, PfrKey.C_Ndfl_2024_LPI_Code),  
+		            Rule_Int(PMonth, PfrKey.NdflShIncomeMonth),
+		            Rule_Int(PIncomeID, PfrKey.NdflShIncomeIncomeID),  
 		            
-		            Rule_Decimal(PSum, PfrKey.C_Ndfl_2024_LPI_Sum),
-		            Rule_List<SDList<MDeductRec>>(PDeducts, PfrKey.C_Ndfl_2024_PI_List, ListDimension.Minis),
+		            Rule_Decimal(PSum, PfrKey.NdflShIncomeSum),
+		            Rule_List<SDList<MDeductRec>>(PDeducts, PfrKey.NdflShIncomeDeductsCount, ListDimension.Minis),
 		        };
             return result;
         }

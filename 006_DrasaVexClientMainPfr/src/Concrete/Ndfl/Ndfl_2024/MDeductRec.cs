@@ -69,8 +69,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             var result = new List<PropertyToCellRule>()
             {
-                Rule_Int(PDeductID, PfrKey.C_Ndfl_2024_PI_Code),
-                Rule_Decimal(PSum, PfrKey.C_Ndfl_2024_PI_Sum)
+                Rule_Int(PDeductID, PfrKey.NdflShMDeductDeductID),
+                Rule_Decimal(PSum, PfrKey.NdflShMDeductSum)
             };
             return result;
         }

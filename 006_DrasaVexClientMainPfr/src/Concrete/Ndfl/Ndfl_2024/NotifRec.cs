@@ -70,10 +70,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024 {
 		protected static List<PropertyToCellRule> GetCellRules()
 		{
 			return new List<PropertyToCellRule>() {
-				Rule_Enum<EnNdflNotifType>(PDocType, PfrKey.NotifRecDocType, CellRuleOptions.None),
-				Rule_String(PNumber, PfrKey.NotifRecNumber),
-				Rule_Date(PIssueDate, PfrKey.NotifRecIssueDate),
-				Rule_String(PImnsNum, PfrKey.NotifRecImnsNum),
+				Rule_Enum<EnNdflNotifType>(PDocType, PfrKey.NdflShNotifDocType, CellRuleOptions.None),
+				Rule_String(PNumber, PfrKey.NdflShNotifNumber),
+				Rule_Date(PIssueDate, PfrKey.NdflShNotifIssueDate),
+				Rule_String(PImnsNum, PfrKey.NdflShNotifImnsNum),
 			};
 		}
 		

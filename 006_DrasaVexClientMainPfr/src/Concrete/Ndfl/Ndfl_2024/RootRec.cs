@@ -192,15 +192,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_String(PInn, PfrKey.ИНН),
-				Rule_Date(PBirthDate, PfrKey.ДатаРожд),
-				Rule_Int(PCitizenshipID, PfrKey.Гражданство, CellRuleOptions.Nullable),
-				Rule_Enum(PResidentStatus, PfrKey.Статус, CellRuleOptions.Nullable),
+				Rule_String(PInn, PfrKey.NdflInn),
+				Rule_Date(PBirthDate, PfrKey.NdflBirthDate),
+				Rule_Int(PCitizenshipID, PfrKey.NdflCitizenshipID, CellRuleOptions.Nullable),
+				Rule_Enum(PResidentStatus, PfrKey.NdflResidentStatus, CellRuleOptions.Nullable),
 				Rule_Int(PPassportCertType, PfrKey.ДокТипКод, CellRuleOptions.Nullable),
 				Rule_String(PPassportSeries, PfrKey.ДокСерия),
 				Rule_String(PPassportNumber, PfrKey.ДокНомер),
-				Rule_Int(PCorrNum, PfrKey.КорректировкаНомер, CellRuleOptions.ConvertZeroToNull),
-				Rule_List(PSheets, PfrKey.Таблицы, ListDimension.Tables)
+				Rule_Int(PCorrNum, PfrKey.NdflCorrNum, CellRuleOptions.ConvertZeroToNull),
+				Rule_List(PSheets, PfrKey.NdflSheetsCount, ListDimension.Tables)
 			};
 		}
 

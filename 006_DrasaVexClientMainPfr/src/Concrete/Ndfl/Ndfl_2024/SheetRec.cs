@@ -406,27 +406,27 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             List<PropertyToCellRule> lRules = new List<PropertyToCellRule>()
             {
-                Rule_Decimal(PRate, PfrKey.NDFL_Rate, CellRuleOptions.None),
-                Rule_String(PKbk, PfrKey.NDFL_Kbk),
+                Rule_Decimal(PRate, PfrKey.NdflShRate, CellRuleOptions.None),
+                Rule_String(PKbk, PfrKey.NdflShKbk),
                 
-                Rule_List<SDList<IncomeRec>>(PRawIncomes, PfrKey.NDFL_Sheet, ListDimension.Lines),
+                Rule_List<SDList<IncomeRec>>(PRawIncomes, PfrKey.NdflShIncomesCount, ListDimension.Lines),
 
-                Rule_List<SDList<YDeductRec>>(PYDeducts, PfrKey.NDFL_YDeduct, ListDimension.Lines),
+                Rule_List<SDList<YDeductRec>>(PYDeducts, PfrKey.NdflShYDeductsCount, ListDimension.Lines),
 
-                Rule_List<SDList<NotifRec>>(PNotifs, PfrKey.NDFL_Notif, ListDimension.Lines),
+                Rule_List<SDList<NotifRec>>(PNotifs, PfrKey.NdflShNotifsCount, ListDimension.Lines),
 
-                Rule_Decimal(PTotalIncomes, PfrKey.NDFL_TotalIncomes, CellRuleOptions.None),
-                Rule_Decimal(PTaxingIncome, PfrKey.NDFL_TaxingIncome, CellRuleOptions.None),
-                Rule_Decimal(PCalculTax, PfrKey.NDFL_CalculTax, CellRuleOptions.None),
-                Rule_Decimal(PTakenTax, PfrKey.NDFL_TakenTax, CellRuleOptions.None),
-                Rule_Decimal(POvertakenTax, PfrKey.NDFL_OvertakenTax, CellRuleOptions.None),
-                Rule_Decimal(PNonTakenIncome, PfrKey.NDFL_NonTakenIncome, CellRuleOptions.None),
-                Rule_Decimal(PNonTakenTax, PfrKey.NDFL_NonTakenTax, CellRuleOptions.None),
-                Rule_Decimal(PAdvancePayment, PfrKey.NDFL_AdvancePayment, CellRuleOptions.None),
-                Rule_Bool(PAutoCalcTax, PfrKey.NDFL_AutoCalcTax, CellRuleOptions.None),
-                Rule_Bool(PTakenTaxSameAsCalc, PfrKey.NDFL_TakenTaxSameAsCalc, CellRuleOptions.None),
-                Rule_Decimal(PProfitTaxCredit, PfrKey.NDFL_ProfitTaxCredit, CellRuleOptions.None),
-                Rule_Decimal(PForeignTax, PfrKey.NDFL_ForeignTax, CellRuleOptions.None),
+                Rule_Decimal(PTotalIncomes, PfrKey.NdflShTotalIncomes, CellRuleOptions.None),
+                Rule_Decimal(PTaxingIncome, PfrKey.NdflShTaxingIncome, CellRuleOptions.None),
+                Rule_Decimal(PCalculTax, PfrKey.NdflShCalculTax, CellRuleOptions.None),
+                Rule_Decimal(PTakenTax, PfrKey.NdflShTakenTax, CellRuleOptions.None),
+                Rule_Decimal(POvertakenTax, PfrKey.NdflShOvertakenTax, CellRuleOptions.None),
+                Rule_Decimal(PNonTakenIncome, PfrKey.NdflShNonTakenIncome, CellRuleOptions.None),
+                Rule_Decimal(PNonTakenTax, PfrKey.NdflShNonTakenTax, CellRuleOptions.None),
+                Rule_Decimal(PAdvancePayment, PfrKey.NdflShAdvancePayment, CellRuleOptions.None),
+                Rule_Bool(PAutoCalcTax, PfrKey.NdflShAutoCalcTax, CellRuleOptions.None),
+                Rule_Bool(PTakenTaxSameAsCalc, PfrKey.NdflShTakenTaxSameAsCalc, CellRuleOptions.None),
+                Rule_Decimal(PProfitTaxCredit, PfrKey.NdflShProfitTaxCredit, CellRuleOptions.None),
+                Rule_Decimal(PForeignTax, PfrKey.NdflShForeignTax, CellRuleOptions.None),
             };
 
             return lRules;

@@ -72,8 +72,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 			// DeductID and Sum map to the report cells for deduction code and amount.
 			return new List<PropertyToCellRule>
 			{
-				Rule_Int(PDeductID, PfrKey.YDeduct_Code, CellRuleOptions.None),
-				Rule_Decimal(PSum, PfrKey.YDeduct_Sum, CellRuleOptions.None),
+				Rule_Int(PDeductID, PfrKey.NdflShYDeductDeductID, CellRuleOptions.None),
+				Rule_Decimal(PSum, PfrKey.NdflShYDeductSum, CellRuleOptions.None),
 			};
 		}
 

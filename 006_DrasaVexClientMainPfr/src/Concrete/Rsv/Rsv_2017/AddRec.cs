@@ -120,15 +120,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
             // data.
             return new System.Collections.Generic.List<PropertyToCellRule>
             {
-                Rule_String (PCode,  PfrKey.SnpFees95Code), 
-                Rule_Decimal(PFees1, PfrKey.SnpFees95Sum1), 
-                Rule_Decimal(PFees2, PfrKey.SnpFees95Sum2), 
-                Rule_Decimal(PFees3, PfrKey.SnpFees95Sum3), 
-                Rule_Decimal(PTax1,  PfrKey.SnpFees95Tax1), 
-                Rule_Decimal(PTax2,  PfrKey.SnpFees95Tax2),
-                Rule_Decimal(PTax3,  PfrKey.SnpFees95Tax3),
-                Rule_Decimal(PFeesPast, PfrKey.SnpFees95PastSum),
-                Rule_Decimal(PTaxPast,  PfrKey.SnpFees95PastTax)
+                Rule_String (PCode,  PfrKey.RsvAddCode), 
+                Rule_Decimal(PFees1, PfrKey.RsvAddFees1), 
+                Rule_Decimal(PFees2, PfrKey.RsvAddFees2), 
+                Rule_Decimal(PFees3, PfrKey.RsvAddFees3), 
+                Rule_Decimal(PTax1,  PfrKey.RsvAddTax1), 
+                Rule_Decimal(PTax2,  PfrKey.RsvAddTax2),
+                Rule_Decimal(PTax3,  PfrKey.RsvAddTax3),
+                Rule_Decimal(PFeesPast, PfrKey.RsvAddFeesPast),
+                Rule_Decimal(PTaxPast,  PfrKey.RsvAddTaxPast)
             };
         }
 

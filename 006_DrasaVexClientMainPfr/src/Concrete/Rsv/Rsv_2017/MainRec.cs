@@ -280,28 +280,28 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
     {
       List<PropertyToCellRule> rules = new List<PropertyToCellRule>();
 
-      rules.Add(Rule_String(PCode, PfrKey.RSV_2017_MainRec_Code));
+      rules.Add(Rule_String(PCode, PfrKey.RsvMainCode));
 
-      rules.Add(Rule_Decimal(PFees1, PfrKey.RSV_2017_MainRec_Fees1, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PFees2, PfrKey.RSV_2017_MainRec_Fees2, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PFees3, PfrKey.RSV_2017_MainRec_Fees3, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PFees1, PfrKey.RsvMainFees1, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PFees2, PfrKey.RsvMainFees2, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PFees3, PfrKey.RsvMainFees3, CellRuleOptions.None));
 
-      rules.Add(Rule_Decimal(PBase1, PfrKey.RSV_2017_MainRec_Base1, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PBase2, PfrKey.RSV_2017_MainRec_Base2, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PBase3, PfrKey.RSV_2017_MainRec_Base3, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PBase1, PfrKey.RsvMainBase1, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PBase2, PfrKey.RsvMainBase2, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PBase3, PfrKey.RsvMainBase3, CellRuleOptions.None));
 
-      rules.Add(Rule_Decimal(PCivilBase1, PfrKey.RSV_2017_MainRec_CivilBase1, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PCivilBase2, PfrKey.RSV_2017_MainRec_CivilBase2, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PCivilBase3, PfrKey.RSV_2017_MainRec_CivilBase3, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PCivilBase1, PfrKey.RsvMainCivilBase1, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PCivilBase2, PfrKey.RsvMainCivilBase2, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PCivilBase3, PfrKey.RsvMainCivilBase3, CellRuleOptions.None));
 
-      rules.Add(Rule_Decimal(PTax1, PfrKey.RSV_2017_MainRec_Tax1, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PTax2, PfrKey.RSV_2017_MainRec_Tax2, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PTax3, PfrKey.RSV_2017_MainRec_Tax3, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PTax1, PfrKey.RsvMainTax1, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PTax2, PfrKey.RsvMainTax2, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PTax3, PfrKey.RsvMainTax3, CellRuleOptions.None));
 
-      rules.Add(Rule_Decimal(PFeesPast, PfrKey.RSV_2017_MainRec_FeesPast, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PBasePast, PfrKey.RSV_2017_MainRec_BasePast, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PCivilBasePast, PfrKey.RSV_2017_MainRec_CivilBasePast, CellRuleOptions.None));
-      rules.Add(Rule_Decimal(PTaxPast, PfrKey.RSV_2017_MainRec_TaxPast, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PFeesPast, PfrKey.RsvMainFeesPast, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PBasePast, PfrKey.RsvMainBasePast, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PCivilBasePast, PfrKey.RsvMainCivilBasePast, CellRuleOptions.None));
+      rules.Add(Rule_Decimal(PTaxPast, PfrKey.RsvMainTaxPast, CellRuleOptions.None));
 
       return rules;
     }

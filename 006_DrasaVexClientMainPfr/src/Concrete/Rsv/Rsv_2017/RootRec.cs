@@ -270,30 +270,30 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
       {
       return new List<PropertyToCellRule>
         {
-          Rule_String(PSnils, PfrKey.OPCD),
-          Rule_String(PInn, PfrKey.PPER_INN),
+          Rule_String(PSnils, PfrKey.RsvSnils),
+          Rule_String(PInn, PfrKey.RsvInn),
 
           //---Документ, удостоверяющий личность 
-          Rule_Date(PBirthDate, PfrKey.PPER_BTDT),
-          Rule_Int(PCitizenshipID, PfrKey.KSTR_DATA_VAL_NUM, CellRuleOptions.Nullable),
-          Rule_Enum(PGender, PfrKey.PPER_SEX, CellRuleOptions.None),
-          Rule_Int(PCertType, PfrKey.PPER_DOCD, CellRuleOptions.Nullable),
-          Rule_String(PSeriesNumber, PfrKey.PPER_DOCNUM),
+          Rule_Date(PBirthDate, PfrKey.RsvBirthDate),
+          Rule_Int(PCitizenshipID, PfrKey.RsvCitizenshipID, CellRuleOptions.Nullable),
+          Rule_Enum(PGender, PfrKey.RsvGender, CellRuleOptions.None),
+          Rule_Int(PCertType, PfrKey.RsvCertType, CellRuleOptions.Nullable),
+          Rule_String(PSeriesNumber, PfrKey.RsvSeriesNumber),
 
-          Rule_Bool(PActiveOPS, PfrKey.KSTR_DATA_IS_OPS, CellRuleOptions.None),
-          Rule_Bool(PActiveOMS, PfrKey.KSTR_DATA_IS_OMS, CellRuleOptions.None),
-          Rule_Bool(PActiveOSS, PfrKey.KSTR_DATA_IS_OSS, CellRuleOptions.None),
+          Rule_Bool(PActiveOPS, PfrKey.RsvActiveOPS, CellRuleOptions.None),
+          Rule_Bool(PActiveOMS, PfrKey.RsvActiveOMS, CellRuleOptions.None),
+          Rule_Bool(PActiveOSS, PfrKey.RsvActiveOSS, CellRuleOptions.None),
           
-          Rule_Bool(PAutoCalc, PfrKey.X_AUTO_CALC, CellRuleOptions.None),
+          Rule_Bool(PAutoCalc, PfrKey.RsvAutoCalc, CellRuleOptions.None),
 
           //---СВЕДЕНИЯ О СУММЕ ВЫПЛАТ
-          Rule_List(PMainRecs, PfrKey.RSV_TARIFF_LIST, ListDimension.Tables),
+          Rule_List(PMainRecs, PfrKey.RsvMainRecsCount, ListDimension.Tables),
 
           //---СВЕДЕНИЯ О ВЫПЛАТАХ ПО ДОПОЛНИТЕЛЬНОМУ ТАРИФУ
-          Rule_List(PAddRecs, PfrKey.RSV_PREF_LIST, ListDimension.Tables),
+          Rule_List(PAddRecs, PfrKey.RsvAddRecsCount, ListDimension.Tables),
 
-          Rule_Bool(PCopyCorrOrigin, PfrKey.X_COPY_ORIGIN, CellRuleOptions.None),
-          Rule_Bool(PExportAllMonths, PfrKey.X_EXPORT_ALL_MONTHS, CellRuleOptions.None),
+          Rule_Bool(PCopyCorrOrigin, PfrKey.RsvCopyCorrOrigin, CellRuleOptions.None),
+          Rule_Bool(PExportAllMonths, PfrKey.RsvExportAllMonths, CellRuleOptions.None),
           };
       }
 

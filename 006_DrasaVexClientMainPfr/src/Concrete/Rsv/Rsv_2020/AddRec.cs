@@ -204,15 +204,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
             // rule, so they are never read from or written to a cell.
             return new List<PropertyToCellRule>()
             {
-                Rule_String(PCode, PfrKey.AddCode),
-                Rule_Decimal(PFees1, PfrKey.AddFees1),
-                Rule_Decimal(PFees2, PfrKey.AddFees2),
-                Rule_Decimal(PFees3, PfrKey.AddFees3),
-                Rule_Decimal(PTax1, PfrKey.AddTax1),
-                Rule_Decimal(PTax2, PfrKey.AddTax2),
-                Rule_Decimal(PTax3, PfrKey.AddTax3),
-                Rule_Decimal(PFeesPast, PfrKey.AddFeesPast),
-                Rule_Decimal(PTaxPast, PfrKey.AddTaxPast)
+                Rule_String(PCode, PfrKey.RsvAddCode),
+                Rule_Decimal(PFees1, PfrKey.RsvAddFees1),
+                Rule_Decimal(PFees2, PfrKey.RsvAddFees2),
+                Rule_Decimal(PFees3, PfrKey.RsvAddFees3),
+                Rule_Decimal(PTax1, PfrKey.RsvAddTax1),
+                Rule_Decimal(PTax2, PfrKey.RsvAddTax2),
+                Rule_Decimal(PTax3, PfrKey.RsvAddTax3),
+                Rule_Decimal(PFeesPast, PfrKey.RsvAddFeesPast),
+                Rule_Decimal(PTaxPast, PfrKey.RsvAddTaxPast)
             };
         }
 

@@ -171,13 +171,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
         /// </summary>
         static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey>
         {
-            PfrKey.RSV_Data_Type15_Snils,
-            PfrKey.RSV_Data_Type15_Inn,
-            PfrKey.RSV_Data_Type15_BirthDate,
-            PfrKey.RSV_Data_Type15_CitizenshipId,
-            PfrKey.RSV_Data_Type15_Gender,
-            PfrKey.RSV_Data_Type15_CertType,
-            PfrKey.RSV_Data_Type15_SeriesNumber,
+            PfrKey.RsvSnils,
+            PfrKey.RsvInn,
+            PfrKey.RsvBirthDate,
+            PfrKey.RsvCitizenshipID,
+            PfrKey.RsvGender,
+            PfrKey.RsvCertType,
+            PfrKey.RsvSeriesNumber,
         };
 
         List<PfrKey> IPfrSubDocPersonLinkingImplementer.GetCellKeysForLoadRecord()
@@ -190,15 +190,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
             aResPerson.Surname = aExFields.Surname;
             aResPerson.Name = aExFields.Name;
             aResPerson.Patronymic = aExFields.Patronymic;
-            aResPerson.Snils = aCells.GetString(PfrKey.RSV_Data_Type15_Snils);
-            aResPerson.Inn = aCells.GetString(PfrKey.RSV_Data_Type15_Inn);
-            aResPerson.BirthDate = aCells.GetDate(PfrKey.RSV_Data_Type15_BirthDate);
-            aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RSV_Data_Type15_CitizenshipId);
+            aResPerson.Snils = aCells.GetString(PfrKey.RsvSnils);
+            aResPerson.Inn = aCells.GetString(PfrKey.RsvInn);
+            aResPerson.BirthDate = aCells.GetDate(PfrKey.RsvBirthDate);
+            aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RsvCitizenshipID);
             // A missing gender cell gives NoGender, and a missing document type gives 0.
-            aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RSV_Data_Type15_Gender, BioGender.NoGender);
+            aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.NoGender);
             //паспорт
-            aResPerson.PassportType = aCells.GetInt(PfrKey.RSV_Data_Type15_CertType, 0);
-            aResPerson.SerNum = aCells.GetString(PfrKey.RSV_Data_Type15_SeriesNumber);
+            aResPerson.PassportType = aCells.GetInt(PfrKey.RsvCertType, 0);
+            aResPerson.SerNum = aCells.GetString(PfrKey.RsvSeriesNumber);
             aResPerson.IsPassportSeparated = false;
         }
 

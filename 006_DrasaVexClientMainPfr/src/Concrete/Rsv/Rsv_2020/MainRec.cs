@@ -408,22 +408,22 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
 			var rules = new List<PropertyToCellRule>()
 			{
 				Rule_String(PCode, PfrKey.RsvMainCode),
-				Rule_Decimal(PFees1, PfrKey.AddRecMonthPayment1),
-				Rule_Decimal(PFees2, PfrKey.AddRecMonthPayment2),
-				Rule_Decimal(PFees3, PfrKey.AddRecMonthPayment3),
-				Rule_Decimal(PBase1, PfrKey.AddRecInsurAmt1),
-				Rule_Decimal(PBase2, PfrKey.AddRecInsurAmt2),
-				Rule_Decimal(PBase3, PfrKey.AddRecInsurAmt3),
-				Rule_Decimal(PCivilBase1, PfrKey.AddRecCivilContrAmt1),
-				Rule_Decimal(PCivilBase2, PfrKey.AddRecCivilContrAmt2),
-				Rule_Decimal(PCivilBase3, PfrKey.AddRecCivilContrAmt3),
-				Rule_Decimal(PTax1, PfrKey.AddRecInsurContr1),
-				Rule_Decimal(PTax2, PfrKey.AddRecInsurContr2),
-				Rule_Decimal(PTax3, PfrKey.AddRecInsurContr3),
-				Rule_Decimal(PFeesPast, PfrKey.AddRecMonthPaymentTotal),
-				Rule_Decimal(PBasePast, PfrKey.AddRecInsurAmtTotal),
-				Rule_Decimal(PCivilBasePast, PfrKey.AddRecCivilContrAmtTotal),
-				Rule_Decimal(PTaxPast, PfrKey.AddRecInsurContrTotal)
+				Rule_Decimal(PFees1, PfrKey.RsvMainFees1),
+				Rule_Decimal(PFees2, PfrKey.RsvMainFees2),
+				Rule_Decimal(PFees3, PfrKey.RsvMainFees3),
+				Rule_Decimal(PBase1, PfrKey.RsvMainBase1),
+				Rule_Decimal(PBase2, PfrKey.RsvMainBase2),
+				Rule_Decimal(PBase3, PfrKey.RsvMainBase3),
+				Rule_Decimal(PCivilBase1, PfrKey.RsvMainCivilBase1),
+				Rule_Decimal(PCivilBase2, PfrKey.RsvMainCivilBase2),
+				Rule_Decimal(PCivilBase3, PfrKey.RsvMainCivilBase3),
+				Rule_Decimal(PTax1, PfrKey.RsvMainTax1),
+				Rule_Decimal(PTax2, PfrKey.RsvMainTax2),
+				Rule_Decimal(PTax3, PfrKey.RsvMainTax3),
+				Rule_Decimal(PFeesPast, PfrKey.RsvMainFeesPast),
+				Rule_Decimal(PBasePast, PfrKey.RsvMainBasePast),
+				Rule_Decimal(PCivilBasePast, PfrKey.RsvMainCivilBasePast),
+				Rule_Decimal(PTaxPast, PfrKey.RsvMainTaxPast)
 			};
 
 			return rules;

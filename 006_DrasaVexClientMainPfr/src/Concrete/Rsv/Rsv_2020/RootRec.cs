@@ -262,18 +262,18 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020 {
         {
             return new List<PropertyToCellRule>()
             {
-                Rule_String   (PSnils               ,PfrKey.RsvRootRecSnils            ),
-                Rule_String   (PInn                 ,PfrKey.RsvRootRecInn              ),
-                Rule_Date     (PBirthDate           ,PfrKey.RsvRootRecBirthDate        ),
-                Rule_Int      (PCitizenshipID       ,PfrKey.RsvRootRecCitizenship      ,CellRuleOptions.Nullable),
-                Rule_Enum<BioGender>(PGender        ,PfrKey.RsvRootRecGender           ),
-                Rule_Int      (PCertType            ,PfrKey.RsvRootRecCertType         ,CellRuleOptions.Nullable),
-                Rule_String   (PSeriesNumber        ,PfrKey.RsvRootRecSeriesNumber     ),
-                Rule_Bool     (PAutoCalc            ,PfrKey.RsvOptionAutoCalc          ),
-                Rule_List<SDList<MainRec>>(PMainRecs ,PfrKey.RsvMainRecs                ,ListDimension.Tables),
-                Rule_List<SDList<AddRec>>(PAddRecs   ,PfrKey.RsvAddRecs                 ,ListDimension.Tables),
-                Rule_Bool     (PCopyCorrOrigin      ,PfrKey.RsvOptionCorrOrigin        ),
-                Rule_Bool     (PExportAllMonths     ,PfrKey.RsvOptionExportAllMonths   ),
+                Rule_String   (PSnils               ,PfrKey.RsvSnils            ),
+                Rule_String   (PInn                 ,PfrKey.RsvInn              ),
+                Rule_Date     (PBirthDate           ,PfrKey.RsvBirthDate        ),
+                Rule_Int      (PCitizenshipID       ,PfrKey.RsvCitizenshipID      ,CellRuleOptions.Nullable),
+                Rule_Enum<BioGender>(PGender        ,PfrKey.RsvGender           ),
+                Rule_Int      (PCertType            ,PfrKey.RsvCertType         ,CellRuleOptions.Nullable),
+                Rule_String   (PSeriesNumber        ,PfrKey.RsvSeriesNumber     ),
+                Rule_Bool     (PAutoCalc            ,PfrKey.RsvAutoCalc          ),
+                Rule_List<SDList<MainRec>>(PMainRecs ,PfrKey.RsvMainRecsCount                ,ListDimension.Tables),
+                Rule_List<SDList<AddRec>>(PAddRecs   ,PfrKey.RsvAddRecsCount                 ,ListDimension.Tables),
+                Rule_Bool     (PCopyCorrOrigin      ,PfrKey.RsvCopyCorrOrigin        ),
+                Rule_Bool     (PExportAllMonths     ,PfrKey.RsvExportAllMonths   ),
             };
         }
 

@@ -19,15 +19,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
         {
             return new List<PropertyToCellRule>
                 {
-                Rule_String(PCode, PfrKey._00701),
-                Rule_Decimal(PFees1, PfrKey._00702),
-                Rule_Decimal(PFees2, PfrKey._00703),
-                Rule_Decimal(PFees3, PfrKey._00704),
-                Rule_Decimal(PTax1, PfrKey._00705),
-                Rule_Decimal(PTax2, PfrKey._00706),
-                Rule_Decimal(PTax3, PfrKey._00707),
-                Rule_Decimal(PFeesPast, PfrKey._00708),
-                Rule_Decimal(PTaxPast, PfrKey._00709)
+                Rule_String(PCode, PfrKey.RsvAddCode),
+                Rule_Decimal(PFees1, PfrKey.RsvAddFees1),
+                Rule_Decimal(PFees2, PfrKey.RsvAddFees2),
+                Rule_Decimal(PFees3, PfrKey.RsvAddFees3),
+                Rule_Decimal(PTax1, PfrKey.RsvAddTax1),
+                Rule_Decimal(PTax2, PfrKey.RsvAddTax2),
+                Rule_Decimal(PTax3, PfrKey.RsvAddTax3),
+                Rule_Decimal(PFeesPast, PfrKey.RsvAddFeesPast),
+                Rule_Decimal(PTaxPast, PfrKey.RsvAddTaxPast)
             };
         }
 

@@ -178,9 +178,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
     private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord
       = new List<PfrKey>()
         {
-        PfrKey.Snils, PfrKey.RsvInn, PfrKey.PersBirthDate,
-        PfrKey.PersCitizenId, PfrKey.PersGender,
-        PfrKey.PassportType, PfrKey.PassportSeriesAndNumber
+        PfrKey.RsvSnils, PfrKey.RsvInn, PfrKey.RsvBirthDate,
+        PfrKey.RsvCitizenshipID, PfrKey.RsvGender,
+        PfrKey.RsvCertType, PfrKey.RsvSeriesNumber
         };
     List<PfrKey> IPfrSubDocPersonLinkingImplementer.GetCellKeysForLoadRecord()
       {
@@ -193,15 +193,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
       aResPerson.Surname = aExFields.Surname;
       aResPerson.Name = aExFields.Name;
       aResPerson.Patronymic = aExFields.Patronymic;
-      aResPerson.Snils = aCells.GetString(PfrKey.Snils);
+      aResPerson.Snils = aCells.GetString(PfrKey.RsvSnils);
       aResPerson.Inn = aCells.GetString(PfrKey.RsvInn);
-      aResPerson.BirthDate = aCells.GetDate(PfrKey.PersBirthDate);
+      aResPerson.BirthDate = aCells.GetDate(PfrKey.RsvBirthDate);
       // Null citizenship is kept as null rather than zero.
-      aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.PersCitizenId);
-      aResPerson.Gender = aCells.GetEnum(PfrKey.PersGender, BioGender.Unknown);
+      aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RsvCitizenshipID);
+      aResPerson.Gender = aCells.GetEnum(PfrKey.RsvGender, BioGender.Unknown);
       // A missing passport type becomes 0.
-      aResPerson.PassportType = aCells.GetInt(PfrKey.PassportType, 0);
-      aResPerson.SerNum = aCells.GetString(PfrKey.PassportSeriesAndNumber);
+      aResPerson.PassportType = aCells.GetInt(PfrKey.RsvCertType, 0);
+      aResPerson.SerNum = aCells.GetString(PfrKey.RsvSeriesNumber);
       aResPerson.IsPassportSeparated = false; // !!!! ВАЖНО В РСВ всегда вместе поля Серия номер пасп.
       }
     #endregion

@@ -167,15 +167,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023
 	{
 		return new List<PropertyToCellRule>
 		{
-			Rule_String(PCode, PfrKey.AddRecTariffCode),
-			Rule_Decimal(PFees1, PfrKey.AddRecSum, CellRuleOptions.None),
-			Rule_Decimal(PFees2, PfrKey.AddRecSum1, CellRuleOptions.None),
-			Rule_Decimal(PFees3, PfrKey.AddRecSum2, CellRuleOptions.None),
-			Rule_Decimal(PTax1, PfrKey.AddRecTax, CellRuleOptions.None),
-			Rule_Decimal(PTax2, PfrKey.AddRecTax1, CellRuleOptions.None),
-			Rule_Decimal(PTax3, PfrKey.AddRecTax2, CellRuleOptions.None),
-			Rule_Decimal(PFeesPast, PfrKey.AddRecPreviousPeriodSum, CellRuleOptions.None),
-			Rule_Decimal(PTaxPast, PfrKey.AddRecPreviousPeriodTax, CellRuleOptions.None)
+			Rule_String(PCode, PfrKey.RsvAddCode),
+			Rule_Decimal(PFees1, PfrKey.RsvAddFees1, CellRuleOptions.None),
+			Rule_Decimal(PFees2, PfrKey.RsvAddFees2, CellRuleOptions.None),
+			Rule_Decimal(PFees3, PfrKey.RsvAddFees3, CellRuleOptions.None),
+			Rule_Decimal(PTax1, PfrKey.RsvAddTax1, CellRuleOptions.None),
+			Rule_Decimal(PTax2, PfrKey.RsvAddTax2, CellRuleOptions.None),
+			Rule_Decimal(PTax3, PfrKey.RsvAddTax3, CellRuleOptions.None),
+			Rule_Decimal(PFeesPast, PfrKey.RsvAddFeesPast, CellRuleOptions.None),
+			Rule_Decimal(PTaxPast, PfrKey.RsvAddTaxPast, CellRuleOptions.None)
 		};
 	}
 	#endregion

@@ -105,20 +105,20 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 		/// These cells must be loaded for FillPerson to read them; keep both lists in step.
 		/// </summary>
 		private static readonly List<PfrKey> cCellKeysForLoadPersonRecord = new List<PfrKey>() { 
-			PfrKey.RSV_DataPers_Snils, PfrKey.RSV_DataPers_Inn, PfrKey.RSV_DataPers_BirthDt, PfrKey.RSV_DataPers_CountryId, PfrKey.RSV_DataPers_Gender, PfrKey.RSV_DataPers_PassportType, PfrKey.RSV_DataPers_PassportSerNum
+			PfrKey.RsvSnils, PfrKey.RsvInn, PfrKey.RsvBirthDate, PfrKey.RsvCitizenshipID, PfrKey.RsvGender, PfrKey.RsvCertType, PfrKey.RsvSeriesNumber
 		};
 		
 		void IPfrSubDocPersonLinkingImplementer.FillPerson(PfrSubDocExpressFields aExFields, LightCellsStorage aCells, FilePerson aResPerson) {
 			aResPerson.Surname				= aExFields.Surname; 
 			aResPerson.Name					= aExFields.Name; 
 			aResPerson.Patronymic			= aExFields.Patronymic;
-			aResPerson.Snils				= aCells.GetString(PfrKey.RSV_DataPers_Snils);
-			aResPerson.Inn					= aCells.GetString(PfrKey.RSV_DataPers_Inn);
-			aResPerson.BirthDate			= aCells.GetDate(PfrKey.RSV_DataPers_BirthDt);
-			aResPerson.CizizenshipID		= aCells.GetNuInt(PfrKey.RSV_DataPers_CountryId);
-			aResPerson.Gender				= aCells.GetEnum<BioGender>(PfrKey.RSV_DataPers_Gender, BioGender.Unknown);
-			aResPerson.PassportType			= aCells.GetInt(PfrKey.RSV_DataPers_PassportType, 0);
-			aResPerson.SerNum				= aCells.GetString(PfrKey.RSV_DataPers_PassportSerNum);
+			aResPerson.Snils				= aCells.GetString(PfrKey.RsvSnils);
+			aResPerson.Inn					= aCells.GetString(PfrKey.RsvInn);
+			aResPerson.BirthDate			= aCells.GetDate(PfrKey.RsvBirthDate);
+			aResPerson.CizizenshipID		= aCells.GetNuInt(PfrKey.RsvCitizenshipID);
+			aResPerson.Gender				= aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.Unknown);
+			aResPerson.PassportType			= aCells.GetInt(PfrKey.RsvCertType, 0);
+			aResPerson.SerNum				= aCells.GetString(PfrKey.RsvSeriesNumber);
 			// Passport series and number are held in one string, so the person is marked as not
 			// separated.
 			aResPerson.IsPassportSeparated	= false; 

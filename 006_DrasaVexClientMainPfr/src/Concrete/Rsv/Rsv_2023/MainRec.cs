@@ -313,23 +313,23 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023
 		{
 		    return new System.Collections.Generic.List<DrasaVex.Client.Main.Pfr.SDCore.PropertyToCellRule>(new[]
             {
-                Rule_String(PCode, DrasaVex.Domain.Enums.PfrKey.K501),
-                Rule_Decimal(PFees1, DrasaVex.Domain.Enums.PfrKey.K502, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PFees2, DrasaVex.Domain.Enums.PfrKey.K503, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PFees3, DrasaVex.Domain.Enums.PfrKey.K504, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PBase1, DrasaVex.Domain.Enums.PfrKey.K505, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PBase2, DrasaVex.Domain.Enums.PfrKey.K506, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PBase3, DrasaVex.Domain.Enums.PfrKey.K507, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PCivilBase1, DrasaVex.Domain.Enums.PfrKey.K508, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PCivilBase2, DrasaVex.Domain.Enums.PfrKey.K509, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PCivilBase3, DrasaVex.Domain.Enums.PfrKey.K510, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PTax1, DrasaVex.Domain.Enums.PfrKey.K511, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PTax2, DrasaVex.Domain.Enums.PfrKey.K512, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PTax3, DrasaVex.Domain.Enums.PfrKey.K513, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PFeesPast, DrasaVex.Domain.Enums.PfrKey.K514, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PBasePast, DrasaVex.Domain.Enums.PfrKey.K515, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PCivilBasePast, DrasaVex.Domain.Enums.PfrKey.K516, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
-                Rule_Decimal(PTaxPast, DrasaVex.Domain.Enums.PfrKey.K517, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None)
+                Rule_String(PCode, DrasaVex.Domain.Enums.PfrKey.RsvMainCode),
+                Rule_Decimal(PFees1, DrasaVex.Domain.Enums.PfrKey.RsvMainFees1, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PFees2, DrasaVex.Domain.Enums.PfrKey.RsvMainFees2, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PFees3, DrasaVex.Domain.Enums.PfrKey.RsvMainFees3, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PBase1, DrasaVex.Domain.Enums.PfrKey.RsvMainBase1, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PBase2, DrasaVex.Domain.Enums.PfrKey.RsvMainBase2, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PBase3, DrasaVex.Domain.Enums.PfrKey.RsvMainBase3, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PCivilBase1, DrasaVex.Domain.Enums.PfrKey.RsvMainCivilBase1, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PCivilBase2, DrasaVex.Domain.Enums.PfrKey.RsvMainCivilBase2, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PCivilBase3, DrasaVex.Domain.Enums.PfrKey.RsvMainCivilBase3, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PTax1, DrasaVex.Domain.Enums.PfrKey.RsvMainTax1, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PTax2, DrasaVex.Domain.Enums.PfrKey.RsvMainTax2, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PTax3, DrasaVex.Domain.Enums.PfrKey.RsvMainTax3, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PFeesPast, DrasaVex.Domain.Enums.PfrKey.RsvMainFeesPast, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PBasePast, DrasaVex.Domain.Enums.PfrKey.RsvMainBasePast, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PCivilBasePast, DrasaVex.Domain.Enums.PfrKey.RsvMainCivilBasePast, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None),
+                Rule_Decimal(PTaxPast, DrasaVex.Domain.Enums.PfrKey.RsvMainTaxPast, DrasaVex.Client.Main.Pfr.SDCore.CellRuleOptions.None)
 			});
         }
 

@@ -409,26 +409,26 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_String(PSnils, PfrKey.IO_SSHY_029_0902_01),
-				Rule_String(PInn, PfrKey.IO_SSHY_030_0902_01),
-				Rule_Date(PBirthDate, PfrKey.IO_SSHY_031_0902_01),
-				Rule_Int(PCitizenshipID, PfrKey.IO_SSHY_032_0902_01, CellRuleOptions.Nullable),
-				Rule_Enum(PGender, PfrKey.IO_SSHY_035_0902_01),
+				Rule_String(PSnils, PfrKey.RsvSnils),
+				Rule_String(PInn, PfrKey.RsvInn),
+				Rule_Date(PBirthDate, PfrKey.RsvBirthDate),
+				Rule_Int(PCitizenshipID, PfrKey.RsvCitizenshipID, CellRuleOptions.Nullable),
+				Rule_Enum(PGender, PfrKey.RsvGender),
 
 				// Тип документа, удостоверяющий личность
-				Rule_Int(PCertType, PfrKey.IO_SSHY_039_0902_01, CellRuleOptions.Nullable),
+				Rule_Int(PCertType, PfrKey.RsvCertType, CellRuleOptions.Nullable),
 				// Серия, номер документа, удостоверяющего личность (через пробел)
-                Rule_String(PSeriesNumber, PfrKey.IO_SSHY_040_0902_01),
+                Rule_String(PSeriesNumber, PfrKey.RsvSeriesNumber),
 
 				// Авторасчет взносов
-				Rule_Bool(PAutoCalc, PfrKey.TECH_0902_04_SSHY),
+				Rule_Bool(PAutoCalc, PfrKey.RsvAutoCalc),
 				// Список выплат по основному тарифу
-				Rule_List(PMainRecs, PfrKey.IO_SSHY_127_0903_01, ListDimension.Tables),
+				Rule_List(PMainRecs, PfrKey.RsvMainRecsCount, ListDimension.Tables),
 				// Список выплат по доп. тарифу
-				Rule_List(PAddRecs, PfrKey.IO_SSHY_147_0904_01, ListDimension.Tables),
+				Rule_List(PAddRecs, PfrKey.RsvAddRecsCount, ListDimension.Tables),
 
-				Rule_Bool(PCopyCorrOrigin, PfrKey.OPT_0903_01_SSHY),
-				Rule_Bool(PExportAllMonths, PfrKey.OPT_0904_01_SSHY),
+				Rule_Bool(PCopyCorrOrigin, PfrKey.RsvCopyCorrOrigin),
+				Rule_Bool(PExportAllMonths, PfrKey.RsvExportAllMonths),
 			};
 		}
 		//------------------------------------------------------

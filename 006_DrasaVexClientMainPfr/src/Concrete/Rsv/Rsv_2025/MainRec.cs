@@ -316,27 +316,27 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025 {
     /// </summary>
     protected static List<PropertyToCellRule> GetCellRules() {
       return new List<PropertyToCellRule> {
-        Rule_String(PCode, PfrKey.F2_Code),
-        Rule_Decimal(PFees1, PfrKey.F2_Fees1, CellRuleOptions.None),
-        Rule_Decimal(PFees2, PfrKey.F2_Fees2, CellRuleOptions.None),
-        Rule_Decimal(PFees3, PfrKey.F2_Fees3, CellRuleOptions.None),
-        Rule_Decimal(PCivilFees1, PfrKey.F2_CivilFees1, CellRuleOptions.None),
-        Rule_Decimal(PCivilFees2, PfrKey.F2_CivilFees2, CellRuleOptions.None),
-        Rule_Decimal(PCivilFees3, PfrKey.F2_CivilFees3, CellRuleOptions.None),
-        Rule_Decimal(PBase1, PfrKey.F2_Base1, CellRuleOptions.None),
-        Rule_Decimal(PBase2, PfrKey.F2_Base2, CellRuleOptions.None),
-        Rule_Decimal(PBase3, PfrKey.F2_Base3, CellRuleOptions.None),
-        Rule_Decimal(PCivilBase1, PfrKey.F2_CivilBase1, CellRuleOptions.None),
-        Rule_Decimal(PCivilBase2, PfrKey.F2_CivilBase2, CellRuleOptions.None),
-        Rule_Decimal(PCivilBase3, PfrKey.F2_CivilBase3, CellRuleOptions.None),
-        Rule_Decimal(PTax1, PfrKey.F2_Tax1, CellRuleOptions.None),
-        Rule_Decimal(PTax2, PfrKey.F2_Tax2, CellRuleOptions.None),
-        Rule_Decimal(PTax3, PfrKey.F2_Tax3, CellRuleOptions.None),
-        Rule_Decimal(PFeesPast, PfrKey.F2_FeesPast, CellRuleOptions.None),
-        Rule_Decimal(PCivilFeesPast, PfrKey.F2_CivilFeesPast, CellRuleOptions.None),
-        Rule_Decimal(PBasePast, PfrKey.F2_BasePast, CellRuleOptions.None),
-        Rule_Decimal(PCivilBasePast, PfrKey.F2_CivilBasePast, CellRuleOptions.None),
-        Rule_Decimal(PTaxPast, PfrKey.F2_TaxPast, CellRuleOptions.None)
+        Rule_String(PCode, PfrKey.RsvMainCode),
+        Rule_Decimal(PFees1, PfrKey.RsvMainFees1, CellRuleOptions.None),
+        Rule_Decimal(PFees2, PfrKey.RsvMainFees2, CellRuleOptions.None),
+        Rule_Decimal(PFees3, PfrKey.RsvMainFees3, CellRuleOptions.None),
+        Rule_Decimal(PCivilFees1, PfrKey.RsvMainCivilFees1, CellRuleOptions.None),
+        Rule_Decimal(PCivilFees2, PfrKey.RsvMainCivilFees2, CellRuleOptions.None),
+        Rule_Decimal(PCivilFees3, PfrKey.RsvMainCivilFees3, CellRuleOptions.None),
+        Rule_Decimal(PBase1, PfrKey.RsvMainBase1, CellRuleOptions.None),
+        Rule_Decimal(PBase2, PfrKey.RsvMainBase2, CellRuleOptions.None),
+        Rule_Decimal(PBase3, PfrKey.RsvMainBase3, CellRuleOptions.None),
+        Rule_Decimal(PCivilBase1, PfrKey.RsvMainCivilBase1, CellRuleOptions.None),
+        Rule_Decimal(PCivilBase2, PfrKey.RsvMainCivilBase2, CellRuleOptions.None),
+        Rule_Decimal(PCivilBase3, PfrKey.RsvMainCivilBase3, CellRuleOptions.None),
+        Rule_Decimal(PTax1, PfrKey.RsvMainTax1, CellRuleOptions.None),
+        Rule_Decimal(PTax2, PfrKey.RsvMainTax2, CellRuleOptions.None),
+        Rule_Decimal(PTax3, PfrKey.RsvMainTax3, CellRuleOptions.None),
+        Rule_Decimal(PFeesPast, PfrKey.RsvMainFeesPast, CellRuleOptions.None),
+        Rule_Decimal(PCivilFeesPast, PfrKey.RsvMainCivilFeesPast, CellRuleOptions.None),
+        Rule_Decimal(PBasePast, PfrKey.RsvMainBasePast, CellRuleOptions.None),
+        Rule_Decimal(PCivilBasePast, PfrKey.RsvMainCivilBasePast, CellRuleOptions.None),
+        Rule_Decimal(PTaxPast, PfrKey.RsvMainTaxPast, CellRuleOptions.None)
       };
     }
     /// <summary>

@@ -140,22 +140,22 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_String(PSnils, PfrKey.SG_Snils),
-				Rule_String(PInn, PfrKey.SG_Inn),
-				Rule_Date(PBirthDate, PfrKey.SG_DtBirth),
-				Rule_Int(PCitizenshipID, PfrKey.SG_Citizenship, CellRuleOptions.Nullable),
-				Rule_Enum(PGender, PfrKey.SG_Sex),
+				Rule_String(PSnils, PfrKey.RsvSnils),
+				Rule_String(PInn, PfrKey.RsvInn),
+				Rule_Date(PBirthDate, PfrKey.RsvBirthDate),
+				Rule_Int(PCitizenshipID, PfrKey.RsvCitizenshipID, CellRuleOptions.Nullable),
+				Rule_Enum(PGender, PfrKey.RsvGender),
 				
-				Rule_Int(PCertType, PfrKey.SG_FormDoc, CellRuleOptions.Nullable),
-				Rule_String(PSeriesNumber, PfrKey.SG_SeriesNumberDoc),
+				Rule_Int(PCertType, PfrKey.RsvCertType, CellRuleOptions.Nullable),
+				Rule_String(PSeriesNumber, PfrKey.RsvSeriesNumber),
 
-				Rule_Bool(PAutoCalc, PfrKey.SG_AutoCalculation),
+				Rule_Bool(PAutoCalc, PfrKey.RsvAutoCalc),
 
-				Rule_List(PMainRecs, PfrKey.Group_Main, ListDimension.Tables),
-				Rule_List(PAddRecs, PfrKey.Group_Additional, ListDimension.Tables),
+				Rule_List(PMainRecs, PfrKey.RsvMainRecsCount, ListDimension.Tables),
+				Rule_List(PAddRecs, PfrKey.RsvAddRecsCount, ListDimension.Tables),
 
-				Rule_Bool(PCopyCorrOrigin, PfrKey.SG_CopyCorrOrigin),
-				Rule_Bool(PExportAllMonths, PfrKey.SG_ExportAllMonths),
+				Rule_Bool(PCopyCorrOrigin, PfrKey.RsvCopyCorrOrigin),
+				Rule_Bool(PExportAllMonths, PfrKey.RsvExportAllMonths),
 			};
 		}
 

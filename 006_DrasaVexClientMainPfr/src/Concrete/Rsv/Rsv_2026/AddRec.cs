@@ -68,18 +68,18 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
     {
       return new System.Collections.Generic.List<PropertyToCellRule>()
           {
-              Rule_String ( PCode, PfrKey.oiv_code701_kod_tarifaStr),
-              Rule_Decimal( PFees1, PfrKey.oiv_code702_summ_vipl_1m_dec, CellRuleOptions.None ),
-              Rule_Decimal( PFees2, PfrKey.oiv_code703_summ_vipl_2m_dec, CellRuleOptions.None ),
-              Rule_Decimal( PFees3, PfrKey.oiv_code704_summ_vipl_3m_dec, CellRuleOptions.None ),
-              Rule_Decimal( PTax1, PfrKey.oiv_code705_summ_raschet_vznos_1m_dec, CellRuleOptions.None ),
-              Rule_Decimal( PTax2, PfrKey.oiv_code706_summ_raschet_vznos_2m_dec, CellRuleOptions.None ),
-              Rule_Decimal( PTax3, PfrKey.oiv_code707_summ_raschet_vznos_3m_dec, CellRuleOptions.None ),
-              Rule_Bool( PIsDisabled1, PfrKey.oiv_code710_otsutstvie_stroki_1m_bool , CellRuleOptions.None ),
-              Rule_Bool( PIsDisabled2, PfrKey.oiv_code711_otsutstvie_stroki_2m_bool , CellRuleOptions.None ),
-              Rule_Bool( PIsDisabled3, PfrKey.oiv_code712_otsutstvie_stroki_3m_bool , CellRuleOptions.None ),
-              Rule_Decimal( PFeesPast, PfrKey.oiv_code708_summ_vipl_pered_periody_dec, CellRuleOptions.None ),
-              Rule_Decimal( PTaxPast, PfrKey.oiv_code709_summ_raschet_vznos_pred_periody_dec, CellRuleOptions.None ),
+              Rule_String ( PCode, PfrKey.RsvAddCode),
+              Rule_Decimal( PFees1, PfrKey.RsvAddFees1, CellRuleOptions.None ),
+              Rule_Decimal( PFees2, PfrKey.RsvAddFees2, CellRuleOptions.None ),
+              Rule_Decimal( PFees3, PfrKey.RsvAddFees3, CellRuleOptions.None ),
+              Rule_Decimal( PTax1, PfrKey.RsvAddTax1, CellRuleOptions.None ),
+              Rule_Decimal( PTax2, PfrKey.RsvAddTax2, CellRuleOptions.None ),
+              Rule_Decimal( PTax3, PfrKey.RsvAddTax3, CellRuleOptions.None ),
+              Rule_Bool( PIsDisabled1, PfrKey.RsvAddIsDisabled1 , CellRuleOptions.None ),
+              Rule_Bool( PIsDisabled2, PfrKey.RsvAddIsDisabled2 , CellRuleOptions.None ),
+              Rule_Bool( PIsDisabled3, PfrKey.RsvAddIsDisabled3 , CellRuleOptions.None ),
+              Rule_Decimal( PFeesPast, PfrKey.RsvAddFeesPast, CellRuleOptions.None ),
+              Rule_Decimal( PTaxPast, PfrKey.RsvAddTaxPast, CellRuleOptions.None ),
           };
     }
     #endregion

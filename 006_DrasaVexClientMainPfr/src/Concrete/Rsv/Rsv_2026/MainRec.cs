@@ -219,31 +219,31 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026 {
 		protected static List<PropertyToCellRule> GetCellRules() {
 			var res = new List<PropertyToCellRule>();
 
-			res.Add(Rule_String(PCode, PfrKey.Rsv2026_SprRsv7Code));
-			res.Add(Rule_Decimal(PFees1, PfrKey.Rsv2026_Fees1));
-			res.Add(Rule_Decimal(PFees2, PfrKey.Rsv2026_Fees2));
-			res.Add(Rule_Decimal(PFees3, PfrKey.Rsv2026_Fees3));
-			res.Add(Rule_Decimal(PCivilFees1, PfrKey.Rsv2026_CivilFees1));
-			res.Add(Rule_Decimal(PCivilFees2, PfrKey.Rsv2026_CivilFees2));
-			res.Add(Rule_Decimal(PCivilFees3, PfrKey.Rsv2026_CivilFees3));
-			res.Add(Rule_Decimal(PBase1, PfrKey.Rsv2026_Base1));
-			res.Add(Rule_Decimal(PBase2, PfrKey.Rsv2026_Base2));
-			res.Add(Rule_Decimal(PBase3, PfrKey.Rsv2026_Base3));
-			res.Add(Rule_Decimal(PCivilBase1, PfrKey.Rsv2026_CivilBase1));
-			res.Add(Rule_Decimal(PCivilBase2, PfrKey.Rsv2026_CivilBase2));
-			res.Add(Rule_Decimal(PCivilBase3, PfrKey.Rsv2026_CivilBase3));
-			res.Add(Rule_Decimal(PTax1, PfrKey.Rsv2026_Tax1));
-			res.Add(Rule_Decimal(PTax2, PfrKey.Rsv2026_Tax2));
-			res.Add(Rule_Decimal(PTax3, PfrKey.Rsv2026_Tax3));
-			res.Add(Rule_Bool(PIsDisabled1, PfrKey.Rsv2026_IsDisabled));
-			res.Add(Rule_Bool(PIsDisabled2, PfrKey.Rsv2026_IsDisabled2));
-			res.Add(Rule_Bool(PIsDisabled3, PfrKey.Rsv2026_IsDisabled3));
+			res.Add(Rule_String(PCode, PfrKey.RsvMainCode));
+			res.Add(Rule_Decimal(PFees1, PfrKey.RsvMainFees1));
+			res.Add(Rule_Decimal(PFees2, PfrKey.RsvMainFees2));
+			res.Add(Rule_Decimal(PFees3, PfrKey.RsvMainFees3));
+			res.Add(Rule_Decimal(PCivilFees1, PfrKey.RsvMainCivilFees1));
+			res.Add(Rule_Decimal(PCivilFees2, PfrKey.RsvMainCivilFees2));
+			res.Add(Rule_Decimal(PCivilFees3, PfrKey.RsvMainCivilFees3));
+			res.Add(Rule_Decimal(PBase1, PfrKey.RsvMainBase1));
+			res.Add(Rule_Decimal(PBase2, PfrKey.RsvMainBase2));
+			res.Add(Rule_Decimal(PBase3, PfrKey.RsvMainBase3));
+			res.Add(Rule_Decimal(PCivilBase1, PfrKey.RsvMainCivilBase1));
+			res.Add(Rule_Decimal(PCivilBase2, PfrKey.RsvMainCivilBase2));
+			res.Add(Rule_Decimal(PCivilBase3, PfrKey.RsvMainCivilBase3));
+			res.Add(Rule_Decimal(PTax1, PfrKey.RsvMainTax1));
+			res.Add(Rule_Decimal(PTax2, PfrKey.RsvMainTax2));
+			res.Add(Rule_Decimal(PTax3, PfrKey.RsvMainTax3));
+			res.Add(Rule_Bool(PIsDisabled1, PfrKey.RsvMainIsDisabled1));
+			res.Add(Rule_Bool(PIsDisabled2, PfrKey.RsvMainIsDisabled2));
+			res.Add(Rule_Bool(PIsDisabled3, PfrKey.RsvMainIsDisabled3));
 
-			res.Add(Rule_Decimal(PFeesPast, PfrKey.Rsv2026_FeesPast));
-			res.Add(Rule_Decimal(PCivilFeesPast, PfrKey.Rsv2026_CivilFeesPast));
-			res.Add(Rule_Decimal(PBasePast, PfrKey.Rsv2026_BasePast));
-			res.Add(Rule_Decimal(PCivilBasePast, PfrKey.Rsv2026_CivilBasePast));
-			res.Add(Rule_Decimal(PTaxPast, PfrKey.Rsv2026_TaxPast));
+			res.Add(Rule_Decimal(PFeesPast, PfrKey.RsvMainFeesPast));
+			res.Add(Rule_Decimal(PCivilFeesPast, PfrKey.RsvMainCivilFeesPast));
+			res.Add(Rule_Decimal(PBasePast, PfrKey.RsvMainBasePast));
+			res.Add(Rule_Decimal(PCivilBasePast, PfrKey.RsvMainCivilBasePast));
+			res.Add(Rule_Decimal(PTaxPast, PfrKey.RsvMainTaxPast));
 
 			return res;
 		}

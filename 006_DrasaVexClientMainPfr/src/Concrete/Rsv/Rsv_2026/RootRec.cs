@@ -157,18 +157,18 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
        {
        return new List<PropertyToCellRule>
           {
-          Rule_String(PSnils, PfrKey.Snils),
+          Rule_String(PSnils, PfrKey.RsvSnils),
           Rule_String(PInn, PfrKey.RsvInn),
           Rule_Date(PBirthDate, PfrKey.RsvBirthDate),
-          Rule_Int(PCitizenshipID, PfrKey.Citizenship, CellRuleOptions.Nullable),
-          Rule_Enum(PGender, PfrKey.Sex, CellRuleOptions.None),
-          Rule_Int(PCertType, PfrKey.IdentityCardType, CellRuleOptions.Nullable),
-          Rule_String(PSeriesNumber, PfrKey.IdentityCardNumber),
+          Rule_Int(PCitizenshipID, PfrKey.RsvCitizenshipID, CellRuleOptions.Nullable),
+          Rule_Enum(PGender, PfrKey.RsvGender, CellRuleOptions.None),
+          Rule_Int(PCertType, PfrKey.RsvCertType, CellRuleOptions.Nullable),
+          Rule_String(PSeriesNumber, PfrKey.RsvSeriesNumber),
           Rule_Bool(PAutoCalc, PfrKey.RsvAutoCalc, CellRuleOptions.None),
-          Rule_List(PMainRecs, PfrKey.MainSectionList, ListDimension.Tables),
-          Rule_List(PAddRecs, PfrKey.AddSectionList, ListDimension.Tables),
-          Rule_Bool(PCopyCorrOrigin, PfrKey.CopyCorrOrigin, CellRuleOptions.None),
-          Rule_Bool(PExportAllMonths, PfrKey.ExportAllMonths, CellRuleOptions.None)
+          Rule_List(PMainRecs, PfrKey.RsvMainRecsCount, ListDimension.Tables),
+          Rule_List(PAddRecs, PfrKey.RsvAddRecsCount, ListDimension.Tables),
+          Rule_Bool(PCopyCorrOrigin, PfrKey.RsvCopyCorrOrigin, CellRuleOptions.None),
+          Rule_Bool(PExportAllMonths, PfrKey.RsvExportAllMonths, CellRuleOptions.None)
           };
        }
      protected override void ReadExpressFieldsFromStorage(IPfrSubDocExpressFields aExFields)

@@ -186,13 +186,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 
 		private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey>
 		{
-			PfrKey.RsvData_Snils,
-			PfrKey.RsvData_INN,
-			PfrKey.RsvData_BirthDate,
-			PfrKey.RsvData_CitizenshipCountryId,
-			PfrKey.RsvData_Gender,
-			PfrKey.RsvData_CertificateTypeId,
-			PfrKey.RsvData_CertificateSeriesNumber, 
+			PfrKey.RsvSnils,
+			PfrKey.RsvInn,
+			PfrKey.RsvBirthDate,
+			PfrKey.RsvCitizenshipID,
+			PfrKey.RsvGender,
+			PfrKey.RsvCertType,
+			PfrKey.RsvSeriesNumber, 
 		};
 		
 		List<PfrKey> IPfrSubDocPersonLinkingImplementer.GetCellKeysForLoadRecord()
@@ -206,15 +206,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 			aResPerson.Name = aExFields.Name;
 			aResPerson.Patronymic = aExFields.Patronymic;
 			
-			aResPerson.Snils = aCells.GetString(PfrKey.RsvData_Snils);
-			aResPerson.Inn = aCells.GetString(PfrKey.RsvData_INN);
-			aResPerson.BirthDate = aCells.GetDate(PfrKey.RsvData_BirthDate);
-			aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RsvData_CitizenshipCountryId);
-			aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RsvData_Gender, BioGender.Undefined);
+			aResPerson.Snils = aCells.GetString(PfrKey.RsvSnils);
+			aResPerson.Inn = aCells.GetString(PfrKey.RsvInn);
+			aResPerson.BirthDate = aCells.GetDate(PfrKey.RsvBirthDate);
+			aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RsvCitizenshipID);
+			aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.Undefined);
 			// A missing certificate type gives 0.
-			aResPerson.PassportType = (int)aCells.GetInt(PfrKey.RsvData_CertificateTypeId, 0);
+			aResPerson.PassportType = (int)aCells.GetInt(PfrKey.RsvCertType, 0);
 			
-			string dSeriesAndNumber = aCells.GetString(PfrKey.RsvData_CertificateSeriesNumber);
+			string dSeriesAndNumber = aCells.GetString(PfrKey.RsvSeriesNumber);
 			aResPerson.SerNum = dSeriesAndNumber;
 			// The series and number are kept as one string and never split into separate fields.
 			aResPerson.IsPassportSeparated = false;

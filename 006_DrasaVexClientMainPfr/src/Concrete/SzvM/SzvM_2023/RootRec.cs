@@ -49,8 +49,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
       {
       return new List<PropertyToCellRule>
         {
-          Rule_Decimal(PIncome, PfrKey.SZV_M_income, CellRuleOptions.None),
-          Rule_Bool(PIsCancelling, PfrKey.SZV_M_anulation_flag, CellRuleOptions.None)
+          Rule_Decimal(PIncome, PfrKey.SzvMIncome, CellRuleOptions.None),
+          Rule_Bool(PIsCancelling, PfrKey.SzvMIsCancelling, CellRuleOptions.None)
         };
       }
 

@@ -98,7 +98,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         }
 
         private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey> {
-                                                                                                    PfrKey.SZVSTAGE_DATA_SNILS,
+                                                                                                    PfrKey.SzvStageSnils,
                                                                                                };
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             aResPerson.Surname    = aExFields.Surname;
             aResPerson.Name       = aExFields.Name;
             aResPerson.Patronymic = aExFields.Patronymic;
-            aResPerson.Snils      = aCells.GetString( PfrKey.SZVSTAGE_DATA_SNILS );
+            aResPerson.Snils      = aCells.GetString( PfrKey.SzvStageSnils );
         }
 
         // IPfrRawSubDocExporter

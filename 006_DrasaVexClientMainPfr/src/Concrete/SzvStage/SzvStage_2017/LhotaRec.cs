@@ -309,24 +309,24 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
 		{
 			return new List<PropertyToCellRule>
 			{
-				Rule_String(PTerrCond, PfrKey.TERR_COND),
-				Rule_String(PSpecCond, PfrKey.SPEC_COND),
-				Rule_Decimal(PTerrFactor, PfrKey.TERR_FACTOR, CellRuleOptions.Nullable),
-				Rule_String(PListPos, PfrKey.LIST_POS),
-				Rule_String(PStageCond, PfrKey.STAGE_COND),
-				Rule_String(PStageAdd, PfrKey.STAGE_ADD),
-				Rule_Int(PStageMonths, PfrKey.STAGE_MONTHS, CellRuleOptions.Nullable),
-				Rule_Int(PStageDays, PfrKey.STAGE_DAYS, CellRuleOptions.Nullable),
-				Rule_Int(PStageHours, PfrKey.STAGE_HOURS, CellRuleOptions.Nullable),
-				Rule_Int(PStageMins, PfrKey.STAGE_MINS, CellRuleOptions.Nullable),
-				Rule_String(PEarlyCond, PfrKey.EARLY_COND),
-				Rule_Int(PEarlyMonths, PfrKey.EARLY_MONTHS, CellRuleOptions.Nullable),
-				Rule_Int(PEarlyDays, PfrKey.EARLY_DAYS, CellRuleOptions.Nullable),
-				Rule_Int(PEarlyHours, PfrKey.EARLY_HOURS, CellRuleOptions.Nullable),
-				Rule_Int(PEarlyMins, PfrKey.EARLY_MINS, CellRuleOptions.Nullable),
-				Rule_Decimal(PEarlyRate, PfrKey.EARLY_RATE, CellRuleOptions.Nullable),
-				Rule_Int(PEarlyJumps, PfrKey.EARLY_JUMPS, CellRuleOptions.Nullable),
-				Rule_Int(PEarlyDescents, PfrKey.EARLY_DESCENTS, CellRuleOptions.Nullable)
+				Rule_String(PTerrCond, PfrKey.SzvStageLhTerrCond),
+				Rule_String(PSpecCond, PfrKey.SzvStageLhSpecCond),
+				Rule_Decimal(PTerrFactor, PfrKey.SzvStageLhTerrFactor, CellRuleOptions.Nullable),
+				Rule_String(PListPos, PfrKey.SzvStageLhListPos),
+				Rule_String(PStageCond, PfrKey.SzvStageLhStageCond),
+				Rule_String(PStageAdd, PfrKey.SzvStageLhStageAdd),
+				Rule_Int(PStageMonths, PfrKey.SzvStageLhStageMonths, CellRuleOptions.Nullable),
+				Rule_Int(PStageDays, PfrKey.SzvStageLhStageDays, CellRuleOptions.Nullable),
+				Rule_Int(PStageHours, PfrKey.SzvStageLhStageHours, CellRuleOptions.Nullable),
+				Rule_Int(PStageMins, PfrKey.SzvStageLhStageMins, CellRuleOptions.Nullable),
+				Rule_String(PEarlyCond, PfrKey.SzvStageLhEarlyCond),
+				Rule_Int(PEarlyMonths, PfrKey.SzvStageLhEarlyMonths, CellRuleOptions.Nullable),
+				Rule_Int(PEarlyDays, PfrKey.SzvStageLhEarlyDays, CellRuleOptions.Nullable),
+				Rule_Int(PEarlyHours, PfrKey.SzvStageLhEarlyHours, CellRuleOptions.Nullable),
+				Rule_Int(PEarlyMins, PfrKey.SzvStageLhEarlyMins, CellRuleOptions.Nullable),
+				Rule_Decimal(PEarlyRate, PfrKey.SzvStageLhEarlyRate, CellRuleOptions.Nullable),
+				Rule_Int(PEarlyJumps, PfrKey.SzvStageLhEarlyJumps, CellRuleOptions.Nullable),
+				Rule_Int(PEarlyDescents, PfrKey.SzvStageLhEarlyDescents, CellRuleOptions.Nullable)
 			};
 		}
 

@@ -43,9 +43,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         protected static List<PropertyToCellRule> GetCellRules()
         {
             return new List<PropertyToCellRule> {
-                Rule_Date(PBegDate, PfrKey.NPF_Сведения_НПФ_ПериодС),
-                Rule_Date(PEndDate, PfrKey.NPF_Сведения_НПФ_ПериодПо),
-                Rule_Bool(PIsPayed, PfrKey.NPF_ВзносыУплачены)
+                Rule_Date(PBegDate, PfrKey.SzvStageNpfRecBegDate),
+                Rule_Date(PEndDate, PfrKey.SzvStageNpfRecEndDate),
+                Rule_Bool(PIsPayed, PfrKey.SzvStageNpfRecIsPayed)
             };
         }
 

@@ -120,13 +120,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
       // they are stored through the express fields instead.
       return new List<PropertyToCellRule>(new PropertyToCellRule[]
       {
-        Rule_String(PSnils, PfrKey.RootRec_Snils),
-        Rule_Bool(PIsDismiss1231, PfrKey.RootRec_IsDismiss1231),
-        Rule_List(PStageRecs, PfrKey.RootRec_StageRecs, ListDimension.Tables),
-        Rule_Date(PMakeupDate, PfrKey.RootRec_MakeupDate),
-        Rule_Bool(PPensionMainCharges, PfrKey.RootRec_PensionMainCharges),
-        Rule_Enum(PPensionAddCharges, PfrKey.RootRec_PensionAddCharges),
-        Rule_List(PNpfRecs, PfrKey.RootRec_NpfRecs, ListDimension.Tables),
+        Rule_String(PSnils, PfrKey.SzvStageSnils),
+        Rule_Bool(PIsDismiss1231, PfrKey.SzvStageIsDismiss1231),
+        Rule_List(PStageRecs, PfrKey.SzvStageStageRecsCount, ListDimension.Tables),
+        Rule_Date(PMakeupDate, PfrKey.SzvStageMakeupDate),
+        Rule_Bool(PPensionMainCharges, PfrKey.SzvStagePensionMainCharges),
+        Rule_Enum(PPensionAddCharges, PfrKey.SzvStagePensionAddCharges),
+        Rule_List(PNpfRecs, PfrKey.SzvStageNpfRecsCount, ListDimension.Tables),
       });
     }
     #endregion Обработка ячеек

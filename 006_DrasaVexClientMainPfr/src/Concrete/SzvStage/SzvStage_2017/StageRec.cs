@@ -41,9 +41,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017 {
         protected static List<PropertyToCellRule> GetCellRules()
         {
             return new List<PropertyToCellRule>{
-                Rule_Date(PBegDate, PfrKey.KOD_SROK_DATN),
-                Rule_Date(PEndDate, PfrKey.KOD_SROK_DATO),
-                Rule_List<SDList<LhotaRec>>(PLhotaRecs, PfrKey.KOD_LGOT_PAY, ListDimension.Lines)
+                Rule_Date(PBegDate, PfrKey.SzvStageRecBegDate),
+                Rule_Date(PEndDate, PfrKey.SzvStageRecEndDate),
+                Rule_List<SDList<LhotaRec>>(PLhotaRecs, PfrKey.SzvStageRecLhotaRecsCount, ListDimension.Lines)
                 };
         }
 
