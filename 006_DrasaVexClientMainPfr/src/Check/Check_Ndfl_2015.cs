@@ -113,8 +113,8 @@ namespace DrasaVex.Client.Main.Pfr.Check
 				// checks.
 				switch ( lTypedRec.CorrType )
 				{
-					case PfrCorrType.RegularCorr:
-					case PfrCorrType.ExtraCorr:
+					case PfrCorrType.Source:
+					case PfrCorrType.Correcting:
 					default:
 						if ( lTypedRec.Sheets.Count == 0 )
 							AddError( ErrorLevel.Warning, "Нет ни одной справки 2-НДФЛ." );
@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 							CheckSheet( lSheet, dOrderNum );
 						}
 						break;
-					case PfrCorrType.CancellingCorr:
+					case PfrCorrType.Cancelling:
 						break;
 				}
 			}
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
 			switch ( aRec.CorrType )
 			{
-				case PfrCorrType.RegularCorr:
+				case PfrCorrType.Source:
 					if ( aRec.SheetNum.Denull() == 0 )
 					{
 						AddError( ErrorLevel.Error, "Отсутствует номер справки. Воспользуйтесь функцией \"Документ/ Перенумеровать справки\"." );
@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 						return;
 					}
 					break;
-				case PfrCorrType.ExtraCorr:
+				case PfrCorrType.Correcting:
 					// CorrNum of 0 and values outside 1–98 get different messages. The sheet
 					// number is checked either way.
 					if ( aRec.CorrNum == 0 )
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 						return;
 					}
 					break;
-				case PfrCorrType.CancellingCorr:
+				case PfrCorrType.Cancelling:
 					if ( aRec.SheetNum.Denull() <= 0 )
 					{
 						AddError( ErrorLevel.Error, "Отсутствует или указан неверно номер аннулируемой справки." );

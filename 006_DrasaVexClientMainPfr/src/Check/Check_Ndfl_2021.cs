@@ -219,7 +219,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
         // Removal subdocs carry no sheet data, so their sheets are not checked, but they still
         // pass through Section 2 aggregation.
-        if (rec.CorrType != PfrCorrType.Removal)
+        if (rec.CorrType != PfrCorrType.Cancelling)
         {
           if (rec.Sheets.Count == 0) AddError(ErrorLevel.Warning, "Нет ни одной справки о доходах.");
 
@@ -307,7 +307,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
       else
         switch (aRec.CorrType)
         {
-          case PfrCorrType.Primary:
+          case PfrCorrType.Source:
             if (aRec.SheetNum.Denull() == 0)
             {
               AddError(ErrorLevel.Error, "Отсутствует номер справки. Воспользуйтесь функцией \"Документ/ Перенумеровать справки\".");
@@ -319,7 +319,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
               }
             break;
 
-          case PfrCorrType.Correction:
+          case PfrCorrType.Correcting:
             // The range check is reached only for non-zero numbers, so 0 gets the "missing"
             // message and, e.g., 99 or -1 get the range message.
             if (aRec.CorrNum == 0)
@@ -343,7 +343,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
               }
             break;
 
-          case PfrCorrType.Removal:
+          case PfrCorrType.Cancelling:
             if (aRec.SheetNum.Denull() <= 0)
             {
               AddError(ErrorLevel.Error, "Отсутствует или указан неверно номер аннулируемой справки.");

@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 				CheckSheetNumber(recData);
 
 				// Для аннулирующих справок рабочие данные не проверяем.
-				if (recData.CorrType != PfrCorrType.CorrNumber) {
+				if (recData.CorrType != PfrCorrType.Cancelling) {
 					if (recData.Sheets.Count == 0) AddError(ErrorLevel.Critical, "Нет ни одной справки о доходах.");
 					// Indexes have to be assigned before CheckSheet, because Place() prints them
 					// in every message.
@@ -230,19 +230,19 @@ namespace DrasaVex.Client.Main.Pfr.Check {
 			}
 
 			switch (aRec.CorrType) {
-				case PfrCorrType.Actual:
+				case PfrCorrType.Source:
 					if (aRec.SheetNum.Denull() == 0) AddError(ErrorLevel.Critical, "Отсутствует номер справки. Воспользуйтесь функцией \"Документ/ Перенумеровать справки\".");
 					else if (!fSourceSheetNums.Add(aRec.SheetNum.Value)) AddError(ErrorLevel.Critical, "Указанный номер справки уже имеется среди исходных сведений. Воспользуйтесь функцией \"Документ/ Перенумеровать справки\".");
 					break;
 
-				case PfrCorrType.Correction:
+				case PfrCorrType.Correcting:
 					if (aRec.CorrNum == 0) AddError(ErrorLevel.Critical, "Отсутствует номер корректировки.");
 					else if (aRec.CorrNum < 1 || aRec.CorrNum > 98) AddError(ErrorLevel.Critical, "Номер корректировки должен быть в интервале от 1 до 98.");
 					if (aRec.SheetNum.Denull() <= 0) AddError(ErrorLevel.Critical, "Отсутствует или указан неверно номер корректируемой справки.");
 					else if (!fCorrSheetNums.Add(new Tuple<int, int>(aRec.CorrNum, aRec.SheetNum.Denull()))) AddError(ErrorLevel.Warning, "Указанный номер корректировки и справки уже имеется среди корректирующих сведений.");
 					break;
 
-				case PfrCorrType.CorrNumber:
+				case PfrCorrType.Cancelling:
 					if (aRec.SheetNum.Denull() <= 0) AddError(ErrorLevel.Critical, "Отсутствует или указан неверно номер аннулируемой справки.");
 					else if (!fCancellingSheetNums.Add(aRec.SheetNum.Denull())) AddError(ErrorLevel.Warning, "Указанный номер справки уже имеется среди аннулирующих сведений.");
 					break;

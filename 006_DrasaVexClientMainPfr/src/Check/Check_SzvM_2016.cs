@@ -46,8 +46,8 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			{
 				switch (fOptRec.CorrType)
 				{
-					case PfrCorrType.PFR_CT_CORRINHIBITED:
-					case PfrCorrType.PFR_CT_CORRALLOWED:
+					case PfrCorrType.Additional:
+					case PfrCorrType.Cancelling:
 						// A zero year or month leaves the document period in force, so a
 						// half-filled title sheet cannot yield an invalid date here.
 						if (fOptRec.CorrYear > 0 && fOptRec.CorrMonth > 0 && fOptRec.CorrMonth <= 12)
@@ -81,11 +81,11 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			}
 			switch (fOptRec.CorrType)
 			{
-				case PfrCorrType.PFR_CT_CORRNOTAPPLICABLE:
-				case PfrCorrType.PFR_CT_CORRPROHIBITED:
+				case PfrCorrType.Source:
+				case PfrCorrType.None:
 					break;
-				case PfrCorrType.PFR_CT_CORRINHIBITED:
-				case PfrCorrType.PFR_CT_CORRALLOWED:
+				case PfrCorrType.Additional:
+				case PfrCorrType.Cancelling:
 					// Проверяем год и месяц корректировки
 					if (fOptRec.CorrYear == 0)
 					{

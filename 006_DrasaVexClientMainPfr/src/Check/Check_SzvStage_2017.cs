@@ -165,12 +165,12 @@ namespace DrasaVex.Client.Main.Pfr.Check
       // The uniqueness key combines the correction type with the correction year, so the same
       // insurance number may appear once per type and year; the year is left out for initial
       // reports.
-      CheckSnilsForUniquity(aRec.Snils, ((int)aRec.CorrType).StableToString() + "_" + (aRec.CorrType != Domain.Enums.PfrCorrType.Isxodnye ? aRec.CorrYear.StableToString() : ""), ErrorLevel.Severe);
+      CheckSnilsForUniquity(aRec.Snils, ((int)aRec.CorrType).StableToString() + "_" + (aRec.CorrType != Domain.Enums.PfrCorrType.Source ? aRec.CorrYear.StableToString() : ""), ErrorLevel.Severe);
 
       // К отчетному году относятся стажевые блоки и льготные периоды с датами до дат начала и окончания отчетного года
       switch (aRec.CorrType)
       {
-        case Domain.Enums.PfrCorrType.Dopolnjauuschie:
+        case Domain.Enums.PfrCorrType.Additional:
           // The correction year is used as the actual period only when it is plausible; otherwise
           // the document year stands in so date checks still have bounds.
           if (aRec.CorrYear > 2000)
@@ -187,8 +187,8 @@ namespace DrasaVex.Client.Main.Pfr.Check
             fActualEnd = fDocEnd;
           }
           break;
-        case Domain.Enums.PfrCorrType.Naznachenie_pensii:
-        case Domain.Enums.PfrCorrType.Isxodnye:
+        case Domain.Enums.PfrCorrType.PensionSetting:
+        case Domain.Enums.PfrCorrType.Source:
         default:
           fActualYear = fDocYear;
           fActualBeg = fDocBeg;
@@ -200,11 +200,11 @@ namespace DrasaVex.Client.Main.Pfr.Check
       // Проверяем, верно ли указан тип сведений
       switch (aRec.CorrType)
       {
-        case Domain.Enums.PfrCorrType.Isxodnye:
+        case Domain.Enums.PfrCorrType.Source:
           if (fIsPension == true)
             AddError(ErrorLevel.Severe, "Тип сведений для данного документа должен быть \"Назначение пенсии\".");
           break;
-        case Domain.Enums.PfrCorrType.Dopolnjauuschie:
+        case Domain.Enums.PfrCorrType.Additional:
           if (fIsPension == true)
             AddError(ErrorLevel.Severe, "Тип сведений для данного документа должен быть \"Назначение пенсии\".");
           else
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
               AddError(ErrorLevel.Minor, "Год, за который подаются дополняющие сведения, должен быть больше 2016.");
           }
           break;
-        case Domain.Enums.PfrCorrType.Naznachenie_pensii:
+        case Domain.Enums.PfrCorrType.PensionSetting:
           if (fIsPension == false)
             AddError(ErrorLevel.Severe, "Тип сведений для данного документа должен быть \"Исходные\" или \"Дополняющие\".");
           break;

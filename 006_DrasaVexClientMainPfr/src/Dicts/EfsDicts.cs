@@ -448,7 +448,7 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
         case PfrCorrType.Source: return "исходная";
         case PfrCorrType.Correcting: return "корректирующая";
         case PfrCorrType.Cancelling: return "отменяющая";
-        case PfrCorrType.PensionAssigned: return "назначение пенсии";
+        case PfrCorrType.PensionSetting: return "назначение пенсии";
       }
 
       // Values not handled above are resolved by the common dictionary. The four cases here take

@@ -195,10 +195,10 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
     {
       switch (aValue)
       {
-        case PfrCorrType.Standard: return "исходная";
+        case PfrCorrType.Source: return "исходная";
         case PfrCorrType.Correcting: return "корректирующая";
-        case PfrCorrType.Sabstituting: return "аннулирующая";
-        case PfrCorrType.Undefined: return null;
+        case PfrCorrType.Cancelling: return "аннулирующая";
+        case PfrCorrType.None: return null;
       }
       return "???";
     }
@@ -220,10 +220,10 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
     {
       switch (aValue)
       {
-        case PfrCorrType.Standard: return "исх.";
+        case PfrCorrType.Source: return "исх.";
         case PfrCorrType.Correcting: return "корр.";
-        case PfrCorrType.Sabstituting: return "анн.";
-        case PfrCorrType.Undefined: return null;
+        case PfrCorrType.Cancelling: return "анн.";
+        case PfrCorrType.None: return null;
       }
       return "???";
     }

@@ -15,14 +15,14 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
       switch (aValue)
       {
         // Unknown gives null rather than text, so callers can show an empty value.
-        case PfrCorrType.eUnknown:      return null;
-        case PfrCorrType.eOriginal:     return "исходная";
-        case PfrCorrType.eCorrection:   return "корректирующая";
-        case PfrCorrType.eCancel:       return "отменяющая";
-        case PfrCorrType.eAdditional:   return "дополняющая";
-        case PfrCorrType.eInitiation:   return "назначение пенсии";
-        case PfrCorrType.eCommon:       return "особая";
-        case PfrCorrType.eAssignOSS:    return "назначение выплат ОСС";
+        case PfrCorrType.None:      return null;
+        case PfrCorrType.Source:     return "исходная";
+        case PfrCorrType.Correcting:   return "корректирующая";
+        case PfrCorrType.Cancelling:       return "отменяющая";
+        case PfrCorrType.Additional:   return "дополняющая";
+        case PfrCorrType.PensionSetting:   return "назначение пенсии";
+        case PfrCorrType.Especial:       return "особая";
+        case PfrCorrType.OssPayment:    return "назначение выплат ОСС";
       }
 
       // Any value with no case shows its number, for example "? (9)", so new enum members still

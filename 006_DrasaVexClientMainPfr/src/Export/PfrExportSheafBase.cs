@@ -36,17 +36,17 @@ namespace DrasaVex.Client.Main.Pfr.Export {
             switch ( aValue ) {
                 case PfrCorrType.Source:
                     return "src";
-                case PfrCorrType.Correction:
+                case PfrCorrType.Correcting:
                     return "corr";
-                case PfrCorrType.Annulation:
+                case PfrCorrType.Cancelling:
                     return "cancel";
-                case PfrCorrType.Supplement:
+                case PfrCorrType.Additional:
                     return "add";
-                case PfrCorrType.PensionWorksOnly:
+                case PfrCorrType.PensionSetting:
                     return "pens";
-                case PfrCorrType.SpecArg:
+                case PfrCorrType.Especial:
                     return "spec";
-                case PfrCorrType.OssChargesEmployer:
+                case PfrCorrType.OssPayment:
                     return "oss_pay";
                 default:
                     // Any correction type without a named code is written as its integer value.

@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 			{
 				AddError(ErrorLevel.Critical, "Номер справки должен быть положительным.");
 			}
-			else if (aRec.CorrType == PfrCorrType.Normal)
+			else if (aRec.CorrType == PfrCorrType.Source)
 			{
 				if (aRec.SheetNum.Denull() == 0)
 					AddError(ErrorLevel.Critical, "Отсутствует номер справки. Воспользуйтесь функцией \"Документ/ Перенумеровать справки\".");

@@ -227,7 +227,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl {
         private void CollectDataFor12(RootRec aRec) {
             // Clarifying certificates and those without a resident status add nothing to the
             // summary.
-            if (aRec.CorrType == PfrCorrType.clarification)
+            if (aRec.CorrType == PfrCorrType.Cancelling)
                 return;
             var aResidentStatus = aRec.ResidentStatus;
             if (aResidentStatus == null)

@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 		private void CollectDataFor12(Ndfl_2022.RootRec aRec)
 		{
 			// Corr18 statements are excluded from every total, including the person count.
-			if (aRec.CorrType == PfrCorrType.Corr18) //Уточненные с удалением
+			if (aRec.CorrType == PfrCorrType.Cancelling) //Уточненные с удалением
 				return;
 
 			// A statement with no resident status adds nothing, not even a person.

@@ -234,7 +234,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
     /// </summary>
     private void CollectDataFor12(RootRec aRec)
     {
-      if (aRec.CorrType == PfrCorrType.CanceledByNext)
+      if (aRec.CorrType == PfrCorrType.Cancelling)
         return;
       var resStatus = aRec.ResidentStatus;
       if (resStatus == null)

@@ -74,7 +74,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				// Cancelling statements and statements without sheets give one row with no sheet,
 				// so their money fields stay null; any other statement gives one row per sheet,
 				// for example 3 rows for a statement with 3 rates.
-				if ( ( aRoot.Sheets.Count > 0 ) && ( aRoot.CorrType != PfrCorrType.Cancel ) )
+				if ( ( aRoot.Sheets.Count > 0 ) && ( aRoot.CorrType != PfrCorrType.Cancelling ) )
 					foreach ( SheetRec aSheet in aRoot.Sheets )
 					{
 						TItem aItem = new TItem( aRoot, aSheet );
@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 
 			// Sheets of cancelling statements are not counted, matching the rows built in
 			// Calculate, so SheetsCount is the number of rates actually listed.
-			if ( aRec.CorrType != PfrCorrType.Cancel )
+			if ( aRec.CorrType != PfrCorrType.Cancelling )
 			{
 				SheetsCount += aRec.Sheets.Count;
 
@@ -156,8 +156,8 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 			switch ( aRec.CorrType )
 			{
 				case PfrCorrType.Source:					++SubDocsCount_ByCorr_Source; break;
-				case PfrCorrType.Correction:				++SubDocsCount_ByCorr_Correction; break;
-				case PfrCorrType.Cancel:					++SubDocsCount_ByCorr_Cancel; break;
+				case PfrCorrType.Correcting:				++SubDocsCount_ByCorr_Correction; break;
+				case PfrCorrType.Cancelling:					++SubDocsCount_ByCorr_Cancel; break;
 			}
 		}
 
@@ -812,8 +812,8 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				switch ( aRec.CorrType )
 				{
 					case PfrCorrType.Source:				CorrNum = null; break;
-					case PfrCorrType.Correction:			CorrNum = aRec.CorrNum.NumToCode( 2 ); break;
-					case PfrCorrType.Cancel:				CorrNum = "99"; break;
+					case PfrCorrType.Correcting:			CorrNum = aRec.CorrNum.NumToCode( 2 ); break;
+					case PfrCorrType.Cancelling:				CorrNum = "99"; break;
 				}
 
 				// The payment sign is shown as the codes 1 to 4; other values leave the field

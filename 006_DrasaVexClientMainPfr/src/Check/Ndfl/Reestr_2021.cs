@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
                 // Cancel records are never split by sheet: they and records with no sheets give
                 // one row with SheetIndex -1 and no amounts, and fall into the null-rate summary
                 // group.
-                if (rec.Sheets.Count > 0 && rec.CorrType != Domain.Enums.PfrCorrType.Cancel)
+                if (rec.Sheets.Count > 0 && rec.CorrType != Domain.Enums.PfrCorrType.Cancelling)
                 {
                     foreach (var sheet in rec.Sheets)
                     {
@@ -117,7 +117,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
             SubDocsCount++;
             // Cancel records are kept out of the sheet totals and out of the no-sheet and
             // multi-sheet counts, but still count in SubDocsCount and in the corr-type counts.
-            if (aRec.CorrType != Domain.Enums.PfrCorrType.Cancel)
+            if (aRec.CorrType != Domain.Enums.PfrCorrType.Cancelling)
             {
                 SheetsCount += aRec.Sheets.Count;
 
@@ -136,10 +136,10 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
                 case Domain.Enums.PfrCorrType.Source:
                     SubDocsCount_ByCorr_Source++;
                     break;
-                case Domain.Enums.PfrCorrType.Correction:
+                case Domain.Enums.PfrCorrType.Correcting:
                     SubDocsCount_ByCorr_Correction++;
                     break;
-                case Domain.Enums.PfrCorrType.Cancel:
+                case Domain.Enums.PfrCorrType.Cancelling:
                     SubDocsCount_ByCorr_Cancel++;
                     break;
             }
@@ -278,12 +278,12 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
                     case PfrCorrType.Source:
                         CorrNum = null;
                         break;
-                    case PfrCorrType.Correction:
+                    case PfrCorrType.Correcting:
                         // A correction number is written as a two-digit code; cancel records are
                         // always shown as "99" and source records get no number.
                         CorrNum = aRec.CorrNum.NumToCode(2);
                         break;
-                    case PfrCorrType.Cancel:
+                    case PfrCorrType.Cancelling:
                         CorrNum = @"99";
                         break;
                 }

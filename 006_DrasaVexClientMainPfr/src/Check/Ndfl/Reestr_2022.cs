@@ -55,7 +55,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				theRec.RecalcAutoCalc();
 				// Cancelling statements and statements without sheets produce a single row with no
 				// sheet, so the register still shows the person and the totals get no money.
-				if ((theRec.Sheets.Count > 0) && (theRec.CorrType != PfrCorrType.CS))
+				if ((theRec.Sheets.Count > 0) && (theRec.CorrType != PfrCorrType.Cancelling))
 				{
 					foreach (Ndfl2022.SheetRec theSheet in theRec.Sheets)
 					{
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 		private void EnsumSubDoc(Ndfl2022.RootRec aRec)
 		{
 			SubDocsCount++;
-			if (aRec.CorrType != PfrCorrType.CS)
+			if (aRec.CorrType != PfrCorrType.Cancelling)
 			{
 				SheetsCount += aRec.Sheets.Count;
 				if (aRec.Sheets.Count == 0)
@@ -135,13 +135,13 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 			}
 			switch (aRec.CorrType)
 			{
-				case PfrCorrType.SD:
+				case PfrCorrType.Source:
 					SubDocsCount_ByCorr_Source++;
 					break;
-				case PfrCorrType.KD:
+				case PfrCorrType.Correcting:
 					SubDocsCount_ByCorr_Correction++;
 					break;
-				case PfrCorrType.CS:
+				case PfrCorrType.Cancelling:
 					SubDocsCount_ByCorr_Cancel++;
 					break;
 				default:
@@ -285,11 +285,11 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
 				}
 				switch (aRec.CorrType)
 				{
-					case PfrCorrType.SD: CorrNum = null; break;
-					case PfrCorrType.KD: CorrNum = aRec.CorrNum.NumToCode(2); break;
+					case PfrCorrType.Source: CorrNum = null; break;
+					case PfrCorrType.Correcting: CorrNum = aRec.CorrNum.NumToCode(2); break;
 					// Cancelling statements always show correction number 99. Source statements
 					// show none.
-					case PfrCorrType.CS: CorrNum = "99"; break;
+					case PfrCorrType.Cancelling: CorrNum = "99"; break;
 				}
 				IsPDLinked = aRec.PfrPersonID.NotEmpty();
 			}

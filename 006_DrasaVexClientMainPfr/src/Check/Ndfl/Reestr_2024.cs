@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
             // read below come from them.
             aRec.RecalcAutoCalc();
 
-            if (aRec.Sheets.Count > 0 && aRec.CorrType != PfrCorrType.CancelCorr)
+            if (aRec.Sheets.Count > 0 && aRec.CorrType != PfrCorrType.Cancelling)
             {
                 foreach (var srec in aRec.Sheets)
                 {
@@ -176,7 +176,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
             SubDocsCount++;
             // Cancelling records add no sheets, and are counted neither as empty nor as
             // multi-sheet. This keeps the "no sheets and not cancelling" row in the report true.
-            if (aRec.CorrType != PfrCorrType.CancelCorr)
+            if (aRec.CorrType != PfrCorrType.Cancelling)
             {
                 SheetsCount += aRec.Sheets.Count;
 
@@ -196,10 +196,10 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
                 case PfrCorrType.Source:
                     SubDocsCount_ByCorr_Source++;
                     break;
-                case PfrCorrType.Correction:
+                case PfrCorrType.Correcting:
                     SubDocsCount_ByCorr_Correction++;
                     break;
-                case PfrCorrType.CancelCorr:
+                case PfrCorrType.Cancelling:
                     SubDocsCount_ByCorr_Cancel++;
                     break;
             }
@@ -351,10 +351,10 @@ namespace DrasaVex.Client.Main.Pfr.Check.Ndfl
                     case PfrCorrType.Source:
                         CorrNum = null;
                         break;
-                    case PfrCorrType.Correction:
+                    case PfrCorrType.Correcting:
                         CorrNum = aRec.CorrNum.NumToCode(2);
                         break;
-                    case PfrCorrType.CancelCorr:
+                    case PfrCorrType.Cancelling:
                         CorrNum = "99";
                         break;
                 }

@@ -424,7 +424,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 			fXml.SimpleNode("Тип", PfrCorrTypeToCode(aRec.CorrType));
 			// The corrected year is written only for correction and cancel types; codes 1, 2 and 5
 			// carry no КоррОтмПериод.
-			if (aRec.CorrType is PfrCorrType.Correct or PfrCorrType.Cancel)
+			if (aRec.CorrType is PfrCorrType.Correcting or PfrCorrType.Cancelling)
 				fXml.SimpleNode("КоррОтмПериод", aRec.CorrYear);
 			foreach (StageRec l_Stage in aRec.StageRecs)
 				Write_Stage_2023(l_Stage);
@@ -637,11 +637,11 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 			// Types not listed map to null, so no code is produced for them.
 			return aValue switch
 			{
-				PfrCorrType.New => "1",
-				PfrCorrType.Final => "2",
-				PfrCorrType.Correct => "3",
-				PfrCorrType.Cancel => "4",
-				PfrCorrType.Cancel7 => "5",
+				PfrCorrType.Source => "1",
+				PfrCorrType.PensionSetting => "2",
+				PfrCorrType.Correcting => "3",
+				PfrCorrType.Cancelling => "4",
+				PfrCorrType.OssPayment => "5",
 				_ => null
 			};
 		}

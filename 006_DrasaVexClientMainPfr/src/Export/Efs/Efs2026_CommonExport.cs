@@ -658,7 +658,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             fXml.SimpleNode("Тип", PfrCorrTypeToCode(aRec.CorrType));
             // КоррОтмПериод is required only for correction and cancel forms. The other types
             // never write it.
-            if (aRec.CorrType == PfrCorrType.Correction || aRec.CorrType == PfrCorrType.Cancel)
+            if (aRec.CorrType == PfrCorrType.Correcting || aRec.CorrType == PfrCorrType.Cancelling)
             {
                 fXml.SimpleNode("КоррОтмПериод", aRec.CorrYear);
             }
@@ -982,11 +982,11 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             // These codes are the form type numbers. An unmapped value gives null.
             switch (aValue)
             {
-                case PfrCorrType.Original:      return "1";
-                case PfrCorrType.AdditionalInf: return "2";
-                case PfrCorrType.Correction:    return "3";
-                case PfrCorrType.Cancel:        return "4";
-                case PfrCorrType.FinalInfo:     return "5";
+                case PfrCorrType.Source:      return "1";
+                case PfrCorrType.Additional: return "2";
+                case PfrCorrType.Correcting:    return "3";
+                case PfrCorrType.Cancelling:        return "4";
+                case PfrCorrType.PensionSetting:     return "5";
                 default:                        return null;
             }
         } //function PfrCorrTypeToCode

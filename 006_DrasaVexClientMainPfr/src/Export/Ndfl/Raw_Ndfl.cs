@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
       switch (rec.CorrType)
       {
-        case PfrCorrType.SourceDoc: aXml.AddAttributeN("CorrType", "src"); break;
+        case PfrCorrType.Source: aXml.AddAttributeN("CorrType", "src"); break;
         case PfrCorrType.Correcting: aXml.AddAttributeN("CorrType", "corr"); break;
         case PfrCorrType.Cancelling: aXml.AddAttributeN("CorrType", "cancel"); break;
         // Correction kinds without a text name are written as their numeric enum value.
@@ -147,7 +147,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
       switch (rec.CorrType)
       {
-        case PfrCorrType.SourceDoc: aXml.AddAttributeN("CorrType", "src"); break;
+        case PfrCorrType.Source: aXml.AddAttributeN("CorrType", "src"); break;
         case PfrCorrType.Correcting: aXml.AddAttributeN("CorrType", "corr"); break;
         case PfrCorrType.Cancelling: aXml.AddAttributeN("CorrType", "cancel"); break;
         default: aXml.AddAttributeN("CorrType", (int)rec.CorrType); break;

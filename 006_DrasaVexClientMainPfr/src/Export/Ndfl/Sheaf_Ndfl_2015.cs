@@ -84,13 +84,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                 // attribute out.
                 switch (xRecord.CorrType)
                 {
-                    case PfrCorrType.cctInit:
+                    case PfrCorrType.Source:
                         fXml.AddAttribute("НомКорр", "00");
                         break;
-                    case PfrCorrType.cctNotNeeded:
+                    case PfrCorrType.Correcting:
                         fXml.AddAttribute("НомКорр", Stuff.NumToCode(xRecord.CorrNum, 2));
                         break;
-                    case PfrCorrType.cctUnknown:
+                    case PfrCorrType.None:
                         fXml.AddAttribute("НомКорр", "99");
                         break;
                 }
@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
                 // A cancelling certificate (НомКорр "99") carries only the employer and recipient
                 // blocks, with no income sections.
-                if (xRecord.CorrType != PfrCorrType.cctUnknown)
+                if (xRecord.CorrType != PfrCorrType.None)
                 {
                     foreach (SheetRec xSheet in xRecord.Sheets)
                     {

@@ -96,17 +96,17 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 				// НомКорр is always two characters: 00 for the first certificate, the correction
 				// number padded to two digits (3 becomes 03) for a correction, and 99 for a
 				// cancellation.
-				if (MyRec.CorrType == PfrCorrType.ctFirst)
+				if (MyRec.CorrType == PfrCorrType.Source)
 					fXml.AddAttribute("НомКорр", "00");
-				else if (MyRec.CorrType == PfrCorrType.ctCorrect)
+				else if (MyRec.CorrType == PfrCorrType.Correcting)
 					fXml.AddAttribute("НомКорр", MyRec.CorrNum.NumToCode(2));
-				else if (MyRec.CorrType == PfrCorrType.ctCanceling)
+				else if (MyRec.CorrType == PfrCorrType.Cancelling)
 					fXml.AddAttribute("НомКорр", "99");
 
 				WriteSheet_IncomeReceiver(MyRec);
 				// A canceling certificate carries only the number, the correction code and the
 				// receiver; income blocks are written only for first and corrective certificates.
-				if (MyRec.CorrType != PfrCorrType.ctCanceling)
+				if (MyRec.CorrType != PfrCorrType.Cancelling)
 				{
 					foreach (SheetRec Sheet in MyRec.Sheets)
 					{

@@ -127,15 +127,15 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                 // For any correction type not listed here, no НомКорр attribute is written.
                 switch (lRecord.CorrType)
                 {
-                    case PfrCorrType.SkCorrNum:
+                    case PfrCorrType.Source:
                         fXml.AddAttribute(@"НомКорр", "00");
                         break;
-                    case PfrCorrType.CorrNum:
+                    case PfrCorrType.Correcting:
                         // Тип корректировки CorrNum
                         // Указан порядковый номер корректировки
                         fXml.AddAttribute(@"НомКорр", lRecord.CorrNum.NumToCode(2));
                         break;
-                    case PfrCorrType.CancelCorrectionSK:
+                    case PfrCorrType.Cancelling:
                         // Тип корректировки "Отмена", код 99
                         fXml.AddAttribute(@"НомКорр", "99");
                         break;
@@ -146,7 +146,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                 WriteSheet_IncomeReceiver(lRecord);
 
                 // Сведения о доходах выгружаются только если не отмена
-                if (lRecord.CorrType != PfrCorrType.CancelCorrectionSK)
+                if (lRecord.CorrType != PfrCorrType.Cancelling)
                 {
 
                     // Обрабатываем каждый лист справки

@@ -133,22 +133,22 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 				// numbers are padded to two digits, for example 3 becomes "03".
 				switch (rec.CorrType)
 				{
-					case PfrCorrType.FirstTime:
+					case PfrCorrType.Source:
 						fXml.AddAttribute("НомКорр", "00"); //первичная
 						break;
 
-					case PfrCorrType.Correction:
+					case PfrCorrType.Correcting:
 						fXml.AddAttribute("НомКорр", Stuff.NumToCode(rec.CorrNum, 2)); //корректирующая номер 01, 02,....
 						break;
 
-					case PfrCorrType.Annul:
+					case PfrCorrType.Cancelling:
 						fXml.AddAttribute("НомКорр", "99"); //аннулирующая
 						break;
 				}
 				WriteSheet_IncomeReceiver(rec);
 
 				//Для аннулирующей секции послордние элементы не заполняются
-				if (rec.CorrType != PfrCorrType.Annul)
+				if (rec.CorrType != PfrCorrType.Cancelling)
 				{
 					foreach (var rec_sheet in rec.Sheets)
 					{

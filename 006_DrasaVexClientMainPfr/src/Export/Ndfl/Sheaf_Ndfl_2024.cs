@@ -130,15 +130,15 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 				// type writes no attribute.
 				switch (record.CorrType)
 				{
-					case Domain.Enums.PfrCorrType.First:
+					case Domain.Enums.PfrCorrType.Source:
 						fXml.AddAttribute("НомКорр", "00");
 						break;
 
-					case Domain.Enums.PfrCorrType.Korrect:
+					case Domain.Enums.PfrCorrType.Correcting:
 						fXml.AddAttribute("НомКорр", record.CorrNum.NumToCode(2));
 						break;
 
-					case Domain.Enums.PfrCorrType.Cancel:
+					case Domain.Enums.PfrCorrType.Cancelling:
 						fXml.AddAttribute("НомКорр", "99");
 						break;
 				}
@@ -146,7 +146,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 				WriteSheet_IncomeReceiver(record);
 
 				// A cancelling certificate carries only the receiver data and no income sections.
-				if (record.CorrType != Domain.Enums.PfrCorrType.Cancel)
+				if (record.CorrType != Domain.Enums.PfrCorrType.Cancelling)
 				{
 					foreach (var ndfl in record.Sheets)
 					{

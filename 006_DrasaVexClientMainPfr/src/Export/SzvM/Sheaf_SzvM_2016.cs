@@ -18,7 +18,7 @@ internal class Sheaf_SzvM_2016 : PfrExportSheafBase
       protected int fRepYear;
       protected int fRepMonth;
 
-      protected PfrCorrType fCorrType = PfrCorrType.Donation;
+      protected PfrCorrType fCorrType = PfrCorrType.Source;
       protected Guid fFileGuid;
 
       protected bool fIsListOpen;
@@ -44,8 +44,8 @@ internal class Sheaf_SzvM_2016 : PfrExportSheafBase
         // Supplementary and preliminary forms report the year and month from the options instead
         // of the document period.
         switch (this.fCorrType) {
-        case PfrCorrType.Preliminar:
-        case PfrCorrType.StartPaket:
+        case PfrCorrType.Cancelling:
+        case PfrCorrType.Additional:
           this.fRepYear = this.fOpt.CorrYear;
           this.fRepMonth = this.fOpt.CorrMonth;
           break;
@@ -135,13 +135,13 @@ internal class Sheaf_SzvM_2016 : PfrExportSheafBase
         // Unlisted correction types fall back to "1", the same as the source type.
         var aCorrType = "1";
         switch (this.fCorrType) {
-        case PfrCorrType.Donation:
+        case PfrCorrType.Source:
           aCorrType = "1";
           break;
-        case PfrCorrType.StartPaket:
+        case PfrCorrType.Additional:
           aCorrType = "2";
           break;
-        case PfrCorrType.Preliminar:
+        case PfrCorrType.Cancelling:
           aCorrType = "3";
           break;
         }

@@ -91,9 +91,9 @@ internal class Master_SzvStage_2017 : PfrExportMasterBase
       if (!aIsPension) {
         // Sheets with the same correction type share one file; supplementary data also splits by
         // year, e.g. type 2 for year 2017 gives "_2_2017".
-        var aSheafKey = "_" + ((int)aRecord.CorrType).StableToString() + ((aRecord.CorrType == PfrCorrType.StartPaket ? "_" + aRecord.CorrYear.StableToString() : ""));
+        var aSheafKey = "_" + ((int)aRecord.CorrType).StableToString() + ((aRecord.CorrType == PfrCorrType.Additional ? "_" + aRecord.CorrYear.StableToString() : ""));
         var aSheafTitle = "Файл сведений СЗВ-СТАЖ";
-        var aSheafDescr = (aRecord.CorrType == PfrCorrType.Donation ? "Исходные сведения" : (aRecord.CorrType == PfrCorrType.StartPaket ? "Дополняющие сведения за " + aRecord.CorrYear.ToString() : null));
+        var aSheafDescr = (aRecord.CorrType == PfrCorrType.Source ? "Исходные сведения" : (aRecord.CorrType == PfrCorrType.Additional ? "Дополняющие сведения за " + aRecord.CorrYear.ToString() : null));
         var aSheafInfoForSheafFolder = new TAddInfo
         {
           CorrType = aRecord.CorrType,

@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
         /// <remarks>
         /// Если отчетный, то равно corNo.
         /// </remarks>
-        protected PfrCorrType fCorrType = PfrCorrType.corNo;
+        protected PfrCorrType fCorrType = PfrCorrType.Source;
 
         /// <summary>Версия схемы файла.</summary>
         protected EnFileVersion fFileVersion = EnFileVersion.f2018;
@@ -136,28 +136,28 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
             {
                 fActualYear = fDocYear;
                 fActualMonth = fDocMonth;
-                fCorrType = PfrCorrType.corAddInfo;
+                fCorrType = PfrCorrType.PensionSetting;
             }
             else
             {
                 switch (fAddInfo.CorrType)
                 {
-                    case PfrCorrType.corCorrect:
+                    case PfrCorrType.Additional:
                         // A correction year below 2000 is treated as not set and falls back to the
                         // document year.
                         fActualYear = fAddInfo.CorrYear >= 2000 ? fAddInfo.CorrYear : fDocYear;
                         fActualMonth = fDocMonth;
-                        fCorrType = PfrCorrType.corCorrect;
+                        fCorrType = PfrCorrType.Additional;
                         break;
-                    case PfrCorrType.corAddInfo:
+                    case PfrCorrType.PensionSetting:
                         fActualYear = fDocYear;
                         fActualMonth = fDocMonth;
-                        fCorrType = PfrCorrType.corAddInfo;
+                        fCorrType = PfrCorrType.PensionSetting;
                         break;
                     default:
                         fActualYear = fDocYear;
                         fActualMonth = fDocMonth;
-                        fCorrType = PfrCorrType.corNo;
+                        fCorrType = PfrCorrType.Source;
                         break;
                 }
             }
@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
 
             WriteTaxpayerInfo();
             // Type code mapping: supplementing (corCorrect) gives 1, pension (corAddInfo) gives 2, anything else gives 0.
-            fXml.SimpleNode("Тип", fCorrType == PfrCorrType.corCorrect ? "1" : (fCorrType == PfrCorrType.corAddInfo ? "2" : "0"));
+            fXml.SimpleNode("Тип", fCorrType == PfrCorrType.Additional ? "1" : (fCorrType == PfrCorrType.PensionSetting ? "2" : "0"));
             fXml.OpenNode("ОтчетныйПериод");
             fXml.SimpleNode("Код", "0");
             fXml.SimpleNode("Год", fActualYear.StableToString());

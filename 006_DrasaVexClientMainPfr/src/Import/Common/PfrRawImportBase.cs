@@ -873,22 +873,22 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 				case "1": return PfrCorrType.Source;
 
 				case "pens":
-				case "2": return PfrCorrType.PensionSource;
+				case "2": return PfrCorrType.PensionSetting;
 
 				case "corr":
-				case "4": return PfrCorrType.CorrNotPens;
+				case "4": return PfrCorrType.Correcting;
 
 				case "cancel":
-				case "5": return PfrCorrType.CancelNotPens;
+				case "5": return PfrCorrType.Cancelling;
 
 				case "add":         //этого условия нет в RSV007MWTemplateReader
-				case "6": return PfrCorrType.AddingNotPens;
+				case "6": return PfrCorrType.Additional;
 
 				case "spec":
-				case "7": return PfrCorrType.Special;
+				case "7": return PfrCorrType.Especial;
 
 				case "oss_pay":     //этого условия нет в RSV007MWTemplateReader
-				case "8": return PfrCorrType.OssPay;
+				case "8": return PfrCorrType.OssPayment;
 			}
 			return aDefault;
 		}
@@ -906,10 +906,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 					return PfrCorrType.Source;
 				case "corr":
 				case "1":
-					return PfrCorrType.CorrNotPens;
+					return PfrCorrType.Correcting;
 				case "cancel":
 				case "2":
-					return PfrCorrType.CancelNotPens;
+					return PfrCorrType.Cancelling;
 			}
 			return aDefault;
 		}

@@ -879,7 +879,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 			// Codes outside 1 to 5 give None.
 			if (aValue.IsNullOrEmpty()) return PfrCorrType.None;
 			switch (aValue) {
-				case "1": return PfrCorrType.Local;
+				case "1": return PfrCorrType.Source;
 				case "2": return PfrCorrType.PensionSetting;
 				case "3": return PfrCorrType.Correcting;
 				case "4": return PfrCorrType.Cancelling;

@@ -937,11 +937,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       if(aValue.IsNullOrEmpty())
         return PfrCorrType.None;
       switch(aValue) {
-        case "1":   return PfrCorrType.Df;
-        case "2":   return PfrCorrType.Cf;
-        case "3":   return PfrCorrType.Cr;
-        case "4":   return PfrCorrType.Cd;
-        case "5":   return PfrCorrType.Cx;
+        case "1":   return PfrCorrType.Source;
+        case "2":   return PfrCorrType.PensionSetting;
+        case "3":   return PfrCorrType.Correcting;
+        case "4":   return PfrCorrType.Cancelling;
+        case "5":   return PfrCorrType.OssPayment;
         default:    return PfrCorrType.None;
       }
     }

@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
                 stBlockRec.SuspendPropertyChangedEvents();
                 stBlockRec.PeriodYear = XmlTools.IntAttribute(stBlockNode, "PeriodYear");
                 // A missing or unknown DataType makes the block a Default correction type.
-                stBlockRec.CorrType = CodeToCorrType(XmlTools.StringAttribute(stBlockNode, "DataType"), PfrCorrType.Default);
+                stBlockRec.CorrType = CodeToCorrType(XmlTools.StringAttribute(stBlockNode, "DataType"), PfrCorrType.Source);
                 stBlockRec.CorrYear = XmlTools.IntAttribute(stBlockNode, "CorrYear");
                 // The block is added before its stages are filled. It is added by reference, so
                 // the stages added later still appear in the record.
@@ -371,26 +371,26 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
         //
         //----------------------------------------------------
         //
-        protected static PfrCorrType CodeToCorrType(string aCode, PfrCorrType aDefault = PfrCorrType.Default)
+        protected static PfrCorrType CodeToCorrType(string aCode, PfrCorrType aDefault = PfrCorrType.Source)
         {
             // Each type takes either a numeric or a text code, e.g. "4" and "corr" both give
             // Correction. "3" has no case and returns aDefault.
             switch (aCode)
             {
                 case "1":
-                case "src": return PfrCorrType.Default;
+                case "src": return PfrCorrType.Source;
                 case "2":
-                case "pens": return PfrCorrType.Pension;
+                case "pens": return PfrCorrType.PensionSetting;
                 case "4":
-                case "corr": return PfrCorrType.Correction;
+                case "corr": return PfrCorrType.Correcting;
                 case "5":
-                case "cancel": return PfrCorrType.Cancel;
+                case "cancel": return PfrCorrType.Cancelling;
                 case "6":
-                case "add": return PfrCorrType.Addition;
+                case "add": return PfrCorrType.Additional;
                 case "7":
-                case "spec": return PfrCorrType.Special;
+                case "spec": return PfrCorrType.Especial;
                 case "8":
-                case "oss_pay": return PfrCorrType.OssPay;
+                case "oss_pay": return PfrCorrType.OssPayment;
                 default: return aDefault;
             }
         }

@@ -843,7 +843,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 				xnSheetNum = fSheetNum;
 			}
 			xRec.SheetNum = xnSheetNum;
-			xRec.CorrType = PfrCorrType.Источник;
+			xRec.CorrType = PfrCorrType.Source;
 
 			PersonBlockToRecord_ReadSheets(aBlock, xRec);
 

@@ -832,7 +832,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
         vSheetNum = fSheetNum;
       }
       vRec.SheetNum = vSheetNum;
-      vRec.CorrType = PfrCorrType.Исходный;
+      vRec.CorrType = PfrCorrType.Source;
 
       PersonBlockToRecord_ReadSheets(aBlock, vRec);
 

@@ -909,7 +909,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 
             dRec.SheetNum = dSheetNum;
 
-            dRec.CorrType = PfrCorrType.Original;
+            dRec.CorrType = PfrCorrType.Source;
             PersonBlockToRecord_ReadSheets(aBlock, dRec);
             dRec.ResumePropertyChangedEvents(true);
 

@@ -590,16 +590,16 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 					rootRec2.CorrType = PfrCorrType.None;
 					break;
 				case "99":
-					rootRec2.CorrType = PfrCorrType.Unknown; // Отмена корректировки
+					rootRec2.CorrType = PfrCorrType.None; // Отмена корректировки
 					break;
 				default:
-					rootRec2.CorrType = PfrCorrType.Numbered; // Корректировка с указанием номера
+					rootRec2.CorrType = PfrCorrType.Correcting; // Корректировка с указанием номера
 					rootRec2.CorrNum = corrNum.StableToInt(0);
 					break;
 			}
 			// A cancelling correction (99) keeps only the person header: no income sheets are
 			// parsed, so the saved subdocument carries the cancellation and no amounts.
-			if (rootRec2.CorrType != PfrCorrType.Unknown)
+			if (rootRec2.CorrType != PfrCorrType.None)
 			{
 				foreach (XElement xns in aDocNode.Elements("СведДох"))
 				{

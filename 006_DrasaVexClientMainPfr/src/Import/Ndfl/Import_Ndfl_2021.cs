@@ -470,20 +470,20 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
                 case "":
                 case "0":
                 case "00":
-                    rootRec.CorrType = PfrCorrType.Actual;
+                    rootRec.CorrType = PfrCorrType.Source;
                     break;
                 case "99":
-                    rootRec.CorrType = PfrCorrType.От99;
+                    rootRec.CorrType = PfrCorrType.Cancelling;
                     break;
                 default:
-                    rootRec.CorrType = PfrCorrType.ПоНомеру;
+                    rootRec.CorrType = PfrCorrType.Correcting;
                     rootRec.CorrNum = corr.StableToInt (0);
                     break;
             }
 
             // A certificate of type От99 is stored without income sections. Any СведДох nodes
             // under it are ignored.
-            if (rootRec.CorrType != PfrCorrType.От99)
+            if (rootRec.CorrType != PfrCorrType.Cancelling)
             {
                 // Разбираем разделы Сведения о доходах.
                 foreach (var sdNode in aDocNode.Elements ("СведДох"))

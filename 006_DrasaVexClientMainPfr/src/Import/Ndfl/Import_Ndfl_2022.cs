@@ -461,20 +461,20 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 				case "":
 				case "0":
 				case "00":
-					R.CorrType = PfrCorrType.Normal;
+					R.CorrType = PfrCorrType.Source;
 					break;
 				case "99":
-					R.CorrType = PfrCorrType.Cancel;
+					R.CorrType = PfrCorrType.Cancelling;
 					break;
 				default:
-					R.CorrType = PfrCorrType.Num;
+					R.CorrType = PfrCorrType.Correcting;
 					R.CorrNum = XmlTools.StringAttribute(aDocNode, "НомКорр").StableToInt(0);
 					break;
 			}
 
 			// A cancelling certificate (НомКорр 99) keeps only the recipient and header data. Its
 			// income sheets are never loaded.
-			if (R.CorrType != PfrCorrType.Cancel)
+			if (R.CorrType != PfrCorrType.Cancelling)
 			{
 				SheetRec S;
 				foreach (XElement SheetNode in aDocNode.Elements("СведДох"))

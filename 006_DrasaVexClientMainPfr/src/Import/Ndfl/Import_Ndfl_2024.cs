@@ -434,13 +434,13 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
                 case "":
                 case "0":
                 case "00":
-                    rootRec.CorrType = PfrCorrType.Initial;
+                    rootRec.CorrType = PfrCorrType.Source;
                     break;
                 case "99":
-                    rootRec.CorrType = PfrCorrType.Annulling;
+                    rootRec.CorrType = PfrCorrType.Cancelling;
                     break;
                 default:
-                    rootRec.CorrType = PfrCorrType.Adjusting;
+                    rootRec.CorrType = PfrCorrType.Correcting;
                     rootRec.CorrNum = correctionNum.StableToInt();
                     break;
             }
@@ -452,7 +452,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             }
             // An annulling certificate is saved with the person's data but without income sheets,
             // even if the file lists СведДох under it.
-            if (rootRec.CorrType != PfrCorrType.Annulling)
+            if (rootRec.CorrType != PfrCorrType.Cancelling)
             {
                 foreach (XglNode sheetNode in el.Elements("СведДох"))
                 {

@@ -88,10 +88,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl {
 			// A sheet number of 0 or a missing one is stored as null.
 			rootRec.SheetNum = XmlTools.IntAttribute(aDataNode, "SheetNum", 0).ZeroToNull();
 			// A missing or unknown CorrType is read as a clarification.
-			rootRec.CorrType = RawNdflCorrTypeToCorrType(XmlTools.StringAttribute(aDataNode, "CorrType", ""), PfrCorrType.Clarification);
+			rootRec.CorrType = RawNdflCorrTypeToCorrType(XmlTools.StringAttribute(aDataNode, "CorrType", ""), PfrCorrType.Source);
 			// CorrNum is read only for adjustments; for any other correction type it keeps the
 			// record's default.
-			if( rootRec.CorrType == PfrCorrType.Adjustment )
+			if( rootRec.CorrType == PfrCorrType.Correcting )
 				rootRec.CorrNum = XmlTools.IntAttribute(aDataNode, "CorrNum");
 			rootRec.PaymentIndicator = RawNdflPaymentIndCodeToEnum(XmlTools.StringAttribute(aDataNode, "PaymentIndicator", ""), EnPaymentIndicator.Taken);
 

@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       // A zero or missing sheet number is stored as null rather than 0.
       rootRec.SheetNum = XmlTools.IntAttribute(aDataNode, "SheetNum", 0).ZeroToNull();
       rootRec.CorrType = RawNdflCorrTypeToCorrType(XmlTools.StringAttribute(aDataNode, "CorrType", ""));
-      if (rootRec.CorrType == PfrCorrType.FixSection1)
+      if (rootRec.CorrType == PfrCorrType.Correcting)
       {
         // The correction number is read only for this correction type; for any other type it keeps
         // its default.

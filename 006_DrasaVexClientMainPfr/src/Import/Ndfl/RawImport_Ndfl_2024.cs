@@ -154,8 +154,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			dRootRec.SheetNum = aDataNode.IntAttribute("SheetNum").ZeroToNull();
 			// The second argument is the value used when the raw type gives no other result;
 			// CorrNum is read only for dsctNewCorrection and left untouched otherwise.
-			dRootRec.CorrType = RawNdflCorrTypeToCorrType(aDataNode.StringAttribute("CorrType"), PfrCorrType.dsctCorrection);
-			if (dRootRec.CorrType == PfrCorrType.dsctNewCorrection)
+			dRootRec.CorrType = RawNdflCorrTypeToCorrType(aDataNode.StringAttribute("CorrType"), PfrCorrType.Source);
+			if (dRootRec.CorrType == PfrCorrType.Correcting)
 			{
 				dRootRec.CorrNum = aDataNode.IntAttribute("CorrNum");
 			}

@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 
 		protected int fRepYear;
 		protected int fRepMonth;
-		protected PfrCorrType fCorrType = PfrCorrType.Initial;
+		protected PfrCorrType fCorrType = PfrCorrType.Source;
 		protected int fCorrYear;
 		protected int fCorrMonth;
 
@@ -116,14 +116,14 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 				// unlike year and month below.
 				switch (HeaderCheck_StringNodeRequired(docNode, fDef + @"ТипФормы"))
 				{
-					case "1":	fCorrType = PfrCorrType.Initial; break;
-					case "2":	fCorrType = PfrCorrType.Replace; break;
-					case "3":	fCorrType = PfrCorrType.Cancellative; break;
+					case "1":	fCorrType = PfrCorrType.Source; break;
+					case "2":	fCorrType = PfrCorrType.Additional; break;
+					case "3":	fCorrType = PfrCorrType.Cancelling; break;
 
 					// An unknown or missing form type is not fatal: it is downgraded to "Initial"
 					// with a note, so the period mismatch check below still applies to it.
 					default:
-						fCorrType = PfrCorrType.Initial;
+						fCorrType = PfrCorrType.Source;
 						AddError(ErrorLevel.Note,
 							@"Отсутствует или неверно указан тип формы. Тип формы принимается как ""Исходная""."
 							);
@@ -139,7 +139,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 				// Only an initial form must match the document period; replacing and cancelling
 				// forms may refer to another period. For example, a file for 3/2017 loaded into a
 				// 4/2017 document asks the user whether to continue.
-				if (fCorrType == PfrCorrType.Initial && (fRepYear != fCorrYear || fRepMonth != fCorrMonth))
+				if (fCorrType == PfrCorrType.Source && (fRepYear != fCorrYear || fRepMonth != fCorrMonth))
 				{
 					string msg = @"Отчетный период загружаемого файла (" + fCorrMonth + @"/" + fCorrYear +
 						@") отличается от отчетного периода документа, в который идет загрузка (" + fRepMonth + @"/" + fRepYear +

@@ -75,7 +75,7 @@ internal class RawImport_SzvM_2016 : Common.PfrRawImportBase
 		// Чтение атрибутов записи:
 		rec.SuspendPropertyChangedEvents();
 		// A missing or unknown CorrType falls back to an ordinary report.
-		rec.CorrType = RawPfrDataTypeToCorrType(XmlTools.StringAttribute(aDataNode, "CorrType"), Domain.Enums.PfrCorrType.Ordinary);
+		rec.CorrType = RawPfrDataTypeToCorrType(XmlTools.StringAttribute(aDataNode, "CorrType"), Domain.Enums.PfrCorrType.Source);
 		rec.CorrYear = XmlTools.IntAttribute(aDataNode, "CorrYear");
 		rec.CorrMonth = XmlTools.IntAttribute(aDataNode, "CorrMonth");
 		rec.ResumePropertyChangedEvents(aSuppressPendingNotification: true);

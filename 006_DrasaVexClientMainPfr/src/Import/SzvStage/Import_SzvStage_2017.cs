@@ -187,12 +187,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 				case "1":
 					if (!fIsPension)
 						throw CriticalError("Файл содержит сведения \"СЗВ-СТАЖ - дополняющие\" и не предназначен для загрузки в текущий документ.");
-					fCorrType = PfrCorrType.Addendum;
+					fCorrType = PfrCorrType.Additional;
 					break;
 				case "2":
 					if (!fIsPension)
 						throw CriticalError("Файл содержит сведения СЗВ-СТАЖ о назначении пенсии и не предназначен для загрузки в текущий документ.");
-					fCorrType = PfrCorrType.PensionMaintenance;
+					fCorrType = PfrCorrType.PensionSetting;
 					break;
 				default:
 					throw CriticalError("Отсутствует или неверно указан тип сведений.");
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 
 			// An addendum may refer to an earlier year, so only non-addendum files are compared
 			// with the document's year.
-			if (fCorrType != PfrCorrType.Addendum && fRepYear != fCorrYear)
+			if (fCorrType != PfrCorrType.Additional && fRepYear != fCorrYear)
 			{
 				// Точных правил сверки периода файла с периодом документа нет, поэтому вместо запрета спрашиваем пользователя, продолжать ли загрузку.
 				var tErrText = "Отчетный период загружаемого файла ("+fCorrYear+") отличается от отчетного периода документа, в который идет загрузка ("+fRepYear+"), в то время как тип сведений загружаемого файла не является \"Дополняющие\".";
@@ -360,12 +360,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 					fCorrType = PfrCorrType.Source;
 					break;
 				case "1":
-					fCorrType = PfrCorrType.Addendum;
+					fCorrType = PfrCorrType.Additional;
 					break;
 				case "2":
 					if (!fIsPension)
 						throw CriticalError("Файл содержит сведения СЗВ-СТАЖ о назначении пенсии и не предназначен для загрузки в текущий документ.");
-					fCorrType = PfrCorrType.PensionMaintenance;
+					fCorrType = PfrCorrType.PensionSetting;
 					break;
 				default:
 					fCorrType = PfrCorrType.Source;

@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvStage
 			}
 
 			// A missing or unrecognised DataType falls back to Norm.
-			rec.CorrType = RawPfrDataTypeToCorrType(XmlTools.StringAttribute(aDataNode, "DataType"), PfrDomain.PfrCorrType.Norm);
+			rec.CorrType = RawPfrDataTypeToCorrType(XmlTools.StringAttribute(aDataNode, "DataType"), PfrDomain.PfrCorrType.Source);
 			rec.CorrYear = XmlTools.IntAttribute(aDataNode, "CorrYear");
 			rec.IsDismiss1231 = XmlTools.BoolAttribute(aDataNode, "IsDismissal");
 			rec.MakeupDate = XmlTools.DateAttribute(aDataNode, "MakeupDate");

@@ -96,12 +96,12 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023 {
 			aRec.RecalcOnLoad( false, docInfo.YearDocCorrections );
 
 			this.SubDocsCount++;
-			PfrCorrType corrType= PfrCorrType.FirstChannel;
+			PfrCorrType corrType= PfrCorrType.Source;
 			// Correction type is taken from the record only when the document itself is a
 			// correction; in a first-time document every record counts as first-channel, whatever
 			// its own CorrType says.
 			if( docInfo.Doc.CorrectionNumber > 0 ) { corrType = aRec.CorrType; }
-			if( corrType == PfrCorrType.Cancel ) { 
+			if( corrType == PfrCorrType.Cancelling ) { 
 				this.SubDocsCount_Cancel++;
 			} else {
 				this.SubDocsCount_Source++;
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023 {
 			TItem totalItem = null;
 			// Cancelling records produce only the root line, and their entries are neither counted
 			// nor summed.
-			if( corrType != PfrCorrType.Cancel ) {
+			if( corrType != PfrCorrType.Cancelling ) {
 				Int32 subItemIndex = -1;
 
 				totalItem = null;
@@ -392,7 +392,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023 {
 	        public String Passport { get; set; }
 
 			public String IsCancellingStr { get {
-				if( this.CorrType != PfrCorrType.Cancel ) { return ""; }
+				if( this.CorrType != PfrCorrType.Cancelling ) { return ""; }
 				return "(анн)";
 			} }
 
@@ -654,7 +654,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023 {
 			}
 
 			public void EnrichWith( RootRec aRec, PfrCorrType aCorrType ) {
-				if( aCorrType == PfrCorrType.Cancel ) {
+				if( aCorrType == PfrCorrType.Cancelling ) {
 					String key = GetKey_IsCancelled();
 					// Cancelling records are all gathered under one key and only counted. No
 					// amounts are summed for them.

@@ -483,7 +483,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                     {
                         // In РСВ the cancelling check here uses the correction type, while
                         // processing checks IsCancelling; the two checks are not the same.
-                        if (DestRec.CorrType == PfrCorrType.IsCancellingCorrection)
+                        if (DestRec.CorrType == PfrCorrType.Cancelling)
                         {
                             LastError = "Выбранное сведение является отменяющим. Перенос суммы в такое сведение не предусмотрен.";
                             return false;
@@ -801,7 +801,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
                 // Cancelling corrections and records not linked to the staff directory are left
                 // out; only these two filters apply, and the person ID is the join key to the
                 // destination.
-                if (iSrcDataPack.CorrType != PfrCorrType.IsCancellingCorrection //Аннулированные сведения принимающими документами не обрабатываются
+                if (iSrcDataPack.CorrType != PfrCorrType.Cancelling //Аннулированные сведения принимающими документами не обрабатываются
                     && !Stuff.IsEmpty(iSrcDataPack.PfrPersonID))
                 {
                     // If one person has several actual records, only one ends up in the

@@ -190,7 +190,7 @@ internal class Reestr_2025
     public DateTime? BirthDate { get; set; }
     public String Passport { get; set; }
 
-    public String IsCancellingStr { get { return this.CorrType == PfrCorrType.Cancellation ? "(анн)" : ""; } }
+    public String IsCancellingStr { get { return this.CorrType == PfrCorrType.Cancelling ? "(анн)" : ""; } }
 
     public String TariffCode { get; set; }
 
@@ -492,7 +492,7 @@ internal class Reestr_2025
     {
       String vKey;
 
-      if (aCorrType == PfrCorrType.Cancellation)
+      if (aCorrType == PfrCorrType.Cancelling)
       {
         vKey = GetKey_IsCancelled();
         TSummaryItem vSummaryItem;
@@ -772,11 +772,11 @@ internal class Reestr_2025
 
     SubDocsCount += 1;
 
-    var vCorrType = PfrCorrType.Import;
+    var vCorrType = PfrCorrType.Source;
     if (vInfo.Doc.CorrectionNumber > 0)
       vCorrType = aRec.CorrType;
 
-    if (vCorrType == PfrCorrType.Cancellation)
+    if (vCorrType == PfrCorrType.Cancelling)
       SubDocsCount_Cancel += 1;
     else
     {
@@ -804,7 +804,7 @@ internal class Reestr_2025
     Boolean vWasFirstItem = false;
     TItem vLastTotalItem = null;
 
-    if (vCorrType != PfrCorrType.Cancellation)
+    if (vCorrType != PfrCorrType.Cancelling)
     {
       #region Main
 

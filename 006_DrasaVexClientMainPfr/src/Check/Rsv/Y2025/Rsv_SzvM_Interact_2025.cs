@@ -348,7 +348,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
                     var FDestRec = fDestDocContext.ReadSubDoc(fDestLinkedItems[0].ID, false) as Rsv_2025.RootRec;
                     if (FDestRec != null)
                     {
-                        if (FDestRec.CorrType == PfrCorrType.Otm)
+                        if (FDestRec.CorrType == PfrCorrType.Cancelling)
                         {
                             LastError = "Выбранное сведение является отменяющим. Перенос суммы в такое сведение не предусмотрен.";
                             return false;
@@ -580,7 +580,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
             {
                 // Cancelling (Otm) source records and records not linked to the employee directory
                 // are skipped, so matching by PfrPersonID never hits an empty key.
-                if (XSrcRec.CorrType == PfrCorrType.Otm || Stuff.IsEmpty(XSrcRec.PfrPersonID))
+                if (XSrcRec.CorrType == PfrCorrType.Cancelling || Stuff.IsEmpty(XSrcRec.PfrPersonID))
                 {
                     continue;
                 }

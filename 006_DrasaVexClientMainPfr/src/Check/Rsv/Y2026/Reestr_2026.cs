@@ -88,7 +88,7 @@ internal class Reestr_2026
       // treated as Source, whatever CorrType it holds.
       if (calcDocInfo.Doc.CorrectionNumber > 0) //corrType есть лишь у коррект. док
          corrType = aRec.CorrType;
-      if (corrType == PfrCorrType.Cancel)
+      if (corrType == PfrCorrType.Cancelling)
       {
          this.SubDocsCount_Cancel++;
       }
@@ -116,7 +116,7 @@ internal class Reestr_2026
       TItem parentTotalItem = null;
       // Cancelling records get only the root row; their tariff lines are neither listed nor
       // counted.
-      if (corrType != PfrCorrType.Cancel)
+      if (corrType != PfrCorrType.Cancelling)
       {
          int subItemIndex = -1;
          parentTotalItem = null;
@@ -408,7 +408,7 @@ internal class Reestr_2026
       public string Passport { get; set; }
       public string IsCancellingStr
       {
-         get { return CorrType == PfrCorrType.Cancel ? "(анн)" : ""; }
+         get { return CorrType == PfrCorrType.Cancelling ? "(анн)" : ""; }
       }
       public string TariffCode { get; set; }
       public decimal? Fees1 { get; set; }
@@ -692,7 +692,7 @@ internal class Reestr_2026
 
          // A cancelling record is counted only as a person in the cancelled row; its tariff lines
          // add no amounts.
-         if (aCorrType == PfrCorrType.Cancel)
+         if (aCorrType == PfrCorrType.Cancelling)
          {
             key = GetKey_IsCancelled();
             item = fItems.GetValueDef(key);

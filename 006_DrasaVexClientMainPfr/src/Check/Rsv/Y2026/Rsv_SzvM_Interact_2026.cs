@@ -461,7 +461,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
 				if (fDestCanBeCalcelling)
 				{
 					RsvRootRec o = fDestDocContext.ReadSubDoc(fDestLinkedItems[0].ID, false) as RsvRootRec;
-					if (o != null && o.CorrType == PfrCorrType.cutcanceling)
+					if (o != null && o.CorrType == PfrCorrType.Cancelling)
 					{
 						LastError = "Выбранное сведение является отменяющим. Перенос суммы в такое сведение не предусмотрен.";
 						return false;
@@ -752,7 +752,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
 			{
 				// Cancelling records and records without a person link never enter the map, so
 				// such people count as not found in the source.
-				if (aData.CorrType != PfrCorrType.cutcanceling && !Stuff.IsEmpty(aData.PfrPersonID))
+				if (aData.CorrType != PfrCorrType.Cancelling && !Stuff.IsEmpty(aData.PfrPersonID))
 				{
 					aSubDocs.Enrich(aData.PfrPersonID, aData);
 				}

@@ -642,7 +642,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
          {
             // A new stage block starts as original data for the current calendar year. The year is
             // not taken from the document's actual date.
-            item.CorrType = PfrCorrType.Origin;
+            item.CorrType = PfrCorrType.Source;
             item.PeriodYear = DateTime.Today.Year;
          }
          theStBlocksView.UpdateCurrentRow();
@@ -678,7 +678,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
          // Correcting and cancelling blocks also name the year they refer to. For example, year
          // 2023 correcting for 2022 gives "сведения о страховом стаже 2023, корректирующая за
          // 2022".
-         if (curr.CorrType == PfrCorrType.Adjust)
+         if (curr.CorrType == PfrCorrType.Correcting)
          {
             objName += "корректирующая за ";
             if (curr.CorrYear != 0)
@@ -690,7 +690,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
                objName += "(год не указан)";
             }
          }
-         else if (curr.CorrType == PfrCorrType.Cancel)
+         else if (curr.CorrType == PfrCorrType.Cancelling)
          {
             objName += "отменяющая за ";
             if (curr.CorrYear != 0)

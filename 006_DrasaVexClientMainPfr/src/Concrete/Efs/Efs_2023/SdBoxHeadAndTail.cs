@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
                 return;
             }
 
-            if ((Record.CorrType == PfrCorrType.Adjusting) || (Record.CorrType == PfrCorrType.Cancel))
+            if ((Record.CorrType == PfrCorrType.Correcting) || (Record.CorrType == PfrCorrType.Cancelling))
             {
                 theCorrYear.Visible = true;
                 theLCorrYear.Visible = true;
@@ -182,11 +182,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         {
             var ltypes = new List<KeyValuePair<PfrCorrType, string>>
             {
-                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Original, "исходная"),
-                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Assignment, "назначение пенсии"),
-                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Adjusting, "корректирующая"), 
-                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancel, "отменяющая"),
-                new KeyValuePair<PfrCorrType, string>(PfrCorrType.CancelBy140, "назн. выплат ОСС")
+                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Source, "исходная"),
+                new KeyValuePair<PfrCorrType, string>(PfrCorrType.PensionSetting, "назначение пенсии"),
+                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Correcting, "корректирующая"), 
+                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancelling, "отменяющая"),
+                new KeyValuePair<PfrCorrType, string>(PfrCorrType.OssPayment, "назн. выплат ОСС")
             };
 
 
@@ -228,7 +228,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 
                 // The corrected year counts only for the two types whose corrected-year field
                 // RefreshControls shows; a CorrYear left over from another type is ignored.
-                if (Record.CorrType == PfrCorrType.Adjusting || Record.CorrType == PfrCorrType.Cancel)
+                if (Record.CorrType == PfrCorrType.Correcting || Record.CorrType == PfrCorrType.Cancelling)
                 {
                     currentYear = Record.CorrYear;
 

@@ -685,7 +685,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
             } else {
                 vActualDate = new DateTime(DateTime.Today.Year, 1, 1);
             }
-            if ((Record.CorrType == PfrCorrType.Edit) || (Record.CorrType == PfrCorrType.Revoke)) {
+            if ((Record.CorrType == PfrCorrType.Correcting) || (Record.CorrType == PfrCorrType.Cancelling)) {
                 if (Record.CorrYear > 2000) {
                     vActualDate = new DateTime(Record.CorrYear, 1, 1);
                 }
@@ -710,7 +710,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
             } else {
                 PfrUtils.GetYearPeriodTo(DateTime.Today.Year, out rBegDate, out rEndDate);
             }
-            if ((Record.CorrType == PfrCorrType.Edit) || (Record.CorrType == PfrCorrType.Revoke)) {
+            if ((Record.CorrType == PfrCorrType.Correcting) || (Record.CorrType == PfrCorrType.Cancelling)) {
                 if (Record.CorrYear > 2000) {
                     PfrUtils.GetYearPeriodTo(Record.CorrYear, out rBegDate, out rEndDate);
                 } else {

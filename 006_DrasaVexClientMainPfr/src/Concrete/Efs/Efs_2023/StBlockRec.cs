@@ -137,12 +137,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 			{
 				switch (CorrType)
 				{
-					case PfrCorrType.Original: return "исходная";
-					case PfrCorrType.Correction: return "корр.";
-					case PfrCorrType.Cancel: return "отменяющая";
-					case PfrCorrType.StrahPens: return "назн. пенс.";
-					case PfrCorrType.Oss: return "ОСС";
-					case PfrCorrType.NONE: return "";
+					case PfrCorrType.Source: return "исходная";
+					case PfrCorrType.Correcting: return "корр.";
+					case PfrCorrType.Cancelling: return "отменяющая";
+					case PfrCorrType.PensionSetting: return "назн. пенс.";
+					case PfrCorrType.OssPayment: return "ОСС";
+					case PfrCorrType.None: return "";
 				}
 
 				// Enum values with no text above still display, as "? (n)" with n the numeric
@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 			{
 				// The correction year is shown only for Correction and Cancel; for other types it
 				// is hidden even when set.
-				if ((CorrType == PfrCorrType.Correction) || (CorrType == PfrCorrType.Cancel))
+				if ((CorrType == PfrCorrType.Correcting) || (CorrType == PfrCorrType.Cancelling))
 				{
 					if (CorrYear != 0)
 						return CorrYear.ToString();

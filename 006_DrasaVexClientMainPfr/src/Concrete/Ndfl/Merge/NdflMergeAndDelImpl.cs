@@ -603,7 +603,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Merge
         private bool IsAppropriateForMerging(TRootRec aRec)
         {
             // только корректирующие
-            return aRec.NdflCorrType == PfrCorrType.Correction;
+            return aRec.NdflCorrType == PfrCorrType.Correcting;
         }
 
         private void RebuildUsedSubDocs()

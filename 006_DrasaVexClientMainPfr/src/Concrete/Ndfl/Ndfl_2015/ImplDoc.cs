@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 					RootRec cert = aEditor.DocContext.ReadSubDoc(item.ID, true) as RootRec;
 					// Only Initial certificates advance the counter. Given Initial, Corrective,
 					// Initial, the result is 1, unchanged, 2.
-					if(cert.CorrType == PfrCorrType.Initial) {
+					if(cert.CorrType == PfrCorrType.Source) {
 						i++;
 						cert.SheetNum = i;
 						aEditor.DocContext.SaveExistingSubDoc(item.ID, cert);

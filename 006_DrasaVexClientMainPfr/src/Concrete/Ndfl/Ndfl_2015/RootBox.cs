@@ -132,9 +132,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 		private void PopulateCorrType()
 		{
 			List<KeyValuePair<PfrCorrType, string>> _ = new List<KeyValuePair<PfrCorrType, string>>() {
-				new KeyValuePair<PfrCorrType, string>(PfrCorrType.Исходная, "исходная"),
-				new KeyValuePair<PfrCorrType, string>(PfrCorrType.Корректирующая, "корректирующая"),
-				new KeyValuePair<PfrCorrType, string>(PfrCorrType.Аннулирующая, "аннулирующая")
+				new KeyValuePair<PfrCorrType, string>(PfrCorrType.Source, "исходная"),
+				new KeyValuePair<PfrCorrType, string>(PfrCorrType.Correcting, "корректирующая"),
+				new KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancelling, "аннулирующая")
 			};
 			theCorrType.Properties.DataSource = _;
 			theCorrType.Properties.ValueMember = "Key";
@@ -186,15 +186,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 			thePanelRusAddress.Visible = !fIs2018OrLater;
 			thePanelForeignAddress.Visible = !fIs2018OrLater && IsNonResidentStatus(status);
 
-			theCorrNum.Visible = (corrType == PfrCorrType.Корректирующая);
-			theLCorrNum.Visible = (corrType == PfrCorrType.Корректирующая);
+			theCorrNum.Visible = (corrType == PfrCorrType.Correcting);
+			theLCorrNum.Visible = (corrType == PfrCorrType.Correcting);
 
 			theAddSheet.Enabled = !IsReadOnly;
 			theDeleteSheet.Enabled = !IsReadOnly && DxGridUtils.IsAnyRowSelected(theSheetsView);
 			// A cancelling certificate carries no income sheets, so both the sheet list and the
 			// sheet editor are hidden for it.
-			theSheetsPanel.Visible = (corrType != PfrCorrType.Аннулирующая);
-			theSheet.Visible = (fCurrSheet != null) && (corrType != PfrCorrType.Аннулирующая);
+			theSheetsPanel.Visible = (corrType != PfrCorrType.Cancelling);
+			theSheet.Visible = (fCurrSheet != null) && (corrType != PfrCorrType.Cancelling);
 		}
 
 		private void OnPersonLoaderStateChanged(object sender, EventArgs e)

@@ -113,8 +113,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
     {
       List<KeyValuePair<PfrCorrType, string>>  list = new List<KeyValuePair<PfrCorrType, string>>();
       list.Add(new KeyValuePair<PfrCorrType, string>(PfrCorrType.Source, "исходная"));
-      list.Add(new KeyValuePair<PfrCorrType, string>(PfrCorrType.Correction, "корректирующая"));
-      list.Add(new KeyValuePair<PfrCorrType, string>(PfrCorrType.Annulment, "аннулирующая"));
+      list.Add(new KeyValuePair<PfrCorrType, string>(PfrCorrType.Correcting, "корректирующая"));
+      list.Add(new KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancelling, "аннулирующая"));
       theCorrType.Properties.DataSource = list;
       theCorrType.Properties.ValueMember = "Key";
       theCorrType.Properties.DisplayMember = "Value";
@@ -151,8 +151,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
       theCopyToDict.Enabled = Record.PfrPersonID.NotEmpty();
 
       // The correction number matters only for corrective filings.
-      theCorrNum.Visible = corrType == PfrCorrType.Correction;
-      theLCorrNum.Visible = corrType == PfrCorrType.Correction;
+      theCorrNum.Visible = corrType == PfrCorrType.Correcting;
+      theLCorrNum.Visible = corrType == PfrCorrType.Correcting;
       theCalcNumbers.Enabled = !IsReadOnly;
 
 
@@ -162,8 +162,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 
       // An annulling filing carries no income records, so the sheet list and the sheet editor are
       // both hidden.
-      theSheetsPanel.Visible = corrType != PfrCorrType.Annulment;
-      theSheet.Visible = fCurrSheet != null && corrType != PfrCorrType.Annulment;
+      theSheetsPanel.Visible = corrType != PfrCorrType.Cancelling;
+      theSheet.Visible = fCurrSheet != null && corrType != PfrCorrType.Cancelling;
     }
     private PfrResidentStatus GetResidentStatus()
     {
@@ -374,7 +374,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
         }    
       }
 
-      else if (corrType == PfrCorrType.Correction)
+      else if (corrType == PfrCorrType.Correcting)
       {
         // Only a corrective document has a corrected document to look up numbers in.
         if (!Record.Doc.IsCorrection())

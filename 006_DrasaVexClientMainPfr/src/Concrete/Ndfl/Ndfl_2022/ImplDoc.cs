@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 					var dRec = aEditor.DocContext.ReadSubDoc(dEntry.ID, true) as RootRec;
 					// Only initial certificates get new numbers; corrected or cancelling ones keep
 					// theirs, so their numbers still match the earlier filing.
-					if (dRec.CorrType == PfrCorrType.Initial)
+					if (dRec.CorrType == PfrCorrType.Source)
 					{
 						// Установить очередной номер
 						dNumToSet++;

@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			var dCache = PopulateNewSubdocCacheBase<TPopulateCache>.GetPopulateCache(aBatchMode, ref aBatchCache);
 
 
-			dRec.CorrType = PfrCorrType.Initial;
+			dRec.CorrType = PfrCorrType.Source;
 
 			if (aPfrPerson != null)
 			{

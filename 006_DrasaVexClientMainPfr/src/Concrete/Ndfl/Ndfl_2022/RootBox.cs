@@ -106,9 +106,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
         {
             var xData = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<PfrCorrType, string>>
             {
-                new System.Collections.Generic.KeyValuePair<PfrCorrType, string>(PfrCorrType.Original, "исходная"),
-                new System.Collections.Generic.KeyValuePair<PfrCorrType, string>(PfrCorrType.Corrective, "корректирующая"),
-                new System.Collections.Generic.KeyValuePair<PfrCorrType, string>(PfrCorrType.Annulling, "аннулирующая"),
+                new System.Collections.Generic.KeyValuePair<PfrCorrType, string>(PfrCorrType.Source, "исходная"),
+                new System.Collections.Generic.KeyValuePair<PfrCorrType, string>(PfrCorrType.Correcting, "корректирующая"),
+                new System.Collections.Generic.KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancelling, "аннулирующая"),
                 };
             theCorrType.Properties.DataSource = xData;
             theCorrType.Properties.ValueMember = "Key";
@@ -143,15 +143,15 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
             // without one.
             theCopyToDict.Enabled = Stuff.NotEmpty(Record.PfrPersonID);
             // The correction number and its label apply only to corrective certificates.
-            theCorrNum.Visible = xCorrType == PfrCorrType.Corrective;
-            theLCorrNum.Visible = xCorrType == PfrCorrType.Corrective;
+            theCorrNum.Visible = xCorrType == PfrCorrType.Correcting;
+            theLCorrNum.Visible = xCorrType == PfrCorrType.Correcting;
             theCalcNumbers.Enabled = !IsReadOnly;
             theAddSheet.Enabled = !IsReadOnly;
             theDeleteSheet.Enabled = !IsReadOnly && DxGridUtils.IsAnyRowSelected(theSheetsView);
             // An annulling certificate carries no income sheets, so the list and the editor are
             // both hidden for it.
-            theSheetsPanel.Visible = xCorrType != PfrCorrType.Annulling;
-            theSheet.Visible = (fCurrSheet != null) && (xCorrType != PfrCorrType.Annulling);
+            theSheetsPanel.Visible = xCorrType != PfrCorrType.Cancelling;
+            theSheet.Visible = (fCurrSheet != null) && (xCorrType != PfrCorrType.Cancelling);
         }
 
         /// <summary>
@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 
         private PfrCorrType GetCorrType()
         {
-            return Record == null ? PfrCorrType.Undefined : Record.CorrType;
+            return Record == null ? PfrCorrType.None : Record.CorrType;
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
             // The zeros serve as "not found" values and are passed by ref to the query.
             int xSuggestNum = 0;
             int xSuggestCorr = 0;
-            if (xCorrType == PfrCorrType.Original)
+            if (xCorrType == PfrCorrType.Source)
             {
                 xMaxSheetNum = WcfPfrFormQueries.Ndfl2022_GetMaxSheetNum_Solo(Record.Doc.ID);
                 xSuggestNum = DxTextEditUtils.EditValue_Int32(theSheetNum, 0);
@@ -393,7 +393,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
                     Record.SheetNum = 1 + xMaxSheetNum;
                 }
             }
-            else if (xCorrType == PfrCorrType.Corrective)
+            else if (xCorrType == PfrCorrType.Correcting)
             {
                 // Earlier numbers can be looked up only when the current document corrects another
                 // one.

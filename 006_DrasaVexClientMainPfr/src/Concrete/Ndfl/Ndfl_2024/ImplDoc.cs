@@ -274,7 +274,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 				var bRec = aEditor.DocContext.ReadSubDoc(bSubDoc.ID, true) as RootRec;
 				// Only certificates with correction type SDPerson are numbered; other correction
 				// types keep their numbers and do not consume a number in the sequence.
-				if (bRec.CorrType == PfrCorrType.SDPerson)
+				if (bRec.CorrType == PfrCorrType.Source)
 				{
 					dNum++;
 					bRec.SheetNum = dNum;

@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             // otherwise a fresh one is used.
             var cache = PopulateNewSubdocCacheBase<TPopulateCache>.GetPopulateCache(aBatchMode, ref aBatchCache);
 
-            record.CorrType = PfrCorrType.Pril1;
+            record.CorrType = PfrCorrType.Source;
 
             // With no person, only the correction type is set; no sheet number is assigned and no
             // default sheet is added.

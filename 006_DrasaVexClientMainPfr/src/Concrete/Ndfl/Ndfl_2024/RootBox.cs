@@ -166,9 +166,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
         {
             List<KeyValuePair<PfrCorrType, string>> lData = new List<KeyValuePair<PfrCorrType, string>>
             {
-                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Primary, "исходная"),
-                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Corrective, "корректирующая"),
-                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Annulment, "аннулирующая")
+                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Source, "исходная"),
+                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Correcting, "корректирующая"),
+                new KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancelling, "аннулирующая")
             };
             theCorrType.Properties.DataSource = lData;
             theCorrType.Properties.ValueMember = "Key";
@@ -208,8 +208,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
             // The correction number applies only to corrective certificates, so it is hidden for
             // primary and annulling ones.
-            theCorrNum.Visible = (lCorrType == PfrCorrType.Corrective);
-            theLCorrNum.Visible = (lCorrType == PfrCorrType.Corrective);
+            theCorrNum.Visible = (lCorrType == PfrCorrType.Correcting);
+            theLCorrNum.Visible = (lCorrType == PfrCorrType.Correcting);
             theCalcNumbers.Enabled = !IsReadOnly;
 
             theAddSheet.Enabled = !IsReadOnly;
@@ -217,8 +217,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
             // An annulling certificate carries no income entries, so both the list and the sheet
             // editor are hidden.
-            theSheetsPanel.Visible = (lCorrType != PfrCorrType.Annulment);
-            theSheet.Visible = (fCurrSheet != null && lCorrType != PfrCorrType.Annulment);
+            theSheetsPanel.Visible = (lCorrType != PfrCorrType.Cancelling);
+            theSheet.Visible = (fCurrSheet != null && lCorrType != PfrCorrType.Cancelling);
         }
 
         private PfrResidentStatus GetResidentStatus()
@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             {
                 return Record.CorrType;
             }
-            return PfrCorrType.Unknown;
+            return PfrCorrType.None;
         }
 
         private static bool IsNonResidentStatus(PfrResidentStatus aStatus)
@@ -441,7 +441,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             // used in this document. For example, with a max of 3: a current value of 0 becomes 4;
             // a current value of 3 stays 3 with no prompt; a current value of 2 prompts and then
             // becomes 4.
-            if (lCorrType == PfrCorrType.Primary)
+            if (lCorrType == PfrCorrType.Source)
             {
                 lMaxSheetNum = WcfPfrFormQueries.Ndfl2024_GetMaxSheetNum_Solo(Record.Doc.ID);
                 lCurrSheetNum = theSheetNum.EditValue_Int32();
@@ -465,7 +465,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
                     }
                 }
             }
-            else if (lCorrType == PfrCorrType.Corrective)
+            else if (lCorrType == PfrCorrType.Correcting)
             {
                 // Corrective numbers come from an earlier document that this one corrects. Without
                 // that link, there is nothing to look up.

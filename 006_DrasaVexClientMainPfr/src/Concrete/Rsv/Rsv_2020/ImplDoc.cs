@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
             // is empty for every other type.
             resultCols.Add(new SubDocColumn("Cancel")
                 {
-                    Expr = x => ((ISubDocExItem)x).CorrType == PfrCorrType.Cancel ? "анн." : "",
+                    Expr = x => ((ISubDocExItem)x).CorrType == PfrCorrType.Cancelling ? "анн." : "",
                     Caption = "анн.",
                     Width = 60, 
                     ColumnAlignment = HorzAlignment.Center,

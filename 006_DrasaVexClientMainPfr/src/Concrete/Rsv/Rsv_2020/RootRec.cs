@@ -145,7 +145,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020 {
         public bool IsCancelling
         {
             get { return GetProperty( PCorrType, ref fCorrType ) == PfrCorrType.Cancelling; }
-            set { SetProperty( PCorrType, ref fCorrType, value ? PfrCorrType.Cancelling : PfrCorrType.First ); }
+            set { SetProperty( PCorrType, ref fCorrType, value ? PfrCorrType.Cancelling : PfrCorrType.Source ); }
         }
 
         public static readonly OiPropertyInfo<bool> PIsCancelling = RegisterProperty( (RootRec x) => x.IsCancelling, "Справка является аннулирующей" );

@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
       
       result.Add(new SubDocColumn("Cancel")
         {
-        Expr = x => ((ISubDocExItem)x).CorrType == PfrCorrType.zap ? "анн." : "",
+        Expr = x => ((ISubDocExItem)x).CorrType == PfrCorrType.Cancelling ? "анн." : "",
         Caption = "анн.",
         Width = 60,
         ColumnAlignment = HorzAlignment.Center,

@@ -260,10 +260,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
 			// IsCancelling has no field of its own and is read from CorrType. Setting it to true
 			// stores AnnulledWithoutReplacement. Setting it to false always resets the type to
 			// ReportIsOriginal, so any other correction type is lost.
-			get { return GetProperty(PCorrType, ref fCorrType) == PfrCorrType.AnnulledWithoutReplacement; }
+			get { return GetProperty(PCorrType, ref fCorrType) == PfrCorrType.Cancelling; }
 			// Both accessors go through PCorrType, so change notification is raised for CorrType.
 			// The dependency built in BuildDependencies relays it to IsCancelling.
-			set { SetProperty(PCorrType, ref fCorrType, value ? PfrCorrType.AnnulledWithoutReplacement : PfrCorrType.ReportIsOriginal); }
+			set { SetProperty(PCorrType, ref fCorrType, value ? PfrCorrType.Cancelling : PfrCorrType.Source); }
 		}
 
 		/// <summary>

@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 			// Extra list column shows "анн." only for records annulled by disabling the stream
 			// line; all others show an empty cell.
 			lRes.Add(new SubDocColumn("Cancel") { 
-				Expr = (x => x.CorrType == PfrCorrType.AnnulByDisableSL ? "анн." : ""), 
+				Expr = (x => x.CorrType == PfrCorrType.Cancelling ? "анн." : ""), 
 				Caption = "анн.",
 				Width = 60, 
 				ColumnAlignment = DevExpress.Utils.HorzAlignment.Center, 

@@ -178,7 +178,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023
 		public bool IsCancelling
 		{
 			get { return GetProperty(PCorrType, ref fCorrType) == PfrCorrType.Cancelling; }
-			set { SetProperty(PCorrType, ref fCorrType, value ? PfrCorrType.Cancelling : PfrCorrType.Primary); }
+			set { SetProperty(PCorrType, ref fCorrType, value ? PfrCorrType.Cancelling : PfrCorrType.Source); }
 		}
 		#endregion
 		//------------------------------------------------------

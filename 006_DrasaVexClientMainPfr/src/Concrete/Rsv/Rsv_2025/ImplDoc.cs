@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 			// без сумм
 			xRes.Add(new SubDocColumn("Cancel")
 			{
-				Expr = x => x.CorrType == PfrCorrType.AnnulErr ? "анн." : "",
+				Expr = x => x.CorrType == PfrCorrType.Cancelling ? "анн." : "",
 				Caption = "анн.",
 				Width = 60,
 				ColumnAlignment = DevExpress.Utils.HorzAlignment.Center,

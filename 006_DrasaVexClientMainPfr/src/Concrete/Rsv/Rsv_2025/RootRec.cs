@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 		/// IsCancelling has no field of its own; it reads and writes CorrType. Setting false always
 		/// writes Normal, even if CorrType held another value before.
 		/// </summary>
-		public Boolean IsCancelling { get { return GetProperty(PCorrType, ref fCorrType) == PfrCorrType.Cancelling; } set { SetProperty(PCorrType, ref fCorrType, value ? PfrCorrType.Cancelling : PfrCorrType.Normal); } }
+		public Boolean IsCancelling { get { return GetProperty(PCorrType, ref fCorrType) == PfrCorrType.Cancelling; } set { SetProperty(PCorrType, ref fCorrType, value ? PfrCorrType.Cancelling : PfrCorrType.Source); } }
 
 		private bool fAutoCalc;
 		public static OiPropertyInfo<bool> PAutoCalc;

@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 			// Cancellation and is empty for all others.
 			res.Add(new SubDocColumn("Cancel")
 			{
-				Expr = x => (x as ISubDocExItem).CorrType == PfrCorrType.Cancellation ? "анн." : "",
+				Expr = x => (x as ISubDocExItem).CorrType == PfrCorrType.Cancelling ? "анн." : "",
 				Caption = "анн.",
 				Width = 60,
 				ColumnAlignment = HorzAlignment.Center,

@@ -126,8 +126,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
        // IsCancelling has no field of its own; it is a view over CorrType. Setting it to false
        // always resets the type to Primary, even if the type was something other than Cancel. The
        // dependency registered in BuildDependencies keeps the two in step in change notifications.
-       get { return GetProperty(PCorrType, ref fCorrType) == PfrCorrType.Cancel; }
-       set { SetProperty(PCorrType, ref fCorrType, value ? PfrCorrType.Cancel : PfrCorrType.Primary); }
+       get { return GetProperty(PCorrType, ref fCorrType) == PfrCorrType.Cancelling; }
+       set { SetProperty(PCorrType, ref fCorrType, value ? PfrCorrType.Cancelling : PfrCorrType.Source); }
        }
      public bool AutoCalc
        {

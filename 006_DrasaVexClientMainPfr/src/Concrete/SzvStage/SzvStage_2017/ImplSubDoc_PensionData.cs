@@ -48,7 +48,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
                 entryRecord.AssignFrom( pc.OptionsRec );
 
             // Set after AssignFrom so the copied options cannot override the Base correction type.
-            entryRecord.CorrType           = PfrCorrType.Base;
+            entryRecord.CorrType           = PfrCorrType.PensionSetting;
 
             //---------------------------------------------
             // Заполнить данные о персоне

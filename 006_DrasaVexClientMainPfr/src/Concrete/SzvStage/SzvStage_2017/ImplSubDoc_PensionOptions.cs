@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         public void PopulateNewSubDoc( ISDRootRecord aRecord, PfrDocContext aDocCtx, TrPfrPerson aPfrPerson, Boolean aBatchMode, ref object aBatchCache )
         {
             var entryRecord = (RootRec)aRecord;
-            entryRecord.CorrType         = PfrCorrType.Base;
+            entryRecord.CorrType         = PfrCorrType.PensionSetting;
             // The stage spans the whole calendar year of the period start, for example 2017-01-01
             // to 2017-12-31; Denull is applied because BeginDate may be null.
             var stageRec = new StageRec()

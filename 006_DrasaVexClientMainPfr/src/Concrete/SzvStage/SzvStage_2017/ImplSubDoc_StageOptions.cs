@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             var entryRecord = (RootRec)aRecord;
             // Uses Initial, unlike the pension options, which use Base; the data section copies
             // this value through AssignFrom.
-            entryRecord.CorrType         = PfrCorrType.Initial;
+            entryRecord.CorrType         = PfrCorrType.Source;
             // The stage covers the whole year of the period start, for example 2017-01-01 to
             // 2017-12-31.
             var stageRec = new StageRec()

@@ -103,13 +103,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             if (fIsPension)
                 lCorrTypeList = new List<KeyValuePair<PfrCorrType, string>>
                 {
-                     new KeyValuePair<PfrCorrType, string>(PfrCorrType.ptcPension, "назначение пенсии"),
+                     new KeyValuePair<PfrCorrType, string>(PfrCorrType.PensionSetting, "назначение пенсии"),
                 };
             else
                 lCorrTypeList = new List<KeyValuePair<PfrCorrType, string>>
                 {
-                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.ptcOrigin, "исходная"),
-                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.ptcSupplement, "дополняющая"),
+                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.Source, "исходная"),
+                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.Additional, "дополняющая"),
                 };
             theCorrType.Properties.DataSource = lCorrTypeList;
             theCorrType.Properties.ValueMember = "Key";
@@ -166,8 +166,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             theCorrType.Enabled = !fIsPension;
             // The correction year applies only to supplementary reports, so the picker and its
             // label are hidden for other types.
-            theCorrYear.Visible = Record.CorrType == PfrCorrType.ptcSupplement;
-            theLCorrYear.Visible = Record.CorrType == PfrCorrType.ptcSupplement;
+            theCorrYear.Visible = Record.CorrType == PfrCorrType.Additional;
+            theLCorrYear.Visible = Record.CorrType == PfrCorrType.Additional;
             theIsDismiss1231.Visible = !fIsPension;
             theMakeupDateFrame.Visible = fIsPension;
             thePensionChangesFrame.Visible = fIsPension;
@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
             if (Record != null && Record.Doc != null)
                 theStages.SetPeriodInfo(Record.Doc.Period.Year, Record.CorrType, Record.CorrYear);
             else
-                theStages.SetPeriodInfo(DateTime.Today.Year, PfrCorrType.ptcOrigin, DateTime.Today.Year);
+                theStages.SetPeriodInfo(DateTime.Today.Year, PfrCorrType.Source, DateTime.Today.Year);
         }
 
         private void MakeupDateChanged()

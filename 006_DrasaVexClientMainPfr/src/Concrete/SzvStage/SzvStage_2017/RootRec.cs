@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
       rErrorMessage = null;
 
       // A Clarify record is reported for the whole of CorrYear, whatever the document's period is.
-      if (CorrType == PfrCorrType.Clarify)
+      if (CorrType == PfrCorrType.Additional)
       {
         // A year of 2000 or less, including the default 0, counts as not given. The error text is
         // set and the code falls through to the document's period.
@@ -273,7 +273,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
         // For Correct records, and for pension records, the period ends on MakeupDate when that
         // date falls inside the year. For example, a 2017 period with MakeupDate on 15 June 2017
         // gives 1 Jan 2017 to 15 Jun 2017. A MakeupDate outside the year leaves 31 Dec as the end.
-        if (CorrType == PfrCorrType.Correct || IsPension)
+        if (CorrType == PfrCorrType.Correcting || IsPension)
         {
           if (MakeupDate != null && Stuff.BetweenDates(MakeupDate.Value, rDateBeg, rDateEnd))
           {

@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
 
         protected int fDocYear;
 
-        protected PfrCorrType fCorrType = PfrCorrType.Основные;
+        protected PfrCorrType fCorrType = PfrCorrType.Source;
 
         protected int fCorrYear;
 
@@ -1010,7 +1010,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
                 result = new DateTime(DateTime.Today.Year, 1, 1);
             }
 
-            if (this.fCorrType == PfrCorrType.Дополняющие && this.fCorrYear > 2000)
+            if (this.fCorrType == PfrCorrType.Additional && this.fCorrYear > 2000)
             {
                 result = new DateTime(fCorrYear, 1, 1);
             }
@@ -1035,7 +1035,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
                 PfrUtils.GetYearPeriodTo(DateTime.Today.Year, out rBegDate, out rEndDate);
             }
 
-            if (this.fCorrType == PfrCorrType.Дополняющие)
+            if (this.fCorrType == PfrCorrType.Additional)
             {
                 if (fCorrYear > 2000)
                 {

@@ -162,12 +162,12 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015
                             case PfrCorrType.Cancelling:
                                 aRecord.CorrType = PfrCorrType.Cancelling;
                                 break;
-                            case PfrCorrType.InitCorr:
-                                aRecord.CorrType = PfrCorrType.InitCorr;
+                            case PfrCorrType.Correcting:
+                                aRecord.CorrType = PfrCorrType.Correcting;
                                 aRecord.CorrNum = aOptions.CorrNum;
                                 break;
-                            case PfrCorrType.Init:
-                                aRecord.CorrType = PfrCorrType.Init;
+                            case PfrCorrType.Source:
+                                aRecord.CorrType = PfrCorrType.Source;
                                 break;
                         }
                        break;
@@ -176,11 +176,11 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015
                         // e.g. 2 to 3; Corr is left unchanged.
                         switch (aRecord.CorrType)
                         {
-                            case PfrCorrType.Init:
-                                aRecord.CorrType = PfrCorrType.InitCorr;
+                            case PfrCorrType.Source:
+                                aRecord.CorrType = PfrCorrType.Correcting;
                                 aRecord.CorrNum = 1;
                                 break; 
-                            case PfrCorrType.InitCorr: 
+                            case PfrCorrType.Correcting: 
                                 aRecord.CorrNum++;
                                 break;
                         }

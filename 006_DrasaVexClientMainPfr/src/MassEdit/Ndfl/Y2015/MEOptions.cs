@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015
             {
                 this.IsCorrInfo = s.GetBool("IsCorrInfo", true);
                 this.CorrAction = s.GetEnum<MECorrInfoAction>("CorrAction", MECorrInfoAction.IncreaseCorr);
-                this.CorrType = s.GetEnum<PfrCorrType>("CorrType", PfrCorrType.InitCorr);
+                this.CorrType = s.GetEnum<PfrCorrType>("CorrType", PfrCorrType.Correcting);
                 // The default of 1 is used in both branches.
                 this.CorrNum = s.GetInt("CorrNum", 1);
             }
@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015
             {
                 this.IsCorrInfo = s.GetBool("IsCorrInfo", false);
                 this.CorrAction = s.GetEnum<MECorrInfoAction>("CorrAction", MECorrInfoAction.SetToValue);
-                this.CorrType = s.GetEnum<PfrCorrType>("CorrType", PfrCorrType.Init);
+                this.CorrType = s.GetEnum<PfrCorrType>("CorrType", PfrCorrType.Source);
                 this.CorrNum = s.GetInt("CorrNum", 1);
             }
 

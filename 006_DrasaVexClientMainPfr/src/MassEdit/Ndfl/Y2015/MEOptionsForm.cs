@@ -87,9 +87,9 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015 {
             theResidentStatus.Properties.ValueMember = "Key";
             theResidentStatus.Properties.DisplayMember = "Value";
             List<KeyValuePair<PfrCorrType, string>> aListOfCorrType = new List<KeyValuePair<PfrCorrType, string>> {
-                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.InitialDocument, "исходная"),
-                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.AdjustmentDocument, "корректирующая"),
-                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.CancelingDocument, "аннулирующая"),
+                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.Source, "исходная"),
+                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.Correcting, "корректирующая"),
+                    new KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancelling, "аннулирующая"),
                 };
             theCorrType.Properties.DataSource = aListOfCorrType;
             theCorrType.Properties.ValueMember = "Key";
@@ -187,9 +187,9 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015 {
             aRecord.Status = theResidentStatus.EditValue_NuEnum<PfrResidentStatus>();
             aRecord.IsCorrInfo = theIsCorrInfo.Checked;
             aRecord.CorrAction = fRadioCorrInfoAction.GetValue();
-            // An empty type becomes PfrCorrType.Null, which ValidateForm rejects when the type
+            // An empty type becomes PfrCorrType.None, which ValidateForm rejects when the type
             // must be set.
-            aRecord.CorrType = theCorrType.EditValue_Enum<PfrCorrType>(PfrCorrType.Null);
+            aRecord.CorrType = theCorrType.EditValue_Enum<PfrCorrType>(PfrCorrType.None);
             // The editor is set up for Int32, so the cast keeps the number as entered.
             aRecord.CorrNum = (int)theCorrNum.XValue;
             aRecord.IsPaymentIndicator = theIsPaymentIndicator.Checked;
@@ -224,9 +224,9 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015 {
             theCorrType.Enabled = fRadioCorrInfoAction.GetValue() == MECorrInfoAction.SetToValue;
             theCorrNum.Enabled = fRadioCorrInfoAction.GetValue() == MECorrInfoAction.SetToValue;
             // The number field and its label appear only for an adjustment certificate. An empty
-            // type maps to PfrCorrType.Null and hides them.
-            theCorrNum.Visible = theCorrType.EditValue_Enum<PfrCorrType>(PfrCorrType.Null) == PfrCorrType.AdjustmentDocument;
-            theLCorrNum.Visible = theCorrType.EditValue_Enum<PfrCorrType>(PfrCorrType.Null) == PfrCorrType.AdjustmentDocument;
+            // type maps to PfrCorrType.None and hides them.
+            theCorrNum.Visible = theCorrType.EditValue_Enum<PfrCorrType>(PfrCorrType.None) == PfrCorrType.Correcting;
+            theLCorrNum.Visible = theCorrType.EditValue_Enum<PfrCorrType>(PfrCorrType.None) == PfrCorrType.Correcting;
             thePaymentIndicatorFrame.Visible = theIsPaymentIndicator.Checked;
             theAutoCalcFrame.Visible = theIsAutoCalcTax.Checked;
             theTakenCalcFrame.Visible = theIsTakenSameAsCalc.Checked;
@@ -278,11 +278,11 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015 {
                 // Type and number are checked only for SetToValue. IncreaseCorr takes no input, so
                 // it passes as soon as the section is ticked.
                 if (aRecord.CorrAction == MECorrInfoAction.SetToValue) {
-                    if (aRecord.CorrType == PfrCorrType.Null) {
+                    if (aRecord.CorrType == PfrCorrType.None) {
                         OiDialogs.ErrorMsgBox("Необходимо указать тип справки.", Text);
                         return false;
                     }
-                    if (aRecord.CorrType == PfrCorrType.AdjustmentDocument) {
+                    if (aRecord.CorrType == PfrCorrType.Correcting) {
                         // Zero is tested before the range so an empty field gets its own message.
                         // Any other number outside 1 to 98 gets the range message.
                         if (aRecord.CorrNum == 0) {

@@ -153,16 +153,16 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
           case MECorrInfoAction.SetToValue:
             switch(aOptions.CorrType)
             {
-              case PfrCorrType.Main:
-                aRecord.CorrType = PfrCorrType.Main;
+              case PfrCorrType.Source:
+                aRecord.CorrType = PfrCorrType.Source;
                 break;
-              case PfrCorrType.Corr:
-                aRecord.CorrType = PfrCorrType.Corr;
+              case PfrCorrType.Correcting:
+                aRecord.CorrType = PfrCorrType.Correcting;
                 // Only a correction carries a number; the other types leave CorrNum as it is.
                 aRecord.CorrNum = aOptions.CorrNum;
                 break;
-              case PfrCorrType.NotifRefusal:
-                aRecord.CorrType = PfrCorrType.NotifRefusal;
+              case PfrCorrType.Cancelling:
+                aRecord.CorrType = PfrCorrType.Cancelling;
                 break;
             }
             break;
@@ -171,11 +171,11 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
             // Other types are left unchanged.
             switch(aRecord.CorrType)
             {
-              case PfrCorrType.Main:
-                aRecord.CorrType = PfrCorrType.Corr;
+              case PfrCorrType.Source:
+                aRecord.CorrType = PfrCorrType.Correcting;
                 aRecord.CorrNum = 1;
                 break;
-              case PfrCorrType.Corr:
+              case PfrCorrType.Correcting:
                 aRecord.CorrNum = aRecord.CorrNum + 1;
                 break;
             }

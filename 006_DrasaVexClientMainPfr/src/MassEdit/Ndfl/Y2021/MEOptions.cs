@@ -123,14 +123,14 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
           // the correction number.
           IsCorrInfo = s.GetBool(nameof(IsCorrInfo), true);
           CorrAction = s.GetEnum(nameof(CorrAction), MECorrInfoAction.IncreaseCorr);
-          CorrType = s.GetEnum(nameof(CorrType), PfrCorrType.Corr);
+          CorrType = s.GetEnum(nameof(CorrType), PfrCorrType.Correcting);
           CorrNum = s.GetInt(nameof(CorrNum), 1);
           break;
         default:
           // Otherwise the correction step is off and set to Main by default.
           IsCorrInfo = s.GetBool(nameof(IsCorrInfo), false);
           CorrAction = s.GetEnum(nameof(CorrAction), MECorrInfoAction.SetToValue);
-          CorrType = s.GetEnum(nameof(CorrType), PfrCorrType.Main);
+          CorrType = s.GetEnum(nameof(CorrType), PfrCorrType.Source);
           CorrNum = s.GetInt(nameof(CorrNum), 1);
           break;
       }

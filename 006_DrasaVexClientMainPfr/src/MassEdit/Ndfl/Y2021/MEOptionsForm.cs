@@ -111,9 +111,9 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
 
 			// типы справок
 			List<KeyValuePair<PfrCorrType, string>> dictCorrType = new List<KeyValuePair<PfrCorrType, string>> {
-			                                                               new KeyValuePair<PfrCorrType, string>(PfrCorrType.Init, "исходная"),
-			                                                               new KeyValuePair<PfrCorrType, string>(PfrCorrType.Corr, "корректирующая"),
-			                                                               new KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancel, "аннулирующая")
+			                                                               new KeyValuePair<PfrCorrType, string>(PfrCorrType.Source, "исходная"),
+			                                                               new KeyValuePair<PfrCorrType, string>(PfrCorrType.Correcting, "корректирующая"),
+			                                                               new KeyValuePair<PfrCorrType, string>(PfrCorrType.Cancelling, "аннулирующая")
 			};
 			theCorrType.Properties.DataSource = dictCorrType;
 			theCorrType.Properties.ValueMember = "Key";
@@ -226,8 +226,8 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
 			theCorrNum.Enabled = (fRadioCorrInfoAction.GetValue() == MECorrInfoAction.SetToValue);
 			// The correction number applies only to the corrective type, and ValidateForm checks
 			// it only in that case too.
-			theCorrNum.Visible = theCorrType.EditValue_Enum<PfrCorrType>() == PfrCorrType.Corr;
-			theLCorrNum.Visible = theCorrType.EditValue_Enum<PfrCorrType>() == PfrCorrType.Corr;
+			theCorrNum.Visible = theCorrType.EditValue_Enum<PfrCorrType>() == PfrCorrType.Correcting;
+			theLCorrNum.Visible = theCorrType.EditValue_Enum<PfrCorrType>() == PfrCorrType.Correcting;
 			theAutoCalcFrame.Visible = theIsAutoCalcTax.Checked;
 			theTakenCalcFrame.Visible = theIsTakenSameAsCalc.Checked;
 			theTranTakenFrame.Visible = theIsTransferredSameAsTaken.Checked;
@@ -286,12 +286,12 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
 			if (curRecord.IsCorrInfo) { anyChecked = true;
 				if (curRecord.CorrAction == MECorrInfoAction.SetToValue)
 				{
-					if (curRecord.CorrType == PfrCorrType.Unknown)
+					if (curRecord.CorrType == PfrCorrType.None)
 					{
 						OiDialogs.ErrorMsgBox("Необходимо указать тип справки.", Text);
 						return false;
 					}
-					if (curRecord.CorrType == PfrCorrType.Corr)
+					if (curRecord.CorrType == PfrCorrType.Correcting)
 					{
 						// Zero gets its own "missing" message before the range check, so 0 never
 						// reaches the range message.

@@ -151,15 +151,15 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022
 						{
 							// Only Increment carries a correction number; Original and
 							// RevokeOriginal keep whatever number the record had.
-							case PfrCorrType.Original:
-								aRecord.CorrType = PfrCorrType.Original;
+							case PfrCorrType.Source:
+								aRecord.CorrType = PfrCorrType.Source;
 								break;
-							case PfrCorrType.Increment:
-								aRecord.CorrType = PfrCorrType.Increment;
+							case PfrCorrType.Correcting:
+								aRecord.CorrType = PfrCorrType.Correcting;
 								aRecord.CorrNum = aOptions.CorrNum;
 								break;
-							case PfrCorrType.RevokeOriginal:
-								aRecord.CorrType = PfrCorrType.RevokeOriginal;
+							case PfrCorrType.Cancelling:
+								aRecord.CorrType = PfrCorrType.Cancelling;
 								break;
 						}
 						break;
@@ -167,12 +167,12 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022
 						// Records marked RevokeOriginal are left unchanged by the increase action.
 						switch (aRecord.CorrType)
 						{
-							case PfrCorrType.Original:
-								aRecord.CorrType = PfrCorrType.Increment;
+							case PfrCorrType.Source:
+								aRecord.CorrType = PfrCorrType.Correcting;
 								aRecord.CorrNum = 1; //делаем "Первая"
 								break;
 							// Example: correction number 2 becomes 3.
-							case PfrCorrType.Increment: //делаем инкремент
+							case PfrCorrType.Correcting: //делаем инкремент
 								aRecord.CorrNum++; 
 								break;
 						}

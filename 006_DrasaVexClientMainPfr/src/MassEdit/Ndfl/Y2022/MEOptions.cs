@@ -64,13 +64,13 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022
 				case MassEditAction.CopyFromAnotherDoc:
 					this.IsCorrInfo = s.GetBool("IsCorrInfo", true);
 					this.CorrAction = s.GetEnum("CorrAction", MECorrInfoAction.IncreaseCorr);
-					this.CorrType = s.GetEnum("CorrType", PfrCorrType.Increment);
+					this.CorrType = s.GetEnum("CorrType", PfrCorrType.Correcting);
 					this.CorrNum = s.GetInt("CorrNum", 1);
 					break;
 				default:
 					this.IsCorrInfo = s.GetBool("IsCorrInfo", false);
 					this.CorrAction = s.GetEnum("CorrAction", MECorrInfoAction.SetToValue);
-					this.CorrType = s.GetEnum("CorrType", PfrCorrType.Original);
+					this.CorrType = s.GetEnum("CorrType", PfrCorrType.Source);
 					this.CorrNum = s.GetInt("CorrNum", 1);
 					break;
 			}

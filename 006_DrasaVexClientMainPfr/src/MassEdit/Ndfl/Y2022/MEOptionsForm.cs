@@ -101,9 +101,9 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022 {
 
       // Тип справки
       List<KeyValuePair<PfrCorrType, string>> corrList = new List<KeyValuePair<PfrCorrType, string>>() {
-          new KeyValuePair<PfrCorrType, string>( PfrCorrType.Initial, "исходная" ),
-          new KeyValuePair<PfrCorrType, string>( PfrCorrType.Corrective, "корректирующая" ),
-          new KeyValuePair<PfrCorrType, string>( PfrCorrType.Negating, "аннулирующая" )
+          new KeyValuePair<PfrCorrType, string>( PfrCorrType.Source, "исходная" ),
+          new KeyValuePair<PfrCorrType, string>( PfrCorrType.Correcting, "корректирующая" ),
+          new KeyValuePair<PfrCorrType, string>( PfrCorrType.Cancelling, "аннулирующая" )
         };
       theCorrType.Properties.DataSource = corrList;
       theCorrType.Properties.ValueMember = "Key";
@@ -205,7 +205,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022 {
       aRecord.CorrAction = fRadioCorrInfoAction.GetValue();
       // An empty type lookup becomes Undefined, which ValidateForm rejects under the set-to-value
       // option.
-      aRecord.CorrType = theCorrType.EditValue_Enum( PfrCorrType.Undefined );
+      aRecord.CorrType = theCorrType.EditValue_Enum( PfrCorrType.None );
       // XValue is cast to int because the field is set up as Int32 in the designer.
       aRecord.CorrNum = (int)theCorrNum.XValue;
 
@@ -249,8 +249,8 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022 {
       theCorrNum.Enabled = fRadioCorrInfoAction.GetValue() == MECorrInfoAction.SetToValue;
       // The number field and its label show only for the corrective type, and they follow the type
       // choice through theCorrType_EditValueChanged.
-      theCorrNum.Visible = theCorrType.EditValue_Enum( PfrCorrType.Undefined ) == PfrCorrType.Corrective;
-      theLCorrNum.Visible = theCorrType.EditValue_Enum( PfrCorrType.Undefined ) == PfrCorrType.Corrective;
+      theCorrNum.Visible = theCorrType.EditValue_Enum( PfrCorrType.None ) == PfrCorrType.Correcting;
+      theLCorrNum.Visible = theCorrType.EditValue_Enum( PfrCorrType.None ) == PfrCorrType.Correcting;
       
       theAutoCalcFrame.Visible          = theIsAutoCalcTax.Checked;
       theTakenCalcFrame.Visible         = theIsTakenSameAsCalc.Checked;
@@ -315,13 +315,13 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2022 {
         // With the increase option nothing is checked here: the type and number fields are
         // disabled and their values are not needed.
         if ( record.CorrAction == MECorrInfoAction.SetToValue ) {
-          if ( record.CorrType == PfrCorrType.Undefined ) {
+          if ( record.CorrType == PfrCorrType.None ) {
             OiDialogs.ErrorMsgBox( "Необходимо указать тип справки.", Text );
             return false;
           }
           // The correction number is required only for the corrective type; the initial and
           // negating types ignore it, just as the refresh hides the number field for them.
-          if( record.CorrType == PfrCorrType.Corrective ) {
+          if( record.CorrType == PfrCorrType.Correcting ) {
             if ( record.CorrNum == 0 ) {
               OiDialogs.ErrorMsgBox( "Необходимо указать номер корректировки.", Text );
               return false;

@@ -139,15 +139,15 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024 {
 						switch (aOptions.CorrType) {
 							// Only the Corr type takes CorrNum; switching to Original or
 							// CorrNumeric keeps the stored number.
-							case PfrCorrType.Original:
-								aRecord.CorrType = PfrCorrType.Original;
+							case PfrCorrType.Source:
+								aRecord.CorrType = PfrCorrType.Source;
 								break;
-							case PfrCorrType.Corr:
-								aRecord.CorrType = PfrCorrType.Corr;
+							case PfrCorrType.Correcting:
+								aRecord.CorrType = PfrCorrType.Correcting;
 								aRecord.CorrNum = aOptions.CorrNum;
 								break;
-							case PfrCorrType.CorrNumeric:
-								aRecord.CorrType = PfrCorrType.CorrNumeric;
+							case PfrCorrType.Cancelling:
+								aRecord.CorrType = PfrCorrType.Cancelling;
 								break;
 						}
 						break;
@@ -155,11 +155,11 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024 {
 					// CorrNumeric record is left as it is.
 					case MECorrInfoAction.IncreaseCorr:
 						switch (aRecord.CorrType) {
-							case PfrCorrType.Original:
-								aRecord.CorrType = PfrCorrType.Corr;
+							case PfrCorrType.Source:
+								aRecord.CorrType = PfrCorrType.Correcting;
 								aRecord.CorrNum = 1;
 								break;
-							case PfrCorrType.Corr:
+							case PfrCorrType.Correcting:
 								aRecord.CorrNum += 1;
 								break;
 						}

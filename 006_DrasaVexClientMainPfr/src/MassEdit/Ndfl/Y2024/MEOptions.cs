@@ -152,13 +152,13 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024 {
 				case MassEditAction.CopyFromAnotherDoc:
 					IsCorrInfo = s.GetBool("IsCorrInfo", true);
 					CorrAction = s.GetEnum("CorrAction", MECorrInfoAction.IncreaseCorr);
-					CorrType = s.GetEnum("CorrType", PfrCorrType.Corr);
+					CorrType = s.GetEnum("CorrType", PfrCorrType.Correcting);
 					CorrNum = s.GetInt("CorrNum", 1);
 					break;
 				default:
 					IsCorrInfo = s.GetBool("IsCorrInfo", false);
 					CorrAction = s.GetEnum("CorrAction", MECorrInfoAction.SetToValue);
-					CorrType = s.GetEnum("CorrType", PfrCorrType.Original);
+					CorrType = s.GetEnum("CorrType", PfrCorrType.Source);
 					CorrNum = s.GetInt("CorrNum", 1);
 					break;	
 			}

@@ -111,9 +111,9 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024
 
 			List<KeyValuePair<PfrCorrType, String>> corrTypes = new List<KeyValuePair<PfrCorrType, String>>
 			{
-				new KeyValuePair<PfrCorrType, String>(PfrCorrType.Initial, "исходная"),
-				new KeyValuePair<PfrCorrType, String>(PfrCorrType.Corr, "корректирующая"),
-				new KeyValuePair<PfrCorrType, String>(PfrCorrType.Cancel, "аннулирующая")
+				new KeyValuePair<PfrCorrType, String>(PfrCorrType.Source, "исходная"),
+				new KeyValuePair<PfrCorrType, String>(PfrCorrType.Correcting, "корректирующая"),
+				new KeyValuePair<PfrCorrType, String>(PfrCorrType.Cancelling, "аннулирующая")
 			};
 			theCorrType.Properties.DataSource = corrTypes;
 			theCorrType.Properties.ValueMember = "Key";
@@ -258,8 +258,8 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024
 			// The number field and its label appear only for the corrective type. They stay
 			// visible but disabled when the increase option is picked with that type still
 			// selected.
-			theCorrNum.Visible = theCorrType.EditValue_Enum(PfrCorrType.None) == PfrCorrType.Corr;
-			theLCorrNum.Visible = theCorrType.EditValue_Enum(PfrCorrType.None) == PfrCorrType.Corr;
+			theCorrNum.Visible = theCorrType.EditValue_Enum(PfrCorrType.None) == PfrCorrType.Correcting;
+			theLCorrNum.Visible = theCorrType.EditValue_Enum(PfrCorrType.None) == PfrCorrType.Correcting;
 
 			theAutoCalcFrame.Visible = theIsAutoCalcTax.Checked;
 			theTakenCalcFrame.Visible = theIsTakenSameAsCalc.Checked;
@@ -338,7 +338,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024
 					// The correction number is checked only for the corrective type. The initial
 					// and cancelling types ignore it even though the number field keeps its old
 					// value.
-					if (record.CorrType == PfrCorrType.Corr)
+					if (record.CorrType == PfrCorrType.Correcting)
 					{
 						// A zero number gets its own "not specified" message before the range
 						// check. That check would otherwise reject it with the range text.
