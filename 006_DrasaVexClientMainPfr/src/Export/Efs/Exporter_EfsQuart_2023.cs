@@ -397,10 +397,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
       // back to "12".
       switch(Doc.Period.Month)
       {
-      case B2WMonth.Quart1: strQuart = "03"; break;
-      case B2WMonth.Quart2: strQuart = "06"; break;
-      case B2WMonth.Quart3: strQuart = "09"; break;
-      case B2WMonth.Quart4: strQuart = "12"; break;
+      case B2WMonth.Quartal1: strQuart = "03"; break;
+      case B2WMonth.Quartal2: strQuart = "06"; break;
+      case B2WMonth.Quartal3: strQuart = "09"; break;
+      case B2WMonth.Quartal4: strQuart = "12"; break;
       default: strQuart = "12"; break;
       }
       fXml.SimpleNode("Код", strQuart);

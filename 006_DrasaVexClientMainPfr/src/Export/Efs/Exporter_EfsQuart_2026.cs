@@ -332,16 +332,16 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             // other period value, including a whole year, is written as "12".
             switch(Doc.Period.Month)
             {
-                case B2WMonth.Quart1:
+                case B2WMonth.Quartal1:
                     code = "03";
                     break;
-                case B2WMonth.Quart2:
+                case B2WMonth.Quartal2:
                     code = "06";
                     break;
-                case B2WMonth.Quart3:
+                case B2WMonth.Quartal3:
                     code = "09";
                     break;
-                case B2WMonth.Quart4: 
+                case B2WMonth.Quartal4: 
                     code = "12";
                     break;
                 default:

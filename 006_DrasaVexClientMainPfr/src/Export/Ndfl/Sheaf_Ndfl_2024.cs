@@ -327,13 +327,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			{
 				switch (aPeriod.Month)
 				{
-					case Domain.Enums.B2WMonth.Year:
+					case Domain.Enums.B2WMonth.OtherInYear:
 						return "21";
-					case Domain.Enums.B2WMonth.Q1:
+					case Domain.Enums.B2WMonth.Quartal1:
 						return "31";
-					case Domain.Enums.B2WMonth.HY:
+					case Domain.Enums.B2WMonth.Quartal2:
 						return "33";
-					case Domain.Enums.B2WMonth.Q9:
+					case Domain.Enums.B2WMonth.Quartal3:
 						return "34";
 				}
 			}
@@ -346,13 +346,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
 				switch (aPeriod.Month)
 				{
-					case Domain.Enums.B2WMonth.Year:
+					case Domain.Enums.B2WMonth.OtherInYear:
 						return "51";
-					case Domain.Enums.B2WMonth.Q1:
+					case Domain.Enums.B2WMonth.Quartal1:
 						return "52";
-					case Domain.Enums.B2WMonth.HY:
+					case Domain.Enums.B2WMonth.Quartal2:
 						return "53";
-					case Domain.Enums.B2WMonth.Q9:
+					case Domain.Enums.B2WMonth.Quartal3:
 						return "90";
 				}
 			}

@@ -226,10 +226,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             {
                 switch (aPeriod.Month)
                 {
-                    case B2WMonth.Quarter1: return "21";
-                    case B2WMonth.Quarter2: return "31";
-                    case B2WMonth.Quarter3: return "33";
-                    case B2WMonth.Quarter4: return "34";
+                    case B2WMonth.Quartal1: return "21";
+                    case B2WMonth.Quartal2: return "31";
+                    case B2WMonth.Quartal3: return "33";
+                    case B2WMonth.Quartal4: return "34";
                 }
             }
             else
@@ -239,19 +239,19 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                     case PersonNature.Legal:
                         switch (aPeriod.Month)
                         {
-                            case B2WMonth.Quarter1: return "51";
-                            case B2WMonth.Quarter2: return "52";
-                            case B2WMonth.Quarter3: return "53";
-                            case B2WMonth.Quarter4: return "90";
+                            case B2WMonth.Quartal1: return "51";
+                            case B2WMonth.Quartal2: return "52";
+                            case B2WMonth.Quartal3: return "53";
+                            case B2WMonth.Quartal4: return "90";
                         }
                         break;
                     case PersonNature.PrivatePerson:
                         switch (aPeriod.Month)
                         {
-                            case B2WMonth.Quarter1: return "83";
-                            case B2WMonth.Quarter2: return "84";
-                            case B2WMonth.Quarter3: return "85";
-                            case B2WMonth.Quarter4: return "86";
+                            case B2WMonth.Quartal1: return "83";
+                            case B2WMonth.Quartal2: return "84";
+                            case B2WMonth.Quartal3: return "85";
+                            case B2WMonth.Quartal4: return "86";
                         }
                         break;
                 }

@@ -59,10 +59,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 			// Offset of the quarter's first month, used to number months in the payment blocks.
 			// Any period that is not a quarter is treated like the first quarter.
 			switch (Master.Doc.Period.Month) {
-				case B2WMonth.yearPart1: fBaseMonth = 0; break;
-				case B2WMonth.yearPart2: fBaseMonth = 3; break;
-				case B2WMonth.yearPart3: fBaseMonth = 6; break;
-				case B2WMonth.yearPart4: fBaseMonth = 9; break;
+				case B2WMonth.Quartal1: fBaseMonth = 0; break;
+				case B2WMonth.Quartal2: fBaseMonth = 3; break;
+				case B2WMonth.Quartal3: fBaseMonth = 6; break;
+				case B2WMonth.Quartal4: fBaseMonth = 9; break;
 				default: fBaseMonth = 0; break;
 			}
 			//XML
@@ -169,38 +169,38 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 		private string GetPeriodCode(Client.Main.Common.Records.Period aPeriod, bool aIsLiquidation, PersonNature aNature) {
 			if (!aIsLiquidation) {
 				switch (aPeriod.Month) {
-                    case B2WMonth.yearPart1:
+                    case B2WMonth.Quartal1:
                         return "21";
-                    case B2WMonth.yearPart2:
+                    case B2WMonth.Quartal2:
                         return "31";
-                    case B2WMonth.yearPart3:
+                    case B2WMonth.Quartal3:
                         return "33";
-                    case B2WMonth.yearPart4:
+                    case B2WMonth.Quartal4:
                         return "34";
                 }
 			} else {
 				switch (aNature) {
 						case PersonNature.legal:
 						switch (aPeriod.Month) {
-                            case B2WMonth.yearPart1:
+                            case B2WMonth.Quartal1:
                                 return "51";
-                            case B2WMonth.yearPart2:
+                            case B2WMonth.Quartal2:
                                 return "52";
-                            case B2WMonth.yearPart3:
+                            case B2WMonth.Quartal3:
                                 return "53";
-                            case B2WMonth.yearPart4:
+                            case B2WMonth.Quartal4:
                                 return "90";
                         }
 						break;
 						case PersonNature.natural:
 						switch (aPeriod.Month) {
-                            case B2WMonth.yearPart1:
+                            case B2WMonth.Quartal1:
                                 return "83";
-                            case B2WMonth.yearPart2:
+                            case B2WMonth.Quartal2:
                                 return "84";
-                            case B2WMonth.yearPart3:
+                            case B2WMonth.Quartal3:
                                 return "85";
-                            case B2WMonth.yearPart4:
+                            case B2WMonth.Quartal4:
                                 return "86";
                         }
 						break;

@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       // Periods before the 2020 year timer use form version 5.02; 2020 and later use 5.03. The
       // same flag drives the schema, the version attribute, the СрЧисл attribute and the section
       // engine ID.
-      if (vTimer < PeriodsDict.YMTimer(2020, B2WMonth.Quarter4)) { fVer = EnVer.v502; return; }
+      if (vTimer < PeriodsDict.YMTimer(2020, B2WMonth.Quartal4)) { fVer = EnVer.v502; return; }
       fVer = EnVer.v503;      
     }
     
@@ -206,10 +206,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       {
         switch (aPeriod.Month)
         {
-          case B2WMonth.Quarter1: { return "21"; }
-          case B2WMonth.Quarter2: { return "31"; }
-          case B2WMonth.Quarter3: { return "33"; }
-          case B2WMonth.Quarter4: { return "34"; }
+          case B2WMonth.Quartal1: { return "21"; }
+          case B2WMonth.Quartal2: { return "31"; }
+          case B2WMonth.Quartal3: { return "33"; }
+          case B2WMonth.Quartal4: { return "34"; }
           default: { break; }
         }
       }      
@@ -221,10 +221,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
           {
             switch (aPeriod.Month)
             {
-              case B2WMonth.Quarter1: { return "51"; }
-              case B2WMonth.Quarter2: { return "52"; }
-              case B2WMonth.Quarter3: { return "53"; }
-              case B2WMonth.Quarter4: { return "90"; }
+              case B2WMonth.Quartal1: { return "51"; }
+              case B2WMonth.Quartal2: { return "52"; }
+              case B2WMonth.Quartal3: { return "53"; }
+              case B2WMonth.Quartal4: { return "90"; }
             }
             break;
           }
@@ -232,10 +232,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
           {
             switch (aPeriod.Month)
             {
-              case B2WMonth.Quarter1: { return "83"; }
-              case B2WMonth.Quarter2: { return "84"; }
-              case B2WMonth.Quarter3: { return "85"; }
-              case B2WMonth.Quarter4: { return "86"; }
+              case B2WMonth.Quartal1: { return "83"; }
+              case B2WMonth.Quartal2: { return "84"; }
+              case B2WMonth.Quartal3: { return "85"; }
+              case B2WMonth.Quartal4: { return "86"; }
             }
             break;
           }

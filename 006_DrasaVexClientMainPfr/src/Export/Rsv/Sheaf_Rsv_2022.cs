@@ -212,10 +212,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                 //16 01.01-31.12
                 switch (aPeriod.Month)
                 {
-                    case B2WMonth._1q: return "21";
-                    case B2WMonth._1_2q: return "31";
-                    case B2WMonth._1_3q: return "33";
-                    case B2WMonth._1_4q: return "34";
+                    case B2WMonth.Quartal1: return "21";
+                    case B2WMonth.Quartal2: return "31";
+                    case B2WMonth.Quartal3: return "33";
+                    case B2WMonth.Quartal4: return "34";
                 }
             }
 
@@ -226,20 +226,20 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                 case PersonNature.Legal:
                     switch (aPeriod.Month)
                     {
-                        case B2WMonth._1q: return "51";
-                        case B2WMonth._1_2q: return "52";
-                        case B2WMonth._1_3q: return "53";
-                        case B2WMonth._1_4q: return "90";
+                        case B2WMonth.Quartal1: return "51";
+                        case B2WMonth.Quartal2: return "52";
+                        case B2WMonth.Quartal3: return "53";
+                        case B2WMonth.Quartal4: return "90";
                     }
                     break;
 
                 case PersonNature.Personal:
                     switch (aPeriod.Month)
                     {
-                        case B2WMonth._1q: return "83";
-                        case B2WMonth._1_2q: return "84";
-                        case B2WMonth._1_3q: return "85";
-                        case B2WMonth._1_4q: return "86";
+                        case B2WMonth.Quartal1: return "83";
+                        case B2WMonth.Quartal2: return "84";
+                        case B2WMonth.Quartal3: return "85";
+                        case B2WMonth.Quartal4: return "86";
                     }
                     break;
             }

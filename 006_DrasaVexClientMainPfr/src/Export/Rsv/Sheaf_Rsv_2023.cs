@@ -224,13 +224,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 			{
 				switch (aPeriod.Month)
 				{
-					case B2WMonth.Q1:
+					case B2WMonth.Quartal1:
 						return "21";
-					case B2WMonth.Q2:
+					case B2WMonth.Quartal2:
 						return "31";
-					case B2WMonth.Q3:
+					case B2WMonth.Quartal3:
 						return "33";
-					case B2WMonth.Q4:
+					case B2WMonth.Quartal4:
 						return "34";
 				}
 
@@ -243,26 +243,26 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 					case PersonNature.JurPerson:
 						switch (aPeriod.Month)
 						{
-							case B2WMonth.Q1:
+							case B2WMonth.Quartal1:
 								return "51";
-							case B2WMonth.Q2:
+							case B2WMonth.Quartal2:
 								return "52";
-							case B2WMonth.Q3:
+							case B2WMonth.Quartal3:
 								return "53";
-							case B2WMonth.Q4:
+							case B2WMonth.Quartal4:
 								return "90";
 						}
 						break;
 					case PersonNature.FizPerson:
 						switch (aPeriod.Month)
 						{
-							case B2WMonth.Q1:
+							case B2WMonth.Quartal1:
 								return "83";
-							case B2WMonth.Q2:
+							case B2WMonth.Quartal2:
 								return "84";
-							case B2WMonth.Q3:
+							case B2WMonth.Quartal3:
 								return "85";
-							case B2WMonth.Q4:
+							case B2WMonth.Quartal4:
 								return "86";
 						}
 						break;

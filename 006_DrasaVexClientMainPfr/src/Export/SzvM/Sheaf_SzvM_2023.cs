@@ -140,29 +140,29 @@ internal class Sheaf_SzvM_2023 : PfrExportSheafBase
       {
         if (!aIsLiquidation) {
           switch (aPeriod.Month) {
-          case B2WMonth.Jan:
+          case B2WMonth.Month01:
             return "01";
-          case B2WMonth.Feb:
+          case B2WMonth.Month02:
             return "02";
-          case B2WMonth.Mar:
+          case B2WMonth.Month03:
             return "03";
-          case B2WMonth.Apr:
+          case B2WMonth.Month04:
             return "04";
-          case B2WMonth.May:
+          case B2WMonth.Month05:
             return "05";
-          case B2WMonth.Jun:
+          case B2WMonth.Month06:
             return "06";
-          case B2WMonth.Jul:
+          case B2WMonth.Month07:
             return "07";
-          case B2WMonth.Aug:
+          case B2WMonth.Month08:
             return "08";
-          case B2WMonth.Sep:
+          case B2WMonth.Month09:
             return "09";
-          case B2WMonth.Oct:
+          case B2WMonth.Month10:
             return "10";
-          case B2WMonth.Nov:
+          case B2WMonth.Month11:
             return "11";
-          case B2WMonth.Dec:
+          case B2WMonth.Month12:
             return "12";
           }
           return "00";
@@ -176,58 +176,58 @@ internal class Sheaf_SzvM_2023 : PfrExportSheafBase
 
         if (aNature == PersonNature.Legal) {
           switch (aPeriod.Month) {
-          case B2WMonth.Jan:
+          case B2WMonth.Month01:
             return "71";
-          case B2WMonth.Feb:
+          case B2WMonth.Month02:
             return "72";
-          case B2WMonth.Mar:
+          case B2WMonth.Month03:
             return "73";
-          case B2WMonth.Apr:
+          case B2WMonth.Month04:
             return "74";
-          case B2WMonth.May:
+          case B2WMonth.Month05:
             return "75";
-          case B2WMonth.Jun:
+          case B2WMonth.Month06:
             return "76";
-          case B2WMonth.Jul:
+          case B2WMonth.Month07:
             return "77";
-          case B2WMonth.Aug:
+          case B2WMonth.Month08:
             return "78";
-          case B2WMonth.Sep:
+          case B2WMonth.Month09:
             return "79";
-          case B2WMonth.Oct:
+          case B2WMonth.Month10:
             return "80";
-          case B2WMonth.Nov:
+          case B2WMonth.Month11:
             return "81";
-          case B2WMonth.Dec:
+          case B2WMonth.Month12:
             return "82";
           }
         }
 
         if (aNature == PersonNature.Natural) {
           switch (aPeriod.Month) {
-          case B2WMonth.Jan:
+          case B2WMonth.Month01:
             return "AC";
-          case B2WMonth.Feb:
+          case B2WMonth.Month02:
             return "AD";
-          case B2WMonth.Mar:
+          case B2WMonth.Month03:
             return "AE";
-          case B2WMonth.Apr:
+          case B2WMonth.Month04:
             return "BC";
-          case B2WMonth.May:
+          case B2WMonth.Month05:
             return "BD";
-          case B2WMonth.Jun:
+          case B2WMonth.Month06:
             return "BE";
-          case B2WMonth.Jul:
+          case B2WMonth.Month07:
             return "CC";
-          case B2WMonth.Aug:
+          case B2WMonth.Month08:
             return "CD";
-          case B2WMonth.Sep:
+          case B2WMonth.Month09:
             return "CE";
-          case B2WMonth.Oct:
+          case B2WMonth.Month10:
             return "DC";
-          case B2WMonth.Nov:
+          case B2WMonth.Month11:
             return "DD";
-          case B2WMonth.Dec:
+          case B2WMonth.Month12:
             return "DE";
           }
         }

@@ -620,7 +620,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 
 			Boolean periodIsMatches = false;
 
-			if (fHeader.TimePeriod.MonthID == B2WMonth.UfoLastUnknown)
+			if (fHeader.TimePeriod.MonthID == B2WMonth.None)
 			{
 				MarkError(@"Не найдена информация о типе периода загружаемого документа. Загрузка невозможна.");
 				return false;

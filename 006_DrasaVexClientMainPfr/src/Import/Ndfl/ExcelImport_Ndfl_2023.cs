@@ -1184,7 +1184,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       if (aYear == 2023)
         switch (aMonth)
         {
-          case B2WMonth.Q1:
+          case B2WMonth.Quartal1:
             return new TTermsInQuartal
             {
               UncorrectedTerm1 = new DateTime(2023, 1, 28),
@@ -1196,7 +1196,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
               UncorrectedTerm4 = null,
               CorrectedTerm4 = null
             };
-          case B2WMonth.Q2:
+          case B2WMonth.Quartal2:
             return new TTermsInQuartal
             {
               UncorrectedTerm1 = new DateTime(2023, 4, 28),
@@ -1208,7 +1208,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
               UncorrectedTerm4 = null,
               CorrectedTerm4 = null
             };
-          case B2WMonth.Q3:
+          case B2WMonth.Quartal3:
             return new TTermsInQuartal
             {
               UncorrectedTerm1 = new DateTime(2023, 7, 28),
@@ -1220,7 +1220,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
               UncorrectedTerm4 = null,
               CorrectedTerm4 = null
             };
-          case B2WMonth.Q4:
+          case B2WMonth.Quartal4:
             return new TTermsInQuartal
             {
               UncorrectedTerm1 = new DateTime(2023, 10, 28),
@@ -1237,7 +1237,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       if (aYear == 2022)
         switch (aMonth)
         {
-          case B2WMonth.Q1:
+          case B2WMonth.Quartal1:
             return new TTermsInQuartal
             {
               UncorrectedTerm1 = new DateTime(2022, 1, 28),
@@ -1249,7 +1249,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
               UncorrectedTerm4 = null,
               CorrectedTerm4 = null
             };
-          case B2WMonth.Q2:
+          case B2WMonth.Quartal2:
             return new TTermsInQuartal
             {
               UncorrectedTerm1 = new DateTime(2022, 4, 28),
@@ -1261,7 +1261,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
               UncorrectedTerm4 = null,
               CorrectedTerm4 = null
             };
-          case B2WMonth.Q3:
+          case B2WMonth.Quartal3:
             return new TTermsInQuartal
             {
               UncorrectedTerm1 = new DateTime(2022, 7, 28),
@@ -1273,7 +1273,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
               UncorrectedTerm4 = null,
               CorrectedTerm4 = null
             };
-          case B2WMonth.Q4:
+          case B2WMonth.Quartal4:
             return new TTermsInQuartal
             {
               UncorrectedTerm1 = new DateTime(2022, 10, 28),
@@ -1289,7 +1289,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       //2021 и др.
       switch (aMonth)
       {
-        case B2WMonth.Q1:
+        case B2WMonth.Quartal1:
           return new TTermsInQuartal
           {
             UncorrectedTerm1 = new DateTime(aYear, 1, 28),
@@ -1301,7 +1301,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             UncorrectedTerm4 = null,
             CorrectedTerm4 = null
           };
-        case B2WMonth.Q2:
+        case B2WMonth.Quartal2:
           return new TTermsInQuartal
           {
             UncorrectedTerm1 = new DateTime(aYear, 4, 28),
@@ -1313,7 +1313,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             UncorrectedTerm4 = null,
             CorrectedTerm4 = null
           };
-        case B2WMonth.Q3:
+        case B2WMonth.Quartal3:
           return new TTermsInQuartal
           {
             UncorrectedTerm1 = new DateTime(aYear, 7, 28),
@@ -1325,7 +1325,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             UncorrectedTerm4 = null,
             CorrectedTerm4 = null
           };
-        case B2WMonth.Q4:
+        case B2WMonth.Quartal4:
           return new TTermsInQuartal
           {
             UncorrectedTerm1 = new DateTime(aYear, 10, 28),

@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			if (fImUnit.Doc.Subjects.Doc.Period.Year == 0)
 			{
 				fImUnit.Doc.Subjects.Doc.Period.Year = rYear;
-				fImUnit.Doc.Subjects.Doc.Period.Month = B2WMonth.YearWhole;
+				fImUnit.Doc.Subjects.Doc.Period.Month = B2WMonth.Quartal4;
 				fImUnit.Doc.Subjects.Doc.MainTemplateNum = cTemplateNum;
 				fImUnit.Doc.Subjects.Doc.Knd = fileKnd;
 			}
@@ -253,7 +253,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			if (fImUnit.Doc.Subjects.Doc.Period.Year == 0)
 			{
 				fImUnit.Doc.Subjects.Doc.Period.Year = rYear;
-				fImUnit.Doc.Subjects.Doc.Period.Month = B2WMonth.YearWhole;
+				fImUnit.Doc.Subjects.Doc.Period.Month = B2WMonth.Quartal4;
 				fImUnit.Doc.Subjects.Doc.MainTemplateNum = cTemplateNum;
 				fImUnit.Doc.Subjects.Doc.Knd = fileKnd;
 			}

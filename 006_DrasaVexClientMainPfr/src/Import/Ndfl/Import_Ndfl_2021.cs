@@ -238,17 +238,17 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             switch (aCode)
             {
                 case "21":
-                    return B2WMonth.Quarter;
+                    return B2WMonth.Quartal1;
                 case "31":
-                    return B2WMonth.HalfYear;
+                    return B2WMonth.Quartal2;
                 case "33":
-                    return B2WMonth.NineMonths;
+                    return B2WMonth.Quartal3;
                 case "34":
                 case "51":
                 case "52":
                 case "53":
                 case "90":
-                    return B2WMonth.Year;
+                    return B2WMonth.OtherInYear;
                 default:
                     return B2WMonth.None;
             }

@@ -237,9 +237,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 
 			switch (aCode)
 			{
-				case "21": return B2WMonth.Mar; // 1 кв, очн.
-				case "31": return B2WMonth.Jun; // 2 кв, очн.
-				case "33": return B2WMonth.Sep; // 3 кв, очн.
+				case "21": return B2WMonth.Month03; // 1 кв, очн.
+				case "31": return B2WMonth.Month06; // 2 кв, очн.
+				case "33": return B2WMonth.Month09; // 3 кв, очн.
 				case "34": // год, очн.
 				case "51": // год, 2НДФЛ 2010
 				case "52": // год, 2НДФЛ 2011
@@ -249,7 +249,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 				case "84": // год, 2НДФЛ 2017 (ч. II)
 				case "85": // год, 2НДФЛ 2018 (ч. II)
 				case "86": // год, 2НДФЛ 2019 (ч. II)
-					return B2WMonth.Dec;
+					return B2WMonth.Month12;
 				default:
 					return B2WMonth.None;
 			}

@@ -247,40 +247,40 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             switch (aCode)
             {
                 case "21":
-                    rMonth = B2WMonth.Quarter1;
+                    rMonth = B2WMonth.Quartal1;
                     break;
                 case "31":
-                    rMonth = B2WMonth.Quarter2;
+                    rMonth = B2WMonth.Quartal2;
                     break;
                 case "33":
-                    rMonth = B2WMonth.Quarter3;
+                    rMonth = B2WMonth.Quartal3;
                     break;
                 case "34":
-                    rMonth = B2WMonth.Quarter4;
+                    rMonth = B2WMonth.Quartal4;
                     break;
                 case "51":
-                    rMonth = B2WMonth.Quarter1;
+                    rMonth = B2WMonth.Quartal1;
                     break;
                 case "52":
-                    rMonth = B2WMonth.Quarter2;
+                    rMonth = B2WMonth.Quartal2;
                     break;
                 case "53":
-                    rMonth = B2WMonth.Quarter3;
+                    rMonth = B2WMonth.Quartal3;
                     break;
                 case "90":
-                    rMonth = B2WMonth.Quarter4;
+                    rMonth = B2WMonth.Quartal4;
                     break;
                 case "83":
-                    rMonth = B2WMonth.Quarter1;
+                    rMonth = B2WMonth.Quartal1;
                     break;
                 case "84":
-                    rMonth = B2WMonth.Quarter2;
+                    rMonth = B2WMonth.Quartal2;
                     break;
                 case "85":
-                    rMonth = B2WMonth.Quarter3;
+                    rMonth = B2WMonth.Quartal3;
                     break;
                 case "86":
-                    rMonth = B2WMonth.Quarter4;
+                    rMonth = B2WMonth.Quartal4;
                     break;
 
                 default:
@@ -572,16 +572,16 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             int deltaMonth = 0; // Смещение: квартал 1 => 0 месяцев, 2 => 3 и т.д.
             switch (fRepMonth)
             {
-                case B2WMonth.Quarter1:
+                case B2WMonth.Quartal1:
                     deltaMonth = 0;
                     break;
-                case B2WMonth.Quarter2:
+                case B2WMonth.Quartal2:
                     deltaMonth = 3;
                     break;
-                case B2WMonth.Quarter3:
+                case B2WMonth.Quartal3:
                     deltaMonth = 6;
                     break;
-                case B2WMonth.Quarter4:
+                case B2WMonth.Quartal4:
                     deltaMonth = 9;
                     break;
             }

@@ -214,40 +214,40 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 		private bool ParsePeriodCode(string aCode, out B2WMonth rMonth) {
 			switch (aCode) {
 				case "21":
-					rMonth = B2WMonth.Квартал1;
+					rMonth = B2WMonth.Quartal1;
 					break;
 				case "31":
-					rMonth = B2WMonth.Квартал2;
+					rMonth = B2WMonth.Quartal2;
 					break;
 				case "33":
-					rMonth = B2WMonth.Квартал3;
+					rMonth = B2WMonth.Quartal3;
 					break;
 				case "34":
-					rMonth = B2WMonth.Квартал4;
+					rMonth = B2WMonth.Quartal4;
 					break;
 				case "51":
-					rMonth = B2WMonth.Квартал1;
+					rMonth = B2WMonth.Quartal1;
 					break;
 				case "52":
-					rMonth = B2WMonth.Квартал2;
+					rMonth = B2WMonth.Quartal2;
 					break;
 				case "53":
-					rMonth = B2WMonth.Квартал3;
+					rMonth = B2WMonth.Quartal3;
 					break;
 				case "90":
-					rMonth = B2WMonth.Квартал4;
+					rMonth = B2WMonth.Quartal4;
 					break;
 				case "83":
-					rMonth = B2WMonth.Квартал1;
+					rMonth = B2WMonth.Quartal1;
 					break;
 				case "84":
-					rMonth = B2WMonth.Квартал2;
+					rMonth = B2WMonth.Quartal2;
 					break;
 				case "85":
-					rMonth = B2WMonth.Квартал3;
+					rMonth = B2WMonth.Quartal3;
 					break;
 				case "86":
-					rMonth = B2WMonth.Квартал4;
+					rMonth = B2WMonth.Quartal4;
 					break;
 				// The out value is None whenever the method returns false.
 				default:

@@ -245,40 +245,40 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             switch (aCode)
             {
                 case "21":
-                    rMonth = B2WMonth.Q1;
+                    rMonth = B2WMonth.Quartal1;
                     break;
                 case "31":
-                    rMonth = B2WMonth.Quarter2;
+                    rMonth = B2WMonth.Quartal2;
                     break;
                 case "33":
-                    rMonth = B2WMonth.M9;
+                    rMonth = B2WMonth.Quartal3;
                     break;
                 case "34":
-                    rMonth = B2WMonth.Quarter4;
+                    rMonth = B2WMonth.Quartal4;
                     break;
                 case "51":
-                    rMonth = B2WMonth.Q1;
+                    rMonth = B2WMonth.Quartal1;
                     break;
                 case "52":
-                    rMonth = B2WMonth.Quarter2;
+                    rMonth = B2WMonth.Quartal2;
                     break;
                 case "53":
-                    rMonth = B2WMonth.M9;
+                    rMonth = B2WMonth.Quartal3;
                     break;
                 case "90":
-                    rMonth = B2WMonth.Quarter4;
+                    rMonth = B2WMonth.Quartal4;
                     break;
                 case "83":
-                    rMonth = B2WMonth.Q1;
+                    rMonth = B2WMonth.Quartal1;
                     break;
                 case "84":
-                    rMonth = B2WMonth.Quarter2;
+                    rMonth = B2WMonth.Quartal2;
                     break;
                 case "85":
-                    rMonth = B2WMonth.M9;
+                    rMonth = B2WMonth.Quartal3;
                     break;
                 case "86":
-                    rMonth = B2WMonth.Quarter4;
+                    rMonth = B2WMonth.Quartal4;
                     break;
                 default:
                     rMonth = B2WMonth.None;

@@ -228,29 +228,29 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             switch (aCode)
             {
                 case "21": //1 квартал
-                    return B2WMonth.Quarter1;
+                    return B2WMonth.Quartal1;
                 case "31": //Полугодие
-                    return B2WMonth.Quarter2;
+                    return B2WMonth.Quartal2;
                 case "33": //9 месяцев
-                    return B2WMonth.Quarter3;
+                    return B2WMonth.Quartal3;
                 case "34": //Год
-                    return B2WMonth.Quarter4;
+                    return B2WMonth.Quartal4;
                 case "51":
-                    return B2WMonth.Quarter1;
+                    return B2WMonth.Quartal1;
                 case "52":
-                    return B2WMonth.Quarter2;
+                    return B2WMonth.Quartal2;
                 case "53":
-                    return B2WMonth.Quarter3;
+                    return B2WMonth.Quartal3;
                 case "90":
-                    return B2WMonth.Quarter4;
+                    return B2WMonth.Quartal4;
                 case "83":
-                    return B2WMonth.Quarter1;
+                    return B2WMonth.Quartal1;
                 case "84":
-                    return B2WMonth.Quarter2;
+                    return B2WMonth.Quartal2;
                 case "85":
-                    return B2WMonth.Quarter3;
+                    return B2WMonth.Quartal3;
                 case "86":
-                    return B2WMonth.Quarter4;
+                    return B2WMonth.Quartal4;
 
                 default:
                     return B2WMonth.None;

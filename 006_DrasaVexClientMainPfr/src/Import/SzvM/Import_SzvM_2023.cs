@@ -181,7 +181,7 @@ internal class Import_SzvM_2023 : Common.PfrDomImportBase
 		// the difference survives.
 		fIsLiquidation = PeriodCodeTo_IsLiquidation(period);
 
-		if (fFileYear <= 0 || fFileMonth == Domain.Enums.B2WMonth.Unknown) { throw this.CriticalError(this.PossiblyFormatMismatchMessage($@"Не удалось определить отчетный период сведений, находящихся в файле.")); }
+		if (fFileYear <= 0 || fFileMonth == Domain.Enums.B2WMonth.None) { throw this.CriticalError(this.PossiblyFormatMismatchMessage($@"Не удалось определить отчетный период сведений, находящихся в файле.")); }
 		// A period mismatch is only a warning: the user may continue and load data for another
 		// month into this document.
 		if (fDoc.Period.Year != fFileYear || fDoc.Period.Month != fFileMonth)
@@ -242,58 +242,58 @@ internal class Import_SzvM_2023 : Common.PfrDomImportBase
 	/// </summary>
 	private Domain.Enums.B2WMonth PeriodCodeToMonthID(string aCode)
 	{
-		if (aCode.IsNullOrEmpty()) { return Domain.Enums.B2WMonth.Unknown; }
+		if (aCode.IsNullOrEmpty()) { return Domain.Enums.B2WMonth.None; }
 		switch (aCode)
 		{
-			case "01": return Domain.Enums.B2WMonth.January;
-			case "02": return Domain.Enums.B2WMonth.February;
-			case "03": return Domain.Enums.B2WMonth.March;
-			case "04": return Domain.Enums.B2WMonth.April;
-			case "05": return Domain.Enums.B2WMonth.May;
-			case "06": return Domain.Enums.B2WMonth.June;
-			case "07": return Domain.Enums.B2WMonth.July;
-			case "08": return Domain.Enums.B2WMonth.August;
-			case "09": return Domain.Enums.B2WMonth.September;
-			case "10": return Domain.Enums.B2WMonth.October;
-			case "11": return Domain.Enums.B2WMonth.November;
-			case "12": return Domain.Enums.B2WMonth.December;
+			case "01": return Domain.Enums.B2WMonth.Month01;
+			case "02": return Domain.Enums.B2WMonth.Month02;
+			case "03": return Domain.Enums.B2WMonth.Month03;
+			case "04": return Domain.Enums.B2WMonth.Month04;
+			case "05": return Domain.Enums.B2WMonth.Month05;
+			case "06": return Domain.Enums.B2WMonth.Month06;
+			case "07": return Domain.Enums.B2WMonth.Month07;
+			case "08": return Domain.Enums.B2WMonth.Month08;
+			case "09": return Domain.Enums.B2WMonth.Month09;
+			case "10": return Domain.Enums.B2WMonth.Month10;
+			case "11": return Domain.Enums.B2WMonth.Month11;
+			case "12": return Domain.Enums.B2WMonth.Month12;
 			// 71 – ликвидационный баланс на 1 января;
-			case "71": return Domain.Enums.B2WMonth.January;
+			case "71": return Domain.Enums.B2WMonth.Month01;
 			// 72 – ликвидационный баланс на 1 февраля;
-			case "72": return Domain.Enums.B2WMonth.February;
+			case "72": return Domain.Enums.B2WMonth.Month02;
 			// 73 – ликвидационный баланс на 1 марта;
-			case "73": return Domain.Enums.B2WMonth.March;
+			case "73": return Domain.Enums.B2WMonth.Month03;
 			// 74 – ликвидационный баланс на 1 апреля;
-			case "74": return Domain.Enums.B2WMonth.April;
+			case "74": return Domain.Enums.B2WMonth.Month04;
 			// 75 – ликвидационный баланс на 1 мая;
-			case "75": return Domain.Enums.B2WMonth.May;
+			case "75": return Domain.Enums.B2WMonth.Month05;
 			// 76 – ликвидационный баланс на 1 июня;
-			case "76": return Domain.Enums.B2WMonth.June;
+			case "76": return Domain.Enums.B2WMonth.Month06;
 			// 77 – ликвидационный баланс на 1 июля;
-			case "77": return Domain.Enums.B2WMonth.July;
+			case "77": return Domain.Enums.B2WMonth.Month07;
 			// 78 – ликвидационный баланс на 1 августа;
-			case "78": return Domain.Enums.B2WMonth.August;
+			case "78": return Domain.Enums.B2WMonth.Month08;
 			// 79 – ликвидационный баланс на 1 сентября;
-			case "79": return Domain.Enums.B2WMonth.September;
+			case "79": return Domain.Enums.B2WMonth.Month09;
 			// 80 – ликвидационный баланс на 1 октября;
-			case "80": return Domain.Enums.B2WMonth.October;
+			case "80": return Domain.Enums.B2WMonth.Month10;
 			// 81 – ликвидационный баланс на 1 ноября;
-			case "81": return Domain.Enums.B2WMonth.November;
+			case "81": return Domain.Enums.B2WMonth.Month11;
 			// 82 – ликвидационный баланс на 1 декабря;
-			case "82": return Domain.Enums.B2WMonth.December;
-			case "AC": return Domain.Enums.B2WMonth.January;
-			case "AD": return Domain.Enums.B2WMonth.February;
-			case "AE": return Domain.Enums.B2WMonth.March;
-			case "BC": return Domain.Enums.B2WMonth.April;
-			case "BD": return Domain.Enums.B2WMonth.May;
-			case "BE": return Domain.Enums.B2WMonth.June;
-			case "CC": return Domain.Enums.B2WMonth.July;
-			case "CD": return Domain.Enums.B2WMonth.August;
-			case "CE": return Domain.Enums.B2WMonth.September;
-			case "DC": return Domain.Enums.B2WMonth.October;
-			case "DD": return Domain.Enums.B2WMonth.November;
-			case "DE": return Domain.Enums.B2WMonth.December;
-			default: return Domain.Enums.B2WMonth.Unknown;
+			case "82": return Domain.Enums.B2WMonth.Month12;
+			case "AC": return Domain.Enums.B2WMonth.Month01;
+			case "AD": return Domain.Enums.B2WMonth.Month02;
+			case "AE": return Domain.Enums.B2WMonth.Month03;
+			case "BC": return Domain.Enums.B2WMonth.Month04;
+			case "BD": return Domain.Enums.B2WMonth.Month05;
+			case "BE": return Domain.Enums.B2WMonth.Month06;
+			case "CC": return Domain.Enums.B2WMonth.Month07;
+			case "CD": return Domain.Enums.B2WMonth.Month08;
+			case "CE": return Domain.Enums.B2WMonth.Month09;
+			case "DC": return Domain.Enums.B2WMonth.Month10;
+			case "DD": return Domain.Enums.B2WMonth.Month11;
+			case "DE": return Domain.Enums.B2WMonth.Month12;
+			default: return Domain.Enums.B2WMonth.None;
 		}
 	}
 	

@@ -76,14 +76,14 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
             // fPrevKpr stays null and nothing is carried over.
             switch (this.fDoc.Period.Month)
             {
-                case B2WMonth.HalfYear:
-                    lPrevB2WMonth = B2WMonth.Quarter1;
+                case B2WMonth.Quartal2:
+                    lPrevB2WMonth = B2WMonth.Quartal1;
                     break;
-                case B2WMonth.NineMonths:
-                    lPrevB2WMonth = B2WMonth.HalfYear;
+                case B2WMonth.Quartal3:
+                    lPrevB2WMonth = B2WMonth.Quartal2;
                     break;
                 case B2WMonth.Quartal4:
-                    lPrevB2WMonth = B2WMonth.NineMonths;
+                    lPrevB2WMonth = B2WMonth.Quartal3;
                     break;
                 default:
                     return;

@@ -158,9 +158,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
       // fPrevKpr stay null, and every section starts with no carried-over values.
       switch (fDoc.Period.Month)
       {
-        case B2WMonth.Quarter2: aPrevPeriodMonth = B2WMonth.Quarter1; break;
-        case B2WMonth.Quarter3: aPrevPeriodMonth = B2WMonth.Quarter2; break;
-        case B2WMonth.Quarter4: aPrevPeriodMonth = B2WMonth.Quarter3; break;
+        case B2WMonth.Quartal2: aPrevPeriodMonth = B2WMonth.Quartal1; break;
+        case B2WMonth.Quartal3: aPrevPeriodMonth = B2WMonth.Quartal2; break;
+        case B2WMonth.Quartal4: aPrevPeriodMonth = B2WMonth.Quartal3; break;
         default: return;
       }
 

@@ -143,20 +143,20 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
       fPrevDoc = null;
       fPrevKpr = null;
 
-      B2WMonth theSearchPeriodMonth = B2WMonth.Undefined;
+      B2WMonth theSearchPeriodMonth = B2WMonth.None;
       // Only 6-month, 9-month and yearly reports have a previous quarter. For the first quarter,
       // or when no period or actual document is found, fPrevKpr stays null and there is no
       // carry-over.
       switch(fDoc.Period.Month)
       {
-        case B2WMonth.Yearly:
-          theSearchPeriodMonth = B2WMonth.Sep9Months;
+        case B2WMonth.Quartal4:
+          theSearchPeriodMonth = B2WMonth.Quartal3;
           break;
-        case B2WMonth.Sep9Months:
-          theSearchPeriodMonth = B2WMonth.Jun6Months;
+        case B2WMonth.Quartal3:
+          theSearchPeriodMonth = B2WMonth.Quartal2;
           break;
-        case B2WMonth.Jun6Months:
-          theSearchPeriodMonth = B2WMonth.Mar3Months;
+        case B2WMonth.Quartal2:
+          theSearchPeriodMonth = B2WMonth.Quartal1;
           break;
         default:
           return;

@@ -174,14 +174,14 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 			B2WMonth xPrevMonth = B2WMonth.None;
 			switch (fDoc.Period.Month)
 			{
-				case B2WMonth.Quarter2:
-					xPrevMonth = B2WMonth.Quarter1;
+				case B2WMonth.Quartal2:
+					xPrevMonth = B2WMonth.Quartal1;
 					break;
-				case B2WMonth.Quarter3:
-					xPrevMonth = B2WMonth.Quarter2;
+				case B2WMonth.Quartal3:
+					xPrevMonth = B2WMonth.Quartal2;
 					break;
-				case B2WMonth.Quarter4:
-					xPrevMonth = B2WMonth.Quarter3;
+				case B2WMonth.Quartal4:
+					xPrevMonth = B2WMonth.Quartal3;
 					break;
 				default:
 					return; //для нереализованных месяцев не сделано корректировок 

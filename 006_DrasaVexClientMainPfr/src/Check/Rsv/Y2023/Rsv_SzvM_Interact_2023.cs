@@ -566,25 +566,25 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
             // values are rejected here, so the later switch always sets 1..3.
             switch (fDoc.Period.Month)
             {
-                case B2WMonth.January:
-                case B2WMonth.February:
-                case B2WMonth.March:
-                    Post1 = B2WMonth.Scope1;
+                case B2WMonth.Month01:
+                case B2WMonth.Month02:
+                case B2WMonth.Month03:
+                    Post1 = B2WMonth.Quartal1;
                     break;
-                case B2WMonth.April:
-                case B2WMonth.May:
-                case B2WMonth.June:
-                    Post1 = B2WMonth.Scope2;
+                case B2WMonth.Month04:
+                case B2WMonth.Month05:
+                case B2WMonth.Month06:
+                    Post1 = B2WMonth.Quartal2;
                     break;
-                case B2WMonth.July:
-                case B2WMonth.August:
-                case B2WMonth.September:
-                    Post1 = B2WMonth.Scope3;
+                case B2WMonth.Month07:
+                case B2WMonth.Month08:
+                case B2WMonth.Month09:
+                    Post1 = B2WMonth.Quartal3;
                     break;
-                case B2WMonth.October:
-                case B2WMonth.November:
-                case B2WMonth.December:
-                    Post1 = B2WMonth.Scope4;
+                case B2WMonth.Month10:
+                case B2WMonth.Month11:
+                case B2WMonth.Month12:
+                    Post1 = B2WMonth.Quartal4;
                     break;
                 default:
                     LastError = "Период отчетности документа не поддерживается.";
@@ -595,22 +595,22 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
             // read, e.g. May gives 2 and December gives 3.
             switch (fDoc.Period.Month)
             {
-                case B2WMonth.January:
-                case B2WMonth.April:
-                case B2WMonth.July:
-                case B2WMonth.October:
+                case B2WMonth.Month01:
+                case B2WMonth.Month04:
+                case B2WMonth.Month07:
+                case B2WMonth.Month10:
                     fSrcSumNumber = 1;
                     break;
-                case B2WMonth.February:
-                case B2WMonth.May:
-                case B2WMonth.August:
-                case B2WMonth.November:
+                case B2WMonth.Month02:
+                case B2WMonth.Month05:
+                case B2WMonth.Month08:
+                case B2WMonth.Month11:
                     fSrcSumNumber = 2;
                     break;
-                case B2WMonth.March:
-                case B2WMonth.June:
-                case B2WMonth.September:
-                case B2WMonth.December:
+                case B2WMonth.Month03:
+                case B2WMonth.Month06:
+                case B2WMonth.Month09:
+                case B2WMonth.Month12:
                     fSrcSumNumber = 3;
                     break;
             }
@@ -646,31 +646,31 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
             // fSrcPeriods in calendar order, which fixes the column 140 sum index.
             switch (fDoc.Period.Month)
             {
-                case B2WMonth.Scope1:
-                    Post1 = B2WMonth.January;
-                    Post2 = B2WMonth.February;
-                    Post3 = B2WMonth.March;
+                case B2WMonth.Quartal1:
+                    Post1 = B2WMonth.Month01;
+                    Post2 = B2WMonth.Month02;
+                    Post3 = B2WMonth.Month03;
                     fSrcPeriodsName = "январь, февраль, март";
                     break;
 
-                case B2WMonth.Scope2:
-                    Post1 = B2WMonth.April;
-                    Post2 = B2WMonth.May;
-                    Post3 = B2WMonth.June;
+                case B2WMonth.Quartal2:
+                    Post1 = B2WMonth.Month04;
+                    Post2 = B2WMonth.Month05;
+                    Post3 = B2WMonth.Month06;
                     fSrcPeriodsName = "апрель, май, июнь";
                     break;
 
-                case B2WMonth.Scope3:
-                    Post1 = B2WMonth.July;
-                    Post2 = B2WMonth.August;
-                    Post3 = B2WMonth.September;
+                case B2WMonth.Quartal3:
+                    Post1 = B2WMonth.Month07;
+                    Post2 = B2WMonth.Month08;
+                    Post3 = B2WMonth.Month09;
                     fSrcPeriodsName = "июль, август, сентябрь";
                     break;
 
-                case B2WMonth.Scope4:
-                    Post1 = B2WMonth.October;
-                    Post2 = B2WMonth.November;
-                    Post3 = B2WMonth.December;
+                case B2WMonth.Quartal4:
+                    Post1 = B2WMonth.Month10;
+                    Post2 = B2WMonth.Month11;
+                    Post3 = B2WMonth.Month12;
                     fSrcPeriodsName = "октябрь, ноябрь, декабрь";
                     break;
 

@@ -139,9 +139,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
 			// For the first quarter fPrevKpr stays null, and every cumulative figure starts from the
 			// current quarter alone.
 			switch (fDoc.Period.Month) {
-				case B2WMonth.Quarter2: vB2WPrevMonth = B2WMonth.Quarter1; break;
-				case B2WMonth.Quarter3: vB2WPrevMonth = B2WMonth.Quarter2; break;
-				case B2WMonth.Quarter4: vB2WPrevMonth = B2WMonth.Quarter3; break;
+				case B2WMonth.Quartal2: vB2WPrevMonth = B2WMonth.Quartal1; break;
+				case B2WMonth.Quartal3: vB2WPrevMonth = B2WMonth.Quartal2; break;
+				case B2WMonth.Quartal4: vB2WPrevMonth = B2WMonth.Quartal3; break;
 				default: return;
 			}
 			

@@ -404,25 +404,25 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
             // rejected. Example: May gives Quarter2, and May is month 2 of that quarter.
             switch (fDoc.Period.Month)
             {
-                case B2WMonth.January:
-                case B2WMonth.February:
-                case B2WMonth.March:
-                    FMonth = B2WMonth.Quarter1;
+                case B2WMonth.Month01:
+                case B2WMonth.Month02:
+                case B2WMonth.Month03:
+                    FMonth = B2WMonth.Quartal1;
                     break;
-                case B2WMonth.April:
-                case B2WMonth.May:
-                case B2WMonth.June:
-                    FMonth = B2WMonth.Quarter2;
+                case B2WMonth.Month04:
+                case B2WMonth.Month05:
+                case B2WMonth.Month06:
+                    FMonth = B2WMonth.Quartal2;
                     break;
-                case B2WMonth.July:
-                case B2WMonth.August:
-                case B2WMonth.September:
-                    FMonth = B2WMonth.Quarter3;
+                case B2WMonth.Month07:
+                case B2WMonth.Month08:
+                case B2WMonth.Month09:
+                    FMonth = B2WMonth.Quartal3;
                     break;
-                case B2WMonth.October:
-                case B2WMonth.November:
-                case B2WMonth.December:
-                    FMonth = B2WMonth.Quarter4;
+                case B2WMonth.Month10:
+                case B2WMonth.Month11:
+                case B2WMonth.Month12:
+                    FMonth = B2WMonth.Quartal4;
                     break;
                 default:
                     LastError = "Период отчетности документа не поддерживается.";
@@ -432,22 +432,22 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
             // already rejected every other value, so this one cannot end with 0.
             switch (fDoc.Period.Month)
             {
-                case B2WMonth.January:
-                case B2WMonth.April:
-                case B2WMonth.July:
-                case B2WMonth.October:
+                case B2WMonth.Month01:
+                case B2WMonth.Month04:
+                case B2WMonth.Month07:
+                case B2WMonth.Month10:
                     fSrcSumNumber = 1;
                     break;
-                case B2WMonth.February:
-                case B2WMonth.May:
-                case B2WMonth.August:
-                case B2WMonth.November:
+                case B2WMonth.Month02:
+                case B2WMonth.Month05:
+                case B2WMonth.Month08:
+                case B2WMonth.Month11:
                     fSrcSumNumber = 2;
                     break;
-                case B2WMonth.March:
-                case B2WMonth.June:
-                case B2WMonth.September:
-                case B2WMonth.December:
+                case B2WMonth.Month03:
+                case B2WMonth.Month06:
+                case B2WMonth.Month09:
+                case B2WMonth.Month12:
                     fSrcSumNumber = 3;
                     break;
             }
@@ -479,28 +479,28 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025
             // lines up with fee slots 1..3.
             switch (fDoc.Period.Month)
             {
-                case B2WMonth.Quarter1:
-                    FMonth1 = B2WMonth.January;
-                    FMonth2 = B2WMonth.February;
-                    FMonth3 = B2WMonth.March;
+                case B2WMonth.Quartal1:
+                    FMonth1 = B2WMonth.Month01;
+                    FMonth2 = B2WMonth.Month02;
+                    FMonth3 = B2WMonth.Month03;
                     fSrcPeriodsName = "январь, февраль, март";
                     break;
-                case B2WMonth.Quarter2:
-                    FMonth1 = B2WMonth.April;
-                    FMonth2 = B2WMonth.May;
-                    FMonth3 = B2WMonth.June;
+                case B2WMonth.Quartal2:
+                    FMonth1 = B2WMonth.Month04;
+                    FMonth2 = B2WMonth.Month05;
+                    FMonth3 = B2WMonth.Month06;
                     fSrcPeriodsName = "апрель, май, июнь";
                     break;
-                case B2WMonth.Quarter3:
-                    FMonth1 = B2WMonth.July;
-                    FMonth2 = B2WMonth.August;
-                    FMonth3 = B2WMonth.September;
+                case B2WMonth.Quartal3:
+                    FMonth1 = B2WMonth.Month07;
+                    FMonth2 = B2WMonth.Month08;
+                    FMonth3 = B2WMonth.Month09;
                     fSrcPeriodsName = "июль, август, сентябрь";
                     break;
-                case B2WMonth.Quarter4:
-                    FMonth1 = B2WMonth.October;
-                    FMonth2 = B2WMonth.November;
-                    FMonth3 = B2WMonth.December;
+                case B2WMonth.Quartal4:
+                    FMonth1 = B2WMonth.Month10;
+                    FMonth2 = B2WMonth.Month11;
+                    FMonth3 = B2WMonth.Month12;
                     fSrcPeriodsName = "октябрь, ноябрь, декабрь";
                     break;
                 default:

@@ -168,16 +168,16 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
       //    9 месяцев   --> полугодие,
       //    год         --> 9 месяцев.
       switch (fDoc.Period.Month) {
-        case B2WMonth.Quarter2:
-          vPrevMonth = B2WMonth.Quarter1;
+        case B2WMonth.Quartal2:
+          vPrevMonth = B2WMonth.Quartal1;
           break;
 
-        case B2WMonth.Quarter3:
-          vPrevMonth = B2WMonth.Quarter2;
+        case B2WMonth.Quartal3:
+          vPrevMonth = B2WMonth.Quartal2;
           break;
 
-        case B2WMonth.Quarter4:
-          vPrevMonth = B2WMonth.Quarter3;
+        case B2WMonth.Quartal4:
+          vPrevMonth = B2WMonth.Quartal3;
           break;
 
         default:

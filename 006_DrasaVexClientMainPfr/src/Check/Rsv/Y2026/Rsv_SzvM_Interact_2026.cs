@@ -549,25 +549,25 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
 			//
 			switch (fDoc.Period.Month)
 			{
-				case B2WMonth.Month_1:
-				case B2WMonth.Month_2:
-				case B2WMonth.Month_3:
-					aMonth1 = B2WMonth.ManyMonth_1;
+				case B2WMonth.Month01:
+				case B2WMonth.Month02:
+				case B2WMonth.Month03:
+					aMonth1 = B2WMonth.Quartal1;
 					break;
-				case B2WMonth.Month_4:
-				case B2WMonth.Month_5:
-				case B2WMonth.Month_6:
-					aMonth1 = B2WMonth.ManyMonth_2;
+				case B2WMonth.Month04:
+				case B2WMonth.Month05:
+				case B2WMonth.Month06:
+					aMonth1 = B2WMonth.Quartal2;
 					break;
-				case B2WMonth.Month_7:
-				case B2WMonth.Month_8:
-				case B2WMonth.Month_9:
-					aMonth1 = B2WMonth.ManyMonth_3;
+				case B2WMonth.Month07:
+				case B2WMonth.Month08:
+				case B2WMonth.Month09:
+					aMonth1 = B2WMonth.Quartal3;
 					break;
-				case B2WMonth.Month_10:
-				case B2WMonth.Month_11:
-				case B2WMonth.Month_12:
-					aMonth1 = B2WMonth.ManyMonth_4;
+				case B2WMonth.Month10:
+				case B2WMonth.Month11:
+				case B2WMonth.Month12:
+					aMonth1 = B2WMonth.Quartal4;
 					break;
 				default:
 					LastError = "Период отчетности документа не поддерживается.";
@@ -577,22 +577,22 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
 			// any month outside 1 to 12; May gives sum number 2.
 			switch (fDoc.Period.Month)
 			{
-				case B2WMonth.Month_1:
-				case B2WMonth.Month_4:
-				case B2WMonth.Month_7:
-				case B2WMonth.Month_10:
+				case B2WMonth.Month01:
+				case B2WMonth.Month04:
+				case B2WMonth.Month07:
+				case B2WMonth.Month10:
 					fSrcSumNumber = 1;
 					break;
-				case B2WMonth.Month_2:
-				case B2WMonth.Month_5:
-				case B2WMonth.Month_8:
-				case B2WMonth.Month_11:
+				case B2WMonth.Month02:
+				case B2WMonth.Month05:
+				case B2WMonth.Month08:
+				case B2WMonth.Month11:
 					fSrcSumNumber = 2;
 					break;
-				case B2WMonth.Month_3:
-				case B2WMonth.Month_6:
-				case B2WMonth.Month_9:
-				case B2WMonth.Month_12:
+				case B2WMonth.Month03:
+				case B2WMonth.Month06:
+				case B2WMonth.Month09:
+				case B2WMonth.Month12:
 					fSrcSumNumber = 3;
 					break;
 			}
@@ -631,36 +631,36 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
 			// matches quarter month i + 1 and fees slot i + 1.
 			switch (fDoc.Period.Month)
 			{
-				case B2WMonth.ManyMonth_1:
-					aMonth1 = B2WMonth.Month_1;
-					aMonth2 = B2WMonth.Month_2;
-					aMonth3 = B2WMonth.Month_3;
+				case B2WMonth.Quartal1:
+					aMonth1 = B2WMonth.Month01;
+					aMonth2 = B2WMonth.Month02;
+					aMonth3 = B2WMonth.Month03;
 					//
 					// Сразу формируем строку с периодами для отображения.
 					//
 					fSrcPeriodsName = "январь, февраль, март";
 					//
 					break;
-				case B2WMonth.ManyMonth_2:
-					aMonth1 = B2WMonth.Month_4;
-					aMonth2 = B2WMonth.Month_5;
-					aMonth3 = B2WMonth.Month_6;
+				case B2WMonth.Quartal2:
+					aMonth1 = B2WMonth.Month04;
+					aMonth2 = B2WMonth.Month05;
+					aMonth3 = B2WMonth.Month06;
 					//
 					fSrcPeriodsName = "апрель, май, июнь";
 					//
 					break;
-				case B2WMonth.ManyMonth_3:
-					aMonth1 = B2WMonth.Month_7;
-					aMonth2 = B2WMonth.Month_8;
-					aMonth3 = B2WMonth.Month_9;
+				case B2WMonth.Quartal3:
+					aMonth1 = B2WMonth.Month07;
+					aMonth2 = B2WMonth.Month08;
+					aMonth3 = B2WMonth.Month09;
 					//
 					fSrcPeriodsName = "июль, август, сентябрь";
 					//
 					break;
-				case B2WMonth.ManyMonth_4:
-					aMonth1 = B2WMonth.Month_10;
-					aMonth2 = B2WMonth.Month_11;
-					aMonth3 = B2WMonth.Month_12;
+				case B2WMonth.Quartal4:
+					aMonth1 = B2WMonth.Month10;
+					aMonth2 = B2WMonth.Month11;
+					aMonth3 = B2WMonth.Month12;
 					//
 					fSrcPeriodsName = "октябрь, ноябрь, декабрь";
 					//

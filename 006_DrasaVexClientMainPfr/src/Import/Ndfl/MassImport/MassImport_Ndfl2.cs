@@ -196,7 +196,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 			}
 			// The certificate is annual, so the period is always looked up as the fourth quarter
 			// of the file's year.
-			Period period = Period.LoadRecord(aGroup.Year, B2WMonth.Quarter4);
+			Period period = Period.LoadRecord(aGroup.Year, B2WMonth.Quartal4);
 			if (period == null)
 			{
 				base.MakeupAsNonImportable(aGroup, "Отчетный период (" + aGroup.Year.ToString() + ") не найден в справочнике. Возможно, в импортируемом файле указано некорректное значение или год, в данный момент не поддерживаемый программой.");
@@ -569,7 +569,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 				this.fRecognInfo.MarkBad(this.PossiblyFormatMismatchMessage("Некорректный отчетный период загружаемого файла (" + nonEmptyAtribute + ")."));
 				return false;
 			}
-			this.fRecognInfo.Month = B2WMonth.Quarter4;
+			this.fRecognInfo.Month = B2WMonth.Quartal4;
 			this.fRecognInfo.ImnsCode = this.GetNonEmptyAtribute(xElement, "КодНО");
 			if (Stuff.IsNullOrEmpty(this.fRecognInfo.ImnsCode))
 			{

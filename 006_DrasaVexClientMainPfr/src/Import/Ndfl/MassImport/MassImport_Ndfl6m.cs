@@ -1893,20 +1893,20 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
       switch (lPeriodVal)
       {
         //------- Обычные кварталы.
-        case "21": fRecognInfo.Month = B2WMonth.Quarter1; break;
-        case "31": fRecognInfo.Month = B2WMonth.Half; break;
-        case "33": fRecognInfo.Month = B2WMonth.Nine; break;
-        case "34": fRecognInfo.Month = B2WMonth.Year; break;
+        case "21": fRecognInfo.Month = B2WMonth.Quartal1; break;
+        case "31": fRecognInfo.Month = B2WMonth.Quartal2; break;
+        case "33": fRecognInfo.Month = B2WMonth.Quartal3; break;
+        case "34": fRecognInfo.Month = B2WMonth.OtherInYear; break;
         //------- Ликвифация.
-        case "51": fRecognInfo.Month = B2WMonth.Quarter1; fRecognInfo.IsLiquidation = true; break;
-        case "52": fRecognInfo.Month = B2WMonth.Half; fRecognInfo.IsLiquidation = true; break;
-        case "53": fRecognInfo.Month = B2WMonth.Nine; fRecognInfo.IsLiquidation = true; break;
-        case "90": fRecognInfo.Month = B2WMonth.Year; fRecognInfo.IsLiquidation = true; break;
+        case "51": fRecognInfo.Month = B2WMonth.Quartal1; fRecognInfo.IsLiquidation = true; break;
+        case "52": fRecognInfo.Month = B2WMonth.Quartal2; fRecognInfo.IsLiquidation = true; break;
+        case "53": fRecognInfo.Month = B2WMonth.Quartal3; fRecognInfo.IsLiquidation = true; break;
+        case "90": fRecognInfo.Month = B2WMonth.OtherInYear; fRecognInfo.IsLiquidation = true; break;
         //------- Реорганизация.
-        case "83": fRecognInfo.Month = B2WMonth.Quarter1; fRecognInfo.IsLiquidation = true; break;
-        case "84": fRecognInfo.Month = B2WMonth.Half; fRecognInfo.IsLiquidation = true; break;
-        case "85": fRecognInfo.Month = B2WMonth.Nine; fRecognInfo.IsLiquidation = true; break;
-        case "86": fRecognInfo.Month = B2WMonth.Year; fRecognInfo.IsLiquidation = true; break;
+        case "83": fRecognInfo.Month = B2WMonth.Quartal1; fRecognInfo.IsLiquidation = true; break;
+        case "84": fRecognInfo.Month = B2WMonth.Quartal2; fRecognInfo.IsLiquidation = true; break;
+        case "85": fRecognInfo.Month = B2WMonth.Quartal3; fRecognInfo.IsLiquidation = true; break;
+        case "86": fRecognInfo.Month = B2WMonth.OtherInYear; fRecognInfo.IsLiquidation = true; break;
         //------- Ошибка.
         default:
           fRecognInfo.MarkBad(PossiblyFormatMismatchMessage("Отчетный период не распознаётся программой (" + lPeriodVal + ")."));
@@ -1922,7 +1922,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
         fRecognInfo.MarkBad(PossiblyFormatMismatchMessage("Сведения являются ликвидационными (реорганизационными) и должны загружаться так же, как сведения за 4-й квартал."));
         return false;
       }
-      if (fRecognInfo.Month == B2WMonth.Year)
+      if (fRecognInfo.Month == B2WMonth.OtherInYear)
       {
         fRecognInfo.MarkBad(PossiblyFormatMismatchMessage("Сведения за 4-й квартал загружаются отдельным пунктом меню."));
         return false;

@@ -259,7 +259,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
         MakeupAsNonImportable(aGroup, "Не определен или указан неверно отчетный период.");
         return false;
       }
-      aGroup.Month = B2WMonth.Quater4;
+      aGroup.Month = B2WMonth.Quartal4;
 
       // Найдем отчетный период 100% должен быть
       Period vPeriod = Period.LoadRecord(aGroup.Year, aGroup.Month);
@@ -1701,31 +1701,31 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
         return false;
       switch (vPeriodStr) {
         case "21":
-          fRecognInfo.Month = B2WMonth.Quater1;
+          fRecognInfo.Month = B2WMonth.Quartal1;
           break;
         case "31":
-          fRecognInfo.Month = B2WMonth.Quater2;
+          fRecognInfo.Month = B2WMonth.Quartal2;
           break;
         case "33":
-          fRecognInfo.Month = B2WMonth.Quater3;
+          fRecognInfo.Month = B2WMonth.Quartal3;
           break;
         case "34":
-          fRecognInfo.Month = B2WMonth.Quater4;
+          fRecognInfo.Month = B2WMonth.Quartal4;
           break;
         case "51":
-          fRecognInfo.Month = B2WMonth.Quater1;
+          fRecognInfo.Month = B2WMonth.Quartal1;
           fRecognInfo.IsLiquidation = true;
           break;
         case "52":
-          fRecognInfo.Month = B2WMonth.Quater2;
+          fRecognInfo.Month = B2WMonth.Quartal2;
           fRecognInfo.IsLiquidation = true;
           break;
         case "53":
-          fRecognInfo.Month = B2WMonth.Quater3;
+          fRecognInfo.Month = B2WMonth.Quartal3;
           fRecognInfo.IsLiquidation = true;
           break;
         case "90":
-          fRecognInfo.Month = B2WMonth.Quater4;
+          fRecognInfo.Month = B2WMonth.Quartal4;
           fRecognInfo.IsLiquidation = true;
           break;
 
@@ -1735,7 +1735,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
       }
       // Quarters 1–3 pass only as liquidation codes here, and ApplyRestrictionsToFile rejects
       // those later with a specific message.
-      if (!fRecognInfo.IsLiquidation && fRecognInfo.Month != B2WMonth.Quater4) {
+      if (!fRecognInfo.IsLiquidation && fRecognInfo.Month != B2WMonth.Quartal4) {
         fRecognInfo.MarkBad(PossiblyFormatMismatchMessage("Сведения за 1-3 квартал загружаются отдельным пунктом меню."));
         return false;
       }
@@ -1743,7 +1743,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
       // normalised to the 4th quarter for grouping and period lookup.
       fRecognInfo.FileYear  = fRecognInfo.Year;
       fRecognInfo.FileMonth = fRecognInfo.Month;
-      fRecognInfo.Month     = B2WMonth.Quater4;
+      fRecognInfo.Month     = B2WMonth.Quartal4;
 
       fRecognInfo.ImnsCode = GetNonEmptyAtribute(vNodeDoc, "КодНО");    // так нет среди констант
       if (fRecognInfo.ImnsCode.IsNullOrEmpty())
@@ -1853,7 +1853,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
       }
 
       // Загружаем только отчетность за 4-й квартал
-      if (aInfo.FileMonth != B2WMonth.Quater4) {
+      if (aInfo.FileMonth != B2WMonth.Quartal4) {
         aInfo.MarkBad("Период из файла (" + Period.MonthToString(aInfo.FileMonth, false) + ") не поддерживается данным режимом загрузки. Требуется отчетность за 4-й квартал.");
         return;
       }

@@ -111,9 +111,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
         {
             List<KeyValuePair<B2WMonth, string>> lMonthsList = new List<KeyValuePair<B2WMonth, string>>
             {
-                new KeyValuePair<B2WMonth, string>(B2WMonth.Q1, "1-й квартал"),
-                new KeyValuePair<B2WMonth, string>(B2WMonth.Q2, "2-й квартал"),
-                new KeyValuePair<B2WMonth, string>(B2WMonth.Q3, "3-й квартал")
+                new KeyValuePair<B2WMonth, string>(B2WMonth.Quartal1, "1-й квартал"),
+                new KeyValuePair<B2WMonth, string>(B2WMonth.Quartal2, "2-й квартал"),
+                new KeyValuePair<B2WMonth, string>(B2WMonth.Quartal3, "3-й квартал")
 
             };
             theRestrPeriod.Properties.DataSource = lMonthsList;
@@ -167,8 +167,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
                     // In one-document mode the taxpayer ID and period come from the open document,
                     // not from storage; this check only forces a value outside Q1..Q3 back to Q1,
                     // so the period combo always gets one of its three items.
-                    if (fData.RestrictPeriod != B2WMonth.Q1 && fData.RestrictPeriod != B2WMonth.Q2 && fData.RestrictPeriod != B2WMonth.Q3)
-                        fData.RestrictPeriod = B2WMonth.Q1;
+                    if (fData.RestrictPeriod != B2WMonth.Quartal1 && fData.RestrictPeriod != B2WMonth.Quartal2 && fData.RestrictPeriod != B2WMonth.Quartal3)
+                        fData.RestrictPeriod = B2WMonth.Quartal1;
 
                     fData.MergeDatesInS1 = lStorage.GetBool("MergeDatesInS1", true);
                 }
@@ -182,12 +182,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
                     fData.RestrictInn = lStorage.GetString("RestrictInn", "");
                     fData.UsePeriodRestriction = lStorage.GetBool("UsePeriodRestriction", false);
                     fData.RestrictYear = lStorage.GetInt("RestrictYear", DateTime.Today.Year);
-                    fData.RestrictPeriod = (B2WMonth)lStorage.GetInt("RestrictPeriod", (int)B2WMonth.Q1);
+                    fData.RestrictPeriod = (B2WMonth)lStorage.GetInt("RestrictPeriod", (int)B2WMonth.Quartal1);
                     // A stored period is cast straight from an int and may be any value; anything
                     // other than Q1, Q2 or Q3 falls back to Q1, the first of the three items
                     // offered by PopulateDicts.
-                    if (fData.RestrictPeriod != B2WMonth.Q1 && fData.RestrictPeriod != B2WMonth.Q2 && fData.RestrictPeriod != B2WMonth.Q3)
-                        fData.RestrictPeriod = B2WMonth.Q1;
+                    if (fData.RestrictPeriod != B2WMonth.Quartal1 && fData.RestrictPeriod != B2WMonth.Quartal2 && fData.RestrictPeriod != B2WMonth.Quartal3)
+                        fData.RestrictPeriod = B2WMonth.Quartal1;
                     fData.MergeDatesInS1 = lStorage.GetBool("MergeDatesInS1", true);
                     fData.ManualMultiLinking = lStorage.GetBool("ManualMultiLinking", false);
                 }
@@ -310,7 +310,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
                 B2WMonth lPeriod = DxTextEditUtils.EditValue_Enum<B2WMonth>(theRestrPeriod, 0);
                 switch (lPeriod)
                 {
-                    case B2WMonth.Q1: case B2WMonth.Q2: case B2WMonth.Q3:
+                    case B2WMonth.Quartal1: case B2WMonth.Quartal2: case B2WMonth.Quartal3:
                         break;
                     default:
                         OiDialogs.ErrorMsgBox("Необходимо указать квартал, которым ограничивается загрузка.", Text);

@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
 			FileMonth = aInfo.FileMonth;
 			// The file period is copied from the report period only when both the file year and
 			// the file month are empty. If just one of them is empty, both are kept as read.
-			if( FileYear == 0 && FileMonth == B2WMonth.Empty ) {
+			if( FileYear == 0 && FileMonth == B2WMonth.None ) {
 				FileYear = Year;
 				FileMonth = Month;
 			}
