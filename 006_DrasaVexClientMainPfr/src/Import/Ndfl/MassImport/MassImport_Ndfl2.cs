@@ -227,7 +227,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 					{
 						return false;
 					}
-					if (!base.CreateNewDocument(aGroup, aGroup.AccStream.Id, period.ID, form_2015_Guid, instanceNumber, 0, 3, DocumentStatus.InProcessing, out docSlot))
+					if (!base.CreateNewDocument(aGroup, aGroup.AccStream.Id, period.ID, form_2015_Guid, instanceNumber, 0, 3, DocumentStatus.InProgress, out docSlot))
 					{
 						return false;
 					}
@@ -238,7 +238,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 			{
 				// The values 0 and 3 match the replacement branch above, and the new document
 				// always starts as instance 1, in processing status.
-				if (!base.CreateNewDocument(aGroup, aGroup.AccStream.Id, period.ID, form_2015_Guid, 1, 0, 3, DocumentStatus.InProcessing, out docSlot))
+				if (!base.CreateNewDocument(aGroup, aGroup.AccStream.Id, period.ID, form_2015_Guid, 1, 0, 3, DocumentStatus.InProgress, out docSlot))
 				{
 					return false;
 				}

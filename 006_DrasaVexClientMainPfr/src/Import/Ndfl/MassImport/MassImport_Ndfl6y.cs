@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
             return false;
 
           // Создадим новый документ с НТИ и НО уже подобранными
-          if (!CreateNewDocument(aGroup, aGroup.AccStream.Id, vPeriod.ID, aDestFormID, vHeadInstanceNum, 0, 3, DocumentStatus.InCreation, out vDocSlot))
+          if (!CreateNewDocument(aGroup, aGroup.AccStream.Id, vPeriod.ID, aDestFormID, vHeadInstanceNum, 0, 3, DocumentStatus.InProgress, out vDocSlot))
             return false;
 
           aGroup.IsNewDoc       = true;
@@ -322,7 +322,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
       }
       else {
         // Создадим новый документ с НТИ и НО уже подобранными
-        if (!CreateNewDocument(aGroup, aGroup.AccStream.Id, vPeriod.ID, aDestFormID, 1, 0, 3, DocumentStatus.InCreation, out vDocSlot))
+        if (!CreateNewDocument(aGroup, aGroup.AccStream.Id, vPeriod.ID, aDestFormID, 1, 0, 3, DocumentStatus.InProgress, out vDocSlot))
           return false;
 
         aGroup.IsNewDoc       = true;
@@ -362,7 +362,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
         var vStatus = (DocumentStatus)vRow.GetInt32(vColStatus);
         // Skipping here keeps vTacitID pointing at a working document, but the vNotInWork flag
         // still refuses the whole period.
-        if (vStatus != DocumentStatus.InCreation) {       // хотя бы один документ в неподходящем состоянии
+        if (vStatus != DocumentStatus.InProgress) {       // хотя бы один документ в неподходящем состоянии
           vNotInWork = true;
           continue;
         }
