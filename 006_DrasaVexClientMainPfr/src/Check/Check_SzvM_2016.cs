@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 		{
 			if (fOptRec == null)
 			{
-				AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.mlError, "Не найдены сведения из титульного листа.");
+				AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.Error, "Не найдены сведения из титульного листа.");
 				return;
 			}
 			switch (fOptRec.CorrType)
@@ -89,19 +89,19 @@ namespace DrasaVex.Client.Main.Pfr.Check
 					// Проверяем год и месяц корректировки
 					if (fOptRec.CorrYear == 0)
 					{
-						AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.mlError, "Не указан год отчетного периода.");
+						AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.Error, "Не указан год отчетного периода.");
 					}
 					else if (fOptRec.CorrYear < 2016)
 					{
-						AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.mlError, "Год отчетного периода должен быть не меньше 2016.");
+						AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.Error, "Год отчетного периода должен быть не меньше 2016.");
 					}
 					if (fOptRec.CorrMonth == 0)
 					{
-						AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.mlError, "Не указан месяц отчетного периода.");
+						AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.Error, "Не указан месяц отчетного периода.");
 					}
 					else if (fOptRec.CorrMonth < 1 || fOptRec.CorrMonth > 12)
 					{
-						AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.mlError, "Месяц отчетного периода должен быть в пределах от 1 до 12.");
+						AddStdError("Вкладка \"Титульный лист\"", ErrorLevel.Error, "Месяц отчетного периода должен быть в пределах от 1 до 12.");
 					}
 					break;
 				default:
@@ -134,9 +134,9 @@ namespace DrasaVex.Client.Main.Pfr.Check
 				CheckSnils(vRec.Snils, EnSnilsCheck.None);
 				// Duplicates are errors in this form, while the newer form raises them to
 				// critical.
-				CheckSnilsForUniquity(vRec.Snils, ErrorLevel.mlError);
+				CheckSnilsForUniquity(vRec.Snils, ErrorLevel.Error);
 				CheckInn(vRec.Inn, EnInnCheck.None);
-				CheckInnForUniquity(vRec.Inn, ErrorLevel.mlError);
+				CheckInnForUniquity(vRec.Inn, ErrorLevel.Error);
 			}
 			// Clears the current record so later checks don't attribute errors to the last
 			// employee.

@@ -83,9 +83,9 @@ namespace DrasaVex.Client.Main.Pfr.Check
 				CheckFio(vRec.Surname, vRec.Name, vRec.Patronymic, EnFioCheck.SurnameOrNameRequired);
 				CheckSnils(vRec.Snils, EnSnilsCheck.None);
 				// Repeated insurance or tax numbers are critical in this form, not mere errors.
-				CheckSnilsForUniquity(vRec.Snils, ErrorLevel.mlCritical);
+				CheckSnilsForUniquity(vRec.Snils, ErrorLevel.Critical);
 				CheckInn(vRec.Inn, EnInnCheck.InnRequiredWarning);
-				CheckInnForUniquity(vRec.Inn, ErrorLevel.mlCritical);
+				CheckInnForUniquity(vRec.Inn, ErrorLevel.Critical);
 			}
 			fRec = null;
 			UnsetCurrentSubDoc();

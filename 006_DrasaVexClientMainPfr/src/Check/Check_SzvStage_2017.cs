@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
       // The uniqueness key combines the correction type with the correction year, so the same
       // insurance number may appear once per type and year; the year is left out for initial
       // reports.
-      CheckSnilsForUniquity(aRec.Snils, ((int)aRec.CorrType).StableToString() + "_" + (aRec.CorrType != Domain.Enums.PfrCorrType.Source ? aRec.CorrYear.StableToString() : ""), ErrorLevel.Severe);
+      CheckSnilsForUniquity(aRec.Snils, ((int)aRec.CorrType).StableToString() + "_" + (aRec.CorrType != Domain.Enums.PfrCorrType.Source ? aRec.CorrYear.StableToString() : ""), ErrorLevel.Critical);
 
       // К отчетному году относятся стажевые блоки и льготные периоды с датами до дат начала и окончания отчетного года
       switch (aRec.CorrType)
@@ -202,22 +202,22 @@ namespace DrasaVex.Client.Main.Pfr.Check
       {
         case Domain.Enums.PfrCorrType.Source:
           if (fIsPension == true)
-            AddError(ErrorLevel.Severe, "Тип сведений для данного документа должен быть \"Назначение пенсии\".");
+            AddError(ErrorLevel.Critical, "Тип сведений для данного документа должен быть \"Назначение пенсии\".");
           break;
         case Domain.Enums.PfrCorrType.Additional:
           if (fIsPension == true)
-            AddError(ErrorLevel.Severe, "Тип сведений для данного документа должен быть \"Назначение пенсии\".");
+            AddError(ErrorLevel.Critical, "Тип сведений для данного документа должен быть \"Назначение пенсии\".");
           else
           {
             if (aRec.CorrYear == 0)
-              AddError(ErrorLevel.Severe, "Не указан год, за который подаются дополняющие сведения.");
+              AddError(ErrorLevel.Critical, "Не указан год, за который подаются дополняющие сведения.");
             else if (aRec.CorrYear < 2016)
-              AddError(ErrorLevel.Minor, "Год, за который подаются дополняющие сведения, должен быть больше 2016.");
+              AddError(ErrorLevel.Warning, "Год, за который подаются дополняющие сведения, должен быть больше 2016.");
           }
           break;
         case Domain.Enums.PfrCorrType.PensionSetting:
           if (fIsPension == false)
-            AddError(ErrorLevel.Severe, "Тип сведений для данного документа должен быть \"Исходные\" или \"Дополняющие\".");
+            AddError(ErrorLevel.Critical, "Тип сведений для данного документа должен быть \"Исходные\" или \"Дополняющие\".");
           break;
       }
 
@@ -263,7 +263,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
             // given for this record.
             if (lCanBeAfterAdditionalyA == true)
             {
-              AddError(ErrorLevel.Minor, "Если поле \"Доп. сведения\" содержит значения ДОГОВОР, НЕОПЛДОГ или НЕОПЛАВТ, то блок \"Стажевый период\" с таким полем должен быть расположен до любого блока \"Стажевый период\" без значений ДОГОВОР, НЕОПЛДОГ, НЕОПЛАВТ в этом поле.", Place(lStage));
+              AddError(ErrorLevel.Warning, "Если поле \"Доп. сведения\" содержит значения ДОГОВОР, НЕОПЛДОГ или НЕОПЛАВТ, то блок \"Стажевый период\" с таким полем должен быть расположен до любого блока \"Стажевый период\" без значений ДОГОВОР, НЕОПЛДОГ, НЕОПЛАВТ в этом поле.", Place(lStage));
               lGoOnMessageWasAlreadyGiven = true;
             }
           }
@@ -287,26 +287,26 @@ namespace DrasaVex.Client.Main.Pfr.Check
     private void CheckStage(StageRec aStage)
     {
       if (aStage.BegDate == null && aStage.EndDate == null)
-        AddError(ErrorLevel.Severe, "Не указан период работы.", Place(aStage));
+        AddError(ErrorLevel.Critical, "Не указан период работы.", Place(aStage));
       else if (aStage.BegDate == null || aStage.EndDate == null)
-        AddError(ErrorLevel.Severe, "Период работы указан не полностью.", Place(aStage));
+        AddError(ErrorLevel.Critical, "Период работы указан не полностью.", Place(aStage));
       else
       {
         // Проверка на некорректность указания периода
 
         if (aStage.BegDate.Value > aStage.EndDate.Value)
         {
-          AddError(ErrorLevel.Severe, "Дата начала периода больше даты окончания.", Place(aStage));
+          AddError(ErrorLevel.Critical, "Дата начала периода больше даты окончания.", Place(aStage));
         }
         else
         {
           // Проверка на соответствие периода отчетному
 
           if (fActualBeg > aStage.BegDate.Value)
-            AddError(ErrorLevel.Severe, "Дата начала периода (" + aStage.BegDate.StableToString() + ") меньше даты начала отчетного периода (" + fActualBeg.StableToString() + ").", Place(aStage));
+            AddError(ErrorLevel.Critical, "Дата начала периода (" + aStage.BegDate.StableToString() + ") меньше даты начала отчетного периода (" + fActualBeg.StableToString() + ").", Place(aStage));
 
           if (fActualEnd < aStage.EndDate.Value)
-            AddError(ErrorLevel.Severe, "Дата окончания периода (" + aStage.EndDate.StableToString() + ") больше даты окончания отчетного периода (" + fActualEnd.StableToString() + ").", Place(aStage));
+            AddError(ErrorLevel.Critical, "Дата окончания периода (" + aStage.EndDate.StableToString() + ") больше даты окончания отчетного периода (" + fActualEnd.StableToString() + ").", Place(aStage));
 
           // Логическая проверка соответствия данных стажа дате увольнения
 
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
             // even if it began before.
             if (aStage.BegDate.Value > fDismissDate || aStage.EndDate.Value > fDismissDate)
             {
-              AddError(ErrorLevel.Minor, "Дата увольнения сотрудника - " + fDismissDate.StableToString() + ". Имеются записи о стаже, чей период работы выходит за этот предел.", Place(aStage));
+              AddError(ErrorLevel.Warning, "Дата увольнения сотрудника - " + fDismissDate.StableToString() + ". Имеются записи о стаже, чей период работы выходит за этот предел.", Place(aStage));
               // Suppresses repeat warnings for later blocks of the same employee.
               fWasOverdismissingStageReported = true;
             }
@@ -348,7 +348,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
       // At least one of the five condition fields must be filled, or the period carries no
       // meaning.
       if (aLhota.TerrCond.IsNullOrEmpty() && aLhota.SpecCond.IsNullOrEmpty() && aLhota.StageCond.IsNullOrEmpty() && aLhota.EarlyCond.IsNullOrEmpty() && aLhota.StageAdd.IsNullOrEmpty())
-        AddError(ErrorLevel.Severe, "В записи о льготном стаже должно быть заполнено хотя бы одно из следующих полей: \"Территориальные условия\", \"Особые условия труда\", \"Исчисление страхового стажа, основание\", \"Досрочное начисление пенсии, основание\", \"Доп. сведения\".", Place(aLhota));
+        AddError(ErrorLevel.Critical, "В записи о льготном стаже должно быть заполнено хотя бы одно из следующих полей: \"Территориальные условия\", \"Особые условия труда\", \"Исчисление страхового стажа, основание\", \"Досрочное начисление пенсии, основание\", \"Доп. сведения\".", Place(aLhota));
 
       // Проверка выбранных из справочников значений
       CheckStageDictItem(aLhota, aLhota.TerrCond, Dicts.SzvStageDicts.EnDictType.TerrCond, fActualBeg, "территориальных условий");
@@ -359,29 +359,29 @@ namespace DrasaVex.Client.Main.Pfr.Check
 
       // Проверяем все коэффициенты
       if (aLhota.TerrCond.NotNullOrEmpty() && ((aLhota.TerrFactor < 0 && aLhota.TerrFactor != null) || (aLhota.TerrFactor > 1 && aLhota.TerrFactor != null)))
-        AddError(ErrorLevel.Minor, "Коэффициент территориальных условий должен быть в пределах от 0 до 1.00.", Place(aLhota));
+        AddError(ErrorLevel.Warning, "Коэффициент территориальных условий должен быть в пределах от 0 до 1.00.", Place(aLhota));
       if (aLhota.EarlyCond.NotNullOrEmpty() && ((aLhota.EarlyRate < 0 && aLhota.EarlyRate != null) || (aLhota.EarlyRate > 2 && aLhota.EarlyRate != null)))
-        AddError(ErrorLevel.Minor, "Доля ставки в сведениях о досрочном назначении пенсии должна быть в пределах от 0 до 2.00.", Place(aLhota));
+        AddError(ErrorLevel.Warning, "Доля ставки в сведениях о досрочном назначении пенсии должна быть в пределах от 0 до 2.00.", Place(aLhota));
 
       // Hours-style breakdown: minutes 0–59, days 0–30, months 0–11, so each unit stays below the
       // next larger one.
       if (aLhota.StageMins != null && !DrasaVex.CoreLib.Stuff.Between(aLhota.StageMins.Value, 0, 59))
-        AddError(ErrorLevel.Minor, "Количество минут в основании исчисления страхового стажа должно быть в пределах от 0 до 59.", Place(aLhota));
+        AddError(ErrorLevel.Warning, "Количество минут в основании исчисления страхового стажа должно быть в пределах от 0 до 59.", Place(aLhota));
 
       if (aLhota.StageDays != null && !DrasaVex.CoreLib.Stuff.Between(aLhota.StageDays.Value, 0, 30))
-        AddError(ErrorLevel.Minor, "Количество дней в основании исчисления страхового стажа должно быть в пределах от 0 до 30.", Place(aLhota));
+        AddError(ErrorLevel.Warning, "Количество дней в основании исчисления страхового стажа должно быть в пределах от 0 до 30.", Place(aLhota));
 
       if (aLhota.StageMonths != null && !DrasaVex.CoreLib.Stuff.Between(aLhota.StageMonths.Value, 0, 11))
-        AddError(ErrorLevel.Minor, "Количество месяцев в основании исчисления страхового стажа должно быть в пределах от 0 до 11.", Place(aLhota));
+        AddError(ErrorLevel.Warning, "Количество месяцев в основании исчисления страхового стажа должно быть в пределах от 0 до 11.", Place(aLhota));
 
       if (aLhota.EarlyMins != null && !DrasaVex.CoreLib.Stuff.Between(aLhota.EarlyMins.Value, 0, 59))
-        AddError(ErrorLevel.Minor, "Количество минут в основании для досрочного начисления пенсии должно быть в пределах от 0 до 59.", Place(aLhota));
+        AddError(ErrorLevel.Warning, "Количество минут в основании для досрочного начисления пенсии должно быть в пределах от 0 до 59.", Place(aLhota));
 
       if (aLhota.EarlyDays != null && !DrasaVex.CoreLib.Stuff.Between(aLhota.EarlyDays.Value, 0, 30))
-        AddError(ErrorLevel.Minor, "Количество дней в основании для досрочного начисления пенсии должно быть в пределах от 0 до 30.", Place(aLhota));
+        AddError(ErrorLevel.Warning, "Количество дней в основании для досрочного начисления пенсии должно быть в пределах от 0 до 30.", Place(aLhota));
 
       if (aLhota.EarlyMonths != null && !DrasaVex.CoreLib.Stuff.Between(aLhota.EarlyMonths.Value, 0, 11))
-        AddError(ErrorLevel.Minor, "Количество месяцев в основании для досрочного начисления пенсии должно быть в пределах от 0 до 11.", Place(aLhota));
+        AddError(ErrorLevel.Warning, "Количество месяцев в основании для досрочного начисления пенсии должно быть в пределах от 0 до 11.", Place(aLhota));
     }
 
     /// <summary>
@@ -396,7 +396,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
     {
       // Empty codes are skipped here; the emptiness rule is enforced by the caller.
       if (aCode.NotNullOrEmpty() && Dicts.SzvStageDicts.IsDictItemAllowed(aDictType, aCode, aDate) == false)
-        AddError(ErrorLevel.Severe, "Указанный код " + aDictTitle + " (" + aCode + ") не является допустимым в отчетном году, за который подаются сведения (" + aDate.Year.ToString() + ").", Place(aLhota));
+        AddError(ErrorLevel.Critical, "Указанный код " + aDictTitle + " (" + aCode + ") не является допустимым в отчетном году, за который подаются сведения (" + aDate.Year.ToString() + ").", Place(aLhota));
     }
 
     /// <summary>
@@ -415,26 +415,26 @@ namespace DrasaVex.Client.Main.Pfr.Check
         i++;
 
         if (lNpf.BegDate == null && lNpf.EndDate == null)
-          AddError(ErrorLevel.Severe, "Не указан период работы.", Place(lNpf, i));
+          AddError(ErrorLevel.Critical, "Не указан период работы.", Place(lNpf, i));
         else if (lNpf.BegDate == null || lNpf.EndDate == null)
-          AddError(ErrorLevel.Severe, "Период работы указан не полностью.", Place(lNpf, i));
+          AddError(ErrorLevel.Critical, "Период работы указан не полностью.", Place(lNpf, i));
         else
         {
           // Проверка на некорректность указания периода
 
           if (lNpf.BegDate.Value > lNpf.EndDate.Value)
           {
-            AddError(ErrorLevel.Severe, "Дата начала периода больше даты окончания.", Place(lNpf, i));
+            AddError(ErrorLevel.Critical, "Дата начала периода больше даты окончания.", Place(lNpf, i));
           }
           else
           {
             // Проверка на соответствие периода отчетному
 
             if (fActualBeg > lNpf.BegDate.Value)
-              AddError(ErrorLevel.Severe, "Дата начала периода (" + lNpf.BegDate.StableToString() + ") меньше даты начала отчетного периода (" + fActualBeg.StableToString() + ").", Place(lNpf, i));
+              AddError(ErrorLevel.Critical, "Дата начала периода (" + lNpf.BegDate.StableToString() + ") меньше даты начала отчетного периода (" + fActualBeg.StableToString() + ").", Place(lNpf, i));
 
             if (fActualEnd < lNpf.EndDate.Value)
-              AddError(ErrorLevel.Severe, "Дата окончания периода (" + lNpf.EndDate.StableToString() + ") больше даты окончания отчетного периода (" + fActualEnd.StableToString() + ").", Place(lNpf, i));
+              AddError(ErrorLevel.Critical, "Дата окончания периода (" + lNpf.EndDate.StableToString() + ") больше даты окончания отчетного периода (" + fActualEnd.StableToString() + ").", Place(lNpf, i));
 
             // Логическая проверка соответствия данных по платежам дате увольнения
 
@@ -442,7 +442,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
             {
               if (lNpf.BegDate.Value > fDismissDate || lNpf.EndDate.Value > fDismissDate)
               {
-                AddError(ErrorLevel.Minor, "Дата увольнения сотрудника - " + fDismissDate.StableToString() + ". Имеются записи о платежах, чей период выходит за этот предел.", Place(lNpf, i));
+                AddError(ErrorLevel.Warning, "Дата увольнения сотрудника - " + fDismissDate.StableToString() + ". Имеются записи о платежах, чей период выходит за этот предел.", Place(lNpf, i));
                 lOverdismissingWasReported = true;
               }
             }

@@ -357,7 +357,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			ErrorLevelEnum lErrorLevel=ErrorLevelEnum.CritIgnored;
 			switch(aLevel)
 			{
-				case ErrorLevel.OK:
+				case ErrorLevel.None:
 					lErrorType=null;
 					lErrorLevel=ErrorLevelEnum.Ok;
 					break;
@@ -369,7 +369,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 					lErrorType="Ошибка";
 					lErrorLevel=ErrorLevelEnum.Error;
 					break;
-				case ErrorLevel.CriticalError:
+				case ErrorLevel.Critical:
 					lErrorType="Критическая ошибка";
 					lErrorLevel=ErrorLevelEnum.Error;
 					break;
@@ -394,7 +394,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			ErrorLevelEnum lErrorLevel=ErrorLevelEnum.CritIgnored;
 			switch(aLevel)
 			{
-				case ErrorLevel.OK:
+				case ErrorLevel.None:
 					lErrorType=null;
 					lErrorLevel=ErrorLevelEnum.Ok;
 					break;
@@ -406,7 +406,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 					lErrorType="Ошибка";
 					lErrorLevel=ErrorLevelEnum.Error;
 					break;
-				case ErrorLevel.CriticalError:
+				case ErrorLevel.Critical:
 					lErrorType="Критическая ошибка";
 					lErrorLevel=ErrorLevelEnum.Error;
 					break;

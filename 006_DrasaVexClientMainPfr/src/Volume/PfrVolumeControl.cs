@@ -951,7 +951,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
 
         private void theListView_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
-            ErrorLevel maxLevel = ErrorLevel.NoError;
+            ErrorLevel maxLevel = ErrorLevel.None;
             Color clr = Color.Empty;
             Image picture = null;
 
@@ -998,8 +998,8 @@ namespace DrasaVex.Client.Main.Pfr.Volume
                                 picture = B2Images.GetErrorLevelInListsImage(UiErrorLevel.Warning);
                             }
                             break;
-                        case ErrorLevel.CheckError:
-                        case ErrorLevel.CritError:
+                        case ErrorLevel.Error:
+                        case ErrorLevel.Critical:
                         case ErrorLevel.Other:
                             clr = Color.Red;
                             if (isAdjusted)

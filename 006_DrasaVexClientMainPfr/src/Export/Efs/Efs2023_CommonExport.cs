@@ -196,7 +196,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 			}
 			else if (Subjects.Tp.Nature == PersonNature.UrLico)
 			{
-				AddCommonError(ErrorLevel.ELWarning, "В документе отсутствуют подписи.");
+				AddCommonError(ErrorLevel.Warning, "В документе отсутствуют подписи.");
 			}
 			#endregion
 

@@ -421,7 +421,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             }
             else
             {
-                AddError(ErrorLevel.B2Warning, "В документе отсутствуют подписи.");//400490
+                AddError(ErrorLevel.Warning, "В документе отсутствуют подписи.");//400490
             }
 
             fXml.CloseNode();

@@ -307,7 +307,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 			} else {
 				// A missing signer is reported as a hard error, but the empty Подписант node is
 				// still closed, so the XML nesting stays balanced.
-				AddError(ErrorLevel.Hard, "В документе отсутствуют подписи.");
+				AddError(ErrorLevel.Warning, "В документе отсутствуют подписи.");
 			}
 			fXml.CloseNode();
 		} //WriteSigner

@@ -275,16 +275,16 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 if (fImUnit != null)
                 {
                     if (fImFile != null && fImFile.FileName.NotNullOrEmpty())
-                        fImUnit.CommonErrors.Add(ErrorLevel.CriticalError, ex.Message.EndWith(".") + " Файл: " + fImFile.FileName + ".");
+                        fImUnit.CommonErrors.Add(ErrorLevel.Critical, ex.Message.EndWith(".") + " Файл: " + fImFile.FileName + ".");
                     else
-                        fImUnit.CommonErrors.Add(ErrorLevel.CriticalError, ex.Message);
+                        fImUnit.CommonErrors.Add(ErrorLevel.Critical, ex.Message);
                 }
                 else
-                    fImResult.CommonErrors.Add(ErrorLevel.CriticalError, ex.Message);
+                    fImResult.CommonErrors.Add(ErrorLevel.Critical, ex.Message);
             }
             catch (ExchangeFatalErrorException ex)
             {
-                fImResult.CommonErrors.Add(ErrorLevel.FatalError, ex.Message);
+                fImResult.CommonErrors.Add(ErrorLevel.Fatal, ex.Message);
             }
             catch (ExchangeBreakCurrentDocException)
             {
@@ -296,11 +296,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             }
             catch (XmlException ex)
             {
-                AddError(ErrorLevel.CriticalError, "Ошибка формата XML, строка " + ex.LineNumber + ", позиция " + ex.LinePosition + ": " + ex.Message);
+                AddError(ErrorLevel.Critical, "Ошибка формата XML, строка " + ex.LineNumber + ", позиция " + ex.LinePosition + ": " + ex.Message);
             }
             catch (IOException ex)
             {
-                AddError(ErrorLevel.CriticalError, "Ошибка при чтении файла: " + ex.Message.EndWith("."));
+                AddError(ErrorLevel.Critical, "Ошибка при чтении файла: " + ex.Message.EndWith("."));
             }
             finally
             {

@@ -540,7 +540,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 				}
 				catch (ExchangeFatalErrorException x)
 				{
-					fImResult.CommonErrors.Add(EA::ErrorLevel.Exit, x.Message, "");
+					fImResult.CommonErrors.Add(EA::ErrorLevel.Fatal, x.Message, "");
 				}
 				catch (ExchangeBreakCurrentDocException)
 				{

@@ -606,16 +606,16 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                     // with both a bad month and an empty rate code gets one message. A rejected
                     // row is skipped and nothing is written for that month.
                     if (mon == 0)
-                        AddError(ErrorLevel.Important, GetPlace(r), "Не указан месяц выплат по основному тарифу.");
+                        AddError(ErrorLevel.WarningRed, GetPlace(r), "Не указан месяц выплат по основному тарифу.");
                     else if (idx < 1 || idx > 3)
-                        AddError(ErrorLevel.Important, GetPlace(r),
+                        AddError(ErrorLevel.WarningRed, GetPlace(r),
                             "Месяц выплат по основному тарифу (" + mon +
                             ") не соответствует отчетному периоду.");
                     else if (rateType.IsNullOrEmpty())
-                        AddError(ErrorLevel.Important, GetPlace(r),
+                        AddError(ErrorLevel.WarningRed, GetPlace(r),
                             "Не указан код тарифа выплат по основному тарифу.");
                     else if (!PfrRatesDicts.IsMainRateExistsInAnyYear(rateType))
-                        AddError(ErrorLevel.Important, GetPlace(r),
+                        AddError(ErrorLevel.WarningRed, GetPlace(r),
                             "Неизвестный код тарифа выплат по основному тарифу (" + rateType + ").");
                     else
                     {
@@ -649,17 +649,17 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 
                     rateType = n.StringAttribute("Тариф", "");
                     if (mon == 0)
-                        AddError(ErrorLevel.Important, GetPlace(r),
+                        AddError(ErrorLevel.WarningRed, GetPlace(r),
                             "Не указан месяц выплат по дополнительному тарифу.");
                     else if (idx < 1 || idx > 3)
-                        AddError(ErrorLevel.Important, GetPlace(r),
+                        AddError(ErrorLevel.WarningRed, GetPlace(r),
                             "Месяц выплат по дополнительному тарифу (" + mon +
                             ") не соответствует отчетному периоду.");
                     else if (rateType.IsNullOrEmpty())
-                        AddError(ErrorLevel.Important, GetPlace(r),
+                        AddError(ErrorLevel.WarningRed, GetPlace(r),
                             "Не указан код тарифа выплат по дополнительному тарифу.");
                     else if (!PfrRatesDicts.IsAddRateExistsInAnyYear(rateType))
-                        AddError(ErrorLevel.Important, GetPlace(r),
+                        AddError(ErrorLevel.WarningRed, GetPlace(r),
                             "Неизвестный код тарифа выплат по дополнительному тарифу (" + rateType + ").");
                     else
                     {

@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 					// with a note, so the period mismatch check below still applies to it.
 					default:
 						fCorrType = PfrCorrType.Source;
-						AddError(ErrorLevel.Note,
+						AddError(ErrorLevel.Info,
 							@"Отсутствует или неверно указан тип формы. Тип формы принимается как ""Исходная""."
 							);
 						break;
@@ -206,20 +206,20 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 				string invalidFieldMsg;
 				if (retval.Snils.IsNullOrWhiteSpace())
 				{
-					AddError(ErrorLevel.Note, retval.Surname.Fio(retval.Name, retval.Patronymic) + @": не указан СНИЛС застрахованного лица. Сведения по этому сотруднику загружены не будут.");
+					AddError(ErrorLevel.Info, retval.Surname.Fio(retval.Name, retval.Patronymic) + @": не указан СНИЛС застрахованного лица. Сведения по этому сотруднику загружены не будут.");
 					return null;
 				}
 				// SNILS is checked without allowing the technical-zero form.
 				if (!B2Validators.ValidateSnils(retval.Snils, out invalidFieldMsg))
 				{
-					AddError(ErrorLevel.Note, retval.Surname.Fio(retval.Name, retval.Patronymic) + @", СНИЛС " + retval.Snils + @": " + invalidFieldMsg + @". Сведения по этому сотруднику загружены не будут.");
+					AddError(ErrorLevel.Info, retval.Surname.Fio(retval.Name, retval.Patronymic) + @", СНИЛС " + retval.Snils + @": " + invalidFieldMsg + @". Сведения по этому сотруднику загружены не будут.");
 					return null;
 				}
 
 				// An empty INN is allowed; only a supplied INN has to be valid.
 				if (retval.Inn.NotNullOrEmpty() && !B2Validators.ValidateInn(retval.Inn, out invalidFieldMsg, aInnType: B2Validators.InnType.UlIp))
 				{
-					AddError(ErrorLevel.Note, retval.Surname.Fio(retval.Name, retval.Patronymic) + @", СНИЛС " + retval.Snils + @", ИНН " + retval.Inn + @": " + invalidFieldMsg + @". Сведения по этому сотруднику загружены не будут.");
+					AddError(ErrorLevel.Info, retval.Surname.Fio(retval.Name, retval.Patronymic) + @", СНИЛС " + retval.Snils + @", ИНН " + retval.Inn + @": " + invalidFieldMsg + @". Сведения по этому сотруднику загружены не будут.");
 					return null;
 				}
 			}

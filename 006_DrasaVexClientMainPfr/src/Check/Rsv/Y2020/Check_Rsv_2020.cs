@@ -289,9 +289,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 if (tariff.IsAbsent)
                 {
                     if (Stuff.IsNullOrEmpty(mainRec.Code))
-                        AddError(ErrorLevel.Major, "В одной из записей не указан код тарифа.", Place321(), null);
+                        AddError(ErrorLevel.Critical, "В одной из записей не указан код тарифа.", Place321(), null);
                     else
-                        AddError(ErrorLevel.Major, "Неправильный или не действующий в отчетном периоде код основного тарифа (" + mainRec.Code + ").");
+                        AddError(ErrorLevel.Critical, "Неправильный или не действующий в отчетном периоде код основного тарифа (" + mainRec.Code + ").");
                 }
                 else if (!aRec.AutoCalc)
                 {
@@ -305,18 +305,18 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 for (int m = 1; m <= 3; m++)
                 {
                     if (mainRec.GetFees(m) < 0)
-                        AddError(ErrorLevel.Normal, "Сумма выплат и иных вознаграждений (стр.140) должна быть неотрицательной.", Place321(mainRec, m), null);
+                        AddError(ErrorLevel.Error, "Сумма выплат и иных вознаграждений (стр.140) должна быть неотрицательной.", Place321(mainRec, m), null);
 
                     if (mainRec.GetBase(m) < 0)
-                        AddError(ErrorLevel.Normal, "База для исчисления СВ (стр.150) должна быть неотрицательной.", Place321(mainRec, m), null);
+                        AddError(ErrorLevel.Error, "База для исчисления СВ (стр.150) должна быть неотрицательной.", Place321(mainRec, m), null);
 
                     if (mainRec.GetTax(m) < 0)
-                        AddError(ErrorLevel.Normal, "Сумма исчисленных страховых взносов (стр.170) должна быть неотрицательной.", Place321(mainRec, m), null);
+                        AddError(ErrorLevel.Error, "Сумма исчисленных страховых взносов (стр.170) должна быть неотрицательной.", Place321(mainRec, m), null);
 
                     // This compares against the recomputed cumulative tax with half-cent
                     // tolerance. It runs only when calced was set for this record.
                     if (calced && Math.Abs(calcedTax[m] - mainRec.GetTax(m)) > 0.005M)
-                        AddError(ErrorLevel.Normal, "Не выполняется соотношение: сумма исчисленных страховых взносов за месяц (стр.170) = база в пределах..., всего (стр.150) * тариф (умножение нарастающим итогом). " +
+                        AddError(ErrorLevel.Error, "Не выполняется соотношение: сумма исчисленных страховых взносов за месяц (стр.170) = база в пределах..., всего (стр.150) * тариф (умножение нарастающим итогом). " +
                             $"Должно быть: {Stuff.FineMoneyString(mainRec.GetBase(m), -1000)} * {tariffVal * 100}% = {Stuff.FineMoneyString(calcedTax[m], -1000)}. Значение в документе: {mainRec.GetTax(m)}.", Place321(mainRec, m), null);
                 }
 
@@ -383,7 +383,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
             // The income limit is checked against this year's bases plus the carried "past" base,
             // with a half-cent tolerance.
             if (baseFactSum + basePastYear > limit + 0.005M)
-                AddError(ErrorLevel.Normal, $"База для исчислений взносов ОПС в пределах предельной величины по всем категориям с начала года ({Stuff.FineMoneyString(baseFactSum + basePastYear, -1000)}) превышает предельную величину ({Stuff.FineMoneyString(limit, -1000)}).", Place321());
+                AddError(ErrorLevel.Error, $"База для исчислений взносов ОПС в пределах предельной величины по всем категориям с начала года ({Stuff.FineMoneyString(baseFactSum + basePastYear, -1000)}) превышает предельную величину ({Stuff.FineMoneyString(limit, -1000)}).", Place321());
 
             // Проверка лимита взносов ОПС
             decimal limitOPS = Math.Round(limit * 0.22M);
@@ -391,7 +391,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
             // converted and rounded record can be off by up to a cent. For example, three such
             // records give limitOPS + 0.035.
             if (opsNew01Sum + opsNew01PastYear > limitOPS + 0.01M * pensionsCountHigh + 0.005M)
-                AddError(ErrorLevel.Normal, $"Сумма исчисленных страховых взносов по всем категориям с начала года * 22% / ставку тарифа ({Stuff.FineMoneyString(opsNew01Sum + opsNew01PastYear, -1000)}) превышает предельную величину ({Stuff.FineMoneyString(limitOPS, -1000)}).", Place321());
+                AddError(ErrorLevel.Error, $"Сумма исчисленных страховых взносов по всем категориям с начала года * 22% / ставку тарифа ({Stuff.FineMoneyString(opsNew01Sum + opsNew01PastYear, -1000)}) превышает предельную величину ({Stuff.FineMoneyString(limitOPS, -1000)}).", Place321());
 
             // Контроль работающих на МС и ВЖМС по МРОТ в том же месяце
             if (innerMainRateMSFound)
@@ -399,7 +399,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 // An МС-type category requires an НР-type category in the same record set. Without
                 // one, the per-month МРОТ check is skipped.
                 if (!innerMainRateNRFound)
-                    AddError(ErrorLevel.Normal, "Если указана категория МС (ВЖМС, ВПМС), то в этом же месяце должна быть указана категория НР (ВЖНР, ВПНР).", Place321(), null);
+                    AddError(ErrorLevel.Error, "Если указана категория МС (ВЖМС, ВПМС), то в этом же месяце должна быть указана категория НР (ВЖНР, ВПНР).", Place321(), null);
                 else
                 {
                     for (int m = 1; m <= 3; m++)
@@ -408,7 +408,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                         // base. In those months the summed НР base must equal the minimum wage
                         // (МРОТ) of the report year, within half a cent.
                         if (innerMainRateMSInCat[m] && innerMainRateMSBase[m] && Math.Abs(innerMainRateNRBase[m] - fMrot) > 0.005M)
-                            AddError(ErrorLevel.Normal, $"Если указана категория МС (ВЖМС, ВПМС), то в этом же месяце в категории НР (ВЖНР, ВПНР) сумма в стр. 150 должна быть равна {Stuff.FineMoneyString(fMrot, -1000)} руб. (МРОТ). Имеющаяся сумма равна {Stuff.FineMoneyString(innerMainRateNRBase[m], -1000)} руб.", Place321(m), null);
+                            AddError(ErrorLevel.Error, $"Если указана категория МС (ВЖМС, ВПМС), то в этом же месяце в категории НР (ВЖНР, ВПНР) сумма в стр. 150 должна быть равна {Stuff.FineMoneyString(fMrot, -1000)} руб. (МРОТ). Имеющаяся сумма равна {Stuff.FineMoneyString(innerMainRateNRBase[m], -1000)} руб.", Place321(m), null);
                     }
                 }
             }
@@ -422,9 +422,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 if (tariff.IsAbsent)
                 {
                     if (Stuff.IsNullOrEmpty(addRec.Code))
-                        AddError(ErrorLevel.Major, "В одной из записей не указан код тарифа.", Place322(), null);
+                        AddError(ErrorLevel.Critical, "В одной из записей не указан код тарифа.", Place322(), null);
                     else
-                        AddError(ErrorLevel.Major, "Неправильный или не действующий в отчетном периоде код дополнительного тарифа (" + addRec.Code + ").");
+                        AddError(ErrorLevel.Critical, "Неправильный или не действующий в отчетном периоде код дополнительного тарифа (" + addRec.Code + ").");
                 }
                 else if (!aRec.AutoCalc)
                 {
@@ -437,7 +437,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 for (int m = 1; m <= 3; m++)
                 {
                     if (calced && Math.Abs(calcedTax[m] - addRec.GetTax(m)) > 0.005M)
-                        AddError(ErrorLevel.Normal, "Не выполняется соотношение: сумма исчисленных страховых взносов за месяц (стр.200) = сумма выплат... (стр.210) * тариф (умножение нарастающим итогом). " +
+                        AddError(ErrorLevel.Error, "Не выполняется соотношение: сумма исчисленных страховых взносов за месяц (стр.200) = сумма выплат... (стр.210) * тариф (умножение нарастающим итогом). " +
                             $"Должно быть: {Stuff.FineMoneyString(addRec.GetFees(m), -1000)} * {tariffVal * 100}% = {Stuff.FineMoneyString(calcedTax[m], -1000)}. Значение в документе: {Stuff.FineMoneyString(addRec.GetTax(m), -1000)}.", Place322(addRec, m), null);
                 }
             } // доп. тарифы
@@ -523,19 +523,19 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
             CheckInn(aRec.Inn, EnInnCheck.None);
 
             if (!aRec.BirthDate.HasValue)
-                AddError(ErrorLevel.Major, "Не указана дата рождения сотрудника.");
+                AddError(ErrorLevel.Critical, "Не указана дата рождения сотрудника.");
 
             if (Stuff.IsNullOrEmpty(aRec.CitizenshipID))
-                AddError(ErrorLevel.Major, "Не указано гражданство сотрудника.");
+                AddError(ErrorLevel.Critical, "Не указано гражданство сотрудника.");
 
             if (aRec.Gender == BioGender.None)
-                AddError(ErrorLevel.Major, "Не указан пол сотрудника.");
+                AddError(ErrorLevel.Critical, "Не указан пол сотрудника.");
 
             if (Stuff.IsNullOrEmpty(aRec.CertType))
-                AddError(ErrorLevel.Major, "Не указан вид документа, удостоверяющего личность сотрудника.");
+                AddError(ErrorLevel.Critical, "Не указан вид документа, удостоверяющего личность сотрудника.");
 
             if (Stuff.IsNullOrEmpty(aRec.SeriesNumber))
-                AddError(ErrorLevel.Major, "Не указаны серия и номер удостоверения личности сотрудника.");
+                AddError(ErrorLevel.Critical, "Не указаны серия и номер удостоверения личности сотрудника.");
         }
 
         #endregion
@@ -613,7 +613,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                             PfrValue = pfrTax[m];
 
                             if (Math.Abs(PfrValue - KprValue) > 0.005M)
-                                AddStdErrorSum(Place11(), ErrorLevel.Major, $"Сумма страховых взносов за {m}-й месяц согласно разделу 3 ({Stuff.FineMoneyString(PfrValue, -1000)}) не совпадает с указанной ({Stuff.FineMoneyString(KprValue, -1000)}).",
+                                AddStdErrorSum(Place11(), ErrorLevel.Critical, $"Сумма страховых взносов за {m}-й месяц согласно разделу 3 ({Stuff.FineMoneyString(PfrValue, -1000)}) не совпадает с указанной ({Stuff.FineMoneyString(KprValue, -1000)}).",
                                     Place1Sheet(i, Cell_030210), "061", $"0.{1}.{m}", PfrValue, "=", KprValue);
                         }
                         for (int m = 1; m <= 3; m++)
@@ -625,7 +625,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                             PfrValue = pfrFees[m];
 
                             if (Math.Abs(PfrValue - KprValue) > 0.005M)
-                                AddStdErrorSum(Place11(), ErrorLevel.Major, $"Сумма выплат и вознаграждений за {m}-й месяц согласно разделу 3 стр.140 ({Stuff.FineMoneyString(PfrValue, -1000)}) не совпадает с указанной ({Stuff.FineMoneyString(KprValue, -1000)}).",
+                                AddStdErrorSum(Place11(), ErrorLevel.Critical, $"Сумма выплат и вознаграждений за {m}-й месяц согласно разделу 3 стр.140 ({Stuff.FineMoneyString(PfrValue, -1000)}) не совпадает с указанной ({Stuff.FineMoneyString(KprValue, -1000)}).",
                                     Place1Sheet(i, Cell_030210), "030", null, PfrValue, "=", KprValue);
                         }
                         for (int m = 1; m <= 3; m++)
@@ -637,7 +637,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                             PfrValue = pfrBase[m];
 
                             if (Math.Abs(PfrValue - KprValue) > 0.005M)
-                                AddStdErrorSum(Place11(), ErrorLevel.Major, $"Для {m}-го месяца не соблюдается контрольное соотношение: Сумма (гр.2 (3, 4) стр.050 - гр.2 (3, 4) стр.051) = Сумма стр.150 р.3. " +
+                                AddStdErrorSum(Place11(), ErrorLevel.Critical, $"Для {m}-го месяца не соблюдается контрольное соотношение: Сумма (гр.2 (3, 4) стр.050 - гр.2 (3, 4) стр.051) = Сумма стр.150 р.3. " +
                                                                                 $"Сумма стр.150 р.3 = {Stuff.FineMoneyString(pfrBase[m], -1000)}; стр.050 - стр.051 = {Stuff.FineMoneyString(fKpr.GetMoney(1, 11, rowIndex, i, 0), -1000)} - {Stuff.FineMoneyString(fKpr.GetMoney(1, 13, rowIndex, i, 0), -1000)} " +
                                                                                 $"= {Stuff.FineMoneyString(KprValue, -1000)}.", Place1Sheet(i, Cell_030210), "050, 051", "1." + (295 + m - 1), PfrValue, "=", KprValue);
                         }
@@ -659,7 +659,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 KprValue = RoundToCents(KprValue);
 
                 if (Math.Abs(PfrValue - KprValue) > 0.005M)
-                    AddStdErrorSum(Place11(), ErrorLevel.Major, $"Не соблюдается контрольное соотношение: Подраздел 1.1 Сумма по всем значениям ст. 030 гр. (2+3+4) = Сумма ст. 140 (1+2+3 месяц) р. 3 СВ. Сумма по р. 1.1: {Stuff.FineMoneyString(KprValue, -1000)}, сумма по р.3: {Stuff.FineMoneyString(PfrValue, -1000)}.",
+                    AddStdErrorSum(Place11(), ErrorLevel.Critical, $"Не соблюдается контрольное соотношение: Подраздел 1.1 Сумма по всем значениям ст. 030 гр. (2+3+4) = Сумма ст. 140 (1+2+3 месяц) р. 3 СВ. Сумма по р. 1.1: {Stuff.FineMoneyString(KprValue, -1000)}, сумма по р.3: {Stuff.FineMoneyString(PfrValue, -1000)}.",
                                     null, "030", "1.311", KprValue, "=", PfrValue);
             }
         }
@@ -730,7 +730,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 {
                     // сумма по строкам 040 всех листов подразделов 1.3.1+1.3.2 должна равняться сумме строк 200 раздела 3.2.2
                     if (Math.Abs(kprFees[i] + kprFees132[i] - pfrFees[i]) > 0.015M)
-                        AddStdErrorSum(Place13(), ErrorLevel.Normal, $"Для {i}-го месяца не соблюдается контрольное соотношение: (сумма по строкам 040 (гр.2, 3, 4) всех листов подраздела 1.3.1) + (сумма по строкам 040 (гр.2, 3, 4) всех листов подраздела 1.3.2) = Сумма выплат и вознаграждений " +
+                        AddStdErrorSum(Place13(), ErrorLevel.Error, $"Для {i}-го месяца не соблюдается контрольное соотношение: (сумма по строкам 040 (гр.2, 3, 4) всех листов подраздела 1.3.1) + (сумма по строкам 040 (гр.2, 3, 4) всех листов подраздела 1.3.2) = Сумма выплат и вознаграждений " +
                                                                         $"(стр.200) (1, 2, 3 месяц) из Раздела 3.2.2. В указанном месяце сумма по строкам 040 1.3.1 = {Stuff.FineMoneyString(kprFees[i], -1000)}, по строкам 040 1.3.2 = {Stuff.FineMoneyString(kprFees132[i], -1000)}, что в сумме = {Stuff.FineMoneyString(RoundToCents(kprFees[i] + kprFees132[i]), -1000)}; сумма по строкам 200 3.2.2 = {Stuff.FineMoneyString(pfrFees[i], -1000)}.",
                                         null, "040", "1." + (298 + i), kprFees[i] + kprFees132[i], "=", pfrFees[i]);
                 }
@@ -738,7 +738,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
                 for (int i = 1; i <= 3; i++)
                 {
                     if (Math.Abs(kprBase[i] + kprBase132[i] - pfrBase[i]) > 0.015M)
-                        AddStdErrorSum(Place13(), ErrorLevel.Normal, $"Для {i}-го месяца не соблюдается контрольное соотношение: (сумма по строкам 050 (гр.2, 3, 4) всех листов подраздела 1.3.1) + (сумма по строкам 050 (гр.2, 3, 4) всех листов подраздела 1.3.2) = Сумма выплат и вознаграждений " +
+                        AddStdErrorSum(Place13(), ErrorLevel.Error, $"Для {i}-го месяца не соблюдается контрольное соотношение: (сумма по строкам 050 (гр.2, 3, 4) всех листов подраздела 1.3.1) + (сумма по строкам 050 (гр.2, 3, 4) всех листов подраздела 1.3.2) = Сумма выплат и вознаграждений " +
                                                                         $"(стр.210) (1, 2, 3 месяц) из Раздела 3.2.2. В указанном месяце сумма по строкам 050 1.3.1 = {Stuff.FineMoneyString(kprBase[i], -1000)}, по строкам 050 1.3.2 = {Stuff.FineMoneyString(kprBase132[i], -1000)}, что в сумме = {Stuff.FineMoneyString(RoundToCents(kprBase[i] + kprBase132[i]), -1000)}; сумма по строкам 210 3.2.2 = {Stuff.FineMoneyString(pfrBase[i], -1000)}.",
                                         null, "050", "0.2." + i, kprBase[i] + kprBase132[i], "=", pfrBase[i]);
                 }

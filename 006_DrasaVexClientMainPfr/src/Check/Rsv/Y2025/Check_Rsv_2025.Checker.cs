@@ -265,23 +265,23 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
             // дата рождения
             if (!aRec.BirthDate.HasValue)
-                AddError(ErrorLevel.WARN, "Не указана дата рождения сотрудника.");
+                AddError(ErrorLevel.Warning, "Не указана дата рождения сотрудника.");
 
             // гражданство
             if (aRec.CitizenshipID.IsNullOrEmpty())
-                AddError(ErrorLevel.WARN, "Не указано гражданство сотрудника.");
+                AddError(ErrorLevel.Warning, "Не указано гражданство сотрудника.");
 
             // пол
             if (aRec.Gender == BioGender.None)
-                AddError(ErrorLevel.WARN, "Не указан пол сотрудника.");
+                AddError(ErrorLevel.Warning, "Не указан пол сотрудника.");
 
             // вид документа
             if (aRec.CertType.IsNullOrEmpty())
-                AddError(ErrorLevel.WARN, "Не указан вид документа, удостоверяющего личность сотрудника.");
+                AddError(ErrorLevel.Warning, "Не указан вид документа, удостоверяющего личность сотрудника.");
 
             // серия и номер документа
             if (aRec.SeriesNumber.IsNullOrEmpty())
-                AddError(ErrorLevel.WARN, "Не указаны серия и номер удостоверения личности сотрудника.");
+                AddError(ErrorLevel.Warning, "Не указаны серия и номер удостоверения личности сотрудника.");
         }
 
         /// <summary>
@@ -302,7 +302,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
             // раздел 3.2.1
             if (aRec.MainRecs.Count == 0)
-                AddError(ErrorLevel.WARN, "Не указано ни одной категории застрахованного лица.", Place321());
+                AddError(ErrorLevel.Warning, "Не указано ни одной категории застрахованного лица.", Place321());
 
             decimal base_sum = 0m;
             decimal base_past_sum = 0m;
@@ -338,9 +338,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 decimal finalOpsRate = t.FinalOpsRate;
                 if (t.IsAbsent) {
                     if (rec.Code.IsNullOrEmpty())
-                        AddError(ErrorLevel.WARN, "В одной из записей не указан код тарифа.", Place321());
+                        AddError(ErrorLevel.Warning, "В одной из записей не указан код тарифа.", Place321());
                     else
-                        AddError(ErrorLevel.WARN, "Неправильный или не действующий в отчетном периоде код основного тарифа (" + rec.Code + ").");
+                        AddError(ErrorLevel.Warning, "Неправильный или не действующий в отчетном периоде код основного тарифа (" + rec.Code + ").");
                 }
 
                 else {
@@ -360,26 +360,26 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 for (int i = 1; i <= 3; i++) {
                     // проверяем отрицательные суммы
                     if (rec.GetFees(i) < 0m)
-                        AddError(ErrorLevel.ERR_OBV_FOLD, "Сумма выплат и иных вознаграждений (стр.140) должна быть неотрицательной.", Place321(rec, i));
+                        AddError(ErrorLevel.Error, "Сумма выплат и иных вознаграждений (стр.140) должна быть неотрицательной.", Place321(rec, i));
                     if (rec.GetFees(i) > 0m)
                         fHasNonZeroFees = true;
 
                     if (rec.GetCivilFees(i) < 0)
-                        AddError(ErrorLevel.ERR_OBV_FOLD, "Сумма выплат и иных вознаграждений ГПХ (стр.141) должна быть неотрицательной.", Place321(rec, i));
+                        AddError(ErrorLevel.Error, "Сумма выплат и иных вознаграждений ГПХ (стр.141) должна быть неотрицательной.", Place321(rec, i));
 
                     if (rec.GetBase(i) < 0m)
-                        AddError(ErrorLevel.ERR_OBV_FOLD, "База для исчисления СВ (стр.150) должна быть неотрицательной.", Place321(rec, i));
+                        AddError(ErrorLevel.Error, "База для исчисления СВ (стр.150) должна быть неотрицательной.", Place321(rec, i));
 
                     if (rec.GetCivilBase(i) < 0)
-                        AddError(ErrorLevel.ERR_OBV_FOLD, "База для исчисления СВ ГПХ (стр.160) должна быть неотрицательной.", Place321(rec, i));
+                        AddError(ErrorLevel.Error, "База для исчисления СВ ГПХ (стр.160) должна быть неотрицательной.", Place321(rec, i));
 
                     if (rec.GetTax(i) < 0m)
-                        AddError(ErrorLevel.ERR_OBV_FOLD, "Сумма исчисленных страховых взносов (стр.170) должна быть неотрицательной.", Place321(rec, i));
+                        AddError(ErrorLevel.Error, "Сумма исчисленных страховых взносов (стр.170) должна быть неотрицательной.", Place321(rec, i));
 
                     if (tax_present) {
                         // Tolerance of half a kopeck: any difference of 0.01 or more is reported.
                         if (Math.Abs(calcCharges[i] - rec.GetTax(i)) > 0.005m)
-                            AddError(ErrorLevel.ERR_OBV_FOLD,
+                            AddError(ErrorLevel.Error,
                                 "Не выполняется соотношение: сумма исчисленных страховых взносов за месяц (стр.170) = база в пределах..., всего (стр.150) * тариф (умножение нарастающим итогом). "
                                 + "Должно быть: " + Stuff.FineMoneyString(rec.GetBase(i), -1000) + " * " + RateToString(lowRate, finalOpsRate) + " = " + Stuff.FineMoneyString(calcCharges[i], -1000)
                                 + ". Значение в документе: " + rec.GetTax(i) + ".",
@@ -474,12 +474,12 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
             // The year-to-date base across all categories (this quarter plus prior months) must
             // not exceed the annual limit, allowing half a kopeck.
             if (base_sum + base_past_sum > limit_pfr + 0.005m)
-                AddError(ErrorLevel.ERR_OBV_FOLD, "База для исчислений взносов ОПС в пределах предельной величины по всем категориям с начала года (" + Stuff.FineMoneyString(base_sum + base_past_sum, -1000) + ") превышает предельную величину (" + Stuff.FineMoneyString(limit_pfr, -1000) + ").", Place321());
+                AddError(ErrorLevel.Error, "База для исчислений взносов ОПС в пределах предельной величины по всем категориям с начала года (" + Stuff.FineMoneyString(base_sum + base_past_sum, -1000) + ") превышает предельную величину (" + Stuff.FineMoneyString(limit_pfr, -1000) + ").", Place321());
 
             // Rounds to whole roubles. For example, a limit of 2759000 at 0.22 gives 606980.
             var calc_limit = Math.Round(limit_pfr * topEstimateRate);
             if (tax_opsmax_sum + tax_past_opsmax_sum > calc_limit + 0.01m * count + 0.005m)
-                AddError(ErrorLevel.ERR_OBV_FOLD, "Сумма исчисленных страховых взносов по всем категориям с начала года * " + Stable.ToStringWithoutTrailingZeroes(topEstimateRate * 100m) + "% / ставку тарифа (" + Stuff.FineMoneyString(tax_opsmax_sum + tax_past_opsmax_sum, -1000) + ") превышает предельную величину (" + Stuff.FineMoneyString(calc_limit, -1000) + ").", Place321());
+                AddError(ErrorLevel.Error, "Сумма исчисленных страховых взносов по всем категориям с начала года * " + Stable.ToStringWithoutTrailingZeroes(topEstimateRate * 100m) + "% / ставку тарифа (" + Stuff.FineMoneyString(tax_opsmax_sum + tax_past_opsmax_sum, -1000) + ") превышает предельную величину (" + Stuff.FineMoneyString(calc_limit, -1000) + ").", Place321());
 
             // Each family is compared with the same НР totals. Several families may be present,
             // and each is checked on its own.
@@ -499,9 +499,9 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 decimal rate = t.Rate;
                 if (t.IsAbsent) {
                     if (rec.Code.IsNullOrEmpty())
-                        AddError(ErrorLevel.WARN, "В одной из записей не указан код тарифа.", Place322());
+                        AddError(ErrorLevel.Warning, "В одной из записей не указан код тарифа.", Place322());
                     else
-                        AddError(ErrorLevel.WARN, "Неправильный или не действующий в отчетном периоде код дополнительного тарифа (" + rec.Code + ").");
+                        AddError(ErrorLevel.Warning, "Неправильный или не действующий в отчетном периоде код дополнительного тарифа (" + rec.Code + ").");
                 }
 
                 else {
@@ -520,7 +520,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 for (int i = 1; i <= 3; i++) {
                     if (tax_present) {
                         if (Math.Abs(calcCharges[i] - rec.GetTax(i)) > 0.005m)
-                            AddError(ErrorLevel.ERR_OBV_FOLD,
+                            AddError(ErrorLevel.Error,
                                 "Не выполняется соотношение: сумма исчисленных страховых взносов за месяц (стр.200) = сумма выплат... (стр.210) * тариф (умножение нарастающим итогом). "
                                 + "Должно быть: " + Stuff.FineMoneyString(rec.GetFees(i), -1000) + " * " + (rate * 100m).ToString() + "% = " + Stuff.FineMoneyString(calcCharges[i], -1000)
                                 + ". Значение в документе: " + Stuff.FineMoneyString(rec.GetTax(i), -1000) + ".",
@@ -550,7 +550,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
             // way only one error is raised for this family.
             if (aWasSums.WasAny) {
                 if (!aNRSums.WasAny) {
-                    AddError(ErrorLevel.ERR_OBV_FOLD,
+                    AddError(ErrorLevel.Error,
                         "Если указана категория " + aTariffName + ", то в этом же месяце должна быть указана категория НР (ВЖНР, ВПНР).", Place321()
                     );
                     return;
@@ -561,7 +561,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 // kopeck.
                 if (aWasSums.WasFees1 && aWasSums.WasBase1) {
                     if (Math.Abs(aNRSums.Sum1 - fMrotLimit) > 0.005m)
-                        AddError(ErrorLevel.ERR_OBV_FOLD,
+                        AddError(ErrorLevel.Error,
                             "Если указана категория " + aTariffName + ", то в этом же месяце в категории НР (ВЖНР, ВПНР) сумма в стр. 150 должна быть равна " + Stuff.FineMoneyString(fMrotLimit, -1000) + " руб. (1.5*МРОТ)."
                             + " Имеющаяся сумма равна " + Stuff.FineMoneyString(aNRSums.Sum1, -1000) + " руб.", Place321(1)
                         );
@@ -569,7 +569,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
                 if (aWasSums.WasFees2 && aWasSums.WasBase2) {
                     if (Math.Abs(aNRSums.Sum2 - fMrotLimit) > 0.005m)
-                        AddError(ErrorLevel.ERR_OBV_FOLD,
+                        AddError(ErrorLevel.Error,
                             "Если указана категория " + aTariffName + ", то в этом же месяце в категории НР (ВЖНР, ВПНР) сумма в стр. 150 должна быть равна " + Stuff.FineMoneyString(fMrotLimit, -1000) + " руб. (1.5*МРОТ)."
                             + " Имеющаяся сумма равна " + Stuff.FineMoneyString(aNRSums.Sum2, -1000) + " руб.", Place321(2)
                         );
@@ -577,7 +577,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
                 if (aWasSums.WasFees3 && aWasSums.WasBase3) {
                     if (Math.Abs(aNRSums.Sum3 - fMrotLimit) > 0.005m)
-                        AddError(ErrorLevel.ERR_OBV_FOLD,
+                        AddError(ErrorLevel.Error,
                             "Если указана категория " + aTariffName + ", то в этом же месяце в категории НР (ВЖНР, ВПНР) сумма в стр. 150 должна быть равна " + Stuff.FineMoneyString(fMrotLimit, -1000) + " руб. (1.5*МРОТ)."
                             + " Имеющаяся сумма равна " + Stuff.FineMoneyString(aNRSums.Sum3, -1000) + " руб.", Place321(3)
                         );
@@ -596,7 +596,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
             // Because both flags cover the whole document, having НВ for one employee and payments
             // for another still triggers this error.
             if (fHasNV && fHasNonZeroFees)
-                AddStdErrorSum("Раздел 3", ErrorLevel.ERR_OBV_FOLD, "В документе имеется и категория НВ, и ненулевые выплаты. Если имеются ненулевые выплаты, категория НВ не применяется.");
+                AddStdErrorSum("Раздел 3", ErrorLevel.Error, "В документе имеется и категория НВ, и ненулевые выплаты. Если имеются ненулевые выплаты, категория НВ не применяется.");
 
             // проверка раздела 1, подраздела 1 с разделом 3
             CheckSection_11();
@@ -657,7 +657,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                             val_rep = fKpr.GetMoney(1, 16, col, i, 0, 0m);
 
                             if (Math.Abs(val_kpr - val_rep) > 0.005m)
-                                AddStdErrorSum(Place11(), ErrorLevel.WARN,
+                                AddStdErrorSum(Place11(), ErrorLevel.Warning,
                                     "Сумма страховых взносов за " + i_month.ToString() + "-й месяц согласно разделу 3 (" + Stuff.FineMoneyString(val_kpr, -1000) + ") не совпадает с указанной (" + Stuff.FineMoneyString(val_rep, -1000) + ").",
                                     Place1Sheet(i, tariffCode), "061", "0.1." + i_month,
                                     val_kpr, "=", val_rep
@@ -674,7 +674,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                             val_rep = fKpr.GetMoney(1, 9, col, i, 0, 0m);
 
                             if (Math.Abs(val_kpr - val_rep) > 0.005m)
-                                AddStdErrorSum(Place11(), ErrorLevel.WARN,
+                                AddStdErrorSum(Place11(), ErrorLevel.Warning,
                                     "Сумма выплат и вознаграждений за " + i_month.ToString() + "-й месяц согласно разделу 3 стр.140 (" + Stuff.FineMoneyString(val_kpr, -1000) + ") не совпадает с указанной (" + Stuff.FineMoneyString(val_rep, -1000) + ").",
                                     Place1Sheet(i, tariffCode), "030", null,
                                     val_kpr, "=", val_rep
@@ -688,7 +688,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
                             // The section-3 base must equal row 050 minus row 051 of the sheet.
                             if (Math.Abs(bases[i_month] - (val_rep - val_rep_c5)) > 0.005m)
-                                AddStdErrorSum(Place11(), ErrorLevel.WARN,
+                                AddStdErrorSum(Place11(), ErrorLevel.Warning,
                                     "Для " + i_month.ToString() + "-го месяца не соблюдается контрольное соотношение: Сумма (гр.2 (3, 4) стр.050 - гр.2 (3, 4) стр.051) = Сумма стр.150 р.3. "
                                     + "Сумма стр.150 р.3 = " + Stuff.FineMoneyString(bases[i_month], -1000) + "; стр.050 - стр.051 = " + Stuff.FineMoneyString(val_rep, -1000) + " - " + Stuff.FineMoneyString(val_rep_c5, -1000) + " = " + Stuff.FineMoneyString(val_rep - val_rep_c5, -1000) + ".",
                                     Place1Sheet(i, tariffCode), "050, 051", "1." + ((295 + i_month - 1).ToString()),
@@ -718,7 +718,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                 val_rep2 = RoundToCents(val_rep2);
 
                 if (Math.Abs(val_kpr - val_rep2) > 0.005m)
-                    AddStdErrorSum(Place11(), ErrorLevel.WARN,
+                    AddStdErrorSum(Place11(), ErrorLevel.Warning,
                         "Не соблюдается контрольное соотношение: Подраздел 1 Сумма по всем значениям ст. 030 гр. (2+3+4) = Сумма ст. 140 (1+2+3 месяц) р. 3 СВ. "
                         + "Сумма по п/р 1: " + Stuff.FineMoneyString(val_rep2, -1000) + ", сумма по р.3: " + Stuff.FineMoneyString(val_kpr, -1000) + ".",
                         null, "030", "1.31" + "1",
@@ -781,7 +781,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
                         val_rep = fKpr.GetMoney(31, 20, col, i, 0, 0m);
 
                         if (Math.Abs(val_kpr - val_rep) > 0.005m)
-                            AddStdErrorSum(Place14(), ErrorLevel.WARN,
+                            AddStdErrorSum(Place14(), ErrorLevel.Warning,
                                 "Сумма страховых взносов за " + i_month.ToString() + "-й месяц согласно разделу 3 с категорией МД (" + Stuff.FineMoneyString(val_kpr, -1000) + ") не совпадает с указанной (" + Stuff.FineMoneyString(val_rep, -1000) + ").",
                                 Stuff.Combine(Place1Sheet(i, tariffCode), ", ", "002=1"), "061", null,
                                 val_kpr, "=", val_rep
@@ -828,7 +828,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
                 for (int i = 1; i <= 3; i++) {
                     if (Math.Abs(v2_bases[i] - v2_fees[i]) > 0.015m)
-                        AddStdErrorSum(Place19(), ErrorLevel.ERR_OBV_FOLD,
+                        AddStdErrorSum(Place19(), ErrorLevel.Error,
                             "Для " + i.ToString() + "-го месяца не соблюдается контрольное соотношение: сумма по строкам 040 (гр.2, 3, 4) всех листов подраздела 2 р.1 = Сумма выплат и вознаграждений (стр.200) (1, 2, 3 месяц) из Раздела 3.2.2. В указанном месяце сумма по строкам 040 подраздела 2 = " + Stuff.FineMoneyString(v2_bases[i], -1000) + "; сумма по строкам 200 3.2.2 = " + Stuff.FineMoneyString(v2_fees[i], -1000) + ".",
                             null, "040", "1." + (298 + i).ToString(),
                             v2_bases[i], "=", v2_fees[i]
@@ -837,7 +837,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2025 {
 
                 for (int i = 1; i <= 3; i++) {
                     if (Math.Abs(v2_taxes[i] - v2_28_fees[i]) > 0.015m)
-                        AddStdErrorSum(Place19(), ErrorLevel.ERR_OBV_FOLD,
+                        AddStdErrorSum(Place19(), ErrorLevel.Error,
                             "Для " + i.ToString() + "-го месяца не соблюдается контрольное соотношение: сумма по строкам 050 (гр.2, 3, 4) всех листов подраздела 2 р.1 = Сумма выплат и вознаграждений (стр.210) (1, 2, 3 месяц) из Раздела 3.2.2. В указанном месяце сумма по строкам 050 подраздела 2 = " + Stuff.FineMoneyString(v2_taxes[i], -1000) + "; сумма по строкам 210 3.2.2 = " + Stuff.FineMoneyString(v2_28_fees[i], -1000) + ".",
                             null, "050", "0.2." + i,
                             v2_taxes[i], "=", v2_28_fees[i]

@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
 
       // Если загрузка была остановлена пользователем, то в аккумуляторе не будет ошибки, которая выводится в эпилоге. Исправим это
       if (aProgress.IsStopPressed(true))
-        ImResult.CommonErrors.Add(ErrorLevel.Message, "Загрузка файлов была остановлена пользователем.", "");
+        ImResult.CommonErrors.Add(ErrorLevel.Info, "Загрузка файлов была остановлена пользователем.", "");
 
       SendTotalRefreshEvent(true);
 
@@ -303,7 +303,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
           aGroup.IsNewDoc     = false;
 
           // Создадим сообщение: Сведения дозагружаются в уже существующий документ
-          fImUnit.CommonErrors.Add(ErrorLevel.Message, "Сведения дозагружаются в существующий документ (в дополнение к уже имевшимся там). " + GetAccStreamAndPeriodInfoForReport(aGroup));
+          fImUnit.CommonErrors.Add(ErrorLevel.Info, "Сведения дозагружаются в существующий документ (в дополнение к уже имевшимся там). " + GetAccStreamAndPeriodInfoForReport(aGroup));
         }
         else {                                      // режим "всегда перезагружать"
           // Удаляем нафик старый документ
@@ -317,7 +317,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
           aGroup.IsNewDoc       = true;
 
           // Создадим сообщение: Новый документ загружается на место существующего (старый документ был удален)
-          fImUnit.CommonErrors.Add(ErrorLevel.Message, "Новый документ загружается на место существующего (старый документ был удален). " + GetAccStreamAndPeriodInfoForReport(aGroup));
+          fImUnit.CommonErrors.Add(ErrorLevel.Info, "Новый документ загружается на место существующего (старый документ был удален). " + GetAccStreamAndPeriodInfoForReport(aGroup));
         }
       }
       else {
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
         aGroup.IsNewDoc       = true;
 
         // Создадим сообщение: Загрузка документа для НТИ
-        fImUnit.CommonErrors.Add(ErrorLevel.Message, "Для загружаемых сведений создан новый документ. " + GetAccStreamAndPeriodInfoForReport(aGroup));
+        fImUnit.CommonErrors.Add(ErrorLevel.Info, "Для загружаемых сведений создан новый документ. " + GetAccStreamAndPeriodInfoForReport(aGroup));
       }
 
       aGroup.SetDoc(vDocSlot, vDestFormType);
