@@ -72,12 +72,12 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 			fXml.SimpleNode(fEfsNs, "РегНомер", l_Tp.PfrNumber);
 			switch (l_Tp.Nature)
 			{
-				case PersonNature.UrLico:
+				case PersonNature.LegalPerson:
 					fXml.SimpleNode(fEfsNs, "Наименование", l_Tp.ShortOrFullName());
 					fXml.SimpleNode(fUtNs, "ИНН", l_Tp.Inn);
 					fXml.SimpleNode(fUtNs, "КПП", Doc.Stream.Kpp);
 					break;
-				case PersonNature.FizPred:
+				case PersonNature.PrivatePerson:
 					fXml.SimpleNode(fEfsNs, "Наименование", l_Tp.Fio());
 					fXml.SimpleNode(fUtNs, "ИНН", l_Tp.Inn);
 					break;
@@ -91,10 +91,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 			fXml.SimpleNodeN(fUtNs, "КодПоОКВЭД", l_Tp.OkvedCode);
 			switch (l_Tp.Nature)
 			{
-				case PersonNature.UrLico:
+				case PersonNature.LegalPerson:
 					fXml.SimpleNode(fEfsNs, "ОГРН", l_Tp.Ogrn);
 					break;
-				case PersonNature.FizPred:
+				case PersonNature.PrivatePerson:
 					fXml.SimpleNodeN(fEfsNs, "ОГРНИП", l_Tp.Ogrn);
 					break;
 			}
@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 			// card value is used only when the cell is null or whitespace.
 			fXml.SimpleNodeN(fUtNs, "Телефон", SweepPhone(Stuff.CaseNullOrWhiteSpace(fKprCells.GetString("010092100002"), l_Tp.Phone)));
 			fXml.SimpleNodeN(fUtNs, "АдресЭлПочты", Stuff.CaseNullOrWhiteSpace(fKprCells.GetString("010000200002"), l_Tp.Email));
-			if (l_Tp.Nature == PersonNature.FizPred)
+			if (l_Tp.Nature == PersonNature.PrivatePerson)
 				fXml.SimpleNodeN(fEfsNs, "КодКатСтрахФЛ", fKprCells.GetString("010002100002"));
 			fXml.CloseNode();
 
@@ -119,22 +119,22 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 				switch (fKprCells.GetString("010000900002").XLength())
 				{
 					case 10:
-						l_Nature = PersonNature.UrLico;
+						l_Nature = PersonNature.LegalPerson;
 						break;
 					case 12:
-						l_Nature = PersonNature.FizPred;
+						l_Nature = PersonNature.PrivatePerson;
 						break;
 				}
 
 				fXml.SimpleNode(fEfsNs, "РегНомер", fKprCells.GetString("010000400002"));
 				switch (l_Nature)
 				{
-					case PersonNature.UrLico:
+					case PersonNature.LegalPerson:
 						fXml.SimpleNode(fEfsNs, "Наименование", fKprCells.GetString("010000500002"));
 						fXml.SimpleNode(fUtNs, "ИНН", fKprCells.GetString("010000900002"));
 						fXml.SimpleNode(fUtNs, "КПП", fKprCells.GetString("010001000002"));
 						break;
-					case PersonNature.FizPred:
+					case PersonNature.PrivatePerson:
 						fXml.SimpleNode(fEfsNs, "Наименование", Stuff.Fio(fKprCells.GetString("010000600002"), fKprCells.GetString("010000700002"), fKprCells.GetString("010000800002")));
 						fXml.SimpleNode(fUtNs, "ИНН", fKprCells.GetString("010000900002"));
 						break;
@@ -147,10 +147,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 				fXml.SimpleNodeN(fUtNs, "КодПоОКВЭД", fKprCells.GetString("010001400002"));
 				switch (l_Nature)
 				{
-					case PersonNature.UrLico:
+					case PersonNature.LegalPerson:
 						fXml.SimpleNode(fEfsNs, "ОГРН", fKprCells.GetString("010001500002"));
 						break;
-					case PersonNature.FizPred:
+					case PersonNature.PrivatePerson:
 						fXml.SimpleNodeN(fEfsNs, "ОГРНИП", fKprCells.GetString("010001500002"));
 						break;
 				}
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 				// phone and e-mail come only from the report cells.
 				fXml.SimpleNodeN(fUtNs, "Телефон", SweepPhone(fKprCells.GetString("010092100002")));
 				fXml.SimpleNodeN(fUtNs, "АдресЭлПочты", fKprCells.GetString("010000200002"));
-				if (l_Nature == PersonNature.FizPred)
+				if (l_Nature == PersonNature.PrivatePerson)
 					fXml.SimpleNodeN(fEfsNs, "КодКатСтрахФЛ", fKprCells.GetString("010002000002"));
 				fXml.CloseNode();
 			}
@@ -194,14 +194,14 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 					l_fPatronymic = l_DocSignForFpa.Fio.Patronymic;
 				}
 			}
-			else if (Subjects.Tp.Nature == PersonNature.UrLico)
+			else if (Subjects.Tp.Nature == PersonNature.LegalPerson)
 			{
 				AddCommonError(ErrorLevel.Warning, "В документе отсутствуют подписи.");
 			}
 			#endregion
 
 			#region Для ИП
-			if (Subjects.Tp.Nature == PersonNature.FizPred)
+			if (Subjects.Tp.Nature == PersonNature.PrivatePerson)
 			{
 				// An individual entrepreneur with no signer names falls back to the entrepreneur's
 				// own name, and an empty post becomes the fixed entrepreneur title, so the

@@ -129,13 +129,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             //----------
             switch (lPerson.Nature)
             {
-                case PersonNature.Organization:
+                case PersonNature.LegalPerson:
                     fXml.SimpleNode(fEfsNs, "Наименование", lPerson.ShortOrFullName());
                     fXml.SimpleNode(fUtNs, "ИНН", lPerson.Inn);
                     fXml.SimpleNode(fUtNs, "КПП", Doc.Stream.Kpp);
                     break;
 
-                case PersonNature.IndividualEntrepreneur:
+                case PersonNature.PrivatePerson:
                     fXml.SimpleNode(fEfsNs, "Наименование", lPerson.Fio());
                     fXml.SimpleNode(fUtNs, "ИНН", lPerson.Inn);
                     break;
@@ -158,11 +158,11 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             {
                 // An organization always writes ОГРН, even when it is empty. For an entrepreneur,
                 // ОГРНИП is optional.
-                case PersonNature.Organization:
+                case PersonNature.LegalPerson:
                     fXml.SimpleNode(fEfsNs, "ОГРН", lPerson.Ogrn);
                     break;
 
-                case PersonNature.IndividualEntrepreneur:
+                case PersonNature.PrivatePerson:
                     fXml.SimpleNodeN(fEfsNs, "ОГРНИП", lPerson.Ogrn);
                     break;
             } //switch (lPerson.Nature)
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 KprCellsStorageEx.GetString(this.fKprCells, "010000200002", 0, 0)
                  .CaseNullOrWhiteSpace(lPerson.Email)
             );
-            if (lPerson.Nature == PersonNature.IndividualEntrepreneur)
+            if (lPerson.Nature == PersonNature.PrivatePerson)
             {
                 fXml.SimpleNodeN(fEfsNs, "КодКатСтрахФЛ",
                     KprCellsStorageEx.GetString(this.fKprCells, "010002100002", 0, 0)
@@ -192,18 +192,18 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 //------------------------
                 fXml.OpenNode("СтраховательЗаКоторого");
                 //----------
-                var lZkPersonNature = PersonNature.Unknown;
+                var lZkPersonNature = PersonNature.None;
                 // The predecessor's kind is inferred only from its ИНН length. A 10-character ИНН
                 // means an organization and 12 characters means an entrepreneur. Any other length
                 // leaves it Unknown, so the name, ИНН, КПП, ОГРН and ОГРНИП nodes are all skipped.
                 switch (KprCellsStorageEx.GetString(this.fKprCells, "010000900002", 0, 0).XLength())
                 {
                     case 10:
-                        lZkPersonNature = PersonNature.Organization;
+                        lZkPersonNature = PersonNature.LegalPerson;
                         break;
 
                     case 12:
-                        lZkPersonNature = PersonNature.IndividualEntrepreneur;
+                        lZkPersonNature = PersonNature.PrivatePerson;
                         break;
                 }
                 //----------
@@ -211,13 +211,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 //----------
                 switch (lZkPersonNature)
                 {
-                    case PersonNature.Organization:
+                    case PersonNature.LegalPerson:
                         fXml.SimpleNode(fEfsNs, "Наименование", KprCellsStorageEx.GetString(this.fKprCells, "010000500002", 0, 0));
                         fXml.SimpleNode(fUtNs, "ИНН", KprCellsStorageEx.GetString(this.fKprCells, "010000900002", 0, 0));
                         fXml.SimpleNode(fUtNs, "КПП", KprCellsStorageEx.GetString(this.fKprCells, "010001000002", 0, 0));
                         break;
 
-                    case PersonNature.IndividualEntrepreneur:
+                    case PersonNature.PrivatePerson:
                         fXml.SimpleNode(fEfsNs, "Наименование",
                             CoreLib.Stuff.Fio(
                                 KprCellsStorageEx.GetString(this.fKprCells, "010000600002", 0, 0),
@@ -244,11 +244,11 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 //----------
                 switch (lZkPersonNature)
                 {
-                    case PersonNature.Organization:
+                    case PersonNature.LegalPerson:
                         fXml.SimpleNode(fEfsNs, "ОГРН", KprCellsStorageEx.GetString(this.fKprCells, "010001500002", 0, 0));
                         break;
 
-                    case PersonNature.IndividualEntrepreneur:
+                    case PersonNature.PrivatePerson:
                         fXml.SimpleNodeN(fEfsNs, "ОГРНИП", KprCellsStorageEx.GetString(this.fKprCells, "010001500002", 0, 0));
                         break;
                 } //switch (lZkPersonNature)
@@ -263,7 +263,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 );
                 // This tests the sender's nature, not the predecessor's. The category code is
                 // written only when the reporting employer itself is an entrepreneur.
-                if (lPerson.Nature == PersonNature.IndividualEntrepreneur)
+                if (lPerson.Nature == PersonNature.PrivatePerson)
                 {
                     fXml.SimpleNodeN(fEfsNs, "КодКатСтрахФЛ",
                         KprCellsStorageEx.GetString(this.fKprCells, "010002000002", 0, 0)
@@ -305,13 +305,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             {
                 // A missing signature is an error only for organizations. An entrepreneur falls
                 // back to its own name below.
-                if (Subjects.Tp.Nature == PersonNature.Organization)
+                if (Subjects.Tp.Nature == PersonNature.LegalPerson)
                 {
                     AddCommonError(ErrorLevel.Error, "В документе отсутствуют подписи.", ErrorFlags.None);
                 }
             }
 
-            if (Subjects.Tp.Nature == PersonNature.IndividualEntrepreneur)
+            if (Subjects.Tp.Nature == PersonNature.PrivatePerson)
             {
                 //если подписант - ИП, то если он не был задан быть руководителем (отдельно), то будет подписан он
                 if (lFamily.IsNullOrEmpty() && lName.IsNullOrEmpty() && lPatr.IsNullOrEmpty()

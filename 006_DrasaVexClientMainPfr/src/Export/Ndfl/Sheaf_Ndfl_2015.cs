@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             
                 switch (Master.Subjects.Tp.Nature)
                 {
-                    case PersonNature.pnUL:
+                    case PersonNature.LegalPerson:
                         fXml.OpenNode("СвНАЮЛ");
                             fXml.AddAttribute("НаимОрг", Master.Subjects.Tp.Name);
                             fXml.AddAttribute("ИННЮЛ", Master.Subjects.Tp.Inn);
@@ -140,7 +140,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
                         fXml.CloseNode();
                         break;
-                    case PersonNature.pnFL:
+                    case PersonNature.PrivatePerson:
                         fXml.OpenNode("СвФЛ");
                             fXml.AddAttribute("ИННФЛ", Master.Subjects.Tp.Inn);
                             WriteFioForImns(Master.Subjects.Tp.Fio, EnWriteFio.wfRRN);
@@ -309,7 +309,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             // written.
             switch (Master.Subjects.Tp.Nature)
             {
-                case PersonNature.pnUL:
+                case PersonNature.LegalPerson:
                     fXml.OpenNode("СвЮЛ");
                         fXml.AddAttribute("ИННЮЛ", Master.Subjects.Tp.Inn);
                         fXml.AddAttribute("КПП", Master.Subjects.Tp.Kpp);
@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                     fXml.CloseNode();
 
                     break;
-                case PersonNature.pnFL:
+                case PersonNature.PrivatePerson:
                     fXml.OpenNode("СвФЛ");
                         fXml.AddAttribute("ИННФЛ", Master.Subjects.Tp.Inn);
                         WriteFioForImns(Master.Subjects.Tp.Fio, EnWriteFio.wfRRN);

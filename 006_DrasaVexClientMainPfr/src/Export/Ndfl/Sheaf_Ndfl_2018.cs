@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			// node.
 			switch (Master.Subjects.Tp.Nature)
 			{
-				case PersonNature.pnLegalEntity:
+				case PersonNature.LegalPerson:
 					fXml.OpenNode("СвНАЮЛ");
 					fXml.AddAttribute("НаимОрг", Master.Subjects.Tp.Name);
 					fXml.AddAttribute("ИННЮЛ", Master.Subjects.Tp.Inn);
@@ -298,7 +298,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 					}
 					fXml.CloseNode();
 					break;
-				case PersonNature.pnIndividual:
+				case PersonNature.PrivatePerson:
 					fXml.OpenNode("СвНАФЛ");
 					fXml.AddAttribute("ИННФЛ", Master.Subjects.Tp.Inn);
 					WriteFioForImns(Master.Subjects.Tp.Fio, EnWriteFio.wfRRN);

@@ -387,7 +387,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             fXml.AddAttributeN(@"Тлф", Master.Subjects.Tp.Phone);
             switch (Master.Subjects.Tp.Nature)
             {
-                case PersonNature.Legal:
+                case PersonNature.LegalPerson:
                     {
                         fXml.OpenNode(@"НПЮЛ");
                         fXml.AddAttribute(@"НаимОрг", Master.Subjects.Tp.Name);
@@ -407,7 +407,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                         fXml.CloseNode(); // НПЮЛ
                         break;
                     }
-                case PersonNature.Physical:
+                case PersonNature.PrivatePerson:
                     {
                         // For an individual taxpayer, no reorganisation details are written, even
                         // when fIsLiquidation is set.

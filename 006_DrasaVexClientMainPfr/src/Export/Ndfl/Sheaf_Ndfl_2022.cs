@@ -408,7 +408,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			// leaves СвНП with just ОКТМО and phone.
 			switch (Master.Subjects.Tp.Nature)
 			{
-				case PersonNature.Juridical: // юр. лицо
+				case PersonNature.LegalPerson: // юр. лицо
 					fXml.OpenNode("НПЮЛ"); //<НПЮЛ>
 					fXml.AddAttribute("НаимОрг", Master.Subjects.Tp.Name);
 					fXml.AddAttribute("ИННЮЛ", Master.Subjects.Tp.Inn);
@@ -428,7 +428,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 					fXml.CloseNode(); //</НПЮЛ> 
 					break;
 
-				case PersonNature.Physical: // физ. лицо
+				case PersonNature.PrivatePerson: // физ. лицо
 					fXml.OpenNode("НПФЛ"); //<НПФЛ>
 					fXml.AddAttribute("ИННФЛ", Master.Subjects.Tp.Inn);
 					WriteFioForImns(Master.Subjects.Tp.Fio, EnWriteFio.wfRRN);

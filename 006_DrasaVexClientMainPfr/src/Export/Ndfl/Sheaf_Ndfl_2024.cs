@@ -388,7 +388,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			// none.
 			switch (Master.Subjects.Tp.Nature)
 			{
-				case PersonNature.Yur:
+				case PersonNature.LegalPerson:
 					fXml.OpenNode("НПЮЛ");
 
 					fXml.AddAttribute("НаимОрг", Master.Subjects.Tp.Name);
@@ -408,7 +408,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 					fXml.CloseNode();
 					break;
 
-				case PersonNature.Fiz:
+				case PersonNature.PrivatePerson:
 					fXml.OpenNode("НПФЛ");
 					fXml.AddAttribute("ИННФЛ", Master.Subjects.Tp.Inn);
 					WriteFioForImns(Master.Subjects.Tp.Fio, PfrExportSheafBase.EnWriteFio.wfRRN);

@@ -277,7 +277,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                 default: //300050_300060_300062_300069_300070_300071
                     switch (aNature)
                     {
-                        case PersonNature.Legal:
+                        case PersonNature.LegalPerson:
                             switch (aPeriod.Month)
                             {
                                 case B2WMonth.Quartal1:
@@ -290,7 +290,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                                     return "90";
                             }
                             break;
-                        case PersonNature.Private:
+                        case PersonNature.PrivatePerson:
                             switch (aPeriod.Month)
                             {
                                 case B2WMonth.Quartal1:
@@ -344,10 +344,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             fXml.AddAttributeN("Тлф", Subjects.Tp.Phone);
             switch (Subjects.Tp.Nature)
             {
-                case PersonNature.Legal:
+                case PersonNature.LegalPerson:
                     Write_Taxpayer_Legal();
                     break;
-                case PersonNature.Private:
+                case PersonNature.PrivatePerson:
                     Write_Taxpayer_PrivatePerson();
                     break;
             }

@@ -236,7 +236,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             {
                 switch (aNature)
                 {
-                    case PersonNature.Legal:
+                    case PersonNature.LegalPerson:
                         switch (aPeriod.Month)
                         {
                             case B2WMonth.Quartal1: return "51";
@@ -290,7 +290,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             // НПЮЛ or НПФЛ child.
             switch (Subjects.Tp.Nature)
             {
-                case PersonNature.Legal:
+                case PersonNature.LegalPerson:
                     Write_Taxpayer_Legal();
                     break;
                 case PersonNature.PrivatePerson:

@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
                 }
 			} else {
 				switch (aNature) {
-						case PersonNature.legal:
+						case PersonNature.LegalPerson:
 						switch (aPeriod.Month) {
                             case B2WMonth.Quartal1:
                                 return "51";
@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
                                 return "90";
                         }
 						break;
-						case PersonNature.natural:
+						case PersonNature.PrivatePerson:
 						switch (aPeriod.Month) {
                             case B2WMonth.Quartal1:
                                 return "83";
@@ -217,10 +217,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 			fXml.AddAttribute("ОКВЭД", Master.Subjects.Tp.OKVED);
 			fXml.AddAttributeN("Тлф", Master.Subjects.Tp.Phone);
 			switch (Master.Subjects.Tp.Nature) {
-				case PersonNature.legal:
+				case PersonNature.LegalPerson:
 					Write_Taxpayer_Legal();
 					break;
-				case PersonNature.natural:
+				case PersonNature.PrivatePerson:
 					// A natural person with an INN is exported as an individual entrepreneur
 					// (НПИП), and one without an INN as a private person (НПФЛ).
 					if (Master.Subjects.Tp.Inn.NotNullOrEmpty()) {

@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       {
         switch (aNature)
         {
-          case PersonNature.Legal: 
+          case PersonNature.LegalPerson: 
           {
             switch (aPeriod.Month)
             {
@@ -228,7 +228,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             }
             break;
           }
-          case PersonNature.Private:
+          case PersonNature.PrivatePerson:
           {
             switch (aPeriod.Month)
             {
@@ -263,12 +263,12 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       // For any nature other than Legal or Private, no НПЮЛ or НПФЛ node is written.
       switch (Master.Subjects.Tp.Nature)
       {
-        case PersonNature.Legal: 
+        case PersonNature.LegalPerson: 
         {
           Write_Taxpayer_Legal();
           break;
         }
-        case PersonNature.Private:
+        case PersonNature.PrivatePerson:
         {
           Write_Taxpayer_PrivatePerson();
           break;

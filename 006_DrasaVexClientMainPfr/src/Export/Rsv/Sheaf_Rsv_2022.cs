@@ -223,7 +223,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             // cumulative quarters; the same nature-based codes then apply.
             switch (aNature)
             {
-                case PersonNature.Legal:
+                case PersonNature.LegalPerson:
                     switch (aPeriod.Month)
                     {
                         case B2WMonth.Quartal1: return "51";
@@ -233,7 +233,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                     }
                     break;
 
-                case PersonNature.Personal:
+                case PersonNature.PrivatePerson:
                     switch (aPeriod.Month)
                     {
                         case B2WMonth.Quartal1: return "83";
@@ -259,10 +259,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             // A nature other than Legal or Personal writes СвНП without a taxpayer branch.
             switch (Master.Subjects.Tp.Nature)
             {
-                case PersonNature.Legal:
+                case PersonNature.LegalPerson:
                     Write_Taxpayer_Legal();
                     break;
-                case PersonNature.Personal:
+                case PersonNature.PrivatePerson:
                     Write_Taxpayer_PrivatePerson();
                     break;
             }

@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 			{
 				switch (aNature)
 				{
-					case PersonNature.JurPerson:
+					case PersonNature.LegalPerson:
 						switch (aPeriod.Month)
 						{
 							case B2WMonth.Quartal1:
@@ -253,7 +253,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 								return "90";
 						}
 						break;
-					case PersonNature.FizPerson:
+					case PersonNature.PrivatePerson:
 						switch (aPeriod.Month)
 						{
 							case B2WMonth.Quartal1:
@@ -281,10 +281,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 			// A payer of any other nature gets neither the legal nor the individual subnode.
 			switch (Master.Subjects.Tp.Nature)
 			{
-				case PersonNature.JurPerson:
+				case PersonNature.LegalPerson:
 					Write_Taxpayer_Legal();
 					break;
-				case PersonNature.FizPerson:
+				case PersonNature.PrivatePerson:
 					Write_Taxpayer_PrivatePerson();
 					break;
 				default:

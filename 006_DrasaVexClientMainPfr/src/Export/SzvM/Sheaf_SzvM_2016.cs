@@ -163,12 +163,12 @@ internal class Sheaf_SzvM_2016 : PfrExportSheafBase
         this.fXml.SimpleNode("РегНомер", aSender.PfrNumber);
 
         switch (aSender.Nature) {
-        case PersonNature.Legal:
+        case PersonNature.LegalPerson:
           this.fXml.SimpleNode("НаименованиеКраткое", aSender.ShortOrFullName());
           this.fXml.SimpleNode("ИНН", aSender.Inn);
           this.fXml.SimpleNode("КПП", this.Master.Doc.Stream.Kpp);
           break;
-        case PersonNature.Natural:
+        case PersonNature.PrivatePerson:
           this.fXml.SimpleNode("НаименованиеКраткое", aSender.Fio());
           this.fXml.SimpleNode("ИНН", aSender.Inn);
           break;

@@ -174,7 +174,7 @@ internal class Sheaf_SzvM_2023 : PfrExportSheafBase
           return aLiquidationPeriodCode;
         }
 
-        if (aNature == PersonNature.Legal) {
+        if (aNature == PersonNature.LegalPerson) {
           switch (aPeriod.Month) {
           case B2WMonth.Month01:
             return "71";
@@ -203,7 +203,7 @@ internal class Sheaf_SzvM_2023 : PfrExportSheafBase
           }
         }
 
-        if (aNature == PersonNature.Natural) {
+        if (aNature == PersonNature.PrivatePerson) {
           switch (aPeriod.Month) {
           case B2WMonth.Month01:
             return "AC";
@@ -247,7 +247,7 @@ internal class Sheaf_SzvM_2023 : PfrExportSheafBase
           this.fXml.AddAttributeN("Тлф", this.Master.Subjects.Tp.Phone);
         }
         switch (this.Master.Subjects.Tp.Nature) {
-        case PersonNature.Legal:
+        case PersonNature.LegalPerson:
           this.fXml.OpenNode("НПЮЛ");
           this.fXml.AddAttribute("НаимОрг", this.Master.Subjects.Tp.Name);
           this.fXml.AddAttribute("ИННЮЛ", this.Master.Subjects.Tp.Inn);
@@ -264,7 +264,7 @@ internal class Sheaf_SzvM_2023 : PfrExportSheafBase
 
           this.fXml.CloseNode();
           break;
-        case PersonNature.Natural:
+        case PersonNature.PrivatePerson:
           this.fXml.OpenNode("НПФЛ");
           this.fXml.AddAttribute("ИННФЛ", this.Master.Subjects.Tp.Inn);
           this.fXml.AddAttributeN("ОГРНИП", this.Master.Subjects.Tp.OGRN);

@@ -371,13 +371,13 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
             fXml.SimpleNode("УТ2:РегНомер", from.PfrNumber);
             switch (from.Nature)
             {
-                case PersonNature.Yur:
+                case PersonNature.LegalPerson:
                     fXml.SimpleNode("УТ2:ИНН", from.Inn);
                     fXml.SimpleNode("УТ2:КПП", Master.Doc.Stream.Kpp);
                     fXml.SimpleNode(fIndNs, "Наименование", from.ShortOrFullName());
                     break;
 
-                case PersonNature.Fiz:
+                case PersonNature.PrivatePerson:
                     fXml.SimpleNode("УТ2:ИНН", from.Inn);
                     fXml.SimpleNode(fIndNs, "Наименование", from.Fio());
                     break;

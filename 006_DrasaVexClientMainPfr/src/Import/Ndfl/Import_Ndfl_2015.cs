@@ -148,7 +148,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			XElement xazTp = xInfo.XPathSelectElement("СвЮЛ");
 			if (xazTp != null)
 			{
-				taxPayerNature = PersonNature.Jur;
+				taxPayerNature = PersonNature.LegalPerson;
 				taxPayerInn = HeaderCheck_AttributeNotEmptyRequired(xazTp, "ИННЮЛ");
 				// КПП is optional for a legal entity and becomes an empty string when absent; an
 				// individual agent never gets a КПП, so it stays null.
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 				xazTp = xInfo.XPathSelectElement("СвФЛ");
 				if (xazTp != null)
 				{
-					taxPayerNature = PersonNature.Fiz;
+					taxPayerNature = PersonNature.PrivatePerson;
 					taxPayerInn = HeaderCheck_AttributeNotEmptyRequired(xazTp, "ИННФЛ");
 				}
 				else
@@ -220,7 +220,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			XElement xazTp = xDoc.XPathSelectElement("СвНА/СвНАЮЛ");
 			if (xazTp != null)
 			{
-				taxPayerNature = PersonNature.Jur;
+				taxPayerNature = PersonNature.LegalPerson;
 				taxPayerInn = HeaderCheck_AttributeNotEmptyRequired(xazTp, "ИННЮЛ");
 				taxPayerKpp = xazTp.StringAttribute("КПП", "");
 			}
@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 				xazTp = xDoc.XPathSelectElement("СвНА/СвНАФЛ");
 				if (xazTp != null)
 				{
-					taxPayerNature = PersonNature.Fiz;
+					taxPayerNature = PersonNature.PrivatePerson;
 					taxPayerInn = HeaderCheck_AttributeNotEmptyRequired(xazTp, "ИННФЛ");
 				}
 				else

@@ -178,7 +178,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             XElement nNP = n.XPathSelectElement ("СвНП/НПЮЛ");
             if (nNP != null)
             {
-                tpNature = PersonNature.Юридическое;
+                tpNature = PersonNature.LegalPerson;
                 fileInn = HeaderCheck_AttributeNotEmptyRequired (nNP, "ИННЮЛ");
                 // КПП is optional for an organization and defaults to an empty string. An
                 // individual taxpayer has no КПП.
@@ -189,7 +189,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
                 nNP = n.XPathSelectElement ("СвНП/НПФЛ");
                 if (nNP != null)
                 {
-                    tpNature = PersonNature.Физическое;
+                    tpNature = PersonNature.PrivatePerson;
                     fileInn = HeaderCheck_AttributeNotEmptyRequired (nNP, "ИННФЛ");
                 }
                 else

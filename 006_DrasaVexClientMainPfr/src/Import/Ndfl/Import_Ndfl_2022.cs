@@ -181,7 +181,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 			XElement TaxpayerNode = Document.XPathSelectElement("СвНП/НПЮЛ");
 			if (TaxpayerNode != null)
 			{
-				PersonNature = PersonNature.Organization;
+				PersonNature = PersonNature.LegalPerson;
 				Inn = HeaderCheck_AttributeNotEmptyRequired(TaxpayerNode, "ИННЮЛ");
 				Kpp = XmlTools.StringAttribute(TaxpayerNode, "КПП");
 			}
@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 				TaxpayerNode = Document.XPathSelectElement("СвНП/НПФЛ");
 				if (TaxpayerNode != null)
 				{
-					PersonNature = PersonNature.NDFLPerson;
+					PersonNature = PersonNature.PrivatePerson;
 					Inn = HeaderCheck_AttributeNotEmptyRequired(TaxpayerNode, "ИННФЛ");
 				}
 				else

@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             // for НПФЛ it is read from a child element and may be empty.
             if (subjectNaltoRf != null)
             {
-                nature = PersonNature.Company;
+                nature = PersonNature.LegalPerson;
                 inn = HeaderCheck_AttributeNotEmptyRequired(subjectNaltoRf, "ИННЮЛ");
                 kpp = subjectNaltoRf.StringAttribute("КПП", "");
             }
@@ -198,7 +198,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 
                 if (personNode != null)
                 {
-                    nature = PersonNature.Person;
+                    nature = PersonNature.PrivatePerson;
                     inn = HeaderCheck_AttributeNotEmptyRequired(personNode, "ИННФЛ");
                 }
                 else
@@ -207,7 +207,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 
                     if (personNode != null)
                     {
-                        nature = PersonNature.Person;
+                        nature = PersonNature.PrivatePerson;
                         inn = personNode.StringElement("ИННФЛ", "");
                     }
                     else

@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             // empty. A physical-person payer carries no KPP.
             if(node2 != null)
             {
-                taxpayerNature  = PersonNature.Legal;
+                taxpayerNature  = PersonNature.LegalPerson;
                 taxpayerInn     = HeaderCheck_AttributeNotEmptyRequired(node2, "ИННЮЛ");
                 taxpayerKpp     = node2.StringAttribute("КПП", "");
             }
@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 node2 = doc.XPathSelectElement("СвНП/НПФЛ");
                 if(node2 != null)
                 {
-                    taxpayerNature  = PersonNature.Physical;
+                    taxpayerNature  = PersonNature.PrivatePerson;
                     taxpayerInn     = HeaderCheck_AttributeNotEmptyRequired(node2, "ИННФЛ");
                 }
                 else throw CriticalError(PossiblyFormatMismatchMessage("Ожидается узел Файл/Документ/СвНП/НПЮЛ или НПФЛ."));

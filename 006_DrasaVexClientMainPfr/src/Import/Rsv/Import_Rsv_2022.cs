@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 			// node is ignored.
 			subjNode = linkedNode.XPathSelectElement("СвНП/НПЮЛ");
 			if (subjNode != null) {
-				nature = PersonNature.Person_1;
+				nature = PersonNature.LegalPerson;
 				tax_id= HeaderCheck_AttributeNotEmptyRequired(subjNode, "ИННЮЛ");
 				// The KPP is optional for a legal entity. It stays null for an individual
 				// taxpayer.
@@ -179,7 +179,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv {
 			} else {
 				subjNode = linkedNode.XPathSelectElement("СвНП/НПФЛ");
 				if (subjNode != null) {
-					nature = PersonNature.Person_2;
+					nature = PersonNature.PrivatePerson;
 					tax_id= HeaderCheck_AttributeNotEmptyRequired(subjNode, "ИННФЛ");
 				} else {
 					throw CriticalError(PossiblyFormatMismatchMessage("Ожидается узел Файл/Документ/СвНП/НПЮЛ или НПФЛ."));

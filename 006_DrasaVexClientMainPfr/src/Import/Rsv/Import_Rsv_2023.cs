@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             // the company node is absent. If neither exists, the import stops.
             if (xSvNp != null)
             {
-                nature = PersonNature.Company;
+                nature = PersonNature.LegalPerson;
 
                 first = HeaderCheck_AttributeNotEmptyRequired(xSvNp, "ИННЮЛ");
                 second = xSvNp.StringAttribute("КПП", "");
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 
                 if (xSvNp != null)
                 {
-                    nature = PersonNature.Natural;
+                    nature = PersonNature.PrivatePerson;
 
                     first = HeaderCheck_AttributeNotEmptyRequired(xSvNp, "ИННФЛ");
                     third = xSvNp.StringAttribute("ОГРНИП", "");

@@ -275,7 +275,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             var uel = aContext.Element("НПЮЛ");
             if (uel != null)
             {
-                tNature = PersonNature.Ul;
+                tNature = PersonNature.LegalPerson;
                 tInn = HeaderCheck_AttributeNotEmptyRequired(uel, "ИННЮЛ");
                 tKpp = uel.StringAttribute("КПП", null);
 
@@ -298,7 +298,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 uel = aContext.Element("НПФЛ");
                 if (uel != null)
                 {
-                    tNature = PersonNature.Fl;
+                    tNature = PersonNature.PrivatePerson;
                     tInn = HeaderCheck_AttributeNotEmptyRequired(uel, "ИННФЛ");
                     tOGRN = uel.StringAttribute("ОГРНИП", null);
                 }

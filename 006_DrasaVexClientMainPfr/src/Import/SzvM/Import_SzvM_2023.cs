@@ -192,7 +192,7 @@ internal class Import_SzvM_2023 : Common.PfrDomImportBase
 		var xSvNPLegalEntryNode = documentNode.XPathSelectElement(cSvNPLegalEntryNodePath);
 		if (xSvNPLegalEntryNode != null) // Плательщик - юридическое лицо.
 		{
-			taxpayerType = Domain.Enums.PersonNature.Firm;
+			taxpayerType = Domain.Enums.PersonNature.LegalPerson;
 			// Атрибут ИННЮЛ
 			inn = this.HeaderCheck_AttributeNotEmptyRequired(xSvNPLegalEntryNode, "ИННЮЛ"); //Длина 10 символов
 			// Атрибут КПП
@@ -203,7 +203,7 @@ internal class Import_SzvM_2023 : Common.PfrDomImportBase
 			xSvNPLegalEntryNode = documentNode.XPathSelectElement(cSvNPPrivatePersonNodePath);
 			if (xSvNPLegalEntryNode != null)
 			{
-				taxpayerType = Domain.Enums.PersonNature.Person;
+				taxpayerType = Domain.Enums.PersonNature.PrivatePerson;
 				// Атрибут ИННФЛ
 				inn = this.HeaderCheck_AttributeNotEmptyRequired(xSvNPLegalEntryNode, "ИННФЛ"); //Длина 12 символов
 				ogrn = XmlTools.StringAttribute(xSvNPLegalEntryNode, "ОГРНИП");

@@ -307,16 +307,16 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
                 switch (aValue.Value)
                 {
                     case 0:
-                        return PersonNature.Individual;
+                        return PersonNature.PrivatePerson;
                     case 1:
-                        return PersonNature.LegalEntity;
+                        return PersonNature.LegalPerson;
                     default:
-                        return PersonNature.NotDefined;
+                        return PersonNature.None;
                 }
             }
             else
             {
-                return PersonNature.NotDefined;
+                return PersonNature.None;
             }
         }
 
@@ -337,12 +337,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
                 // A set whose taxpayer type is neither legal entity nor individual keeps
                 // withInnKpp false, so it goes into none of the indexes. Any inn/kpp left over
                 // from the previous set is not used for it.
-                if (accStream.TpNature == PersonNature.LegalEntity) // ИНН и КПП есть только у юр.лица
+                if (accStream.TpNature == PersonNature.LegalPerson) // ИНН и КПП есть только у юр.лица
                 {
                     inn = accStream.TpInn; kpp = accStream.AccStreamKpp;
                     withInnKpp = inn.NotNullOrEmpty() && kpp.NotNullOrEmpty();
                 }
-                else if (accStream.TpNature == PersonNature.Individual)
+                else if (accStream.TpNature == PersonNature.PrivatePerson)
                 {
                     // Individuals are indexed with an empty KPP, so the key is "INN|". A group
                     // matches it only if its own KPP builds the same key.

@@ -586,7 +586,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 			XElement xElement3 = xElement.XPathSelectElement("СвНА/СвНАЮЛ");
 			if (xElement3 != null)
 			{
-				this.fRecognInfo.Nature = PersonNature.Organization;
+				this.fRecognInfo.Nature = PersonNature.LegalPerson;
 				this.fRecognInfo.OrgName = xElement3.StringAttribute("НаимОрг", "");
 				this.fRecognInfo.Inn = this.GetNonEmptyAtribute(xElement3, "ИННЮЛ");
 				if (Stuff.IsNullOrEmpty(this.fRecognInfo.Inn))
@@ -604,7 +604,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 				xElement3 = xElement.XPathSelectElement("СвНА/СвНАФЛ");
 				if (xElement3 != null)
 				{
-					this.fRecognInfo.Nature = PersonNature.Individual;
+					this.fRecognInfo.Nature = PersonNature.PrivatePerson;
 					this.fRecognInfo.Inn = this.GetNonEmptyAtribute(xElement3, "ИННФЛ");
 					if (Stuff.IsNullOrEmpty(this.fRecognInfo.Inn))
 					{
@@ -640,7 +640,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 			}
 			switch (this.fRecognInfo.Nature)
 			{
-			case PersonNature.Organization:
+			case PersonNature.LegalPerson:
 				if (!B2Validators.ValidateInn(this.fRecognInfo.Inn, out text, B2Validators.InnType.Org, null, false, true, true))
 				{
 					this.fRecognInfo.MarkBad(string.Concat(new string[]
@@ -664,7 +664,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 					return false;
 				}
 				break;
-			case PersonNature.Individual:
+			case PersonNature.PrivatePerson:
 				if (!B2Validators.ValidateInn(this.fRecognInfo.Inn, out text, B2Validators.InnType.Person, null, false, true, true))
 				{
 					this.fRecognInfo.MarkBad(string.Concat(new string[]

@@ -1946,7 +1946,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
       var lUlNode = lDocNode.XPathSelectElement("СвНП/НПЮЛ");
       if (lUlNode != null)
       {
-        fRecognInfo.Nature = PersonNature.LegalEntity;
+        fRecognInfo.Nature = PersonNature.LegalPerson;
         fRecognInfo.OrgName = lUlNode.StringAttribute("НаимОрг", "");
         fRecognInfo.Inn = GetNonEmptyAtribute(lUlNode, "ИННЮЛ");
         if (fRecognInfo.Inn.IsNullOrEmpty())
@@ -1963,7 +1963,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
         lUlNode = lDocNode.XPathSelectElement("СвНП/НПФЛ");
         if (lUlNode != null)
         {
-          fRecognInfo.Nature = PersonNature.NaturalPerson;
+          fRecognInfo.Nature = PersonNature.PrivatePerson;
           //
           fRecognInfo.Inn = GetNonEmptyAtribute(lUlNode, "ИННФЛ");
           if (fRecognInfo.Inn.IsNullOrEmpty())
@@ -1996,7 +1996,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
       //
       switch (fRecognInfo.Nature)
       {
-        case PersonNature.LegalEntity:
+        case PersonNature.LegalPerson:
           if (!B2Validators.ValidateInn(fRecognInfo.Inn, out lCheckMes, B2Validators.InnType.UL, null, false, true, true))
           {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + lCheckMes);
@@ -2008,7 +2008,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
             return false;
           }
           break;
-        case PersonNature.NaturalPerson:
+        case PersonNature.PrivatePerson:
           if (!B2Validators.ValidateInn(fRecognInfo.Inn, out lCheckMes, B2Validators.InnType.FL, null, false, true, true))
           {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + lCheckMes);

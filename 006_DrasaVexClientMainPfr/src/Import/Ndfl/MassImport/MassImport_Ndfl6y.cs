@@ -1761,7 +1761,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
 
       XElement vNodeInfJur = vNodeDoc.XPathSelectElement("СвНП/НПЮЛ");
       if (vNodeInfJur != null) {
-        fRecognInfo.Nature  = PersonNature.Jur;
+        fRecognInfo.Nature  = PersonNature.LegalPerson;
         fRecognInfo.OrgName = vNodeInfJur.StringAttribute(XmlAtt.НаимОрг);
         fRecognInfo.Inn     = GetNonEmptyAtribute(vNodeInfJur, XmlAtt.ИННЮЛ);
         if (fRecognInfo.Inn.IsNullOrEmpty())
@@ -1773,7 +1773,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
       else {
         XElement vNodeInfPers = vNodeDoc.XPathSelectElement("СвНП/НПФЛ");
         if (vNodeInfPers != null) {
-          fRecognInfo.Nature  = PersonNature.Phys;
+          fRecognInfo.Nature  = PersonNature.PrivatePerson;
           fRecognInfo.Inn     = GetNonEmptyAtribute(vNodeInfPers, XmlAtt.ИННФЛ);
           if (fRecognInfo.Inn.IsNullOrEmpty())
             return false;
@@ -1799,7 +1799,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
         return false;
       }
       switch (fRecognInfo.Nature) {
-        case PersonNature.Jur:
+        case PersonNature.LegalPerson:
           if (!B2Validators.ValidateInn(fRecognInfo.Inn, out vErrMsg, B2Validators.InnType.Jur)) {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + vErrMsg);
             return false;
@@ -1809,7 +1809,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
             return false;
           }
           break;
-        case PersonNature.Phys:
+        case PersonNature.PrivatePerson:
           if (!B2Validators.ValidateInn(fRecognInfo.Inn, out vErrMsg, B2Validators.InnType.Phys)) {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + vErrMsg);
             return false;
