@@ -154,8 +154,8 @@ namespace DrasaVex.Client.Main.Pfr.Export
           fXml.AddAttributeN("tab_number", person.TabNumber);
           // Dismissal is derived from the date: an empty date gives "0", any date gives "1".
           fXml.AddAttributeN("is_dismissed", person.DismissDate.IsNullOrEmpty() ? "0" : "1");
-          fXml.AddAttributeN("dismiss_date", person.DismissDate, XmlDateFormat.Iso);
-          fXml.AddAttributeN("birth_date", person.BirthDate, XmlDateFormat.Iso);
+          fXml.AddAttributeN("dismiss_date", person.DismissDate, XmlDateFormat.YmdDefis);
+          fXml.AddAttributeN("birth_date", person.BirthDate, XmlDateFormat.YmdDefis);
 
           // Место рождения
           fXml.AddAttributeN("bp_type", (int)person.BirthPlaceType);
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
             }
             fXml.AddAttributeN("series", person.PaspSeries);
             fXml.AddAttributeN("number", person.PaspNumber);
-            fXml.AddAttributeN("date", person.PaspIssueDate, XmlDateFormat.Iso);
+            fXml.AddAttributeN("date", person.PaspIssueDate, XmlDateFormat.YmdDefis);
             fXml.AddAttributeN("org", person.PaspIssueOrg);
             fXml.AddAttributeN("org_code", person.PaspIssueOrgCode);
 

@@ -358,7 +358,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             }
             else
             {
-                fXml.SimpleNode(fUtNs, "ДатаРождения", aRec.BirthDate, XmlDateFormat.DashType2);
+                fXml.SimpleNode(fUtNs, "ДатаРождения", aRec.BirthDate, XmlDateFormat.YmdDefis);
             }
             //--------------------
             fXml.SimpleNode("СтатусЗЛ", aRec.StatusCode);
@@ -414,14 +414,14 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 if (!aRec.Is_TdContAppEmpty())
                 {
                     fXml.OpenNode("ЗаявлениеОПродолжении");
-                    fXml.SimpleNode("Дата", aRec.Td_ContAppDate, XmlDateFormat.DashType2);
+                    fXml.SimpleNode("Дата", aRec.Td_ContAppDate, XmlDateFormat.YmdDefis);
                     fXml.SimpleNode("СтатусЗаявления", AppStatusToCode(aRec.Td_ContAppStatus));
                     fXml.CloseNode("ЗаявлениеОПродолжении");
                 }
                 if (!aRec.Is_TdGetAppEmpty())
                 {
                     fXml.OpenNode("ЗаявлениеОПредоставлении");
-                    fXml.SimpleNode("Дата", aRec.Td_GetAppDate, XmlDateFormat.DashType2);
+                    fXml.SimpleNode("Дата", aRec.Td_GetAppDate, XmlDateFormat.YmdDefis);
                     fXml.SimpleNode("СтатусЗаявления", AppStatusToCode(aRec.Td_GetAppStatus));
                     fXml.CloseNode("ЗаявлениеОПредоставлении");
                 }
@@ -501,7 +501,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             //----
             fXml.OpenNode("Мероприятие");
             fXml.SimpleNode(fEfsNs, "UUID", aRec.Uuid);
-            fXml.SimpleNode(fEfsNs, "Дата", aRec.EvDate, XmlDateFormat.DashType2);
+            fXml.SimpleNode(fEfsNs, "Дата", aRec.EvDate, XmlDateFormat.YmdDefis);
             fXml.SimpleNode(fEfsNs, "Вид", EfsDicts.TdEventKindToCode(aRec.Kind));
             fXml.SimpleNodeN(fEfsNs, "РаботаКС", aRec.NorthCode);
             fXml.SimpleNodeN(fEfsNs, "Сведения", aRec.Details);
@@ -568,15 +568,15 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             //----------
             if (aRec.Kind == EnWjEventKind.Ban)
             {
-                fXml.SimpleNodeN(fEfsNs, "ДатаС", aRec.BegDate, XmlDateFormat.DashType2);
-                fXml.SimpleNodeN(fEfsNs, "ДатаПо", aRec.EndDate, XmlDateFormat.DashType2);
+                fXml.SimpleNodeN(fEfsNs, "ДатаС", aRec.BegDate, XmlDateFormat.YmdDefis);
+                fXml.SimpleNodeN(fEfsNs, "ДатаПо", aRec.EndDate, XmlDateFormat.YmdDefis);
             }
             //----------
             if (!aRec.Bd1_IsEmpty())
             {
                 fXml.OpenNode(fEfsNs, "Основание");
                 fXml.SimpleNode(fEfsNs, "Наименование", aRec.Bd1_Name);
-                fXml.SimpleNode(fEfsNs, "Дата", aRec.Bd1_IssueDate, XmlDateFormat.DashType2);
+                fXml.SimpleNode(fEfsNs, "Дата", aRec.Bd1_IssueDate, XmlDateFormat.YmdDefis);
                 fXml.SimpleNodeN(fEfsNs, "Серия", aRec.Bd1_Series);
                 fXml.SimpleNode(fEfsNs, "Номер", aRec.Bd1_Number);
                 fXml.CloseNode(fEfsNs, "Основание");
@@ -585,7 +585,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             {
                 fXml.OpenNode(fEfsNs, "Основание");
                 fXml.SimpleNode(fEfsNs, "Наименование", aRec.Bd2_Name);
-                fXml.SimpleNode(fEfsNs, "Дата", aRec.Bd2_IssueDate, XmlDateFormat.DashType2);
+                fXml.SimpleNode(fEfsNs, "Дата", aRec.Bd2_IssueDate, XmlDateFormat.YmdDefis);
                 fXml.SimpleNodeN(fEfsNs, "Серия", aRec.Bd2_Series);
                 fXml.SimpleNode(fEfsNs, "Номер", aRec.Bd2_Number);
                 fXml.CloseNode(fEfsNs, "Основание");
@@ -631,8 +631,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             //----
             fXml.OpenNode("МероприятиеОтменяемое");
             fXml.SimpleNode(fEfsNs, "UUID", aRec.Uuid);
-            fXml.SimpleNode(fEfsNs, "ДатаМероприятия", aRec.SrcDate, XmlDateFormat.DashType2);
-            fXml.SimpleNode(fEfsNs, "ДатаОтмены", aRec.EvDate, XmlDateFormat.DashType2);
+            fXml.SimpleNode(fEfsNs, "ДатаМероприятия", aRec.SrcDate, XmlDateFormat.YmdDefis);
+            fXml.SimpleNode(fEfsNs, "ДатаОтмены", aRec.EvDate, XmlDateFormat.YmdDefis);
             fXml.SimpleNode(fEfsNs, "Вид", EfsDicts.TdEventKindToCode(aRec.Kind));
             //------------------
             fXml.SimpleNodeN(fEfsNs, "РаботаКС", aRec.NorthCode);
@@ -674,8 +674,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
         {
     		fXml.OpenNode("СтажевыйПериод");
     		fXml.OpenNode("Период");
-    		fXml.SimpleNode(fUtNs, "С", aRec.BegDate, XmlDateFormat.DashType2);
-    		fXml.SimpleNode(fUtNs, "По", aRec.EndDate, XmlDateFormat.DashType2);
+    		fXml.SimpleNode(fUtNs, "С", aRec.BegDate, XmlDateFormat.YmdDefis);
+    		fXml.SimpleNode(fUtNs, "По", aRec.EndDate, XmlDateFormat.YmdDefis);
     		fXml.CloseNode();
 
             foreach (LhotaRec lLhotaRec in aRec.LhotaRecs)

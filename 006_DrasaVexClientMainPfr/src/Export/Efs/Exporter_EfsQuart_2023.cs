@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 
         // Дата заполнения.
         fXml.SimpleNode("ДатаЗаполнения", Doc.SignDate.CaseNullOrEmpty(DateTime.Today),
-          XmlDateFormat.StandardDate);
+          XmlDateFormat.YmdDefis);
 
         fXml.CloseNode("ЕФС-1");
       
@@ -291,10 +291,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 
         fXml.OpenNode("ПлатежноеПоручение");
         fXml.OpenNode("Реквизиты");
-        fXml.SimpleNode("Дата", dsvOrder.Date, XmlDateFormat.StandardDate);
+        fXml.SimpleNode("Дата", dsvOrder.Date, XmlDateFormat.YmdDefis);
         fXml.SimpleNode("Номер", dsvOrder.Number);
         fXml.CloseNode("Реквизиты");
-        fXml.SimpleNode("ДатаИсполнения", dsvOrder.ExecDate, XmlDateFormat.StandardDate);
+        fXml.SimpleNode("ДатаИсполнения", dsvOrder.ExecDate, XmlDateFormat.YmdDefis);
         fXml.SimpleNode("СуммаИтогоПП", dsvOrder.Sum);
         fXml.CloseNode("ПлатежноеПоручение");
 

@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 
                 // An empty sign date falls back to today's date, so ДатаЗаполнения is always
                 // present.
-                this.fXml.SimpleNode("ДатаЗаполнения", Stuff.CaseNullOrEmpty(Doc.SignDate, DateTime.Today), XmlDateFormat.YearMonthDay);
+                this.fXml.SimpleNode("ДатаЗаполнения", Stuff.CaseNullOrEmpty(Doc.SignDate, DateTime.Today), XmlDateFormat.YmdDefis);
 
                 this.fXml.CloseNode("ЕФС-1");
 
@@ -233,10 +233,10 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 fXml.OpenNode("ДСВ");
                     fXml.OpenNode("ПлатежноеПоручение");
                         fXml.OpenNode("Реквизиты");
-                            fXml.SimpleNode("Дата", lOrder.Date, XmlDateFormat.YearMonthDay);
+                            fXml.SimpleNode("Дата", lOrder.Date, XmlDateFormat.YmdDefis);
                             fXml.SimpleNode("Номер", lOrder.Number);
                         fXml.CloseNode("Реквизиты");
-                        fXml.SimpleNode("ДатаИсполнения", lOrder.ExecDate, XmlDateFormat.YearMonthDay);
+                        fXml.SimpleNode("ДатаИсполнения", lOrder.ExecDate, XmlDateFormat.YmdDefis);
                         fXml.SimpleNode("СуммаИтогоПП", lOrder.Sum);
                     fXml.CloseNode("ПлатежноеПоручение");
                     fXml.SimpleNode("Период", lOrder.PeriodYear);

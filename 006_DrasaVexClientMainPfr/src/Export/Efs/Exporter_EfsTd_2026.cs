@@ -64,7 +64,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 
                 WriteLeaderInfo();
                 // When the document has no sign date, today's date is used as the filling date.
-                fXml.SimpleNode("ДатаЗаполнения", Stuff.CaseNullOrEmpty(Doc.SignDate, DateTime.Today), XmlDateFormat.XmlShort);
+                fXml.SimpleNode("ДатаЗаполнения", Stuff.CaseNullOrEmpty(Doc.SignDate, DateTime.Today), XmlDateFormat.YmdDefis);
 
                 fXml.CloseNode("ЕФС-1");
                 // The tech info goes after ЕФС-1 is closed and before the root ЭДСФР node is

@@ -34,7 +34,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             aXml.AddAttributeN("Patronymic", rec.Patronymic );
             aXml.AddAttributeN("PfrNumber", rec.Snils );
             aXml.AddAttributeN("Inn", rec.Inn );
-            aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.XmlShort);
+            aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.YmdDefis);
             aXml.AddAttributeN("IsSbd", rec.IsSbd, XmlBoolFormat.TrueFalse );
             aXml.AddAttributeN("SbdDay", rec.SbdDay);
             aXml.AddAttributeN("SbdMonth", rec.SbdMonth);
@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
             aXml.OpenNode("SzvTd");
 
             aXml.AddAttributeN("ContAppIsPresent", rec.Td_ContAppIsPresent, XmlBoolFormat.TrueFalse);
-            aXml.AddAttributeN("ContAppDate", rec.Td_ContAppDate, XmlDateFormat.XmlShort);
+            aXml.AddAttributeN("ContAppDate", rec.Td_ContAppDate, XmlDateFormat.YmdDefis);
             // A contract-application status other than Applied or Cancelled writes no
             // ContAppStatus attribute.
             switch ( rec.Td_ContAppStatus)
@@ -66,7 +66,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 case EnTdAppState.Cancelled: aXml.AddAttributeN("ContAppStatus", "cancelled"); break;
             }
             aXml.AddAttributeN("GetAppIsPresent", rec.Td_GetAppIsPresent, XmlBoolFormat.TrueFalse);
-            aXml.AddAttributeN("GetAppDate", rec.Td_GetAppDate, XmlDateFormat.XmlShort);
+            aXml.AddAttributeN("GetAppDate", rec.Td_GetAppDate, XmlDateFormat.YmdDefis);
             // A status other than Applied or Cancelled writes no GetAppStatus attribute.
             switch ( rec.Td_GetAppStatus)
             {
@@ -93,7 +93,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 if (er.EvRecType == EnEfsTdRecType.Event)
                 {
                     aXml.AddAttributeN("Uuid", er.Uuid );
-                    aXml.AddAttributeN("EvDate", er.EvDate, XmlDateFormat.XmlShort);
+                    aXml.AddAttributeN("EvDate", er.EvDate, XmlDateFormat.YmdDefis);
                     aXml.AddAttributeN("Kind", TdEventKindToRawCode(er.Kind));
 
                     aXml.AddAttributeN("Details", er.Details);
@@ -123,8 +123,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                     aXml.AddAttributeN("DismBMiniPara", er.DismBMiniPara);
                     aXml.AddAttributeN("DismReason", er.DismReason);
                     aXml.AddAttributeN("DismReasonCode", er.DismReasonCode );
-                    aXml.AddAttributeN("BegDate", er.BegDate, XmlDateFormat.XmlShort);
-                    aXml.AddAttributeN("EndDate", er.EndDate, XmlDateFormat.XmlShort);
+                    aXml.AddAttributeN("BegDate", er.BegDate, XmlDateFormat.YmdDefis);
+                    aXml.AddAttributeN("EndDate", er.EndDate, XmlDateFormat.YmdDefis);
 
                     // Each of the two basis documents is written only when it is not empty. Both
                     // use the same BasDoc node name and are told apart only by their order.
@@ -135,7 +135,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                         aXml.AddAttributeN("Name", er.Bd1_Name );
                         aXml.AddAttributeN("Series", er.Bd1_Series );
                         aXml.AddAttributeN("Number", er.Bd1_Number);
-                        aXml.AddAttributeN("IssueDate", er.Bd1_IssueDate, XmlDateFormat.XmlShort);
+                        aXml.AddAttributeN("IssueDate", er.Bd1_IssueDate, XmlDateFormat.YmdDefis);
 
                         aXml.CloseNode("BasDoc");
                     }
@@ -147,7 +147,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                         aXml.AddAttributeN("Name", er.Bd2_Name);
                         aXml.AddAttributeN("Series", er.Bd2_Series);
                         aXml.AddAttributeN("Number", er.Bd2_Number);
-                        aXml.AddAttributeN("IssueDate", er.Bd2_IssueDate, XmlDateFormat.XmlShort);
+                        aXml.AddAttributeN("IssueDate", er.Bd2_IssueDate, XmlDateFormat.YmdDefis);
 
                         aXml.CloseNode("BasDoc");
                     }
@@ -156,8 +156,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 {
                     aXml.AddAttributeN("Uuid", er.Uuid );
                     aXml.AddAttributeN("CancellerUuid", er.CancellerGuid);
-                    aXml.AddAttributeN("EvDate", er.EvDate, XmlDateFormat.XmlShort);
-                    aXml.AddAttributeN("SrcDate", er.SrcDate, XmlDateFormat.XmlShort);
+                    aXml.AddAttributeN("EvDate", er.EvDate, XmlDateFormat.YmdDefis);
+                    aXml.AddAttributeN("SrcDate", er.SrcDate, XmlDateFormat.YmdDefis);
                     aXml.AddAttributeN("Kind", TdEventKindToRawCode(er.Kind));
                     aXml.AddAttributeN("NorthCode", er.NorthCode);
                     aXml.AddAttributeN("PartTime", er.PartTime);
@@ -181,8 +181,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
                 foreach (StageRec s in stb.StageRecs)
                 {
                     aXml.OpenNode("Stage");
-                    aXml.AddAttributeN("BegDate", s.BegDate, XmlDateFormat.XmlShort);
-                    aXml.AddAttributeN("EndDate", s.EndDate, XmlDateFormat.XmlShort);
+                    aXml.AddAttributeN("BegDate", s.BegDate, XmlDateFormat.YmdDefis);
+                    aXml.AddAttributeN("EndDate", s.EndDate, XmlDateFormat.YmdDefis);
 
                     foreach (LhotaRec l in s.LhotaRecs)
                     {

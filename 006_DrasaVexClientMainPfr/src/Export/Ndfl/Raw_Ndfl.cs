@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
       aXml.AddAttributeN("Name", rec.Name);
       aXml.AddAttributeN("Patronymic", rec.Patronymic);
       aXml.AddAttributeN("Inn", rec.Inn);
-      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.DateOnly);
+      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.YmdDefis);
       aXml.AddAttributeN("CitizenshipCode", CountriesDict.GetCodeByID(rec.CitizenshipID));
       // Omitted entirely when unset rather than written as an empty or zero value.
       if (rec.ResidentStatus.HasValue)
@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
           aXml.OpenNode("Notif");
           aXml.AddAttributeN("type", (int)notif.DocType);
           aXml.AddAttributeN("num", notif.Number);
-          aXml.AddAttributeN("date", notif.IssueDate, XmlDateFormat.DateOnly);
+          aXml.AddAttributeN("date", notif.IssueDate, XmlDateFormat.YmdDefis);
           aXml.AddAttributeN("imns", notif.ImnsNum);
           aXml.CloseNode("Notif");
         }
@@ -135,7 +135,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
       aXml.AddAttributeN("Name", rec.Name);
       aXml.AddAttributeN("Patronymic", rec.Patronymic);
       aXml.AddAttributeN("Inn", rec.Inn);
-      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.DateOnly);
+      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.YmdDefis);
       aXml.AddAttributeN("CitizenshipCode", CountriesDict.GetCodeByID(rec.CitizenshipID));
       if (rec.ResidentStatus.HasValue)
         aXml.AddAttributeN("ResidentStatus", (int)rec.ResidentStatus.Value);
@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
           aXml.OpenNode("Notif");
           aXml.AddAttributeN("type", (int)notif.DocType);
           aXml.AddAttributeN("num", notif.Number);
-          aXml.AddAttributeN("date", notif.IssueDate, XmlDateFormat.DateOnly);
+          aXml.AddAttributeN("date", notif.IssueDate, XmlDateFormat.YmdDefis);
           aXml.AddAttributeN("imns", notif.ImnsNum);
           aXml.CloseNode("Notif");
         }

@@ -475,7 +475,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                     if (!fKprCells.IsRowEmpty(1, lSheetIx, 6, lRowIx))
                     {
                         fXml.OpenNode(@"СведСумНалУд");
-                        fXml.AddAttribute(@"СрокНал", fKprCells.GetDate(1, 6, 2, lSheetIx, lRowIx), XmlDateFormat.Standard);
+                        fXml.AddAttribute(@"СрокНал", fKprCells.GetDate(1, 6, 2, lSheetIx, lRowIx), XmlDateFormat.Russian);
                         fXml.AddAttribute(@"СумНал", fKprCells.GetMoney(1, 6, 4, lSheetIx, lRowIx, 0));
                         fXml.CloseNode(); // СведСумНалУд
                     }
@@ -487,7 +487,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                     if (!fKprCells.IsRowEmpty(1, lSheetIx, 11, lRowIx))
                     {
                         fXml.OpenNode(@"СведСумНалВоз");
-                        fXml.AddAttribute(@"ДатаВозвр", fKprCells.GetDate(1, 11, 2, lSheetIx, lRowIx), XmlDateFormat.Standard);
+                        fXml.AddAttribute(@"ДатаВозвр", fKprCells.GetDate(1, 11, 2, lSheetIx, lRowIx), XmlDateFormat.Russian);
                         fXml.AddAttribute(@"СумНал", fKprCells.GetMoney(1, 11, 4, lSheetIx, lRowIx, 0));
                         fXml.CloseNode(); // СведСумНалВоз
                     }

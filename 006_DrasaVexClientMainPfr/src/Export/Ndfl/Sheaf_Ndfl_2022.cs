@@ -516,7 +516,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 						if (!fKprCells.IsRowEmpty(1, tableCounter, 6, rowIndex))
 						{
 							fXml.OpenNode("СведСумНалУд");
-							fXml.AddAttribute("СрокНал", fKprCells.GetDate(1, 6, 2, tableCounter, rowIndex), XmlDateFormat.Xsd);
+							fXml.AddAttribute("СрокНал", fKprCells.GetDate(1, 6, 2, tableCounter, rowIndex), XmlDateFormat.Russian);
 							fXml.AddAttribute("СумНал", fKprCells.GetMoney(1, 6, 4, tableCounter, rowIndex, 0));
 							fXml.CloseNode();
 						}
@@ -530,7 +530,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 					if (!fKprCells.IsRowEmpty(1, tableCounter, 11, rowIndex))
 					{
 						fXml.OpenNode("СведСумНалВоз");
-						fXml.AddAttribute("ДатаВозвр", fKprCells.GetDate(1, 11, 2, tableCounter, rowIndex), XmlDateFormat.Xsd);
+						fXml.AddAttribute("ДатаВозвр", fKprCells.GetDate(1, 11, 2, tableCounter, rowIndex), XmlDateFormat.Russian);
 						fXml.AddAttribute("СумНал", fKprCells.GetMoney(1, 11, 4, tableCounter, rowIndex, 0));
 						fXml.CloseNode();
 					}

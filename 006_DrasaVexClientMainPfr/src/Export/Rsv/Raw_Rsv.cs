@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       aXml.AddAttributeN("Patronymic", rec.Patronymic);
       aXml.AddAttributeN("PfrNumber", rec.Snils);
       aXml.AddAttributeN("Inn", rec.Inn);
-      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.SystemRaw);
+      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.YmdDefis);
       aXml.AddAttributeN("CitizenshipCode", CountriesDict.GetCodeByID(rec.CitizenshipID));
       aXml.AddAttributeN("Gender", PfrExportUtils.GenderToRawCode(rec.Gender));
       aXml.AddAttributeN("PassportTypeID", rec.CertType);
@@ -131,7 +131,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       aXml.AddAttributeN("Patronymic", rec.Patronymic);
       aXml.AddAttributeN("PfrNumber", rec.Snils);
       aXml.AddAttributeN("Inn", rec.Inn);
-      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.SystemRaw);
+      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.YmdDefis);
       aXml.AddAttributeN("CitizenshipCode", CountriesDict.GetCodeByID(rec.CitizenshipID));
       aXml.AddAttributeN("Gender", PfrExportUtils.GenderToRawCode(rec.Gender));
       aXml.AddAttributeN("PassportTypeID", rec.CertType);
@@ -208,7 +208,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       aXml.AddAttributeN("Patronymic", rec.Patronymic);
       aXml.AddAttributeN("PfrNumber", rec.Snils);
       aXml.AddAttributeN("Inn", rec.Inn);
-      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.SystemRaw);
+      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.YmdDefis);
       aXml.AddAttributeN("CitizenshipCode", CountriesDict.GetCodeByID(rec.CitizenshipID));
       aXml.AddAttributeN("Gender", PfrExportUtils.GenderToRawCode(rec.Gender));
       aXml.AddAttributeN("PassportTypeID", rec.CertType);
@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       aXml.AddAttributeN("Patronymic", rec.Patronymic);
       aXml.AddAttributeN("PfrNumber", rec.Snils);
       aXml.AddAttributeN("Inn", rec.Inn);
-      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.SystemRaw);
+      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.YmdDefis);
       aXml.AddAttributeN("CitizenshipCode", CountriesDict.GetCodeByID(rec.CitizenshipID));
       aXml.AddAttributeN("Gender", PfrExportUtils.GenderToRawCode(rec.Gender));
       aXml.AddAttributeN("PassportTypeID", rec.CertType);
@@ -353,7 +353,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       aXml.AddAttributeN("Patronymic", rec.Patronymic);
       aXml.AddAttributeN("PfrNumber", rec.Snils);
       aXml.AddAttributeN("Inn", rec.Inn);
-      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.SystemRaw);
+      aXml.AddAttributeN("BirthDate", rec.BirthDate, XmlDateFormat.YmdDefis);
       aXml.AddAttributeN("CitizenshipCode", CountriesDict.GetCodeByID(rec.CitizenshipID));
       aXml.AddAttributeN("Gender", PfrExportUtils.GenderToRawCode(rec.Gender));
       aXml.AddAttributeN("PassportTypeID", rec.CertType);

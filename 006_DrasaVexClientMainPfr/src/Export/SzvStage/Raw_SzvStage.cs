@@ -27,7 +27,7 @@ internal static class Raw_SzvStage
       aXml.AddAttributeN("DataType", PfrExportUtils.PfrCorrTypeToRawCode(aRec.CorrType));
       aXml.AddAttributeN("CorrYear", new int?(aRec.CorrYear));
       aXml.AddAttributeN("IsDismissal", aRec.IsDismiss1231 ? "1" : "0");
-      aXml.AddAttributeN("MakeupDate", aRec.MakeupDate, XmlDateFormat.Nullable);
+      aXml.AddAttributeN("MakeupDate", aRec.MakeupDate, XmlDateFormat.YmdDefis);
       aXml.AddAttributeN("PensionChargesMain", aRec.PensionMainCharges ? "1" : "0");
       // A value outside the three cases writes no PensionChargesAdd attribute.
       switch (aRec.PensionAddCharges) {
@@ -47,8 +47,8 @@ internal static class Raw_SzvStage
       {
           aXml.OpenNode("NonState");
           
-          aXml.AddAttributeN("DateBeg", iNpf.BegDate, XmlDateFormat.Nullable);
-          aXml.AddAttributeN("DateEnd", iNpf.EndDate, XmlDateFormat.Nullable);
+          aXml.AddAttributeN("DateBeg", iNpf.BegDate, XmlDateFormat.YmdDefis);
+          aXml.AddAttributeN("DateEnd", iNpf.EndDate, XmlDateFormat.YmdDefis);
           aXml.AddAttributeN("IsPayed", new bool?(iNpf.IsPayed), XmlBoolFormat.Nullable);
 
           aXml.CloseNode("NonState");
@@ -58,8 +58,8 @@ internal static class Raw_SzvStage
       {
           aXml.OpenNode("Stage");
 
-          aXml.AddAttributeN("BegDate", iStage.BegDate, XmlDateFormat.Nullable);
-          aXml.AddAttributeN("EndDate", iStage.EndDate, XmlDateFormat.Nullable);
+          aXml.AddAttributeN("BegDate", iStage.BegDate, XmlDateFormat.YmdDefis);
+          aXml.AddAttributeN("EndDate", iStage.EndDate, XmlDateFormat.YmdDefis);
 
           // Benefit nodes nest inside their Stage node, so Stage stays open until all of them are
           // written.

@@ -314,8 +314,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 			rec.Inn = aNode.StringAttribute("inn");
 			rec.ForeignInn = aNode.StringAttribute("inn_foreign");
 			rec.TabNumber = aNode.StringAttribute("tab_number");
-			rec.DismissDate = aNode.DateAttribute("dismiss_date", XmlDateFormat.DateOnly);
-			rec.BirthDate = aNode.DateAttribute("birth_date", XmlDateFormat.DateOnly);
+			rec.DismissDate = aNode.DateAttribute("dismiss_date", XmlDateFormat.YmdDefis);
+			rec.BirthDate = aNode.DateAttribute("birth_date", XmlDateFormat.YmdDefis);
 
 			rec.BirthPlaceType = (PfrBirthPlaceType)aNode.IntAttribute("bp_type");
 			rec.BirthCountry = aNode.StringAttribute("bp_country");

@@ -329,7 +329,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       } else {
         // обычная дата рождения
         xRec.IsSbd = false;
-        xRec.BirthDate = xNode.DateElement("ДатаРождения", XmlDateFormat.StringElement_YYYYMMDD);
+        xRec.BirthDate = xNode.DateElement("ДатаРождения", XmlDateFormat.YmdDefis);
       }
       xRec.StatusCode = xNode.StringElement("СтатусЗЛ");
       var xCitizenship = xNode.StringElement("Гражданство");
@@ -368,12 +368,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       if(xAppNode != null) {
         var xAppOnCont = xAppNode.SelectSingleNode("ЗаявлениеОПродолжении");
         if(xAppOnCont != null) {
-          aRec.Td_ContAppDate = xAppOnCont.DateElement("Дата", XmlDateFormat.StringElement_YYYYMMDD);
+          aRec.Td_ContAppDate = xAppOnCont.DateElement("Дата", XmlDateFormat.YmdDefis);
           aRec.Td_ContAppStatus = AppStatusCodeToEnum(xAppOnCont.StringElement("СтатусЗаявления"));
         }
         var xAppOnGet = xAppNode.SelectSingleNode("ЗаявлениеОПредоставлении");
         if(xAppOnGet != null) {
-          aRec.Td_GetAppDate = xAppOnGet.DateElement("Дата", XmlDateFormat.StringElement_YYYYMMDD);
+          aRec.Td_GetAppDate = xAppOnGet.DateElement("Дата", XmlDateFormat.YmdDefis);
           aRec.Td_GetAppStatus = AppStatusCodeToEnum(xAppOnGet.StringElement("СтатусЗаявления"));
         }
       }
@@ -401,7 +401,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       TdEventRec xResult = new TdEventRec();
       xResult.EvRecType = EnEfsTdRecType.Event;
       xResult.Uuid = aNode.StringElement("UUID");
-      xResult.EvDate = aNode.DateElement("Дата", XmlDateFormat.StringElement_YYYYMMDD);
+      xResult.EvDate = aNode.DateElement("Дата", XmlDateFormat.YmdDefis);
       xResult.Kind = EfsDicts.TdEventKindFromCode(aNode.StringElement("Вид"));
       xResult.NorthCode = aNode.StringElement("РаботаКС");
       xResult.Details = aNode.StringElement("Сведения");
@@ -442,8 +442,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
         xResult.DismBMiniPara = xBdiscNode.StringElement("Абзац");
       }
       xResult.DismReason = aNode.StringElement("Причина");
-      xResult.BegDate = aNode.DateElement("ДатаС", XmlDateFormat.StringElement_YYYYMMDD);
-      xResult.EndDate = aNode.DateElement("ДатаПо", XmlDateFormat.StringElement_YYYYMMDD);
+      xResult.BegDate = aNode.DateElement("ДатаС", XmlDateFormat.YmdDefis);
+      xResult.EndDate = aNode.DateElement("ДатаПо", XmlDateFormat.YmdDefis);
 
       // документы - наименование - номер - дата выдачи
       var xDocIndex = 0;
@@ -452,12 +452,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
         xDocIndex++;
         if(xDocIndex == 1) {
           xResult.Bd1_Name = xBdoc.StringElement("Наименование");
-          xResult.Bd1_IssueDate = xBdoc.DateElement("Дата", XmlDateFormat.StringElement_YYYYMMDD);
+          xResult.Bd1_IssueDate = xBdoc.DateElement("Дата", XmlDateFormat.YmdDefis);
           xResult.Bd1_Series = xBdoc.StringElement("Серия");
           xResult.Bd1_Number = xBdoc.StringElement("Номер");
         } else if(xDocIndex == 2) {
           xResult.Bd2_Name = xBdoc.StringElement("Наименование");
-          xResult.Bd2_IssueDate = xBdoc.DateElement("Дата", XmlDateFormat.StringElement_YYYYMMDD);
+          xResult.Bd2_IssueDate = xBdoc.DateElement("Дата", XmlDateFormat.YmdDefis);
           xResult.Bd2_Series = xBdoc.StringElement("Серия");
           xResult.Bd2_Number = xBdoc.StringElement("Номер");
         }
@@ -484,8 +484,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       TdEventRec xResult = new TdEventRec();
       xResult.EvRecType = EnEfsTdRecType.Cancel;
       xResult.Uuid = aNode.StringElement("UUID");
-      xResult.SrcDate = aNode.DateElement("ДатаМероприятия", XmlDateFormat.StringElement_YYYYMMDD);
-      xResult.EvDate = aNode.DateElement("ДатаОтмены", XmlDateFormat.StringElement_YYYYMMDD);
+      xResult.SrcDate = aNode.DateElement("ДатаМероприятия", XmlDateFormat.YmdDefis);
+      xResult.EvDate = aNode.DateElement("ДатаОтмены", XmlDateFormat.YmdDefis);
       xResult.Kind = EfsDicts.TdEventKindFromCode(aNode.StringElement("Вид"));
       xResult.NorthCode = aNode.StringElement("РаботаКС");
       xResult.PartTime = aNode.StringElement("ЯвляетсяСовместителем");
@@ -512,8 +512,8 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       var xResult = new StageRec();
       var xNodePeriod = aNode.SelectSingleNode("Период");
       if(xNodePeriod != null) {
-        xResult.BegDate = xNodePeriod.DateElement("С", XmlDateFormat.StringElement_YYYYMMDD);
-        xResult.EndDate = xNodePeriod.DateElement("По", XmlDateFormat.StringElement_YYYYMMDD);
+        xResult.BegDate = xNodePeriod.DateElement("С", XmlDateFormat.YmdDefis);
+        xResult.EndDate = xNodePeriod.DateElement("По", XmlDateFormat.YmdDefis);
       }
       foreach(var xNodeLhota in aNode.SelectNodes("ЛьготныйСтаж")) {
         var xLhotaRec = LoadLhota(xNodeLhota);
@@ -1046,10 +1046,10 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       if(xOrderPay != null) {
         var xSnpNode = xOrderPay.SelectSingleNode("Реквизиты");
         if(xSnpNode != null) {
-          xResult.Date = xSnpNode.DateElement("Дата", XmlDateFormat.StringElement_YYYYMMDD);
+          xResult.Date = xSnpNode.DateElement("Дата", XmlDateFormat.YmdDefis);
           xResult.Number = xSnpNode.StringElement("Номер");
         }
-        xResult.ExecDate = xOrderPay.DateElement("ДатаИсполнения", XmlDateFormat.StringElement_YYYYMMDD);
+        xResult.ExecDate = xOrderPay.DateElement("ДатаИсполнения", XmlDateFormat.YmdDefis);
         xResult.Sum = xOrderPay.NuMoneyElement("СуммаИтогоПП");
       }
       // информация о реестре
