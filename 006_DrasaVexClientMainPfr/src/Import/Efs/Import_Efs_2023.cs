@@ -157,11 +157,11 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 			// формирование полной схемы без фильтров по типу выгрузки
 			xResult.Root = xRoot = new XglModelNode("ЭДПФР", Node_Root);
 			XglModelNode xEfs = new XglModelNode(cFormName); xRoot.Add(xEfs);
-			xEfs.Add(new XglModelNode("Страхователь", XglNodeFlags.SinglePath, Node_Strah, 1));
-			xEfs.Add(new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.SinglePath, Node_Strah, 2));
+			xEfs.Add(new XglModelNode("Страхователь", XglNodeFlags.LoadAsDom, Node_Strah, 1));
+			xEfs.Add(new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.LoadAsDom, Node_Strah, 2));
 			xEfs.Add(xSzv = new XglModelNode("СЗВ"));
-			xSzv.Add(new XglModelNode("ЗЛ", XglNodeFlags.SinglePath, Node_ZL));
-			xSzv.Add(new XglModelNode("ДНП", XglNodeFlags.SinglePath, Node_Dnp));
+			xSzv.Add(new XglModelNode("ЗЛ", XglNodeFlags.LoadAsDom, Node_ZL));
+			xSzv.Add(new XglModelNode("ДНП", XglNodeFlags.LoadAsDom, Node_Dnp));
 
 			return xResult;
 		}
@@ -189,13 +189,13 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs {
 			// формирование полной схемы без фильтров по типу выгрузки
 			xResult.Root = xRoot = new XglModelNode("ЭДПФР", Node_Root);
 			XglModelNode xEfs = new XglModelNode(cFormName); xRoot.Add(xEfs);
-			xEfs.Add(new XglModelNode("Страхователь", XglNodeFlags.SinglePath, Node_Strah, 1));
-			xEfs.Add(new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.SinglePath, Node_Strah, 2));
+			xEfs.Add(new XglModelNode("Страхователь", XglNodeFlags.LoadAsDom, Node_Strah, 1));
+			xEfs.Add(new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.LoadAsDom, Node_Strah, 2));
 			xEfs.Add(xSzv = new XglModelNode("СЗВ"));
-			xSzv.Add(new XglModelNode("ЗЛ", XglNodeFlags.SinglePath, Node_ZL));
-			xSzv.Add(new XglModelNode("ДНП", XglNodeFlags.SinglePath, Node_Dnp));
-			xSzv.Add(new XglModelNode("ДСВ", XglNodeFlags.SinglePath, Node_Dsv));
-			xEfs.Add(new XglModelNode("ОСС", XglNodeFlags.SinglePath, Node_Oss));
+			xSzv.Add(new XglModelNode("ЗЛ", XglNodeFlags.LoadAsDom, Node_ZL));
+			xSzv.Add(new XglModelNode("ДНП", XglNodeFlags.LoadAsDom, Node_Dnp));
+			xSzv.Add(new XglModelNode("ДСВ", XglNodeFlags.LoadAsDom, Node_Dsv));
+			xEfs.Add(new XglModelNode("ОСС", XglNodeFlags.LoadAsDom, Node_Oss));
 
 			return xResult;
 		}

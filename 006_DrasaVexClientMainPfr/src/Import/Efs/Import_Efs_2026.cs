@@ -166,21 +166,21 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       xModel.Roots = new List<XglModelNode>() {
         new XglModelNode("ЭДСФР", Node_Root) {
           new XglModelNode(cFormName) {
-            new XglModelNode("Страхователь", XglNodeFlags.DomNecessaryElement, Node_Strah, 1),
-            new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.DomNecessaryElement, Node_Strah, 2),
+            new XglModelNode("Страхователь", XglNodeFlags.LoadAsDom, Node_Strah, 1),
+            new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.LoadAsDom, Node_Strah, 2),
             new XglModelNode("СЗВ") {
-              new XglModelNode("ЗЛ", XglNodeFlags.DomNecessaryElement, Node_ZL),
-              new XglModelNode("ДНП", XglNodeFlags.DomNecessaryElement, Node_Dnp),
+              new XglModelNode("ЗЛ", XglNodeFlags.LoadAsDom, Node_ZL),
+              new XglModelNode("ДНП", XglNodeFlags.LoadAsDom, Node_Dnp),
             },
           },
         },
         new XglModelNode("ЭДПФР", Node_Root) {
           new XglModelNode(cFormName) {
-            new XglModelNode("Страхователь", XglNodeFlags.DomNecessaryElement, Node_Strah, 1),
-            new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.DomNecessaryElement, Node_Strah, 2),
+            new XglModelNode("Страхователь", XglNodeFlags.LoadAsDom, Node_Strah, 1),
+            new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.LoadAsDom, Node_Strah, 2),
             new XglModelNode("СЗВ") {
-              new XglModelNode("ЗЛ", XglNodeFlags.DomNecessaryElement, Node_ZL),
-              new XglModelNode("ДНП", XglNodeFlags.DomNecessaryElement, Node_Dnp),
+              new XglModelNode("ЗЛ", XglNodeFlags.LoadAsDom, Node_ZL),
+              new XglModelNode("ДНП", XglNodeFlags.LoadAsDom, Node_Dnp),
             },
           },
         },
@@ -199,26 +199,26 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
       xModel.Roots = new List<XglModelNode>() {
         new XglModelNode("ЭДСФР", Node_Root) {
           new XglModelNode(cFormName) {
-            new XglModelNode("Страхователь", XglNodeFlags.DomNecessaryElement, Node_Strah, 1),
-            new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.DomNecessaryElement, Node_Strah, 2),
+            new XglModelNode("Страхователь", XglNodeFlags.LoadAsDom, Node_Strah, 1),
+            new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.LoadAsDom, Node_Strah, 2),
             new XglModelNode("СЗВ") {
-              new XglModelNode("ЗЛ", XglNodeFlags.DomNecessaryElement, Node_ZL),
-              new XglModelNode("ДНП", XglNodeFlags.DomNecessaryElement, Node_Dnp),
-              new XglModelNode("ДСВ", XglNodeFlags.DomNecessaryElement, Node_Dsv),
+              new XglModelNode("ЗЛ", XglNodeFlags.LoadAsDom, Node_ZL),
+              new XglModelNode("ДНП", XglNodeFlags.LoadAsDom, Node_Dnp),
+              new XglModelNode("ДСВ", XglNodeFlags.LoadAsDom, Node_Dsv),
             },
-            new XglModelNode("ОСС", XglNodeFlags.DomNecessaryElement, Node_Oss),
+            new XglModelNode("ОСС", XglNodeFlags.LoadAsDom, Node_Oss),
           },
         },
         new XglModelNode("ЭДПФР", Node_Root) {
           new XglModelNode(cFormName) {
-            new XglModelNode("Страхователь", XglNodeFlags.DomNecessaryElement, Node_Strah, 1),
-            new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.DomNecessaryElement, Node_Strah, 2),
+            new XglModelNode("Страхователь", XglNodeFlags.LoadAsDom, Node_Strah, 1),
+            new XglModelNode("СтраховательЗаКоторого", XglNodeFlags.LoadAsDom, Node_Strah, 2),
             new XglModelNode("СЗВ") {
-              new XglModelNode("ЗЛ", XglNodeFlags.DomNecessaryElement, Node_ZL),
-              new XglModelNode("ДНП", XglNodeFlags.DomNecessaryElement, Node_Dnp),
-              new XglModelNode("ДСВ", XglNodeFlags.DomNecessaryElement, Node_Dsv),
+              new XglModelNode("ЗЛ", XglNodeFlags.LoadAsDom, Node_ZL),
+              new XglModelNode("ДНП", XglNodeFlags.LoadAsDom, Node_Dnp),
+              new XglModelNode("ДСВ", XglNodeFlags.LoadAsDom, Node_Dsv),
             },
-            new XglModelNode("ОСС", XglNodeFlags.DomNecessaryElement, Node_Oss),
+            new XglModelNode("ОСС", XglNodeFlags.LoadAsDom, Node_Oss),
           },
         },
       };

@@ -118,12 +118,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             result.Root =
                 new XglModelNode("Файл", Node_File) {
                     new XglModelNode("Документ", Node_FileDoc) {
-                        new XglModelNode("СвНП", XglNodeFlags.AttributesOnly, Node_Taxpayer),
-                        new XglModelNode("Подписант", XglNodeFlags.AttributesOnly, Node_Signer),
+                        new XglModelNode("СвНП", XglNodeFlags.LoadAsDom, Node_Taxpayer),
+                        new XglModelNode("Подписант", XglNodeFlags.LoadAsDom, Node_Signer),
                         new XglModelNode("НДФЛ6.2") {
-                            new XglModelNode("ОбязНА", XglNodeFlags.AttributesOnly, Node_Section1),
-                            new XglModelNode("РасчСумНал", XglNodeFlags.AttributesOnly, Node_Section2),
-                            new XglModelNode("СправДох", XglNodeFlags.AttributesOnly, Node_SubDoc)
+                            new XglModelNode("ОбязНА", XglNodeFlags.LoadAsDom, Node_Section1),
+                            new XglModelNode("РасчСумНал", XglNodeFlags.LoadAsDom, Node_Section2),
+                            new XglModelNode("СправДох", XglNodeFlags.LoadAsDom, Node_SubDoc)
                         }
                     }
                 };

@@ -46,13 +46,13 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             var result = new XglModel();
             result.Root = new XglModelNode("Файл", Node_File2025, null, null).Add(
                             new XglModelNode("Документ", Node_FileDoc, null, null).Add(
-                                new XglModelNode("СвНП", XglNodeFlags.NoChildrenContext, Node_Taxpayer, null, null),
-                                new XglModelNode("Подписант", XglNodeFlags.NoChildrenContext, Node_Signer, null, null),
+                                new XglModelNode("СвНП", XglNodeFlags.LoadAsDom, Node_Taxpayer, null, null),
+                                new XglModelNode("Подписант", XglNodeFlags.LoadAsDom, Node_Signer, null, null),
                                 new XglModelNode("РасчетСВ", null, null, null).Add(
-                                    new XglModelNode("ОбязПлатСВ", XglNodeFlags.NoChildrenContext, Node_Section12, null, null),
-                                    new XglModelNode("ОбязПлатСВ_КФХ", XglNodeFlags.NoChildrenContext, Node_Section12_Farmers, null, null),
-                                    new XglModelNode("ПерсСвСтрахЛиц", XglNodeFlags.NoChildrenContext, Node_SubDoc2025, null, null),
-                                    new XglModelNode("ОбязПлатСВ_6.1.431", XglNodeFlags.NoChildrenContext, Node_Section12_4, null, null))));
+                                    new XglModelNode("ОбязПлатСВ", XglNodeFlags.LoadAsDom, Node_Section12, null, null),
+                                    new XglModelNode("ОбязПлатСВ_КФХ", XglNodeFlags.LoadAsDom, Node_Section12_Farmers, null, null),
+                                    new XglModelNode("ПерсСвСтрахЛиц", XglNodeFlags.LoadAsDom, Node_SubDoc2025, null, null),
+                                    new XglModelNode("ОбязПлатСВ_6.1.431", XglNodeFlags.LoadAsDom, Node_Section12_4, null, null))));
             return result;
         }
 
