@@ -170,22 +170,22 @@ namespace DrasaVex.Client.Main.Pfr.Dicts
     {
       // Order here sets the order of LoadAllEndFormOptions. The 1000000 limit applies to most
       // forms; 2-NDFL (2015 to 2017) allows 3000 and the SZV-STAZH packs allow 200.
-      Add_EndForm(PfrEndFormType.eNdfl6_New,  "6-НДФЛ", "6-НДФЛ (с 2024 года)", 1000000);
-      Add_EndForm(PfrEndFormType.eNdfl6_2021, "6-НДФЛ", "6-НДФЛ (с 01.11.2021 года)", 1000000);
-      Add_EndForm(PfrEndFormType.eNdfl6_Old,  "6-НДФЛ", "6-НДФЛ (с 2021 года, устаревшая форма без КБК)", 1000000);
+      Add_EndForm(PfrEndFormType.Ndfl6_2024,  "6-НДФЛ", "6-НДФЛ (с 2024 года)", 1000000);
+      Add_EndForm(PfrEndFormType.Ndfl6_2022, "6-НДФЛ", "6-НДФЛ (с 01.11.2021 года)", 1000000);
+      Add_EndForm(PfrEndFormType.Ndfl6_2021,  "6-НДФЛ", "6-НДФЛ (с 2021 года, устаревшая форма без КБК)", 1000000);
 
-      Add_EndForm(PfrEndFormType.eNdfl2_2_NEW, "2-НДФЛ", "2-НДФЛ (вариант с 2018 года)", 1000000);
-      Add_EndForm(PfrEndFormType.eNdfl2, "2-НДФЛ", "2-НДФЛ (вариант с 2015 по 2017 год)", 3000);
+      Add_EndForm(PfrEndFormType.Ndfl2_2018, "2-НДФЛ", "2-НДФЛ (вариант с 2018 года)", 1000000);
+      Add_EndForm(PfrEndFormType.Ndfl2_2015, "2-НДФЛ", "2-НДФЛ (вариант с 2015 по 2017 год)", 3000);
 
-      Add_EndForm(PfrEndFormType.eSZV_M_new, "СЗВ-М", "перс. данные и сведения о выплатах (1151162, бывш. СЗВ-М, с 2023)", 1000000);
-      Add_EndForm(PfrEndFormType.eSZV_M, "СЗВ-М", "сведения о застрахованных лицах (старая, по 2022)", 1000000);
-      Add_EndForm(PfrEndFormType.eSZV_K_PENS, "СЗВ-СТАЖ (пенсия)", "пачка сведений СЗВ-СТАЖ (назначение пенсии)", 200);
-      Add_EndForm(PfrEndFormType.eSZV_K, "СЗВ-СТАЖ", "пачка сведений СЗВ-СТАЖ", 200);
+      Add_EndForm(PfrEndFormType.SzvM_2023, "СЗВ-М", "перс. данные и сведения о выплатах (1151162, бывш. СЗВ-М, с 2023)", 1000000);
+      Add_EndForm(PfrEndFormType.SzvM, "СЗВ-М", "сведения о застрахованных лицах (старая, по 2022)", 1000000);
+      Add_EndForm(PfrEndFormType.SzvStagePension_2017, "СЗВ-СТАЖ (пенсия)", "пачка сведений СЗВ-СТАЖ (назначение пенсии)", 200);
+      Add_EndForm(PfrEndFormType.SzvStage_2017, "СЗВ-СТАЖ", "пачка сведений СЗВ-СТАЖ", 200);
 
-      Add_EndForm(PfrEndFormType.eDSV3_2023, "РСВ", "сведения РСВ (с 2023 года)", 1000000);
-      Add_EndForm(PfrEndFormType.eDSV3_2022, "РСВ", "сведения РСВ (с 2022 года)", 1000000);
-      Add_EndForm(PfrEndFormType.eDSV3_2020, "РСВ", "сведения РСВ (с 2020 года)", 1000000);
-      Add_EndForm(PfrEndFormType.eDSV3_2017, "РСВ", "сведения РСВ (с 2017 года)", 1000000);
+      Add_EndForm(PfrEndFormType.Rsv_2023, "РСВ", "сведения РСВ (с 2023 года)", 1000000);
+      Add_EndForm(PfrEndFormType.Rsv_2022, "РСВ", "сведения РСВ (с 2022 года)", 1000000);
+      Add_EndForm(PfrEndFormType.Rsv_2020, "РСВ", "сведения РСВ (с 2020 года)", 1000000);
+      Add_EndForm(PfrEndFormType.Rsv_2017, "РСВ", "сведения РСВ (с 2017 года)", 1000000);
     }
 
     private static void Add_EndForm(PfrEndFormType aType, string aPfrTag, string aName, int aDefaultPerSheafLimit)

@@ -19,44 +19,44 @@ namespace DrasaVex.Client.Main.Pfr.Export
         {
             switch (aEndFormType)
             {
-                case PfrEndFormType.Ndfl2015:
+                case PfrEndFormType.Ndfl2_2015:
                     return new Sheaf_Ndfl_2015();
 
-                case PfrEndFormType.Ndfl2018:
+                case PfrEndFormType.Ndfl2_2018:
                     return new Sheaf_Ndfl_2018();
 
-                case PfrEndFormType.Ndfl2021:
+                case PfrEndFormType.Ndfl6_2021:
                     return new Sheaf_Ndfl_2021();
 
-                case PfrEndFormType.Ndfl2022:
+                case PfrEndFormType.Ndfl6_2022:
                     return new Sheaf_Ndfl_2022();
 
-                case PfrEndFormType.Ndfl2024:
+                case PfrEndFormType.Ndfl6_2024:
                     return new Sheaf_Ndfl_2024();
 
-                case PfrEndFormType.SzvMexport2016:
+                case PfrEndFormType.SzvM:
                     return new Sheaf_SzvM_2016();
 
-                case PfrEndFormType.SzvMexport2023:
+                case PfrEndFormType.SzvM_2023:
                     return new Sheaf_SzvM_2023();
 
                 // Both stage types share one sheaf class; the flag selects the variant with OKTMO.
-                case PfrEndFormType.SzvStage2017:
+                case PfrEndFormType.SzvStage_2017:
                     return new Sheaf_SzvStage_2017(false);
 
-                case PfrEndFormType.SzvStageWithOktmo2017:
+                case PfrEndFormType.SzvStagePension_2017:
                     return new Sheaf_SzvStage_2017(true);
 
-                case PfrEndFormType.Rsv2017:
+                case PfrEndFormType.Rsv_2017:
                     return new Sheaf_Rsv_2017();
 
-                case PfrEndFormType.Rsv2020:
+                case PfrEndFormType.Rsv_2020:
                     return new Sheaf_Rsv_2020();
 
-                case PfrEndFormType.Rsv2022:
+                case PfrEndFormType.Rsv_2022:
                     return new Sheaf_Rsv_2022();
 
-                case PfrEndFormType.Rsv2023:
+                case PfrEndFormType.Rsv_2023:
                     return new Sheaf_Rsv_2023();
 
                 default:

@@ -94,8 +94,8 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             string sheafKey = "_" + Stable.StableToString((int)rec.PaymentIndicator);
 
             var eform = fIs2018OrLater
-                ? PfrEndFormType.FederalTax_Pril_1_2017_V2018
-                : PfrEndFormType.FederalTax_Pril_1_2017_V2015;
+                ? PfrEndFormType.Ndfl2_2018
+                : PfrEndFormType.Ndfl2_2015;
 
             var sheaf = Sheafs.GetSheafForNewSheet(
                 eform,

@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             string sheafKey = "_";
 
             PfrExportSheafBase sheaf = Sheafs.GetSheafForNewSheet
-                ( PfrEndFormType.FederalTax_Pril_1_2021,
+                ( PfrEndFormType.Ndfl6_2021,
                 sheafKey, "Файл сведений 6-НДФЛ", null, null );
             sheaf.ExportSheet( rec, aSubDoc.ID, aSubDoc.SubDocType, aSubDoc.PersonID );
         }

@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             string sheafKey = "_";
 
             PfrExportSheafBase sheaf = Sheafs.GetSheafForNewSheet
-                ( PfrEndFormType.FederalTax_Pril_1_2022,
+                ( PfrEndFormType.Ndfl6_2022,
                 sheafKey, "Файл сведений 6-НДФЛ", null, null );
             sheaf.ExportSheet( rec, aSubDoc.ID, aSubDoc.SubDocType, aSubDoc.PersonID );
         }
@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             string sheafKey = "_";
 
             Sheafs.GetSheafForNewSheet
-                ( PfrEndFormType.FederalTax_Pril_1_2022, sheafKey, "Файл сведений 6-НДФЛ", null, null );
+                ( PfrEndFormType.Ndfl6_2022, sheafKey, "Файл сведений 6-НДФЛ", null, null );
         }
 
 

@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
       // Every person goes into the same sheaf because the sheet key is constant; a different key
       // per person would split the report.
-      PfrExportSheafBase sheaf = Sheafs.GetSheafForNewSheet(PfrEndFormType.BoundNdflData, sheetKey,
+      PfrExportSheafBase sheaf = Sheafs.GetSheafForNewSheet(PfrEndFormType.Ndfl6_2024, sheetKey,
         // Раздел системы формата ПФР, к которому относится данный документ.
         // Это значение влияет на то, в какой раздел структуры экспортируемого файла он попадёт для разделов, к которым
         // обращаются именной из формата ПФР (A00001.........)
@@ -107,7 +107,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 
       // Must use the same form type, key and section name as the per-person path so both produce
       // the same report shape.
-      Sheafs.GetSheafForNewSheet(PfrEndFormType.BoundNdflData, sheetKey,
+      Sheafs.GetSheafForNewSheet(PfrEndFormType.Ndfl6_2024, sheetKey,
         "Файл сведений 6-НДФЛ", null);
     }
   } // class Master_Ndfl_2024

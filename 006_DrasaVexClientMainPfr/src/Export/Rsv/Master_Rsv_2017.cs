@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 
             if (isCreating)
             {
-                Sheafs.GetSheafForNewSheet(PfrEndFormType.Rsv, "_", "Файл сведений РСВ");
+                Sheafs.GetSheafForNewSheet(PfrEndFormType.Rsv_2017, "_", "Файл сведений РСВ");
             }
         }
 
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             // All sheets share the key "_", so each subdocument requests a new sheet under the
             // same key.
             string cellKey = "_";
-            var sheaf = Sheafs.GetSheafForNewSheet(PfrEndFormType.Rsv, cellKey, "Файл сведений РСВ");
+            var sheaf = Sheafs.GetSheafForNewSheet(PfrEndFormType.Rsv_2017, cellKey, "Файл сведений РСВ");
             sheaf.ExportSheet(record, aSubDoc.ID, aSubDoc.SubDocType, aSubDoc.PersonID, null);
             if (fIsUnleashed)
             {

@@ -64,7 +64,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       // With no exported page, the empty data sheaf is still created, so the output set always
       // holds a data file.
       if (noSubDocExported)
-        Sheafs.GetSheafForNewSheet(PfrEndFormType.DataRsv, "_", "Файл сведений РСВ", null, null);
+        Sheafs.GetSheafForNewSheet(PfrEndFormType.Rsv_2023, "_", "Файл сведений РСВ", null, null);
     }
 
     protected override void InitializeProgressBlock()
@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       // Every page uses the same month code, so all of them go through GetSheafForNewSheet with
       // identical keys.
       string monthCode = "_";
-      PfrExportSheafBase sheaf = Sheafs.GetSheafForNewSheet(PfrEndFormType.DataRsv, monthCode, "Файл сведений РСВ", null, null);
+      PfrExportSheafBase sheaf = Sheafs.GetSheafForNewSheet(PfrEndFormType.Rsv_2023, monthCode, "Файл сведений РСВ", null, null);
       sheaf.ExportSheet(rsvData2023, aSubDoc.ID, aSubDoc.SubDocType, aSubDoc.PersonID, null);
       if (fIsUnleashed)
       {

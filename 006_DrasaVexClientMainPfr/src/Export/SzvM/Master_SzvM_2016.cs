@@ -69,7 +69,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvM
 
 		private PfrExportSheafBase GetSheaf()
 		{
-            return Sheafs.GetSheafForNewSheet(Domain.Enums.PfrEndFormType.SZVM, "", "Файл сведений СЗВ-М", null, OptionsRec);
+            return Sheafs.GetSheafForNewSheet(Domain.Enums.PfrEndFormType.SzvM, "", "Файл сведений СЗВ-М", null, OptionsRec);
 		}
 	}
 }

@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvM
 		private PfrExportSheafBase GetSheaf()
 		{
 			// Unlike the 2016 export, no options record is passed to the sheaf.
-			return Sheafs.GetSheafForNewSheet(PfrEndFormType.SZVM_SP, "", "Файл сведений 1151162", null, null);
+			return Sheafs.GetSheafForNewSheet(PfrEndFormType.SzvM_2023, "", "Файл сведений 1151162", null, null);
 		}
 	}
 }

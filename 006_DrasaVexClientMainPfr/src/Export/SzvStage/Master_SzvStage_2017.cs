@@ -100,7 +100,7 @@ internal class Master_SzvStage_2017 : PfrExportMasterBase
           CorrYear = aRecord.CorrYear,
         };
 
-        return this.Sheafs.GetSheafForNewSheet(PfrEndFormType.SzvStage, aSheafKey, aSheafTitle, aSheafDescr, aSheafInfoForSheafFolder);
+        return this.Sheafs.GetSheafForNewSheet(PfrEndFormType.SzvStage_2017, aSheafKey, aSheafTitle, aSheafDescr, aSheafInfoForSheafFolder);
       } else {
         // Pension sheets are grouped by their whole charge and fund-period set, so two people land
         // in one file only if every flag and period matches in order.
@@ -109,7 +109,7 @@ internal class Master_SzvStage_2017 : PfrExportMasterBase
         foreach (var iNpf in aRecord.NpfRecs)
           aSheafKey += "_" + iNpf.BegDate.StableToString() + "_" + iNpf.EndDate.StableToString() + "_" + (iNpf.IsPayed ? "1" : "0");
 
-        return this.Sheafs.GetSheafForNewSheet(PfrEndFormType.SzvStagePension, aSheafKey, "Файл сведений СЗВ-СТАЖ (назначение пенсии)", null, null);
+        return this.Sheafs.GetSheafForNewSheet(PfrEndFormType.SzvStagePension_2017, aSheafKey, "Файл сведений СЗВ-СТАЖ (назначение пенсии)", null, null);
       }
     }
 
