@@ -73,9 +73,9 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             // заполнение списка типов адреса
             var aTypes = new List<KeyValuePair<PfrAddressType, string>>
             {
-                new KeyValuePair<PfrAddressType, string>(PfrAddressType.Structural, "Российский, КЛАДР"),
+                new KeyValuePair<PfrAddressType, string>(PfrAddressType.Kladr, "Российский, КЛАДР"),
                 new KeyValuePair<PfrAddressType, string>(PfrAddressType.Foreign, "Иностранный"),
-                new KeyValuePair<PfrAddressType, string>(PfrAddressType.NonStructural, "Неструктурированный")
+                new KeyValuePair<PfrAddressType, string>(PfrAddressType.NonStruct, "Неструктурированный")
             };
             theAddressType.Properties.DataSource = aTypes;
             theAddressType.Properties.ValueMember = "Key";
@@ -122,23 +122,23 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             PfrAddressType tAddrType = (Record != null) ? Record.AddressType : PfrAddressType.None;
 
             // The zip code is shown for all three real types and hidden only for None.
-            theZipCode.Visible = (tAddrType == PfrAddressType.Structural || tAddrType == PfrAddressType.Foreign || tAddrType == PfrAddressType.NonStructural);
+            theZipCode.Visible = (tAddrType == PfrAddressType.Kladr || tAddrType == PfrAddressType.Foreign || tAddrType == PfrAddressType.NonStruct);
             theCountry.Visible = (tAddrType == PfrAddressType.Foreign);
-            theRegion.Visible = (tAddrType == PfrAddressType.Structural);
-            theArea.Visible = (tAddrType == PfrAddressType.Structural);
-            theCity.Visible = (tAddrType == PfrAddressType.Structural);
-            theLocality.Visible = (tAddrType == PfrAddressType.Structural);
-            theStreet.Visible = (tAddrType == PfrAddressType.Structural);
-            theHouse.Visible = (tAddrType == PfrAddressType.Structural);
-            theBuild.Visible = (tAddrType == PfrAddressType.Structural);
-            theFlat.Visible = (tAddrType == PfrAddressType.Structural);
+            theRegion.Visible = (tAddrType == PfrAddressType.Kladr);
+            theArea.Visible = (tAddrType == PfrAddressType.Kladr);
+            theCity.Visible = (tAddrType == PfrAddressType.Kladr);
+            theLocality.Visible = (tAddrType == PfrAddressType.Kladr);
+            theStreet.Visible = (tAddrType == PfrAddressType.Kladr);
+            theHouse.Visible = (tAddrType == PfrAddressType.Kladr);
+            theBuild.Visible = (tAddrType == PfrAddressType.Kladr);
+            theFlat.Visible = (tAddrType == PfrAddressType.Kladr);
             // Foreign addresses use the free-form field together with the country lookup. Only
             // NonStructural adds the warning.
-            theNonStruct.Visible = (tAddrType == PfrAddressType.Foreign || tAddrType == PfrAddressType.NonStructural);
+            theNonStruct.Visible = (tAddrType == PfrAddressType.Foreign || tAddrType == PfrAddressType.NonStruct);
 
-            theWarningOfNonStruct.Visible = (tAddrType == PfrAddressType.NonStructural);
+            theWarningOfNonStruct.Visible = (tAddrType == PfrAddressType.NonStruct);
 
-            simpleButtonKladr.Visible = (tAddrType == PfrAddressType.Structural);
+            simpleButtonKladr.Visible = (tAddrType == PfrAddressType.Kladr);
 
             // label'ы
             theLZipCode.Visible = theZipCode.Visible;

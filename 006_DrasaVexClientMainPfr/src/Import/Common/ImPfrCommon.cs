@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 
             switch (aRec1.AddressType)
             {
-                case PfrAddressType.Russia:
+                case PfrAddressType.Kladr:
                     if (aRec1.ZipCode != aRec2.ZipCode) return false;
                     if (aRec1.RegionId != aRec2.RegionId) return false;
 
@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 
                     break;
 
-                case PfrAddressType.ForeignFull:
+                case PfrAddressType.NonStruct:
                     if (aRec1.CountryId != aRec2.CountryId) return false;
                     if (aRec1.ZipCode != aRec2.ZipCode) return false;
                     if (aRec1.NonStruct != aRec2.NonStruct) return false;
@@ -125,7 +125,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 
             switch (AddressType)
             {
-                case PfrAddressType.Russia:
+                case PfrAddressType.Kladr:
                     if (ZipCode.NotNullOrEmpty()) return false;
                     if (RegionId != 0) return false;
 
@@ -143,7 +143,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                     if (NonStruct.NotNullOrEmpty()) return false;
                     break;
 
-                case PfrAddressType.ForeignFull:
+                case PfrAddressType.NonStruct:
                     if (CountryId != 0) return false;
                     if (ZipCode.NotNullOrEmpty()) return false;
                     if (NonStruct.NotNullOrEmpty()) return false;
@@ -167,7 +167,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
 
             switch (AddressType)
             {
-                case PfrAddressType.Russia:
+                case PfrAddressType.Kladr:
                     rec.CountryId = null;
                     rec.ZipCode = ZipCode;
                     rec.RegionId = (RegionId != 0 ? RegionId : (int?)null);
@@ -196,7 +196,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                     rec.NonStruct = NonStruct;
                     break;
 
-                case PfrAddressType.ForeignFull:
+                case PfrAddressType.NonStruct:
                     rec.CountryId = (CountryId != 0 ? CountryId : (int?)null);
                     rec.ZipCode = ZipCode;
                     rec.NonStruct = NonStruct;
@@ -213,7 +213,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             if (IsEmpty()) return "";
             switch (AddressType)
             {
-                case PfrAddressType.Russia:
+                case PfrAddressType.Kladr:
                     return string.Join(", ",
                             ZipCode,
                             RegionName,
@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 case PfrAddressType.Foreign:
                     return ZipCode.Combine(", ", NonStruct);
 
-                case PfrAddressType.ForeignFull:
+                case PfrAddressType.NonStruct:
                     return string.Join(", ", CountryName, ZipCode, NonStruct);
 
                 default:

@@ -556,7 +556,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             if (child != null)
             {
                 ImPfrAddress adr = j.RegAddress;
-                adr.AddressType = PfrAddressType.Registration;
+                adr.AddressType = PfrAddressType.Kladr;
                 adr.ZipCode = child.StringAttribute("Индекс", "");
 
                 // Some files use "КодРегион" and others "КодРегиона"; the second is read only when

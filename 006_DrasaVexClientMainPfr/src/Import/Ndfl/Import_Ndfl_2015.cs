@@ -663,7 +663,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 						da.AbApartment = sa.AbApartment;
 						da.NonStruct = sa.NonStruct;
 						break;
-					case PfrAddressType.Structured:
+					case PfrAddressType.Foreign:
 						da.AddressType = PfrAddress.AddrType.Structured;
 						da.CountryID = sa.CountryId.ZeroToNull();
 						da.ZipCode = sa.ZipCode;

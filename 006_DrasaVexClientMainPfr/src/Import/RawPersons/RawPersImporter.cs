@@ -276,7 +276,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.RawPersons
       switch (addressType)
       {
         case 1:
-          aRec.AddressType = PfrAddressType.Rus;
+          aRec.AddressType = PfrAddressType.Kladr;
           aRec.ZipCode = aNode.StringAttribute(aPrefix + "PostIndex", "");
           aRec.RegionId = RegionsDict.RegionIdByRegionCode(aNode.StringAttribute(aPrefix + "RegionCode", ""));
           aRec.Area = aNode.StringAttribute(aPrefix + "Area", "");
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.RawPersons
           aRec.NonStruct = aNode.StringAttribute(aPrefix + "NonStruct", "");
           break;
         case 3:
-          aRec.AddressType = PfrAddressType.Nowhere;
+          aRec.AddressType = PfrAddressType.NonStruct;
           aRec.ZipCode = aNode.StringAttribute(aPrefix + "PostIndex", "");
           aRec.NonStruct = aNode.StringAttribute(aPrefix + "NonStruct", "");
           break;
