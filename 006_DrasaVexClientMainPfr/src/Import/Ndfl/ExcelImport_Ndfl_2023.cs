@@ -558,7 +558,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       aRec.P_Name = aRow.XValues(5);
       aRec.P_Patronymic = aRow.XValues(6);
       aRec.P_Status = aRow.XValues(7);
-      aRec.P_BirthDate = aRow.XValues(8, null, EnCellOptions.ReplaceDotsWithSlashes);
+      aRec.P_BirthDate = aRow.XValues(8, null, EnCellOptions.ForceDate);
       aRec.P_CitizenCode = aRow.XValues(9);
       aRec.P_PassportCode = aRow.XValues(10);
       aRec.P_SerNum = aRow.XValues(11);
@@ -566,7 +566,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
       aRec.M_Rate = aRow.XValues(12);
       aRec.M_Kbk = aRow.XValues(13);
       aRec.M_Month = aRow.XValues(14);
-      aRec.M_IncomeDate = aRow.XValues(15, null, EnCellOptions.ReplaceDotsWithSlashes);
+      aRec.M_IncomeDate = aRow.XValues(15, null, EnCellOptions.ForceDate);
       aRec.M_IncomeCode = aRow.XValues(16);
       aRec.M_IncomeSum = aRow.XValues(17);
       aRec.M_DeductCode = aRow.XValues(18);
@@ -574,17 +574,17 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 
       aRec.Y_DeductCode = aRow.XValues(20);
       aRec.Y_DeductSum = aRow.XValues(21);
-      aRec.U_TransferredTerm = aRow.XValues(22, null, EnCellOptions.ReplaceDotsWithSlashes);
+      aRec.U_TransferredTerm = aRow.XValues(22, null, EnCellOptions.ForceDate);
       aRec.U_CalcTax = aRow.XValues(23);
       aRec.U_TakenTax = aRow.XValues(24);
       aRec.U_NonTakenIncome = aRow.XValues(25);
       aRec.U_NonTakenTax = aRow.XValues(26);
       aRec.U_OverTakenTax = aRow.XValues(27);
-      aRec.U_RetDate = aRow.XValues(28, null, EnCellOptions.ReplaceDotsWithSlashes);
+      aRec.U_RetDate = aRow.XValues(28, null, EnCellOptions.ForceDate);
       aRec.U_RetTax = aRow.XValues(29);
       aRec.Y_NotifCode = aRow.XValues(30);
       aRec.Y_NotifNum = aRow.XValues(31);
-      aRec.Y_NotifDate = aRow.XValues(32, null, EnCellOptions.ReplaceDotsWithSlashes);
+      aRec.Y_NotifDate = aRow.XValues(32, null, EnCellOptions.ForceDate);
       aRec.Y_NotifImns = aRow.XValues(33);
 
       aRec.S_Rate = aRow.XValues(34);

@@ -308,7 +308,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             dRec.P_Name = aRow.XValues(6);
             dRec.P_Patronymic = aRow.XValues(7);
             dRec.P_Status = aRow.XValues(8);
-            dRec.P_BirthDate = aRow.XValues(9, aOptions: EnCellOptions.ValueAsDate);
+            dRec.P_BirthDate = aRow.XValues(9, aOptions: EnCellOptions.ForceDate);
             dRec.P_CitizenCode = aRow.XValues(10);
             dRec.P_PassportCode = aRow.XValues(11);
             dRec.P_SerNum = aRow.XValues(12);
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             dRec.M_Rate = aRow.XValues(13);
             dRec.M_Kbk = aRow.XValues(14);
             dMonthStr = aRow.XValues(15);
-            dMonthStr_Str = aRow.XValues(15, aOptions: EnCellOptions.ValueAsDate);
+            dMonthStr_Str = aRow.XValues(15, aOptions: EnCellOptions.ForceDate);
             dRec.M_IncomeCode = aRow.XValues(16);
             dRec.M_IncomeSum = aRow.XValues(17);
             dRec.M_DeductCode = aRow.XValues(18);
@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
             dRec.Y_DeductSum = aRow.XValues(21);
             dRec.Y_NotifCode = aRow.XValues(22);
             dRec.Y_NotifNum = aRow.XValues(23);
-            dRec.Y_NotifDate = aRow.XValues(24, aOptions: EnCellOptions.ValueAsDate);
+            dRec.Y_NotifDate = aRow.XValues(24, aOptions: EnCellOptions.ForceDate);
             dRec.Y_NotifImns = aRow.XValues(25);
             dRec.U_TotalIncome = aRow.XValues(26);
             dRec.U_TaxingIncome = aRow.XValues(27);
