@@ -22,7 +22,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 
     /// <summary>
     /// The 2026 layout adds IsDisabled1..3 to both MainRate and AddRate nodes. These flags use
-    /// XmlBoolFormat.Bool01, while the root flags are written as "1"/"0" strings by hand.
+    /// XmlBoolFormat.B10, while the root flags are written as "1"/"0" strings by hand.
     /// </summary>
     public static void RawExportSubDoc_Rsv_2026(XmlFormer aXml, ISDRootRecord aRecord)
     {
@@ -56,9 +56,9 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
         aXml.OpenNode("MainRate");
         // The rate code goes into an attribute with the same name as its node.
         aXml.AddAttributeN("MainRate", mainRec.Code);
-        aXml.AddAttributeN("IsDisabled1", mainRec.IsDisabled1, XmlBoolFormat.Bool01);
-        aXml.AddAttributeN("IsDisabled2", mainRec.IsDisabled2, XmlBoolFormat.Bool01);
-        aXml.AddAttributeN("IsDisabled3", mainRec.IsDisabled3, XmlBoolFormat.Bool01);
+        aXml.AddAttributeN("IsDisabled1", mainRec.IsDisabled1, XmlBoolFormat.B10);
+        aXml.AddAttributeN("IsDisabled2", mainRec.IsDisabled2, XmlBoolFormat.B10);
+        aXml.AddAttributeN("IsDisabled3", mainRec.IsDisabled3, XmlBoolFormat.B10);
         aXml.AddAttributeN("MainFees1", mainRec.Fees1);
         aXml.AddAttributeN("MainFees2", mainRec.Fees2);
         aXml.AddAttributeN("MainFees3", mainRec.Fees3);
@@ -95,9 +95,9 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
       {
         aXml.OpenNode("AddRate");
         aXml.AddAttributeN("AddRate", addRec.Code);
-        aXml.AddAttributeN("IsDisabled1", addRec.IsDisabled1, XmlBoolFormat.Bool01);
-        aXml.AddAttributeN("IsDisabled2", addRec.IsDisabled2, XmlBoolFormat.Bool01);
-        aXml.AddAttributeN("IsDisabled3", addRec.IsDisabled3, XmlBoolFormat.Bool01);
+        aXml.AddAttributeN("IsDisabled1", addRec.IsDisabled1, XmlBoolFormat.B10);
+        aXml.AddAttributeN("IsDisabled2", addRec.IsDisabled2, XmlBoolFormat.B10);
+        aXml.AddAttributeN("IsDisabled3", addRec.IsDisabled3, XmlBoolFormat.B10);
         aXml.AddAttributeN("AddFees1", addRec.Fees1);
         aXml.AddAttributeN("AddFees2", addRec.Fees2);
         aXml.AddAttributeN("AddFees3", addRec.Fees3);

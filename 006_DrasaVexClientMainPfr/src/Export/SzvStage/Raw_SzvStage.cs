@@ -49,7 +49,7 @@ internal static class Raw_SzvStage
           
           aXml.AddAttributeN("DateBeg", iNpf.BegDate, XmlDateFormat.YmdDefis);
           aXml.AddAttributeN("DateEnd", iNpf.EndDate, XmlDateFormat.YmdDefis);
-          aXml.AddAttributeN("IsPayed", new bool?(iNpf.IsPayed), XmlBoolFormat.Nullable);
+          aXml.AddAttributeN("IsPayed", new bool?(iNpf.IsPayed), XmlBoolFormat.B10);
 
           aXml.CloseNode("NonState");
       }
