@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             var aList = new List<KeyValuePair<PfrBirthPlaceType, string>>
             {
                 new KeyValuePair<PfrBirthPlaceType, string>(PfrBirthPlaceType.Standard, "Стандартное"),
-                new KeyValuePair<PfrBirthPlaceType, string>(PfrBirthPlaceType.Special, "Особое")
+                new KeyValuePair<PfrBirthPlaceType, string>(PfrBirthPlaceType.NonStandard, "Особое")
             };
 
             theBirthPlaceType.Properties.DataSource = aList;
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
                     theLBirthCountry.Text = "Страна:";
                     break;
 
-                case PfrBirthPlaceType.Special:
+                case PfrBirthPlaceType.NonStandard:
                     theLBirthCity.Text = "Строка 1:";
                     theLBirthArea.Text = "Строка 2:";
                     theLBirthRegion.Text = "Строка 3:";

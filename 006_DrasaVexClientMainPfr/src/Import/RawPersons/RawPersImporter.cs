@@ -223,9 +223,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.RawPersons
       int bpt = aNode.IntAttribute("BPT", 0);
       switch (bpt)
       {
-        case 0: aPers.BirthPlaceType = PfrBirthPlaceType.Code0; break;
-        case 1: aPers.BirthPlaceType = PfrBirthPlaceType.Code1; break;
-        default: aPers.BirthPlaceType = PfrBirthPlaceType.Code0; break;
+        case 0: aPers.BirthPlaceType = PfrBirthPlaceType.Standard; break;
+        case 1: aPers.BirthPlaceType = PfrBirthPlaceType.NonStandard; break;
+        default: aPers.BirthPlaceType = PfrBirthPlaceType.Standard; break;
       }
       aPers.BirthCountry = aNode.StringAttribute("BP4", "");
       aPers.BirthRegion = aNode.StringAttribute("BP3", "");

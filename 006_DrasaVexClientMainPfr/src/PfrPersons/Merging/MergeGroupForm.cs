@@ -218,8 +218,8 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
         private void PopulateBirthPlaceType()
         {
             var aItems = new List<KeyValuePair<PfrBirthPlaceType, string>>{
-                new KeyValuePair<PfrBirthPlaceType, string>(PfrBirthPlaceType.Normal, "Стандартное"),
-                new KeyValuePair<PfrBirthPlaceType, string>(PfrBirthPlaceType.Special, "Особое")};
+                new KeyValuePair<PfrBirthPlaceType, string>(PfrBirthPlaceType.Standard, "Стандартное"),
+                new KeyValuePair<PfrBirthPlaceType, string>(PfrBirthPlaceType.NonStandard, "Особое")};
 
             theBirthPlaceType.Properties.DataSource = aItems;
             theBirthPlaceType.Properties.ValueMember = "Key";

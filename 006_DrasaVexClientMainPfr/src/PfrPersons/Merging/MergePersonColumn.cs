@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
             // blank.
             theBirthPlaceType.EditValue = Stuff.SwitchConvert<PfrBirthPlaceType, string>(aItem.HPerson.BirthPlaceType,
                 PfrBirthPlaceType.Standard, "Стандартное",
-                PfrBirthPlaceType.Special, "Особое",
+                PfrBirthPlaceType.NonStandard, "Особое",
                 null);
             theBirthPlaceCountry.EditValue = aItem.HPerson.BirthCountry;
             theBirthPlaceRegion.EditValue = aItem.HPerson.BirthRegion;
