@@ -585,7 +585,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
             this.theRestrYear.Size = new System.Drawing.Size(46, 20);
             this.theRestrYear.TabIndex = 5;
             this.theRestrYear.XAlignment = DevExpress.Utils.HorzAlignment.Center;
-            this.theRestrYear.XEditType = OiNumberEdit.EnValueType.Int32;
+            this.theRestrYear.XEditType = OiNumberEdit.EnValueType.SInt32;
             this.theRestrYear.XFormatType = OiNumberEdit.EnFormatType.Integer;
             this.theRestrYear.XUseThousandsDelimiter = DevExpress.Utils.DefaultBoolean.False;
             this.theRestrYear.XValue = null;

@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
             this.theRestrYear.Size = new System.Drawing.Size(62, 20);
             this.theRestrYear.TabIndex = 53;
             this.theRestrYear.XAlignment = DevExpress.Utils.HorzAlignment.Center;
-            this.theRestrYear.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.Year_4;
+            this.theRestrYear.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.SInt32;
             this.theRestrYear.XFormatType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnFormatType.Numeric;
             this.theRestrYear.XUseThousandsDelimiter = DevExpress.Utils.DefaultBoolean.False;
             this.theRestrYear.XValue = null;

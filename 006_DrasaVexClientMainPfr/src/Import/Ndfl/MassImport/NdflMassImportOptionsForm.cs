@@ -639,7 +639,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 			this.theRestrYear.Size = new System.Drawing.Size(62, 20);
 			this.theRestrYear.TabIndex = 53;
 			this.theRestrYear.XAlignment = DevExpress.Utils.HorzAlignment.Center;
-			this.theRestrYear.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.Int32;
+			this.theRestrYear.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.SInt32;
 			this.theRestrYear.XFormatType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnFormatType.Int;
 			this.theRestrYear.XUseThousandsDelimiter = DevExpress.Utils.DefaultBoolean.True;
 			this.theRestrYear.XValue = null;

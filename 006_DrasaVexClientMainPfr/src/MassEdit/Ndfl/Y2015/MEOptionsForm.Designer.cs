@@ -512,7 +512,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2015 {
             this.theCorrNum.Size = new System.Drawing.Size(84, 20);
             this.theCorrNum.TabIndex = 63;
             this.theCorrNum.XAlignment = DevExpress.Utils.HorzAlignment.Default;
-            this.theCorrNum.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.Int32;
+            this.theCorrNum.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.SInt32;
             this.theCorrNum.XFormatType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnFormatType.Integer;
             this.theCorrNum.XValue = 0;
             // 

@@ -519,7 +519,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
 			this.theCorrNum.Size = new System.Drawing.Size(84, 20);
 			this.theCorrNum.TabIndex = 63;
 			this.theCorrNum.XAlignment = DevExpress.Utils.HorzAlignment.Default;
-			this.theCorrNum.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.Int;
+			this.theCorrNum.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.SInt32;
 			this.theCorrNum.XFormatType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnFormatType.Whole;
 			this.theCorrNum.XValue = ((object)(0));
 			// 

@@ -1019,7 +1019,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024
 			this.theCorrNum.Size = new System.Drawing.Size(84, 20);
 			this.theCorrNum.TabIndex = 63;
 			this.theCorrNum.XAlignment = DevExpress.Utils.HorzAlignment.Default;
-			this.theCorrNum.XEditType = Common.Controls.OiNumberEdit.EnValueType.Int32;
+			this.theCorrNum.XEditType = Common.Controls.OiNumberEdit.EnValueType.SInt32;
 			this.theCorrNum.XFormatType = Common.Controls.OiNumberEdit.EnFormatType.f0;
 			this.theCorrNum.XValue = 0;
 			// 
