@@ -475,7 +475,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
 		{
 			string lFileName = null;
 			string lSenderNum = Doc.Stream.Sender.PfrNumber.XTrim();
-			string lRecPfrCode = Doc.Stream.ReceiverCodeOfType(StateAgencyType.Pfrf).Denull().Replace("-", "").Trim();
+			string lRecPfrCode = Doc.Stream.ReceiverCodeOfType(StateAgencyType.Pfr).Denull().Replace("-", "").Trim();
 			//
 			if (B2Validators.IsNewOrgPfrNumber(lSenderNum))
 			{
@@ -496,7 +496,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
 		{
 			string lFileName = null;
 			string lSenderNum = Doc.Stream.Sender.PfrNumber.XTrim();
-			string lRecPfrCode = Doc.Stream.ReceiverCodeOfType(StateAgencyType.Pfrf).Denull().Replace("-", "").Trim();
+			string lRecPfrCode = Doc.Stream.ReceiverCodeOfType(StateAgencyType.Pfr).Denull().Replace("-", "").Trim();
 			//
 			if (B2Validators.IsNewOrgPfrNumber(lSenderNum))
 			{

@@ -287,7 +287,7 @@ namespace DrasaVex.Client.Main.Pfr.Export {
         protected string GenerateFileNameForPfr( string aFormCode, Guid aFileGuid )
         {
             // A missing registry code becomes empty; dashes and surrounding spaces are removed.
-            string regNumber = Stuff.Denull( Master.Doc.Stream.ReceiverCodeOfType(StateAgencyType.SubRegistryPfr)
+            string regNumber = Stuff.Denull( Master.Doc.Stream.ReceiverCodeOfType(StateAgencyType.Pfr)
                                        ).Replace( "-", "" ).Trim();
             string fname = "ПФР_" + Master.Doc.Stream.Sender.PfrNumber + "_" + regNumber + "_" + aFormCode
                            + "_" + DateTime.Today.ToString( "yyyyMMdd" ) + "_" + aFileGuid.ToString() + ".xml";

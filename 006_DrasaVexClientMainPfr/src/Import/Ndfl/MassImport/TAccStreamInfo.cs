@@ -81,9 +81,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 		{
 			get
 			{
-				if (ReceiverId.NotNullOrEmpty() && ReceiverType.Denull(StateAgencyType.Unknown) == StateAgencyType.FTS)
+				if (ReceiverId.NotNullOrEmpty() && ReceiverType.Denull(StateAgencyType.NoMatter) == StateAgencyType.Fns)
 					return ReceiverCode;
-				else if (Receiver2Id.NotNullOrEmpty() && Receiver2Type.Denull(StateAgencyType.Unknown) == StateAgencyType.FTS)
+				else if (Receiver2Id.NotNullOrEmpty() && Receiver2Type.Denull(StateAgencyType.NoMatter) == StateAgencyType.Fns)
 					return Receiver2Code;
 				else
 					return null;
