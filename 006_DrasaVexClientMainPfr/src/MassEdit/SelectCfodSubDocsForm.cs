@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit {
         }
 
         private void LoadData() {
-            using (WaitFormManager.Show("Подождите", "Идет загрузка сведений раздела персучета ...", EnWait.Start)) {
+            using (WaitFormManager.Show("Подождите", "Идет загрузка сведений раздела персучета ...", EnWait.None)) {
                 IntLoadData();
             }
         }

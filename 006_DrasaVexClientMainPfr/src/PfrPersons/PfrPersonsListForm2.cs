@@ -984,7 +984,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
 			else if (session.NeedRefresh)
 			{
 				using (WaitFormManager.Show(
-					"Подождите", "Идёт обновление списка сотрудников ...", EnWait.UseNothing))
+					"Подождите", "Идёт обновление списка сотрудников ...", EnWait.None))
 				{
 					ReloadList();
 				}

@@ -231,7 +231,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
         {
             try
             {
-                using (WaitFormManager.Show("Подождите", "Идет загрузка сведений раздела персучета ...", EnWait.Delay))
+                using (WaitFormManager.Show("Подождите", "Идет загрузка сведений раздела персучета ...", EnWait.None))
                 {
                     IntLoadData();
                     // After the first load nothing is selected yet. SelectionChanged here installs
@@ -280,7 +280,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
 
             try
             {
-                using (WaitFormManager.Show("Подождите", "Идет обновление сведений раздела персучета ...", EnWait.Delay))
+                using (WaitFormManager.Show("Подождите", "Идет обновление сведений раздела персучета ...", EnWait.None))
                 {
                     // The selection is cleared before the data is reloaded, so the current record
                     // is either committed or discarded against the old list.
@@ -1128,7 +1128,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
                         newItems = IntCreateAndAddSubDocsForPersons(aPersonIDs, aProgress);
                     }, " Идет добавление сотрудников в список ...");
 
-                using (WaitFormManager.Show("Подождите", "Обновление списка ...", EnWait.Delay))
+                using (WaitFormManager.Show("Подождите", "Обновление списка ...", EnWait.None))
                 {
                     if (longOutOperation)
                     {
@@ -1351,7 +1351,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume
 
         private void DeleteItems(List<SubDocExItem> aItems)
         {
-            using (WaitFormManager.Show("Подождите", "Идет удаление ...", EnWait.Delay))
+            using (WaitFormManager.Show("Подождите", "Идет удаление ...", EnWait.None))
             {
                 theList.BeginUpdate();
                 try

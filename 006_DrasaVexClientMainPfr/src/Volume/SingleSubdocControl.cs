@@ -173,7 +173,7 @@ namespace DrasaVex.Client.Main.Pfr.Volume {
             }
 
             try {
-                using (WaitFormManager.Show("Подождите", "Идет обновление сведений ...", EnWait.circle)) {
+                using (WaitFormManager.Show("Подождите", "Идет обновление сведений ...", EnWait.None)) {
                     // The selection is cleared first so the box drops the old record before the
                     // volume is reloaded; with aDiscardEditing true, pending edits are thrown away
                     // instead of being written over the reloaded data.
