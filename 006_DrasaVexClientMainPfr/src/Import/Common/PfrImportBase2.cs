@@ -931,7 +931,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common {
 		// Сброс статусов проверки документа
 		internal static void ResetDocumentCheckingFlags(Guid aDocID) {
 			// All three check statuses of the document are reset to NotChecked.
-			SetCheckStatusCommand.Execute(aDocID, DocCheckStatus.NotChecked, DocCheckStatus.NotChecked, DocCheckStatus.NotChecked);
+			SetCheckStatusCommand.Execute(aDocID, DocCheckStatus.No, DocCheckStatus.No, DocCheckStatus.No);
 		}
 
 		// ** Fields **

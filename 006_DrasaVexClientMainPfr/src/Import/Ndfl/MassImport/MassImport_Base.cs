@@ -773,7 +773,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
         protected static void ResetDocumentCheckingFlags(Guid aDocID)
         {
             DrasaVex.Domain.Document.Command.SetCheckStatusCommand.Execute(aDocID,
-                DocCheckStatus.NeedsCheck, DocCheckStatus.NeedsCheck, DocCheckStatus.NeedsCheck);
+                DocCheckStatus.No, DocCheckStatus.No, DocCheckStatus.No);
         }
     }
 }
