@@ -312,7 +312,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
             this.theRestrYear.TabIndex = 53;
             this.theRestrYear.XAlignment = DevExpress.Utils.HorzAlignment.Center;
             this.theRestrYear.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.SInt32;
-            this.theRestrYear.XFormatType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnFormatType.Numeric;
+            this.theRestrYear.XFormatType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnFormatType.Integer;
             this.theRestrYear.XUseThousandsDelimiter = DevExpress.Utils.DefaultBoolean.False;
             this.theRestrYear.XValue = null;
             // 

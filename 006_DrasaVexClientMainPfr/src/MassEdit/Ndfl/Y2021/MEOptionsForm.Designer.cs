@@ -520,7 +520,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2021
 			this.theCorrNum.TabIndex = 63;
 			this.theCorrNum.XAlignment = DevExpress.Utils.HorzAlignment.Default;
 			this.theCorrNum.XEditType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnValueType.SInt32;
-			this.theCorrNum.XFormatType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnFormatType.Whole;
+			this.theCorrNum.XFormatType = DrasaVex.Client.Main.Common.Controls.OiNumberEdit.EnFormatType.Integer;
 			this.theCorrNum.XValue = ((object)(0));
 			// 
 			// labelControl3

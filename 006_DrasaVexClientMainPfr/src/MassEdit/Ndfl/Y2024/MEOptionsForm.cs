@@ -1020,7 +1020,7 @@ namespace DrasaVex.Client.Main.Pfr.MassEdit.Ndfl.Y2024
 			this.theCorrNum.TabIndex = 63;
 			this.theCorrNum.XAlignment = DevExpress.Utils.HorzAlignment.Default;
 			this.theCorrNum.XEditType = Common.Controls.OiNumberEdit.EnValueType.SInt32;
-			this.theCorrNum.XFormatType = Common.Controls.OiNumberEdit.EnFormatType.f0;
+			this.theCorrNum.XFormatType = Common.Controls.OiNumberEdit.EnFormatType.Integer;
 			this.theCorrNum.XValue = 0;
 			// 
 			// labelControl3
