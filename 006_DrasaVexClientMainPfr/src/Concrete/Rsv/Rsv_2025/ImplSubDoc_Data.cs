@@ -8,7 +8,6 @@ using DrasaVex.Client.Main.Pfr.Export.Rsv;
 using DrasaVex.CoreLib;
 using DrasaVex.CoreLib.Xml;
 using DrasaVex.Domain.Enums;
-using PfrKeyRsv = DrasaVex.Domain.Enums.PfrKey;
 using DrasaVex.Domain.QueryRecords.Pfr;
 using DrasaVex.Domain.QueryRecords.TrRecords;
 using DrasaVex.Domain.Queries;
@@ -170,13 +169,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 		/// </summary>
 		private static readonly List<PfrKey> c__CellKeysForLoadPersonRecord = new List<PfrKey>
 		{
-			PfrKeyRsv.kdSnils,
-			PfrKeyRsv.kdInn,
-			PfrKeyRsv.kdBirthDay,
-			PfrKeyRsv.kdCoutry,
-			PfrKeyRsv.kdSex,
-			PfrKeyRsv.kdCertType,
-			PfrKeyRsv.kdSeriaNum
+			PfrKey.RsvSnils,
+			PfrKey.RsvInn,
+			PfrKey.RsvBirthDate,
+			PfrKey.RsvCitizenshipID,
+			PfrKey.RsvGender,
+			PfrKey.RsvCertType,
+			PfrKey.RsvSeriesNumber
 		};
 
 		List<PfrKey> IPfrSubDocPersonLinkingImplementer.GetCellKeysForLoadRecord()
@@ -190,13 +189,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 			aResPerson.Surname = aExFields.Surname;
 			aResPerson.Name = aExFields.Name;
 			aResPerson.Patronymic = aExFields.Patronymic;
-			aResPerson.Snils = aCells.GetString(PfrKeyRsv.kdSnils);
-			aResPerson.Inn = aCells.GetString(PfrKeyRsv.kdInn);
-			aResPerson.BirthDate = aCells.GetDate(PfrKeyRsv.kdBirthDay);
-			aResPerson.CizizenshipID = aCells.GetNuInt(PfrKeyRsv.kdCoutry);
-			aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKeyRsv.kdSex, BioGender.None);
-			aResPerson.PassportType = aCells.GetInt(PfrKeyRsv.kdCertType);
-			aResPerson.SerNum = aCells.GetString(PfrKeyRsv.kdSeriaNum);
+			aResPerson.Snils = aCells.GetString(PfrKey.RsvSnils);
+			aResPerson.Inn = aCells.GetString(PfrKey.RsvInn);
+			aResPerson.BirthDate = aCells.GetDate(PfrKey.RsvBirthDate);
+			aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RsvCitizenshipID);
+			aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.None);
+			aResPerson.PassportType = aCells.GetInt(PfrKey.RsvCertType);
+			aResPerson.SerNum = aCells.GetString(PfrKey.RsvSeriesNumber);
 			aResPerson.IsPassportSeparated = false;
 		}
 
