@@ -20,7 +20,7 @@ using DrasaVex.Domain.CertificateType.Info;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Client.Main.Pfr.Dicts;
 
-using dom = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020;
+using Rsv_2020 = DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020;
 
 namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 {
@@ -391,7 +391,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             ImPfrPerson                     person = null;
             bool                            hasLinkedPerson, isSuitableToLoad;
 
-            dom.RootRec                     rec;
+            Rsv_2020.RootRec                     rec;
 
             XElement rasch = fXml.Root.XPathSelectElement("Документ/РасчетСВ");
             if(rasch == null)
@@ -439,9 +439,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
         
         //-------------------------------------------------------------------------
 
-        private dom.RootRec ParseRsvPBlockNode_2020(XElement aPBlockNode, ImPfrPerson aLinkedPerson)
+        private Rsv_2020.RootRec ParseRsvPBlockNode_2020(XElement aPBlockNode, ImPfrPerson aLinkedPerson)
         {
-            dom.RootRec rec = new dom.RootRec();
+            Rsv_2020.RootRec rec = new Rsv_2020.RootRec();
             // Change notifications stay suspended while the record is filled and are resumed, with
             // notification, just before it is returned. Any early return added between the two
             // would leave the record suspended.
@@ -534,9 +534,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 
         //-------------------------------------------------------------------------
 
-        private void ParseSection3FeesNode(XElement aFeesNode, dom.RootRec r)
+        private void ParseSection3FeesNode(XElement aFeesNode, Rsv_2020.RootRec r)
         {
-            dom.MainRec                 main;
+            Rsv_2020.MainRec                 main;
             int                         month;
             int                         rawMonth;
             
@@ -578,7 +578,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 }
             }
 
-            dom.AddRec                  add;
+            Rsv_2020.AddRec                  add;
 
             XElement addNode = aFeesNode.Element("ВыплСВДоп");
             if(addNode != null)
@@ -610,7 +610,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
 
         //-------------------------------------------------------------------------
 
-        private static string GetPlace(dom.RootRec r)
+        private static string GetPlace(Rsv_2020.RootRec r)
         {
             // Returns null when there is no record. Concatenating that null into the message adds
             // nothing, so the message starts directly with the colon.
