@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using DrasaVex.Client.Main.Pfr.SDCore;
 using DrasaVex.Client.Main.Pfr.Dicts;
 using DrasaVex.Client.Main.Pfr.Utils;
-using PFRDicts = DrasaVex.Client.Main.Pfr.Dicts.PfrRatesDicts;
 using DrasaVex.Domain.Enums;
 using DrasaVex.CoreLib.Crypto;
 
@@ -440,7 +439,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
     public void RecalcTax(int aYear)
     {
       decimal rate = 0;
-      var rt = PFRDicts.GetAddTariff(Code, aYear);
+      var rt = PfrRatesDicts.GetAddTariff(Code, aYear);
       if (rt != null)
         rate = rt.Rate;
       decimal mntCharge1, mntCharge2, mntCharge3, pastCharge;
