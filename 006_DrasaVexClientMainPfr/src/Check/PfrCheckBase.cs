@@ -647,7 +647,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 				// The caller's string is not changed.
 				aInn=aInn.XTrim(); //чтобы не дел себе этого в вызывающей процедуре, указываем, что результат должен быть "очищен"
 				string lErrMess;
-				if(!B2Validators.ValidateInn(aInn, out lErrMess, B2Validators.InnType.TrPfrPerson))
+				if(!B2Validators.ValidateInn(aInn, out lErrMess, B2Validators.InnType.PrivatePerson))
 				{
 					AddError(ErrorLevel.Error, lErrMess);
 				}

@@ -306,7 +306,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
             // empty SNILS.
             if (Stuff.NotNullOrEmpty(Record.Inn))
             {
-                if (!B2Validators.ValidateInn(Record.Inn, out error, aInnType: B2Validators.InnType.B2PhyHuman))
+                if (!B2Validators.ValidateInn(Record.Inn, out error, aInnType: B2Validators.InnType.PrivatePerson))
                 {
                     OiDialogs.ErrorMsgBox(error, this.Text);
                     return false;

@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.SzvM
 				}
 
 				// An empty INN is allowed; only a supplied INN has to be valid.
-				if (retval.Inn.NotNullOrEmpty() && !B2Validators.ValidateInn(retval.Inn, out invalidFieldMsg, aInnType: B2Validators.InnType.UlIp))
+				if (retval.Inn.NotNullOrEmpty() && !B2Validators.ValidateInn(retval.Inn, out invalidFieldMsg, aInnType: B2Validators.InnType.AutoDetect))
 				{
 					AddError(ErrorLevel.Info, retval.Surname.Fio(retval.Name, retval.Patronymic) + @", СНИЛС " + retval.Snils + @", ИНН " + retval.Inn + @": " + invalidFieldMsg + @". Сведения по этому сотруднику загружены не будут.");
 					return null;

@@ -603,13 +603,13 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Linking
 				}
 
 				if (zFile.Inn.NotNullOrEmpty ()) {
-					if (!B2Validators.ValidateInn (zFile.Inn, out zMsg, B2Validators.InnType.Physical, null, true, true, true)) {
+					if (!B2Validators.ValidateInn (zFile.Inn, out zMsg, B2Validators.InnType.PrivatePerson, null, true, true, true)) {
 						OiDialogs.ErrorMsgBox ("Ошибка ИНН у добавляемой в справочник сотрудников новой записи: " + zMsg, cStdTitle);
 						return false;
 					}
 					// Same two-pass scheme as for the insurance number: format errors stop the
 					// save above, a control-number mismatch only raises the confirmation below.
-					zCheckInnAsDemanded = !B2Validators.ValidateInn (zFile.Inn, B2Validators.InnType.Physical, true, false, false);
+					zCheckInnAsDemanded = !B2Validators.ValidateInn (zFile.Inn, B2Validators.InnType.PrivatePerson, true, false, false);
 				}
 
 				if (zCheckSnilsAsDemanded) {

@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Linking
     {
       if (Stuff.IsNullOrWhiteSpace(aValue))
         return false;
-      if (!B2Validators.ValidateInn(aValue, B2Validators.InnType.Both, false, true, true))
+      if (!B2Validators.ValidateInn(aValue, B2Validators.InnType.AutoDetect, false, true, true))
         return false;
       return true;
     }
@@ -226,7 +226,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Linking
     {
       if (Stuff.IsNullOrWhiteSpace(aValue))
         return false;
-      if (!B2Validators.ValidateInn(aValue, B2Validators.InnType.Both, false, false, false))
+      if (!B2Validators.ValidateInn(aValue, B2Validators.InnType.AutoDetect, false, false, false))
         return false;
       return true;
     }

@@ -778,9 +778,9 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
 			// The flag order is the reverse of the SNILS case: the first check ends with true and
 			// gates scoring, the second ends with false and gives 10. GetInnWeight passes true as
 			// its fourth flag instead, so the two scorings can rate the same INN differently.
-			if (aItem.HPerson.Inn.NotNullOrEmpty() && B2Validators.ValidateInn(aItem.HPerson.Inn, B2Validators.InnType.ExceptForeigner, false, false, true))
+			if (aItem.HPerson.Inn.NotNullOrEmpty() && B2Validators.ValidateInn(aItem.HPerson.Inn, B2Validators.InnType.PrivatePerson, false, false, true))
 			{
-				if (B2Validators.ValidateInn(aItem.HPerson.Inn, B2Validators.InnType.ExceptForeigner, false, false, false))
+				if (B2Validators.ValidateInn(aItem.HPerson.Inn, B2Validators.InnType.PrivatePerson, false, false, false))
 					xWeight += 10;
 				else
 					xWeight += 5;
@@ -815,9 +815,9 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
 		{
 			if (aValue.IsNullOrEmpty())
 				return 0;
-			if (B2Validators.ValidateInn(aValue, B2Validators.InnType.ExceptForeigner, false, true, true))
+			if (B2Validators.ValidateInn(aValue, B2Validators.InnType.PrivatePerson, false, true, true))
 			{
-				if (B2Validators.ValidateInn(aValue, B2Validators.InnType.ExceptForeigner, false, false, false))
+				if (B2Validators.ValidateInn(aValue, B2Validators.InnType.PrivatePerson, false, false, false))
 					return 10;
 				else
 					return 5;

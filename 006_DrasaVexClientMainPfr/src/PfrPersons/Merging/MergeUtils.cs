@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
 				return false;
 			}
 
-			if (!B2Validators.ValidateInn(aValue, B2Validators.InnType.Person, false, true, true))
+			if (!B2Validators.ValidateInn(aValue, B2Validators.InnType.PrivatePerson, false, true, true))
 			{
 				return false;
 			}
@@ -243,7 +243,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
                 return false;
             }
 
-            if (!B2Validators.ValidateInn(aValue, B2Validators.InnType.Person, false, false, false))
+            if (!B2Validators.ValidateInn(aValue, B2Validators.InnType.PrivatePerson, false, false, false))
             {
                 return false;
             }

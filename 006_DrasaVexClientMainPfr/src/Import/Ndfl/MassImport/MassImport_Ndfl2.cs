@@ -641,7 +641,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 			switch (this.fRecognInfo.Nature)
 			{
 			case PersonNature.LegalPerson:
-				if (!B2Validators.ValidateInn(this.fRecognInfo.Inn, out text, B2Validators.InnType.Org, null, false, true, true))
+				if (!B2Validators.ValidateInn(this.fRecognInfo.Inn, out text, B2Validators.InnType.LegalPerson, null, false, true, true))
 				{
 					this.fRecognInfo.MarkBad(string.Concat(new string[]
 					{
@@ -665,7 +665,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 				}
 				break;
 			case PersonNature.PrivatePerson:
-				if (!B2Validators.ValidateInn(this.fRecognInfo.Inn, out text, B2Validators.InnType.Person, null, false, true, true))
+				if (!B2Validators.ValidateInn(this.fRecognInfo.Inn, out text, B2Validators.InnType.PrivatePerson, null, false, true, true))
 				{
 					this.fRecognInfo.MarkBad(string.Concat(new string[]
 					{

@@ -1997,7 +1997,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
       switch (fRecognInfo.Nature)
       {
         case PersonNature.LegalPerson:
-          if (!B2Validators.ValidateInn(fRecognInfo.Inn, out lCheckMes, B2Validators.InnType.UL, null, false, true, true))
+          if (!B2Validators.ValidateInn(fRecognInfo.Inn, out lCheckMes, B2Validators.InnType.LegalPerson, null, false, true, true))
           {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + lCheckMes);
             return false;
@@ -2009,7 +2009,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
           }
           break;
         case PersonNature.PrivatePerson:
-          if (!B2Validators.ValidateInn(fRecognInfo.Inn, out lCheckMes, B2Validators.InnType.FL, null, false, true, true))
+          if (!B2Validators.ValidateInn(fRecognInfo.Inn, out lCheckMes, B2Validators.InnType.PrivatePerson, null, false, true, true))
           {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + lCheckMes);
             return false;

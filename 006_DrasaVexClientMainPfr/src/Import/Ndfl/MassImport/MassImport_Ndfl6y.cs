@@ -1800,7 +1800,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
       }
       switch (fRecognInfo.Nature) {
         case PersonNature.LegalPerson:
-          if (!B2Validators.ValidateInn(fRecognInfo.Inn, out vErrMsg, B2Validators.InnType.Jur)) {
+          if (!B2Validators.ValidateInn(fRecognInfo.Inn, out vErrMsg, B2Validators.InnType.LegalPerson)) {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + vErrMsg);
             return false;
           }
@@ -1810,7 +1810,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
           }
           break;
         case PersonNature.PrivatePerson:
-          if (!B2Validators.ValidateInn(fRecognInfo.Inn, out vErrMsg, B2Validators.InnType.Phys)) {
+          if (!B2Validators.ValidateInn(fRecognInfo.Inn, out vErrMsg, B2Validators.InnType.PrivatePerson)) {
             fRecognInfo.MarkBad("Ошибка ИНН (\"" + fRecognInfo.Inn + "\"): " + vErrMsg);
             return false;
           }

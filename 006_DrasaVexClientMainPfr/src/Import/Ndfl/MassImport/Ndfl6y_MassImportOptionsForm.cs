@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 
                 string lInnError = null;
                 // The validator fills lInnError when it fails, and that text is shown as is.
-                if (!B2Validators.ValidateInn(lInn, out lInnError, B2Validators.InnType.None, null, false, true, true))
+                if (!B2Validators.ValidateInn(lInn, out lInnError, B2Validators.InnType.AutoDetect, null, false, true, true))
                 {
                     OiDialogs.ErrorMsgBox(lInnError, this.Text);
                     return false;

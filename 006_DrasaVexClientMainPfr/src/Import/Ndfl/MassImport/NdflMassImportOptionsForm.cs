@@ -297,7 +297,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 				}
 
 				string aInnError;
-				if (!B2Validators.ValidateInn(aInn, out aInnError, B2Validators.InnType.Any, null, false, true, true))
+				if (!B2Validators.ValidateInn(aInn, out aInnError, B2Validators.InnType.AutoDetect, null, false, true, true))
 				{
 					OiDialogs.ErrorMsgBox(aInnError, Text);
 					return false;
