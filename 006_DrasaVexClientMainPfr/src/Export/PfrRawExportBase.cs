@@ -73,10 +73,10 @@ namespace DrasaVex.Client.Main.Pfr.Export
       try
       {
         // 2 крупных элемента в выгрузке - статика и основная часть
-        ProcessVolume("static", aProgress.CreateProjected(0, 0.01, ProjectedCaption.Range));
+        ProcessVolume("static", aProgress.CreateProjected(0, 0.01, ProjectedCaption.IgnoreCaption_IgnoreSubCaption));
         // The static volume gets the first 1% of the progress range and the main volume the
         // remaining 99%, so for a range 0..1 the main part reports from 0.01 to 1.
-        ProcessVolume("main", aProgress.CreateProjected(0.01, 1, ProjectedCaption.Range));
+        ProcessVolume("main", aProgress.CreateProjected(0.01, 1, ProjectedCaption.IgnoreCaption_IgnoreSubCaption));
       }
       catch (PfrRawExportUserBreakException) { }
 

@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
 
             // Preparation fills the first half of the progress bar and saving runs from 0.5 to
             // 0.9. The remaining range is not used here.
-            using (var progress = ProgressManager.CreateProjected(aProgress, 0.0, 0.5, ProjectedCaption.Caption))
+            using (var progress = ProgressManager.CreateProjected(aProgress, 0.0, 0.5, ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption))
             {
                 progress.SubCaption = "Загрузка справочника сотрудников...";
 
@@ -133,7 +133,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
             {
                 var batch = MakeLinkBatch(fLinkItems);
 
-                using (var progress = ProgressManager.CreateProjected(aProgress, 0.5, 0.9, ProjectedCaption.Caption))
+                using (var progress = ProgressManager.CreateProjected(aProgress, 0.5, 0.9, ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption))
                 {
                     progress.SubCaption = "Сохранение связанных сотрудников...";
 

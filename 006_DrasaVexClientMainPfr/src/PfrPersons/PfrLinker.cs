@@ -205,7 +205,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
         
         private bool PrepareInfoFromVolume(IReadOnlyList<SubDocExItem> aItems, IProgressBlock aProgress) {
             aProgress.SetAppearance(true, 1, 1);
-            using (var tmpProgress = ProgressManager.CreateProjected(aProgress, 0.0, 0.75, ProjectedCaption.Both)) {
+            using (var tmpProgress = ProgressManager.CreateProjected(aProgress, 0.0, 0.75, ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption)) {
                 fFilePersons = BuildFilePersonsList(aItems, tmpProgress);
             }
 
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
             }
 
             aProgress.SubCaption = "Загрузка справочника сотрудников...";
-            using (ProgressManager.CreateProjected(aProgress, 0.75, 0.9, ProjectedCaption.Both)) {
+            using (ProgressManager.CreateProjected(aProgress, 0.75, 0.9, ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption)) {
                 fExistingPersons = new ExistingPersonsList();
                 fExistingPersons.LoadFromEmployer(fEmployerID);
             }

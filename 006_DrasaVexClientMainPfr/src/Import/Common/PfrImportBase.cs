@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                     // Imported persons are cleared before each loading pass; the bookmark, INN and
                     // SNILS maps are not cleared here.
                     ClearImportedPersons();
-                    using (var dProjectedProgress = ProgressManager.CreateProjected(aProgress, 0.1, 0.5, ProjectedCaption.SubOnPrimary)) CheckFilesAndLoadPersonsList(true, dProjectedProgress);
+                    using (var dProjectedProgress = ProgressManager.CreateProjected(aProgress, 0.1, 0.5, ProjectedCaption.CaptionToSubCaption_IgnoreSubCaption)) CheckFilesAndLoadPersonsList(true, dProjectedProgress);
                     aProgress.SubCaption = "Связывание сотрудников";
                     LinkLoadedPersons();
                     ReportAboutBadlyLinkedPersons();
@@ -243,7 +243,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 {
                     aProgress.SubCaption = "Проверка формата загружаемых файлов";
                     ClearImportedPersons();
-                    using (var dProjectedProgress = ProgressManager.CreateProjected(aProgress, 0.05, 0.15, ProjectedCaption.SubOnPrimary)) CheckFilesAndLoadPersonsList(false, dProjectedProgress);
+                    using (var dProjectedProgress = ProgressManager.CreateProjected(aProgress, 0.05, 0.15, ProjectedCaption.CaptionToSubCaption_IgnoreSubCaption)) CheckFilesAndLoadPersonsList(false, dProjectedProgress);
                     fileIndex = 0.15;
                 }
                 documentPrepared = true;  // В этот момент документ импортирован
@@ -265,7 +265,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 // takes the rest up to 1.0.
                 fileIndex += 0.05;
                 aProgress.Position = fileIndex;
-                using (var dProjectedProgress = ProgressManager.CreateProjected(aProgress, fileIndex, 1.0, ProjectedCaption.SubOnPrimary)) LoadDocumentData(dProjectedProgress);
+                using (var dProjectedProgress = ProgressManager.CreateProjected(aProgress, fileIndex, 1.0, ProjectedCaption.CaptionToSubCaption_IgnoreSubCaption)) LoadDocumentData(dProjectedProgress);
                 // The unit is marked imported only when no critical error was logged during
                 // loading.
                 fImUnit.IsImported = !fImUnit.HasCriticalErrors();

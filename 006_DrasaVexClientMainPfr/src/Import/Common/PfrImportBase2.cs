@@ -228,12 +228,12 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common {
 					progressPos += 0.05;
 					aProgress.Position = progressPos;
 					// Загрузка
-					using (var dSubProgress = ProgressManager.CreateProjected(aProgress, progressPos, 0.6, ProjectedCaption.Overwrite)) {
+					using (var dSubProgress = ProgressManager.CreateProjected(aProgress, progressPos, 0.6, ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption)) {
 						LoadDocumentData(dSubProgress);
 					}
 					// сопоставление со справочником
 					if (UseLinking && fFilePersons.NotNullOrEmpty()) {
-						using (var dSubProgress = ProgressManager.CreateProjected(aProgress, 0.6, 1, ProjectedCaption.Overwrite)) {
+						using (var dSubProgress = ProgressManager.CreateProjected(aProgress, 0.6, 1, ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption)) {
 							LinkFilePersons(dSubProgress);
 						}
 					}

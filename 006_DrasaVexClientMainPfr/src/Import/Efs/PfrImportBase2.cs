@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
 
 				// Loading the data takes the progress span from 0.05 up to 0.6 of the bar, and
 				// linking takes the span from 0.6 to 1.0.
-				tLocalF = ProgressManager.CreateProjected(aProgress, tBusy, 0.6, ProjectedCaption.Secondary);
+				tLocalF = ProgressManager.CreateProjected(aProgress, tBusy, 0.6, ProjectedCaption.CaptionToSubCaption_IgnoreSubCaption);
 				try {
 					LoadDocumentData(tLocalF);
 				}
@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
 				// Linking runs only if LoadDocumentData registered at least one record via
 				// RegisterForLinking; otherwise the last part of the bar is skipped.
 				if (fFilePersons.NotNullOrEmpty()) {
-					tLocalB = ProgressManager.CreateProjected(aProgress, 0.6, 1, ProjectedCaption.Secondary);
+					tLocalB = ProgressManager.CreateProjected(aProgress, 0.6, 1, ProjectedCaption.CaptionToSubCaption_IgnoreSubCaption);
 					try {
 						LinkFilePersons(tLocalB);
 					}

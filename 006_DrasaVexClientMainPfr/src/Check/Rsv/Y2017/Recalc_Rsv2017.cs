@@ -40,7 +40,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
             {
                 x.StopEnabled = true;
                 this.CollectSection3(x);
-            }, 0.05, 0.85, ProjectedCaption.None);
+            }, 0.05, 0.85, ProjectedCaption.IgnoreCaption_IgnoreSubCaption);
             this.RecalcSection112();
             // Sections 1.3.1 and 1.3.2 use fOneMainRate, which RecalcSection112 sets, so their
             // order matters.

@@ -90,7 +90,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2020
           {
             x.StopEnabled = true;
             CollectSection3(x);
-          }, 0.05, 0.85, ProjectedCaption.Suffix);
+          }, 0.05, 0.85, ProjectedCaption.CaptionPlusSubCaptionToSubCaption);
 
           // The order matters here. Section 1.1 sets fOneMainRate, which Sections 1.3.1 and 1.3.2
           // use.

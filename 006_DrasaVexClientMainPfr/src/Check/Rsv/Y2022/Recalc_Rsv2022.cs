@@ -90,7 +90,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2022
               aProgress.StopEnabled = true;
               CollectSection3(aProgress);
             },
-            0.05, 0.85, ProjectedCaption.Current);
+            0.05, 0.85, ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption);
 
           // The order matters: 1.1/1.2 sets fOneMainRate, which 1.3.1 and 1.3.2 use for new rows.
           RecalcSection112();

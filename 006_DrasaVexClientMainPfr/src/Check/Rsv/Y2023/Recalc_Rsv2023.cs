@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2023
 							x.StopEnabled = true;
 							CollectSection3(x);
 						}
-						, 0.05, 0.85, ProjectedCaption.None);
+						, 0.05, 0.85, ProjectedCaption.IgnoreCaption_IgnoreSubCaption);
 
 					//расчеты
 					RecalcSection11();

@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
           fProgress.ExecuteProjected(delegate (IProgressBlock x) {
             x.StopEnabled = true;
             CollectSection3(x);
-          }, 0.05, 0.85, ProjectedCaption.StageOfAll);
+          }, 0.05, 0.85, ProjectedCaption.CaptionPlusSubCaptionToSubCaption);
 
           // Order matters: RecalcSection11 sets fOneMainRate, which RecalcSection19 uses as the
           // tariff code for newly created rows.
