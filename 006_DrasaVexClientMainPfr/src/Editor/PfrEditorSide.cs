@@ -555,7 +555,7 @@ namespace DrasaVex.Client.Main.Pfr.Editor
 
         public Boolean CanXsdCheck()
         {
-            return (this.Implementer != null) && (this.Implementer.GetXsdCheckMethod() != DrasaVex.Client.Main.Export.ExporterCheckMethod.None);
+            return (this.Implementer != null) && (this.Implementer.GetXsdCheckMethod() != DrasaVex.Client.Main.Export.ExporterCheckMethod.CannotCheck);
         }
 
         public Boolean CanRecalc()

@@ -45,7 +45,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
             if (lImplementer != null)
                 return lImplementer.GetXsdCheckMethod();
             // A form with no implementer reports None.
-            return ExporterCheckMethod.None;
+            return ExporterCheckMethod.CannotCheck;
         }
 
         //

@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 		
 		ExporterCheckMethod Pfr.Implementers.IPfrDocImplementer.GetXsdCheckMethod()
 		{
-			return ExporterCheckMethod.Memory;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 
 		/// <summary>

@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
         /// <inheritdoc />
         ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
         {
-            return ExporterCheckMethod.Efs_EfsTd_2023;
+            return ExporterCheckMethod.CheckExportedBySchema;
         }
 
         /// <inheritdoc />

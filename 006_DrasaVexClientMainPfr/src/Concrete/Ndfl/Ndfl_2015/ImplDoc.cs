@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 		/// Вид проверки, производимой перед экспортом
 		/// </summary>
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod() {
-			return ExporterCheckMethod.CheckedByXsd;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 
 		public bool CanCheck() {

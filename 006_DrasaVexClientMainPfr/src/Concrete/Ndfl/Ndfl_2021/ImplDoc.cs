@@ -74,7 +74,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021 {
 
 
         ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod() {
-            return ExporterCheckMethod.Online;
+            return ExporterCheckMethod.CheckExportedBySchema;
         }
 
         public bool CanCheck() {

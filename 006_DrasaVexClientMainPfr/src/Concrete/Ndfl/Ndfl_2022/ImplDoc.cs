@@ -66,7 +66,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 			aDocContext.AddSpecialSubdocIfAbsent("static", PfrSubDocType.Ndfl6Data2022);
 		}
 
-		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod() => ExporterCheckMethod.SchemaOnly;
+		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod() => ExporterCheckMethod.CheckExportedBySchema;
 
 		public bool CanCheck() => true;
 		public IPfrDocChecker GetChecker() => new Check_Ndfl_2022();

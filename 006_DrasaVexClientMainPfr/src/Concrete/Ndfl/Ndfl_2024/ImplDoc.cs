@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
 		{
-			return ExporterCheckMethod.InProcesses;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 
 		public bool CanCheck()

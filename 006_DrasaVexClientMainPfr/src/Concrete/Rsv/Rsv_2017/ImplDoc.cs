@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2017
 
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
 		{
-			return ExporterCheckMethod.Saxon;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 
 		public bool CanCheck()

@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
 
         ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
         {
-            return ExporterCheckMethod.AsString;
+            return ExporterCheckMethod.CheckExportedBySchema;
         }
 
         public bool CanCheck()

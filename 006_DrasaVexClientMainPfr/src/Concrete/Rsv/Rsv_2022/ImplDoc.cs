@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
       }
     ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
       {
-      return ExporterCheckMethod.ByPfrXsd;
+      return ExporterCheckMethod.CheckExportedBySchema;
       }
     public bool CanCheck()
       {

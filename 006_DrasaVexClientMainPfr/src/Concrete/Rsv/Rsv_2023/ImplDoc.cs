@@ -72,7 +72,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 		}
 		
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod() {
-			return ExporterCheckMethod.OiXtKaX;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 
 		public bool CanCheck() {

@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
 
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
 		{
-			return ExporterCheckMethod.MsXmlDom;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 
 		public bool CanCheck()

@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 		
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
 		{
-			return ExporterCheckMethod.ByEDDXsd;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 		
 		public bool CanCheck()

@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2016
 		//----------------------------------------
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
 		{
-			return ExporterCheckMethod.SzvM2016;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 
 		//----------------------------------------

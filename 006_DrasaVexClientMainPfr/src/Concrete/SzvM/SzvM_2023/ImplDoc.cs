@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023
 		/// </summary>
 		ExporterCheckMethod IPfrDocImplementer.GetXsdCheckMethod()
 		{
-			return ExporterCheckMethod.CommonXsd;
+			return ExporterCheckMethod.CheckExportedBySchema;
 		}
 
 		/// <summary>

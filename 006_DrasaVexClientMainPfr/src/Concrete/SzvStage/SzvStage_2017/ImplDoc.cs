@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvStage.SzvStage_2017
 
         ExporterCheckMethod  IPfrDocImplementer.GetXsdCheckMethod()
         {
-            return  ExporterCheckMethod.NetCheck;
+            return  ExporterCheckMethod.CheckExportedBySchema;
         }
 
         //////////////////////////////////////////////////
