@@ -135,9 +135,9 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 		/// </summary>
 		private static string GenderToCode(BioGender aValue) {
 			switch (aValue) {
-                case BioGender.male:
+                case BioGender.Male:
                     return "1";
-                case BioGender.female:
+                case BioGender.Female:
                     return "2";
                 default:
                     return "";

@@ -415,7 +415,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             rec.ForeignInn = ForeignInn;
             rec.TabNumber = TabNumber;
 
-            if (Gender != BioGender.Undefined) rec.Gender = Gender;
+            if (Gender != BioGender.None) rec.Gender = Gender;
             else if (Patronymic.NotNullOrEmpty())
             {
                 // Gender is taken from the patronymic ending when it is not given. Endings in "ч"
@@ -520,7 +520,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
                 hasChanges = true;
             }
 
-            if (rec.Gender == BioGender.Undefined && Gender != BioGender.Undefined)
+            if (rec.Gender == BioGender.None && Gender != BioGender.None)
             {
                 rec.Gender = Gender;
                 hasChanges = true;

@@ -101,9 +101,9 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
                 NewRec.Snils = B2Validators.UnpackAndNormalizeSnils(XmlTools.StringAttribute(aDataNode, "PfrNumber", ""));
                 NewRec.BirthDate = XmlTools.DateAttribute(aDataNode, "BirthDate");
                 NewRec.CitizenshipID = CountriesDict.FindByCodeAndGetID(XmlTools.StringAttribute(aDataNode, "CitizenshipCode", ""));
-                // A gender code that maps to nothing is stored as BioGender.Null, so Gender is
+                // A gender code that maps to nothing is stored as BioGender.None, so Gender is
                 // never left unset.
-                NewRec.Gender = Stuff.Denull(RawGenderCodeToGender(XmlTools.StringAttribute(aDataNode, "Gender", "")), BioGender.Null);
+                NewRec.Gender = Stuff.Denull(RawGenderCodeToGender(XmlTools.StringAttribute(aDataNode, "Gender", "")), BioGender.None);
                 // A missing PassportTypeID is passed on as null; how it is mapped is decided by
                 // RawCertTypeIDToCertTypeID.
                 NewRec.CertType = RawCertTypeIDToCertTypeID(XmlTools.NuIntAttribute(aDataNode, "PassportTypeID"));

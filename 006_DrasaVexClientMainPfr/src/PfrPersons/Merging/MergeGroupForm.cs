@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons.Merging
         {
             // NotSelected is shown as an empty line, in line with the editor's empty NullText.
             var aItems = new List<KeyValuePair<BioGender, string>>{
-                new KeyValuePair<BioGender, string>(BioGender.NotSelected, ""),
+                new KeyValuePair<BioGender, string>(BioGender.None, ""),
                 new KeyValuePair<BioGender, string>(BioGender.Male, "мужской"),
                 new KeyValuePair<BioGender, string>(BioGender.Female, "женский")};
 

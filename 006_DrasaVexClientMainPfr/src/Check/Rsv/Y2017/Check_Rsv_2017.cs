@@ -570,7 +570,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2017
 			{
 				AddError(ErrorLevel.Error, "Не указано гражданство сотрудника.");
 			}
-			if(aRec.Gender == BioGender.Unknown)
+			if(aRec.Gender == BioGender.None)
 			{
 				AddError(ErrorLevel.Error, "Не указан пол сотрудника.");
 			}

@@ -376,7 +376,7 @@ namespace DrasaVex.Client.Main.Pfr.Check.Rsv.Y2026
             if (Stuff.IsNullOrEmpty(aRec.CitizenshipID))
                 AddError(ErrorLevel.Warning, "Не указано гражданство сотрудника.");
 
-            if (aRec.Gender == BioGender.NotSelected)
+            if (aRec.Gender == BioGender.None)
                 AddError(ErrorLevel.Warning, "Не указан пол сотрудника.");
 
             if (Stuff.IsNullOrEmpty(aRec.CertType))

@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2020
             aResPerson.BirthDate = aCells.GetDate(PfrKey.RsvBirthDate);
             aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RsvCitizenshipID);
             // A missing gender cell gives NoGender, and a missing document type gives 0.
-            aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.NoGender);
+            aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.None);
             //паспорт
             aResPerson.PassportType = aCells.GetInt(PfrKey.RsvCertType, 0);
             aResPerson.SerNum = aCells.GetString(PfrKey.RsvSeriesNumber);

@@ -198,7 +198,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2022
       aResPerson.BirthDate = aCells.GetDate(PfrKey.RsvBirthDate);
       // Null citizenship is kept as null rather than zero.
       aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RsvCitizenshipID);
-      aResPerson.Gender = aCells.GetEnum(PfrKey.RsvGender, BioGender.Unknown);
+      aResPerson.Gender = aCells.GetEnum(PfrKey.RsvGender, BioGender.None);
       // A missing passport type becomes 0.
       aResPerson.PassportType = aCells.GetInt(PfrKey.RsvCertType, 0);
       aResPerson.SerNum = aCells.GetString(PfrKey.RsvSeriesNumber);

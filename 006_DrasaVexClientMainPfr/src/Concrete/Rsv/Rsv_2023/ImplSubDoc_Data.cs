@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2023 {
 			aResPerson.Inn					= aCells.GetString(PfrKey.RsvInn);
 			aResPerson.BirthDate			= aCells.GetDate(PfrKey.RsvBirthDate);
 			aResPerson.CizizenshipID		= aCells.GetNuInt(PfrKey.RsvCitizenshipID);
-			aResPerson.Gender				= aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.Unknown);
+			aResPerson.Gender				= aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.None);
 			aResPerson.PassportType			= aCells.GetInt(PfrKey.RsvCertType, 0);
 			aResPerson.SerNum				= aCells.GetString(PfrKey.RsvSeriesNumber);
 			// Passport series and number are held in one string, so the person is marked as not

@@ -210,7 +210,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
 			aResPerson.Inn = aCells.GetString(PfrKey.RsvInn);
 			aResPerson.BirthDate = aCells.GetDate(PfrKey.RsvBirthDate);
 			aResPerson.CizizenshipID = aCells.GetNuInt(PfrKey.RsvCitizenshipID);
-			aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.Undefined);
+			aResPerson.Gender = aCells.GetEnum<BioGender>(PfrKey.RsvGender, BioGender.None);
 			// A missing certificate type gives 0.
 			aResPerson.PassportType = (int)aCells.GetInt(PfrKey.RsvCertType, 0);
 			
