@@ -34,7 +34,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 		protected override void FillSchemaInfo()
 		{
 			FileResult.Schema = "sfr_efs-1_2024-01-01.xsd";
-			FileResult.SchemaCheckMethod = SchemaCheckMethod.All;
+			FileResult.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
 		}
 		/*--------------------------------------------------------------*/
 		protected void WriteHeader()

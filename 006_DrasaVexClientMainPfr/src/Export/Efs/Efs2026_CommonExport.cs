@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
         {
             // The schema file must correspond to the namespaces declared in WriteHeader.
             FileResult.Schema = "sfr_efs-1_2026-06-01.xsd";
-            FileResult.SchemaCheckMethod = SchemaCheckMethod.EitherXsdOrXmlCatalog;
+            FileResult.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
         } //procedure FillSchemaInfo
 
         //--------------------------------------------------

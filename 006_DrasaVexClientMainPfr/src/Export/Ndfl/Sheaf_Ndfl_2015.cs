@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             base.FillSchemaInfo();
 
             Result.Schema = @"NO_NDFL2_1_399_00_05_05_01.xsd";
-            Result.SchemaCheckMethod = SchemaCheckMethod.XmlSchema;
+            Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
         }
 
         #region StartExporting/EndExporting

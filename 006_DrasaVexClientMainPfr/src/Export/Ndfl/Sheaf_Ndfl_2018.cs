@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			base.FillSchemaInfo();
 
 			Result.Schema = "NO_NDFL2_1_399_00_05_06_02.xsd";
-			Result.SchemaCheckMethod = SchemaCheckMethod.ceMicrosoft;
+			Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
 		}
 
 		// Комментарий см. в базовом классе

@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             base.FillSchemaInfo();
 
             Result.Schema = "NO_NDFL6.2_1_231_00_05_01_01.xsd";
-            Result.SchemaCheckMethod = SchemaCheckMethod.UXsdLib;
+            Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
         }
 
 

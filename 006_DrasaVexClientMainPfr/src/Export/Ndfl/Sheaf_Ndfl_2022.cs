@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 				Result.Schema = "NO_NDFL6.2_1_231_00_05_03_02.xsd";
 			else
 				Result.Schema = "NO_NDFL6.2_1_231_00_05_02_03.xsd";
-			Result.SchemaCheckMethod = SchemaCheckMethod.NetXmlSchemaValidating;
+			Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
 		}
 
 		protected override void DoStartSheaf(object aAddInfo)

@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			base.FillSchemaInfo();
 
 			Result.Schema = "NO_NDFL6.2_1_231_00_05_05_02.xsd";
-			Result.SchemaCheckMethod = SchemaCheckMethod.ForProgram;
+			Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
 		}
 
 		/// <summary>

@@ -160,7 +160,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                     break;
             }
 
-            FileResult.SchemaCheckMethod = SchemaCheckMethod.V3;
+            FileResult.SchemaCheckMethod = SchemaCheckMethod.Schematron;
         }
 
         private void WriteSubDocs()

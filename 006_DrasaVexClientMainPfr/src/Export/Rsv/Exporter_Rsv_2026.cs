@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
         {
             base.FillSchemaInfo();
             FileResult.Schema = "NO_RASCHSV_1_162_00_05_08_02.xsd";
-            FileResult.SchemaCheckMethod = SchemaCheckMethod.BOTH;
+            FileResult.SchemaCheckMethod = SchemaCheckMethod.Schematron;
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 		protected override void FillSchemaInfo() {
 			base.FillSchemaInfo();
 			Result.Schema = "NO_RASCHSV_1_162_00_05_01_12.xsd";
-			Result.SchemaCheckMethod = SchemaCheckMethod.Pfr;
+			Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
 		}
 
 		/// <summary>

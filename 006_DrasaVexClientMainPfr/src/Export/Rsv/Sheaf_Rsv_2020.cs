@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
         case EnVer.v502: { Result.Schema = "NO_RASCHSV_1_162_00_05_02_07.xsd"; break; }
         default: { Result.Schema = "NO_RASCHSV_1_162_00_05_03_03.xsd"; break; }
       }       
-      Result.SchemaCheckMethod = SchemaCheckMethod.MSCheckSchema;
+      Result.SchemaCheckMethod = SchemaCheckMethod.Schematron;
     }
 
     protected override void DoStartSheaf(object aAddInfo)

@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                     break;
             }
 
-            Result.SchemaCheckMethod = SchemaCheckMethod.SchemaFile;
+            Result.SchemaCheckMethod = SchemaCheckMethod.Schematron;
         }
 
         protected override void DoStartSheaf(object aAddInfo)

@@ -66,7 +66,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 					break;
 			}
 
-			Result.SchemaCheckMethod = SchemaCheckMethod.Local;
+			Result.SchemaCheckMethod = SchemaCheckMethod.Schematron;
 		}
 
 		protected override void DoStartSheaf(Object aAddInfo)

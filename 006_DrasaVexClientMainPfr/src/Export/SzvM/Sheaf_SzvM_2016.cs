@@ -28,7 +28,7 @@ internal class Sheaf_SzvM_2016 : PfrExportSheafBase
       {
         base.FillSchemaInfo();
         this.Result.Schema = "pfr_szv-m.xsd";
-        this.Result.SchemaCheckMethod = SchemaCheckMethod.CoderGateway;
+        this.Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
       }
 
       protected override void DoStartSheaf(object aAddInfo)

@@ -36,7 +36,7 @@ internal class Sheaf_SzvM_2023 : PfrExportSheafBase
       {
         base.FillSchemaInfo();
         this.Result.Schema = "NO_PERSSVFL_1_297_00_05_01_02.xsd";
-        this.Result.SchemaCheckMethod = SchemaCheckMethod.CoderGateway;
+        this.Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
       }
 
       protected override void DoStartSheaf(object aAddInfo)

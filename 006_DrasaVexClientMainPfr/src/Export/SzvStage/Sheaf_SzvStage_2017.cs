@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
             {
                 Result.Schema = "pfr_szv-staj.xsd";
             }
-            Result.SchemaCheckMethod = SchemaCheckMethod.External;
+            Result.SchemaCheckMethod = SchemaCheckMethod.ClassicXsd;
         }
         #endregion
 
