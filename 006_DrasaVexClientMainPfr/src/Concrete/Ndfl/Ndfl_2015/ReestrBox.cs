@@ -520,7 +520,7 @@ private void InitializeComponent() {
     this.theListView.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.True;
     this.theListView.OptionsView.ShowFooter = true;
     this.theListView.OptionsView.ShowGroupPanel = false;
-    this.theListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.OiGridHeaderStockPopup;
+    this.theListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.AddToEnd;
     this.theListView.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.theListView_RowClick);
     this.theListView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.theListView_PopupMenuShowing);
     // 
@@ -1005,7 +1005,7 @@ private void InitializeComponent() {
     this.theSummListView.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.True;
     this.theSummListView.OptionsView.ShowFooter = true;
     this.theSummListView.OptionsView.ShowGroupPanel = false;
-    this.theSummListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.OiGridHeaderStockPopup;
+    this.theSummListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.AddToEnd;
     this.theSummListView.CellMerge += new DevExpress.XtraGrid.Views.Grid.CellMergeEventHandler(this.theSummListView_CellMerge);
     // 
     // theColSumCorrType

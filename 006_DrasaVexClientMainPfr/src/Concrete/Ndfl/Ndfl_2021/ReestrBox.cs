@@ -598,7 +598,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
             this.theListView.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.True;
             this.theListView.OptionsView.ShowFooter = true;
             this.theListView.OptionsView.ShowGroupPanel = false;
-            this.theListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.Default;
+            this.theListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.AddToEnd;
             this.theListView.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.theListView_RowClick);
             this.theListView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.theListView_PopupMenuShowing);
             // 
@@ -1061,7 +1061,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
             this.theSummListView.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.True;
             this.theSummListView.OptionsView.ShowFooter = true;
             this.theSummListView.OptionsView.ShowGroupPanel = false;
-            this.theSummListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.Default;
+            this.theSummListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.AddToEnd;
             this.theSummListView.CellMerge += new DevExpress.XtraGrid.Views.Grid.CellMergeEventHandler(this.theSummListView_CellMerge);
             // 
             // theColSumCorrType

@@ -647,7 +647,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             this.theListView.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.True;
             this.theListView.OptionsView.ShowFooter = true;
             this.theListView.OptionsView.ShowGroupPanel = false;
-            this.theListView.XShowOiStockPopups = OiGridStockPopup.Standard;
+            this.theListView.XShowOiStockPopups = OiGridStockPopup.AddToEnd;
             this.theListView.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.theListView_RowClick);
             this.theListView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.theListView_PopupMenuShowing);
             // 
@@ -1239,7 +1239,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             this.theSummListView.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.True;
             this.theSummListView.OptionsView.ShowFooter = true;
             this.theSummListView.OptionsView.ShowGroupPanel = false;
-            this.theSummListView.XShowOiStockPopups = OiGridStockPopup.Standard;
+            this.theSummListView.XShowOiStockPopups = OiGridStockPopup.AddToEnd;
             this.theSummListView.CellMerge += new DevExpress.XtraGrid.Views.Grid.CellMergeEventHandler(this.theSummListView_CellMerge);
             // 
             // theColSumCorrType

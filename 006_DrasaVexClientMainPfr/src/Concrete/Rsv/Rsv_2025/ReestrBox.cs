@@ -713,7 +713,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
             this.theListView.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.True;
             this.theListView.OptionsView.ShowFooter = true;
             this.theListView.OptionsView.ShowGroupPanel = false;
-            this.theListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.Allow;
+            this.theListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.AddToEnd;
             this.theListView.CellMerge += new DevExpress.XtraGrid.Views.Grid.CellMergeEventHandler(this.theListView_CellMerge);
             this.theListView.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(this.theListView_RowClick);
             this.theListView.PopupMenuShowing += new DevExpress.XtraGrid.Views.Grid.PopupMenuShowingEventHandler(this.theListView_PopupMenuShowing);
@@ -1498,7 +1498,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2025
             this.theSummListView.OptionsView.ColumnHeaderAutoHeight = DevExpress.Utils.DefaultBoolean.True;
             this.theSummListView.OptionsView.ShowFooter = true;
             this.theSummListView.OptionsView.ShowGroupPanel = false;
-            this.theSummListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.Allow;
+            this.theSummListView.XShowOiStockPopups = DrasaVex.Client.Main.Common.Controls.OiGridStockPopup.AddToEnd;
             this.theSummListView.CellMerge += new DevExpress.XtraGrid.Views.Grid.CellMergeEventHandler(this.theSummListView_CellMerge);
             this.theSummListView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.theSummListView_CustomSummaryCalculate);
             // 

@@ -850,7 +850,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
             SetupGridMenuAndView(this.theListView);
             this.theListView.OptionsPrint.AllowMultilineHeaders = true;
             SetupGridSelectionAndView(this.theListView);
-            this.theListView.XShowOiStockPopups = OiGridStockPopup.Default;
+            this.theListView.XShowOiStockPopups = OiGridStockPopup.AddToEnd;
             this.theListView.CellMerge += new CellMergeEventHandler(this.theListView_CellMerge);
             this.theListView.RowClick += new RowClickEventHandler(this.theListView_RowClick);
             this.theListView.PopupMenuShowing += new PopupMenuShowingEventHandler(this.theListView_PopupMenuShowing);
@@ -1124,7 +1124,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Rsv.Rsv_2026
             SetupGridOptions(this.theSummListView);
             SetupGridMenuAndView(this.theSummListView);
             SetupGridSelectionAndView(this.theSummListView);
-            this.theSummListView.XShowOiStockPopups = OiGridStockPopup.Default;
+            this.theSummListView.XShowOiStockPopups = OiGridStockPopup.AddToEnd;
             this.theSummListView.CellMerge += new CellMergeEventHandler(this.theSummListView_CellMerge);
             this.theSummListView.CustomSummaryCalculate += new DevExpress.Data.CustomSummaryEventHandler(this.theSummListView_CustomSummaryCalculate);
             // 

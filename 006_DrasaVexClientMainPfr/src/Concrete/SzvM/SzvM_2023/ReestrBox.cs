@@ -285,7 +285,7 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.SzvM.SzvM_2023 {
          theListView.OptionsView.ColumnHeaderAutoHeight = DefaultBoolean.True;
          theListView.OptionsView.ShowFooter = true;
          theListView.OptionsView.ShowGroupPanel = false;
-         theListView.XShowOiStockPopups = OiGridStockPopup.All;
+         theListView.XShowOiStockPopups = OiGridStockPopup.AddToEnd;
          theListView.RowClick += new RowClickEventHandler(theListView_RowClick);
          theListView.PopupMenuShowing += new PopupMenuShowingEventHandler(theListView_PopupMenuShowing);
          //
