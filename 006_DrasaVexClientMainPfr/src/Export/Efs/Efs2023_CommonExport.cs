@@ -179,7 +179,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 			ExchangeSubjects.DocSign l_DocSignForFpa = Subjects.Signers.FirstOrDefault();
 			if (l_DocSignForFpa != null)
 			{
-				if (l_DocSignForFpa.SignerType == KprSignType.ViaPowerOfAttorney)
+				if (l_DocSignForFpa.SignerType == KprSignType.Present)
 				{
 					l_postName = l_DocSignForFpa.Post; //B2PLV-2966
 					l_fSurname = l_DocSignForFpa.Fio.Surname;

@@ -286,7 +286,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Efs
 
             if (lSigner != null)
             {
-                if (lSigner.SignerType == KprSignType.Organization)
+                if (lSigner.SignerType == KprSignType.PresentOrg)
                 {
                     lPost = lSigner.Post;
                     lFamily = lSigner.Fio.Surname;

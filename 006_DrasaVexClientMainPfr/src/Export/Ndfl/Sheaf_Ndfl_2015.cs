@@ -351,7 +351,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
                     // "1" marks a signer acting personally. Any other signer type is written as a
                     // representative ("2") and also gets the СвПред block with the authorising
                     // document.
-                    if (xSign.SignerType == KprSignType.Personal)
+                    if (xSign.SignerType == KprSignType.Boss)
                     {
                         fXml.AddAttribute("ПрПодп", "1");
 

@@ -318,7 +318,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			ExchangeSubjects.DocSign Signer = Master.Subjects.Signers.FirstOrDefault();
 			if (Signer != null)
 			{
-				if (Signer.SignerType == KprSignType.kstTp)
+				if (Signer.SignerType == KprSignType.Boss)
 				{
 					// Code 1 means the taxpayer signs; any other signer type gets code 2 and
 					// representative document details.

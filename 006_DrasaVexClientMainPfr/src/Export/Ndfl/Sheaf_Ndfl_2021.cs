@@ -431,7 +431,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             DocSign lSignInfo = Master.Subjects.Signers.FirstOrDefault();
             if (lSignInfo != null)
             {
-                if (lSignInfo.SignerType == KprSignType.Director)
+                if (lSignInfo.SignerType == KprSignType.Boss)
                 {
                     fXml.AddAttribute(@"ПрПодп", "1");
                     // ФИО в новом формате запишется из этого значения

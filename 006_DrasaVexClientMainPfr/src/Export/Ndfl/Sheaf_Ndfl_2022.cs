@@ -450,7 +450,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			{
 				// Any signer type other than Responsible is written as a representative and must
 				// carry the authority document name.
-				if (signer.SignerType == KprSignType.Responsible)
+				if (signer.SignerType == KprSignType.Boss)
 				{
 					fXml.AddAttribute("ПрПодп", "1"); //1. Налоговый агент 2. Представитель налогоплательщика
 					WriteFioForImns(signer.Fio, EnWriteFio.wfRRN);

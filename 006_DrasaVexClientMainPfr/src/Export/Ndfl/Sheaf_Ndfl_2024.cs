@@ -429,7 +429,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			{
 				// A signer of type Tax signs as the taxpayer (1); anyone else signs as a
 				// representative (2) and also gets the representative document.
-				if (sign.SignerType == KprSignType.Tax)
+				if (sign.SignerType == KprSignType.Boss)
 				{
 					fXml.AddAttribute("ПрПодп", "1");
 					WriteFioForImns(sign.Fio, PfrExportSheafBase.EnWriteFio.wfRRN);

@@ -396,7 +396,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             var signer = Subjects.Signers.FirstOrDefault();
             if (signer != null)
             {
-                if (signer.SignerType == KprSignType.DeclarationOriginal)
+                if (signer.SignerType == KprSignType.Boss)
                 {
                     fXml.AddAttribute("ПрПодп", "1");//400230
 

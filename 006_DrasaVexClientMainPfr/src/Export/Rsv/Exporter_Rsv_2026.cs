@@ -342,7 +342,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
                 // ПрПодп "1" means the signer acts in person and the full name is always written.
                 // Any other signer type gets "2", an optional full name, and the representative's
                 // document in СвПред.
-                if (sign.SignerType == KprSignType.Signer)
+                if (sign.SignerType == KprSignType.Boss)
                 {
                     fXml.AddAttribute("ПрПодп", "1");
                     WriteFioForImns(sign.Fio, EnWriteFio.wfNNN);

@@ -291,7 +291,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv {
 				// A listed signer gets ПрПодп "1" and always has a name written. Any other signer
 				// gets "2", the name only if it is filled, and the representative's document in
 				// СвПред.
-				if (lpaSign.SignerType == KprSignType.listed) {
+				if (lpaSign.SignerType == KprSignType.Boss) {
 					fXml.AddAttribute("ПрПодп", "1");
 					WriteFioForImns(lpaSign.Fio, EnWriteFio.wfRRN);
 				} else {

@@ -313,7 +313,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             {
                 // A signer of type Piece is written with code 1 and no representative block. Any
                 // other type is treated as a representative, code 2, and gets СвПред.
-                if (aSigner.SignerType == KprSignType.Piece)
+                if (aSigner.SignerType == KprSignType.Boss)
                 {
                     fXml.AddAttribute("ПрПодп", "1");
                     WriteFioForImns(aSigner.Fio, EnWriteFio.wfRRN);

@@ -288,7 +288,7 @@ internal class Sheaf_SzvM_2023 : PfrExportSheafBase
         if (signer != null) {
           // Any signer type other than director is written as a representative with the authority
           // document.
-          if (signer.SignerType == KprSignType.Director) {
+          if (signer.SignerType == KprSignType.Boss) {
             this.fXml.AddAttribute("ПрПодп", "1");
             this.WriteFioForImns(signer.Fio, EnWriteFio.wfNNN);
           }

@@ -396,7 +396,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.SzvStage
             ExchangeSubjects.DocSign signer = Master.Subjects.Signers.FirstOrDefault();
             if (signer != null)
             {
-                if (signer.SignerType == KprSignType.ksSigner)
+                if (signer.SignerType == KprSignType.Boss)
                 {
                     post = signer.Post;
                     surname = signer.Fio.Surname;
