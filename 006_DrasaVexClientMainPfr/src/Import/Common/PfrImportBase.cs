@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             fImResult = new ImportResult();
             fImUnit = fImResult.AddUnit();
             foreach (var e in aFiles)
-                fImUnit.AddFile(e, EnImportedFileType.TextDataFile);
+                fImUnit.AddFile(e, EnImportedFileType.MainFile);
             PerformImport(aProgress);
             return fImResult;
         }
@@ -164,7 +164,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common
             fImResult = aImUnit.Parent;
             fImUnit = aImUnit;
             foreach (var e in aFiles)
-                fImUnit.AddFile(e, EnImportedFileType.TextDataFile);
+                fImUnit.AddFile(e, EnImportedFileType.MainFile);
             PerformImport(aProgress);
         }
         #endregion

@@ -83,7 +83,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common {
 			fFilePersons.Clear();
 			fFilePersons_BySubDocID.Clear();
 			foreach (var dFileName in aFiles) {
-				fImUnit.AddFile(dFileName, EnImportedFileType.SubDocData);
+				fImUnit.AddFile(dFileName, EnImportedFileType.SubFile);
 			}
 			PerformImport(aProgress);
 			return fImResult;
@@ -109,7 +109,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Common {
 			fFilePersons.Clear();
 			fFilePersons_BySubDocID.Clear();
 			foreach (var dFileName in aFiles) {
-				fImUnit.AddFile(dFileName, EnImportedFileType.SubDocData);
+				fImUnit.AddFile(dFileName, EnImportedFileType.SubFile);
 			}
 			PerformImport(aProgress);
 		}

@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Efs
 			fFilePersons_BySubDocID.Clear();
 
 			foreach (string tFileName in aFiles) {
-				fImUnit.AddFile(tFileName, EnImportedFileType.Data);
+				fImUnit.AddFile(tFileName, EnImportedFileType.MainFile);
 			}
 
 			PerformImport(aProgress);

@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl
 
             fImResult = new ImportResult();
             fImUnit = fImResult.AddUnit();
-            fImFile = fImUnit.AddFile(aFileName, EnImportedFileType.Excel);
+            fImFile = fImUnit.AddFile(aFileName, EnImportedFileType.MainFile);
             PerformImport(aProgress);
 
             return fImResult;

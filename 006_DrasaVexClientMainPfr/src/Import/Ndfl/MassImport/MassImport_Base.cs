@@ -718,7 +718,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
             foreach (RecognizedInfo recInfo in aGroup.Files)
             {
                 // fImFile: просто добавляем файл
-                fImUnit.AddFile(recInfo.FileName, EnImportedFileType.Additional);
+                fImUnit.AddFile(recInfo.FileName, EnImportedFileType.SubFile);
             }
 
             if (aMessage.IsNullOrEmpty())

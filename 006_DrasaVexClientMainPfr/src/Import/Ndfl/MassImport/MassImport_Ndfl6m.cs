@@ -378,7 +378,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
       {
         foreach (var lInfo in fOneDocNonMatchedFiles)
         {
-          var lImportedFile = lImUnit.AddFile(lInfo.FileName, EnImportedFileType.Other);
+          var lImportedFile = lImUnit.AddFile(lInfo.FileName, EnImportedFileType.MainFile);
           //
           var lMessage = lInfo.BadMessage;
           if (lMessage.NotNullOrEmpty())
@@ -683,7 +683,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
       var lExportTemplateNum = GetDestExportTemplateNum(aGroup.DocVersion);
       foreach (var lFName in lFileNames)                        // Режим объединения файлов.
       {
-        fImFile = fImUnit.AddFile(lFName, EnImportedFileType.Other);
+        fImFile = fImUnit.AddFile(lFName, EnImportedFileType.MainFile);
         //
         if (aGroup.Cells == null)
         {
