@@ -142,7 +142,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
 			fDismissFilterChecked = false;
 			fDismissFilterDate = null;
 
-			fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.PfrTaxpayer, aTaxpayerID));
+			fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.Taxpayer, aTaxpayerID));
 			Text = "Справочник сотрудников: " + fTaxpayer.Caption(true);
 			theView.OptionsSelection.MultiSelect = true;
 			theOK.Visible = false;
@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
 			fDismissFilterChecked = aOptions.DismissFilterChecked;
 			fDismissFilterDate = aOptions.DismissFilterDate;
 
-			fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.PfrTaxpayer, aTaxpayerID));
+			fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.Taxpayer, aTaxpayerID));
 			Text = "Справочник сотрудников: " + fTaxpayer.Caption(true);
 			theView.OptionsSelection.MultiSelect = true;
 			theOK.Enabled = true;
@@ -230,7 +230,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
 			fDismissFilterChecked = aOptions.DismissFilterChecked;
 			fDismissFilterDate = aOptions.DismissFilterDate;
 
-			fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.PfrTaxpayer, aTaxpayerID));
+			fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.Taxpayer, aTaxpayerID));
 			Text = "Справочник сотрудников: " + fTaxpayer.Caption(true);
 			theView.OptionsSelection.MultiSelect = false;
 			theOK.Enabled = true;

@@ -115,7 +115,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
       fDismissFilterDate = null; //симметрично "false"
       //-------------
       
-      fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.LannoZoFromNsi, aTaxpayerID)); // Запись, описывающая фирму.
+      fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.Taxpayer, aTaxpayerID)); // Запись, описывающая фирму.
 
       Text = "Справочник сотрудников: " + fTaxpayer.Caption(true);
       theView.OptionsSelection.MultiSelect = true;
@@ -158,7 +158,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
       fDismissFilterDate = aOptions.DismissFilterDate;
       //-------------
 
-      fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.LannoZoFromNsi, aTaxpayerID)); // Запись, описывающая фирму.
+      fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.Taxpayer, aTaxpayerID)); // Запись, описывающая фирму.
 
       Text = "Справочник сотрудников: " + fTaxpayer.Caption(true);
       theView.OptionsSelection.MultiSelect = true;
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
       fDismissFilterDate = aOptions.DismissFilterDate;
       //-------------
 
-      fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.LannoZoFromNsi, aTaxpayerID)); // Запись, описывающая фирму.
+      fTaxpayer = Person.LoadRecord(new TPersonID(EnPersonOrigin.Taxpayer, aTaxpayerID)); // Запись, описывающая фирму.
 
       Text = "Справочник сотрудников: " + fTaxpayer.Caption(true);
       // Single selection is needed here, because the result is the one selected row.
