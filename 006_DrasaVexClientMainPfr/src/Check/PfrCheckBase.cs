@@ -354,12 +354,12 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			string lErrorType=null;
 			// Any level not listed in the switch keeps a null error type and the CritIgnored
 			// level.
-			ErrorLevelEnum lErrorLevel=ErrorLevelEnum.CritIgnored;
+			ErrorLevelEnum lErrorLevel=ErrorLevelEnum.Unknown;
 			switch(aLevel)
 			{
 				case ErrorLevel.None:
 					lErrorType=null;
-					lErrorLevel=ErrorLevelEnum.Ok;
+					lErrorLevel=ErrorLevelEnum.Message;
 					break;
 				case ErrorLevel.Warning:
 					lErrorType="Предупреждение";
@@ -391,12 +391,12 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			string aAffectedCells=null, int aSheetNum=0, int aRowNum=0)
 		{
 			string lErrorType=null;
-			ErrorLevelEnum lErrorLevel=ErrorLevelEnum.CritIgnored;
+			ErrorLevelEnum lErrorLevel=ErrorLevelEnum.Unknown;
 			switch(aLevel)
 			{
 				case ErrorLevel.None:
 					lErrorType=null;
-					lErrorLevel=ErrorLevelEnum.Ok;
+					lErrorLevel=ErrorLevelEnum.Message;
 					break;
 				case ErrorLevel.Warning:
 					lErrorType="Предупреждение";
