@@ -173,7 +173,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Rsv
             if(fDoc.Period.Year != reportYear || fDoc.Period.Month != reportMonth)
             {
                 str =  "Отчетный период загружаемого файла (" +
-                    Period.YearAndMonthToString(reportYear, reportMonth, YearAndMonthToStringOptions.Default) +
+                    Period.YearAndMonthToString(reportYear, reportMonth, YearAndMonthToStringOptions.None) +
                     ") отличается от отчетного периода документа, в который идет загрузка (" + fDoc.Period.Year + ").";
                 AskBreakingWarning(str, cContunieImportStrongQuestion);
             }

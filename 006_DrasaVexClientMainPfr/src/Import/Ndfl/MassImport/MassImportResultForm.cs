@@ -337,7 +337,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
                     // no attached document, leaving those cells blank.
                     if (this.Data.Doc != null && this.Data.Doc.Doc != null)
                     {
-                        return this.Data.Doc.Doc.Period.Caption(YearAndMonthToStringOptions.FullMonthAndYear);
+                        return this.Data.Doc.Doc.Period.Caption(YearAndMonthToStringOptions.None);
                     }
 
                     return null;

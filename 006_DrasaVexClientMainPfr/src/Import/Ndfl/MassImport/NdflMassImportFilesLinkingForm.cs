@@ -384,7 +384,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport {
                      // the month first; a year of zero or less leaves the cell empty, whatever the
                      // month.
                      if( Data.Year > 0 ) {
-                        return Period.YearAndMonthToString( Data.Year,Data.Month,YearAndMonthToStringOptions.ShowMonthFirst );
+                        return Period.YearAndMonthToString( Data.Year,Data.Month,YearAndMonthToStringOptions.None );
                      } else {
                         return null;
                      } // if
