@@ -732,7 +732,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
                 switch (item.Decision)
                 {
                     case EnLinkDecision.Link:
-                        pfrLi.Action = EnPfrLink_Action.LINK;
+                        pfrLi.Action = EnPfrLink_Action.LinkToExisting;
 
                         // Only the first directory candidate is used. When there are several, the
                         // choice depends on the order DictPersons keeps.

@@ -783,7 +783,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
 
                     switch (tmpLinkItem.Decision) {
                         case EnLinkDecision.CreateNew: {
-                            tmpLinkItemRecord.Action = EnPfrLink_Action.CreateNewDict;
+                            tmpLinkItemRecord.Action = EnPfrLink_Action.CreateNew;
 
                             FilePerson tmpFileSource = null;
                             if (tmpLinkItem.NewSource == EnLinkNewSource.CustomRecord) {
@@ -835,7 +835,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
 
 
                         case EnLinkDecision.Link: {
-                            tmpLinkItemRecord.Action = EnPfrLink_Action.Link;
+                            tmpLinkItemRecord.Action = EnPfrLink_Action.LinkToExisting;
 
                             var tmpSelectedDictPerson = tmpLinkItem.SelectedDictPerson;
                             // A Link without a chosen directory record that has a non-empty ID is
