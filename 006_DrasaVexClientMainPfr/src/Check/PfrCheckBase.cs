@@ -485,7 +485,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 			// A fatal error marks the whole run as failed. A critical error is only added as a
 			// template error and leaves Rez untouched.
 			fVerResult.FatalError=aMessage;
-			fVerResult.Rez=B2VerifyProcessResultEnum.Error;
+			fVerResult.Rez=B2VerifyProcessResultEnum.RcFatalError;
 		}
 
 		protected void IntRegisterCriticalError(string aMessage)
@@ -498,7 +498,7 @@ namespace DrasaVex.Client.Main.Pfr.Check
 		protected void IntRegisterUserBreak()
 		{
 			if(fVerResult == null) return;
-			fVerResult.Rez=B2VerifyProcessResultEnum.Break;
+			fVerResult.Rez=B2VerifyProcessResultEnum.RcCancel;
 		}
 
 		protected PfrCheckCriticalErrorException CriticalError(string aMessage)
