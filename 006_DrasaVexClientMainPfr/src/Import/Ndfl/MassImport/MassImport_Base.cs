@@ -630,7 +630,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
 
             // Only the file name is kept. Files with the same name from different source folders
             // land on the same target, and the later one replaces the earlier.
-            string dDestFileName = System.IO.Path.Combine(aFolder, aFileName.SplitFileName(EnSplitFilePart.Filename));
+            string dDestFileName = System.IO.Path.Combine(aFolder, aFileName.SplitFileName(EnSplitFilePart.NameAndExt));
 
             if (!System.IO.File.Exists(aFileName))
             {
