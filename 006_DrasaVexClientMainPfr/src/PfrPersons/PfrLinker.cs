@@ -892,7 +892,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons {
                                 if (!tmpExistingDictPerson.HasPassportData()) {
                                     if (LinkUtils.OiHasFlag(fFieldSet, PersonLinkFieldSet.PassportCombinedSerAndNum)) {
                                         if (LinkUtils.HasEnoughPassportSerNum(tmpFileDictPerson)) {
-                                            tmpLinkItemRecord.AddFieldFlag(EnPfrLink_Fields.Passport);
+                                            tmpLinkItemRecord.AddFieldFlag(EnPfrLink_Fields.PassportCombined);
                                             tmpLinkItemRecord.SerNum = tmpFileDictPerson.SerNum;
                                         }
                                     }
