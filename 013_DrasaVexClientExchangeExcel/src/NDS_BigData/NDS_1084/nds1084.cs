@@ -56,8 +56,8 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_BigData.NDS_1084
                 var formNO = int.Parse(Rp.docFormNum);
                 try
                 {
-                    var bb = ndsFactory(formNO, keyTemplate);
-                    var ximp = bb(wbPart, Rp);
+                    var createImporter = ndsFactory(formNO, keyTemplate);
+                    var ximp = createImporter(wbPart, Rp);
 
                     // isPartEmpty always answers false and clearPart is preset to true, so the
                     // dialog starts out treating the target part as one to be cleared.
