@@ -56,29 +56,29 @@ namespace DrasaVex.Client.Exchange.Excel.Common
 			// Text without the leading '#' leaves every field at its default, so keyValid is
 			// false.
 			if (String.IsNullOrEmpty(str) || !str.StartsWith("#")) return;
-			var aa = str.Substring(1).Split(';');
-			var bb = aa.Length;
+			var fields = str.Substring(1).Split(';');
+			var bb = fields.Length;
 			if(0 == bb) return;
-			formNo = aa[0];
+			formNo = fields[0];
 			if(1 == bb) return;
-			partCode = aa[1];
+			partCode = fields[1];
 			if (2 == bb) return;
-			keyTemplate =aa[2];
+			keyTemplate =fields[2];
 			if(3 == bb) return;
 			int tmp;
 			// A number that fails to parse keeps its default of -1, so the key turns invalid
 			// without an exception. For example, "#F;P;T;x;2" gives dataType -1.
-			if (Int32.TryParse(aa[3], out tmp))
+			if (Int32.TryParse(fields[3], out tmp))
 			{
 				dataType = tmp;
 			}
 			if(4 == bb) return;
-			if (Int32.TryParse(aa[4], out tmp))
+			if (Int32.TryParse(fields[4], out tmp))
 			{
 				formatVersion = tmp;
 			}
 			if(5 == bb) return;
-			if (Int32.TryParse(aa[5], out tmp))
+			if (Int32.TryParse(fields[5], out tmp))
 			{
 				sheetNo = tmp;
 			}
