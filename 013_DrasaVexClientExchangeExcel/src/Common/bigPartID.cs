@@ -57,14 +57,14 @@ namespace DrasaVex.Client.Exchange.Excel.Common
 			// false.
 			if (String.IsNullOrEmpty(str) || !str.StartsWith("#")) return;
 			var fields = str.Substring(1).Split(';');
-			var bb = fields.Length;
-			if(0 == bb) return;
+			var fieldCount = fields.Length;
+			if(0 == fieldCount) return;
 			formNo = fields[0];
-			if(1 == bb) return;
+			if(1 == fieldCount) return;
 			partCode = fields[1];
-			if (2 == bb) return;
+			if (2 == fieldCount) return;
 			keyTemplate =fields[2];
-			if(3 == bb) return;
+			if(3 == fieldCount) return;
 			int tmp;
 			// A number that fails to parse keeps its default of -1, so the key turns invalid
 			// without an exception. For example, "#F;P;T;x;2" gives dataType -1.
@@ -72,12 +72,12 @@ namespace DrasaVex.Client.Exchange.Excel.Common
 			{
 				dataType = tmp;
 			}
-			if(4 == bb) return;
+			if(4 == fieldCount) return;
 			if (Int32.TryParse(fields[4], out tmp))
 			{
 				formatVersion = tmp;
 			}
-			if(5 == bb) return;
+			if(5 == fieldCount) return;
 			if (Int32.TryParse(fields[5], out tmp))
 			{
 				sheetNo = tmp;
