@@ -971,17 +971,17 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             var strReason = elem.Elements(_xmlns + "ReasonCodeInd").ToList();
             foreach (var s in strReason)
             {
-                var ssRez = s.Value;
+                var reasonCode = s.Value;
                 // Пришел реукод
-                if (!string.IsNullOrWhiteSpace(ssRez))
+                if (!string.IsNullOrWhiteSpace(reasonCode))
                 {
-                    if (_reasonNoneInnFl.Contains(ssRez))
+                    if (_reasonNoneInnFl.Contains(reasonCode))
                     {
-                        _oneSheet.ReasonNonInnFl = ssRez;
+                        _oneSheet.ReasonNonInnFl = reasonCode;
                     }
-                    else if (_reasonNoneBirthDate.Contains(ssRez))
+                    else if (_reasonNoneBirthDate.Contains(reasonCode))
                     {
-                        _oneSheet.ReasonNonBirthData = ssRez;
+                        _oneSheet.ReasonNonBirthData = reasonCode;
                     }                                        
                 }
             }
@@ -1097,17 +1097,17 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             var strReason = elem.Elements(_xmlns + "ReasonCodeInd").ToList();
             foreach (var s in strReason)
             {
-                var ssRez = s.Value;
+                var reasonCode = s.Value;
                 // Пришел реукод
-                if (!string.IsNullOrWhiteSpace(ssRez))
+                if (!string.IsNullOrWhiteSpace(reasonCode))
                 {
-                    if (_reasonNoneInnFl.Contains(ssRez))
+                    if (_reasonNoneInnFl.Contains(reasonCode))
                     {
-                        _oneSheet.ReasonNonInnFl = ssRez;
+                        _oneSheet.ReasonNonInnFl = reasonCode;
                     }
-                    else if (_reasonNoneBirthDate.Contains(ssRez))
+                    else if (_reasonNoneBirthDate.Contains(reasonCode))
                     {
-                        _oneSheet.ReasonNonBirthData = ssRez;
+                        _oneSheet.ReasonNonBirthData = reasonCode;
                     }
                 }
             }
@@ -1198,17 +1198,17 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                 var strReason = elem.Elements(_xmlns + "ReasonCodeInd").ToList();
                 foreach (var s in strReason)
                 {
-                    var ssRez = s.Value;
+                    var reasonCode = s.Value;
                     // Пришел реукод
-                    if (!string.IsNullOrWhiteSpace(ssRez))
+                    if (!string.IsNullOrWhiteSpace(reasonCode))
                     {
-                        if (_reasonNoneInnFl.Contains(ssRez))
+                        if (_reasonNoneInnFl.Contains(reasonCode))
                         {
-                            owner.ReasonNoInnCode = ssRez;
+                            owner.ReasonNoInnCode = reasonCode;
                         }
-                        else if (_reasonNoneBirthDate.Contains(ssRez))
+                        else if (_reasonNoneBirthDate.Contains(reasonCode))
                         {
-                            owner.ReasonNoBirthDataCode = ssRez;
+                            owner.ReasonNoBirthDataCode = reasonCode;
                         }
                     }
                         
@@ -1322,17 +1322,17 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                 var strReason = elem.Elements(_xmlns + "ReasonCodeInd").ToList();
                 foreach (var s in strReason)
                 {
-                    var ssRez = s.Value;
+                    var reasonCode = s.Value;
                     // Пришел реукод
-                    if (!string.IsNullOrWhiteSpace(ssRez))
+                    if (!string.IsNullOrWhiteSpace(reasonCode))
                     {
-                        if (_reasonNoneInnFl.Contains(ssRez))
+                        if (_reasonNoneInnFl.Contains(reasonCode))
                         {
-                            owner.ReasonNoInnCode = ssRez;
+                            owner.ReasonNoInnCode = reasonCode;
                         }
-                        else if (_reasonNoneBirthDate.Contains(ssRez))
+                        else if (_reasonNoneBirthDate.Contains(reasonCode))
                         {
-                            owner.ReasonNoBirthDataCode = ssRez;
+                            owner.ReasonNoBirthDataCode = reasonCode;
                         }
                     }
 
