@@ -161,11 +161,11 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
                     // This second streaming pass only counts AccountReport elements. The count is
                     // shown in the dialog and used as the denominator for progress, and the whole
                     // file is never loaded as a tree for it.
-                    using (var z = XmlReader.Create(dFile))
+                    using (var reader = XmlReader.Create(dFile))
                     {
-                        while (z.Read())
+                        while (reader.Read())
                         {
-                            if (z.NodeType == XmlNodeType.Element && z.LocalName == "AccountReport")
+                            if (reader.NodeType == XmlNodeType.Element && reader.LocalName == "AccountReport")
                             {
                                 numSheet++;
                             }
