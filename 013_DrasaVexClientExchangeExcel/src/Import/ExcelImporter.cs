@@ -115,12 +115,12 @@ namespace DrasaVex.Client.Exchange.Excel.Import
             if (null == binds || !binds.Any())
                 return false;
 
-            var allParts = Rp.standardReport.Instance.AllParts.Select(p => new fe<string, string>(ExcelUtils.xlSheetName(p.OriginCaption), p.KeyTemplate));
+            var allParts = Rp.standardReport.Instance.AllParts.Select(p => new PartCaptionKey<string, string>(ExcelUtils.xlSheetName(p.OriginCaption), p.KeyTemplate));
 
             // This is true if at least one report part has a bind with the same key and a sheet
             // name equal to the part's caption, once both are trimmed. It is how a workbook built
             // for a different report gets rejected.
-            var isFIlteredParts = from fp in allParts let listParts = new List<fe<string, string>>{fp} from s in listParts where binds.Any(b => b.KeyTemplate == s.key && b.ExcelSheetName.Trim() == s.caption.Trim()) select s;
+            var isFIlteredParts = from fp in allParts let listParts = new List<PartCaptionKey<string, string>>{fp} from s in listParts where binds.Any(b => b.KeyTemplate == s.key && b.ExcelSheetName.Trim() == s.caption.Trim()) select s;
 
             return isFIlteredParts.Any();
         }

@@ -3,11 +3,11 @@ using DrasaVex.Client.Main.ViewModel.Enums;
 namespace DrasaVex.Client.Exchange.Excel.Import
 {
     /// <summary>A report part's sheet caption and key template.</summary>
-    internal sealed class fe<TCaption, TKey>
+    internal sealed class PartCaptionKey<TCaption, TKey>
     {
         public readonly TCaption caption;
         public readonly TKey key;
-        public fe(TCaption caption, TKey key) { this.caption = caption; this.key = key; }
+        public PartCaptionKey(TCaption caption, TKey key) { this.caption = caption; this.key = key; }
     }
 
     /// <summary>A spreadsheet cell with the descriptor of its keyed column.</summary>
