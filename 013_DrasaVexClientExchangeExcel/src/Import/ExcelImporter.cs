@@ -572,11 +572,11 @@ namespace DrasaVex.Client.Exchange.Excel.Import
             // Only data cells with a CellValue whose column letter matches a keyed column of the
             // descriptor are written. Empty strings are skipped, so existing content is never
             // overwritten with a blank.
-            IEnumerable<fl<Cell, CellDescriptor>> output = rd.withKeysOnly
+            IEnumerable<CellWithDescriptor<Cell, CellDescriptor>> output = rd.withKeysOnly
                 .Join(row.Where(rc => null != rc.CellValue),
                          ko => ko.Ref,
                          c => ExcelUtils.columnReference(c),
-                         (ko, c) => new fl<Cell, CellDescriptor>(c, ko));
+                         (ko, c) => new CellWithDescriptor<Cell, CellDescriptor>(c, ko));
             output
                 .ForEach(E =>
                          {

@@ -11,11 +11,11 @@ namespace DrasaVex.Client.Exchange.Excel.Import
     }
 
     /// <summary>A spreadsheet cell with the descriptor of its keyed column.</summary>
-    internal sealed class fl<TCell, TDescriptor>
+    internal sealed class CellWithDescriptor<TCell, TDescriptor>
     {
         public readonly TCell c;
         public readonly TDescriptor ko;
-        public fl(TCell c, TDescriptor ko) { this.c = c; this.ko = ko; }
+        public CellWithDescriptor(TCell c, TDescriptor ko) { this.c = c; this.ko = ko; }
     }
 
     /// <summary>Part kinds the generic Excel import fills: grids cell by cell, the big-data (VAT items) parts by rows.</summary>
