@@ -29,10 +29,10 @@ namespace DrasaVex.Client.Exchange.Excel.Import
 namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
 {
     /// <summary>A processed cell value with its spreadsheet column number.</summary>
-    internal sealed class iz<TValue, TCol>
+    internal sealed class ValueWithColumn<TValue, TCol>
     {
         public readonly TValue v;
         public readonly TCol colNum;
-        public iz(TValue v, TCol colNum) { this.v = v; this.colNum = colNum; }
+        public ValueWithColumn(TValue v, TCol colNum) { this.v = v; this.colNum = colNum; }
     }
 }

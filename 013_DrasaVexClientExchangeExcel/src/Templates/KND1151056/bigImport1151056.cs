@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
           rowNo++;
           // Empty processed values are skipped, so only filled cells are stored, each keeping its
           // spreadsheet column number.
-          var bigJ = J.Select(ct => new iz<string, int>(importer.processValue(ct), ct.p.colNo))
+          var bigJ = J.Select(ct => new ValueWithColumn<string, int>(importer.processValue(ct), ct.p.colNo))
             .Where(w => !String.IsNullOrEmpty(w.v))
             .Select(s => new B2BGLinearStruct { сellValue = s.v, colNum = s.colNum, rowNum = rowNo, childColNum = 0, childRowNum = 0 });
           if (bigJ.Any())
@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
         if (J.Any())
         {
           rowNo++;
-          var bigJ = J.Select(ct => new iz<string, int>(importer.processValue(ct), ct.p.colNo))
+          var bigJ = J.Select(ct => new ValueWithColumn<string, int>(importer.processValue(ct), ct.p.colNo))
             .Where(w => !String.IsNullOrEmpty(w.v))
             .Select(s => new B2BGLinearStruct { сellValue = s.v, colNum = s.colNum, rowNum = rowNo, childColNum = 0, childRowNum = 0 });
           if (bigJ.Any())
