@@ -666,7 +666,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
 
             return null == sheet
                  ? Enumerable.Empty<Row>()
-                 : extractRowsStartWith(sheet, (int)startRowNo, (int)lastRowNo);
+                 : extractRowsStartWith(sheet, startRowNo, lastRowNo);
         }
         protected IList<Row> RowsByDescriptorIndex(int idxDesc)
         {
