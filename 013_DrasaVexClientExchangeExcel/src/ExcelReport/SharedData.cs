@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Exchange.Excel.ExcelReport
         {
             string[] s = new string[values.Length];
             int i = 0;
-            values.ForEach(v => s[i++] = v as string);
+            values.ForEach(v => s[i++] = v);
 
             return s;
         }
