@@ -340,7 +340,7 @@ namespace DrasaVex.Client.Exchange.Excel.FatcaSponsor
                 // empty entries.
                 if (row.Any(refIs) && GIIN == valueOfCell(colName, row))
                 {
-                    yield return row as IList<Cell>;
+                    yield return row;
                 }
             }
         }
