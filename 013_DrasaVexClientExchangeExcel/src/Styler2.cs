@@ -277,7 +277,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0, 
               FillId = bkgr1FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatMoneyFracDoubleID,
+              NumberFormatId = cFormatMoneyFracDoubleID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
             { 
@@ -289,7 +289,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0, 
               FillId = bkgr1FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatMoneyFracEightID,
+              NumberFormatId = cFormatMoneyFracEightID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
             { 
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0, 
               FillId = bkgr1FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatMoneyFracOmnyID,
+              NumberFormatId = cFormatMoneyFracOmnyID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
             { 
@@ -313,7 +313,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0, 
               FillId = bkgr1FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatDateID,
+              NumberFormatId = cFormatDateID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
             { 
@@ -326,7 +326,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0, 
               FillId = bkgr1FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatMoneyIntegerID,
+              NumberFormatId = cFormatMoneyIntegerID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
             { 
@@ -398,7 +398,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0,
               FillId = bkgr2FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatMoneyFracDoubleID,
+              NumberFormatId = cFormatMoneyFracDoubleID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
               {
@@ -409,7 +409,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0,
               FillId = bkgr2FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatMoneyFracEightID,
+              NumberFormatId = cFormatMoneyFracEightID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
               {
@@ -421,7 +421,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0,
               FillId = bkgr2FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatMoneyFracOmnyID,
+              NumberFormatId = cFormatMoneyFracOmnyID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
               {
@@ -433,7 +433,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0,
               FillId = bkgr2FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatDateID,
+              NumberFormatId = cFormatDateID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
               {
@@ -446,7 +446,7 @@ namespace DrasaVex.Client.Exchange.Excel
             FontId = 0,
               FillId = bkgr2FillId,
               BorderId = 1 /* with border */, 
-              NumberFormatId = (uint)cFormatMoneyIntegerID,
+              NumberFormatId = cFormatMoneyIntegerID,
               ApplyNumberFormat = true, /* needed for setting the numberformat */
               Alignment = new Alignment
               {
