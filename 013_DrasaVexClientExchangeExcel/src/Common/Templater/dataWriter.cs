@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common.Templater
             // A reference is set only when both indexes are given, e.g. column 2 of row 7 gives
             // the letter of column 2 followed by 7.
             c.CellReference = rowIdx > -1 && cellIdx > -1 ? ExcelUtils.colIndexToAZ((uint)cellIdx) + rowIdx : null; //ссылка на ячейку
-            c.StyleIndex = (uint)s.idx;                                                    //определяем стиль ячейки
+            c.StyleIndex = s.idx;                                                    //определяем стиль ячейки
             c.DataType = translateDataType(s.type);
             c.CellValue = string.IsNullOrEmpty(s_value) ? null : new DS.CellValue(s_value); //записываем данные в ячейку
             return c;
