@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR
         public override void insertData()
         {
             //=========================
-            if (null != (object)this.progressBlock)
+            if (null != this.progressBlock)
             {
                 progressBlock.SetAppearance(true, 1, 0);
                 progressBlock.IsProgressBarVisible = true;
@@ -109,7 +109,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR
                         writeYurL();
 
                     //--------------------
-                    if (null != (object)progressBlock && 0 == --i)
+                    if (null != progressBlock && 0 == --i)
                     {
                         // The bar advances 0.01 every size/100 rows. With 250 rows it moves every
                         // 2 rows, reaching 1.25 before the final reset to 1. Under 100 rows the
@@ -122,7 +122,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR
             }
 
             // The bar is set to full even when no rows were written.
-            if (null != (object)progressBlock)
+            if (null != progressBlock)
                 progressBlock.Position = (double)1;
         }
 
