@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR
             {
                 progressBlock.SetAppearance(true, 1, 0);
                 progressBlock.IsProgressBarVisible = true;
-                progressBlock.Position = (double)0;
+                progressBlock.Position = 0;
             }
 
             //=========================
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR
 
             // The bar is set to full even when no rows were written.
             if (null != progressBlock)
-                progressBlock.Position = (double)1;
+                progressBlock.Position = 1;
         }
 
         //======================================
