@@ -706,7 +706,7 @@ namespace DrasaVex.Client.Exchange.Excel
                 if (CellAlignmentEnum.Right == c.Alignment) styleIndex = 16;
             }
             LabelXL xc = control as LabelXL;
-            showLabel(styleIndex, c.Caption, null != (object)xc && xc.emptyRowAfter);
+            showLabel(styleIndex, c.Caption, null != xc && xc.emptyRowAfter);
         }
 
         private void execDataGrid(IB2Control control)
@@ -1059,7 +1059,7 @@ namespace DrasaVex.Client.Exchange.Excel
 
         private bool hasMerging()
         {
-            return null != (object)_mergeCells && _mergeCells.Any();
+            return null != _mergeCells && _mergeCells.Any();
         }
 
 
