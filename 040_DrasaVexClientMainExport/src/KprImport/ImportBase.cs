@@ -552,7 +552,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
                         {
                             // Math.Round with no mode uses banker's rounding: 2.5 becomes 2 and
                             // 3.5 becomes 4.
-                            fValueForConvert.AssignDecimal((decimal)Math.Round(d, 0));
+                            fValueForConvert.AssignDecimal(Math.Round(d, 0));
                             rValue = fValueForConvert.AsString();
                         }
                         else
