@@ -340,7 +340,7 @@ namespace DrasaVex.Client.Main.Export.Raw
     /// </summary>
     private static string GetNatureKey(PersonNature aValue)
     {
-      switch ((PersonNature)aValue)
+      switch (aValue)
       {
         case PersonNature.LegalPerson:  return "lp";
         case PersonNature.NaturalPerson: return "np";
@@ -349,7 +349,7 @@ namespace DrasaVex.Client.Main.Export.Raw
     }
     private static string GetCategoryKey(TaxPayerTypeEnum aValue)
     {
-      switch ((TaxPayerTypeEnum)aValue)
+      switch (aValue)
       {
         case TaxPayerTypeEnum.Normal:    return "normal";
         case TaxPayerTypeEnum.Bank:      return "bank";
@@ -366,7 +366,7 @@ namespace DrasaVex.Client.Main.Export.Raw
     }
     private static string GetAccStreamTypeKey(ReportStreamType aValue)
     {
-      switch ((ReportStreamType)aValue)
+      switch (aValue)
       {
         // The reader maps these same strings back; "#n" values read back as AccStreamUnknown.
         case ReportStreamType.Imns:     return "imns";
