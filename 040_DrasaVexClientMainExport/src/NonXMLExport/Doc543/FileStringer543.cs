@@ -78,7 +78,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc543
 			if (_file == null)
 				NoXMLStringer.factory<T>(ref _file, ed, () => { });
 
-			return _file as FileStringer;
+			return _file;
 		}
 		#endregion call internalCreateStringer543 with respected type
 
