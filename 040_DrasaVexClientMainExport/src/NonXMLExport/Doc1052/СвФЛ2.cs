@@ -31,8 +31,8 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc1052
             AddAttrib("ОКСМ", ОКСМ);
         }
 
-        public УдЛичнФЛ УдЛичнФЛ { get { return factory(ref _удличнфл, (ExportData)Data); } }
-        public АдрИн АдрИн { get { return factory(ref _адрин, (ExportData)Data); } }
+        public УдЛичнФЛ УдЛичнФЛ { get { return factory(ref _удличнфл, Data); } }
+        public АдрИн АдрИн { get { return factory(ref _адрин, Data); } }
 
         protected override string TagName { get { return "СвФЛ"; } }
 

@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc1052
                 // them twice.
                 if (_свфл == null)
                 {
-                    factory(ref _свфл, (ExportData)Data);
+                    factory(ref _свфл, Data);
                     initСвФЛ();
                 }
                 return _свфл;

@@ -11,17 +11,17 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624 {
         ДохИнОрг дохИнОргField;
         public СвНП СвНП {
             get {
-                return factory(ref свНПField, (ExportData)Data);
+                return factory(ref свНПField, Data);
             }
         }
         public Подписант Подписант {
             get {
-                return factory(ref подписантField, (ExportData)Data);
+                return factory(ref подписантField, Data);
             }
         }
         public ДохИнОрг ДохИнОрг {
             get {
-                return factory(ref дохИнОргField, (ExportData)Data);
+                return factory(ref дохИнОргField, Data);
             }
         }
         /// <summary>
@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624 {
     public class СвНП : NoXMLStringer624 {
         НПЮЛ _нпюл;
         public НПЮЛ НПЮЛ { 
-            get { return factory(ref _нпюл, (ExportData)Data); } 
+            get { return factory(ref _нпюл, Data); } 
         }
         public string Тлф {
            get { return Data != null ? Data.Тлф : string.Empty; } 
@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624 {
         СвРеоргЮЛ свРеоргЮЛField;
         public СвРеоргЮЛ СвРеоргЮЛ {
             get {
-                return factory(ref свРеоргЮЛField, (ExportData)Data);
+                return factory(ref свРеоргЮЛField, Data);
             }
         }
         public string НаимОрг { 

@@ -24,7 +24,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624 {
         }
         public СвПред СвПред {
             get {
-                return factory(ref свПредField, (ExportData)Data);
+                return factory(ref свПредField, Data);
             }
         }
         public string ПрПодп { 

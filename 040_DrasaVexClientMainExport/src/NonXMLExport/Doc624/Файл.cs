@@ -8,7 +8,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc624 {
     public class Файл : FileStringer624 {
         Документ _документ;
         public Документ Документ {
-            get { return factory(ref _документ, (ExportData)Data); }
+            get { return factory(ref _документ, Data); }
         }
         public string ВерсПрог {
             // Program version is escaped for XML; a missing data object yields an empty value

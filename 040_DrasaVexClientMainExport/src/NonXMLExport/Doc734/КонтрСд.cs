@@ -416,7 +416,7 @@ public  class ПерПредСд : NoXMLStringer734WithRowIndex
 		{
 			get
 			{
-				NoXMLStringer.factory<МестОтпрТов>(ref местОтпрТовField, (ExportData)this.Data).индексСтрокиСделки = this.индексСтрокиСделки;
+				NoXMLStringer.factory<МестОтпрТов>(ref местОтпрТовField, this.Data).индексСтрокиСделки = this.индексСтрокиСделки;
 				return местОтпрТовField;
 			}
 		}
@@ -426,7 +426,7 @@ public  class ПерПредСд : NoXMLStringer734WithRowIndex
 		{
 			get
 			{
-                NoXMLStringer.factory<МестСовСд>(ref местСовСдField, (ExportData)this.Data).индексСтрокиСделки = this.индексСтрокиСделки;
+                NoXMLStringer.factory<МестСовСд>(ref местСовСдField, this.Data).индексСтрокиСделки = this.индексСтрокиСделки;
                 return местСовСдField;
             }
 		}
@@ -844,7 +844,7 @@ public  class ПерПредСд : NoXMLStringer734WithRowIndex
 		{
 			get
 			{
-                return NoXMLStringer.factory<ФИО>(ref фИОField, (ExportData)this.Data);
+                return NoXMLStringer.factory<ФИО>(ref фИОField, this.Data);
 			}
 		}
 
@@ -863,7 +863,7 @@ public  class ПерПредСд : NoXMLStringer734WithRowIndex
 		{
 			get
 			{
-                return NoXMLStringer.factory<СвФЛ>(ref _СвФЛ, (ExportData)this.Data);
+                return NoXMLStringer.factory<СвФЛ>(ref _СвФЛ, this.Data);
             }
         }
 

@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
             // every later read sees the same СвНП node.
             get
             {
-                return factory(ref _свНП, (ExportData)Data); 
+                return factory(ref _свНП, Data); 
             }
         }
 
@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
             {
                 // Unlike the other handles, the factory result is ignored here and the cached
                 // field is read instead; this relies on factory filling the ref field.
-                factory(ref _подписант, (ExportData)Data);
+                factory(ref _подписант, Data);
                 return _подписант;
             }
         }
@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref _увКонтрСд, (ExportData)Data);
+                return factory(ref _увКонтрСд, Data);
             }
         }
 

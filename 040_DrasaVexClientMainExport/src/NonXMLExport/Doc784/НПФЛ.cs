@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref _СвФЛ, (ExportData)Data);
+                return factory(ref _СвФЛ, Data);
             }
         }
         /// <summary> кнопка для обращения к классу </summary>
@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref _фио, (ExportData)Data);
+                return factory(ref _фио, Data);
             }
         }
         /// <summary> кнопка для обращения к классу </summary>

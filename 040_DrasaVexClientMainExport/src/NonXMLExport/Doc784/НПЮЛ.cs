@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref свРеоргЮЛField, (ExportData)Data);
+                return factory(ref свРеоргЮЛField, Data);
             }
         }
 

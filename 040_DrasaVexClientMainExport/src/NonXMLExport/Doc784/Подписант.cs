@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref фИОField, (ExportData)Data);
+                return factory(ref фИОField, Data);
             }
         }
 
@@ -27,7 +27,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref свПредField, (ExportData)Data);
+                return factory(ref свПредField, Data);
             }
         }
 

@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref _НПФЛ, (ExportData)Data);
+                return factory(ref _НПФЛ, Data);
             }
         }
         /// <summary> кнопка для обращения к классу </summary>
@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref _НПЮЛ, (ExportData)Data);
+                return factory(ref _НПЮЛ, Data);
             }
         }
         /// <summary>

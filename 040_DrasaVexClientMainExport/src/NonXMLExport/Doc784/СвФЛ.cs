@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref удЛичнФЛField, (ExportData)Data); 
+                return factory(ref удЛичнФЛField, Data); 
             }
         }
 
@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc784
         {
             get
             {
-                return factory(ref адрИнField, (ExportData)Data);
+                return factory(ref адрИнField, Data);
             }
         }
         private string датаРождField = "датаРождField";

@@ -15,7 +15,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers2
             {
                 // The factory fills the ref field, so the same СвРеоргЮЛ instance is reused on
                 // later reads.
-                return NoXMLStringer.factory(ref свРеоргЮЛField, (ExportData)Data);
+                return NoXMLStringer.factory(ref свРеоргЮЛField, Data);
             }
         }
 

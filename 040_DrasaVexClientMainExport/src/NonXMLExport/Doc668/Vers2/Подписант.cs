@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers2
         {
             get
             {
-                return NoXMLStringer.factory(ref свПредField, (ExportData)Data);
+                return NoXMLStringer.factory(ref свПредField, Data);
             }
         }
 

@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers3
             {
                 if (_документ == null)
                 {
-                    NoXMLStringer.factory(ref _документ, (ExportData)Data);
+                    NoXMLStringer.factory(ref _документ, Data);
                 }
                 return _документ;
             }

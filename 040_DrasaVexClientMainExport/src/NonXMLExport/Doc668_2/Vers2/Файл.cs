@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668_2.Vers2
             get
             {
                 // The factory fills the ref field, so repeated reads return one Документ.
-                return NoXMLStringer.factory(ref _документ, (ExportData)Data);
+                return NoXMLStringer.factory(ref _документ, Data);
             }
         }
 
