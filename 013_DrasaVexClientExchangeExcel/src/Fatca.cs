@@ -551,8 +551,7 @@ namespace DrasaVex.Client.Exchange.Excel
                 string val = extractValue(ct);
                 string[] dals = val.Split(';');
                 string[] emptyed = dals.Select(s => s.Trim()).ToArray<string>();
-                string retVal = string.Join(";", emptyed.Select(ExcelUtils.dateAsStr));
-                return retVal;
+                return string.Join(";", emptyed.Select(ExcelUtils.dateAsStr));
             }
             
             /// <summary>

@@ -858,8 +858,7 @@ namespace DrasaVex.Client.Exchange.Excel
         {
             // Joins column idxCol over all rows with ";". Rows too short for that column are left
             // out, not written as empty.
-            var s = string.Join(";", (from l in _list select (l.Count > idxCol) ? l[idxCol] : null).Where(w => null != w));
-            return s;
+            return string.Join(";", (from l in _list select (l.Count > idxCol) ? l[idxCol] : null).Where(w => null != w));
         }
 
         /// <summary>
@@ -935,8 +934,7 @@ namespace DrasaVex.Client.Exchange.Excel
 
             private string unpack2(IList<IList<string>> _list, int idxCol)
             {
-                var s = string.Join(";", (from l in _list select (l.Count > idxCol) ? l[idxCol] : null).Where(w => null != w));
-                return s;
+                return string.Join(";", (from l in _list select (l.Count > idxCol) ? l[idxCol] : null).Where(w => null != w));
             }
 
             /// <summary>
@@ -1223,8 +1221,7 @@ namespace DrasaVex.Client.Exchange.Excel
         private static B2BGLinearStruct linStructOrNull(int idx, List<B2BGLinearStruct> linStructs)
         {
             // Gives null past the end, which ends the child loops without an index check.
-            var b = idx < linStructs.Count ? linStructs[idx] : null;
-            return b;
+            return idx < linStructs.Count ? linStructs[idx] : null;
         }
 
         /// <summary>

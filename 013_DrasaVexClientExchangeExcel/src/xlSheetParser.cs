@@ -172,8 +172,7 @@ namespace DrasaVex.Client.Exchange.Excel
         }
         private labelInfo appendLabelInfo(Row row)
         {
-            labelInfo info = new labelInfo(row);
-            return info;
+            return new labelInfo(row);
         }
 
         private void afterPageParsed()
@@ -977,8 +976,7 @@ namespace DrasaVex.Client.Exchange.Excel
 
             string refStart = ExcelUtils.colIndexToAZ(startColumnNo - 1) + row.RowIndex;
             string refEnd = ExcelUtils.colIndexToAZ(endColumnNo - 1) + row.RowIndex;
-            MergeCell mergeCell = new MergeCell() { Reference = new StringValue(refStart + ":" + refEnd) };
-            return mergeCell;
+            return new MergeCell() { Reference = new StringValue(refStart + ":" + refEnd) };
         }
 
         public static void appendXLColumn(Columns xlColumns, uint colunmNo, uint columnWidth = 0, bool visible = true)

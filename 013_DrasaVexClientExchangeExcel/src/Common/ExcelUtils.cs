@@ -22,8 +22,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
 
     public static string destTmpFolderName()
     {
-      string folder = Path.GetTempPath();
-      return folder;
+      return Path.GetTempPath();
     }
 
     private static string destMyDocsFolderName()

@@ -844,8 +844,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
         //--------------------
         protected string antiSpace(cellType CT)
         {
-            var val = cellStringValue(CT.c).Replace(" ", string.Empty);
-            return val;
+            return cellStringValue(CT.c).Replace(" ", string.Empty);
         }
 
         protected int newDynRowIdx(string rowKey, int pageNo = 0)
@@ -967,19 +966,16 @@ namespace DrasaVex.Client.Exchange.Excel.Common
         protected string getFromDict( IB2NDictionary dict, cellType ct, int codeColumnNo = 1, int valueColumnNo = 2)
         {
             var val  = extractValue(ct);
-            var fval = dict.valueByCode(val, codeColumnNo, valueColumnNo);
-            return fval;
+            return dict.valueByCode(val, codeColumnNo, valueColumnNo);
         }
         protected string getFromDict( IB2NDictionary dict, string code, int codeColumnNo = 1, int valueColumnNo = 2)
         {
-            var fval = dict.valueByCode(code, codeColumnNo, valueColumnNo);
-            return fval;
+            return dict.valueByCode(code, codeColumnNo, valueColumnNo);
         }
 
         protected string getFromDict(string code, string dictName, int codeColumnNo = 1, int valueColumnNo = 2)
         {
-            var fval = docManager.getB2NDictionary(dictName).valueByCode(code, codeColumnNo, valueColumnNo);
-            return fval;
+            return docManager.getB2NDictionary(dictName).valueByCode(code, codeColumnNo, valueColumnNo);
         }
         /// <summary>
         /// замена getTennantSubjOpQualificationCode и пр
@@ -1048,8 +1044,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
         }
         protected bool dynRowIsEmpty(string keyDynRow)
         {
-            var result = docManager.dynRowIsEmpty(keyDynRow);
-            return result;
+            return docManager.dynRowIsEmpty(keyDynRow);
         }
         public IList<string> xlSheetNames
         {

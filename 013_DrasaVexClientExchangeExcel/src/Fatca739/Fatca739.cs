@@ -197,8 +197,7 @@ namespace DrasaVex.Client.Exchange.Excel.Fatca739
         /// </summary>
         protected virtual ColRefDBType[] setPartIndividual()
         {
-            var rtype = shiftLeft1(base.setPartIndividual());
-            return rtype;
+            return shiftLeft1(base.setPartIndividual());
         }
 
         private IEnumerable<IList<Cell>> _rowsOrganization;
@@ -217,8 +216,7 @@ namespace DrasaVex.Client.Exchange.Excel.Fatca739
 
         protected override ColRefDBType[] setAPartOrganization()
         {
-            var rtype = shiftLeft1(base.setAPartOrganization());
-            return rtype;
+            return shiftLeft1(base.setAPartOrganization());
         }
 
         /// <summary>
@@ -251,8 +249,7 @@ namespace DrasaVex.Client.Exchange.Excel.Fatca739
 
         protected override ColRefDBType[] setPartGroupped()
         {
-            var rtype = shiftLeft1(base.setPartGroupped());
-            return rtype;
+            return shiftLeft1(base.setPartGroupped());
         }
 
         #endregion //переопределение свойств прототипов

@@ -686,8 +686,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
         private int getDynaRowNo(string RowKey, int pageNo)
         {
             var dynaStruct = appendDynaRow(RowKey, pageNo);
-            var rowNo = dynaStruct.GetDynamicsList().Last();
-            return rowNo;
+            return dynaStruct.GetDynamicsList().Last();
         }
 
         private bool AllCellsValid(RowDescriptor rdMaster, IEnumerable<Cell> dtCells)

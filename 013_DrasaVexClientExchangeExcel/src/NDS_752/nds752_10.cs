@@ -20,8 +20,7 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752 {
         override protected BookHelper createBookHelper() {
             // loadCode is the only thing that separates this loader from nds752_11. The two values
             // must not be swapped.
-            var bh = new LogFacturaInvoiceHelper() { loadCode = 14 };
-            return bh;
+            return new LogFacturaInvoiceHelper() { loadCode = 14 };
         }
 
         override protected ColRefDBType[] initColDescriptors() {

@@ -19,8 +19,7 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752 {
         // Создать загрузчик книги
         override protected BookHelper createBookHelper() {
             // This differs from nds752_10 only in loadCode 15.
-            var bh = new LogFacturaInvoiceHelper() { loadCode = 15 };
-            return bh;
+            return new LogFacturaInvoiceHelper() { loadCode = 15 };
         }
 
         override protected ColRefDBType[] initColDescriptors() {

@@ -1460,16 +1460,14 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
         {
             string val = extractValue(ct);
             IB2NDictionary dict = docManager.getB2NDictionary("dict_tipns");
-            string newVal = dict.valueByCode(val, 2, 4);
-            return newVal;
+            return dict.valueByCode(val, 2, 4);
         }
 
         private string getAccTypeDesc(cellType ct)
         {
             string val = extractValue(ct);
             IB2NDictionary dict = docManager.getB2NDictionary("dict_tipns");
-            string newVal = dict.valueByCode(val, 2, 1);
-            return newVal;
+            return dict.valueByCode(val, 2, 1);
         }
 
         private string setSpecSign(cellType ct) { return getFromDict(ct, "dict_acc_typeC", 1, 2); }
@@ -1568,8 +1566,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
                 separRequestOffshoreResult = docManager.GetB2NPatternDelimeter("CPersonRequestOffshoreResult");
             // Each '|'-separated code is decoded and the results are joined with the template
             // delimiter. The dictionary and the delimiter are looked up once and then cached.
-            var res = string.Join(separRequestOffshoreResult, arVal.Select(s => getFromDict(dictRequestOffshoreResult, s, 1, 2)));
-            return res;
+            return string.Join(separRequestOffshoreResult, arVal.Select(s => getFromDict(dictRequestOffshoreResult, s, 1, 2)));
         }
 
         private string twoSymb(cellType ct)

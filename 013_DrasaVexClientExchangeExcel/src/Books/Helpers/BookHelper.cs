@@ -181,8 +181,7 @@ namespace DrasaVex.Client.Exchange.Excel.Books.Helpers {
       ).Count();
       // Accepts a row when at least three quarters of header texts are found, e.g. 15 of 20
       // headers; more matches than headers is rejected.
-      bool isEq = fitSheetColumnCount <= headerColumnCount && fitSheetColumnCount >= headerColumnCount * 0.75;
-      return isEq;
+      return fitSheetColumnCount <= headerColumnCount && fitSheetColumnCount >= headerColumnCount * 0.75;
     }
     public void createDynamicMatch(string sheetName, Dictionary<string, string> rowColumnValues) {
       //выясние совпадения в заголовках

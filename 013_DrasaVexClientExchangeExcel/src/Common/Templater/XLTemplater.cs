@@ -66,8 +66,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common.Templater
         protected Sheet dstSheetByName(string name)
         {
             /* Получим лист Excel. */
-            Sheet sheet = dstXL.WorkbookPart.Workbook.ChildElements.First<Sheets>().OfType<Sheet>().FirstOrDefault(sh => sh.Name == name);
-            return sheet;
+            return dstXL.WorkbookPart.Workbook.ChildElements.First<Sheets>().OfType<Sheet>().FirstOrDefault(sh => sh.Name == name);
         }
         //*
         protected SheetData GetDstSheetData(string sheetName)
@@ -81,8 +80,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common.Templater
             // Retrieve a reference to the worksheet part.
             WorksheetPart wsPart = (WorksheetPart)(wbPart.GetPartById(theSheet.Id));
             Worksheet ws = wsPart.Worksheet;
-	        SheetData sheetData = ws.GetFirstChild<SheetData>();
-            return sheetData;
+	        return ws.GetFirstChild<SheetData>();
         }
         //*
         public bool exec() 

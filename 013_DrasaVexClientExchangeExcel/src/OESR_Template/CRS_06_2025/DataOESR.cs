@@ -174,8 +174,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template.CRS_06_2025
 
             // Each key is read once. The resulting dictionary keeps the same keys as the table
             // above.
-            var res = kvp.ToDictionary(kv => kv.Key, kv => docMan.getStaticRowCellValue(kv.Value));
-            return res;
+            return kvp.ToDictionary(kv => kv.Key, kv => docMan.getStaticRowCellValue(kv.Value));
         }
 
         /// <summary>
@@ -206,8 +205,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template.CRS_06_2025
                 , "600001700002", "600001800002"
                 ,"600001900002"
             };
-            string[] res = newParCodes.Select(s => docMan.getStaticRowCellValue(s)).ToArray();
-            return res;
+            return newParCodes.Select(s => docMan.getStaticRowCellValue(s)).ToArray();
         }
     }
 }

@@ -14,8 +14,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template.CRS_06_2025
         public const string template = "CRS_2025_ф5-06_2026-07-26";
         public static bool showReport(ExcelRepParams Rp)
         {
-            var istet = Excecuted(() => new ReportOESR(Rp));
-            return istet;
+            return Excecuted(() => new ReportOESR(Rp));
         }
 
         public ReportOESR(ExcelRepParams Rp) : this(Rp.docFormNum, Rp.docID, Rp.fileNames.First(), Rp.dstPath) { }

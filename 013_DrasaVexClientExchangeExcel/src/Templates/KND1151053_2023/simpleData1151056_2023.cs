@@ -62,8 +62,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
             // the P33 cells without the first two. Those skipped cells are taken to hold the keys
             // the join has already matched. A missing P32 adds cells.Length - 1 blanks (22), but a
             // missing P33 adds nothing, so rows can differ in length.
-            var x = from q in i3x select q.i31.dataRow.Concat((q.a == null ? P32.Empty : q.a.dataRow).Skip(1)).Concat(q.f == null ? new string[0] : q.f.dataRow.Skip(2)).ToArray();
-            return x;
+            return from q in i3x select q.i31.dataRow.Concat((q.a == null ? P32.Empty : q.a.dataRow).Skip(1)).Concat(q.f == null ? new string[0] : q.f.dataRow.Skip(2)).ToArray();
         }
 
         class P42 : dataPart

@@ -323,8 +323,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
 		//Удобно переопределить для загружателя наёмного персонала
 		protected virtual System.Action<IList<Cell>> findRowWriter(string name, IList<Cell> columnsRow, Action<IList<Cell>> defWriter)
 		{
-			Action<IList<DocumentFormat.OpenXml.Spreadsheet.Cell>> result = defWriter;
-			return result;
+			return defWriter;
 		}
 		private bool importByEnumerator(IEnumerator<DocumentFormat.OpenXml.Spreadsheet.Row> Rows, Action<IList<DocumentFormat.OpenXml.Spreadsheet.Cell>> rowWriter)
 		{	

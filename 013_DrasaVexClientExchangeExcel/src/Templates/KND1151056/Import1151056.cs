@@ -31,8 +31,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
 
     protected override bool formatIsValid()
     {
-      var bOk = true;
-      return bOk;
+      return true;
     }
 
     protected override sheetDescriptor[] setSheetDescriptors()

@@ -330,8 +330,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056_2025
         /// </summary>
         private bool thisIsDocVersion2023(String code2023, IList<Cell> colRow)
         {
-            bool res = colRow.Any(cr => code2023 == cellStringValue(cr));
-            return res;
+            return colRow.Any(cr => code2023 == cellStringValue(cr));
         }
     }
 }
