@@ -695,8 +695,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
         //для вызова из Реестра подписанных документов
         public static OkvedConfirmForm CreateForGetResult(Guid docId, DocumentFssStatus docFssStatus, string fssRegNumber, string telecomChannel)
         {
-            OkvedConfirmForm f = new OkvedConfirmForm(RequestType.GetResultById, docId, docFssStatus, fssRegNumber, telecomChannel);
-            return f;
+            return new OkvedConfirmForm(RequestType.GetResultById, docId, docFssStatus, fssRegNumber, telecomChannel);
         }
 
         private void btnChange_Click(object sender, EventArgs e)
