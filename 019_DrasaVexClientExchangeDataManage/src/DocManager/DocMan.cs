@@ -263,8 +263,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 		{
 			// Keeps the first 7 characters and pads them to 12 with '0', so "0102003004005"
 			// becomes "010200300000". The key must be at least 7 characters long.
-			var p1 = cellKey.Remove (7).PadRight (12, '0');
-			return p1; 
+			return cellKey.Remove (7).PadRight (12, '0');
 		}
 
 		public IEnumerable<int> getDynamicRowsIndexes (string rowKey, int pgNum = 0)
@@ -452,8 +451,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 		/// </summary>
 		string fullKey (string cellKey, int idxPage = 0, int idxRow = 0)
 		{
-			string key = cellKey + pageCode (idxPage) +  rowCode (idxRow);
-			return key;
+			return cellKey + pageCode (idxPage) +  rowCode (idxRow);
 		}
 
 		public string simpleGetCellValue (string cellKey)
@@ -467,14 +465,12 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 
 		public CrsSheetList getCrsSheetList ()
 		{
-			CrsSheetList crsSheetList = SelectCrsDocCommand.Execute (DocID, false);
-			return crsSheetList;
+			return SelectCrsDocCommand.Execute (DocID, false);
 		}
 
 		public List<CrsCell> getCrsSheetCells (int sheetNo)
 		{
-			List<CrsCell> cell = SelectCrsSheetCommand.Execute (sheetNo);
-			return cell;
+			return SelectCrsSheetCommand.Execute (sheetNo);
 		}
 
 		public IEnumerable<PfrCellList> getPfrCells ()
@@ -499,8 +495,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 		public bool saveImport ()
 		{
 			var b = DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.SaveReport);
-			var rv = true.Equals (b);
-			return rv;
+			return true.Equals (b);
 		}
 		#region clear report in client db
 		public void clearReport() 
