@@ -170,8 +170,7 @@ namespace DrasaVex.Client.Main.Export
                 "\nEndHTML:" + (lHeaderLength + lPrefixLength + lLogLength + lSuffixLength).ToString().PadLeft(10, '0') + 
                 "\nStartFragment:" + (lHeaderLength + lPrefixLength).ToString().PadLeft(10, '0') +
                 "\nEndFragment:" + (lHeaderLength + lPrefixLength + lLogLength).ToString().PadLeft(10, '0') + "\n";
-            String lCompleteText = lHeader + lPrefix + lFragment + lSuffix;
-            return lCompleteText;
+            return lHeader + lPrefix + lFragment + lSuffix;
         }
 
         private void theOpenInBrowser_Click(object sender, EventArgs aArgs)

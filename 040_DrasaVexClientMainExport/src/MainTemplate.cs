@@ -415,8 +415,7 @@ namespace DrasaVex.Client.Main.Export {
 				aKeyStr = aKeyStr.Left(12);
 			}
 
-			CellKey result = new CellKey(aKeyStr, CellKey.EnKeyStringFormat.OldFullKey);
-			return result;
+			return new CellKey(aKeyStr, CellKey.EnKeyStringFormat.OldFullKey);
 		}
 		#endregion//parsing utilities
 

@@ -31,13 +31,11 @@ namespace DrasaVex.Client.Main.Export
 
 		public static SenderProperties GetDefaultObject()
 		{
-			SenderProperties x = new SenderProperties();
-			return x;
+			return new SenderProperties();
 		}
 
 		public static SenderProperties GetDefaultObjectForExport() {
-			SenderProperties x = new SenderProperties();
-			return x;
+			return new SenderProperties();
 		}
 		public static SenderProperties GetDefaultObjectForChecking() {
 			SenderProperties x = new SenderProperties() {

@@ -133,8 +133,7 @@ namespace DrasaVex.Client.Main.Export {
 		internal static string GetMergingImportTemplateFileName(int aTemplateNumber) {
 			// Merging import templates use a "c" suffix, so 123 maps to "123c.xml". The path is
 			// returned even when the file does not exist.
-			string rFileName = Path.Combine(GetExportTemplatesRootPath(), aTemplateNumber.ToString() + "c.xml");
-			return rFileName;
+			return Path.Combine(GetExportTemplatesRootPath(), aTemplateNumber.ToString() + "c.xml");
 		}
 		#endregion
 

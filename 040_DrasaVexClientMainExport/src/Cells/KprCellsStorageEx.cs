@@ -302,8 +302,7 @@ namespace DrasaVex.Client.Main.Export.Cells
         /// </summary>
         private static String BoolToString(Boolean? aValue)
         {
-            var vResult = aValue.HasValue ? aValue.Value ? "1" : "0" : null;
-            return vResult;
+            return aValue.HasValue ? aValue.Value ? "1" : "0" : null;
         }
 
         // Enum

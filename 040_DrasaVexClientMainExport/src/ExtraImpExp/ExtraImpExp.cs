@@ -1028,8 +1028,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp {
                 // aKND is the receiver of Equals, so a null aKND throws NullReferenceException.
                 // Matching is exact and case-sensitive. When several entries share a KND, the
                 // first one in the array is taken.
-                int res = fi.FindIndex(knd => aKND.Equals(knd.KND));
-                return res;
+                return fi.FindIndex(knd => aKND.Equals(knd.KND));
             }
 
             public Extra createImpExpObject(DocSlot aDoc, ExtraExportOptions aOptions = null) {

@@ -292,8 +292,7 @@ namespace DrasaVex.Client.Main.Export.Forms
 
             // The matching mask goes first so the open dialog starts filtered to it, with the
             // generic filters still offered after it.
-            String dFileNameMask = "Подходящие схемы (" + dSchemaMask + ")|" + dSchemaMask + "|" + dAllFilesMask;
-            return dFileNameMask;
+            return "Подходящие схемы (" + dSchemaMask + ")|" + dSchemaMask + "|" + dAllFilesMask;
         }
 
         private static String GetSchemaMaskByFileName(String aFileName)

@@ -323,8 +323,7 @@ namespace DrasaVex.Client.Main.Export.Formula
         private static FormulaItem ParseFormula(string aFormulaText)
         {
             FormulaParser parser = new FormulaParser();
-            FormulaItem rootItem = parser.ParseFormula(aFormulaText);
-            return rootItem;
+            return parser.ParseFormula(aFormulaText);
         }
 
         // Конструирование исключений обычных ошибок, к порождению которых приводят такие исключительные события как

@@ -170,8 +170,7 @@ namespace DrasaVex.Client.Main.Export.Html
 				+ "\nStartFragment:" + (startHTML + bytecntBeforeFragment).ToString().PadLeft(10, '0')
 				+ "\nEndFragment:" + (startHTML + bytecntBeforeFragment + bytecntFragment).ToString().PadLeft(10, '0')
 				+ "\n";
-			string htmlText = html + fragBegin + fragment + fragEnd;
-			return htmlText;
+			return html + fragBegin + fragment + fragEnd;
 		}
 
 		/// <summary>

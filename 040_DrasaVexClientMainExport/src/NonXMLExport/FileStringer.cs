@@ -268,8 +268,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport
 		{
 			get
 			{
-				SchemaCheckMethod res = findFormatInfo(_exportData.ВерсФорм).schemaCheckMethod;
-				return res;
+				return findFormatInfo(_exportData.ВерсФорм).schemaCheckMethod;
 			}
 		}
 		public FileType FileType

@@ -543,8 +543,7 @@ namespace DrasaVex.Client.Main.Export.Raw
 			XElement tmpNode = fXml.Root.Element("BigPartFile");
 			if (tmpNode == null) { return null; }
 
-			string s = tmpNode.XStringAttribute("name", "");
-			return s;
+			return tmpNode.XStringAttribute("name", "");
 		}
 
 		private string GetBigPartFileFullName()

@@ -78,8 +78,7 @@ namespace DrasaVex.Client.Main.Export.Word
         /// </summary>
         private String sclon(String str, String pdg, String gndr = "м")
         {
-            var ret = _Lib2.Sclon(str, " ", gndr, pdg);
-            return ret;
+            return _Lib2.Sclon(str, " ", gndr, pdg);
         }
 
         /// <summary>

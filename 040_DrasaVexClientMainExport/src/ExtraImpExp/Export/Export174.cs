@@ -120,8 +120,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export
         private string getBossInn()
         {
             string inn = getCellValue("600088000002", 0, 0);
-            string ret = string.IsNullOrEmpty(inn) ? this.Boss.INN12 : getCellValue("600089000002", 0, 0);
-            return ret;
+            return string.IsNullOrEmpty(inn) ? this.Boss.INN12 : getCellValue("600089000002", 0, 0);
         }
 
         /// <summary>

@@ -6,8 +6,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
         /// Uses the cell dictionary of form 167 with no changes.
         /// </summary>
         protected override DictExpImp FillDict() {
-            var p = new dictExpImp167();
-            return p;
+            return new dictExpImp167();
         }
     }
 }

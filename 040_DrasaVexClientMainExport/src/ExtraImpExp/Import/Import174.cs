@@ -6,8 +6,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
         /// Uses the cell dictionary of form 174 with no changes.
         /// </summary>
         protected override DictExpImp FillDict() {
-            var p = new dictExpImp174();
-            return p;
+            return new dictExpImp174();
         }
     }
 }

@@ -10,8 +10,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
         }
 
         protected override DictExpImp FillDict() {
-            var p = new dictExpImp223();
-            return p;
+            return new dictExpImp223();
         }
     }
 }

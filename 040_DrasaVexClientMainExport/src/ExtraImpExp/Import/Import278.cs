@@ -6,8 +6,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
         /// Uses the cell dictionary of form 278 with no changes.
         /// </summary>
         protected override DictExpImp FillDict() {
-            var p = new dictExpImp278();
-            return p;
+            return new dictExpImp278();
         }
     }
 }

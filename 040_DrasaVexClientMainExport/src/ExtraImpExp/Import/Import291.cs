@@ -9,8 +9,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
             get { return "6000061000020000000000000000"; }
         }
         protected override DictExpImp FillDict() {
-            var p = new dictExpImp291();
-            return p;
+            return new dictExpImp291();
         }
     }
 }

@@ -640,8 +640,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
         public IEnumerable<int> getCtrlgPersonsRows( int idxPage) { return getDynamicRowsIndexes("010005300000", idxPage); }
         //
         public string getCtrlgPersonType( int idxPage, int idxRow) {
-            string personType = getDynaRowCellValue("010005300014", idxRow, idxPage);
-            return personType; 
+            return getDynaRowCellValue("010005300014", idxRow, idxPage);
         }
         //
         public strPerson getCntrlPerson( int idxPage, int idxRow)
@@ -695,8 +694,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716
         public string getAccountBalance_CurrCode(int idxPage)
         {
             // The currency code is returned even when getAccountBalance gives "Zero".
-            string balCurrCode = getStaticRowCellValue("010001200003", idxPage);
-            return balCurrCode; 
+            return getStaticRowCellValue("010001200003", idxPage);
         }
         #endregion
 

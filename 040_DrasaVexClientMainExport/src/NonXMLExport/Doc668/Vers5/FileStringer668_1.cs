@@ -49,8 +49,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc668.Vers5
 
 		public override bool validateBeforeExport(ref string msg)
 		{
-			bool valid = true;
-			return valid;
+			return true;
 		}
 		/// <summary>
 		/// Only the first sub-file's name is recorded as the register name in the document.

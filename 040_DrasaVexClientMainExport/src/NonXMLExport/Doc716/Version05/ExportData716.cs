@@ -656,14 +656,12 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
             if ("ClosedAccount" == getStaticRowCellValue("010000700003", idxPage))
                 return "Zero";
 
-            string balance = getStaticRowCellValue("010001200002", idxPage);
-            return balance;
+            return getStaticRowCellValue("010001200002", idxPage);
         }
 
         public string getAccountBalance_CurrCode(int idxPage)
         {
-            string cCurr = getStaticRowCellValue("010001200003", idxPage);
-            return cCurr;
+            return getStaticRowCellValue("010001200003", idxPage);
         }
 
         public string getAcctHolderType(int index)

@@ -861,8 +861,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06
 
     public string getAccountBalance_CurrCode(int idxPage)
     {
-      string CurrCode = getStaticRowCellValue("010001200003", idxPage);
-      return CurrCode;
+      return getStaticRowCellValue("010001200003", idxPage);
     }
 
     public IEnumerable<int> getDueDilThirdPartyInfos(int idxPage)
@@ -967,8 +966,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version06
     {
       // Column numbers default to code in column 1 and value in column 2 of the named dictionary.
       var dict = docMan.getB2NDictionary(dictName);
-      string res = dict.valueByCode(code, codeColumnNo, valueColumnNo);
-      return res;
+      return dict.valueByCode(code, codeColumnNo, valueColumnNo);
     }
   }
 }
