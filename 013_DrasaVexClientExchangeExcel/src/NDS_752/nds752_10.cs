@@ -1,3 +1,4 @@
+using DrasaVex.Client.Exchange.Excel.Books._2026.NDS.Helpers;
 using DrasaVex.Client.Exchange.Excel.Books.Helpers;
 using DrasaVex.Client.Exchange.Excel.Common;
 
@@ -20,7 +21,7 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752 {
         override protected BookHelper createBookHelper() {
             // loadCode is the only thing that separates this loader from nds752_11. The two values
             // must not be swapped.
-            return new LogFacturaInvoiceHelper() { loadCode = 14 };
+            return new LogFacturaInvoiceHelper() { loadCode = NdsBookHelper_10.cOutFacturaId };
         }
 
         override protected ColRefDBType[] initColDescriptors() {

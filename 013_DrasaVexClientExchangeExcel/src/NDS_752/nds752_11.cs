@@ -1,3 +1,4 @@
+using DrasaVex.Client.Exchange.Excel.Books._2026.NDS.Helpers;
 using DrasaVex.Client.Exchange.Excel.Books.Helpers;
 using DrasaVex.Client.Exchange.Excel.Common;
 
@@ -19,7 +20,7 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752 {
         // Создать загрузчик книги
         override protected BookHelper createBookHelper() {
             // This differs from nds752_10 only in loadCode 15.
-            return new LogFacturaInvoiceHelper() { loadCode = 15 };
+            return new LogFacturaInvoiceHelper() { loadCode = NdsBookHelper_11.cInFacturaId };
         }
 
         override protected ColRefDBType[] initColDescriptors() {
