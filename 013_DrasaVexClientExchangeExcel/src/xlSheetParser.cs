@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Exchange.Excel
                     string listName = info_part.Caption;
                     // A blank caption, or one beginning with the default sheet word, is replaced
                     // by the sheet's position number within the group, starting from 1.
-                    showLabel(3, string.IsNullOrWhiteSpace(listName) || listName.StartsWith("Лист") ? "Лист № " + listNo : listName);
+                    showLabel(Styler.cStyleTitleListNumber, string.IsNullOrWhiteSpace(listName) || listName.StartsWith("Лист") ? "Лист № " + listNo : listName);
                     fillSheet(rp);
                 }
             }
@@ -701,7 +701,7 @@ namespace DrasaVex.Client.Exchange.Excel
             // gets a filled style, right-aligned when the label is.
             if (!c.BColor.Name.Equals("0"))
             {
-                styleIndex = 10;
+                styleIndex = Styler.cStyleOrangeLabel;
                 if (CellAlignmentEnum.Right == c.Alignment) styleIndex = 16;
             }
             LabelXL xc = control as LabelXL;
