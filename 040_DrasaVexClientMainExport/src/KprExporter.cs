@@ -1052,10 +1052,10 @@ namespace DrasaVex.Client.Main.Export
                   {
                     rStrValue = dtDate.ToString(vf.DateFormat, Stable.Culture);
                   }
-                  catch (Exception zz)
+                  catch (Exception ex)
                   {
                     this.LogXError(ErrorLevel.Warning,
-                        "Ошибка преобразования даты " + Stable.DateToStr(dtDate) + " по формату \"" + vf.DateFormat + "\": " + Stuff.EndWith(zz.Message, "."),
+                        "Ошибка преобразования даты " + Stable.DateToStr(dtDate) + " по формату \"" + vf.DateFormat + "\": " + Stuff.EndWith(ex.Message, "."),
                         aET);
                     rStrValue = Stable.DateToStr(dtDate);
                   }
