@@ -2908,11 +2908,11 @@ namespace DrasaVex.Client.Main.Export
         context.CheckFormula(exportTemplate.FileSchema);
         CheckNodeChildsForConsistency(context, exportTemplate.Childs);
       }
-      catch (ExchangeCriticalErrorException q)
+      catch (ExchangeCriticalErrorException ex)
       {
         fExportResult.CommonErrors.Add(
             ErrorLevel.Critical,
-            q.Message,
+            ex.Message,
             "",
             ErrorFlags.None,
             null);
