@@ -1162,7 +1162,7 @@ namespace DrasaVex.Client.Main.Export.Formula
         {
             ExchangeSubjects.DocSign obj = Signs.FirstSign();
             // A type already set is kept, so the first type assigned during an import wins.
-            if (obj.SignerType != 0)
+            if (obj.SignerType != KprSignType.Null)
             {
                 return;
             }
@@ -1214,7 +1214,7 @@ namespace DrasaVex.Client.Main.Export.Formula
                     {
                         // In export any typed signer supplies its own document; an untyped
                         // signature falls back to the taxpayer's document.
-                        if (PresDocSign.SignerType != 0)
+                        if (PresDocSign.SignerType != KprSignType.Null)
                         {
                             aResult.AssignString(PresDocSign.PresentDoc);
                         }
