@@ -17,7 +17,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         public List<CrsCell> Cells;
         private CrsControlPersonEditList _ctrlPerson;          
         private CrsAddressEditList _address;                  
-        private CrsСitizenshipFlEditList _flСitizenship;
+        private CrsСitizenshipFlEditList _flCitizenship;
         private CrsСitizenshipUlEditList _ylСitizenship;
         private CrsDulEditList _ylDuls;
 
@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             // All lazy lists start null so the properties below build them from Cells on first
             // use; _ylDuls is left at its default null.
-            _flСitizenship = null;
+            _flCitizenship = null;
             _ylСitizenship = null;
             _ctrlPerson = null;
             _address = null;
@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {            
             if (isIndividual)
             {
-                return exceJoin(flСitizenship.Select(s => s.CitizenShip));  
+                return exceJoin(flCitizenship.Select(s => s.CitizenShip));  
             }
             else return exceJoin(ylСitizenship.Select(s => s.CitizenShip));
         }
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             if (isIndividual)
             {
-                return exceJoin(flСitizenship.Select(s => s.Id));
+                return exceJoin(flCitizenship.Select(s => s.Id));
             }
             else return exceJoin(ylСitizenship.Select(s => s.Id));
         }
@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             if (isIndividual)
             {
-                return exceJoin(flСitizenship.Select(s => s.IdType));
+                return exceJoin(flCitizenship.Select(s => s.IdType));
             }
             else return exceJoin(ylСitizenship.Select(s => s.IdType));
         }
@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             if (isIndividual)
             {
-                return exceJoin(flСitizenship.Select(s => s.ReasonNoIdCode));
+                return exceJoin(flCitizenship.Select(s => s.ReasonNoIdCode));
             }
             else return exceJoin(ylСitizenship.Select(s => s.ReasonNoIdCode));
         }
@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             if (isIndividual)   
             {
-                return exceJoin(flСitizenship
+                return exceJoin(flCitizenship
                      .Select(s => s.ResultCodeOffshore));
             }
             else return string.Empty;
@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             if (isIndividual)
             {
-                return exceJoin(flСitizenship.Select(s => s.IsSpy));
+                return exceJoin(flCitizenship.Select(s => s.IsSpy));
             }
             else return string.Empty;
         }
@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             if (isIndividual)
             {
-                return exceJoin(flСitizenship.Select(s => s.ReasonNoIdDesc));
+                return exceJoin(flCitizenship.Select(s => s.ReasonNoIdDesc));
             }
             else return exceJoin(ylСitizenship.Select(s => s.ReasonNoIdDesc));            
         }
@@ -173,7 +173,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             if (isIndividual)
             {
-                return exceJoin(flСitizenship.Select(s => s.ResultCode));
+                return exceJoin(flCitizenship.Select(s => s.ResultCode));
             }
             else return exceJoin(ylСitizenship.Select(s => s.ResultCode));
         }
@@ -182,7 +182,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         {
             if (isIndividual)
             {
-                return exceJoin(flСitizenship.Select(s => s.DetectionCode));
+                return exceJoin(flCitizenship.Select(s => s.DetectionCode));
             }
             else return string.Empty;
         }
@@ -241,18 +241,18 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
                 return _address;
             }
         } 
-        public CrsСitizenshipFlEditList flСitizenship
+        public CrsСitizenshipFlEditList flCitizenship
         {
             get
             {
-                if (null == _flСitizenship)
+                if (null == _flCitizenship)
                 {
                     String nme = "0100063";
-                    _flСitizenship = CrsСitizenshipFlEditList.ToEntity(nme, SheetNum, 
+                    _flCitizenship = CrsСitizenshipFlEditList.ToEntity(nme, SheetNum, 
                             Cells.Where(w => w.CellKey.StartsWith(nme))
                                  .ToDictionary(k => k.CellKey, v => v.CellValue));
                 }
-                return _flСitizenship;
+                return _flCitizenship;
             }
         }
 
