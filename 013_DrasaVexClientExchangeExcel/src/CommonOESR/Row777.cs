@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         private CrsControlPersonEditList _ctrlPerson;          
         private CrsAddressEditList _address;                  
         private CrsСitizenshipFlEditList _flCitizenship;
-        private CrsСitizenshipUlEditList _ylСitizenship;
+        private CrsСitizenshipUlEditList _ylCitizenship;
         private CrsDulEditList _ylDuls;
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             // All lazy lists start null so the properties below build them from Cells on first
             // use; _ylDuls is left at its default null.
             _flCitizenship = null;
-            _ylСitizenship = null;
+            _ylCitizenship = null;
             _ctrlPerson = null;
             _address = null;
             Cells = crsCells;
@@ -64,7 +64,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             {
                 return exceJoin(flCitizenship.Select(s => s.CitizenShip));  
             }
-            else return exceJoin(ylСitizenship.Select(s => s.CitizenShip));
+            else return exceJoin(ylCitizenship.Select(s => s.CitizenShip));
         }
 
         protected string getResIndiciaEnt()
@@ -72,7 +72,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             // Entity indicia exist only for legal entities; for individuals the result is empty,
             // mirroring getResIndiciaInd.
             if (isIndividual) return string.Empty;
-            else return exceJoin(ylСitizenship.Select(s => s.DetectionCode));
+            else return exceJoin(ylCitizenship.Select(s => s.DetectionCode));
         }
 
         protected string getOrgID()
@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             {
                 return exceJoin(flCitizenship.Select(s => s.Id));
             }
-            else return exceJoin(ylСitizenship.Select(s => s.Id));
+            else return exceJoin(ylCitizenship.Select(s => s.Id));
         }
 
         protected string getTypeID()
@@ -90,7 +90,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             {
                 return exceJoin(flCitizenship.Select(s => s.IdType));
             }
-            else return exceJoin(ylСitizenship.Select(s => s.IdType));
+            else return exceJoin(ylCitizenship.Select(s => s.IdType));
         }
 
         protected string getNotReasonCode()
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             {
                 return exceJoin(flCitizenship.Select(s => s.ReasonNoIdCode));
             }
-            else return exceJoin(ylСitizenship.Select(s => s.ReasonNoIdCode));
+            else return exceJoin(ylCitizenship.Select(s => s.ReasonNoIdCode));
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             {
                 return exceJoin(flCitizenship.Select(s => s.ReasonNoIdDesc));
             }
-            else return exceJoin(ylСitizenship.Select(s => s.ReasonNoIdDesc));            
+            else return exceJoin(ylCitizenship.Select(s => s.ReasonNoIdDesc));            
         }
 
         protected string getAddrFree()
@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             {
                 return exceJoin(flCitizenship.Select(s => s.ResultCode));
             }
-            else return exceJoin(ylСitizenship.Select(s => s.ResultCode));
+            else return exceJoin(ylCitizenship.Select(s => s.ResultCode));
         }
 
         protected string getResIndiciaInd()
@@ -256,18 +256,18 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             }
         }
 
-        public CrsСitizenshipUlEditList ylСitizenship
+        public CrsСitizenshipUlEditList ylCitizenship
         {
             get
             {
-                if (null == _ylСitizenship)
+                if (null == _ylCitizenship)
                 {
                     String nme = "0100073";
-                    _ylСitizenship = CrsСitizenshipUlEditList.ToEntity(nme, SheetNum,
+                    _ylCitizenship = CrsСitizenshipUlEditList.ToEntity(nme, SheetNum,
                             Cells.Where(w => w.CellKey.StartsWith(nme))
                                  .ToDictionary(k => k.CellKey, v => v.CellValue));
                 }
-                return _ylСitizenship;
+                return _ylCitizenship;
             }
         }
 
