@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
             {
                 var firstRow = rows.First();
                 var cell = firstRow.FirstChild as Cell;
-                if (CellIsA(cell) && сellValueValid(cell, keyValid))
+                if (CellIsA(cell) && cellValueValid(cell, keyValid))
                 {
                     key = cellStringValue(cell);
                     // Keys that start with "#" name big-data parts. Format version 0 keeps the
@@ -616,7 +616,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
             // descriptor, and its cells are not written.
             if (ExcelUtils.signNotDynaRow == cellStringValue(cellA))
                 return null;
-            if (!сellValueValid(cellA, thisIsRD))
+            if (!cellValueValid(cellA, thisIsRD))
                 return null;
             return new RowDescriptor(cellStringValue(cellA));
         }
@@ -698,7 +698,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
             for (int i = 0; i < rdMaster.KeysCount && i < dtCells.Count(); i++)
             {
                 var dtCell = dtCells.ElementAt(i);
-                cellValid = cellValid || сellValueValid(dtCell, s => !string.IsNullOrEmpty(s));
+                cellValid = cellValid || cellValueValid(dtCell, s => !string.IsNullOrEmpty(s));
             }
             return cellValid;
         }
@@ -768,7 +768,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
             return rows ?? new List<Row>();
         }
 
-        private bool сellValueValid(Cell cell, Func<string, bool> term)
+        private bool cellValueValid(Cell cell, Func<string, bool> term)
         {
             bool result = false;
             if (null != cell)
