@@ -259,7 +259,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
             clearParts(60, 70, 1);
 
             writeОбщиеПараметрыОтчета();
-            writeСведенияJбJтправителе();
+            writeСведенияОбОтправителе();
 
             // The row count is taken after the parameter sheets are written and before the account
             // passes. It resets the cached account enumerables.
@@ -320,7 +320,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
                 setCellValue(row, cKeys);
             }
         }
-        protected void writeСведенияJбJтправителе()
+        protected void writeСведенияОбОтправителе()
         {
             Dictionary<uint, string> cKeys = new Dictionary<uint, string>
             {

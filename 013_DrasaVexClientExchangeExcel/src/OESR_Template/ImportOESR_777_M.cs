@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Exchange.Excel.OESR_Template
                 docManager.ClearParts(60, 70);
 
                 writeОбщиеПараметрыОтчета();
-                writeСведенияJбJтправителе();
+                writeСведенияОбОтправителе();
 
                 docManager.saveImport();
             }
