@@ -8,17 +8,17 @@ namespace DrasaVex.Client.ExternalComm
     /// </summary>
     public class ExternalCommModule : IB2Module
     {
-        private readonly IUnityContainer _сontainer;
+        private readonly IUnityContainer _container;
         public ExternalCommModule(IUnityContainer container)
         {
-            _сontainer = container;
+            _container = container;
         }
 
         public void Initialize()
         {
             // Registered under the type's full name, so this registration adds to other
             // IB2ModuleLoader registrations instead of replacing the default one.
-            _сontainer.RegisterType<IB2ModuleLoader, ModuleLoader>(typeof(ModuleLoader).FullName);
+            _container.RegisterType<IB2ModuleLoader, ModuleLoader>(typeof(ModuleLoader).FullName);
         }
     }
 }
