@@ -135,7 +135,7 @@ namespace DrasaVex.Client.Main.Export {
 				// A code set on the report stream wins; the person's own code is used only when
 				// the stream value is null or empty.
 				aTp.OKATO = rStream.Okato.CaseNullOrEmpty(rPerson.Okato);
-				aTp.OKTМO = rStream.Oktmo.CaseNullOrEmpty(rPerson.Oktmo);
+				aTp.OKTMO = rStream.Oktmo.CaseNullOrEmpty(rPerson.Oktmo);
 				aTp.OKVED = rPerson.OkvedCode;
 				aTp.OKOPF = rPerson.OkopfCode;
 				aTp.OKFS = rPerson.OkfsCode;
@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Export {
 				aTp.TaxpayerType = TaxPayerTypeEnum.IpUsn;
 				aTp.OGRN = rPerson.Ogrn;
 				aTp.OKATO = rStream.Okato.CaseNullOrEmpty(rPerson.Okato);
-				aTp.OKTМO = rStream.Oktmo.CaseNullOrEmpty(rPerson.Oktmo);
+				aTp.OKTMO = rStream.Oktmo.CaseNullOrEmpty(rPerson.Oktmo);
 				aTp.BirthDate = rPerson.BirthDate;
 				aTp.BirthPlace = rPerson.BirthPlace;
 				aTp.Passport.DocTypeCode = rPerson.Passport.Type.Code;
@@ -669,7 +669,7 @@ namespace DrasaVex.Client.Main.Export {
 
 			public string OGRN = "";
 			public string OKATO = "";
-			public string OKTМO = "";
+			public string OKTMO = "";
 			public string OKVED = "";
 			public string OKOPF = "";
 			public string OKFS = "";
@@ -861,7 +861,7 @@ namespace DrasaVex.Client.Main.Export {
 					case "kpp": rValue = Nature == PersonNature.Org ? Kpp : ""; return true;
 					case "ogrn": rValue = OGRN; return true;
 					case "okato": rValue = OKATO; return true;
-					case "oktmo": rValue = OKTМO; return true;
+					case "oktmo": rValue = OKTMO; return true;
 					case "namefull":
 					case "name":
 						rValue = Nature == PersonNature.Org ? FullName.CaseNullOrEmpty(ShortName) : Fio.Fio;
@@ -979,7 +979,7 @@ namespace DrasaVex.Client.Main.Export {
 					case "kpp": Kpp = aValue; return true;
 					case "ogrn": OGRN = aValue; return true;
 					case "okato": OKATO = aValue; return true;
-					case "oktmo": OKTМO = aValue; return true;
+					case "oktmo": OKTMO = aValue; return true;
 
 					case "namefull":
 					case "name":

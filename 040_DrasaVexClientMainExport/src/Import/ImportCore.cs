@@ -143,18 +143,18 @@ namespace DrasaVex.Client.Main.Export.Import
             if (aDocSlot != null && aImUnit != null && aImUnit.Doc != null && aImUnit.Doc.Subjects != null)
             {
                 var ts = aImUnit.Doc.Subjects;
-                if (Stuff.NotNullOrEmpty(ts.Tp.OKTМO))
+                if (Stuff.NotNullOrEmpty(ts.Tp.OKTMO))
                 {
                     // в документе есть ОКТМО
                     if (Stuff.NotNullOrEmpty(aDocSlot.Stream.Oktmo))
                     {
                         // A mismatch is logged on the unit; an empty OKTMO in the set is logged on
                         // the whole result instead, so it appears once above all units.
-                        if (aDocSlot.Stream.Oktmo != ts.Tp.OKTМO)
+                        if (aDocSlot.Stream.Oktmo != ts.Tp.OKTMO)
                         {
                             // ОКТМО не совпадают
                             aImUnit.CommonErrors.Add(ErrorLevel.Information,
-                                "ОКТМО из загружаемого файла (" + ts.Tp.OKTМO + 
+                                "ОКТМО из загружаемого файла (" + ts.Tp.OKTMO + 
                                 ") не совпадает с ОКТМО из комплекта отчетности, в который загружается документ (" + aDocSlot.Stream.Oktmo +
                                 "). При выгрузке будет использован ОКТМО из комплекта отчетности.",
                                 "", ErrorFlags.None, null, 0, 0);
@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Export.Import
                         // если ОКТМО пустой, то при выгрузке ОКТМО или автозаполнится или будут предложены нужные в диалоге выгрузки
                         // показываем предупреждение потому, что иначе при выгрузке возникает предупреждение и совсем уж неожиданно
                         aImUnit.Parent.CommonErrors.Add(ErrorLevel.Information,
-                            "В комплекте отчетности, куда загружается файл, не указан ОКТМО. ОКТМО из загружаемого файла: " + ts.Tp.OKTМO + ". При выгрузке будет использован ОКТМО из комплекта отчетности (сейчас пустой).",
+                            "В комплекте отчетности, куда загружается файл, не указан ОКТМО. ОКТМО из загружаемого файла: " + ts.Tp.OKTMO + ". При выгрузке будет использован ОКТМО из комплекта отчетности (сейчас пустой).",
                             "", ErrorFlags.None, null, 0, 0);
                     }
                 }

@@ -934,7 +934,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			accStreamEdit.TfomsNumber = vTaxpayer.RegTfoms;
 			accStreamEdit.TfomsNumberSelf = vTaxpayer.RegTfomsForSelf;
 			accStreamEdit.Okato = vTaxpayer.OKATO;
-			accStreamEdit.Oktmo = vTaxpayer.OKTМO;
+			accStreamEdit.Oktmo = vTaxpayer.OKTMO;
 
 			accStreamEdit.AutoName = true;
 			accStreamEdit.ReceiverCode  = recMainAgency.Code;

@@ -119,7 +119,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
         private void WriteSheet_Taxpayer()
         {
             fXml.OpenNode("СвНА");
-                fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTМO);
+                fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTMO);
                 fXml.AddAttributeN("Тлф", Master.Subjects.Tp.Phone);
             
                 switch (Master.Subjects.Tp.Nature)
@@ -302,7 +302,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
         private void WriteTaxpayerInfo()
         {
             fXml.OpenNode("СвРекв");
-            fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTМO);
+            fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTMO);
             fXml.AddAttribute("ОтчетГод", Stable.StableToString(Master.Doc.Period.Year));
             fXml.AddAttribute("ПризнакФ", Stable.StableToString(FormUtils.PaymentIndicatorToNum(fPaymentIndicator)));
             // If the taxpayer is neither a legal entity nor an individual, no subject element is

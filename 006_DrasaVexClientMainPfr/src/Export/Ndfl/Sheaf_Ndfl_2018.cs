@@ -275,7 +275,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 		private void Write_Taxpayer()
 		{
 			fXml.OpenNode("СвНА");
-			fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTМO);
+			fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTMO);
 			fXml.AddAttributeN("Тлф", Master.Subjects.Tp.Phone);
 
 			// A taxpayer that is neither a legal entity nor an individual gets no agent details

@@ -381,7 +381,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
             }
             else
             {
-                fXml.AddAttribute(@"ОКТМО", Master.Subjects.Tp.OKTМO);
+                fXml.AddAttribute(@"ОКТМО", Master.Subjects.Tp.OKTMO);
             }
 
             fXml.AddAttributeN(@"Тлф", Master.Subjects.Tp.Phone);

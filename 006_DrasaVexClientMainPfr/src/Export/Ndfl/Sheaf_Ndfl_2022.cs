@@ -395,7 +395,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			if (fKprCells.GetString(60, 10, 3, 0, 0) == "9")
 				fXml.AddAttribute("ОКТМО", fKprCells.GetString(60, 15, 3, 0, 0));
 			else
-				fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTМO);
+				fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTMO);
 
 			// The phone from cell 60/921 takes priority. If that cell is empty, the settings phone
 			// is used through AddAttributeN.

@@ -371,7 +371,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			}
 			else
 			{
-				fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTМO);
+				fXml.AddAttribute("ОКТМО", Master.Subjects.Tp.OKTMO);
 			}
 
 			// A phone entered in the form wins over the taxpayer card phone.
