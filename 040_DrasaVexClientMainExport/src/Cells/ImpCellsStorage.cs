@@ -685,7 +685,7 @@ namespace DrasaVex.Client.Main.Export.Cells
 				{
 					Domain.Document.Edit.Dynamic.DynamicEdit lDynamicEdit = DataPortal.Create<Domain.Document.Edit.Dynamic.DynamicEdit>();
 
-                    lDynamicEdit.Type = 1;
+                    lDynamicEdit.Type = (int)DrasaVex.Client.Main.Module.Interface.B2DynamicItemType.Sheets;
 					lDynamicEdit.SheetKey = lDynList.GetSheetKey();
 					lDynamicEdit.SheetNum = lDynSheet;
 					lDynamicEdit.SheetOrderNum = lDynOrder;
@@ -718,7 +718,7 @@ namespace DrasaVex.Client.Main.Export.Cells
 				{	
 					Domain.Document.Edit.Dynamic.DynamicEdit lDynamicEdit = DataPortal.Create<Domain.Document.Edit.Dynamic.DynamicEdit>();
 					
-					lDynamicEdit.Type = 2;
+					lDynamicEdit.Type = (int)DrasaVex.Client.Main.Module.Interface.B2DynamicItemType.Rows;
 					lDynamicEdit.SheetKey = lDynList.GetSheetKey();
 					lDynamicEdit.SheetNum = lDynList.SheetIndex;
 					lDynamicEdit.SheetOrderNum = 0;
@@ -737,7 +737,7 @@ namespace DrasaVex.Client.Main.Export.Cells
 							for (int i = lPreviousIndex + 1; i < lDynRow; i++)
 							{
 								Domain.Document.Edit.Dynamic.DynamicEdit lDynamicEditEmpty = DataPortal.Create<Domain.Document.Edit.Dynamic.DynamicEdit>();
-								lDynamicEditEmpty.Type = 2;
+								lDynamicEditEmpty.Type = (int)DrasaVex.Client.Main.Module.Interface.B2DynamicItemType.Rows;
 								lDynamicEditEmpty.SheetKey = lDynList.GetSheetKey();
 								lDynamicEditEmpty.SheetNum = lDynList.SheetIndex;
 								lDynamicEditEmpty.SheetOrderNum = 0;
