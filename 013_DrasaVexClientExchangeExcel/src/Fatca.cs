@@ -270,9 +270,9 @@ namespace DrasaVex.Client.Exchange.Excel
             /// </summary>
             protected void execIndividual()
             {
-                foreach (IList<Cell> junk in RowsIndividual)
+                foreach (IList<Cell> row in RowsIndividual)
                 {
-                    IList<cellType> seri = getJunction(junk, partIndividual);
+                    IList<cellType> seri = getJunction(row, partIndividual);
                     // A row with no mapped cells creates no page.
                     if (seri.Any())
                     {
@@ -438,10 +438,10 @@ namespace DrasaVex.Client.Exchange.Excel
             /// </summary>
             protected void execOrganization()
             {
-                foreach (IList<Cell> junk in RowsOrganization)
+                foreach (IList<Cell> row in RowsOrganization)
                 {
-                    IList<cellType> seri = getJunction(junk, partOrganization);
-                    if (junk.Any<Cell>())
+                    IList<cellType> seri = getJunction(row, partOrganization);
+                    if (row.Any<Cell>())
                     {
                         int idxPage = newDynaPage(cOrgIndixKey);
                         beforeOrganization(idxPage);
@@ -606,9 +606,9 @@ namespace DrasaVex.Client.Exchange.Excel
                 // This local value shadows the class constant, so pooled-account pages use their
                 // own page key.
                 string cOrgIndixKey = "020000000000";
-                foreach (IList<Cell> junk in RowsGroupped)
+                foreach (IList<Cell> row in RowsGroupped)
                 {
-                    IList<cellType> seri = getJunction(junk, partGroupped);
+                    IList<cellType> seri = getJunction(row, partGroupped);
                     // Every pooled row gets a page, even one with no mapped cells.
                     int idxPage = newDynaPage(cOrgIndixKey);
                     seri.ForEach<cellType>(ct => CellDataToDB(ct, idxPage, 0));
