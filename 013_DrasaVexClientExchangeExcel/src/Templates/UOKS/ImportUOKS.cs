@@ -162,10 +162,10 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.UOKS
 
         protected void newRow(IList<Cell> row)
         {
-            var bbk3 = colRefDBTypes.First().cellKey;
+            var rowKey = colRefDBTypes.First().cellKey;
             // The append is expected to put the new row's index last in the dynamic list, and
             // every cell of this spreadsheet row is written under that index.
-            int idxRow = appendDynaRow(bbk3).GetDynamicsList().Last();
+            int idxRow = appendDynaRow(rowKey).GetDynamicsList().Last();
             getJunction(row, colRefDBTypes).ForEach( ct =>  cellStringValueToDB(ct, 0, idxRow));
         }    
         
