@@ -397,9 +397,6 @@ namespace DrasaVex.Client.Main.Export.Raw
 			string[] s = aKeyStr.Split(cUniKeyDelimiter);
 			if (s == null || s.Length != 5) { return null; }
 
-			// ReSharper disable once UnusedVariable
-			int dummy = s[0].StableToInt(0);
-
 			var key = new CellKey(s[0].StableToInt(0), // Sheet
 			                      s[1].StableToInt(0), // Row
 			                      s[2].StableToInt(0), // RowIndex
