@@ -117,7 +117,7 @@ namespace DrasaVex.Client.Exchange.Excel.Doc716
         private string getResidency(string ylfl, int indexPage)
         {
 
-            var ralt = "";
+            var residency = "";
             string cellKey = "";
             string columnKey = "";
             if (arrYlFl.Contains(ylfl))
@@ -134,13 +134,13 @@ namespace DrasaVex.Client.Exchange.Excel.Doc716
                 {
                     foreach (var rowIndex in dynamicRows)
                     {
-                        ralt = ralt + divider + docMan.getDynaRowCellValue(columnKey, rowIndex, indexPage);
+                        residency = residency + divider + docMan.getDynaRowCellValue(columnKey, rowIndex, indexPage);
                         if (string.IsNullOrEmpty(divider))
                             divider = "/ ";
                     }
                 }
             }
-            return ralt;
+            return residency;
         }
 
         /// <summary>
