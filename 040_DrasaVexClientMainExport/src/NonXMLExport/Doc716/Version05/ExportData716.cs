@@ -587,14 +587,14 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport.Doc716.Version05
 
             // Same rule as repFiAddr: a filled box cell means a free-form address holding the box
             // text, with isFix false.
-            string pobоФиксAddr = getDynaRowCellValue("010005300013", idxRow, idxPage);
-            bool isFixAddr = string.IsNullOrEmpty(pobоФиксAddr);
+            string poBox = getDynaRowCellValue("010005300013", idxRow, idxPage);
+            bool isFixAddr = string.IsNullOrEmpty(poBox);
 
             p.addAddresses(new strAddress(
                 isFixAddr,
                 getDynaRowCellValue("010005300016", idxRow, idxPage),
                 getDynaRowCellValue("010005300010", idxRow, idxPage),
-                isFixAddr ? getDynaRowCellValue("010005300012", idxRow, idxPage) : pobоФиксAddr,
+                isFixAddr ? getDynaRowCellValue("010005300012", idxRow, idxPage) : poBox,
                 isFixAddr ? getDynaRowCellValue("010005300011", idxRow, idxPage) : string.Empty
             ));
 
