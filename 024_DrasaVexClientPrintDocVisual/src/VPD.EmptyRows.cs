@@ -91,7 +91,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 }
 
                 // Only the second lookup's result decides a hit; the first only fills vRezCount0.
-                vFindC = mCachCountsOfPartitionsСalculated.TryGetValue(vCkey, out vRezCount0);
+                vFindC = mCachCountsOfPartitionsCalculated.TryGetValue(vCkey, out vRezCount0);
                 vFindC = mCachCountsOfPartitions.TryGetValue(vCkey, out vRezCount);
             }
 
@@ -182,8 +182,8 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 {
                     vFindC = mCachCountsOfPartitions.Remove(vCkey);
                     mCachCountsOfPartitions.Add(vCkey, vRezCount);
-                    vFindC = mCachCountsOfPartitionsСalculated.Remove(vCkey);
-                    mCachCountsOfPartitionsСalculated.Add(vCkey, vRezCount0);
+                    vFindC = mCachCountsOfPartitionsCalculated.Remove(vCkey);
+                    mCachCountsOfPartitionsCalculated.Add(vCkey, vRezCount0);
                 }
             }
 

@@ -292,7 +292,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             this.mFlagMessageDisparity = false;
             fCurrentPart = 0;
             mCachCountsOfPartitions = new Dictionary<string, uint>();
-            mCachCountsOfPartitionsСalculated = new Dictionary<string, uint>();
+            mCachCountsOfPartitionsCalculated = new Dictionary<string, uint>();
             if (cb != null) cb(true);
             // The export file name is cut to the first 150 characters of the title; the full title
             // is still passed to the printer.

@@ -33,7 +33,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         private uint mTemplCount;
         private uint mTemplIndex;
         private Dictionary<string, uint> mCachCountsOfPartitions;
-        private Dictionary<string, uint> mCachCountsOfPartitionsСalculated;
+        private Dictionary<string, uint> mCachCountsOfPartitionsCalculated;
         private XmlElement mNodeAddAttr;
         private XmlElement mRowsNode;
         private uint mRowBegin;
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             this.mFlagMessageDisparity = false;
             this.fCurrentPart = 0;
             this.mCachCountsOfPartitions = new Dictionary<string, uint>();
-            this.mCachCountsOfPartitionsСalculated = new Dictionary<string, uint>();
+            this.mCachCountsOfPartitionsCalculated = new Dictionary<string, uint>();
             // The export file name keeps at most the first 150 characters of the title; a shorter
             // title is used whole.
             this.fReportPrinter.FileNameForExport = Strings.Left(strA, 150);
