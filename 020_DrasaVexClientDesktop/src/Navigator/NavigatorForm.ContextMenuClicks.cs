@@ -296,9 +296,9 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private void ContextOFRPacket_ItemClick(object sender, ItemClickEventArgs e)
         {
-            СreateCRSTransportContainer();
+            CreateCRSTransportContainer();
         }
-        private void СreateCRSTransportContainer()
+        private void CreateCRSTransportContainer()
         {
             bool flagCRS = false;
             OFRpacket Packet = new OFRpacket();

@@ -678,7 +678,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                                              Environment.NewLine + "уполномоченного представителя организации." +
                                              Environment.NewLine + Environment.NewLine + "Сформировать транспортный контейнер?", "Формирование транспортного контейнера отчета по Стандарту ОЭСР", MessageBoxDefaultButton.Button1)))
                     {
-                        СreateCRSTransportContainer();
+                        CreateCRSTransportContainer();
                     }
 
                     // Reaching this point always allows the change; only the signing dialog can

@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Desktop.Navigator {
 			if (CreateFatcaPack.CanExecute())
 				await CreateFatcaPack.Execute();
 			else
-				СreateCRSTransportContainer();
+				CreateCRSTransportContainer();
 		}
 
 		/// <summary>Доверенность.</summary>

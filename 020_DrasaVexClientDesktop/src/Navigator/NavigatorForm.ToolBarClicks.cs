@@ -369,7 +369,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (CreateFatcaPack.CanExecute())
                 await CreateFatcaPack.Execute();
             else
-                СreateCRSTransportContainer();
+                CreateCRSTransportContainer();
         }
 
         private void biChangeTKS_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
