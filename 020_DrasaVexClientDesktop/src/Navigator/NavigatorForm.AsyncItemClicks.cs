@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
 		public async void CheckConsumption()
 		{
-			await this.СheckByPoPdCommand.Execute();
+			await this.CheckByPoPdCommand.Execute();
 		}
 
 		public async void ViewWorkflow()

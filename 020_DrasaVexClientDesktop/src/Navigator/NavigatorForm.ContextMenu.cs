@@ -618,7 +618,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 ? BarItemVisibility.Always
                 : BarItemVisibility.Never;
 
-            var isCheckByPoPCanExecute = СheckByPoPdCommand.CanExecute();
+            var isCheckByPoPCanExecute = CheckByPoPdCommand.CanExecute();
             biCheckByPoPd.Enabled = isCheckByPoPCanExecute;
             biCheckByPoPd.Visibility = isCheckByPoPCanExecute ? BarItemVisibility.Always : BarItemVisibility.Never;
 

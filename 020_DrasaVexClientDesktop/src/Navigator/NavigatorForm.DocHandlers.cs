@@ -80,7 +80,7 @@ namespace DrasaVex.Client.Desktop.Navigator
     {
         // события "нажатия" на проверку через ПО ПД
 
-        public DelegateCommand СheckByPoPdCommand
+        public DelegateCommand CheckByPoPdCommand
         {
             get
             {

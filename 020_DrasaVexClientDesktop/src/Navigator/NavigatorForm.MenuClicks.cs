@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private async void biCheckByPoPd_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            await СheckByPoPdCommand.Execute();
+            await CheckByPoPdCommand.Execute();
         }
 
         private async void bbWorkFlowView_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)

@@ -43,8 +43,8 @@ namespace DrasaVex.Client.Desktop.Navigator {
 
 		/// <summary>Проверка программой подготовки документов.</summary>
 		private async void RunCheckByPoPd() {
-			if (СheckByPoPdCommand.CanExecute())
-				await СheckByPoPdCommand.Execute();
+			if (CheckByPoPdCommand.CanExecute())
+				await CheckByPoPdCommand.Execute();
 		}
 
 		/// <summary>Групповая операция выгрузки, иначе выгрузка документа.</summary>

@@ -263,7 +263,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // Отправить документ на проверку в бесплатный тестер ПФР
             bbPfrPopd.Enabled = false;
             
-            if (СheckByPoPdCommand.CanExecute())
+            if (CheckByPoPdCommand.CanExecute())
             {
                 bbPfrPopd.Enabled = true;
             }

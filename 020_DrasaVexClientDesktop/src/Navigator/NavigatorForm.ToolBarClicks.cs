@@ -208,7 +208,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private async void bbPfrPopd_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            await СheckByPoPdCommand.Execute();
+            await CheckByPoPdCommand.Execute();
         }
 
         private async void bbExportXml_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
