@@ -117,7 +117,7 @@ namespace DrasaVex.Client.Main.ViewModel
 
         public string                   NormativeDoc { get; set; }
         public string                   Instruction  { get; set; }
-        public string                   Recоmmendation   { get; set; }
+        public string                   Recommendation   { get; set; }
 
         /// <summary>
         /// True when any visible standard part has Turn set; int.MinValue is the "not set" value

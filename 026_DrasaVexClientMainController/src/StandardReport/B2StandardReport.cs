@@ -381,7 +381,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 tmpl = B2W.Element("information");
                 template.NormativeDoc = tmpl.Element("document") != null ? tmpl.Element("document").Value : null;
                 template.Instruction = tmpl.Element("instruction") != null ? tmpl.Element("instruction").Value : null;
-                template.Recоmmendation = tmpl.Element("recommendation") != null
+                template.Recommendation = tmpl.Element("recommendation") != null
                                                ? tmpl.Element("recommendation").Value : null;
             }
 
