@@ -188,11 +188,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         InoKvd,
         InoSymVd,
         InoDirtyAmount,
-        /// <summary>
-        /// This name contains a non-Latin letter that looks like a Latin one, so typing InoCurrCode
-        /// in Latin letters will not find or match it.
-        /// </summary>
-        InоCurrCode,
+        InoCurrCode,
         InoPayDate,
         InoStavkaNal,
         InoDateNal,
