@@ -818,7 +818,7 @@ namespace DrasaVex.Domain.Enums
         PFR_AddressType = AddrAddressType, PFR_KLADRCode = AddrKladrCode, PFR_CountryId = AddrCountryID, PFR_ZipCode = AddrZipCode, PFR_RegionID = AddrRegionID, PFR_Area = AddrArea, PFR_City = AddrCity, PFR_Locality = AddrLocality, PFR_Street = AddrStreet, PFR_House = AddrHouse,
         PFR_Build = AddrBuild, PFR_Apartment = AddrApartment, PFR_AbArea = AddrAbArea, PFR_AbCity = AddrAbCity, PFR_AbLocality = AddrAbLocality, PFR_AbStreet = AddrAbStreet, PFR_AbHouse = AddrAbHouse, PFR_AbBuild = AddrAbBuild, PFR_AbApartment = AddrAbApartment, PFR_NonStruct = AddrNonStruct,
         CertType = PassportCertType, Series = PassportSeries, Number = PassportNumber, IssueDate = PassportIssueDate, IssueOrg = PassportIssueOrg, IssueCode = PassportIssueCode,
-        Rus_AddrSource = RusAddrSrcSourceType, Rus_AddrCustom = RusAddrSrcCustomAddress, AddrSource = FgnAddrSrcSourceType, СountryID = FgnAddrSrcCountryID, NonStruct = FgnAddrSrcNonStruct,
+        Rus_AddrSource = RusAddrSrcSourceType, Rus_AddrCustom = RusAddrSrcCustomAddress, AddrSource = FgnAddrSrcSourceType, CountryID = FgnAddrSrcCountryID, NonStruct = FgnAddrSrcNonStruct,
         // RSV list rules: the main-rate and additional-rate lists (as the 2022 record writes them, 500 and 700)
         MainSectionList = RsvMainRecsCount, IO_SSHY_127_0903_01 = RsvMainRecsCount, Group_Main = RsvMainRecsCount, RSV_TARIFF_LIST = RsvMainRecsCount, RsvMainRecs = RsvMainRecsCount,
         AddSectionList = RsvAddRecsCount, IO_SSHY_147_0904_01 = RsvAddRecsCount, Group_Additional = RsvAddRecsCount, RSV_PREF_LIST = RsvAddRecsCount, RsvAddRecs = RsvAddRecsCount,
