@@ -1355,7 +1355,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                     // report true.
                     return this.Master_844_51(tag);
                 case "ClearPart":
-                    this.Bp.Bf.СlearPart(partId ?? this.Bp.Bf.GetPartId_All(partCode), partCode);
+                    this.Bp.Bf.ClearPart(partId ?? this.Bp.Bf.GetPartId_All(partCode), partCode);
                     break;
                 case "ClearUtochPart_844":
                     this.Bp.Bf.ClearUtochPart_844(partId ?? this.Bp.Bf.GetPartId_All(partCode), partCode);

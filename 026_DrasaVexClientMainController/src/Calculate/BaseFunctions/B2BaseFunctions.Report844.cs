@@ -358,7 +358,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 // The part is cleared before its binding is refreshed, so the refreshed view shows
                 // the emptied data. If no big-part binding exists for the code, or it is of
                 // another type, the refresh is skipped.
-                СlearPart(partId, partCode);
+                ClearPart(partId, partCode);
                 var temp = B2BindingContainer.Instance.GetBindingForBigReportPart(RepPar.ReportId, partCode);
                 ((B2ReportBigPartBinding)temp)?.RefreshReportPart();
             }

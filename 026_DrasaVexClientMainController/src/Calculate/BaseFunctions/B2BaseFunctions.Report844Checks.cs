@@ -303,7 +303,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
         /// <summary>
         /// Очистить лист (при изменении ОКТМО)
         /// </summary>
-        public void СlearPart(int? partId, string partCode)
+        public void ClearPart(int? partId, string partCode)
         {
             System.Int32? countRow = null;
             System.Int64? newId = null;
