@@ -155,18 +155,18 @@ namespace DrasaVex.Domain.Document.Command
 		}
 		#endregion
 
-		#region СycleCount
+		#region CycleCount
 		/// <summary>
 		/// Число циклов
 		/// </summary>
-		public static readonly PropertyInfo<int> СycleCountProperty = RegisterProperty<int>(c => c.СycleCount);
+		public static readonly PropertyInfo<int> CycleCountProperty = RegisterProperty<int>(c => c.CycleCount);
 		/// <summary>
 		/// Число циклов
 		/// </summary>
-		public int СycleCount
+		public int CycleCount
 		{
-			get { return ReadProperty(СycleCountProperty); }
-			set { LoadProperty(СycleCountProperty, value); }
+			get { return ReadProperty(CycleCountProperty); }
+			set { LoadProperty(CycleCountProperty, value); }
 		}
 		#endregion
 		#endregion
@@ -176,7 +176,7 @@ namespace DrasaVex.Domain.Document.Command
 		#region Constructors
 
 		/// <summary>
-		/// Only DocumentId and ListValues are loaded; FirstSeqNum, СycleCount and Result keep their
+		/// Only DocumentId and ListValues are loaded; FirstSeqNum, CycleCount and Result keep their
 		/// defaults on the client.
 		/// </summary>
 		private ImportCrsSheetCommand(Guid documentId, Dictionary<string, string> listValues)

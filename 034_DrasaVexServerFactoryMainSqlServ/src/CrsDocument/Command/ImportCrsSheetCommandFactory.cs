@@ -75,7 +75,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.CrsDocument.Command
                 int firstIdCrsSheet = CommonQueries.ReserveSequenceNumbers_Int32("B2N_SEQ_CRS_SHEET", sizeList);
 
                 cmd.FirstSeqNum = firstIdCrsSheet;
-                cmd.СycleCount = sizeList;
+                cmd.CycleCount = sizeList;
 
                 var listCrsSheet = new List<B2NCrsSheet>();
                 var listCrsSheetCell = new List<B2NCrsSheetCell>();

@@ -70,7 +70,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.CrsDocument.Command
             // count can exceed the number of distinct sheets. E.g. min 3 and max 7 give 5 sheets,
             // ids firstSeqNum to firstSeqNum+4.
             var count = max - min + 1;
-            cmd.СycleCount = count;
+            cmd.CycleCount = count;
             cmd.FirstSeqNum = firstSeqNum;
 
             IList<B2NCrsSheet> list = new List<B2NCrsSheet>();
