@@ -17,7 +17,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         public List<CrsCell> Cells;
         private CrsControlPersonEditList _ctrlPerson;          
         private CrsAddressEditList _address;                  
-        private CrsСitizenshipFlEditList _flCitizenship;
+        private CrsCitizenshipFlEditList _flCitizenship;
         private CrsСitizenshipUlEditList _ylCitizenship;
         private CrsDulEditList _ylDuls;
 
@@ -241,14 +241,14 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
                 return _address;
             }
         } 
-        public CrsСitizenshipFlEditList flCitizenship
+        public CrsCitizenshipFlEditList flCitizenship
         {
             get
             {
                 if (null == _flCitizenship)
                 {
                     String nme = "0100063";
-                    _flCitizenship = CrsСitizenshipFlEditList.ToEntity(nme, SheetNum, 
+                    _flCitizenship = CrsCitizenshipFlEditList.ToEntity(nme, SheetNum, 
                             Cells.Where(w => w.CellKey.StartsWith(nme))
                                  .ToDictionary(k => k.CellKey, v => v.CellValue));
                 }

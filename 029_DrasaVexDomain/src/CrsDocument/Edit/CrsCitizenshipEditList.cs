@@ -14,16 +14,16 @@ namespace DrasaVex.Domain.CrsDocument.Edit
     /// </summary>
     [Serializable]
     [ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Edit.CrsСitizenshipFlEditListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
-    public class CrsСitizenshipFlEditList : BusinessListBase<CrsСitizenshipFlEditList, CrsСitizenshipFlEdit>
+    public class CrsCitizenshipFlEditList : BusinessListBase<CrsCitizenshipFlEditList, CrsСitizenshipFlEdit>
     {
         /// <summary>
         /// Builds one record per distinct row number found among the keys that start with keyRow.
         /// Keys must be at least 28 characters, with the row number in characters 20 to 27; an
         /// empty dictionary gives an empty list.
         /// </summary>
-        public static CrsСitizenshipFlEditList ToEntity(string keyRow, int numSheet, Dictionary<string, string> cells)
+        public static CrsCitizenshipFlEditList ToEntity(string keyRow, int numSheet, Dictionary<string, string> cells)
         {
-            var list = new CrsСitizenshipFlEditList();
+            var list = new CrsCitizenshipFlEditList();
             var rowCells = cells.Keys.Where(w => w.StartsWith(keyRow));
             // Distinct removes repeated row numbers, since each row has several cells and should
             // become only one record.
@@ -58,7 +58,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
         /// Writes each record back to cell keys. Rows are renumbered from 0 in list order, so they
         /// need not match the row numbers ToEntity read.
         /// </summary>
-        public static Dictionary<string, string> ToDictionary(int numSheet, CrsСitizenshipFlEditList adr)
+        public static Dictionary<string, string> ToDictionary(int numSheet, CrsCitizenshipFlEditList adr)
         {
             var listDic = new Dictionary<string, string>();
             int i = 0;

@@ -386,14 +386,14 @@ namespace DrasaVex.Domain.CrsDocument.Edit
         }
 
         /// <summary>
-        /// Child list; its cells are produced and read by CrsСitizenshipFlEditList under the
+        /// Child list; its cells are produced and read by CrsCitizenshipFlEditList under the
         /// 7-digit tag.
         /// </summary>
-        public static readonly Csla.PropertyInfo<CrsСitizenshipFlEditList> CitizenShipFlProperty =
+        public static readonly Csla.PropertyInfo<CrsCitizenshipFlEditList> CitizenShipFlProperty =
             RegisterProperty(c => c.CitizenShipFl);
 
         [System.ComponentModel.DisplayName("0100063")]
-        public CrsСitizenshipFlEditList CitizenShipFl
+        public CrsCitizenshipFlEditList CitizenShipFl
         {
             get { return GetProperty(CitizenShipFlProperty); }
             set { SetProperty(CitizenShipFlProperty, value); }
@@ -1301,7 +1301,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
                             prop.SetValue(entity, CrsСitizenshipUlEditList.ToEntity(propTag, numSheet, cells));
                             break;
                         case "0100063":
-                            prop.SetValue(entity, CrsСitizenshipFlEditList.ToEntity(propTag, numSheet, cells));
+                            prop.SetValue(entity, CrsCitizenshipFlEditList.ToEntity(propTag, numSheet, cells));
                             break;
                         case "0100538":
                             prop.SetValue(entity, CrsAuditEditList.ToEntity(propTag, numSheet, cells));
@@ -1369,8 +1369,8 @@ namespace DrasaVex.Domain.CrsDocument.Edit
                                     (CrsControlPersonEditList) value);
                                 break;
                             case "0100063":
-                                valueList = CrsСitizenshipFlEditList.ToDictionary(numSheet,
-                                    (CrsСitizenshipFlEditList) value);
+                                valueList = CrsCitizenshipFlEditList.ToDictionary(numSheet,
+                                    (CrsCitizenshipFlEditList) value);
                                 break;
                             case "0100073":
                                 valueList = CrsСitizenshipUlEditList.ToDictionary(numSheet,

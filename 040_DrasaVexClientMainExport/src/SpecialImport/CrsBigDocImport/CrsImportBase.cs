@@ -910,7 +910,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             var eResCountryCode = elem.Elements(_xmlns + "ResCountryCode").ToList();
             var eIn = elem.Elements(_xmlns + "TIN").ToList();
             var iCount = Math.Max(eResCountryCode.Count, eIn.Count);
-            _oneSheet.CitizenShipFl = new CrsСitizenshipFlEditList();
+            _oneSheet.CitizenShipFl = new CrsCitizenshipFlEditList();
             for (var i = 0; i < iCount; i++)
             {
                 var obj = DataPortal.CreateChild<CrsСitizenshipFlEdit>();
@@ -1006,7 +1006,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             var eResCountryCode = elem.Elements(_xmlns + "ResCountryCode").ToList();
             var eIn = elem.Elements(_xmlns + "TIN").ToList();
             var iCount = Math.Max(eResCountryCode.Count, eIn.Count);
-            _oneSheet.CitizenShipFl = new CrsСitizenshipFlEditList();
+            _oneSheet.CitizenShipFl = new CrsCitizenshipFlEditList();
             for (var i = 0; i < iCount; i++)
             {
                 var obj = DataPortal.CreateChild<CrsСitizenshipFlEdit>();
