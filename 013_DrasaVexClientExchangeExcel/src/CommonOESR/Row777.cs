@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
         private CrsControlPersonEditList _ctrlPerson;          
         private CrsAddressEditList _address;                  
         private CrsCitizenshipFlEditList _flCitizenship;
-        private CrsСitizenshipUlEditList _ylCitizenship;
+        private CrsCitizenshipUlEditList _ylCitizenship;
         private CrsDulEditList _ylDuls;
 
         /// <summary>
@@ -256,14 +256,14 @@ namespace DrasaVex.Client.Exchange.Excel.CommonOESR
             }
         }
 
-        public CrsСitizenshipUlEditList ylCitizenship
+        public CrsCitizenshipUlEditList ylCitizenship
         {
             get
             {
                 if (null == _ylCitizenship)
                 {
                     String nme = "0100073";
-                    _ylCitizenship = CrsСitizenshipUlEditList.ToEntity(nme, SheetNum,
+                    _ylCitizenship = CrsCitizenshipUlEditList.ToEntity(nme, SheetNum,
                             Cells.Where(w => w.CellKey.StartsWith(nme))
                                  .ToDictionary(k => k.CellKey, v => v.CellValue));
                 }

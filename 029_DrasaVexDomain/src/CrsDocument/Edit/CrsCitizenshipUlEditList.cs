@@ -14,15 +14,15 @@ namespace DrasaVex.Domain.CrsDocument.Edit
     /// </summary>
     [Serializable]
     [ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Edit.CrsСitizenshipUlEditListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
-    public class CrsСitizenshipUlEditList : BusinessListBase<CrsСitizenshipUlEditList, CrsСitizenshipUlEdit>
+    public class CrsCitizenshipUlEditList : BusinessListBase<CrsCitizenshipUlEditList, CrsСitizenshipUlEdit>
     {
         /// <summary>
         /// Mirrors the individual list: one record per distinct row number found in characters 20
         /// to 27 of the keys starting with keyRow. Shorter keys throw.
         /// </summary>
-        public static CrsСitizenshipUlEditList ToEntity(string keyRow, int numSheet, Dictionary<string, string> cells)
+        public static CrsCitizenshipUlEditList ToEntity(string keyRow, int numSheet, Dictionary<string, string> cells)
         {
-            var list = new CrsСitizenshipUlEditList();
+            var list = new CrsCitizenshipUlEditList();
             var rowCells = cells.Keys.Where(w => w.StartsWith(keyRow));
             var cellRows = rowCells.Select(k => k.Substring(20, 8)).Distinct();
             foreach (var cellRow in cellRows)
@@ -57,7 +57,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
         /// Rows are numbered from 0 in list order, not from the row numbers the records were loaded
         /// from.
         /// </summary>
-        public static Dictionary<string, string> ToDictionary(int numSheet, CrsСitizenshipUlEditList adr)
+        public static Dictionary<string, string> ToDictionary(int numSheet, CrsCitizenshipUlEditList adr)
         {
             var listDic = new Dictionary<string, string>();
             int i = 0;

@@ -399,11 +399,11 @@ namespace DrasaVex.Domain.CrsDocument.Edit
             set { SetProperty(CitizenShipFlProperty, value); }
         }
 
-        public static readonly Csla.PropertyInfo<CrsСitizenshipUlEditList> CitizenShipUlProperty =
+        public static readonly Csla.PropertyInfo<CrsCitizenshipUlEditList> CitizenShipUlProperty =
             RegisterProperty(c => c.CitizenShipUl);
 
         [System.ComponentModel.DisplayName("0100073")]
-        public CrsСitizenshipUlEditList CitizenShipUl
+        public CrsCitizenshipUlEditList CitizenShipUl
         {
             get { return GetProperty(CitizenShipUlProperty); }
             set { SetProperty(CitizenShipUlProperty, value); }
@@ -1298,7 +1298,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
                             prop.SetValue(entity, CrsControlPersonEditList.ToEntity(propTag, numSheet, cells));
                             break;
                         case "0100073":
-                            prop.SetValue(entity, CrsСitizenshipUlEditList.ToEntity(propTag, numSheet, cells));
+                            prop.SetValue(entity, CrsCitizenshipUlEditList.ToEntity(propTag, numSheet, cells));
                             break;
                         case "0100063":
                             prop.SetValue(entity, CrsCitizenshipFlEditList.ToEntity(propTag, numSheet, cells));
@@ -1373,8 +1373,8 @@ namespace DrasaVex.Domain.CrsDocument.Edit
                                     (CrsCitizenshipFlEditList) value);
                                 break;
                             case "0100073":
-                                valueList = CrsСitizenshipUlEditList.ToDictionary(numSheet,
-                                    (CrsСitizenshipUlEditList) value);
+                                valueList = CrsCitizenshipUlEditList.ToDictionary(numSheet,
+                                    (CrsCitizenshipUlEditList) value);
                                 break;
                             case "0100538":
                                 valueList = CrsAuditEditList.ToDictionary(numSheet, (CrsAuditEditList) value);

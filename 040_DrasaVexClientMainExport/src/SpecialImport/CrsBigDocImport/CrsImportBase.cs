@@ -764,7 +764,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             // example, two ResCountryCode and one IN give two rows, and the second row has a
             // country but no identifier.
             var iCount = Math.Max(eResCountryCode.Count, eIN.Count);
-            _oneSheet.CitizenShipUl = new CrsСitizenshipUlEditList();
+            _oneSheet.CitizenShipUl = new CrsCitizenshipUlEditList();
             for (var i = 0; i < iCount; i++)
             {
                 var obj = DataPortal.CreateChild<CrsСitizenshipUlEdit>();
@@ -840,7 +840,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             var eResCountryCode = elem.Elements(_xmlns + "ResCountryCode").ToList();
             var eIN = elem.Elements(_xmlns + "IN").ToList();
             var iCount = Math.Max(eResCountryCode.Count, eIN.Count);
-            _oneSheet.CitizenShipUl = new CrsСitizenshipUlEditList();
+            _oneSheet.CitizenShipUl = new CrsCitizenshipUlEditList();
             for (var i = 0; i < iCount; i++)
             {
                 var obj = DataPortal.CreateChild<CrsСitizenshipUlEdit>();
