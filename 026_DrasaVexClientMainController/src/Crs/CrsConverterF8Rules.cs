@@ -1111,24 +1111,24 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         var exExt = resultCodeOff.Aggregate(true, (current, one) => current && _crsOthers.ExistsRefValue("RequestOffshoreResult", _rp.ReportId, one));
                         if (string.IsNullOrWhiteSpace(itemcitizenship.CitizenShip))
                         {
-                            res.Add(new[] { "4.01", $"{GetRowHeader()}Поле \"Юрисдикция резидентства\" должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.01", $"{GetRowHeader()}Поле \"Юрисдикция резидентства\" должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", _err });
                         }
                         // XX is allowed exactly when the account is undocumented. Either mismatch
                         // is an error.
                         if (((acc.AccState ?? "") == nameof(CrsState.UndocumentedAccount)) && (itemcitizenship.CitizenShip ?? "") != "XX" ||
                             ((acc.AccState ?? "") != nameof(CrsState.UndocumentedAccount)) && (itemcitizenship.CitizenShip ?? "") == "XX")
                         {
-                            res.Add(new[] { "4.01.0", $"{GetRowHeader()}Поле \"Код страны юрисдикции\" может быть равен XX только если счет является незадокументированным и наоборот: при незадокументированном счете Код страны юрисдикции должен быть равен ХХ", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", nameof(CrsSheetEdit.AccStateText), _err });
+                            res.Add(new[] { "4.01.0", $"{GetRowHeader()}Поле \"Код страны юрисдикции\" может быть равен XX только если счет является незадокументированным и наоборот: при незадокументированном счете Код страны юрисдикции должен быть равен ХХ", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", nameof(CrsSheetEdit.AccStateText), _err });
                         }
                         if (!string.IsNullOrWhiteSpace(itemcitizenship.CitizenShip) && !_crsOthers.ExistsRefValue("d02", _rp.ReportId, itemcitizenship.CitizenShip))
                         {
-                            res.Add(new[] { "Б2Н_15", $"{GetRowHeader()}Значение поля \"Юрисдикция резидентства\" отсутствует в допустимом списке значений для него: {itemcitizenship.CitizenShip ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_15", $"{GetRowHeader()}Значение поля \"Юрисдикция резидентства\" отсутствует в допустимом списке значений для него: {itemcitizenship.CitizenShip ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", _err });
 
                         }
 
                         if (!string.IsNullOrWhiteSpace(splited[0]) && !_crsOthers.ExistsRefValue("d02", _rp.ReportId, splited[0]))
                         {
-                            res.Add(new[] { "Б2Н_16", $"{GetRowHeader()}В поле \"Идентификационный номер\" код страны, выпустившей идентификационный номер, отсутствует в допустимом списке значений для него: {splited[0] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_16", $"{GetRowHeader()}В поле \"Идентификационный номер\" код страны, выпустившей идентификационный номер, отсутствует в допустимом списке значений для него: {splited[0] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _err });
 
                         }
                         if (!string.IsNullOrWhiteSpace(itemcitizenship.Id))
@@ -1144,58 +1144,58 @@ namespace DrasaVex.Client.Main.Controller.Crs
                                     {
                                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ")
                                         {
-                                            res.Add(new[] { "4.03", $"{GetRowHeader()}В поле \"Идентификационный номер\" код страны, выпустившей идентификационный номер, должен соответствовать коду страны юрисдикции", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _err });
+                                            res.Add(new[] { "4.03", $"{GetRowHeader()}В поле \"Идентификационный номер\" код страны, выпустившей идентификационный номер, должен соответствовать коду страны юрисдикции", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _err });
                                         }
                                     }
                                 }
                             }
                             if (splited[1].IsCyrSymbol())
                             {
-                                res.Add(new[] { "4.04", $"{GetRowHeader()}Поле \"Идентификационный номер\" не должно содержать кириллические символы: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _warn });
+                                res.Add(new[] { "4.04", $"{GetRowHeader()}Поле \"Идентификационный номер\" не должно содержать кириллические символы: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _warn });
 
                             }
                         }
                         // причина непредставления 
                         if (itemcitizenship.CitizenShip != "XX" && itemcitizenship.CitizenShip != "RU" && itemcitizenship.CitizenShip != "ZZ" && string.IsNullOrWhiteSpace(splited[1]))
                         {
-                            res.Add(new[] { "4.041", $"{GetRowHeader()}Поле \"Идентификационный номер\" для данной юрисдикции должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.041", $"{GetRowHeader()}Поле \"Идентификационный номер\" для данной юрисдикции должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _err });
 
                         }
                         if (itemcitizenship.CitizenShip == "XX" && !string.IsNullOrWhiteSpace(splited[0]))
                         {
-                            res.Add(new[] { "4.02.1", $"{GetRowHeader()}при значении поля \"Юрисдикция налогового резидентства\" равном ХХ, поле код страны, выдавшей номер, не заполняется", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.02.1", $"{GetRowHeader()}при значении поля \"Юрисдикция налогового резидентства\" равном ХХ, поле код страны, выдавшей номер, не заполняется", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _err });
                         }
                         if (itemcitizenship.CitizenShip == "XX" && string.IsNullOrWhiteSpace(itemcitizenship.Id))
                         {
-                            res.Add(new[] { "4.02.2", $"{GetRowHeader()}При значении поля \"Юрисдикция налогового резидентства\" равном ХХ, поле код страны, выдавшей номер, не заполняется, а номер TIN устанавливается XX", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.02.2", $"{GetRowHeader()}При значении поля \"Юрисдикция налогового резидентства\" равном ХХ, поле код страны, выдавшей номер, не заполняется, а номер TIN устанавливается XX", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _err });
                         }
                         if (string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdCode))
                         {
                             if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && splited[1] == "XX")
                             {
-                                res.Add(new[] { "4.05", $"{GetRowHeader()}При отсутствии идентификационного номера поле \"Причина непредставления номера\" должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ReasonNoIdText)}.{i.ToString()}", _err });
+                                res.Add(new[] { "4.05", $"{GetRowHeader()}При отсутствии идентификационного номера поле \"Причина непредставления номера\" должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ReasonNoIdText)}.{i.ToString()}", _err });
                             }
                         }
                         //ESB-12328
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && !string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdCode) && !_crsOthers.ExistsRefValue("ReasonNoTinFL", _rp.ReportId, itemcitizenship.ReasonNoIdCode))
                         {
-                            res.Add(new[] { "4.09.0", $"{GetRowHeader()}Значение поля \"Причина непредоставления номера\" должно соответствовать справочнику: {itemcitizenship.ReasonNoIdCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ReasonNoIdText)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.09.0", $"{GetRowHeader()}Значение поля \"Причина непредоставления номера\" должно соответствовать справочнику: {itemcitizenship.ReasonNoIdCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ReasonNoIdText)}.{i.ToString()}", _err });
                         }
                         //ESB-12328 Вернули по просьбе ОФР
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && splited[1] != "XX" && !string.IsNullOrWhiteSpace(splited[1]) && !string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdCode))
                         {
-                            res.Add(new[] { "4.06", $"{GetRowHeader()}При заполненном Идентификационном номере причина не заполняется", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.06", $"{GetRowHeader()}При заполненном Идентификационном номере причина не заполняется", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _err });
                         }
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && (itemcitizenship.ReasonNoIdCode ?? "") == "10" && string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdDesc))
                         {
-                            res.Add(new[] { "4.07", $"{GetRowHeader()}Поле \"Описание причины (на русском языке)\" если указана \"Иная причина\", должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ReasonNoIdDesc)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.07", $"{GetRowHeader()}Поле \"Описание причины (на русском языке)\" если указана \"Иная причина\", должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ReasonNoIdDesc)}.{i.ToString()}", _err });
                         }
 
                         //ESB-12328 Вернули по просьбе ОФР
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && (itemcitizenship.ReasonNoIdCode ?? "") != "10" && !string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdDesc))
                         {
 
-                            res.Add(new[] { "4.08", $"{GetRowHeader()}Поле \"Описание причины (на русском языке)\" заполняется только при указанном значении \"Иная причина\"", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ReasonNoIdDesc)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.08", $"{GetRowHeader()}Поле \"Описание причины (на русском языке)\" заполняется только при указанном значении \"Иная причина\"", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ReasonNoIdDesc)}.{i.ToString()}", _err });
                         }
                         // Many rules below skip ZZ residences. A TIN of "XX" means no number, and
                         // it needs a reason code; the valid code depends on the JurisProp property
@@ -1206,7 +1206,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                             {
                                 if ((itemcitizenship.ReasonNoIdCode ?? "") == "22")
                                 {
-                                    res.Add(new[] { "4.09", $"{GetRowHeader()}При значении номера XX для новых договоров Причина непредставления номера не должно быть \"Согласно пункту 13 Положения № 693\"", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
+                                    res.Add(new[] { "4.09", $"{GetRowHeader()}При значении номера XX для новых договоров Причина непредставления номера не должно быть \"Согласно пункту 13 Положения № 693\"", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
                                 }
                             }
                         }
@@ -1226,7 +1226,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         {
                             if ((itemcitizenship.ReasonNoIdCode ?? "") == "03")
                             {
-                                res.Add(new[] { "4.09.2", $"{GetRowHeader()}При значении номера XX Причина непредоставления номера, для указанного кода страны его выдавшей, НЕ МОЖЕТ быть с кодом 03, поскольку указанной юрисдикцией TIN присваивается автоматически.", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
+                                res.Add(new[] { "4.09.2", $"{GetRowHeader()}При значении номера XX Причина непредоставления номера, для указанного кода страны его выдавшей, НЕ МОЖЕТ быть с кодом 03, поскольку указанной юрисдикцией TIN присваивается автоматически.", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
                             }
                         }
 
@@ -1235,12 +1235,12 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         {
                             if ((itemcitizenship.ReasonNoIdCode ?? "") == "02")
                             {
-                                res.Add(new[] { "4.09.3", $"{GetRowHeader()}При значении номера XX Причина непредоставления номера, для указанного кода страны его выдавшей, НЕ МОЖЕТ быть с кодом 02, поскольку указанная юрисдикция предусматривает выдачу TIN или его аналога.", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
+                                res.Add(new[] { "4.09.3", $"{GetRowHeader()}При значении номера XX Причина непредоставления номера, для указанного кода страны его выдавшей, НЕ МОЖЕТ быть с кодом 02, поскольку указанная юрисдикция предусматривает выдачу TIN или его аналога.", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
                             }
                         }
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && splited[1] != "XX" && string.IsNullOrWhiteSpace(itemcitizenship.IdType))
                         {
-                            res.Add(new[] { "4.10.1", $"{GetRowHeader()}Должен быть заполнен \"Тип используемого идентификатора\"", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.10.1", $"{GetRowHeader()}Должен быть заполнен \"Тип используемого идентификатора\"", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
                         }
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ")
                         { // ESB-12571
@@ -1250,7 +1250,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                             // number is accepted.
                             if ((itemcitizenship.IdType ?? "") == "1" && splited[1] != "XX" && !VerifyFormatId("StructureTIN", splited[0], splited[1]))
                             {
-                                res.Add(new[] { "4.10.2", $"{GetRowHeader()}В поле \"Идентификационный номер\" Номер не соответствует шаблону юрисдикции, его выпустившей. Проверьте(исправьте) номер, либо используйте другой тип TINа: 2 или 3: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
+                                res.Add(new[] { "4.10.2", $"{GetRowHeader()}В поле \"Идентификационный номер\" Номер не соответствует шаблону юрисдикции, его выпустившей. Проверьте(исправьте) номер, либо используйте другой тип TINа: 2 или 3: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
 
                             }
                         }
@@ -1259,7 +1259,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         { // ESB-12571
                             if ((itemcitizenship.IdType ?? "") == "3" && splited[1] != "XX" && !VerifyFormatId("StructureOtherTIN", splited[0], splited[1]))
                             {
-                                res.Add(new[] { "4.10.2.1", $"{GetRowHeader()}В поле \"Идентификационный номер\" Номер не соответствует шаблону юрисдикции, его выпустившей. Проверьте(исправьте) номер, либо используйте другой тип TINа: 1 или 2: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
+                                res.Add(new[] { "4.10.2.1", $"{GetRowHeader()}В поле \"Идентификационный номер\" Номер не соответствует шаблону юрисдикции, его выпустившей. Проверьте(исправьте) номер, либо используйте другой тип TINа: 1 или 2: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
 
                             }
                         }
@@ -1267,11 +1267,11 @@ namespace DrasaVex.Client.Main.Controller.Crs
 
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && splited[1] == "XX" && !string.IsNullOrWhiteSpace(itemcitizenship.IdType))
                         {
-                            res.Add(new[] { "4.10.3", $"{GetRowHeader()}при номере TIN=XX \"Тип используемого идентификатора\" должен быть пустой", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.10.3", $"{GetRowHeader()}при номере TIN=XX \"Тип используемого идентификатора\" должен быть пустой", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
                         }
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && !string.IsNullOrWhiteSpace(itemcitizenship.Id) && !_crsOthers.ExistsRefValue("ResIndiciaInd", _rp.ReportId, itemcitizenship.IsSpy))
                         {
-                            res.Add(new[] { "4.10.4", $"{GetRowHeader()}Значение поля \"Признак выявления связи с иностранным государством\" должно быть не пустым и заполнено из справочника значениями 1 или 2: {itemcitizenship.IsSpy ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.IsSpy)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.10.4", $"{GetRowHeader()}Значение поля \"Признак выявления связи с иностранным государством\" должно быть не пустым и заполнено из справочника значениями 1 или 2: {itemcitizenship.IsSpy ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.IsSpy)}.{i.ToString()}", _err });
                         }
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ")
                         {
@@ -1283,7 +1283,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                             {
                                 if (string.IsNullOrWhiteSpace(itemcitizenship.ResultCode) || !_crsOthers.ExistsRefValue("RequestResult", _rp.ReportId, itemcitizenship.ResultCode))
                                 {
-                                    res.Add(new[] { "4.10.5", $"{GetRowHeader()}При отсутствии TIN (XX) необходимо из справочника заполнить значение поля \"Код результата запроса о налоговом резидентстве\": {itemcitizenship.ResultCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ResultCode)}.{i.ToString()}", _err });
+                                    res.Add(new[] { "4.10.5", $"{GetRowHeader()}При отсутствии TIN (XX) необходимо из справочника заполнить значение поля \"Код результата запроса о налоговом резидентстве\": {itemcitizenship.ResultCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ResultCode)}.{i.ToString()}", _err });
                                 }
                             }
                         }
@@ -1293,22 +1293,22 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         {
                             if (string.IsNullOrWhiteSpace(itemcitizenship.ResultCodeOffshore) || !exExt)
                             {
-                                res.Add(new[] { "4.10.6", $"{GetRowHeader()}Необходимо из справочника заполнить поле \"Код результата запроса по офшорной юрисдикции\": {itemcitizenship.ResultCodeOffshore ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ResultCodeOffshore)}.{i.ToString()}", _err });
+                                res.Add(new[] { "4.10.6", $"{GetRowHeader()}Необходимо из справочника заполнить поле \"Код результата запроса по офшорной юрисдикции\": {itemcitizenship.ResultCodeOffshore ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ResultCodeOffshore)}.{i.ToString()}", _err });
                             }
                         }
                         // A single citizenship row equal to RU is rejected. CitizenShipFl cannot
                         // be null here, because the loop is over it.
                         if (acc.CitizenShipFl.Count == 1 && itemcitizenship.CitizenShip == "RU")
                         {
-                            res.Add(new[] { "4.10.7", $"{GetRowHeader()}У клиента НЕ должно быть только юрисдикция России: {itemcitizenship.ResultCodeOffshore ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.CitizenShip)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.10.7", $"{GetRowHeader()}У клиента НЕ должно быть только юрисдикция России: {itemcitizenship.ResultCodeOffshore ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.CitizenShip)}.{i.ToString()}", _err });
                         }
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && acc.CitizenShipFl.Count == 1 && _crsOthers.GetRefValue("JurisProp", _rp.ReportId, splited[0], false, 5) == "1" && _liscRoffsor.Intersect(resultCodeOff).Any())
                         {
-                            res.Add(new[] { "4.10.8", $"{GetRowHeader()}Для поля \"Код результата запроса по офшорной юрисдикции\" использование кодов 01,02,03,04 возможно только при наличии второй юрисдикции (кроме XX и ZZ) ", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.ResultCodeOffshore)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.10.8", $"{GetRowHeader()}Для поля \"Код результата запроса по офшорной юрисдикции\" использование кодов 01,02,03,04 возможно только при наличии второй юрисдикции (кроме XX и ZZ) ", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.ResultCodeOffshore)}.{i.ToString()}", _err });
                         }
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && splited[0] == "RU")
                         {
-                            res.Add(new[] { "4.10.9", $"{GetRowHeader()}Код страны, выдавшей иностранный идентификационный номер физическому лицу, НЕ ДОЛЖЕН быть равен RU: {itemcitizenship.Id ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "4.10.9", $"{GetRowHeader()}Код страны, выдавшей иностранный идентификационный номер физическому лицу, НЕ ДОЛЖЕН быть равен RU: {itemcitizenship.Id ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _err });
 
                         }
                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && !string.IsNullOrWhiteSpace(itemcitizenship.Id) && splited[1] == "XX")
@@ -1316,7 +1316,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                             // Duls is read without a null check.
                             if ((acc.AccState ?? "") != "UndocumentedAccount" && (acc.AccState ?? "") != "DormantAccount" && string.IsNullOrWhiteSpace(acc.InnFl) && itemcitizenship.ResultCode != "04" && itemcitizenship.ResultCode != "06" && !acc.Duls.Any())
                             {
-                                res.Add(new[] { "4.10.9.1", $"{GetRowHeader()}При значении номера TIN=XX и незаполненном элементе TINRus (Российский идентификационный номер налогоплательщика (ИНН)), а также Кодом результата запроса о налоговом резидентстве НЕ равным 04 или 06, поле \"Иностранный документ, удостоверяющий личность физического лица\" должно быть заполнено ", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", _err });
+                                res.Add(new[] { "4.10.9.1", $"{GetRowHeader()}При значении номера TIN=XX и незаполненном элементе TINRus (Российский идентификационный номер налогоплательщика (ИНН)), а также Кодом результата запроса о налоговом резидентстве НЕ равным 04 или 06, поле \"Иностранный документ, удостоверяющий личность физического лица\" должно быть заполнено ", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.CitizenShipText)}.{i.ToString()}", _err });
                             }
                         }
 
@@ -1325,11 +1325,11 @@ namespace DrasaVex.Client.Main.Controller.Crs
 
                         if (!DelimiterUtils.VerifyCountDelimeter(itemcitizenship.Id, (short)1, "/"))
                         {
-                            res.Add(new[] { "Б2Н_18", $"{GetRowHeader()}Поле \"Идентификационный номер\" для физических лиц должно состоять из 2 разделённых знаком \"/\" частей: кода страны и номера: {itemcitizenship.Id ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_18", $"{GetRowHeader()}Поле \"Идентификационный номер\" для физических лиц должно состоять из 2 разделённых знаком \"/\" частей: кода страны и номера: {itemcitizenship.Id ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.Id)}.{i.ToString()}", _err });
                         }
                         if (!string.IsNullOrWhiteSpace(itemcitizenship.IdType) && !_crsOthers.ExistsRefValue("Type_TIN", _rp.ReportId, itemcitizenship.IdType))
                         {
-                            res.Add(new[] { "Б2Н_19", $"{GetRowHeader()}Значение поля \"Тип используемого идентификатора\" отсутствует в допустимом списке значений для него: {itemcitizenship.IdType ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsСitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_19", $"{GetRowHeader()}Значение поля \"Тип используемого идентификатора\" отсутствует в допустимом списке значений для него: {itemcitizenship.IdType ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipFl)}.{nameof(CrsCitizenshipFlEdit.IdType)}.{i.ToString()}", _err });
 
                         }
 

@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
             oneAccount.FizTranslitTypeTxt = GetRefValue("TranslitType_ind", reportId, oneAccount.FizTranslitType, false);
 
             if (oneAccount.CitizenShipFl != null)
-                foreach (CrsСitizenshipFlEdit t in oneAccount.CitizenShipFl)
+                foreach (CrsCitizenshipFlEdit t in oneAccount.CitizenShipFl)
                 {
                     t.CitizenShip = GetRefValue("d02", reportId, t.CitizenShip, true);
                     t.CitizenShipText = GetRefValue("d02", reportId, t.CitizenShip, false);

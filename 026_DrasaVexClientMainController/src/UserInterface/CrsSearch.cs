@@ -95,7 +95,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                                 type = typeof(CrsAuditEdit);
                                 break;
                             case "gridView2":
-                                type = typeof(CrsСitizenshipFlEdit);
+                                type = typeof(CrsCitizenshipFlEdit);
                                 break;
                             case "gridView3":
                                 type = typeof(CrsСitizenshipUlEdit);

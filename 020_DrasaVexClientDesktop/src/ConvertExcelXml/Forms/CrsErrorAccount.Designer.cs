@@ -17,7 +17,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             components = new System.ComponentModel.Container();
             crsErrorSheets = new BindingSource(components) { DataSource = typeof(CrsSheetEdit) };
             crsErrorOneSheetList = new BindingSource(components) { DataSource = typeof(CrsErrorOneAcc) };
-            citizenShipFlBindingSource = new BindingSource(components) { DataSource = typeof(CrsСitizenshipFlEdit) };
+            citizenShipFlBindingSource = new BindingSource(components) { DataSource = typeof(CrsCitizenshipFlEdit) };
             citizenshipUlBindingSource = new BindingSource(components) { DataSource = typeof(CrsСitizenshipUlEdit) };
             addressBindingSource = new BindingSource(components) { DataSource = typeof(CrsAddressEdit) };
             controlPersonBindingSource = new BindingSource(components) { DataSource = typeof(CrsControlPersonEdit) };

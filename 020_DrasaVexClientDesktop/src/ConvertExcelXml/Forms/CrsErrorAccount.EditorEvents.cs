@@ -143,8 +143,8 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             var fn = gridView2.FocusedColumn.FieldName;
             string valKey;
             string valName;
-            // A focused row that is not a CrsСitizenshipFlEdit gives null here.
-            var one = gridView2.GetFocusedRow() as CrsСitizenshipFlEdit;
+            // A focused row that is not a CrsCitizenshipFlEdit gives null here.
+            var one = gridView2.GetFocusedRow() as CrsCitizenshipFlEdit;
             if (fn == "CitizenShipText")
             {
                 if (_crsOthers.GetRefChoiceValues("d02", _rp.ReportId, out valKey, out valName))

@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             {
                 if (gridView2.FocusedRowHandle >= 0)
                 {
-                    var cr = gridView2.GetFocusedRow() as CrsСitizenshipFlEdit;
+                    var cr = gridView2.GetFocusedRow() as CrsCitizenshipFlEdit;
                     if (cr != null)
                     {
                         if (gridView2.FocusedColumn != null)
@@ -485,7 +485,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
                 case 1:
                     // CreateChild builds the row as a CSLA child object, which is how it can be
                     // held in the account's child collection.
-                    DrasaVex.Domain.CrsDocument.Edit.CrsСitizenshipFlEdit cFl = Csla.DataPortal.CreateChild<CrsСitizenshipFlEdit>();
+                    DrasaVex.Domain.CrsDocument.Edit.CrsCitizenshipFlEdit cFl = Csla.DataPortal.CreateChild<CrsCitizenshipFlEdit>();
                     _oneAccount.CitizenShipFl.Add(cFl);
                     citizenShipFlBindingSource.DataSource = _oneAccount.CitizenShipFl;
                     break;

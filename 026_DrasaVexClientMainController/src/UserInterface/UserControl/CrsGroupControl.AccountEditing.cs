@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
 
                     if (gridView2.FocusedRowHandle >= 0)
                     {
-                        CrsСitizenshipFlEdit citfl = gridView2.GetFocusedRow() as CrsСitizenshipFlEdit;
+                        CrsCitizenshipFlEdit citfl = gridView2.GetFocusedRow() as CrsCitizenshipFlEdit;
                         if (citfl != null && gridView2.FocusedColumn != null)
                         {
                             switch (gridView2.FocusedColumn.FieldName)
@@ -801,7 +801,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
                 case 1:
                     // Rows are created as CSLA child objects so they belong to the account's
                     // collection instead of being saved on their own.
-                    var citfl = Csla.DataPortal.CreateChild  <CrsСitizenshipFlEdit>();
+                    var citfl = Csla.DataPortal.CreateChild  <CrsCitizenshipFlEdit>();
                     _oneAccount.CitizenShipFl.Add(citfl);
                     citizenShipFlBindingSource.DataSource = _oneAccount.CitizenShipFl;
                     break;

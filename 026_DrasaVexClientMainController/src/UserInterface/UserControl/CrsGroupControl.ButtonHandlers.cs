@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
         }
 
         /// <summary>
-        /// Handles the ellipsis button in gridView2, whose rows are CrsСitizenshipFlEdit, by
+        /// Handles the ellipsis button in gridView2, whose rows are CrsCitizenshipFlEdit, by
         /// dispatching on the focused column's field name. An unlisted column returns at once
         /// without posting anything.
         /// </summary>
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             string fieldName = gridView2.FocusedColumn.FieldName;
             string id;
             string text;
-            var row = gridView2.GetFocusedRow() as CrsСitizenshipFlEdit;
+            var row = gridView2.GetFocusedRow() as CrsCitizenshipFlEdit;
             // Citizenship can be chosen only when CorrectionNumber is 0. In a correction,
             // "CitizenShipText" matches none of the later branches, so the method returns with the
             // row untouched.

@@ -14,7 +14,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
     /// </summary>
     [Serializable]
     [ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Edit.CrsСitizenshipFlEditListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
-    public class CrsCitizenshipFlEditList : BusinessListBase<CrsCitizenshipFlEditList, CrsСitizenshipFlEdit>
+    public class CrsCitizenshipFlEditList : BusinessListBase<CrsCitizenshipFlEditList, CrsCitizenshipFlEdit>
     {
         /// <summary>
         /// Builds one record per distinct row number found among the keys that start with keyRow.
@@ -30,7 +30,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
             var cellRows = rowCells.Select(k => k.Substring(20, 8)).Distinct();
             foreach (var cellRow in cellRows)
             {
-                var entity = DataPortal.CreateChild<CrsСitizenshipFlEdit>();
+                var entity = DataPortal.CreateChild<CrsCitizenshipFlEdit>();
                 foreach (var p in entity.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
                 {
                     // Takes the first custom attribute's first argument as the column code, so a

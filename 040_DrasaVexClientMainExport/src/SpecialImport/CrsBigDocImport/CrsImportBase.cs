@@ -913,7 +913,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             _oneSheet.CitizenShipFl = new CrsCitizenshipFlEditList();
             for (var i = 0; i < iCount; i++)
             {
-                var obj = DataPortal.CreateChild<CrsСitizenshipFlEdit>();
+                var obj = DataPortal.CreateChild<CrsCitizenshipFlEdit>();
                 if (i < eResCountryCode.Count)
                 {
                     obj.CitizenShip = eResCountryCode[i].Value ?? "";
@@ -1009,7 +1009,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             _oneSheet.CitizenShipFl = new CrsCitizenshipFlEditList();
             for (var i = 0; i < iCount; i++)
             {
-                var obj = DataPortal.CreateChild<CrsСitizenshipFlEdit>();
+                var obj = DataPortal.CreateChild<CrsCitizenshipFlEdit>();
                 if (i < eResCountryCode.Count)
                 {
                     obj.CitizenShip = eResCountryCode[i].Value;
