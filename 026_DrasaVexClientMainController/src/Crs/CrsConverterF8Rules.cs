@@ -1352,32 +1352,32 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         var splited = DelimiterUtils.Split(itemcitizenship.Id, (short)3, "/");
                         if (string.IsNullOrWhiteSpace(itemcitizenship.CitizenShip))
                         {
-                            res.Add(new[] { "5.01", $"{GetRowHeader()}Поле \"Юрисдикция резидентства\" должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.CitizenShipText)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.01", $"{GetRowHeader()}Поле \"Юрисдикция резидентства\" должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.CitizenShipText)}.{i.ToString()}", _err });
 
                         }
                         if (((acc.AccState ?? "") == nameof(CrsState.UndocumentedAccount)) && (itemcitizenship.CitizenShip ?? "") != "XX" ||
                             ((acc.AccState ?? "") != nameof(CrsState.UndocumentedAccount)) && (itemcitizenship.CitizenShip ?? "") == "XX")
                         {
-                            res.Add(new[] { "5.01.0", $"{GetRowHeader()}Поле \"Код страны юрисдикции\" может быть равен XX только если счет является незадокументированным и наоборот: при незадокументированном счете Код страны юрисдикции должен быть равен ХХ", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.CitizenShipText)}.{i.ToString()}", nameof(CrsSheetEdit.AccStateText), _err });
+                            res.Add(new[] { "5.01.0", $"{GetRowHeader()}Поле \"Код страны юрисдикции\" может быть равен XX только если счет является незадокументированным и наоборот: при незадокументированном счете Код страны юрисдикции должен быть равен ХХ", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.CitizenShipText)}.{i.ToString()}", nameof(CrsSheetEdit.AccStateText), _err });
                         }
                         if (!string.IsNullOrWhiteSpace(itemcitizenship.CitizenShip) && !_crsOthers.ExistsRefValue("d02", _rp.ReportId, itemcitizenship.CitizenShip))
                         {
-                            res.Add(new[] { "Б2Н_20", $"{GetRowHeader()}Значение поля \"Юрисдикция резидентства\" отсутствует в допустимом списке значений для него: {itemcitizenship.CitizenShip ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.CitizenShipText)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_20", $"{GetRowHeader()}Значение поля \"Юрисдикция резидентства\" отсутствует в допустимом списке значений для него: {itemcitizenship.CitizenShip ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.CitizenShipText)}.{i.ToString()}", _err });
                         }
                         //ESB-12457
                         if (!string.IsNullOrWhiteSpace(splited[2]) && !_crsOthers.ExistsRefValue("d02", _rp.ReportId, splited[2]))
                         {
-                            res.Add(new[] { "Б2Н_21", $"{GetRowHeader()}В поле \"Идентификационный номер\" код страны, выпустившей идентификационный номер, отсутствует в допустимом списке значений для него: {splited[2] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_21", $"{GetRowHeader()}В поле \"Идентификационный номер\" код страны, выпустившей идентификационный номер, отсутствует в допустимом списке значений для него: {splited[2] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
                         }
                         //ESB-12457
                         if (!string.IsNullOrWhiteSpace(splited[0]) && !_crsOthers.ExistsRefValue("dict_ul_intip", _rp.ReportId, splited[0]))
                         {
-                            res.Add(new[] { "Б2Н_22", $"{GetRowHeader()}В поле \"Идентификационный номер\" тип идентификационного номера организации отсутствует в допустимом списке значений для него: {splited[0] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_22", $"{GetRowHeader()}В поле \"Идентификационный номер\" тип идентификационного номера организации отсутствует в допустимом списке значений для него: {splited[0] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
 
                         }
                         if (string.IsNullOrWhiteSpace(itemcitizenship.Id))
                         {
-                            res.Add(new[] { "5.02", $"{GetRowHeader()}Поле \"Идентификационный номер\" должно быть заполнено: тип, номер (при отсутствии - XX) и код страны, выдавшей номер", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.02", $"{GetRowHeader()}Поле \"Идентификационный номер\" должно быть заполнено: тип, номер (при отсутствии - XX) и код страны, выдавшей номер", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
 
                         }
                         else
@@ -1391,14 +1391,14 @@ namespace DrasaVex.Client.Main.Controller.Crs
                                     {
                                         if ((itemcitizenship.CitizenShip ?? "") != "ZZ")
                                         {
-                                            res.Add(new[] { "5.03", $"{GetRowHeader()}В поле \"Идентификационный номер\" код страны, выпустившей идентификационный номер, как правило, соответствует коду страны юрисдикции", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.CitizenShip)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                                            res.Add(new[] { "5.03", $"{GetRowHeader()}В поле \"Идентификационный номер\" код страны, выпустившей идентификационный номер, как правило, соответствует коду страны юрисдикции", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.CitizenShip)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
                                         }
                                     }
                                 }
                             }
                             if (splited[1].IsCyrSymbol())
                             {
-                                res.Add(new[] { "5.04", $"{GetRowHeader()}Поле \"Идентификационный номер\" не должно содержать кириллические символы: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                                res.Add(new[] { "5.04", $"{GetRowHeader()}Поле \"Идентификационный номер\" не должно содержать кириллические символы: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
                             }
                             if ((itemcitizenship.CitizenShip ?? "") != "XX")
                             {
@@ -1409,7 +1409,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                                     // Whitespace-only numbers pass this check.
                                     if ((itemcitizenship.CitizenShip ?? "") != "ZZ" && splited[1] == "")
                                     {
-                                        res.Add(new[] { "5.041", $"{GetRowHeader()}Поле \"Идентификационный номер\" для данной юрисдикции должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                                        res.Add(new[] { "5.041", $"{GetRowHeader()}Поле \"Идентификационный номер\" для данной юрисдикции должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
                                     }
                                 }
                             }
@@ -1417,7 +1417,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         // причина непредставления
                         if (string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdCode) && splited[1] == "XX")
                         {
-                            res.Add(new[] { "5.05", $"{GetRowHeader()}При отсутствии идентификационного номера поле \"Причина непредставления номера\" должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.05", $"{GetRowHeader()}При отсутствии идентификационного номера поле \"Причина непредставления номера\" должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
                         }
                         if ((itemcitizenship.ReasonNoIdCode ?? "") == "13" && splited[1] == "XX")
                         {
@@ -1427,29 +1427,29 @@ namespace DrasaVex.Client.Main.Controller.Crs
                                 // is above 250000. An unparsable balance skips the check.
                                 if (decimal.TryParse(acc.BallanceUsd, out decimal res1) && res1 > 250000)
                                 {
-                                    res.Add(new[] { "5.05.0", $"{GetRowHeader()}По ранее заключенному договору, совокупная стоимость которого превышает 250 тысяч долларов США, не может использоваться код причины непредоставления TIN (13): {acc.BallanceUsd ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdText)}.{i}", $"{nameof(CrsSheetEdit.BallanceUsd)}", $"{nameof(CrsSheetEdit.CategoryAccText)}", _err });
+                                    res.Add(new[] { "5.05.0", $"{GetRowHeader()}По ранее заключенному договору, совокупная стоимость которого превышает 250 тысяч долларов США, не может использоваться код причины непредоставления TIN (13): {acc.BallanceUsd ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdText)}.{i}", $"{nameof(CrsSheetEdit.BallanceUsd)}", $"{nameof(CrsSheetEdit.CategoryAccText)}", _err });
                                 }
                             }
                         }
                         //ESB-12328  (ESB - 13438)
                         if (!string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdCode) && !_crsOthers.ExistsRefValue("ReasonNoTinUL", _rp.ReportId, itemcitizenship.ReasonNoIdCode))
                         {
-                            res.Add(new[] { "Б2Н_23", $"{GetRowHeader()}Значение поля \"Причина непредоставления номера\" отсутствует в допустимом списке значений для него: {itemcitizenship.ReasonNoIdCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdText)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_23", $"{GetRowHeader()}Значение поля \"Причина непредоставления номера\" отсутствует в допустимом списке значений для него: {itemcitizenship.ReasonNoIdCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdText)}.{i.ToString()}", _err });
                         }
                         //ESB-12328 Вернули на основании письма от ОФР  новый формат
                         if (!string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdCode) && !string.IsNullOrWhiteSpace(itemcitizenship.Id) && splited[1] != "XX")
                         {
                             // This finding has no severity element.
-                            res.Add(new[] { "5.06", $"{GetRowHeader()}При заполненном Идентификационном номере причина не заполняется", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}" });
+                            res.Add(new[] { "5.06", $"{GetRowHeader()}При заполненном Идентификационном номере причина не заполняется", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}" });
                         }
                         if ((itemcitizenship.ReasonNoIdCode ?? "") == "09" && string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdDesc))
                         {
-                            res.Add(new[] { "5.07", $"{GetRowHeader()}Поле \"Описание причины (на русском языке)\" если указана \"Иная причина\", должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdDesc)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.07", $"{GetRowHeader()}Поле \"Описание причины (на русском языке)\" если указана \"Иная причина\", должно быть заполнено", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdDesc)}.{i.ToString()}", _err });
                         }
                         //ESB-12328 Вернули на основании письма от ОФР  новый формат
                         if ((itemcitizenship.ReasonNoIdCode ?? "") != "09" && !string.IsNullOrWhiteSpace(itemcitizenship.ReasonNoIdDesc))
                         {
-                            res.Add(new[] { "5.08", $"{GetRowHeader()}Поле \"Описание причины (на русском языке)\" заполняется только при указанном значении \"Иная причина\"", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdDesc)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.08", $"{GetRowHeader()}Поле \"Описание причины (на русском языке)\" заполняется только при указанном значении \"Иная причина\"", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdDesc)}.{i.ToString()}", _err });
                         }
 
                         if (splited[1] == "XX")
@@ -1479,7 +1479,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         {
                             if ((itemcitizenship.ReasonNoIdCode ?? "") != "02")
                             {
-                                res.Add(new[] { "5.09.2", $"{GetRowHeader()}При значении номера XX причина непредоставления номера, для указанного кода страны его выдавшей, может быть только с кодом 02, поскольку указанная юрисдикция не предусматривает выдачу TIN или его аналога.", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
+                                res.Add(new[] { "5.09.2", $"{GetRowHeader()}При значении номера XX причина непредоставления номера, для указанного кода страны его выдавшей, может быть только с кодом 02, поскольку указанная юрисдикция не предусматривает выдачу TIN или его аналога.", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
                             }
                         }
                         // Entities read JurisProp column 3, while individuals read column 4.
@@ -1487,14 +1487,14 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         {
                             if ((itemcitizenship.ReasonNoIdCode ?? "") == "03" || ((itemcitizenship.ReasonNoIdCode ?? "") == "05"))
                             {
-                                res.Add(new[] { "5.09.3", $"{GetRowHeader()}При значении номера XX причина непредоставления номера, для указанного кода страны его выдавшей, НЕ МОЖЕТ быть с кодами 02,03,04,05. Укажите код 09 и опишите причину.", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
+                                res.Add(new[] { "5.09.3", $"{GetRowHeader()}При значении номера XX причина непредоставления номера, для указанного кода страны его выдавшей, НЕ МОЖЕТ быть с кодами 02,03,04,05. Укажите код 09 и опишите причину.", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
                             }
                         }
                         if (splited[1] == "XX" && (new List<string>() { "AutoTIN", "RequestTIN" }.Contains(_crsOthers.GetRefValue("JurisProp", _rp.ReportId, splited[2], false, 3))))
                         {
                             if ((itemcitizenship.ReasonNoIdCode ?? "") == "02" || ((itemcitizenship.ReasonNoIdCode ?? "") == "04"))
                             {
-                                res.Add(new[] { "5.09.4", $"{GetRowHeader()}при значении номера XX Причина непредоставления номера, для указанного кода страны его выдавшей, НЕ МОЖЕТ быть с кодом 02, поскольку указанная юрисдикция предусматривает выдачу TIN или его аналога.", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
+                                res.Add(new[] { "5.09.4", $"{GetRowHeader()}при значении номера XX Причина непредоставления номера, для указанного кода страны его выдавшей, НЕ МОЖЕТ быть с кодом 02, поскольку указанная юрисдикция предусматривает выдачу TIN или его аналога.", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
                             }
                         }
 
@@ -1505,42 +1505,42 @@ namespace DrasaVex.Client.Main.Controller.Crs
                         }
                         if ((itemcitizenship.IdType ?? "") == "1" && splited[1] != "XX" && !VerifyFormatId("StructureIN", splited[2], splited[1]))
                         {
-                            res.Add(new[] { "5.10.2", $"{GetRowHeader()}В поле \"Идентификационный номер\"Номер не соответствует шаблону юрисдикции, его выпустившей. Проверьте(исправьте) номер, либо используйте другой тип TINа: 2 или 3: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.IdType)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.10.2", $"{GetRowHeader()}В поле \"Идентификационный номер\"Номер не соответствует шаблону юрисдикции, его выпустившей. Проверьте(исправьте) номер, либо используйте другой тип TINа: 2 или 3: {splited[1] ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.IdType)}.{i.ToString()}", _err });
                         }
                         if (splited[1] != "XX" && (itemcitizenship.IdType ?? "") != "3" && splited[0] == "Other")
                         {
-                            res.Add(new[] { "5.10.3", $"{GetRowHeader()}в поле \"Тип используемого идентификатора\" используйте другой тип TINа:3", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.IdType)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.10.3", $"{GetRowHeader()}в поле \"Тип используемого идентификатора\" используйте другой тип TINа:3", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.IdType)}.{i.ToString()}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
                         }
                         if (splited[1] == "XX" && !string.IsNullOrWhiteSpace(itemcitizenship.IdType))
                         {
-                            res.Add(new[] { "5.10.4", $"{GetRowHeader()}при TIN=XX поле \"Тип используемого идентификатора\" должен быть пустой", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.IdType)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.10.4", $"{GetRowHeader()}при TIN=XX поле \"Тип используемого идентификатора\" должен быть пустой", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.IdType)}.{i.ToString()}", _err });
                         }
 
                         #region Справочники
 
                         if (!DelimiterUtils.VerifyCountDelimeter(itemcitizenship.Id, (short)2, "/"))
                         {
-                            res.Add(new[] { "Б2Н_24", $"{GetRowHeader()}Поле \"Идентификационный номер\" для юридических лиц должно состоять из 3 разделённых знаком \"/\" частей: тип номера, номер и код страны: {itemcitizenship.Id ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.Id)}.{i.ToString()}", _err });
+                            res.Add(new[] { "Б2Н_24", $"{GetRowHeader()}Поле \"Идентификационный номер\" для юридических лиц должно состоять из 3 разделённых знаком \"/\" частей: тип номера, номер и код страны: {itemcitizenship.Id ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.Id)}.{i.ToString()}", _err });
                         }
                         if (!string.IsNullOrWhiteSpace(itemcitizenship.IdType))
                         {
                             if (!_crsOthers.ExistsRefValue("Type_TIN", _rp.ReportId, itemcitizenship.IdType))
                             {
-                                res.Add(new[] { "Б2Н_25", $"{GetRowHeader()}Значение поля \"Тип используемого идентификатора\" отсутствует в допустимом списке значений для него: {itemcitizenship.IdType ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.IdType)}.{i.ToString()}", _err });
+                                res.Add(new[] { "Б2Н_25", $"{GetRowHeader()}Значение поля \"Тип используемого идентификатора\" отсутствует в допустимом списке значений для него: {itemcitizenship.IdType ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.IdType)}.{i.ToString()}", _err });
 
                             }
                         }
                         //  "5.10.6"
                         if (splited[1] == "XX" && (!_crsOthers.ExistsRefValue("ReasonNoTinUL", _rp.ReportId, itemcitizenship.ReasonNoIdCode)))
                         {
-                            res.Add(new[] { "5.10.6", $"{GetRowHeader()}значение поля должно заполняться из справочника ReasonCodeEnt: {itemcitizenship.ReasonNoIdCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
+                            res.Add(new[] { "5.10.6", $"{GetRowHeader()}значение поля должно заполняться из справочника ReasonCodeEnt: {itemcitizenship.ReasonNoIdCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
                         }
                         //  "5.10.7"
                         if ((splited[1] == "XX" || (itemcitizenship.ReasonNoIdCode ?? "") == "09") || ((acc.AccState ?? "") == "UndocumentedAccount"))
                         {
                             if (!_crsOthers.ExistsRefValue("RequestResult", _rp.ReportId, itemcitizenship.ResultCode))
                             {
-                                res.Add(new[] { "5.10.7", $"{GetRowHeader()}Значение поля \"Код результата запроса о налоговом резидентстве\" не может быть пустым и должно быть заполнено из справочника: {itemcitizenship.ResultCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsСitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
+                                res.Add(new[] { "5.10.7", $"{GetRowHeader()}Значение поля \"Код результата запроса о налоговом резидентстве\" не может быть пустым и должно быть заполнено из справочника: {itemcitizenship.ResultCode ?? ""}", $"{nameof(CrsSheetEdit.CitizenShipUl)}.{nameof(CrsCitizenshipUlEdit.ReasonNoIdCode)}.{i.ToString()}", _err });
                             }
                         }
                         #endregion

@@ -127,7 +127,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                 }
 
             if (oneAccount.CitizenShipUl != null)
-                foreach (CrsСitizenshipUlEdit t in oneAccount.CitizenShipUl)
+                foreach (CrsCitizenshipUlEdit t in oneAccount.CitizenShipUl)
                 {
                     t.CitizenShip = GetRefValue("d02", reportId, t.CitizenShip, true);
                     t.CitizenShipText = GetRefValue("d02", reportId, t.CitizenShip, false);

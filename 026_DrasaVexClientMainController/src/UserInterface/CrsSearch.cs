@@ -98,7 +98,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                                 type = typeof(CrsCitizenshipFlEdit);
                                 break;
                             case "gridView3":
-                                type = typeof(CrsСitizenshipUlEdit);
+                                type = typeof(CrsCitizenshipUlEdit);
                                 break;
                             case "gridView4":
                                 type = typeof(CrsAddressEdit);

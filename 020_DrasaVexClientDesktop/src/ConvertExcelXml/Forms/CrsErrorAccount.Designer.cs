@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             crsErrorSheets = new BindingSource(components) { DataSource = typeof(CrsSheetEdit) };
             crsErrorOneSheetList = new BindingSource(components) { DataSource = typeof(CrsErrorOneAcc) };
             citizenShipFlBindingSource = new BindingSource(components) { DataSource = typeof(CrsCitizenshipFlEdit) };
-            citizenshipUlBindingSource = new BindingSource(components) { DataSource = typeof(CrsСitizenshipUlEdit) };
+            citizenshipUlBindingSource = new BindingSource(components) { DataSource = typeof(CrsCitizenshipUlEdit) };
             addressBindingSource = new BindingSource(components) { DataSource = typeof(CrsAddressEdit) };
             controlPersonBindingSource = new BindingSource(components) { DataSource = typeof(CrsControlPersonEdit) };
             panelControl1 = new PanelControl { Dock = DockStyle.Left, Width = 300 };

@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
         }
 
         /// <summary>
-        /// Same scheme as the gridView2 handler, for CrsСitizenshipUlEdit rows. The reason and
+        /// Same scheme as the gridView2 handler, for CrsCitizenshipUlEdit rows. The reason and
         /// identifier lists are the UL ones.
         /// </summary>
         private void repositoryItemButtonEdit2_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
@@ -196,7 +196,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             var fn = gridView3.FocusedColumn.FieldName;
             string valKey;
             string valName;
-            var one = gridView3.GetFocusedRow() as CrsСitizenshipUlEdit;
+            var one = gridView3.GetFocusedRow() as CrsCitizenshipUlEdit;
             if (fn == "CitizenShipText")
             {
                 if (_crsOthers.GetRefChoiceValues("d02", _rp.ReportId, out valKey, out valName))

@@ -196,7 +196,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
             {
                 if (gridView3.FocusedRowHandle >= 0)
                 {
-                    var cr = gridView3.GetFocusedRow() as CrsСitizenshipUlEdit;
+                    var cr = gridView3.GetFocusedRow() as CrsCitizenshipUlEdit;
                     if (cr != null)
                     {
                         if (gridView3.FocusedColumn != null)
@@ -491,7 +491,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml.Forms
                     break;
 
                 case 2:
-                    DrasaVex.Domain.CrsDocument.Edit.CrsСitizenshipUlEdit cUl = Csla.DataPortal.CreateChild<CrsСitizenshipUlEdit>();
+                    DrasaVex.Domain.CrsDocument.Edit.CrsCitizenshipUlEdit cUl = Csla.DataPortal.CreateChild<CrsCitizenshipUlEdit>();
                     _oneAccount.CitizenShipUl.Add(cUl);
                     citizenshipUlBindingSource.DataSource = _oneAccount.CitizenShipUl;
                     break;

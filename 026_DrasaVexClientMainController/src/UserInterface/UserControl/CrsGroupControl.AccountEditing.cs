@@ -364,7 +364,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
 
                     if (gridView3.FocusedRowHandle >= 0)
                     {
-                        CrsСitizenshipUlEdit citul = gridView3.GetFocusedRow() as CrsСitizenshipUlEdit;
+                        CrsCitizenshipUlEdit citul = gridView3.GetFocusedRow() as CrsCitizenshipUlEdit;
                         if (citul != null && gridView3.FocusedColumn != null)
                         {
                             switch (gridView3.FocusedColumn.FieldName)
@@ -806,7 +806,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
                     citizenShipFlBindingSource.DataSource = _oneAccount.CitizenShipFl;
                     break;
                 case 2:
-                    var citul = Csla.DataPortal.CreateChild < CrsСitizenshipUlEdit>();
+                    var citul = Csla.DataPortal.CreateChild < CrsCitizenshipUlEdit>();
                     _oneAccount.CitizenShipUl.Add(citul);
                     citizenshipUlBindingSource.DataSource = _oneAccount.CitizenShipUl;
                     break;

@@ -286,7 +286,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
         }
 
         /// <summary>
-        /// Same dispatch for gridView3, whose rows are CrsСitizenshipUlEdit. It differs from
+        /// Same dispatch for gridView3, whose rows are CrsCitizenshipUlEdit. It differs from
         /// gridView2 in using the UL reason and identifier lists, "ResIndiciaEnt" for detection,
         /// and having no offshore column.
         /// </summary>
@@ -297,7 +297,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             string fieldName = gridView3.FocusedColumn.FieldName;
             string id;
             string text;
-            var row = gridView3.GetFocusedRow() as CrsСitizenshipUlEdit;
+            var row = gridView3.GetFocusedRow() as CrsCitizenshipUlEdit;
             // Same rule as in gridView2: citizenship is chosen only when CorrectionNumber is 0,
             // otherwise the method returns without changes.
             if (fieldName == "CitizenShipText" && _rp.CorrectionNumber == 0)

@@ -13,7 +13,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
     /// <trans.num.>7.1-29</trans.num.>
     /// </summary>
     [Serializable]
-    public class CrsСitizenshipUlEdit : BusinessBase<CrsСitizenshipUlEdit>
+    public class CrsCitizenshipUlEdit : BusinessBase<CrsCitizenshipUlEdit>
     {
         /// <summary>
         /// На территории какой страны предоставлен документ, подтверждающий гражданство/право постоянного проживания

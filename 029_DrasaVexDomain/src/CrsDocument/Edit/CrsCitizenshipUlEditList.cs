@@ -14,7 +14,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
     /// </summary>
     [Serializable]
     [ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Edit.CrsСitizenshipUlEditListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
-    public class CrsCitizenshipUlEditList : BusinessListBase<CrsCitizenshipUlEditList, CrsСitizenshipUlEdit>
+    public class CrsCitizenshipUlEditList : BusinessListBase<CrsCitizenshipUlEditList, CrsCitizenshipUlEdit>
     {
         /// <summary>
         /// Mirrors the individual list: one record per distinct row number found in characters 20
@@ -27,7 +27,7 @@ namespace DrasaVex.Domain.CrsDocument.Edit
             var cellRows = rowCells.Select(k => k.Substring(20, 8)).Distinct();
             foreach (var cellRow in cellRows)
             {
-                var entity = DataPortal.CreateChild<CrsСitizenshipUlEdit>();
+                var entity = DataPortal.CreateChild<CrsCitizenshipUlEdit>();
                 foreach (var p in entity.GetType().GetProperties(BindingFlags.Instance | BindingFlags.Public))
                 {
                     // A public property without custom attributes throws on the index; here the

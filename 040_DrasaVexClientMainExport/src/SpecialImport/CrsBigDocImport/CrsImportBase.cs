@@ -767,7 +767,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             _oneSheet.CitizenShipUl = new CrsCitizenshipUlEditList();
             for (var i = 0; i < iCount; i++)
             {
-                var obj = DataPortal.CreateChild<CrsСitizenshipUlEdit>();
+                var obj = DataPortal.CreateChild<CrsCitizenshipUlEdit>();
 
                 if (i < eResCountryCode.Count)
                 {
@@ -843,7 +843,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
             _oneSheet.CitizenShipUl = new CrsCitizenshipUlEditList();
             for (var i = 0; i < iCount; i++)
             {
-                var obj = DataPortal.CreateChild<CrsСitizenshipUlEdit>();
+                var obj = DataPortal.CreateChild<CrsCitizenshipUlEdit>();
                 if (i < eResCountryCode.Count)
                 {
                     obj.CitizenShip = eResCountryCode[i].Value;
