@@ -614,7 +614,7 @@ namespace DrasaVex.Client.Exchange.Excel
                 // Колонки только собственные ...
                 if (gc.NumberColumns >= 0)
                 {
-                    value = sub.сellValue;
+                    value = sub.cellValue;
                     setValue(descriptor.colNoToXCellIndex(sub.colNum), rowInExcel, value, _rows);
                     idx++; continue;
                 }
@@ -632,7 +632,7 @@ namespace DrasaVex.Client.Exchange.Excel
                     {
                         // Each child row goes into its own sheet row below the record, starting at
                         // the table's first cell.
-                        setValue(startColumnIDX + sub.childColNum - 1, rowInExcel + tableRowCount, sub.сellValue, _rows);
+                        setValue(startColumnIDX + sub.childColNum - 1, rowInExcel + tableRowCount, sub.cellValue, _rows);
                         sub = linStructOrNull(++idx, linStructs);
                     }
                     tableRowCount++;
@@ -691,7 +691,7 @@ namespace DrasaVex.Client.Exchange.Excel
                 // Или это обычное поле, либо таблица-колонка в единичном экземпляре
                 if (gc.NumberColumns >= 0 && !sub.childRowId.HasValue)
                 {
-                    value = sub.сellValue;
+                    value = sub.cellValue;
                     setValue(descriptor.colNoToXCellIndex(sub.colNum), rowInExcel, value, _rows);
                     idx++; continue;
                 }
@@ -722,7 +722,7 @@ namespace DrasaVex.Client.Exchange.Excel
                         // uses.
                         maxChildColNum = (maxChildColNum < bufChildSub.childColNum) ? bufChildSub.childColNum : maxChildColNum;
 
-                        assignValueXY(localRows, startColumnIDX + bufChildSub.childColNum - 1, addPseudoRow, bufChildSub.сellValue);
+                        assignValueXY(localRows, startColumnIDX + bufChildSub.childColNum - 1, addPseudoRow, bufChildSub.cellValue);
                         bufChildSub = linStructOrNull(++idx, linStructs);
                     }
                     addPseudoRow++; // доб.подстроки
@@ -822,7 +822,7 @@ namespace DrasaVex.Client.Exchange.Excel
                 // Или это обычное поле, либо таблица-колонка в единичном экземпляре
                 if (gc.NumberColumns >= 0 && !sub.childRowId.HasValue)
                 {
-                    value = sub.сellValue;
+                    value = sub.cellValue;
                     setValue(descriptor.colNoToXCellIndex(sub.colNum), rowInExcel, value, _rows);
                     idx++; continue;
                 }
@@ -841,7 +841,7 @@ namespace DrasaVex.Client.Exchange.Excel
                     int subRowNum = bufChildSub.childRowNum;
                     while (null != bufChildSub && subRowNum == bufChildSub.childRowNum)
                     {
-                        assignValueXY(localRows, startColumnIDX + bufChildSub.childColNum - 1, addPseudoRow, bufChildSub.сellValue);
+                        assignValueXY(localRows, startColumnIDX + bufChildSub.childColNum - 1, addPseudoRow, bufChildSub.cellValue);
                         bufChildSub = linStructOrNull(++idx, linStructs);
                     }
                     addPseudoRow++; // доб.подстроки
@@ -1011,7 +1011,7 @@ namespace DrasaVex.Client.Exchange.Excel
                     // Или это обычное поле, либо таблица-колонка в единичном экземпляре
                     if (gc.NumberColumns >= 0 && !sub.childRowId.HasValue)
                     {
-                        value = sub.сellValue;
+                        value = sub.cellValue;
                         setValue(descriptor.colNoToXCellIndex(sub.colNum), rowInExcel, value, _rows);
                         idx++; continue;
                     }
@@ -1039,7 +1039,7 @@ namespace DrasaVex.Client.Exchange.Excel
                         {
                             maxChildColNum = (maxChildColNum < bufChildSub.childColNum) ? bufChildSub.childColNum : maxChildColNum;
 
-                            assignValueXY(localRows, startColumnIDX + bufChildSub.childColNum - 1, addPseudoRow, bufChildSub.сellValue);
+                            assignValueXY(localRows, startColumnIDX + bufChildSub.childColNum - 1, addPseudoRow, bufChildSub.cellValue);
                             bufChildSub = linStructOrNull(++idx, linStructs);
                         }
                         addPseudoRow++; // доб.подстроки
@@ -1111,7 +1111,7 @@ namespace DrasaVex.Client.Exchange.Excel
                     // Колонки только собственные ...
                     if (gc.NumberColumns >= 0)
                     {
-                        value = sub.сellValue;
+                        value = sub.cellValue;
                         setValue(descriptor.colNoToXCellIndex(sub.colNum), rowInExcel, value, _rows);
                         idx++; continue;
                     }
@@ -1130,7 +1130,7 @@ namespace DrasaVex.Client.Exchange.Excel
                         int subRowNum = bufChildSub.childRowNum;
                         while (null != bufChildSub && subRowNum == bufChildSub.childRowNum)
                         {
-                            setValue(startColumnIDX + bufChildSub.childColNum - 1, rowInExcel + tableRowCount, bufChildSub.сellValue, _rows);
+                            setValue(startColumnIDX + bufChildSub.childColNum - 1, rowInExcel + tableRowCount, bufChildSub.cellValue, _rows);
                             bufChildSub = linStructOrNull(++idx, linStructs);
                         }
                         tableRowCount++;
@@ -1265,13 +1265,13 @@ namespace DrasaVex.Client.Exchange.Excel
                 foreach (B2BGLinearStruct ls1 in l.Value)
                 {
                     // каждый корневой элемент строки
-                    curValue += (string.IsNullOrEmpty(curValue) ? "" : "\\") + ls1.сellValue;
+                    curValue += (string.IsNullOrEmpty(curValue) ? "" : "\\") + ls1.cellValue;
                 }
 
                 // соединить получившиеся строчки
                 value += (string.IsNullOrEmpty(value) ? "" : ";") + curValue;
             }
-            if (string.IsNullOrEmpty(value)) value = repeat.сellValue;
+            if (string.IsNullOrEmpty(value)) value = repeat.cellValue;
 
             return idx;
         }
@@ -1319,7 +1319,7 @@ namespace DrasaVex.Client.Exchange.Excel
             }
 
             if (Stuff.IsNullOrEmpty(sb.ToString()))
-                setValue(startX, startY, rows[rowIdx].сellValue, _list);
+                setValue(startX, startY, rows[rowIdx].cellValue, _list);
             else
                 setValue(startX, startY, sb.ToString().Substring(0, sb.Length - 1), _list);
 
@@ -1412,7 +1412,7 @@ namespace DrasaVex.Client.Exchange.Excel
                         setValue(
                             startX + rows[idx].childColNum - 1,
                             startY + cntr,
-                            rows[idx].сellValue, _list);
+                            rows[idx].cellValue, _list);
 
                         idx = (++i) + rowIdx;
                     }
@@ -1443,7 +1443,7 @@ namespace DrasaVex.Client.Exchange.Excel
                 setValue(
                     startX + subRow.childColNum - 1,
                     startY + addPseudoRow,
-                    subRow.сellValue, _list);
+                    subRow.cellValue, _list);
             }
         }
 

@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Desktop
                 // be an integer string or Convert throws.
                 list.Add(new B2BGLinearStruct()
                 {
-                    сellValue = val_,
+                    cellValue = val_,
                     childColNum = 0,
                     childRowNum = 0,
                     colNum = Convert.ToInt32(code_act),
@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Desktop
             {
                 list2.Add(new B2BGLinearStruct()
                 {
-                    сellValue = val_,
+                    cellValue = val_,
                     childColNum = 0,
                     childRowNum = 0,
                     colNum = Convert.ToInt32(code_act),
@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Desktop
             {
                 list.Add(new B2BGLinearStruct()
                 {
-                    сellValue = val_,
+                    cellValue = val_,
                     childColNum = Convert.ToInt32(get_child_key(code_act)),
                     childRowNum = cycle_num + 1,
                     colNum = Convert.ToInt32(get_master_key(code_act)),
@@ -118,11 +118,11 @@ namespace DrasaVex.Client.Desktop
                     // the collected codes joined by ";".
                     if (kvo_str == "")
                     {
-                        if (master_count > 1) new_count.сellValue = master_name + ", ... (" + master_count.ToString() + ")";
-                        else new_count.сellValue = master_name + " (" + master_count.ToString() + ")";
+                        if (master_count > 1) new_count.cellValue = master_name + ", ... (" + master_count.ToString() + ")";
+                        else new_count.cellValue = master_name + " (" + master_count.ToString() + ")";
                     }
                     else
-                        new_count.сellValue = kvo_str;
+                        new_count.cellValue = kvo_str;
                     new_count.childColNum = 0;
                     new_count.childRowNum = 0;
                     // Convert.ToInt16 here, while the data rows use ToInt32, so master codes above

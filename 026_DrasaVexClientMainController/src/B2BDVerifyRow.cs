@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Controller
 				List<string> l = new List<string>();
 				_listOneRow = GetRow(rowId); //получение линейного массива проверяемой строки
 				// An absent row or one with only blank cells produces no messages.
-				if (_listOneRow.Count == 0 || _listOneRow.All(x => string.IsNullOrWhiteSpace(x.сellValue))) return l; //проверка на пустую/не существующую строку
+				if (_listOneRow.Count == 0 || _listOneRow.All(x => string.IsNullOrWhiteSpace(x.cellValue))) return l; //проверка на пустую/не существующую строку
 				decimal sum1, sum2, sum3, sum4, sum5;
 				string rowName = GetRowName(rowNum); //имя строки для лога
 

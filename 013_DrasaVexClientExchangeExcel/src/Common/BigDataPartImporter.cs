@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
 			{
 				childRowNum = childRowNo,
 				childColNum = childColNo,
-				сellValue = value,
+				cellValue = value,
 				rowNum = rowNo,
 				colNum = colNo
 			};

@@ -172,13 +172,13 @@ namespace DrasaVex.Client.Exchange.Excel.Import
         {
             // The parent record takes the joined multi-value text only for sub-column 1 or when
             // its value is still empty.
-            if (1 == subColNo || string.IsNullOrEmpty(nls.сellValue))
+            if (1 == subColNo || string.IsNullOrEmpty(nls.cellValue))
             {
-                nls.сellValue = cellValue;
+                nls.cellValue = cellValue;
             }
             else
             {
-                if (nls.сellValue.Last() != '}' && nls.сellValue.Length > 10)
+                if (nls.cellValue.Last() != '}' && nls.cellValue.Length > 10)
                 {
 
                 }
@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import
                 childRowNum = childRowNo,
                 childColNum = childColNo,
 
-                сellValue = value,
+                cellValue = value,
                 rowNum = rowNo,
                 colNum = colNo
             };

@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import {
                         addBigData(first);
                         parent = first;
                         oldColNo = ct.p.colNo;
-                        if (ct.p.subColNo > 0 && !ct.p.IsMutliSelectDict) parent.сellValue = string.Empty;
+                        if (ct.p.subColNo > 0 && !ct.p.IsMutliSelectDict) parent.cellValue = string.Empty;
                     }
 
                     if (ct.p.subColNo > 0) {
@@ -120,9 +120,9 @@ namespace DrasaVex.Client.Exchange.Excel.Import {
         private static void assignNlsCellValue(int subColNo, B2BGLinearStruct nls, string[] V) {
             // Sub-column 1 always overwrites the parent value; other sub-columns write it only
             // when it is still empty. Example: V = {"01","02","04"} gives "01..{3}".
-            if (1 == subColNo || string.IsNullOrEmpty(nls.сellValue)) {
+            if (1 == subColNo || string.IsNullOrEmpty(nls.cellValue)) {
                 // Split always returns at least one element, so V.Any() is always true here.
-                if (V.Any()) nls.сellValue = (1 == V.Length ? V[0] : V[0] + "..{" + V.Length + "}");
+                if (V.Any()) nls.cellValue = (1 == V.Length ? V[0] : V[0] + "..{" + V.Length + "}");
             }
         }
 
@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Exchange.Excel.Import {
             return new B2BGLinearStruct {
                 childRowNum = childRowNo,
                 childColNum = childColNo,
-                сellValue = value,
+                cellValue = value,
                 rowNum = rowNo,
                 colNum = colNo
             };

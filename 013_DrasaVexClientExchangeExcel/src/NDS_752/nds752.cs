@@ -733,7 +733,7 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752
                 if (!string.IsNullOrEmpty(cpi.cost))
                     setBigDBCellValue(cpi.cost, currentRowNo, proslInfosColNo, i + 1, 4);
             }
-            bgs.сellValue = lstToCaptionString(regNos);
+            bgs.cellValue = lstToCaptionString(regNos);
         }
 
         /// <summary>
@@ -776,7 +776,7 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752
                 setBigDBCellValue(Ss.Last(), currentRowNo, ct.p.cols[0], i++, 1);
             }
             if (updateCaption)
-                bgs.сellValue = lstToCaptionString(Ss);
+                bgs.cellValue = lstToCaptionString(Ss);
         }
 
         /// <summary>
@@ -808,8 +808,8 @@ namespace DrasaVex.Client.Exchange.Excel.NDS_752
                 setBigDBCellValue(Vs[1], currentRowNo, c2, i, 2);
                 i++;
             }
-            bgs1.сellValue = lstToCaptionString(Ss1);
-            if (bgs2 != null) bgs2.сellValue = lstToCaptionString(Ss2);
+            bgs1.cellValue = lstToCaptionString(Ss1);
+            if (bgs2 != null) bgs2.cellValue = lstToCaptionString(Ss2);
         }
 
         protected void moneyNameCode(cellType ct)

@@ -398,7 +398,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport {
                                 new DrasaVex.Domain.BigData.RowCell.B2BGLinearStruct {
                                     rowNum = bDocRowNum, colNum = bDocCell.Key,
                                     childRowNum = 0, childColNum = 0,
-                                    сellValue = bDocCell.Value
+                                    cellValue = bDocCell.Value
                                 }
                             );
                         } else {
@@ -416,7 +416,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport {
                                 new DrasaVex.Domain.BigData.RowCell.B2BGLinearStruct {
                                     rowNum = bDocRowNum, colNum = bDocCell.Key,
                                     childRowNum = 0, childColNum = 0,
-                                    сellValue = bSummaryValue
+                                    cellValue = bSummaryValue
                                 }
                             );
                             // Пройдемся по подстрокам
@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport {
                                         new DrasaVex.Domain.BigData.RowCell.B2BGLinearStruct {
                                             rowNum = bDocRowNum, colNum = bDocCell.Key,
                                             childRowNum = bSubDocRowNum, childColNum = bSubDocCell.Key,
-                                            сellValue = bSubDocCell.Value
+                                            cellValue = bSubDocCell.Value
                                         }
                                     );
                                 }

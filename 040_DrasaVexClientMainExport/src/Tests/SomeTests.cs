@@ -275,7 +275,7 @@ namespace DrasaVex.Client.Main.Export.Tests
 					parObject.childRowId = i + 6000;
 					parObject.childCellId = i + 7000;
 
-					parObject.сellValue = @"Строка " + (i).ToString();
+					parObject.cellValue = @"Строка " + (i).ToString();
 					int rowNum = parObject.rowNum;
 					int colNum = parObject.colNum;
 					int? rowId = parObject.rowId;
@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Main.Export.Tests
 					int childColNum = parObject.childColNum;
 					int? childRowId = parObject.childRowId;
 					long? childCellId = parObject.childCellId;
-					string сellValue = parObject.сellValue;
+					string cellValue = parObject.cellValue;
 				}
 			}
 

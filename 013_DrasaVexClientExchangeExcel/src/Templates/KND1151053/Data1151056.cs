@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053
                 // every output row keeps the same width.
                 if (null == als) return Enumerable.Repeat(string.Empty, maxLen).ToArray();
 
-                return als.Select(ls => null == ls ? string.Empty : ls.сellValue).ToArray();
+                return als.Select(ls => null == ls ? string.Empty : ls.cellValue).ToArray();
             }
 
             public string[] asStringArray()
@@ -98,8 +98,8 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053
             // organisation with no benefit rows is not written. The benefitor join is a left join
             // on the first two cells, so a benefit with no benefitors is still written once.
             var query = from org in receiverOrgs
-                    join benefit in benefits on org[0] equals benefit[0].сellValue
-                    join benefitor in benefitors on new { c1 = benefit[0].сellValue, c2 = benefit[1].сellValue} equals new { c1 = benefitor[0].сellValue, c2 = benefitor[1].сellValue}  into g
+                    join benefit in benefits on org[0] equals benefit[0].cellValue
+                    join benefitor in benefitors on new { c1 = benefit[0].cellValue, c2 = benefit[1].cellValue} equals new { c1 = benefitor[0].cellValue, c2 = benefitor[1].cellValue}  into g
                     from suba in g.DefaultIfEmpty()
 	                select new str2writer{org = org, benefit = benefit, benefitor = suba};
 

@@ -315,7 +315,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053
             {
                 childColNum = 0,
                 childRowNum = 0,
-                сellValue = value,
+                cellValue = value,
                 rowNum = rowNo,
                 colNum = colNo
             };

@@ -293,7 +293,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
             using (var part33_tmp = loadPart33())
                 foreach (var rowCell32 in enumerateLsArray(maxColNum32, codePart32).Where(rC32 => null != rC32[0]))
                 {
-                    string[] res = rowCell32.Select(ls => null == ls ? string.Empty : ls.сellValue).ToArray();
+                    string[] res = rowCell32.Select(ls => null == ls ? string.Empty : ls.cellValue).ToArray();
                     yield return res;
                 }
         }
@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
                 // Unlike sections 3 and 4, empty slots stay null and are stored as DBNull.
                 string[] res = Enumerable.Repeat(default(string), maxColNum33).ToArray();
                 // Columns are 1-based; colNum above maxColNum33 would throw.
-                rowCell.ForEach(ls => { if(null != ls) res[ls.colNum-1] = ls.сellValue; });
+                rowCell.ForEach(ls => { if(null != ls) res[ls.colNum-1] = ls.cellValue; });
                 yield return res;
             }
         }
@@ -323,7 +323,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
             // Same rule as section 3: a row needs its first column, gaps turn into empty strings.
             foreach (var rowCell42 in enumerateLsArray(maxColNum42, codePart42).Where(rC42 => null != rC42[0]))
             {
-                string[] res = rowCell42.Select(ls => null == ls ? string.Empty : ls.сellValue).ToArray();
+                string[] res = rowCell42.Select(ls => null == ls ? string.Empty : ls.cellValue).ToArray();
                 yield return res;
             }
         }

@@ -23,6 +23,6 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
         /// <summary>Part 41 rows, read once.</summary>
         private IList<row41> p41 =>
             _p41 ?? (_p41 = enumerateLsArray(maxColNum41, codePart41, null)
-                .Select(ls => new row41(ls.Select(s => null == s ? null : s.сellValue).ToArray())).ToList());
+                .Select(ls => new row41(ls.Select(s => null == s ? null : s.cellValue).ToArray())).ToList());
     }
 }

@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
         {
             foreach (var ls in enumerateLsArray(maxColNum42, codePart42, null))
             {
-                var unicNo = ls [0].сellValue;
+                var unicNo = ls [0].cellValue;
 
                 var sourB = this.p41.FirstOrDefault(l => l.ID == unicNo);
                 var res = new string[maxColNum42];
@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
                     // colNum is 1-based and must be in 1..maxColNum33. A cell with colNum 5 lands
                     // in res[4]. If two cells share a column, the later one wins.
                     if (null != s)
-                        res[s.colNum - 1] = s.сellValue;
+                        res[s.colNum - 1] = s.cellValue;
                 });
 
                 yield return res;
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
                     // colNum is 1-based and must be in 1..maxColNum34. If two cells share a
                     // column, the later one wins.
                     if (null != s)
-                        res[s.colNum - 1] = s.сellValue;
+                        res[s.colNum - 1] = s.cellValue;
                 });
 
                 yield return res;

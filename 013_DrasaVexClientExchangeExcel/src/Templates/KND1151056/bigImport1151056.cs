@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
           // spreadsheet column number.
           var bigJ = J.Select(ct => new ValueWithColumn<string, int>(importer.processValue(ct), ct.p.colNo))
             .Where(w => !String.IsNullOrEmpty(w.v))
-            .Select(s => new B2BGLinearStruct { сellValue = s.v, colNum = s.colNum, rowNum = rowNo, childColNum = 0, childRowNum = 0 });
+            .Select(s => new B2BGLinearStruct { cellValue = s.v, colNum = s.colNum, rowNum = rowNo, childColNum = 0, childRowNum = 0 });
           if (bigJ.Any())
           {
             B2BGLinearStruct[] head;
@@ -201,13 +201,13 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
             if (!String.IsNullOrEmpty(sequencNo))
               head = new[]
               {
-                new B2BGLinearStruct {сellValue = unicNo, colNum = 1, rowNum = rowNo, childColNum = 0, childRowNum = 0},
-                new B2BGLinearStruct {сellValue = sequencNo, colNum = 2, rowNum = rowNo, childColNum = 0, childRowNum = 0}
+                new B2BGLinearStruct {cellValue = unicNo, colNum = 1, rowNum = rowNo, childColNum = 0, childRowNum = 0},
+                new B2BGLinearStruct {cellValue = sequencNo, colNum = 2, rowNum = rowNo, childColNum = 0, childRowNum = 0}
               };
             else
               head = new[]
               {
-                new B2BGLinearStruct {сellValue = unicNo, colNum = 1, rowNum = rowNo, childColNum = 0, childRowNum = 0}
+                new B2BGLinearStruct {cellValue = unicNo, colNum = 1, rowNum = rowNo, childColNum = 0, childRowNum = 0}
               };
 
             bigPart.AddRange(head.Concat(bigJ));
@@ -234,7 +234,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151056
           rowNo++;
           var bigJ = J.Select(ct => new ValueWithColumn<string, int>(importer.processValue(ct), ct.p.colNo))
             .Where(w => !String.IsNullOrEmpty(w.v))
-            .Select(s => new B2BGLinearStruct { сellValue = s.v, colNum = s.colNum, rowNum = rowNo, childColNum = 0, childRowNum = 0 });
+            .Select(s => new B2BGLinearStruct { cellValue = s.v, colNum = s.colNum, rowNum = rowNo, childColNum = 0, childRowNum = 0 });
           if (bigJ.Any())
             bigPart.AddRange(bigJ);
           else

@@ -19,7 +19,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
       // Picks every row of the third grid whose column 1 equals the given unique number, so one
       // number can yield several ДохРасчНал6.1 elements.
       var ri = from w in _allRow3
-               where w.Value.Any(a => (a.colNum == 1 && a.сellValue == uniNum))
+               where w.Value.Any(a => (a.colNum == 1 && a.cellValue == uniNum))
                select w.Key;
 
       foreach (var item in ri)
@@ -27,7 +27,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
         _listOneRowChild2 = GetRowChild2(item);
 
         // Child rows whose cells are all blank are skipped and produce no element.
-        if (!_listOneRowChild2.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
+        if (!_listOneRowChild2.All(r => String.IsNullOrWhiteSpace(r.cellValue)))
         {
           x.OpenNode("ДохРасчНал6.1");
           x.AddAttribute("НомерДох", GetColValue3(item, BDFieldDict.number));
@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
       _listOneRow = GetRow(rowId);
 
       // A row whose cells are all blank produces no СвДоход element at all.
-      if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
+      if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.cellValue)))
         return;
 
       x.OpenNode("СвДоход");
@@ -95,7 +95,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
 
       // Rows with every cell blank are skipped entirely, so no empty book line and no line number
       // appear in the output.
-      if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
+      if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.cellValue)))
         return;
       // The same routine serves both the purchase book and its addendum; is81 picks the element
       // name here and must pick the matching one at the close.

@@ -24,7 +24,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             // call left there.
             _listOneRow = this.GetRow(rowId);
             //если строка пустая, ничего не выгружаем
-            if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.cellValue)))
                 return;
 
             // Every attribute of ДохРасчНал is added before its first child node opens, and the
@@ -75,7 +75,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             //дочерние строки со сведениями о плательщиках, связанными с доходом
             //собираем строки относящиеся к строке по ключу Деклнехсоб
             var rowId2 = from w in _allRow2
-                         where w.Value.Any(a => a.colNum == 2 && a.сellValue == ordNum)
+                         where w.Value.Any(a => a.colNum == 2 && a.cellValue == ordNum)
                          select w.Key;
             // Recipients are written in the order in which _allRow2 yields its keys.
             foreach (int i in rowId2)
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 // pass.
                 _listOneRowChild = this.GetRowChild(i);
                 //если строка пустая, ничего не выгружаем
-                if (_listOneRowChild.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
+                if (_listOneRowChild.All(r => String.IsNullOrWhiteSpace(r.cellValue)))
                     continue;
                 x.OpenNode("СвЛицПравДох");
                 x.AddAttribute("КодПрЛиц", this.GetColValue2(i, BDFieldDict.ino_col_ChastIIInfo_col_33));
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
         {
             // All-blank rows are skipped the same way as in the other exports.
             _listOneRow = this.GetRow(rowId);
-            if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.cellValue)))
                 return;
             x.OpenNode("СвДоход");
             // The income number is read but used here only as an attribute, not as a key for child
@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
 
             _listOneRow = this.GetRow(rowId);
             //если строка пустая, ничего не выгружаем
-            if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => String.IsNullOrWhiteSpace(r.cellValue)))
                 return;
 
             // Same layout as the ExportIno32_33 method, but every value comes from the
@@ -294,13 +294,13 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             // The match is an exact string comparison on column 2 of the child rows. The query is
             // deferred and evaluated when the loop starts.
             var rowId2 = from w in _allRow2
-                         where w.Value.Any(a => a.colNum == 2 && a.сellValue == k2)
+                         where w.Value.Any(a => a.colNum == 2 && a.cellValue == k2)
                          select w.Key;
             foreach (int i in rowId2)
             {
                 _listOneRowChild = this.GetRowChild(i);
                 //если строка пустая, ничего не выгружаем
-                if (_listOneRowChild.All(r => String.IsNullOrWhiteSpace(r.сellValue)))
+                if (_listOneRowChild.All(r => String.IsNullOrWhiteSpace(r.cellValue)))
                     continue;
                 x.OpenNode("СвЛицПравДох");
                 x.AddAttribute("КодПрЛиц", this.GetColValue2(i, BDFieldDict.ino_col_col_33));

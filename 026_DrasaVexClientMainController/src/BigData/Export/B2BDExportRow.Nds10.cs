@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
 
             _listOneRow = GetRow(rowId);
 
-            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.cellValue)))
                 return;
             x.OpenNode("ЖУчВыстСчФСтр");
 
@@ -289,7 +289,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
 
             _listOneRow = GetRow(rowId);
 
-            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.cellValue)))
                 return;
 
             // № ПОРЯДКОВЫЙ

@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             _listOneRow = GetRow(rowId);
             // A row whose cells are all blank or whitespace produces no XML at all, so empty grid
             // lines never open an element.
-            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.cellValue)))
                 return;
 
             x.OpenNode("ЖУчПолучСчФСтр");
@@ -312,7 +312,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             var val7 = "";
 
             _listOneRow = GetRow(rowId);
-            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.cellValue)))
                 return;
 
             x.OpenNode("ВыстСчФ_173.5");
@@ -402,7 +402,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             string val10 = "";
 
             _listOneRow = GetRow(rowId);
-            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.cellValue)))
                 return;
 
             x.OpenNode("СведДохФЛ");

@@ -48,7 +48,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
 
 			// A row whose cells are all blank writes nothing at all, not even an empty row
 			// element.
-			if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
+			if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.cellValue)))
 			{
 				return;
 			}

@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             var tmp = _listOneRow.Where(r => r.rowId==rowid && r.colNum == ncol && r.childRowId == null);
             if (tmp.Count()!=0)
             {
-                return FormatValue(tmp.FirstOrDefault().сellValue, ctype);
+                return FormatValue(tmp.FirstOrDefault().cellValue, ctype);
             }
             else
             {
@@ -117,7 +117,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             var tmp = _listOneRowChild.Where(r => r.rowId == rowid && r.colNum == ncol && r.childRowId == null);
             if (tmp.Count() != 0)
             {
-                return FormatValue(tmp.FirstOrDefault().сellValue, ctype);
+                return FormatValue(tmp.FirstOrDefault().cellValue, ctype);
             }
             else
             {
@@ -132,7 +132,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             var tmp = _listOneRowChild2.Where(r => r.rowId == rowid && r.colNum == ncol && r.childRowId == null);
             if (tmp.Count() != 0)
             {
-                return FormatValue(tmp.FirstOrDefault().сellValue, ctype);
+                return FormatValue(tmp.FirstOrDefault().cellValue, ctype);
             }
             else
             {
@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             var tmp = _listOneRow.Where(r => r.rowId == rowid && r.colNum == ncol && r.childRowId == null);
             if (tmp.Count() != 0)
             {
-                val = FormatValue(tmp.FirstOrDefault().сellValue, ctype);
+                val = FormatValue(tmp.FirstOrDefault().cellValue, ctype);
                 // Returns true only when the formatted value has visible content. A cell that
                 // exists but is blank gives false, with val set to that blank value.
                 return (!string.IsNullOrWhiteSpace(val));
@@ -166,7 +166,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             var tmp = _listOneRow.Where(r => r.rowId == rowid && r.childRowId == childRowId && r.childColNum == ncol);
             if (tmp.Count() != 0)
             {
-                return FormatValue(tmp.FirstOrDefault().сellValue, ctype);
+                return FormatValue(tmp.FirstOrDefault().cellValue, ctype);
             }
             else
             {
@@ -182,7 +182,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             var tmp = _listOneRow.Where(r => r.rowId == rowid && r.childRowId == childRowId && r.childColNum == ncol);
             if (tmp.Count() != 0)
             {
-                val = FormatValue(tmp.FirstOrDefault().сellValue, ctype);
+                val = FormatValue(tmp.FirstOrDefault().cellValue, ctype);
                 return (!string.IsNullOrWhiteSpace(val));
             }
             return false;
@@ -343,7 +343,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                                             colNum = s.GetInt32("colNum"),
                                             childRowNum = s.GetInt32("childRowNum"),
                                             childColNum = s.GetInt32("childColNum"),
-                                            сellValue = s.GetString("cellValue"),
+                                            cellValue = s.GetString("cellValue"),
                                             rowId = s.GetNuInt32("rowId"),
                                             cellId = s.GetNuInt64("cellId"),
                                             childRowId = s.GetNuInt32("childRowId"),

@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             _listOneRow = GetRow(rowId);
 
             //если все пустое, значит пропускаем
-            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
+            if (_listOneRow.All(r => string.IsNullOrWhiteSpace(r.cellValue)))
             {
                 // A row whose cells are all blank produces no ДохРасчНал node at all.
                 return;
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
 
             // вторая часть к первичной информации (spec=5)
             IEnumerable<int> child = _allRow2.Where(
-                w => w.Value.Any(a => a.colNum == 2 && a.сellValue == ordNum))
+                w => w.Value.Any(a => a.colNum == 2 && a.cellValue == ordNum))
                 .Select(s => s.Key);
             // Holder rows are linked to this income by column 2 of the child row equalling this
             // row's НомерДох, so two income rows with the same number would both receive every
@@ -200,7 +200,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             {
                 _listOneRowChild = GetRowChild(finRowIdChild);
 
-                if (_listOneRowChild.All(r => string.IsNullOrWhiteSpace(r.сellValue)))
+                if (_listOneRowChild.All(r => string.IsNullOrWhiteSpace(r.cellValue)))
                 {
                     // An all-blank child row is skipped; later holders are still written and the
                     // open ДохРасчНал node is closed after the loop.

@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             _listOneRow = GetRow(rowId);
 
             //проверка соответствия структуры - возможно, не совпадают данные формы и системы
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
                 return errorLogs;
 
             // Shared out-variables; each check reassigns them through TryParse, so a value left

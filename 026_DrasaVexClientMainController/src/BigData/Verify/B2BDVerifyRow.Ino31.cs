@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 
             // A row with no cells, or with every cell blank, is treated as not entered at all and
             // skips every check, including the required-field ones below.
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
                 return retListAlert;
 
             var pl = GetRowName(rowNum);

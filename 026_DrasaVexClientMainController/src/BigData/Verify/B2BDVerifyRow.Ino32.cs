@@ -72,7 +72,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 
             // A row with no cells, or with only blank cells, is not checked at all. Without this
             // return, every "required" rule below would fire on rows the user never filled in.
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue))) { return result; }
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue))) { return result; }
 
             decimal d, d2, d3, d4, d5;
             string rowName, ss;

@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             // если весь список состоит из пустых ячеек, то к следующей строке
             if ( _listOneRow.Count == 0
                  ||
-                 _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)) )
+                 _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)) )
 				return messageList;
 
 

@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 
             // A row with no cells, or with every cell blank, yields no messages at all. Rows left
             // empty in the grid are therefore not reported as missing required fields.
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => String.IsNullOrWhiteSpace(l.сellValue)))
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => String.IsNullOrWhiteSpace(l.cellValue)))
                 return lstErrors;
 
             // This is the display name of the row, used in every log entry, not a file path.

@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             // A row with no cells, or with only blank cells, returns an empty list so that
             // untouched grid rows raise no messages. _listOneRow is assigned just above, before
             // any GetColValue call below.
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))// 11.06.2021
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))// 11.06.2021
                 return result;// Строка вообще пустая, все её ячейки пусты!
 
             var rowName = GetRowName(rowNum);
@@ -416,7 +416,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             var result = new List<string>();
 
             _listOneRow = GetRow(rowId);
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))// 11.06.2021
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))// 11.06.2021
                 return result;// Строка вообще пустая, все её ячейки пусты!
 
             // These are shared scratch values for the amount rules. Rule <142> sets all four to

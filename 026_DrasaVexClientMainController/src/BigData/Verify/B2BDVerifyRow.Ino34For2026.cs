@@ -16,7 +16,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             List<string> listLog = new List<string>();
             _listOneRow = GetRow(rowId);
             // A row with no cells or only blank cells gives no warnings.
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
                 return listLog;
 
             string rowName = GetRowName(rowNum);

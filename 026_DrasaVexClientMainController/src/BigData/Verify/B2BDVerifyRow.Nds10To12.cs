@@ -36,7 +36,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 
             // A row that is missing or entirely blank yields no messages, and it is left out of
             // the duplicate register.
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
             {
                 return log;
             }
@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 
             _listOneRow = GetRow(rowId);
 
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
             {
                 return log;
             }
@@ -453,7 +453,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 
             _listOneRow = GetRow(rowId);
 
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
             {
                 return log;
             }

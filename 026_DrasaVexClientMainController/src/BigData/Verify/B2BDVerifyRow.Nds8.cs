@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             _listOneRow = GetRow(rowId);
             // A row whose cells are all blank counts as absent, not invalid, so no "required"
             // errors are reported for it.
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
             {
                 return errList;
             }

@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 			_listOneRow = this.GetRow(rowId);
 			// A row with no cells, or with only blank cells, counts as unused and yields no
 			// errors, so empty trailing rows never raise "required" messages.
-			if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+			if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
 				return errList;
 
 			string nameRow = GetRowName(rowNum);
@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 			List<string> errList = new List<string>();
 
 			_listOneRow = this.GetRow(rowId);
-			if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.сellValue)))
+			if (_listOneRow.Count == 0 || _listOneRow.All(l => string.IsNullOrWhiteSpace(l.cellValue)))
 				return errList;
 
 			string nameRow = GetRowName(rowNum);

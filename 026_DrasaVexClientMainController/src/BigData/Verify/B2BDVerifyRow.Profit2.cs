@@ -24,7 +24,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             _listOneRow = GetRow(rowId);
             // A row with no cells, or with only blank cells, is treated as not filled in and
             // produces no messages.
-            if (_listOneRow.Count == 0 || _listOneRow.All(l => String.IsNullOrWhiteSpace(l.сellValue))) return rowResult;
+            if (_listOneRow.Count == 0 || _listOneRow.All(l => String.IsNullOrWhiteSpace(l.cellValue))) return rowResult;
 
             String rowName = GetRowName(rowNum);
             // Each region advances numCol by one, so the regions must stay in the grid's column

@@ -342,7 +342,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
 
                 if (bgl.Count() > 0)
                 {
-                    ch[col - 1] = bgl.FirstOrDefault().сellValue;
+                    ch[col - 1] = bgl.FirstOrDefault().cellValue;
                 }
             }
             return ch;
@@ -359,7 +359,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             if (bgl.Count() > 0)
             {
                 var firstCell = bgl.FirstOrDefault();
-                return firstCell.сellValue;
+                return firstCell.cellValue;
             }
             return null;
         }
@@ -376,7 +376,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             if (bgl.Count() > 0)
             {
                 var firstCell = bgl.FirstOrDefault();
-                return firstCell.сellValue;
+                return firstCell.cellValue;
             }
             return null;
         }
@@ -441,7 +441,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                 colNum = s.GetInt32("colNum"),
                 childRowNum = s.GetInt32("childRowNum"),
                 childColNum = s.GetInt32("childColNum"),
-                сellValue = s.GetString("cellValue"),
+                cellValue = s.GetString("cellValue"),
                 rowId = s.GetNuInt32("rowId"),
                 cellId = s.GetNuInt64("cellId"),
                 childRowId = s.GetNuInt32("childRowId"),

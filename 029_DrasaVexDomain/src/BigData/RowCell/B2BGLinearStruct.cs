@@ -15,7 +15,7 @@ namespace DrasaVex.Domain.BigData.RowCell
         public int colNum;
         public int childRowNum;
         public int childColNum;
-        public string сellValue;
+        public string cellValue;
         public int? rowId;
         public long? cellId;
         public int? childRowId;

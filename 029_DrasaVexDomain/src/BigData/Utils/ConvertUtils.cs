@@ -14,7 +14,7 @@ namespace DrasaVex.Domain.BigData.Utils
         {
             var t = new OiDataTable(new object[] { "rowNum", typeof(int), "colNum", typeof(int), "childRowNum", typeof(int), "childColNum", typeof(int), "cellValue", typeof(string), "rowId", typeof(int?), "cellId", typeof(long?), "childRowId", typeof(int?), "childCellId", typeof(long?) });
             foreach (var r in rows)
-                t.AddRow(r.rowNum, r.colNum, r.childRowNum, r.childColNum, r.сellValue, r.rowId, r.cellId, r.childRowId, r.childCellId);
+                t.AddRow(r.rowNum, r.colNum, r.childRowNum, r.childColNum, r.cellValue, r.rowId, r.cellId, r.childRowId, r.childCellId);
             return t;
         }
     }

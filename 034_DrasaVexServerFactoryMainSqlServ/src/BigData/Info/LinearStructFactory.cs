@@ -196,7 +196,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Info
 					        }
 					        if (dr["cellValue"] != null && dr["cellValue"] != DBNull.Value)
 					        {
-					            tempRow.сellValue = Convert.ToString(dr["cellValue"]);
+					            tempRow.cellValue = Convert.ToString(dr["cellValue"]);
 					        }
                             // Export fills only the list and leaves the table empty. Display fills
                             // only the table and leaves the list empty.
@@ -205,7 +205,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Info
                                 rows.Add(tempRow);
                             }
                             else
-						    sTable.AddRow(new Object[] { tempRow.rowNum, tempRow.colNum, tempRow.childRowNum, tempRow.childColNum, tempRow.сellValue, tempRow.rowId, tempRow.cellId, tempRow.childRowId, tempRow.childCellId, (child?dublrows:0) });
+						    sTable.AddRow(new Object[] { tempRow.rowNum, tempRow.colNum, tempRow.childRowNum, tempRow.childColNum, tempRow.cellValue, tempRow.rowId, tempRow.cellId, tempRow.childRowId, tempRow.childCellId, (child?dublrows:0) });
 					    }
 					}
                     dr.Close();
@@ -331,9 +331,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Info
                             }
                             if (dr["cellValue"] != null && dr["cellValue"] != DBNull.Value)
                             {
-                                tempRow.сellValue = Convert.ToString(dr["cellValue"]);
+                                tempRow.cellValue = Convert.ToString(dr["cellValue"]);
                             }
-                            sTable.AddRow(new Object[] { tempRow.rowNum, tempRow.colNum, tempRow.childRowNum, tempRow.childColNum, tempRow.сellValue, tempRow.rowId, tempRow.cellId, tempRow.childRowId, tempRow.childCellId, (child ? dublrows : 0) });
+                            sTable.AddRow(new Object[] { tempRow.rowNum, tempRow.colNum, tempRow.childRowNum, tempRow.childColNum, tempRow.cellValue, tempRow.rowId, tempRow.cellId, tempRow.childRowId, tempRow.childCellId, (child ? dublrows : 0) });
                         }
                     }
                     dr.Close();

@@ -77,7 +77,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 
                 }
 
-                tmpLinear.сellValue = "Ячейка " + i; ;
+                tmpLinear.cellValue = "Ячейка " + i; ;
                 resRowCell.Add(tmpLinear);
 
 
@@ -257,14 +257,14 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
                         // A null cell value leaves the field at its default.
                         if ((dr["cellValue"] != null) && (dr["cellValue"] != DBNull.Value))
                         {
-                            tmpLinear.сellValue = Convert.ToString(dr["cellValue"]);
+                            tmpLinear.cellValue = Convert.ToString(dr["cellValue"]);
                         }
                         resTable.AddRow(new object[]{
                                             tmpLinear.rowNum,
                                             tmpLinear.colNum,
                                             tmpLinear.childRowNum,
                                             tmpLinear.childColNum,
-                                            tmpLinear.сellValue,
+                                            tmpLinear.cellValue,
                                             tmpLinear.rowId,
                                             tmpLinear.cellId,
                                             tmpLinear.childRowId,

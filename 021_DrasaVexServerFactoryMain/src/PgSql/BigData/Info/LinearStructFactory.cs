@@ -189,12 +189,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info
                         }
 
                         if (reader["cellValue"] != null && reader["cellValue"] != DBNull.Value)
-                            itemRow.сellValue = Convert.ToString(reader["cellValue"]);
+                            itemRow.cellValue = Convert.ToString(reader["cellValue"]);
 
                         if (criteria.forExportExcel)
                             resultRows.Add(itemRow);
                         else
-                            resultSrows.AddRow(itemRow.rowNum, itemRow.colNum, itemRow.childRowNum, itemRow.childColNum, itemRow.сellValue, itemRow.rowId, itemRow.cellId, itemRow.childRowId, itemRow.childCellId, isDataSet ? rowOrderNum : 0);
+                            resultSrows.AddRow(itemRow.rowNum, itemRow.colNum, itemRow.childRowNum, itemRow.childColNum, itemRow.cellValue, itemRow.rowId, itemRow.cellId, itemRow.childRowId, itemRow.childCellId, isDataSet ? rowOrderNum : 0);
 
                     }
 
@@ -338,9 +338,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Info
                         }
 
                         if (reader["cellValue"] != null && reader["cellValue"] != DBNull.Value)
-                            itemRow.сellValue = Convert.ToString(reader["cellValue"]);
+                            itemRow.cellValue = Convert.ToString(reader["cellValue"]);
 
-                        resultSrows.AddRow(itemRow.rowNum, itemRow.colNum, itemRow.childRowNum, itemRow.childColNum, itemRow.сellValue, itemRow.rowId, itemRow.cellId, itemRow.childRowId, itemRow.childCellId, isDataSet ? rowOrderNum : 0);
+                        resultSrows.AddRow(itemRow.rowNum, itemRow.colNum, itemRow.childRowNum, itemRow.childColNum, itemRow.cellValue, itemRow.rowId, itemRow.cellId, itemRow.childRowId, itemRow.childCellId, isDataSet ? rowOrderNum : 0);
                     }
 
                     reader.Close();
