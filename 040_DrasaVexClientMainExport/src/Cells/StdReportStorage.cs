@@ -108,7 +108,7 @@ private void LoadCells(string aReportID)
 
   foreach (DrasaVex.Client.Main.Module.Interface.IB2Dynamic dyn in fSourceDynLists.GetElementsOfReport(aReportID))
     switch (dyn.Type) {
-      case DrasaVex.Client.Main.Module.Interface.B2DynamicItemType.TypicalDocSheetNum:
+      case DrasaVex.Client.Main.Module.Interface.B2DynamicItemType.Sheets:
         {
         // The sheet number is the first two characters of the key, and it becomes 0 when they
         // don't parse.
@@ -118,7 +118,7 @@ private void LoadCells(string aReportID)
         fSheetXlats.Add(d_sheet, new ScreenToDbBijection(dyn.GetDynamicsList().ToList()));
         break;
         }
-      case DrasaVex.Client.Main.Module.Interface.B2DynamicItemType.TypicalDocRow: 
+      case DrasaVex.Client.Main.Module.Interface.B2DynamicItemType.Rows: 
         {
         int d_sheet = dyn.SheetKey.Substring(0, 2).StrToInt(0);
         // The row number is taken from characters 2 to 6 of the row key.
