@@ -680,7 +680,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                         if (doc.DocumentId != null && !solverReq.IsOperationAllowedForDocument(doc.DocumentId.Value, SolvOperation.VerifyKS))
                         {
                             var templateError = new B2TemplateError(string.Empty, solverReq.ErrorCaption, solverReq.ErrorMessage);
-                            rez = new B2VerProcessResult() { Rez = B2VerifyProcessResultEnum.Error };
+                            rez = new B2VerProcessResult() { Rez = B2VerifyProcessResultEnum.RcFatalError };
                             rez.TemplateErrors.Add(templateError);
                         }
                         else
@@ -696,7 +696,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
                 // Successful documents keep ResultLog null, which is what the "no errors" test
                 // after the run relies on.
-                if (rez.Rez == B2VerifyProcessResultEnum.Success)
+                if (rez.Rez == B2VerifyProcessResultEnum.RcSucces)
                 {
                     continue;
                 }
@@ -749,17 +749,17 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
             DocCheckStatus valStat = DocCheckStatus.NoCheck;
             switch (rez.Rez)
             {
-                case B2VerifyProcessResultEnum.Success:
+                case B2VerifyProcessResultEnum.RcSucces:
                     valStat = DocCheckStatus.Valid;
                     break;
-                case B2VerifyProcessResultEnum.Warning:
+                case B2VerifyProcessResultEnum.RcWarning:
                     valStat = DocCheckStatus.Warning;
                     break;
-                case B2VerifyProcessResultEnum.NoValid:
+                case B2VerifyProcessResultEnum.RcError:
                     valStat = DocCheckStatus.NoValid;
                     break;
-                case B2VerifyProcessResultEnum.Error:
-                case B2VerifyProcessResultEnum.UserBreak:
+                case B2VerifyProcessResultEnum.RcFatalError:
+                case B2VerifyProcessResultEnum.RcCancel:
                     valStat = DocCheckStatus.Error;
                     break;
                 // Any result value not listed is stored as Valid.
