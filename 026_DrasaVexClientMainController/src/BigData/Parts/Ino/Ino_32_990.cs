@@ -560,7 +560,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				RowCount = 1,
 				Visible = true,
 				Width = 1200.ConvertTwipsToPixels(),
-				FieldDictName = BDFieldDict.noField,
+				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
 					Type = CellTypeEnum.Text,
@@ -583,7 +583,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				RowCount = 1,
 				Visible = B2LocalContext.IsVisibleAll,
 				Width = 2700.ConvertTwipsToPixels(),
-				FieldDictName = BDFieldDict.noField,
+				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
 					Type = CellTypeEnum.Text,
@@ -603,7 +603,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				RowCount = 1,
 				Visible = B2LocalContext.IsVisibleAll,
 				Width = 2700.ConvertTwipsToPixels(),
-				FieldDictName = BDFieldDict.noField,
+				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
 					Type = CellTypeEnum.Text,
@@ -623,7 +623,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				RowCount = 1,
 				Visible = B2LocalContext.IsVisibleAll,
 				Width = 2700.ConvertTwipsToPixels(),
-				FieldDictName = BDFieldDict.noField,
+				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
 					Type = CellTypeEnum.Text,
@@ -643,7 +643,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				RowCount = 1,
 				Visible = B2LocalContext.IsVisibleAll,
 				Width = 2700.ConvertTwipsToPixels(),
-				FieldDictName = BDFieldDict.noField,
+				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
 					Type = CellTypeEnum.Text,
@@ -663,7 +663,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				RowCount = 1,
 				Visible = B2LocalContext.IsVisibleAll,
 				Width = 2700.ConvertTwipsToPixels(),
-				FieldDictName = BDFieldDict.noField,
+				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
 					Type = CellTypeEnum.Text,
@@ -683,7 +683,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				RowCount = 1,
 				Visible = B2LocalContext.IsVisibleAll,
 				Width = 2700.ConvertTwipsToPixels(),
-				FieldDictName = BDFieldDict.noField,
+				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
 					Type = CellTypeEnum.Text,

@@ -809,7 +809,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = DrasaVex.Core.B2LocalContext.IsVisibleAll,
                 Width = ViewModel.Utils.VideoConvert.ConvertTwipsToPixels(2700),
                 BandName = "b0",
-                FieldDictName = BDFieldDict.non_field,
+                FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
                     Type = CellTypeEnum.text,
@@ -831,7 +831,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = DrasaVex.Core.B2LocalContext.IsVisibleAll,
                 Width = ViewModel.Utils.VideoConvert.ConvertTwipsToPixels(2700),
                 BandName = "b0",
-                FieldDictName = BDFieldDict.non_field,
+                FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
                     Type = CellTypeEnum.text,
@@ -853,7 +853,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = DrasaVex.Core.B2LocalContext.IsVisibleAll,
                 Width = ViewModel.Utils.VideoConvert.ConvertTwipsToPixels(2700),
                 BandName = "b0",
-                FieldDictName = BDFieldDict.non_field,
+                FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
                     Type = CellTypeEnum.text,
@@ -875,7 +875,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = DrasaVex.Core.B2LocalContext.IsVisibleAll,
                 Width = ViewModel.Utils.VideoConvert.ConvertTwipsToPixels(2700),
                 BandName = "b0",
-                FieldDictName = BDFieldDict.non_field,
+                FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
                     Type = CellTypeEnum.text,
@@ -897,7 +897,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 Visible = DrasaVex.Core.B2LocalContext.IsVisibleAll,
                 Width = ViewModel.Utils.VideoConvert.ConvertTwipsToPixels(2700),
                 BandName = "b0",
-                FieldDictName = BDFieldDict.non_field,
+                FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
                     Type = CellTypeEnum.text,

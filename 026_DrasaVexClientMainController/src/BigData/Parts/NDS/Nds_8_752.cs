@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     RowCount = 5,
                     Visible = true,
                     Width = 100,
-                    FieldDictName = BDFieldDict.none,
+                    FieldDictName = BDFieldDict.None,
                     Properties =
                         new B2BigColProperties
                         {
