@@ -202,7 +202,7 @@ namespace DrasaVex.Client.Main.Export {
       if ( aNeedsDocHeader && Doc != null ) {
         X.WriteExportedDocBanner(
                                  "Документ: " + Doc.Caption(true, true)
-                                 + "\n" + Doc.Stream.Sender.Caption(Person.CaptionType.Alt, Person.CaptionInn.Record) + "\n"
+                                 + "\n" + Doc.Stream.Sender.Caption(Person.CaptionType.Alt, Person.CaptionInn.Simple) + "\n"
                                  + Doc.Stream.Name, IsCompleted);
       }
       if ( CommonErrors.Count > 0 ) {
@@ -303,7 +303,7 @@ namespace DrasaVex.Client.Main.Export {
     internal void WriteToExlogBuilder( ExlogGridBuilder X, bool aNeedsDocHeader ) {
       if ( aNeedsDocHeader && Doc != null ) {
         string sDocBanner = "Документ: " + Doc.Caption(true, true)
-                 + "\n" + Doc.Stream.Sender.Caption(Person.CaptionType.Alt, Person.CaptionInn.Record) + "\n"
+                 + "\n" + Doc.Stream.Sender.Caption(Person.CaptionType.Alt, Person.CaptionInn.Simple) + "\n"
                  + Doc.Stream.Name;
         X.CreateDocumentGroup(this, sDocBanner);
       }

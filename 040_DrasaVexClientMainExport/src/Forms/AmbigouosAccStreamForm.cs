@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Export.Forms
 
       public string TaxpayerName
       {
-        get { return AccStream.Sender.Caption(DrasaVex.Client.Main.Common.Records.Person.CaptionType.ShortName, DrasaVex.Client.Main.Common.Records.Person.CaptionInn.Inn); }
+        get { return AccStream.Sender.Caption(DrasaVex.Client.Main.Common.Records.Person.CaptionType.ShortName, DrasaVex.Client.Main.Common.Records.Person.CaptionInn.Simple); }
       }
 
       public RowItem (Guid aAccStreamID)
