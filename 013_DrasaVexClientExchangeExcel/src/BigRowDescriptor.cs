@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Exchange.Excel
 		{
 			// Casts straight to the cellAlignment values: 1 left, 2 center, 3 right for anything
 			// else.
-			return (cellAlignment)(colAlignment == CellAlignmentEnum.AlignLeft ? 1 : CellAlignmentEnum.AlignCenter == colAlignment ? 2 : 3);
+			return (cellAlignment)(colAlignment == CellAlignmentEnum.Left ? 1 : CellAlignmentEnum.Center == colAlignment ? 2 : 3);
 		}
 
         private string getCellFormatMask(CellTypeEnum gridColType)

@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Exchange.Excel.ExcelReport
 
         public static B2Label createLabel(string caption)
         {
-            B2Label label = new B2Label() { Alignment = CellAlignmentEnum.PNL_ALIGNMENT_LEFT, IsVisible = true, ShowIcon = false } ;
+            B2Label label = new B2Label() { Alignment = CellAlignmentEnum.Left, IsVisible = true, ShowIcon = false } ;
             label.Caption = caption;
 
             return label;
@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Exchange.Excel.ExcelReport
 
         public static LabelXL createLabelXL(string caption, bool emptyRowAfter = true)
         {
-            LabelXL label = new LabelXL() { Alignment = CellAlignmentEnum.PNL_ALIGNMENT_LEFT, IsVisible = true, ShowIcon = false, emptyRowAfter = emptyRowAfter } ;
+            LabelXL label = new LabelXL() { Alignment = CellAlignmentEnum.Left, IsVisible = true, ShowIcon = false, emptyRowAfter = emptyRowAfter } ;
             label.Caption = caption;
 
             return label;
@@ -109,7 +109,7 @@ namespace DrasaVex.Client.Exchange.Excel.ExcelReport
         /// <summary>
         /// The cell type "S" is used unless another type is given.
         /// </summary>
-        protected static B2Cell createCell(string value, string cellType = "S", CellAlignmentEnum alignment = CellAlignmentEnum.PNL_ALIGNMENT_LEFT, CellTypeEnum propCellType = CellTypeEnum.PNL_CELLTYPE_Label)
+        protected static B2Cell createCell(string value, string cellType = "S", CellAlignmentEnum alignment = CellAlignmentEnum.Left, CellTypeEnum propCellType = CellTypeEnum.PNL_CELLTYPE_Label)
         {
             B2Cell cell = new B2Cell()
             {
@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Exchange.Excel.ExcelReport
             return cell;
         }
 
-        protected  static B2GridColumn createColumn(int width, string caption, CellAlignmentEnum alignment = CellAlignmentEnum.PNL_ALIGNMENT_LEFT, CellTypeEnum type = CellTypeEnum.PNL_CELLTYPE_Label)
+        protected  static B2GridColumn createColumn(int width, string caption, CellAlignmentEnum alignment = CellAlignmentEnum.Left, CellTypeEnum type = CellTypeEnum.PNL_CELLTYPE_Label)
         {
             B2GridColumn col = new B2GridColumn()
             {

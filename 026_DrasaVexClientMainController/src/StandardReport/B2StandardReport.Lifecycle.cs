@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                         if (child.Name == "note")
                         {
                             // In captions "^" stands for a line break.
-                            step.Controls.Add(new B2Label { Caption = child.Attribute("text").Value.Replace("^", "\n"), ReportId = ReportPar.ReportId, ReportPartId = partId, Id = Guid.NewGuid().ToString(), Alignment = CellAlignmentEnum.left });
+                            step.Controls.Add(new B2Label { Caption = child.Attribute("text").Value.Replace("^", "\n"), ReportId = ReportPar.ReportId, ReportPartId = partId, Id = Guid.NewGuid().ToString(), Alignment = CellAlignmentEnum.Left });
                         }
                         else if (child.Name == "cell")
                         {

@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts
                 Width = 50,
                 IsSystem = true,
                 FieldDictName = BDFieldDict.String,
-                Properties = new B2BigColProperties { Type = CellTypeEnum.Label, IsReadOnly = true, Alignment = CellAlignmentEnum.Default }
+                Properties = new B2BigColProperties { Type = CellTypeEnum.Label, IsReadOnly = true, Alignment = CellAlignmentEnum.Left }
             });
 
             // Visible read-only row-number column; it comes right after the hidden id column,
@@ -133,7 +133,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts
                 Width = 50,
                 IsSystem = true,
                 FieldDictName = BDFieldDict.String,
-                Properties = new B2BigColProperties { Type = CellTypeEnum.Label, IsReadOnly = true, Alignment = CellAlignmentEnum.Default }
+                Properties = new B2BigColProperties { Type = CellTypeEnum.Label, IsReadOnly = true, Alignment = CellAlignmentEnum.Left }
             });
 
             // Added after the labels so the labels come before the grid in Controls.

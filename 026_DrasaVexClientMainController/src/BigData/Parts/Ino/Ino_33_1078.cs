@@ -35,7 +35,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // columns on top of it. FromWin32 reads the integer as a Win32 COLORREF, where the low
             // byte is red and the third byte is blue. It is not an ARGB value, so swapping in
             // Color.FromArgb with the same number would give a different colour.
-            B2ReportBigPart currentModel = AllModel.CreateAllModel(partCode, partName, partHint, rp, sectCaption, ColorTranslator.FromWin32(13420746), CellAlignmentEnum.Default);
+            B2ReportBigPart currentModel = AllModel.CreateAllModel(partCode, partName, partHint, rp, sectCaption, ColorTranslator.FromWin32(13420746), CellAlignmentEnum.Left);
 
             // Everything below assumes CreateAllModel has put a BigGrid control into Controls. If
             // none is there, FirstOrDefault returns null and the first Bands.Add throws a
@@ -181,7 +181,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
 
                 }
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
 
                 }
@@ -228,7 +228,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
 
                 }
@@ -274,7 +274,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -318,7 +318,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -341,7 +341,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -364,7 +364,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -387,7 +387,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -409,7 +409,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -431,7 +431,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -453,7 +453,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -475,7 +475,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -497,7 +497,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Square
                 }
             });
@@ -520,7 +520,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -542,7 +542,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -564,7 +564,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -587,7 +587,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Near,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -632,7 +632,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Near,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -654,7 +654,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -676,7 +676,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -698,7 +698,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -743,7 +743,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -787,7 +787,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -810,7 +810,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Near,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -832,7 +832,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -861,7 +861,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -882,7 +882,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -907,7 +907,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -928,7 +928,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});
@@ -949,7 +949,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								{
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
-									Alignment = CellAlignmentEnum.Default,
+									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.Square
 								}
 							});

@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // The header colour and the default alignment are fixed for this section. The named
             // arguments color and alignment override only those two optional parameters of
             // CreateAllModel.
-            var res = AllModel.CreateAllModel(partCode, partName, partHint, rp, pname, color: Color.FromArgb(0xCA, 0xC8, 0xCC), align: CellAlignmentEnum.default_value);
+            var res = AllModel.CreateAllModel(partCode, partName, partHint, rp, pname, color: Color.FromArgb(0xCA, 0xC8, 0xCC), align: CellAlignmentEnum.Left);
 
             // CreateAllModel must place a control of type siBigGrid in res.Controls. If it does
             // not, FirstOrDefault returns null, the cast keeps it null, and the first
@@ -52,12 +52,12 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 BandName = "b1",
                 Caption = "Сообщение о налогообложении доходов (их части), направленное налоговым агентом в налоговый орган",
                 Visible = true,
-                Align = CellAlignmentEnum.center,
+                Align = CellAlignmentEnum.Center,
                 RowCount = 3,
                 Childs = new List<B2GridBand>()
                 {
-                    { new B2GridBand() { BandName = "b1.1", Caption = "Дата сообщения", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b1.2", Caption = "Номер сообщения", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b1.1", Caption = "Дата сообщения", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b1.2", Caption = "Номер сообщения", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
                 }
             });
 
@@ -67,13 +67,13 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 BandName = "b2",
                 Caption = "Документ, подтверждающий постоянное местонахождение (резидентство) в иностранном государстве",
                 Visible = true,
-                Align = CellAlignmentEnum.center,
+                Align = CellAlignmentEnum.Center,
                 RowCount = 3,
                 Childs = new List<B2GridBand>()
                 {
-                    { new B2GridBand() { BandName = "b2.1", Caption = "Дата документа", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b2.2", Caption = "Номер документа", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b2.3", Caption = "Код страны", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b2.1", Caption = "Дата документа", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b2.2", Caption = "Номер документа", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b2.3", Caption = "Код страны", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
                 }
             });
 
@@ -83,17 +83,17 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 BandName = "b3",
                 Caption = "Сведения о юридическом лице или иностранной структуре без образования юридического лица",
                 Visible = true,
-                Align = CellAlignmentEnum.center,
+                Align = CellAlignmentEnum.Center,
                 RowCount = 3,
                 Childs = new List<B2GridBand>()
                 {
-                    { new B2GridBand() { BandName = "b3.1", Caption = "Наименование", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b3.2", Caption = "Код страны регистрации (инкорпорации)", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b3.3", Caption = "ИНН организации", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b3.4", Caption = "КПП организации", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b3.5", Caption = "Код налогоплательщика в стране регистрации (инкорпорации) / СВИФТ код", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b3.6", Caption = "Адрес в стране регистрации (инкорпорации)", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
-                    { new B2GridBand() { BandName = "b3.7", Caption = "Номер контактного телефона", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b3.1", Caption = "Наименование", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b3.2", Caption = "Код страны регистрации (инкорпорации)", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b3.3", Caption = "ИНН организации", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b3.4", Caption = "КПП организации", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b3.5", Caption = "Код налогоплательщика в стране регистрации (инкорпорации) / СВИФТ код", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b3.6", Caption = "Адрес в стране регистрации (инкорпорации)", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
+                    { new B2GridBand() { BandName = "b3.7", Caption = "Номер контактного телефона", Visible = true , Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2}},
                 }
             });
 
@@ -104,35 +104,35 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 BandName = "b4",
                 Caption = "Сведения о физическом лице",
                 Visible = true,
-                Align = CellAlignmentEnum.center,
+                Align = CellAlignmentEnum.Center,
                 RowCount = 3,
                 Childs = new List<B2GridBand>()
                 {
-                    { new B2GridBand() { BandName = "b4.1", Caption = "Фамилия", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.2", Caption = "Имя", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.3", Caption = "Отчество", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.4", Caption = "Пол", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.5", Caption = "Дата рождения", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.6", Caption = "Гражданство (код страны)", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.7", Caption = "Место рождения", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.8", Caption = "Код налогоплательщика за пределами Российской Федерации", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.9", Caption = "ИНН", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                    { new B2GridBand() { BandName = "b4.10", Caption = "Сведения о документе, удостоверяющем личность", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2,
+                    { new B2GridBand() { BandName = "b4.1", Caption = "Фамилия", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.2", Caption = "Имя", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.3", Caption = "Отчество", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.4", Caption = "Пол", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.5", Caption = "Дата рождения", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.6", Caption = "Гражданство (код страны)", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.7", Caption = "Место рождения", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.8", Caption = "Код налогоплательщика за пределами Российской Федерации", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.9", Caption = "ИНН", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.10", Caption = "Сведения о документе, удостоверяющем личность", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2,
                         Childs = new List<B2GridBand>()
                         {
-                            { new B2GridBand() { BandName = "b4.10.1", Caption = "Код вида документа", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                            { new B2GridBand() { BandName = "b4.10.2", Caption = "Серия и номер документа", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                            { new B2GridBand() { BandName = "b4.10.3", Caption = "Дата выдачи документа", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center }},
+                            { new B2GridBand() { BandName = "b4.10.1", Caption = "Код вида документа", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                            { new B2GridBand() { BandName = "b4.10.2", Caption = "Серия и номер документа", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                            { new B2GridBand() { BandName = "b4.10.3", Caption = "Дата выдачи документа", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center }},
                         } }},
-                    { new B2GridBand() { BandName = "b4.11", Caption = "Адрес места жительства (места пребывания) за пределами Российской Федерации", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2,
+                    { new B2GridBand() { BandName = "b4.11", Caption = "Адрес места жительства (места пребывания) за пределами Российской Федерации", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2,
                         Childs = new List<B2GridBand>()
                         {
-                            { new B2GridBand() { BandName = "b4.11.1", Caption = "Адрес", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
-                            { new B2GridBand() { BandName = "b4.11.2", Caption = "Код страны", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
+                            { new B2GridBand() { BandName = "b4.11.1", Caption = "Адрес", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
+                            { new B2GridBand() { BandName = "b4.11.2", Caption = "Код страны", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
                         } }},
-                    { new B2GridBand() { BandName = "b4.12", Caption = "Номер контактного телефона", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 2 }},
+                    { new B2GridBand() { BandName = "b4.12", Caption = "Номер контактного телефона", Visible = true, Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 2 }},
                     // Скрытые колонки
-                    { new B2GridBand() { BandName = "b0", Visible = DrasaVex.Core.B2LocalContext.IsVisibleAll, Caption = "Невидимые колонки", Align = ViewModel.Enums.CellAlignmentEnum.center, RowCount = 1 }},
+                    { new B2GridBand() { BandName = "b0", Visible = DrasaVex.Core.B2LocalContext.IsVisibleAll, Caption = "Невидимые колонки", Align = ViewModel.Enums.CellAlignmentEnum.Center, RowCount = 1 }},
                 }
             });
 
@@ -170,7 +170,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.value_1,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.center,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.date,
                 },
             });
@@ -264,7 +264,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -287,7 +287,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.center,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.date,
                 },
             });
@@ -307,7 +307,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -331,7 +331,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -354,7 +354,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -375,7 +375,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -397,7 +397,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -417,7 +417,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -437,7 +437,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -457,7 +457,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -477,7 +477,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -499,7 +499,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -519,7 +519,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -539,7 +539,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -562,7 +562,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -582,7 +582,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.center,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.date,
                 },
             });
@@ -603,7 +603,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -623,7 +623,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -643,7 +643,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -663,7 +663,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -686,7 +686,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.center,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -706,7 +706,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -726,7 +726,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.center,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.date,
                 },
             });
@@ -746,7 +746,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -767,7 +767,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.near,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -787,7 +787,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
                 },
             });
@@ -814,7 +814,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
 
                 },
@@ -836,7 +836,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
 
                 },
@@ -858,7 +858,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
 
                 },
@@ -880,7 +880,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
 
                 },
@@ -902,7 +902,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 {
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.default_value,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.default_value,
 
                 },

@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				{
 					Type = CellTypeEnum.Text,
 					IsReadOnly = false,
-					Alignment = CellAlignmentEnum.Middle,
+					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
 				}
 			});
@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				{
 					Type = CellTypeEnum.Integer,
 					IsReadOnly = false,
-					Alignment = CellAlignmentEnum.Middle,
+					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
 				}
 			});
@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				{
 					Type = CellTypeEnum.Text,
 					IsReadOnly = false,
-					Alignment = CellAlignmentEnum.Middle,
+					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
 				}
 			});
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				{
 					Type = CellTypeEnum.Integer,
 					IsReadOnly = false,
-					Alignment = CellAlignmentEnum.Middle,
+					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
 				}
 			});
@@ -169,7 +169,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				{
 					Type = CellTypeEnum.Numerable,
 					IsReadOnly = false,
-					Alignment = CellAlignmentEnum.Middle,
+					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
 				}
 			});
@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					Type = CellTypeEnum.Integer,
 					IsReadOnly = false,
 					BColor = B2Color.Calculated,
-					Alignment = CellAlignmentEnum.Middle,
+					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
 				}
 			});
@@ -263,7 +263,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				{
 					Type = CellTypeEnum.Text,
 					IsReadOnly = false,
-					Alignment = CellAlignmentEnum.Middle,
+					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
 				}
 			});
@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				{
 					Type = CellTypeEnum.Integer,
 					IsReadOnly = false,
-					Alignment = CellAlignmentEnum.Middle,
+					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
 				}
 			});

@@ -139,7 +139,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             bg.Caption = partName;
             // Unlike the date columns of the main table, this date is aligned Near rather than
             // Center.
-            bg.BandColumns.Add(new B2BigGridBandColumn { Caption = "120", CaptionBand = "Дата принятия на учет товаров (работ, услуг), имущественных прав", FieldName = "Col1", IsUnbound = false, NumberColumns = 1, RowCount = 2, Visible = true, Width = 200, FieldDictName = BDFieldDict.NalogDateAcceptedProd, Properties = new B2BigColProperties { Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Near, EditorTypeEnum = CellEditorTypeEnum.DateEdit } });
+            bg.BandColumns.Add(new B2BigGridBandColumn { Caption = "120", CaptionBand = "Дата принятия на учет товаров (работ, услуг), имущественных прав", FieldName = "Col1", IsUnbound = false, NumberColumns = 1, RowCount = 2, Visible = true, Width = 200, FieldDictName = BDFieldDict.NalogDateAcceptedProd, Properties = new B2BigColProperties { Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Left, EditorTypeEnum = CellEditorTypeEnum.DateEdit } });
             
             return bg;
         }
@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // In this grid, only the date column uses Near alignment. The number column stays
             // centred.
             bg.BandColumns.Add(new B2BigGridBandColumn { Caption = "100", CaptionBand = "Номер документа, подтверждающего оплату налога", FieldName = "Col1", IsUnbound = false, NumberColumns = 1, RowCount = 2, Visible = true, Width = 200, FieldDictName = BDFieldDict.NalogPayDocNum, Properties = new B2BigColProperties { Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.CheckEdit } });
-            bg.BandColumns.Add(new B2BigGridBandColumn { Caption = "110", CaptionBand = "Дата документа, подтверждающего оплату налога", FieldName = "Col2", IsUnbound = false, NumberColumns = 2, RowCount = 1, Visible = true, Width = 200, FieldDictName = BDFieldDict.NalogPayDocDate, Properties = new B2BigColProperties { Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Near, EditorTypeEnum = CellEditorTypeEnum.DateEdit } });
+            bg.BandColumns.Add(new B2BigGridBandColumn { Caption = "110", CaptionBand = "Дата документа, подтверждающего оплату налога", FieldName = "Col2", IsUnbound = false, NumberColumns = 2, RowCount = 1, Visible = true, Width = 200, FieldDictName = BDFieldDict.NalogPayDocDate, Properties = new B2BigColProperties { Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Left, EditorTypeEnum = CellEditorTypeEnum.DateEdit } });
             
             return bg;
         }

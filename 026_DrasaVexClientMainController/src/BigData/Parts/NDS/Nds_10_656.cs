@@ -45,7 +45,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -72,7 +72,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = true, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DATE
         }
       });
@@ -136,7 +136,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -156,7 +156,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DATE
         }
       });
@@ -176,7 +176,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -196,7 +196,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DATE
         }
       });
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -236,7 +236,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DATE
         }
       });
@@ -256,7 +256,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -278,7 +278,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -303,7 +303,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = true, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DIALOG
         }
       });

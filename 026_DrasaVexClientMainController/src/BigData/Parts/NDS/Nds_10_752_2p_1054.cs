@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.RIGHT,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -83,7 +83,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -125,7 +125,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.CENTER,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DATE,
                 }
             });
@@ -145,7 +145,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.CENTER,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DATE,
                 }
             });
@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -205,7 +205,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.CENTER,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DATE,
                 }
             });
@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -245,7 +245,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.CENTER,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DATE,
                 }
             });
@@ -268,7 +268,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -310,7 +310,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -330,7 +330,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -372,7 +372,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.CENTER,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DATE,
                 }
             });
@@ -394,7 +394,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -416,7 +416,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.RIGHT,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -436,7 +436,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.RIGHT,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -460,7 +460,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.RIGHT,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -480,7 +480,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.RIGHT,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -500,7 +500,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.RIGHT,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -522,7 +522,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.RIGHT,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TEXT,
                 }
             });
@@ -554,7 +554,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DIALOG,
                 }
             });

@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = true,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -108,7 +108,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -131,7 +131,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccDate,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2DateEdit
                     }
                 });
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccDate,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2DateEdit
                     }
                 });
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccDate,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2DateEdit
                     }
                 });
@@ -231,7 +231,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.ccIsLine,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                 }
             });
@@ -251,7 +251,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.ccDate,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.B2DateEdit
                 }
             });
@@ -274,7 +274,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -294,7 +294,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -334,7 +334,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -354,7 +354,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -374,7 +374,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -396,7 +396,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -416,7 +416,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -436,7 +436,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -456,7 +456,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -476,7 +476,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });
@@ -496,7 +496,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     {
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
-                        Alignment = CellAlignmentEnum.Default,
+                        Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.B2Numeric
                     }
                 });

@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DATE
         }
       });
@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -147,7 +147,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.SUM, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -167,7 +167,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.SUM, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });
@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         {
           Type = CellTypeEnum.SUM, 
           IsReadOnly = false, 
-          Alignment = CellAlignmentEnum.LEFT, 
+          Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.VALUE
         }
       });

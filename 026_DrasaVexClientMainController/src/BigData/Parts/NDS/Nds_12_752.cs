@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -75,7 +75,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 },
             });
@@ -98,7 +98,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -118,7 +118,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -140,7 +140,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -161,7 +161,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignRight,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -183,7 +183,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignRight,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 }
             });
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignRight,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 }
             });

@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 }
             });
@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -109,7 +109,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -131,7 +131,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 },
             });
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                 },
             });
@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 },
             });
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 },
             });
@@ -231,7 +231,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -251,7 +251,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 },
             });
@@ -276,7 +276,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.StringProperty
                 }
             });
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.StringProperty
                 }
             });
@@ -324,7 +324,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.StringProperty
                 }
             });
@@ -346,7 +346,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -366,7 +366,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -386,7 +386,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -408,7 +408,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -430,7 +430,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                      Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });
@@ -450,7 +450,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.AlignLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextEdit
                 },
             });

@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -115,7 +115,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime //DateTime
                 }
             });
@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime //DateTime
                 }
             });
@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime //DateTime
                 }
             });
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -257,7 +257,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime //DateTime
                 }
             });
@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -307,7 +307,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -331,7 +331,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -355,7 +355,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -377,7 +377,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -402,7 +402,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -423,7 +423,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });  
@@ -445,7 +445,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });
@@ -465,7 +465,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Int
                 }
             });

@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopCenter,
+                            Alignment = CellAlignmentEnum.Center,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                 });
@@ -72,7 +72,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                 });
@@ -96,7 +96,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });
@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.Date,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopRight,
+                            Alignment = CellAlignmentEnum.Right,
                             EditorTypeEnum = CellEditorTypeEnum.DateEdit,
                         },
                });
@@ -144,7 +144,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });
@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.Date,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopRight,
+                            Alignment = CellAlignmentEnum.Right,
                             EditorTypeEnum = CellEditorTypeEnum.DateEdit,
                         },
                });
@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.Date,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopRight,
+                            Alignment = CellAlignmentEnum.Right,
                             EditorTypeEnum = CellEditorTypeEnum.DateEdit,
                         },
                });
@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });
@@ -264,7 +264,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.Date,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopRight,
+                            Alignment = CellAlignmentEnum.Right,
                             EditorTypeEnum = CellEditorTypeEnum.DateEdit,
                         },
                });
@@ -290,7 +290,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.Memo,
                         },
                });
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.Memo,
                         },
                });
@@ -342,7 +342,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.Memo,
                         },
                });
@@ -366,7 +366,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });
@@ -390,7 +390,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });
@@ -416,7 +416,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.Memo,
                         },
                });
@@ -440,7 +440,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopLeft,
+                            Alignment = CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });
@@ -464,7 +464,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.Sum,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopCenter,
+                            Alignment = CellAlignmentEnum.Center,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });
@@ -488,7 +488,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         {
                             Type = CellTypeEnum.Sum,
                             IsReadOnly = false,
-                            Alignment = CellAlignmentEnum.TopCenter,
+                            Alignment = CellAlignmentEnum.Center,
                             EditorTypeEnum = CellEditorTypeEnum.TextEdit,
                         },
                });

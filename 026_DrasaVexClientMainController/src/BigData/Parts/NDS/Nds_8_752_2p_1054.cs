@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             {
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
-                                Alignment = CellAlignmentEnum.MiddleLeft,
+                                Alignment = CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = true,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -112,7 +112,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.Date,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.MiddleCenter,
+                                    CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
                                     .ButtonEditCalendar
@@ -164,7 +164,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.Date,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.MiddleCenter,
+                                    CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
                                     .ButtonEditCalendar
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.Date,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.MiddleCenter,
+                                    CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
                                     .ButtonEditCalendar
@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -292,7 +292,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.Date,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.MiddleCenter,
+                                    CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
                                     .ButtonEditCalendar
@@ -323,7 +323,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
                             Alignment =
-                                CellAlignmentEnum.TopLeft,
+                                CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
                         }
             };
@@ -358,7 +358,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = true,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
                             }
                 });
@@ -386,7 +386,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
                             Alignment =
-                                CellAlignmentEnum.TopLeft,
+                                CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
                         }
             };
@@ -417,7 +417,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -443,7 +443,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -469,7 +469,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -498,7 +498,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.Decimal,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.MiddleLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -525,7 +525,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.Decimal,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.MiddleLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -555,7 +555,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
                             Alignment =
-                                CellAlignmentEnum.TopLeft,
+                                CellAlignmentEnum.Left,
                             EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
                         }
             };

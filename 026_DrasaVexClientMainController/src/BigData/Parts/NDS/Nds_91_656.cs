@@ -48,7 +48,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateExt
                 }
             });
@@ -150,7 +150,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextConform
                 }
             });
@@ -174,7 +174,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateExt
                 }
             });
@@ -218,7 +218,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -238,7 +238,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateExt
                 }
             });
@@ -259,7 +259,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -280,7 +280,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateExt
                 }
             });
@@ -305,7 +305,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextConform
                 }
             });
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -379,7 +379,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.TextConform
                 }
             });
@@ -402,7 +402,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -427,7 +427,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -451,7 +451,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -476,7 +476,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -498,7 +498,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -522,7 +522,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -547,7 +547,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -569,7 +569,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -594,7 +594,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Main,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });

@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });

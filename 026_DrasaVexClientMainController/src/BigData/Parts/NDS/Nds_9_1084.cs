@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 Properties = new B2BigColProperties(){
                     Type = CellTypeEnum.Decimal, 
                     IsReadOnly = false, 
-                    Alignment = CellAlignmentEnum.MiddleCenter, 
+                    Alignment = CellAlignmentEnum.Center, 
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleRight,
+                    Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Date
                 }
             });
@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Memo
                 }
             });
@@ -170,7 +170,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Date
                 }
             });
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -233,7 +233,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Date
                 }
             });
@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -275,7 +275,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Date
                 }
             });
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Memo
                 }
             });
@@ -324,7 +324,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -345,7 +345,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -370,7 +370,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Memo
                 }
             });
@@ -395,7 +395,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Memo
                 }
             });
@@ -416,7 +416,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -439,7 +439,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -460,7 +460,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -483,7 +483,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -505,7 +505,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -526,7 +526,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -549,7 +549,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -570,7 +570,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -591,7 +591,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -614,7 +614,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -635,7 +635,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -656,7 +656,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -677,7 +677,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -698,7 +698,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -721,7 +721,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.MiddleCenter,
+                    Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.HyperLink
                 }
             });
@@ -746,7 +746,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.MiddleLeft,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Memo
                 }
             });

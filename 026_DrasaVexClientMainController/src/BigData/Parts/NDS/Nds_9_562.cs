@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DateCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 }
             });
@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DateCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 }
             });
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DateCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 }
             });
@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.DateCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateEdit
                 }
             });
@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
                 }
             });
@@ -283,7 +283,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -303,7 +303,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -327,7 +327,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
                 }
             });
@@ -349,7 +349,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.NumericCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -371,7 +371,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.SumAccountCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -391,7 +391,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.SumAccountCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -412,7 +412,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.SumAccountCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -432,7 +432,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.SumAccountCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -452,7 +452,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.SumAccountCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -472,7 +472,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.SumAccountCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -492,7 +492,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.SumAccountCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });
@@ -512,7 +512,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     Type = CellTypeEnum.SumAccountCell,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.Default,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Text
                 }
             });

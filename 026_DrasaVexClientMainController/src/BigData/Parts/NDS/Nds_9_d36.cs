@@ -53,7 +53,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             {
               Type = CellTypeEnum.INTEGER,
               IsReadOnly = false,
-              Alignment = CellAlignmentEnum.AUTO,
+              Alignment = CellAlignmentEnum.Left,
               EditorTypeEnum = CellEditorTypeEnum.TEXT
             }
           }

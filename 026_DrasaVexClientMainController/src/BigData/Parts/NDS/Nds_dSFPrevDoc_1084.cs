@@ -66,7 +66,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.TopLeft,
+                                    CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.MaskedEdit
                             }
                 });
@@ -89,7 +89,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 Type = CellTypeEnum.Date,
                                 IsReadOnly = false,
                                 Alignment =
-                                    CellAlignmentEnum.MiddleCenter,
+                                    CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
                                         .ButtonEditCalendar

@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeDateTime,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -113,7 +113,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -133,7 +133,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -153,7 +153,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -173,7 +173,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -213,7 +213,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -235,7 +235,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeDateTime,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
@@ -257,7 +257,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -279,7 +279,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -299,7 +299,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -320,7 +320,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -340,7 +340,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -360,7 +360,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -380,7 +380,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -400,7 +400,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -420,7 +420,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -440,7 +440,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -463,7 +463,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                   {
                       Type = CellTypeEnum.TypeString,
                       IsReadOnly = false,
-                      Alignment = CellAlignmentEnum.LEFT,
+                      Alignment = CellAlignmentEnum.Left,
                       EditorTypeEnum = CellEditorTypeEnum.String
                   }
             });
@@ -483,7 +483,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -503,7 +503,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -523,7 +523,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -546,7 +546,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeFloat,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -569,7 +569,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeDecimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -591,7 +591,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeDecimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -611,7 +611,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeDecimal,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -633,7 +633,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeFloat,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -653,7 +653,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeFloat,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -673,7 +673,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeFloat,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -693,7 +693,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeFloat,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -713,7 +713,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeFloat,
                     IsReadOnly = false,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
@@ -739,7 +739,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DoubleClick
                 },
                 DialogKey = "040043"
@@ -765,7 +765,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 {
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = true,
-                    Alignment = CellAlignmentEnum.LEFT,
+                    Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DoubleClick
                 },
                 DialogKey = "051052"
