@@ -345,7 +345,7 @@ namespace DrasaVex.Client.Main.Controller
                     column.ColumnEdit = cedit.NumericEditor;                    
                 }
 
-                else if (colInfo.Properties.EditorTypeEnum == CellEditorTypeEnum.SetDictionary)
+                else if (colInfo.Properties.EditorTypeEnum == CellEditorTypeEnum.Dialog)
                 {
                     // Each dictionary column gets its own ButtonEditor instance with its own set of
                     // handlers. Each handler captures that column's colInfo, so a click, enter or

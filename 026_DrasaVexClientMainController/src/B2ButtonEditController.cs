@@ -134,7 +134,7 @@ namespace DrasaVex.Client.Main.Controller
                     }
                 }
 
-                if (_model.Properties.EditorTypeEnum == CellEditorTypeEnum.NumericEditor)
+                if (_model.Properties.EditorTypeEnum == CellEditorTypeEnum.Numeric)
                 {
                     if (!string.IsNullOrEmpty(_model.Properties.FormatMask))
                     {
@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Main.Controller
                         }
                     }
                 }
-                else if (_model.Properties.EditorTypeEnum == CellEditorTypeEnum.DateTimeEditor)
+                else if (_model.Properties.EditorTypeEnum == CellEditorTypeEnum.DateTime)
                 {
                     /* при "ДАТА" вводим текст; маска - "только даты" */
                     var txt = result.Text;

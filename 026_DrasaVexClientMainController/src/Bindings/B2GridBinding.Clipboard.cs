@@ -422,7 +422,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             switch (cell.Properties.EditorTypeEnum)
             {
-                case CellEditorTypeEnum.RepositoryItemCalcEdit:
+                case CellEditorTypeEnum.Calc:
                     if (!string.IsNullOrEmpty(csvRows[i][j]))
                     {
                         decimal dec;
@@ -443,7 +443,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
                     break;
 
-                case CellEditorTypeEnum.RepositoryItemDateEdit:
+                case CellEditorTypeEnum.DateTime:
                     ReportKeyBindingContainer.SetValue(cell.Key, csvRows[i][j], false, false, false, true);
                     break;
 
@@ -498,7 +498,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             switch (cell.Properties.EditorTypeEnum)
             {
-                case CellEditorTypeEnum.RepositoryItemCalcEdit:
+                case CellEditorTypeEnum.Calc:
                     if (string.IsNullOrEmpty(csvRows[i][j]))
                     {
                         return false;
@@ -531,7 +531,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
                     break;
 
-                case CellEditorTypeEnum.RepositoryItemDateEdit:
+                case CellEditorTypeEnum.DateTime:
                     {
                         if (string.IsNullOrEmpty(csvRows[i][j]))
                         {

@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     {
                         case "K":
                         case "C":
-                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.Text;
+                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.String;
                             cell.Properties.Type = CellTypeEnum.String;
                             cell.BColor = B2Color.Dictionary;
                             break;
@@ -178,7 +178,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                             break;
                         case "D":
                             cell.Properties.Type = CellTypeEnum.Date3;
-                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.Date3;
+                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.DateTime;
                             break;
                         // Only the data type changes here, and the editor type is left as
                         // configured.
@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                             break;
                         case "N":
                             cell.Properties.Type = CellTypeEnum.Number;
-                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.TextInteger;
+                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.Numeric;
                             break;
                         case "SA":
                         case "SL":
@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         case "T":
                         case "TX":
                         case "SF":
-                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.Text;
+                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.String;
                             cell.Properties.Type = CellTypeEnum.String;
                             cell.BColor = B2Color.Dialog;
                             break;
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         case "F#":
                         case "FR":
                             cell.Properties.Type = CellTypeEnum.String;
-                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.Text;
+                            cell.Properties.EditorTypeEnum = CellEditorTypeEnum.String;
                             break;
                         default:
                             cell.Properties.Type = CellTypeEnum.String;
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                             args.RepositoryItem = spinEdit;
                         }
                         break;
-                        case CellEditorTypeEnum.ComboBox:
+                        case CellEditorTypeEnum.Combobox:
                         {
                             var comboBox = new RepositoryItemComboBox();
                             AssignContextImage(comboBox, cell);
@@ -256,8 +256,8 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         break;
                         // Text cells open a picker chosen by cell type or dictionary kind. Each
                         // picker is read-only and opens on double-click or Enter.
-                        case CellEditorTypeEnum.Text:
-                        case CellEditorTypeEnum.TextNegativeBr:
+                        case CellEditorTypeEnum.String:
+                        case CellEditorTypeEnum.Calc:
                         var text = new RepositoryItemTextEdit();
                         text.Appearance.TextOptions.HAlignment = cell.Properties.Alignment.ConvertHorizontalAlignment();
                         text.ContextImageAlignment = cell.Properties.Alignment == CellAlignmentEnum.Left ? ContextImageAlignment.Near : ContextImageAlignment.Far;
@@ -345,7 +345,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         AssignContextImage(text, cell);
                         args.RepositoryItem = text;
                         break;
-                        case CellEditorTypeEnum.Date3:
+                        case CellEditorTypeEnum.DateTime:
                         var date = new RepositoryItemDateEdit();
                         // DateTime.MinValue stands for "no date", so it shows as empty text
                         // instead of 01.01.0001.
@@ -381,7 +381,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         };
                         args.RepositoryItem = date;
                         break;
-                        case CellEditorTypeEnum.TextInteger:
+                        case CellEditorTypeEnum.Numeric:
                         var textInt = new RepositoryItemTextEdit();
                         textInt.Appearance.TextOptions.HAlignment = cell.Properties.Alignment.ConvertHorizontalAlignment();
                         AssignContextImage(textInt, cell);

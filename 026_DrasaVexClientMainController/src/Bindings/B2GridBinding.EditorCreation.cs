@@ -533,7 +533,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             // share the two prebuilt dictionary editors instead.
             switch (cell.Properties.EditorTypeEnum)
             {
-                case CellEditorTypeEnum.Dictionary:
+                case CellEditorTypeEnum.Dialog:
                     // A null cell type is treated as empty and the type is upper-cased, so a
                     // dictionary cell without a recognised type gets the generic editor in the
                     // default branch.
@@ -567,7 +567,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                             textEditSp.ContextImage = Resources.next_32x32;
                             return textEditSp;
                     }
-                case CellEditorTypeEnum.Date:
+                case CellEditorTypeEnum.DateTime:
                     // DateTime.MinValue is the null date, so an empty cell shows NullText rather
                     // than the year 1; the drop-down opens only on double click.
                     var dateEdit = new RepositoryItemDateEdit
@@ -586,7 +586,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     dateEdit.ContextImage = Resources.calendar;
                     dateEdit.ContextImageAlignment = ContextImageAlignment.Left;
                     return dateEdit;
-                case CellEditorTypeEnum.Note:
+                case CellEditorTypeEnum.Memo:
                     var noteEdit = new RepositoryItemTextEdit { AllowMouseWheel = false };
                     noteEdit.Enter += RepositoryItemOnEnter;
                     noteEdit.Leave += RepositoryItemOnLeave;

@@ -484,7 +484,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 var rangeFlag = !(row.StartCellMergeIndex == row.EndCellMergeIndex)
                                 && (i >= row.StartCellMergeIndex)
                                 && (i <= row.EndCellMergeIndex);
-                string colValue = !row.Columns[i].IsReadOnly && row.Columns[i].Properties != null && row.Columns[i].Properties.EditorTypeEnum != CellEditorTypeEnum.Label
+                string colValue = !row.Columns[i].IsReadOnly && row.Columns[i].Properties != null && row.Columns[i].Properties.EditorTypeEnum != CellEditorTypeEnum.None
                             ? string.Empty
                             : row.Columns[i].Value ?? string.Empty;
                 double currentLen = 1;
@@ -544,7 +544,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             Graphics currentGraphics = _gridView.GetViewInfo().GInfo.Graphics;
             int spaceWigth = Convert.ToInt32(currentGraphics.MeasureString(" ", _gridView.Appearance.Row.Font).Width);
-            string colValue = !row.Columns[longestIdx].IsReadOnly && row.Columns[longestIdx].Properties != null && row.Columns[longestIdx].Properties.EditorTypeEnum != CellEditorTypeEnum.Label
+            string colValue = !row.Columns[longestIdx].IsReadOnly && row.Columns[longestIdx].Properties != null && row.Columns[longestIdx].Properties.EditorTypeEnum != CellEditorTypeEnum.None
                             ? string.Empty
                             : row.Columns[longestIdx].Value ?? string.Empty;
 

@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             var result = _defaulTextEditor;
             switch (cell.Properties.EditorTypeEnum)
             {
-                case CellEditorTypeEnum.SpecialText:
+                case CellEditorTypeEnum.String:
                     // A null cell type is treated as empty and falls to the default branch;
                     // matching ignores case.
                     switch ((cell.CellType ?? "").ToUpper())
@@ -82,13 +82,13 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     }
                     break;
 
-                case CellEditorTypeEnum.DateText:
+                case CellEditorTypeEnum.DateTime:
                     result = _dateTimeEditor;
                     break;
-                case CellEditorTypeEnum.NumbedText:
+                case CellEditorTypeEnum.Numeric:
                     result = _numericEditor;
                     break;
-                case CellEditorTypeEnum.MemoText:
+                case CellEditorTypeEnum.Memo:
                     result = _memoEditor;
                     break;
                 default:

@@ -182,7 +182,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 var strValue = "";
 
                 //Проверка значения датавременной ячейки
-                if (cell.Properties.EditorTypeEnum == CellEditorTypeEnum.DateTimeEditor && e.Value != null)
+                if (cell.Properties.EditorTypeEnum == CellEditorTypeEnum.DateTime && e.Value != null)
                     strValue = DateTime.Parse(e.Value.ToString(), B2Culture.ClientCulture).ToShortDateString();
                 else if (e.Value != null)
                     strValue = e.Value.ToString();

@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog {
             switch (rezNotDate.CellType[0].ToString()) {
                 case "K":
                 case "C":
-                    rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.ButtonEdit;
+                    rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.Dialog;
                     rezNotDate.BColor = B2Color.Dictionary;
                     // A two-character code such as "C3" carries the dictionary column count in its
                     // second character, and the type is then cut down to "C". The digit's value is
@@ -127,10 +127,10 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog {
                     }
                     break;
                 case "D":
-                    rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.DateEdit;
+                    rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.DateTime;
                     break;
                 case "M":
-                    rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.Money;
+                    rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.Calc;
                     break;
                 case "S":
                     switch (rezNotDate.CellType) {
@@ -138,16 +138,16 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog {
                         case "SL":
                         case "SP":
                         case "SF":
-                            rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.ButtonEdit;
+                            rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.Dialog;
                             rezNotDate.BColor = B2Color.Dialog;
                             break;
                         case "SK":
                         case "SC":
-                            rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.ButtonEdit;
+                            rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.Dialog;
                             rezNotDate.BColor = B2Color.Dictionary;
                             break;
                         case "SE":
-                            rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.Shared;
+                            rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.String;
                             rezNotDate.Properties.PatternSelect = true;
                             break;
                     }
@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog {
                         case "F":
                         case "F#":
                         case "F*":
-                            rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.ButtonEdit;
+                            rezNotDate.Properties.EditorTypeEnum = CellEditorTypeEnum.Dialog;
                             rezNotDate.BColor = B2Color.Dialog;
                             break;
                     }

@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 {
                     case "K":
                     case "C":
-                        edit = CellEditorTypeEnum.EditText;
+                        edit = CellEditorTypeEnum.String;
                         result.BColor = B2Color.Dictionary;
                         break;
 
@@ -276,7 +276,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     case "SL":
                     case "SP":
                     case "SF":
-                        edit = CellEditorTypeEnum.EditText;
+                        edit = CellEditorTypeEnum.String;
                         result.BColor = B2Color.Dialog;
                         break;
 
@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     case "F":
                     case "F#":
                     case "FR":
-                        edit = CellEditorTypeEnum.EditText;
+                        edit = CellEditorTypeEnum.String;
                         break;
                 }
 

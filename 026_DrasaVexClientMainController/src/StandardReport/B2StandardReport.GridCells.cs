@@ -169,7 +169,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
             var isReadOnlyParent = false;
             var dictProps = new B2DictProperties();
 
-            var typeEdit = CellEditorTypeEnum.ReadOnly;
+            var typeEdit = CellEditorTypeEnum.None;
             var type = CellTypeEnum.Text;
             var color = B2Color.Ordinar;
             var isBind = false;
@@ -278,7 +278,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
             else if (!string.IsNullOrWhiteSpace(templType) && templType == "S")
             {
                 type = CellTypeEnum.Text;
-                typeEdit = CellEditorTypeEnum.Integer;
+                typeEdit = CellEditorTypeEnum.Spin;
                 string parValue = par;
 
                 if (!string.IsNullOrWhiteSpace(parValue))
@@ -297,7 +297,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     case "K":
                     case "C":
                         type = CellTypeEnum.Text;
-                        typeEdit = CellEditorTypeEnum.Entry;
+                        typeEdit = CellEditorTypeEnum.String;
                         color = B2Color.Dictionary;
                         break;
                     case "S":
@@ -305,21 +305,21 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                         break;
                     case "D":
                         type = CellTypeEnum.Date;
-                        typeEdit = CellEditorTypeEnum.Date;
+                        typeEdit = CellEditorTypeEnum.DateTime;
                         break;
                     case "M":
                         type = CellTypeEnum.Money;
                         break;
                     case "N":
                         type = CellTypeEnum.Number;
-                        typeEdit = CellEditorTypeEnum.Float;
+                        typeEdit = CellEditorTypeEnum.Numeric;
                         break;
                     case "SA":
                     case "SL":
                     case "SP":
                     case "T":
                     case "SF":
-                        typeEdit = CellEditorTypeEnum.Entry;
+                        typeEdit = CellEditorTypeEnum.String;
                         type = CellTypeEnum.Text;
                         color = B2Color.Dialog;
                         break;
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     case "F":
                     case "FR":
                         type = CellTypeEnum.Text;
-                        typeEdit = CellEditorTypeEnum.Entry;
+                        typeEdit = CellEditorTypeEnum.String;
                         break;
                     // Unknown types start out readonly-coloured. If the cell turns out editable,
                     // the colour becomes Ordinar further down.
@@ -514,7 +514,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     cell.DictProperties.DictionaryInput = false;
                 }
 
-                cell.Properties.EditorTypeEnum = CellEditorTypeEnum.Entry;
+                cell.Properties.EditorTypeEnum = CellEditorTypeEnum.String;
                 cell.Properties.Type = CellTypeEnum.Text;
                 if (!cell.IsCalculate)
                     cell.BColor = B2Color.Dictionary;

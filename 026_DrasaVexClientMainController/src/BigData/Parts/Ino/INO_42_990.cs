@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                              Type = CellTypeEnum.Text,
                                              IsReadOnly = false,
                                              Alignment = CellAlignmentEnum.Left,
-                                             EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                                             EditorTypeEnum = CellEditorTypeEnum.Dialog,
                                          }
                                      });
 
@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Value,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 
@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 
@@ -125,7 +125,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 
@@ -145,7 +145,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 
@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 
@@ -186,7 +186,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Double, //7
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 
@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 
@@ -227,7 +227,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Double, //7
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
 
@@ -281,7 +281,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Integer, //6
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
 
@@ -304,7 +304,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Value, //1
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                     BColor = B2Color.Calculated
                 }
             });
@@ -327,7 +327,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 
@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.CheckedButton,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
 

@@ -238,7 +238,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -263,7 +263,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Number,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -289,7 +289,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.Date
+						EditorTypeEnum = CellEditorTypeEnum.DateTime
 					}
 				}
 			);
@@ -339,7 +339,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -362,7 +362,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.Date
+						EditorTypeEnum = CellEditorTypeEnum.DateTime
 					}
 				}
 			);
@@ -385,7 +385,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -411,7 +411,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -458,7 +458,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -481,7 +481,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -504,7 +504,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -527,7 +527,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -550,7 +550,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -573,7 +573,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -596,7 +596,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -619,7 +619,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -642,7 +642,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -668,7 +668,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -691,7 +691,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.Date
+						EditorTypeEnum = CellEditorTypeEnum.DateTime
 					}
 				}
 			);
@@ -715,7 +715,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -738,7 +738,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -761,7 +761,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -784,7 +784,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -810,7 +810,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -833,7 +833,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -858,7 +858,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.Date
+						EditorTypeEnum = CellEditorTypeEnum.DateTime
 					}
 				}
 			);
@@ -881,7 +881,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -905,7 +905,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -928,7 +928,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -954,7 +954,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -978,7 +978,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -1002,7 +1002,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -1026,7 +1026,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);
@@ -1050,7 +1050,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 						Type = CellTypeEnum.Text,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextBox
+						EditorTypeEnum = CellEditorTypeEnum.String
 					}
 				}
 			);

@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
 
@@ -95,7 +95,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -176,7 +176,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -200,7 +200,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -223,7 +223,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -271,7 +271,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.DateTimePicker,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
 
             });
@@ -296,7 +296,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -317,7 +317,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.DateTimePicker,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
 
             });
@@ -340,7 +340,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -365,7 +365,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                     ,BColor = B2Color.Calculated
 
                 }
@@ -401,7 +401,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.DateTimePicker,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
 
             });
@@ -432,7 +432,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -458,7 +458,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                     ,BColor = B2Color.Calculated
                 }
 
@@ -485,7 +485,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                     ,BColor = B2Color.Calculated
                 }
 
@@ -510,7 +510,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -536,7 +536,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -561,7 +561,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -588,7 +588,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -614,7 +614,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -642,7 +642,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 ,BColor = B2Color.Calculated
                 }
                 
@@ -670,7 +670,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -695,7 +695,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -719,7 +719,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -743,7 +743,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -767,7 +767,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });
@@ -792,7 +792,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left
                     ,
-                    EditorTypeEnum = CellEditorTypeEnum.SpinEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
 
             });

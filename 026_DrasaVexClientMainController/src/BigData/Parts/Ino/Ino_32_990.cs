@@ -243,7 +243,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					Type = CellTypeEnum.Date,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Right,
-					EditorTypeEnum = CellEditorTypeEnum.Date
+					EditorTypeEnum = CellEditorTypeEnum.DateTime
 				}
 			});
 			grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -283,7 +283,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					Type = CellTypeEnum.Date,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Right,
-					EditorTypeEnum = CellEditorTypeEnum.Date
+					EditorTypeEnum = CellEditorTypeEnum.DateTime
 				}
 			});
 			grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -350,7 +350,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					Type = CellTypeEnum.Date,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Right,
-					EditorTypeEnum = CellEditorTypeEnum.Date
+					EditorTypeEnum = CellEditorTypeEnum.DateTime
 				}
             });
             // Worked example of the rule in the hint: a rate of 67.8912 roubles per 100 units

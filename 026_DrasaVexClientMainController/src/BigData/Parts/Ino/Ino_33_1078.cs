@@ -182,7 +182,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -205,7 +205,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateFull
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -275,7 +275,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -297,7 +297,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateFull
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -319,7 +319,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -342,7 +342,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -365,7 +365,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -388,7 +388,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -410,7 +410,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -432,7 +432,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -454,7 +454,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -476,7 +476,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -498,7 +498,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Square
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -521,7 +521,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -543,7 +543,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -565,7 +565,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -588,7 +588,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -610,7 +610,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.DateTime,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Center,
-									EditorTypeEnum = CellEditorTypeEnum.DateFull
+									EditorTypeEnum = CellEditorTypeEnum.DateTime
 								}
 							});
 
@@ -633,7 +633,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -655,7 +655,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -677,7 +677,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -699,7 +699,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -722,7 +722,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Center,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -744,7 +744,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -766,7 +766,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.DateTime,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Center,
-									EditorTypeEnum = CellEditorTypeEnum.DateFull
+									EditorTypeEnum = CellEditorTypeEnum.DateTime
 								}
 							});
 
@@ -788,7 +788,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -811,7 +811,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -833,7 +833,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 
@@ -862,7 +862,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 							gridAll.BandColumns.Add(new B2BigGridBandColumn
@@ -883,7 +883,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 							// The widths are given in twips, and a twip is 1/1440 of an inch. For
@@ -908,7 +908,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 							gridAll.BandColumns.Add(new B2BigGridBandColumn
@@ -929,7 +929,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
 							gridAll.BandColumns.Add(new B2BigGridBandColumn
@@ -950,7 +950,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 									Type = CellTypeEnum.Text,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
-									EditorTypeEnum = CellEditorTypeEnum.Square
+									EditorTypeEnum = CellEditorTypeEnum.String
 								}
 							});
             // The model goes back to the caller with gridAll's bands and columns already attached,

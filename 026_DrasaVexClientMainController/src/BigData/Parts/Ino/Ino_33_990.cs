@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
 
@@ -194,7 +194,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.value_1,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
 
@@ -218,7 +218,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
 
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.date,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 },
             });
 
@@ -265,7 +265,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
 
@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.date,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -308,7 +308,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             // DictKey "d04" is shared by every country-code column: Col8, Col10, Col21 and Col29.
@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             // MaxMemoLength limits the free-text name to 500 characters. It is the only column in
@@ -355,7 +355,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -376,7 +376,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             // Col11 to Col15 fill the legal-entity group, b3.3 to b3.7, in the same order as the
@@ -398,7 +398,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -418,7 +418,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -438,7 +438,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -458,7 +458,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -478,7 +478,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             // Col16 to Col30 fill the individual's group, b4.1 to b4.12, including the nested
@@ -500,7 +500,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -520,7 +520,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -540,7 +540,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             // The sex code comes from dictionary "dict_pol". Its narrow width, 900 twips, fits a
@@ -563,7 +563,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -583,7 +583,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.date,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -604,7 +604,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -624,7 +624,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -644,7 +644,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -664,7 +664,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             // The identity-document type code comes from dictionary "d_vd". Like the country
@@ -687,7 +687,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -707,7 +707,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -727,7 +727,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.date,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -747,7 +747,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -768,7 +768,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -788,7 +788,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
 
@@ -815,7 +815,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
 
                 },
             });
@@ -837,7 +837,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
 
                 },
             });
@@ -859,7 +859,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
 
                 },
             });
@@ -881,7 +881,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
 
                 },
             });
@@ -903,7 +903,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.default_value,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
 
                 },
             });

@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					Type = CellTypeEnum.Date,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Right,
-					EditorTypeEnum = CellEditorTypeEnum.Date
+					EditorTypeEnum = CellEditorTypeEnum.DateTime
 				}
 			});
 
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					Type = CellTypeEnum.Date,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Right,
-					EditorTypeEnum = CellEditorTypeEnum.Date
+					EditorTypeEnum = CellEditorTypeEnum.DateTime
 				}
 			});
 

@@ -74,7 +74,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             main.BandColumns.Add(new B2BigGridBandColumn
@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Columns that carry a DictKey (dict_liz, dict_kvdox, dict_NVD, currency_dig,
@@ -119,7 +119,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             main.BandColumns.Add(new B2BigGridBandColumn
@@ -140,7 +140,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The amount columns use CellTypeEnum.Money. Column 140 instead uses Numeric, and the
@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             main.BandColumns.Add(new B2BigGridBandColumn
@@ -183,7 +183,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The date columns 060, 080, 110 and 130 share the same setup. Each uses the B2Date
@@ -226,7 +226,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             main.BandColumns.Add(new B2BigGridBandColumn
@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Columns 100 and 140 get the background colour B2Color.Calculated to mark them as
@@ -289,7 +289,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     BColor = B2Color.Calculated
 
                 }
@@ -331,7 +331,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Quoted,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Column 121 holds the number of currency units per rouble and is kept beside column
@@ -354,7 +354,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Quoted,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             main.BandColumns.Add(new B2BigGridBandColumn
@@ -394,7 +394,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     BColor = B2Color.Calculated
 
                 }
@@ -417,7 +417,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The text columns from 160 onward are left-aligned and wider, 2700 twips for the
@@ -440,7 +440,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             main.BandColumns.Add(new B2BigGridBandColumn
@@ -460,7 +460,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             main.BandColumns.Add(new B2BigGridBandColumn
@@ -480,7 +480,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             main.BandColumns.Add(new B2BigGridBandColumn
@@ -500,7 +500,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.PlainText
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -532,7 +532,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                 Type = CellTypeEnum.Char,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
-                                EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                                EditorTypeEnum = CellEditorTypeEnum.String,
                             }
                         });
                         main.BandColumns.Add(new B2BigGridBandColumn
@@ -552,7 +552,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                 Type = CellTypeEnum.Char,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
-                                EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                                EditorTypeEnum = CellEditorTypeEnum.String,
                             }
                         });
                         main.BandColumns.Add(new B2BigGridBandColumn
@@ -572,7 +572,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                 Type = CellTypeEnum.Char,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
-                                EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                                EditorTypeEnum = CellEditorTypeEnum.String,
                             }
                         });
                         main.BandColumns.Add(new B2BigGridBandColumn
@@ -592,7 +592,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                 Type = CellTypeEnum.Char,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
-                                EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                                EditorTypeEnum = CellEditorTypeEnum.String,
                             }
                         });
                         main.BandColumns.Add(new B2BigGridBandColumn
@@ -612,7 +612,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                 Type = CellTypeEnum.Char,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
-                                EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                                EditorTypeEnum = CellEditorTypeEnum.String,
                             }
                         });
                         main.BandColumns.Add(new B2BigGridBandColumn
@@ -632,7 +632,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                 Type = CellTypeEnum.Char,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
-                                EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                                EditorTypeEnum = CellEditorTypeEnum.String,
                             }
                         });
                         main.BandColumns.Add(new B2BigGridBandColumn
@@ -652,7 +652,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                 Type = CellTypeEnum.Char,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
-                                EditorTypeEnum = CellEditorTypeEnum.PlainText,
+                                EditorTypeEnum = CellEditorTypeEnum.String,
                             }
                         });
             #endregion

@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The income order number is a Number cell and, like the first column, spans three
@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -133,7 +133,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -156,7 +156,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -179,7 +179,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -202,7 +202,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextRight
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -273,7 +273,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.QuatroAmount,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -297,7 +297,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     BColor = B2Color.Calculated
                 }
             });
@@ -321,7 +321,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -346,7 +346,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 

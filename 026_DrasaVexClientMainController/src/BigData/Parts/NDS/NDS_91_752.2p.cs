@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -90,7 +90,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -161,7 +161,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ComboBox
+                    EditorTypeEnum = CellEditorTypeEnum.Combobox
                 }
             });
 
@@ -183,7 +183,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ComboBox
+                    EditorTypeEnum = CellEditorTypeEnum.Combobox
                 }
             });
 
@@ -339,7 +339,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -362,7 +362,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -391,7 +391,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ComboBox
+                    EditorTypeEnum = CellEditorTypeEnum.Combobox
                 }
             });
 
@@ -414,7 +414,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -437,7 +437,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -460,7 +460,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -484,7 +484,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -508,7 +508,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -530,7 +530,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -552,7 +552,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -575,7 +575,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -596,7 +596,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -617,7 +617,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -640,7 +640,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -671,7 +671,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.RepTypeInt,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ComboBox
+                    EditorTypeEnum = CellEditorTypeEnum.Combobox
                 }
             });
 

@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Alignment = CellAlignmentEnum.Right,
 
 
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
                     Alignment = CellAlignmentEnum.Left,
 
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
                     Alignment = CellAlignmentEnum.Left,
 
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Alignment = CellAlignmentEnum.Center,
 
 
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -164,7 +164,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
                     Alignment = CellAlignmentEnum.Left,
 
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Alignment = CellAlignmentEnum.Center,
 
 
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
                     Alignment = CellAlignmentEnum.Left,
 
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -242,7 +242,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Alignment = CellAlignmentEnum.Center,
 
 
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
                     Alignment = CellAlignmentEnum.Left,
 
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -294,7 +294,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Alignment = CellAlignmentEnum.Center,
 
 
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -320,7 +320,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
                     Alignment = CellAlignmentEnum.Left,
 
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -346,7 +346,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
                     Alignment = CellAlignmentEnum.Left,
 
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -371,7 +371,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 					Alignment = CellAlignmentEnum.Left,
 
-					EditorTypeEnum = CellEditorTypeEnum.TextBox,
+					EditorTypeEnum = CellEditorTypeEnum.String,
 				}
 			});
 
@@ -396,7 +396,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 					Alignment = CellAlignmentEnum.Left,
 
-					EditorTypeEnum = CellEditorTypeEnum.TextBox,
+					EditorTypeEnum = CellEditorTypeEnum.String,
 				}
 			});
 
@@ -422,7 +422,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 					Alignment = CellAlignmentEnum.Left,
 
-					EditorTypeEnum = CellEditorTypeEnum.TextBox,
+					EditorTypeEnum = CellEditorTypeEnum.String,
 				}
 			});
 
@@ -448,7 +448,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					Alignment = CellAlignmentEnum.Center,
 
 
-					EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+					EditorTypeEnum = CellEditorTypeEnum.DateTime,
 				}
 			});
 
@@ -474,7 +474,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 					Alignment = CellAlignmentEnum.Left,
 
-					EditorTypeEnum = CellEditorTypeEnum.TextBox,
+					EditorTypeEnum = CellEditorTypeEnum.String,
 				}
 			});
 
@@ -498,7 +498,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     IsReadOnly = false,
 
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -522,7 +522,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     IsReadOnly = false,
 
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -546,7 +546,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					IsReadOnly = false,
 
 					Alignment = CellAlignmentEnum.Right,
-					EditorTypeEnum = CellEditorTypeEnum.TextBox,
+					EditorTypeEnum = CellEditorTypeEnum.String,
 				}
 			});
 
@@ -569,7 +569,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					IsReadOnly = false,
 
 					Alignment = CellAlignmentEnum.Right,
-					EditorTypeEnum = CellEditorTypeEnum.TextBox,
+					EditorTypeEnum = CellEditorTypeEnum.String,
 				}
 			});
 
@@ -593,7 +593,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     IsReadOnly = false,
 
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -617,7 +617,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     IsReadOnly = false,
 
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
 
@@ -647,7 +647,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 					Alignment = CellAlignmentEnum.Left,
 
-					EditorTypeEnum = CellEditorTypeEnum.ButtonEdit,
+					EditorTypeEnum = CellEditorTypeEnum.Dialog,
 				}
 			});
 

@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // A multi-column band: ColumnCodeCount 0x3e8 heads the band and SubColumnCode adds 0x3e9.
@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = true, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // Codes from here on continue one by one from 0x3ea, so inserting a column in the middle
@@ -95,7 +95,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // Date columns pair CellTypeEnum.DATE with CellEditorTypeEnum.DATE; changing one without the
@@ -117,7 +117,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.DATE
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.DATE
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.DATE
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.DATE
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -257,7 +257,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // Shares caption "110" with the previous column, since the buyer's tax id and registration
@@ -279,7 +279,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // The seller band covers report lines 120 to 210. ColumnCodeCount 0x3f4 heads it and the
@@ -304,7 +304,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = true, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.DIALOG
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         }
       });
       return model;

@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                                          Type = CellTypeEnum.CellStringEditType,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Right,
-                                                         EditorTypeEnum = CellEditorTypeEnum.CalcEdit
+                                                         EditorTypeEnum = CellEditorTypeEnum.Calc
                                                      }
                                     });
             // This column sets ColumnCodeCount and SubColumnCode instead of ColumnCode, so one
@@ -80,7 +80,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                                          Type = CellTypeEnum.CellStringEditType,
                                                          IsReadOnly = true,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.CalcEdit
+                                                         EditorTypeEnum = CellEditorTypeEnum.Calc
                                                      }
                                     });
             // Invoice numbers are kept as strings so leading zeros and non-digit characters
@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                             Type = CellTypeEnum.CellStringEditType,
                                             IsReadOnly = false,
                                             Alignment = CellAlignmentEnum.Left,
-                                            EditorTypeEnum = CellEditorTypeEnum.CalcEdit
+                                            EditorTypeEnum = CellEditorTypeEnum.Calc
                                         }
                                     });
             // Date columns use CellDateEditType with the default editor and centred text. All
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellDateEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DefEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // The correction number and date (050/060) follow the same pattern as the corrective
@@ -147,7 +147,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellStringEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CalcEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
             colGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -167,7 +167,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellDateEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DefEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             colGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellStringEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CalcEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
             colGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -207,7 +207,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellDateEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DefEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             colGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -227,7 +227,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellStringEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CalcEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
             colGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellDateEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DefEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // The buyer's tax ID and the following buyer code column both carry Caption "110".
@@ -269,7 +269,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellStringEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CalcEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
             // The code 1011 and the dictionary Str17 continue the sequence from the column above.
@@ -291,7 +291,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellStringEditType,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CalcEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
             // One cell stands for the whole range of form lines 120–210. It covers 1012 plus the
@@ -330,7 +330,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.CellStringEditType,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.CalcEditTypeConst
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
             

@@ -53,7 +53,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             // This column uses ColumnCodeCount with a SubColumnCode list rather than a single
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -104,7 +104,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             // Date columns consistently pair CellTypeEnum.DATE with the DATE editor and centre
@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DATE,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -146,7 +146,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -166,7 +166,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DATE,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -186,7 +186,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DATE,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -226,7 +226,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -246,7 +246,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DATE,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
             // Lines 233 and 253 both carry caption "110" because the buyer's INN and KPP are two
@@ -269,7 +269,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -289,7 +289,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             // Together with the KPP column that follows, this gives the seller the same two-part
@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -331,7 +331,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             // Lines 130 and 140 describe the invoice or correction invoice received from the
@@ -353,7 +353,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -373,7 +373,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATE,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DATE,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
             // The currency code is stored as STRING, not a number, which keeps the code exactly as
@@ -395,7 +395,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             // Amount columns use CellTypeEnum.DEC with a plain TEXT editor and right alignment.
@@ -417,7 +417,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -437,7 +437,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             // Lines 180 to 210 split each correction difference into separate decrease and
@@ -461,7 +461,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -481,7 +481,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             gridPart.BandColumns.Add(new B2BigGridBandColumn
@@ -501,7 +501,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             // The property order differs from the other columns here, but object initializers
@@ -523,7 +523,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DEC,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TEXT,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 }
             });
             // Form lines 220 to 250 share one column. ColumnCodeCount 1026 groups the four
@@ -555,7 +555,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DIALOG,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                 }
             });
             // The model is returned with all grid columns appended after whatever CreateAllModel

@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -66,7 +66,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // The currency code is entered as free text with no DictKey, unlike the "okei" unit
@@ -131,7 +131,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -194,7 +194,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // FieldName and NumberColumns keep in step, Col10 with 10, as in every column above.
@@ -234,7 +234,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 

@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -66,7 +66,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -108,7 +108,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.DateTime,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+						EditorTypeEnum = CellEditorTypeEnum.DateTime,
 					}
 				}
 			);
@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.Decimal,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.Decimal,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.Decimal,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.Decimal,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -235,7 +235,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.Decimal,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -255,7 +255,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.Decimal,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);

@@ -127,7 +127,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -167,7 +167,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -207,7 +207,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // The seller's tax id and reason code share caption "110", and the subcommission

@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             // This is the only column that uses ColumnCodeCount and SubColumnCode, 1100 with
@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = true,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             // From here on, ColumnCode rises by one per column, 1102 through 1121, while
@@ -109,7 +109,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             // The date columns, captions 040, 060, 080 and 100, are the only ones that use ccDate
@@ -132,7 +132,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccDate,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2DateEdit
+                        EditorTypeEnum = CellEditorTypeEnum.DateTime
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccDate,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2DateEdit
+                        EditorTypeEnum = CellEditorTypeEnum.DateTime
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccDate,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2DateEdit
+                        EditorTypeEnum = CellEditorTypeEnum.DateTime
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.ccIsLine,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                    EditorTypeEnum = CellEditorTypeEnum.Numeric
                 }
             });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.ccDate,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.B2DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // Captions 110 and 120 each appear twice, once for the tax ID and once for the
@@ -275,7 +275,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -295,7 +295,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -315,7 +315,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -335,7 +335,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -355,7 +355,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -375,7 +375,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccIsLine,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             // Columns 17 to 22 are ccMoney cells: the invoice total, the tax within it, and the
@@ -397,7 +397,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -417,7 +417,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -437,7 +437,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -457,7 +457,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -477,7 +477,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             gridModel.BandColumns.Add(new B2BigGridBandColumn
@@ -497,7 +497,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.ccMoney,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
-                        EditorTypeEnum = CellEditorTypeEnum.B2Numeric
+                        EditorTypeEnum = CellEditorTypeEnum.Numeric
                     }
                 });
             

@@ -53,7 +53,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -128,7 +128,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -170,7 +170,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -233,7 +233,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -278,7 +278,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -322,7 +322,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -345,7 +345,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -366,7 +366,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -389,7 +389,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -412,7 +412,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -433,7 +433,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -457,7 +457,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -478,7 +478,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -501,7 +501,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -525,7 +525,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 

@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = true,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -75,7 +75,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellDateTime,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Center,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTimeEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellDateTime,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Center,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTimeEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -127,7 +127,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -140,7 +140,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellDateTime,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Center,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTimeEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -153,7 +153,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -166,7 +166,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellDateTime,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Center,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTimeEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -183,7 +183,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -200,7 +200,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -213,7 +213,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -228,7 +228,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -269,7 +269,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellMoney,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellMoney,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -298,7 +298,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellMoney,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellMoney,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -324,7 +324,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellMoney,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -337,7 +337,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellMoney,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
                 }
             });
 
@@ -357,7 +357,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = ViewModel.Enums.CellTypeEnum.CellInt,
                     IsReadOnly = true,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
-                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.LookUpEdit,
+                    EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.Dialog,
                 }
             });
 

@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                 }
             });
 
@@ -93,7 +93,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -139,7 +139,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 
@@ -209,7 +209,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Currency,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.IntEditor,
+                    EditorTypeEnum = CellEditorTypeEnum.Spin,
                 }
             });
 

@@ -40,7 +40,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.DATE, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.DATE
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       // The buyer tax id and registration id share caption "040" and are kept apart by code (0x4b2
@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // The currency code is entered as a free string, with no dictionary or dialog attached,
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.STRING, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // This is the first of three SUM columns: 060 is the value without tax, 070 the tax and 080
@@ -148,7 +148,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.SUM, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.SUM, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       controlByType.BandColumns.Add(new B2BigGridBandColumn() 
@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.SUM, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
-          EditorTypeEnum = CellEditorTypeEnum.VALUE
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       return model;

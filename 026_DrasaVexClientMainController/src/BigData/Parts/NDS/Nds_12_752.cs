@@ -53,7 +53,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
 
@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 },
             });
             // This column and the next share the caption "040". INN and KPP are kept as two
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -119,7 +119,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             // The currency code is a free-text column with no lookup dialog. Its FieldDictName,
@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             // This is the only column in this section with RowCount 4; every other column uses 1.
@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             // Columns 060, 070 and 080 are typed as Money and right-aligned, and they are edited
@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 

@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Composite columns set ColumnCodeCount and SubColumnCode instead of ColumnCode.
@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             // FieldDictName Graph020 and Graph030 are the same entries used by the invoice number
@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             // In this section the date columns are left-aligned, unlike the centered date in the
@@ -132,7 +132,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 },
             });
             // Lines 100 and 110 are merged into one read-only column that is edited through the
@@ -277,7 +277,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.StringProperty
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Read-only and filled through the "120" dialog, with codes 8113 and 8114. This column
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.StringProperty
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
                         // The seller column is read-only and filled through the "130" dialog, with
@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.StringProperty
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // This column and the next share the caption "140", for the intermediary's INN and
@@ -347,7 +347,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -367,7 +367,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -387,7 +387,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             // The caption is line 160, but the column reuses the Code050 FieldDictName from the
@@ -409,7 +409,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Text,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             // Money columns in this section are left-aligned, where the issued-invoice section
@@ -431,7 +431,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                      Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             mainGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -451,7 +451,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
             });
             #endregion

@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       // Unlike most columns, this one has a ColumnCodeCount with one sub-code instead of a single
@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = true,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       // Number and date columns take single ColumnCode values from 8102 to 8109 in caption order,
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit,
+          EditorTypeEnum = CellEditorTypeEnum.Dialog,
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -119,7 +119,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Date,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Center,
-          EditorTypeEnum = CellEditorTypeEnum.FormatText
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -139,7 +139,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit,
+          EditorTypeEnum = CellEditorTypeEnum.Dialog,
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Date,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Center,
-          EditorTypeEnum = CellEditorTypeEnum.FormatText,
+          EditorTypeEnum = CellEditorTypeEnum.DateTime,
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -179,7 +179,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit,
+          EditorTypeEnum = CellEditorTypeEnum.Dialog,
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -199,7 +199,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Date,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Center,
-          EditorTypeEnum = CellEditorTypeEnum.FormatText,
+          EditorTypeEnum = CellEditorTypeEnum.DateTime,
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -219,7 +219,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit,
+          EditorTypeEnum = CellEditorTypeEnum.Dialog,
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Date,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Center,
-          EditorTypeEnum = CellEditorTypeEnum.FormatText,
+          EditorTypeEnum = CellEditorTypeEnum.DateTime,
         },
       });
       // A composite column: ColumnCodeCount 8110 heads the group and SubColumnCode lists the
@@ -264,7 +264,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = true,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.DialogButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       // RowCount is 3 here, against 1 on most other columns, and the accepted-for-accounting date
@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = true,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.DialogButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       // The seller is stored as two sub-fields, 8116 and 8117, under group code 8115, and it is
@@ -312,7 +312,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = true,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.DialogButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       // Captions 140 and 140 are shared by this column and the next one because the intermediary's
@@ -335,7 +335,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -355,7 +355,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       // The customs declaration number is a grouped field as well (8125 with sub-code 8126),
@@ -379,7 +379,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = true,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.DialogButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -399,7 +399,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       // A Decimal column, right-aligned like the record number. It holds the cost in the invoice
@@ -421,7 +421,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Decimal,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit,
+          EditorTypeEnum = CellEditorTypeEnum.Dialog,
         },
       });
       // The deductible tax is in rubles and kopecks, unlike Col18, which is in the invoice
@@ -443,7 +443,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Decimal,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         },
       });
       return res;

@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -83,7 +83,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = true,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.DateEdit
+						EditorTypeEnum = CellEditorTypeEnum.DateTime
 					}
 				});
 
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -173,7 +173,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.DateEdit
+						EditorTypeEnum = CellEditorTypeEnum.DateTime
 					}
 				});
 
@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.DateEdit
+						EditorTypeEnum = CellEditorTypeEnum.DateTime
 					}
 				});
 
@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
-						EditorTypeEnum = CellEditorTypeEnum.DateEdit
+						EditorTypeEnum = CellEditorTypeEnum.DateTime
 					}
 				});
 
@@ -290,7 +290,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = true,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.Edit_Button_Dictionary
+						EditorTypeEnum = CellEditorTypeEnum.Dialog
 					}
 				});
 
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = true,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.Edit_Button_Dictionary
+						EditorTypeEnum = CellEditorTypeEnum.Dialog
 					}
 				});
 
@@ -343,7 +343,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = true,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.Edit_Button_Dictionary
+						EditorTypeEnum = CellEditorTypeEnum.Dialog
 					}
 				});
 
@@ -367,7 +367,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -389,7 +389,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -415,7 +415,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -440,7 +440,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.Sum,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -462,7 +462,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.Sum,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
-						EditorTypeEnum = CellEditorTypeEnum.NumberEdit
+						EditorTypeEnum = CellEditorTypeEnum.Spin
 					}
 				});
 
@@ -492,7 +492,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 						Type = CellTypeEnum.String,
 						IsReadOnly = true,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.Edit_Button_Dictionary
+						EditorTypeEnum = CellEditorTypeEnum.Dialog
 					}
 				});
 

@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                         Type = CellTypeEnum.Integer,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Center,
-                        EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                        EditorTypeEnum = CellEditorTypeEnum.Memo
                     }
                 });
             // A column with ColumnCodeCount and SubColumnCode holds several field codes instead of
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Integer,
                       IsReadOnly = true,
                       Alignment = CellAlignmentEnum.Left,
-                      EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                      EditorTypeEnum = CellEditorTypeEnum.Memo
                   }
               });
             // The invoice number is a plain editable cell bound to the single field code 8002.
@@ -107,7 +107,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Integer,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Left,
-                      EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                      EditorTypeEnum = CellEditorTypeEnum.Memo
                   }
               });
             // The Date columns pair CellTypeEnum.Date with the DateEdit editor and right
@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Date,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Right,
-                      EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                      EditorTypeEnum = CellEditorTypeEnum.DateTime
                   }
               });
             // The correction number of the seller's invoice is bound to field code 8004.
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Integer,
                       IsReadOnly= false,
                       Alignment = CellAlignmentEnum.Left,
-                      EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                      EditorTypeEnum = CellEditorTypeEnum.Memo
                   }
               });
             // The correction date of the seller's invoice is bound to field code 8005.
@@ -174,7 +174,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Date,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Right,
-                      EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                      EditorTypeEnum = CellEditorTypeEnum.DateTime
                   }
               });
             // The corrective invoice number is bound to field code 8006.
@@ -196,7 +196,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Integer,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Left,
-                      EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                      EditorTypeEnum = CellEditorTypeEnum.Memo
                   }
               });
             // The corrective invoice date is bound to field code 8007.
@@ -218,7 +218,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Date,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Right,
-                      EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                      EditorTypeEnum = CellEditorTypeEnum.DateTime
                   }
               });
             // The correction number of the corrective invoice is bound to field code 8008.
@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Integer,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Left,
-                      EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                      EditorTypeEnum = CellEditorTypeEnum.Memo
                   }
               });
             // The correction date of the corrective invoice is bound to field code 8009, the last
@@ -263,7 +263,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                        Type = CellTypeEnum.Date,
                        IsReadOnly = false,
                        Alignment = CellAlignmentEnum.Right,
-                       EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                       EditorTypeEnum = CellEditorTypeEnum.DateTime
                    }
                });
             // One cell covers form lines 100 and 110. Count code 8010 is followed by the sub-codes
@@ -290,7 +290,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                        Type = CellTypeEnum.Integer,
                        IsReadOnly = true,
                        Alignment = CellAlignmentEnum.Left,
-                       EditorTypeEnum = CellEditorTypeEnum.StringMemo
+                       EditorTypeEnum = CellEditorTypeEnum.Memo
                    }
                });
             // Form lines 115 and 117 use count code 8032 with sub-codes 8033 and 8034, edited in
@@ -315,7 +315,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.StringMemo
+                    EditorTypeEnum = CellEditorTypeEnum.Memo
                 }
             });
             // The acceptance date column is a multi-value cell. Count code 8013 comes with the
@@ -342,7 +342,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                        Type = CellTypeEnum.Integer,
                        IsReadOnly = true,
                        Alignment = CellAlignmentEnum.Left,
-                       EditorTypeEnum = CellEditorTypeEnum.StringMemo
+                       EditorTypeEnum = CellEditorTypeEnum.Memo
                    }
                });
             // The seller block uses count code 8015 with sub-codes 8016 and 8017. It is filled
@@ -367,7 +367,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                        Type = CellTypeEnum.Integer,
                        IsReadOnly = true,
                        Alignment = CellAlignmentEnum.Left,
-                       EditorTypeEnum = CellEditorTypeEnum.StringMemo
+                       EditorTypeEnum = CellEditorTypeEnum.Memo
                    }
                });
             // Form line 140 is split into two editable columns: INN here, with code 8018, and KPP
@@ -390,7 +390,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Integer,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Left,
-                      EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                      EditorTypeEnum = CellEditorTypeEnum.Memo
                   }
               });
             // The KPP column repeats caption "140" because it is the second half of the same form
@@ -413,7 +413,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                       Type = CellTypeEnum.Integer,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Left,
-                      EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                      EditorTypeEnum = CellEditorTypeEnum.Memo
                   }
               });
             // The currency column takes code 8021 and field number 17, directly after field number
@@ -436,7 +436,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                      Type = CellTypeEnum.Integer,
                      IsReadOnly = false,
                      Alignment = CellAlignmentEnum.Left,
-                     EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                     EditorTypeEnum = CellEditorTypeEnum.Memo
                  }
              });
             // The cost column is a Money cell, centered like the tax amount that follows. Its
@@ -459,7 +459,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                      Type = CellTypeEnum.Money,
                      IsReadOnly = false,
                      Alignment = CellAlignmentEnum.Center,
-                     EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                     EditorTypeEnum = CellEditorTypeEnum.Memo
                  }
              });
             // The tax amount is entered in roubles and kopecks, regardless of the currency in
@@ -482,7 +482,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Money,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextMemo
+                    EditorTypeEnum = CellEditorTypeEnum.Memo
                 }
             });
             // Form lines 200 to 230 share one read-only cell. Count code 8027 is followed by the
@@ -508,7 +508,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                      Type = CellTypeEnum.Integer,
                      IsReadOnly = true,
                      Alignment = CellAlignmentEnum.Left,
-                     EditorTypeEnum = CellEditorTypeEnum.StringMemo
+                     EditorTypeEnum = CellEditorTypeEnum.Memo
                  }
              });
             // The returned model is the same instance the factory created, now carrying the added

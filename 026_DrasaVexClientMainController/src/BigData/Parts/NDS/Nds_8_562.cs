@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key43_SalerBillPrintNumberM,
@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = true,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 DictKey = "VidOper",
@@ -104,7 +104,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key48_SalerBillNum1m,
@@ -127,7 +127,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.DateTime,
-                    EditorTypeEnum = CellEditorTypeEnum.Date,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key49_SalerBillDate1m,
@@ -148,7 +148,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key50_SalerBillUpdNum1m,
@@ -169,7 +169,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.DateTime,
-                    EditorTypeEnum = CellEditorTypeEnum.Date,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key51_SalerBillUpdDate1m,
@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key52_AdjSalerBillNum1m,
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.DateTime,
-                    EditorTypeEnum = CellEditorTypeEnum.Date,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key53_AdjSalerBillDate1m,
@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key54_AdjSalerBillUpdNum1m,
@@ -253,7 +253,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.DateTime,
-                    EditorTypeEnum = CellEditorTypeEnum.Date,
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key55_AdjSalerBillUpdDate1m,
@@ -280,7 +280,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = true,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Button,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                     Alignment = CellAlignmentEnum.Left
                 },
                 DialogKey = "100110",
@@ -305,7 +305,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = true,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Button,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                     Alignment = CellAlignmentEnum.Left
                 },
                 DialogKey = "120",
@@ -330,7 +330,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = true,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Button,
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog,
                     Alignment = CellAlignmentEnum.Left
                 },
                 DialogKey = "130",
@@ -355,7 +355,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key64_MedOpINN1m,
@@ -378,7 +378,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key65_MedOpKPP1m,
@@ -402,7 +402,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key68_CustomDeclNum1m
@@ -425,7 +425,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.String,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key69_OKVCurrencyCode1m,
@@ -449,7 +449,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.Long,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key70_BestMeanSumSumNds2gr,
@@ -473,7 +473,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 {
                     IsReadOnly = false,
                     Type = CellTypeEnum.Long,
-                    EditorTypeEnum = CellEditorTypeEnum.Text,
+                    EditorTypeEnum = CellEditorTypeEnum.String,
                     Alignment = CellAlignmentEnum.Left
                 },
                 FieldDictName = BDFieldDict.Key71_BestMeanSumNDSPrnd6gr,

@@ -64,7 +64,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             // Composite column. It sets ColumnCodeCount with a SubColumnCode list instead of a
@@ -93,7 +93,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             // Plain column with one ColumnCode, typed in directly. The number, date, correction
@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             // Date columns set both the cell type and the editor type to DateTime. The even
@@ -158,7 +158,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -198,7 +198,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -238,7 +238,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -356,7 +356,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             // Same caption as the previous column on purpose. Only FieldName, NumberColumns,
@@ -378,7 +378,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             // Composite column with ColumnCodeCount 8025 and sub-code 8026, filled through the
@@ -424,7 +424,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });  
             // The two amount columns are the only Decimal cells in the section. They are entered
@@ -446,7 +446,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -466,7 +466,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Int
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
 

@@ -45,7 +45,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Center,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                 });
 
@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = true,
                             Alignment = CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                 });
 
@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 
@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.Date,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Right,
-                            EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.DateTime,
                         },
                });
 
@@ -145,7 +145,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 
@@ -169,7 +169,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.Date,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Right,
-                            EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.DateTime,
                         },
                });
 
@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 
@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.Date,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Right,
-                            EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.DateTime,
                         },
                });
 
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 
@@ -265,7 +265,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.Date,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Right,
-                            EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.DateTime,
                         },
                });
 
@@ -367,7 +367,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 
@@ -391,7 +391,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 
@@ -441,7 +441,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.String,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 
@@ -465,7 +465,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.Sum,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Center,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 
@@ -489,7 +489,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             Type = CellTypeEnum.Sum,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Center,
-                            EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+                            EditorTypeEnum = CellEditorTypeEnum.String,
                         },
                });
 

@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                     CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
-                                    .ButtonEditCalendar
+                                    .DateTime
                             }
                 });
             tbl1.BandColumns.Add(
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                     CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
-                                    .ButtonEditCalendar
+                                    .DateTime
                             }
                 });
             tbl1.BandColumns.Add(
@@ -243,7 +243,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                     CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
-                                    .ButtonEditCalendar
+                                    .DateTime
                             }
                 });
             tbl1.BandColumns.Add(
@@ -295,7 +295,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                     CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
-                                    .ButtonEditCalendar
+                                    .DateTime
                             }
                 });
 
@@ -324,7 +324,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             IsReadOnly = true,
                             Alignment =
                                 CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                            EditorTypeEnum = CellEditorTypeEnum.Dialog
                         }
             };
 
@@ -359,7 +359,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                 IsReadOnly = true,
                                 Alignment =
                                     CellAlignmentEnum.Left,
-                                EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                                EditorTypeEnum = CellEditorTypeEnum.Dialog
                             }
                 });
 
@@ -387,7 +387,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             IsReadOnly = true,
                             Alignment =
                                 CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                            EditorTypeEnum = CellEditorTypeEnum.Dialog
                         }
             };
 
@@ -556,7 +556,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                             IsReadOnly = true,
                             Alignment =
                                 CellAlignmentEnum.Left,
-                            EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                            EditorTypeEnum = CellEditorTypeEnum.Dialog
                         }
             };
             tbl1.BandColumns.Add(bGC20);

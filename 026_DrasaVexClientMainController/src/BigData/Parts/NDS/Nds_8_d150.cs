@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);

@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -118,7 +118,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -140,7 +140,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -186,7 +186,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ComboBox
+                    EditorTypeEnum = CellEditorTypeEnum.Combobox
                 }
             });
 
@@ -208,7 +208,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -230,7 +230,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -274,7 +274,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -296,7 +296,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -318,7 +318,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -342,7 +342,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ComboBox
+                    EditorTypeEnum = CellEditorTypeEnum.Combobox
                 }
             });
 
@@ -364,7 +364,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -386,7 +386,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             
@@ -410,7 +410,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ComboBox
+                    EditorTypeEnum = CellEditorTypeEnum.Combobox
                 }
             });
             
@@ -433,7 +433,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -455,7 +455,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -477,7 +477,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -499,7 +499,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -521,7 +521,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -543,7 +543,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -565,7 +565,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -587,7 +587,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -609,7 +609,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -631,7 +631,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -653,7 +653,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -675,7 +675,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -697,7 +697,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -719,7 +719,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -741,7 +741,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -765,7 +765,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ComboBox
+                    EditorTypeEnum = CellEditorTypeEnum.Combobox
                 }
             });
 

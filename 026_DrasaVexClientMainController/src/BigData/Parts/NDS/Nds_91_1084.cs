@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -100,7 +100,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -146,7 +146,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATETIME,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
 
@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATETIME,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATETIME,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -282,7 +282,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -304,7 +304,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DATETIME,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
 
                 }
             });
@@ -330,7 +330,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
 
                 }
             });
@@ -355,7 +355,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -378,7 +378,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -405,7 +405,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
 
                 }
             });
@@ -432,7 +432,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
 
@@ -455,7 +455,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -478,7 +478,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -501,7 +501,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -526,7 +526,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -549,7 +549,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -572,7 +572,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -595,7 +595,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -618,7 +618,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -641,7 +641,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -666,7 +666,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -689,7 +689,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -712,7 +712,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -735,7 +735,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -758,7 +758,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -781,7 +781,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DECIMAL,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
 
                 }
             });
@@ -807,7 +807,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.STRING,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
 
                 }
             });

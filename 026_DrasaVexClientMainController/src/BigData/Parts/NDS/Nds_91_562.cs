@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Date lines (110, 130, 150, 170) use CellTypeEnum.Date with a DateEdit editor. Number
@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -161,7 +161,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -181,7 +181,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -221,7 +221,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.DateEdit
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // Buyer is composite like 090, with two sub-codes (9016, 9017) under count code 9015.
@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             // Form line 190 is split across this column and the next one. The INN goes here under
@@ -289,7 +289,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Same caption "190" as the previous column. The two differ only by CaptionBand, code
@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -336,7 +336,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.ButtonEdit
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             // The currency code is kept as a string, so a code with leading zeros keeps them.
@@ -357,7 +357,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The amount in the invoice currency (230) and the amount in rubles (240) are separate
@@ -379,7 +379,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -399,7 +399,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Taxable base by rate: 18% (250, code 9124), 10% (260, 9125) and 0% (270, 9126).
@@ -421,7 +421,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -441,7 +441,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -461,7 +461,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Tax amounts by rate: 18% (280, code 9128) and 10% (290, 9129). There is no tax
@@ -483,7 +483,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn()
@@ -503,7 +503,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -528,7 +528,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.TextEdit
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The model is returned with the grid columns added to the control inside it, so

@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -78,7 +78,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -102,7 +102,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -125,7 +125,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateExt
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextConform
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -196,7 +196,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateExt
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -219,7 +219,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             grid.BandColumns.Add(new B2BigGridBandColumn
@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateExt
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -281,7 +281,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DateExt
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -306,7 +306,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextConform
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -329,7 +329,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -353,7 +353,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -380,7 +380,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextConform
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -403,7 +403,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -428,7 +428,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -452,7 +452,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -477,7 +477,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -499,7 +499,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -523,7 +523,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -548,7 +548,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -570,7 +570,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -595,7 +595,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Sum,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 

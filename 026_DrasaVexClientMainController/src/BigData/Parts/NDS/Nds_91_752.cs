@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 090
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 100
@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 110
@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // 115
@@ -150,7 +150,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Search
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 116
@@ -173,7 +173,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Search
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 120
@@ -194,7 +194,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 130
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // 140
@@ -236,7 +236,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 150
@@ -257,7 +257,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // 160
@@ -278,7 +278,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 170
@@ -299,7 +299,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             // 180
@@ -322,7 +322,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Search
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 190
@@ -343,7 +343,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 190
@@ -364,7 +364,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 200, 210
@@ -387,7 +387,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Search
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 220
@@ -408,7 +408,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 230
@@ -429,7 +429,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 240
@@ -450,7 +450,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 250
@@ -471,7 +471,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 255
@@ -492,7 +492,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 260
@@ -513,7 +513,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 270
@@ -534,7 +534,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 280
@@ -555,7 +555,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 285
@@ -576,7 +576,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 290
@@ -597,7 +597,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // 300
@@ -618,7 +618,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The caller gets the whole part, not only the grid. This differs from Nds_91_d116,

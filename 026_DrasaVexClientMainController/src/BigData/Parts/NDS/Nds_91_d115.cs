@@ -52,7 +52,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
               Type = CellTypeEnum.INTEGER,
               IsReadOnly = false,
               Alignment = CellAlignmentEnum.Left,
-              EditorTypeEnum = CellEditorTypeEnum.TEXT
+              EditorTypeEnum = CellEditorTypeEnum.String
             }
           }
           );

@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.TextBox
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // Only the grid is returned, so it can be embedded in another part.

@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.TextEdit,
+						EditorTypeEnum = CellEditorTypeEnum.String,
 					}
 				}
 			);
@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					    Type = CellTypeEnum.DateTime,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
-						EditorTypeEnum = CellEditorTypeEnum.DateEdit,
+						EditorTypeEnum = CellEditorTypeEnum.DateTime,
 					}
 				}
 			);

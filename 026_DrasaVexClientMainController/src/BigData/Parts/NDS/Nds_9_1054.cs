@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -109,7 +109,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -132,7 +132,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Dictionary
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
 
@@ -183,7 +183,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -246,7 +246,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.DateTime,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
 
@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Dictionary
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
 
@@ -338,7 +338,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -359,7 +359,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -385,7 +385,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Dictionary
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
 
@@ -408,7 +408,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -432,7 +432,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -453,7 +453,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -478,7 +478,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -499,7 +499,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -520,7 +520,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -541,7 +541,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -562,7 +562,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -583,7 +583,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -608,7 +608,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -629,7 +629,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -650,7 +650,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -672,7 +672,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -694,7 +694,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -717,7 +717,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Number,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Currency
+                    EditorTypeEnum = CellEditorTypeEnum.Calc
                 }
             });
 
@@ -743,7 +743,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Dictionary
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
 

@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // Columns filled from a dictionary use ColumnCodeCount plus a SubColumnCode list instead of
@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = true,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // In every column, NumberColumns repeats the number in FieldName (Col3 → 3). Keep the two in
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // Like its neighbours, this date column sets a single ColumnCode.
@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Date,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Center,
-          EditorTypeEnum = CellEditorTypeEnum.DateEdit
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       // This column is edited through the multi-column dictionary opened by DialogKey "035". Its
@@ -144,7 +144,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.MultiColumnDictionary
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         }
       });
       // The list follows the caption codes, not the field numbers. Col25 was placed between Col5
@@ -169,7 +169,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.MultiColumnDictionary
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -189,7 +189,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // Dates in this block are not aligned the same way: caption 030 is centred, while 050, 070
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Date,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.DateEdit
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -231,7 +231,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -251,7 +251,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Date,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.DateEdit
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -271,7 +271,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -291,7 +291,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Date,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.DateEdit
+          EditorTypeEnum = CellEditorTypeEnum.DateTime
         }
       });
       // The buyer column carries two sub-codes, 9016 and 9017, under the count code 9015. It is
@@ -315,7 +315,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = true,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.MultiColumnDictionary
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         }
       });
       // The intermediary INN and KPP both show caption "110". They are told apart only by
@@ -338,7 +338,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -358,7 +358,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // One column stands for both captions 120 and 130. The payment document is picked in the
@@ -382,7 +382,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = true,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.MultiColumnDictionary
+          EditorTypeEnum = CellEditorTypeEnum.Dialog
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -402,7 +402,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // From 150 onwards the value columns are Numeric and right-aligned but keep the plain
@@ -424,7 +424,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -444,7 +444,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // Rate columns are listed 20% (170, Col26), then 18% (175, Col19), then 10% (180, Col20) and
@@ -467,7 +467,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -487,7 +487,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -507,7 +507,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -527,7 +527,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // The tax-sum columns follow the same rate order: 200 (Col27, 20%), then 205 (Col22, 18%),
@@ -549,7 +549,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -569,7 +569,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -589,7 +589,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       // Caption 220 covers exempt sales and takes ColumnCode 9027. That code is below the tax-sum
@@ -611,7 +611,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.Numeric,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       #endregion

@@ -132,7 +132,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             #endregion
@@ -208,7 +208,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             #endregion
@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             #endregion
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
-                    EditorTypeEnum = CellEditorTypeEnum.Date
+                    EditorTypeEnum = CellEditorTypeEnum.DateTime
                 }
             });
             #endregion

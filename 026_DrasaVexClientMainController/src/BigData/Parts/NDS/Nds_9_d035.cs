@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
           Type = CellTypeEnum.String,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Left,
-          EditorTypeEnum = CellEditorTypeEnum.TextEditor
+          EditorTypeEnum = CellEditorTypeEnum.String
         }
       });
       #endregion

@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -69,7 +69,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Windows
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Number
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
 
@@ -113,7 +113,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Numeric,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The returned grid holds whatever columns the created model already had, followed by

@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Char,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Windows
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
 
@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Number
+                    EditorTypeEnum = CellEditorTypeEnum.Spin
                 }
             });
 
@@ -107,7 +107,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.Decimal,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.Text
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 }
             });
             // The grid is returned with these four columns appended after any it already had.

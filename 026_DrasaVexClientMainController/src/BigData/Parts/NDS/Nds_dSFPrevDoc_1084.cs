@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                     CellAlignmentEnum.Center,
                                 EditorTypeEnum =
                                     CellEditorTypeEnum
-                                        .ButtonEditCalendar
+                                        .DateTime
                             }
                 });
 

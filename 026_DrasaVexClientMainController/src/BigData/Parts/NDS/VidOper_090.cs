@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.LookUp
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             #endregion #1;Код вида операции

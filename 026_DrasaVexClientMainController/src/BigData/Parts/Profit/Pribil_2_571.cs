@@ -740,7 +740,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DoubleClick
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
                 DialogKey = "040043"
             });
@@ -766,7 +766,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                     Type = CellTypeEnum.TypeString,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.DoubleClick
+                    EditorTypeEnum = CellEditorTypeEnum.String
                 },
                 DialogKey = "051052"
             });

@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -80,7 +80,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Date,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Date
+                                                         EditorTypeEnum = CellEditorTypeEnum.DateTime
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -100,7 +100,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             // Columns 4 and 5 both hold a taxpayer identification number: one for the Russian
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             // Typed String with a Text editor, like column 4, so leading zeros and non-digit
@@ -145,7 +145,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
 
@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
 
@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -249,7 +249,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Date,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Date
+                                                         EditorTypeEnum = CellEditorTypeEnum.DateTime
                                                      }
                                     });
             // Citizenship is stored as a country code in a String column, so codes keep any
@@ -271,7 +271,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -291,7 +291,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             // The postal code is a String rather than Int, so leading zeros are kept.
@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             // The region is stored as its code in a String column, which keeps leading zeros.
@@ -353,7 +353,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -373,7 +373,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -393,7 +393,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -413,7 +413,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -433,7 +433,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -453,7 +453,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -473,7 +473,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -493,7 +493,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             // The FieldDictName here is COL_23_KOD_USL, while the caption reads "Код страны". The
@@ -516,7 +516,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             // The address outside the Russian Federation is a single free-text column, not split
@@ -538,7 +538,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             // Form line numbers in parentheses, from 010 up to 043 and 051 to 052, appear only in
@@ -560,7 +560,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Int,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -580,7 +580,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Decimal,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -600,7 +600,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Decimal,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -620,7 +620,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Decimal,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -640,7 +640,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Int,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -660,7 +660,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Int,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -680,7 +680,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Int,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -700,7 +700,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Int,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
             bigGrid.BandColumns.Add(new B2BigGridBandColumn
@@ -720,7 +720,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.Int,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.Text
+                                                         EditorTypeEnum = CellEditorTypeEnum.String
                                                      }
                                     });
 
@@ -750,7 +750,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = true,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.DialogEnumList
+                                                         EditorTypeEnum = CellEditorTypeEnum.Dialog
                                                      },
                                         DialogKey = "040043"
                                     });
@@ -780,7 +780,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                                          Type = CellTypeEnum.String,
                                                          IsReadOnly = true,
                                                          Alignment = CellAlignmentEnum.Left,
-                                                         EditorTypeEnum = CellEditorTypeEnum.DialogEnumList,
+                                                         EditorTypeEnum = CellEditorTypeEnum.Dialog,
                                                      },
                                         DialogKey = "051052"
                                     });

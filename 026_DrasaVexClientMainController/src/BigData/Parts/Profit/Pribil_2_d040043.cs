@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.LookUp
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             #endregion #1;Код дохода
@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                     Type = CellTypeEnum.Fixed,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.LookUp
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             #endregion #2;Сумма дохода
@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.LookUp
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             #endregion #3;Код вычета
@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                     Type = CellTypeEnum.Fixed,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.LookUp
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             #endregion #4;Сумма вычета

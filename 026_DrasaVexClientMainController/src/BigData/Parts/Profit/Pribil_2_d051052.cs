@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                     Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.LookUp
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             #endregion #1;Код стандартного вычета
@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                     Type = CellTypeEnum.Fixed,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
-                    EditorTypeEnum = CellEditorTypeEnum.LookUp
+                    EditorTypeEnum = CellEditorTypeEnum.Dialog
                 }
             });
             #endregion #2;Сумма вычета
