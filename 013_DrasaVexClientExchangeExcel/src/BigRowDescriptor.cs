@@ -180,15 +180,15 @@ namespace DrasaVex.Client.Exchange.Excel
 			string mask;
 			switch (gridColType)
 			{
-				case CellTypeEnum.DateTime:
+				case CellTypeEnum.Date:
 					mask = @"dd\.mm\.yyyy"; break;
-				case CellTypeEnum.Currency:
+				case CellTypeEnum.MoneyWithFraction:
 					// Currency and Fm use the same two-decimal mask; only the 4- and 8-decimal
 					// masks get their own number style.
 					mask = "### ### ### ##0.00"; break;
-				case CellTypeEnum.Fm:
+				case CellTypeEnum.MoneyWithDoubleFraction:
 					mask = "### ### ### ##0.00"; break;
-				case CellTypeEnum.FmCurr:
+				case CellTypeEnum.MoneyWithQuatroFraction:
 					mask = "### ### ### ##0.0000"; break;
 				case CellTypeEnum.TextCurrency:
 					// TextCurrency gets a mask, but getCellDataType treats it as a string, so the
@@ -205,13 +205,13 @@ namespace DrasaVex.Client.Exchange.Excel
 			switch (gridColType)
 			{
 				case CellTypeEnum.String: return cellDataType.dtString;
-				case CellTypeEnum.DateTime: return cellDataType.dtDate;
+				case CellTypeEnum.Date: return cellDataType.dtDate;
 				case CellTypeEnum.Combo: return cellDataType.dtInteger;
 				case CellTypeEnum.BitMapCombo: return cellDataType.dtInteger;
-				case CellTypeEnum.Int: return cellDataType.dtInteger;
-				case CellTypeEnum.Currency: return cellDataType.dtNumber;
-				case CellTypeEnum.Fm: return cellDataType.dtNumber;
-				case CellTypeEnum.FmCurr: return cellDataType.dtNumber;
+				case CellTypeEnum.Integer: return cellDataType.dtInteger;
+				case CellTypeEnum.MoneyWithFraction: return cellDataType.dtNumber;
+				case CellTypeEnum.MoneyWithDoubleFraction: return cellDataType.dtNumber;
+				case CellTypeEnum.MoneyWithQuatroFraction: return cellDataType.dtNumber;
 				default: return cellDataType.dtString;
 			}
 		}

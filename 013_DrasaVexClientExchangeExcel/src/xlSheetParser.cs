@@ -1187,7 +1187,7 @@ namespace DrasaVex.Client.Exchange.Excel
                         }
                         else switch (descriptor.getCellTypeByIndex(i))
                             {
-                                case CellTypeEnum.DateValue: 
+                                case CellTypeEnum.Date: 
                                     string d = row[i];
                                     DateTime dt;
                                     // A date that parses as day.month.year in the client culture
@@ -1199,8 +1199,8 @@ namespace DrasaVex.Client.Exchange.Excel
                                     }
                                     xlRow.AppendChild(newCell(6, d));
                                     break;
-                                case CellTypeEnum.IntegerValue:
-                                case CellTypeEnum.MoneyValue: 
+                                case CellTypeEnum.Integer:
+                                case CellTypeEnum.MoneyWithFraction: 
                                     xlRow.AppendChild(newCell(8, row[i]));
                                     break;
                                 case CellTypeEnum.BooleanValue:

@@ -326,21 +326,21 @@ namespace DrasaVex.Client.Main.Controller
                 }
 
                 // сумма
-                else if (colInfo.Properties.Type == CellTypeEnum.Amount)
+                else if (colInfo.Properties.Type == CellTypeEnum.MoneyWithFraction)
                 {
                     column.ColumnEdit = cedit.AmountEditor;
                 }
-                else if (colInfo.Properties.Type == CellTypeEnum.DoubleAmount)
+                else if (colInfo.Properties.Type == CellTypeEnum.MoneyWithDoubleFraction)
                 {
                     column.ColumnEdit = cedit.DoubleAmountEditor;
                 }
-                else if (colInfo.Properties.Type == CellTypeEnum.QuatroAmount)
+                else if (colInfo.Properties.Type == CellTypeEnum.MoneyWithQuatroFraction)
                 {
                     column.ColumnEdit = cedit.QuatroAmountEditor;
                 }
 
                 // числовое
-                else if (colInfo.Properties.Type == CellTypeEnum.Number)
+                else if (colInfo.Properties.Type == CellTypeEnum.Double)
                 {
                     column.ColumnEdit = cedit.NumericEditor;                    
                 }

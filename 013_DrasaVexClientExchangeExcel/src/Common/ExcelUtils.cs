@@ -244,7 +244,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
           return "s";
         case CellTypeEnum.Date:
           return "d";
-        case CellTypeEnum.Int:
+        case CellTypeEnum.Integer:
           return "i";
         case CellTypeEnum.Short:
           return "i";
@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
           return "n";
         case CellTypeEnum.Double:
           return "n";
-        case CellTypeEnum.Money:
+        case CellTypeEnum.MoneyWithFraction:
           return "n";
         default:
           return "s";

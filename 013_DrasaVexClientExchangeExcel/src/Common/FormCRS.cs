@@ -222,7 +222,7 @@ namespace DrasaVex.Client.Exchange.Excel.Common
                     createCell(row.accNo, "S", CellAlignmentEnum.Left),
                     createCell(row.dateOpen, "S", CellAlignmentEnum.Center),
                     createCell(row.accStatus, "S", CellAlignmentEnum.Left),
-                    createCell(row.balace, "N",CellAlignmentEnum.Right, CellTypeEnum.MONEY),
+                    createCell(row.balace, "N",CellAlignmentEnum.Right, CellTypeEnum.MoneyWithFraction),
                     createCell(row.currencyName, "S",CellAlignmentEnum.Center)
                 }
             };

@@ -40,18 +40,18 @@ namespace DrasaVex.Client.Exchange.Excel.ICRS
             {
                 Columns = new List<B2Cell>()
                 {
-                    createCell(nfo.Id.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.Text), //"A",
-                    createCell(nfo.SubjectId.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.Text), //"B",
-                    createCell(nfo.OwnerType, "S", CellAlignmentEnum.Center, CellTypeEnum.Text), //"C",
-                    createCell(nfo.Name, "S", CellAlignmentEnum.Left, CellTypeEnum.Text), //"D",
-                    createCell(nfo.AddressCountry, "S", CellAlignmentEnum.Center, CellTypeEnum.Text), //"E",
-                    createCell(nfo.AddressFix, "S", CellAlignmentEnum.Left, CellTypeEnum.Text), //"F",
-                    createCell(nfo.AddressFixFree, "S", CellAlignmentEnum.Left, CellTypeEnum.Text), //"G",
-                    createCell(nfo.AddressFree, "S", CellAlignmentEnum.Left, CellTypeEnum.Text), //"H",
-                    createCell(nfo.Citizenship, "S", CellAlignmentEnum.Center, CellTypeEnum.Text), //"I",
-                    createCell(nfo.BirtDatePlace, "S", CellAlignmentEnum.Left, CellTypeEnum.Text), //"J",
-                    createCell(nfo.ItinSsnEin, "S", CellAlignmentEnum.Left, CellTypeEnum.Text), //"K",
-                    createCell(nfo.TaxCountryCode, "S", CellAlignmentEnum.Center, CellTypeEnum.Text) //"L"
+                    createCell(nfo.Id.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.String), //"A",
+                    createCell(nfo.SubjectId.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.String), //"B",
+                    createCell(nfo.OwnerType, "S", CellAlignmentEnum.Center, CellTypeEnum.String), //"C",
+                    createCell(nfo.Name, "S", CellAlignmentEnum.Left, CellTypeEnum.String), //"D",
+                    createCell(nfo.AddressCountry, "S", CellAlignmentEnum.Center, CellTypeEnum.String), //"E",
+                    createCell(nfo.AddressFix, "S", CellAlignmentEnum.Left, CellTypeEnum.String), //"F",
+                    createCell(nfo.AddressFixFree, "S", CellAlignmentEnum.Left, CellTypeEnum.String), //"G",
+                    createCell(nfo.AddressFree, "S", CellAlignmentEnum.Left, CellTypeEnum.String), //"H",
+                    createCell(nfo.Citizenship, "S", CellAlignmentEnum.Center, CellTypeEnum.String), //"I",
+                    createCell(nfo.BirtDatePlace, "S", CellAlignmentEnum.Left, CellTypeEnum.String), //"J",
+                    createCell(nfo.ItinSsnEin, "S", CellAlignmentEnum.Left, CellTypeEnum.String), //"K",
+                    createCell(nfo.TaxCountryCode, "S", CellAlignmentEnum.Center, CellTypeEnum.String) //"L"
                 }
             };
         }

@@ -36,14 +36,14 @@ namespace DrasaVex.Client.Exchange.Excel.ICRS
             {
                 Columns = new List<B2Cell>()
                 {
-                    createCell(nfo.Id.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.Text), //"A",
-                    createCell(nfo.LegalPersonId.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.Text), //"B",
-                    createCell(nfo.PrivatePersonId.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.Text), //"C",
-                    createCell(nfo.AddressType, "S", CellAlignmentEnum.Center, CellTypeEnum.Text), //"D",
-                    createCell(nfo.AddressCountry, "S", CellAlignmentEnum.Center, CellTypeEnum.Text), //"E",
-                    createCell(nfo.AddressFix, "S", CellAlignmentEnum.Left, CellTypeEnum.Text), //"F",
-                    createCell(nfo.AddressFixFree, "S", CellAlignmentEnum.Left, CellTypeEnum.Text), //"G",
-                    createCell(nfo.AddressFree, "S", CellAlignmentEnum.Left, CellTypeEnum.Text) //"H"
+                    createCell(nfo.Id.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.String), //"A",
+                    createCell(nfo.LegalPersonId.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.String), //"B",
+                    createCell(nfo.PrivatePersonId.ToString(), "S", CellAlignmentEnum.Right, CellTypeEnum.String), //"C",
+                    createCell(nfo.AddressType, "S", CellAlignmentEnum.Center, CellTypeEnum.String), //"D",
+                    createCell(nfo.AddressCountry, "S", CellAlignmentEnum.Center, CellTypeEnum.String), //"E",
+                    createCell(nfo.AddressFix, "S", CellAlignmentEnum.Left, CellTypeEnum.String), //"F",
+                    createCell(nfo.AddressFixFree, "S", CellAlignmentEnum.Left, CellTypeEnum.String), //"G",
+                    createCell(nfo.AddressFree, "S", CellAlignmentEnum.Left, CellTypeEnum.String) //"H"
                 }
             };
         }
@@ -64,14 +64,14 @@ namespace DrasaVex.Client.Exchange.Excel.ICRS
             // newB2Row, both in order and in alignment.
             List<DataGrid.B2GridColumn> columns = new List<DataGrid.B2GridColumn>()
             {
-                createColumn(50, "Идентификатор", CellAlignmentEnum.Right, CellTypeEnum.Text),
-                createColumn(50, "Ссылка на организацию", CellAlignmentEnum.Right, CellTypeEnum.Text),
-                createColumn(50, "Ссылка на физическое лицо", CellAlignmentEnum.Right, CellTypeEnum.Text),
-                createColumn(50, "Вид адреса (OECD301-OECD305)", CellAlignmentEnum.Center, CellTypeEnum.Text),
-                createColumn(50, "Код страны адреса", CellAlignmentEnum.Center, CellTypeEnum.Text),
-                createColumn(300, "Адрес в фиксированном формате (Улица, Номер дома, Номер квартиры/офиса, Этаж, Район/регион, А/я, ПочтовыйИндекс, Город, Республика/Край)", CellAlignmentEnum.Left, CellTypeEnum.Text),
-                createColumn(200, "Дополнение к адресу в фиксированном формате", CellAlignmentEnum.Left, CellTypeEnum.Text),
-                createColumn(400, "Адрес в произвольном формате", CellAlignmentEnum.Left, CellTypeEnum.Text)                                                                                                              
+                createColumn(50, "Идентификатор", CellAlignmentEnum.Right, CellTypeEnum.String),
+                createColumn(50, "Ссылка на организацию", CellAlignmentEnum.Right, CellTypeEnum.String),
+                createColumn(50, "Ссылка на физическое лицо", CellAlignmentEnum.Right, CellTypeEnum.String),
+                createColumn(50, "Вид адреса (OECD301-OECD305)", CellAlignmentEnum.Center, CellTypeEnum.String),
+                createColumn(50, "Код страны адреса", CellAlignmentEnum.Center, CellTypeEnum.String),
+                createColumn(300, "Адрес в фиксированном формате (Улица, Номер дома, Номер квартиры/офиса, Этаж, Район/регион, А/я, ПочтовыйИндекс, Город, Республика/Край)", CellAlignmentEnum.Left, CellTypeEnum.String),
+                createColumn(200, "Дополнение к адресу в фиксированном формате", CellAlignmentEnum.Left, CellTypeEnum.String),
+                createColumn(400, "Адрес в произвольном формате", CellAlignmentEnum.Left, CellTypeEnum.String)                                                                                                              
             };
             
             // The eight columns must match the eight cells, and their widths are fixed.

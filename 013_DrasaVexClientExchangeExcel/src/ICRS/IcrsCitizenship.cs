@@ -32,14 +32,14 @@ namespace DrasaVex.Client.Exchange.Excel.ICRS
             {
                 Columns = new List<B2Cell>
                 {
-                    createCell(nfo.Id.ToString(), B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Center, CellTypeEnum.TextCell),
-                    createCell(nfo.LegalPersonId.ToString(), B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Center, CellTypeEnum.TextCell),
-                    createCell(nfo.PrivatePersonId.ToString(), B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Center, CellTypeEnum.TextCell),
-                    createCell(nfo.CountryCode, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Justify, CellTypeEnum.TextCell),
-                    createCell(nfo.TinCode, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Left, CellTypeEnum.TextCell),
-                    createCell(nfo.ReasonNoTin, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Justify, CellTypeEnum.TextCell),
-                    createCell(nfo.ReasonNoTinDesc, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Left, CellTypeEnum.TextCell),
-                    createCell(nfo.Idtype, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Justify, CellTypeEnum.TextCell)                                                            
+                    createCell(nfo.Id.ToString(), B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Center, CellTypeEnum.String),
+                    createCell(nfo.LegalPersonId.ToString(), B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Center, CellTypeEnum.String),
+                    createCell(nfo.PrivatePersonId.ToString(), B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Center, CellTypeEnum.String),
+                    createCell(nfo.CountryCode, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Justify, CellTypeEnum.String),
+                    createCell(nfo.TinCode, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Left, CellTypeEnum.String),
+                    createCell(nfo.ReasonNoTin, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Justify, CellTypeEnum.String),
+                    createCell(nfo.ReasonNoTinDesc, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Left, CellTypeEnum.String),
+                    createCell(nfo.Idtype, B2Column.COLUMN_TYPE_STRING, CellAlignmentEnum.Justify, CellTypeEnum.String)                                                            
                 }
             };
         }

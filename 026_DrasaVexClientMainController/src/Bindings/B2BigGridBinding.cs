@@ -138,17 +138,17 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 						_gridView.Columns[col.FieldName].ColumnEdit = dateTimeEditor;
 						_gridView.Columns[col.FieldName].AppearanceCell.TextOptions.HAlignment = HorzAlignment.Center;
 					}
-					else if (col.Properties.Type == CellTypeEnum.Amount)
+					else if (col.Properties.Type == CellTypeEnum.MoneyWithFraction)
 					{
 						_gridView.Columns[col.FieldName].ColumnEdit = cedit.AmountEditor;
 						_gridView.Columns[col.FieldName].AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
 					}
-					else if (col.Properties.Type == CellTypeEnum.DoubleAmount)
+					else if (col.Properties.Type == CellTypeEnum.MoneyWithDoubleFraction)
 					{
 						_gridView.Columns[col.FieldName].ColumnEdit = cedit.DoubleAmountEditor;
 						_gridView.Columns[col.FieldName].AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
 					}
-					else if (col.Properties.Type == CellTypeEnum.QuatroAmount)
+					else if (col.Properties.Type == CellTypeEnum.MoneyWithQuatroFraction)
 					{
 						_gridView.Columns[col.FieldName].ColumnEdit = cedit.QuatroAmountEditor;
 						_gridView.Columns[col.FieldName].AppearanceCell.TextOptions.HAlignment = HorzAlignment.Far;
@@ -1417,18 +1417,18 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 									e.Value = dt;
 								}
 								break;
-							case CellTypeEnum.Amount:
+							case CellTypeEnum.MoneyWithFraction:
 							case CellTypeEnum.Count:
 								decimal amount;
 								// A value that does not parse as a decimal is still shown,
 								// unchanged, with the group separator rule applied to it.
 								e.Value = NumberFormatHelper.ApplyGroupSeparator((decimal.TryParse(value, out amount) ? amount.ToString("#########################0.00") : value), ((B2Report)_reportBinding.B2Control).ShowThousandsSep);
 								break;
-							case CellTypeEnum.DoubleAmount:
+							case CellTypeEnum.MoneyWithDoubleFraction:
 								decimal doubleAmount;
 								e.Value = NumberFormatHelper.ApplyGroupSeparator((decimal.TryParse(value, out doubleAmount) ? doubleAmount.ToString("#########################0.0000") : value), ((B2Report)_reportBinding.B2Control).ShowThousandsSep);
 								break;
-							case CellTypeEnum.QuatroAmount:
+							case CellTypeEnum.MoneyWithQuatroFraction:
 								decimal quatroAmount;
 								e.Value = NumberFormatHelper.ApplyGroupSeparator((decimal.TryParse(value, out quatroAmount) ? quatroAmount.ToString("#####################0.00000000") : value), ((B2Report)_reportBinding.B2Control).ShowThousandsSep);
 								break;
@@ -1460,7 +1460,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 						var isCalculate = col.IsCalculate();
 						switch (col.Properties.Type)
 						{
-							case CellTypeEnum.QuatroAmount:
+							case CellTypeEnum.MoneyWithQuatroFraction:
 								{
 									if (string.IsNullOrEmpty(val))
 									{
@@ -1477,7 +1477,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 									}
 								}
 								break;
-							case CellTypeEnum.DoubleAmount:
+							case CellTypeEnum.MoneyWithDoubleFraction:
 								{
 									if (string.IsNullOrEmpty(val))
 									{
@@ -1491,7 +1491,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 									}
 								}
 								break;
-							case CellTypeEnum.Amount:
+							case CellTypeEnum.MoneyWithFraction:
 							case CellTypeEnum.Count:
 								{
 									if (string.IsNullOrEmpty(val))

@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                             cell.Properties.EditorTypeEnum = CellEditorTypeEnum.Memo;
                             break;
                         case "D":
-                            cell.Properties.Type = CellTypeEnum.Date3;
+                            cell.Properties.Type = CellTypeEnum.Date;
                             cell.Properties.EditorTypeEnum = CellEditorTypeEnum.DateTime;
                             break;
                         // Only the data type changes here, and the editor type is left as
@@ -186,7 +186,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                             cell.Properties.Type = CellTypeEnum.Double;
                             break;
                         case "N":
-                            cell.Properties.Type = CellTypeEnum.Number;
+                            cell.Properties.Type = CellTypeEnum.Double;
                             cell.Properties.EditorTypeEnum = CellEditorTypeEnum.Numeric;
                             break;
                         case "SA":

@@ -379,7 +379,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     switch (cell.Properties.Type)
                     {
                         //Формат даты и времени создается отдельно -> внутри воможно несколько колонок Unbond всви формат
-                        case CellTypeEnum.DateTime:
+                        case CellTypeEnum.Date:
                             if (e.IsGetData)
                             {
                                 DateTime day;

@@ -170,7 +170,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
             var dictProps = new B2DictProperties();
 
             var typeEdit = CellEditorTypeEnum.None;
-            var type = CellTypeEnum.Text;
+            var type = CellTypeEnum.String;
             var color = B2Color.Ordinar;
             var isBind = false;
 
@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
 
             if (!string.IsNullOrWhiteSpace(templType) && templType.StartsWith("T"))
             {
-                type = CellTypeEnum.Text;
+                type = CellTypeEnum.String;
                 typeEdit = CellEditorTypeEnum.String;
                 if (templType.ToUpper().StartsWith("TX")) props.IsX = true;
 
@@ -277,7 +277,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
             }
             else if (!string.IsNullOrWhiteSpace(templType) && templType == "S")
             {
-                type = CellTypeEnum.Text;
+                type = CellTypeEnum.String;
                 typeEdit = CellEditorTypeEnum.Spin;
                 string parValue = par;
 
@@ -296,22 +296,22 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 {
                     case "K":
                     case "C":
-                        type = CellTypeEnum.Text;
+                        type = CellTypeEnum.String;
                         typeEdit = CellEditorTypeEnum.String;
                         color = B2Color.Dictionary;
                         break;
                     case "S":
-                        type = CellTypeEnum.Text;
+                        type = CellTypeEnum.String;
                         break;
                     case "D":
                         type = CellTypeEnum.Date;
                         typeEdit = CellEditorTypeEnum.DateTime;
                         break;
                     case "M":
-                        type = CellTypeEnum.Money;
+                        type = CellTypeEnum.MoneyWithFraction;
                         break;
                     case "N":
-                        type = CellTypeEnum.Number;
+                        type = CellTypeEnum.Double;
                         typeEdit = CellEditorTypeEnum.Numeric;
                         break;
                     case "SA":
@@ -320,20 +320,20 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     case "T":
                     case "SF":
                         typeEdit = CellEditorTypeEnum.String;
-                        type = CellTypeEnum.Text;
+                        type = CellTypeEnum.String;
                         color = B2Color.Dialog;
                         break;
                     case "F*":
                     case "F#":
                     case "F":
                     case "FR":
-                        type = CellTypeEnum.Text;
+                        type = CellTypeEnum.String;
                         typeEdit = CellEditorTypeEnum.String;
                         break;
                     // Unknown types start out readonly-coloured. If the cell turns out editable,
                     // the colour becomes Ordinar further down.
                     default:
-                        type = CellTypeEnum.Text;
+                        type = CellTypeEnum.String;
                         color = B2Color.Readonly;
                         break;
 
@@ -515,7 +515,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 }
 
                 cell.Properties.EditorTypeEnum = CellEditorTypeEnum.String;
-                cell.Properties.Type = CellTypeEnum.Text;
+                cell.Properties.Type = CellTypeEnum.String;
                 if (!cell.IsCalculate)
                     cell.BColor = B2Color.Dictionary;
                 // Any cell with a dictionary becomes a K cell unless it is already K or C.

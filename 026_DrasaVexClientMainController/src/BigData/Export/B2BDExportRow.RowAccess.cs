@@ -221,7 +221,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 // non-numeric text in an Integer column.
                 return val;
             }
-            if (typ == CellTypeEnum.Money)
+            if (typ == CellTypeEnum.MoneyWithFraction)
             {
                 double dval;
                 // NumberStyles.Any allows group separators, currency symbols and exponents in the
@@ -232,7 +232,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 }
                 return val;
             }
-            if (typ == CellTypeEnum.ExchangeRate)
+            if (typ == CellTypeEnum.MoneyWithDoubleFraction)
             {
                 double dval;
                 if (Double.TryParse(val, System.Globalization.NumberStyles.Any, B2Culture.ClientCulture, out dval))
@@ -242,7 +242,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 }
                 return val;
             }
-            if (typ == CellTypeEnum.Real)
+            if (typ == CellTypeEnum.MoneyWithQuatroFraction)
             {
                 double dval;
                 if (Double.TryParse(val, System.Globalization.NumberStyles.Any, B2Culture.ClientCulture, out dval))
@@ -253,7 +253,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
                 return val;
             }            
             //Формат дат
-            if (typ == CellTypeEnum.DataTime)
+            if (typ == CellTypeEnum.Date)
             {
                 // Keeps only the first 10 characters, the length of a "dd.MM.yyyy" date, so a
                 // value like "05.03.2021 00:00:00" becomes "05.03.2021" before parsing. A value in

@@ -562,8 +562,8 @@ namespace DrasaVex.Client.Main.Controller.BigData.Forms
                 if (sColumn != null)
                 {
                     if (sColumn.Properties.Type == CellTypeEnum.Decimal ||
-                        sColumn.Properties.Type == CellTypeEnum.CurrencyDec ||
-                        sColumn.Properties.Type == CellTypeEnum.Percent)
+                        sColumn.Properties.Type == CellTypeEnum.MoneyWithFraction ||
+                        sColumn.Properties.Type == CellTypeEnum.Double)
                     {
                         decimal value;
                         // Empty text always passes, because SetPasteValue writes it as null.

@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                          FieldDictName = BDFieldDict.Liz,
                                          Properties = new B2BigColProperties
                                          {
-                                             Type = CellTypeEnum.Text,
+                                             Type = CellTypeEnum.String,
                                              IsReadOnly = false,
                                              Alignment = CellAlignmentEnum.Left,
                                              EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.INOIL_NUM,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Value,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.INOIL_IsVB,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text, //0
+                    Type = CellTypeEnum.String, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -122,7 +122,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.INOIL_VBNum,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text, //0
+                    Type = CellTypeEnum.String, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -142,7 +142,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Kd,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text, //0
+                    Type = CellTypeEnum.String, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.NVD,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text, //0
+                    Type = CellTypeEnum.String, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.INOIL_CodVal,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text, //0
+                    Type = CellTypeEnum.String, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.INOIL_Inoil,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Value, //1
+                    Type = CellTypeEnum.Double, //1
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -324,7 +324,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.KNun,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text, //0
+                    Type = CellTypeEnum.String, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,
@@ -349,7 +349,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 MaxMemoLength = 500,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text, //0
+                    Type = CellTypeEnum.String, //0
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,

@@ -235,7 +235,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_5585,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_5584,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Number,
+						Type = CellTypeEnum.Double,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -286,7 +286,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6773,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -336,7 +336,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6775,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -382,7 +382,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6777,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -408,7 +408,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6778,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -431,7 +431,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6779,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -455,7 +455,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6780,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -478,7 +478,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6781,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -501,7 +501,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6782,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -524,7 +524,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6783,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -547,7 +547,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6784,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -570,7 +570,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6785,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -593,7 +593,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6786,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -616,7 +616,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6787,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -639,7 +639,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6788,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -665,7 +665,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6789,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -712,7 +712,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6791,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -735,7 +735,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6792,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -758,7 +758,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6793,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -781,7 +781,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6794,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -807,7 +807,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6795,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -830,7 +830,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6796,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -878,7 +878,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6798,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -902,7 +902,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6799,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -925,7 +925,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_6800,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -951,7 +951,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_0,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -975,7 +975,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_0,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -999,7 +999,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_0,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -1023,7 +1023,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_0,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String
@@ -1047,7 +1047,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 					FieldDictName = BDFieldDict.Fld_BDFieldDict_Id_0,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Text,
+						Type = CellTypeEnum.String,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.String

@@ -219,7 +219,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.IncomeTaxIncomePayment_Form_201_201_201_101_Summa,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Decimal2,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
@@ -268,7 +268,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.IncomeTaxIncomePayment_Form_201_201_201_101_Date,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.IncomeTaxIncomePayment_Form_201_201_201_101_DateNalog,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -336,7 +336,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.IncomeTaxIncomePayment_Form_201_201_201_101_Nalog,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Decimal2,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
@@ -361,7 +361,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.IncomeTaxIncomePayment_Form_201_201_201_101_NalogCur,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Decimal2,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,
@@ -398,7 +398,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.IncomeTaxIncomePayment_Form_201_201_201_101_DatePay,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -428,7 +428,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.IncomeTaxIncomePayment_Form_201_201_201_101_Rate,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.QuatroAmount,
+                    Type = CellTypeEnum.MoneyWithQuatroFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center
                     ,

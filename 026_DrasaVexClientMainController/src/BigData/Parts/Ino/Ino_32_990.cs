@@ -67,7 +67,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field123,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field122,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Number,
+					Type = CellTypeEnum.Double,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field171,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -133,7 +133,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field172,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -156,7 +156,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field124,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -177,7 +177,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field125,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -218,7 +218,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field127,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field129,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Int,
+					Type = CellTypeEnum.Integer,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -415,7 +415,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field173,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Number,
+					Type = CellTypeEnum.Double,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None,
@@ -436,7 +436,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field137,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Number,
+					Type = CellTypeEnum.Double,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None,
@@ -458,7 +458,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field138,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -480,7 +480,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field139,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -501,7 +501,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field140,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -521,7 +521,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field141,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -541,7 +541,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.Field174,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -563,7 +563,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None,
@@ -586,7 +586,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -606,7 +606,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -626,7 +626,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -646,7 +646,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -666,7 +666,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None
@@ -686,7 +686,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.None,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.None

@@ -179,7 +179,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -202,7 +202,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field3,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -226,7 +226,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field34,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -249,7 +249,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field35,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -272,7 +272,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field36,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -294,7 +294,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field37,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field38,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -339,7 +339,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field39,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -362,7 +362,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field40,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -385,7 +385,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field41,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -407,7 +407,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field42,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -429,7 +429,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field43,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -451,7 +451,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field44,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -473,7 +473,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field45,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -495,7 +495,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field46,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -518,7 +518,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field47,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -540,7 +540,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field48,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -562,7 +562,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field49,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -585,7 +585,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field50,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -607,7 +607,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field51,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.DateTime,
+									Type = CellTypeEnum.Date,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Center,
 									EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -630,7 +630,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field52,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -652,7 +652,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field53,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -674,7 +674,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field54,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -696,7 +696,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field55,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -719,7 +719,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field56,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Center,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -741,7 +741,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field57,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -763,7 +763,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field58,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.DateTime,
+									Type = CellTypeEnum.Date,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Center,
 									EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -785,7 +785,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field59,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -808,7 +808,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field60,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -830,7 +830,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.Field61,
                 Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -859,7 +859,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								FieldDictName = BDFieldDict.FieldLast,
 								Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -880,7 +880,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								FieldDictName = BDFieldDict.FieldLast,
 								Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -905,7 +905,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								FieldDictName = BDFieldDict.FieldLast,
 								Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -926,7 +926,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								FieldDictName = BDFieldDict.FieldLast,
 								Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String
@@ -947,7 +947,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 								FieldDictName = BDFieldDict.FieldLast,
 								Properties = new B2BigColProperties
 								{
-									Type = CellTypeEnum.Text,
+									Type = CellTypeEnum.String,
 									IsReadOnly = false,
 									Alignment = CellAlignmentEnum.Left,
 									EditorTypeEnum = CellEditorTypeEnum.String

@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_dict_liz,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_dict_voz,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.value_1,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_dict_kpliz,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -238,7 +238,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_date,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.date,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -262,7 +262,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_inn,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -285,7 +285,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_date_rez,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.date,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -305,7 +305,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_nomer_doc,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -329,7 +329,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_country_code,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_fio,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -373,7 +373,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_country_reg,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -395,7 +395,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_innfiz,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -415,7 +415,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_kpiz,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -435,7 +435,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_kodNalog,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -455,7 +455,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_iznIO_adr,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -475,7 +475,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_izn_iz_phone,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -497,7 +497,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_surname,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -517,7 +517,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_write_sv_b,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -537,7 +537,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_patronymic,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -560,7 +560,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_dict_pol,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -580,7 +580,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_write_dr,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.date,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -601,7 +601,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_citizenship,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -621,7 +621,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_write_mr,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -641,7 +641,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_npn_nk,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -661,7 +661,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_izn_iz,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -684,7 +684,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_vid_doc,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -704,7 +704,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_ser_num_doc,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -724,7 +724,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_date_doc,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.date,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -744,7 +744,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_adr_mz,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -765,7 +765,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_country_mz,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -785,7 +785,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.fd_phone,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -812,7 +812,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -834,7 +834,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -856,7 +856,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -878,7 +878,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -900,7 +900,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.None,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,

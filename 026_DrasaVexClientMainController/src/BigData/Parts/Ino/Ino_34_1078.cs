@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.cr_iz_nalo_otch6,
 				Properties = new B2BigColProperties
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.ck_na_34,
 				Properties = new B2BigColProperties
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
@@ -167,7 +167,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.cstv_na_34,
 				Properties = new B2BigColProperties
 				{
-					Type = CellTypeEnum.Numerable,
+					Type = CellTypeEnum.Double,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 				FieldDictName = BDFieldDict.csso_34,
 				Properties = new B2BigColProperties
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Left,
 					EditorTypeEnum = CellEditorTypeEnum.Masking
@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.cr_iz_6f,
 				Properties = new B2BigColProperties
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 					IsReadOnly = false,
 					Alignment = CellAlignmentEnum.Center,
 					EditorTypeEnum = CellEditorTypeEnum.Masking

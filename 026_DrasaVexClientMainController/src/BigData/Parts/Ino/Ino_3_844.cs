@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3001,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.ColumnValue3002,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3003,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3004,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.ColumnValue3005,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Money,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3006,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3007,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.B2Date,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Masked
@@ -223,7 +223,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3008,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Money,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -243,7 +243,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.ColumnValue3009,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.B2Date,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Masked
@@ -263,7 +263,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3010,//3010
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Money,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -286,7 +286,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3011,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Money,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -308,7 +308,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3012,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.B2Date,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Masked
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3013,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Quoted,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -351,7 +351,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3014,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Quoted,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -371,7 +371,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3015,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.B2Date,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Masked
@@ -391,7 +391,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3016,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -414,7 +414,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3017,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -437,7 +437,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3018,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -457,7 +457,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3019,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -477,7 +477,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName= BDFieldDict.ColumnValue3020,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -497,7 +497,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                 FieldDictName = BDFieldDict.ColumnValue3021,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -529,7 +529,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                             FieldDictName = 0,
                             Properties = new B2BigColProperties()
                             {
-                                Type = CellTypeEnum.Char,
+                                Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.String,
@@ -549,7 +549,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                             FieldDictName = 0,
                             Properties = new B2BigColProperties()
                             {
-                                Type = CellTypeEnum.Char,
+                                Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.String,
@@ -569,7 +569,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                             FieldDictName = 0,
                             Properties = new B2BigColProperties()
                             {
-                                Type = CellTypeEnum.Char,
+                                Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.String,
@@ -589,7 +589,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                             FieldDictName = 0,
                             Properties = new B2BigColProperties()
                             {
-                                Type = CellTypeEnum.Char,
+                                Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.String,
@@ -609,7 +609,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                             FieldDictName = 0,
                             Properties = new B2BigColProperties()
                             {
-                                Type = CellTypeEnum.Char,
+                                Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.String,
@@ -629,7 +629,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                             FieldDictName = 0,
                             Properties = new B2BigColProperties()
                             {
-                                Type = CellTypeEnum.Char,
+                                Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.String,
@@ -649,7 +649,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                             FieldDictName = 0,
                             Properties = new B2BigColProperties()
                             {
-                                Type = CellTypeEnum.Char,
+                                Type = CellTypeEnum.String,
                                 IsReadOnly = false,
                                 Alignment = CellAlignmentEnum.Left,
                                 EditorTypeEnum = CellEditorTypeEnum.String,

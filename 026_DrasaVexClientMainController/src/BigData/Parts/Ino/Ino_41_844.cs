@@ -132,7 +132,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
             grid.BandColumns.Add(new B2BigGridBandColumn() { Caption = "010", CaptionBand = "Порядковый номер доходa", FieldName = "Col2", IsUnbound = true, NumberColumns = 2, 
             ColumnCode = 4102, RowCount = 3, Visible = true,
             Width = VideoConvert.ConvertTwipsToPixels(1300, MeasureDirection.Horizontal),
-            FieldDictName = BDFieldDict.NumeratorIn, Properties = new B2BigColProperties() { Type = CellTypeEnum.Number, IsReadOnly = false, Alignment = CellAlignmentEnum.Right, EditorTypeEnum = CellEditorTypeEnum.String }});
+            FieldDictName = BDFieldDict.NumeratorIn, Properties = new B2BigColProperties() { Type = CellTypeEnum.Double, IsReadOnly = false, Alignment = CellAlignmentEnum.Right, EditorTypeEnum = CellEditorTypeEnum.String }});
             #endregion
             #region Column_3
             grid.BandColumns.Add(new B2BigGridBandColumn() { Caption = "020", CaptionBand = "Код признака лица", FieldName = "Col3", IsUnbound = true, NumberColumns = 3, 

@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                 FieldDictName = BDFieldDict.BigField122,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -199,7 +199,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                 FieldDictName = BDFieldDict.BigField126,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -270,7 +270,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                 FieldDictName = BDFieldDict.BigField134,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.QuatroAmount,
+                    Type = CellTypeEnum.MoneyWithQuatroFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -294,7 +294,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
                 FieldDictName = BDFieldDict.BigField173,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.String,

@@ -56,7 +56,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_NumDoc,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 IsMutliSelectDict = true,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -108,7 +108,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_SellerSFNum,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -131,7 +131,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_SellerSFDate,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -158,7 +158,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_CodeProd,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Combobox
@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_SellerSFAdjustNum,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_SellerSFAdjustDate,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -222,7 +222,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_SellerSFCorectionNum,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -243,7 +243,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_SellerSFCorectionDate,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -264,7 +264,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_SellerSFCorectionAdjustNum,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -285,7 +285,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_SellerSFCorectionAdjustDate,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -313,7 +313,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_Customer,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Combobox
@@ -336,7 +336,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_INN_Posrednic,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -359,7 +359,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_KPP_Posrednic,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -388,7 +388,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_PaymentConfirm,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Combobox
@@ -411,7 +411,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_CodeCurrency_OKV,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_StoimostSF_Val,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -457,7 +457,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_StoimostSF_Rbl,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -481,7 +481,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_StoimostNDS_20,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -505,7 +505,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_StoimostNDS_18,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -527,7 +527,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_StoimostNDS_10,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -549,7 +549,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_StoimostNDS_0,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -572,7 +572,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_Tax_20,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -593,7 +593,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_Tax_18,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -614,7 +614,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_Tax_10,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -637,7 +637,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_StoimostNDS_Out,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeDate,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -668,7 +668,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SKU_Tracability,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.RepTypeInt,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Combobox

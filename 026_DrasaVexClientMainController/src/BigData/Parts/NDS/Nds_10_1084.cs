@@ -47,7 +47,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.RecNumber,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
 
                     IsReadOnly = false,
 
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 				IsMutliSelectDict = true,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
 
                     IsReadOnly = true,
 
@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SchetFakturNo,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
 
                     IsReadOnly = false,
 
@@ -158,7 +158,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.ISchetFakturNo,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
 
                     IsReadOnly = false,
 
@@ -210,7 +210,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.KSchetFakturNo,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
 
                     IsReadOnly = false,
 
@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.IKSchetFakturNo,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
 
                     IsReadOnly = false,
 
@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.BuyerInn,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
 
                     IsReadOnly = false,
 
@@ -340,7 +340,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.BuyerKpp,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
 
                     IsReadOnly = false,
 
@@ -365,7 +365,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 				FieldDictName = BDFieldDict.SellerInn,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 
 					IsReadOnly = false,
 
@@ -390,7 +390,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 				FieldDictName = BDFieldDict.SellerKpp,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 
 					IsReadOnly = false,
 
@@ -416,7 +416,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 				FieldDictName = BDFieldDict.SellerSchetFakturNo,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 
 					IsReadOnly = false,
 
@@ -468,7 +468,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 				FieldDictName = BDFieldDict.KodValuty,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 
 					IsReadOnly = false,
 
@@ -494,7 +494,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.STotal,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.TotalSum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
 
                     Alignment = CellAlignmentEnum.Right,
@@ -518,7 +518,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.VsTotal,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.TotalSum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
 
                     Alignment = CellAlignmentEnum.Right,
@@ -542,7 +542,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 				FieldDictName = BDFieldDict.KCSumma1,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.TotalSum,
+					Type = CellTypeEnum.MoneyWithFraction,
 					IsReadOnly = false,
 
 					Alignment = CellAlignmentEnum.Right,
@@ -565,7 +565,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 				FieldDictName = BDFieldDict.KCSumma2,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.TotalSum,
+					Type = CellTypeEnum.MoneyWithFraction,
 					IsReadOnly = false,
 
 					Alignment = CellAlignmentEnum.Right,
@@ -589,7 +589,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.KCNalog1,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.TotalSum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
 
                     Alignment = CellAlignmentEnum.Right,
@@ -613,7 +613,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.KCNalog2,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.TotalSum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
 
                     Alignment = CellAlignmentEnum.Right,
@@ -641,7 +641,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 				FieldDictName = BDFieldDict.Tracing2B,
 				Properties = new B2BigColProperties()
 				{
-					Type = CellTypeEnum.Text,
+					Type = CellTypeEnum.String,
 
 					IsReadOnly = true,
 

@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col001, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         IsMutliSelectDict = true, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = true, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col003, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col004, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.DATE, 
+          Type = CellTypeEnum.Date, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -134,7 +134,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col005, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -154,7 +154,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col006, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.DATE, 
+          Type = CellTypeEnum.Date, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -174,7 +174,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col007, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -194,7 +194,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col008, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.DATE, 
+          Type = CellTypeEnum.Date, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col009, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -234,7 +234,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col010, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.DATE, 
+          Type = CellTypeEnum.Date, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col011, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -276,7 +276,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col012, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col013, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = true, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.Dialog

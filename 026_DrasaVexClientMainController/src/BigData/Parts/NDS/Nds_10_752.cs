@@ -46,7 +46,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                         FieldDictName = BDFieldDict.Str0,
                                         Properties = new B2BigColProperties
                                                      {
-                                                         Type = CellTypeEnum.CellStringEditType,
+                                                         Type = CellTypeEnum.String,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Right,
                                                          EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                         IsMutliSelectDict = true,
                                         Properties = new B2BigColProperties
                                                      {
-                                                         Type = CellTypeEnum.CellStringEditType,
+                                                         Type = CellTypeEnum.String,
                                                          IsReadOnly = true,
                                                          Alignment = CellAlignmentEnum.Left,
                                                          EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                                         FieldDictName = BDFieldDict.Str8,
                                         Properties = new B2BigColProperties
                                         {
-                                            Type = CellTypeEnum.CellStringEditType,
+                                            Type = CellTypeEnum.String,
                                             IsReadOnly = false,
                                             Alignment = CellAlignmentEnum.Left,
                                             EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str9,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellDateEditType,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -144,7 +144,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str10,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellStringEditType,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -164,7 +164,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str11,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellDateEditType,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str12,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellStringEditType,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str13,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellDateEditType,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -224,7 +224,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str14,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellStringEditType,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -244,7 +244,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str15,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellDateEditType,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str16,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellStringEditType,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str17,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellStringEditType,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -327,7 +327,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Str28,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.CellStringEditType,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Calc

@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1001,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 IsMutliSelectDict = true,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1003,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1004,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DATE,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -143,7 +143,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1005,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -163,7 +163,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1006,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DATE,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -183,7 +183,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1007,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1008,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DATE,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -223,7 +223,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1009,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -243,7 +243,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1010,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DATE,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1011,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -286,7 +286,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1012,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -308,7 +308,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1013,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1014,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -350,7 +350,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1015,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -370,7 +370,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1016,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DATE,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
@@ -392,7 +392,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1017,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String,
@@ -552,7 +552,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS_758_P2_N5_1024,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.STRING,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog,

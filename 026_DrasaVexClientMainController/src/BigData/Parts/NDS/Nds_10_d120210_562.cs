@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d120210_562_Col1_ИННПродавца,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d120210_562_Col2_КППпродавца,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d1_ОснованиеНомСчФакт,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -128,7 +128,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d1_Валюта,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d1_Всего,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -169,7 +169,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d1_СуммаНДС,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d1_СтоимостьУмень,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d1_СтоимостьУвелич,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -231,7 +231,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d1_НДСУмень,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -251,7 +251,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS10_d1_НДСУвелич,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String

@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					FieldDictName = BDFieldDict.PurchTransInvcDate,
 					Properties = new B2BigColProperties
 					{
-					    Type = CellTypeEnum.DateTime,
+					    Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Center,
 						EditorTypeEnum = CellEditorTypeEnum.DateTime,

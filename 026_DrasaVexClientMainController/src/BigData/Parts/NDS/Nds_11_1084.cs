@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL1,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -80,7 +80,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL2,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -100,7 +100,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL3,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -144,7 +144,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL5,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL7,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -224,7 +224,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL9,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -268,7 +268,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL11,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL12,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -308,7 +308,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL13,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL14,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -348,7 +348,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL15,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -368,7 +368,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL16,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.None
@@ -519,7 +519,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.COL23,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog

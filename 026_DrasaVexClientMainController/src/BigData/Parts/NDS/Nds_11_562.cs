@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 100,
         FieldDictName = BDFieldDict.Col1,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       // Date columns (010, 040, 060, 080, 100) pair CellTypeEnum.DateTime with DateEdit. If the
@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col2,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.DateTime, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
       }
         );
       // Column 020 differs from the rest. Instead of a single ColumnCode it sets ColumnCodeCount
@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         DialogKey = "VidOper",
         IsMutliSelectDict = true,
         FieldDictName = BDFieldDict.Col3,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = true, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = true, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       // From here to the end, NumberColumns runs 4 to 23, matching the number in FieldName and in
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col4,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col5,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.DateTime, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col6,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -144,7 +144,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col7,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.DateTime, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col8,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -174,7 +174,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col9,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.DateTime, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -189,7 +189,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col10,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col11,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.DateTime, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.Date, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.DateTime}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -219,7 +219,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col12,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       // The caption "110" repeats on the seller tax id and KPP columns; only CaptionBand,
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col13,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col14,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       // Caption "120" likewise appears on both subagent columns, 1112 for the tax id and 1113 for
@@ -269,7 +269,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col15,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col16,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -299,7 +299,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col17,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.Text, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       // Columns 150 to 200 hold amounts and are typed LongInt, so they store whole numbers only
@@ -317,7 +317,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col18,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.LongInt, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.MoneyWithFraction, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col19,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.LongInt, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.MoneyWithFraction, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       // Corrections are split into separate decrease and increase columns: 170 and 180 for cost
@@ -349,7 +349,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col20,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.LongInt, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.MoneyWithFraction, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -364,7 +364,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col21,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.LongInt, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.MoneyWithFraction, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -379,7 +379,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col22,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.LongInt, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.MoneyWithFraction, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       grid.BandColumns.Add(new B2BigGridBandColumn
@@ -394,7 +394,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         Visible = true,
         Width = 200,
         FieldDictName = BDFieldDict.Col23,
-        Properties = new B2BigColProperties {Type = CellTypeEnum.LongInt, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
+        Properties = new B2BigColProperties {Type = CellTypeEnum.MoneyWithFraction, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.String}
       }
         );
       // The model comes back with the shell built by CreateAllModel and 23 grid columns appended

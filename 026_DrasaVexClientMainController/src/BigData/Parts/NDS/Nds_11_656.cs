@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1124,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1125,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = true,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -106,7 +106,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1129,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1130,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccDate,
+                        Type = CellTypeEnum.Date,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -149,7 +149,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1131,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -169,7 +169,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1132,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccDate,
+                        Type = CellTypeEnum.Date,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -189,7 +189,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1133,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -209,7 +209,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1134,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccDate,
+                        Type = CellTypeEnum.Date,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SP_1135,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.ccIsLine,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -249,7 +249,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SP_1136,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.ccDate,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -272,7 +272,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1137,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -292,7 +292,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1138,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -312,7 +312,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1139,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1140,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1141,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -372,7 +372,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1142,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccIsLine,
+                        Type = CellTypeEnum.String,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -394,7 +394,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1143,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccMoney,
+                        Type = CellTypeEnum.MoneyWithFraction,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -414,7 +414,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1144,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccMoney,
+                        Type = CellTypeEnum.MoneyWithFraction,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1145,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccMoney,
+                        Type = CellTypeEnum.MoneyWithFraction,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -454,7 +454,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1146,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccMoney,
+                        Type = CellTypeEnum.MoneyWithFraction,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -474,7 +474,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1147,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccMoney,
+                        Type = CellTypeEnum.MoneyWithFraction,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric
@@ -494,7 +494,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                     FieldDictName = BDFieldDict.SP_1148,
                     Properties = new B2BigColProperties()
                     {
-                        Type = CellTypeEnum.ccMoney,
+                        Type = CellTypeEnum.MoneyWithFraction,
                         IsReadOnly = false,
                         Alignment = CellAlignmentEnum.Left,
                         EditorTypeEnum = CellEditorTypeEnum.Numeric

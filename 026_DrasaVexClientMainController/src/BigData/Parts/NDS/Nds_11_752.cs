@@ -409,7 +409,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_11_752_150,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,
@@ -430,7 +430,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_11_752_160,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,
@@ -454,7 +454,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_11_752_170,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,
@@ -475,7 +475,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_11_752_180,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,
@@ -498,7 +498,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_11_752_190,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,
@@ -522,7 +522,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_11_752_200,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,

@@ -36,7 +36,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df43,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -55,7 +55,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df44,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -72,7 +72,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df49,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellDateTime,
+                    Type = ViewModel.Enums.CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Center,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTime,
@@ -98,7 +98,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df50,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df51,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellDateTime,
+                    Type = ViewModel.Enums.CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Center,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTime,
@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df52,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df53,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellDateTime,
+                    Type = ViewModel.Enums.CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Center,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTime,
@@ -150,7 +150,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df54,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -163,7 +163,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df55,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellDateTime,
+                    Type = ViewModel.Enums.CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Center,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.DateTime,
@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df91,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df92,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -210,7 +210,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df64,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df65,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -238,7 +238,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df93,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -251,7 +251,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df69,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -266,7 +266,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df94,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellMoney,
+                    Type = ViewModel.Enums.CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -279,7 +279,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df95,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellMoney,
+                    Type = ViewModel.Enums.CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -295,7 +295,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df96,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellMoney,
+                    Type = ViewModel.Enums.CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -308,7 +308,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df97,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellMoney,
+                    Type = ViewModel.Enums.CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -321,7 +321,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df98,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellMoney,
+                    Type = ViewModel.Enums.CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -334,7 +334,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df99,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellMoney,
+                    Type = ViewModel.Enums.CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Right,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.String,
@@ -354,7 +354,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = ViewModel.Enums.BDFieldDict.Df110,
                 Properties = new ViewModel.AllProperties.B2BigColProperties()
                 {
-                    Type = ViewModel.Enums.CellTypeEnum.CellInt,
+                    Type = ViewModel.Enums.CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = ViewModel.Enums.CellAlignmentEnum.Left,
                     EditorTypeEnum = ViewModel.Enums.CellEditorTypeEnum.Dialog,

@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_12_562_060,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,
@@ -182,7 +182,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_12_562_070,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,
@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_12_562_080,
                 Properties = new AllProperties.B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Currency,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Spin,

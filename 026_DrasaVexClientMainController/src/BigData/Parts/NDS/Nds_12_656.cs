@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col003, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -57,7 +57,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_10_656_Col004, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.DATE, 
+          Type = CellTypeEnum.Date, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_12_656_Col053, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -99,7 +99,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_12_656_Col054, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_12_656_Col013, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.STRING, 
+          Type = CellTypeEnum.String, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -145,7 +145,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_12_656_Col055, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.SUM, 
+          Type = CellTypeEnum.MoneyWithFraction, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_12_656_Col056, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.SUM, 
+          Type = CellTypeEnum.MoneyWithFraction, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = DrasaVex.Client.Main.ViewModel.Enums.BDFieldDict.Nds_12_656_Col057, 
         Properties = new B2BigColProperties()
         {
-          Type = CellTypeEnum.SUM, 
+          Type = CellTypeEnum.MoneyWithFraction, 
           IsReadOnly = false, 
           Alignment = CellAlignmentEnum.Left, 
           EditorTypeEnum = CellEditorTypeEnum.String

@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Graph020,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -96,7 +96,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Graph040Inn,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Graph040Kpp,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Code050,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Text,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Code060,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Money,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -181,7 +181,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Code070,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Money,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Code080,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Money,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.String

@@ -437,7 +437,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					FieldDictName= BDFieldDict.Group5_Raw18,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Sum,
+						Type = CellTypeEnum.MoneyWithFraction,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.Spin
@@ -459,7 +459,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					FieldDictName= BDFieldDict.Group5_Raw19,
 					Properties = new B2BigColProperties
 					{
-						Type = CellTypeEnum.Sum,
+						Type = CellTypeEnum.MoneyWithFraction,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Right,
 						EditorTypeEnum = CellEditorTypeEnum.Spin

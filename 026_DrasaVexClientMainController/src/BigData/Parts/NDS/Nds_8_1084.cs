@@ -456,7 +456,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                  FieldDictName = BDFieldDict.bdNDSSum_SumNDSV,
                  Properties = new B2BigColProperties
                  {
-                     Type = CellTypeEnum.Money,
+                     Type = CellTypeEnum.MoneyWithFraction,
                      IsReadOnly = false,
                      Alignment = CellAlignmentEnum.Center,
                      EditorTypeEnum = CellEditorTypeEnum.Memo
@@ -479,7 +479,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.bdNDSSum_SumNDSR,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Money,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Memo

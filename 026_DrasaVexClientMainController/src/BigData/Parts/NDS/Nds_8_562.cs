@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 Properties = new AllProperties.B2BigColProperties()
                 {
                     IsReadOnly = false,
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
                     Alignment = CellAlignmentEnum.Left
                 },
@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 Properties = new AllProperties.B2BigColProperties()
                 {
                     IsReadOnly = false,
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
                     Alignment = CellAlignmentEnum.Left
                 },
@@ -210,7 +210,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 Properties = new AllProperties.B2BigColProperties()
                 {
                     IsReadOnly = false,
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
                     Alignment = CellAlignmentEnum.Left
                 },
@@ -252,7 +252,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 Properties = new AllProperties.B2BigColProperties()
                 {
                     IsReadOnly = false,
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime,
                     Alignment = CellAlignmentEnum.Left
                 },

@@ -135,7 +135,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_8_656Col4,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime //DateTime
@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_8_656Col6,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime //DateTime
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_8_656Col8,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime //DateTime
@@ -255,7 +255,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_8_656Col10,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime //DateTime

@@ -462,7 +462,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                    Properties =
                         new B2BigColProperties
                         {
-                            Type = CellTypeEnum.Sum,
+                            Type = CellTypeEnum.MoneyWithFraction,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Center,
                             EditorTypeEnum = CellEditorTypeEnum.String,
@@ -486,7 +486,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                    Properties =
                         new B2BigColProperties
                         {
-                            Type = CellTypeEnum.Sum,
+                            Type = CellTypeEnum.MoneyWithFraction,
                             IsReadOnly = false,
                             Alignment = CellAlignmentEnum.Center,
                             EditorTypeEnum = CellEditorTypeEnum.String,

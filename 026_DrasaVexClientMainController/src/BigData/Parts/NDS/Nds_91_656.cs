@@ -425,7 +425,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_91_f56_230,
                 Properties = new ViewModel.AllProperties.B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -449,7 +449,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_91_f56_240,
                 Properties = new ViewModel.AllProperties.B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -474,7 +474,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_91_f56_250,
                 Properties = new ViewModel.AllProperties.B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -496,7 +496,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_91_f56_260,
                 Properties = new ViewModel.AllProperties.B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -520,7 +520,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_91_f56_270,
                 Properties = new ViewModel.AllProperties.B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -545,7 +545,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_91_f56_280,
                 Properties = new ViewModel.AllProperties.B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -567,7 +567,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_91_f56_290,
                 Properties = new ViewModel.AllProperties.B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -592,7 +592,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Nds_91_f56_300,
                 Properties = new ViewModel.AllProperties.B2BigColProperties
                 {
-                    Type = CellTypeEnum.Sum,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String

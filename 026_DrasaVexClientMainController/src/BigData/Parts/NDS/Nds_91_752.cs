@@ -123,7 +123,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Fld9template52_Ctrl_110,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Fld9template52_Ctrl_130,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -254,7 +254,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Fld9template52_Ctrl_150,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -296,7 +296,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.Fld9template52_Ctrl_170,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime

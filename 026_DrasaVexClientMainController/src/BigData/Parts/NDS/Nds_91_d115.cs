@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             FieldDictName = BDFieldDict.Registracionnyj_nomer_tamozhennoj_deklaracii_Cifra_Glubina_9,
             Properties = new B2BigColProperties()
             {
-              Type = CellTypeEnum.INTEGER,
+              Type = CellTypeEnum.String,
               IsReadOnly = false,
               Alignment = CellAlignmentEnum.Left,
               EditorTypeEnum = CellEditorTypeEnum.String

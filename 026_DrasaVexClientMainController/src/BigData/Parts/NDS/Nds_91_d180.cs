@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_1_STR_INN,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_1_STR_KPPNAL,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String

@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 					FieldDictName = BDFieldDict.PurchTransConfPayDate,
 					Properties = new B2BigColProperties
 					{
-					    Type = CellTypeEnum.DateTime,
+					    Type = CellTypeEnum.Date,
 						IsReadOnly = false,
 						Alignment = CellAlignmentEnum.Left,
 						EditorTypeEnum = CellEditorTypeEnum.DateTime,

@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.DatePrep,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Right,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.DatePrepNomer,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -243,7 +243,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.DateKorrSchetFactNomer,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -285,7 +285,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.DateKorrSchetFactNomerIsprav,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.DateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -429,7 +429,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumPokupSchetFakt,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -450,7 +450,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumPokupSchetFaktRub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -475,7 +475,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumBezNds20Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -496,7 +496,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumBezNds18Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -517,7 +517,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumBezNds10Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -538,7 +538,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumBezNds7Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -559,7 +559,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumBezNds5Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -580,7 +580,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumBezNds0Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -605,7 +605,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumNds20Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -626,7 +626,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumNds18Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -647,7 +647,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumNds10Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -669,7 +669,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumNds7Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -691,7 +691,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumNds5Rub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc
@@ -714,7 +714,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.SumNdsIznosRub,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.Number,
+                    Type = CellTypeEnum.Double,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Center,
                     EditorTypeEnum = CellEditorTypeEnum.Calc

@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_STR_NUM,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 IsMutliSelectDict = true,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -90,7 +90,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_NSCHFDOPPRSVYAVIS,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -112,7 +112,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_DAT_DATSCHFDOPPRSOST,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.DateCell,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -135,7 +135,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_NISPRSCHFDOPPR,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -155,7 +155,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_DAT_DATISPRSCHFD,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.DateCell,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_NKSFDOPPR,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_DAT_DATKSFDOPPR,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.DateCell,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_NISPRKSFDOPPR,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -235,7 +235,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_DAT_DATISPRKSF,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.DateCell,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -259,7 +259,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_NAIMDOLJLIC,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog
@@ -281,7 +281,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_KOD_INNPOSR,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_KOD_KPPPOSR,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_DOCUP,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog
@@ -347,7 +347,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_DZ_KEY_INF_WA,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.NumericCell,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -369,7 +369,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_STOIMPROD,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.SumAccountCell,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -389,7 +389,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_STOIMPRODRUB,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.SumAccountCell,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -410,7 +410,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_STOIMPRODNDS18,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.SumAccountCell,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -430,7 +430,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_STOIMPRODNDS10,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.SumAccountCell,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -450,7 +450,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_STOIMPRODNDS0,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.SumAccountCell,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -470,7 +470,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_SUMNDSND18,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.SumAccountCell,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -490,7 +490,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_SUMNDSND10,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.SumAccountCell,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -510,7 +510,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.XM9_TXT_STOIMPRODOSV,
                 Properties = new B2BigColProperties()
                 {
-                    Type = CellTypeEnum.SumAccountCell,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String

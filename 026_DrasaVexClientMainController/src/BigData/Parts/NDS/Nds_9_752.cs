@@ -421,7 +421,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvCostTaxVKVTax,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -441,7 +441,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvCostTaxVRubTax,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -464,7 +464,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvCostTaxes20,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -484,7 +484,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvCostTaxes18,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -504,7 +504,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvCostTaxes10,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -524,7 +524,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvCostTaxes0,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -546,7 +546,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvSum20,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -566,7 +566,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvSum18,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -586,7 +586,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvSum10,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String
@@ -608,7 +608,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         FieldDictName = BDFieldDict.RsvNoUchit,
         Properties = new ViewModel.AllProperties.B2BigColProperties
         {
-          Type = CellTypeEnum.Numeric,
+          Type = CellTypeEnum.MoneyWithFraction,
           IsReadOnly = false,
           Alignment = CellAlignmentEnum.Right,
           EditorTypeEnum = CellEditorTypeEnum.String

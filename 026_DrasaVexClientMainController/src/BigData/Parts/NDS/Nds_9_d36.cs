@@ -51,7 +51,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             FieldDictName = ViewModel.Enums.BDFieldDict.Cod_vida_tovara_Cifra_Glubina_2,
             Properties = new B2BigColProperties()
             {
-              Type = CellTypeEnum.INTEGER,
+              Type = CellTypeEnum.String,
               IsReadOnly = false,
               Alignment = CellAlignmentEnum.Left,
               EditorTypeEnum = CellEditorTypeEnum.String

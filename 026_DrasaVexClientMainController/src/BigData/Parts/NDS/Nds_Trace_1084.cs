@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS1084_Col111,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -66,7 +66,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS1084_Col112,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS1084_Col114,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Numeric,
+                    Type = CellTypeEnum.MoneyWithFraction,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String

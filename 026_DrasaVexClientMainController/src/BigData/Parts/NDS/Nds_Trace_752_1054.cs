@@ -40,7 +40,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS1084_Col111,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 FieldDictName = BDFieldDict.NDS1084_Col112,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Char,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String

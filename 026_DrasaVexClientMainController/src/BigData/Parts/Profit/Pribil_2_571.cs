@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_INT,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DATETIME ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeDateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -90,7 +90,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DICT_21_571,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_INN,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -131,7 +131,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DICT_6_571,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_STRING,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -171,7 +171,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_FIRST_NAME ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -191,7 +191,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_MIDDLE_NAME ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DICT_9_571,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -233,7 +233,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_BIRTH_DATE ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeDateTime,
+                    Type = CellTypeEnum.Date,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.DateTime
@@ -255,7 +255,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DICT_C1017,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -277,7 +277,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DICT_DOC_571,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -297,7 +297,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DOC_NUMBER ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -318,7 +318,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_POST_INDEX ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -338,7 +338,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_REGION ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -358,7 +358,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DISTRICT ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -378,7 +378,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_CITY ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -398,7 +398,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_LOCALITY ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -418,7 +418,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_STREET ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -438,7 +438,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_HOUSE ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -461,7 +461,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_BUILDING ,
                 Properties = new B2BigColProperties
                   {
-                      Type = CellTypeEnum.TypeString,
+                      Type = CellTypeEnum.String,
                       IsReadOnly = false,
                       Alignment = CellAlignmentEnum.Left,
                       EditorTypeEnum = CellEditorTypeEnum.String
@@ -481,7 +481,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_FLAT ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -501,7 +501,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_COUNTRY_CODE ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -521,7 +521,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_FOREIGN_ADDRESS ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -544,7 +544,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_FLOAT,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeFloat,
+                    Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -631,7 +631,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_TAX_CALCULATED ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeFloat,
+                    Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -651,7 +651,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_TAX_WITHHELD,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeFloat,
+                    Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -671,7 +671,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_TAX_PAID,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeFloat,
+                    Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -691,7 +691,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_TAX_OVERWITHHELD ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeFloat,
+                    Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -711,7 +711,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_TAX_NOT_WITHHELD ,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeFloat,
+                    Type = CellTypeEnum.Integer,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -737,7 +737,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DICT_D1004_571,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String
@@ -763,7 +763,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.BDF_KEY_DICT_STD_DEDUCTION_571,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.TypeString,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = true,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.String

@@ -557,7 +557,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                         FieldDictName = BDFieldDict.COL_25_NAL_STAVKA,
                                         Properties = new B2BigColProperties
                                                      {
-                                                         Type = CellTypeEnum.Int,
+                                                         Type = CellTypeEnum.Integer,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
                                                          EditorTypeEnum = CellEditorTypeEnum.String
@@ -637,7 +637,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                         FieldDictName = BDFieldDict.COL_29_NAL_ISCHISL,
                                         Properties = new B2BigColProperties
                                                      {
-                                                         Type = CellTypeEnum.Int,
+                                                         Type = CellTypeEnum.Integer,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
                                                          EditorTypeEnum = CellEditorTypeEnum.String
@@ -657,7 +657,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                         FieldDictName = BDFieldDict.COL_30_NAL_UDERZANO,
                                         Properties = new B2BigColProperties
                                                      {
-                                                         Type = CellTypeEnum.Int,
+                                                         Type = CellTypeEnum.Integer,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
                                                          EditorTypeEnum = CellEditorTypeEnum.String
@@ -677,7 +677,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                         FieldDictName = BDFieldDict.COL_31_NAL_UPLACHENO,
                                         Properties = new B2BigColProperties
                                                      {
-                                                         Type = CellTypeEnum.Int,
+                                                         Type = CellTypeEnum.Integer,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
                                                          EditorTypeEnum = CellEditorTypeEnum.String
@@ -697,7 +697,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                         FieldDictName = BDFieldDict.COL_32_NAL_IZL_UDERZANO,
                                         Properties = new B2BigColProperties
                                                      {
-                                                         Type = CellTypeEnum.Int,
+                                                         Type = CellTypeEnum.Integer,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
                                                          EditorTypeEnum = CellEditorTypeEnum.String
@@ -717,7 +717,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                                         FieldDictName = BDFieldDict.COL_33_NAL_NE_UDERZANO,
                                         Properties = new B2BigColProperties
                                                      {
-                                                         Type = CellTypeEnum.Int,
+                                                         Type = CellTypeEnum.Integer,
                                                          IsReadOnly = false,
                                                          Alignment = CellAlignmentEnum.Left,
                                                          EditorTypeEnum = CellEditorTypeEnum.String

@@ -62,7 +62,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.SummaDohod,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Fixed,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog
@@ -108,7 +108,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
                 FieldDictName = BDFieldDict.SummaVichet,
                 Properties = new B2BigColProperties
                 {
-                    Type = CellTypeEnum.Fixed,
+                    Type = CellTypeEnum.String,
                     IsReadOnly = false,
                     Alignment = CellAlignmentEnum.Left,
                     EditorTypeEnum = CellEditorTypeEnum.Dialog
