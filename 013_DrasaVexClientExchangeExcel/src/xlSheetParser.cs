@@ -93,8 +93,8 @@ namespace DrasaVex.Client.Exchange.Excel
                 case ControlTypeEnum.TreeView: break;
                 case ControlTypeEnum.Command: break; //kind of Button
                 case ControlTypeEnum.DataGrid: execDataGrid(control); break;
-                case ControlTypeEnum.Group: execReportPartGroup(control); break;
-                case ControlTypeEnum.Layout: execLayoutGroup(control); break;
+                case ControlTypeEnum.ReportPartGroup: execReportPartGroup(control); break;
+                case ControlTypeEnum.LayoutGroup: execLayoutGroup(control); break;
                 case ControlTypeEnum.ButtonEdit: execButtonEdit(control); break;
                 case ControlTypeEnum.Label: execLabel(control); break;
                 case ControlTypeEnum.BigDataGrid: execBigDataGrid(control); break;

@@ -336,7 +336,7 @@ namespace DrasaVex.Client.Desktop
                 B2ReportBigPart part = ModelSelector.GetPart(PartCode, null, null, new ReportParams(DocId, null, false, null));
                 // Assumes the part has a BigGrid control. If it does not, FirstOrDefault yields
                 // null and the BandColumns access throws.
-                List<B2BigGridBandColumn> columns = ((B2BigGrid)part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid)).BandColumns;
+                List<B2BigGridBandColumn> columns = ((B2BigGrid)part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid)).BandColumns;
                 ReportParams report_params = new ReportParams(DocId, null, false, null);
                 foreach (B2BigGridBandColumn column in columns)
                 {

@@ -356,7 +356,7 @@ namespace DrasaVex.Client.Main.Controller
                     Binding       = binding,
                     Key           = _model.Key,
                     KeyTemplate   = _model.KeyTemplate,
-                    Type          = ControlTypeEnum.View,
+                    Type          = ControlTypeEnum.ButtonEdit,
                     RowNumber     = Convert.ToInt32(CellKey.GetRow_N(_model.Key)),
                     SheetNumber   = Convert.ToInt32(CellKey.GetSheet_N(_model.Key)),
                     Value         = storedBinding != null && (!reportBinding.OnlyKeys) ? storedBinding.Value : _model.Value,

@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Controller
             // Ссылка-указатель на группу формы
             LayoutControlGroup group1 = group;
             // Для тех контроллеров котрые возвращают контейнер
-            if (ctrl.Type == ControlTypeEnum.Group)
+            if (ctrl.Type == ControlTypeEnum.ReportPartGroup)
             {
                 // Group and Account elements return early, so their Controls collection is never
                 // walked here.
@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Controller
                 layoutControlItem.TextVisible = false;
                 return;
             }
-            if (ctrl.Type == ControlTypeEnum.Account)
+            if (ctrl.Type == ControlTypeEnum.CrsAccountGroup)
             {
                 var controlGroupController = new B2CrsAccountGroupController();
                 LayoutControlItem layoutControlItem =
@@ -89,7 +89,7 @@ namespace DrasaVex.Client.Main.Controller
                     layoutControlItem1.TextVisible = false;
                     break;
 
-                case ControlTypeEnum.PatternGridInput:
+                case ControlTypeEnum.PatternGrid:
 
                     B2PatternGridInput b2PatternGridInput = ((B2PatternGridInput) ctrl);
                     B2PatternGridInputController controller = new B2PatternGridInputController();
@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Main.Controller
                     layoutControlItem3.TextVisible = false;
                     break;
 
-                case ControlTypeEnum.PfrSubDoc:
+                case ControlTypeEnum.PfrSingleSubdoc:
                     B2PfrSingleSubdoc b2PfrSingleSubdoc = (B2PfrSingleSubdoc) ctrl;
                     B2PfrSingleSubdocController controllerPfrSingleSubdoc = new B2PfrSingleSubdocController();
                     PfrPartParams PfrSingleSubdocPartParams = addParams as PfrPartParams;
@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Main.Controller
                     layoutControlItem4.TextVisible = false;
                     break;
 
-                case ControlTypeEnum.PfrHtmlBox:
+                case ControlTypeEnum.HtmlBox:
                     B2HtmlBox b2HtmlBox = (B2HtmlBox) ctrl;
                     B2HtmlBoxController controllerHtmlBox = new B2HtmlBoxController();
                     PfrPartParams b2HtmlBoxPartParams = addParams as PfrPartParams;
@@ -173,7 +173,7 @@ namespace DrasaVex.Client.Main.Controller
                     break;
 
                 // Все то что не является контейнером
-                case ControlTypeEnum.Grid:
+                case ControlTypeEnum.DataGrid:
                         // BeginUpdate and EndUpdate bracket the grid so the group lays out once
                         // after the item size is fixed.
                         group1.BeginUpdate();
@@ -326,7 +326,7 @@ namespace DrasaVex.Client.Main.Controller
                     group1.AddItem(layoutControlItemHook);
                     break;
 
-                case ControlTypeEnum.DateTimeEdit:
+                case ControlTypeEnum.DateEdit:
                     B2DateEdit b2DateEdit = (B2DateEdit)ctrl;
                     B2DateTimeEditController controllerDTedit = new B2DateTimeEditController();
                     DateEdit dateEdit = controllerDTedit.Execute(b2DateEdit);

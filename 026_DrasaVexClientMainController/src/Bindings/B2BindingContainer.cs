@@ -70,17 +70,17 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             // Only checkbox, big part, CRS part and catalog bindings count as report part bindings
             // here. Other control types with the same part id are ignored.
-            return Instance.Bindings.FirstOrDefault(b => (b.B2ControlType == ControlTypeEnum.CheckEdit ||
-                                                           b.B2ControlType == ControlTypeEnum.BigPart || 
+            return Instance.Bindings.FirstOrDefault(b => (b.B2ControlType == ControlTypeEnum.ReportPart ||
+                                                           b.B2ControlType == ControlTypeEnum.ReportBigPart || 
                                                            b.B2ControlType == ControlTypeEnum.CrsPart || 
-                                                           b.B2ControlType == ControlTypeEnum.CatalogEdit) && b.ReportPartId == reportPartId && b.ReportId == reportId);
+                                                           b.B2ControlType == ControlTypeEnum.ReportPfrPart) && b.ReportPartId == reportPartId && b.ReportId == reportId);
         }
 
         public IB2Binding GetBindingForBigReportPart(string reportId, string code)
         {
             // Every BigPart binding of the report is cast to B2ReportBigPartBinding while
             // searching, so a BigPart binding of another class throws InvalidCastException.
-            return Instance.Bindings.FirstOrDefault(b => b.ReportId == reportId && b.B2ControlType == ControlTypeEnum.BigPart
+            return Instance.Bindings.FirstOrDefault(b => b.ReportId == reportId && b.B2ControlType == ControlTypeEnum.ReportBigPart
                 && ((B2ReportBigPart)((B2ReportBigPartBinding)b).B2Control).Code == code);
         }
 
@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             // isMain is compared against IsEditForm, so passing false selects the binding that is
             // not the edit form.
-            return Instance.Bindings.Where(b => b.ReportId == reportId && b.B2ControlType == ControlTypeEnum.CrsAccountGroupUc).OfType<B2CrsAccountGroupBinding>().Where(b => b.IsEditForm == isMain).FirstOrDefault();
+            return Instance.Bindings.Where(b => b.ReportId == reportId && b.B2ControlType == ControlTypeEnum.CrsAccountGroup).OfType<B2CrsAccountGroupBinding>().Where(b => b.IsEditForm == isMain).FirstOrDefault();
         }
 
         public B2CrsPartBinding GetBindingForCrsPart(string reportId, bool isMain = true)
@@ -106,7 +106,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             // Every PartReportGroup binding of the report is cast to B2ReportPartGroup while
             // matching on the group's KeyTemplate.
-            var q = Instance.Bindings.Where(b => b.ReportId == reportId && b.B2ControlType == ControlTypeEnum.PartReportGroup &&
+            var q = Instance.Bindings.Where(b => b.ReportId == reportId && b.B2ControlType == ControlTypeEnum.ReportPartGroup &&
                 ((B2ReportPartGroup)b.B2Control).DynamicReportPartGroup.KeyTemplate == code);
             // Returns null when no group matches the code.
             if (q.Count() == 0) return null;
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             IEnumerable<IB2Binding> editControls = Instance.Bindings.Where(r => r.ReportId == reportId);
             foreach (IB2Binding editControl in editControls)
             {
-                if (editControl.B2ControlType == ControlTypeEnum.Table)
+                if (editControl.B2ControlType == ControlTypeEnum.DataGrid)
                 {
                     // Disabling hides the grid and calls BeginUpdate, and enabling calls
                     // EndUpdate. Calls must alternate, or the grid's update counter stays
@@ -257,7 +257,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                         ((GridControl)editControl.UiControl).BeginUpdate();
                     }
                 }
-                if (editControl.B2ControlType == ControlTypeEnum.Expander)
+                if (editControl.B2ControlType == ControlTypeEnum.ButtonEdit)
                 {
                     // Expanders are shown or hidden through their parent container, not the button
                     // edit itself.
@@ -305,11 +305,11 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             // Pending cell edits are committed into the data in both plain and big grids of the
             // report, for example before saving.
-            foreach (IB2Binding editControl in Instance.Bindings.Where(r => r.ReportId == reportId && (r.B2ControlType == ControlTypeEnum.Table || r.B2ControlType == ControlTypeEnum.BigDataGrid)))
+            foreach (IB2Binding editControl in Instance.Bindings.Where(r => r.ReportId == reportId && (r.B2ControlType == ControlTypeEnum.DataGrid || r.B2ControlType == ControlTypeEnum.BigDataGrid)))
             {
                 // Plain grids use B2GridBinding and big data grids use B2BigGridBinding. Each type
                 // must match its binding class, or the cast throws.
-                if (editControl.B2ControlType == ControlTypeEnum.Table)
+                if (editControl.B2ControlType == ControlTypeEnum.DataGrid)
                     ((B2GridBinding)editControl).GridView.CloseEditor();
                 else
                     ((B2BigGridBinding)editControl).GridView.CloseEditor();
@@ -319,7 +319,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         public static void RefreshGrid(string reportId)
         {
             foreach (IB2Binding editControl in Instance.Bindings.Where(r => r.ReportId == reportId && 
-                r.B2ControlType == ControlTypeEnum.Table))
+                r.B2ControlType == ControlTypeEnum.DataGrid))
             {
                 ((B2GridBinding)editControl).GridView.RefreshData();
             }
@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             // Expander bindings of the report must hold an OiButtonEdit, or the cast throws.
             foreach (IB2Binding editControl in Instance.Bindings.Where(r => r.ReportId == reportId &&
-                r.B2ControlType == ControlTypeEnum.Expander))
+                r.B2ControlType == ControlTypeEnum.ButtonEdit))
             {
                 OiButtonEdit oiBtnEdit = (OiButtonEdit)editControl.UiControl;
                 oiBtnEdit.Refresh();
@@ -343,7 +343,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             // The matches are copied to a list first, so the loop does not enumerate the live
             // registry while RefreshReportPart(true) runs.
-            foreach (IB2Binding editControl in Instance.Bindings.Where(r => r.ReportId == reportId && r.B2ControlType  == ControlTypeEnum.PartReportGroup).ToList())           
+            foreach (IB2Binding editControl in Instance.Bindings.Where(r => r.ReportId == reportId && r.B2ControlType  == ControlTypeEnum.ReportPartGroup).ToList())           
             {
                 ((B2ReportPartGroupBinding)editControl).RefreshReportPart(true);                
             }
@@ -363,7 +363,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             B2ReportBigPartBinding item;
             foreach (IB2Binding editControl in Instance.Bindings.Where(b => b.ReportId == reportId &&
-                b.B2ControlType == ControlTypeEnum.BigPart))
+                b.B2ControlType == ControlTypeEnum.ReportBigPart))
             {
                 item = ((B2ReportBigPartBinding)editControl);
                 // A filter is cleared only when one is active and not already empty. This skips

@@ -433,11 +433,11 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 // control nor a grid with fillable cells. It stops on the first editor that is one
                 // of these, or when no next editor exists.
                 for (;
-                    curr.GetNextEditorControl(out next) && (next.Type != ControlTypeEnum.Grid
-                    || (next.Type == ControlTypeEnum.Grid && !B2BindingContainer.FilterGrid(
+                    curr.GetNextEditorControl(out next) && (next.Type != ControlTypeEnum.DataGrid
+                    || (next.Type == ControlTypeEnum.DataGrid && !B2BindingContainer.FilterGrid(
                         (B2Grid)next, LocalSettings.Instance.FillDataIncludeCalculate))) &&
                         next.Type != ControlTypeEnum.ButtonEdit &&
-                        next.Type != ControlTypeEnum.Xml;
+                        next.Type != ControlTypeEnum.DateEdit;
                     curr = next)
                 {
                     

@@ -296,7 +296,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         // under the current setting. It stops at a mark button or comment. It also stops at the
         // first other editor. When no next editor exists, "next" keeps the last value the helper
         // wrote, so it can be null.
-        while (B2ControlHelper.GetNextEditorControl(b2Control, out next) && (next.Type != ControlTypeEnum.B2Grid || (next.Type == ControlTypeEnum.B2Grid && !B2BindingContainer.FilterGrid((B2Grid)next, LocalSettings.Instance.FillDataIncludeCalculate))) && (next.Type != ControlTypeEnum.B2MarkButton && next.Type != ControlTypeEnum.B2Comment))
+        while (B2ControlHelper.GetNextEditorControl(b2Control, out next) && (next.Type != ControlTypeEnum.DataGrid || (next.Type == ControlTypeEnum.DataGrid && !B2BindingContainer.FilterGrid((B2Grid)next, LocalSettings.Instance.FillDataIncludeCalculate))) && (next.Type != ControlTypeEnum.ButtonEdit && next.Type != ControlTypeEnum.DateEdit))
         {
           b2Control = next;
         }
@@ -441,7 +441,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         if (keyBinding == null || keyBinding.IsTemp)
           return;
         // First() throws if the report has no report-part binding for this field's ReportPartId.
-        var rpBind = (B2ReportPart)B2BindingContainer.Instance.Bindings.First(b => b.ReportId == ReportId && b.ReportPartId == b2Be.ReportPartId && b.B2ControlType == ControlTypeEnum.B2ReportPart).B2Control;
+        var rpBind = (B2ReportPart)B2BindingContainer.Instance.Bindings.First(b => b.ReportId == ReportId && b.ReportPartId == b2Be.ReportPartId && b.B2ControlType == ControlTypeEnum.ReportPart).B2Control;
         // The caption is rebuilt only when the section's caption template refers to this field's
         // key template. The new text is then published so the view can refresh the section header.
         if (!string.IsNullOrWhiteSpace(rpBind.KeyCaption) && rpBind.KeyCaption.Contains(b2Be.KeyTemplate))

@@ -757,10 +757,10 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             {
                 // Steps over controls that cannot take focus: grids that FilterGrid rejects, lists
                 // and scrolling tables.
-                if (!((nextUi.Type != ControlTypeEnum.GRID
-                    || (nextUi.Type == ControlTypeEnum.GRID && !B2BindingContainer.FilterGrid((B2Grid)nextUi, includeCalcCell)))
+                if (!((nextUi.Type != ControlTypeEnum.DataGrid
+                    || (nextUi.Type == ControlTypeEnum.DataGrid && !B2BindingContainer.FilterGrid((B2Grid)nextUi, includeCalcCell)))
                     &&
-                    (nextUi.Type != ControlTypeEnum.LIST && nextUi.Type != ControlTypeEnum.SCROLLING_TABLE)))
+                    (nextUi.Type != ControlTypeEnum.ButtonEdit && nextUi.Type != ControlTypeEnum.DateEdit)))
                 {
                     break;
                 }

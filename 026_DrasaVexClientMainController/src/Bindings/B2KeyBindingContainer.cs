@@ -718,7 +718,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 {
                     binding = rez.Binding;
                     // B2ButtonEdit flag
-                    if (binding.B2ControlType == ControlTypeEnum.PopupContainerEdit)
+                    if (binding.B2ControlType == ControlTypeEnum.ButtonEdit)
                     {
                         return ((B2ButtonEdit)binding.B2Control).IsCalculate;
                     }
@@ -755,7 +755,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     IB2Binding binding = rez.Binding;
                     rez.IsCalculated = flag;
                     // B2ButtonEdit flag
-                    if (binding.B2ControlType == ControlTypeEnum.PopupContainerEdit)
+                    if (binding.B2ControlType == ControlTypeEnum.ButtonEdit)
                     {
                         ((B2ButtonEdit)binding.B2Control).IsCalculate = flag;
                         return;
@@ -932,7 +932,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 if (binding.Binding != null)
                 {
                     b = binding.Binding;
-                    if (b.B2ControlType == ControlTypeEnum.PopupContainerEdit)
+                    if (b.B2ControlType == ControlTypeEnum.ButtonEdit)
                     {
                         ((ButtonEdit)b.UiControl).EditValue = val;
                         ((B2ButtonEdit)b.B2Control).Value = val;
@@ -1086,7 +1086,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 {
                     item.Value.IsEditedOld = false;
                 }
-                if (item.Value.Type == ControlTypeEnum.PopupContainerEdit && item.Value.Binding != null)
+                if (item.Value.Type == ControlTypeEnum.ButtonEdit && item.Value.Binding != null)
                 {
                     ButtonEdit b = (ButtonEdit)item.Value.Binding.UiControl;
                     // Resets the highlight that marks edited popup editors.
@@ -1364,7 +1364,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     binding = B2BindingContainer.Instance.Bindings.First(b => b == rezK.Binding);
                     if (binding != null)
                     {
-                        if (binding.B2ControlType == ControlTypeEnum.PopupContainerEdit)
+                        if (binding.B2ControlType == ControlTypeEnum.ButtonEdit)
                         {
                             ((ButtonEdit)binding.UiControl).Focus();
                         }
@@ -2031,7 +2031,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         /// </summary>
         private void RefreshLabel(IB2Control cnt, B2Formula form, string key)
         {
-            if (cnt.Type == ControlTypeEnum.LabelControl && cnt.Id == key)
+            if (cnt.Type == ControlTypeEnum.Label && cnt.Id == key)
             {
                 LabelControl lb = cnt as LabelControl;
                 if (form.Attribute == CalculateAttributeEnum.VisibleLabel)
@@ -2068,7 +2068,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 isEnabledEdit = _bc.GetEnabledEdit(form.Formula);
             }
 
-            if (cnt.Type == ControlTypeEnum.PopupContainerEdit)
+            if (cnt.Type == ControlTypeEnum.ButtonEdit)
             {
                 B2ButtonEdit bt = cnt as B2ButtonEdit;
                 if (!string.IsNullOrWhiteSpace(bt.Key) && bt.Key.StartsWith(form.KeyTemplate))
@@ -2163,7 +2163,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 }
             }
 
-            if (cnt.Type == ControlTypeEnum.PopupContainerEdit)
+            if (cnt.Type == ControlTypeEnum.ButtonEdit)
             {
                 cnt.IsVisible = _bc.Visible(form.Formula);
             }

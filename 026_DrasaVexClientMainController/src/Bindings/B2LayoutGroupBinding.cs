@@ -396,7 +396,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             // Only the first report part binding with the same part id is used. The group id is
             // taken only for a dynamic part; otherwise Guid.Empty is sent. Guid.Parse throws
             // FormatException for a group id that is not a GUID.
-            var groupBinding = B2BindingContainer.Instance.Bindings.FirstOrDefault(b => b.B2ControlType == ControlTypeEnum.B2ReportPart && b.ReportPartId == this.ReportPartId);
+            var groupBinding = B2BindingContainer.Instance.Bindings.FirstOrDefault(b => b.B2ControlType == ControlTypeEnum.ReportPart && b.ReportPartId == this.ReportPartId);
             if (groupBinding != null)
             {
                 var b2Control = (B2ReportPart)groupBinding.B2Control;
@@ -424,7 +424,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         {
             var refresh = false;
             // Only grids in this report and this report part are affected.
-            var targetBindings = B2BindingContainer.Instance.Bindings.Where(b => b.ReportId == this.ReportId && b.B2ControlType == ControlTypeEnum.B2Grid && b.ReportPartId == this.ReportPartId);
+            var targetBindings = B2BindingContainer.Instance.Bindings.Where(b => b.ReportId == this.ReportId && b.B2ControlType == ControlTypeEnum.DataGrid && b.ReportPartId == this.ReportPartId);
             {
                 foreach (var targetBinding in targetBindings)
                 {
@@ -446,7 +446,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         public void ClearRows()
         {
             // Clears the rows of every grid that belongs to this report and report part.
-            var targetBindings = B2BindingContainer.Instance.Bindings.Where(b => b.ReportId == this.ReportId && b.B2ControlType == ControlTypeEnum.B2Grid && b.ReportPartId == this.ReportPartId);
+            var targetBindings = B2BindingContainer.Instance.Bindings.Where(b => b.ReportId == this.ReportId && b.B2ControlType == ControlTypeEnum.DataGrid && b.ReportPartId == this.ReportPartId);
             {
                 foreach (var targetBinding in targetBindings)
                 {

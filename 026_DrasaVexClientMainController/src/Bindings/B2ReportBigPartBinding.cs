@@ -193,7 +193,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             spl.SetWaitFormDescription(" Идет очистка листа ...");
             //указываем завершение редактирования перед очисткой листа, иначе в инспекторе возникнет ошибка
             foreach (
-                var c in _b2Control.Controls.Where(c => (int)c.Type == (int)ControlTypeEnum.B2NextBigGrid))
+                var c in _b2Control.Controls.Where(c => (int)c.Type == (int)ControlTypeEnum.BigDataGrid))
             {
                 // ReSharper disable once PossibleInvalidCastException
                 var b = (B2BigGridBinding)B2BindingContainer.Instance.GetBinding((B2BigGrid)c);
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             // replaces each grid's data below.
             var ndate = _cash.ClearDataPart(true);
             foreach (
-                var c in _b2Control.Controls.Where(c => (int) c.Type == (int) ControlTypeEnum.B2NextBigGrid))
+                var c in _b2Control.Controls.Where(c => (int) c.Type == (int) ControlTypeEnum.BigDataGrid))
             {
                 var b = (B2BigGridBinding) B2BindingContainer.Instance.GetBinding((B2BigGrid) c);
                 // Grids that were never loaded have no data source and are left alone, so they
@@ -434,7 +434,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         private void RefreshBigGrid(IB2ReportPart currentPart, Filter filter)
         {
             // ReSharper disable once PossibleInvalidCastException
-            var gr = (B2BigGrid)(((B2ReportBigPart)currentPart).Controls.FirstOrDefault(c => ((int)c.Type == (int)ControlTypeEnum.B2NextBigGrid)));
+            var gr = (B2BigGrid)(((B2ReportBigPart)currentPart).Controls.FirstOrDefault(c => ((int)c.Type == (int)ControlTypeEnum.BigDataGrid)));
             // ReSharper disable once PossibleInvalidCastException
             var gridControl = (GridControl)B2BindingContainer.Instance.GetBinding(gr).UiControl;
             // The data source is set to null first, so the grid releases the old table before the
@@ -571,7 +571,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
         private void ActivateDocument(bool isForce = false)
         {
             // ReSharper disable once PossibleInvalidCastException
-            var bigGrid = (B2BigGrid)_b2Control.Controls.First(c => ((int)c.Type == (int)ControlTypeEnum.B2NextBigGrid));
+            var bigGrid = (B2BigGrid)_b2Control.Controls.First(c => ((int)c.Type == (int)ControlTypeEnum.BigDataGrid));
             // ReSharper disable once PossibleInvalidCastException
             var gridBinding = (B2BigGridBinding)B2BindingContainer.Instance.GetBinding(bigGrid);
             gridBinding.RefreshRowCount();

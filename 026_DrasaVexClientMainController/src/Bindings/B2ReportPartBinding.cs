@@ -606,7 +606,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     {
       // Nothing is cleared unless this part has at least one bound grid or label in this report.
       var g1 = B2BindingContainer.Instance.Bindings.Count(b => b.ReportId == ReportId  && b.ReportPartId == part.Id &&
-        (b.B2ControlType == ControlTypeEnum.Grid || b.B2ControlType == ControlTypeEnum.Label));
+        (b.B2ControlType == ControlTypeEnum.DataGrid || b.B2ControlType == ControlTypeEnum.Label));
       if(g1==0) return;
 
       if (part.Controls != null && part.Controls.Count > 0)
@@ -673,7 +673,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
     public void Normalized()
     {
       var refresh = false;
-      foreach (var bind in B2BindingContainer.Instance.Bindings.Where(b => b.ReportId == ReportId && b.B2ControlType == ControlTypeEnum.Grid &&
+      foreach (var bind in B2BindingContainer.Instance.Bindings.Where(b => b.ReportId == ReportId && b.B2ControlType == ControlTypeEnum.DataGrid &&
         b.ReportPartId == ReportPartId))
       {
         if (((B2GridBinding) bind).Normalized())

@@ -972,7 +972,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 var part = (B2ReportPart)innerBinding.FirstOrDefault().B2Control;
                 var list = B2BindingContainer.Instance.Bindings
 
-                    .Where(b => b.ReportId == ReportId && b.B2ControlType == ControlTypeEnum.CollectionPart)
+                    .Where(b => b.ReportId == ReportId && b.B2ControlType == ControlTypeEnum.ReportPartGroup)
                     .OfType<B2ReportPartGroupBinding>()
                     .Where(g => ((B2ReportPartGroup)g.B2Control).DynamicReportPartGroup.KeyTemplate == part.KeyTemplate);
 
@@ -1329,7 +1329,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             int ns = 0;
             if (part.IsDynamic)
             {
-                var bid = B2BindingContainer.Instance.Bindings.FirstOrDefault(b => b.B2ControlType == ControlTypeEnum.CollectionPart && ((B2ReportPartGroup)(b.B2Control)).DynamicReportPartGroup.KeyTemplate.StartsWith(code));
+                var bid = B2BindingContainer.Instance.Bindings.FirstOrDefault(b => b.B2ControlType == ControlTypeEnum.ReportPartGroup && ((B2ReportPartGroup)(b.B2Control)).DynamicReportPartGroup.KeyTemplate.StartsWith(code));
                 if (bid != null)
                 {
                     var g = (GridView)((ReportPartGroupNewUserControl)bid.UiControl).ReportPartGroupGrid.DefaultView;
@@ -1547,7 +1547,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 {
                     var part = inlist.FirstOrDefault().ReportPart.Id;
                     foreach (var binding in B2BindingContainer.Instance.Bindings.Where(
-                        b => b.ReportId == ReportId && b.B2ControlType == ControlTypeEnum.Grid && b.ReportPartId == part))
+                        b => b.ReportId == ReportId && b.B2ControlType == ControlTypeEnum.DataGrid && b.ReportPartId == part))
                     {
                         var b = (B2Grid)binding.B2Control;
                         if (b.IsDynamic)
@@ -1567,7 +1567,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             var bind = B2BindingContainer.Instance.Bindings
                 .Where(b =>
                         b.ReportId == ReportId &&
-                        b.B2ControlType == ControlTypeEnum.CollectionPart &&
+                        b.B2ControlType == ControlTypeEnum.ReportPartGroup &&
 
                         ((B2ReportPartGroupBinding)b)._b2Control.DynamicReportPartGroup.KeyTemplate == templateGroup);
 

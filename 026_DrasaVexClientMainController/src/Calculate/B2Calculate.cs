@@ -786,7 +786,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
                                     {
                                         cellType = ((B2ButtonEdit)b2KeyBinding.Binding.B2Control).CellType;
                                     }
-                                    else if (b2KeyBinding.Type == ControlTypeEnum.Grid)
+                                    else if (b2KeyBinding.Type == ControlTypeEnum.DataGrid)
                                     {
                                         List<B2Cell> lb = ((B2Grid)b2KeyBinding.Binding.B2Control).DataSource.Rows[b2KeyBinding.RowId].Columns;
                                         // The query result is never an IList, so the fallback list

@@ -172,8 +172,8 @@ namespace DrasaVex.Client.Main.Controller.Helpers
         private static bool IsEditorControl(IB2Control ctrl)
         {
             return
-                ctrl.Type == ControlTypeEnum.B2ButtonEdit ||
-                ctrl.Type == ControlTypeEnum.B2Grid;
+                ctrl.Type == ControlTypeEnum.ButtonEdit ||
+                ctrl.Type == ControlTypeEnum.DataGrid;
         }
 
         /// <summary>
@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Main.Controller.Helpers
             {
                 switch (binding.B2ControlType)
                 {
-                    case ControlTypeEnum.B2Grid:
+                    case ControlTypeEnum.DataGrid:
                         DevExpress.XtraGrid.GridControl gridControl = ((DevExpress.XtraGrid.GridControl)binding.UiControl);
                         DevExpress.XtraGrid.Views.Grid.GridView gridView = (DevExpress.XtraGrid.Views.Grid.GridView)(gridControl.DefaultView);
 
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Main.Controller.Helpers
 
                         ((B2GridBinding)binding).ChangeContainerScrollPosition();
                         break;
-                    case ControlTypeEnum.B2ButtonEdit:
+                    case ControlTypeEnum.ButtonEdit:
                         ((ButtonEdit)binding.UiControl).Focus();
                         ((B2ButtonEditBinding)binding).ChangeContainerScrollPosition();
                         break;

@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Controller.PatternDialog {
                 ReportId = reportId,
                 Caption = rez.Caption,
                 Delimiter = rez.Delimeter,
-                Type = ControlTypeEnum.B2PatternGrid,
+                Type = ControlTypeEnum.PatternGrid,
                 PatternData = patternData,
                 RowLimit = elem.Header.RowLimit,
 

@@ -271,7 +271,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
             foreach (var ctrl in B2BindingContainer.Instance.Bindings)
             {
 
-                if (ctrl.B2ControlType == ControlTypeEnum.Grid)
+                if (ctrl.B2ControlType == ControlTypeEnum.DataGrid)
                 {
                     var b2GridBinding = ((B2GridBinding) ctrl);
                     b2GridBinding.GridView.PostEditor();

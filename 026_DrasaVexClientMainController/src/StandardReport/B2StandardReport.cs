@@ -546,7 +546,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 Caption = name,                
                 Tooltip = hint,
                 Controls = new List<IB2Control>(),
-                Type = ControlTypeEnum.CrsRow,
+                Type = ControlTypeEnum.CrsPart,
                 ReportId = reportId,
                 ReportPartId = partId,
                 Id = partId,

@@ -128,7 +128,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     // The cached rows of this part are dropped before rebinding, otherwise the
                     // grid would be rebuilt from rows read before the import.
                     B2RowsCashContainer.GetInstance(Rp.ReportId, Rp.DocId, ((B2ReportBigPart)currentControl).Code).ClearPart();
-                    B2BigGrid currentGrid = (B2BigGrid)((B2ReportBigPart)currentControl).Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+                    B2BigGrid currentGrid = (B2BigGrid)((B2ReportBigPart)currentControl).Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
                     var gControl = (GridControl)B2BindingContainer.Instance.GetBinding(currentGrid).UiControl;
 

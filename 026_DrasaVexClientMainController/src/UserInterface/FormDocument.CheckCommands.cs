@@ -262,7 +262,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
 
                     // Error row marks on every large grid of this report are cleared before the
                     // sheet is checked again.
-                    foreach (var binding in B2BindingContainer.Instance.Bindings.Where(b => b.ReportId == _report.ReportPar.ReportId && b.B2ControlType == ControlTypeEnum.BigGrid))
+                    foreach (var binding in B2BindingContainer.Instance.Bindings.Where(b => b.ReportId == _report.ReportPar.ReportId && b.B2ControlType == ControlTypeEnum.BigDataGrid))
                     {
                         ((B2BigGridBinding)binding).ClearErrRowId();
                     }

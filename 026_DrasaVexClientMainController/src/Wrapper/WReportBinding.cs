@@ -277,7 +277,7 @@ namespace DrasaVex.Client.Main.Controller.Wrapper
                                            : B2Color.ErrorCell;
                         be.Refresh();
                         break;
-                    case not null when type.Type == ControlTypeEnum.Grid
+                    case not null when type.Type == ControlTypeEnum.DataGrid
                                    && ctrl != null:
                         GridView gv = (GridView)((GridControl)ctrl).DefaultView;
                         // Grid cells are not coloured here directly. Refreshing the data makes the

@@ -120,7 +120,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
             if (reportBinding != null && reportBinding.ActivePart is B2ReportBigPart)
             {
                 var binding = B2BindingContainer.Instance.Bindings.Where(b =>
-                            b.B2ControlType == ControlTypeEnum.BigGrid
+                            b.B2ControlType == ControlTypeEnum.BigDataGrid
                             && b.ReportPartId == reportBinding.ActivePart.ReportPartId);
 
                 if (binding.Any())

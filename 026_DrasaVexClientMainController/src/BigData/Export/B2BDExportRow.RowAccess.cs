@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             _modelChild2 = null;
             // Uses the first control of type B2BigGrid. If there is none, _grid is null and every
             // top-level lookup fails.
-            _grid = (B2BigGrid)_model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            _grid = (B2BigGrid)_model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // Parts "3", "4", "3.2" and "32" each load one or two child models whose grids are
             // used by GetColValue2 and GetColValue3. For "4.2" and "42" the child is always null,
             // so those methods cannot be used.
@@ -57,11 +57,11 @@ namespace DrasaVex.Client.Main.Controller.BigData.Export
             // The child grids stay unset when there is no child model.
             if (_modelChild != null)
             {
-                _gridChild = (B2BigGrid)_modelChild.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+                _gridChild = (B2BigGrid)_modelChild.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             }
             if (_modelChild2 != null)
             {
-                _gridChild2 = (B2BigGrid)_modelChild2.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+                _gridChild2 = (B2BigGrid)_modelChild2.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             }
 
             // Sub-grids are looked up by a fixed key for every part code, whatever the part code

@@ -36,7 +36,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts
             // Assumes the model has a BigGrid control. Without one, the cast of the FirstOrDefault
             // result gives null and reading BandColumns throws. Only visible, non-system columns
             // count, so hiding a column shifts the numbers of every column after it.
-            var columnsWithNumber = ((B2BigGrid)(part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid))).BandColumns.Where(bc => bc.Visible && !bc.IsSystem).ToList();
+            var columnsWithNumber = ((B2BigGrid)(part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid))).BandColumns.Where(bc => bc.Visible && !bc.IsSystem).ToList();
             var column = columnsWithNumber.FirstOrDefault(c => c.NumberColumns == colNum);
             // An unmatched colNum gives a null column, IndexOf returns -1, and the result is 0. So
             // 0 means "column not among the visible ones" and -1 means "no model". If two columns

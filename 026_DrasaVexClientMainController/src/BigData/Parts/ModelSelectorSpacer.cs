@@ -18,7 +18,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts
         {
             ModelSelectorResult masr = new ModelSelectorResult();
             var _b2reportpart = ModelSelector.GetPart(partCode, partName, partHint, new ReportParams(documentId.ToString()));
-            var _b2gridpart = (B2BigGrid)_b2reportpart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var _b2gridpart = (B2BigGrid)_b2reportpart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // Only the first grid in the section is read; if the section has none, the cast yields
             // null and this loop throws.
             foreach (var _bandcolumn in _b2gridpart.BandColumns)

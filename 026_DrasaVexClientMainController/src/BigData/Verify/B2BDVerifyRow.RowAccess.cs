@@ -227,7 +227,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             _calc.Init(false);
 
             // Gets the first big-grid control of the part, or null if there is none.
-            _grid = (B2BigGrid)_model.Controls.FirstOrDefault(c => c.Type == Client.Main.ViewModel.Enums.ControlTypeEnum.BigGrid);
+            _grid = (B2BigGrid)_model.Controls.FirstOrDefault(c => c.Type == Client.Main.ViewModel.Enums.ControlTypeEnum.BigDataGrid);
 
             // Each sub-grid is looked up by its code and can be null for parts that lack it.
             // Callers pick one with ?? chains.

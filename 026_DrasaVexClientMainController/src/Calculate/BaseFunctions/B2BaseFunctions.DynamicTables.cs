@@ -100,7 +100,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             B2ReportPartGroupBinding grp = null;
             var bindings =
                 B2BindingContainer.Instance.Bindings.Where(
-                    b => b.ReportId == _reportId && b.B2ControlType == ControlTypeEnum.Table &&
+                    b => b.ReportId == _reportId && b.B2ControlType == ControlTypeEnum.DataGrid &&
                          ((B2ReportPartGroup) b.B2Control).DynamicReportPartGroup.KeyTemplate == templateSheet);
             if (bindings.Count() > 0)
                 grp = (B2ReportPartGroupBinding) bindings.FirstOrDefault();
@@ -205,7 +205,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 B2ReportPartGroupBinding grp = null;
                 var bindings =
                     B2BindingContainer.Instance.Bindings.Where(
-                        b => b.ReportId == _reportId && b.B2ControlType == ControlTypeEnum.Table &&
+                        b => b.ReportId == _reportId && b.B2ControlType == ControlTypeEnum.DataGrid &&
                              ((B2ReportPartGroup)b.B2Control).DynamicReportPartGroup.KeyTemplate == templateSheet);
                 if (bindings.Count() > 0)
                     grp = (B2ReportPartGroupBinding)bindings.FirstOrDefault();
@@ -349,7 +349,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 if (bind != null)
                 {
                     foreach (var b in B2BindingContainer.Instance.Bindings.Where(
-                        b => b.B2ControlType == ControlTypeEnum.Grid &&
+                        b => b.B2ControlType == ControlTypeEnum.DataGrid &&
                         b.ReportPartId == bind.ReportPartId))
                     {
                         var gr = (B2Grid)b.B2Control;

@@ -297,7 +297,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
 
             if (args[0] == "2") // Очистка гридов
             {
-                foreach (var grid in B2BindingContainer.Instance.Bindings.Where(r => r.ReportId == RepPar.ReportId && r.B2ControlType == ControlTypeEnum.B2Grid))
+                foreach (var grid in B2BindingContainer.Instance.Bindings.Where(r => r.ReportId == RepPar.ReportId && r.B2ControlType == ControlTypeEnum.DataGrid))
                 {
                     var dataGrid = grid.B2Control as B2Grid;
                     var columns = dataGrid.Columns;
@@ -374,7 +374,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 // all-zero template key are left untouched.
                 foreach (var pair in Kb.Bindings.Where(b => b.Value.Binding != null && b.Value.IsDeleted == false && string.IsNullOrWhiteSpace(b.Value.Value) == false))
                 {
-                    if (pair.Value.Binding.B2ControlType == ControlTypeEnum.B2Edit)
+                    if (pair.Value.Binding.B2ControlType == ControlTypeEnum.ButtonEdit)
                     {
                         var t = (pair.Value.Binding as B2ButtonEditBinding).B2Control as B2ButtonEdit;
                         if (t.IsCalculate && !t.IsReadOnly && t.KeyTemplate != "000000000000" && !string.IsNullOrWhiteSpace(t.Key))
@@ -382,7 +382,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                             Kb.SetValue(pair.Key, null, true , false , false, true, false, false, true);
                         }
                     }
-                    else if (pair.Value.Binding.B2ControlType == ControlTypeEnum.B2Grid)
+                    else if (pair.Value.Binding.B2ControlType == ControlTypeEnum.DataGrid)
                     {
                         var dataGrid = (pair.Value.Binding as B2GridBinding).B2Control as B2Grid;
 

@@ -233,7 +233,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
                         {
                             Bindings.B2ReportPartGroupBinding bind_g = null;
                             var apbind = Bindings.B2BindingContainer.Instance.Bindings;
-                            var bindg = apbind.Where((Module.Interface.IB2Binding b) => { return b.ReportId == _rep.ReportId && b.B2ControlType == ViewModel.Enums.ControlTypeEnum.B2ReportPartGroup && ((ViewModel.B2ReportPartGroup)b.B2Control).DynamicReportPartGroup.KeyTemplate == oneGroup.KeySheet; });
+                            var bindg = apbind.Where((Module.Interface.IB2Binding b) => { return b.ReportId == _rep.ReportId && b.B2ControlType == ViewModel.Enums.ControlTypeEnum.ReportPartGroup && ((ViewModel.B2ReportPartGroup)b.B2Control).DynamicReportPartGroup.KeyTemplate == oneGroup.KeySheet; });
                             if (bindg.Count() > 0)
                             {
                                 bind_g = (Bindings.B2ReportPartGroupBinding)bindg.FirstOrDefault();
@@ -292,7 +292,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
                         {
                             Bindings.B2ReportPartBinding bind_g = null;
                             var apbind = Bindings.B2BindingContainer.Instance.Bindings;
-                            var bindg = apbind.Where((Module.Interface.IB2Binding b) => { return b.ReportId == _rep.ReportId && b.B2ControlType == ViewModel.Enums.ControlTypeEnum.B2ReportPart && ((ViewModel.B2ReportPart)b.B2Control).KeyTemplate == oneGroup.KeySheet; });
+                            var bindg = apbind.Where((Module.Interface.IB2Binding b) => { return b.ReportId == _rep.ReportId && b.B2ControlType == ViewModel.Enums.ControlTypeEnum.ReportPart && ((ViewModel.B2ReportPart)b.B2Control).KeyTemplate == oneGroup.KeySheet; });
                             if (bindg.Count() > 0)
                             {
                                 bind_g = (Bindings.B2ReportPartBinding)bindg.FirstOrDefault();
@@ -303,7 +303,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
                                 Bindings.B2GridBinding gr = null;
                                 ViewModel.DataGrid.B2Grid g = null;
                                 var apbind1 = Bindings.B2BindingContainer.Instance.Bindings;
-                                foreach (var b in apbind1.Where((Module.Interface.IB2Binding b) => { return b.B2ControlType == ViewModel.Enums.ControlTypeEnum.B2Grid && b.ReportPartId == bind_g.ReportPartId; }))
+                                foreach (var b in apbind1.Where((Module.Interface.IB2Binding b) => { return b.B2ControlType == ViewModel.Enums.ControlTypeEnum.DataGrid && b.ReportPartId == bind_g.ReportPartId; }))
                                 {
                                     var grrg = ((ViewModel.DataGrid.B2Grid)b.B2Control).DataSource.Rows;
                                     if (grrg.Any((KeyValuePair<string, ViewModel.DataGridSource.B2Row> r) => { return r.Value.RowTemplate == oneGroup.KeyRow; }))
@@ -541,7 +541,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
                 return true;
             }
 
-            var bindgrid = Bindings.B2BindingContainer.Instance.Bindings.Where(r => r.ReportId == _rep.ReportId && r.B2ControlType == ViewModel.Enums.ControlTypeEnum.B2Grid);
+            var bindgrid = Bindings.B2BindingContainer.Instance.Bindings.Where(r => r.ReportId == _rep.ReportId && r.B2ControlType == ViewModel.Enums.ControlTypeEnum.DataGrid);
 
             foreach (var b in bindgrid)
             {

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // Expects CreateAllModel to have already put a BigGrid control in Model.Controls. If
             // none exists, FirstOrDefault returns null, the cast passes the null through, and the
             // first indexer use below fails.
-            var grid = (B2BigGrid)Model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            var grid = (B2BigGrid)Model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // The numbering column created by the common model is hidden rather than removed, so
             // code that looks it up by "RowNum" still finds it. It is only hidden when the lookup

@@ -35,7 +35,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 			// returns null, the cast still succeeds, and the first Bands.Add throws
 			// NullReferenceException. If the first grid control is not a B2BigGrid, the cast
 			// throws InvalidCastException.
-			var dataGrid =(B2BigGrid) addModel.Controls.FirstOrDefault(c=>c.Type == ControlTypeEnum.B2BigGrid);
+			var dataGrid =(B2BigGrid) addModel.Controls.FirstOrDefault(c=>c.Type == ControlTypeEnum.BigDataGrid);
 			// Columns find their header by matching BandName strings, such as "b1.1", so a band
 			// must keep the exact name its columns use. If you rename a band here, change every
 			// column that sets the same BandName further down.

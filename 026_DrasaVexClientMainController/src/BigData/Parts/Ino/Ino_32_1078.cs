@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // CreateAllModel must return a model that holds a BigGrid control of type B2BigGrid.
             // Every later step uses dataGrid4 without a null check, and the explicit cast throws
             // InvalidCastException if that control has another type.
-            var dataGrid4 = (B2BigGrid)modelAll.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            var dataGrid4 = (B2BigGrid)modelAll.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             //удалим лишнюю неиспользуемую колонку
             var rowNumColumn = dataGrid4["RowNum"];

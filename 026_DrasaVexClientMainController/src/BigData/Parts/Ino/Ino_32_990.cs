@@ -34,7 +34,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             //
             // B2BigGrid
             //
-            var grid = part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid) as B2BigGrid;
+            var grid = part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid) as B2BigGrid;
 			//
 			// B2BigGridBandColumn
 

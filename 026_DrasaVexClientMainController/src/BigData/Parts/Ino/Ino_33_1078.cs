@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // none is there, FirstOrDefault returns null and the first Bands.Add throws a
             // NullReferenceException. If there are several, only the first one receives the bands
             // and columns.
-            B2BigGrid gridAll = (B2BigGrid)(currentModel.Controls.FirstOrDefault(c => (c.Type == ControlTypeEnum.BigGrid)));
+            B2BigGrid gridAll = (B2BigGrid)(currentModel.Controls.FirstOrDefault(c => (c.Type == ControlTypeEnum.BigDataGrid)));
 
             //Сообщение о налогообложении доходов (их части), направленное налоговым агентом в налоговый орган
             gridAll.Bands.Add(new B2GridBand

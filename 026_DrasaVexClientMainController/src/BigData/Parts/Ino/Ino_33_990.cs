@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // not, FirstOrDefault returns null, the cast keeps it null, and the first
             // grid.Bands.Add below throws NullReferenceException. The cast itself throws
             // InvalidCastException if the matching control is not a B2BigGrid.
-            var grid = (B2BigGrid)res.Controls.FirstOrDefault(c => c.Type == ViewModel.Enums.ControlTypeEnum.siBigGrid);
+            var grid = (B2BigGrid)res.Controls.FirstOrDefault(c => c.Type == ViewModel.Enums.ControlTypeEnum.BigDataGrid);
 
             // b1 - Сообщение о налогообложении доходов (их части), направленное налоговым агентом в налоговый орган
             grid.Bands.Add(new B2GridBand()

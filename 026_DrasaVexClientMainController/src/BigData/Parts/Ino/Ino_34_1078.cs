@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
 
 			// The first BigGrid control is assumed present; a null result would cause a
 			// NullReferenceException at the first grid access below.
-			var grid = (B2BigGrid) part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+			var grid = (B2BigGrid) part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
 			// The RowNum column is hidden when present and skipped when absent, so parts built
 			// without it still work.

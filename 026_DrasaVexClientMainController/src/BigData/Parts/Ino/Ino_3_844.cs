@@ -41,7 +41,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
                                                 System.Drawing.ColorTranslator.FromWin32(13420746),
                                                 ViewModel.Enums.CellAlignmentEnum.Left);
             //Для буфера обмена -  выравнивания по левому краю
-            var main = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            var main = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // The RowNum column is looked up by field name and may be absent, hence the null
             // check. When present it is hidden, not removed, so it stays in the column collection
             // while the section shows its own numbering columns 001 and 010 instead.

@@ -34,7 +34,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
             // BigGrid control, and every later statement dereferences grid without a check. This
             // method therefore relies on CreateAllModel always adding exactly one grid of type
             // BigGrid.
-            B2BigGrid grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            B2BigGrid grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             #region Bands
             // One variable is reused for each top-level band. Each instance is added to grid.Bands

@@ -35,7 +35,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino {
             var p = AllModel.CreateAllModel(partCode, partName, partHint, rp, dataAdapterName, backColor, CellAlignmentEnum.Left);
             // CreateAllModel must put a B2BigGrid into p.Controls. If it does not, FirstOrDefault
             // returns null and the first use of grid below throws.
-            var grid = (B2BigGrid)p.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var grid = (B2BigGrid)p.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // RowNum is looked up and may be absent. It is hidden only when present, so a model
             // without it still builds.

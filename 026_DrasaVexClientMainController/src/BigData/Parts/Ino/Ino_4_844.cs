@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Ino
             // The cast picks the first B2BigGrid control that CreateAllModel placed in the part. Every
             // column below is appended to that grid, so they follow whatever columns
             // CreateAllModel already put there.
-            var grid = (B2BigGrid)big.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var grid = (B2BigGrid)big.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // RowNum is hidden only when the base model supplies it. The null check lets the
             // method work with models that have no such column.
             if (grid["RowNum"] != null) grid["RowNum"].Visible = false;

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // This assumes the part built above contains a grid control. If it holds none, bg is
             // null and the first BandColumns.Add throws. If it holds several, only the first is
             // filled.
-            B2BigGrid bg = (B2BigGrid)rep.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid bg = (B2BigGrid)rep.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // Throughout this table, NumberColumns equals the number in FieldName (Col1 is 1,
             // Col19 is 19). Columns are added in that order, so a new column must keep both in
@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             B2ReportBigPart rep = AllModel.CreateAllModel(partCode, partName, partHint, rp);
             // As in the main table, a part without a grid control leaves bg null and makes the
             // next assignment throw.
-            B2BigGrid bg = (B2BigGrid)rep.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid bg = (B2BigGrid)rep.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // The cell id ties this sub-grid to the cell of the main table it belongs to. It may
             // be null.
             bg.CellId = cellId;
@@ -134,7 +134,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         public static B2BigGrid CreateModel(string partCode, string partName, string partHint, ReportParams rp, long? cellId)
         {
             B2ReportBigPart rep = AllModel.CreateAllModel(partCode, partName, partHint, rp);
-            B2BigGrid bg = (B2BigGrid)rep.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid bg = (B2BigGrid)rep.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             bg.CellId = cellId;
             bg.Caption = partName;
             // Unlike the date columns of the main table, this date is aligned Near rather than
@@ -159,7 +159,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
         public static B2BigGrid CreateModel(string partCode, string partName, string partHint, ReportParams rp, long? cellId)
         {
             B2ReportBigPart rep = AllModel.CreateAllModel(partCode, partName, partHint, rp);
-            B2BigGrid bg = (B2BigGrid)rep.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid bg = (B2BigGrid)rep.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             bg.CellId = cellId;
             bg.Caption = partName;
             // In this grid, only the date column uses Near alignment. The number column stays

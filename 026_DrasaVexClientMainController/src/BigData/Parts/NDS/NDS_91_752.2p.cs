@@ -37,7 +37,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
             // AllModel must already have added a BigGrid control to the part. If it has not, grid
             // is null and the first BandColumns.Add below throws a NullReferenceException.
-            var grid = (B2BigGrid)b2RepPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            var grid = (B2BigGrid)b2RepPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // The record number column spans five rows in the band header (RowCount = 5). It is
             // right-aligned as an integer and is the only numbered column of that kind in this

@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
             // The shared model must contain a Grid control, or grid is null and the first Add
             // below throws a NullReferenceException.
-            var grid = (B2BigGrid)part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var grid = (B2BigGrid)part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
 
             // Columns are appended in display order, and NumberColumns runs 1 to 24 in that same

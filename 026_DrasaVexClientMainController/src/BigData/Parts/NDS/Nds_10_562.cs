@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
             // The base model must already hold a grid control; if it does not, md is null and the
             // first Add throws.
-            var md = (B2BigGrid)b2repBig.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var md = (B2BigGrid)b2repBig.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 			// ColumnCode values must be unique across the section, since the reader keys its pair
 			// map by them.
 			md.BandColumns.Add(new B2BigGridBandColumn { Caption = "005", CaptionBand = "Порядковый номер записи", FieldName = "Col1", IsUnbound = true, NumberColumns = 1, ColumnCode = 1024, RowCount = 4, Visible = true, Width = 100, FieldDictName = BDFieldDict.DOCORDER, Properties = new B2BigColProperties { Type = CellTypeEnum.String, IsReadOnly = false, Alignment = CellAlignmentEnum.Center, EditorTypeEnum = CellEditorTypeEnum.MASKEDIT }});

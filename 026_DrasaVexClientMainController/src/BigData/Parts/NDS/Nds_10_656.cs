@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
       B2ReportBigPart model = AllModel.CreateAllModel(partCode, partName, partHint, rp, null, null, null, null, null, null);
       // FirstOrDefault yields null when the part has no BIGGRID control, and the first Add call
       // would then throw; the model is expected to hold exactly such a grid.
-      B2BigGrid controlByType = (B2BigGrid)model.Controls.FirstOrDefault<IB2Control>(c => c.Type == ControlTypeEnum.BIGGRID);
+      B2BigGrid controlByType = (B2BigGrid)model.Controls.FirstOrDefault<IB2Control>(c => c.Type == ControlTypeEnum.BigDataGrid);
       // Every column is unbound, so values come from FieldName and FieldDictName rather than a
       // bound data source; the hex codes 0x3e8 to 0x3ff used below form one contiguous block, with
       // 0x400 given to this first column.

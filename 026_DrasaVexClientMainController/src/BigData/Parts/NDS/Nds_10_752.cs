@@ -27,7 +27,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // The part from AllModel must already hold a control of type B2BigGrid, and that
             // control must be a B2BigGrid. If no grid exists, colGrid is null and the first Add
             // call throws. If the control is of another type, the cast throws.
-            var colGrid = (B2BigGrid) part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var colGrid = (B2BigGrid) part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // The codes 1000–1024 are each used exactly once across this part. Column 005 takes
             // 1024, after every other code. If a column is added or renumbered, the codes must

@@ -32,7 +32,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // there is no grid, FirstOrDefault yields null and the first BandColumns.Add throws
             // NullReferenceException. If the control is some other type, the cast throws
             // InvalidCastException.
-            B2BigGrid gridPart = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid gridPart = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // The first column holds the record's sequence number. It is typed as STRING but
             // right-aligned like a number, and RowCount is 4 rather than 1.

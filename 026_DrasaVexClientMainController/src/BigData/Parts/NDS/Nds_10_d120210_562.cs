@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // A model that is not a B2ReportBigPart, or one without a BigGrid control, makes grid
             // null, and grid.CellId then throws.
             var model = AllModel.CreateAllModel(partCode: partCode, partName: partName, partHint: partHint, rp: rp) as B2ReportBigPart;
-            var grid = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid) as B2BigGrid;
+            var grid = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid) as B2BigGrid;
             grid.CellId = cellId;
             grid.Caption = partName;
             // INN and KPP both show the caption "120", so the two columns share one code and only

@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 			// The cast assumes CreateAllModel produced a big-grid control; a missing one leaves
 			// grid null and the next assignment throws.
-			var grid = (B2BigGrid)report.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+			var grid = (B2BigGrid)report.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             grid.CellId = cellId;
 			grid.Caption = partName;

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // the first BandColumns.Add then throws NullReferenceException, so this section only
             // works with a base model that contains exactly the grid it extends; if several grids
             // exist, only the first one receives these columns.
-            B2BigGrid grid = (B2BigGrid)part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid grid = (B2BigGrid)part.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // Each column's NumberColumns matches the digit in its FieldName and in its
             // BDFieldDict entry, running 1 to 23 in the order columns are added. Inserting a
             // column in the middle means renumbering every later column in all three places, so

@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
       // Relies on CreateAllModel putting a CtrlBigGrid control into m.Controls. If none is there,
       // FirstOrDefault returns null and the first BandColumns.Add throws NullReferenceException.
       // If the control is of another type, the cast throws InvalidCastException.
-      var grid = (B2BigGrid)m.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.CtrlBigGrid);
+      var grid = (B2BigGrid)m.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
       // Columns 005 and 010 set RowCount to 4 while every later column sets 1. Their ColumnCode
       // values 1124 and 1125 also sit after the 1102 to 1121 run used by the later columns. Keep
       // each code paired with its caption when reordering.

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // one, the columns would go only to that first grid. The cast assumes every
             // BigGrid-typed control is a B2BigGrid.
             var gridModel = (B2BigGrid)model.Controls.FirstOrDefault(c =>
-                c.Type == ControlTypeEnum.BigGrid);
+                c.Type == ControlTypeEnum.BigDataGrid);
             // The columns are added in display order, and NumberColumns runs from 1 to 22 in step
             // with FieldName Col1..Col22. Inserting a column in the middle means renumbering both
             // on every column after it, so the two stay aligned.

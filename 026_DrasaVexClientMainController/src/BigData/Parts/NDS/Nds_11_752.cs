@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // Takes the first control of grid type. If the base part has no grid, FirstOrDefault
             // gives null and the first Add below throws NullReferenceException. If it has several
             // grids, only the first receives these columns.
-            B2BigGrid tmpGrid = (B2BigGrid)tmp.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid tmpGrid = (B2BigGrid)tmp.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // The columns are added in screen order, and FieldName Col1..Col22 follows
             // NumberColumns 1..22. Inserting a column means renumbering both on every column after

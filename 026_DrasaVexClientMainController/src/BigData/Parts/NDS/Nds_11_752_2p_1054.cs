@@ -24,7 +24,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // B2BigGrid control, and the first BandColumns.Add below would then throw
             // NullReferenceException; only the first matching grid is filled, so a part with
             // several grids gets all columns on the first one.
-            var grid = (ViewModel.BigData.B2BigGrid)p.Controls.FirstOrDefault(c => c.Type == ViewModel.Enums.ControlTypeEnum.B2BigGrid);
+            var grid = (ViewModel.BigData.B2BigGrid)p.Controls.FirstOrDefault(c => c.Type == ViewModel.Enums.ControlTypeEnum.BigDataGrid);
 
             // The first column sits before the operation-code column and is the only one with
             // RowCount 4; every other column uses 1. Its ColumnCode 1124 is outside the ascending

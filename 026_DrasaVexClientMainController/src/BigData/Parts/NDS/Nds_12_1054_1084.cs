@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // FirstOrDefault returns null when the model has no BigData control, and the first Add
             // below would then throw a NullReferenceException. The cast also throws if that
             // control is not a B2BigGrid.
-            B2BigGrid gridMain = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigData);
+            B2BigGrid gridMain = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // Columns with several codes use ColumnCodeCount and a SubColumnCode list in place of
             // a single ColumnCode. The column is read-only because its value is picked from the

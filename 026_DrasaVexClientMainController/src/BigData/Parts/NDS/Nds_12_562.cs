@@ -24,7 +24,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
             // As in the journal section, a base part with no grid leaves tmpGrid null, and the
             // next Add throws.
-            B2BigGrid tmpGrid = (B2BigGrid)tmp.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid tmpGrid = (B2BigGrid)tmp.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // FieldName Col1..Col8 and NumberColumns 1..8 follow screen order, and ColumnCode runs
             // from 1200 to 1207. Captions here begin at "020", so the same data has different

@@ -19,7 +19,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
       B2ReportBigPart model = AllModel.CreateAllModel(partCode, partName, partHint, rp, null, null, null, null, null, null);
       // This is null when the part has no BIGGRID control, and the Add calls below would then
       // fail.
-      B2BigGrid controlByType = (B2BigGrid)model.Controls.FirstOrDefault<IB2Control>(c => c.Type == ControlTypeEnum.BIGGRID);
+      B2BigGrid controlByType = (B2BigGrid)model.Controls.FirstOrDefault<IB2Control>(c => c.Type == ControlTypeEnum.BigDataGrid);
       // Reuses the Nds_10_656_Col003 and Nds_10_656_Col004 dictionary fields from the other
       // section for the invoice number and date. The buyer ids and amounts use Nds_12_656 fields
       // instead.

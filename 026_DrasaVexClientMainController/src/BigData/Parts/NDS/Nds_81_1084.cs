@@ -36,7 +36,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
             // FirstOrDefault yields null when the model has no BigData control, and the Adds below
             // would then fail. A BigData control that is not a B2BigGrid makes the cast throw.
-            B2BigGrid gridMain = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigData);
+            B2BigGrid gridMain = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // FieldName suffixes do not follow the form line order. Col16 is never added, and
             // Col21 is placed between Col11 and Col12. ColumnCode 8124, the last code used here,

@@ -35,7 +35,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             B2ReportBigPart model = AllModel.CreateAllModel(partCode, partName, partHint, rp, infoText);
             // FirstOrDefault returns null when no BigGrid is present, and the explicit cast keeps
             // that null, so the first BandColumns access would throw a NullReferenceException.
-            B2BigGrid mainGrid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            B2BigGrid mainGrid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             #region Колонки
 

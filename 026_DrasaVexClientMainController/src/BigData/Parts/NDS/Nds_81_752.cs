@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
       // FirstOrDefault returns null when the base model has no TableBD control, so every Add below
       // would throw a NullReferenceException; the cast also throws if that control is not a
       // B2BigGrid.
-      B2BigGrid grid = (B2BigGrid)res.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.TableBD);
+      B2BigGrid grid = (B2BigGrid)res.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
       // Columns are appended in display order and NumberColumns runs 1 to 19 in step with
       // FieldName Col1 to Col19; inserting or reordering a column means renumbering both for every
       // later entry.

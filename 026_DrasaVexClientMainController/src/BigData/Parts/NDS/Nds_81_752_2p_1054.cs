@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 			// FirstOrDefault returns null if the base model has no Grid control, so the cast
 			// succeeds but the first BandColumns.Add would throw; this method relies on
 			// AllModel.CreateAllModel always adding one grid.
-			var bigGrid  = (B2BigGrid) model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+			var bigGrid  = (B2BigGrid) model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
 			// The first column has RowCount 5 while the rest mostly use 1 (120 uses 3);
 			// NumberColumns gives each column's position, so a new column needs a unique

@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // The model must already hold a control of type B2BigGrid. If it does not, FirstOrDefault
             // returns null and the first BandColumns.Add call throws. If it holds several, only
             // the first one gets these columns.
-            var dataGrid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var dataGrid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // Columns appear in BandColumns in the order of these Add calls. Every column keeps
             // NumberColumns equal to the number in its FieldName, so Col21 can sit between Col11
             // and Col12 without renumbering the others. Changing a FieldName or NumberColumns

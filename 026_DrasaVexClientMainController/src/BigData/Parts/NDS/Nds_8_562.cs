@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // CreateAllModel must return a part that contains a BigGrid control. Otherwise grid is
             // null and the first BandColumns.Add below throws a NullReferenceException. Only the
             // first grid is used if there are several.
-            var grid = (B2BigGrid)bigPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            var grid = (B2BigGrid)bigPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             #endregion
 
             #region Grid

@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // none exists, FirstOrDefault yields null and the first BandColumns.Add throws. If the
             // matching control is not a B2BigGrid instance, the cast throws instead. Only the
             // first such control receives the columns.
-            B2BigGrid grid = (B2BigGrid)part.Controls.FirstOrDefault(c => (c.Type == ControlTypeEnum.B2BigGrid));
+            B2BigGrid grid = (B2BigGrid)part.Controls.FirstOrDefault(c => (c.Type == ControlTypeEnum.BigDataGrid));
 
             #region Графы
 

@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // relies on the base part always carrying one. If several controls have the BigGrid
             // type, only the first gets these columns. The cast throws InvalidCastException if a
             // control marked BigGrid is not a B2BigGrid.
-            var grid = (B2BigGrid)part.Controls.FirstOrDefault((c) => c.Type == ControlTypeEnum.BigGrid);
+            var grid = (B2BigGrid)part.Controls.FirstOrDefault((c) => c.Type == ControlTypeEnum.BigDataGrid);
 
             //number
             grid.BandColumns.Add(

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // passes null through, so the first BandColumns.Add below would throw a
             // NullReferenceException; the cast also throws if a control reports the grid type but
             // is some other class.
-            var tbl1 = (B2BigGrid)allModel.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var tbl1 = (B2BigGrid)allModel.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             #region Создание столбцов таблицы
 

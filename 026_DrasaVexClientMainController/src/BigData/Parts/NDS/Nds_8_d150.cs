@@ -19,7 +19,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 			// Throws a NullReferenceException at the next line if the report holds no big-grid
 			// control.
-			var grid = (B2BigGrid)report.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+			var grid = (B2BigGrid)report.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             grid.CellId = cellId;
 			grid.Caption = partName;

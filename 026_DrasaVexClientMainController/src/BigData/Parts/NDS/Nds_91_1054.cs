@@ -72,7 +72,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // ColumnCode is a simple cell. A column with ColumnCodeCount plus SubColumnCode groups
             // several codes under one cell. Those grouped columns set a DialogKey, and most of
             // them are read-only with a ComboBox editor.
-            B2BigGrid table = (B2BigGrid)b.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            B2BigGrid table = (B2BigGrid)b.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // 11 Порядковый номер записи
             table.BandColumns.Add(new B2BigGridBandColumn

@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // FirstOrDefault takes the first one, and the cast and every Add below use it
             // directly. The grid is assumed to start with no band columns of its own, so the
             // columns appear only in the order they are added here.
-            var grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            var grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
 
             // Columns are added in the order of the reporting lines, from 080 to 301-304.

@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // B2BigGrid. If there is none, grid is null and the first Add throws
             // NullReferenceException. If the control is another type, the cast throws
             // InvalidCastException.
-            B2BigGrid grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // Every column below follows one pattern: FieldName "ColN" matches NumberColumns = N.
             // Inserting or removing a column means renumbering both on all the columns after it.

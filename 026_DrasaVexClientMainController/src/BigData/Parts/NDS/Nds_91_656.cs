@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // returns null and the first BandColumns.Add below throws a NullReferenceException.
             // The cast also needs that control to be a B2BigGrid, or an
             // InvalidCastException is thrown here.
-            var grid = (B2BigGrid) allModel.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var grid = (B2BigGrid) allModel.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // Columns are added in display order. Across all columns, FieldName "ColN" and
             // NumberColumns N must stay in step, from 1 to 24, so inserting or removing a column

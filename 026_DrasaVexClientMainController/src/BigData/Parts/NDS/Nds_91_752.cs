@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                   // as-cast gives null when the control is of another type. Either way, the first
                   // BandColumns.Add below throws a NullReferenceException. This method therefore
                   // needs the shared builder to always put a B2BigGrid into Controls.
-                  var table = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid) as B2BigGrid;
+                  var table = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid) as B2BigGrid;
                   
 
             // 080

@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
       var block = AllModel.CreateAllModel(partCode, partName, partHint, rp);
       // FirstOrDefault gives null when no control has the grid type, so the lines that follow
       // would throw; the cast assumes that control is a B2BigGrid.
-      var gr = (B2BigGrid)block.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+      var gr = (B2BigGrid)block.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
       gr.CellId = cellId;
       gr.Caption = partName;

@@ -24,7 +24,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
             // If no BigGrid control is found, table is null, and the next line throws a
             // NullReferenceException.
-            var table = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid) as B2BigGrid;
+            var table = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid) as B2BigGrid;
             // A null cellId is stored as is. Two tables of this kind in the same report need
             // different values here to be told apart.
             table.CellId = cellId;

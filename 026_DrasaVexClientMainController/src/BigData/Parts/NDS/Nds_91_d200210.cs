@@ -19,7 +19,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 			// Assumes CreateAllModel always yields a big-grid control; with none, grid is null and
 			// setting CellId throws.
-			var grid = (B2BigGrid)report.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+			var grid = (B2BigGrid)report.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             grid.CellId = cellId;
 			grid.Caption = partName;

@@ -33,7 +33,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // The base model must already contain a grid control. FirstOrDefault returns null when
             // it does not, and the first Add below would then throw a NullReferenceException. If
             // the base model ever holds more than one grid, only the first one gets these columns.
-            var gridNds = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var gridNds = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // Line 005 is the only column here with RowCount 5, while most others use 1 and a few
             // use 3. Its FieldDictName is BDFieldDict.cnt, a name kept as it stands, so it is
             // bound to that dictionary entry and not to a line-code name like the other columns.

@@ -34,7 +34,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // The grid is taken as the first control of type B2BigGrid and cast with no check, so if
             // the base model has no grid, the first Add below throws a NullReferenceException; if
             // it has several, only the first receives these columns.
-            B2BigGrid grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid grid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // Columns are added in form order (005, 010, 020, 030, 036, 040 and on), not in
             // FieldName order, so the FieldName suffix and NumberColumns do not match the position

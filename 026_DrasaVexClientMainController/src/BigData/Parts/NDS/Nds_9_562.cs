@@ -24,7 +24,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             var allPart = AllModel.CreateAllModel(partCode, partName, partHint, rp);
             // The cast assumes AllModel created a grid control; if none is found FirstOrDefault
             // yields null and the first BandColumns.Add throws a NullReferenceException.
-            var grid = (B2BigGrid)allPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var grid = (B2BigGrid)allPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             // Column 005 is the only one with RowCount 5; the other columns use 1, except 170 and
             // 190, which use 3. NumberColumns follows the Col suffix, 1 for Col1.
             grid.BandColumns.Add(new B2BigGridBandColumn

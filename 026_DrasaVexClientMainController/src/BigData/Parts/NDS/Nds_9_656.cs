@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // The cast assumes CreateAllModel always supplies a grid control. If none is found,
             // FirstOrDefault returns null and the first BandColumns.Add below throws
             // NullReferenceException, so this method cannot build a part without a grid.
-            B2BigGrid grid = (B2BigGrid) b.Controls.FirstOrDefault<IB2Control>(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid grid = (B2BigGrid) b.Controls.FirstOrDefault<IB2Control>(c => c.Type == ControlTypeEnum.BigDataGrid);
             // RowCount differs per column: 5 here, 3 for 170 and 190, and 1 elsewhere. Copying a
             // line as a template for a new column carries its RowCount with it.
             grid.BandColumns.Add(new B2BigGridBandColumn { Caption = "005", CaptionBand = "Порядковый номер записи", FieldName = "Col1", IsUnbound = true, NumberColumns = 1, ColumnCode = 0x2346, RowCount = 5, Visible = true, Width = 100, FieldDictName = BDFieldDict.Nds_656_RecordId_005, Properties = new B2BigColProperties { Type = CellTypeEnum.Integer, IsReadOnly = false, Alignment = CellAlignmentEnum.Left, EditorTypeEnum = CellEditorTypeEnum.Spin } });

@@ -27,7 +27,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // has none, newBigGrid is null and the first Add below throws a
             // NullReferenceException. The cast also assumes that the control with this Type is
             // really a B2BigGrid.
-            B2BigGrid newBigGrid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            B2BigGrid newBigGrid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             #region таблица
             #region Графа 005
             // The columns are added in the order they appear on screen, which follows the column

@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             var allPart = AllModel.CreateAllModel(partCode, partName, partHint, rp);
             // If AllModel gives no grid, the cast yields null and setting CellId on the next line
             // throws.
-            var grid = (B2BigGrid)allPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var grid = (B2BigGrid)allPart.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             grid.CellId = cellId;
             grid.Caption = partName;
             // Same two bound columns and XM9_1 field names as the line 180 table; only the caption

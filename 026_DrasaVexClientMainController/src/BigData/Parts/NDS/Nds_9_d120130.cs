@@ -19,7 +19,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
 
 			// The cast assumes the report built by CreateAllModel contains a big-grid control; if
 			// none is found the grid is null and the next line throws.
-			var grid = (B2BigGrid)report.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+			var grid = (B2BigGrid)report.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             grid.CellId = cellId;
 			grid.Caption = partName;

@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
       var block = AllModel.CreateAllModel(partCode, partName, partHint, rp);
       // FirstOrDefault yields null when the block holds no grid control, and the cast and the
       // assignments below then fail; a non-grid control of that type would make the cast throw.
-      var gr = (B2BigGrid)block.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+      var gr = (B2BigGrid)block.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
       // A null cellId is stored as is; the grid caption always follows the part name.
       gr.CellId = cellId;

@@ -24,7 +24,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // B2ReportBigPart or holds no BigGrid control, so the next dereference fails with a
             // NullReferenceException.
             var model = AllModel.CreateAllModel(partCode: partCode, partName: partName, partHint: partHint, rp: rp) as B2ReportBigPart;
-            var grid = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid) as B2BigGrid;
+            var grid = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid) as B2BigGrid;
             // Setting CellId and Caption on the grid found in the model changes that model's grid,
             // and the same object is what gets returned.
             grid.CellId = cellId;

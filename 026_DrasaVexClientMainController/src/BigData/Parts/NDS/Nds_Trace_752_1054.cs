@@ -23,7 +23,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             // A model that is not a B2ReportBigPart, or one without a BigGrid control, leaves a
             // null here and fails on the next line.
             var model = AllModel.CreateAllModel(partCode: partCode, partName: partName, partHint: partHint, rp: rp) as B2ReportBigPart;
-            var grid = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid) as B2BigGrid;
+            var grid = model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid) as B2BigGrid;
             grid.CellId = cellId;
             grid.Caption = partName;
             // RowCount 4 is set only on the first column; the rest use 1.

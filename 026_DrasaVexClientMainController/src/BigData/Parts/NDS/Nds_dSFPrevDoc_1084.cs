@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             B2ReportBigPart model = AllModel.CreateAllModel(partCode, partName, partHint, rp);
 
             // If the base model has no grid, this yields null and setting CellId below throws.
-            var table = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var table = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // CellId may be null; it is passed to the grid as given.
             table.CellId = cellId;

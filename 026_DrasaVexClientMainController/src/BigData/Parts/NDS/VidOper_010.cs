@@ -20,7 +20,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
             var view = AllModel.CreateAllModel(partCode, partName, partHint, rp);
             // Only the first control of type BigGrid in the part's view is configured. Any later
             // grids in the same view keep their default setup.
-            var bigGrid = view.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid) as B2BigGrid;
+            var bigGrid = view.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid) as B2BigGrid;
             bigGrid.CellId = cellId;
             bigGrid.Caption = partName;
             #region #1-ая;Код вида операции

@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
             // instead.
             var model = AllModel.CreateAllModel(partCode, partName, partHint, rp);
             //getting grid for adding some columns
-            var grid = (B2BigGrid) model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.B2BigGrid);
+            var grid = (B2BigGrid) model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
             //numbering based on specification
             grid.BandColumns.Add(new B2BigGridBandColumn
             {

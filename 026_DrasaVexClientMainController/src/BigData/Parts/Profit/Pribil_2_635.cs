@@ -35,7 +35,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.Profit
             // BigGrid control, FirstOrDefault returns null and the first BandColumns.Add below
             // throws NullReferenceException. So this method needs a model that already holds
             // exactly the kind of grid it expects, and it has no fallback.
-            var bigGrid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigGrid);
+            var bigGrid = (B2BigGrid)model.Controls.FirstOrDefault(c => c.Type == ControlTypeEnum.BigDataGrid);
 
             // Every single-valued column below follows one numbering rule: ColumnCode = 1999 +
             // NumberColumns. So column 1 gets 2000, column 12 gets 2011, and column 33 gets 2032.
