@@ -626,7 +626,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 Details = new StructSlotDetailsRefresh
                 {
                     documentID = docId,
-                    docLifeCycleState = DocLifeCycleState.ChangeStateDoc
+                    docLifeCycleState = DocLifeCycleState.IsDirty
                 }
             });
             // Without this, buttons enabled for the old status would stay active until the next

@@ -512,7 +512,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                                                                           documentId,
                                                                       docLifeCycleState =
                                                                           DocLifeCycleState
-                                                                          .Deleted
+                                                                          .IsDeleted
                                                                   },
                                                           ItemType =
                                                               NavigatorItemType.

@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                             Details = new StructSlotDetailsRefresh
                             {
                                 documentID = SelectedReportSlot.DocumentId.GetValueOrDefault(),
-                                docLifeCycleState = DocLifeCycleState.Modify
+                                docLifeCycleState = DocLifeCycleState.IsDirty
                             }
                         });
                     RaiseCanExecute();

@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 Details = new StructSlotDetailsRefresh
                 {
                     documentID = SelectedReportSlot?.DocumentId ?? new Guid(),
-                    docLifeCycleState = DocLifeCycleState.Unchanged
+                    docLifeCycleState = DocLifeCycleState.None
                 }
             });
         }

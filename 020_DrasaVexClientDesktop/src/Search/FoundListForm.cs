@@ -381,7 +381,7 @@ namespace DrasaVex.Client.Desktop.Search
                     // A newly added document is not in the list under its own id yet. So the row
                     // is found as the empty slot with the same stream, period and form and no
                     // document.
-                    if (DocLifeCycleState.Add == docLifeCycleState)
+                    if (DocLifeCycleState.IsNew == docLifeCycleState)
                     {
                         rowIndex = slotsList.FindIndex(delegate(VReportSlotInfo x)
                         {
@@ -401,7 +401,7 @@ namespace DrasaVex.Client.Desktop.Search
                         // A deleted document leaves its slot in the list and turns it back into an
                         // empty slot. Opening that row afterwards goes through CreateDocument
                         // again.
-                        if (DocLifeCycleState.Delete == docLifeCycleState)
+                        if (DocLifeCycleState.IsDeleted == docLifeCycleState)
                         {
                             slotsList[rowIndex].DOC_ID = null;
                             slotsList[rowIndex].DOC_STATUS = 0;
@@ -645,7 +645,7 @@ namespace DrasaVex.Client.Desktop.Search
             B2NodeChildRefreshEventArgs evArgs = new B2NodeChildRefreshEventArgs()
             {
                 NavigatorId = _navigatorId,
-                Details = new StructSlotDetailsRefresh() { documentID = _docID, docLifeCycleState = DocLifeCycleState.Edit },
+                Details = new StructSlotDetailsRefresh() { documentID = _docID, docLifeCycleState = DocLifeCycleState.IsDirty },
                 ItemType = NavigatorItemType.Document
             };
             updEvent.Publish(evArgs);
