@@ -77,13 +77,13 @@ namespace DrasaVex.Client.PrintDoc.Visual
 
       switch ( RENBERIO.Report.mOIOptions.Get_AllowSwappingOption() )
       {
-        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroNever:
+        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasNotAllow:
           theAllowSwappingOption.SelectedIndex = 0;
           break;
-        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroExclusive:
+        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasAllowForTuned:
           theAllowSwappingOption.SelectedIndex = 1;
           break;
-        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroAllready:
+        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasAllowForAll:
           theAllowSwappingOption.SelectedIndex = 2;
           break;
       }
@@ -148,13 +148,13 @@ namespace DrasaVex.Client.PrintDoc.Visual
 
       switch ( RENBERIO.Report.mOIOptions.GetDefault_AllowSwappingOption() )
       {
-        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroNever:
+        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasNotAllow:
           theAllowSwappingOption.SelectedIndex = 0;
           break;
-        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroExclusive:
+        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasAllowForTuned:
           theAllowSwappingOption.SelectedIndex = 1;
           break;
-        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroAllready:
+        case RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasAllowForAll:
           theAllowSwappingOption.SelectedIndex = 2;
           break;
       }
@@ -271,15 +271,15 @@ namespace DrasaVex.Client.PrintDoc.Visual
 
       if (theAllowSwappingOption.SelectedIndex == 0)
       {
-        lAllowSwappingOption = RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroNever;
+        lAllowSwappingOption = RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasNotAllow;
       }
       else if (theAllowSwappingOption.SelectedIndex == 1)
       {
-        lAllowSwappingOption = RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroExclusive;
+        lAllowSwappingOption = RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasAllowForTuned;
       }
       else
       {
-        lAllowSwappingOption = RENBERIO.Report.mOIOptions.EnAllowSwappingOption.aroAllready;
+        lAllowSwappingOption = RENBERIO.Report.mOIOptions.EnAllowSwappingOption.oasAllowForAll;
       }
 
       RENBERIO.Report.mOIOptions.Set_AllowSwappingOption(lAllowSwappingOption);

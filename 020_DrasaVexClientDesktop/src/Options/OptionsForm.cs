@@ -393,13 +393,13 @@ namespace DrasaVex.Client.Desktop.Options
             // Разрешения на создание временных файлов				// Frm3	
             switch (mOIOptions.Get_AllowSwappingOption())
             {
-                case mOIOptions.EnAllowSwappingOption.NoAllowed:
+                case mOIOptions.EnAllowSwappingOption.oasNotAllow:
                     theAllowSwappingOption.SelectedIndex = 0;
                     break;
-                case mOIOptions.EnAllowSwappingOption.OnlyBigDocument:
+                case mOIOptions.EnAllowSwappingOption.oasAllowForTuned:
                     theAllowSwappingOption.SelectedIndex = 1;
                     break;
-                case mOIOptions.EnAllowSwappingOption.Always:
+                case mOIOptions.EnAllowSwappingOption.oasAllowForAll:
                     theAllowSwappingOption.SelectedIndex = 2;
                     break;
             }
@@ -474,11 +474,11 @@ namespace DrasaVex.Client.Desktop.Options
             // Разрешения на создание временных файлов				// Frm3
             mOIOptions.EnAllowSwappingOption vAllowSwappingOption;
             if (theAllowSwappingOption.SelectedIndex == 0)
-                vAllowSwappingOption = mOIOptions.EnAllowSwappingOption.NoAllowed;
+                vAllowSwappingOption = mOIOptions.EnAllowSwappingOption.oasNotAllow;
             else if (theAllowSwappingOption.SelectedIndex == 1)
-                vAllowSwappingOption = mOIOptions.EnAllowSwappingOption.OnlyBigDocument;
+                vAllowSwappingOption = mOIOptions.EnAllowSwappingOption.oasAllowForTuned;
             else
-                vAllowSwappingOption = mOIOptions.EnAllowSwappingOption.Always;
+                vAllowSwappingOption = mOIOptions.EnAllowSwappingOption.oasAllowForAll;
             mOIOptions.Set_AllowSwappingOption(vAllowSwappingOption);
         }
 
@@ -640,13 +640,13 @@ namespace DrasaVex.Client.Desktop.Options
             // Разрешения на создание временных файлов
             switch (mOIOptions.GetDefault_AllowSwappingOption())
             {
-                case mOIOptions.EnAllowSwappingOption.NoAllowed:
+                case mOIOptions.EnAllowSwappingOption.oasNotAllow:
                     theAllowSwappingOption.SelectedIndex = 0;
                     break;
-                case mOIOptions.EnAllowSwappingOption.OnlyBigDocument:
+                case mOIOptions.EnAllowSwappingOption.oasAllowForTuned:
                     theAllowSwappingOption.SelectedIndex = 1;
                     break;
-                case mOIOptions.EnAllowSwappingOption.Always:
+                case mOIOptions.EnAllowSwappingOption.oasAllowForAll:
                     theAllowSwappingOption.SelectedIndex = 2;
                     break;
             }
