@@ -343,10 +343,10 @@ namespace DrasaVex.Client.Desktop.Options
             // Два способа печати из Тardoc
             switch (Options.Get_TdpPrinting())
             {
-                case Options.EnB2Pdf417Printing.AlwaysSendCodesToPrinter:
+                case Options.EnB2Pdf417Printing.pprNeverPrint417:
                     theTdpPrinting.SelectedIndex = 0;
                     break;
-                case Options.EnB2Pdf417Printing.AlwaysPrintCodesInField:
+                case Options.EnB2Pdf417Printing.pprAlwaysPrint417:
                     theTdpPrinting.SelectedIndex = 1;
                     break;
                 default:
@@ -410,11 +410,11 @@ namespace DrasaVex.Client.Desktop.Options
             // Два способа печати из Тardoc
             Options.EnB2Pdf417Printing vTdpPrinting;
             if (theTdpPrinting.SelectedIndex == 0)
-                vTdpPrinting = Options.EnB2Pdf417Printing.AlwaysSendCodesToPrinter;
+                vTdpPrinting = Options.EnB2Pdf417Printing.pprNeverPrint417;
             else if (theTdpPrinting.SelectedIndex == 1)
-                vTdpPrinting = Options.EnB2Pdf417Printing.AlwaysPrintCodesInField;
+                vTdpPrinting = Options.EnB2Pdf417Printing.pprAlwaysPrint417;
             else
-                vTdpPrinting = Options.EnB2Pdf417Printing.AskAboutPrintType;
+                vTdpPrinting = Options.EnB2Pdf417Printing.pprAskToUser417;
             Options.Set_TdpPrinting(vTdpPrinting);
 
             // Печать документов в состоянии "В работе"				// Frm2
@@ -590,10 +590,10 @@ namespace DrasaVex.Client.Desktop.Options
             // Два способа печати из Тardoc
             switch (Options.GetDefault_TdpPrinting())
             {
-                case Options.EnB2Pdf417Printing.AlwaysSendCodesToPrinter:
+                case Options.EnB2Pdf417Printing.pprNeverPrint417:
                     theTdpPrinting.SelectedIndex = 0;
                     break;
-                case Options.EnB2Pdf417Printing.AlwaysPrintCodesInField:
+                case Options.EnB2Pdf417Printing.pprAlwaysPrint417:
                     theTdpPrinting.SelectedIndex = 1;
                     break;
                 default:
