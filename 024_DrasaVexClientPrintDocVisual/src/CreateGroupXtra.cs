@@ -93,7 +93,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             // Depending on the option, the swap root for this executable is wiped either before
             // the build or after the dialog ends. With the "on finish" option, the built files
             // last only as long as the dialog is open.
-            if (mOIOptions.Get_ClearSwapFolderOption() == mOIOptions.EnClearSwapFolderOption.scfOnExeStart)
+            if (mOIOptions.Get_ClearSwapFolderOption() == mOIOptions.EnClearSwapFolderOption.ocsfBeforeUsing)
             {
                 mFoldersFiles.DeleteFolder(lFolderOIP, true, true);
             }
@@ -111,7 +111,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
 
             base.ShowDialog();									//Ждем завершения процесса
 
-            if (mOIOptions.Get_ClearSwapFolderOption() == mOIOptions.EnClearSwapFolderOption.scfOnExeFinish)
+            if (mOIOptions.Get_ClearSwapFolderOption() == mOIOptions.EnClearSwapFolderOption.ocsfAfterUsing)
             {
                 mFoldersFiles.DeleteFolder(lFolderOIP, true, true);
             }

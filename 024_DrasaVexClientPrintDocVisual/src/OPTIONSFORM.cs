@@ -62,13 +62,13 @@ namespace DrasaVex.Client.PrintDoc.Visual
       // unchanged. The same applies to the allow-swapping switch below.
       switch ( RENBERIO.Report.mOIOptions.Get_ClearSwapFolderOption() )
       {
-        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfNever:
+        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfNoClear:
           theClearSwapFolderOption.SelectedIndex = 0;
           break;
-        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfBeforeUse:
+        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfBeforeUsing:
           theClearSwapFolderOption.SelectedIndex = 1;
           break;
-        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfAfterWork:
+        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfAfterUsing:
           theClearSwapFolderOption.SelectedIndex = 2;
           break;
       }
@@ -133,13 +133,13 @@ namespace DrasaVex.Client.PrintDoc.Visual
 
       switch ( RENBERIO.Report.mOIOptions.GetDefault_ClearSwapFolderOption() )
       {
-        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfNever:
+        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfNoClear:
           theClearSwapFolderOption.SelectedIndex = 0;
           break;
-        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfBeforeUse:
+        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfBeforeUsing:
           theClearSwapFolderOption.SelectedIndex = 1;
           break;
-        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfAfterWork:
+        case RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfAfterUsing:
           theClearSwapFolderOption.SelectedIndex = 2;
           break;
       }
@@ -215,15 +215,15 @@ namespace DrasaVex.Client.PrintDoc.Visual
 
       if (theClearSwapFolderOption.SelectedIndex == 0)
       {
-        lClearSwapFolderOption = RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfNever;
+        lClearSwapFolderOption = RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfNoClear;
       }
       else if (theClearSwapFolderOption.SelectedIndex == 1)
       {
-        lClearSwapFolderOption = RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfBeforeUse;
+        lClearSwapFolderOption = RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfBeforeUsing;
       }
       else
       {
-        lClearSwapFolderOption = RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.csfAfterWork;
+        lClearSwapFolderOption = RENBERIO.Report.mOIOptions.EnClearSwapFolderOption.ocsfAfterUsing;
       }
 
       RENBERIO.Report.mOIOptions.Set_ClearSwapFolderOption(lClearSwapFolderOption);

@@ -376,13 +376,13 @@ namespace DrasaVex.Client.Desktop.Options
             // Когда очищать папку с временными файлами			// Frm3
             switch (mOIOptions.Get_ClearSwapFolderOption())
             {
-                case mOIOptions.EnClearSwapFolderOption.NoClear:
+                case mOIOptions.EnClearSwapFolderOption.ocsfNoClear:
                     theClearSwapFolderOption.SelectedIndex = 0;
                     break;
-                case mOIOptions.EnClearSwapFolderOption.ClearBeforeOutput:
+                case mOIOptions.EnClearSwapFolderOption.ocsfBeforeUsing:
                     theClearSwapFolderOption.SelectedIndex = 1;
                     break;
-                case mOIOptions.EnClearSwapFolderOption.ClearAfterWork:
+                case mOIOptions.EnClearSwapFolderOption.ocsfAfterUsing:
                     theClearSwapFolderOption.SelectedIndex = 2;
                     break;
             }
@@ -438,11 +438,11 @@ namespace DrasaVex.Client.Desktop.Options
             // Когда очищать папку с временными файлами			// Frm3
             mOIOptions.EnClearSwapFolderOption vClearSwapFolderOption;
             if (theClearSwapFolderOption.SelectedIndex == 0)
-                vClearSwapFolderOption = mOIOptions.EnClearSwapFolderOption.NoClear;
+                vClearSwapFolderOption = mOIOptions.EnClearSwapFolderOption.ocsfNoClear;
             else if (theClearSwapFolderOption.SelectedIndex == 1)
-                vClearSwapFolderOption = mOIOptions.EnClearSwapFolderOption.ClearBeforeOutput;
+                vClearSwapFolderOption = mOIOptions.EnClearSwapFolderOption.ocsfBeforeUsing;
             else
-                vClearSwapFolderOption = mOIOptions.EnClearSwapFolderOption.ClearAfterWork;
+                vClearSwapFolderOption = mOIOptions.EnClearSwapFolderOption.ocsfAfterUsing;
             mOIOptions.Set_ClearSwapFolderOption(vClearSwapFolderOption);
 
             // Максимальное количество страниц в одном временном файле	// Frm3
@@ -623,13 +623,13 @@ namespace DrasaVex.Client.Desktop.Options
             // Когда очищать папку с временными файлами
             switch (mOIOptions.GetDefault_ClearSwapFolderOption())
             {
-                case mOIOptions.EnClearSwapFolderOption.NoClear:
+                case mOIOptions.EnClearSwapFolderOption.ocsfNoClear:
                     theClearSwapFolderOption.SelectedIndex = 0;
                     break;
-                case mOIOptions.EnClearSwapFolderOption.ClearBeforeOutput:
+                case mOIOptions.EnClearSwapFolderOption.ocsfBeforeUsing:
                     theClearSwapFolderOption.SelectedIndex = 1;
                     break;
-                case mOIOptions.EnClearSwapFolderOption.ClearAfterWork:
+                case mOIOptions.EnClearSwapFolderOption.ocsfAfterUsing:
                     theClearSwapFolderOption.SelectedIndex = 2;
                     break;
             }
