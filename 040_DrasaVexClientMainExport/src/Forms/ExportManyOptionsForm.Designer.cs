@@ -166,7 +166,7 @@ namespace DrasaVex.Client.Main.Export.Forms
             this.theList.TabIndex = 0;
             this.theList.XAllowChecks = true;
             this.theList.XButtonsVisible = true;
-            this.theList.XColumnSet = DrasaVex.Client.Main.Common.Controls.OiDocListControl.EnColumnSet.OnlyIdNameExt;
+            this.theList.XColumnSet = DrasaVex.Client.Main.Common.Controls.OiDocListControl.EnColumnSet.None;
             // 
             // ExportManyOptionsForm
             // 

@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Main.Export.Forms
             theCleanupFolder.Visible = B2Stuff.IsDevelopmentMode();
 
             // Documents already exported start unchecked, and the rest start checked.
-            theList.SetItems(CreateAndInitiallyCheckDocItems(), true, OiDocListControl.EnColumnSet.OnlyIdNameExt);
+            theList.SetItems(CreateAndInitiallyCheckDocItems(), true, OiDocListControl.EnColumnSet.None);
             theSender.PrepareForOperation(SenderControl.EnHostOperation.ExportToDisk);
             theSender.PrepareForManyDocs(fDocs);
 

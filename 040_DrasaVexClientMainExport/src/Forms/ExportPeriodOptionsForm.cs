@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Main.Export.Forms
 		{
 			List<OiDocListItem> hItems = aSet == EnDocsSet.WithMonthly ? fWithMonthlyItems : fThisPeriodItems;
 
-			theList.SetItems(hItems, true, OiDocListControl.EnColumnSet.PeriodInfo);
+			theList.SetItems(hItems, true, OiDocListControl.EnColumnSet.Period);
 			var hDocs = (from x in hItems select x.Doc);
 			var hDocsList = hDocs.ToList();
 			theCheckSchema.Enabled = fIsSchemaCheckingAllowed;
@@ -500,7 +500,7 @@ namespace DrasaVex.Client.Main.Export.Forms
 			this.theList.TabIndex = 0;
 			this.theList.XAllowChecks = true;
 			this.theList.XButtonsVisible = true;
-			this.theList.XColumnSet = OiDocListControl.EnColumnSet.Standard;
+			this.theList.XColumnSet = OiDocListControl.EnColumnSet.Doc;
 			// 
 			// theSender
 			// 
