@@ -665,7 +665,7 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
 						fAllItems, ids, usedPersonIDs, freePersonIDs,
 						B2Stuff.IsDevelopmentMode());
 
-					if (delres == EnDelPersCollRes.Cancel)
+					if (delres == EnDelPersCollRes.None)
 					{
 						return;
 					}
