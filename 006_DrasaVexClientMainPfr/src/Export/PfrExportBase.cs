@@ -664,7 +664,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
 					return Doc.SignDate.Value;
 				}
 				//
-				if (Doc.Status == EnDocStatus.Written && ExportingParams != null && ExportingParams.ImitateSignaturesIfAbsent && Doc.Period != null)
+				if (Doc.Status == EnDocStatus.Completed && ExportingParams != null && ExportingParams.ImitateSignaturesIfAbsent && Doc.Period != null)
 				{
 					DateTime? lDocEndDate = Doc.Period.EndDate;
 					if (lDocEndDate.HasValue)

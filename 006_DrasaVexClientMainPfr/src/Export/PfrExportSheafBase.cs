@@ -385,7 +385,7 @@ namespace DrasaVex.Client.Main.Pfr.Export {
                 if ( Master != null  &&  Master.Doc.SignDate != null )
                     return Master.Doc.SignDate.Value;
                 else
-                if ( Master.Doc.Status == EnDocStatus.Signed  &&  Master.ExportingParams != null
+                if ( Master.Doc.Status == EnDocStatus.Completed  &&  Master.ExportingParams != null
                      &&  Master.ExportingParams.ImitateSignaturesIfAbsent
                      &&  Master.Doc.Period != null  &&  Master.Doc.Period.EndDate != null )
                     return Master.Doc.Period.EndDate.Value;

@@ -262,7 +262,7 @@ namespace DrasaVex.Client.Main.Export.Forms
             var xRes = fDocs.Select(x => new OiDocListItem
             {
                 Doc = x,
-                Checked = x.Status != EnDocStatus.WasExported
+                Checked = x.Status != EnDocStatus.Delivered
             }).ToList();
 
             return xRes;

@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Main.Export.Forms
 					result.Add(new OiDocListItem
 					{
 						Doc = hDoc,
-						Checked = hDoc.Status == EnDocStatus.Accepted,
+						Checked = hDoc.Status == EnDocStatus.Completed,
 					});
 				}
 			}

@@ -699,7 +699,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			// A document in work can always be overwritten. A completed document follows
 			// AlreadyExistsAction. Any other status blocks the import.
 			switch (aDoc.Status) {
-			case EnDocStatus.Inworking:
+			case EnDocStatus.InWorking:
 
 				return true;
 

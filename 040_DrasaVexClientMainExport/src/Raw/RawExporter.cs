@@ -281,9 +281,9 @@ namespace DrasaVex.Client.Main.Export.Raw
       int lDocStateX = 0;
       switch (fDoc.Status)
       {
-        case EnDocStatus.Open:     lDocStateX = 1; break;
-        case EnDocStatus.Approved: lDocStateX = 2; break;
-        case EnDocStatus.Closed:   lDocStateX = 3; break;
+        case EnDocStatus.InWorking:     lDocStateX = 1; break;
+        case EnDocStatus.Completed: lDocStateX = 2; break;
+        case EnDocStatus.Delivered:   lDocStateX = 3; break;
       }
       fXml.AddAttribute("state", lDocStateX.StableToString());
       fXml.CloseNode();

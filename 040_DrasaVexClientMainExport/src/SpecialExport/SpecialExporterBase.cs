@@ -125,7 +125,7 @@ namespace DrasaVex.Client.Main.Export.SpecialExport
 			if (Doc != null) {
 						if (Doc.SignDate.HasValue) {
 							return Doc.SignDate.Value;
-						} if (Doc.Status == EnDocStatus.Deferred && ExportingParams != null
+						} if (Doc.Status == EnDocStatus.Archived && ExportingParams != null
 					&& ExportingParams.ImitateSignaturesIfAbsent && Doc.Period != null && Doc.Period.EndDate.HasValue) {
 							return Doc.Period.EndDate.Value;
 					}

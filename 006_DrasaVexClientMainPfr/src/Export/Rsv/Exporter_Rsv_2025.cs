@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
 
             fPeriodYear = Doc.Period.Year;
 
-            fIsUnleashed = Doc.Status == EnDocStatus.Unleashed;
+            fIsUnleashed = Doc.Status == EnDocStatus.InWorking;
 
             // MainSubDocs and OptionsRec are filled here. OptionsRec is read a few lines below, so
             // this call has to come first.

@@ -26,7 +26,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             fProgressBlock.StopEnabled = true;
 
             fPeriodYear = Doc.Period.Year;
-            fIsUnleashed = Doc.Status == EnDocStatus.Unleashed;
+            fIsUnleashed = Doc.Status == EnDocStatus.InWorking;
 
             LoadSubDocsList();
 

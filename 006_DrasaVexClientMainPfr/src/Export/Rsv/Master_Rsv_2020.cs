@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
             fProgressBlock.StopEnabled = true;
 
             fPeriodYear = Doc.Period.Year;
-            fIsUnleashed = Doc.Status == EnDocStatus.Unleashed;
+            fIsUnleashed = Doc.Status == EnDocStatus.InWorking;
             fIsCorrection = Doc.IsCorrection();
 
             LoadSubDocsList();

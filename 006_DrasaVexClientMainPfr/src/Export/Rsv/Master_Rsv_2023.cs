@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Rsv
     {
       fProgressBlock.StopEnabled = true;
       fPeriodYear = Doc.Period.Year;
-      fIsUnleashed = Doc.Status == Common.Records.EnDocStatus.Unsigned;
+      fIsUnleashed = Doc.Status == Common.Records.EnDocStatus.InWorking;
       fIsCorrection = Doc.IsCorrection();
 
       // The page list must be loaded before the loop, since MainSubDocs is null until
