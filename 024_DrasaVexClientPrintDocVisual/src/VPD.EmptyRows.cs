@@ -78,7 +78,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             bool vFindP = false;
             bool vFindC = false;
 
-            if (aType == EnDynamicCount.TABLE && mCachCountsOfPartitions != null)
+            if (aType == EnDynamicCount.dcTable && mCachCountsOfPartitions != null)
             {
                 vFindP = true;
 
@@ -123,7 +123,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                             }
                             else
                             {
-                                if (aType == EnDynamicCount.TABLE)
+                                if (aType == EnDynamicCount.dcTable)
                                 {
                                     vRezCount = 0;
                                 }
@@ -153,7 +153,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             }
             else if (aWithCalculate)
             {
-                if (aType == EnDynamicCount.TABLE)
+                if (aType == EnDynamicCount.dcTable)
                 {
                     // The formula reads the current count through mTemplCount, so the raw count is
                     // put there for the call and the old value is restored afterwards.

@@ -105,7 +105,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             if (PartBody.Level == 0)
             {
                 mTemplDynamic = true;
-                mTemplCount = GetDynamicCountFT(Key, EnDynamicCount.cfAll, 0, GetAttr(PartBody.Node, "Count", ""), true);
+                mTemplCount = GetDynamicCountFT(Key, EnDynamicCount.dcTable, 0, GetAttr(PartBody.Node, "Count", ""), true);
             }
             else
             {
@@ -116,7 +116,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 // mTemplIndex 2 becomes "A:B(2):C". Key must have at least three ':'-separated
                 // parts or the indexing throws.
                 rowKey = parts[0] + ":" + parts[1] + "(" + mTemplIndex.ToString() + "):" + parts[2];
-                mRowCount = GetDynamicCountFT(rowKey, EnDynamicCount.cfRow, 0, GetAttr(PartBody.Node, "Count", ""), true);
+                mRowCount = GetDynamicCountFT(rowKey, EnDynamicCount.dcRow, 0, GetAttr(PartBody.Node, "Count", ""), true);
             }
             mRowsNode = null;
         }
@@ -138,7 +138,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 mTemplDynamic = (GetAttr(mTemplNode, "type", "") == cDynamic);
                 if (mTemplDynamic)
                 {
-                    mTemplCount = GetDynamicCountFT(templKey, EnDynamicCount.cfAll, 0, GetAttr(PartBody.Node, "Count", ""), true);
+                    mTemplCount = GetDynamicCountFT(templKey, EnDynamicCount.dcTable, 0, GetAttr(PartBody.Node, "Count", ""), true);
                 }
             }
             mRowsNode = (XmlElement)mTemplNode.SelectSingleNode("rows");

@@ -73,7 +73,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
 								}
 								// Repeat counts are looked up under the row key with characters
 								// 8-12 zeroed, so every row of the group shares one count entry.
-								mRowCount = GetDynamicCountFT(Strings.Left(mKey,7)+"00000", EnDynamicCount.vdcRowCount, Index, GetAttr(Node, "Count", ""), true);
+								mRowCount = GetDynamicCountFT(Strings.Left(mKey,7)+"00000", EnDynamicCount.dcRow, Index, GetAttr(Node, "Count", ""), true);
 							}
 							else
 							{

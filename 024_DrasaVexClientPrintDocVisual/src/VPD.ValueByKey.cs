@@ -54,7 +54,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     // The sheet digits are taken from the current template only when more than one
                     // sheet exists; otherwise the key's own two digits (characters 3-4) give the
                     // sheet index.
-                    if (GetDynamicCountFT(Strings.Left(ssKey, 2) + "0000000000", EnDynamicCount.ec1Sheet) > 1)
+                    if (GetDynamicCountFT(Strings.Left(ssKey, 2) + "0000000000", EnDynamicCount.dcTable) > 1)
                     {
                         uiTemplIndex = mTemplIndex;
                         ssKey = Strings.Left(ssKey, 2) + KPR.NToOf(mTemplIndex, VPD.EnKprOffsetType.vdcTableOffset) + Strings.Right(ssKey, 8);

@@ -504,9 +504,9 @@ namespace DrasaVex.Client.Main.PrintDoc
         {
             uint res = 0;
 
-            if (aType == EnDynamicCount.DynTableM)
+            if (aType == EnDynamicCount.dcTable)
                 res = RetrivingData.GetDynamicCount(aKey);
-            else if (aType == EnDynamicCount.GridTableM)
+            else if (aType == EnDynamicCount.dcRow)
                 res = RetrivingData.GetTotalRowsCount(aKey);
 
             // Never returns less than 1, so templates always get at least one row, even when there
@@ -518,9 +518,9 @@ namespace DrasaVex.Client.Main.PrintDoc
         {
             uint res = 0;
 
-            if (aType == EnDynamicCount.DynTableM)
+            if (aType == EnDynamicCount.dcTable)
                 res = RetrivingData.GetDynamicCount(aKey);
-            else if (aType == EnDynamicCount.GridTableM)
+            else if (aType == EnDynamicCount.dcRow)
                 res = RetrivingData.GetTotalRowsCount(aKey, aIndexTable);
 
             return Math.Max(1, res);
