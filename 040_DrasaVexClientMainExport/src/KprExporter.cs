@@ -2717,7 +2717,7 @@ namespace DrasaVex.Client.Main.Export
           {
             exporterFile.Errors.Add(new ExchangeError(
                 ErrorLevel.Info,
-                "Успешно выгружено: " + Lingua.FineBytesLengthString(item.Record.LastContentLength, Lingua.EnFineBytesLength.Long) + ".",
+                "Успешно выгружено: " + Lingua.FineBytesLengthString(item.Record.LastContentLength, Lingua.EnFineBytesLength.DualForm) + ".",
                 "",
                 ErrorFlags.None,
                 null));
@@ -2798,7 +2798,7 @@ namespace DrasaVex.Client.Main.Export
           exFile.Errors.Add(new ExchangeError(
               ErrorLevel.Info,
               "При выгрузке будет скопирован файл " + aSrcFileName
-              + ". Размер файла: " + Lingua.FineBytesLengthString(checkFileLng, Lingua.EnFineBytesLength.Long) + ".",
+              + ". Размер файла: " + Lingua.FineBytesLengthString(checkFileLng, Lingua.EnFineBytesLength.DualForm) + ".",
               "",
               ErrorFlags.None,
               null));
@@ -2847,7 +2847,7 @@ namespace DrasaVex.Client.Main.Export
         exFile.Errors.Add(new ExchangeError(
             ErrorLevel.Info,
             "Скопирован файл " + aSrcFileName
-            + ". Размер файла: " + Lingua.FineBytesLengthString(fileLength, Lingua.EnFineBytesLength.Long) + ".",
+            + ". Размер файла: " + Lingua.FineBytesLengthString(fileLength, Lingua.EnFineBytesLength.DualForm) + ".",
             "",
             ErrorFlags.None,
             null));

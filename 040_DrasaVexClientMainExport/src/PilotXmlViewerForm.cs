@@ -639,8 +639,8 @@ namespace DrasaVex.Client.Main.Export {
 					BuildLinesMap(theText);
 					if (vIsLimited) {
 						var vInfoStr = "\r\n-----------------------------\r\n"
-							+"\r\nФайл имеет размер " + Lingua.FineBytesLengthString(vFileSize, Lingua.EnFineBytesLength.FineString)
-							+ ".\r\nОтображаемая часть текста ограничена "+ Lingua.FineBytesLengthString(aMaxBytesCount, Lingua.EnFineBytesLength.FineString)
+							+"\r\nФайл имеет размер " + Lingua.FineBytesLengthString(vFileSize, Lingua.EnFineBytesLength.DualForm)
+							+ ".\r\nОтображаемая часть текста ограничена "+ Lingua.FineBytesLengthString(aMaxBytesCount, Lingua.EnFineBytesLength.DualForm)
 							+ ".\r\nВоспользуйтесь внешней программой для просмотра полного содержимого.";
 						theText.AppendText(vInfoStr);
 					}
@@ -664,7 +664,7 @@ namespace DrasaVex.Client.Main.Export {
 			// later, during display.
 			long vFileSize = Stuff.SafeFileLength(aItem.FileName, -1);
 			if (vFileSize>vMaxFileLength) {
-				SetMessageTextTo_WebBrowser("Размер файла составляет " + Lingua.FineBytesLengthString(vFileSize, Lingua.EnFineBytesLength.FineString)
+				SetMessageTextTo_WebBrowser("Размер файла составляет " + Lingua.FineBytesLengthString(vFileSize, Lingua.EnFineBytesLength.DualForm)
 					+ ". Отображение больших файлов не предусмотрено. Воспользуйтесь внешними средствами просмотра.");
 				return;
 			}
@@ -695,7 +695,7 @@ namespace DrasaVex.Client.Main.Export {
 			long vFileSize = Stuff.SafeFileLength(aItem.FileName, -1);
 			if (vFileSize>vMaxFileLength) {
 				fViewMode = EnViewMode.Error;
-				fErrorMessage = "Размер файла составляет " + Lingua.FineBytesLengthString(vFileSize, Lingua.EnFineBytesLength.FineString)
+				fErrorMessage = "Размер файла составляет " + Lingua.FineBytesLengthString(vFileSize, Lingua.EnFineBytesLength.DualForm)
 					+ ". Отображение больших файлов не предусмотрено. Воспользуйтесь внешними средствами просмотра.";
 				return;
 			}
@@ -815,7 +815,7 @@ namespace DrasaVex.Client.Main.Export {
 		private void RefreshSizeInfo() {
 			string vSizeInfo = " ";
 			if (!fIsBusy && fFileSize>0) {
-				string vSizeStr = Lingua.FineBytesLengthString(fFileSize, Lingua.EnFineBytesLength.ShortString);
+				string vSizeStr = Lingua.FineBytesLengthString(fFileSize, Lingua.EnFineBytesLength.ShortUnit);
 				vSizeInfo = "Размер: " + vSizeStr;
 			}
 			theSizeInfo.Text = vSizeInfo;
