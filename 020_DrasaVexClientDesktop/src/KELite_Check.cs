@@ -119,7 +119,7 @@ namespace DrasaVex.Client.Desktop
                 // Настройки отправителя обычным способом 
                 using (SettingsStorage stg = SettingsStorage.DialogSettings("ExportOptionsForm"))
                 {
-                    senderControl1.PrepareForOperation(SenderControl.EnHostOperation.Export);
+                    senderControl1.PrepareForOperation(SenderControl.EnHostOperation.ExportToDisk);
                     senderControl1.PrepareForOneDoc((Guid)Doc_Slot.DocumentId);
                     senderControl1.RestorePersistent(stg, null);
                 }
