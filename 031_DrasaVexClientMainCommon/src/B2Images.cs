@@ -34,8 +34,8 @@ namespace DrasaVex.Client.Main.Common {
         default: name += "Gray_"; break;
       }
       switch(aSize) {
-        case EnImageSize.Size16: name += "16a"; break;
-        case EnImageSize.Size24: name += "24a"; break;
+        case EnImageSize.x16: name += "16a"; break;
+        case EnImageSize.x24: name += "24a"; break;
         default: name += "32a"; break;
       }
       return ResourceImagesCache.GetBitmap(name);

@@ -628,7 +628,7 @@ namespace DrasaVex.Client.Main.Export
 							break;
 						case "DocName":
 							if (vItem.Doc != null)
-								vImage = vItem.Doc.GetImage(EnImageSize.Small);
+								vImage = vItem.Doc.GetImage(EnImageSize.x16);
 							break;
 					}
 				}

@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Main.Common.Controls {
                 if (e.RowHandle >= 0) {
                     OiDocListItem lItem = (OiDocListItem)theListView.GetRow(e.RowHandle);
                     if (lItem != null) {
-                        lImage = lItem.Doc.GetImage(EnImageSize.DxSmall16, EnImageFlags.None);
+                        lImage = lItem.Doc.GetImage(EnImageSize.x16, EnImageFlags.None);
                         if (lImage != null) {
                             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo lCell = e.Cell as DevExpress.XtraGrid.Views.Grid.ViewInfo.GridCellInfo;
                             DevExpress.XtraEditors.ViewInfo.TextEditViewInfo lCellViewInfo = lCell.ViewInfo as DevExpress.XtraEditors.ViewInfo.TextEditViewInfo;
