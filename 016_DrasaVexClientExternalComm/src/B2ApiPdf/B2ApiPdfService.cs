@@ -129,7 +129,7 @@ namespace DrasaVex.Client.ExternalComm.B2ApiPdf
             // Missing signatures are imitated and saved so the export still yields files to send.
             var exporter = new Exporter
             {
-                ImitateSignaturesIfAbsent = EnImitateSign.YesAndSave
+                ImitateSignaturesIfAbsent = EnImitateSign.Yes
             };
             exporter.ExportDocument(docId, path);
 

@@ -157,7 +157,7 @@ namespace DrasaVex.Client.ExternalComm.GnivcTester
         {
             var exp = new Exporter
                           {
-                              ImitateSignaturesIfAbsent = EnImitateSign.Imitate,
+                              ImitateSignaturesIfAbsent = EnImitateSign.Yes,
                               DontExportAttachedFiles = true
                           };
             exp.ExportDocument(docId, path);

@@ -177,7 +177,7 @@ namespace DrasaVex.Client.ExternalComm.PoPd
         /// <returns></returns>
         private static List<string> ExportFiles(Guid docId, string path)
         {
-            var exporter = new Exporter { ImitateSignaturesIfAbsent = EnImitateSign.ImitateAll };
+            var exporter = new Exporter { ImitateSignaturesIfAbsent = EnImitateSign.Yes };
             exporter.ExportDocument(docId, path);
             return exporter.ExportResult.AllCompletedFileNames();
         }

@@ -663,7 +663,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // opens.
                 Exporter exporter = new Exporter();
                 exporter.CheckSchema = false;
-                exporter.ImitateSignaturesIfAbsent = EnImitateSign.Sign;
+                exporter.ImitateSignaturesIfAbsent = EnImitateSign.Yes;
                 exporter.CleanupExportFolder = false;
 
                 // A new Guid folder under the temp path keeps each export separate from earlier

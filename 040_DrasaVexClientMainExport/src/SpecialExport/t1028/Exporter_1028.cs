@@ -276,7 +276,7 @@ namespace DrasaVex.Client.Main.Export.SpecialExport.t1028 {
                 CleanupExportFolder = true,
                 CheckSchema = false,
                 Sender = ExportingParams.Sender,
-                ImitateSignaturesIfAbsent = ExportingParams.ImitateSignaturesIfAbsent ? EnImitateSign.On : EnImitateSign.Off,
+                ImitateSignaturesIfAbsent = ExportingParams.ImitateSignaturesIfAbsent ? EnImitateSign.Yes : EnImitateSign.No,
                 CollectPostStatistics = false,
                 ProgressBlock = null,
                 IsCrsFullExport = ExportingParams.IsCrsFullExport,
