@@ -63,8 +63,8 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export {
             if (!senderIsEnvoy || Envoy.isEmpty) {
                 if (senderIsMainOrg && rsenderMO != null) NTaxPayerPerson = rsenderMO;
                 else  NTaxPayerPerson = rstr.Sender;
-            } else if (Envoy.isEmployeeOf(ZPerson.SubjectID)) NTaxPayerPerson = Person.LoadRecord(new TPersonID(EnPersonOrigin.System,ZPerson.SubjectID));
-            else  NTaxPayerPerson = Person.LoadRecord(new TPersonID(EnPersonOrigin.System,Envoy.Subject.Id));
+            } else if (Envoy.isEmployeeOf(ZPerson.SubjectID)) NTaxPayerPerson = Person.LoadRecord(new TPersonID(EnPersonOrigin.Subject,ZPerson.SubjectID));
+            else  NTaxPayerPerson = Person.LoadRecord(new TPersonID(EnPersonOrigin.Subject,Envoy.Subject.Id));
             // Преобразование информации формы
             IdPol = vrsFst.STATE_AGENCY_CODE.Trim();
 
