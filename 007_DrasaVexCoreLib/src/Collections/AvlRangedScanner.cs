@@ -51,7 +51,7 @@ namespace DrasaVex.CoreLib.Collections
                     // every node by the continue condition. Inclusive means the scan starts at the
                     // lower key itself or at its successor.
                     startNode = aTree.SeekRangeEdge(aLowerKey,
-                        aIncludeLower ? EnSeekEdgeType.ThisOrGreater : EnSeekEdgeType.GreaterThanThis);
+                        aIncludeLower ? EnSeekEdgeType.ThisOrGreater : EnSeekEdgeType.ThisPlusEpsilon);
                     if (aIncludeUpper)
                         continueCondition = n => comparer.Compare(n.Key, aUpperKey) <= 0;
                     else
@@ -62,7 +62,7 @@ namespace DrasaVex.CoreLib.Collections
                     // A backward scan mirrors the forward case. It starts at the upper edge and
                     // stops once a key falls below the lower bound.
                     startNode = aTree.SeekRangeEdge(aUpperKey,
-                        aIncludeUpper ? EnSeekEdgeType.ThisOrLess : EnSeekEdgeType.LessThanThis);
+                        aIncludeUpper ? EnSeekEdgeType.ThisOrLesser : EnSeekEdgeType.ThisMinusEpsilon);
                     if (aIncludeLower)
                         continueCondition = n => comparer.Compare(n.Key, aLowerKey) >= 0;
                     else
@@ -82,7 +82,7 @@ namespace DrasaVex.CoreLib.Collections
                 if (aForward)
                 {
                     startNode = aTree.SeekRangeEdge(aLowerKey,
-                        aIncludeLower ? EnSeekEdgeType.ThisOrGreater : EnSeekEdgeType.GreaterThanThis);
+                        aIncludeLower ? EnSeekEdgeType.ThisOrGreater : EnSeekEdgeType.ThisPlusEpsilon);
                 }
                 else
                 {
@@ -119,7 +119,7 @@ namespace DrasaVex.CoreLib.Collections
                 else
                 {
                     startNode = aTree.SeekRangeEdge(aUpperKey,
-                        aIncludeUpper ? EnSeekEdgeType.ThisOrLess : EnSeekEdgeType.LessThanThis);
+                        aIncludeUpper ? EnSeekEdgeType.ThisOrLesser : EnSeekEdgeType.ThisMinusEpsilon);
                 }
                 return new AvlRangedScanner<TKey, TValue>(aTree, aForward, startNode, continueCondition);
             }
