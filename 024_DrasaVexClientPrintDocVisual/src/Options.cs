@@ -51,7 +51,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         /// Starts as ssmNewDB and nothing here changes it, so the registry branches run only if
         /// this field is set elsewhere.
         /// </summary>
-        private static mOIOptions.EnSettingsStorageMode fSettingsStorageMode = mOIOptions.EnSettingsStorageMode.ssmNewDB;
+        private static mOIOptions.EnSettingsStorageMode fSettingsStorageMode = mOIOptions.EnSettingsStorageMode.ssmLocalSettings;
         /// <summary> Базовый путь настроек </summary>
         private static string BasePathForRegistry()
         {
@@ -68,7 +68,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         {
             EnB2Pdf417Printing RetVal;
 
-            if (fSettingsStorageMode == mOIOptions.EnSettingsStorageMode.ssmNewDB)
+            if (fSettingsStorageMode == mOIOptions.EnSettingsStorageMode.ssmLocalSettings)
             {
                 using (SettingsStorage storage = SettingsStorage.Settings(cStoreSubName))
                 {
@@ -93,7 +93,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             // setting.
             EnB2Pdf417Printing RetVal = Get_TdpPrinting();
 
-            if (fSettingsStorageMode == mOIOptions.EnSettingsStorageMode.ssmNewDB) 
+            if (fSettingsStorageMode == mOIOptions.EnSettingsStorageMode.ssmLocalSettings) 
             { 
                 using (SettingsStorage storage = SettingsStorage.Settings(cStoreSubName))
                 {
@@ -122,7 +122,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         {
             int RetVal;
 
-            if (fSettingsStorageMode == mOIOptions.EnSettingsStorageMode.ssmNewDB)
+            if (fSettingsStorageMode == mOIOptions.EnSettingsStorageMode.ssmLocalSettings)
             {
                 using (SettingsStorage storage = SettingsStorage.Settings(cStoreSubName))
                 {
@@ -145,7 +145,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             // Returns the value as it was before this call, not aValue.
             int RetVal = Get_PrintWarning_DocumentNotCompleted();
 
-            if (fSettingsStorageMode == mOIOptions.EnSettingsStorageMode.ssmNewDB)
+            if (fSettingsStorageMode == mOIOptions.EnSettingsStorageMode.ssmLocalSettings)
             {
                 using (SettingsStorage storage = SettingsStorage.Settings(cStoreSubName))
                 {
