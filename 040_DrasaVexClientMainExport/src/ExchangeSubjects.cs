@@ -321,16 +321,16 @@ namespace DrasaVex.Client.Main.Export {
 				LoadFromReport_AddSigner(KprSignType.Boss, aDoc.BossSigner, aSigners, EnSignSlot.Boss, null, aSender);
 			}
 			if (aDoc.IsAccountantSigned) {
-				LoadFromReport_AddSigner(KprSignType.AccountantGeneral, aDoc.AccountantSigner, aSigners, EnSignSlot.General, null, aSender);
+				LoadFromReport_AddSigner(KprSignType.AccountantGeneral, aDoc.AccountantSigner, aSigners, EnSignSlot.Accountant, null, aSender);
 			}
 			if (aDoc.IsEnvoySigned) {
 				// aSigner.Worker.Nature определяет, кто именно действует от имени ИП или организации
 				switch (aDoc.EnvoySigner.Worker.Nature) {
 					case PersonNature.Org:
-						LoadFromReport_AddSigner(KprSignType.PresentOrg, aDoc.EnvoySigner, aSigners, EnSignSlot.Download, aDoc.EnvoyWarrant, aSender);
+						LoadFromReport_AddSigner(KprSignType.PresentOrg, aDoc.EnvoySigner, aSigners, EnSignSlot.Envoy, aDoc.EnvoyWarrant, aSender);
 						break;
 					case PersonNature.Fiz:
-						LoadFromReport_AddSigner(KprSignType.PresentFL, aDoc.EnvoySigner, aSigners, EnSignSlot.Download, aDoc.EnvoyWarrant, aSender);
+						LoadFromReport_AddSigner(KprSignType.PresentFL, aDoc.EnvoySigner, aSigners, EnSignSlot.Envoy, aDoc.EnvoyWarrant, aSender);
 						break;
 				}
 			}
