@@ -22,7 +22,7 @@ namespace DrasaVex.Client.Main.Export
 		/// </summary>
 		internal string SetFileNameToExport (string aFileNameWithoutExt)
 		{
-			string ext = Stuff.SplitFileName (Record.FileName, EnSplitFilePart.Extension);
+			string ext = Stuff.SplitFileName (Record.FileName, EnSplitFilePart.Ext);
 			if (Stuff.IsNullOrEmpty (ext))
 				OutFileName = aFileNameWithoutExt;
 			else

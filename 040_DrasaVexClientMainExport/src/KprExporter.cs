@@ -2645,7 +2645,7 @@ namespace DrasaVex.Client.Main.Export
 
           if (Stuff.IsNullOrEmpty(rFileName))
           {
-            rFileName = Stuff.SplitFileName(newf.FileName, EnSplitFilePart.NameExt);
+            rFileName = Stuff.SplitFileName(newf.FileName, EnSplitFilePart.NameAndExt);
           }
         }
       }
@@ -2750,7 +2750,7 @@ namespace DrasaVex.Client.Main.Export
       string destFileNameOnly = aDestFileName;
       if (Stuff.IsNullOrEmpty(destFileNameOnly))
       {
-        destFileNameOnly = DrasaVex.CoreLib.Stuff.SplitFileName(aSrcFileName, EnSplitFilePart.NameExt);
+        destFileNameOnly = DrasaVex.CoreLib.Stuff.SplitFileName(aSrcFileName, EnSplitFilePart.NameAndExt);
       }
       else
       {

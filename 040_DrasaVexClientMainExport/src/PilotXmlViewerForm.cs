@@ -762,7 +762,7 @@ namespace DrasaVex.Client.Main.Export {
 				rErrorMessage = "Файл " + aFileName + " не найден.";
 				return false;
 			}
-			string vExtLower = Stuff.SplitFileName(aFileName, EnSplitFilePart.Extension).XToLowerInvariant();
+			string vExtLower = Stuff.SplitFileName(aFileName, EnSplitFilePart.Ext).XToLowerInvariant();
 
 			FileEncodingDetector.TResult vCheckRes = FileEncodingDetector.DetectFileFormat(aFileName);
 			if (vCheckRes.Format==FileEncodingDetector.EnFormatClass.Error) {
@@ -949,7 +949,7 @@ namespace DrasaVex.Client.Main.Export {
 
 		private void DoOpenFolder() {
 			if (fCurrentItem.FileName.IsNullOrEmpty()) return;
-			string vPath = Stuff.SplitFileName(fCurrentItem.FileName, EnSplitFilePart.DriveAndPath);
+			string vPath = Stuff.SplitFileName(fCurrentItem.FileName, EnSplitFilePart.Path);
 			if (vPath.IsNullOrEmpty()) return;
 
 			if (!Directory.Exists(vPath)) {

@@ -36,7 +36,7 @@ namespace DrasaVex.Client.Main.Export.Controls
       {
         get
         {
-          return Stuff.SplitFileName(FileName, EnSplitFilePart.FilenameWithExt);
+          return Stuff.SplitFileName(FileName, EnSplitFilePart.NameAndExt);
         }
       }
 
@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Main.Export.Controls
       {
         get
         {
-          return Stuff.SplitFileName(FileName, EnSplitFilePart.Folder);
+          return Stuff.SplitFileName(FileName, EnSplitFilePart.Path);
         }
       }
 

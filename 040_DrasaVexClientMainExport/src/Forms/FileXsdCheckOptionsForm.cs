@@ -299,7 +299,7 @@ namespace DrasaVex.Client.Main.Export.Forms
         {
             if (aFileName.IsNullOrEmpty())
             { return null; }
-            String dFile = aFileName.SplitFileName(EnSplitFilePart.FileName);
+            String dFile = aFileName.SplitFileName(EnSplitFilePart.NameAndExt);
             if (dFile.IsNullOrEmpty())
             { return null; }
             // Upper-cased so the prefix switch below matches regardless of the case of the file

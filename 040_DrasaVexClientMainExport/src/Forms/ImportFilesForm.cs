@@ -250,12 +250,12 @@ namespace DrasaVex.Client.Main.Export.Forms
          public string FileName { get; set; }
          public string LocalFileName
          {
-            get { return FileName.SplitFileName(EnSplitFilePart.NameExt); }
+            get { return FileName.SplitFileName(EnSplitFilePart.NameAndExt); }
          }
 
          public string Folder
          {
-            get { return FileName.SplitFileName(EnSplitFilePart.Folder); }
+            get { return FileName.SplitFileName(EnSplitFilePart.Path); }
          }
 
          public FileNameItem (string aFileName)

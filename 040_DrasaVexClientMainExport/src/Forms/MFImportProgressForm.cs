@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Export.Forms
                         case EnRowType.File:
                             // Only the name part of the full path is shown here. The folder goes
                             // in its own column.
-                            return ImFile != null ? ImFile.FileName.SplitFileName(EnSplitFilePart.FileName) : "";
+                            return ImFile != null ? ImFile.FileName.SplitFileName(EnSplitFilePart.NameAndExt) : "";
 
                         case EnRowType.Message:
                             return Message;
@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Main.Export.Forms
                     switch (RowType)
                     {
                         case EnRowType.File:
-                            return ImFile != null ? ImFile.FileName.SplitFileName(EnSplitFilePart.Folder) : "";
+                            return ImFile != null ? ImFile.FileName.SplitFileName(EnSplitFilePart.Path) : "";
 
                         default:
                             return "";

@@ -566,7 +566,7 @@ namespace DrasaVex.Client.Main.Export.Formula
                             }
                             string fileID = aImportedValue;
                             aThis.Subjects.ImportedData.FileID = fileID;
-                            string fromFileName = DrasaVex.CoreLib.Stuff.SplitFileName(aThis.RaiseOnGetCurrentFileName(), DrasaVex.CoreLib.EnSplitFilePart.NameWithoutExtension);
+                            string fromFileName = DrasaVex.CoreLib.Stuff.SplitFileName(aThis.RaiseOnGetCurrentFileName(), DrasaVex.CoreLib.EnSplitFilePart.Name);
                             // A file name that differs from its file id, ignoring case, is logged
                             // only as information and import goes on.
                             if (DrasaVex.CoreLib.Stuff.NotNullOrEmpty(fromFileName) && !string.Equals(fileID, fromFileName, StringComparison.InvariantCultureIgnoreCase))
@@ -619,7 +619,7 @@ namespace DrasaVex.Client.Main.Export.Formula
             // call leaves the result unset.
             if ((aThis.MacrosMode == FormulaMacrosMode.Import) && (!aWriteMode))
             {
-                aResult.AssignString(DrasaVex.CoreLib.Stuff.SplitFileName(aThis.RaiseOnGetCurrentFileName(), DrasaVex.CoreLib.EnSplitFilePart.FullName));
+                aResult.AssignString(DrasaVex.CoreLib.Stuff.SplitFileName(aThis.RaiseOnGetCurrentFileName(), DrasaVex.CoreLib.EnSplitFilePart.NameAndExt));
             }
         }
 

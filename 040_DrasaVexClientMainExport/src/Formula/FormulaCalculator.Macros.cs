@@ -1307,7 +1307,7 @@ namespace DrasaVex.Client.Main.Export.Formula
             {
                 // When no archive name is given, the file name without its directory is used as
                 // the result. For example, "C:\\dir\\a.xml" gives "a.xml".
-                arcName = Stuff.SplitFileName(itemPath, EnSplitFilePart.WithoutPath);
+                arcName = Stuff.SplitFileName(itemPath, EnSplitFilePart.NameAndExt);
             }
 
             aResult.AssignString(arcName);

@@ -27,7 +27,7 @@ namespace DrasaVex.Client.Main.Export.Import
 
             // Only the file name with its extension is matched, so the folders in the path never
             // affect the check.
-            string fileName = Stuff.SplitFileName(aFileName, EnSplitFilePart.NameWithExt);
+            string fileName = Stuff.SplitFileName(aFileName, EnSplitFilePart.NameAndExt);
             // если файла нет - быстрый выход
             if (Stuff.IsNullOrEmpty(fileName))
                 return false;

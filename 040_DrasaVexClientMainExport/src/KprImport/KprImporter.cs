@@ -812,7 +812,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
                 return;
                 }
 
-            string dMainPath = Stuff.SplitFileName(fCurrentImFile.FileName, EnSplitFilePart.FullDir);
+            string dMainPath = Stuff.SplitFileName(fCurrentImFile.FileName, EnSplitFilePart.Path);
             string dFullFileName = Path.Combine(dMainPath, aFileName);
 
             //  основное действие по загрузке
