@@ -707,7 +707,7 @@ namespace DrasaVex.Client.Desktop
         {
             SchemaCheckResult res = null;
             // The wait form is disposed once the check returns, before any result is shown.
-            using (WaitFormManager.Show("Подождите", "Идет сохранение данных...", EnWait.FormIndeterminate))
+            using (WaitFormManager.Show("Подождите", "Идет сохранение данных...", EnWait.None))
             {
                 res = SchemaChecker.CheckFileByVsaxLight(@"c:\Tmp\CRS_UVCRS_9965_9965_0000000000999999999_20190319_1c5d3981-a6f3-48da-b163-49fa0709c74c.xml", Path.Combine(TemplateProvider.GetSchemaFilesFolder(), "CRS_UVCRS_05_01_07.xsd"), true, 10000);
             }

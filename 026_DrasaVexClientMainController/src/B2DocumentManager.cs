@@ -961,7 +961,7 @@ namespace DrasaVex.Client.Main.Controller
             return false;
         }
 
-        using (var WFM = WaitFormManager.Show("Подождите", "Идет удаление документа ...", EnWait.Show))
+        using (var WFM = WaitFormManager.Show("Подождите", "Идет удаление документа ...", EnWait.None))
         {
             B2StandardReport.DeleteReport(slotInfo.DocumentId.Value.ToString());
 
@@ -1115,7 +1115,7 @@ namespace DrasaVex.Client.Main.Controller
       string tempFolder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
       bool ok = false;
 
-      using (var WFM = WaitFormManager.Show("Подождите", "Производится форматно-логический контроль документа ...", EnWait.Show))
+      using (var WFM = WaitFormManager.Show("Подождите", "Производится форматно-логический контроль документа ...", EnWait.None))
       {
         ok = exp.ExportDocument(docId, tempFolder);
       }

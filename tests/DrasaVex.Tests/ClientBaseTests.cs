@@ -45,7 +45,7 @@ namespace DrasaVex.Tests
         [Fact]
         public void AWaitAfterACancellableOneShowsNoCancelButton()
         {
-            using (WaitFormManager.Show("Подождите", "Идет экспорт данных...", EnWait.Cancelable)) { }
+            using (WaitFormManager.Show("Подождите", "Идет экспорт данных...", EnWait.ShowCancelBtn)) { }
             using (WaitFormManager.Show("Подождите", "Идет сохранение данных..."))
                 Assert.False(WaitFormManager.CancelVisible);   // it kept the closed wait's cancel button
         }

@@ -89,7 +89,7 @@ namespace DrasaVex.Client.ExternalComm.GnivcTester
             string path = PrepareWorkingFolder();
 
             List<string> files;
-            using (WaitFormManager.Show("Подождите", "Идет выгрузка документа ...", EnWait.Standart))
+            using (WaitFormManager.Show("Подождите", "Идет выгрузка документа ...", EnWait.None))
             {
                 files = ExportFiles(docId, path);
             }
@@ -100,7 +100,7 @@ namespace DrasaVex.Client.ExternalComm.GnivcTester
                 return;
             }
 
-            using (WaitFormManager.Show("Подождите", "Идет проверка ...", EnWait.Standart))
+            using (WaitFormManager.Show("Подождите", "Идет проверка ...", EnWait.None))
             {
                 foreach (var f in files)
                 {

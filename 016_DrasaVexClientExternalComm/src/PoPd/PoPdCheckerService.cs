@@ -92,7 +92,7 @@ namespace DrasaVex.Client.ExternalComm.PoPd
 
             #region Выгрузка файлов
             List<string> files;
-            using (WaitFormManager.Show("Подождите", "Идет выгрузка документа ...", EnWait.Default))
+            using (WaitFormManager.Show("Подождите", "Идет выгрузка документа ...", EnWait.None))
                 files = ExportFiles(docId, _workDir);
 
             if(files == null || files.Count == 0)
@@ -103,7 +103,7 @@ namespace DrasaVex.Client.ExternalComm.PoPd
             #endregion
             
             #region Вызов команды проверки
-            using (WaitFormManager.Show("Подождите", "Идет проверка ...", EnWait.Default))
+            using (WaitFormManager.Show("Подождите", "Идет проверка ...", EnWait.None))
                 ExecCheckCommand();
 
             #endregion

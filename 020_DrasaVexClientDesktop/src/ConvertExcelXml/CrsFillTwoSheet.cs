@@ -29,7 +29,7 @@ namespace DrasaVex.Client.Desktop.ConvertExcelXml
         /// </summary>
         public void Fill(Guid docId)
         {
-            using (IWaitStateKeeper wait = WaitFormManager.Show("Подождите", "Идет заполнение вкладок...", EnWait.Default))
+            using (IWaitStateKeeper wait = WaitFormManager.Show("Подождите", "Идет заполнение вкладок...", EnWait.None))
             {
                 // The source XML path comes from local settings, not from the caller, so Fill
                 // always reads whatever file that setting names.

@@ -260,7 +260,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 using (WaitFormManager.Show(
                     " .... Идет удаление налогоплательщика",
                     string.Empty,
-                    EnWait.Interactive))
+                    EnWait.None))
                 {
                     global::DrasaVex.Domain.TaxPayer.Command.DeleteTaxPayerCommand.Execute(taxPayerId);
                 }

@@ -271,7 +271,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
             if (del)
             {
-                using (WaitFormManager.Show("... Идет удаление обособленных подразделений", "", EnWait.Wait))
+                using (WaitFormManager.Show("... Идет удаление обособленных подразделений", "", EnWait.None))
                 {
                     // Branches are deleted one by one; a failure part way leaves the earlier ones
                     // deleted.
@@ -320,7 +320,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         MessageBoxDefaultButton.Button1);
             if (del)
             {
-                using (WaitFormManager.Show("... Идет удаление комплектов отчётности", "", EnWait.Wait))
+                using (WaitFormManager.Show("... Идет удаление комплектов отчётности", "", EnWait.None))
                 {
                     foreach (var navigatorReportStreamInfo in SelectedRS)
                     {
@@ -391,7 +391,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 try
                 {
-                    using (WaitFormManager.Show("... Идет формирование файла", "", EnWait.Wait))
+                    using (WaitFormManager.Show("... Идет формирование файла", "", EnWait.None))
                     {
                         // получаем список плательщиков
                         var taxPayers = Csla.DataPortal.Fetch<DrasaVex.Domain.TaxPayer.Info.TaxPayerInfoList>();

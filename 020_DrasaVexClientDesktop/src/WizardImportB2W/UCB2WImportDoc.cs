@@ -201,7 +201,7 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
             _forms = DataPortal.Fetch<DocFormInfoList>(null);
             _periods = DataPortal.Fetch<ReportPeriodInfoList>();
 
-            using (IWaitStateKeeper wsk = WaitFormManager.Show("Подождите", "Идет чтение документов ...", EnWait.Default))
+            using (IWaitStateKeeper wsk = WaitFormManager.Show("Подождите", "Идет чтение документов ...", EnWait.None))
             {
                 // Loads the link cache before any GetLink or AddOrUpdateLink calls in the loop;
                 // the lookups below depend on it.

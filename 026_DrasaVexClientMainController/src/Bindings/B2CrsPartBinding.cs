@@ -135,7 +135,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             {
                 // Disposing the wait form when the using block ends closes it even if ClearPage
                 // throws.
-                using (WaitFormManager.Show("Подождите", "Идет очистка листа ...", EnWait.WaitWinForm))
+                using (WaitFormManager.Show("Подождите", "Идет очистка листа ...", EnWait.None))
                 {
                     if (binding != null)
                         binding.ClearPage();
@@ -384,7 +384,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
             // The wait form is disposed early in the catch so the error box is not hidden behind
             // it. The using block disposes it again when it exits.
-            using (var state = WaitFormManager.Show("Подождите", "...  Идет поиск  ... ", EnWait.WaitWinForm))
+            using (var state = WaitFormManager.Show("Подождите", "...  Идет поиск  ... ", EnWait.None))
             {
                 try
                 {

@@ -304,7 +304,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                 {
                     try
                     {
-                        using (WaitFormManager.Show(" ... Идёт импорт данных ", "", EnWait.B2))
+                        using (WaitFormManager.Show(" ... Идёт импорт данных ", "", EnWait.None))
                         {
                             int? r = 0;
                             long? l = 0;
@@ -407,7 +407,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
                     B2NextMainControllerBigDataCashB2RowsCashContainer.GetInstance(_b2Control.ReportId, _b2Control.DocId, ((B2ReportBigPart)aReportPart).Code, null, null, null).ClearPart();
                     int? ndate = 0;
                     long? nloop = 0;
-                    using (WaitFormManager.Show("Подождите", "Идет фильтрация данных ...", EnWait.B2))
+                    using (WaitFormManager.Show("Подождите", "Идет фильтрация данных ...", EnWait.None))
                     {
                         RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(new Guid(_b2Control.DocId), BigDataOperaionTypeEnum.GetFilterData, _b2Control.PartId, _b2Control.DbName, _b2Control.TbNo), ref ndate, ref nloop);
                         RefreshBigGrid(aReportPart, CurrentFilter);
@@ -424,7 +424,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             IsFiltered = false;
             int? ndate = 0;
             long? nloop = 0;
-            using (WaitFormManager.Show("Подождите", "Идет отмена фильтрации данных ...", EnWait.B2))
+            using (WaitFormManager.Show("Подождите", "Идет отмена фильтрации данных ...", EnWait.None))
             {
                 RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(new Guid(_b2Control.DocId), BigDataOperaionTypeEnum.GetFilterData, _b2Control.PartId, _b2Control.DbName, _b2Control.TbNo), ref ndate, ref nloop);
                 RefreshBigGrid(aReportPart, CurrentFilter);

@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
 
             try
             {
-                using (var wf = WaitFormManager.Show("Подождите", "Идет сохранение данных...", EnWait.Chart))
+                using (var wf = WaitFormManager.Show("Подождите", "Идет сохранение данных...", EnWait.None))
                 {
                     // Pending edits in the PFR filter grid must be committed before SaveReport, or
                     // the values still being typed are not included in the saved data.
@@ -135,7 +135,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     return false;
                 }
                 SaveDocumentResult dlResult;
-                using (var wf = WaitFormManager.Show("Подождите", "Идет сохранение данных...", EnWait.Chart))
+                using (var wf = WaitFormManager.Show("Подождите", "Идет сохранение данных...", EnWait.None))
                 {
                     dlResult = _report.SaveReport();
                 }

@@ -296,7 +296,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     return;
                 }
 
-                using (WaitFormManager.Show("Подождите", "Идет копирование данных ...", EnWait.Wait))
+                using (WaitFormManager.Show("Подождите", "Идет копирование данных ...", EnWait.None))
                 {
                     //запоминаем активный на данный момент отчетный вид
                     var part = ((B2ReportBinding)B2BindingContainer.Instance.GetReportBinding(Rp.ReportId)).GetActivePartCode();
@@ -347,7 +347,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             int cnt;
             var first = false;
 
-            using (WaitFormManager.Show("Подождите", "Идет подготовка к переносу данных ...", EnWait.Wait))
+            using (WaitFormManager.Show("Подождите", "Идет подготовка к переносу данных ...", EnWait.None))
             {
                 //текущая таблица
                 var context = B2KeyBindingContainer.GetContainer(_report.ReportPar.ReportId);
@@ -624,7 +624,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             // CRS big-data or dictionary-filled forms.
             if (wasDocChanged && (Rp.CrsBigData || TemplateUtils.IsFillDictForms(Rp.DocFormNum)))
             {
-                using (WaitFormManager.Show("... Идёт заполнение данных по справочникам", null, EnWait.Wait))
+                using (WaitFormManager.Show("... Идёт заполнение данных по справочникам", null, EnWait.None))
                 {
                     var keyContainer = B2KeyBindingContainer.GetContainer(Rp.ReportId);
 

@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             // deleted before the batch import starts.
             if (!ramClear)
             {
-              using (WaitFormManager.Show("Подождите", "Идет удаление старых данных...", EnWait.Load))
+              using (WaitFormManager.Show("Подождите", "Идет удаление старых данных...", EnWait.None))
               {
                 ClearCrsTableCommand.Execute(_docId, false, false);
               }
@@ -110,7 +110,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
               // kept so the remaining records can still be imported.
               if (formClear && !isStop)
               {
-                using (WaitFormManager.Show("Подождите", "Идет очистка интерфейсных таблиц...", EnWait.Load))
+                using (WaitFormManager.Show("Подождите", "Идет очистка интерфейсных таблиц...", EnWait.None))
                 {
                   ClearCrsTableCommand.Execute(_docId, true, true);
                 }
@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
           }
           else
           {
-            using (WaitFormManager.Show("Подождите", "Идет импорт данных...", EnWait.Load))
+            using (WaitFormManager.Show("Подождите", "Идет импорт данных...", EnWait.None))
             {
               rezM = ImportFormBufTableCommand.Execute(_docId, formClear, ramClear, false, 0, 0, _tp.Inn, _report.ReportPar.PeriodEnd.ToString("yyyy"));
 

@@ -389,7 +389,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Forms
                     const string msgCaption = "Идет вставка данных";
                     using (
                         IWaitStateKeeper wait = WaitFormManager.Show("Подождите", "Идет вставка данных ...",
-                            EnWait.SplashScreen))
+                            EnWait.None))
                     {
                         if (csvRows.Count > 0)
                         {

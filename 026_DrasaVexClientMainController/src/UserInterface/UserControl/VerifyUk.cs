@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             if (saveFileDialog1.ShowDialog() == DialogResult.Cancel) return;
             string templatefile = null, filetobd = null, filetopfr = null, filetoCrs = null;
 
-            using (WaitFormManager.Show("... Идет экспорт данных ...", "", EnWait.Default))
+            using (WaitFormManager.Show("... Идет экспорт данных ...", "", EnWait.None))
             {
 
                 // The template errors go to the chosen file itself; the other sections go to
@@ -585,7 +585,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             string OutFile = null;
             if (saveFileDialog1.ShowDialog() == DialogResult.Cancel) return;
 
-            using (WaitFormManager.Show("... Идет экспорт данных ...", "", EnWait.Default))
+            using (WaitFormManager.Show("... Идет экспорт данных ...", "", EnWait.None))
             {
 
                 var outFolder = saveFileDialog1.FileName;
@@ -768,7 +768,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             var outFile = saveFileDialog1.FileName.Substring(0, saveFileDialog1.FileName.Length - 4) +
                            (_rp.CrsBigData ? "_CRS.csv" : ".csv");
 
-            using (WaitFormManager.Show("... Идет экспорт данных ...", "", EnWait.Default))
+            using (WaitFormManager.Show("... Идет экспорт данных ...", "", EnWait.None))
             {
                 if (_rp.CrsBigData)
                 {
@@ -984,7 +984,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             var clientCategory = new List<string>();
 
             var startTime = DateTime.Now;
-            using (var progress = WaitFormManager.Show("... Идет экспорт данных ...", @" 0 из " + Rez.CrsErrors.Count, EnWait.Cancelable))
+            using (var progress = WaitFormManager.Show("... Идет экспорт данных ...", @" 0 из " + Rez.CrsErrors.Count, EnWait.ShowCancelBtn))
             {
                 // The database writer is created inside the wait form and disposed before the form
                 // closes.
