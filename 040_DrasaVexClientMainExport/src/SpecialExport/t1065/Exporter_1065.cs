@@ -68,17 +68,17 @@ namespace DrasaVex.Client.Main.Export.SpecialExport.t1065 {
             switch (aCtx.Reader.Name) {
                 case "Файл":
                     aCtx.Modifier.ProcessElement(aCtx, OnAttributeHook_File);
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 case "Документ":
                     aCtx.Modifier.ProcessElement(aCtx, OnAttributeHook_Document);
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 case "Подписант":
                     ProcessSigner(aCtx.Writer);
                     // The original signer element is dropped and a new one is written from the
                     // document signers in its place.
-                    return EnXmlModHookAction.NotHandledAndDeleted;
+                    return EnXmlModHookAction.Deleted;
                 default:
-                    return EnXmlModHookAction.Pass;
+                    return EnXmlModHookAction.Default;
             }
         }
 
@@ -86,15 +86,15 @@ namespace DrasaVex.Client.Main.Export.SpecialExport.t1065 {
             switch (aCtx.Reader.Name) {
                 case "ИдФайл":
                     aCtx.Writer.WriteAttributeString(aCtx.Reader.Name, fFileID);
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 case "ИдФайлПерв":
                     aCtx.Writer.WriteAttributeString(aCtx.Reader.Name, fFileID);
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 case "ИдФайлИсх":
                     aCtx.Writer.WriteAttributeString(aCtx.Reader.Name, fFileID);
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 default:
-                    return EnXmlModHookAction.Pass;
+                    return EnXmlModHookAction.Default;
             }
         }
 
@@ -102,18 +102,18 @@ namespace DrasaVex.Client.Main.Export.SpecialExport.t1065 {
             switch (aCtx.Reader.Name) {
                 case "ДатаДок":
                     aCtx.Writer.WriteAttributeString(aCtx.Reader.Name, DateDoc().StableToString());
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 case "НомКорр":
                     aCtx.Writer.WriteAttributeString(aCtx.Reader.Name, Doc.CorrectionNumber.StableToString());
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 case "ОтчетГод":
                     aCtx.Writer.WriteAttributeString(aCtx.Reader.Name, Doc.Period.Year.StableToString());
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 case "КодНО":
                     aCtx.Writer.WriteAttributeString(aCtx.Reader.Name, Subjects.Receiver.ToImns);
-                    return EnXmlModHookAction.HandledAndProcessed;
+                    return EnXmlModHookAction.Processed;
                 default:
-                    return EnXmlModHookAction.Pass;
+                    return EnXmlModHookAction.Default;
             }
         }
 
