@@ -816,27 +816,27 @@ namespace DrasaVex.Client.Main.Controller
      
       switch (task)
       {
-        case EnumStandardReportTasks.PreCalc:
+        case EnumStandardReportTasks.rtPreCalculate:
           (new B2NListCalculate((ReportParams)reportParams)).precalculate();
           return true;
-        case EnumStandardReportTasks.Process:
+        case EnumStandardReportTasks.rtCalculate:
           var processCalculate = new Calculate.DocCalc.B2ProcessCalculate(((ReportParams)reportParams).ReportId);
           // The calculation result is stored on rep, so this task needs the report to be loaded
           // already.
           rep.CalcStatus = processCalculate.Process("algorithms") ? DocCheckStatus.NoErrors : DocCheckStatus.CriticalErrors;
           return true;
-        case EnumStandardReportTasks.ObjectID:
+        case EnumStandardReportTasks.rtTurnModeForSave:
           if (rep == null) return null;
           return rep.TurnBeforeProcess(false);
-        case EnumStandardReportTasks.RpInit:
+        case EnumStandardReportTasks.rtNewReportParams:
           if (reportParams is String || reportParams is Guid)
             return new ReportParams((reportParams.ToString()), Guid.NewGuid().ToString(), false, null);
           break;
-        case EnumStandardReportTasks.ReportId:
+        case EnumStandardReportTasks.rtGetReportID:
           return ((ReportParams)reportParams).ReportId;
-        case EnumStandardReportTasks.Create:
+        case EnumStandardReportTasks.rtLoad:
           return new B2StandardReport((ReportParams)reportParams);
-        case EnumStandardReportTasks.Clear:
+        case EnumStandardReportTasks.rtClear:
           if (rep == null && (reportParams is String || reportParams is Guid))
           {
             string reportId = reportParams.ToString();
@@ -852,7 +852,7 @@ namespace DrasaVex.Client.Main.Controller
             return true;
           }
           break;
-        case EnumStandardReportTasks.Save:
+        case EnumStandardReportTasks.rtSave:
           if (rep == null && (reportParams is String || reportParams is Guid))
           {
             string saveReportId = reportParams.ToString();

@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 			_mgr = unityContainer.Resolve<IB2DocumentManager> ();
 			if(null == stdReport)
 			{
-				reportParams = DocManager.execStandardReportTask (aReportID.ToString(), EnumStandardReportTasks.Report);
+				reportParams = DocManager.execStandardReportTask (aReportID.ToString(), EnumStandardReportTasks.rtNewReportParams);
 				setWorkMode1 ();
 			}
 			_kbContainer = DocManager.GetKeyBindingContainer (_ReportID);
@@ -147,16 +147,16 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 			_mgr = unityContainer.Resolve<IB2DocumentManager> ();
 			if(null == stdReport)
 			{
-				reportParams = DocManager.execStandardReportTask (aDocID.ToString (), EnumStandardReportTasks.Report);
+				reportParams = DocManager.execStandardReportTask (aDocID.ToString (), EnumStandardReportTasks.rtNewReportParams);
 				setWorkMode1 ();
-				stdReport = (IB2StandardReport)DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.LoadReport);
+				stdReport = (IB2StandardReport)DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.rtLoad);
 			}else
 			{
 				reportParams = stdReport.getReportParams ();
 				setWorkMode1 ();
 			}
 
-			_ReportID = (string)DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.GetReportID);
+			_ReportID = (string)DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.rtGetReportID);
 			
 			_kbContainer = DocManager.GetKeyBindingContainer (_ReportID);
 			setDynContainers ();
@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 		/// </summary>
 		public void turnExchangeMode ()
 		{
-			DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.UpdateReport);
+			DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.rtTurnModeForSave);
 			setDynContainers ();
 		}
 
@@ -494,7 +494,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 
 		public bool saveImport ()
 		{
-			var b = DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.SaveReport);
+			var b = DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.rtSave);
 			return true.Equals (b);
 		}
 		#region clear report in client db
@@ -900,12 +900,12 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 		#region report method calls
 		public void preCalculate ()
 		{
-			DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.Recalculate);
+			DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.rtPreCalculate);
 		}
 		
 		public void calculate ()
 		{
-			DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.Calculate);
+			DocManager.execStandardReportTask (reportParams, EnumStandardReportTasks.rtCalculate);
 		}
 		#endregion 
 
@@ -938,7 +938,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 				{
 					doc_id = mgr.DocIdByReportId (rp_id);
 				}
-				mgr.execStandardReportTask (rp_id, EnumStandardReportTasks.CalculateReport);
+				mgr.execStandardReportTask (rp_id, EnumStandardReportTasks.rtCalculate);
 			} else
 			{
 				if (null == repSlot)

@@ -911,7 +911,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp {
                     reportParams = initReportParams();
                     // The task result is cast straight to string, so anything else returned here
                     // throws InvalidCastException before any container is set.
-                    fReportID = (string)mgr.execStandardReportTask(reportParams, EnumStandardReportTasks.B2ExportSver);
+                    fReportID = (string)mgr.execStandardReportTask(reportParams, EnumStandardReportTasks.rtGetReportID);
                     kbContainer = mgr.GetKeyBindingContainer(fReportID);
                     dynContainer = mgr.GetDynamicContainer();
                     // refreshRepElements already stores into repElements, and this assignment

@@ -296,14 +296,14 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
 
         protected override object initReportParams() {
             //создать сохранить незаполненый документ
-            object inputPar = mgr.execStandardReportTask(this.docID.ToString(), EnumStandardReportTasks.StandardDocCreateOpen); 
+            object inputPar = mgr.execStandardReportTask(this.docID.ToString(), EnumStandardReportTasks.rtNewReportParams); 
             //получить отчет нового документа
-            standardReport = mgr.execStandardReportTask(inputPar, EnumStandardReportTasks.StandardReportGet);
+            standardReport = mgr.execStandardReportTask(inputPar, EnumStandardReportTasks.rtLoad);
             return inputPar;
         }
 
         private void clearDocument() {
-            mgr.execStandardReportTask(this.reportParams, EnumStandardReportTasks.StandardDocClearing);
+            mgr.execStandardReportTask(this.reportParams, EnumStandardReportTasks.rtClear);
         }
 
         private void logWrite(string msg) {
@@ -775,7 +775,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
                 kbContainer.SetValue(cc, value, true, true, false, true);
         }
         protected void saveImport() {
-            mgr.execStandardReportTask(this.reportParams, EnumStandardReportTasks.StandardDocSave);
+            mgr.execStandardReportTask(this.reportParams, EnumStandardReportTasks.rtSave);
         }
         #endregion
 
