@@ -339,7 +339,7 @@ namespace DrasaVex.Client.Main.Pfr.Export.Ndfl
 			{
 				// With no signer the Подписант node is still written, empty, and only a warning is
 				// raised.
-				AddError(ErrorLevel.Warning, "В документе отсутствуют подписи.", ErrorFlags.cfNone);
+				AddError(ErrorLevel.Warning, "В документе отсутствуют подписи.", ErrorFlags.None);
 			}
 			fXml.CloseNode();
 		}

@@ -700,7 +700,7 @@ namespace DrasaVex.Client.Main.Pfr.Import.Ndfl.MassImport
             rDocSlot = DocSlot.LoadRecord(docID);
 
             // fImUnit must already be set by the caller, here and in MakeupAsNonImportable.
-            fImUnit.CommonErrors.Add(ErrorLevel.Info, "Создан документ в базе данных, ID = {" + docID + "}.", "", ErrorFlags.Technical);
+            fImUnit.CommonErrors.Add(ErrorLevel.Info, "Создан документ в базе данных, ID = {" + docID + "}.", "", ErrorFlags.DebugOnly);
 
             return true;
         }
