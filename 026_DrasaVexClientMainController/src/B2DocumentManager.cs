@@ -1140,7 +1140,7 @@ namespace DrasaVex.Client.Main.Controller
 
           string log = exp.ExportResult.BuildLogReportText(ExchangeReportFormat.erfRtf);
 
-          bool errWarn = exp.ExportResult.MaxErrorLevel() != ErrorLevel.OK;
+          bool errWarn = exp.ExportResult.MaxErrorLevel() != ErrorLevel.None;
 
           if (errWarn && (!dlg.Execute(log)))
             return false;

@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Export
         public bool IgnoreNamespaces = false;
         public int MainTemplateNum = 0; // template_id=...
 
-        public ErrorLevel ErrorsLevel = ErrorLevel.PlaceError;
+        public ErrorLevel ErrorsLevel = ErrorLevel.Error;
         public string RootRawAttributes1 = ""; // добавить в корневой тэг begin/end
         public string RootRawAttributes2 = ""; // добавить в корневой тэг за инфу о схеме
         public string[] ProcessingInstructions = new string[0]; // добавить после <?xml version=\"1.0\"?>
@@ -145,13 +145,13 @@ namespace DrasaVex.Client.Main.Export
             switch (NodeCore.B2nIntAttribute(aRoot, "errors", 3))
             {
                 case 1:
-                    ErrorsLevel = ErrorLevel.FileError;
+                    ErrorsLevel = ErrorLevel.Error;
                     break;
                 case 2:
-                    ErrorsLevel = ErrorLevel.RecordError;
+                    ErrorsLevel = ErrorLevel.Error;
                     break;
                 case 3:
-                    ErrorsLevel = ErrorLevel.PlaceError;
+                    ErrorsLevel = ErrorLevel.Error;
                     break;
                 default:
                     throw XError("Неверный параметр errors.", aRoot, "errors");

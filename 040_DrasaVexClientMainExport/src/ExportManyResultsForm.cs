@@ -236,7 +236,7 @@ namespace DrasaVex.Client.Main.Export
 					ErrorLevel vMaxErrorLevel = fDocResult.MaxErrorLevel();
 					switch (vMaxErrorLevel)
 					{
-						case ErrorLevel.CriticalError:
+						case ErrorLevel.Critical:
 						case ErrorLevel.SystemError:
 							// Critical and system errors show the first critical error text and
 							// use the generic message only when that text is null or empty.
@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Main.Export
 					ErrorLevel vMaxErrorLevel = fDocResult.MaxErrorLevel();
 					switch (vMaxErrorLevel)
 					{
-						case ErrorLevel.CriticalError:
+						case ErrorLevel.Critical:
 							vUiErrorLevel = UiErrorLevel.FatalError;
 							break;
 						case ErrorLevel.SystemError:
@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Main.Export
 					ErrorLevel vMaxErrorLevel = fDocResult.MaxErrorLevel();
 					switch (vMaxErrorLevel)
 					{
-						case ErrorLevel.CriticalError:
+						case ErrorLevel.Critical:
 							vRes = B2Colors.GetErrorTextColorInList(UiErrorLevel.FatalError);
 							break;
 						case ErrorLevel.SystemError:
@@ -519,7 +519,7 @@ namespace DrasaVex.Client.Main.Export
 					case ErrorLevel.Error:
 						theMessage.Text += "Имеются ошибки.";
 						break;
-					case ErrorLevel.CriticalError:
+					case ErrorLevel.Critical:
 					case ErrorLevel.SystemError:
 						theMessage.Text += "Имеются ошибки.";
 						break;

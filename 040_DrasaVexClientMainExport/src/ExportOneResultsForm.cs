@@ -154,14 +154,14 @@ namespace DrasaVex.Client.Main.Export
                             "Ошибки и замечания отсутствуют."           // WarrantExport
                             );
                         break;
-                    case ErrorLevel.Note:
+                    case ErrorLevel.Info:
                         theMessage.Text += "Имеются замечания.";
                         break;
                     case ErrorLevel.Error:
                         theMessage.Text += "Имеются ошибки.";
                         break;
-                    case ErrorLevel.WarningForUser:
-                    case ErrorLevel.CriticalError:
+                    case ErrorLevel.Warning:
+                    case ErrorLevel.Critical:
                         theMessage.Text += "Имеются ошибки.";
                         break;
                 }
@@ -242,14 +242,14 @@ namespace DrasaVex.Client.Main.Export
                             "Ошибки и замечания отсутствуют."           // WarrantExport
                             );
                         break;
-                    case ErrorLevel.Note:
+                    case ErrorLevel.Info:
                         theMessage.Text += "Имеются замечания.";
                         break;
                     case ErrorLevel.Error:
                         theMessage.Text += "Имеются ошибки.";
                         break;
-                    case ErrorLevel.WarningForUser:
-                    case ErrorLevel.CriticalError:
+                    case ErrorLevel.Warning:
+                    case ErrorLevel.Critical:
                         theMessage.Text += "Имеются ошибки.";
                         break;
                 }

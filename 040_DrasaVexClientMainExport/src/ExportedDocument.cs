@@ -311,11 +311,11 @@ namespace DrasaVex.Client.Main.Export {
         X.CreateDocumentCommonErrorsGroup(this);
         X.AppendErrorsList(CommonErrors);
         if ( aNeedsDocHeader && !IsCompleted )
-          X.AddCustomError(ErrorLevel.Important, "Документ не выгружен или выгружен не полностью.");
+          X.AddCustomError(ErrorLevel.WarningRed, "Документ не выгружен или выгружен не полностью.");
       } else {
         if ( aNeedsDocHeader && !IsCompleted ) {
           X.CreateDocumentCommonErrorsGroup(this);
-          X.AddCustomError(ErrorLevel.Important, "Документ не выгружен или выгружен не полностью.");
+          X.AddCustomError(ErrorLevel.WarningRed, "Документ не выгружен или выгружен не полностью.");
         }
       }
       List<ExportedFile> filesToWrite = fFiles.Where(dFile => !(dFile.FileName ?? "").IsNullOrEmpty() || dFile.Errors.Count > 0).ToList();
@@ -324,9 +324,9 @@ namespace DrasaVex.Client.Main.Export {
         // already opened above.
         X.CreateDocumentCommonErrorsGroup(this);
         if ( (int)CommonErrors.MaxErrorLevel() >= (int)ErrorLevel.Critical ) {
-          X.AddCustomError(ErrorLevel.Important, ExportResult.SwitchAction(GetAction(), "Документ не был выгружен.", "Документ не был сформирован для проверки."));
+          X.AddCustomError(ErrorLevel.WarningRed, ExportResult.SwitchAction(GetAction(), "Документ не был выгружен.", "Документ не был сформирован для проверки."));
         } else {
-          X.AddCustomError(ErrorLevel.Important, ExportResult.SwitchAction(GetAction(), "Выгруженные файлы отсутствуют.", "Сформированные файлы отсутствуют."));
+          X.AddCustomError(ErrorLevel.WarningRed, ExportResult.SwitchAction(GetAction(), "Выгруженные файлы отсутствуют.", "Сформированные файлы отсутствуют."));
         }
       } else {
         switch ( GetAction() ) {

@@ -170,7 +170,7 @@ namespace DrasaVex.Client.Main.Export {
 
       // The "not completed" note is added only when the worst error is at or below Critical.
       if ( !IsCompleted && Errors.MaxErrorLevel() <= ErrorLevel.Critical )
-        X.AddCustomError(ErrorLevel.Important, "Файл не был выгружен или выгружен не полностью.");
+        X.AddCustomError(ErrorLevel.WarningRed, "Файл не был выгружен или выгружен не полностью.");
 
       X.AppendErrorsList(Errors, IsCompleted);
     }

@@ -209,7 +209,7 @@ b.info {
 
 			switch (aLevel)
 			{
-				case Enums.ErrorLevel.Emergency:
+				case Enums.ErrorLevel.Fatal:
 					levelLabel = "crit";
 					break;
 				case Enums.ErrorLevel.Critical:
@@ -221,7 +221,7 @@ b.info {
 				case Enums.ErrorLevel.Warning:
 					levelLabel = "warn";
 					break;
-				case Enums.ErrorLevel.Notice:
+				case Enums.ErrorLevel.Info:
 					levelLabel = "info";
 					break;
 				default:

@@ -115,7 +115,7 @@ public class SchemaCheckResult {
       case ErrorLevel.Warning: s = "Предупреждение"; break;
       case ErrorLevel.TechnologicalControl: s = "Ошибка"; break;
       case ErrorLevel.Error: s = "Ошибка"; break;
-      case ErrorLevel.CriticalMistake: s = "Критический сбой"; break;
+      case ErrorLevel.Critical: s = "Критический сбой"; break;
       default: s = ""; break;
     }
     return s;

@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Export
       {
         if (aWarrant == null || aWarrant.ID.IsEmpty())
         {
-          aDocResult.CommonErrors.Add(ErrorLevel.Severe, "Доверенность отправителя отсутствует или не задана. Выгрузка файла доверенности невозможна.");
+          aDocResult.CommonErrors.Add(ErrorLevel.Critical, "Доверенность отправителя отсутствует или не задана. Выгрузка файла доверенности невозможна.");
           return false;
         }
 

@@ -153,7 +153,7 @@ namespace DrasaVex.Client.Main.Export.Import
                         if (aDocSlot.Stream.Oktmo != ts.Tp.OKTMO)
                         {
                             // ОКТМО не совпадают
-                            aImUnit.CommonErrors.Add(ErrorLevel.Information,
+                            aImUnit.CommonErrors.Add(ErrorLevel.Info,
                                 "ОКТМО из загружаемого файла (" + ts.Tp.OKTMO + 
                                 ") не совпадает с ОКТМО из комплекта отчетности, в который загружается документ (" + aDocSlot.Stream.Oktmo +
                                 "). При выгрузке будет использован ОКТМО из комплекта отчетности.",
@@ -164,7 +164,7 @@ namespace DrasaVex.Client.Main.Export.Import
                     {
                         // если ОКТМО пустой, то при выгрузке ОКТМО или автозаполнится или будут предложены нужные в диалоге выгрузки
                         // показываем предупреждение потому, что иначе при выгрузке возникает предупреждение и совсем уж неожиданно
-                        aImUnit.Parent.CommonErrors.Add(ErrorLevel.Information,
+                        aImUnit.Parent.CommonErrors.Add(ErrorLevel.Info,
                             "В комплекте отчетности, куда загружается файл, не указан ОКТМО. ОКТМО из загружаемого файла: " + ts.Tp.OKTMO + ". При выгрузке будет использован ОКТМО из комплекта отчетности (сейчас пустой).",
                             "", ErrorFlags.None, null, 0, 0);
                     }

@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Main.Export.Import
                 // has already said the data was loaded.
                 if (maxErrorLevel >= ErrorLevel.Warning)
                     rv += " Имеются ошибки.";
-                else if (maxErrorLevel == ErrorLevel.Information)
+                else if (maxErrorLevel == ErrorLevel.Info)
                     rv += " Имеются предупреждения.";
                 else if (aAfterIsImportedWord)
                     rv = "";

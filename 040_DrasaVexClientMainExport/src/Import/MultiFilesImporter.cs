@@ -986,7 +986,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			// An abort before or between files leaves no message on a file, but the result is
 			// still marked as aborted by the user.
 			if (fImFile != null) {
-				fImFile.Errors.Add(ErrorLevel.Abort, "Пользователь прервал загрузку.");
+				fImFile.Errors.Add(ErrorLevel.Fatal, "Пользователь прервал загрузку.");
 			}
 			fImResult.AbortedByUser = true;
 		}

@@ -970,7 +970,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
                 (!aPath.IsNullOrEmpty() ? " Путь: " + aPath + "." : "") +
                 (!aValue.IsNullOrEmpty() ? " Значение: " + aValue + "." : "");
 
-            AddError(ErrorLevel.Normal, dMessage, aFlags);
+            AddError(ErrorLevel.Error, dMessage, aFlags);
             }
 
         //

@@ -116,10 +116,10 @@ namespace DrasaVex.Client.Main.Export.MergeImport
 			// the document; the success message appears only with no warnings and a change.
 			if (ImResult != null)
 			{
-				if (ImResult.MaxErrorLevel() >= ErrorLevel.WarningLine)
+				if (ImResult.MaxErrorLevel() >= ErrorLevel.Warning)
 				{
-					string html = ImResult.BuildErrorsOnlyLogReportText(ExchangeReportFormat.Html, ErrorLevel.WarningLine);
-					string text = ImResult.BuildErrorsOnlyLogReportText(ExchangeReportFormat.Text, ErrorLevel.WarningLine);
+					string html = ImResult.BuildErrorsOnlyLogReportText(ExchangeReportFormat.Html, ErrorLevel.Warning);
+					string text = ImResult.BuildErrorsOnlyLogReportText(ExchangeReportFormat.Text, ErrorLevel.Warning);
 
 					LogBrowserForm.Execute(html, text, "Ошибки и замечания массового импорта");
 				}
@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Main.Export.MergeImport
 			{
 				if (ImResult != null)
 				{
-					ImResult.CommonErrors.Add(ErrorLevel.ErrorFatal, ex.Message);
+					ImResult.CommonErrors.Add(ErrorLevel.Fatal, ex.Message);
 				}
 				else
 				{
@@ -338,7 +338,7 @@ namespace DrasaVex.Client.Main.Export.MergeImport
 						// row level; on a misplaced node the rest of this sibling list is skipped.
 						if (aCtx.Level >= EnLevel.Table)
 						{
-							LogFileMergingError(ErrorLevel.ErrorLine, "Неправильная подчинённость узла template.", nd);
+							LogFileMergingError(ErrorLevel.Error, "Неправильная подчинённость узла template.", nd);
 							return;
 						}
 						ProcessTableNode(ref aCtx, nd);
@@ -347,7 +347,7 @@ namespace DrasaVex.Client.Main.Export.MergeImport
 					case EnMiNodeType.Row:
 						if (aCtx.Level >= EnLevel.Row)
 						{
-							LogFileMergingError(ErrorLevel.ErrorLine, "Неправильная подчинённость узла row.", nd);
+							LogFileMergingError(ErrorLevel.Error, "Неправильная подчинённость узла row.", nd);
 							return;
 						}
 						ProcessRowNode(ref aCtx, nd);
@@ -773,7 +773,7 @@ namespace DrasaVex.Client.Main.Export.MergeImport
 			}
 			catch (FormulaErrorException ex)
 			{
-				fImFile.Errors.Add(ErrorLevel.ErrorLine, ex.FullErrorMessage());
+				fImFile.Errors.Add(ErrorLevel.Error, ex.FullErrorMessage());
 				return aDefault;
 			}
 		}

@@ -220,7 +220,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
                   // Other error levels get neither color nor image and are drawn as plain text.
                   switch (errLevel)
                   {
-                     case ErrorLevel.Information:
+                     case ErrorLevel.Info:
                      case ErrorLevel.Warning:
                      case ErrorLevel.Error:
                      case ErrorLevel.Critical:

@@ -54,15 +54,15 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Result
                 // empty.
                 switch (Level)
                 {
-                    case ErrorLevel.Unknown:
+                    case ErrorLevel.None:
                         {
                             return null;
                         }
-                    case ErrorLevel.OnlyWarning:
+                    case ErrorLevel.Warning:
                         {
                             return "Предупреждение";
                         }
-                    case ErrorLevel.WithoutServer:
+                    case ErrorLevel.Error:
                         {
                             return "Ошибка";
                         }

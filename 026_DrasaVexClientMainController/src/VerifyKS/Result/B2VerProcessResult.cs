@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS.Result
 				// count only Error and FatalError.
 				return TemplateErrors.Count(c => c.ErrorLevel == ErrorLevelEnum.Error || c.ErrorLevel == ErrorLevelEnum.FatalError) +
 					BigDataErrors.Count(c => c.ErrorLevel == ErrorLevelEnum.Error || c.ErrorLevel == ErrorLevelEnum.FatalError) +
-					PfrErrors.Count(c => c.Level == Enums.ErrorLevel.Error || c.Level == Enums.ErrorLevel.FatalError || c.Level == Enums.ErrorLevel.DataLimit) +
+					PfrErrors.Count(c => c.Level == Enums.ErrorLevel.Error || c.Level == Enums.ErrorLevel.Fatal || c.Level == Enums.ErrorLevel.DataLimit) +
 					CrsErrors.Count(c => c.ErrorLevel == ErrorLevelEnum.Error || c.ErrorLevel == ErrorLevelEnum.FatalError); 
 			}
 		}

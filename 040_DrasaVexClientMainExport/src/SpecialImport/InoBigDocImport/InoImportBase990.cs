@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport
           var sErrors = new List<string>();
           foreach (var error in nsch.Errors)
           {
-            importedFile.Errors.Add(ErrorLevel.Plain, error.Text, "", ErrorFlags.None);
+            importedFile.Errors.Add(ErrorLevel.Error, error.Text, "", ErrorFlags.None);
             sErrors.Add(Environment.NewLine);
           }
         }

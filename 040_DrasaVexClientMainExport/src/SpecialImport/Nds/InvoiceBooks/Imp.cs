@@ -75,7 +75,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.InvoiceBooks
 			ImUnit.CreateDocWithSubjects();
 			if(!RecognizeDestDoc(aDoc))
 			{
-				ImResult.CommonErrors.Add(ErrorLevel.fatal, "Импорт книг и журналов учета счетов-фактур не предусмотрен в данную отчетную форму.");
+				ImResult.CommonErrors.Add(ErrorLevel.Fatal, "Импорт книг и журналов учета счетов-фактур не предусмотрен в данную отчетную форму.");
 				return;
 			}
 			List<FileGroup> groups = ClassifyFiles(aFileNames);
@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.InvoiceBooks
 			}
 			catch(OiAggregatedException e)
 			{
-				ImFile.Errors.Add(ErrorLevel.error, e.Message);
+				ImFile.Errors.Add(ErrorLevel.Error, e.Message);
 			}
 			// ImFile is cleared so that errors raised outside a shard import are never attached to
 			// the last file.
@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.InvoiceBooks
 		{
 			if(!System.IO.File.Exists(aShard.FileName))
 			{
-				ImFile.Errors.Add(ErrorLevel.error, "Файл " + aShard.FileName + " не найден.");
+				ImFile.Errors.Add(ErrorLevel.Error, "Файл " + aShard.FileName + " не найден.");
 				return;
 			}
 			// The handlers read these two fields instead of taking parameters. They must be set
@@ -322,7 +322,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.InvoiceBooks
 			{
 				aErrorMessage = "Ошибка загрузки файла.";
 			}
-			f.Errors.Add(ErrorLevel.error, aErrorMessage);
+			f.Errors.Add(ErrorLevel.Error, aErrorMessage);
 		}
 
 		private readonly SubRowInfo fOperCodesSubRow		= new SubRowInfo();
