@@ -1088,7 +1088,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             if (type == DrasaVex.Client.Main.Controller.VerifyKS.ErrorLevelEnum.Warning) return Color.LightYellow;
             if (type == DrasaVex.Client.Main.Controller.VerifyKS.ErrorLevelEnum.Error) return Color.LightCoral;
             if (type == DrasaVex.Client.Main.Controller.VerifyKS.ErrorLevelEnum.FatalError) return Color.OrangeRed;
-            if (type == DrasaVex.Client.Main.Controller.VerifyKS.ErrorLevelEnum.NoError) return Color.White;
+            if (type == DrasaVex.Client.Main.Controller.VerifyKS.ErrorLevelEnum.Message) return Color.White;
             return B2Color.None;
         }
     }
