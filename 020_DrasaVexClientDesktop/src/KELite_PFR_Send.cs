@@ -505,7 +505,7 @@ namespace DrasaVex.Client.Desktop
                                     KELite_FLK frmFLK;
                                     
                                     frmFLK = new KELite_FLK();
-                                    string flfHtmlReport = exporter.ExportResult.BuildLogReportText(DrasaVex.Client.Main.Export.ExchangeReportFormat.HTML, null);
+                                    string flfHtmlReport = exporter.ExportResult.BuildLogReportText(DrasaVex.Client.Main.Export.ExchangeReportFormat.Html, null);
 
                                     Boolean flag = !(exporter.ExportResult.MaxErrorLevel() == DrasaVex.Enums.ErrorLevel.None);
                                     if (flag)

@@ -98,7 +98,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface.UserControl
             // Both formats are built up front: copying puts HTML and plain text on the clipboard
             // together.
             fHtmlText = fExportResult.BuildLogReportText(ExchangeReportFormat.Html, null);
-            fPlainText = fExportResult.BuildLogReportText(ExchangeReportFormat.Plain, null);
+            fPlainText = fExportResult.BuildLogReportText(ExchangeReportFormat.Text, null);
             BuildRowsList();
          }
          else
