@@ -558,10 +558,10 @@ namespace DrasaVex.Client.Desktop
                     {
                         string exportedFileName = file.FileName;
 
-                        if (file.Type == FileType.ErrorProtocol)
+                        if (file.Type == FileType.MainFile)
                             mainFileName = exportedFileName;
 
-                        if ((file.Type == FileType.MainCompletingDocument) || (file.Type == FileType.Supplement))
+                        if ((file.Type == FileType.SubFile) || (file.Type == FileType.Attachment))
                         {
                             if (!KELite.use_ke_api())
                             {

@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Desktop
 			string file_name = "";
 			// If several files are marked Main, the last one wins; only the first exported
 			// document is inspected.
-			foreach (var d in exporter.ExportResult.Documents[0].Files) if (d.Type == DrasaVex.Client.Main.Export.FileType.Main) file_name = d.FileName;
+			foreach (var d in exporter.ExportResult.Documents[0].Files) if (d.Type == DrasaVex.Client.Main.Export.FileType.MainFile) file_name = d.FileName;
 			if (file_name == "") 
 			{
 				MessageBox.Show("Не удалось выгрузить основной файл документа для просмотра.", "Просмотр документа");

@@ -2767,7 +2767,7 @@ namespace DrasaVex.Client.Main.Export
       string destFileName = Path.Combine(fCurrentExportFolder, destFileNameOnly);
 
 
-      if (aFileType == FileType.Undefined)
+      if (aFileType == FileType.None)
       {
         aFileType = FileType.Attachment;
       }

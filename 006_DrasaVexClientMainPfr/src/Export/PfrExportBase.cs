@@ -357,7 +357,7 @@ namespace DrasaVex.Client.Main.Pfr.Export
 		//
 		protected virtual void CreateFileResult()
 		{
-            FileResult = Result.AddFile(FileType.XML);
+            FileResult = Result.AddFile(FileType.MainFile);
             FileResult.TypeCaption = FileTypeCaption;
 			FileResult.Tags = FileTags;
 		}

@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Pfr.Export {
         protected virtual void CreateFileResult()
         {
             // The file name is empty here; OpenXml sets it when the XML file is actually opened.
-            Result = Master.Result.AddFile( FileType.PFR, "" );
+            Result = Master.Result.AddFile( FileType.MainFile, "" );
             Result.TypeCaption = FileTypeCaption;
             Result.Tags = FileTags;
         }
