@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Export.Cells
 		{
 			CellKey lKey = new CellKey(aSheet + 1);
 			CellKey rFoundKey;
-			if (fCells.FindNearestKey(lKey, FindNearestType.GE, out rFoundKey))
+			if (fCells.FindNearestKey(lKey, FindNearestType.Lesser, out rFoundKey))
 			{
 				if (rFoundKey.Sheet == aSheet)
 				{
@@ -256,7 +256,7 @@ namespace DrasaVex.Client.Main.Export.Cells
 			CellKey lKey = new CellKey(aSheet, aSheetIndex, aRow + 1);
 			CellKey rFoundKey;
 
-			if (fCells.FindNearestKey(lKey, FindNearestType.GE, out rFoundKey))
+			if (fCells.FindNearestKey(lKey, FindNearestType.Lesser, out rFoundKey))
 			{
 				if (rFoundKey.Sheet == aSheet && rFoundKey.SheetIndex == aSheetIndex && rFoundKey.Row == aRow)
 				{
