@@ -284,7 +284,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions {
                 Context = args[0].Trim('$').Trim('#').Trim('\'').Trim().ToUpper(),
                 ContextType = CalculateContextEnum.Variable,
                 Value = value,
-                ValueType = value is B2List ? FunctionTypeEnum.Nlist : FunctionTypeEnum.Number,
+                ValueType = value is B2List ? FunctionTypeEnum.List : FunctionTypeEnum.Double,
                 IsStatic = Parent.IsStatic
             });
             // The value is evaluated again as a list for the return value, separately from the
@@ -302,7 +302,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions {
                 Context = list.ToUpper(),
                 ContextType = CalculateContextEnum.Variable,
                 Value = val,
-                ValueType = val is B2List ? FunctionTypeEnum.Nlist : FunctionTypeEnum.Number,
+                ValueType = val is B2List ? FunctionTypeEnum.List : FunctionTypeEnum.Double,
                 IsStatic = Parent.IsStatic
             });
         }
