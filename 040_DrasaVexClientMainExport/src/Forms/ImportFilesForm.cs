@@ -46,9 +46,9 @@ namespace DrasaVex.Client.Main.Export.Forms
 
          fAlreadyExists = new DxComboBoxHelper<int>(theAlreadyExistsAction);
          var dItems1 = new DxComboBoxItems<int>();
-         dItems1.Add((int)(ImportDocAlreadyExistsAction.Skip), "Не загружать такие документы");
-         dItems1.Add((int)(ImportDocAlreadyExistsAction.Ask), "Задавать вопрос пользователю");
-         dItems1.Add((int)(ImportDocAlreadyExistsAction.Replace), "Загружать, заменяя содержимое присутствующего в базе документа");
+         dItems1.Add((int)(ImportDocAlreadyExistsAction.DontImport), "Не загружать такие документы");
+         dItems1.Add((int)(ImportDocAlreadyExistsAction.AskUser), "Задавать вопрос пользователю");
+         dItems1.Add((int)(ImportDocAlreadyExistsAction.OverwriteInworking), "Загружать, заменяя содержимое присутствующего в базе документа");
          fAlreadyExists.SetItems(dItems1);
 
          fImportedDocsStatus = new DxComboBoxHelper<int>(theStatus);
@@ -100,7 +100,7 @@ namespace DrasaVex.Client.Main.Export.Forms
             // Defaults for the first run, when nothing is stored yet: ask the user about existing
             // documents, give loaded documents the "in work" status, and leave PreferBigDocs
             // unchecked.
-            fAlreadyExists.SelectedKey = dSettings.GetInt("AlreadyExistsAction", (int)ImportDocAlreadyExistsAction.Ask);
+            fAlreadyExists.SelectedKey = dSettings.GetInt("AlreadyExistsAction", (int)ImportDocAlreadyExistsAction.AskUser);
             fImportedDocsStatus.SelectedKey = dSettings.GetInt("ImportedStatus", (int)ImportedDocStatus.WorkInProcess);
             thePreferBigDocs.Checked = dSettings.GetBool("PreferBigDocs", false);
          }
