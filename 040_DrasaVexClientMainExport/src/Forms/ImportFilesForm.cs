@@ -53,9 +53,9 @@ namespace DrasaVex.Client.Main.Export.Forms
 
          fImportedDocsStatus = new DxComboBoxHelper<int>(theStatus);
          var dItems2 = new DxComboBoxItems<int>();
-         dItems2.Add((int)(ImportedDocStatus.WorkInProcess), "В работе");
-         dItems2.Add((int)(ImportedDocStatus.ReadyToSend), "Готов к сдаче");
-         dItems2.Add((int)(ImportedDocStatus.Sent), "Сдан");
+         dItems2.Add((int)(ImportedDocStatus.Inworking), "В работе");
+         dItems2.Add((int)(ImportedDocStatus.Completed), "Готов к сдаче");
+         dItems2.Add((int)(ImportedDocStatus.Delivered), "Сдан");
          fImportedDocsStatus.SetItems(dItems2);
 
          fFiles.Clear();
@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Main.Export.Forms
             // documents, give loaded documents the "in work" status, and leave PreferBigDocs
             // unchecked.
             fAlreadyExists.SelectedKey = dSettings.GetInt("AlreadyExistsAction", (int)ImportDocAlreadyExistsAction.AskUser);
-            fImportedDocsStatus.SelectedKey = dSettings.GetInt("ImportedStatus", (int)ImportedDocStatus.WorkInProcess);
+            fImportedDocsStatus.SelectedKey = dSettings.GetInt("ImportedStatus", (int)ImportedDocStatus.Inworking);
             thePreferBigDocs.Checked = dSettings.GetBool("PreferBigDocs", false);
          }
          UnlockRefresh();
