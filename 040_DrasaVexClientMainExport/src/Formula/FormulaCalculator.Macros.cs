@@ -31,7 +31,7 @@ namespace DrasaVex.Client.Main.Export.Formula
                 case FormulaMacrosMode.Export:
                     {
                         //наименование организации
-                        if (sign.SignerType != KprSignType.Organization)
+                        if (sign.SignerType != KprSignType.PresentOrg)
                         {
                             aResult.AssignString(sign.PresentOrgName);
                         }
@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Main.Export.Formula
                 case FormulaMacrosMode.Export:
                     {
                         // фио представителя
-                        if (sign.SignerType == KprSignType.Organization
+                        if (sign.SignerType == KprSignType.PresentOrg
                             || sign.SignerType == KprSignType.Boss)
                         {
                             aResult.AssignString(aThis.Subjects.Tp.KprPresentFIO()[i]);
