@@ -95,8 +95,8 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                     Caption = templateB2N.Attribute("caption") != null ? templateB2N.Attribute("caption").Value : (string.IsNullOrEmpty(cell.Value) ? " " : cell.Value),
                     FieldName = "c_" + templateB2N.Attribute("column_key").Value,
                     Visible = figureVisible(templateB2N, col),
-                    Width = templateB2N.Attribute("width") != null ? VideoConvert.ConvertTwipsToPixels(Convert.ToInt16(templateB2N.Attribute("width").Value), MeasureDirection.X)
-                    : col.Attribute("width") != null ? VideoConvert.ConvertTwipsToPixels(Convert.ToInt16(col.Attribute("width").Value), MeasureDirection.X) : 0,
+                    Width = templateB2N.Attribute("width") != null ? VideoConvert.ConvertTwipsToPixels(Convert.ToInt16(templateB2N.Attribute("width").Value), MeasureDirection.Horizontal)
+                    : col.Attribute("width") != null ? VideoConvert.ConvertTwipsToPixels(Convert.ToInt16(col.Attribute("width").Value), MeasureDirection.Horizontal) : 0,
                     VisibleIndex = vi,
                     IsUnbound = true,
                     Zoom = templateB2N.Attribute("zoom") != null ? Convert.ToDouble(templateB2N.Attribute("zoom").Value, System.Globalization.CultureInfo.InvariantCulture) : 1,
@@ -161,7 +161,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                 Visible = templateB2N.Attribute("visible") == null || Bc.Visible(templateB2N.Attribute("visible").Value) ||
                           ReportPar.VisibleAll,
                 Width = templateB2N.Attribute("width") != null
-                    ? VideoConvert.ConvertTwipsToPixels(Convert.ToInt16(templateB2N.Attribute("width").Value), MeasureDirection.X)
+                    ? VideoConvert.ConvertTwipsToPixels(Convert.ToInt16(templateB2N.Attribute("width").Value), MeasureDirection.Horizontal)
                     : 0,
                 VisibleIndex = vi,
                 IsUnbound = true,
