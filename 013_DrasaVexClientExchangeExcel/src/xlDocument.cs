@@ -195,7 +195,7 @@ namespace DrasaVex.Client.Exchange.Excel
 			{
 				switch (part.PartType)
 				{
-					case PartEngineType.WorkSheet:
+					case PartEngineType.Std:
 						// The sheet must exist before parseSheet, because the parser writes into
 						// nfo.infoSheet. SAX parts get a sheet with no Worksheet element, so their
 						// content can be streamed.
@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Exchange.Excel
 							newXlSheet(nfo);
 						parseSheet(nfo);
 						break;
-					case PartEngineType.LargeWorkSheet:
+					case PartEngineType.Big:
 						// Large sections read their rows from the database and table named in the
 						// document info, fetched again for each such part.
 						var docInfo = Csla.DataPortal.Fetch<DrasaVex.Domain.Document.Info.DocumentInfo>(new DrasaVex.Domain.Document.Criteria.DocumentInfoCriteria(docID, false));
@@ -218,7 +218,7 @@ namespace DrasaVex.Client.Exchange.Excel
 						nfo.onNewLargeSheet = getNewLargeXlSheet;
 						parseLargeSheet(nfo);
 						break;
-					case PartEngineType.CalcFormCRS:
+					case PartEngineType.Crs:
 						// CRS parts always get a normal sheet and the bigDataExtendedFormat flag
 						// is not passed on.
 						nfo = createSheetInfo(b2Document, part as B2CrsPart);

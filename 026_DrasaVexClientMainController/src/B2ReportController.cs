@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Main.Controller
             {
                 switch (reportPartModel.PartType)
                 {
-                    case PartEngineType.B2:
+                    case PartEngineType.Std:
                         {
                             var partModel = (B2ReportPart)reportPartModel;
                             var controller = new B2ReportPartController();
@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Main.Controller
                         }
                     // BigData and Pfr parts read bpd, so a null bpd throws here when such a part
                     // is present.
-                    case PartEngineType.BigData:
+                    case PartEngineType.Big:
                         {
                             // Блок предназначен для обработки Big Data.
                             var partModel = (B2ReportBigPart)reportPartModel;

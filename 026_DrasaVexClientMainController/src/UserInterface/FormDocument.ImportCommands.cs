@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             // of KeyTemplate, DataComplex parts use the whole key.
             int cod;
 
-            if (PartEngineType.DTT == ap.PartType)
+            if (PartEngineType.Big == ap.PartType)
             {
                 // Substring(0, 2) throws when KeyTemplate has fewer than two characters; for
                 // example "12abc" gives code 12, which is accepted.
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                     return (71 == cod) ? true : (cod >= 10 && cod <= 16);
                 }
             }
-            else if (PartEngineType.DataComplex == ap.PartType)
+            else if (PartEngineType.Std == ap.PartType)
             {
                 if (int.TryParse(ap.KeyTemplate, out cod))
                 {
@@ -234,7 +234,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             int cod;
             // Only DataComplex parts with a numeric key from 1 to 7 pass; code 71 is not accepted
             // here.
-            return (PartEngineType.DataComplex == ap.PartType) ? int.TryParse(ap.KeyTemplate, out cod) && (cod > 0 && cod <= 7) : false;
+            return (PartEngineType.Std == ap.PartType) ? int.TryParse(ap.KeyTemplate, out cod) && (cod > 0 && cod <= 7) : false;
         }
 
         private bool thisPart()
