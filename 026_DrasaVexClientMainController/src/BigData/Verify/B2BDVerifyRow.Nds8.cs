@@ -60,7 +60,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             string strValue = GetColValue(numCol);
             // The allowed operation codes depend on the report period start and on the section,
             // which is 8.1 for sales and 8 otherwise.
-            if (!B2BDVerifyLib.NeedOperCode(GetColName(_grid, numCol, 0), strValue, out errMsg, true, _rp.PeriodStart, isImplification ? Parts.Part81 : Parts.Part8))
+            if (!B2BDVerifyLib.NeedOperCode(GetColName(_grid, numCol, 0), strValue, out errMsg, true, _rp.PeriodStart, isImplification ? Parts.NDS_81 : Parts.NDS_8))
             {
                 errList.Add(CreateRowLog(rowName, _grid, numCol, errMsg, rowNum, 0, 0));
             }
@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
             bool isEmptyInnKpp = B2BDVerifyLib.IsOperCodeEmptyInnKpp(strValue);
 
             numCol++;
-            List<string> invBloc_err = CheckInvoiceBlock(rowId, rowNum, isImplification ? Parts.Part81 : Parts.Part8, ref numCol, out contractName, out contractDate);            
+            List<string> invBloc_err = CheckInvoiceBlock(rowId, rowNum, isImplification ? Parts.NDS_81 : Parts.NDS_8, ref numCol, out contractName, out contractDate);            
             if (invBloc_err.Count > 0)
             {
                 errList.AddRange(invBloc_err);
@@ -88,7 +88,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                 // The child ids are filtered by the Part8 parent name even in section 8.1 mode,
                 // and every child-table block below uses the same filter. Distinct keeps a sub-row
                 // spread over several cells from being checked more than once.
-                IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.Part8.ToString() select l.childRowId).Distinct();
+                IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.NDS_8.ToString() select l.childRowId).Distinct();
 
                 // attrNum2 is the number of values GetChildColValue returns: number and date here,
                 // 1 for 120, 2 for INN/KPP, 4 for traceability. rowNum2 is the 1-based sub-row
@@ -121,7 +121,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                     {
                         if (childRowId.HasValue)
                         {
-                            IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.Part8.ToString() select l.childRowId).Distinct();
+                            IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.NDS_8.ToString() select l.childRowId).Distinct();
 
                             int attrNum2 = 1, rowNum2 = 0;
                             foreach (int? chRId in childRowIds)
@@ -146,7 +146,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                                 {
                                     if (childRowId.HasValue)
                                     {
-                                        IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.Part8.ToString() select l.childRowId).Distinct();
+                                        IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.NDS_8.ToString() select l.childRowId).Distinct();
 
                                         // This branch applies when a child id exists but no
                                         // matching sub-rows are found. The "INN/KPP required"
@@ -233,7 +233,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                                                 {
                                                     if (childRowId.HasValue)
                                                     {
-                                                        IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.Part8.ToString() select l.childRowId).Distinct();
+                                                        IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.NDS_8.ToString() select l.childRowId).Distinct();
 
                                                         int attrNum2 = 1, rowNum2 = 0;
                                                         foreach (int? chRId in childRowIds)
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                                                             {
                                                                 if (childRowId.HasValue)
                                                                 {
-                                                                    IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.Part8.ToString() select l.childRowId).Distinct();
+                                                                    IEnumerable<int?> childRowIds = (from l in _listOneRow where l.childRowId != null where l.childPartParentName == Parts.NDS_8.ToString() select l.childRowId).Distinct();
 
                                                                     int attrNum2 = 4, rowNum2 = 0;
                                                                     foreach (int? chRId in childRowIds)
@@ -328,7 +328,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Verify
                                                     // together with the INN key built above. When
                                                     // isCheckUniqueAttr is false, rowImplName stays
                                                     // empty.
-                                                    if (!CheckUniqueAtrr(isImplification ? Parts.Part81 : Parts.Part8, rowNum, contractName, contractDate, rowImplName, out errMsg))
+                                                    if (!CheckUniqueAtrr(isImplification ? Parts.NDS_81 : Parts.NDS_8, rowNum, contractName, contractDate, rowImplName, out errMsg))
                                                     {
                                                         errList.Add(CreateRowLog(rowName, _grid, 1, errMsg, rowNum, 0, 0));
                                                     } 
