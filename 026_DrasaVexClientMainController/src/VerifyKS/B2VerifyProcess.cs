@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
                                 {
                                     rez = verPfr.CheckDocument(new Guid(_rp.DocId), verResult, x);
                                 }
-                            }, (double) posCur/ (double) posTotal, (double)(posCur+5) / posTotal, ProjectedCaption.Short);
+                            }, (double) posCur/ (double) posTotal, (double)(posCur+5) / posTotal, ProjectedCaption.CaptionToSubCaption_IgnoreSubCaption);
                         }
                         else
                         {
@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
                             iBlock.ExecuteProjected(x =>
                             {
                                 rez = verT.StartProcess(verParams, verResult.TemplateErrors, calc, x);
-                            }, (double)posCur / (double)posTotal, ((double)(posCur + 1)) / posTotal, ProjectedCaption.Full);
+                            }, (double)posCur / (double)posTotal, ((double)(posCur + 1)) / posTotal, ProjectedCaption.CaptionPlusSubCaptionToSubCaption);
                             posCur += 1;
                         }
                         else
@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
                             iBlock.ExecuteProjected(x =>
                             {
                                 rez = verT.StartProcess(verParams, verResult.CrsErrors, x);
-                            }, (double) posCur/ (double) posTotal, (double)(posCur + 3) / (double) posTotal, ProjectedCaption.Full);
+                            }, (double) posCur/ (double) posTotal, (double)(posCur + 3) / (double) posTotal, ProjectedCaption.CaptionPlusSubCaptionToSubCaption);
                             posCur += 3;
                         }
                         else
@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Main.Controller.VerifyKS
                                 iBlock.ExecuteProjected(x =>
                                 {
                                     rez = verBD.StartProcess(kk.Key, rezBD, calc, x);
-                                }, (double)posCur / (double)posTotal, ((double)(posCur + 2)) / (double)posTotal, ProjectedCaption.Full);
+                                }, (double)posCur / (double)posTotal, ((double)(posCur + 2)) / (double)posTotal, ProjectedCaption.CaptionPlusSubCaptionToSubCaption);
                                 posCur += 2;
                             }
                             else

@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
 					InitProgressCalculation();
 					ReadRoot(fXml.Root, aET);
 					fCurrentProgress = null;
-				}, 0.2, 1, ProjectedCaption.EndRate);
+				}, 0.2, 1, ProjectedCaption.CaptionToCaption_SubCaptionToSubCaption);
 
 				PostImportActions();
 			}

@@ -583,7 +583,7 @@ namespace DrasaVex.Client.Main.Export.Tests
 						(x) => {
 							TestAction2(x);
 							return;
-						}, i / 8.0, (i + 1) / 8.0, ProjectedCaption.SubCaption
+						}, i / 8.0, (i + 1) / 8.0, ProjectedCaption.CaptionToSubCaption_IgnoreSubCaption
 					);
 				} else {
 					WorkHard(300);
