@@ -709,7 +709,7 @@ namespace DrasaVex.Client.Main.Controller
       {
         SaveDocumentResult sdr = r.SaveReport();
         // Any save result other than SaveResult_Successfully counts as failure.
-        return sdr == SaveDocumentResult.SaveResult_Successfully;
+        return sdr == SaveDocumentResult.Success;
       }
       return false;
     }
@@ -860,7 +860,7 @@ namespace DrasaVex.Client.Main.Controller
           }
 
           if (rep != null)
-            return rep.SaveReport() == SaveDocumentResult.SaveResult_Successfully;
+            return rep.SaveReport() == SaveDocumentResult.Success;
           break;
       }
       return false;

@@ -674,13 +674,13 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 
                 // A save refused because of concurrent changes, or cancelled, ends printing; only
                 // saved data is printed.
-                if (result == SaveDocumentResult.Concurrency)
+                if (result == SaveDocumentResult.IsOutChanged)
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show("Документ был изменен другим пользователем.\r\n Сохранение Ваших изменений невозможно.",
                         "Сообщение", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                if (result == SaveDocumentResult.Cancel)
+                if (result == SaveDocumentResult.UserCancelSave)
                 {
                     return;
                 }

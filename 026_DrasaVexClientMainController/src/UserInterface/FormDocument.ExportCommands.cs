@@ -143,7 +143,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 // cancel it.
                 switch (dlResult)
                 {
-                    case SaveDocumentResult.OK:
+                    case SaveDocumentResult.Success:
                         break;
                     case SaveDocumentResult.DocumentLocked:
                         XtraMessageBox.Show("Документ был изменен другим пользователем.\r\nСохранение Ваших изменений невозможно.", "Сохранение документа", MessageBoxButtons.OK, MessageBoxIcon.Warning);
