@@ -1021,11 +1021,11 @@ namespace DrasaVex.Client.Main.Export {
 
 		private void DoRunNotepadPlus() {
 			string vNotepadPlus = Stuff.GetRegValue_String(true, @"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\notepad++.exe",
-				"", null, StuffRegistry.InSystem32);
+				"", null, StuffRegistry.DontSearchWow6432);
 			// Both the native and the Wow6432Node App Paths keys are checked; the native path is
 			// preferred when both point to existing files.
 			string vNotepadPlus2 = Stuff.GetRegValue_String(true, @"SOFTWARE\Wow6432Node\Microsoft\Windows\CurrentVersion\App Paths\notepad++.exe",
-				"", null, StuffRegistry.InSystem32);
+				"", null, StuffRegistry.DontSearchWow6432);
 
 			if (vNotepadPlus.NotNullOrEmpty() && !File.Exists(vNotepadPlus)) {
 				vNotepadPlus = null;

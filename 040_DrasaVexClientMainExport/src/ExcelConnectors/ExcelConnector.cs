@@ -58,7 +58,7 @@ namespace DrasaVex.Client.Main.Export.ExcelConnectors
       fConverterFolder = null;
 
       String path;
-      path = Stuff.GetRegValue_String(true, "SOFTWARE\\Wow6432Node\\Sample Vendor\\B2ConverterPlugin", "Path", null, StuffRegistry.AutowowByOs);
+      path = Stuff.GetRegValue_String(true, "SOFTWARE\\Wow6432Node\\Sample Vendor\\B2ConverterPlugin", "Path", null, StuffRegistry.None);
       if (path.IsNullOrEmpty())
         {
         return;
