@@ -161,7 +161,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     mTemplCount = vRezCount;
                     // The formula result must convert to a non-negative UInt32; Convert.ToUInt32
                     // throws on negative or too large values.
-                    vRezCount0 = Convert.ToUInt32(fEvaluator.ExecuteAlgoritm(aAlgoritm, Evaluator.TTypeUser.SOURCE, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true));
+                    vRezCount0 = Convert.ToUInt32(fEvaluator.ExecuteAlgoritm(aAlgoritm, Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true));
                     mTemplCount = vT;
                 }
                 else
@@ -169,7 +169,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     // Row counts are passed to the formula through mRowCount in the same way.
                     var vT = mRowCount;
                     mRowCount = vRezCount;
-                    vRezCount0 = Convert.ToUInt32(fEvaluator.ExecuteAlgoritm(aAlgoritm, Evaluator.TTypeUser.SOURCE, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true));
+                    vRezCount0 = Convert.ToUInt32(fEvaluator.ExecuteAlgoritm(aAlgoritm, Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true));
                     mRowCount = vT;
                 }
             }

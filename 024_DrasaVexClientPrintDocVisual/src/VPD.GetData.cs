@@ -17,7 +17,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             string text = "";
             if (!string.IsNullOrEmpty(ItemCell.Expr))
             {
-                object value = fEvaluator.ExecuteAlgoritm(ItemCell.Expr, Evaluator.TTypeUser.User, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, false);
+                object value = fEvaluator.ExecuteAlgoritm(ItemCell.Expr, Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, false);
                 if (value == null)
                     DoError("Не удалось вычислить: \"" + ItemCell.Expr + "\"");
                 else if (value is DateTime date)
@@ -29,7 +29,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 text = FormatNumberValue(text, ItemCell.Node);
             ItemCell.Text = text;
             if (ItemCell.Align != null && ItemCell.Align.StartsWith("="))
-                ItemCell.Align = Convert.ToString(fEvaluator.ExecuteAlgoritm(ItemCell.Align.Substring(1), Evaluator.TTypeUser.User, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true));
+                ItemCell.Align = Convert.ToString(fEvaluator.ExecuteAlgoritm(ItemCell.Align.Substring(1), Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true));
         }
 
         /// <summary>A "format" on the cell or on its fifth ancestor, where FormatNumberValue looks.</summary>

@@ -175,7 +175,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     if (Strings.Left(aPartBody.NamePage, 2) == "==")
                         aPartBody.NamePage = Strings.Mid(aPartBody.NamePage, 2);
                     else if (Strings.Left(aPartBody.NamePage, 1) == "=")
-                        aPartBody.NamePage = fEvaluator.ExecuteAlgoritm(Strings.Mid(aPartBody.NamePage, 2), Evaluator.TTypeUser.TShowForUser, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
+                        aPartBody.NamePage = fEvaluator.ExecuteAlgoritm(Strings.Mid(aPartBody.NamePage, 2), Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
                 }
             }
         }

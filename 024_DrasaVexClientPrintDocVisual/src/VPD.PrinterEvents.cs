@@ -35,7 +35,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         {
             object value;
             string expression = (dynamic)InOutValue;
-            value = fEvaluator.ExecuteAlgoritm(expression, Evaluator.TTypeUser.tuUser, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
+            value = fEvaluator.ExecuteAlgoritm(expression, Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
             InOutValue = value;
         }
 

@@ -96,7 +96,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
 									{
 										vPartName = Strings.Left(vPartName, vPos - 1) + "'+'{" + Strings.Trim(vPart.DynamicsCount.ToString()) + " экз.}'";
 									}
-									vPartName = _Lib2.CCStr(fEvaluator.ExecuteAlgoritm(Strings.Mid(vPartName, 2), Evaluator.TTypeUser.Short, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true));
+									vPartName = _Lib2.CCStr(fEvaluator.ExecuteAlgoritm(Strings.Mid(vPartName, 2), Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true));
 								}
 							}
 							else
@@ -129,7 +129,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
 									// mTemplCount is set before evaluation, so the Condition
 									// expression sees this part's copy count.
 									mTemplCount = vPart.DynamicsCount;
-									vCheckBy = _Lib2.CCBool(fEvaluator.ExecuteAlgoritm(vCondition, Evaluator.TTypeUser.Short, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForSelect, true), true);
+									vCheckBy = _Lib2.CCBool(fEvaluator.ExecuteAlgoritm(vCondition, Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForSelect, true), true);
 								}
 							}
 							vPart.AllowedByProgram = vCheckBy;

@@ -272,7 +272,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             //
             string oipScr = GetDocumentScript();
             if (oipScr != "")
-                fEvaluator.ExecuteAlgoritm(oipScr, Eval.Evaluator.TTypeUser.uVirtual, Eval.Evaluator.TModeEval.meCalculate, Eval.Evaluator.TModeCondition.mcForExecute, true);
+                fEvaluator.ExecuteAlgoritm(oipScr, Eval.Evaluator.TTypeUser.tuBuhgalter, Eval.Evaluator.TModeEval.meCalculate, Eval.Evaluator.TModeCondition.mcForExecute, true);
             //
             fReportPrinter = new Report.OiXMLDoc();
             fReportPrinter.GetData += this.fReportPrinter_GetData;

@@ -184,7 +184,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             string documentScript = this.GetDocumentScript();
             if (documentScript != "")
             {
-                this.fEvaluator.ExecuteAlgoritm(documentScript, Evaluator.TTypeUser.InSource, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, false);
+                this.fEvaluator.ExecuteAlgoritm(documentScript, Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, false);
             }
             this.fReportPrinter = new OiXMLDoc();
             this.fReportPrinter.GetData += new OiXMLDoc.GetDataHandler(this.fReportPrinter_GetData);

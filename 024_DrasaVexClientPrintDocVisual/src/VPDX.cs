@@ -568,7 +568,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
 
             // The cell text is the evaluated expression; a null result raises an exception through
             // DoError, so the assignment after it is never reached.
-            NumberRow = fEvaluator.ExecuteAlgoritm(cellExpression, Evaluator.TTypeUser.User, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
+            NumberRow = fEvaluator.ExecuteAlgoritm(cellExpression, Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
             if (NumberRow == null)
             {
                 DoError("Не удалось вычислить: \"" + cellExpression + "\"");
@@ -600,7 +600,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 // alignment for this cell.
                 if (Lib2._Lib2.Left(s, 1) == "=")
                 {
-                    NumberRow = fEvaluator.ExecuteAlgoritm(Lib2._Lib2.Mid(s,2), Evaluator.TTypeUser.User, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
+                    NumberRow = fEvaluator.ExecuteAlgoritm(Lib2._Lib2.Mid(s,2), Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
                     ItemCell.Align = NumberRow;
                 }
             }
@@ -803,7 +803,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                     }
                     else if (Lib2._Lib2.Left(aPartBody.NamePage, 1) == "=")
                     {
-                        aPartBody.NamePage = fEvaluator.ExecuteAlgoritm(Lib2._Lib2.Mid(aPartBody.NamePage, 2), Evaluator.TTypeUser.User, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
+                        aPartBody.NamePage = fEvaluator.ExecuteAlgoritm(Lib2._Lib2.Mid(aPartBody.NamePage, 2), Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
                     }
                 }
             }
@@ -825,7 +825,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         private void fReportPrinter_EvalAttr(string aName, ref dynamic InOutValue, XmlElement aXmlNodeElement)
         {
             string s = InOutValue;
-            object r = fEvaluator.ExecuteAlgoritm(s, Evaluator.TTypeUser.User, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
+            object r = fEvaluator.ExecuteAlgoritm(s, Evaluator.TTypeUser.tuBuhgalter, Evaluator.TModeEval.meCalculate, Evaluator.TModeCondition.mcForExecute, true);
             InOutValue = r;
         }
 
