@@ -21,7 +21,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Utils
             }
 
             else
-                retVal = rp.PeriodEnd > new System.DateTime(2021, 6, 30) ? Templates.Form752_2 : Templates.Form752;
+                retVal = rp.PeriodEnd > new System.DateTime(2021, 6, 30) ? Templates.NDS_2021 : Templates.NDS_2019;
             return retVal;
         }
     }
