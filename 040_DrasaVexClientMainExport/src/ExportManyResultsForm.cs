@@ -285,10 +285,10 @@ namespace DrasaVex.Client.Main.Export
 					switch (vMaxErrorLevel)
 					{
 						case ErrorLevel.Critical:
-							vUiErrorLevel = UiErrorLevel.FatalError;
+							vUiErrorLevel = UiErrorLevel.Fatal;
 							break;
 						case ErrorLevel.SystemError:
-							vUiErrorLevel = UiErrorLevel.SystemError;
+							vUiErrorLevel = UiErrorLevel.Critical;
 							break;
 						case ErrorLevel.Error:
 							vUiErrorLevel = UiErrorLevel.Error;
@@ -326,10 +326,10 @@ namespace DrasaVex.Client.Main.Export
 					switch (vMaxErrorLevel)
 					{
 						case ErrorLevel.Critical:
-							vRes = B2Colors.GetErrorTextColorInList(UiErrorLevel.FatalError);
+							vRes = B2Colors.GetErrorTextColorInList(UiErrorLevel.Fatal);
 							break;
 						case ErrorLevel.SystemError:
-							vRes = B2Colors.GetErrorTextColorInList(UiErrorLevel.SystemError);
+							vRes = B2Colors.GetErrorTextColorInList(UiErrorLevel.Critical);
 							break;
 						case ErrorLevel.Error:
 							vRes = B2Colors.GetErrorTextColorInList(UiErrorLevel.Error);
