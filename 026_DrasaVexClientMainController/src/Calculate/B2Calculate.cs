@@ -1418,7 +1418,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
             WizardStepOptions wso = new WizardStepOptions
             {
                 DialogCaption = "",
-                ButtonsVisible = WizardStepButtonsVisible.VisibleLeftCancel,
+                ButtonsVisible = WizardStepButtonsVisible.NextCancel,
                 Model = report.GetWizardStep(tag)
             };
 

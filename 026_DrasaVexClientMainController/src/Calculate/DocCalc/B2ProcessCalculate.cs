@@ -631,7 +631,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.DocCalc
       {
         DialogCaption = "",
         Model = _rep.GetWizardStep(tag),
-        ButtonsVisible = Main.Module.Interface.WizardStep.WizardStepButtonsVisible.Left
+        ButtonsVisible = Main.Module.Interface.WizardStep.WizardStepButtonsVisible.All
       };
 
       options.DialogCaption = options.Model.Caption;
