@@ -1426,7 +1426,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate
             wso.DialogCaption = wso.Model.Caption;
             WizardStepServiceResult wssr = wss.ShowDialog(wso);
             // Both Cancel and Discard count as cancelling the wizard.
-            if (wssr.ClickedButton == WizardStepClickedButton.Cancel || wssr.ClickedButton == WizardStepClickedButton.Discard)
+            if (wssr.ClickedButton == WizardStepClickedButton.Cancel || wssr.ClickedButton == WizardStepClickedButton.Cancel)
             {
                 return false;
             }

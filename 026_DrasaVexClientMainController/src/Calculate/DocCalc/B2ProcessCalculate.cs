@@ -637,7 +637,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.DocCalc
       options.DialogCaption = options.Model.Caption;
       var result = wizardStepService.ShowDialog(options);
       // Back and Cancel both end the whole run; any other button continues it.
-      if (result.ClickedButton == Main.Module.Interface.WizardStep.WizardStepClickedButton.Back || result.ClickedButton == Main.Module.Interface.WizardStep.WizardStepClickedButton.Cancel)
+      if (result.ClickedButton == Main.Module.Interface.WizardStep.WizardStepClickedButton.Prev || result.ClickedButton == Main.Module.Interface.WizardStep.WizardStepClickedButton.Cancel)
       {
         return false;
       }

@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Main.Controller.InteractionServices.WizardStep
                 // Abort from the form means Back and OK means Next; any result other than Abort,
                 // OK or Cancel throws.
                 case System.Windows.Forms.DialogResult.Abort:
-                    result.ClickedButton = WizardStepClickedButton.Back;
+                    result.ClickedButton = WizardStepClickedButton.Prev;
                     break;
 
                 case System.Windows.Forms.DialogResult.OK:
