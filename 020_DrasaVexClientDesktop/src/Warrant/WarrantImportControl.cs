@@ -664,7 +664,7 @@ namespace DrasaVex.Client.Desktop.Warrant
                 }
             }
 
-            wrntSubjectEdit.BirthDate = XmlTools.DateAttribute(svDovFl, "ДатаРожд", XmlDateFormat.Slash);
+            wrntSubjectEdit.BirthDate = XmlTools.DateAttribute(svDovFl, "ДатаРожд", XmlDateFormat.Russian);
 
             var certEdit = new CertificateEdit();
             var symbol = svDovFl.XPathSelectElement("УдЛичн");
@@ -750,7 +750,7 @@ namespace DrasaVex.Client.Desktop.Warrant
 
             // EMCHD_1 dates use dots, whereas the 5.0x formats use slashes.
             wrntSubjectEdit.BirthDate = XmlTools.DateAttribute(symbFl, "ДатаРожд",
-                XmlDateFormat.Dot);
+                XmlDateFormat.Russian);
 
             var certEdit = new CertificateEdit();
 
@@ -790,7 +790,7 @@ namespace DrasaVex.Client.Desktop.Warrant
             }
             certEdit.IssueOrg = XmlTools.StringAttribute(symbol, "ВыдДок", "");
             certEdit.IssueOrgCode = XmlTools.StringAttribute(symbol, "КодВыдДок", "");
-            certEdit.IssueDate = XmlTools.DateAttribute(symbol, "ДатаДок", XmlDateFormat.Dot);
+            certEdit.IssueDate = XmlTools.DateAttribute(symbol, "ДатаДок", XmlDateFormat.Russian);
 
 
             var fio = symbFl.Element(_nameSpace + "ФИО");
@@ -1042,10 +1042,10 @@ namespace DrasaVex.Client.Desktop.Warrant
                 if (symb != null)
                 {
                     _warrant.WarrantyNumber = XmlTools.StringAttribute(symb, "НомДовер");
-                    _warrant.BeginDate = XmlTools.DateAttribute(symb, "ДатаНач", XmlDateFormat.Slash);
+                    _warrant.BeginDate = XmlTools.DateAttribute(symb, "ДатаНач", XmlDateFormat.Russian);
                     // Only the end-date lookup passes the namespace prefix, unlike the other
                     // attribute names in this block.
-                    var d = XmlTools.DateAttribute(symb, _nameSpace + "ДатаОкон", XmlDateFormat.Slash);
+                    var d = XmlTools.DateAttribute(symb, _nameSpace + "ДатаОкон", XmlDateFormat.Russian);
                     if (d != null)
                     {
                         _warrant.EndDate = d;
@@ -1083,8 +1083,8 @@ namespace DrasaVex.Client.Desktop.Warrant
                 if (symb != null)
                 {
                     _warrant.WarrantyNumber = XmlTools.StringAttribute(symb, "НомДовер");
-                    _warrant.BeginDate = XmlTools.DateAttribute(symb, "ДатаВыдДовер", XmlDateFormat.Dot);
-                    var d = XmlTools.DateAttribute(symb, "СрокДейст", XmlDateFormat.Dot);
+                    _warrant.BeginDate = XmlTools.DateAttribute(symb, "ДатаВыдДовер", XmlDateFormat.Russian);
+                    var d = XmlTools.DateAttribute(symb, "СрокДейст", XmlDateFormat.Russian);
                     if (d != null)
                     {
                         _warrant.EndDate = d;

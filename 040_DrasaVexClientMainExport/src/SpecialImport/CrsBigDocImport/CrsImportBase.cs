@@ -716,7 +716,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.CrsBigDocImport
 
                     cur = par.StringAttribute("currCode");
                 }
-                var pdate = p.DateElement(_xmlns + "PaymentDate", XmlDateFormat.YYYY_MM_DD_DASHES);
+                var pdate = p.DateElement(_xmlns + "PaymentDate", XmlDateFormat.YmdDefis);
                 // Only payment types CRS501 to CRS504 are stored, one slot each. A second payment
                 // of the same type overwrites the first, and unknown types are ignored.
                 switch (tp)
