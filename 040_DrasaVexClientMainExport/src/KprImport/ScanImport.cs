@@ -141,7 +141,7 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:						
+					case XmlScannerNodeType.ElementStart:						
 						// Only the first element is checked against the root name. On a mismatch a
 						// warning is logged and reading stops, so nothing is imported and no
 						// exception is raised.
@@ -448,7 +448,7 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						ExchangeTemplate.Tag exTag;
 						if (IsReadedNodeBelongsToInputNodeIndexing(aChilds)) 
 							exTag = FindExTagMatchingCurrentReadedNodeBelongsToInputNodeIndexing
@@ -467,7 +467,7 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 							fXml.Skip();
 					break;
 				
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 					// Returns on the end tag of the element whose children are being read, leaving
 					// the reader positioned for the caller.
 					return;

@@ -335,9 +335,9 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 					case XmlScannerNodeType.ProcessingInstruction:
 						// An F4FORM processing instruction before the root marks the FSS F4 format
@@ -445,7 +445,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "Документ")
 						{
 							Data.Knd = GetAttributeWithLocalName("КНД");
@@ -520,7 +520,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							XmlSkip();
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -535,7 +535,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "Документ")
 						{
 							Data.OKUD = GetAttributeWithLocalName("ОКУД");
@@ -544,7 +544,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 						}
 						XmlSkip();
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -631,7 +631,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "form")
 						{
 							if (HasAttributeWithLocalName("id"))
@@ -646,7 +646,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							XmlSkip();
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				} // switch
 			} // while
@@ -659,7 +659,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "ЗаголовокФайла")
 						{
 							ScanPfr_FileHeader();
@@ -674,7 +674,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							XmlSkip();
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -689,7 +689,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "ВерсияФормата")
 						{
 							Data.Version = fXml.Value;
@@ -699,7 +699,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							XmlSkip();
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						if (fXml.Level < depth)
 						{
 							return;
@@ -720,7 +720,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.Level == sheafDepth)
 						{
 							passedNodes++;
@@ -759,7 +759,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							}
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						// Leaving the sheaf ends the scan, and so does closing the second child
 						// once both names are known.
 						if (fXml.Level < sheafDepth - 1)
@@ -782,7 +782,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "СлужебнаяИнформация")
 						{
 							// Service information and signatures come before the form element and
@@ -827,7 +827,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 						// Any other element ends the scan, keeping whatever form token was set
 						// before.
 						return;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -868,7 +868,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 				{
 					switch (fXml.NodeType)
 					{
-						case XmlScannerNodeType.Element:
+						case XmlScannerNodeType.ElementStart:
 							if (fXml.LocalName == "MessageSpec")
 							{
 								ScanFatcaOecd_MessageSpec();
@@ -878,7 +878,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 								XmlSkip();
 							}
 							break;
-						case XmlScannerNodeType.EndElement:
+						case XmlScannerNodeType.ElementEnd:
 							return;
 					}
 				} // while
@@ -891,7 +891,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "ReportingPeriod")
 						{
 							Data.FatcaReportingPeriod = fXml.Value;
@@ -902,7 +902,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							XmlSkip();
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -915,7 +915,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						// Only СлужЧасть children are read; the first other element ends the scan.
 						if (fXml.LocalName != "СлужЧасть")
 						{
@@ -923,7 +923,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 						}
 						ScanRfm_ServicePartTag();
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -940,7 +940,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "ВерсияФормата")
 						{
 							Data.Version = fXml.Value;
@@ -951,7 +951,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							XmlSkip();
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -965,7 +965,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						// дочерние теги корневого тага <OKVEDConfirmationRequest>:
 						// <systemInfo> и <insurerInfo>
 						if (fXml.LocalName == "systemInfo")
@@ -981,7 +981,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							return;
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -995,7 +995,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "specVersion")
 						{
 							Data.Version = fXml.Value;
@@ -1006,7 +1006,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							XmlSkip();
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -1020,7 +1020,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "year")
 						{
 							Data.Year = fXml.Value.StableToInt(0);
@@ -1031,7 +1031,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 							XmlSkip();
 						}
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				}
 			} // while
@@ -1063,7 +1063,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "УвИсчСумНалог")
 						{
 							Data.EnsMonth = GetAttributeWithLocalName("НомерМесКварт").StableToInt(0);
@@ -1071,7 +1071,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 						}
 						XmlSkip();
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				} // switch
 			} // while
@@ -1083,7 +1083,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 			{
 				switch (fXml.NodeType)
 				{
-					case XmlScannerNodeType.Element:
+					case XmlScannerNodeType.ElementStart:
 						if (fXml.LocalName == "СвЗаяв")
 						{
 							Data.Concept = FormatConcept.SvZayav;
@@ -1091,7 +1091,7 @@ namespace DrasaVex.Client.Main.Export.Recognizing
 						}
 						XmlSkip();
 						break;
-					case XmlScannerNodeType.EndElement:
+					case XmlScannerNodeType.ElementEnd:
 						return;
 				} // switch
 			} // while

@@ -75,7 +75,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport
             while (!fIsStopped && XmlRead())
                 switch (Xml.NodeType)
                 {
-                    case XmlScannerNodeType.Element:
+                    case XmlScannerNodeType.ElementStart:
                     {
                         if (Model.Root == null) return;
 
@@ -97,7 +97,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport
 
                     case XmlScannerNodeType.Whitespace: break;
 
-                    case XmlScannerNodeType.EndElement: return;
+                    case XmlScannerNodeType.ElementEnd: return;
                 }
         }
         //----------------------------------------------------------------------
@@ -127,7 +127,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport
             while (!fIsStopped && XmlRead())
                 switch (Xml.NodeType)
                 {
-                    case XmlScannerNodeType.Element:
+                    case XmlScannerNodeType.ElementStart:
                     {
                         var node = FindChildMatchingForCurrentState(aParentNode);
 
@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport
                         break;
                     }
 
-                    case XmlScannerNodeType.EndElement: return;
+                    case XmlScannerNodeType.ElementEnd: return;
 
                     case XmlScannerNodeType.Whitespace: break;
                 }
