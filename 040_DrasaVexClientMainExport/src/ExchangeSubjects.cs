@@ -579,7 +579,7 @@ namespace DrasaVex.Client.Main.Export {
 				aFormStr = "Отчетная форма не определена.";
 			}
 			if (Doc.Period.Year != 0 || Doc.Period.Month != 0) {
-				aFormStr = aFormStr + " Период отчетности: " + DrasaVex.Client.Main.Common.Records.Period.YearAndMonthToString(Doc.Period.Year, Doc.Period.Month, YearAndMonthToStringOptions.Enu);
+				aFormStr = aFormStr + " Период отчетности: " + DrasaVex.Client.Main.Common.Records.Period.YearAndMonthToString(Doc.Period.Year, Doc.Period.Month, YearAndMonthToStringOptions.None);
 			}
 
 			if (Tp.Nature != PersonNature.Undefined) {
@@ -616,7 +616,7 @@ namespace DrasaVex.Client.Main.Export {
 			// The grid text is built as period, form, agencies, taxpayer, separated by "; ", each
 			// part only when present.
 			if (Doc.Period.Year != 0 || Doc.Period.Month != 0) {
-				rRes = rRes + DrasaVex.Client.Main.Common.Records.Period.YearAndMonthToString(Doc.Period.Year, Doc.Period.Month, YearAndMonthToStringOptions.Newsletter);
+				rRes = rRes + DrasaVex.Client.Main.Common.Records.Period.YearAndMonthToString(Doc.Period.Year, Doc.Period.Month, YearAndMonthToStringOptions.None);
 			}
 			if (vForm != null) {
 				rRes = rRes.Combine("; ", vForm.NavigatorName);

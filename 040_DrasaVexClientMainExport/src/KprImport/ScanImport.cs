@@ -962,10 +962,10 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 					if ((aImportedYear != aExpectingYear) || (aImportedMonth != aExpectingMonth)) {
 						rErrorMessage = "Период отчетности сведений, содержащихся в файле"
 								+  " (" + Common.Records.Period.YearAndMonthToString(aImportedYear,
-												aImportedMonth, Common.Records.YearAndMonthToStringOptions.Default)
+												aImportedMonth, Common.Records.YearAndMonthToStringOptions.None)
 								+ "), не соответствует периоду отчетности документа, в который"
 								+ " ведется загрузка (" + Common.Records.Period.YearAndMonthToString(aExpectingYear,
-								aExpectingMonth, Common.Records.YearAndMonthToStringOptions.Default) + ").";
+								aExpectingMonth, Common.Records.YearAndMonthToStringOptions.None) + ").";
 						return false;
 					}
 				break;
