@@ -161,10 +161,7 @@ namespace DrasaVex.Client.Main.Export
     {
         NoCheck,
         ClassicXsd,
-        Schematron,
-        // the pension families' names: the fund's forms check by their XSD, the tax service's RSV by XSD with its assertions
-        Pfr = ClassicXsd, CoderGateway = ClassicXsd, External = ClassicXsd, All = ClassicXsd, EitherXsdOrXmlCatalog = ClassicXsd, MSCheckSchema = Schematron, SchemaFile = Schematron, Local = Schematron, V3 = Schematron, BOTH = Schematron,
-        XmlSchema = ClassicXsd, ceMicrosoft = ClassicXsd, UXsdLib = ClassicXsd, NetXmlSchemaValidating = ClassicXsd, ForProgram = ClassicXsd
+        Schematron
     }
 
     public enum ValueFormatType
