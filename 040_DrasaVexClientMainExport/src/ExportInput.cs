@@ -50,9 +50,7 @@ namespace DrasaVex.Client.Main.Export
     {
         CannotCheck,
         Custom,
-        CheckExportedBySchema,
-        // names the personified-form implementers (006) give: none, or their form's schema
-        None = CannotCheck, Memory = CheckExportedBySchema, Efs = CheckExportedBySchema, NetCheck = CheckExportedBySchema, CheckedByXsd = CheckExportedBySchema, SchemaOnly = CheckExportedBySchema, Online = CheckExportedBySchema, InProcesses = CheckExportedBySchema, ByEDDXsd = CheckExportedBySchema, ByPfrXsd = CheckExportedBySchema, OiXtKaX = CheckExportedBySchema, MsXmlDom = CheckExportedBySchema, Saxon = CheckExportedBySchema, AsString = CheckExportedBySchema, CommonXsd = CheckExportedBySchema, SzvM2016 = CheckExportedBySchema, Efs_EfsTd_2023 = CheckExportedBySchema,
+        CheckExportedBySchema
     }
 
     public interface IExportImplementer
