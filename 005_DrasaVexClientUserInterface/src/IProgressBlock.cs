@@ -79,10 +79,5 @@ namespace DrasaVex.Client.UserInterface
     CaptionToCaption_SubCaptionToSubCaption,
     CaptionToSubCaption_IgnoreSubCaption,
     CaptionPlusSubCaptionToSubCaption,
-    EndRate = CaptionToCaption_SubCaptionToSubCaption,
-    None = IgnoreCaption_IgnoreSubCaption, Range = IgnoreCaption_IgnoreSubCaption,
-    Both = CaptionToCaption_SubCaptionToSubCaption, Caption = CaptionToCaption_SubCaptionToSubCaption, Overwrite = CaptionToCaption_SubCaptionToSubCaption, Current = CaptionToCaption_SubCaptionToSubCaption,
-    SubOnPrimary = CaptionToSubCaption_IgnoreSubCaption, Secondary = CaptionToSubCaption_IgnoreSubCaption, Short = CaptionToSubCaption_IgnoreSubCaption, SubCaption = CaptionToSubCaption_IgnoreSubCaption,
-    Full = CaptionPlusSubCaptionToSubCaption, Suffix = CaptionPlusSubCaptionToSubCaption, StageOfAll = CaptionPlusSubCaptionToSubCaption,
   }
 }
