@@ -21,14 +21,5 @@ namespace DrasaVex.Client.Main.Module.Interface
 
 		rtCalculate = 7, //полный расчет
 
-		// names the data manager (019) calls the same tasks by
-		Report = rtNewReportParams, LoadReport = rtLoad, GetReportID = rtGetReportID, UpdateReport = rtTurnModeForSave,
-		SaveReport = rtSave, Recalculate = rtPreCalculate, Calculate = rtCalculate, CalculateReport = rtCalculate,
-		// names the import (040) uses
-		StandardDocCreateOpen = rtNewReportParams, StandardReportGet = rtLoad, StandardDocClearing = rtClear, StandardDocSave = rtSave, B2ExportSver = rtGetReportID,
-		// names the controller (026) uses
-		Create = rtLoad, Clear = rtClear, Save = rtSave, ReportId = rtGetReportID, RpInit = rtNewReportParams,
-		ObjectID = rtTurnModeForSave, PreCalc = rtPreCalculate, Process = rtCalculate,
-
 	}
 }
