@@ -57,8 +57,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
         [Flags()]
         public enum TModeCondition
         {
-            mcForSelect = 0, mcForExecute, Normal = mcForExecute, FormControl = mcForSelect,
-            DL = mcForExecute, InitTrue = mcForExecute, None = mcForExecute, TValueProperty = mcForExecute, mAll = mcForExecute, mcdFORM = mcForExecute
+            mcForSelect = 0, mcForExecute,
         }
     }
 }
