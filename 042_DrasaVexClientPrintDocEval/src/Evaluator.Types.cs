@@ -21,8 +21,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
             /// Zero is a member, so meControl tests as an empty flag set and never shows up through
             /// HasFlag.
             /// </summary>
-            meControl = 0, meCalculate = 1, Normal = meCalculate,
-            Evaluate = meCalculate, FULL = meCalculate, TCheck = meCalculate, eeAlgoritm = meCalculate, mAlgoritm = meCalculate, megBrowse = meCalculate
+            meControl = 0, meCalculate = 1,
         }
 
         [Flags()]
