@@ -41,8 +41,7 @@ namespace DrasaVex.Client.PrintDoc.Eval
         [Flags()]
         public enum TTypeUser
         {
-            tuInspector = 0, tuBuhgalter, User = tuBuhgalter,
-            InSource = tuBuhgalter, SOURCE = tuBuhgalter, Short = tuBuhgalter, TShowForUser = tuBuhgalter, tuUser = tuBuhgalter, uVirtual = tuBuhgalter
+            tuInspector = 0, tuBuhgalter,
         }
 
         //Тип операнда:
