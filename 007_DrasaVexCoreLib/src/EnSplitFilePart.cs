@@ -24,8 +24,5 @@ namespace DrasaVex.CoreLib
 		/// С расширением, имя в нижнем регистре.
 		/// </summary>
 		NameAndExt,
-		NameExt = NameAndExt, FileName = NameAndExt, Extension = Ext, DriveAndPath = Path, WithoutPath = NameAndExt, NameWithoutExtension = Name,
-		Folder = Path, FilenameWithExt = NameAndExt, NameWithExt = NameAndExt, FullName = NameAndExt,
-		FullDir = Path, Filename = NameAndExt,
 	}
 }
