@@ -8,8 +8,6 @@ namespace DrasaVex.CoreLib.Xml
 	{
 		None = 0,
 		TextNode = 1,
-		LoadAsDom = 2,
-		// names the import models (006) use for nodes their handlers read as elements
-		DomNecessaryElement = LoadAsDom, SinglePath = LoadAsDom, NoChildrenContext = LoadAsDom, AttributesOnly = LoadAsDom
+		LoadAsDom = 2
 	}
 }
