@@ -56,12 +56,8 @@ namespace DrasaVex.Client.UserInterface
     ShowCancelBtn = 4,
     HideCancelBtn = 8,
     // names callers give a plain wait form
-    Default = None, Wait = None, Load = None, B2 = None, Show = None, Standart = None, Start = None, PreWait1 = None, UseNothing = None, Ressource = None,
-    Cancelable = ShowCancelBtn,
-    Delay = None, circle = None, Chart = None, SplashScreen = None, WaitWinForm = None,
+    PreWait1 = None, Ressource = None,
     Progress = 16, TopMost = 32,
-    Interactive = None,
-    FormIndeterminate = None,
   }
 
   namespace WaitFormInternal
