@@ -761,7 +761,7 @@ namespace DrasaVex.Client.Main.Common.Records
             }
         }
 
-        public enum CaptionInn { None, Simple, InBrackets, Record = Simple, Inn = Simple }
+        public enum CaptionInn { None, Simple, InBrackets}
 
         public enum CaptionType { Short, Middle, Long, Alt = Long, ShortName = Short }
 
