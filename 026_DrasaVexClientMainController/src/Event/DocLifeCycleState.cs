@@ -23,14 +23,6 @@ namespace DrasaVex.Client.Main.Controller.Event
         /// <summary>
         /// Док был удален на сервере на клиенте
         /// </summary>
-        IsDeleted,
-        // names the desktop client (020) uses
-        ChangeStateDoc = IsDirty,
-        Modify = IsDirty,
-        Unchanged = None,
-        Deleted = IsDeleted,
-        Add = IsNew,
-        Delete = IsDeleted,
-        Edit = IsDirty,
+        IsDeleted
     }
 }
