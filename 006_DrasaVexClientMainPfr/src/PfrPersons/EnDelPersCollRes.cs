@@ -12,7 +12,6 @@ namespace DrasaVex.Client.Main.Pfr.PfrPersons
 	internal enum EnDelPersCollRes
 	{
 		None = 0x0000,
-		Cancel = None,
 		DeleteNonUsed = 0x0001,
 		UnlinkAndDeleteAll = 0x0002
 	}
