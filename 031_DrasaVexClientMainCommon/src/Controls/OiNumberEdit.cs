@@ -24,9 +24,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 
       Money0Cents = 2,
 
-      Integer = 3,
-
-      Int = Integer, Numeric = Integer, Whole = Integer, f0 = Integer
+      Integer = 3
     }
 
     /// <summary>
