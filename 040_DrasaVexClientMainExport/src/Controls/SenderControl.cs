@@ -22,7 +22,6 @@ namespace DrasaVex.Client.Main.Export.Controls
             ExportToDisk,
             SendToKontur,
             CheckDocument, // checking through the communication kernel (020 KELite_Group)
-            Export = ExportToDisk,
         }
 
         private enum EnDocMode
