@@ -32,8 +32,6 @@ namespace DrasaVex.Client.UserInterface
     x24 = 24,
     x32 = 32,
     x48 = 48,
-    Size16 = x16, Size24 = x24, DxSmall16 = x16,
-    Small = x16,
   }
 
   [Flags]
