@@ -19,10 +19,7 @@ namespace DrasaVex.Client.Main.Export
     {
         Default,
         No,
-        Yes,
-        On = Yes, Off = No,
-        Imitate = Yes, ImitateAll = Yes, YesAndSave = Yes,
-        Sign = Yes
+        Yes
     }
 
     public enum EnSenderInnKppRule
