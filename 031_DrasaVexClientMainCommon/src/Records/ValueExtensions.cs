@@ -28,8 +28,6 @@ namespace DrasaVex.Client.Main.Common.Records
         PrivatePerson,
         Subject,
         Taxpayer,
-        System = Subject,
-        PfrTaxpayer = Taxpayer, LannoZoFromNsi = Taxpayer,
     }
 
     public enum EnLegalPersonExOrigin
