@@ -27,6 +27,5 @@ namespace DrasaVex.CoreLib.Collections
 		ThisOrGreater = 1,
 		ThisOrLesser = 2,
 		ThisMinusEpsilon = 3,
-		GreaterThanThis = ThisPlusEpsilon, ThisOrLess = ThisOrLesser, LessThanThis = ThisMinusEpsilon,
 	}
 }
