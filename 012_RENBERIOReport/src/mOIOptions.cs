@@ -196,8 +196,7 @@ namespace RENBERIO.Report
         {
             ssmRegister,
             ssmLocalSettings,
-            ssmB2NLocalSetting,
-            ssmNewDB = ssmLocalSettings
+            ssmB2NLocalSetting
         }
 
         [Flags]
