@@ -15,7 +15,6 @@ namespace DrasaVex.Client.Main.Common.Records
         Envoy,
         Accountant,
         Executor,
-        Download = Envoy, General = Accountant,
     }
 
     /// <summary>
