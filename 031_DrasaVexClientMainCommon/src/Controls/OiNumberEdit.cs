@@ -45,9 +45,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 
       NuSInt64 = 14,
 
-      NuDecimal = 19,
-
-      Int32 = SInt32, Int = SInt32, Year_4 = SInt32
+      NuDecimal = 19
     }
 
     public OiNumberEdit()
