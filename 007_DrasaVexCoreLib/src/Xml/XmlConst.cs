@@ -31,7 +31,6 @@ namespace DrasaVex.CoreLib.Xml
 		/// она запускается для каждого имени.
 		/// </summary>
 		Processed = 3,
-		Pass = Default, HandledAndProcessed = Processed, NotHandledAndDeleted = Deleted,
 	}
 
 	/// <summary>
