@@ -62,7 +62,6 @@ namespace DrasaVex.Client.Main.Export
         ForImportSystem = 256,
         DocSpecFormat = 512,
         FileOperation = 1024,
-        cfNone = None, Technical = DebugOnly
     }
 
     public enum ExchangeReportFormat
