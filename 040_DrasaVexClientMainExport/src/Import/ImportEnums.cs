@@ -57,8 +57,7 @@ namespace DrasaVex.Client.Main.Export.Import
         None,
         DontImport,
         AskUser,
-        OverwriteInworking,
-        Skip = DontImport, Ask = AskUser, Replace = OverwriteInworking,
+        OverwriteInworking
     }
 
     public enum ImportedDocStatus
