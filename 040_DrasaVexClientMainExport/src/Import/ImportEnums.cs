@@ -65,7 +65,6 @@ namespace DrasaVex.Client.Main.Export.Import
         None,
         Inworking,
         Completed,
-        Delivered,
-        WorkInProcess = Inworking, ReadyToSend = Completed, Sent = Delivered,
+        Delivered
     }
 }
