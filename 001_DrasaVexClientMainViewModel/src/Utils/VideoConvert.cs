@@ -84,7 +84,6 @@ namespace DrasaVex.Client.Main.ViewModel.Utils
         ///<summary>Горизонтальное.</summary>
         Horizontal,
         ///<summary>Вертикальное.</summary>
-        Vertical,
-        X = Horizontal, Y = Vertical,
+        Vertical
     }
 }
