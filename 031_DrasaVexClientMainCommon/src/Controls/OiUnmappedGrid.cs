@@ -23,8 +23,7 @@ namespace DrasaVex.Client.Main.Common.Controls
 		DontAdd,
 		AddToEnd,
 		AddToBegin,
-		Copy = AddToEnd, Default = AddToEnd, Standard = AddToEnd, Allow = AddToEnd, All = AddToEnd,
-		RowIndicator = AddToEnd, OiGridHeaderStockPopup = AddToEnd,
+		Copy = AddToEnd,
 	}
 }
 
