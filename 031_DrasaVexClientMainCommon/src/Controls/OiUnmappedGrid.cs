@@ -41,6 +41,6 @@ namespace DrasaVex.Client.Main.Common
 		Error,
 		Critical,
 		Fatal,
-		NoData, FatalError = Fatal, SystemError = Critical,
+		NoData,
 	}
 }
