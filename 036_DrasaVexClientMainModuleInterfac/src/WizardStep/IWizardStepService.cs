@@ -29,7 +29,6 @@ namespace DrasaVex.Client.Main.Module.Interface.WizardStep
     public enum WizardStepButtonsVisible
     {
         All,
-        NextCancel,
-        Left = All, VisibleLeftCancel = NextCancel,
+        NextCancel
     }
 }
