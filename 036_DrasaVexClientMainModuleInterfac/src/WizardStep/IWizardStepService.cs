@@ -19,8 +19,7 @@ namespace DrasaVex.Client.Main.Module.Interface.WizardStep
     {
         Prev,
         Next,
-        Cancel,
-        Back = Prev, Discard = Cancel,
+        Cancel
     }
 
     /// <summary>
