@@ -16,7 +16,6 @@ namespace DrasaVex.CoreLib.Xml
 		SignificantWhitespace = 8,
 		ElementStart = 9,
 		ElementEnd = 10,
-		Element = ElementStart, EndElement = ElementEnd,
 		Eof = 11,
 		Whitespace = 12,
 	}
