@@ -57,7 +57,6 @@ namespace DrasaVex.Client.Main.Common.ExcelStuff
 	[Flags] public enum EnCellOptions
 	{
 		None = 0,
-		ForceDate = 1,
-		CheckDate = ForceDate, ReplaceDotsWithSlashes = ForceDate, ValueAsDate = ForceDate
+		ForceDate = 1
 	}
 }
