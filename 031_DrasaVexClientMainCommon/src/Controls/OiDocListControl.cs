@@ -16,7 +16,7 @@ namespace DrasaVex.Client.Main.Common.Controls {
         /// The numeric values are compared by MaxOf, so a larger value must always mean a wider
         /// column set. None and Doc show the same columns in RebuildLayout.
         /// </summary>
-        public enum EnColumnSet { None = 0, Doc = 2, Period = 3, AccStream = 4, Taxpayer = 5, MainOrg = 6, Standard = Doc, PeriodInfo = Period, OnlyIdNameExt = None }
+        public enum EnColumnSet { None = 0, Doc = 2, Period = 3, AccStream = 4, Taxpayer = 5, MainOrg = 6 }
 
         EnColumnSet fColumnSet = EnColumnSet.None;
         bool fAllowChecks = false;
