@@ -15,8 +15,6 @@ namespace DrasaVex.Client.Main.Module.Interface.PrintDoc
         /// <summary>
         /// Строки таблицы или оглавления
         /// </summary>
-        dcRow,
-        TABLE = dcTable, cfAll = dcTable, ec1Sheet = dcTable, cfRow = dcRow, vdcRowCount = dcRow,
-        DynTableM = dcTable, GridTableM = dcRow,
+        dcRow
     }
 }
