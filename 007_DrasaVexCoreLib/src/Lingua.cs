@@ -82,8 +82,7 @@ namespace DrasaVex.CoreLib
             /// <summary>
             /// Использование неразрывных пробелов.
             /// </summary>
-            UseNbsp,
-            FineString = DualForm, Long = DualForm, ShortString = ShortUnit,
+            UseNbsp
         }
 
 
