@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Main.Export
     {
         Text,
         Html,
-        erfRtf, Plain = Text, HTML = Html
+        erfRtf,
     }
 
     public enum ExchangeReportTheme
