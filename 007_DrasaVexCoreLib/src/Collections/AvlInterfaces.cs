@@ -14,8 +14,7 @@ namespace DrasaVex.CoreLib.Collections
 		Lesser = 3,
 		LesserOrEqual = 2,
 		GreaterOrEqual = 1,
-		Greater = 0,
-		GE = Lesser // ImpCellsStorage seeks the last key before the next sheet or row with it, as its twin RoCellsStorage does with Lesser
+		Greater = 0
 	}
 
 	/// <summary>
