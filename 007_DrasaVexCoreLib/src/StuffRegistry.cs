@@ -10,6 +10,5 @@ namespace DrasaVex.CoreLib
 	{
 		None = 0,
 		DontSearchWow6432 = 1,
-		AutowowByOs = None, InSystem32 = DontSearchWow6432,
 	};
 }
