@@ -10,9 +10,6 @@ namespace DrasaVex.Client.Main.Common.Records
     {
         None,
         ShortVersion,
-        YearFirst,
-        Enu = None, Newsletter = None,
-        Default = None,
-        FullMonthAndYear = None, ShowMonthFirst = None,
+        YearFirst
     }
 }
