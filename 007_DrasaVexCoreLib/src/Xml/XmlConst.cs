@@ -79,6 +79,5 @@ namespace DrasaVex.CoreLib.Xml
 		/// true и false.
 		/// </summary>
 		TrueFalse = 3,
-		Bool01 = B10, Nullable = B10,
 	}
 }
