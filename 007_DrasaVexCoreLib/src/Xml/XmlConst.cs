@@ -53,11 +53,6 @@ namespace DrasaVex.CoreLib.Xml
 		/// </summary>
 		XsdDateTime = 3,
 		SimpleDate = YmdDefis,
-		YYYY_MM_DD_DASHES = YmdDefis,
-		// names the personified-form export/import (006) use: the pension fund and raw files write year-month-day, the tax forms day.month.year
-		XmlShort = YmdDefis, StringElement_YYYYMMDD = YmdDefis, DashType2 = YmdDefis, DateOnly = YmdDefis, SystemRaw = YmdDefis, Nullable = YmdDefis, YearMonthDay = YmdDefis, StandardDate = YmdDefis, Iso = YmdDefis,
-		Xsd = Russian, Standard = Russian,
-		Dot = Russian, Slash = Russian, // the warrant import (020): day.month.year, '/' read as '.'
 	}
 
 	/// <summary>
