@@ -16,7 +16,6 @@ namespace DrasaVex.Client.Main.Controller.BigData.Enums
         PROFIT_2020 = 783,
         INO_2021 = 844,
         INO_2024 = 990,
-        INO_2026 = 1078,
-        Form752 = NDS_2019, Form752_2 = NDS_2021
+        INO_2026 = 1078
     }
 }
