@@ -604,8 +604,7 @@ namespace DrasaVex.Client.Main.ViewModel.Enums
         IsOutChanged,
         UserCancelSave,
         Locked,
-        SaveResult_Successfully = Success, Concurrency = IsOutChanged, Cancel = UserCancelSave,
-        OK = Success, DocumentLocked = Locked, SaveError,
+        DocumentLocked = Locked, SaveError,
     }
 
     /// <summary>
