@@ -310,7 +310,7 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
             {
                 // Status for the current taxpayer and everything under it. It starts as success
                 // and can only get worse.
-                var importResult = B2WImportResultEnum.Успешно; // для одного НП из всех
+                var importResult = B2WImportResultEnum.rsSucces; // для одного НП из всех
                 isExist = false;
                 // Puts a blank line between taxpayers, but not before the first one.
                 if (i >= 1)
@@ -338,12 +338,12 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                         _logger.Error(ex, ex.Message);
                         WriteToLog("Импорт не выполнен: есть ошибки.", Color.OrangeRed, true);
                         _notImportedCount++;
-                        importResult = B2WImportResultEnum.НеИмпортировано;
+                        importResult = B2WImportResultEnum.rsNotImported;
                     }
                 }
                 // Children are skipped only when the taxpayer itself failed to import. An existing
                 // taxpayer keeps the status Успешно here and goes on to its children.
-                if (importResult != B2WImportResultEnum.НеИмпортировано)
+                if (importResult != B2WImportResultEnum.rsNotImported)
                 {
                     //Перенос должностных лиц и представителей
                     ImportExecutiveOrEnvoy(list, item.B2wId, ref importResult);
@@ -388,9 +388,9 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                                 _notImportedCountOP++;
                                 // A failed branch marks the whole taxpayer as errored, once, in
                                 // the taxpayer counters as well as in _notImportedCountOP.
-                                if (importResult != B2WImportResultEnum.Ошибка)
+                                if (importResult != B2WImportResultEnum.rsError)
                                 {
-                                    importResult = B2WImportResultEnum.Ошибка;
+                                    importResult = B2WImportResultEnum.rsError;
                                     _errorCount++;
                                 }
                             }
@@ -404,7 +404,7 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                     // Success is counted only when the taxpayer was newly imported and nothing
                     // under it raised an error or warning. An existing taxpayer is counted under
                     // "already present" only.
-                    if (importResult == B2WImportResultEnum.Успешно && !isExist)
+                    if (importResult == B2WImportResultEnum.rsSucces && !isExist)
                     {
                         WriteToLog("Перенос сведений выполнен успешно.", Color.Blue, true);
                         _successCount++;
@@ -497,9 +497,9 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                         _logger.Error(ex, ex.Message);
                         WriteToLog("Импорт не выполнен: есть ошибки.", Color.OrangeRed, true);
                         _errorCountEMP++;
-                        if (status != B2WImportResultEnum.Ошибка)
+                        if (status != B2WImportResultEnum.rsError)
                         {
-                            status = B2WImportResultEnum.Ошибка;
+                            status = B2WImportResultEnum.rsError;
                             _errorCount++;
                         }
                     }
@@ -553,9 +553,9 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                         _logger.Error(ex, ex.Message);
                         WriteToLog("Импорт не выполнен: есть ошибки.", Color.OrangeRed, true);
                         _errorCountRS++;
-                        if (status != B2WImportResultEnum.Ошибка)
+                        if (status != B2WImportResultEnum.rsError)
                         {
-                            status = B2WImportResultEnum.Ошибка;
+                            status = B2WImportResultEnum.rsError;
                             _errorCount++;
                         }
                     }
@@ -587,22 +587,22 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
         private void WriteList(List<LogText> text, ref B2WImportResultEnum status)
         {
             foreach (var index in text)
-                WriteToLog(index.text, index.rez == B2WImportResultEnum.Ошибка ? Color.Red : Color.Orange, true);
-            if (proc.listLog.Any(p => p.rez == B2WImportResultEnum.Ошибка))
+                WriteToLog(index.text, index.rez == B2WImportResultEnum.rsError ? Color.Red : Color.Orange, true);
+            if (proc.listLog.Any(p => p.rez == B2WImportResultEnum.rsError))
             {
-                if (status != B2WImportResultEnum.Ошибка)
+                if (status != B2WImportResultEnum.rsError)
                 {
-                    status = B2WImportResultEnum.Ошибка;
+                    status = B2WImportResultEnum.rsError;
                     _errorCount++;
                 }
             }
             else
             {
-                if (proc.listLog.Any(p => p.rez == B2WImportResultEnum.Предупреждение)
-                    && status != B2WImportResultEnum.Ошибка
-                    && status != B2WImportResultEnum.Предупреждение)
+                if (proc.listLog.Any(p => p.rez == B2WImportResultEnum.rsWarning)
+                    && status != B2WImportResultEnum.rsError
+                    && status != B2WImportResultEnum.rsWarning)
                 {
-                    status = B2WImportResultEnum.Предупреждение;
+                    status = B2WImportResultEnum.rsWarning;
                     _warningCount++;
                 }
             }
