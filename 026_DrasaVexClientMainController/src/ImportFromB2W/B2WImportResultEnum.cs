@@ -11,8 +11,6 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
 
         rsWarning = 2,
 
-        rsNotImported = 3,
-        // the import wizard (020) names them in Russian
-        Успешно = rsSucces, Ошибка = rsError, Предупреждение = rsWarning, НеИмпортировано = rsNotImported
+        rsNotImported = 3
     }
 }
