@@ -21,7 +21,6 @@ namespace DrasaVex.Client.Main.Controller.BigData.Enums
         INO_33 = 18, 
         INO_34 = 20,
         INO_42 = 19,
-        NONE = 0,
-        Part8 = NDS_8, Part81 = NDS_81
+        NONE = 0
     }
 }
