@@ -40,10 +40,7 @@ namespace DrasaVex.Client.Main.Export
         MainFile,
         SubFile,
         Warrant,
-        Attachment,
-        Undefined = None, XML = MainFile, PFR = MainFile,
-        // names the communication forms (020) read: the report, its completing documents and supplements
-        Main = MainFile, ErrorProtocol = MainFile, MainCompletingDocument = SubFile, Supplement = Attachment
+        Attachment
     }
 
     public enum ExporterCheckMethod
