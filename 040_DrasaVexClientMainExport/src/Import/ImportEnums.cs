@@ -4,8 +4,7 @@ namespace DrasaVex.Client.Main.Export.Import
     {
         None,
         MainFile,
-        SubFile,
-        DataFile = MainFile, Xls = MainFile, Excel = MainFile, Other = MainFile, Data = MainFile, TextDataFile = MainFile, SubDocData = SubFile, Additional = SubFile
+        SubFile
     }
 
     /// <summary>
