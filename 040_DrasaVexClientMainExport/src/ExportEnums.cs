@@ -114,11 +114,7 @@ namespace DrasaVex.Client.Main.Export
         Taxpayer,
         Present,
         AccountantGeneral,
-        Executor,
-        Organization = PresentOrg,
-        // the pension families' names: the head signing himself (ПрПодп 1) or a representative
-        DeclarationOriginal = Boss, Signer = Boss, listed = Boss, Piece = Boss, Director = Boss, ksSigner = Boss, ViaPowerOfAttorney = Present,
-        Personal = Boss, kstTp = Boss, Responsible = Boss, Tax = Boss
+        Executor
     }
 
     /// <summary>
