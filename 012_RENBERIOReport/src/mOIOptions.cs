@@ -204,9 +204,7 @@ namespace RENBERIO.Report
         {
             oasNotAllow = 0x0,
             oasAllowForTuned = 0x1,
-            oasAllowForAll = 0x2,
-            aroNever = oasNotAllow, aroExclusive = oasAllowForTuned, aroAllready = oasAllowForAll,
-            NoAllowed = oasNotAllow, OnlyBigDocument = oasAllowForTuned, Always = oasAllowForAll
+            oasAllowForAll = 0x2
         }
 
         private const string cAllowSwappingOption = "AllowSwappingOption";
