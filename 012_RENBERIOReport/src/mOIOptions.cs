@@ -140,9 +140,7 @@ namespace RENBERIO.Report
         {
             ocsfNoClear = 0x0,
             ocsfBeforeUsing = 0x1,
-            ocsfAfterUsing = 0x2,
-            csfNever = ocsfNoClear, csfBeforeUse = ocsfBeforeUsing, csfAfterWork = ocsfAfterUsing, scfOnExeStart = ocsfBeforeUsing, scfOnExeFinish = ocsfAfterUsing,
-            NoClear = ocsfNoClear, ClearBeforeOutput = ocsfBeforeUsing, ClearAfterWork = ocsfAfterUsing
+            ocsfAfterUsing = 0x2
         }
 
         public static EnClearSwapFolderOption GetDefault_ClearSwapFolderOption()
