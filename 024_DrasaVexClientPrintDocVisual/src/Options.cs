@@ -30,8 +30,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             pprAskToUser417     = pprZzzMin, 
             pprAlwaysPrint417   = 1,
             pprNeverPrint417    = 2, 
-            pprZzzMax           = pprNeverPrint417,
-            AlwaysSendCodesToPrinter = pprNeverPrint417, AlwaysPrintCodesInField = pprAlwaysPrint417, AskAboutPrintType = pprAskToUser417
+            pprZzzMax           = pprNeverPrint417
         }
 
         private const string cPrintWarning_DocumentNotCompleted = "PrintWarning_DocumentNotCompleted";
