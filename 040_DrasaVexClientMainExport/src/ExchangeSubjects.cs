@@ -506,7 +506,7 @@ namespace DrasaVex.Client.Main.Export {
 					// second agency, when present with a non-empty ID, is added the same way and
 					// overwrites the first if both have the same type.
 					switch (aDoc.Stream.Receiver.Type) {
-						case StateAgencyType.Imns:
+						case StateAgencyType.Fns:
 							aReceiver.AgencyCode_Imns = rContora.Code;
 							aReceiver.AgencyName_Imns = rContora.Name;
 							break;
@@ -518,7 +518,7 @@ namespace DrasaVex.Client.Main.Export {
 					Contora rContora2 = aDoc.Stream.Receiver2;
 					if (rContora2 != null && rContora2.ID.NotEmpty()) {
 						switch (rContora2.Type) {
-							case StateAgencyType.Imns:
+							case StateAgencyType.Fns:
 								aReceiver.AgencyCode_Imns = rContora2.Code;
 								aReceiver.AgencyName_Imns = rContora2.Name;
 								break;

@@ -763,7 +763,7 @@ namespace DrasaVex.Client.Main.Export
       switch (fAction)
       {
         case EnAction.ExportDocument:
-          result = fAccStream.ReceiverCodeOfType(StateAgencyType.Imns);
+          result = fAccStream.ReceiverCodeOfType(StateAgencyType.Fns);
 
           //--- может быть особая ситуация для мелких юр. лиц (род. подразделение)
 
@@ -779,7 +779,7 @@ namespace DrasaVex.Client.Main.Export
           // A standalone export is prepared with no stream, so in practice this takes the imitated
           // code.
           if (fAccStream != null)
-            result = fAccStream.ReceiverCodeOfType(StateAgencyType.Imns);
+            result = fAccStream.ReceiverCodeOfType(StateAgencyType.Fns);
           else
             result = GetImitatedImnsCode();
           break;

@@ -331,12 +331,12 @@ namespace DrasaVex.Client.Main.Common.Records
 
 		public bool IsWarrantsAllowedByDocForm()
 		{
-			return GetContoraType() == StateAgencyType.Ifns;
+			return GetContoraType() == StateAgencyType.Fns;
 		}
 
 		public bool IsSenderInnKppAllowedByDocForm()
 		{
-			return GetContoraType() == StateAgencyType.Ifns;
+			return GetContoraType() == StateAgencyType.Fns;
 		}
 
 		/// <summary>
@@ -370,7 +370,7 @@ namespace DrasaVex.Client.Main.Common.Records
 
 		public bool IsSuitableForIntermediator()
 		{
-			return this.GetContoraType() == StateAgencyType.Ifns;
+			return this.GetContoraType() == StateAgencyType.Fns;
 		}
 		#endregion static methods
 

@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Main.Export.Controls
         /// </summary>
         private bool IsSuitableForIntermediator(DocSlot aDoc)
         {
-            return aDoc.GetContoraType() == StateAgencyType.FNS;
+            return aDoc.GetContoraType() == StateAgencyType.Fns;
         }
 
         /// <summary>

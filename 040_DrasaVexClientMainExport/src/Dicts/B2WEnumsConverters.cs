@@ -143,12 +143,12 @@ namespace DrasaVex.Client.Main.Export.Dicts
         {
             switch (aContoraType)
             {
-                case B2WContoraType.FNS: return StateAgencyType.FederalTaxService;
-                case B2WContoraType.FSS: return StateAgencyType.OtherStatePensionFund;
+                case B2WContoraType.FNS: return StateAgencyType.Fns;
+                case B2WContoraType.FSS: return StateAgencyType.Fss;
                 case B2WContoraType.FSSRAseson: return StateAgencyType.RSA;
-                case B2WContoraType.PF: return StateAgencyType.FsinRussia;
-                case B2WContoraType.Rosstat: return StateAgencyType.Rosstat;
-                case B2WContoraType.Rosprirodnadzor: return StateAgencyType.Rosprirodnadzor;
+                case B2WContoraType.PF: return StateAgencyType.Pfr;
+                case B2WContoraType.Rosstat: return StateAgencyType.RosStat;
+                case B2WContoraType.Rosprirodnadzor: return StateAgencyType.Rpn;
                 case B2WContoraType.Fsrar: return StateAgencyType.Fsrar;
                 // Financial monitoring has no agency type, so it returns the same sentinel as
                 // unknown values.
@@ -174,15 +174,15 @@ namespace DrasaVex.Client.Main.Export.Dicts
         {
             switch (aType)
             {
-                case StateAgencyType.FsinRussia: return new Guid("42C476BD-9BA8-4689-ACDD-EB70CF3C75AD");
-                case StateAgencyType.FederalTaxService: return new Guid("20489780-B09E-4B1C-BEC9-619804C49385");
-                case StateAgencyType.OtherStatePensionFund: return new Guid("5B7B5772-EA80-4239-9EA8-DEEEACD31500");
+                case StateAgencyType.Pfr: return new Guid("42C476BD-9BA8-4689-ACDD-EB70CF3C75AD");
+                case StateAgencyType.Fns: return new Guid("20489780-B09E-4B1C-BEC9-619804C49385");
+                case StateAgencyType.Fss: return new Guid("5B7B5772-EA80-4239-9EA8-DEEEACD31500");
                 case StateAgencyType.RSA: return new Guid("FEA240C4-1C84-47CA-9351-77AFE9831CEC");
-                case StateAgencyType.Rosstat: return new Guid("A5EC82AD-715F-4997-ABDC-A5E7F8219621");
+                case StateAgencyType.RosStat: return new Guid("A5EC82AD-715F-4997-ABDC-A5E7F8219621");
                 case StateAgencyType.Fsrar: return new Guid("F69F6701-7DE4-4198-BC4A-E1F71836C453");
                 case StateAgencyType.Rospotrebnadzor: return new Guid("96B552B2-1C5D-4976-9E3D-8874E6B872F0");
                 case StateAgencyType.MRIFNS: return new Guid("0AA40DBF-92DC-4B09-B03E-F6C42E5C2E15");
-                case StateAgencyType.Rosprirodnadzor: return new Guid("0D252635-E2F1-4349-88E5-470BC4616B92");
+                case StateAgencyType.Rpn: return new Guid("0D252635-E2F1-4349-88E5-470BC4616B92");
                 default: return default(Guid);
 
             }

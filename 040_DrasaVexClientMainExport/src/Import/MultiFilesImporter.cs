@@ -891,13 +891,13 @@ namespace DrasaVex.Client.Main.Export.Import {
 				this.CompleteFileWithError(fImFile, "Не удалось определить комплект отчетности для загрузки документа. Отсутствует код контролирующего органа.");
 				return false;
 			}
-			recMainAgency = StateAgencyOfficeInfo.GetByCodeAndType(aReceiverCode, StateAgencyType.IMNS);
+			recMainAgency = StateAgencyOfficeInfo.GetByCodeAndType(aReceiverCode, StateAgencyType.Fns);
 			if (recMainAgency == null) {
 				CompleteFileWithError(fImFile, "Не удалось создать комплект отчетности для загрузки документа. ИФНС с кодом \"" + aReceiverCode + "\" отсутствует в справочнике программы.");
 				return false;
 			}
 			if (aPropImnsCode.NotNullOrEmpty()) {
-				recPropAgency = StateAgencyOfficeInfo.GetByCodeAndType(aPropImnsCode, StateAgencyType.IMNS);
+				recPropAgency = StateAgencyOfficeInfo.GetByCodeAndType(aPropImnsCode, StateAgencyType.Fns);
 				if (recPropAgency == null) {
 					CompleteFileWithError(
 						fImFile,

@@ -815,7 +815,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                 // Stored in a static field, so the directory is shared by every instance of the
                 // wizard and survives after it closes.
                 _receivers = await DataPortal.FetchAsync<StateAgencyOfficeInfoList>(
-                    new ShortStateAgencyTypeCriteria(StateAgencyType.FNS));
+                    new ShortStateAgencyTypeCriteria(StateAgencyType.Fns));
             }
             catch (Exception ex)
             {

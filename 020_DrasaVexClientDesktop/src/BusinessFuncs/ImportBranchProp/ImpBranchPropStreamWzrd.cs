@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
         {
             try
             {
-                _receivers = await DataPortal.FetchAsync<StateAgencyOfficeInfoList>(new ShortStateAgencyTypeCriteria(StateAgencyType.Fts));
+                _receivers = await DataPortal.FetchAsync<StateAgencyOfficeInfoList>(new ShortStateAgencyTypeCriteria(StateAgencyType.Fns));
             }
             catch (Exception exc)
             {
@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                 {
                     streamChanged = true;
                     var receiver = StateAgencyOfficeInfo.GetByCodeAndType(stream.ReceiverCode,
-                        StateAgencyType.Fts);
+                        StateAgencyType.Fns);
                     if (receiver == null)
                     {
                         err = string.Format("В справочнике не найден получатель с кодом {0}.",
@@ -274,7 +274,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                         stream.ReceiverName2 = receiver.Name;
                     }
                     var receiver2 = StateAgencyOfficeInfo.GetByCodeAndType(item.EffectiveReceiverCode,
-                        StateAgencyType.Fts);
+                        StateAgencyType.Fns);
                     if (receiver2 == null)
                     {
                         err = string.Format("В справочнике не найден получатель с кодом {0}.",
@@ -422,7 +422,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                 // _receivers is filled by InitStateAgencyOffices, which is started without being
                 // awaited when the wizard leaves the welcome page. If that fetch has not finished
                 // yet, the list is fetched here directly.
-                _receivers = DataPortal.Fetch<StateAgencyOfficeInfoList>(new ShortStateAgencyTypeCriteria(StateAgencyType.Fts));
+                _receivers = DataPortal.Fetch<StateAgencyOfficeInfoList>(new ShortStateAgencyTypeCriteria(StateAgencyType.Fns));
             }
             if (_receivers == null)
             {

@@ -349,7 +349,7 @@ namespace DrasaVex.Client.Desktop.ReportStream.PostStreamToBranchOffice
 				newStream.DeliveryKpp = item.NewBranchKpp;
 				// The receiver must resolve to an FNS office by the effective code. If nothing
 				// matches, the exception is caught below.
-				var stateAgency = StateAgencyOfficeInfo.GetByCodeAndType(item.EffectiveReceiverCode, StateAgencyType.FNS);
+				var stateAgency = StateAgencyOfficeInfo.GetByCodeAndType(item.EffectiveReceiverCode, StateAgencyType.Fns);
 				newStream.ReceiverId = stateAgency.Id;
 				newStream.ReceiverCode = stateAgency.Code;
 				newStream.ReceiverName = stateAgency.Name;
@@ -455,7 +455,7 @@ namespace DrasaVex.Client.Desktop.ReportStream.PostStreamToBranchOffice
 				if (stream.ReceiverCode != item.EffectiveReceiverCode)
 				{
 					streamChanged = true;
-					var stateAgency = StateAgencyOfficeInfo.GetByCodeAndType(item.EffectiveReceiverCode, StateAgencyType.FNS);
+					var stateAgency = StateAgencyOfficeInfo.GetByCodeAndType(item.EffectiveReceiverCode, StateAgencyType.Fns);
 					stream.ReceiverId = stateAgency.Id;
 					stream.ReceiverCode = stateAgency.Code;
 					stream.ReceiverName = stateAgency.Name;
