@@ -246,7 +246,7 @@ namespace DrasaVex.Client.Desktop
 
             FileEdit base_file_edit;
 
-            base_file_edit = FileEdit.GetFile((Guid)Doc_Slot.DocumentId, AttachedFileType.FssXML, false);
+            base_file_edit = FileEdit.GetFile((Guid)Doc_Slot.DocumentId, AttachedFileType.FssXml, false);
 
             string str;
 

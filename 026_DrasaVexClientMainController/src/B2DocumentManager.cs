@@ -1289,7 +1289,7 @@ namespace DrasaVex.Client.Main.Controller
               FileEdit fe = new FileEdit {
                                            Id = Guid.NewGuid(),
                                            DocId = docId,
-                                           FileType = AttachedFileType.RawDataFile,
+                                           FileType = AttachedFileType.DocRawSnapshot,
                                            FileName = Path.GetFileName(tempFileName) + ".zip",
                                            ModifiedUtc = DateTime.UtcNow,
                                            FileData = exportArchStream.ToArray(),

@@ -287,7 +287,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
                 // 1. удаление сведений о последнем обновлении отчетности
                 DMLCommand.Execute($"update B2N_FSS_DOC_CIRCLES set LAST_HTML_FILE_ID = NULL, LAST_HTML_DATE = NULL where DOC_ID = '{_docId}'");
                 //2. обновление/добавление файла с XML-ответом шлюза
-                FileEdit content = FileEdit.GetFile(_docId, AttachedFileType.FssResult);
+                FileEdit content = FileEdit.GetFile(_docId, AttachedFileType.FssRequestResult);
                 if (content == null)
                 {
                     content = new FileEdit { Id = Guid.NewGuid() };
@@ -297,7 +297,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
                 content.FileData = Encoding.UTF8.GetBytes(result.ToString());
                 content.FileName = String.Empty;
                 content.DocId = _docId;
-                content.FileType = AttachedFileType.FssResult;
+                content.FileType = AttachedFileType.FssRequestResult;
                 content.Save();
                 //3. обновление даты последнего обновления отчетности
                 DMLCommand.Execute($"update B2N_FSS_DOC_CIRCLES set LAST_HTML_FILE_ID = '{content.Id}', LAST_HTML_DATE = '{DateTime.Now}' where DOC_ID = '{_docId}'");
@@ -430,7 +430,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
 
             tedSrvId.Text = fssDocCircle.SrvFileId;
 
-            FileEdit content = FileEdit.GetFile(_docId, AttachedFileType.ParagraphPage);
+            FileEdit content = FileEdit.GetFile(_docId, AttachedFileType.FssXml);
             string result = string.Empty;
 
             // A missing request file still shows the content tab with a placeholder. An empty file
@@ -462,7 +462,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
             // The third argument is also passed in btnSaveResponse_Click and
             // btnSaveXmlAfterSign_Click, which read FileData directly. GetFile without it, as at
             // line 416, is used only for a null check.
-            FileEdit resLog = FileEdit.GetFile(_docId, AttachedFileType.FssResult, true);
+            FileEdit resLog = FileEdit.GetFile(_docId, AttachedFileType.FssRequestResult, true);
             if (resLog != null)
             {
                 if (resLog.FileData != null)
@@ -725,7 +725,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
                     DMLCommand.Execute($"update B2N_DOCUMENT set FSS_STATUS='{((int)DocumentFssStatus.NeNajden)}' where ID = '{_docId}'");
                     //4. удаление текущих файлов
                     DMLCommand.Execute($"delete from B2N_FSS_DOC_CIRCLES where Doc_Id = '{_docId}'");
-                    DMLCommand.Execute($"delete from B2N_FILE where FILE_TYPE in ({(int)AttachedFileType.ParagraphPage}, {(int)AttachedFileType.FssResult}, {(int)AttachedFileType.FssTicket}) " +
+                    DMLCommand.Execute($"delete from B2N_FILE where FILE_TYPE in ({(int)AttachedFileType.FssXml}, {(int)AttachedFileType.FssRequestResult}, {(int)AttachedFileType.FssTicket}) " +
                                        $"and Document_ID = '{_docId}'");
                     //5. добавление нового документооборота для проверки
                     Guid circleId = Guid.NewGuid();
@@ -1073,7 +1073,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
                 SaveFileDialog d = new SaveFileDialog() { FileName = "ПОВЭД_" + tedSrvId.Text + ".xml", Filter = "XML|*.xml" };
                 if (d.ShowDialog() == DialogResult.OK)
                 {
-                    FileEdit content = FileEdit.GetFile(_docId, AttachedFileType.ParagraphPage, true);
+                    FileEdit content = FileEdit.GetFile(_docId, AttachedFileType.FssXml, true);
                     if (content != null && content.FileData.Length > 0)
                     {
                         File.WriteAllBytes(d.FileName, content.FileData);                        
