@@ -27,19 +27,19 @@ namespace DrasaVex.Client.Main.Export.Dicts
         {
             switch (aValue)
             {
-                case B2WAccStreamType.Nalogovaya: return ReportStreamType.Nalogovaya;
-                case B2WAccStreamType.FSSSvoda: return ReportStreamType.FSSSvoda;
-                case B2WAccStreamType.PFRSvoda: return ReportStreamType.PFRSvoda;
-                case B2WAccStreamType.Statistika: return ReportStreamType.Statistika;
-                case B2WAccStreamType.Pribrodnadzor: return ReportStreamType.Pribrodnadzor;
-                case B2WAccStreamType.Alcocontrol: return ReportStreamType.Alcocontrol;
+                case B2WAccStreamType.Imns: return ReportStreamType.Nalogovaya;
+                case B2WAccStreamType.PfrFss: return ReportStreamType.FSSSvoda;
+                case B2WAccStreamType.IndNdfl: return ReportStreamType.PFRSvoda;
+                case B2WAccStreamType.RosStat: return ReportStreamType.Statistika;
+                case B2WAccStreamType.RosTech: return ReportStreamType.Pribrodnadzor;
+                case B2WAccStreamType.Alcohol: return ReportStreamType.Alcocontrol;
                 case B2WAccStreamType.Ofr: return ReportStreamType.Ofr;
 
-                case B2WAccStreamType.Edo: return ReportStreamType.Edo;
-                case B2WAccStreamType.TnoMonitoring: return ReportStreamType.TnoMonitoring;
+                case B2WAccStreamType.HuntHub: return ReportStreamType.Edo;
+                case B2WAccStreamType.TaxMon: return ReportStreamType.TnoMonitoring;
 
-                case B2WAccStreamType.Edo_B2B: return ReportStreamType.B2BDoc;
-                case B2WAccStreamType.MCh: return ReportStreamType.MChDoc;
+                case B2WAccStreamType.B2B: return ReportStreamType.B2BDoc;
+                case B2WAccStreamType.Warrants: return ReportStreamType.MChDoc;
 
 
                 // Registraciya and None have no stream type here and fall to -1. So the round trip
@@ -53,18 +53,18 @@ namespace DrasaVex.Client.Main.Export.Dicts
         {
             switch (aValue)
             {
-                case ReportStreamType.Nalogovaya: return B2WAccStreamType.Nalogovaya;
-                case ReportStreamType.FSSSvoda: return B2WAccStreamType.FSSSvoda;
-                case ReportStreamType.PFRSvoda: return B2WAccStreamType.PFRSvoda;
-                case ReportStreamType.Statistika: return B2WAccStreamType.Statistika;
-                case ReportStreamType.Pribrodnadzor: return B2WAccStreamType.Pribrodnadzor;
-                case ReportStreamType.Alcocontrol: return B2WAccStreamType.Alcocontrol;
+                case ReportStreamType.Nalogovaya: return B2WAccStreamType.Imns;
+                case ReportStreamType.FSSSvoda: return B2WAccStreamType.PfrFss;
+                case ReportStreamType.PFRSvoda: return B2WAccStreamType.IndNdfl;
+                case ReportStreamType.Statistika: return B2WAccStreamType.RosStat;
+                case ReportStreamType.Pribrodnadzor: return B2WAccStreamType.RosTech;
+                case ReportStreamType.Alcocontrol: return B2WAccStreamType.Alcohol;
                 case ReportStreamType.Ofr: return B2WAccStreamType.Ofr;
 
-                case ReportStreamType.Edo: return B2WAccStreamType.Edo;
-                case ReportStreamType.TnoMonitoring: return B2WAccStreamType.TnoMonitoring;
-                case ReportStreamType.B2BDoc: return B2WAccStreamType.Edo_B2B;
-                case ReportStreamType.MChDoc: return B2WAccStreamType.MCh;
+                case ReportStreamType.Edo: return B2WAccStreamType.HuntHub;
+                case ReportStreamType.TnoMonitoring: return B2WAccStreamType.TaxMon;
+                case ReportStreamType.B2BDoc: return B2WAccStreamType.B2B;
+                case ReportStreamType.MChDoc: return B2WAccStreamType.Warrants;
 
 
                 default: return B2WAccStreamType.None;
@@ -119,18 +119,18 @@ namespace DrasaVex.Client.Main.Export.Dicts
             switch (aValue)
             {
                 case B2WAccStreamType.None: return "";
-                case B2WAccStreamType.Nalogovaya: return "Отчетность в ФНС";
-                case B2WAccStreamType.FSSSvoda: return "Страховые взносы в ФСС";
-                case B2WAccStreamType.PFRSvoda: return "РСВ, НДФЛ и отчетность в СФР";
-                case B2WAccStreamType.Statistika: return "Отчетность в Росстат";
-                case B2WAccStreamType.Pribrodnadzor: return "Отчетность в Росприроднадзор";
-                case B2WAccStreamType.Alcocontrol: return "Отчетность в ФСРАР";
-                case B2WAccStreamType.Registraciya: return "Госрегистрация";
+                case B2WAccStreamType.Imns: return "Отчетность в ФНС";
+                case B2WAccStreamType.PfrFss: return "Страховые взносы в ФСС";
+                case B2WAccStreamType.IndNdfl: return "РСВ, НДФЛ и отчетность в СФР";
+                case B2WAccStreamType.RosStat: return "Отчетность в Росстат";
+                case B2WAccStreamType.RosTech: return "Отчетность в Росприроднадзор";
+                case B2WAccStreamType.Alcohol: return "Отчетность в ФСРАР";
+                case B2WAccStreamType.Registar: return "Госрегистрация";
                 case B2WAccStreamType.Ofr: return "Отчетность организаций финансового рынка (ОФР)";
-                case B2WAccStreamType.Edo: return "Сообщения в Росфинмониторинг";
-                case B2WAccStreamType.TnoMonitoring: return "Документы для налогового мониторинга";
-                case B2WAccStreamType.Edo_B2B: return "Документы ЭДО B2B (между контрагентами)";
-                case B2WAccStreamType.MCh: return "Доверенности (МЧД)";
+                case B2WAccStreamType.HuntHub: return "Сообщения в Росфинмониторинг";
+                case B2WAccStreamType.TaxMon: return "Документы для налогового мониторинга";
+                case B2WAccStreamType.B2B: return "Документы ЭДО B2B (между контрагентами)";
+                case B2WAccStreamType.Warrants: return "Доверенности (МЧД)";
 
                 // Unknown values show their numeric code so they can be spotted in the UI. For
                 // example, 42 gives "??? (42)".

@@ -428,7 +428,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 				rErrorMessage = "Неизвестный тип комплекта отчетности (" + rAccStreamType + ").";
 				return false;
 			}
-			if (rAccStreamType == B2WAccStreamType.BuhReporting) {
+			if (rAccStreamType == B2WAccStreamType.Alcohol) {
 				rErrorMessage = "Документ содержится в комплекте отчетности \"Отчетность в Росалкогольрегулирование\". Данный тип комплекта отчетности будет реализован в следующих версиях.";
 				return false;
 			}
@@ -484,7 +484,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			// automatically.
 			if (!vFoundAccStreamID.IsEmpty()) {
 				rAccStreamID = vFoundAccStreamID;
-			} else if (vAccStreamType == B2WAccStreamType.ImnsReporting) {
+			} else if (vAccStreamType == B2WAccStreamType.Imns) {
 				if (!CreateImnsAccStream(vInn, vKpp, vReceiverCode, vPropImnsCode, out rAccStreamID)) {
 					return false;
 				}
