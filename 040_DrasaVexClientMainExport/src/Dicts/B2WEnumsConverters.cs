@@ -143,16 +143,16 @@ namespace DrasaVex.Client.Main.Export.Dicts
         {
             switch (aContoraType)
             {
-                case B2WContoraType.FNS: return StateAgencyType.Fns;
-                case B2WContoraType.FSS: return StateAgencyType.Fss;
+                case B2WContoraType.Imns: return StateAgencyType.Fns;
+                case B2WContoraType.Fss: return StateAgencyType.Fss;
                 case B2WContoraType.FSSRAseson: return StateAgencyType.RSA;
-                case B2WContoraType.PF: return StateAgencyType.Pfr;
-                case B2WContoraType.Rosstat: return StateAgencyType.RosStat;
-                case B2WContoraType.Rosprirodnadzor: return StateAgencyType.Rpn;
-                case B2WContoraType.Fsrar: return StateAgencyType.Fsrar;
+                case B2WContoraType.Pfr: return StateAgencyType.Pfr;
+                case B2WContoraType.RosStat: return StateAgencyType.RosStat;
+                case B2WContoraType.RosTech: return StateAgencyType.Rpn;
+                case B2WContoraType.Alcohol: return StateAgencyType.Fsrar;
                 // Financial monitoring has no agency type, so it returns the same sentinel as
                 // unknown values.
-                case B2WContoraType.FinmonitoringRussia: return StateAgencyType_None;
+                case B2WContoraType.HuntHub: return StateAgencyType_None;
                 default: return StateAgencyType_None;
             }
         }
