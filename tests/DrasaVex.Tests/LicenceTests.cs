@@ -83,7 +83,7 @@ namespace DrasaVex.Tests
         static T Ask<T>(QueryType aType, params object[] aArgs) => (T)((object[])WcfSolverPortal.SingleCall((int)aType, aArgs))[0];
 
         static TrSolvRequestData Request(Guid aTemplType) => new TrSolvRequestData
-            { AccStreamID = Stream, PeriodYear = DateTime.Today.Year - 1, PeriodMonthID = B2WMonth.Month3, TemplTypeID = aTemplType };
+            { AccStreamID = Stream, PeriodYear = DateTime.Today.Year - 1, PeriodMonthID = B2WMonth.Month03, TemplTypeID = aTemplType };
 
         [Fact]
         public void EngineRefusesALicenceWhoseSignatureDoesNotVerify()

@@ -31,57 +31,57 @@ namespace DrasaVex.Client.Main.Common.Dicts
                 {
                     switch (aMonth)
                     {
-                        case B2WMonth.NULL:
+                        case B2WMonth.None:
                             return "";
-                        case B2WMonth.January:
+                        case B2WMonth.Month01:
                             return "Январь";
-                        case B2WMonth.February:
+                        case B2WMonth.Month02:
                             return "Февраль";
-                        case B2WMonth.March:
+                        case B2WMonth.Month03:
                             return "Март";
-                        case B2WMonth.April:
+                        case B2WMonth.Month04:
                             return "Апрель";
-                        case B2WMonth.May:
+                        case B2WMonth.Month05:
                             return "Май";
-                        case B2WMonth.June:
+                        case B2WMonth.Month06:
                             return "Июнь";
-                        case B2WMonth.July:
+                        case B2WMonth.Month07:
                             return "Июль";
-                        case B2WMonth.August:
+                        case B2WMonth.Month08:
                             return "Август";
-                        case B2WMonth.September:
+                        case B2WMonth.Month09:
                             return "Сентябрь";
-                        case B2WMonth.October:
+                        case B2WMonth.Month10:
                             return "Октябрь";
-                        case B2WMonth.November:
+                        case B2WMonth.Month11:
                             return "Ноябрь";
-                        case B2WMonth.December:
+                        case B2WMonth.Month12:
                             return "Декабрь";
-                        case B2WMonth.Q1:
+                        case B2WMonth.Quartal1:
                             return "I квартал";
                         // Q2, Q3 and Q4 full captions also name the cumulative span, such as
                         // half-year, nine months or year, that ends with that quarter.
-                        case B2WMonth.Q2:
+                        case B2WMonth.Quartal2:
                             return "II квартал, полугодие";
-                        case B2WMonth.Q3:
+                        case B2WMonth.Quartal3:
                             return "III квартал, 9 месяцев";
-                        case B2WMonth.Q4:
+                        case B2WMonth.Quartal4:
                             return "IV квартал, год";
-                        case B2WMonth.Other:
+                        case B2WMonth.OtherInYear:
                             return "Иное";
-                        case B2WMonth.Nothing:
+                        case B2WMonth.GlobalOther:
                             return "Прочее";
-                        case B2WMonth.First_Half_year:
+                        case B2WMonth.HalfYear1:
                             return "1-е полугодие";
-                        case B2WMonth.Second_Half_year:
+                        case B2WMonth.HalfYear2:
                             return "2-е полугодие";
-                        case B2WMonth.Correspondence:
+                        case B2WMonth.ReqsLetters:
                             return "Запросы и переписка";
-                        case B2WMonth.Template:
+                        case B2WMonth.PfrMasters:
                             return "";
-                        case B2WMonth.Definitive:
+                        case B2WMonth.PfrEndDocs:
                             return "(Конечные документы)";
-                        case B2WMonth.HistorySales:
+                        case B2WMonth.RegDocs:
                             return "";
                         default:
                             return "";
@@ -91,55 +91,55 @@ namespace DrasaVex.Client.Main.Common.Dicts
                 {
                     switch (aMonth)
                     {
-                        case B2WMonth.NULL:
+                        case B2WMonth.None:
                             return "";
-                        case B2WMonth.January:
+                        case B2WMonth.Month01:
                             return "Янв";
-                        case B2WMonth.February:
+                        case B2WMonth.Month02:
                             return "Фев";
-                        case B2WMonth.March:
+                        case B2WMonth.Month03:
                             return "Мар";
-                        case B2WMonth.April:
+                        case B2WMonth.Month04:
                             return "Апр";
-                        case B2WMonth.May:
+                        case B2WMonth.Month05:
                             return "Май";
-                        case B2WMonth.June:
+                        case B2WMonth.Month06:
                             return "Июн";
-                        case B2WMonth.July:
+                        case B2WMonth.Month07:
                             return "Июл";
-                        case B2WMonth.August:
+                        case B2WMonth.Month08:
                             return "Авг";
-                        case B2WMonth.September:
+                        case B2WMonth.Month09:
                             return "Сен";
-                        case B2WMonth.October:
+                        case B2WMonth.Month10:
                             return "Окт";
-                        case B2WMonth.November:
+                        case B2WMonth.Month11:
                             return "Ноя";
-                        case B2WMonth.December:
+                        case B2WMonth.Month12:
                             return "Дек";
-                        case B2WMonth.Q1:
+                        case B2WMonth.Quartal1:
                             return "1 кв";
-                        case B2WMonth.Q2:
+                        case B2WMonth.Quartal2:
                             return "2 кв";
-                        case B2WMonth.Q3:
+                        case B2WMonth.Quartal3:
                             return "3 кв";
-                        case B2WMonth.Q4:
+                        case B2WMonth.Quartal4:
                             return "4 кв";
-                        case B2WMonth.Other:
+                        case B2WMonth.OtherInYear:
                             return "Иное";
-                        case B2WMonth.Nothing:
+                        case B2WMonth.GlobalOther:
                             return "Проч";
-                        case B2WMonth.First_Half_year:
+                        case B2WMonth.HalfYear1:
                             return "1 п/г";
-                        case B2WMonth.Second_Half_year:
+                        case B2WMonth.HalfYear2:
                             return "2 п/г";
-                        case B2WMonth.Correspondence:
+                        case B2WMonth.ReqsLetters:
                             return "Запр";
-                        case B2WMonth.Template:
+                        case B2WMonth.PfrMasters:
                             return "";
-                        case B2WMonth.Definitive:
+                        case B2WMonth.PfrEndDocs:
                             return "(кд)";
-                        case B2WMonth.HistorySales:
+                        case B2WMonth.RegDocs:
                             return "";
                         default:
                             return "";
@@ -152,55 +152,55 @@ namespace DrasaVex.Client.Main.Common.Dicts
                 {
                     switch (aMonth)
                     {
-                        case B2WMonth.NULL:
+                        case B2WMonth.None:
                             return "";
-                        case B2WMonth.January:
+                        case B2WMonth.Month01:
                             return "январь";
-                        case B2WMonth.February:
+                        case B2WMonth.Month02:
                             return "февраль";
-                        case B2WMonth.March:
+                        case B2WMonth.Month03:
                             return "март";
-                        case B2WMonth.April:
+                        case B2WMonth.Month04:
                             return "апрель";
-                        case B2WMonth.May:
+                        case B2WMonth.Month05:
                             return "май";
-                        case B2WMonth.June:
+                        case B2WMonth.Month06:
                             return "июнь";
-                        case B2WMonth.July:
+                        case B2WMonth.Month07:
                             return "июль";
-                        case B2WMonth.August:
+                        case B2WMonth.Month08:
                             return "август";
-                        case B2WMonth.September:
+                        case B2WMonth.Month09:
                             return "сентябрь";
-                        case B2WMonth.October:
+                        case B2WMonth.Month10:
                             return "октябрь";
-                        case B2WMonth.November:
+                        case B2WMonth.Month11:
                             return "ноябрь";
-                        case B2WMonth.December:
+                        case B2WMonth.Month12:
                             return "декабрь";
-                        case B2WMonth.Q1:
+                        case B2WMonth.Quartal1:
                             return "I квартал";
-                        case B2WMonth.Q2:
+                        case B2WMonth.Quartal2:
                             return "II квартал, полугодие";
-                        case B2WMonth.Q3:
+                        case B2WMonth.Quartal3:
                             return "III квартал, 9 месяцев";
-                        case B2WMonth.Q4:
+                        case B2WMonth.Quartal4:
                             return "IV квартал, год";
-                        case B2WMonth.Other:
+                        case B2WMonth.OtherInYear:
                             return "иное";
-                        case B2WMonth.Nothing:
+                        case B2WMonth.GlobalOther:
                             return "прочее";
-                        case B2WMonth.First_Half_year:
+                        case B2WMonth.HalfYear1:
                             return "1-е полугодие";
-                        case B2WMonth.Second_Half_year:
+                        case B2WMonth.HalfYear2:
                             return "2-е полугодие";
-                        case B2WMonth.Correspondence:
+                        case B2WMonth.ReqsLetters:
                             return "запросы и переписка";
-                        case B2WMonth.Template:
+                        case B2WMonth.PfrMasters:
                             return "";
-                        case B2WMonth.Definitive:
+                        case B2WMonth.PfrEndDocs:
                             return "(конечные документы)";
-                        case B2WMonth.HistorySales:
+                        case B2WMonth.RegDocs:
                             return "";
                         default:
                             return "";
@@ -210,55 +210,55 @@ namespace DrasaVex.Client.Main.Common.Dicts
                 {
                     switch (aMonth)
                     {
-                        case B2WMonth.NULL:
+                        case B2WMonth.None:
                             return "";
-                        case B2WMonth.January:
+                        case B2WMonth.Month01:
                             return "янв";
-                        case B2WMonth.February:
+                        case B2WMonth.Month02:
                             return "фев";
-                        case B2WMonth.March:
+                        case B2WMonth.Month03:
                             return "мар";
-                        case B2WMonth.April:
+                        case B2WMonth.Month04:
                             return "апр";
-                        case B2WMonth.May:
+                        case B2WMonth.Month05:
                             return "май";
-                        case B2WMonth.June:
+                        case B2WMonth.Month06:
                             return "июн";
-                        case B2WMonth.July:
+                        case B2WMonth.Month07:
                             return "июл";
-                        case B2WMonth.August:
+                        case B2WMonth.Month08:
                             return "авг";
-                        case B2WMonth.September:
+                        case B2WMonth.Month09:
                             return "сен";
-                        case B2WMonth.October:
+                        case B2WMonth.Month10:
                             return "окт";
-                        case B2WMonth.November:
+                        case B2WMonth.Month11:
                             return "ноя";
-                        case B2WMonth.December:
+                        case B2WMonth.Month12:
                             return "дек";
-                        case B2WMonth.Q1:
+                        case B2WMonth.Quartal1:
                             return "1 кв";
-                        case B2WMonth.Q2:
+                        case B2WMonth.Quartal2:
                             return "2 кв";
-                        case B2WMonth.Q3:
+                        case B2WMonth.Quartal3:
                             return "3 кв";
-                        case B2WMonth.Q4:
+                        case B2WMonth.Quartal4:
                             return "4 кв";
-                        case B2WMonth.Other:
+                        case B2WMonth.OtherInYear:
                             return "иное";
-                        case B2WMonth.Nothing:
+                        case B2WMonth.GlobalOther:
                             return "проч";
-                        case B2WMonth.First_Half_year:
+                        case B2WMonth.HalfYear1:
                             return "1 п/г";
-                        case B2WMonth.Second_Half_year:
+                        case B2WMonth.HalfYear2:
                             return "2 п/г";
-                        case B2WMonth.Correspondence:
+                        case B2WMonth.ReqsLetters:
                             return "запр";
-                        case B2WMonth.Template:
+                        case B2WMonth.PfrMasters:
                             return "";
-                        case B2WMonth.Definitive:
+                        case B2WMonth.PfrEndDocs:
                             return "(кд)";
-                        case B2WMonth.HistorySales:
+                        case B2WMonth.RegDocs:
                             return "";
                         default:
                             return "";
@@ -283,7 +283,7 @@ namespace DrasaVex.Client.Main.Common.Dicts
         {
             // A Nothing month or a zero year drops the year from the caption. MonthToString always
             // uses the capitalised forms here; aLowerCase is not passed.
-            if (aMonthID == B2WMonth.Nothing || aYear == 0)
+            if (aMonthID == B2WMonth.GlobalOther || aYear == 0)
                 return MonthToString(aMonthID, aShortVersion).Denull();
             else
                 switch (aCaptionType)
@@ -315,70 +315,70 @@ namespace DrasaVex.Client.Main.Common.Dicts
 
             switch (aMonthID)
             {
-                case B2WMonth.NULL:  // NULL - 0 таймер
+                case B2WMonth.None:  // NULL - 0 таймер
                     xLength = 0;
                     break;
-                case B2WMonth.January:  // январь- 1 таймер
+                case B2WMonth.Month01:  // январь- 1 таймер
                     xLength = 1;
                     break;
-                case B2WMonth.February:  // февраль - 2 таймер
+                case B2WMonth.Month02:  // февраль - 2 таймер
                     xLength = 2;
                     break;
-                case B2WMonth.March:  // март - 3 таймер
+                case B2WMonth.Month03:  // март - 3 таймер
                     xLength = 3;
                     break;
-                case B2WMonth.April:
+                case B2WMonth.Month04:
                     xLength = 4;
                     break;
-                case B2WMonth.May:
+                case B2WMonth.Month05:
                     xLength = 5;
                     break;
-                case B2WMonth.June:
+                case B2WMonth.Month06:
                     xLength = 6;
                     break;
-                case B2WMonth.July:
+                case B2WMonth.Month07:
                     xLength = 7;
                     break;
-                case B2WMonth.August:
+                case B2WMonth.Month08:
                     xLength = 8;
                     break;
-                case B2WMonth.September:
+                case B2WMonth.Month09:
                     xLength = 9;
                     break;
-                case B2WMonth.October:
+                case B2WMonth.Month10:
                     xLength = 10;
                     break;
-                case B2WMonth.November:
+                case B2WMonth.Month11:
                     xLength = 11;
                     break;
-                case B2WMonth.December:
+                case B2WMonth.Month12:
                     xLength = 12;
                     break;
                 // Quarters and half-years map onto their ending month, so Q2, First_Half_year and
                 // June of the same year all yield the same counter. Other also maps to December.
-                case B2WMonth.Q1:
+                case B2WMonth.Quartal1:
                     xLength = 3; // 1-й квартал
                     break;
-                case B2WMonth.Q2:
+                case B2WMonth.Quartal2:
                     xLength = 6; // 2-й квартал
                     break;
-                case B2WMonth.Q3:
+                case B2WMonth.Quartal3:
                     xLength = 9; // 3-й квартал
                     break;
-                case B2WMonth.Q4:
+                case B2WMonth.Quartal4:
                     xLength = 12; // 4-й квартал
                     break;
-                case B2WMonth.Other:
+                case B2WMonth.OtherInYear:
                     xLength = 12;
                     break;
-                case B2WMonth.Nothing:
+                case B2WMonth.GlobalOther:
                     // Returns 0 before the formula runs, so the year is ignored for this period.
                     // This is the only member whose result does not depend on aYear.
                     return 0;
-                case B2WMonth.First_Half_year:
+                case B2WMonth.HalfYear1:
                     xLength = 6; // Полугодие - первая половина года
                     break;
-                case B2WMonth.Second_Half_year:
+                case B2WMonth.HalfYear2:
                     xLength = 12; // Полугодие - вторая половина года
                     break;
                 default:
@@ -442,7 +442,7 @@ namespace DrasaVex.Client.Main.Common.Dicts
         {
             Dictionary<Tuple<int, int>, CachedPeriod> xResult = new Dictionary<Tuple<int, int>, CachedPeriod>();
             foreach (var xPeriod in aPeriods)
-                if (xPeriod.MonthID != B2WMonth.Nothing && xPeriod.Year != 0)
+                if (xPeriod.MonthID != B2WMonth.GlobalOther && xPeriod.Year != 0)
                     xResult.Enrich(new Tuple<int, int>(xPeriod.Year, (int)xPeriod.MonthID), xPeriod);
             return xResult;
         }
@@ -452,7 +452,7 @@ namespace DrasaVex.Client.Main.Common.Dicts
             // Picks the first period with MonthID Nothing, whatever its year. It is null when the
             // table has none, and IsGlobalOtherPeriodID and GetPeriod(Nothing) then depend on that
             // null.
-            return aPeriods.FirstOrDefault(x => x.MonthID == B2WMonth.Nothing);
+            return aPeriods.FirstOrDefault(x => x.MonthID == B2WMonth.GlobalOther);
         }
 
         static CachedPeriod fEmptyPeriod;
@@ -534,7 +534,7 @@ namespace DrasaVex.Client.Main.Common.Dicts
             EnsurePopulated();
             // Nothing bypasses the year and month index, because such periods are never indexed.
             // The year argument is ignored and the result can be null instead of fEmptyPeriod.
-            if (aMonthID != B2WMonth.Nothing)
+            if (aMonthID != B2WMonth.GlobalOther)
                 return fPeriods_ByYearMonth.GetValueDef(new Tuple<int, int>(aYear, (int)aMonthID), fEmptyPeriod);
             else
                 return fGlobalOtherPeriod;

@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.Common.Records
             aData.Set(PEndDate, reportPeriodInfo.EndDate);
             aData.Set(PLevel, reportPeriodInfo.ReportLevelType);
             aData.Set(PNameOfMonth, reportPeriodInfo.PeriodName);
-            int vYear = 0; B2WMonth vMonth = B2WMonth.NONE;
+            int vYear = 0; B2WMonth vMonth = B2WMonth.None;
             // The bool result is ignored; on failure Year stays 0 and Month stays NONE, and the
             // record keeps those values.
             ConvertPeriodToB2W(reportPeriodInfo.ReportLevelType, reportPeriodInfo.BeginDate, reportPeriodInfo.EndDate, out vYear, out vMonth);
@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Common.Records
         /// </summary>
         private static bool ConvertPeriodToB2W(PeriodType aLevelType, Nullable<DateTime> aStart, Nullable<DateTime> aEnd, out int rYear, out B2WMonth rMonth)
         {
-            rYear = 0; rMonth = B2WMonth.NONE;
+            rYear = 0; rMonth = B2WMonth.None;
             if (aLevelType != PeriodType.Day)
             {
                 if (!aStart.HasValue || !aStart.HasValue)
@@ -170,7 +170,7 @@ namespace DrasaVex.Client.Main.Common.Records
                 // A no-limit period has no year: Month is NO_LIMIT and Year stays 0.
                 if (aLevelType == PeriodType.NoLimitC)
                 {
-                    rMonth = B2WMonth.NO_LIMIT;
+                    rMonth = B2WMonth.GlobalOther;
                     return true;
                 }
                 rYear = aStart.Value.Year;
@@ -184,22 +184,22 @@ namespace DrasaVex.Client.Main.Common.Records
                         // in February returns false, but Year has already been set.
                         switch (aStart.Value.Month)
                         {
-                            case 1: rMonth = B2WMonth.I_QUARTAL; return true;
-                            case 4: rMonth = B2WMonth.II_QUARTAL; return true;
-                            case 7: rMonth = B2WMonth.III_QUARTAL; return true;
-                            case 10: rMonth = B2WMonth.IV_QUARTAL; return true;
+                            case 1: rMonth = B2WMonth.Quartal1; return true;
+                            case 4: rMonth = B2WMonth.Quartal2; return true;
+                            case 7: rMonth = B2WMonth.Quartal3; return true;
+                            case 10: rMonth = B2WMonth.Quartal4; return true;
                         };
                         return false;
                     case PeriodType.Semester:
                     case PeriodType.Semester_L:
                         switch (aStart.Value.Month)
                         {
-                            case 1: rMonth = B2WMonth.I_PART_YEAR; return true;
-                            case 7: rMonth = B2WMonth.II_PART_YEAR; return true;
+                            case 1: rMonth = B2WMonth.HalfYear1; return true;
+                            case 7: rMonth = B2WMonth.HalfYear2; return true;
                         };
                         return false;
                     case PeriodType.Year:
-                        rMonth = B2WMonth.YEAR; return true;
+                        rMonth = B2WMonth.OtherInYear; return true;
                     case PeriodType.NoLimitE:
                         rMonth = B2WMonth.FROM_INITIAL; return true;
                 };
@@ -224,26 +224,26 @@ namespace DrasaVex.Client.Main.Common.Records
             {
                 switch (A)
                 {
-                    case 1: rMonth = B2WMonth.I_QUARTAL; return true;
-                    case 4: rMonth = B2WMonth.II_QUARTAL; return true;
-                    case 7: rMonth = B2WMonth.III_QUARTAL; return true;
-                    case 10: rMonth = B2WMonth.IV_QUARTAL; return true;
+                    case 1: rMonth = B2WMonth.Quartal1; return true;
+                    case 4: rMonth = B2WMonth.Quartal2; return true;
+                    case 7: rMonth = B2WMonth.Quartal3; return true;
+                    case 10: rMonth = B2WMonth.Quartal4; return true;
                 };
                 return false;
             }
             if ((A == 1) && (B == 6))
             {
-                rMonth = B2WMonth.I_PART_YEAR;
+                rMonth = B2WMonth.HalfYear1;
                 return true;
             }
             if ((A == 7) && (B == 12))
             {
-                rMonth = B2WMonth.II_PART_YEAR;
+                rMonth = B2WMonth.HalfYear2;
                 return true;
             }
             if ((A == 1) && (B == 12))
             {
-                rMonth = B2WMonth.YEAR;
+                rMonth = B2WMonth.OtherInYear;
                 return true;
             }
             return false;
@@ -287,10 +287,10 @@ namespace DrasaVex.Client.Main.Common.Records
         {
             switch (Month)
             {
-                case B2WMonth.I_QUARTAL:
-                case B2WMonth.II_QUARTAL:
-                case B2WMonth.III_QUARTAL:
-                case B2WMonth.IV_QUARTAL: return true;
+                case B2WMonth.Quartal1:
+                case B2WMonth.Quartal2:
+                case B2WMonth.Quartal3:
+                case B2WMonth.Quartal4: return true;
             };
             return false;
         }
@@ -319,10 +319,10 @@ namespace DrasaVex.Client.Main.Common.Records
             B2WMonth A; B2WMonth B; B2WMonth C;
             switch (Month)
             {
-                case B2WMonth.I_QUARTAL: A = B2WMonth.I; B = B2WMonth.II; C = B2WMonth.III; break;
-                case B2WMonth.II_QUARTAL: A = B2WMonth.IV; B = B2WMonth.V; C = B2WMonth.VI; break;
-                case B2WMonth.III_QUARTAL: A = B2WMonth.VII; B = B2WMonth.VIII; C = B2WMonth.IX; break;
-                case B2WMonth.IV_QUARTAL: A = B2WMonth.X; B = B2WMonth.XI; C = B2WMonth.XII; break;
+                case B2WMonth.Quartal1: A = B2WMonth.Month01; B = B2WMonth.Month02; C = B2WMonth.Month03; break;
+                case B2WMonth.Quartal2: A = B2WMonth.Month04; B = B2WMonth.Month05; C = B2WMonth.Month06; break;
+                case B2WMonth.Quartal3: A = B2WMonth.Month07; B = B2WMonth.Month08; C = B2WMonth.Month09; break;
+                case B2WMonth.Quartal4: A = B2WMonth.Month10; B = B2WMonth.Month11; C = B2WMonth.Month12; break;
                 default: return vResult;
             }
             vID = WcfPeriodQueries.FindPeriodByYearAndB2WMonth_Solo(Year, A);
@@ -349,25 +349,25 @@ namespace DrasaVex.Client.Main.Common.Records
             rStartDate = null; rEndDate = null;
             switch (aMonthID)
             {
-                case B2WMonth.I: rStartDate = new DateTime(aYear, 1, 1); rEndDate = new DateTime(aYear, 1, 31); return true;
-                case B2WMonth.II: rStartDate = new DateTime(aYear, 2, 1); rEndDate = new DateTime(aYear, 2, DateTime.DaysInMonth(aYear, 2)); return true;
-                case B2WMonth.III: rStartDate = new DateTime(aYear, 3, 1); rEndDate = new DateTime(aYear, 3, 31); return true;
-                case B2WMonth.IV: rStartDate = new DateTime(aYear, 4, 1); rEndDate = new DateTime(aYear, 4, 30); return true;
-                case B2WMonth.V: rStartDate = new DateTime(aYear, 5, 1); rEndDate = new DateTime(aYear, 5, 31); return true;
-                case B2WMonth.VI: rStartDate = new DateTime(aYear, 6, 1); rEndDate = new DateTime(aYear, 6, 30); return true;
-                case B2WMonth.VII: rStartDate = new DateTime(aYear, 7, 1); rEndDate = new DateTime(aYear, 7, 31); return true;
-                case B2WMonth.VIII: rStartDate = new DateTime(aYear, 8, 1); rEndDate = new DateTime(aYear, 8, 31); return true;
-                case B2WMonth.IX: rStartDate = new DateTime(aYear, 9, 1); rEndDate = new DateTime(aYear, 9, 30); return true;
-                case B2WMonth.X: rStartDate = new DateTime(aYear, 10, 1); rEndDate = new DateTime(aYear, 10, 31); return true;
-                case B2WMonth.XI: rStartDate = new DateTime(aYear, 11, 1); rEndDate = new DateTime(aYear, 11, 30); return true;
-                case B2WMonth.XII: rStartDate = new DateTime(aYear, 12, 1); rEndDate = new DateTime(aYear, 12, 31); return true;
-                case B2WMonth.I_QUARTAL: rStartDate = new DateTime(aYear, 1, 1); rEndDate = new DateTime(aYear, 3, 31); return true;
-                case B2WMonth.II_QUARTAL: rStartDate = new DateTime(aYear, 4, 1); rEndDate = new DateTime(aYear, 6, 30); return true;
-                case B2WMonth.III_QUARTAL: rStartDate = new DateTime(aYear, 7, 1); rEndDate = new DateTime(aYear, 9, 30); return true;
-                case B2WMonth.IV_QUARTAL: rStartDate = new DateTime(aYear, 10, 1); rEndDate = new DateTime(aYear, 12, 31); return true;
-                case B2WMonth.YEAR: rStartDate = new DateTime(aYear, 1, 1); rEndDate = new DateTime(aYear, 12, 31); return true;
-                case B2WMonth.I_PART_YEAR: rStartDate = new DateTime(aYear, 1, 1); rEndDate = new DateTime(aYear, 6, 30); return true;
-                case B2WMonth.II_PART_YEAR: rStartDate = new DateTime(aYear, 7, 1); rEndDate = new DateTime(aYear, 12, 31); return true;
+                case B2WMonth.Month01: rStartDate = new DateTime(aYear, 1, 1); rEndDate = new DateTime(aYear, 1, 31); return true;
+                case B2WMonth.Month02: rStartDate = new DateTime(aYear, 2, 1); rEndDate = new DateTime(aYear, 2, DateTime.DaysInMonth(aYear, 2)); return true;
+                case B2WMonth.Month03: rStartDate = new DateTime(aYear, 3, 1); rEndDate = new DateTime(aYear, 3, 31); return true;
+                case B2WMonth.Month04: rStartDate = new DateTime(aYear, 4, 1); rEndDate = new DateTime(aYear, 4, 30); return true;
+                case B2WMonth.Month05: rStartDate = new DateTime(aYear, 5, 1); rEndDate = new DateTime(aYear, 5, 31); return true;
+                case B2WMonth.Month06: rStartDate = new DateTime(aYear, 6, 1); rEndDate = new DateTime(aYear, 6, 30); return true;
+                case B2WMonth.Month07: rStartDate = new DateTime(aYear, 7, 1); rEndDate = new DateTime(aYear, 7, 31); return true;
+                case B2WMonth.Month08: rStartDate = new DateTime(aYear, 8, 1); rEndDate = new DateTime(aYear, 8, 31); return true;
+                case B2WMonth.Month09: rStartDate = new DateTime(aYear, 9, 1); rEndDate = new DateTime(aYear, 9, 30); return true;
+                case B2WMonth.Month10: rStartDate = new DateTime(aYear, 10, 1); rEndDate = new DateTime(aYear, 10, 31); return true;
+                case B2WMonth.Month11: rStartDate = new DateTime(aYear, 11, 1); rEndDate = new DateTime(aYear, 11, 30); return true;
+                case B2WMonth.Month12: rStartDate = new DateTime(aYear, 12, 1); rEndDate = new DateTime(aYear, 12, 31); return true;
+                case B2WMonth.Quartal1: rStartDate = new DateTime(aYear, 1, 1); rEndDate = new DateTime(aYear, 3, 31); return true;
+                case B2WMonth.Quartal2: rStartDate = new DateTime(aYear, 4, 1); rEndDate = new DateTime(aYear, 6, 30); return true;
+                case B2WMonth.Quartal3: rStartDate = new DateTime(aYear, 7, 1); rEndDate = new DateTime(aYear, 9, 30); return true;
+                case B2WMonth.Quartal4: rStartDate = new DateTime(aYear, 10, 1); rEndDate = new DateTime(aYear, 12, 31); return true;
+                case B2WMonth.OtherInYear: rStartDate = new DateTime(aYear, 1, 1); rEndDate = new DateTime(aYear, 12, 31); return true;
+                case B2WMonth.HalfYear1: rStartDate = new DateTime(aYear, 1, 1); rEndDate = new DateTime(aYear, 6, 30); return true;
+                case B2WMonth.HalfYear2: rStartDate = new DateTime(aYear, 7, 1); rEndDate = new DateTime(aYear, 12, 31); return true;
             };
             return false;
         }

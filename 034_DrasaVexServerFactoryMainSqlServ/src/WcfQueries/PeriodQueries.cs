@@ -24,27 +24,27 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries {
       /// </summary>
       public bool IsQuartal() {
         switch (MonthID) {
-          case B2WMonth.Q1_Complete:
-          case B2WMonth.Q2_Complete:
-          case B2WMonth.Q3_Complete:
-          case B2WMonth.Q4_Complete: return true;
+          case B2WMonth.Quartal1:
+          case B2WMonth.Quartal2:
+          case B2WMonth.Quartal3:
+          case B2WMonth.Quartal4: return true;
           default: return false;
         }//switch
       }//IsQuartal
       public bool IsMonth() {
         switch (MonthID) {
-          case B2WMonth.January:
-          case B2WMonth.February:
-          case B2WMonth.March:
-          case B2WMonth.April:
-          case B2WMonth.May:
-          case B2WMonth.June:
-          case B2WMonth.July:
-          case B2WMonth.August:
-          case B2WMonth.September:
-          case B2WMonth.October:
-          case B2WMonth.November:
-          case B2WMonth.December: return true;
+          case B2WMonth.Month01:
+          case B2WMonth.Month02:
+          case B2WMonth.Month03:
+          case B2WMonth.Month04:
+          case B2WMonth.Month05:
+          case B2WMonth.Month06:
+          case B2WMonth.Month07:
+          case B2WMonth.Month08:
+          case B2WMonth.Month09:
+          case B2WMonth.Month10:
+          case B2WMonth.Month11:
+          case B2WMonth.Month12: return true;
           default: return false;
         }//switch
       }//IsMonth
@@ -126,10 +126,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries {
     /// </summary>
     public static TPeriodItem[] GetAllQuartalsOfYear(IWcfQueryContext aCtx, int aYear) {
       return new TPeriodItem[]{
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Q1_Complete),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Q2_Complete),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Q3_Complete),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Q4_Complete) 
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Quartal1),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Quartal2),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Quartal3),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Quartal4) 
         };
     }//GetAllQuartalsOfYear
 
@@ -139,19 +139,19 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries {
     /// </summary>
     public static TPeriodItem[] GetAllMonthsOfYear(IWcfQueryContext aCtx, int aYear) {
       return new TPeriodItem[]{
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.January),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.February),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.March),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.April),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.May),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.June),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month01),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month02),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month03),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month04),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month05),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month06),
 
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.July),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.August),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.September),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.October),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.November),
-          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.December)
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month07),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month08),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month09),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month10),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month11),
+          GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month12)
         };
     }//GetAllMonthsOfYear
 
@@ -190,7 +190,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries {
           periods_ByID.Enrich(item.ID, item);
           // The "other" period is kept apart and not keyed by year and month. If several rows
           // carry OnlyX, the last one read wins.
-          if (item.MonthID == Domain.Enums.B2WMonth.OnlyX) otherPeriod = item;
+          if (item.MonthID == Domain.Enums.B2WMonth.GlobalOther) otherPeriod = item;
           else periods_ByYearMonth.Enrich( new Tuple<int, int>(item.Year, (int)item.MonthID), item);
 
         }//for

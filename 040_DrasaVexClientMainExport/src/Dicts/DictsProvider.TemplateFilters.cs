@@ -27,25 +27,25 @@ namespace DrasaVex.Client.Main.Export.Dicts {
 		/// Annual and non-annual export filters alternate so that each document period selects
 		/// exactly one template of a pair.
 		/// </summary>
-		private static bool ExchangeTemplate_5662_Filter(ExportFilterContext c) => (c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.DocAnnually);
+		private static bool ExchangeTemplate_5662_Filter(ExportFilterContext c) => (c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.OtherInYear);
 		private static bool ExchangeTemplate_5663_Filter(RecognizedData c) => false;
-		private static bool ExchangeTemplate_5664_Filter(ExportFilterContext c) => !(c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.DocAnnually);
+		private static bool ExchangeTemplate_5664_Filter(ExportFilterContext c) => !(c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.OtherInYear);
 		private static bool ExchangeTemplate_5665_Filter(RecognizedData c) => false;
-		private static bool ExchangeTemplate_5666_Filter(ExportFilterContext c) => (c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.DocAnnually);
+		private static bool ExchangeTemplate_5666_Filter(ExportFilterContext c) => (c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.OtherInYear);
 		private static bool ExchangeTemplate_5667_Filter(RecognizedData c) => false;
-		private static bool ExchangeTemplate_5667_1_Filter(ExportFilterContext c) => !(c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.DocAnnually);
+		private static bool ExchangeTemplate_5667_1_Filter(ExportFilterContext c) => !(c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.OtherInYear);
 		private static bool ExchangeTemplate_5684_Filter(RecognizedData c) => false;
-		private static bool ExchangeTemplate_5684_1_Filter(ExportFilterContext c) => (c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.DocAnnually);
+		private static bool ExchangeTemplate_5684_1_Filter(ExportFilterContext c) => (c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.OtherInYear);
 		private static bool ExchangeTemplate_5621_Filter(RecognizedData c) => false;
 		/// <summary>
 		/// This is the complement of AnnualPeriod_Filter; together they split every document by
 		/// whether its period month is the annual marker.
 		/// </summary>
-		private static bool NotAnnualPeriod_Filter(ExportFilterContext c) => !(c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.DocAnnually);
+		private static bool NotAnnualPeriod_Filter(ExportFilterContext c) => !(c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.OtherInYear);
 		private static bool ExchangeTemplate_5725_Filter(RecognizedData c) => false;
-		private static bool AnnualPeriod_Filter(ExportFilterContext c) => (c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.DocAnnually);
+		private static bool AnnualPeriod_Filter(ExportFilterContext c) => (c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.OtherInYear);
 		private static bool ExchangeTemplate_6681_Filter(RecognizedData _) => false;
-		private static bool NotAnnualPeriod_1_Filter(ExportFilterContext c) => !(c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.DocAnnually);
+		private static bool NotAnnualPeriod_1_Filter(ExportFilterContext c) => !(c.Doc.Period.Month == DrasaVex.Domain.Enums.B2WMonth.OtherInYear);
 		private static bool ExchangeTemplate_6681_1_Filter(RecognizedData _) => false;
 		private static bool ExchangeTemplate_5692_Filter(ExportFilterContext c) => false;
 		/// <summary>

@@ -181,27 +181,27 @@ namespace DrasaVex.Client.Main.Export.Formula
 			{
 				switch (this.Subjects.Doc.Period.Month)
 				{
-					case B2WMonth.MonthJanuary:
-					case B2WMonth.MonthFebruary:
-					case B2WMonth.MonthMarch:
-					case B2WMonth.MonthApril:
-					case B2WMonth.MonthMay:
-					case B2WMonth.MonthJun:
-					case B2WMonth.MonthJul:
-					case B2WMonth.MonthAugust:
-					case B2WMonth.MonthSeptember:
-					case B2WMonth.MonthOctober:
-					case B2WMonth.MonthNovember:
-					case B2WMonth.MonthDecember:
+					case B2WMonth.Month01:
+					case B2WMonth.Month02:
+					case B2WMonth.Month03:
+					case B2WMonth.Month04:
+					case B2WMonth.Month05:
+					case B2WMonth.Month06:
+					case B2WMonth.Month07:
+					case B2WMonth.Month08:
+					case B2WMonth.Month09:
+					case B2WMonth.Month10:
+					case B2WMonth.Month11:
+					case B2WMonth.Month12:
 						break;
-					case B2WMonth.Quarter1:
-					case B2WMonth.Quarter2:
-					case B2WMonth.Quarter3:
-					case B2WMonth.Quarter4:
+					case B2WMonth.Quartal1:
+					case B2WMonth.Quartal2:
+					case B2WMonth.Quartal3:
+					case B2WMonth.Quartal4:
 						aDelta *= 3;
 						break;
-					case B2WMonth.Half1:
-					case B2WMonth.Half2:
+					case B2WMonth.HalfYear1:
+					case B2WMonth.HalfYear2:
 						aDelta *= 6;
 						break;
 					// For a yearly or any other period the shift is dropped, and the unshifted
@@ -228,18 +228,18 @@ namespace DrasaVex.Client.Main.Export.Formula
 		{
 			switch (aThis.Subjects.Doc.Period.Month)
 			{
-				case B2WMonth.MonthJanuary:
-				case B2WMonth.MonthFebruary:
-				case B2WMonth.MonthMarch:
-				case B2WMonth.MonthApril:
-				case B2WMonth.MonthMay:
-				case B2WMonth.MonthJun:
-				case B2WMonth.MonthJul:
-				case B2WMonth.MonthAugust:
-				case B2WMonth.MonthSeptember:
-				case B2WMonth.MonthOctober:
-				case B2WMonth.MonthNovember:
-				case B2WMonth.MonthDecember:
+				case B2WMonth.Month01:
+				case B2WMonth.Month02:
+				case B2WMonth.Month03:
+				case B2WMonth.Month04:
+				case B2WMonth.Month05:
+				case B2WMonth.Month06:
+				case B2WMonth.Month07:
+				case B2WMonth.Month08:
+				case B2WMonth.Month09:
+				case B2WMonth.Month10:
+				case B2WMonth.Month11:
+				case B2WMonth.Month12:
 					aResult.Assign(aArgs.GetValue(1));
 					return;
 			}
@@ -248,7 +248,7 @@ namespace DrasaVex.Client.Main.Export.Formula
 
 		private static void F_IsInoe(FormulaCalculator aThis, FormulaItem aItem, ArgumentsList aArgs, FormulaValue aResult)
 		{
-			if (aThis.Subjects.Doc.Period.Month == B2WMonth.MonthYear)
+			if (aThis.Subjects.Doc.Period.Month == B2WMonth.OtherInYear)
 			{
 				aResult.Assign(aArgs.GetValue(0));
 				return;
@@ -263,16 +263,16 @@ namespace DrasaVex.Client.Main.Export.Formula
 		{
 			switch (aThis.Subjects.Doc.Period.Month)
 			{
-				case B2WMonth.Quarter1:
+				case B2WMonth.Quartal1:
 					aResult.AssignInt(1);
 					return;
-				case B2WMonth.Quarter2:
+				case B2WMonth.Quartal2:
 					aResult.AssignInt(2);
 					return;
-				case B2WMonth.Quarter3:
+				case B2WMonth.Quartal3:
 					aResult.AssignInt(3);
 					return;
-				case B2WMonth.Quarter4:
+				case B2WMonth.Quartal4:
 					aResult.AssignInt(4);
 					return;
 			}
@@ -286,40 +286,40 @@ namespace DrasaVex.Client.Main.Export.Formula
 		{
 			switch (aThis.Subjects.Doc.Period.Month)
 			{
-				case B2WMonth.MonthJanuary:
+				case B2WMonth.Month01:
 					aResult.AssignInt(1);
 					return;
-				case B2WMonth.MonthFebruary:
+				case B2WMonth.Month02:
 					aResult.AssignInt(2);
 					return;
-				case B2WMonth.MonthMarch:
+				case B2WMonth.Month03:
 					aResult.AssignInt(3);
 					return;
-				case B2WMonth.MonthApril:
+				case B2WMonth.Month04:
 					aResult.AssignInt(4);
 					return;
-				case B2WMonth.MonthMay:
+				case B2WMonth.Month05:
 					aResult.AssignInt(5);
 					return;
-				case B2WMonth.MonthJun:
+				case B2WMonth.Month06:
 					aResult.AssignInt(6);
 					return;
-				case B2WMonth.MonthJul:
+				case B2WMonth.Month07:
 					aResult.AssignInt(7);
 					return;
-				case B2WMonth.MonthAugust:
+				case B2WMonth.Month08:
 					aResult.AssignInt(8);
 					return;
-				case B2WMonth.MonthSeptember:
+				case B2WMonth.Month09:
 					aResult.AssignInt(9);
 					return;
-				case B2WMonth.MonthOctober:
+				case B2WMonth.Month10:
 					aResult.AssignInt(10);
 					return;
-				case B2WMonth.MonthNovember:
+				case B2WMonth.Month11:
 					aResult.AssignInt(11);
 					return;
-				case B2WMonth.MonthDecember:
+				case B2WMonth.Month12:
 					aResult.AssignInt(12);
 					return;
 			}

@@ -645,7 +645,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 				return false;
 			}
 			// An annual period is allowed to have year 0; every other period requires a year.
-			if (vMonth != B2WMonth.Annual && vYear == 0) {
+			if (vMonth != B2WMonth.OtherInYear && vYear == 0) {
 				rErrorMessage = "Не удалось определить год отчетного документа.";
 				return false;
 			}

@@ -430,7 +430,7 @@ namespace DrasaVex.Client.Main.Export.KprImport
 				// A document with a year but a scheme-type month is treated as an annual report.
 				if (period.Year > 0 && period.Month == B2WMonth.Scheme)
 				{
-					period.Month = B2WMonth.Year;
+					period.Month = B2WMonth.OtherInYear;
 				}
 			}
 			if (fCalculator.Subjects.ImportedData.AccStreamType != 0 && fRData != null)

@@ -934,13 +934,13 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 			rErrorMessage = null;
 			// Half-year, quarter and undefined target periods accept any imported period.
 			switch(aExpectingMonth) {
-				case Domain.Enums.B2WMonth.Undefined:
-				case Domain.Enums.B2WMonth.H1:
-				case Domain.Enums.B2WMonth.H2:
-				case Domain.Enums.B2WMonth.Q1:
-				case Domain.Enums.B2WMonth.Q2:
-				case Domain.Enums.B2WMonth.Q3:
-				case Domain.Enums.B2WMonth.Q4:
+				case Domain.Enums.B2WMonth.None:
+				case Domain.Enums.B2WMonth.HalfYear1:
+				case Domain.Enums.B2WMonth.HalfYear2:
+				case Domain.Enums.B2WMonth.Quartal1:
+				case Domain.Enums.B2WMonth.Quartal2:
+				case Domain.Enums.B2WMonth.Quartal3:
+				case Domain.Enums.B2WMonth.Quartal4:
 					/* Для этих периодов не фильтруем.
 					Стоит отметить, что, например, при загрузке для полугодия ежемесячной отчетности
 					мы позволяем считать месяцы началом-концом полугодий.
@@ -953,7 +953,7 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 					if (aExpectingYear == 0)
 						return true;
 
-					if ((aImportedYear == 0) || (aImportedMonth == Domain.Enums.B2WMonth.Undefined)) {
+					if ((aImportedYear == 0) || (aImportedMonth == Domain.Enums.B2WMonth.None)) {
 						rErrorMessage = "Не удалось определить период отчетности загружаемого"
 								+ " документа.";
 						return false;
@@ -983,8 +983,8 @@ namespace DrasaVex.Client.Main.Export.KprImport {
 			ExchangeSubjects.Period eyPeriod = fCalculator.Subjects.Doc.Period;
 			// A known year with no month is taken as month 12, so the form year does not change,
 			// for example year 2020 becomes December 2020.
-			if (eyPeriod.Year > 0 && eyPeriod.Month == Domain.Enums.B2WMonth.Undefined) {
-				eyPeriod.Month = Domain.Enums.B2WMonth.M12; //Во избежание смены года формы
+			if (eyPeriod.Year > 0 && eyPeriod.Month == Domain.Enums.B2WMonth.None) {
+				eyPeriod.Month = Domain.Enums.B2WMonth.Month12; //Во избежание смены года формы
 																  //Решено принимать за последний месяц.
 			}
 

@@ -223,15 +223,15 @@ namespace DrasaVex.Client.Main.Export.Raw
 			// период доверяем только то случаю, если он определен
 			bool monthisValid = false;
 			
-			if (fHeader.TimePeriod.MonthID == B2WMonth.Undefined)
+			if (fHeader.TimePeriod.MonthID == B2WMonth.None)
 			{
 				MarkError("Не найдена информация о типе периода загружаемого документа. Загрузка невозможна.");
 				return false;
 			}
 
-			if (fHeader.TimePeriod.MonthID == B2WMonth.Year)
+			if (fHeader.TimePeriod.MonthID == B2WMonth.OtherInYear)
 			{
-				monthisValid = fDoc.Period.Month == B2WMonth.Year;
+				monthisValid = fDoc.Period.Month == B2WMonth.OtherInYear;
 			}
 			else
 			{
@@ -332,7 +332,7 @@ namespace DrasaVex.Client.Main.Export.Raw
 			bool monthIsValid = false;
 			// An annual document accepts any year in the file as long as its month code is 18;
 			// other periods must match both year and month.
-			if (fDoc.Period.Month == B2WMonth.Year)
+			if (fDoc.Period.Month == B2WMonth.OtherInYear)
 			{
 				monthIsValid = fileMonth == 18;
 			}

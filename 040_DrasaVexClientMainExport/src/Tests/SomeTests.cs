@@ -870,10 +870,10 @@ namespace DrasaVex.Client.Main.Export.Tests
 			// the same stream, period, form and file replace the earlier document rather than
 			// adding a second one.
 			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.DecFourth, 1039, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\4-кв\Doc-3254\Doc_B2W_3254_20250522_012112.1039.b2doc.xml");
-			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.Jan, 163, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\01-янв\Doc-3221\Doc_B2W_3221_20250522_012058.163.b2doc.xml");
-			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.Apr, 945, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\04-апр\Doc-3213\Doc_B2W_3213_20250522_012100.945.b2doc.xml");
-			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.Apr, 505, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\04-апр\Doc-3215\Doc_B2W_3215_20250522_012059.505.b2doc.xml");
-			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.May, 1021, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\05-май\Doc-3214\Doc_B2W_3214_20250522_012100.1021.b2doc.xml");
+			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.Month01, 163, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\01-янв\Doc-3221\Doc_B2W_3221_20250522_012058.163.b2doc.xml");
+			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.Month04, 945, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\04-апр\Doc-3213\Doc_B2W_3213_20250522_012100.945.b2doc.xml");
+			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.Month04, 505, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\04-апр\Doc-3215\Doc_B2W_3215_20250522_012059.505.b2doc.xml");
+			CreateAndRawImportDocument(parOptAccStreamID, 2024, B2WMonth.Month05, 1021, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2024\05-май\Doc-3214\Doc_B2W_3214_20250522_012100.1021.b2doc.xml");
 			CreateAndRawImportDocument(parOptAccStreamID, 2025, B2WMonth.YearFirst, 1054, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2025\1-кв\Doc-3269\Doc_B2W_3269_20250522_012115.1054.b2doc.xml");
 			CreateAndRawImportDocument(parOptAccStreamID, 2025, B2WMonth.YearFirst, 1053, 0, 0, DocumentStatus.NotAccepted, @"E:\RENBERIO\B2NMigration\imns\2025\1-кв\Doc-3280\Doc_B2W_3280_20250522_012115.1053.b2doc.xml");
 

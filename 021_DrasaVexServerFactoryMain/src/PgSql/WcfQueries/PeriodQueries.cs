@@ -97,18 +97,18 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
       {
         switch (MonthID)
         {
-          case B2WMonth.January:
-          case B2WMonth.February:
-          case B2WMonth.Martch:
-          case B2WMonth.April:
-          case B2WMonth.May:
-          case B2WMonth.June:
-          case B2WMonth.July:
-          case B2WMonth.August:
-          case B2WMonth.September:
-          case B2WMonth.October:
-          case B2WMonth.November:
-          case B2WMonth.December:
+          case B2WMonth.Month01:
+          case B2WMonth.Month02:
+          case B2WMonth.Month03:
+          case B2WMonth.Month04:
+          case B2WMonth.Month05:
+          case B2WMonth.Month06:
+          case B2WMonth.Month07:
+          case B2WMonth.Month08:
+          case B2WMonth.Month09:
+          case B2WMonth.Month10:
+          case B2WMonth.Month11:
+          case B2WMonth.Month12:
             return true;
 
           default:
@@ -146,18 +146,18 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
     {
       // Always twelve entries, January first; months missing in the database come back as null.
       return new TPeriodItem[] {
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.January),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.February),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Martch),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.April),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.May),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.June),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.July),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.August),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.September),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.October),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.November),
-        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.December)
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month01),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month02),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month03),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month04),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month05),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month06),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month07),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month08),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month09),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month10),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month11),
+        GetPeriodByYearAndMonth(aCtx, aYear, B2WMonth.Month12)
       };
     }
 
@@ -217,7 +217,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 
           // The catch-all period is kept apart and only reachable by id or through
           // GetGlobalOtherPeriod. If several rows carry this level, the last one read wins.
-          if (item.MonthID == B2WMonth.GlobalOtherPeriod)
+          if (item.MonthID == B2WMonth.GlobalOther)
           {
             otherPeriod = item;
           }

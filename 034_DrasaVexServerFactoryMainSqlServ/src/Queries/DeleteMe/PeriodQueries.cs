@@ -47,10 +47,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 			{
 				switch( MonthID )
 				{
-					case B2WMonth.mq1:
-					case B2WMonth.mq2:
-					case B2WMonth.mq3:
-					case B2WMonth.mq4:
+					case B2WMonth.Quartal1:
+					case B2WMonth.Quartal2:
+					case B2WMonth.Quartal3:
+					case B2WMonth.Quartal4:
 						return true; 
 				}
 
@@ -61,18 +61,18 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 			{
 				switch( MonthID )
 				{
-					case B2WMonth.m1:
-					case B2WMonth.m2:
-					case B2WMonth.m3:
-					case B2WMonth.m4:
-					case B2WMonth.m5:
-					case B2WMonth.m6:
-					case B2WMonth.m7:
-					case B2WMonth.m8:
-					case B2WMonth.m9:
-					case B2WMonth.m10:
-					case B2WMonth.m11:
-					case B2WMonth.m12:
+					case B2WMonth.Month01:
+					case B2WMonth.Month02:
+					case B2WMonth.Month03:
+					case B2WMonth.Month04:
+					case B2WMonth.Month05:
+					case B2WMonth.Month06:
+					case B2WMonth.Month07:
+					case B2WMonth.Month08:
+					case B2WMonth.Month09:
+					case B2WMonth.Month10:
+					case B2WMonth.Month11:
+					case B2WMonth.Month12:
 						return true;
 				}
 
@@ -99,28 +99,28 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 		public static TPeriodItem[] GetAllQuartalsOfYear( int aYear )
 		{
 			return new TPeriodItem[] {
-				GetPeriodByYearAndMonth( aYear, B2WMonth.mq1 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.mq2 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.mq3 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.mq4 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Quartal1 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Quartal2 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Quartal3 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Quartal4 ),
 			};
 		}
 
 		public static TPeriodItem[] GetAllMonthsOfYear( int aYear )
 		{
 			return new TPeriodItem[] {
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m1 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m2 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m3 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m4 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m5 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m6 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m7 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m8 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m9 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m10 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m11 ),
-				GetPeriodByYearAndMonth( aYear, B2WMonth.m12 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month01 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month02 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month03 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month04 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month05 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month06 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month07 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month08 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month09 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month10 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month11 ),
+				GetPeriodByYearAndMonth( aYear, B2WMonth.Month12 ),
 			};
 		}
 
@@ -174,7 +174,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 						// be found by ID or through GetGlobalOtherPeriod.
 						fPeriods_ByID.Enrich( item.ID, item );
 
-						if( item.MonthID == B2WMonth.oth )
+						if( item.MonthID == B2WMonth.GlobalOther )
 							fOtherPeriod = item;
 						else
 							fPeriods_ByYearMonth.Enrich( new Tuple<int, int>( item.Year, (int)item.MonthID ), item );

@@ -137,20 +137,20 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
                         return (B2WMonth)n;
                     case 3: //квартал
                         switch (n) {
-                            case 1: return B2WMonth.Quarter_1;
-                            case 2: return B2WMonth.Quarter_2;
-                            case 3: return B2WMonth.Quarter_3;
-                            case 4: return B2WMonth.Quarter_4;
+                            case 1: return B2WMonth.Quartal1;
+                            case 2: return B2WMonth.Quartal2;
+                            case 3: return B2WMonth.Quartal3;
+                            case 4: return B2WMonth.Quartal4;
                         }
                         break;
                     case 6: //полугодие
                         // For half-years any number other than 1 is taken as the second half.
-                        return 1 == n ? B2WMonth.HalfYear_1 : B2WMonth.HalfYear_2;
+                        return 1 == n ? B2WMonth.HalfYear1 : B2WMonth.HalfYear2;
                     case 2:
-                        return B2WMonth.Year;
+                        return B2WMonth.OtherInYear;
                 }
             }
-            return B2WMonth.Year;
+            return B2WMonth.OtherInYear;
         }
 
         #endregion impFile

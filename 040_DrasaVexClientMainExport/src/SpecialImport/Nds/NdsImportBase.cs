@@ -31,11 +31,11 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds
 				case 751: { fIsBigDoc = false;
 					// Forms 751 and 752 cover two layouts: periods from July 2021 onward get
 					// f2021, earlier periods f2019.
-					if (aDoc.Period.GetTimer() >= Period.YMTimer(2021, B2WMonth.July)) fDestFormType = EnDocFormType.f2021;
+					if (aDoc.Period.GetTimer() >= Period.YMTimer(2021, B2WMonth.Month07)) fDestFormType = EnDocFormType.f2021;
 					else fDestFormType = EnDocFormType.f2019;
 				} return true;
 				case 752: { fIsBigDoc = true ;
-					if (aDoc.Period.GetTimer() >= Period.YMTimer(2021, B2WMonth.July)) fDestFormType = EnDocFormType.f2021;
+					if (aDoc.Period.GetTimer() >= Period.YMTimer(2021, B2WMonth.Month07)) fDestFormType = EnDocFormType.f2021;
 					else fDestFormType = EnDocFormType.f2019;
 				} return true;
 				case 1053: { fIsBigDoc = false; fDestFormType = EnDocFormType.f2025; } return true;

@@ -417,15 +417,15 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.Nds.InvoiceBooks
 			// file. From Jan 2026 the 2026 model is used. From Jul 2021 through Dec 2025 the 2021
 			// model is used. Anything earlier uses the 2015 model.
 			var timer = fDoc.Period.GetTimer();
-			if(timer >= Period.YMTimer(2026, B2WMonth.Jan))
+			if(timer >= Period.YMTimer(2026, B2WMonth.Month01))
 			{
 				return GetModel_2026(aFormType);
 			}
-			if(timer >= Period.YMTimer(2025, B2WMonth.Jan))
+			if(timer >= Period.YMTimer(2025, B2WMonth.Month01))
 			{
 				return GetModel_2021(aFormType);
 			}
-			if(timer >= Period.YMTimer(2021, B2WMonth.Jul))
+			if(timer >= Period.YMTimer(2021, B2WMonth.Month07))
 			{
 				return GetModel_2021(aFormType);
 			}
