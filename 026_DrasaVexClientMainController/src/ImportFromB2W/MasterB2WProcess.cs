@@ -676,7 +676,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
                 employee.PrivatePersonId = (Guid)item.RealPersonId;
                 employee.ShowInBranches = personel.ShowInBranches == 1;
                 employee.Save();
-                ImportB2WCash.AddOrUpdateLink((int)item.B2wId, B2WObjectType.Employee, employee.Id, (string)item.Context);
+                ImportB2WCash.AddOrUpdateLink((int)item.B2wId, B2WObjectType.Employe, employee.Id, (string)item.Context);
             }
             else
             {
@@ -936,7 +936,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
             // silently dropped.
             if (oldStream.FLS_IsSigned == 1)
             {
-                link = ImportB2WCash.GetLink(oldStream.FirstLeaderID, B2WObjectType.Employee, item.Context);
+                link = ImportB2WCash.GetLink(oldStream.FirstLeaderID, B2WObjectType.Employe, item.Context);
                 if (link != null)
                 {
                     newStream.HeadSignId = link.B2NId;
@@ -945,7 +945,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
             }
             if (oldStream.SLS_IsSigned == 1)
             {
-                link = ImportB2WCash.GetLink(oldStream.SecondLeaderID, B2WObjectType.Employee, item.Context);
+                link = ImportB2WCash.GetLink(oldStream.SecondLeaderID, B2WObjectType.Employe, item.Context);
                 if (link != null)
                 {
                     newStream.AccGeneralSignId = link.B2NId;
@@ -963,7 +963,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
             }
             if (oldStream.Exec_IsSigned == 1)
             {
-                link = ImportB2WCash.GetLink(oldStream.Exec_IsSigned, B2WObjectType.Employee, item.Context);
+                link = ImportB2WCash.GetLink(oldStream.Exec_IsSigned, B2WObjectType.Employe, item.Context);
                 if (link != null)
                 {
                     newStream.ExecutorSignId = link.B2NId;

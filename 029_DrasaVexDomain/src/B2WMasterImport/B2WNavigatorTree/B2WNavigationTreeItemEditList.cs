@@ -245,12 +245,12 @@ namespace DrasaVex.Domain.B2WMasterImport.B2WNavigatorTree
                     b2wlink link = null;
                     // A person of type 1 is linked as a representative, and any other type as an
                     // executive. The same choice must be used when writing the link back.
-                    link = ImportB2WCash.GetLink(tmp.B2wId, tmp.B2WType == 1 ? B2WObjectType.Representative : B2WObjectType.Executive, tmp.Context);
+                    link = ImportB2WCash.GetLink(tmp.B2wId, tmp.B2WType == 1 ? B2WObjectType.Envoy : B2WObjectType.Employe, tmp.Context);
                     tmp.Exists = link != null;
                     if (tmp.Exists)
                     {
                         tmp.Id = link.B2NId;
-                        ImportB2WCash.AddOrUpdateLink(tmp.B2wId, tmp.B2WType == 1 ? B2WObjectType.Representative : B2WObjectType.Executive, tmp.Id, tmp.Context);
+                        ImportB2WCash.AddOrUpdateLink(tmp.B2wId, tmp.B2WType == 1 ? B2WObjectType.Envoy : B2WObjectType.Employe, tmp.Id, tmp.Context);
                     }
                     if (tmp.B2WType == 1)
                     {

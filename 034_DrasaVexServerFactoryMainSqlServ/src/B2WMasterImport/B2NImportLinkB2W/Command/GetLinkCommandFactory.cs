@@ -33,7 +33,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                     // non-blank context and object type is reused. Employee, Envoy and
                     // ReportStream are excluded, so for them only the B2WId match counts.
                     if (dto == null && !String.IsNullOrWhiteSpace(cmd.Context) &&
-                        cmd.ObjectType != B2WObjectType.Employee &&
+                        cmd.ObjectType != B2WObjectType.Employe &&
                         cmd.ObjectType != B2WObjectType.Envoy &&
                         cmd.ObjectType != B2WObjectType.ReportStream)
                     {
@@ -59,13 +59,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                         case B2WObjectType.LegalPerson:
                             valid = ctx.DbContext.B2NLegalPerson.Any(r => r.Id == dto.B2NId);
                             break;
-                        case B2WObjectType.PrivatePerson:
+                        case B2WObjectType.NaturalPerson:
                             valid = ctx.DbContext.B2NPrivatePerson.Any(r => r.Id == dto.B2NId);
                             break;
                         case B2WObjectType.ReportStream:
                             valid = ctx.DbContext.B2NReportStream.Any(r => r.Id == dto.B2NId);
                             break;
-                        case B2WObjectType.Employee:
+                        case B2WObjectType.Employe:
                             valid = ctx.DbContext.B2NEmployee.Any(r => r.Id == dto.B2NId);
                             break;
                         case B2WObjectType.Envoy:

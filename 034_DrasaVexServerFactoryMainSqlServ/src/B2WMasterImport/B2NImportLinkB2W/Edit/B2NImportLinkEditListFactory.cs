@@ -142,8 +142,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                 foreach (var emp in ctx.DbContext.B2NEmployee.Include(e => e.B2NPrivatePerson).Include(e => e.B2NEmployeePosition)
                     .Where(t => t.EmployerId.Value == tp.SubjectId).ToList())
                 {
-                    rez.AddElem(emp.Id, GetLinkW(B2WObjectType.Employee, emp.Id),
-                        B2WObjectType.Employee, GetContext(B2WObjectType.Employee, emp, ogrnipOrOgrnInnKpp));
+                    rez.AddElem(emp.Id, GetLinkW(B2WObjectType.Employe, emp.Id),
+                        B2WObjectType.Employe, GetContext(B2WObjectType.Employe, emp, ogrnipOrOgrnInnKpp));
 
                     //для терегбанков - на филиалы тоже ссылаем сотрудников...
                     if (parentTp == null)
@@ -157,16 +157,16 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                     }
 
                     // PrivatePersonId.Value throws if an employee has no private person.
-                    rez.AddElem(emp.PrivatePersonId.Value, GetLinkW(B2WObjectType.PrivatPerson, emp.PrivatePersonId.Value),
-                        B2WObjectType.PrivatPerson, GetContext(B2WObjectType.PrivatPerson, emp.B2NPrivatePerson));
+                    rez.AddElem(emp.PrivatePersonId.Value, GetLinkW(B2WObjectType.NaturalPerson, emp.PrivatePersonId.Value),
+                        B2WObjectType.NaturalPerson, GetContext(B2WObjectType.NaturalPerson, emp.B2NPrivatePerson));
                 }
                 if (parentTp != null)
                 {
                     // The parent's flagged employees are added once for each branch.
                     foreach (var b in _listEmployeForBranch)
                     {
-                        rez.AddElem(b.Key, GetLinkW(B2WObjectType.Employee, b.Key),
-                            B2WObjectType.Employee, GetContext(B2WObjectType.Employee, b.Value, ogrnipOrOgrnInnKpp));
+                        rez.AddElem(b.Key, GetLinkW(B2WObjectType.Employe, b.Key),
+                            B2WObjectType.Employe, GetContext(B2WObjectType.Employe, b.Value, ogrnipOrOgrnInnKpp));
                     }
                 }
                 
@@ -198,7 +198,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                     rez = beginContext;
                     break;
 
-                case B2WObjectType.PrivatPerson:
+                case B2WObjectType.NaturalPerson:
                     var pp = obj as B2NPrivatePerson;
                     id = pp.Id;
                     rez = pp.LastName + " " + pp.FirstName + " " + pp.PatrName;
@@ -249,7 +249,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.B2WMasterImport.B2NImportLinkB2
                         "," + EnumUtils<int>.ReportStreamTypeB2NToB2W(rs.B2NReportStreamType.Code);
                     break;
 
-                case B2WObjectType.Employee:
+                case B2WObjectType.Employe:
                     var emp = obj as B2NEmployee;
                     id = emp.Id;
                     rez = beginContext + "," +

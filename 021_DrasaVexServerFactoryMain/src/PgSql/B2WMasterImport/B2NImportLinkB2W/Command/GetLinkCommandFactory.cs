@@ -29,9 +29,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Co
                     // Falls back to matching by context alone, ignoring the external id; employee,
                     // envoy and report stream links never take this path.
                     if (dto == null && !string.IsNullOrWhiteSpace(cmd.Context)
-                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.B2NEmployee
-                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.B2NEnvoy
-                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.B2NReportStream)
+                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.Employe
+                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.Envoy
+                        && cmd.ObjectType != DrasaVex.Domain.Enums.B2WObjectType.ReportStream)
                     {
                         dto = ctx.DbContext.B2NImportLinkB2W.FirstOrDefault(i => i.ObjectContext == cmd.Context && i.ObjectType == (int)cmd.ObjectType);
                     }
@@ -49,28 +49,28 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Co
                     // as stale and deleted.
                     switch (cmd.ObjectType)
                     {
-                        case Domain.Enums.B2WObjectType.B2NTaxPayer:
+                        case Domain.Enums.B2WObjectType.TaxPayer:
                             toImport = ctx.DbContext.B2NTaxPayer.Any(r => r.Id == dto.B2NId);
                             break;
-                        case Domain.Enums.B2WObjectType.B2NWarrant:
+                        case Domain.Enums.B2WObjectType.Warrant:
                             toImport = ctx.DbContext.B2NWarrant.Any(r => r.Id == dto.B2NId);
                             break;
-                        case Domain.Enums.B2WObjectType.B2NLegalPerson:
+                        case Domain.Enums.B2WObjectType.LegalPerson:
                             toImport = ctx.DbContext.B2NLegalPerson.Any(r => r.Id == dto.B2NId);
                             break;
-                        case Domain.Enums.B2WObjectType.B2NPrivatePerson:
+                        case Domain.Enums.B2WObjectType.NaturalPerson:
                             toImport = ctx.DbContext.B2NPrivatePerson.Any(r => r.Id == dto.B2NId);
                             break;
-                        case Domain.Enums.B2WObjectType.B2NReportStream:
+                        case Domain.Enums.B2WObjectType.ReportStream:
                             toImport = ctx.DbContext.B2NReportStream.Any(r => r.Id == dto.B2NId);
                             break;
-                        case Domain.Enums.B2WObjectType.B2NEmployee:
+                        case Domain.Enums.B2WObjectType.Employe:
                             toImport = ctx.DbContext.B2NEmployee.Any(r => r.Id == dto.B2NId);
                             break;
-                        case Domain.Enums.B2WObjectType.B2NEnvoy:
+                        case Domain.Enums.B2WObjectType.Envoy:
                             toImport = ctx.DbContext.B2NEnvoy.Any(r => r.Id == dto.B2NId);
                             break;
-                        case Domain.Enums.B2WObjectType.B2NDocument:
+                        case Domain.Enums.B2WObjectType.Document:
                             toImport = ctx.DbContext.B2NDocument.Any(r => r.Id == dto.B2NId);
                             break;
                     }

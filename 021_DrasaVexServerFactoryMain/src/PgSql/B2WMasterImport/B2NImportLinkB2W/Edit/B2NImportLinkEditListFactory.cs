@@ -120,42 +120,42 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Ed
                 // The base context is the INN, followed by ",KPP" when a KPP is present, for
                 // example "7701234567,770101001". A missing KPP gives the INN alone.
                 var j = tp.B2NSubject.Inn + (!string.IsNullOrWhiteSpace(tp.B2NSubject.Kpp) ? "," + tp.B2NSubject.Kpp : "");
-                rez.AddElem(tp.Id, GetLinkW(B2WObjectType.Налогоплательщики, tp.Id), B2WObjectType.Налогоплательщики, GetContext(B2WObjectType.Налогоплательщики, tp, j));
+                rez.AddElem(tp.Id, GetLinkW(B2WObjectType.TaxPayer, tp.Id), B2WObjectType.TaxPayer, GetContext(B2WObjectType.TaxPayer, tp, j));
                 string cont = "";
                 foreach (var str in ctx.DbContext.B2NReportStream.Include(t => t.Receiver.B2NStateAgency).Include(t => t.Receiver2.B2NStateAgency)
                     .Include(t => t.B2NReportStreamType).Include(t => t.B2NTaxPayer).Where(t => t.B2NTaxPayer.Id == tp.Id).ToList())
                 {
                     // Stream context is kept in cont so that each report under the stream starts
                     // with it.
-                    cont = GetContext(B2WObjectType.Поток_документов, str, j);
-                    rez.AddElem(str.Id, GetLinkW(B2WObjectType.Поток_документов, str.Id), B2WObjectType.Поток_документов, cont);
+                    cont = GetContext(B2WObjectType.ReportStream, str, j);
+                    rez.AddElem(str.Id, GetLinkW(B2WObjectType.ReportStream, str.Id), B2WObjectType.ReportStream, cont);
                     if (!onlyRef)
                     {
                         foreach (var doc in ctx.DbContext.B2NDocument.Include(f => f.B2NDocForm).Include(p => p.B2NReportPeriod).Where(t => t.TaxPayerId == tp.Id && t.ReportStreamId == (Guid?)str.Id).ToList())
                         {
-                            rez.AddElem(doc.Id, GetLinkW(B2WObjectType.Отчетность, doc.Id), B2WObjectType.Отчетность, GetContext(B2WObjectType.Отчетность, doc, cont));
+                            rez.AddElem(doc.Id, GetLinkW(B2WObjectType.Document, doc.Id), B2WObjectType.Document, GetContext(B2WObjectType.Document, doc, cont));
                         }
                     }
                 }
                 foreach (var surs in ctx.DbContext.B2NEmployee.Include(e => e.B2NPrivatePerson).Include(e => e.B2NEmployeePosition).Where(t => t.EmployerId.Value == tp.SubjectId).ToList())
                 {
-                    rez.AddElem(surs.Id, GetLinkW(B2WObjectType.Должностные_лица, surs.Id), B2WObjectType.Должностные_лица, GetContext(B2WObjectType.Должностные_лица, surs, j));
+                    rez.AddElem(surs.Id, GetLinkW(B2WObjectType.Employe, surs.Id), B2WObjectType.Employe, GetContext(B2WObjectType.Employe, surs, j));
                     if (parentTp == null && surs.ShowInBranches.HasValue && surs.ShowInBranches.Value)
                         _listEmployeForBranch.Add(surs.Id, surs);
 
-                    rez.AddElem(surs.PrivatePersonId.Value, GetLinkW(B2WObjectType.Физические_лица, surs.PrivatePersonId.Value), B2WObjectType.Физические_лица, GetContext(
-                        B2WObjectType.Физические_лица, surs.B2NPrivatePerson));
+                    rez.AddElem(surs.PrivatePersonId.Value, GetLinkW(B2WObjectType.NaturalPerson, surs.PrivatePersonId.Value), B2WObjectType.NaturalPerson, GetContext(
+                        B2WObjectType.NaturalPerson, surs.B2NPrivatePerson));
                 }
                 if (parentTp != null)
                 {
                     // The shared officials of the head are added once for each branch.
                     foreach (var s in _listEmployeForBranch)
-                        rez.AddElem(s.Key, GetLinkW(B2WObjectType.Должностные_лица, s.Key), B2WObjectType.Должностные_лица, GetContext(B2WObjectType.Должностные_лица, s.Value, j));
+                        rez.AddElem(s.Key, GetLinkW(B2WObjectType.Employe, s.Key), B2WObjectType.Employe, GetContext(B2WObjectType.Employe, s.Value, j));
                 }
                 // Only envoys whose subject has Type 3 are listed.
                 foreach (var env in ctx.DbContext.B2NEnvoy.Where(t => t.PrincipalId.Value == tp.SubjectId && t.Subject.Type == (int)SubjectType.Envoy).ToList())
                 {
-                    rez.AddElem(env.Id, GetLinkW(B2WObjectType.Представители, env.Id), B2WObjectType.Представители, GetContext(B2WObjectType.Представители, env, j));
+                    rez.AddElem(env.Id, GetLinkW(B2WObjectType.Envoy, env.Id), B2WObjectType.Envoy, GetContext(B2WObjectType.Envoy, env, j));
                 }
             }
 
@@ -172,17 +172,17 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Ed
 
             switch (type)
             {
-                case B2WObjectType.Налогоплательщики:
+                case B2WObjectType.TaxPayer:
                     var tpr = obj as B2NTaxPayer;
                     iw = tpr.Id; rez = beginContext;
                     break;
-                case B2WObjectType.Юридические_лица:
+                case B2WObjectType.LegalPerson:
                     var jlr = obj as B2NLegalPerson; iw = jlr.Id; rez = beginContext;
                     break;
-                case B2WObjectType.Физические_лица:
+                case B2WObjectType.NaturalPerson:
                     var flr = obj as B2NPrivatePerson; iw = flr.Id; rez = flr.LastName + " " + flr.FirstName + " " + flr.PatrName;
                     break;
-                case B2WObjectType.Поток_документов:
+                case B2WObjectType.ReportStream:
                     var prs = obj as B2NReportStream; iw = prs.Id; rez = beginContext;
                     var ag1c = ""; var ag2c = "";
                     int ag1t = 0; int ag2t = 0;
@@ -214,21 +214,21 @@ namespace DrasaVex.Server.Factory.Main.PgSql.B2WMasterImport.B2NImportLinkB2W.Ed
                     rez += "," + (string.IsNullOrWhiteSpace(ag1c)?"0":ag1c)  + "," + (string.IsNullOrWhiteSpace(ag2c) ? "0" : ag2c) + "," +
                         EnumUtils<int>.ReportStreamTypeB2NToB2W(prs.B2NReportStreamType.Code);
                     break;
-                case B2WObjectType.Должностные_лица:
+                case B2WObjectType.Employe:
                     var suc = obj as B2NEmployee; iw = suc.Id;
                     rez = beginContext + "," + suc.B2NPrivatePerson.LastName + " " + suc.B2NPrivatePerson.FirstName + " " + suc.B2NPrivatePerson.PatrName +
                         "," + suc.B2NEmployeePosition.ShortName;
                     break;
 
-                case B2WObjectType.Представители:
+                case B2WObjectType.Envoy:
                     var agw = obj as B2NEnvoy; iw = agw.Id;
                     rez = beginContext + "," + agw.Subject.ShortName + ",Организация-представитель";
                     break;
-                case B2WObjectType.Доверенности:
+                case B2WObjectType.Warrant:
                     var dw = obj as B2NWarrant; iw = dw.Id;
                     rez = beginContext;
                     break;
-                case B2WObjectType.Отчетность:
+                case B2WObjectType.Document:
                     var docr = obj as B2NDocument; iw = docr.Id;
                     // The period name is fetched through the data portal once for each document.
                     // ReportPeriodId must have a value.
