@@ -268,11 +268,11 @@ namespace DrasaVex.Client.Desktop
             var v = RefreshWorkModeCommand.Execute();
             // The prompt shows the current mode returned by RefreshWorkModeCommand; answering Yes
             // writes the setting for the opposite mode.
-            if (OiDialogs.YesNoMsgBox("Текущее значение:" + (v == BigDataDbType.OneBaseEveryDoc ? " один документ - одна база" : " все документы в одной базе") + " Сменить?"))
+            if (OiDialogs.YesNoMsgBox("Текущее значение:" + (v == BigDataDbType.ManyDataBase ? " один документ - одна база" : " все документы в одной базе") + " Сменить?"))
             {
                 // "1" is written when the current mode is OneBaseEveryDoc, "2" otherwise, so each
                 // click toggles between the two modes.
-                UpdateValue.Execute("BigDataWorkMode", v == BigDataDbType.OneBaseEveryDoc ? "1" : "2");
+                UpdateValue.Execute("BigDataWorkMode", v == BigDataDbType.ManyDataBase ? "1" : "2");
                 // Run again after writing so the mode held by the command matches the stored
                 // setting.
                 RefreshWorkModeCommand.Execute();
