@@ -1245,7 +1245,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
 						int? total = null;
 						long? modified = null;
 						RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(new Guid(_rp.DocId),
-						                                                         BigDataOperaionTypeEnum.DeleteCell,
+						                                                         BigDataOperaionTypeEnum.DeleteChildRows,
 						                                                         _rp[_b2Control.Code],
 						                                                         _rp.DbName,
 						                                                         _rp.TableNo,

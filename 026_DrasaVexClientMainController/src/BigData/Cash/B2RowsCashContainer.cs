@@ -244,7 +244,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
                 RowCellBigDataCommand.Execute(
                     new RowCellBigDataCriteria(
                         DocId, // guid
-                        BigDataOperaionTypeEnum.Save,
+                        BigDataOperaionTypeEnum.UpdateValue,
                         PartId,
                         DbNum, TbNum,
                         Rows[rowid].Id, null, numcol, val, null, isNullCreate, isEdited),
@@ -280,7 +280,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
                 RowCellBigDataCommand.Execute(
                     new RowCellBigDataCriteria(
                         DocId, // guid
-                        BigDataOperaionTypeEnum.Save,
+                        BigDataOperaionTypeEnum.UpdateValue,
                         PartId,
                         DbNum, TbNum,
                         Rows[rowid].Id, Rows[rowid].Cells[numcol].Id, numcol, val, null, isNullCreate, isEdited),
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
             RowCellBigDataCommand.Execute(
                 new RowCellBigDataCriteria(
                     DocId, // guid
-                    BigDataOperaionTypeEnum.SaveNewRow,
+                    BigDataOperaionTypeEnum.AddRow,
                     PartId,
                     DbNum, TbNum),
                     ref retId,
@@ -503,7 +503,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
                 RowCellBigDataCommand.Execute(
                     new RowCellBigDataCriteria(
                         DocId, // guid
-                        BigDataOperaionTypeEnum.RemoveRow,
+                        BigDataOperaionTypeEnum.DeleteRow,
                         PartId,
                         DbNum, TbNum,
                         rowid),
@@ -532,7 +532,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
                 RowCellBigDataCommand.Execute(
                     new RowCellBigDataCriteria(
                         DocId, // guid
-                        BigDataOperaionTypeEnum.ClearRowData,
+                        BigDataOperaionTypeEnum.ClearRow,
                         PartId,
                         DbNum, TbNum,
                         rowid),
@@ -559,7 +559,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
             RowCellBigDataCommand.Execute(
             new RowCellBigDataCriteria(
                 DocId, // guid
-                BigDataOperaionTypeEnum.RemovePart,
+                BigDataOperaionTypeEnum.ClearPart,
                 PartId,
                 DbNum, TbNum),
             ref ret,
@@ -585,7 +585,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Cash
             RowCellBigDataCommand.Execute(
                 new RowCellBigDataCriteria(
                     DocId, // guid
-                    BigDataOperaionTypeEnum.RemoveEmptyRow,
+                    BigDataOperaionTypeEnum.ClearEmptyRow,
                     PartId,
                     DbNum, TbNum),
                 ref ret,

@@ -310,7 +310,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             // partId.Value throws if partId is null, so a section id is required even though the
             // parameter is nullable.
             RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(new Guid(RepPar.DocId),
-                BigDataOperaionTypeEnum.PartClear, partId.Value, RepPar.DbName, RepPar.TableNo),
+                BigDataOperaionTypeEnum.ClearPart, partId.Value, RepPar.DbName, RepPar.TableNo),
                 ref countRow, ref newId);
             IB2Binding bindpart = B2BindingContainer.Instance.GetBindingForBigReportPart(RepPar.ReportId, partCode);
             if (bindpart != null)

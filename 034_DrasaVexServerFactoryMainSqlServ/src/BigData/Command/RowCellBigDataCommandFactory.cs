@@ -16,7 +16,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Command
         {
             using (var ctlx = TransactionManager<SqlConnection, SqlTransaction>.GetManager("B2SqlDbContext"))
             {
-                if (cmd.Criteria.OperationCode == BigDataOperaionTypeEnum.InsertRow)
+                if (cmd.Criteria.OperationCode == BigDataOperaionTypeEnum.AddRow)
                 {
                     cmd.RowID = new RowOperationFactory().InsertRow(cmd.Criteria.DbName, cmd.Criteria.PartId, null, ctlx, cmd.Criteria.TbName);
                 }
@@ -25,7 +25,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Command
                     new RowOperationFactory().DeleteRow(cmd.Criteria.DbName, cmd.Criteria.RowId.Value, ctlx, cmd.Criteria.TbName);
                     cmd.RowID = cmd.Criteria.RowId.Value;
                 }
-                else if (cmd.Criteria.OperationCode == BigDataOperaionTypeEnum.UpdateCell)
+                else if (cmd.Criteria.OperationCode == BigDataOperaionTypeEnum.UpdateValue)
                 {
                     cmd.CellID = new CellOperationFactory().UpdateCellValue(cmd.Criteria.DbName, 
                         cmd.Criteria.RowId, cmd.Criteria.CellId, cmd.Criteria.ColNo, cmd.Criteria.Value, ctlx, cmd.Criteria.TbName, cmd.Criteria.IsNullCreate, cmd.Criteria.IsEdited).Value;
@@ -38,7 +38,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Command
                 {
                     new RowOperationFactory().ClearRow(cmd.Criteria.DbName, cmd.Criteria.RowId.Value, ctlx, cmd.Criteria.TbName);
                 }
-                else if (cmd.Criteria.OperationCode == BigDataOperaionTypeEnum.DeleteChildRecords)
+                else if (cmd.Criteria.OperationCode == BigDataOperaionTypeEnum.DeleteChildRows)
                 {
                     new RowOperationFactory().DeleteChildRows(cmd.Criteria.DbName, cmd.Criteria.CellId.Value, ctlx, cmd.Criteria.TbName);
                 }

@@ -251,7 +251,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport
             var rows = GetListPartBigDataCommand.Execute(aDoc.ID, _docInfo.DbNo, _docInfo.TbNo);
             foreach (var row in rows)
             {
-                RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(aDoc.ID, BigDataOperaionTypeEnum.Delete, row.Key, _docInfo.DbNo, _docInfo.TbNo), ref rowOrderNum, ref identCell);
+                RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(aDoc.ID, BigDataOperaionTypeEnum.DeleteRow, row.Key, _docInfo.DbNo, _docInfo.TbNo), ref rowOrderNum, ref identCell);
             }
 
             ClearDocumentContentCommand.Execute(aDoc.ID);

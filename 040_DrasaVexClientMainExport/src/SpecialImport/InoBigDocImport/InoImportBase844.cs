@@ -214,7 +214,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport
             // The old big data rows are deleted part by part before the document contents are
             // cleared, so the new tables are not appended to old ones.
             foreach (var tp in GetListPartBigDataCommand.Execute(aDoc.ID, _docInfo.DbNo, _docInfo.TbNo)) {
-                 RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(aDoc.ID, BigDataOperaionTypeEnum.Delete, tp.Key,
+                 RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(aDoc.ID, BigDataOperaionTypeEnum.DeleteRow, tp.Key,
                      _docInfo.DbNo, _docInfo.TbNo), ref rowId, ref cellId);  
             }
 

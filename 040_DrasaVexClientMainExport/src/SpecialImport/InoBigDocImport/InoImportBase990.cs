@@ -202,7 +202,7 @@ namespace DrasaVex.Client.Main.Export.SpecialImport.InoBigDocImport
     // both steps are the new values written, so nothing from an earlier import survives.
     foreach (var sheetDynamic in GetListPartBigDataCommand.Execute(aDoc.ID, _docInfo.DbNo, _docInfo.TbNo))
     {
-      RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(aDoc.ID, BigDataOperaionTypeEnum.DynSheetClear,
+      RowCellBigDataCommand.Execute(new RowCellBigDataCriteria(aDoc.ID, BigDataOperaionTypeEnum.ClearPart,
               sheetDynamic.Key, _docInfo.DbNo, _docInfo.TbNo), ref rowId, ref cellId);
     }
 

@@ -17,7 +17,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Command
             {
                 switch (cmd.Criteria.OperationCode)
                 {
-                    case BigDataOperaionTypeEnum.InsertRow:
+                    case BigDataOperaionTypeEnum.AddRow:
                         cmd.RowID = new RowOperationFactory().InsertRow(
                             cmd.Criteria.DbName,
                             cmd.Criteria.PartId,
@@ -37,7 +37,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Command
                             );
                         cmd.RowID = cmd.Criteria.RowId.Value;
                         break;
-                    case BigDataOperaionTypeEnum.UpdateCell:
+                    case BigDataOperaionTypeEnum.UpdateValue:
                         // The cell id returned must not be null, or reading .Value throws.
                         cmd.CellID = new CellOperationFactory().UpdateCellValue(
                             cmd.Criteria.DbName,
