@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 
                     // Only certificate types of the Identity group are offered for the identity
                     // document.
-                    var certType = CertificateTypeInfoList.GetRecordsByGroup((byte)CertificateGroup.Identity);
+                    var certType = CertificateTypeInfoList.GetRecordsByGroup((byte)CertificateGroup.IdentityDocument);
                     InitCertificateTypeLookUp(PersonalIdentityTypeLookup, certType);
 
 
