@@ -823,7 +823,7 @@ namespace DrasaVex.Client.Main.Controller
           var processCalculate = new Calculate.DocCalc.B2ProcessCalculate(((ReportParams)reportParams).ReportId);
           // The calculation result is stored on rep, so this task needs the report to be loaded
           // already.
-          rep.CalcStatus = processCalculate.Process("algorithms") ? DocCheckStatus.NoErrors : DocCheckStatus.CriticalErrors;
+          rep.CalcStatus = processCalculate.Process("algorithms") ? DocCheckStatus.YesOk : DocCheckStatus.YesError;
           return true;
         case EnumStandardReportTasks.rtTurnModeForSave:
           if (rep == null) return null;

@@ -791,7 +791,7 @@ namespace DrasaVex.Client.Main.Export
         {
             // Every import path that reports success calls this, so a changed document is never
             // left with its earlier check results. All three statuses are reset to NotChecked.
-            SetCheckStatusCommand.Execute(aDocID, DocCheckStatus.NotChecked, DocCheckStatus.NotChecked, DocCheckStatus.NotChecked);
+            SetCheckStatusCommand.Execute(aDocID, DocCheckStatus.No, DocCheckStatus.No, DocCheckStatus.No);
         }
     }
 }

@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 
 		public void clearDocCheckStatus()
 		{
-			SetCheckStatusCommand.Execute(DocID,Domain.Enums.DocCheckStatus.NONE, Domain.Enums.DocCheckStatus.NONE, Domain.Enums.DocCheckStatus.NONE);
+			SetCheckStatusCommand.Execute(DocID,Domain.Enums.DocCheckStatus.No, Domain.Enums.DocCheckStatus.No, Domain.Enums.DocCheckStatus.No);
 		}
 
 		void setDynContainers ()

@@ -1046,7 +1046,7 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             if (binding != null && binding.Value != binding.OldValue)
             {
                 B2StandardReport.SetVerify(_reportId, false);
-                B2StandardReport.SetCheckStatus(_reportId, DocCheckStatus.NotLaunched);
+                B2StandardReport.SetCheckStatus(_reportId, DocCheckStatus.No);
             }
             // a value the calculation wrote marks its cell as calculated
             if (isCalculate && this.Bindings.TryGetValue(key, out B2KeyBinding calculated))

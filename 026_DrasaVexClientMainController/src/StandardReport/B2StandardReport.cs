@@ -49,7 +49,7 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
         #region Поля
         private int _documentDataTurnMode;
 
-        private DocCheckStatus _calcStatus = DocCheckStatus.Undefined;
+        private DocCheckStatus _calcStatus = DocCheckStatus.DontChange;
         private DocumentEdit _document;
         private bool _isVerify;
         private DocCheckStatus _checkStatus;
@@ -226,9 +226,9 @@ namespace DrasaVex.Client.Main.Controller.StandardReport
                         Unit = ReportPar.UnitDefault
                     };
                     _isVerify = false;
-                    CalcStatus = DocCheckStatus.NotCheck;
-                    _checkStatus = DocCheckStatus.NotCheck;
-                    _xsdCheckStatus = DocCheckStatus.NotCheck;
+                    CalcStatus = DocCheckStatus.No;
+                    _checkStatus = DocCheckStatus.No;
+                    _xsdCheckStatus = DocCheckStatus.No;
 
                 }
                 else

@@ -430,7 +430,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             // above sets Errors.
             if (results.MaxErrorLevel() < ErrorLevel.Warning)
             {
-                SetXsdValidateStatus(DocCheckStatus.Ok);
+                SetXsdValidateStatus(DocCheckStatus.YesOk);
                 
                 OpenClosePanel();
 
@@ -453,9 +453,9 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 if (Rp.CrsBigData) GetCrsBing();
 
                 if (results.MaxErrorLevel() == ErrorLevel.Warning)
-                    SetXsdValidateStatus(DocCheckStatus.Warnings);
+                    SetXsdValidateStatus(DocCheckStatus.YesWarning);
                 else if (results.MaxErrorLevel() >= ErrorLevel.Error)
-                    SetXsdValidateStatus(DocCheckStatus.Errors);
+                    SetXsdValidateStatus(DocCheckStatus.YesError);
 
                 var ucXsdErr = new XsdCheckUC();
 
@@ -626,7 +626,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             {
                 B2BindingContainer.Instance.GetReportBinding(Rp.ReportId).Normalized(false, false);
 
-                SetCalculateStatus(DocCheckStatus.Ok);
+                SetCalculateStatus(DocCheckStatus.YesOk);
 
                 if (splashScreenManager1.IsSplashFormVisible)
                     splashScreenManager1.CloseWaitForm();
@@ -637,7 +637,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             {
                 if (!string.IsNullOrEmpty(err_msg))
                 {
-                    SetCalculateStatus(DocCheckStatus.Errors);
+                    SetCalculateStatus(DocCheckStatus.YesError);
 
                     if (splashScreenManager1.IsSplashFormVisible)
                         splashScreenManager1.CloseWaitForm();
@@ -646,7 +646,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
                 }
                 else
                 {
-                    SetCalculateStatus(DocCheckStatus.Undefined);
+                    SetCalculateStatus(DocCheckStatus.DontChange);
 
                     if (splashScreenManager1.IsSplashFormVisible)
                         splashScreenManager1.CloseWaitForm();

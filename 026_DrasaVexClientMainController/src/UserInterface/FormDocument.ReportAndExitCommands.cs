@@ -484,7 +484,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
         OpenClosePanel(true);
         // Imported data invalidates earlier checks, so all three check statuses are reset to
         // NotChecked.
-        SetCheckStatusCommand.Execute(new Guid(_report.ReportPar.DocId), DocCheckStatus.NotChecked, DocCheckStatus.NotChecked, DocCheckStatus.NotChecked);
+        SetCheckStatusCommand.Execute(new Guid(_report.ReportPar.DocId), DocCheckStatus.No, DocCheckStatus.No, DocCheckStatus.No);
         ServiceLocator.Current.GetInstance<EventAggregator>().
              GetEvent<B2NodeChildRefreshEvent>().Publish(new B2NodeChildRefreshEventArgs()
              {

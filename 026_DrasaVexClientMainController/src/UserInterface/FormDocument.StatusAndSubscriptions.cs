@@ -188,20 +188,20 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             switch (rez.Rez)
             {
                 case B2VerifyProcessResultEnum.RcSucces:
-                    docstatus = DocCheckStatus.Success;
+                    docstatus = DocCheckStatus.YesOk;
                     break;
                 case B2VerifyProcessResultEnum.RcWarning:
-                    docstatus = DocCheckStatus.Warning;
+                    docstatus = DocCheckStatus.YesWarning;
                     break;
                 case B2VerifyProcessResultEnum.RcCancel:
-                    docstatus = DocCheckStatus.Nocheck;
+                    docstatus = DocCheckStatus.No;
                     break;
                 case B2VerifyProcessResultEnum.RcFatalError:
                 case B2VerifyProcessResultEnum.RcError:
-                    docstatus = DocCheckStatus.Error;
+                    docstatus = DocCheckStatus.YesError;
                     break;
                 default:
-                    docstatus = DocCheckStatus.Nocheck;
+                    docstatus = DocCheckStatus.No;
                     break;
             }
 

@@ -184,7 +184,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
 
           // Imported data invalidates earlier checks, so all three check statuses are reset to not
           // checked.
-          DocCheckStatus checkStaus = DocCheckStatus.DCS_NotChecked;
+          DocCheckStatus checkStaus = DocCheckStatus.No;
           SetCheckStatusCommand.Execute(new Guid(_report.ReportPar.DocId), checkStaus, checkStaus, checkStaus);
           
           B2NodeChildRefreshEventArgs argss = new B2NodeChildRefreshEventArgs();

@@ -130,10 +130,10 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateFatcaNotification
                         // Edit flags are cleared before saving, and the check status is set to
                         // Unchecked both on the object and by command after the save.
                         cont.ClearIsEdited(false);
-                        obj.CalcStatus = DocCheckStatus.Unchecked;
+                        obj.CalcStatus = DocCheckStatus.No;
                         obj.SaveReport(true, true, true, true, true);
                         docId = new Guid(obj.ReportPar.DocId);
-                        SetCheckStatusCommand.Execute(docId, DocCheckStatus.Unchecked);
+                        SetCheckStatusCommand.Execute(docId, DocCheckStatus.No);
 
                         // Only the first saved document of the series is recorded. Later instances
                         // are created from its slot.

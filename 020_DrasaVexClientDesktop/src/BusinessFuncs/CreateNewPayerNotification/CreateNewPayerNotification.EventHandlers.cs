@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.CreateNewPayerNotification
                                 // here, so a failure in this call or in ClearReport drops the
                                 // already saved document, counts it as an error and logs it as a
                                 // save error.
-                                SetCheckStatusCommand.Execute(newDoc.DocID, DocCheckStatus.Ok);
+                                SetCheckStatusCommand.Execute(newDoc.DocID, DocCheckStatus.YesOk);
                                 _successCount++;
 
                                 //очищаем отчет для освобождения памяти

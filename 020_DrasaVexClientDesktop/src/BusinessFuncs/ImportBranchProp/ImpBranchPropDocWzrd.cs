@@ -410,7 +410,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                     // The check status is set to Success right after calculation without
                     // inspecting the result. An exception from Process skips this line and goes to
                     // the catch.
-                    SetCalculateStatus(reportId.ToString(), DocCheckStatus.Success);
+                    SetCalculateStatus(reportId.ToString(), DocCheckStatus.YesOk);
                     WriteToLog($"[выполнено]", Color.Green, true);
                 }
 
@@ -541,7 +541,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                         proc.Process("algorithms", null, true);
                     };
                     await Task.Run(calcAction);
-                    SetCalculateStatus(reportId.ToString(), DocCheckStatus.Success);
+                    SetCalculateStatus(reportId.ToString(), DocCheckStatus.YesOk);
                     WriteToLog($"[выполнено]", Color.Green, true);
                 }
 
@@ -658,7 +658,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                         proc.Process("algorithms", null, true);
                     };
                     await Task.Run(calcAction);
-                    SetCalculateStatus(reportId.ToString(), DocCheckStatus.Success);
+                    SetCalculateStatus(reportId.ToString(), DocCheckStatus.YesOk);
                     WriteToLog($"[выполнено]", Color.Green, true);
 
                     WriteToLog("    Сохранение ...", Color.Black, false);

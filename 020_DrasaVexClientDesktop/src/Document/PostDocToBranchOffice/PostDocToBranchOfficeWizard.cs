@@ -392,8 +392,8 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 					                           // the save.
 					                           B2StandardReport.SetCheckStatus(reportId2,
 					                                                           ret
-					                                                               ? DocCheckStatus.CheckOk
-					                                                               : DocCheckStatus.CheckError);
+					                                                               ? DocCheckStatus.YesOk
+					                                                               : DocCheckStatus.YesError);
 					                       });
 
 					    WriteToLog("[выполнено]", Color.Green, true);
@@ -540,7 +540,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 
 					var ret = pc.Process("algorithms");
 
-					B2StandardReport.SetCheckStatus(reportId.ToString(), ret ? DocCheckStatus.CheckOk : DocCheckStatus.CheckError);
+					B2StandardReport.SetCheckStatus(reportId.ToString(), ret ? DocCheckStatus.YesOk : DocCheckStatus.YesError);
 				});
 
 				WriteToLog("[выполнено]", Color.Green, true);
@@ -717,8 +717,8 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 
                                            B2StandardReport.SetCheckStatus(reportId,
                                                                            ret
-                                                                               ? DocCheckStatus.CheckOk
-                                                                               : DocCheckStatus.CheckError);
+                                                                               ? DocCheckStatus.YesOk
+                                                                               : DocCheckStatus.YesError);
                                        };
                     await Task.Run(action);
 

@@ -573,8 +573,8 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
             var exporter = new DrasaVex.Client.Main.Export.Exporter();
             exporter.CheckDocumentsAndShowResults(ids);
             foreach (var doc in exporter.ExportResult.Documents)
-                SetCheckStatusCommand.Execute(doc.Doc.ID, xsdCheckStatus: doc.MaxErrorLevel() < DrasaVex.Enums.ErrorLevel.Warning ? DocCheckStatus.Ok
-                    : doc.MaxErrorLevel() < DrasaVex.Enums.ErrorLevel.Error ? DocCheckStatus.Warnings : DocCheckStatus.Errors);
+                SetCheckStatusCommand.Execute(doc.Doc.ID, xsdCheckStatus: doc.MaxErrorLevel() < DrasaVex.Enums.ErrorLevel.Warning ? DocCheckStatus.YesOk
+                    : doc.MaxErrorLevel() < DrasaVex.Enums.ErrorLevel.Error ? DocCheckStatus.YesWarning : DocCheckStatus.YesError);
         }
 
         private bool DeleteDocsProcess(IProgressBlock iBlock)
@@ -746,31 +746,31 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
             // The document is marked as verified before its check status is written.
             SetVerifyDocCommand.Execute(documentId, true);
 
-            DocCheckStatus valStat = DocCheckStatus.NoCheck;
+            DocCheckStatus valStat = DocCheckStatus.No;
             switch (rez.Rez)
             {
                 case B2VerifyProcessResultEnum.RcSucces:
-                    valStat = DocCheckStatus.Valid;
+                    valStat = DocCheckStatus.YesOk;
                     break;
                 case B2VerifyProcessResultEnum.RcWarning:
-                    valStat = DocCheckStatus.Warning;
+                    valStat = DocCheckStatus.YesWarning;
                     break;
                 case B2VerifyProcessResultEnum.RcError:
-                    valStat = DocCheckStatus.NoValid;
+                    valStat = DocCheckStatus.YesError;
                     break;
                 case B2VerifyProcessResultEnum.RcFatalError:
                 case B2VerifyProcessResultEnum.RcCancel:
-                    valStat = DocCheckStatus.Error;
+                    valStat = DocCheckStatus.YesError;
                     break;
                 // Any result value not listed is stored as Valid.
                 default:
-                    valStat = DocCheckStatus.Valid;
+                    valStat = DocCheckStatus.YesOk;
                     break;
             }
 
             // Only the middle status slot takes the computed value; the other two are written as
             // NoCheck.
-            SetCheckStatusCommand.Execute(documentId, DocCheckStatus.NoCheck, valStat, DocCheckStatus.NoCheck);
+            SetCheckStatusCommand.Execute(documentId, DocCheckStatus.No, valStat, DocCheckStatus.No);
         }  
 
         private void GetSign(DevExpress.XtraEditors.ComboBoxEdit cb,

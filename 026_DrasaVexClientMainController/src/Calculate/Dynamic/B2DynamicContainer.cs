@@ -197,7 +197,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
 
             //После изменения структуры страниц отчет становится неактуальным
             B2StandardReport.SetVerify(reportId, false);
-            B2StandardReport.SetCheckStatus(reportId, DocCheckStatus.DontVerified, DocCheckStatus.DontVerified, DocCheckStatus.DontVerified);
+            B2StandardReport.SetCheckStatus(reportId, DocCheckStatus.No, DocCheckStatus.No, DocCheckStatus.No);
 
             // добавление что страница уже в группе
             Groups[$"{element.ReportId}_{element.KeySheet.Substring(0, 2)}"] = 1;
@@ -358,7 +358,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
             //После изменения структуры страниц отчет становится неактуальным
             B2StandardReport.SetVerify(reportId, false);
             // Adding a row also resets the verify flag and all three check statuses.
-            B2StandardReport.SetCheckStatus(reportId, DocCheckStatus.DontVerified, DocCheckStatus.DontVerified, DocCheckStatus.DontVerified);
+            B2StandardReport.SetCheckStatus(reportId, DocCheckStatus.No, DocCheckStatus.No, DocCheckStatus.No);
 
             // добавление что страница уже в группе
             Groups[$"{element.ReportId}_{element.KeyRow.Substring(0, 7)}"] = 2;
@@ -511,7 +511,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
 
             //После изменения структуры страниц отчет становится неактуальным
             B2StandardReport.SetVerify(reportId, false);
-            B2StandardReport.SetCheckStatus(reportId, DocCheckStatus.DontVerified, DocCheckStatus.DontVerified, DocCheckStatus.DontVerified);
+            B2StandardReport.SetCheckStatus(reportId, DocCheckStatus.No, DocCheckStatus.No, DocCheckStatus.No);
         }
 
         /// <summary>
@@ -561,7 +561,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Dynamic
 
             //После изменения структуры страниц отчет становится неактуальным
             B2StandardReport.SetVerify(reportId, false);
-            B2StandardReport.SetCheckStatus(reportId, DocCheckStatus.DontVerified, DocCheckStatus.DontVerified, DocCheckStatus.DontVerified);
+            B2StandardReport.SetCheckStatus(reportId, DocCheckStatus.No, DocCheckStatus.No, DocCheckStatus.No);
         }
 
         /// <summary>

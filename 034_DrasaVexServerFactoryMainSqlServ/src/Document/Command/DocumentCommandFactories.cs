@@ -40,9 +40,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Document.Command
             {
                 var doc = ctx.DbContext.B2NDocument.FirstOrDefault(d => d.Id == cmd.DocumentId);
                 if (doc == null) return cmd;
-                if (cmd.CalcStatus != DocCheckStatus.NoChange) doc.CalcStatus = Convert.ToByte(cmd.CalcStatus);
-                if (cmd.CheckStatus != DocCheckStatus.NoChange) doc.CheckStatus = Convert.ToByte(cmd.CheckStatus);
-                if (cmd.XsdCheckStatus != DocCheckStatus.NoChange) doc.XsdCheckStatus = Convert.ToByte(cmd.XsdCheckStatus);
+                if (cmd.CalcStatus != DocCheckStatus.DontChange) doc.CalcStatus = Convert.ToByte(cmd.CalcStatus);
+                if (cmd.CheckStatus != DocCheckStatus.DontChange) doc.CheckStatus = Convert.ToByte(cmd.CheckStatus);
+                if (cmd.XsdCheckStatus != DocCheckStatus.DontChange) doc.XsdCheckStatus = Convert.ToByte(cmd.XsdCheckStatus);
                 ctx.DbContext.SaveChanges();
             }
             return cmd;

@@ -35,13 +35,13 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Document.Command
 
 				// NoChange means leave the stored value; each of the three statuses is applied
 				// independently and stored as a byte.
-				if (cmd.CalcStatus != Domain.Enums.DocCheckStatus.NoChange)
+				if (cmd.CalcStatus != Domain.Enums.DocCheckStatus.DontChange)
 					doc.CalcStatus = Convert.ToByte(cmd.CalcStatus);
 
-				if (cmd.CheckStatus != Domain.Enums.DocCheckStatus.NoChange)
+				if (cmd.CheckStatus != Domain.Enums.DocCheckStatus.DontChange)
 					doc.CheckStatus = Convert.ToByte(cmd.CheckStatus);
 
-				if (cmd.XsdCheckStatus != Domain.Enums.DocCheckStatus.NoChange)
+				if (cmd.XsdCheckStatus != Domain.Enums.DocCheckStatus.DontChange)
 					doc.XsdCheckStatus = Convert.ToByte(cmd.XsdCheckStatus);
 
 				// One save covers all status changes, so they are written together.
