@@ -55,7 +55,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer
 						{
 							if (formRecord.ExportFormatType.Equals("txt", StringComparison.OrdinalIgnoreCase))
 							{
-								format = (int)ExportFormatType.Text;
+								format = (int)ExportFormatType.Txt;
 							}
 						}
 					}

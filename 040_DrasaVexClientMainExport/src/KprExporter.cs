@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Main.Export
     bool IExportImplementer.CanExport(int aTemplateNum)
     {
       DocExportFormatType type = TemplateProvider.GetExportFormatOfDocForm(aTemplateNum);
-      if (type == DocExportFormatType.Kpr)
+      if (type == DocExportFormatType.Xml)
       {
         if (TemplateProvider.IsExportTemplateExists(aTemplateNum))
         {
@@ -150,7 +150,7 @@ namespace DrasaVex.Client.Main.Export
     ExporterCheckMethod IExportImplementer.GetCheckingMethod(int aTemplateNum)
     {
       DocExportFormatType type = TemplateProvider.GetExportFormatOfDocForm(aTemplateNum);
-      if (type == DocExportFormatType.Kpr)
+      if (type == DocExportFormatType.Xml)
       {
         return ExporterCheckMethod.Custom;
       }
