@@ -43,26 +43,26 @@ namespace DrasaVex.Client.Desktop
             picture_ok.Visible = false;
             picture_warning.Visible = false;
          	set_stage(1);
-            if ((status == DocumentFssStatus.StSent) || (status == DocumentFssStatus.StReceived))
+            if ((status == DocumentFssStatus.Sent) || (status == DocumentFssStatus.Received))
                 set_stage(2);
-            if (status == DocumentFssStatus.StRightResultError)
+            if (status == DocumentFssStatus.SignError)
             	set_stage(3);
-            if (status == DocumentFssStatus.StFormatError)
+            if (status == DocumentFssStatus.FormatError)
            		set_stage(4);
-            if (status == DocumentFssStatus.StWarning)
+            if (status == DocumentFssStatus.LogicError)
            		set_stage(5);
             // StRightTicketExpected and StReceviedNoQuitance share the final stage and the OK
             // icon, even though the second one has no receipt.
-            if ((status == DocumentFssStatus.StRightTicketExpected) || (status == DocumentFssStatus.StReceviedNoQuitance))
+            if ((status == DocumentFssStatus.Success) || (status == DocumentFssStatus.SuccessNoTicket))
            		set_stage(6);
 
-            if ((status == DocumentFssStatus.StRightResultError) || (status == DocumentFssStatus.StFormatError))
+            if ((status == DocumentFssStatus.SignError) || (status == DocumentFssStatus.FormatError))
                 result_icon = 1;
-            if (status == DocumentFssStatus.StWarning)
+            if (status == DocumentFssStatus.LogicError)
             {
                 result_icon = 2;
             }
-            if ((status == DocumentFssStatus.StRightTicketExpected) || (status == DocumentFssStatus.StReceviedNoQuitance))
+            if ((status == DocumentFssStatus.Success) || (status == DocumentFssStatus.SuccessNoTicket))
             {
                 result_icon = 3;
             }
@@ -90,18 +90,18 @@ namespace DrasaVex.Client.Desktop
 
             switch (Doc_Slot.DocFssStatus)
             {
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StNoData: return "Нет данных о документообороте";
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StSent: return "Отчет отправлен в ФСС." + add_info;
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StReceived: return "Отчет получен в ФСС." + add_info;
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StReceivedError: return "Отчет не принят. Ошибки обнаружены на этапе получения файла.";
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StRightResult: return "Отчет получен в ФСС, успешно расшифрован, подпись проверена." + add_info;
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StRightResultError: return "Не удалось расшифровать отчет или подпись недействительна.";
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StRightFormat: return "Отчет успешно прошел форматный контроль." + add_info;
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StFormatError: return "Отчет не прошел форматный контроль.";
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StRightLogical: return "Отчет успешно прошел логический контроль." + add_info;
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StWarning: return "Отчет принят, но не пройден логический контроль. Требуется уточнение.";
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StReceviedNoQuitance: return "Отчет принят в ФСС. Ошибок и предупреждений нет, однако, квитанция не получена.";
-                case DrasaVex.Domain.Enums.DocumentFssStatus.StRightTicketExpected: return "Отчет принят в ФСС. Ошибок и предупреждений нет.";
+                case DrasaVex.Domain.Enums.DocumentFssStatus.NotSent: return "Нет данных о документообороте";
+                case DrasaVex.Domain.Enums.DocumentFssStatus.Sent: return "Отчет отправлен в ФСС." + add_info;
+                case DrasaVex.Domain.Enums.DocumentFssStatus.Received: return "Отчет получен в ФСС." + add_info;
+                case DrasaVex.Domain.Enums.DocumentFssStatus.NotReceived: return "Отчет не принят. Ошибки обнаружены на этапе получения файла.";
+                case DrasaVex.Domain.Enums.DocumentFssStatus.SignOK: return "Отчет получен в ФСС, успешно расшифрован, подпись проверена." + add_info;
+                case DrasaVex.Domain.Enums.DocumentFssStatus.SignError: return "Не удалось расшифровать отчет или подпись недействительна.";
+                case DrasaVex.Domain.Enums.DocumentFssStatus.FormatOK: return "Отчет успешно прошел форматный контроль." + add_info;
+                case DrasaVex.Domain.Enums.DocumentFssStatus.FormatError: return "Отчет не прошел форматный контроль.";
+                case DrasaVex.Domain.Enums.DocumentFssStatus.LogicOK: return "Отчет успешно прошел логический контроль." + add_info;
+                case DrasaVex.Domain.Enums.DocumentFssStatus.LogicError: return "Отчет принят, но не пройден логический контроль. Требуется уточнение.";
+                case DrasaVex.Domain.Enums.DocumentFssStatus.SuccessNoTicket: return "Отчет принят в ФСС. Ошибок и предупреждений нет, однако, квитанция не получена.";
+                case DrasaVex.Domain.Enums.DocumentFssStatus.Success: return "Отчет принят в ФСС. Ошибок и предупреждений нет.";
                 default: return "";
             }
         }
@@ -114,19 +114,19 @@ namespace DrasaVex.Client.Desktop
         {
             switch (st)
             {
-                case "0": return DrasaVex.Domain.Enums.DocumentFssStatus.StNoData;
-                case "9": return DrasaVex.Domain.Enums.DocumentFssStatus.StSent;
-                case "-1": return DrasaVex.Domain.Enums.DocumentFssStatus.StReceived;
-                case "-11": return DrasaVex.Domain.Enums.DocumentFssStatus.StReceivedError;
-                case "1": return DrasaVex.Domain.Enums.DocumentFssStatus.StRightResult;
-                case "11": return DrasaVex.Domain.Enums.DocumentFssStatus.StRightResultError;
-                case "2": return DrasaVex.Domain.Enums.DocumentFssStatus.StRightFormat;
-                case "21": return DrasaVex.Domain.Enums.DocumentFssStatus.StFormatError;
-                case "3": return DrasaVex.Domain.Enums.DocumentFssStatus.StRightLogical;
-                case "31": return DrasaVex.Domain.Enums.DocumentFssStatus.StWarning;
-                case "4": return DrasaVex.Domain.Enums.DocumentFssStatus.StRightTicketExpected;
-                case "41": return DrasaVex.Domain.Enums.DocumentFssStatus.StReceviedNoQuitance;
-                default: return DrasaVex.Domain.Enums.DocumentFssStatus.StNoData;
+                case "0": return DrasaVex.Domain.Enums.DocumentFssStatus.NotSent;
+                case "9": return DrasaVex.Domain.Enums.DocumentFssStatus.Sent;
+                case "-1": return DrasaVex.Domain.Enums.DocumentFssStatus.Received;
+                case "-11": return DrasaVex.Domain.Enums.DocumentFssStatus.NotReceived;
+                case "1": return DrasaVex.Domain.Enums.DocumentFssStatus.SignOK;
+                case "11": return DrasaVex.Domain.Enums.DocumentFssStatus.SignError;
+                case "2": return DrasaVex.Domain.Enums.DocumentFssStatus.FormatOK;
+                case "21": return DrasaVex.Domain.Enums.DocumentFssStatus.FormatError;
+                case "3": return DrasaVex.Domain.Enums.DocumentFssStatus.LogicOK;
+                case "31": return DrasaVex.Domain.Enums.DocumentFssStatus.LogicError;
+                case "4": return DrasaVex.Domain.Enums.DocumentFssStatus.Success;
+                case "41": return DrasaVex.Domain.Enums.DocumentFssStatus.SuccessNoTicket;
+                default: return DrasaVex.Domain.Enums.DocumentFssStatus.NotSent;
             }
         }
 
@@ -235,7 +235,7 @@ namespace DrasaVex.Client.Desktop
             }
             else
             {
-                if (Doc_Slot.DocFssStatus == DocumentFssStatus.StReceivedError)
+                if (Doc_Slot.DocFssStatus == DocumentFssStatus.NotReceived)
                 {
                     Status_Long_Label.Text = "Документ с таким идентификатором не найден на сервере ФСС.";
                 }
@@ -268,7 +268,7 @@ namespace DrasaVex.Client.Desktop
 
 
             // For StSent the gateway has returned nothing yet, so there is no protocol to show.
-            if (Doc_Slot.DocFssStatus == DocumentFssStatus.StSent)
+            if (Doc_Slot.DocFssStatus == DocumentFssStatus.Sent)
             {
                 return;
             }
@@ -300,10 +300,10 @@ namespace DrasaVex.Client.Desktop
             File.WriteAllText(file, str, Encoding.GetEncoding(1251));
             Status_Browser.Navigate(file);
 
-            if ((Doc_Slot.DocFssStatus == DocumentFssStatus.StFormatError) || 
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StWarning) ||
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StReceivedError) ||
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StRightResultError))
+            if ((Doc_Slot.DocFssStatus == DocumentFssStatus.FormatError) || 
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.LogicError) ||
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.NotReceived) ||
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.SignError))
             {
                 base_file_edit = FileEdit.GetFile((Guid)Doc_Slot.DocumentId, AttachedFileType.ExceptionText, false);
                 if (base_file_edit != null)
@@ -325,7 +325,7 @@ namespace DrasaVex.Client.Desktop
 
             // The ticket button depends on the stored encrypted ticket, not on the status alone.
             // GetInfoFromWeb checks this button to decide whether the ticket still needs fetching.
-            if ((Doc_Slot.DocFssStatus == DocumentFssStatus.StWarning) || (Doc_Slot.DocFssStatus == DocumentFssStatus.StRightTicketExpected))
+            if ((Doc_Slot.DocFssStatus == DocumentFssStatus.LogicError) || (Doc_Slot.DocFssStatus == DocumentFssStatus.Success))
             {
                 base_file_edit = FileEdit.GetFile((Guid)Doc_Slot.DocumentId, AttachedFileType.FssTicketResponseEncrypted, false);
                 if (base_file_edit != null)
@@ -355,7 +355,7 @@ namespace DrasaVex.Client.Desktop
 
             // For a document with no exchange yet, the user supplies the gateway id first. If it
             // is cancelled or left empty, the dialog is not shown at all.
-            if (Doc_Slot.DocFssStatus == DocumentFssStatus.StNoData)
+            if (Doc_Slot.DocFssStatus == DocumentFssStatus.NotSent)
             {
                 FSS_Link form = new FSS_Link();
 
@@ -381,13 +381,13 @@ namespace DrasaVex.Client.Desktop
             apply_status();
             // Automatic refresh runs only for statuses that may still change. Final and error
             // statuses are shown from stored data with no network call.
-            if ((Doc_Slot.DocFssStatus == DocumentFssStatus.StRightFormat) || 
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StRightLogical) ||
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StReceived) ||
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StSent) ||
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StRightResult) ||
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StReceviedNoQuitance) ||
-                (Doc_Slot.DocFssStatus == DocumentFssStatus.StNoData))
+            if ((Doc_Slot.DocFssStatus == DocumentFssStatus.FormatOK) || 
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.LogicOK) ||
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.Received) ||
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.Sent) ||
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.SignOK) ||
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.SuccessNoTicket) ||
+                (Doc_Slot.DocFssStatus == DocumentFssStatus.NotSent))
             {
                 refresh_dc();
             }
@@ -470,7 +470,7 @@ namespace DrasaVex.Client.Desktop
 
             DocumentFssStatus old_status = Doc_Slot.DocFssStatus;
 
-            if (doc_status == DocumentFssStatus.StNoData)
+            if (doc_status == DocumentFssStatus.NotSent)
             {
                 // The text comparison depends on the current culture's date format. With another
                 // format, an unset send date, DateTime.MinValue, no longer matches and the
@@ -491,7 +491,7 @@ namespace DrasaVex.Client.Desktop
             // ticket-expected status whose ticket is not yet stored sets add, so only the ticket
             // is fetched. Any other unchanged status stops here unless force is set.
             if (doc_status == old_status)
-                if (((doc_status == DocumentFssStatus.StWarning) || (doc_status == DocumentFssStatus.StRightTicketExpected)) && (Save_Ticket_Button.Enabled == false))
+                if (((doc_status == DocumentFssStatus.LogicError) || (doc_status == DocumentFssStatus.Success)) && (Save_Ticket_Button.Enabled == false))
                     add = true;
                 else
                     if (force == false)
@@ -513,8 +513,8 @@ namespace DrasaVex.Client.Desktop
 
                 // The status is written before the protocol file is saved. If the save below
                 // throws, the document keeps the new status without a matching StateHtml file.
-                UpdateDocFssStatusCommand.Execute(Doc_Slot.DocumentId.Value, DocumentFssStatus.StNoData, doc_status);
-                if ((doc_status == DocumentFssStatus.StRightTicketExpected) || (doc_status == DocumentFssStatus.StReceviedNoQuitance))
+                UpdateDocFssStatusCommand.Execute(Doc_Slot.DocumentId.Value, DocumentFssStatus.NotSent, doc_status);
+                if ((doc_status == DocumentFssStatus.Success) || (doc_status == DocumentFssStatus.SuccessNoTicket))
                     UpdateDocStatusCommand.Execute(Doc_Slot.DocumentId.Value, DrasaVex.Domain.Enums.DocumentStatus.Send, DrasaVex.Domain.Enums.DocumentStatus.Recived, 0);
 
 
@@ -535,10 +535,10 @@ namespace DrasaVex.Client.Desktop
                 DMLCommand.Execute("update B2N_FSS_DOC_CIRCLES set LAST_HTML_FILE_ID = '" + g + "', LAST_HTML_DATE = '" + DateTime.Now + "' where DOC_ID = '" + Doc_Slot.DocumentId + "'");
                 switch (doc_status)
                 {
-                    case DocumentFssStatus.StFormatError:
-                    case DocumentFssStatus.StWarning:
-                    case DocumentFssStatus.StReceivedError:
-                    case DocumentFssStatus.StRightResultError:
+                    case DocumentFssStatus.FormatError:
+                    case DocumentFssStatus.LogicError:
+                    case DocumentFssStatus.NotReceived:
+                    case DocumentFssStatus.SignError:
                         string exception_text;
 
                         exception_text = WebService.get_field_value(resp, "b:LAST_EXCEPTION");
@@ -562,7 +562,7 @@ namespace DrasaVex.Client.Desktop
 
             // This runs both for a new status and for the ticket-only case. A new ticket replaces
             // the link to the previous one in the same clear-save-set order.
-            if ((doc_status == DocumentFssStatus.StWarning) || (doc_status == DocumentFssStatus.StRightTicketExpected))
+            if ((doc_status == DocumentFssStatus.LogicError) || (doc_status == DocumentFssStatus.Success))
             {
                 string ticket_text;
 
@@ -753,7 +753,7 @@ namespace DrasaVex.Client.Desktop
 
             if (Srv_ID_Text.Enabled == true)
             {
-                set_picture_status(DocumentFssStatus.StNoData);
+                set_picture_status(DocumentFssStatus.NotSent);
                 save_parameters = false;
                 info = get_fss_info();
 

@@ -535,7 +535,7 @@ namespace DrasaVex.Client.Desktop
             file.FileType = AttachedFileType.OutcomingFssPacket;
             file.Save();
             DrasaVex.Domain.SQLCommand.DML.DMLCommand.Execute("insert into B2N_FSS_DOC_CIRCLES(id,doc_id,srv_file_id,send_date,server_address,doc_text_file_id) values (newid(),'" + file.DocId + "','" + ExtDocID.ElementAt<XElement>(0).Value.Replace("'", "''") + "','" + DateTime.Now + "','" + Server_Addr + "','" + Send_File_Id + "')");
-            DrasaVex.Domain.DocumentLight.Command.UpdateDocFssStatusCommand.Execute(Doc_Slot.DocumentId.Value, DrasaVex.Domain.Enums.DocumentFssStatus.Idle, DrasaVex.Domain.Enums.DocumentFssStatus.Sended);
+            DrasaVex.Domain.DocumentLight.Command.UpdateDocFssStatusCommand.Execute(Doc_Slot.DocumentId.Value, DrasaVex.Domain.Enums.DocumentFssStatus.NotSent, DrasaVex.Domain.Enums.DocumentFssStatus.Sent);
             MessageBox.Show("Отчет отправлен на шлюз ФСС." + System.Environment.NewLine + "Проверьте результат обработки Вашего документа в окне \"Сведения о документообороте с ФСС\".", "Отправка отчета 4-ФСС");
             send_result = true;
             this.Close();

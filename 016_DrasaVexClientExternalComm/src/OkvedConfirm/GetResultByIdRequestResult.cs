@@ -38,15 +38,15 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
             switch (status)
             {
                 case enumOKVEDStatus.REGISTERED:
-                    return DocumentFssStatus.Registered;
+                    return DocumentFssStatus.ReqRegistered;
                 case enumOKVEDStatus.CONFIRMED:
-                    return DocumentFssStatus.Confirmed;
+                    return DocumentFssStatus.OkvedConfirmed;
                 case enumOKVEDStatus.CANCELED:
-                    return DocumentFssStatus.Canceled;
+                    return DocumentFssStatus.OkvedCanceled;
                 case enumOKVEDStatus.REJECTED:
-                    return DocumentFssStatus.Rejected;
+                    return DocumentFssStatus.OkvedRejected;
                 case enumOKVEDStatus.SEND:
-                    return DocumentFssStatus.Send;
+                    return DocumentFssStatus.OkvedSend;
                 default:
                     // Any claim status not listed throws, so a new service value stops
                     // GetFssStatus instead of being silently mapped.

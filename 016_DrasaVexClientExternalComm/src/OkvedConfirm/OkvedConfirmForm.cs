@@ -278,7 +278,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
                 UpdateDocFssStatusCommand.Execute(_docId, _docFssStatus, status);
 
                 //согласно алгоритму
-                if (status == DocumentFssStatus.InDocsFssObrabotan || status == DocumentFssStatus.OtpravlenVFilial)
+                if (status == DocumentFssStatus.Success || status == DocumentFssStatus.OtpravlenVFilial)
                 {
                     UpdateDocStatusCommand.Execute(_docId, DocumentStatus.Confirmed, DocumentStatus.Formed, 0);
                 }
@@ -420,7 +420,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
             }
             else
             {
-                if (_docFssStatus == DocumentFssStatus.NeNajden)
+                if (_docFssStatus == DocumentFssStatus.NotReceived)
                 {
                     tedStatusLong.Text = @"Документ с таким идентификатором не найден на сервере СФР/ФСС.";
                 }
@@ -454,7 +454,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
             tabContent.PageVisible = true;
             // With status NeObrabotan, the log tab and the save-response button stay in the reset
             // state set at the top.
-            if (_docFssStatus == DocumentFssStatus.NeObrabotan)
+            if (_docFssStatus == DocumentFssStatus.NotSent)
             {
                 //XML с запросом отправляется, когда статус документооборота становится "Необрабатывается"
                 return;
@@ -722,7 +722,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
                     DMLCommand.Execute($"update B2N_FSS_DOC_CIRCLES set SRV_FILE_ID='{tedSrvId.Text.Replace("'", "''")}', SERVER_ADDRESS='{newServerAddr}' " +
                                        $"where DOC_ID = '{_docId}'");
                     //2. сброс статуса
-                    DMLCommand.Execute($"update B2N_DOCUMENT set FSS_STATUS='{((int)DocumentFssStatus.NeNajden)}' where ID = '{_docId}'");
+                    DMLCommand.Execute($"update B2N_DOCUMENT set FSS_STATUS='{((int)DocumentFssStatus.NotReceived)}' where ID = '{_docId}'");
                     //4. удаление текущих файлов
                     DMLCommand.Execute($"delete from B2N_FSS_DOC_CIRCLES where Doc_Id = '{_docId}'");
                     DMLCommand.Execute($"delete from B2N_FILE where FILE_TYPE in ({(int)AttachedFileType.FssXml}, {(int)AttachedFileType.FssRequestResult}, {(int)AttachedFileType.FssTicket}) " +

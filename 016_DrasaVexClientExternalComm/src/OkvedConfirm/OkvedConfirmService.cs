@@ -212,17 +212,17 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
             switch (requestStatus)
             {
                 case enumRequestStatus.REGISTERED:
-                    return DocumentFssStatus.Registered;
+                    return DocumentFssStatus.ReqRegistered;
                 case enumRequestStatus.READY_TO_PROCESS:
-                    return DocumentFssStatus.ReadyToProcess;
+                    return DocumentFssStatus.ReqReadyToProcess;
                 case enumRequestStatus.PROCESSING:
-                    return DocumentFssStatus.Processing;
+                    return DocumentFssStatus.ReqProcessing;
                 case enumRequestStatus.PROCESSED:
-                    return DocumentFssStatus.Processed;
+                    return DocumentFssStatus.ReqProcessed;
                 case enumRequestStatus.PROCESSING_ERROR:
-                    return DocumentFssStatus.ProcessedError;
+                    return DocumentFssStatus.ReqProcessingError;
                 case enumRequestStatus.NOTFOUND:
-                    return DocumentFssStatus.NotFound;
+                    return DocumentFssStatus.ReqNotFound;
                 default:
                     throw new ArgumentOutOfRangeException(@"Неизвестный статус обработки запроса.", requestStatus, null);
             }

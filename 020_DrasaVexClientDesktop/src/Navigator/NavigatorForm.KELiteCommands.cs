@@ -635,7 +635,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     }
 
                     // Удаляем квитанцию ФСС при переключении статуса
-                    if (nris.DocFssStatus != DocumentFssStatus.NoResponse)
+                    if (nris.DocFssStatus != DocumentFssStatus.NotSent)
                     {
                         try
                         {
@@ -644,7 +644,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                                 // Moves the FSS status from WasCreated to NoResponse before the
                                 // rows are deleted. Any exception here or in the deletes is
                                 // swallowed, so the status change continues either way.
-                                UpdateDocFssStatusCommand.Execute(nris.DocumentId.Value, DocumentFssStatus.WasCreated, DocumentFssStatus.NoResponse);
+                                UpdateDocFssStatusCommand.Execute(nris.DocumentId.Value, DocumentFssStatus.WasCreated, DocumentFssStatus.NotSent);
 
                                 // Clears the FSS delivery records for this document once its FSS
                                 // status has been reset to NoResponse, so a new submission starts

@@ -795,11 +795,11 @@ namespace DrasaVex.Client.Desktop.Search
                             // For a document with an FSS status, that status is reset, its circles
                             // are deleted, and its files of types 4 to 7 are deleted (FILE_TYPE >
                             // 3 and < 8). Failures are swallowed.
-                            if (nris.DocFssStatus != DocumentFssStatus.Empty)
+                            if (nris.DocFssStatus != DocumentFssStatus.NotSent)
                             {
                                 try
                                 {
-                                    UpdateDocFssStatusCommand.Execute(nris.DocumentId.Value, DocumentFssStatus.FerNotVerified, DocumentFssStatus.Empty);
+                                    UpdateDocFssStatusCommand.Execute(nris.DocumentId.Value, DocumentFssStatus.FerNotVerified, DocumentFssStatus.NotSent);
                                     DMLCommand.Execute("delete from B2N_FSS_DOC_CIRCLES where Doc_Id = '" + nris.DocumentId + "'");
                                     DMLCommand.Execute("delete from B2N_FILE where Document_Id = '" + nris.DocumentId + "' and FILE_TYPE>3 and FILE_TYPE<8");
                                 }
