@@ -124,7 +124,7 @@ namespace DrasaVex.Client.Desktop
             }
             // A clean check refreshes the FNS form nodes in the navigator, then shows the OK
             // result with the warnings flag cleared.
-            if (doc_status == DocumentKonStatus.CheckOKFNS)
+            if (doc_status == DocumentKonStatus.CheckedOK)
             {
                 var ev = ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>();
                 ev.Publish(new B2NodeChildRefreshEventArgs()
@@ -137,7 +137,7 @@ namespace DrasaVex.Client.Desktop
             }
             // Errors and warnings both show the error report. Its file is deleted right after it
             // is shown. Warnings also show the OK window with found_warnings set.
-            if ((doc_status == DocumentKonStatus.CheckWithErrorFNS) || (doc_status == DocumentKonStatus.CheckWithWarningFNS))
+            if ((doc_status == DocumentKonStatus.CheckedErrors) || (doc_status == DocumentKonStatus.CheckedWarnings))
             {
                 KELite_Check_Errors check_error = new KELite_Check_Errors();
                 check_error.execute(doc_status, KELite.KELite_Error_File);
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Desktop
 
                     }
                 }
-                if (doc_status == DocumentKonStatus.CheckWithWarningFNS)
+                if (doc_status == DocumentKonStatus.CheckedWarnings)
                 {
                     KELite.found_warnings = true;
                     KELite_Check_OK check_ok = new KELite_Check_OK();  
@@ -162,11 +162,11 @@ namespace DrasaVex.Client.Desktop
             // The dialog is shown only while the status is InChecking. If the user chooses to
             // fetch results, NotDefined is returned because the real status arrives with the new
             // documents.
-            if ((doc_status == DocumentKonStatus.InChecking) && (MessageBox.Show(Application.OpenForms["MainForm"], "Отчет отправлен на проверку." + Environment.NewLine +
+            if ((doc_status == DocumentKonStatus.Checking) && (MessageBox.Show(Application.OpenForms["MainForm"], "Отчет отправлен на проверку." + Environment.NewLine +
                         "Когда проверка будет выполнена, вы сможете узнать о её результатах, используя пункт меню \"Контур -> Получить новые документы от Контур.Экстерн\".\n\nУзнать результаты проверки?", "Отчет проверяется", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.OK))
             {
                 Get_New_Documents();
-                return DocumentKonStatus.NotDefined;
+                return DocumentKonStatus.NotExist;
             }
             return doc_status;
         }
@@ -225,11 +225,11 @@ namespace DrasaVex.Client.Desktop
                         // deleted. Other statuses leave the remote docflow untouched.
                         switch (status)
                         {
-                            case DocumentKonStatus.AllDraft:
-                            case DocumentKonStatus.InChecking:
-                            case DocumentKonStatus.CheckWithErrorFNS:
-                            case DocumentKonStatus.CheckWithWarningFNS:
-                            case DocumentKonStatus.CheckOKFNS:
+                            case DocumentKonStatus.Created:
+                            case DocumentKonStatus.Checking:
+                            case DocumentKonStatus.CheckedErrors:
+                            case DocumentKonStatus.CheckedWarnings:
+                            case DocumentKonStatus.CheckedOK:
                                 // If the outer call fails, the method returns here and skips the
                                 // local status reset below, even when change_status is true.
                                 if (KELite.ke_outer_call(false) == false)
@@ -253,7 +253,7 @@ namespace DrasaVex.Client.Desktop
             {
                 // сохраняем результат
                 UpdateDocKonGUIDCommand.Execute(docId.GetValueOrDefault(), ""); // задаем DocKonGUID пустое значение (старый отчет)
-                UpdateDocKonStatusCommand.Execute(docId.GetValueOrDefault(), status, DocumentKonStatus.NotDefined);
+                UpdateDocKonStatusCommand.Execute(docId.GetValueOrDefault(), status, DocumentKonStatus.NotExist);
             }
         }
 
@@ -324,7 +324,7 @@ namespace DrasaVex.Client.Desktop
             // A document still in checking cannot be sent. In group mode this is reported through
             // KELite_Error_Text; interactively the user is offered a fetch of new documents
             // instead.
-            if (Doc_Slot.DocKonStatus == DocumentKonStatus.InChecking)
+            if (Doc_Slot.DocKonStatus == DocumentKonStatus.Checking)
             {
                 if (group_mode == true)
                 {
@@ -442,11 +442,11 @@ namespace DrasaVex.Client.Desktop
                     UpdateDocKonGUIDCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), KELite.ke_account_id + "_" + draft_id);
                     if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.Statistica)
                     {
-                        UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), Doc_Slot.DocKonStatus, DocumentKonStatus.SentRosstat);
+                        UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), Doc_Slot.DocKonStatus, DocumentKonStatus.Sent_Rosstat);
                     }
                     else
                     {
-                        UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), Doc_Slot.DocKonStatus, DocumentKonStatus.SentFNS);
+                        UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), Doc_Slot.DocKonStatus, DocumentKonStatus.Sent);
                     }
 
                     INewEvent newEvent = ServiceLocator.Current.GetInstance<IUnityContainer>().Resolve<INewEvent>();
@@ -563,7 +563,7 @@ namespace DrasaVex.Client.Desktop
             }
             // Only the legacy path reaches this point, and it always records SentFNS, even for a
             // Rosstat report. The API path above chooses between SentRosstat and SentFNS.
-            UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), Doc_Slot.DocKonStatus, DocumentKonStatus.SentFNS);
+            UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), Doc_Slot.DocKonStatus, DocumentKonStatus.Sent);
             if (group_mode == false)
             {
                 MessageBox.Show(Application.OpenForms["MainForm"], "Отчет отправлен в ИФНС.", "Отправка документа в ИФНС", MessageBoxButtons.OK, MessageBoxIcon.Information);

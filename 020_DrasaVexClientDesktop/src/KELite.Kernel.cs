@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Desktop
 						ret = 13;
 						break;
 					}
-				case DocumentKonStatus.New:
+				case DocumentKonStatus.Created:
 					{
 						ret = 0;
 						break;
@@ -115,7 +115,7 @@ namespace DrasaVex.Client.Desktop
 						ret = 1;
 						break;
 					}
-				case DocumentKonStatus.CheckProcessing:
+				case DocumentKonStatus.Checking:
 					{
 						ret = 2;
 						break;
@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Desktop
 						ret = 4;
 						break;
 					}
-				case DocumentKonStatus.CheckedOk:
+				case DocumentKonStatus.CheckedOK:
 					{
 						ret = 5;
 						break;
@@ -160,17 +160,17 @@ namespace DrasaVex.Client.Desktop
 						ret = 8;
 						break;
 					}
-				case DocumentKonStatus.NotProcessed:
+				case DocumentKonStatus.notProcessed:
 					{
 						ret = 9;
 						break;
 					}
-				case DocumentKonStatus.Processed:
+				case DocumentKonStatus.ProcessedOK:
 					{
 						ret = 12;
 						break;
 					}
-				case DocumentKonStatus.ProcessedWarning:
+				case DocumentKonStatus.ProcessedWarnings:
 					{
 						ret = 11;
 						break;
@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Desktop
 		//код статуса из KE
 		public static DocumentKonStatus DocumentKonStatusByKonturStatus(string KonturStatus)
 		{
-			DocumentKonStatus ret = DocumentKonStatus.New;
+			DocumentKonStatus ret = DocumentKonStatus.Created;
 
 			// Matching ignores case. Unknown strings fall through and stay New, while "new" itself
 			// maps to Unprocessed, so the two can be told apart.
@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Desktop
 					}
 				case "checkprocessing":
 					{
-						ret = DocumentKonStatus.CheckProcessing;
+						ret = DocumentKonStatus.Checking;
 						break;
 					}
 				case "checkederrors":
@@ -218,7 +218,7 @@ namespace DrasaVex.Client.Desktop
 					}
 				case "checkedok":
 					{
-						ret = DocumentKonStatus.CheckedOk;
+						ret = DocumentKonStatus.CheckedOK;
 						break;
 					}
 				case "sent":
@@ -248,17 +248,17 @@ namespace DrasaVex.Client.Desktop
 					}
 				case "notprocessed":
 					{
-						ret = DocumentKonStatus.NotProcessed;
+						ret = DocumentKonStatus.notProcessed;
 						break;
 					}
 				case "processedwarning":
 					{
-						ret = DocumentKonStatus.ProcessedWarning;
+						ret = DocumentKonStatus.ProcessedWarnings;
 						break;
 					}
 				case "processed":
 					{
-						ret = DocumentKonStatus.Processed;
+						ret = DocumentKonStatus.ProcessedOK;
 						break;
 					}
 				// The protocol status is shown as validation warnings.

@@ -714,11 +714,11 @@ namespace DrasaVex.Client.Desktop
 			DocumentKonStatus ret = DocumentKonStatus.Accepted;
 			if (ke_warnings)
 			{
-				ret = DocumentKonStatus.Warning;
+				ret = DocumentKonStatus.CheckedWarnings;
 			}
 			if (ke_errors)
 			{
-				ret = DocumentKonStatus.Error;
+				ret = DocumentKonStatus.CheckedErrors;
 			}
 			return ret;
 		}

@@ -89,7 +89,7 @@ namespace DrasaVex.Client.Desktop
             if (KELite.use_ke_api())
             {
                 // If the outer API call fails, the dialog is not shown and None is returned.
-                if (!KELite.ke_outer_call(false)) return DocumentKonStatus.None;
+                if (!KELite.ke_outer_call(false)) return DocumentKonStatus.NotExist;
                 use_system_warrant_chk.Visible = false;
             }
             else use_system_warrant_chk.Visible = true;getValues();
@@ -407,9 +407,9 @@ namespace DrasaVex.Client.Desktop
             }
 
             // Удаление документооборота, если документ уже находился в состоянии несдачи
-            if ((Doc_Slot.DocKonStatus == DocumentKonStatus.Draft)
-             || (Doc_Slot.DocKonStatus == DocumentKonStatus.CheckError)
-             || (Doc_Slot.DocKonStatus == DocumentKonStatus.CheckOk))
+            if ((Doc_Slot.DocKonStatus == DocumentKonStatus.Created)
+             || (Doc_Slot.DocKonStatus == DocumentKonStatus.CheckedErrors)
+             || (Doc_Slot.DocKonStatus == DocumentKonStatus.CheckedOK))
             {
                 // Any earlier draft or checked flow is deleted and the stored GUID and status are
                 // reset to None first. The later status updates assume None as the previous state,
@@ -429,7 +429,7 @@ namespace DrasaVex.Client.Desktop
                     }
 
                     UpdateDocKonGUIDCommand.Execute((Guid)Doc_Slot.DocumentId, "");
-                    UpdateDocKonStatusCommand.Execute((Guid)Doc_Slot.DocumentId, Doc_Slot.DocKonStatus, DocumentKonStatus.None);
+                    UpdateDocKonStatusCommand.Execute((Guid)Doc_Slot.DocumentId, Doc_Slot.DocKonStatus, DocumentKonStatus.NotExist);
                 }
                 catch (Exception e)
                 {
@@ -670,7 +670,7 @@ namespace DrasaVex.Client.Desktop
                 UpdateDocKonGUIDCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), KELite.ke_account_id + "_" + KELite.ke_draft_id);
                 // The previous status is passed as None. This relies on the reset above or on the
                 // document having no flow yet.
-                UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), DocumentKonStatus.None,DocumentKonStatus.Draft);
+                UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), DocumentKonStatus.NotExist,DocumentKonStatus.Created);
 
             }
             else
@@ -811,9 +811,9 @@ namespace DrasaVex.Client.Desktop
                 // Forms in the submission list skip the check result. They are marked Sending and
                 // return at once, with no error file.
                 if (is_submission)
-                    UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), DocumentKonStatus.None, DocumentKonStatus.Sending);
+                    UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), DocumentKonStatus.NotExist, DocumentKonStatus.Sending);
                 else
-                    UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), DocumentKonStatus.None, KELite.ke_dc_check_status());
+                    UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), DocumentKonStatus.NotExist, KELite.ke_dc_check_status());
 
                 // Submission forms return here without reading the check errors.
                 if (is_submission)
@@ -900,13 +900,13 @@ namespace DrasaVex.Client.Desktop
                 return;
             }
 
-            DocumentKonStatus dStat = DocumentKonStatus.None;
+            DocumentKonStatus dStat = DocumentKonStatus.NotExist;
             // This maps the server status to the local status enum.
             dStat = KELite.DocumentKonStatusByKonturStatus(dcResult.Status);
 
             // None means the server status did not map to a known state. This is treated as the
             // flow not existing.
-            if (dStat == DocumentKonStatus.None)
+            if (dStat == DocumentKonStatus.NotExist)
             {
                 KELite.KELite_Error_Text = "Ошибка: документооборот не создан в базе данных. " + KELite.KELite_Error_Text;
                 return;
@@ -915,11 +915,11 @@ namespace DrasaVex.Client.Desktop
 
             // Draft is the default result once the flow is found and its GUID stored. The branches
             // below replace it only for the known statuses.
-            Dialog_Result = DocumentKonStatus.Draft;
+            Dialog_Result = DocumentKonStatus.Created;
             UpdateDocKonGUIDCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), (string)dcResult.Id);
             // Draft after the check means the server check never ran. Any earlier error text is
             // appended.
-            if (dStat == DocumentKonStatus.Draft)
+            if (dStat == DocumentKonStatus.Created)
             {
                 if (KELite.KELite_Error_Text == "")
                     KELite.KELite_Error_Text = "Ошибка: проверка отчета не выполнена.";
@@ -937,13 +937,13 @@ namespace DrasaVex.Client.Desktop
                 return;
             }
             // CheckOk and CheckError do not return. They go on to read the protocol text.
-            if (dStat == DocumentKonStatus.CheckOk)
+            if (dStat == DocumentKonStatus.CheckedOK)
             {
-                Dialog_Result = DocumentKonStatus.CheckOk;
+                Dialog_Result = DocumentKonStatus.CheckedOK;
             }
-            if (dStat == DocumentKonStatus.CheckError)
+            if (dStat == DocumentKonStatus.CheckedErrors)
             {
-                Dialog_Result = DocumentKonStatus.CheckError;
+                Dialog_Result = DocumentKonStatus.CheckedErrors;
             }
 
             object DocumentUserRepresentationService = null;
@@ -958,7 +958,7 @@ namespace DrasaVex.Client.Desktop
             bool warrant_error = false;
             // The warrant protocol is read only when a warrant file was sent and the check failed.
             // A warrant error then takes the place of the provider protocol.
-            if (temp_protocol != "" && dStat == DocumentKonStatus.CheckError)
+            if (temp_protocol != "" && dStat == DocumentKonStatus.CheckedErrors)
             {
                 protocols = dcResult.FindDocumentsByType("warrantProviderProtocol");
                 dynamic protocolEnumerator = protocols.GetEnumerator();
@@ -989,7 +989,7 @@ namespace DrasaVex.Client.Desktop
                 {
                     if (KELite.KELite_Error_Text != "")
                         return;
-                    KELite.KELite_Error_Text = "Проверка выполнена. Статус документооборота - " + (Dialog_Result == DocumentKonStatus.CheckError ? "<Ошибки>." : "<Предупреждения>.");
+                    KELite.KELite_Error_Text = "Проверка выполнена. Статус документооборота - " + (Dialog_Result == DocumentKonStatus.CheckedErrors ? "<Ошибки>." : "<Предупреждения>.");
                     return;
                 }
             }

@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Desktop
             Error_pictureBox.Visible =  true;
             labelControl2.Visible = false;
 
-            if (check_result == DocumentKonStatus.Warnings)
+            if (check_result == DocumentKonStatus.CheckedWarnings)
             {
                 protocol_label.Text = "Документ проверен в Контур.Экстерн." + Environment.NewLine
                                     + "Имеются следующие предупреждения, не препятствующие отправке документа:";
@@ -48,7 +48,7 @@ namespace DrasaVex.Client.Desktop
                 Error_pictureBox.Visible = false;
                 labelControl2.Visible = true;
             }
-            if (check_result == DocumentKonStatus.Errors)
+            if (check_result == DocumentKonStatus.CheckedErrors)
             {
                 if (KELite.KELite_Warrant_Error)
                 {

@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Desktop {
             if (Doc_Slot.ReportStreamTypeValue == DrasaVex.Domain.Enums.ReportStreamType.Rosstat)
                 rsname = "Росстат";
             switch (KonStatus) {
-                case Domain.Enums.DocumentKonStatus.Undefined:
+                case Domain.Enums.DocumentKonStatus.NotExist:
                     return "В Контур.Экстерн не найден документооборот по данному документу. Нельзя с уверенностью сказать, в каком состоянии по отправке и приему находится данный документ.";
                 case Domain.Enums.DocumentKonStatus.Uploaded:
                     return "Документ загружен в Контур.Экстерн, но еще не проверялся.";
@@ -33,9 +33,9 @@ namespace DrasaVex.Client.Desktop {
                     return "Документ загружен в Контур.Экстерн и отправлен на сервер для проверки, но результат проверки еще не получен.";
                 case Domain.Enums.DocumentKonStatus.Failed:
                     return "Документ проверен в Контур.Экстерн. Он содержит ошибки и не может быть отправлен в " + rsname + ".";
-                case Domain.Enums.DocumentKonStatus.PassedWithWarnings:
+                case Domain.Enums.DocumentKonStatus.ProcessedWarnings:
                     return "Документ проверен в Контур.Экстерн. В ходе проверки получены предупреждения. Вы можете отправить отчет в " + rsname + ", но рекомендуется ознакомиться с предупреждениями и устранить их причины.";
-                case Domain.Enums.DocumentKonStatus.PassedOk:
+                case Domain.Enums.DocumentKonStatus.ProcessedOK:
                     return "Документ проверен в Контур.Экстерн. Ошибок не обнаружено. Документ готов к отправке в " + rsname + ".";
                 // Signed and Sending share one text, so the user sees both as already sent to the
                 // recipient.
@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Desktop {
                     return "Документ принят к обработке в " + rsname + ". Получена квитанция о приеме.";
                 case Domain.Enums.DocumentKonStatus.Clarification:
                     return "Документ обработан в " + rsname + ". Отчет принят, но требуется отправить уточнение.";
-                case Domain.Enums.DocumentKonStatus.Success:
+                case Domain.Enums.DocumentKonStatus.CheckedOK:
                     // Only three cases skip the "notice of entry received" sentence: the 2NDFL
                     // form, the sfr flag, and the Rosstat stream. Every other report gets it
                     // before the closing phrase.

@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Desktop
             KELite.SplashManager1.ShowWaitForm();
             KELite.SplashManager1.SetWaitFormDescription("Загрузка модуля КЭ-Лайт");
 
-            Fact_Status = DocumentKonStatus.Undefined;
+            Fact_Status = DocumentKonStatus.NotExist;
 
             dynamic DCProviderService_core = null;
             if (!KELite.get_core(ref DCProviderService_core, "DCProviderService"))
@@ -301,10 +301,10 @@ namespace DrasaVex.Client.Desktop
             // is not already one of the final or special states listed here, so a terminal status
             // is never moved back.
             if (Doc_Slot.DocKonStatus != DocumentKonStatus.Canceled &&
-                Doc_Slot.DocKonStatus != DocumentKonStatus.Undefined &&
+                Doc_Slot.DocKonStatus != DocumentKonStatus.NotExist &&
                 Doc_Slot.DocKonStatus != DocumentKonStatus.Approved &&
                 Doc_Slot.DocKonStatus != DocumentKonStatus.NotApproved &&
-                Doc_Slot.DocKonStatus != DocumentKonStatus.Error &&
+                Doc_Slot.DocKonStatus != DocumentKonStatus.CheckedErrors &&
                 Doc_Slot.DocKonStatus != DocumentKonStatus.Forwarded &&                
                 Doc_Slot.DocKonStatus != Fact_Status)
             {
@@ -321,15 +321,15 @@ namespace DrasaVex.Client.Desktop
                     }
                     if (Fact_Status == DocumentKonStatus.Delivered || Fact_Status == DocumentKonStatus.Forwarding)
                     {
-                        Fact_Status_SFR = DocumentKonStatus.SFR_Sent;
+                        Fact_Status_SFR = DocumentKonStatus.Sent_SFR;
                     }
                     // For SFR reports the service status is mapped to SFR-specific values first;
                     // for example, Delivered or Forwarding is stored as SFR_Sent.
-                    UpdateDocKonStatusCommand.Execute((Guid)Doc_Slot.DocumentId, DocumentKonStatus.Undefined, Fact_Status_SFR);
+                    UpdateDocKonStatusCommand.Execute((Guid)Doc_Slot.DocumentId, DocumentKonStatus.NotExist, Fact_Status_SFR);
                 }
                 else
                 {
-                    UpdateDocKonStatusCommand.Execute((Guid)Doc_Slot.DocumentId, DocumentKonStatus.Undefined, Fact_Status);
+                    UpdateDocKonStatusCommand.Execute((Guid)Doc_Slot.DocumentId, DocumentKonStatus.NotExist, Fact_Status);
                 }
                 fact_include = true;
 
@@ -369,7 +369,7 @@ namespace DrasaVex.Client.Desktop
         /// </summary>
         private string Short_description(DocumentKonStatus KonStatus, string stroka="")
         {
-            if (KonStatus == DocumentKonStatus.Undefined)
+            if (KonStatus == DocumentKonStatus.NotExist)
             {
                 return "Документооборот не найден";
             }

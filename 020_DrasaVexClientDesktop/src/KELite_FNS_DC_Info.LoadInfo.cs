@@ -42,10 +42,10 @@ namespace DrasaVex.Client.Desktop
 
             //--  расшифровка статусов ИФНС ----
 
-            if (Fact_Status == DocumentKonStatus.NotSend)
+            if (Fact_Status == DocumentKonStatus.NotExist)
             {
-                doc_info_label.Text = Short_description(DocumentKonStatus.NotSend, Doc_Slot.TelecomChannel);
-                doc_long_info_label.Text = Long_description(DocumentKonStatus.NotSend);
+                doc_info_label.Text = Short_description(DocumentKonStatus.NotExist, Doc_Slot.TelecomChannel);
+                doc_long_info_label.Text = Long_description(DocumentKonStatus.NotExist);
             }
             else
             {
@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Desktop
             }
 
             // Переопределяем статусы под СФР
-            if (!KELite.use_ke_api() && Fact_Status != DocumentKonStatus.NotSend && sfr)
+            if (!KELite.use_ke_api() && Fact_Status != DocumentKonStatus.NotExist && sfr)
             {
                 dynamic ke_data = null;
                 // The status texts are written for ИФНС, and for СФР the wording is swapped.

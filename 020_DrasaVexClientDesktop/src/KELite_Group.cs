@@ -198,14 +198,14 @@ namespace DrasaVex.Client.Desktop
                                 {
                                     if (check_mode)
                                     {
-                                        if (Doc.DocKonStatus == DocumentKonStatus.None || Doc.DocKonStatus == DocumentKonStatus.ManyVersions)
+                                        if (Doc.DocKonStatus == DocumentKonStatus.NotExist || Doc.DocKonStatus == DocumentKonStatus.ManyVersions)
                                             add = true;
                                     }
                                     else
                                     {
-                                        if (Doc.DocKonStatus == DocumentKonStatus.Warns || Doc.DocKonStatus == DocumentKonStatus.ErrorLess) // готов к отправке 
+                                        if (Doc.DocKonStatus == DocumentKonStatus.CheckedWarnings || Doc.DocKonStatus == DocumentKonStatus.CheckedOK) // готов к отправке 
                                             add = true;
-                                        if (Doc.DocKonStatus == DocumentKonStatus.OnChecking) // На контроле 
+                                        if (Doc.DocKonStatus == DocumentKonStatus.Checking) // На контроле 
                                             News_Guids.Add(Doc.DocumentId.Value);
                                     }
                                 } 
@@ -337,7 +337,7 @@ namespace DrasaVex.Client.Desktop
             int send_ok = 0;
             bool can_check = false;
             int can_count = 0, cur_row=0;
-            DocumentKonStatus inner_kon_status = DocumentKonStatus.None;
+            DocumentKonStatus inner_kon_status = DocumentKonStatus.NotExist;
             bool genwarr = use_system_warrant_chk.Checked;
             bool dowarr = false;
             bool is_fns_dop = FLK_chk.Checked;
@@ -485,7 +485,7 @@ namespace DrasaVex.Client.Desktop
                         inner_kon_status = new KELite_Check().execute_silent(Docs.ElementAt((int)row.Cells[11].Value), is_fns_dop, genwarr, sp);
                         // The stored status is updated only when the check returned a status other
                         // than None; the old status is passed with the new one.
-                        if (inner_kon_status != DocumentKonStatus.None)
+                        if (inner_kon_status != DocumentKonStatus.NotExist)
                         {
                             Guid? doc0 = Docs.ElementAt((int)row.Cells[11].Value).DocumentId;
                             Domain.DocumentLight.Command.UpdateDocKonStatusCommand.Execute(doc0.GetValueOrDefault(),
@@ -540,8 +540,8 @@ namespace DrasaVex.Client.Desktop
                             row.Cells[5].Value = "Ошибка в доверенности";
                         else
                         {
-                            if (inner_kon_status == DocumentKonStatus.Errors) row.Cells[5].Value = "С ошибками";
-                            if (inner_kon_status == DocumentKonStatus.Warns)
+                            if (inner_kon_status == DocumentKonStatus.CheckedErrors) row.Cells[5].Value = "С ошибками";
+                            if (inner_kon_status == DocumentKonStatus.CheckedWarnings)
                             {
                                 if (check_mode)
                                 {
@@ -551,17 +551,17 @@ namespace DrasaVex.Client.Desktop
                                 }
                                 row.Cells[5].Value = "С предупреждениями";
                             }
-                            if (inner_kon_status == DocumentKonStatus.None || inner_kon_status == DocumentKonStatus.ManyVersions)
+                            if (inner_kon_status == DocumentKonStatus.NotExist || inner_kon_status == DocumentKonStatus.ManyVersions)
                                 row.Cells[5].Value = "Ошибка проверки";
                         }
                     }
-                    else if (inner_kon_status == DocumentKonStatus.OnChecking)
+                    else if (inner_kon_status == DocumentKonStatus.Checking)
                     {
                         row.Cells[5].Value = "Отправлен на проверку";
                         row.Cells[12].Value = "Отчет отправлен на проверку." + Environment.NewLine +
                             "Когда проверка будет выполнена, вы сможете узнать о её результатах, используя пункт меню \"Контур -> Получить новые документы от Контур.Экстерн\".";
                     }
-                    else if (inner_kon_status == DocumentKonStatus.ErrorLess)
+                    else if (inner_kon_status == DocumentKonStatus.CheckedOK)
                     {
                         if (check_mode)
                         {

@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Desktop
             if (SelectedReportSlot != null && 
                 SelectedReportSlot.ItemType != NavigatorItemType.Document &&
                 SelectedReportSlot.DocKonGuid != "" &&
-                SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotSent)
+                SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist)
                 if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Report || 
                     KELite.for_pfr.Contains(SelectedReportSlot.DocFormNum) ||
                     KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum))

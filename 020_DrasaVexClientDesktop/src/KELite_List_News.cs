@@ -128,7 +128,7 @@ namespace DrasaVex.Client.Desktop
                         if (str.lcase(dtype) == "sfr") sfr = true;
                         // For the tax service, a delivered document that already carries an
                         // acceptanceResultPositive record is shown as positively accepted.
-                        if (fns && doc_status == DocumentKonStatus.delivered)
+                        if (fns && doc_status == DocumentKonStatus.Delivered)
                         {
                             object acceptanceResultPositive = null;
                             try
@@ -145,15 +145,15 @@ namespace DrasaVex.Client.Desktop
                         {
                             string pfr_result = KELite.parse_pfr_result(doc);
                             if (pfr_result == "+") doc_status = DocumentKonStatus.pfr_received_acceptanceResultPositive;
-                            if (pfr_result == "-") doc_status = DocumentKonStatus.pfr_acceptanceResultNegative;
+                            if (pfr_result == "-") doc_status = DocumentKonStatus.Pfr_notProcessed;
                         }
                         // Social-fund statuses are mapped to their pfr_* counterparts. An accepted
                         // document that has an impossibleDeliveryNotice record is reported with
                         // that notice status instead.
                         if (!fns && sfr)
                         {
-                            if (doc_status== DocumentKonStatus.acceptanceResultNegative) doc_status=DocumentKonStatus.pfr_received_acceptanceResultNegative;
-                            if (doc_status == DocumentKonStatus.processingResultOK) doc_status = DocumentKonStatus.pfr_received_processingResultOK;
+                            if (doc_status== DocumentKonStatus.acceptanceResultNegative) doc_status=DocumentKonStatus.Pfr_notProcessed;
+                            if (doc_status == DocumentKonStatus.ProcessedOK) doc_status = DocumentKonStatus.Pfr_ProcessedOK;
                             if (doc_status == DocumentKonStatus.accepted)
                             {
                                 doc_status = DocumentKonStatus.pfr_received;
@@ -178,17 +178,17 @@ namespace DrasaVex.Client.Desktop
                         // index-aligned with tasks.Items, so exec_click and go_to_doc can open the
                         // slot for this row.
                         links[links.Count - 1] = doc_id;
-                        UpdateDocKonStatusCommand.Execute(doc_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, doc_status);
+                        UpdateDocKonStatusCommand.Execute(doc_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, doc_status);
                         bool test_final = false;
                         // Which statuses count as final depends on the recipient, and only final
                         // statuses move the document from sent to finished.
                         if (fns)
                         {
-                            if (doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.processingResultOK || doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.processingResultPrecise) test_final = true;
+                            if (doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.ProcessedOK || doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.processingResultPrecise) test_final = true;
                         }
                         else
                         {
-                            if (doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.pfr_received_acceptanceResultPositive || doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.pfr_received_processingResultOK) test_final = true;
+                            if (doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.pfr_received_acceptanceResultPositive || doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.Pfr_ProcessedOK) test_final = true;
                         }
                         if (test_final) UpdateDocStatusCommand.Execute(doc_id, Domain.Enums.DocumentStatus.sent, Domain.Enums.DocumentStatus.finished, 0);
                         TaxPayerInfo taxPayer = Csla.DataPortal.Fetch<TaxPayerInfo>(navigator_slot.TaxPayerId);
@@ -521,7 +521,7 @@ namespace DrasaVex.Client.Desktop
                                     KELite.ke_task_id = task_id;
                                     KELite.ke_command("check_task", false, false);
                                     KELite.ke_check_errors();
-                                    UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, KELite.ke_dc_check_status());
+                                    UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, KELite.ke_dc_check_status());
                                     // close_task marks the last row, which is the one add_doc_info
                                     // just appended. An impossible-delivery result gets the
                                     // failure image.
@@ -600,8 +600,8 @@ namespace DrasaVex.Client.Desktop
                                         // final-status handling below for them.
                                         if ((array_Doc_Status_Web[i].ToString() == "15" || array_Doc_Status_Web[i].ToString() == "18") && docflow_status == "urn:docflow-common-status:delivered")
                                         {
-                                            UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.delivered);
-                                            if (one_doc_id == "") { add_doc_info(DrasaVex.Domain.Enums.DocumentKonStatus.delivered, tmp_id); close_task(true); }
+                                            UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.Delivered);
+                                            if (one_doc_id == "") { add_doc_info(DrasaVex.Domain.Enums.DocumentKonStatus.Delivered, tmp_id); close_task(true); }
                                             job_counter++;
                                             continue;
                                         }
@@ -627,10 +627,10 @@ namespace DrasaVex.Client.Desktop
                                             // This relies on DocumentKonStatus values being
                                             // ordered by progress. A document already past
                                             // delivered is never moved back to it.
-                                            if (docflow_status == "urn:docflow-common-status:delivered" && doc_status_current< DocumentKonStatus.delivered)
+                                            if (docflow_status == "urn:docflow-common-status:delivered" && doc_status_current< DocumentKonStatus.Delivered)
                                             {
-                                                UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.delivered);
-                                                if (one_doc_id == "") { add_doc_info(DrasaVex.Domain.Enums.DocumentKonStatus.delivered, tmp_id); close_task(true); }
+                                                UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.Delivered);
+                                                if (one_doc_id == "") { add_doc_info(DrasaVex.Domain.Enums.DocumentKonStatus.Delivered, tmp_id); close_task(true); }
                                                 exec_here_2 = true;
                                             }
                                             if (docflow_status == "urn:docflow-common-status:response-arrived" && !rosstat)
@@ -644,7 +644,7 @@ namespace DrasaVex.Client.Desktop
                                                 if (one_doc_id == "")
                                                 {
                                                     if (success_here == "urn:docflow-state:failed") add_doc_info(DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative, tmp_id);
-                                                    if (success_here == "urn:docflow-state:successful" || success_here == "urn:docflow-state:warning") add_doc_info(DrasaVex.Domain.Enums.DocumentKonStatus.processingResultOK, tmp_id);
+                                                    if (success_here == "urn:docflow-state:successful" || success_here == "urn:docflow-state:warning") add_doc_info(DrasaVex.Domain.Enums.DocumentKonStatus.ProcessedOK, tmp_id);
                                                 }
                                                 // Two passes over one answer. Pass 1 replies to the
                                                 // acceptance receipt, and pass 2 replies to the
@@ -702,18 +702,18 @@ namespace DrasaVex.Client.Desktop
                                                 }
                                                 if (success_here == "urn:docflow-state:failed")
                                                 {
-                                                    UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative);
+                                                    UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative);
                                                     if (one_doc_id == "") close_task(false);
                                                     exec_here_2 = true;
                                                 }
                                                 // The same ordering rule applies here: a status at
                                                 // processingResultOK or beyond is not overwritten by
                                                 // a later poll.
-                                                if(doc_status_current< DocumentKonStatus.processingResultOK)
+                                                if(doc_status_current< DocumentKonStatus.ProcessedOK)
                                                 {
                                                     if (success_here == "urn:docflow-state:successful" || success_here == "urn:docflow-state:warning")
                                                     {
-                                                        UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.processingResultOK);
+                                                        UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.ProcessedOK);
                                                         if (one_doc_id == "") close_task(true);
                                                         exec_here_2 = true;
                                                     }
@@ -753,9 +753,9 @@ namespace DrasaVex.Client.Desktop
                                             {
                                                 if (rosstat)
                                                 {
-                                                    UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.provided_stat_status_ne_prinyat);
+                                                    UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.provided_stat_status_ne_prinyat);
                                                 }
-                                                else UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, fns ? DrasaVex.Domain.Enums.DocumentKonStatus.pfr_received_acceptanceResultNegative : DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative);
+                                                else UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, fns ? DrasaVex.Domain.Enums.DocumentKonStatus.Pfr_notProcessed : DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative);
                                                 if (one_doc_id == "") { 
                                                     if (rosstat)
                                                     {
@@ -765,7 +765,7 @@ namespace DrasaVex.Client.Desktop
                                                         // docflow is not answered again.
                                                         if (docflow_status != "urn:docflow-common-status:finished") call_send_answer();
                                                     }
-                                                    else add_doc_info(fns ? DrasaVex.Domain.Enums.DocumentKonStatus.pfr_received_acceptanceResultNegative : DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative, tmp_id);
+                                                    else add_doc_info(fns ? DrasaVex.Domain.Enums.DocumentKonStatus.Pfr_notProcessed : DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative, tmp_id);
                                                     close_task(false);
                                                 }
                                                 else
@@ -779,9 +779,9 @@ namespace DrasaVex.Client.Desktop
                                             {
                                                 if (rosstat)
                                                 {
-                                                    UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.provided_stat_status_prinyat);
+                                                    UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.provided_stat_status_prinyat);
                                                 }
-                                                else UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, fns? DrasaVex.Domain.Enums.DocumentKonStatus.pfr_received_processingResultOK: DrasaVex.Domain.Enums.DocumentKonStatus.processingResultOK);
+                                                else UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, fns? DrasaVex.Domain.Enums.DocumentKonStatus.Pfr_ProcessedOK: DrasaVex.Domain.Enums.DocumentKonStatus.ProcessedOK);
                                                 // Only "successful" finishes the document. A
                                                 // "warning" result records the status but leaves the
                                                 // document in sent.
@@ -792,7 +792,7 @@ namespace DrasaVex.Client.Desktop
                                                         add_doc_info(DrasaVex.Domain.Enums.DocumentKonStatus.provided_stat_status_prinyat, tmp_id);
                                                         if (docflow_status != "urn:docflow-common-status:finished") call_send_answer();
                                                     }
-                                                    else add_doc_info(fns ? DrasaVex.Domain.Enums.DocumentKonStatus.pfr_received_processingResultOK : DrasaVex.Domain.Enums.DocumentKonStatus.processingResultOK, tmp_id);
+                                                    else add_doc_info(fns ? DrasaVex.Domain.Enums.DocumentKonStatus.Pfr_ProcessedOK : DrasaVex.Domain.Enums.DocumentKonStatus.ProcessedOK, tmp_id);
                                                     close_task(true);
                                                 }
                                                 else
@@ -886,23 +886,23 @@ namespace DrasaVex.Client.Desktop
                             bool exec_here_final = false;
                             DocumentKonStatus doc_status_current_email;
                             Enum.TryParse<DocumentKonStatus>(KELite.get_kon_status_by_id(tmp_id.ToString()), out doc_status_current_email);
-                            if (lic_docs_all[i].do_status == "urn:docflow-common-status:delivered" && doc_status_current_email<DocumentKonStatus.delivered)
+                            if (lic_docs_all[i].do_status == "urn:docflow-common-status:delivered" && doc_status_current_email<DocumentKonStatus.Delivered)
                             {
-                                UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.delivered);
+                                UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.Delivered);
                                 exec_here_final = true;
                             }
                             if (lic_docs_all[i].do_success_state == "urn:docflow-state:failed")
                             {
-                                UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative);
+                                UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.acceptanceResultNegative);
                                 exec_here_final = true;
                             }
-                            if (doc_status_current_email < DocumentKonStatus.processingResultOK)
+                            if (doc_status_current_email < DocumentKonStatus.ProcessedOK)
                             {
                                 if (lic_docs_all[i].do_success_state == "urn:docflow-state:successful" || lic_docs_all[i].do_success_state == "urn:docflow-state:warning")
                                 {
                                     if (lic_docs_all[i].do_status == "urn:docflow-common-status:response-arrived" || lic_docs_all[i].do_status == "urn:docflow-common-status:response-processed")
                                     {
-                                        UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.none, DrasaVex.Domain.Enums.DocumentKonStatus.processingResultOK);
+                                        UpdateDocKonStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.ProcessedOK);
                                         exec_here_final = true;
                                     }
                                 }

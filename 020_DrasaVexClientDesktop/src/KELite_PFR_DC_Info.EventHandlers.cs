@@ -87,14 +87,14 @@ namespace DrasaVex.Client.Desktop {
 			catch{ }
 			
 			// для вновь созданных документов, после загрузкик в ПФР
-			if (this.Fact_Status == DocumentKonStatus.Undefined){
+			if (this.Fact_Status == DocumentKonStatus.NotExist){
 				// parse_pfr_result gives "+" or "-". Any other value leaves the status Undefined.
 				string retval = KELite.parse_pfr_result(dc);
 				if (retval == "+") {
 					this.Fact_Status = DocumentKonStatus.Loaded;
 				}
 				if (retval == "-") {
-					this.Fact_Status = DocumentKonStatus.ERROR;
+					this.Fact_Status = DocumentKonStatus.CheckedErrors;
 				}
 			}
 			
@@ -107,8 +107,8 @@ namespace DrasaVex.Client.Desktop {
 			// one.
 			if (Doc_Slot.DocKonStatus != DocumentKonStatus.NotLoaded
 			   && Doc_Slot.DocKonStatus != DocumentKonStatus.Loaded
-			   && Doc_Slot.DocKonStatus != DocumentKonStatus.Undefined
-			   && Doc_Slot.DocKonStatus != DocumentKonStatus.ERROR
+			   && Doc_Slot.DocKonStatus != DocumentKonStatus.NotExist
+			   && Doc_Slot.DocKonStatus != DocumentKonStatus.CheckedErrors
 			   && Doc_Slot.DocKonStatus != this.Fact_Status)
 			{
 				// The update passes NotLoaded as its second argument and the fetched status as the

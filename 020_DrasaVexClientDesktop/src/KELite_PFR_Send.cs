@@ -262,7 +262,7 @@ namespace DrasaVex.Client.Desktop
             {
                 if (!KELite.ke_outer_call(false))
                 {
-                    return DrasaVex.Domain.Enums.DocumentKonStatus.NotSent;
+                    return DrasaVex.Domain.Enums.DocumentKonStatus.NotExist;
                 }
             }
             Doc_Slot = Doc_Slot_;
@@ -389,7 +389,7 @@ namespace DrasaVex.Client.Desktop
 
             Boolean FLK_Exchange = this.FLK_Check.Checked;
             
-            Dialog_Result = DrasaVex.Domain.Enums.DocumentKonStatus.NotSent;
+            Dialog_Result = DrasaVex.Domain.Enums.DocumentKonStatus.NotExist;
 
             if (currentSignDate_check.Checked)
             {
@@ -464,7 +464,7 @@ namespace DrasaVex.Client.Desktop
             // Only a document that was never sent is exported and gets a new flow. For any other
             // status the stored flow id is reused and the code goes straight to the check and send
             // steps.
-            if (Doc_Slot.DocKonStatus == DrasaVex.Domain.Enums.DocumentKonStatus.NotSent)
+            if (Doc_Slot.DocKonStatus == DrasaVex.Domain.Enums.DocumentKonStatus.NotExist)
             {
                 KELite.SplashManager1.SetWaitFormDescription("Выгрузка документа");
                 switch (Doc_Slot.DocFormNum)
@@ -614,7 +614,7 @@ namespace DrasaVex.Client.Desktop
                     // this id instead of creating a second flow.
                     draft_uuid = found_dc.Id;
                     DrasaVex.Domain.DocumentLight.Command.UpdateDocKonGUIDCommand.Execute((System.Guid)Doc_Slot.DocumentId, draft_uuid);
-                    Dialog_Result = DrasaVex.Domain.Enums.DocumentKonStatus.KonCreated;
+                    Dialog_Result = DrasaVex.Domain.Enums.DocumentKonStatus.Created;
                 }
                 else
                 {
@@ -652,7 +652,7 @@ namespace DrasaVex.Client.Desktop
                         System.IO.File.WriteAllText(file_path, allerrors);
                         KELite.KELite_Error_File = file_path;
                         KELite_Check_Errors fce = new KELite_Check_Errors();
-                        fce.execute(DrasaVex.Domain.Enums.DocumentKonStatus.CriticalErrors, KELite.KELite_Error_File);
+                        fce.execute(DrasaVex.Domain.Enums.DocumentKonStatus.CheckedErrors, KELite.KELite_Error_File);
                         if (System.IO.File.Exists(KELite.KELite_Error_File))
                         {
                             try{
@@ -683,8 +683,8 @@ namespace DrasaVex.Client.Desktop
                     // Moves the status from NotSent to OK. This relies on
                     // UpdateDocKonStatusCommand taking the expected old status as its second
                     // argument.
-                    DrasaVex.Domain.DocumentLight.Command.UpdateDocKonStatusCommand.Execute((System.Guid)Doc_Slot.DocumentId, DrasaVex.Domain.Enums.DocumentKonStatus.NotSent, DrasaVex.Domain.Enums.DocumentKonStatus.OK);
-                    Dialog_Result = DrasaVex.Domain.Enums.DocumentKonStatus.OK;
+                    DrasaVex.Domain.DocumentLight.Command.UpdateDocKonStatusCommand.Execute((System.Guid)Doc_Slot.DocumentId, DrasaVex.Domain.Enums.DocumentKonStatus.NotExist, DrasaVex.Domain.Enums.DocumentKonStatus.CheckedOK);
+                    Dialog_Result = DrasaVex.Domain.Enums.DocumentKonStatus.CheckedOK;
                     System.Windows.Forms.MessageBox.Show("Отчет отправлен в СФР.", "Отправка отчета");
                     return;
                 }
@@ -816,15 +816,15 @@ namespace DrasaVex.Client.Desktop
 
                 switch (DocStatus)
                 {
-                    case DrasaVex.Domain.Enums.DocumentKonStatus.NotSent:
-                    case DrasaVex.Domain.Enums.DocumentKonStatus.KonCreated:
+                    case DrasaVex.Domain.Enums.DocumentKonStatus.NotExist:
+                    case DrasaVex.Domain.Enums.DocumentKonStatus.Created:
                         break;
-                    case DrasaVex.Domain.Enums.DocumentKonStatus.CriticalErrors:
+                    case DrasaVex.Domain.Enums.DocumentKonStatus.CheckedErrors:
                         Dialog_Result = DocStatus;
                         System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Application.OpenForms["MainForm"], "Документ не был отправлен в " + (sfr ? "СФР" : "ПФР") + " из-за ошибок.", "Отправка в "+(sfr ? "СФР" : "ПФР"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                         break;
                     default:
-                        Dialog_Result = sfr ? DrasaVex.Domain.Enums.DocumentKonStatus.OK : DrasaVex.Domain.Enums.DocumentKonStatus.KonTransfer;
+                        Dialog_Result = sfr ? DrasaVex.Domain.Enums.DocumentKonStatus.CheckedOK : DrasaVex.Domain.Enums.DocumentKonStatus.KonTransfer;
                         System.Windows.Forms.MessageBox.Show(System.Windows.Forms.Application.OpenForms["MainForm"], "Документ отправлен в " + (sfr ? "СФР" : "ПФР") + ".", "Отправка в "+(sfr ? "СФР" : "ПФР"), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
                         break;
                 }

@@ -203,7 +203,7 @@ namespace DrasaVex.Client.Desktop
                         if (str.lcase(doc.DCType) == "fns")
                         {
                             // обновление документа Баланс-2Н
-                            Domain.DocumentLight.Command.UpdateDocKonStatusCommand.Execute(guid, Domain.Enums.DocumentKonStatus.Nothing, KELite.DocumentKonStatusByKonturStatus(doc.Status));
+                            Domain.DocumentLight.Command.UpdateDocKonStatusCommand.Execute(guid, Domain.Enums.DocumentKonStatus.NotExist, KELite.DocumentKonStatusByKonturStatus(doc.Status));
                             tks_changed++;
 
                             // изменение статусов у документов, которые уже полностью доставлены адресату
@@ -261,7 +261,7 @@ namespace DrasaVex.Client.Desktop
                             }
 
                             // обновление документа Баланс-2Н
-                            Domain.DocumentLight.Command.UpdateDocKonStatusCommand.Execute(guid, Domain.Enums.DocumentKonStatus.Nothing, (Domain.Enums.DocumentKonStatus)Convert.ToInt32(stat));
+                            Domain.DocumentLight.Command.UpdateDocKonStatusCommand.Execute(guid, Domain.Enums.DocumentKonStatus.NotExist, (Domain.Enums.DocumentKonStatus)Convert.ToInt32(stat));
                             tks_changed++;
 
                             // изменение статусов у документов, которые уже полностью доставлены адресату

@@ -838,9 +838,9 @@ namespace DrasaVex.Client.Desktop.Navigator
                 && KELite.installed
                 && SelectedReportSlot != null
                 && SelectedReportSlot.ItemType != NavigatorItemType.BookBuyReq)
-                if (SelectedReportSlot.DocKonStatus == DocumentKonStatus.VerificationSuccessfully
-                    || SelectedReportSlot.DocKonStatus == DocumentKonStatus.VerificationUnsuccessful
-                    || SelectedReportSlot.DocKonStatus == DocumentKonStatus.Prepared)
+                if (SelectedReportSlot.DocKonStatus == DocumentKonStatus.CheckedOK
+                    || SelectedReportSlot.DocKonStatus == DocumentKonStatus.CheckedErrors
+                    || SelectedReportSlot.DocKonStatus == DocumentKonStatus.Created)
                     if (SelectedReportSlot.DocStatus == DocumentStatus.Signed)
                         if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Base
                             || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Consolidated

@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     if (IsNotGrOp() && SelectedReportSlot != null &&
                     SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot &&
                     SelectedReportSlot.DocKonGuid != "" &&
-                    SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotSend &&
+                    SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist &&
                     !TemplateUtils.IsOfrAll(SelectedReportSlot.DocFormNum) &&
                     !TemplateUtils.IsOfrfatcaAll(SelectedReportSlot.DocFormNum) &&
                     (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses ||
@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // delivery confirmation may exist.
             return IsNotGrOp() && KELite.installed && SelectedReportSlot != null &&
                 SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot &&
-                SelectedReportSlot.DocKonGuid != "" && SelectedReportSlot.DocKonStatus != DocumentKonStatus.Unsent &&     //был отправлен
+                SelectedReportSlot.DocKonGuid != "" && SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist &&     //был отправлен
                 (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.External || 
                     KELite.for_pfr.Contains(SelectedReportSlot.DocFormNum) ||  
                     KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum) || 
@@ -108,7 +108,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             // An Unsent result leaves the stored status untouched and skips the refresh event.
             DocumentKonStatus st = new B2KELite().Send_PFR_Document(SelectedReportSlot);
-            if (st == DocumentKonStatus.Unsent)
+            if (st == DocumentKonStatus.NotExist)
                 return;
             // Passes the old and the new status. DocumentId is assumed set here because the
             // can-execute check requires it.
@@ -144,7 +144,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             DocumentKonStatus st = new B2KELite().Check_Document(SelectedReportSlot);
             // An Unsent result means the check gave no new status, so the stored status is left
             // alone. The refresh event is still published.
-            if (st != DocumentKonStatus.Unsent)
+            if (st != DocumentKonStatus.NotExist)
                 UpdateDocKonStatusCommand.Execute(SelectedReportSlot.DocumentId.GetValueOrDefault(), SelectedReportSlot.DocKonStatus, st);
             eventPublish();
             var v = ((NavigatorDetails).Controls[0] as ReportSlotListViewModel);
@@ -253,8 +253,8 @@ namespace DrasaVex.Client.Desktop.Navigator
             // and not in the prohibited form list.
             if (SelectedReportSlot != null &&
                 SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot &&
-                SelectedReportSlot.DocStatus != DocumentStatus.Damaged && SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotSend &&
-                SelectedReportSlot.DocKonStatus != DocumentKonStatus.Unsent
+                SelectedReportSlot.DocStatus != DocumentStatus.Damaged && SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist &&
+                SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist
                 )
             {
                 if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses ||
@@ -290,8 +290,8 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // folders, and the user needs the StateChange right.
                 if (SelectedReportSlot.DocStatus == DocumentStatus.Completed &&
                     (
-                      SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotSend || 
-                      SelectedReportSlot.DocKonStatus == DocumentKonStatus.Unsent || 
+                      SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || 
+                      SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || 
                       SelectedReportSlot.DocKonStatus == DocumentKonStatus.BrokenDc
                     ) &&
                      (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses ||
@@ -323,7 +323,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Sending requires a Completed document that is not yet sent, of a PFR form, with
                 // an export format and the StateChange right.
                 if (SelectedReportSlot.DocStatus == DocumentStatus.Completed &&
-                    (SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotSend || SelectedReportSlot.DocKonStatus == DocumentKonStatus.Unsent) &&
+                    (SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist) &&
                     KELite.for_pfr.Contains(SelectedReportSlot.DocFormNum) &&
                     SelectedReportSlot.ExportFormatType != null &&
                     SelectedReportSlot.DocumentId != null &&
@@ -347,7 +347,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Same rules as the PFR send but against the SFR form list. The command itself
                 // only shows a notice.
                 if (SelectedReportSlot.DocStatus == DocumentStatus.Completed &&
-                    (SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotSend || SelectedReportSlot.DocKonStatus == DocumentKonStatus.Unsent) &&
+                    (SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist) &&
                     KELite.for_sfr.Contains(SelectedReportSlot.DocFormNum) &&
                     SelectedReportSlot.ExportFormatType != null &&
                     SelectedReportSlot.DocumentId != null &&

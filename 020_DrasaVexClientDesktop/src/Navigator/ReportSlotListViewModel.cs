@@ -410,7 +410,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // The state text is overridden only for finalized documents that have a control
                 // document guid and a control status past Status_05_Checking.
                 if (row.DocStatus == DocumentStatus.Finalized && !string.IsNullOrEmpty(row.DocKonGuid) &&
-                    row.DocKonStatus > DocumentKonStatus.Status_05_Checking)
+                    row.DocKonStatus > DocumentKonStatus.Checking)
                 {
                     e.DisplayText = (row.DocKonStatus == DocumentKonStatus.Status_13_SentToFss) ? "Отправлен в СФР" : "Отправлен";
                 }

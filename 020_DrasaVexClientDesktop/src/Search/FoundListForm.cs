@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Desktop.Search
                 // With no TKS status, the code falls back to DOC_KON_STATUS, which stays blank for
                 // Empty.
                 var dksCode = (DocumentKonStatus)nfo.DOC_KON_STATUS;
-                return showValueWhen(EnumUtils<DocumentKonStatus>.DocumentKonStatusToStr(dksCode), (DocumentKonStatus.Empty != dksCode));
+                return showValueWhen(EnumUtils<DocumentKonStatus>.DocumentKonStatusToStr(dksCode), (DocumentKonStatus.NotExist != dksCode));
             }
         }
 

@@ -271,7 +271,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                                 // status other than NotSent. It also needs a PFR,
                                 // FNS-supplementary or SFR form, or the Pfr9m stream type.
                                 if (KELite.installed && doc.DocKonGuid != "" &&
-                                    doc.DocKonStatus != DocumentKonStatus.NotSent)
+                                    doc.DocKonStatus != DocumentKonStatus.NotExist)
                                 {
                                     if (doc.ReportStreamTypeValue == ReportStreamType.Pfr9m ||
                                         KELite.for_pfr.Contains(doc.DocFormNum) ||
