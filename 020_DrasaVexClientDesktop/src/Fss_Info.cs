@@ -515,7 +515,7 @@ namespace DrasaVex.Client.Desktop
                 // throws, the document keeps the new status without a matching StateHtml file.
                 UpdateDocFssStatusCommand.Execute(Doc_Slot.DocumentId.Value, DocumentFssStatus.NotSent, doc_status);
                 if ((doc_status == DocumentFssStatus.Success) || (doc_status == DocumentFssStatus.SuccessNoTicket))
-                    UpdateDocStatusCommand.Execute(Doc_Slot.DocumentId.Value, DrasaVex.Domain.Enums.DocumentStatus.Send, DrasaVex.Domain.Enums.DocumentStatus.Recived, 0);
+                    UpdateDocStatusCommand.Execute(Doc_Slot.DocumentId.Value, DrasaVex.Domain.Enums.DocumentStatus.Passed, DrasaVex.Domain.Enums.DocumentStatus.Recived, 0);
 
 
                 g = System.Guid.NewGuid();

@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Desktop
                         {
                             if (doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.pfr_received_acceptanceResultPositive || doc_status == DrasaVex.Domain.Enums.DocumentKonStatus.Pfr_ProcessedOK) test_final = true;
                         }
-                        if (test_final) UpdateDocStatusCommand.Execute(doc_id, Domain.Enums.DocumentStatus.sent, Domain.Enums.DocumentStatus.finished, 0);
+                        if (test_final) UpdateDocStatusCommand.Execute(doc_id, Domain.Enums.DocumentStatus.Passed, Domain.Enums.DocumentStatus.finished, 0);
                         TaxPayerInfo taxPayer = Csla.DataPortal.Fetch<TaxPayerInfo>(navigator_slot.TaxPayerId);
                         ReportStreamInfo reportStream = Csla.DataPortal.Fetch<ReportStreamInfo>(navigator_slot.ReportStreamId);
                         ReportPeriodInfo reportPeriod = Csla.DataPortal.Fetch<ReportPeriodInfo>(new ReportPeriodByID(navigator_slot.PeriodId));
@@ -549,7 +549,7 @@ namespace DrasaVex.Client.Desktop
                     // "12" is moved from sent to finished.
                     if (array_Status_One[0].ToString() == "2" && array_Kon_Status_One[0].ToString() == "12" && Guid.TryParse(one_doc_id, out tmp_id))
                     {
-                        UpdateDocStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentStatus.sent, DrasaVex.Domain.Enums.DocumentStatus.finished, 0);
+                        UpdateDocStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentStatus.Passed, DrasaVex.Domain.Enums.DocumentStatus.finished, 0);
                     }
                 }
                 catch { }
@@ -723,7 +723,7 @@ namespace DrasaVex.Client.Desktop
                                                 // from sent to finished.
                                                 if (exec_here_final || KELite.sub_plus)
                                                 {
-                                                    UpdateDocStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentStatus.sent, DrasaVex.Domain.Enums.DocumentStatus.finished, 0);
+                                                    UpdateDocStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentStatus.Passed, DrasaVex.Domain.Enums.DocumentStatus.finished, 0);
                                                     exec_here_2 = true;
                                                 }
                                                 // Counted once per document, however many of the
@@ -785,7 +785,7 @@ namespace DrasaVex.Client.Desktop
                                                 // Only "successful" finishes the document. A
                                                 // "warning" result records the status but leaves the
                                                 // document in sent.
-                                                if (success_here == "urn:docflow-state:successful") UpdateDocStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentStatus.sent, DrasaVex.Domain.Enums.DocumentStatus.finished, 0);
+                                                if (success_here == "urn:docflow-state:successful") UpdateDocStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentStatus.Passed, DrasaVex.Domain.Enums.DocumentStatus.finished, 0);
                                                 if (one_doc_id == "") { 
                                                     if (rosstat)
                                                     {
@@ -911,7 +911,7 @@ namespace DrasaVex.Client.Desktop
                             // which finishes the document.
                             if (exec_here_2)
                             {
-                                UpdateDocStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentStatus.sent, DrasaVex.Domain.Enums.DocumentStatus.finished, 0);
+                                UpdateDocStatusCommand.Execute(tmp_id, DrasaVex.Domain.Enums.DocumentStatus.Passed, DrasaVex.Domain.Enums.DocumentStatus.finished, 0);
                                 exec_here_final = true;
                             }
                             if (exec_here_final) job_counter++;

@@ -209,7 +209,7 @@ namespace DrasaVex.Client.Desktop
                             // изменение статусов у документов, которые уже полностью доставлены адресату
                             if (stat == "11" || stat == "12")
                             {
-                                Domain.DocumentLight.Command.UpdateDocStatusCommand.Execute(guid, Domain.Enums.DocumentStatus.PendingSent, Domain.Enums.DocumentStatus.Sent, 0);
+                                Domain.DocumentLight.Command.UpdateDocStatusCommand.Execute(guid, Domain.Enums.DocumentStatus.PendingSent, Domain.Enums.DocumentStatus.Passed, 0);
                                 status_changed++;
                             }
                         }
@@ -267,7 +267,7 @@ namespace DrasaVex.Client.Desktop
                             // изменение статусов у документов, которые уже полностью доставлены адресату
                             if (stat == "14" || stat == "17")
                             {
-                                Domain.DocumentLight.Command.UpdateDocStatusCommand.Execute(guid, Domain.Enums.DocumentStatus.PendingSent, Domain.Enums.DocumentStatus.Sent, 0);
+                                Domain.DocumentLight.Command.UpdateDocStatusCommand.Execute(guid, Domain.Enums.DocumentStatus.PendingSent, Domain.Enums.DocumentStatus.Passed, 0);
                                 status_changed++;
                             }
                         }

@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Desktop
             string date = change_status_data.DateTime.ToString("dd.MM.yyyy");
             string way = check_text(way_combo.Text);
             string prim = check_text(prim_text.Text);
-            if (status == 3 && Doc_Slot.DocStatus != DocumentStatus.DOC_PASSED)
+            if (status == 3 && Doc_Slot.DocStatus != DocumentStatus.Passed)
                 if (MessageBox.Show("Изменить также состояние документа на «Сдан»?", "Изменить состояние?", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     DMLCommand.Execute("update B2N_DOCUMENT set STATUS=3 where ID = '" + Doc_Slot.DocumentId + "'");
 

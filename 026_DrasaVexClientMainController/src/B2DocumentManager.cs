@@ -404,7 +404,7 @@ namespace DrasaVex.Client.Main.Controller
                  MainTemplate = main,
                  AddTemplate = additional,
                  Status = (int)reportSlot.DocStatus,
-                 Readonly = ((reportSlot.DocStatus != DocumentStatus.Open) && (reportSlot.DocStatus != DocumentStatus.DynamicSheet)) || isReadonly || B2LocalContext.ShowOnlyCellkey,
+                 Readonly = ((reportSlot.DocStatus != DocumentStatus.InProgress) && (reportSlot.DocStatus != DocumentStatus.NotExist)) || isReadonly || B2LocalContext.ShowOnlyCellkey,
                  DocTypeId = reportSlot.DocFormTypeId.ToString(),
                  DocFormCaption = reportSlot.ReportSlotName,
                  Knd = reportSlot.KndCode,
@@ -1042,7 +1042,7 @@ namespace DrasaVex.Client.Main.Controller
       bool result = false;
 
       // Список форм для которых нельзя перепривязать при удалении.
-      if (slot.IsError == 0 && slot.DocStatus == DocumentStatus.Open && !slot.IsActualDocForm
+      if (slot.IsError == 0 && slot.DocStatus == DocumentStatus.InProgress && !slot.IsActualDocForm
           && slot.ObsoleteFormNotify
           && !TemplateUtils.IsPfrForm(slot.DocFormNum)
           && User.SC.Obj.IsGrantForGlobal(GlobalPermissions.Supervisors))
@@ -1392,7 +1392,7 @@ namespace DrasaVex.Client.Main.Controller
 
                         // Moving to WithChecks starts a background raw snapshot, but only for
                         // forms that need a raw file. The status change does not wait for it.
-                        if (newDocStatus == DocumentStatus.WithChecks)
+                        if (newDocStatus == DocumentStatus.Ready)
                         {
                           var container = CommonServiceLocator.ServiceLocator.Current.GetInstance<global::Unity.IUnityContainer>();
                           var docManager = container.Resolve<IB2DocumentManager>();

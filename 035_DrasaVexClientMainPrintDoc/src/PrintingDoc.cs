@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Main.PrintDoc
             // The warning is only considered for incomplete documents, and never during group
             // printing, so a batch is not stopped by prompts. Any setting other than the two
             // handled here lets printing go on.
-            if (slot.DocStatus == DocumentStatus.NotCompleted && !_isGroupPrinting)
+            if (slot.DocStatus == DocumentStatus.InProgress && !_isGroupPrinting)
             switch (LocalSettings.Instance.PrintWarningDocumentNotCompleted)
             {
                 case PrintWarningDocumentNotCompleted.NoWarning:

@@ -1579,7 +1579,7 @@ namespace DrasaVex.Tests
             {
                 // «Готов к сдаче», then «В работе» from ready (OnChangeStateСommand): Recode took neither, «Nullable object must have a value» ended the client
                 Assert.Equal(new[] { "OperationGroup|2:0", "OperationGroup|1:0" },
-                    d.Client.ThroughTheGroupForm(ids[1], Guid.Parse(docId), null, "OnChangeStateСommand", DocumentStatus.ReadyToPass, DocumentStatus.InWork));
+                    d.Client.ThroughTheGroupForm(ids[1], Guid.Parse(docId), null, "OnChangeStateСommand", DocumentStatus.Ready, DocumentStatus.InProgress));
             }
             finally { d.Server.Drop(ids, docId); }
         }

@@ -280,7 +280,7 @@ namespace DrasaVex.Client.ExternalComm.OkvedConfirm
                 //согласно алгоритму
                 if (status == DocumentFssStatus.Success || status == DocumentFssStatus.OtpravlenVFilial)
                 {
-                    UpdateDocStatusCommand.Execute(_docId, DocumentStatus.Confirmed, DocumentStatus.Formed, 0);
+                    UpdateDocStatusCommand.Execute(_docId, DocumentStatus.Confirmed, DocumentStatus.Ready, 0);
                 }
                 
                 //Сохранение HTML для пользователя

@@ -891,7 +891,7 @@ namespace DrasaVex.Client.Exchange.DataManager.DocManager
 			FieldInfo info = reportParams.GetType ().GetField ("Status");
 			status = (DocumentStatus)info.GetValue (reportParams);
 			info = reportParams.GetType ().GetField ("Readonly");
-			return !((bool)info.GetValue (reportParams)) && (status == DocumentStatus.New);
+			return !((bool)info.GetValue (reportParams)) && (status == DocumentStatus.InProgress);
 		}
 
 		#endregion

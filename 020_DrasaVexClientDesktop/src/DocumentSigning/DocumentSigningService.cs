@@ -31,9 +31,9 @@ namespace DrasaVex.Client.Desktop.DocumentSigning
                                           "Перевод в состояние \"Готов к сдаче\"", 
                                           MessageBoxDefaultButton.Button1))
                 {
-                    // The status set is DocumentStatus.CheckFormat with today's date; the time
+                    // The status set is DocumentStatus.Ready with today's date; the time
                     // part is dropped, so the change is dated to midnight of the local day.
-                    DocumentChangeStatusAndSigning.Execute(docId, DocumentStatus.CheckFormat,
+                    DocumentChangeStatusAndSigning.Execute(docId, DocumentStatus.Ready,
                         DateTime.Today);
                     
                     return DialogResult.OK;

@@ -548,8 +548,8 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (IsNotGrOp() && SelectedReportSlot != null && 
                 SelectedReportSlot.ItemType != NavigatorItemType.EditReport)
             {
-                if (SelectedReportSlot.DocStatus == DocumentStatus.Validated ||
-                SelectedReportSlot.DocStatus == DocumentStatus.Created ||
+                if (SelectedReportSlot.DocStatus == DocumentStatus.Ready ||
+                SelectedReportSlot.DocStatus == DocumentStatus.InProgress ||
                 SelectedReportSlot.DocStatus == DocumentStatus.Posted)
                 {
                     return SelectedReportSlot.DocFormTypeId == Guid.Parse("074DFAA0-3C8D-480B-AF12-A4AB4EC09A9B") ||
@@ -566,7 +566,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             return IsNotGrOp()
                 && SelectedReportSlot != null
                 && SelectedReportSlot.ItemType != NavigatorItemType.EditReport
-                && SelectedReportSlot.DocStatus == DocumentStatus.Validated
+                && SelectedReportSlot.DocStatus == DocumentStatus.Ready
                 && (TemplateUtils.IsOfrfatcaMain(SelectedReportSlot.DocFormNum) ||
                 SelectedReportSlot.DocFormTypeId == Guid.Parse("4A9980A5-0A24-4314-863F-56482504E2F0"));
         }
@@ -578,8 +578,8 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (IsNotGrOp() && SelectedReportSlot != null &&
             SelectedReportSlot.ItemType != NavigatorItemType.EditReport)
             {
-                if (SelectedReportSlot.DocStatus == DocumentStatus.Validated ||
-                SelectedReportSlot.DocStatus == DocumentStatus.Created ||
+                if (SelectedReportSlot.DocStatus == DocumentStatus.Ready ||
+                SelectedReportSlot.DocStatus == DocumentStatus.InProgress ||
                 SelectedReportSlot.DocStatus == DocumentStatus.Posted)
                 {
                       return  TemplateUtils.IsOfrfatcaMain(SelectedReportSlot.DocFormNum) ||
@@ -595,8 +595,8 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (IsNotGrOp() && SelectedReportSlot != null &&
             SelectedReportSlot.ItemType != NavigatorItemType.EditReport)
             {
-                if (SelectedReportSlot.DocStatus == DocumentStatus.Validated ||
-                SelectedReportSlot.DocStatus == DocumentStatus.Created ||
+                if (SelectedReportSlot.DocStatus == DocumentStatus.Ready ||
+                SelectedReportSlot.DocStatus == DocumentStatus.InProgress ||
                 SelectedReportSlot.DocStatus == DocumentStatus.Posted)
                 {
                     // The OFR portal is offered for forms that the template check counts as other
@@ -612,8 +612,8 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (IsNotGrOp() && SelectedReportSlot != null &&
             SelectedReportSlot.ItemType != NavigatorItemType.EditReport)
             {
-                if (SelectedReportSlot.DocStatus == DocumentStatus.Validated ||
-                SelectedReportSlot.DocStatus == DocumentStatus.Created ||
+                if (SelectedReportSlot.DocStatus == DocumentStatus.Ready ||
+                SelectedReportSlot.DocStatus == DocumentStatus.InProgress ||
                 SelectedReportSlot.DocStatus == DocumentStatus.Posted)
                 {
                     // The CRS portal is offered for any form the template check counts as OFR CRS,
@@ -751,8 +751,8 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 // Notification uses a different status set from the gate commands: Validated,
                 // Archived or PublishedInReportingPeriod. The same two fixed form types apply.
-                if (SelectedReportSlot.DocStatus == DocumentStatus.Validated ||
-                SelectedReportSlot.DocStatus == DocumentStatus.Archived ||
+                if (SelectedReportSlot.DocStatus == DocumentStatus.Ready ||
+                SelectedReportSlot.DocStatus == DocumentStatus.Corrected ||
                 SelectedReportSlot.DocStatus == DocumentStatus.PublishedInReportingPeriod)
                 {
                     return SelectedReportSlot.DocFormTypeId == Guid.Parse("074DFAA0-3C8D-480B-AF12-A4AB4EC09A9B") ||

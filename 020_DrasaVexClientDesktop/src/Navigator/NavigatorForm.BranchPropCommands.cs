@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // the key, its period ends in 2020 or later, and it has the FATCA main form type.
                 // Any such slot makes the command available.
                 if (!SelectedReportSlots.Any(a => a.DocumentId != null
-                                                 && a.DocStatus != DocumentStatus.NoExist
+                                                 && a.DocStatus != DocumentStatus.NotExist
                                                  && (a.CorrectionNumber == 0
                                                      || DocKeyCommand.Execute(a.DocumentId.Value, "600000200003") == "FATCA2")
                                                  && a.PeriodEnd.Year >= 2020
@@ -117,7 +117,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     if (SelectedReportSlots.Count == 1)
                     {
                         return SelectedReportSlots.Any(a => a.DocumentId != null
-                                                            && a.DocStatus != DocumentStatus.NoExist
+                                                            && a.DocStatus != DocumentStatus.NotExist
                                                             && a.CorrectionNumber == 0
                                                             && a.PeriodEnd.Year >= 2020
                                                             && a.DocFormTypeId == new Guid("4A9980A5-0A24-4314-863F-56482504E2F0")
@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     // form check here differs from the fixed form type id in
                     // CreateFatcaNotificationCanExecute.
                     reportDrivers = SelectedReportSlots.Where(a => a.DocumentId != null
-                                                 && a.DocStatus != DocumentStatus.NoExist
+                                                 && a.DocStatus != DocumentStatus.NotExist
                                                  && (a.CorrectionNumber == 0
                                                      || DocKeyCommand.Execute(a.DocumentId.Value, "600000200003") == "FATCA2")
                                                  && a.PeriodEnd.Year >= 2020
@@ -359,7 +359,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 if (SelectedReportSlot != null)
                 {
-                    return (SelectedReportSlot.DocumentId != null && SelectedReportSlot.DocStatus != DocumentStatus.NoExist &&
+                    return (SelectedReportSlot.DocumentId != null && SelectedReportSlot.DocStatus != DocumentStatus.NotExist &&
                         SelectedReportSlot.DocFormTypeId == TemplateUtils.PropertyTaxDocTypeId);
                 }
                 return false;

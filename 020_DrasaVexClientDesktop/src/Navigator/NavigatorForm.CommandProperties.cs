@@ -588,7 +588,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // This reads DocumentId.Value without a HasValue check. It relies on Signed and
             // Accepted slots always having a document id.
             return IsNotGrOp() && SelectedReportSlot != null && SelectedReportSlot.ItemType != NavigatorItemType.BookBuyReq &&
-                   (SelectedReportSlot.DocStatus == DocumentStatus.Signed || SelectedReportSlot.DocStatus == DocumentStatus.Accepted) &&
+                   (SelectedReportSlot.DocStatus == DocumentStatus.Ready || SelectedReportSlot.DocStatus == DocumentStatus.Accepted) &&
                    Context.User.SC.Obj.IsGrantForDoc(DocPermissions.ChangeStatus, SelectedReportSlot.DocumentId.Value);
         }
 
@@ -814,7 +814,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     // nested ifs have no braces, so each one governs only the statement that
                     // follows it.
                     if (SelectedReportSlot.DocumentId != null
-                        && (SelectedReportSlot.DocStatus == DocumentStatus.Signed
+                        && (SelectedReportSlot.DocStatus == DocumentStatus.Ready
                         || SelectedReportSlot.DocStatus == DocumentStatus.Accepted
                         || SelectedReportSlot.DocStatus == DocumentStatus.Rejected))
 
@@ -841,7 +841,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 if (SelectedReportSlot.DocKonStatus == DocumentKonStatus.CheckedOK
                     || SelectedReportSlot.DocKonStatus == DocumentKonStatus.CheckedErrors
                     || SelectedReportSlot.DocKonStatus == DocumentKonStatus.Created)
-                    if (SelectedReportSlot.DocStatus == DocumentStatus.Signed)
+                    if (SelectedReportSlot.DocStatus == DocumentStatus.Ready)
                         if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Base
                             || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Consolidated
                             || KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum))

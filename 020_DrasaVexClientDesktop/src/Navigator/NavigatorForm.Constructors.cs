@@ -142,7 +142,7 @@ namespace DrasaVex.Client.Desktop.Navigator {
 		private bool FnsTrustB2BVerCanExecute() {
             // Enabled only for form types listed in B2Constants.TrustB2B and only when the
             // document status is defined.
-            return SelectedReportSlot != null && SelectedReportSlot.DocStatus != DocumentStatus.NotDefined && B2Constants.TrustB2B.Contains(SelectedReportSlot.DocFormTypeId);
+            return SelectedReportSlot != null && SelectedReportSlot.DocStatus != DocumentStatus.NotExist && B2Constants.TrustB2B.Contains(SelectedReportSlot.DocFormTypeId);
 		}
 
 		private void OnFnsTrustVerB2B() {

@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             biEditDoc.Visibility = isEditDocCanExecute ? BarItemVisibility.Always : BarItemVisibility.Never;
             // Only InStore documents open for editing. For any other status, the same item opens
             // the document for viewing, and its caption and icon are switched to match.
-            if (isEditDocCanExecute && SelectedReportSlot.DocStatus == DocumentStatus.InStore)
+            if (isEditDocCanExecute && SelectedReportSlot.DocStatus == DocumentStatus.InProgress)
             {
                 biEditDoc.Caption = "Редактировать документ";
                 biEditDoc.ImageOptions.Image = Properties.Resources.Edit_16x16;
@@ -274,8 +274,8 @@ namespace DrasaVex.Client.Desktop.Navigator
                                             && SelectedReportSlot != null
                                             && (SelectedReportSlot.DocumentId.HasValue
                                                 && (
-                                                     SelectedReportSlot.DocStatus == DocumentStatus.ToSend
-                                                     || SelectedReportSlot.DocStatus == DocumentStatus.InStore
+                                                     SelectedReportSlot.DocStatus == DocumentStatus.Ready
+                                                     || SelectedReportSlot.DocStatus == DocumentStatus.InProgress
                                                      || SelectedReportSlot.DocStatus == DocumentStatus.Passed
                                                      )
                                                 && (TemplateUtils.IsOfrcrsMain(SelectedReportSlot.DocFormNum) || TemplateUtils.IsOfrCrsBigData(SelectedReportSlot.DocFormNum)));
@@ -286,7 +286,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             //alco - отправка Фармацевстического декларация в РАР
             bool isAlcoPacketCanExecute = IsNotGrOp() && SelectedReportSlot != null &&
                                                           (SelectedReportSlot.DocumentId.HasValue
-                                                            && (SelectedReportSlot.DocStatus == DocumentStatus.ToSend)
+                                                            && (SelectedReportSlot.DocStatus == DocumentStatus.Ready)
                                                             && (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.PHARMACEUTICAL));
             biAlcoPacket.Enabled = (isAlcoPacketCanExecute);
             biAlcoPacket.Visibility = isAlcoPacketCanExecute ? BarItemVisibility.Always : BarItemVisibility.Never;
@@ -315,7 +315,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // been sent yet, and the user needs the FSSExport grant for that document.
             bool isFssSendCanExecute = IsNotGrOp() && SelectedReportSlot != null
                                                    && (SelectedReportSlot.DocumentId.HasValue
-                                                     && SelectedReportSlot.DocStatus == DocumentStatus.ToSend
+                                                     && SelectedReportSlot.DocStatus == DocumentStatus.Ready
                                                      && SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.FSS
                                                      && SelectedReportSlot.DocFssStatus == DocumentFssStatus.NotSent
                                                      && User.SC.Obj.IsGrantForDoc(DocPermissions.FSSExport, SelectedReportSlot.DocumentId.Value));
@@ -326,7 +326,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // SfrConfirmOkvedTypeId form type instead of the FSS stream type.
             isFssSendCanExecute = IsNotGrOp() && SelectedReportSlot != null
                                               && (SelectedReportSlot.DocumentId.HasValue
-                                                && SelectedReportSlot.DocStatus == DocumentStatus.ToSend
+                                                && SelectedReportSlot.DocStatus == DocumentStatus.Ready
                                                 && SelectedReportSlot.DocFormTypeId == B2Constants.SfrConfirmOkvedTypeId
                                                 && SelectedReportSlot.DocFssStatus == DocumentFssStatus.NotSent
                                                 && User.SC.Obj.IsGrantForDoc(DocPermissions.FSSExport, SelectedReportSlot.DocumentId.Value));
@@ -383,7 +383,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             biExportToRaw.Visibility = isExportToRawCanExecute ? BarItemVisibility.Always : BarItemVisibility.Never;
 
             // The raw export item starts a new group only when the selected document is InStore.
-            if (SelectedReportSlot != null && SelectedReportSlot.DocStatus == DocumentStatus.InStore)
+            if (SelectedReportSlot != null && SelectedReportSlot.DocStatus == DocumentStatus.InProgress)
             {
                 biExportToRaw.Links[0].BeginGroup = true;
             }

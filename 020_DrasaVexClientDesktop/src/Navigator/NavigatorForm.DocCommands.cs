@@ -556,10 +556,10 @@ namespace DrasaVex.Client.Desktop.Navigator
             return this.IsNotGrOp() && this.SelectedReportSlot != null
                 && this.SelectedReportSlot.ItemType != NavigatorItemType.Folder
                 && this.SelectedReportSlot.DocumentId != null
-                && (this.SelectedReportSlot.DocStatus == DocumentStatus.Done
-                    || this.SelectedReportSlot.DocStatus == DocumentStatus.Completed
+                && (this.SelectedReportSlot.DocStatus == DocumentStatus.Ready
+                    || this.SelectedReportSlot.DocStatus == DocumentStatus.Ready
                     || this.SelectedReportSlot.DocStatus == DocumentStatus.Deleted
-                    || (this.SelectedReportSlot.DocStatus == DocumentStatus.Edit && B2LocalContext.IsDebug));
+                    || (this.SelectedReportSlot.DocStatus == DocumentStatus.InProgress && B2LocalContext.IsDebug));
         }
 
         private void OnExportDoc()
@@ -818,7 +818,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 && this.SelectedReportSlot.DocumentId != null
                 && !string.IsNullOrEmpty(this.SelectedReportSlot.ExportFormatType))
             {
-                return this.SelectedReportSlot.DocStatus == DocumentStatus.Edit;
+                return this.SelectedReportSlot.DocStatus == DocumentStatus.InProgress;
             }
 
             return false;
@@ -839,7 +839,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             return this.IsNotGrOp() && this.SelectedReportSlot != null
                 && this.SelectedReportSlot.ItemType != NavigatorItemType.Folder
                 && this.SelectedReportSlot.DocumentId != null
-                && this.SelectedReportSlot.DocStatus != DocumentStatus.Null
+                && this.SelectedReportSlot.DocStatus != DocumentStatus.NotExist
                 && PrintingDoc.PresentPrintTemplete(this.SelectedReportSlot.DocFormNum, this.SelectedReportSlot.DeliveryDate ?? DateTime.Today);
         }
 

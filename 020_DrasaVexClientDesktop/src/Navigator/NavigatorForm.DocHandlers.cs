@@ -493,7 +493,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Nothing is printed when nothing is selected or when the single selected slot is
                 // still a draft.
                 if (SelectedReportSlots.Count == 0 && SelectedReportSlot == null ||
-                    SelectedReportSlots.Count == 1 && SelectedReportSlot.DocStatus == DocumentStatus.Draft)
+                    SelectedReportSlots.Count == 1 && SelectedReportSlot.DocStatus == DocumentStatus.InProgress)
                 {
                     return;
                 }

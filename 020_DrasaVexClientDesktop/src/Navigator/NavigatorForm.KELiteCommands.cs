@@ -288,7 +288,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Only Completed documents that were never sent, were rejected, or have a broken
                 // certificate can be checked. Folder documents are allowed only in the two named
                 // folders, and the user needs the StateChange right.
-                if (SelectedReportSlot.DocStatus == DocumentStatus.Completed &&
+                if (SelectedReportSlot.DocStatus == DocumentStatus.Ready &&
                     (
                       SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || 
                       SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || 
@@ -322,7 +322,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 // Sending requires a Completed document that is not yet sent, of a PFR form, with
                 // an export format and the StateChange right.
-                if (SelectedReportSlot.DocStatus == DocumentStatus.Completed &&
+                if (SelectedReportSlot.DocStatus == DocumentStatus.Ready &&
                     (SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist) &&
                     KELite.for_pfr.Contains(SelectedReportSlot.DocFormNum) &&
                     SelectedReportSlot.ExportFormatType != null &&
@@ -346,7 +346,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 // Same rules as the PFR send but against the SFR form list. The command itself
                 // only shows a notice.
-                if (SelectedReportSlot.DocStatus == DocumentStatus.Completed &&
+                if (SelectedReportSlot.DocStatus == DocumentStatus.Ready &&
                     (SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist) &&
                     KELite.for_sfr.Contains(SelectedReportSlot.DocFormNum) &&
                     SelectedReportSlot.ExportFormatType != null &&
@@ -392,7 +392,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 {
                     if (SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot)
                     {
-                        if (SelectedReportSlot.DocStatus == DocumentStatus.Completed)
+                        if (SelectedReportSlot.DocStatus == DocumentStatus.Ready)
                         {
                             // DocumentId.Value assumes every non-slot item carries a document id;
                             // a missing id would throw here.
@@ -583,7 +583,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     {
                         // Only New documents can be marked ready, and the user needs EditContent
                         // on the document.
-                        if (SelectedReportSlot.DocStatus == DocumentStatus.New)
+                        if (SelectedReportSlot.DocStatus == DocumentStatus.InProgress)
                         {
                             return User.SC.Obj.IsGrantForDoc(DocPermissions.EditContent, SelectedReportSlot.DocumentId.Value);
                         }
@@ -688,7 +688,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             };
             // Set returns whether the status actually changed. The power-of-attorney prompt and
             // the refresh event follow only on success.
-            bool isSet = ds.Set(DocumentStatus.Completed);
+            bool isSet = ds.Set(DocumentStatus.Ready);
             //после установки статуса, вторая подсветка 
             if (isSet)
             {

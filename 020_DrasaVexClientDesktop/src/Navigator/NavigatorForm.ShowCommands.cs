@@ -179,8 +179,8 @@ namespace DrasaVex.Client.Desktop.Navigator
                 {
                     // Conversion is offered only for the two OFR CRS form families, and only while
                     // the document is Signed, Draft or KndArrived.
-                    return SelectedReportSlot.DocStatus == DocumentStatus.Signed ||
-                           SelectedReportSlot.DocStatus == DocumentStatus.Draft ||
+                    return SelectedReportSlot.DocStatus == DocumentStatus.Ready ||
+                           SelectedReportSlot.DocStatus == DocumentStatus.InProgress ||
                            SelectedReportSlot.DocStatus == DocumentStatus.KndArrived;
                 }
             }
@@ -213,8 +213,8 @@ namespace DrasaVex.Client.Desktop.Navigator
             // permission.
             if (IsNotGrOp()
                 && SelectedReportSlot != null && SelectedReportSlot.DocumentId.HasValue
-                && SelectedReportSlot.DocStatus == DocumentStatus.Draft ||
-                IsGrOp() && SelectedReportSlots.Any(s => s.DocumentId.HasValue && s.DocStatus == DocumentStatus.Draft))
+                && SelectedReportSlot.DocStatus == DocumentStatus.InProgress ||
+                IsGrOp() && SelectedReportSlots.Any(s => s.DocumentId.HasValue && s.DocStatus == DocumentStatus.InProgress))
             {
                 return SC.Obj.IsGrantForGlobal(GlobalPermissions.DocFormNumChange);
             }
@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (IsGrOp())
             {
                 // Только документы со статусом Черновик.
-                var selectedSlots = SelectedReportSlots.Where(s => s.DocumentId.HasValue && s.DocStatus == DocumentStatus.Draft
+                var selectedSlots = SelectedReportSlots.Where(s => s.DocumentId.HasValue && s.DocStatus == DocumentStatus.InProgress
                     && s.ReportStreamTypeValue != ReportStreamType.Rnu11Fnma).ToList();
 
                 // Нельзя сменить версию бланка разом
@@ -314,7 +314,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // New status, or without a document, are skipped.
             var docId = Exporter.CreateFatcaConsolidatedAndShowResults(
                 SelectedReportSlots.Where(x =>
-                    x.DocStatus != DocumentStatus.New &&
+                    x.DocStatus != DocumentStatus.InProgress &&
                     x.DocumentId.HasValue)
                     .Select(x => x.DocumentId.Value)
             );
@@ -356,7 +356,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 {
                     canExecute = canExecute && Exporter.CanCreateFatcaConsolidated(
                         SelectedReportSlots.Where(x =>
-                            x.DocStatus != DocumentStatus.New &&
+                            x.DocStatus != DocumentStatus.InProgress &&
                             x.DocumentId.HasValue)
                             .Select(x => int.Parse(x.DocFormNum))
                     );

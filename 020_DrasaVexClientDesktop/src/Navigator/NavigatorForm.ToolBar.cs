@@ -70,7 +70,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 {
                     // Рапорт
                     if (OpenDocCommand.CanExecute() &&
-                        SelectedReportSlot.DocStatus == DocumentStatus.DocumentCreated)
+                        SelectedReportSlot.DocStatus == DocumentStatus.InProgress)
                     {
                         bbAdd.Hint = "Создать документ";
                         bbAdd.Enabled = true;
@@ -104,7 +104,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             else
             {
                 // Рапорт
-                if ((OpenDocCommand.CanExecute() && SelectedReportSlot.DocStatus == DocumentStatus.DocumentInProgress)
+                if ((OpenDocCommand.CanExecute() && SelectedReportSlot.DocStatus == DocumentStatus.InProgress)
                     )
                 {
                     bbEdit.Hint = "Редактировать документ";
@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             else
             {
                 // Рапорт
-                if (OpenDocCommand.CanExecute() && SelectedReportSlot.DocStatus != DocumentStatus.DocumentInProgress)
+                if (OpenDocCommand.CanExecute() && SelectedReportSlot.DocStatus != DocumentStatus.InProgress)
                 {
                     bbView.Hint = "Открыть документ в режиме \"Только чтение\"";
                     bbView.Enabled = true;

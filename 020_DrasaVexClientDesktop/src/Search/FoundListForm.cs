@@ -69,7 +69,7 @@ namespace DrasaVex.Client.Desktop.Search
         /// Document statuses for which export to disk is enabled.
         /// </summary>
         private readonly DocumentStatus[] statusToExport = new DocumentStatus[] {
-            DocumentStatus.OK,
+            DocumentStatus.Ready,
             DocumentStatus.Passed,
             DocumentStatus.Expired,
         };
@@ -157,10 +157,10 @@ namespace DrasaVex.Client.Desktop.Search
                 case "DOC_INSTANCE_NUMBER":
                     // The instance number is shown only for existing documents of forms that allow
                     // instances.
-                    e.DisplayText = showValueWhen(dv, (docStatus != DocumentStatus.Empty) && nfo.CanInstantiate);
+                    e.DisplayText = showValueWhen(dv, (docStatus != DocumentStatus.NotExist) && nfo.CanInstantiate);
                     break;
                 case "STR_DOC_STATUS":
-                    e.DisplayText = showValueWhen(EnumUtils<DocumentStatus>.DocumentStatusToStr(docStatus), (DocumentStatus.Empty != docStatus));
+                    e.DisplayText = showValueWhen(EnumUtils<DocumentStatus>.DocumentStatusToStr(docStatus), (DocumentStatus.NotExist != docStatus));
                     break;
                 case "DOC_KON_STATUS":
                     e.DisplayText = getDisplayTextTKS(nfo);
@@ -542,7 +542,7 @@ namespace DrasaVex.Client.Desktop.Search
             if (DxGridUtils.IsOneRowSelected(V))
             {
                 biToNavigator.Enabled = (null != SlotInfo);
-                biOpenForRead.Enabled = (null != SlotInfo) && (DocumentStatus.Empty != (DocumentStatus)SlotInfo.DOC_STATUS);
+                biOpenForRead.Enabled = (null != SlotInfo) && (DocumentStatus.NotExist != (DocumentStatus)SlotInfo.DOC_STATUS);
                 // A slot with no document disables every document action.
                 if (null == SlotInfo || !SlotInfo.DOC_ID.HasValue)
                 {
@@ -689,7 +689,7 @@ namespace DrasaVex.Client.Desktop.Search
         private bool canSetInProgress()
         {
             return statusChangePermitted &&
-                ((DocumentStatus.OK == (DocumentStatus)SlotInfo.DOC_STATUS) ||
+                ((DocumentStatus.Ready == (DocumentStatus)SlotInfo.DOC_STATUS) ||
                 (DocumentStatus.Passed == (DocumentStatus)SlotInfo.DOC_STATUS));
         }
 
@@ -810,7 +810,7 @@ namespace DrasaVex.Client.Desktop.Search
                         }
                         return false;
                     });
-                    cs.Set(DocumentStatus.OK);
+                    cs.Set(DocumentStatus.Ready);
                 }
             }
         }
@@ -819,7 +819,7 @@ namespace DrasaVex.Client.Desktop.Search
         #region В состояние ""Сдан в ФНС""
         private bool canSetPassed()
         {
-            return statusChangePermitted && (DocumentStatus.OK == (DocumentStatus)SlotInfo.DOC_STATUS);
+            return statusChangePermitted && (DocumentStatus.Ready == (DocumentStatus)SlotInfo.DOC_STATUS);
         }
 
         private void biPassed_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -937,7 +937,7 @@ namespace DrasaVex.Client.Desktop.Search
         #region Проверка по контрольным соотношениям
         private bool canVerifyKS()
         {
-            return (DocumentStatus.Empty != (DocumentStatus)SlotInfo.DOC_STATUS);
+            return (DocumentStatus.NotExist != (DocumentStatus)SlotInfo.DOC_STATUS);
         }
 
         private void biVerifyKS_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -982,7 +982,7 @@ namespace DrasaVex.Client.Desktop.Search
         #region Форматно-логический контроль
         private bool canVerifyXSD()
         {
-            return (DocumentStatus.Empty != (DocumentStatus)SlotInfo.DOC_STATUS);
+            return (DocumentStatus.NotExist != (DocumentStatus)SlotInfo.DOC_STATUS);
         }
 
         private void biVerifyXSD_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -1019,7 +1019,7 @@ namespace DrasaVex.Client.Desktop.Search
         {
             // && binds tighter than ||. So one selected row must not be an empty slot, while two
             // or more rows always allow printing; the group operation handles those.
-            return (1 == V.SelectedRowsCount && (DocumentStatus)SlotInfo.DOC_STATUS != DocumentStatus.Empty
+            return (1 == V.SelectedRowsCount && (DocumentStatus)SlotInfo.DOC_STATUS != DocumentStatus.NotExist
                 || 1 < V.SelectedRowsCount);
         }
 
@@ -1248,7 +1248,7 @@ namespace DrasaVex.Client.Desktop.Search
                 {
                     // Check and send differ only in the DOC_KON_STATUS set; both need the
                     // DOC_KON_CHECK permission and a form not in KELite.prohibited.
-                    if (slot.DOC_ID != null && DocumentStatus.OK == (DocumentStatus)slot.DOC_STATUS
+                    if (slot.DOC_ID != null && DocumentStatus.Ready == (DocumentStatus)slot.DOC_STATUS
                         && DksTypesToCheck.Contains(slot.DOC_KON_STATUS))
                     {
                         if (rsTypesToSend.Contains(slot.reportStreamTypeCode)
@@ -1296,7 +1296,7 @@ namespace DrasaVex.Client.Desktop.Search
 
                 if (!groupped && slot != null)
                 {
-                    if (slot.DOC_ID != null && DocumentStatus.OK == (DocumentStatus)slot.DOC_STATUS
+                    if (slot.DOC_ID != null && DocumentStatus.Ready == (DocumentStatus)slot.DOC_STATUS
                         && DksTypesToSend.Contains(slot.DOC_KON_STATUS))
                     {
                         if (rsTypesToSend.Contains(slot.reportStreamTypeCode)

@@ -664,7 +664,7 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
             }
             else
             {
-                documentLightEdit.Status = Enum.TryParse(state, out DocumentStatus stat) ? stat : DocumentStatus.Created;
+                documentLightEdit.Status = Enum.TryParse(state, out DocumentStatus stat) ? stat : DocumentStatus.InProgress;
             }
             // Scale "0", "1" and "2" map to rubles, thousands and millions; any other value,
             // including an empty one, maps to billions.

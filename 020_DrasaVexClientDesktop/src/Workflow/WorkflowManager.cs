@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Desktop.Workflow
                     // TKSRejected with the ReadyForSend transmission status.
                     if (tmpList.NeedSendStatus() && (ds == DocumentStatus.TKS || ds == DocumentStatus.TKSRejected))
                     {
-                        var newDs = DocumentStatus.Sended;
+                        var newDs = DocumentStatus.Passed;
                         var newTksStatus = (short)TKSStatus.SendedByTGS;
                         UpdateDocStatusCommand.Execute(docId, ds, newDs, newTksStatus);
                         statusConvName = "Сдан";

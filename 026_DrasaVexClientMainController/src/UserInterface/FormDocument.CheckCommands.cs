@@ -419,7 +419,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             // or in test mode, whose form the exporter can check, and while no other check is
             // running.
             var status = (DocumentStatus)Rp.Status;
-            return ((status == DocumentStatus.DocDraft) || (status == DocumentStatus.DocSign) || (status == DocumentStatus.Accepted) ||
+            return ((status == DocumentStatus.InProgress) || (status == DocumentStatus.DocSign) || (status == DocumentStatus.Accepted) ||
                     (status == DocumentStatus.Ready)) && (!Rp.OnlyKeys) && Exporter.CanCheckDocument(Rp.DocFormNum) && (!Rp.IsTestMode) && (!_isFormBusy);
         }
 

@@ -106,20 +106,20 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
             // throws and aborts construction of the form.
             switch ((DocumentStatus)Rp.Status)
             {
-                case DocumentStatus.Brak:
-                case DocumentStatus.Loaded:
+                case DocumentStatus.NotExist:
+                case DocumentStatus.InProgress:
                     Icon = Properties.Resources.document_red;
                     break;
 
-                case DocumentStatus.Processed:
+                case DocumentStatus.Ready:
                     Icon = Properties.Resources.document_green;
                     break;
 
-                case DocumentStatus.Checked:
+                case DocumentStatus.Corrected:
                     Icon = Properties.Resources.document_blue;
                     break;
 
-                case DocumentStatus.Sent:
+                case DocumentStatus.Passed:
                     Icon = Properties.Resources.document_blue_cross;
                     break;
 

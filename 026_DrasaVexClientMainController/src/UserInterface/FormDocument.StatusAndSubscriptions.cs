@@ -326,7 +326,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
 
             // The view marker is shown only for a read-only draft. Other statuses already explain
             // why editing is off.
-            if (Rp.Readonly && docstatus == DocumentStatus.DraftDoc)
+            if (Rp.Readonly && docstatus == DocumentStatus.InProgress)
             {
                 title.Append(" [Просмотр]");
             }

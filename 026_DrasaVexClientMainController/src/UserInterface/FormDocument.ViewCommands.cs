@@ -788,7 +788,7 @@ namespace DrasaVex.Client.Main.Controller.UserInterface
       }
 
       // Документ не записан в БД
-      if ((DocumentStatus)Rp.Status == DocumentStatus.DS_New)
+      if ((DocumentStatus)Rp.Status == DocumentStatus.InProgress)
       {
         return false;
       }

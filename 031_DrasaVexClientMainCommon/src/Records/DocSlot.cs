@@ -319,10 +319,10 @@ namespace DrasaVex.Client.Main.Common.Records
 			switch (aValue)
 			{
 				case EnDocStatus.None: return "Не создан";
-				case EnDocStatus.InWorking: return EnumUtils<DocumentStatus>.DocumentStatusToStr(DocumentStatus.InWorking);
-				case EnDocStatus.Completed: return EnumUtils<DocumentStatus>.DocumentStatusToStr(DocumentStatus.Completed);
-				case EnDocStatus.Delivered: return EnumUtils<DocumentStatus>.DocumentStatusToStr(DocumentStatus.Delivered);
-				case EnDocStatus.Archived: return EnumUtils<DocumentStatus>.DocumentStatusToStr(DocumentStatus.Archived);
+				case EnDocStatus.InWorking: return EnumUtils<DocumentStatus>.DocumentStatusToStr(DocumentStatus.InProgress);
+				case EnDocStatus.Completed: return EnumUtils<DocumentStatus>.DocumentStatusToStr(DocumentStatus.Ready);
+				case EnDocStatus.Delivered: return EnumUtils<DocumentStatus>.DocumentStatusToStr(DocumentStatus.Passed);
+				case EnDocStatus.Archived: return EnumUtils<DocumentStatus>.DocumentStatusToStr(DocumentStatus.Corrected);
 				// Values outside the known set are shown with their numeric value instead of
 				// throwing.
 				default: return "??? (" + (int)aValue + ")";

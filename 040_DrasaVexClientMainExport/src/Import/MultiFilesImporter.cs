@@ -766,7 +766,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			//    при этом если он - уточняющий, проверяем наличие в каноне его уточняемого документа.
 			Guid?					t_PrevDocID   = null;
 			Guid?					t_AboveDocID  = null;
-			DocumentStatus			vStatus       = DocumentStatus.Inworking;
+			DocumentStatus			vStatus       = DocumentStatus.InProgress;
 
 			rDocSlot = null;
 			
@@ -787,7 +787,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			// If a newer correction already exists, the new document is created as already
 			// corrected, regardless of the import status setting.
 			if (t_AboveDocID != null) {
-				vStatus = DocumentStatus.Correctioned;
+				vStatus = DocumentStatus.Corrected;
 			}
 
 			return this.CreateNewDocSlot(aAccStreamID, aPeriodID, aDocForm, aInstanceNum, aCorrectionNum, aUnit, vStatus,  out rDocSlot);
@@ -826,10 +826,10 @@ namespace DrasaVex.Client.Main.Export.Import {
 			DocumentEdit doc = DocumentEdit.Fetch(aPrevDocID);
 			// When the previous document is already marked as corrected, nothing is saved and no
 			// warning is added.
-			if (doc.Status == DocumentStatus.Correctioned) {
+			if (doc.Status == DocumentStatus.Corrected) {
 				return true;
 			}
-			doc.Status = DocumentStatus.Correctioned;
+			doc.Status = DocumentStatus.Corrected;
 			doc.Save();
 			fImFile.Errors.Add(ErrorLevel.Warning, "Загружаемый документ является уточняющим документом. Имеющийся в базе данных уточняемый документ переведен в состояние \"Уточнен\".");
 			return true;
@@ -842,7 +842,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			DocumentEdit doc = DocumentEdit.Fetch(aDocID);
 			// A corrected document keeps its status. Only a warning is added, and the import still
 			// goes ahead.
-			if (doc.Status == DocumentStatus.Correctioned) {
+			if (doc.Status == DocumentStatus.Corrected) {
 				fImFile.Errors.Add(ErrorLevel.Warning, "Документ загружается на место уточненного документа. Смена состояния документа на указанные в настройках невозможна.");
 				return true;
 			}
@@ -858,11 +858,11 @@ namespace DrasaVex.Client.Main.Export.Import {
 
 		private static DocumentStatus ImportingStatusToDocStatus(ImportedDocStatus aStatus) {
 			switch (aStatus) {
-			case ImportedDocStatus.Inworking:	return DocumentStatus.Inworking;
-			case ImportedDocStatus.Completed:	return DocumentStatus.Completed;
-			case ImportedDocStatus.Delivered:	return DocumentStatus.Delivered;
+			case ImportedDocStatus.Inworking:	return DocumentStatus.InProgress;
+			case ImportedDocStatus.Completed:	return DocumentStatus.Ready;
+			case ImportedDocStatus.Delivered:	return DocumentStatus.Passed;
 			// An unknown import status falls back to in work.
-			default:			return DocumentStatus.Inworking;
+			default:			return DocumentStatus.InProgress;
 			}
 		}
 

@@ -482,9 +482,9 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                         lockId = cmd.Id;
                         // Only documents not yet in Editing are moved to it, before their content
                         // is cleared.
-                        if (item1.DocStatus != DocumentStatus.Editing)
+                        if (item1.DocStatus != DocumentStatus.InProgress)
                         {
-                            UpdateDocStatusCommand.Execute(item1.DocId, item1.DocStatus, DocumentStatus.Editing, 0);
+                            UpdateDocStatusCommand.Execute(item1.DocId, item1.DocStatus, DocumentStatus.InProgress, 0);
                         }
                         dm.ClearDocumentContent(item1.DocId);
                     }
@@ -889,7 +889,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                             item.ScatterActionValue = ScatterAction.DoNothing;
                             item.Action = "Нет комплекта отчетности";
                             item.DocId = Guid.Empty;
-                            item.DocStatus = DocumentStatus.None;
+                            item.DocStatus = DocumentStatus.NotExist;
                             item.DocFormId = Guid.Empty;
                             item.DocFormNum = String.Empty;
                             item.DocTypeId = Guid.Empty;
@@ -1084,7 +1084,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                     break;
 
                 case ScatterAction.Replace:
-                    if (obj.DocStatus == DocumentStatus.Editing)
+                    if (obj.DocStatus == DocumentStatus.InProgress)
                     {
                         text = "В комплекте отчетности уже существует аналогичный документ, находящийся в состоянии \"В работе\".\r\nУберите флажок в нужной строке, если Вы не желаете производить перенос данных в этот документ.";
                     }
@@ -1116,7 +1116,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                     {
                         text = "В комплекте отчетности уже существует аналогичный документ, и этот документ имеет статус утвержденного (готового к отправке в ФНС).\r\nПо умолчанию перенос данных в такие документы не производится. Имеется возможность автоматически создать уточнение по данному документу и произвести перенос данных в это уточнение; для этого поставьте флажок в нужной строке. Если Вы желаете перенести данные в этот документ без создания уточнения, Вам необходимо вручную перевести документ в состояние \"В работе\".";
                     }
-                    else if (obj.DocStatus == DocumentStatus.Send)
+                    else if (obj.DocStatus == DocumentStatus.Passed)
                     {
                         text = "В комплекте отчетности уже существует аналогичный документ, и этот документ имеет статус отправленного в ФНС.\r\nПо умолчанию по данному документу будет создан уточненный документ. Если Вы не желаете ничего делать с этим документом, уберите флажок в нужной строке. Если Вы желаете перенести данные в этот документ без создания уточнения, Вам необходимо вручную перевести документ в состояние \"В работе\".";
                     }

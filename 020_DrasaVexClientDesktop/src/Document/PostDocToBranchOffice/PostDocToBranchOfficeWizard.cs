@@ -610,9 +610,9 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
                                             lockId = cmd.Id;
                                             // A document that is not already "in work" is moved to
                                             // that state before it is cleared.
-                                            if (item.DocStatus != DocumentStatus.InWork)
+                                            if (item.DocStatus != DocumentStatus.InProgress)
                                                     UpdateDocStatusCommand.Execute(item.DocId, item.DocStatus,
-                                                                                   DocumentStatus.InWork);
+                                                                                   DocumentStatus.InProgress);
                                             dm.ClearDocumentContent(item.DocId);
                                         }
 									});
@@ -895,7 +895,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 						"Будет создан новый документ в соответствующем комплекте отчетности обособленного подразделения. Если Вы не желаете создавать документ в этом комплекте, уберите флажок в нужной строке в списке выше.";
 					break;
 				case ScatterAction.Replace:
-				    if (obj.DocStatus == DocumentStatus.InWork)
+				    if (obj.DocStatus == DocumentStatus.InProgress)
 				        descriptionMemo.Text =
 				            "В комплекте отчетности обособленного подразделения уже существует аналогичный документ, находящийся в состоянии \"В работе\".\r\n\r\n" +
 				            "Уберите флажок в нужной строке, если Вы не желаете производить разноску в этот документ.";
@@ -924,7 +924,7 @@ namespace DrasaVex.Client.Desktop.Document.PostDocToBranchOffice
 				            "По умолчанию разноска в такие документы не производится. " +
 				            "Имеется возможность автоматически создать уточнение по данному документу и произвести разноску в это уточнение; для этого поставьте флажок в нужной строке. " +
 				            "Если Вы желаете перенести данные в этот документ без создания уточнения, Вам необходимо вручную перевести документ в состояние \"В работе\".";
-				    else if (obj.DocStatus == DocumentStatus.Sended)
+				    else if (obj.DocStatus == DocumentStatus.Passed)
 				        descriptionMemo.Text =
 				            "В комплекте отчетности обособленного подразделения уже существует аналогичный документ, и этот документ имеет статус отправленного в ФНС.\r\n\r\n" +
 				            "По умолчанию по данному документу будет создан уточненный документ. Если Вы не желаете ничего делать с этим документом, уберите флажок в нужной строке. " +

@@ -100,7 +100,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                     // constructor. Signing is needed for the "ready" move, or for "submitted" when
                     // any listed document is still in Create state.
                     _isNeedSign = _opts.OperType == OperationGroupTypeEnum.ChangeStatusReady ||
-                                  (_opts.OperType == OperationGroupTypeEnum.ChangeStatusSend && _listDoc.Any(d => d.State == (int)DocumentStatus.Create));
+                                  (_opts.OperType == OperationGroupTypeEnum.ChangeStatusSend && _listDoc.Any(d => d.State == (int)DocumentStatus.InProgress));
 
                     if (_isNeedSign) dE.EditValue = DateTime.Now;
 
@@ -225,17 +225,17 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                     isSelected = elem.DocStatus == DocumentStatus.Ready;
                     break;
                 case OperationGroupTypeEnum.ChangeStatusSend:
-                    rez = elem.DocStatus == DocumentStatus.Ready || elem.DocStatus == DocumentStatus.Create;
+                    rez = elem.DocStatus == DocumentStatus.Ready || elem.DocStatus == DocumentStatus.InProgress;
                     isSelected = elem.DocStatus == DocumentStatus.Ready;
                     break;
                 case OperationGroupTypeEnum.ChangeStatusReady:
-                    rez = elem.DocStatus == DocumentStatus.Create;
+                    rez = elem.DocStatus == DocumentStatus.InProgress;
                     break;
                 case OperationGroupTypeEnum.Check:
-                    rez = (elem.DocStatus != DocumentStatus.Sended);
+                    rez = (elem.DocStatus != DocumentStatus.Passed);
                     break;
                 case OperationGroupTypeEnum.Delete:
-                    rez = (elem.DocStatus != DocumentStatus.Extended && elem.DocStatus != DocumentStatus.Sended);
+                    rez = (elem.DocStatus != DocumentStatus.Corrected && elem.DocStatus != DocumentStatus.Passed);
                     break;
                 case OperationGroupTypeEnum.Save:
                     break;
@@ -259,8 +259,8 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
             btnUnselectSend.Enabled = !(_opts.OperType == OperationGroupTypeEnum.ChangeStatusSend);
 
             // The Extended pair is enabled only when at least one such document is listed.
-            btnSelectUtoch.Enabled = _listDoc.Any(l => l.State == (int)DocumentStatus.Extended);
-            btnUnSelectUtoch.Enabled = _listDoc.Any(l => l.State == (int)DocumentStatus.Extended);
+            btnSelectUtoch.Enabled = _listDoc.Any(l => l.State == (int)DocumentStatus.Corrected);
+            btnUnSelectUtoch.Enabled = _listDoc.Any(l => l.State == (int)DocumentStatus.Corrected);
         }
 
         /// <summary>
@@ -284,12 +284,12 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
         /// </summary>
         private void btnSelectWork_Click(object sender, EventArgs e)
         {
-            SetCheck(DocumentStatus.Create, true);
+            SetCheck(DocumentStatus.InProgress, true);
         }
 
         private void btnUnselectWork_Click(object sender, EventArgs e)
         {
-            SetCheck(DocumentStatus.Create, false);
+            SetCheck(DocumentStatus.InProgress, false);
         }
 
         private void btnSelectReady_Click(object sender, EventArgs e)
@@ -315,12 +315,12 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
         private void btnSelectUtoch_Click(object sender, EventArgs e)
         {
-            SetCheck(DocumentStatus.Extended, true);
+            SetCheck(DocumentStatus.Corrected, true);
         }
 
         private void btnUnSelectUtoch_Click(object sender, EventArgs e)
         {
-            SetCheck(DocumentStatus.Extended, false);
+            SetCheck(DocumentStatus.Corrected, false);
         }
 
         private void btnAllSelect_Click(object sender, EventArgs e)
@@ -473,7 +473,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
             {
                 // Signer and date checks apply only if a selected document is in Create state.
                 // Other documents keep their existing signatures.
-                if (_listDoc.Any(d => d.State == (int)DocumentStatus.Create && d.IsSelected))
+                if (_listDoc.Any(d => d.State == (int)DocumentStatus.InProgress && d.IsSelected))
                 {
                     if ((cbHead.SelectedIndex == 2 && slueHead.EditValue == null) ||
                          (cbAccGeneral.SelectedIndex == 2 && slueAccGeneral.EditValue == null) ||

@@ -41,11 +41,11 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
 
             //Выбираем документы в статусе обработан для операций 
-            var docStsCompiled = list.Where(l => l.DocStatus != DocumentStatus._Undefined).ToList();
+            var docStsCompiled = list.Where(l => l.DocStatus != DocumentStatus.NotExist).ToList();
             // This cast throws if a document with a known status has a null DocumentId; the same
             // holds for the .Value calls further down.
             var docIdStsCompiled = docStsCompiled.Select(l2 => (Guid)l2.DocumentId).ToList();
-            var docIdStsAccepted = docStsCompiled.Where(le => le.DocStatus == DocumentStatus.PlAccepted).ToList();
+            var docIdStsAccepted = docStsCompiled.Where(le => le.DocStatus == DocumentStatus.Ready).ToList();
 
 
             List<DocumentGroupInfo> lInfos;
@@ -208,7 +208,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
             }
            
             //if this is one doc -> send event
-            if (opts.DocList.Count == 1 && opts.OperType == OperationGroupTypeEnum.SetAccepted && opts.DocList[0].DocStatus != DocumentStatus._Undefined)
+            if (opts.DocList.Count == 1 && opts.OperType == OperationGroupTypeEnum.SetAccepted && opts.DocList[0].DocStatus != DocumentStatus.NotExist)
             {
                 fgo.VerifyToKs(true);
 

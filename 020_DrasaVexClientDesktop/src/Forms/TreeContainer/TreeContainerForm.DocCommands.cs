@@ -95,7 +95,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 // Rows without a document (NotCreated) and those without a KND code are left out of
                 // the batch; if every document is filtered out, an empty list is passed on.
                 gnivc.CallsTester(
-                    docs.Where(w => w.DocStatus != DocumentStatus.NotCreated && !String.IsNullOrEmpty(w.KndCode)).Select(s => s.DocumentId.Value)
+                    docs.Where(w => w.DocStatus != DocumentStatus.NotExist && !String.IsNullOrEmpty(w.KndCode)).Select(s => s.DocumentId.Value)
                     .ToList());
             }
             catch (Exception ex)
@@ -151,14 +151,14 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             // Every group command saves the grid selection before opening the operation dialog and
             // restores it afterwards, because the dialog may refresh the grid.
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyKS, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyKS, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
         private void SendKEOne()
         {
             SaveSelected();
-            var documentIdList = GetSelectedDocIDs(x => x.DocStatus == DocumentStatus.ReadyToSend);
+            var documentIdList = GetSelectedDocIDs(x => x.DocStatus == DocumentStatus.Ready);
             // When no selected document is ReadyToSend, the method returns without restoring the
             // selection that was just saved.
             if (!documentIdList.Any())
@@ -190,7 +190,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void SendKE()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SendDocumentKE, null, GetSelectedDocIDs(x => x.DocStatus == DocumentStatus.ReadyToSend), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SendDocumentKE, null, GetSelectedDocIDs(x => x.DocStatus == DocumentStatus.Ready), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
@@ -203,14 +203,14 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void VerifyKE()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyKE, null, GetSelectedDocIDs(x => x.DocStatus == DocumentStatus.ReadyToSend), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyKE, null, GetSelectedDocIDs(x => x.DocStatus == DocumentStatus.Ready), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
         private void SaveWorkflowKE()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SaveWorkflowKE, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SaveWorkflowKE, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
@@ -341,7 +341,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         {
             // Rows without a document (NotCreated) are never re-statused; the filter is applied before
             // counting, so "single document" means a single existing document.
-            var docs = GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated);
+            var docs = GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist);
 
             // из выделенных документов отбираются только те, которые представлены в гриде
             var docInfos = ((DocumentGroupInfoList)bindingSource1.DataSource).Where(w => w.DocumentId != null && docs.Contains(w.DocumentId.Value)).ToList();
@@ -378,7 +378,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 // In TKS folders the same transitions are also refused when the selected rows
                 // belong to more than one TaxPayerId; the receiver check below still runs
                 // afterwards.
-                if (state == DocumentStatus.ReadyToSend || (state == DocumentStatus.Signed && docInfos.Any(a => a.DocStatus == DocumentStatus.Draft)))
+                if (state == DocumentStatus.Ready || (state == DocumentStatus.Ready && docInfos.Any(a => a.DocStatus == DocumentStatus.InProgress)))
                 {
                     if (docInfos.Select(s => s.TaxPayerId).Distinct().Count() > 1)
                     {
@@ -394,7 +394,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             // This check applies to every folder type, not only TKS: moving to ReadyToSend, or to
             // Signed when any selected document is still a Draft, is refused if the grid rows have
             // more than one DocFormReceiver.
-            if (state == DocumentStatus.ReadyToSend || (state == DocumentStatus.Signed && docInfos.Any(a => a.DocStatus == DocumentStatus.Draft)))
+            if (state == DocumentStatus.Ready || (state == DocumentStatus.Ready && docInfos.Any(a => a.DocStatus == DocumentStatus.InProgress)))
             {
                 if (docInfos.Select(d => d.DocFormReceiver).Distinct().Count() > 1)
                 {
@@ -419,7 +419,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnPrintCommnand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Print, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated));
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Print, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist));
             RestoreSelected();
         }
 
@@ -429,7 +429,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnExportCommand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Export, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated));
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Export, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist));
             RestoreSelected();
         }
 
@@ -439,7 +439,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnXsdCheckCommand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.XsdCheck, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.XsdCheck, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
@@ -449,7 +449,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnDeleteDocsCommand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.DeleteDocs, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotCreated), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.DeleteDocs, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 

@@ -131,9 +131,9 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         {
             switch (st)
             {
-                case DocumentStatus.InWork:
+                case DocumentStatus.InProgress:
                     return OperationGroupTypeEnum.ChangeStatusWork;
-                case DocumentStatus.ReadyToPass:
+                case DocumentStatus.Ready:
                     return OperationGroupTypeEnum.ChangeStatusReady;
                 case DocumentStatus.Passed:
                     return OperationGroupTypeEnum.Send;
@@ -189,7 +189,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             var createBackup = true;
             var m = _container.Resolve<IB2DocumentManager>();
 
-            if (doc.DocStatus == DocumentStatus.NotCreated)
+            if (doc.DocStatus == DocumentStatus.NotExist)
             {
                 if (!NavHelper.CanCreateDoc(doc.ReportStreamId, doc.PeriodId, doc.DocTypeId, doc.DocFormId))
                 {
@@ -353,7 +353,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 var dg = (DocumentGroupInfo)row;
                 // Only in-work documents and rows without a document open for editing; every other
                 // status opens read-only.
-                var readOnly = !(dg.DocStatus == DocumentStatus.InWork || dg.DocStatus == DocumentStatus.NotCreated);
+                var readOnly = !(dg.DocStatus == DocumentStatus.InProgress || dg.DocStatus == DocumentStatus.NotExist);
                 OpenForm(dg, readOnly);
             }
         }

@@ -71,7 +71,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                             // and each handler closes over it.
                             var doc = GetFirstRow();
                             // Создать документ
-                            if (doc.DocStatus == DocumentStatus.NotCreated && Context.User.SC.Obj.IsGrantForDocType(
+                            if (doc.DocStatus == DocumentStatus.NotExist && Context.User.SC.Obj.IsGrantForDocType(
                                     DocPermissions.AddDoc, doc.DocTypeId, doc.ReportStreamId))
                             {
                                 // Create and edit share OpenForm. View passes true as a second
@@ -79,7 +79,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                                 e.Menu.Items.Add(new DXMenuItem("Создать документ", (o, args) => OpenForm(doc), ImageResourceCache.Default.GetImage("images/actions/add_16x16.png")));
                             }
                             // Редактирование документа
-                            else if (doc.DocStatus == DocumentStatus.InWork)
+                            else if (doc.DocStatus == DocumentStatus.InProgress)
                             {
                                 // DocumentId.Value throws if the id is null. Here it is read only
                                 // for statuses other than NotCreated, and any exception reaches
@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                             }
 
                             // Просмотр документа
-                            if (doc.DocStatus != DocumentStatus.NotCreated)
+                            if (doc.DocStatus != DocumentStatus.NotExist)
                             {
                                 e.Menu.Items.Add(new DXMenuItem("Просмотр документа", (o, args) => OpenForm(doc, true), ImageResourceCache.Default.GetImage("images/content/textbox_16x16.png")));
                                 // Удаление документа
@@ -102,23 +102,23 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                             }
 
                             // Установка статусов и экспорт
-                            if (doc.DocStatus != DocumentStatus.NotCreated)
+                            if (doc.DocStatus != DocumentStatus.NotExist)
                             {
                                 if (Context.User.SC.Obj.IsGrantForDoc(DocPermissions.ChangeStatus, doc.DocumentId.Value))
                                 {
-                                    if (doc.DocStatus != DocumentStatus.InWork)
+                                    if (doc.DocStatus != DocumentStatus.InProgress)
                                     {
                                         // Only target statuses that differ from the current one
                                         // are offered. Leaving InWork, the user can always go back
                                         // to InWork.
-                                        e.Menu.Items.Add(new DXMenuItem("Перевести документ в состояние \"В работе\"", (o, args) => OnChangeStateСommand(DocumentStatus.InWork), ColumnImages.Images[2]));
+                                        e.Menu.Items.Add(new DXMenuItem("Перевести документ в состояние \"В работе\"", (o, args) => OnChangeStateСommand(DocumentStatus.InProgress), ColumnImages.Images[2]));
                                         // Setting BeginGroup on the item just added draws a
                                         // separator above it. This pattern repeats throughout.
                                         e.Menu.Items[e.Menu.Items.Count - 1].BeginGroup = true;
                                         // Ready to pass is hidden once the document is ReadyToPass
                                         // or Passed, and Passed is hidden once Passed.
-                                        if (doc.DocStatus != DocumentStatus.ReadyToPass && doc.DocStatus != DocumentStatus.Passed)
-                                            e.Menu.Items.Add(new DXMenuItem("Перевести документ в состояние \"Готов к сдаче\"", (o, args) => OnChangeStateСommand(DocumentStatus.ReadyToPass), ColumnImages.Images[3]));
+                                        if (doc.DocStatus != DocumentStatus.Ready && doc.DocStatus != DocumentStatus.Passed)
+                                            e.Menu.Items.Add(new DXMenuItem("Перевести документ в состояние \"Готов к сдаче\"", (o, args) => OnChangeStateСommand(DocumentStatus.Ready), ColumnImages.Images[3]));
                                         if (doc.DocStatus != DocumentStatus.Passed)
                                             e.Menu.Items.Add(new DXMenuItem("Перевести документ в состояние \"Сдан\"", (o, args) => OnChangeStateСommand(DocumentStatus.Passed), ColumnImages.Images[4]));
                                         // Export is offered only when the document is not InWork
@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                                     {
                                         // InWork documents get only the ReadyToPass transition,
                                         // with no export item.
-                                        e.Menu.Items.Add(new DXMenuItem("Перевести документ в состояние \"Готов к сдаче\"", (o, args) => OnChangeStateСommand(DocumentStatus.ReadyToPass), ColumnImages.Images[3]));
+                                        e.Menu.Items.Add(new DXMenuItem("Перевести документ в состояние \"Готов к сдаче\"", (o, args) => OnChangeStateСommand(DocumentStatus.Ready), ColumnImages.Images[3]));
                                         e.Menu.Items[e.Menu.Items.Count - 1].BeginGroup = true;
                                     }
                                 }
@@ -140,7 +140,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                                 // The separator before Print is added only for InWork. For other
                                 // statuses with the status right, Print follows the export item,
                                 // which already starts a group.
-                                if (doc.DocStatus == DocumentStatus.InWork)
+                                if (doc.DocStatus == DocumentStatus.InProgress)
                                     e.Menu.Items[e.Menu.Items.Count - 1].BeginGroup = true;
 
                                 // Проверка документа
@@ -323,8 +323,8 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                             // the commands themselves.
                             var docs = GetRows();
 
-                            e.Menu.Items.Add(new DXMenuItem("Перевести документы в состояние \"В работе\"", (o, args) => OnChangeStateСommand(DocumentStatus.InWork), ColumnImages.Images[2]));
-                            e.Menu.Items.Add(new DXMenuItem("Перевести документы в состояние \"Готов к сдаче\"", (o, args) => OnChangeStateСommand(DocumentStatus.ReadyToPass), ColumnImages.Images[3]));
+                            e.Menu.Items.Add(new DXMenuItem("Перевести документы в состояние \"В работе\"", (o, args) => OnChangeStateСommand(DocumentStatus.InProgress), ColumnImages.Images[2]));
+                            e.Menu.Items.Add(new DXMenuItem("Перевести документы в состояние \"Готов к сдаче\"", (o, args) => OnChangeStateСommand(DocumentStatus.Ready), ColumnImages.Images[3]));
                             e.Menu.Items.Add(new DXMenuItem("Перевести документы в состояние \"Сдан\"", (o, args) => OnChangeStateСommand(DocumentStatus.Passed), ColumnImages.Images[4]));
                             e.Menu.Items.Add(new DXMenuItem("Выгрузить документы на диск", (o, args) => OnExportCommand(), ImageResourceCache.Default.GetImage("images/export/export_16x16.png")));
                             e.Menu.Items[e.Menu.Items.Count - 1].BeginGroup = true;

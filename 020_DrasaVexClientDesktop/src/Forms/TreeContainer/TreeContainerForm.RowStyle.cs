@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                             e.Appearance.ForeColor = Color.LimeGreen;
                             break;
 
-                        case DocumentStatus.Send:
+                        case DocumentStatus.Passed:
                         case DocumentStatus.Send2Pfr:
                             e.Appearance.ForeColor = Color.RoyalBlue;
                             break;
@@ -104,7 +104,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 var tst = (gvOP.GetRowCellValue(e.RowHandle, "TelecomChannel")?? "").ToString();
                 // For loaded or sent documents, text containing "ОТПРАВЛЕН" is shown blue; later
                 // tests may still override it.
-                if (status == DocumentStatus.Load || status == DocumentStatus.Send)
+                if (status == DocumentStatus.Load || status == DocumentStatus.Passed)
                 {
                     if (tst.ToUpper().Contains("ОТПРАВЛЕН"))
                     {

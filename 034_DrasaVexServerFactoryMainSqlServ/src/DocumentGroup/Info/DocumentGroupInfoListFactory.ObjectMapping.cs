@@ -189,22 +189,22 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Info
                     {
                         // Branch icons: 10 for created, 9 for signed, 1 for any other real status
                         // and 13 for None. Head rows below use 12, 11, 0 and 14 in the same order.
-                        imgIndex = status == DocumentStatus.Created ? 10 :
-                                   status == DocumentStatus.Signed ? 9 :
-                                   status != DocumentStatus.None ? 1 : 13;
+                        imgIndex = status == DocumentStatus.InProgress ? 10 :
+                                   status == DocumentStatus.Ready ? 9 :
+                                   status != DocumentStatus.NotExist ? 1 : 13;
                     }
                     else
                     {
-                        imgIndex = status == DocumentStatus.Created ? 12 :
-                                   status == DocumentStatus.Signed ? 11 :
-                                   status != DocumentStatus.None ? 0 : 14;
+                        imgIndex = status == DocumentStatus.InProgress ? 12 :
+                                   status == DocumentStatus.Ready ? 11 :
+                                   status != DocumentStatus.NotExist ? 0 : 14;
 
                     }
                     LoadProperty(objDoc, DocumentGroupInfo.ImageIndexProperty, imgIndex);
                 }
                 else
                 {
-                    // Rows without a document status get the same icon as DocumentStatus.None (13
+                    // Rows without a document status get the same icon as DocumentStatus.NotExist (13
                     // for branch, 14 for head).
                     LoadProperty(objDoc, DocumentGroupInfo.ImageIndexProperty, isBranch ? 13 : 14);
                 }

@@ -107,7 +107,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportPeriod.Info
                                 break;
                             // Sent and received documents add to one shared counter, so the sent
                             // figure includes received ones.
-                            case (short)DocumentState.Send:
+                            case (short)DocumentState.Passed:
                             case (short)DocumentState.Recived:
                                 notOnlyRecived += g.Count;
                                 break;

@@ -161,15 +161,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportSlot.Info
         {
             switch (status)
             {
-                case DocumentStatus.EnteringInProcess:
+                case DocumentStatus.InProgress:
                     return NavigatorReportSlotImage.SlotEmptyWithNotice;
                 case DocumentStatus.Entered:
                     return NavigatorReportSlotImage.SlotReadyForControl;
-                case DocumentStatus.ReadyForSend:
+                case DocumentStatus.Ready:
                     return NavigatorReportSlotImage.SlotWithGreenCheck;
                 case DocumentStatus.Sending:
                     return NavigatorReportSlotImage.SlotIsSent;
-                case DocumentStatus.Delivered:
+                case DocumentStatus.Passed:
                     return NavigatorReportSlotImage.SlotDelivered;
                 default:
                     throw new ArgumentOutOfRangeException("status", status, null);
@@ -259,7 +259,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportSlot.Info
 
             LoadProperty(result,
                 NavigatorReportSlotInfo.DocStatusProperty,
-                dto.DocStatus != null ? (DocumentStatus)dto.DocStatus : DocumentStatus.EnteringInProcess);
+                dto.DocStatus != null ? (DocumentStatus)dto.DocStatus : DocumentStatus.InProgress);
 
             LoadProperty(result,
                 NavigatorReportSlotInfo.TaxPayerIdProperty,

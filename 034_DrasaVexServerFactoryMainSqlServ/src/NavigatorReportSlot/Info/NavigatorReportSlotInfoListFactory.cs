@@ -25,15 +25,15 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportSlot.Info
         {
             switch (status)
             {
-                case DocumentStatus.Built:
+                case DocumentStatus.Ready:
                     return NavigatorReportSlotImage.Built;
                 case DocumentStatus.Accepted:
                     return NavigatorReportSlotImage.Accepted;
-                case DocumentStatus.Sent:
+                case DocumentStatus.Passed:
                     return NavigatorReportSlotImage.Sent;
                 case DocumentStatus.Error:
                     return NavigatorReportSlotImage.Error;
-                case DocumentStatus.Empty:
+                case DocumentStatus.NotExist:
                     return NavigatorReportSlotImage.Empty;
                 default:
                     // A status with no icon fails here instead of showing a default icon.

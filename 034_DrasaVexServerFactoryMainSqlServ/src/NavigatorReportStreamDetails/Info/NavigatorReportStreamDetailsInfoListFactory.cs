@@ -130,19 +130,19 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportStreamDetails.In
                         {
                             switch (row.Status)
                             {
-                                case (int)EnumDocumentStatus.Current:
+                                case (int)EnumDocumentStatus.InProgress:
                                     {
                                         documentsInProgressCount += row.Count;
                                         break;
                                     }
 
-                                case (int)EnumDocumentStatus.CurrentSent:
+                                case (int)EnumDocumentStatus.Ready:
                                     {
                                         documentsReadyCount += row.Count;
                                         break;
                                     }
 
-                                case (int)EnumDocumentStatus.SentAccepted:
+                                case (int)EnumDocumentStatus.Passed:
                                 case (int)EnumDocumentStatus.Saved:
                                     {
                                         documentsSentCount += row.Count;

@@ -21,7 +21,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Signers.Command
                     // The branch keys on the status stored before this call, since Status is
                     // overwritten only further down. A draft document, or any document being
                     // returned for modification, gets its signers reassigned.
-                    if (dto.Status == (short)DrasaVex.Domain.Enums.DocumentStatus.Draft ||
+                    if (dto.Status == (short)DrasaVex.Domain.Enums.DocumentStatus.InProgress ||
                         cmd.NewDocumentStatus == DrasaVex.Domain.Enums.DocumentStatus.ReturnForModified)
                     {
                         if (cmd.HeadSign != null)
@@ -103,7 +103,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Signers.Command
                     #endregion
 
                     #region بازگشت مکاتبه به پیش نویس
-                    else if (cmd.NewDocumentStatus == Domain.Enums.DocumentStatus.Draft)
+                    else if (cmd.NewDocumentStatus == Domain.Enums.DocumentStatus.InProgress)
                     {
                         // Only the flags and the date are cleared here, and the signer and warrant
                         // ids stay on the record.

@@ -116,7 +116,7 @@ namespace DrasaVex.Client.Main.Export.SpecialExport.t1028 {
                 StreamId = aAccStreamID,
                 PeriodId = aPeriodID,
                 DocFormId = B2DocForms.Fatca_Consolidated.Form_2023_Guid,
-                Status = DocumentStatus.Production,
+                Status = DocumentStatus.InProgress,
                 InstanceNumber = newInstanceNum.Denull(),
                 CorrectionNumber = 0,
                 Unit = DocumentUnit.Undefined

@@ -111,7 +111,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportPeriod.Info
                             case (int)DocumentStatus.Ready:
                                 countReady += docInfo.Count;
                                 break;
-                            case (int)DocumentStatus.Sent:
+                            case (int)DocumentStatus.Passed:
                             // Received documents are counted together with sent ones, and any
                             // status not named here is left out of every count.
                             case (int)DocumentStatus.Received:

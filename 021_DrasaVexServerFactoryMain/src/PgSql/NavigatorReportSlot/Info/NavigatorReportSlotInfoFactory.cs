@@ -105,11 +105,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info {
                 case DocumentStatus.Corrected:
                 case DocumentStatus.Opened:
                     return NavigatorReportSlotImage.NotApproved;
-                case DocumentStatus.Filled:
+                case DocumentStatus.Ready:
                     return NavigatorReportSlotImage.Filled;
                 case DocumentStatus.FLCCorrect:
                     return NavigatorReportSlotImage.Approved;
-                case DocumentStatus.Send:
+                case DocumentStatus.Passed:
                     return NavigatorReportSlotImage.Send;
                 case DocumentStatus.FLCError:
                     return NavigatorReportSlotImage.Error;

@@ -91,7 +91,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info
         {
             switch (status)
             {
-                case DocumentStatus.Draft:
+                case DocumentStatus.InProgress:
                     return NavigatorReportSlotImage.Draft;
                 case DocumentStatus.NotAccepted:
                     return NavigatorReportSlotImage.NotAccepted;
@@ -99,7 +99,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info
                     return NavigatorReportSlotImage.SendingAccepted;
                 case DocumentStatus.AccountantControl:
                     return NavigatorReportSlotImage.AccountantControl;
-                case DocumentStatus.ReadyToSend:
+                case DocumentStatus.Ready:
                     return NavigatorReportSlotImage.ReadyToSend;
                 default:
                     // Any status without its own icon fails here, so each new status needs a case.

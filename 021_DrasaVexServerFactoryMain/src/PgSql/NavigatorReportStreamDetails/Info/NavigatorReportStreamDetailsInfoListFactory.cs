@@ -130,7 +130,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStreamDetails.Info
                                 case (short)DocumentStatus.Ready:
                                     docuemtsReady = docuemtsReady + group.Count;
                                     break;
-                                case (short)DocumentStatus.Sent:
+                                case (short)DocumentStatus.Passed:
                                 case (short)DocumentStatus.Registered:
                                     documentsSent = documentsSent + group.Count;
                                     break;

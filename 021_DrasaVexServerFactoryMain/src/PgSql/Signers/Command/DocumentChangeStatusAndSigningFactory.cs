@@ -23,7 +23,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Signers.Command
                 {
                     // Signatures are rewritten if the document is waiting for signing, or if the
                     // new status is Sign, whatever the current status is.
-                    if (dto.Status == (short)DocumentStatus.WaitSign || cmd.NewDocumentStatus == DocumentStatus.Sign)
+                    if (dto.Status == (short)DocumentStatus.InProgress || cmd.NewDocumentStatus == DocumentStatus.Sign)
                     {
                         // Each signer is set from the command. A missing signer clears both the
                         // flag and the id, so old signatures do not remain.
@@ -95,7 +95,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Signers.Command
 
                         }
                     }
-                    else if(cmd.NewDocumentStatus == DocumentStatus.WaitSign)
+                    else if(cmd.NewDocumentStatus == DocumentStatus.InProgress)
                     {
                         dto.IsHeadSign = false;
                         dto.IsAccGeneralSign = false;

@@ -197,7 +197,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                             // other status cannot be overwritten and is unchecked.
                             switch ((DocumentStatus)branchInfo.DocStatus)
                             {
-                                case DocumentStatus.New:
+                                case DocumentStatus.InProgress:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Перезаписать документ");
                                     LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty,
                                         ScatterAction.Rewrite);
@@ -244,7 +244,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                         LoadProperty(obj, DocumentToPostEdit.BranchNameProperty, branchName == null ? string.Empty : branchName.Value);
 
                         LoadProperty(obj, DocumentToPostEdit.DocIdProperty, Guid.Empty);
-                        LoadProperty(obj, DocumentToPostEdit.DocStatusProperty, DocumentStatus.Undefined);
+                        LoadProperty(obj, DocumentToPostEdit.DocStatusProperty, DocumentStatus.NotExist);
                         LoadProperty(obj, DocumentToPostEdit.PeriodIdProperty, Guid.Empty);
                         // int.MaxValue is the image index used when there is no document or
                         // period.
@@ -300,9 +300,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
         {
             switch (status)
             {
-                case DocumentStatus.Undefined:
+                case DocumentStatus.NotExist:
                     return NavigatorReportSlotImage.GreyDocument;
-                case DocumentStatus.New:
+                case DocumentStatus.InProgress:
                     return NavigatorReportSlotImage.WhiteDocument;
                 case DocumentStatus.Accepted:
                     return NavigatorReportSlotImage.AcceptedDocument;

@@ -166,7 +166,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ExportBranchProp.
                     return NavigatorReportSlotImage.NotLoaded;
                 case DocumentStatus.WaitProcessing:
                     return NavigatorReportSlotImage.WaitUnloading;
-                case DocumentStatus.Loaded:
+                case DocumentStatus.InProgress:
                     return NavigatorReportSlotImage.Loaded;
                 case DocumentStatus.LoadedWithErrors:
                     return NavigatorReportSlotImage.LoadedWithErrors;

@@ -250,12 +250,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
                             // status is marked Unknown and unchecked.
                             switch ((DocumentStatus)docObj.DocStatus.Value)
                             {
-                                case DocumentStatus.Edited:
+                                case DocumentStatus.InProgress:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Перезаписать документ");
                                     LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.Rewrite);
                                     break;
 
-                                case DocumentStatus.Sended:
+                                case DocumentStatus.Passed:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Не предпринимать никаких действий");
                                     LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.NoAction);
                                     LoadProperty(obj, DocumentToPostEdit.CheckedProperty, false);
@@ -284,7 +284,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
                         var docName = page.Cells.FirstOrDefault(c => c.KeyTemplate == branchNameKeyTmpl);
                         LoadProperty(obj, DocumentToPostEdit.BranchNameProperty, docName == null ? string.Empty : docName.Value);
                         LoadProperty(obj, DocumentToPostEdit.DocIdProperty, Guid.Empty);
-                        LoadProperty(obj, DocumentToPostEdit.DocStatusProperty, DocumentStatus.NotSigned);
+                        LoadProperty(obj, DocumentToPostEdit.DocStatusProperty, DocumentStatus.NotExist);
                         LoadProperty(obj, DocumentToPostEdit.PeriodIdProperty, Guid.Empty);
                         // int.MaxValue is used as the image index for both images when there is no
                         // document, which keeps these rows distinct from real status and period
@@ -341,13 +341,13 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
             // Maps a document status to its navigator image. Any status not listed throws.
             switch (status)
             {
-                case DocumentStatus.NotSigned:
+                case DocumentStatus.NotExist:
                     return NavigatorReportSlotImage.NotSigned;
 
-                case DocumentStatus.Edited:
+                case DocumentStatus.InProgress:
                     return NavigatorReportSlotImage.WasNotSentEditParent;
 
-                case DocumentStatus.Sended:
+                case DocumentStatus.Passed:
                     return NavigatorReportSlotImage.Sent;
 
                 case DocumentStatus.Confirmed:

@@ -167,10 +167,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ExportBranchProp.Edit
         {
             switch (status)
             {
-                case Enums.DocumentStatus.ReadyToSend:
+                case Enums.DocumentStatus.Ready:
                     return Enums.NavigatorReportSlotImage.SlotReadyToSend;
 
-                case Enums.DocumentStatus.Sent:
+                case Enums.DocumentStatus.Passed:
                     return Enums.NavigatorReportSlotImage.SlotSent;
 
                 case Enums.DocumentStatus.Acknowledged:

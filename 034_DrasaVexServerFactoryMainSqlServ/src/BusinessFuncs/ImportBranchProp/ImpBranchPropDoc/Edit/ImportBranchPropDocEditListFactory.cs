@@ -202,7 +202,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ImportBranchProp.
     {
       switch (status)
       {
-        case DocumentStatus.New: return NavigatorReportSlotImage.Creating;
+        case DocumentStatus.InProgress: return NavigatorReportSlotImage.Creating;
         case DocumentStatus.Accepted: return NavigatorReportSlotImage.Accepted;
         case DocumentStatus.Correctable: return NavigatorReportSlotImage.Refinement;
         case DocumentStatus.RefinementCreating: return NavigatorReportSlotImage.RefinementCreating;

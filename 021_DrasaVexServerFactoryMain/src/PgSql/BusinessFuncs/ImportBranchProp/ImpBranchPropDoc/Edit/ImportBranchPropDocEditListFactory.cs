@@ -163,7 +163,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
                             // DocId is set; a null in either throws InvalidOperationException.
                             switch ((DocumentStatus)slot.slt.DocStatus.Value)
                             {
-                                case DocumentStatus.Signed:
+                                case DocumentStatus.Ready:
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.ActionProperty, "Перезаписать документ");
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.Overwrite);
                                     break;
@@ -219,9 +219,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
             {
                 case DocumentStatus.NotExist:   // a slot without a document, where the wizard creates one
                     return NavigatorReportSlotImage.EmptySlotFormalizeDocument;
-                case DocumentStatus.Draft:
+                case DocumentStatus.InProgress:
                     return NavigatorReportSlotImage.ReportSlotDraft;
-                case DocumentStatus.Signed:
+                case DocumentStatus.Ready:
                     return NavigatorReportSlotImage.ReportSlotSigned;
                 case DocumentStatus.Accepted:
                     return NavigatorReportSlotImage.ReportSlotAccepted;
