@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Desktop
             // text belongs to.
             statusEvent.Publish(new B2StatusBarMessageEventArgs()
                                     {
-                                        DocumentUnit = ActiveReport.Document.Unit == DocumentUnit.Unknown
+                                        DocumentUnit = ActiveReport.Document.Unit == DocumentUnit.Empty
                                                            ? string.Empty
                                                            : ("Единицы измерения: " +
                                                            EnumUtils<DocumentUnit>.DocumentUnitToStr(ActiveReport.Document.Unit)),

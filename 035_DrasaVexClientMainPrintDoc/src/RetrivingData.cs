@@ -90,13 +90,13 @@ namespace DrasaVex.Client.Main.PrintDoc
             string code = null;
             switch (PrintingDoc.DocPrintInfo.Document.Unit)
             {
-                case DocumentUnit.Rubbles:
+                case DocumentUnit.Rubles:
                     code = "383";
                     break;
-                case DocumentUnit.Thousands:
+                case DocumentUnit.ThousandRubles:
                     code = "384";
                     break;
-                case DocumentUnit.Millions:
+                case DocumentUnit.MillionRubles:
                     code = "385";
                     break;
                 default:
@@ -115,13 +115,13 @@ namespace DrasaVex.Client.Main.PrintDoc
             
             switch (PrintingDoc.DocPrintInfo.Document.Unit)
             {
-                case DocumentUnit.Rubbles:
+                case DocumentUnit.Rubles:
                     okeiName = "руб.";
                     break;
-                case DocumentUnit.Thousands:
+                case DocumentUnit.ThousandRubles:
                     okeiName = "тыс. руб.";
                     break;
-                case DocumentUnit.Millions:
+                case DocumentUnit.MillionRubles:
                     okeiName = "млн. руб.";
                     break;
                 default:

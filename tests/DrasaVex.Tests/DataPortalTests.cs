@@ -465,7 +465,7 @@ namespace DrasaVex.Tests
                     using (var db = new B2PgDbContext())
                         period = db.B2NVNavReportSlot.First(s => s.ReportStreamId == stream && s.DocFormNum == num).ReportPeriodId.Value;
                     doc = CreateDocumentForImportCommand.Execute(new DocumentEdit { IsNewDocument = true, StreamId = ids[0], PeriodId = period,
-                        DocFormId = form ?? B2DocForms.Fatca_Consolidated.Form_2023_Guid, Status = DocumentStatus.InProgress, InstanceNumber = 1, CorrectionNumber = 0, Unit = DocumentUnit.Undefined });
+                        DocFormId = form ?? B2DocForms.Fatca_Consolidated.Form_2023_Guid, Status = DocumentStatus.InProgress, InstanceNumber = 1, CorrectionNumber = 0, Unit = DocumentUnit.Empty });
                     var template = DrasaVex.Client.Main.Export.TemplateProvider.GetMainTemplate(int.Parse(num), out var error);
                     return DrasaVex.Client.Main.Common.Records.DocSlot.LoadRecord(doc).DocForm.FormNum + "|" + (template?.TemplateNum.ToString() ?? error);
                 }

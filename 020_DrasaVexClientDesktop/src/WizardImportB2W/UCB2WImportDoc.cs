@@ -669,8 +669,8 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
             // Scale "0", "1" and "2" map to rubles, thousands and millions; any other value,
             // including an empty one, maps to billions.
             documentLightEdit.Unit = scale == "0"
-                ? DocumentUnit.Рубли
-                : (scale == "1" ? DocumentUnit.Тыс : (scale == "2" ? DocumentUnit.Мил : DocumentUnit.Млрд));
+                ? DocumentUnit.Rubles
+                : (scale == "1" ? DocumentUnit.ThousandRubles : (scale == "2" ? DocumentUnit.MillionRubles : DocumentUnit.Млрд));
             documentLightEdit.RegDate = null;
             string konStatus = XmlUtils.GetValue(doc, "//Doc/@kon_status", "", "");
             string konDcGuid = XmlUtils.GetValue(doc, "//Doc/@kondc_guid", "", "");

@@ -664,9 +664,9 @@ namespace DrasaVex.Client.Main.Export.Import {
 			// OKEI 383, 384 and 385 map to ones, thousands and millions. Any other code, including
 			// an empty one, falls back to the form's own scale.
 			switch (fImUnit.Doc.Subjects.Doc.Okei) {
-			case "383":	  rUnit = (int)DocumentUnit.Ones;		break;
-			case "384":   rUnit = (int)DocumentUnit.Thousands;  break;
-			case "385":   rUnit = (int)DocumentUnit.Millions;   break;
+			case "383":	  rUnit = (int)DocumentUnit.Rubles;		break;
+			case "384":   rUnit = (int)DocumentUnit.ThousandRubles;  break;
+			case "385":   rUnit = (int)DocumentUnit.MillionRubles;   break;
 			default:	  rUnit = rDocForm.ScaleIndex;			break;
 			}
 			

@@ -273,9 +273,9 @@ namespace DrasaVex.Client.Main.Export.Raw
       // reader then defaults scale to 0.
       switch ((DocumentUnit)(fDoc.Unit))
       {
-        case DocumentUnit.None:  fXml.AddAttribute("scale", 0); break;
-        case DocumentUnit.Rb:    fXml.AddAttribute("scale", 1); break;
-        case DocumentUnit.ThousandRb:    fXml.AddAttribute("scale", 2); break;
+        case DocumentUnit.Empty:  fXml.AddAttribute("scale", 0); break;
+        case DocumentUnit.Rubles:    fXml.AddAttribute("scale", 1); break;
+        case DocumentUnit.ThousandRubles:    fXml.AddAttribute("scale", 2); break;
       }
       // State 0 stands for any status other than Open, Approved or Closed.
       int lDocStateX = 0;

@@ -602,11 +602,11 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             var unit = DataPortal.Fetch<DocumentLightInfo>(new Guid(RepPar.DocId)).Unit;
             switch (unit)
             {
-                case DocumentUnit.RESNOMINATION:
+                case DocumentUnit.Rubles:
                     return "0";
-                case DocumentUnit.THSRUB:
+                case DocumentUnit.ThousandRubles:
                     return "1";
-                case DocumentUnit.THSUSD:
+                case DocumentUnit.MillionRubles:
                     return "2";
                 // Units other than the three listed give an empty string.
                 default:

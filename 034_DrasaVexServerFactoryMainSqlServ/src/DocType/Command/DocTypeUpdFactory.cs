@@ -38,7 +38,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocType.Command
                     command.Parameters.Add("@ISACCUMULABLE", SqlDbType.Bit).Value = cmd.info.IsAccumulable;
                     // NonNumeric units are stored as NULL scale; any other unit is stored as its
                     // enum value in a tinyint column, so the value must fit 0–255.
-                    if (cmd.info.UnitDefault == DrasaVex.Domain.Enums.DocumentUnit.NonNumeric)
+                    if (cmd.info.UnitDefault == DrasaVex.Domain.Enums.DocumentUnit.Empty)
                     {
                         command.Parameters.Add("@SCALE_INDEX", SqlDbType.TinyInt).Value = DBNull.Value;
                     }

@@ -119,7 +119,7 @@ namespace DrasaVex.Client.Main.Export.SpecialExport.t1028 {
                 Status = DocumentStatus.InProgress,
                 InstanceNumber = newInstanceNum.Denull(),
                 CorrectionNumber = 0,
-                Unit = DocumentUnit.Undefined
+                Unit = DocumentUnit.Empty
             });
 
             if (result.IsNullOrEmpty())
