@@ -138,7 +138,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BankTaxPayer.Edit
                 // Save result replaces the held instance, since CSLA Save returns the updated
                 // object.
                 SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.BANK);
-                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.BANK);
+                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Credit);
                 LoadProperty(obj, BankTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 
                 // An unknown BankId leaves the bank untouched without an error, while the subject
@@ -173,7 +173,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BankTaxPayer.Edit
                 newBankTP.TaxPayerType = (Int16)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Bank;
                 dbContext.DbContext.B2NTaxPayer.Add(newBankTP);
 
-                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.BANK);
+                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Credit);
                 // The legal person is saved before the bank is built because the bank row takes
                 // its LegalPersonId from the saved instance.
                 LoadProperty(obj, BankTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());

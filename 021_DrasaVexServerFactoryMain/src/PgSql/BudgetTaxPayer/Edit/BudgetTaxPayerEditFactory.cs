@@ -151,7 +151,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BudgetTaxPayer.Edit
                 SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.org);
                 // Category is forced to BudgetOrg on every save so the legal person stays
                 // classified as a budget organisation.
-                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.BudgetOrg);
+                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Budget);
                 LoadProperty(obj, BudgetTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 
                var budgetOrgEnt = ctx.DbContext.B2NBudgetOrg
@@ -186,7 +186,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BudgetTaxPayer.Edit
                     taxPayerEnt.TaxPayerType = 4;
                     ctx.DbContext.B2NTaxPayer.Add(taxPayerEnt);
 
-                    LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.BudgetOrg);
+                    LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Budget);
                     LoadProperty(obj, BudgetTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
                   
                     // LegalPersonId is read after Save, since Save returns the persisted legal

@@ -172,7 +172,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.InsuranceTaxPayer.Edit
                 SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson);
 
                 //обновление юр. лица
-                obj.LegalPerson.Category = LegalPersonCategory.InsuranceTaxPayer;
+                obj.LegalPerson.Category = LegalPersonCategory.Insurance;
                 // Save returns a new instance, so the stored child must be replaced with the
                 // result or later edits would go to a stale copy.
                 LoadProperty(obj, InsuranceTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
@@ -224,7 +224,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.InsuranceTaxPayer.Edit
                 ctx.DbContext.B2NTaxPayer.Add(entity1);
 
                 //вставка юр. лица
-                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.InsuranceTaxPayer);
+                LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Insurance);
                 // The legal person is saved before the insurance row is built because its Id is
                 // used as the insurance foreign key.
                 LoadProperty(obj, InsuranceTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());

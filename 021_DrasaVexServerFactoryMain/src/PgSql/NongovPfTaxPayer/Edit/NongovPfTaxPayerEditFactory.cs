@@ -129,7 +129,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NongovPfTaxPayer.Edit
 
                 LoadProperty(obj.LegalPerson,
                     Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty,
-                    LegalPersonCategory.NongovPfTaxPayer);
+                    LegalPersonCategory.NongovPf);
 
                 // Save returns a new instance, which must replace the old reference.
                 LoadProperty(obj, NongovPfTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
@@ -160,7 +160,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NongovPfTaxPayer.Edit
 
                 LoadProperty(obj.LegalPerson,
                     Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty,
-                    LegalPersonCategory.NongovPfTaxPayer);
+                    LegalPersonCategory.NongovPf);
 
                 LoadProperty(obj, NongovPfTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
 
