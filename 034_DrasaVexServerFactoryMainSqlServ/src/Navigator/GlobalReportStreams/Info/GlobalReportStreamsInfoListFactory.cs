@@ -31,11 +31,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Navigator.GlobalReportStreams.I
 
                     // Items show in the order they are added here. Guid.Parse throws
                     // FormatException if an id string is malformed.
-                    result.Add(GetInfo("76AE0D08-6B20-48CE-AF83-72F699AA0F35", NavigatorItemType.GlobalReportStreamsFns, "Отчетность в ФНС", GlobalReportStreamsImage.Fns));
-                    result.Add(GetInfo("54120AA3-D2DF-4943-86BA-88A4D2E00AD4", NavigatorItemType.GlobalReportStreamsFss, "РСВ, НДФЛ и отчетность в СФР", GlobalReportStreamsImage.Fss));
-                    result.Add(GetInfo("0D869F74-BB8A-4118-8C4F-7B877FABC46B", NavigatorItemType.GlobalReportStreamsRosstat, "Отчетность в Росстат", GlobalReportStreamsImage.Rosstat));
-                    result.Add(GetInfo("BF324788-5B03-49F8-8C39-1E193BE5F4C4", NavigatorItemType.GlobalReportStreamsFsrar, "Отчетность в Росалкогольрегулирование", GlobalReportStreamsImage.Fsrar));
-                    result.Add(GetInfo("2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3", NavigatorItemType.GlobalReportStreamsCbr, "Отчетность организаций финансового рынка", GlobalReportStreamsImage.Cbr));
+                    result.Add(GetInfo("76AE0D08-6B20-48CE-AF83-72F699AA0F35", NavigatorItemType.GlobalReportStreamsFns, "Отчетность в ФНС", GlobalReportStreamsImage.FnsReports));
+                    result.Add(GetInfo("54120AA3-D2DF-4943-86BA-88A4D2E00AD4", NavigatorItemType.GlobalReportStreamsFss, "РСВ, НДФЛ и отчетность в СФР", GlobalReportStreamsImage.FssReports));
+                    result.Add(GetInfo("0D869F74-BB8A-4118-8C4F-7B877FABC46B", NavigatorItemType.GlobalReportStreamsRosstat, "Отчетность в Росстат", GlobalReportStreamsImage.RosstatReports));
+                    result.Add(GetInfo("BF324788-5B03-49F8-8C39-1E193BE5F4C4", NavigatorItemType.GlobalReportStreamsFsrar, "Отчетность в Росалкогольрегулирование", GlobalReportStreamsImage.FsrarReports));
+                    result.Add(GetInfo("2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3", NavigatorItemType.GlobalReportStreamsCbr, "Отчетность организаций финансового рынка", GlobalReportStreamsImage.OfrReports));
                     result.Add(GetInfo("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.GlobalReportStreamsCBC, "Документы B2B", GlobalReportStreamsImage.NonReports));
                     result.Add(GetInfo("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.GlobalReportStreamsCBCver2, "Доверенности (МЧД)", GlobalReportStreamsImage.CBCver2));
                     result.Add(GetInfo("7339B194-5E29-4DA6-ABAE-845B4D0C8989", NavigatorItemType.GlobalReportStreamsFssInsurance, "Страховые взносы в ФСС", GlobalReportStreamsImage.FssInsurance));
