@@ -416,7 +416,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
 
                 // Any sort type other than Inn sorts by ShortName, or FullName when ShortName is
                 // empty.
-                if (criteria.SortTypeTp == Domain.Enums.Navigator.NavSortType.Inn)
+                if (criteria.SortTypeTp == Domain.Enums.Navigator.NavSortType.ByInnKpp)
                 {
                     query = criteria.SortByAscTp
                         ? query.OrderBy(tp => tp.B2NSubject.Inn).ThenBy(tp => tp.B2NSubject.Kpp)
@@ -584,9 +584,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
 
                 // Any sort type other than Kpp or Receiver sorts by name, then taxpayer name, then
                 // receiver code.
-                if (sortType == Domain.Enums.Navigator.NavSortType.Kpp)
+                if (sortType == Domain.Enums.Navigator.NavSortType.ByKpp)
                     q = sortByAsc ? q.OrderBy(q2 => q2.Kpp) : q.OrderByDescending(q2 => q2.Kpp);
-                else if (sortType == Domain.Enums.Navigator.NavSortType.Receiver)
+                else if (sortType == Domain.Enums.Navigator.NavSortType.ByReceiverCode)
                     q = sortByAsc ? q.OrderBy(q2 => q2.B2NStateAgencyOffice_ReceiverId.Code) : q.OrderByDescending(q2 => q2.B2NStateAgencyOffice_ReceiverId.Code);
                 else
                     q = sortByAsc
@@ -683,7 +683,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
                     }
                 }
 
-                if (criteria.SortTypeBr == Domain.Enums.Navigator.NavSortType.Kpp)
+                if (criteria.SortTypeBr == Domain.Enums.Navigator.NavSortType.ByKpp)
                 {
                     rt = criteria.SortByAscBr ? rt.OrderBy(tp => tp.B2NSubject.Kpp) : rt.OrderByDescending(tp => tp.B2NSubject.Kpp);
                 }

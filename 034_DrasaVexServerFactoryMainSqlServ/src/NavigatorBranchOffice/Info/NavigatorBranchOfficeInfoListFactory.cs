@@ -50,7 +50,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorBranchOffice.Info
                 }
 
                 //сортировка 
-                if (criteria.SortType == NavSortType.NSO_sortByKpp)
+                if (criteria.SortType == NavSortType.ByKpp)
                 {
                     branchOffices = criteria.SortByAsc
                     ? branchOffices.OrderBy(q => q.B2NSubject_ChildId.Kpp)

@@ -41,7 +41,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayer.Info
                        .Include(tp => tp.B2NSubject.B2NPrivatePerson)
                        .Where(t => t.B2NSubject.B2NBranchOffice_ChildId.Count == 0 && ( criteria.WithoutArchive == false || t.Archived == false));
 
-                taxPayerQueriable = criteria.SortTypeTp == Domain.Enums.Navigator.NavSortType.Inn
+                taxPayerQueriable = criteria.SortTypeTp == Domain.Enums.Navigator.NavSortType.ByInnKpp
                     ? criteria.SortByAscTp == true
                         ? taxPayerQueriable.OrderBy(tp => tp.B2NSubject.Inn).ThenBy(tp => tp.B2NSubject.Kpp)
                         : taxPayerQueriable.OrderByDescending(tp => tp.B2NSubject.Inn).ThenByDescending(tp => tp.B2NSubject.Kpp)

@@ -402,7 +402,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
                 // Only taxpayers whose subject is nobody's branch child are top-level nodes.
                 // Branches appear under their head instead.
                 var tpList = ctx.DbContext.B2NTaxPayer.Include(tp => tp.B2NSubject.B2NBranchOffice_ChildId).Where(t => t.B2NSubject.B2NBranchOffice_ChildId.Count == 0 && (!criteria.WithoutArchive || !t.Archived));
-                if (criteria.SortTypeTp == NavSortType.Inn)
+                if (criteria.SortTypeTp == NavSortType.ByInnKpp)
                     tpList = criteria.SortByAscTp ? tpList.OrderBy(tp => tp.B2NSubject.Inn).ThenBy(tp => tp.B2NSubject.Kpp) : tpList.OrderByDescending(tp => tp.B2NSubject.Inn).ThenByDescending(tp => tp.B2NSubject.Kpp);
                 else
                     tpList = criteria.SortByAscTp ? tpList.OrderBy(tp => string.IsNullOrEmpty(tp.B2NSubject.ShortName) ? tp.B2NSubject.FullName : tp.B2NSubject.ShortName) : tpList.OrderByDescending(tp => string.IsNullOrEmpty(tp.B2NSubject.ShortName) ? tp.B2NSubject.FullName : tp.B2NSubject.ShortName);
@@ -549,9 +549,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
                 // The default sort is by name, then taxpayer short name, falling back to full name
                 // when the short name is empty, then receiver code. The direction applies to all
                 // three keys.
-                if (sortType == NavSortType.Kpp)
+                if (sortType == NavSortType.ByKpp)
                     rs = sortByAsc ? rs.OrderBy(q => q.Kpp) : rs.OrderByDescending(q => q.Kpp);
-                else if (sortType == NavSortType.RecievedOfficeCode)
+                else if (sortType == NavSortType.ByReceiverCode)
                     rs = sortByAsc ? rs.OrderBy(q => q.Receiver.Code) : rs.OrderByDescending(q => q.Receiver.Code);
                 else
                     rs = sortByAsc ? rs.OrderBy(q =>
@@ -629,7 +629,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
                         tp = tp.Where(tp => tp.B2NReportStream.DefaultIfEmpty().Any(rs => rs == null || rs.LastMonth == null && rs.LastYear == null));
                 }
 
-                if (criteria.SortTypeBr == NavSortType.Kpp)
+                if (criteria.SortTypeBr == NavSortType.ByKpp)
                     tp = criteria.SortByAscBr ? tp.OrderBy(tp => tp.B2NSubject.Kpp) : tp.OrderByDescending(tp => tp.B2NSubject.Kpp);
                 else
                     tp = criteria.SortByAscBr ? tp.OrderBy(tp => string.IsNullOrEmpty(tp.B2NSubject.ShortName) ? tp.B2NSubject.FullName : tp.B2NSubject.ShortName) : tp.OrderByDescending(tp => string.IsNullOrEmpty(tp.B2NSubject.ShortName) ? tp.B2NSubject.FullName : tp.B2NSubject.ShortName);

@@ -77,7 +77,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorBranchOffice.Info
 
                 switch (criteria.SortType)
                 {
-                    case NavSortType.BranchKpp:
+                    case NavSortType.ByKpp:
                         branchOffices = criteria.SortByAsc
                             ? branchOffices.OrderBy(q => q.Child.Kpp)
                             : branchOffices.OrderByDescending(q => q.Child.Kpp);
