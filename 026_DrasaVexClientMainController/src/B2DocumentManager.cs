@@ -619,7 +619,7 @@ namespace DrasaVex.Client.Main.Controller
           var slotRefreshEvent = aggregator.GetEvent<Event.B2NodeChildRefreshEvent>();
           slotRefreshEvent.Publish(new Event.B2NodeChildRefreshEventArgs { NavigatorId = report.ReportPar.NavigatorId,
                                                                            Details = new Event.StructSlotDetailsRefresh { stdReport = report, docLifeCycleState = Event.DocLifeCycleState.IsNew },
-                                                                           ItemType = NavigatorItemType.Slot });
+                                                                           ItemType = NavigatorItemType.ReportSlot });
           #endregion
         }  
       }
@@ -1070,7 +1070,7 @@ namespace DrasaVex.Client.Main.Controller
                   // Событие для обновления дерева при обработке устаревших отчетов.
                   var aggregator = CommonServiceLocator.ServiceLocator.Current.GetInstance<Prism.Events.EventAggregator>();
                   var slotRefreshEvent = aggregator.GetEvent<Event.B2NodeChildRefreshEvent>();
-                  slotRefreshEvent.Publish(new Event.B2NodeChildRefreshEventArgs { ItemType =  NavigatorItemType.Slot });
+                  slotRefreshEvent.Publish(new Event.B2NodeChildRefreshEventArgs { ItemType =  NavigatorItemType.ReportSlot });
                 } finally {
                   UnlockDocumentCommand.Execute(slot.DocumentId.Value, Environment.UserName, Environment.MachineName, lockId);
                 }

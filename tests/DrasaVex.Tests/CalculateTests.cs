@@ -890,7 +890,7 @@ namespace DrasaVex.Tests
                 try
                 {
                     var criteria = new DrasaVex.Domain.NavigatorReportStream.Criteria.NavigatorReportStreamCriteria(ids[1], Guid.Empty, Guid.Empty, Guid.Empty, false, false, false,
-                        NavigatorItemType.ReportStreamList, DrasaVex.Domain.Enums.Navigator.NavSortType.ByName, true, false);
+                        NavigatorItemType.AllReportStreams, DrasaVex.Domain.Enums.Navigator.NavSortType.ByName, true, false);
                     var menu = new DevExpress.XtraBars.PopupMenu();
                     var opened = false;
                     menu.BeforePopup += (s, e) => { opened = true; e.Cancel = true; };

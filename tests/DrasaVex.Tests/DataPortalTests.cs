@@ -163,7 +163,7 @@ namespace DrasaVex.Tests
             }
 
             static NavTreeDefaultCriteria TaxPayers() => new NavTreeDefaultCriteria(Guid.Empty, Guid.Empty, false, false, NavSortType.ByName, true, NavSortType.ByName, true, NavSortType.ByName, true, false);
-            static NavigatorReportStreamCriteria Streams(Guid tp) => new NavigatorReportStreamCriteria(tp, Guid.Empty, Guid.Empty, Guid.Empty, false, false, false, NavigatorItemType.TaxPayerInfo, NavSortType.ByName, true, true);
+            static NavigatorReportStreamCriteria Streams(Guid tp) => new NavigatorReportStreamCriteria(tp, Guid.Empty, Guid.Empty, Guid.Empty, false, false, false, NavigatorItemType.AllReportStreams, NavSortType.ByName, true, true);
 
             public string[] PortalRoundTrip()
             {
@@ -594,7 +594,7 @@ namespace DrasaVex.Tests
                     Guid admin;
                     using (var db = new B2PgDbContext()) admin = db.B2NUser.Single(u => u.UserName == "admin").Id;
                     return new[] { wrong.ToString(), right.ToString(), SC.Obj.User.Name, SC.Obj.IsGrantForGlobal(GlobalPermissions.B2N_SHOW_JOURNAL).ToString(),
-                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString(), tree.Any(r => r.Childs?.Any(t => t.Id == taxPayer && t.Childs.Any(c => c.ItemType == NavigatorItemType.ToReportStream)) == true).ToString(),
+                        (ApplicationContext.LocalContext.GetLoginMode() == LoginMode.Password).ToString(), tree.Any(r => r.Childs?.Any(t => t.Id == taxPayer && t.Childs.Any(c => c.ItemType == NavigatorItemType.AllReportStreams)) == true).ToString(),
                         (ApplicationContext.ClientContext.GetUserKey() == admin).ToString(), ev?.UserId == admin ? ev.UserName : "user " + ev?.UserId };
                 }
                 finally { ApplicationContext.User = user; ApplicationContext.ClientContext.SetSecurityMode(mode); ApplicationContext.ClientContext.SetUserKey(null); }
@@ -757,7 +757,7 @@ namespace DrasaVex.Tests
             Assert.Equal("304500116000157", r[1]);                                // entrepreneurs are stored as SelfEmployed
             Assert.Equal("1", r[2]);                                              // Create() without criteria, then Save inserts
             Assert.NotEqual("0", r[3]);                                           // the catalogue gives the new stream its years
-            Assert.Equal(NavigatorItemType.Address, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[4]));   // the year row's type is the double-click's year case
+            Assert.Equal(NavigatorItemType.Navigation, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[4]));   // the year row's type is the double-click's year case
         }
 
         [Fact]
@@ -773,7 +773,7 @@ namespace DrasaVex.Tests
         public void StreamYearNodesOpenPeriodListsAndPeriodListsShowTheirFolders()
         {
             var r = d.Server.NavigatorPeriodLists("75" + (DateTime.Now.Ticks % 100000000).ToString("D8"));
-            Assert.Equal(NavigatorItemType.ReportPeriodList, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[0]));   // was Root: the details kept the years
+            Assert.Equal(NavigatorItemType.Navigation, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[0]));   // was Root: the details kept the years
             Assert.Equal(NavigatorItemType.Folder, (NavigatorItemType)Enum.Parse(typeof(NavigatorItemType), r[1]));             // the slot handler's folder case
             Assert.Equal(r[3], r[2]);                                                                                            // the tree's folder node
         }

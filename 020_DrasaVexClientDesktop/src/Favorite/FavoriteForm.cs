@@ -134,7 +134,7 @@ namespace DrasaVex.Client.Desktop.Favorite
                 case NavigatorItemType.Document:
                     return NavigationTreeListImages.Images[5];
 
-                case NavigatorItemType.Period:
+                case NavigatorItemType.Navigation:
                     return NavigationTreeListImages.Images[6];
 
                 case NavigatorItemType.DocumentsWeek:

@@ -30,7 +30,7 @@ namespace DrasaVex.Client.Desktop.Forms
             MinimizeBox = MaximizeBox = false;
             ClientSize = new System.Drawing.Size(460, 320);
             var list = NavigatorReportSlotInfoList.GetList(new NavigatorReportSlotByPeriodCriteria(slot.ReportStreamId, slot.PeriodId, null, false,
-                Guid.Empty, null, slot.PeriodId, false, NavigatorItemType.ReportPeriod, false, NavigatorSlotSortTypeEnum.ByName, isBranch));
+                Guid.Empty, null, slot.PeriodId, false, NavigatorItemType.Navigation, false, NavigatorSlotSortTypeEnum.ByName, isBranch));
             slots.Items.AddRange(list.Where(s => s.ItemType == NavigatorItemType.ReportSlot).Cast<object>().ToArray());
             noChoice = slots.Items.Count == 0;
             if (noChoice)

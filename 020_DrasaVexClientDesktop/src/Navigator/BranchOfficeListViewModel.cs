@@ -55,7 +55,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private void RefreshDataEventHandler(B2NodeChildRefreshEventArgs args)
         {
-            if (args.ItemType == NavigatorItemType.BranchOffice)
+            if (args.ItemType == NavigatorItemType.OneBranch)
                 RefreshData();
         }
 
@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 new NavigatorBranchOfficeDoubleClickEventArgs
                 {
                     Id = item.Id,
-                    Type = isBranch ? NavigatorItemType.TaxPayer : NavigatorItemType.BackNavigation,
+                    Type = isBranch ? NavigatorItemType.OneTaxPayer : NavigatorItemType.BackNavigation,
                     TaxPayerId = item.TaxPayerId,
                     NavigationId = _criteria.NavigationForwardId,
                     NavigatorId = _navigatorId

@@ -129,11 +129,11 @@ namespace DrasaVex.Client.Desktop.Navigator
         }
 
         protected override IEnumerable<NavigatorReportStreamInfo> LoadItems() =>
-            NavigatorReportStreamInfoList.GetList(_criteria).Where(i => i.ItemTypeInfo == NavigatorItemType.ReportStreamInfo);
+            NavigatorReportStreamInfoList.GetList(_criteria).Where(i => i.ItemTypeInfo == NavigatorItemType.OneReportStream);
 
         protected override void Go(NavigatorReportStreamInfo item) =>
             Events.GetEvent<NavigatorReportStreamDoubleClickEvent>().Publish(new NavigatorReportStreamDoubleClickEventArgs
-            { Id = item.Id, Type = NavigatorItemType.ReportStream, TaxPayerId = item.TaxPayerId, NavigatorId = NavigatorId });
+            { Id = item.Id, Type = NavigatorItemType.OneReportStream, TaxPayerId = item.TaxPayerId, NavigatorId = NavigatorId });
     }
 
     public class NavBranchSearchForm : NavSearchForm<NavigatorBranchOfficeInfo>
@@ -151,6 +151,6 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         protected override void Go(NavigatorBranchOfficeInfo item) =>
             Events.GetEvent<NavigatorBranchOfficeDoubleClickEvent>().Publish(new NavigatorBranchOfficeDoubleClickEventArgs
-            { Id = item.Id, Type = NavigatorItemType.TaxPayer, TaxPayerId = item.TaxPayerId, NavigatorId = NavigatorId });
+            { Id = item.Id, Type = NavigatorItemType.OneTaxPayer, TaxPayerId = item.TaxPayerId, NavigatorId = NavigatorId });
     }
 }

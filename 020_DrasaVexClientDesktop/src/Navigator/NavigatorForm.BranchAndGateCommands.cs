@@ -314,9 +314,9 @@ namespace DrasaVex.Client.Desktop.Navigator
             return (NavigationTree.Focused
                     && NavigationTree.FocusedNode != null
                     && ( NavigationTree.FocusedNode != null
-                        && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.TaxPayer
+                        && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer
                         && DrasaVex.Domain.Security.Context.User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.BranchOffice, (Guid)NavigationTree.FocusedNode["TAX_PAYER_ID"]))
-                    || (SelectedTaxPayerDetails != null && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.TaxPayer
+                    || (SelectedTaxPayerDetails != null && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.OneTaxPayer
                     && DrasaVex.Domain.Security.Context.User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.BranchOffice, SelectedTaxPayerDetails.TaxPayerId)));
         }
 
@@ -338,7 +338,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // which keeps the same order as the CanExecute check.
                 if (NavigationTree.Focused
                     && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] ==
-                    NavigatorItemType.TaxPayer
+                    NavigatorItemType.OneTaxPayer
                     && DrasaVex.Domain.Security.Context.User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.BranchOffice, (Guid)NavigationTree.FocusedNode["TAX_PAYER_ID"]))
                 {
                     parentTaxPayerNode = TreeListHelper.GetParentTaxPayerNode(NavigationTree,
@@ -358,7 +358,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         success = true;
                 }
                 else if (SelectedTaxPayerDetails != null
-                    && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.TaxPayer)
+                    && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.OneTaxPayer)
                 {
                     var parentTaxpayerInn =
                         SelectedTaxPayerDetails.TaxpayerInn;
@@ -406,9 +406,9 @@ namespace DrasaVex.Client.Desktop.Navigator
             return (NavigationTree.Focused
                     && NavigationTree.FocusedNode != null
                     && (NavigationTree.FocusedNode != null
-                        && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.TaxPayer
+                        && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer
                         && DrasaVex.Domain.Security.Context.User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.BranchOffice, (Guid)NavigationTree.FocusedNode["TAX_PAYER_ID"]))
-                    || (SelectedTaxPayerDetails != null && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.TaxPayer
+                    || (SelectedTaxPayerDetails != null && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.OneTaxPayer
                     && DrasaVex.Domain.Security.Context.User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.BranchOffice, SelectedTaxPayerDetails.TaxPayerId)));
         }
 
@@ -422,7 +422,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 var taxPayerId = Guid.Empty.ToString();
                 if (NavigationTree.Focused
                     && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] ==
-                    NavigatorItemType.TaxPayer
+                    NavigatorItemType.OneTaxPayer
                     && DrasaVex.Domain.Security.Context.User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.BranchOffice, (Guid)NavigationTree.FocusedNode["TAX_PAYER_ID"]))
                 {
                     var parentTaxPayerNode =
@@ -437,7 +437,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     taxPayerId = NavigationTree.FocusedNode["TAX_PAYER_ID"].ToString();
                 }
                 else if (SelectedTaxPayerDetails != null
-                    && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.TaxPayer)
+                    && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.OneTaxPayer)
                 {
                     taxPayerId = SelectedTaxPayerDetails.TaxPayerId.ToString();
                 }

@@ -228,7 +228,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         /// </summary>
         private bool ImportBranchPropStreamCanExecute()
         {
-            return (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorItemTaxPayer
+            return (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer
                 || SelectedTaxPayer != null);
         }
 
@@ -239,7 +239,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // The tree node takes priority over SelectedTaxPayer. If neither yields an id, the
                 // method returns quietly without a wait cursor.
                 var taxPayerId = Guid.Empty;
-                if (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorItemTaxPayer)
+                if (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer)
                 {
                     taxPayerId = (Guid)NavigationTree.FocusedNode["ID"];
                 }
@@ -300,7 +300,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
         private bool ImportBranchPropDocCanExecute()
         {
-            return (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorItemTaxPayer
+            return (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer
                 || SelectedTaxPayer != null);
         }
 
@@ -309,7 +309,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             try
             {
                 var taxPayerId = Guid.Empty;
-                if (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorItemTaxPayer)
+                if (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer)
                 {
                     taxPayerId = (Guid)NavigationTree.FocusedNode["ID"];
                 }
@@ -412,13 +412,13 @@ namespace DrasaVex.Client.Desktop.Navigator
                         case NavigatorItemType.NavigatorItemUserAccessGroup:
                             biPermForObjBrowser.Caption = @"Просмотр прав на общие действия";
                             return true;
-                        case NavigatorItemType.NavigatorItemTaxPayer:
+                        case NavigatorItemType.OneTaxPayer:
                             biPermForObjBrowser.Caption = @"Просмотр прав на действия с налогоплательщиком";
                             return true;
-                        case NavigatorItemType.NavigatorItemBranchOffice:
+                        case NavigatorItemType.OneBranch:
                             biPermForObjBrowser.Caption = @"Просмотр прав на действия с обособленным подразделением";
                             return true;
-                        case NavigatorItemType.NavigatorItemReportStream:
+                        case NavigatorItemType.OneReportStream:
                             biPermForObjBrowser.Caption = @"Просмотр прав на действия с комплектом отчетности";
                             return true;
                     }
@@ -432,17 +432,17 @@ namespace DrasaVex.Client.Desktop.Navigator
                     biPermForObjBrowser.Caption = @"Просмотр прав на действия с налогоплательщиком";
                     return true;
                 }
-                if (SelectedBranch != null && SelectedBranch.ItemTypeInfo == NavigatorItemType.NavigatorItemBranchOffice)
+                if (SelectedBranch != null && SelectedBranch.ItemTypeInfo == NavigatorItemType.OneBranch)
                 {
                     biPermForObjBrowser.Caption = @"Просмотр прав на действия с обособленным подразделением";
                     return true;
                 }
-                if (SelectedReportStream != null && SelectedReportStream.ItemTypeInfo == NavigatorItemType.NavigatorItemReportStream)
+                if (SelectedReportStream != null && SelectedReportStream.ItemTypeInfo == NavigatorItemType.OneReportStream)
                 {
                     biPermForObjBrowser.Caption = @"Просмотр прав на действия с комплектом отчетности";
                     return true;
                 }
-                if (SelectedReportSlot != null && SelectedReportSlot.ItemType == NavigatorItemType.NavigatorItemDocument)
+                if (SelectedReportSlot != null && SelectedReportSlot.ItemType == NavigatorItemType.Documents)
                 {
                     biPermForObjBrowser.Caption = @"Просмотр прав на действия с документом";
                     return true;
@@ -472,19 +472,19 @@ namespace DrasaVex.Client.Desktop.Navigator
                             itemType = PermissionItemType.User;
                             break;
                         }
-                    case NavigatorItemType.NavigatorItemTaxPayer:
+                    case NavigatorItemType.OneTaxPayer:
                         {
                             itemType = PermissionItemType.TaxPayer;
                             itemId = (Guid)NavigationTree.FocusedNode["ID"];
                             break;
                         }
-                    case NavigatorItemType.NavigatorItemBranchOffice:
+                    case NavigatorItemType.OneBranch:
                         {
                             itemType = PermissionItemType.Branch;  
                             itemId = (Guid)NavigationTree.FocusedNode["ID"];
                             break;
                         }
-                    case NavigatorItemType.NavigatorItemReportStream:
+                    case NavigatorItemType.OneReportStream:
                         {
                             itemType = PermissionItemType.ReportStream;
                             itemId = (Guid)NavigationTree.FocusedNode["ID"];
@@ -559,11 +559,11 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 var type = (NavigatorItemType)NavigationTree.FocusedNode["TYPE"];
 
-                if (type == NavigatorItemType.NavigatorItemBranchOffice
-                    || type == NavigatorItemType.NavigatorItemReportStream
-                    || type == NavigatorItemType.NavigatorItemReportPeriod
-                    || type == NavigatorItemType.NavigatorItemReportSlot
-                    || type == NavigatorItemType.NavigatorItemTaxPayer
+                if (type == NavigatorItemType.OneBranch
+                    || type == NavigatorItemType.OneReportStream
+                    || type == NavigatorItemType.Navigation
+                    || type == NavigatorItemType.ReportSlot
+                    || type == NavigatorItemType.OneTaxPayer
                     || type == NavigatorItemType.NavigatorItemUser
                     || type == NavigatorItemType.NavigatorItemTaxPayerGroup
                     || IsOneOfGlobalReportStreamNodeType(type))

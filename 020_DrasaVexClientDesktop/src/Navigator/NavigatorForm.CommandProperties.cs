@@ -150,7 +150,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // was created. It has no NavigatorId, unlike the other refresh events here.
                 ServiceLocator.Current.GetInstance<EventAggregator>()
                         .GetEvent<B2NodeChildRefreshEvent>()
-                        .Publish(new B2NodeChildRefreshEventArgs { ItemType = NavigatorItemType.FNSDocument});
+                        .Publish(new B2NodeChildRefreshEventArgs { ItemType = NavigatorItemType.ReportSlot});
             }
             catch (Exception ex)
             {
@@ -242,7 +242,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // enum in its TYPE column.
             return NavigationTree.Focused &&
                    NavigationTree.FocusedNode != null &&
-                   ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllTaxpayers) &&
+                   ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.GlobalTaxPayers) &&
                    (Context.User.SC.Obj.IsGrantForGlobal(GlobalPermissions.TaxpayerCanCreate));
         }
 
@@ -622,7 +622,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             refreshEvent.Publish(new B2NodeChildRefreshEventArgs
             {
                 NavigatorId = _navigatorId,
-                ItemType = NavigatorItemType.FNSDocument,
+                ItemType = NavigatorItemType.ReportSlot,
                 Details = new StructSlotDetailsRefresh
                 {
                     documentID = docId,

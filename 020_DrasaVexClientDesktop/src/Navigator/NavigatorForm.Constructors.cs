@@ -191,8 +191,8 @@ namespace DrasaVex.Client.Desktop.Navigator {
                 NavigationTree.FocusedNode != null &&
                 (((NavigatorItemType) NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorCase) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.RoyalusOP) ||
-                ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Stream) ||
-                ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllExecutiveBody) ||
+                ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream) ||
+                ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllExecutive) ||
                 ((NavigatorItemType) NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Royalus) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorTemplate) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorSendActive) ||
@@ -204,7 +204,7 @@ namespace DrasaVex.Client.Desktop.Navigator {
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorSteckError) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.NavigatorFnsNo) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Epbs) ||
-                ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Period) ||
+                ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Navigation) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportForm) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllAttachCulture) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AttachDocument) ||
@@ -279,7 +279,7 @@ namespace DrasaVex.Client.Desktop.Navigator {
                     path = ((NavigatorReportPeriodInfoList)bs.Bs.DataSource).Where(i => i.ItemType != NavigatorItemType.ReportPeriodSummary).ToExcel("Статистика_комплекта", bs.GetList(), ref path);
             }
             else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Project ||
-                ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Period) ||
+                ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Navigation) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Epbs) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Esrn) ||
                 ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Rps) ||
@@ -293,13 +293,13 @@ namespace DrasaVex.Client.Desktop.Navigator {
                 if(bs != null)
                     path = ((NavigatorReportSlotInfoList)bs.Bs.DataSource).Where(i => i.ItemType == NavigatorItemType.Project).ToExcel("Состав_комплекта", bs.GetList().Where(w=> w[0] != "CheckStatus" && w[0] != "CalcStatus" && w[0] != "XsdCheckStatus").ToList(), ref path);
             }
-            else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Stream) {
+            else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream) {
                 path = Path.Combine(path, ("Комплект " + ((string)NavigationTree.FocusedNode["LABEL"]).RemoveIllegalSymbolFileName(" ") + ".xlsx"));
                 var bs = NavigatorDetails.Controls[0] as ReportStreamDetailsViewModel;
                 if(bs != null)
                     path = ((NavigatorReportStreamDetailsInfoList)bs.Bs.DataSource).Where(i => i.ItemType != NavigatorItemType.ReportPeriodSummary).ToExcel("Комплект", bs.GetList(), ref path);
             }
-            else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllExecutiveBody) {
+            else if((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllExecutive) {
                 path = Path.Combine(path, "Должностные_лица.xlsx");
                 var bs = NavigatorDetails.Controls[0] as ExecutiveOrEnvoyListViewModel;
                 if(bs != null)

@@ -82,7 +82,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // True when a branch is selected in the grid, or when the focused tree node is of type
             // Branch. It picks the branch or taxpayer wording for the edit and delete captions
             // below.
-            var currentBranch = SelectedBranch != null || (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Branch);
+            var currentBranch = SelectedBranch != null || (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneBranch);
             // The root is the first top-level node, and it counts only while the tree has focus.
             var isRootNode = NavigationTree.Focused && NavigationTree.FocusedNode != null && NavigationTree.FocusedNode ==
                              NavigationTree.Nodes[0];
@@ -154,7 +154,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             var isEditReportStreamCanExecute = IsNotGrRS()
                                                && ((NavigationTree.Focused &&
                                                     NavigationTree.FocusedNode != null &&
-                                                   (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStream) ||
+                                                   (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream) ||
                                                    (SelectedReportStream != null && SelectedReportStream.ItemTypeInfo != NavigatorItemType.GroupOfReportStreams));
 
             biEditReportStream.Enabled = isEditReportStreamCanExecute;

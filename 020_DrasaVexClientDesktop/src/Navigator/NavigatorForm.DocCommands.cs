@@ -74,9 +74,9 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // its head taxpayer, read from the node's HEAD_TAX_PAYER_ID column.
                 if (this.NavigationTree.Focused && NavigationTree.FocusedNode != null
                     && (
-                        ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.TaxPayer &&
+                        ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer &&
                         User.SC.Obj.IsGrantForGlobal(GlobalPermissions.Edit))
-                    || ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.BranchOffice &&
+                    || ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneBranch &&
                         User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.Edit, (Guid)NavigationTree.FocusedNode["HEAD_TAX_PAYER_ID"]))))
                 {
                     return true;
@@ -116,15 +116,15 @@ namespace DrasaVex.Client.Desktop.Navigator
             // or branch node. The details-view selection is only the fallback.
             if (this.NavigationTree.Focused && this.NavigationTree.FocusedNode != null
                 && (((NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] ==
-                     NavigatorItemType.TaxPayer)
+                     NavigatorItemType.OneTaxPayer)
                     || ((NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] ==
-                        NavigatorItemType.BranchOffice)))
+                        NavigatorItemType.OneBranch)))
             {
                 // A branch office is deleted by the same command as a taxpayer, using the node's
                 // own ID, not its head taxpayer's ID.
                 taxPayerId = (Guid)this.NavigationTree.FocusedNode["ID"];
                 if ((NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] ==
-                    NavigatorItemType.BranchOffice)
+                    NavigatorItemType.OneBranch)
                 {
                     hasBranch = true;
                 }
@@ -304,8 +304,8 @@ namespace DrasaVex.Client.Desktop.Navigator
         private bool PfrPersonsCanExecute()
         {
             if (!this.NavigationTree.Focused || NavigationTree.FocusedNode == null
-                || ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] != NavigatorItemType.TaxPayer
-                    && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] != NavigatorItemType.BranchOffice))
+                || ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] != NavigatorItemType.OneTaxPayer
+                    && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] != NavigatorItemType.OneBranch))
             {
                 if (this.SelectedTaxPayer != null)
                 {
@@ -333,9 +333,9 @@ namespace DrasaVex.Client.Desktop.Navigator
             Guid taxPayerId = Guid.Empty;
             if (this.NavigationTree.FocusedNode != null
                 && (((NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] ==
-                     NavigatorItemType.TaxPayer)
+                     NavigatorItemType.OneTaxPayer)
                     || ((NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] ==
-                        NavigatorItemType.BranchOffice)))
+                        NavigatorItemType.OneBranch)))
             {
                 taxPayerId = (Guid)this.NavigationTree.FocusedNode["ID"];
             }
@@ -657,7 +657,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     || nodeType == NavigatorItemType.NotFull
                     || nodeType == NavigatorItemType.Always
                     || nodeType == NavigatorItemType.NotSuppose
-                    || nodeType == NavigatorItemType.Yearly
+                    || nodeType == NavigatorItemType.Year
                     // a period row: the tree gives it its level's b2n_report_level.level_type (PeriodType names)
                     || nodeType == NavigatorItemType.Quarter || nodeType == NavigatorItemType.Month || nodeType == NavigatorItemType.Semester
                     || nodeType == NavigatorItemType.Others || nodeType == NavigatorItemType.Else)
@@ -683,7 +683,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     || nodeType == NavigatorItemType.NotFull
                     || nodeType == NavigatorItemType.Always
                     || nodeType == NavigatorItemType.NotSuppose
-                    || nodeType == NavigatorItemType.Yearly
+                    || nodeType == NavigatorItemType.Year
                     // a period row: the tree gives it its level's b2n_report_level.level_type (PeriodType names)
                     || nodeType == NavigatorItemType.Quarter || nodeType == NavigatorItemType.Month || nodeType == NavigatorItemType.Semester
                     || nodeType == NavigatorItemType.Others || nodeType == NavigatorItemType.Else)
@@ -868,9 +868,9 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (this.IsNotGrBranch() && this.IsNotGrRS())
             {
                 if (this.NavigationTree.Focused && NavigationTree.FocusedNode != null
-                && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStream 
-                || (NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.TaxPayer 
-                || (NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.BranchOffice))
+                && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream 
+                || (NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer 
+                || (NavigatorItemType)this.NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneBranch))
                 {
                     return true;
                 }

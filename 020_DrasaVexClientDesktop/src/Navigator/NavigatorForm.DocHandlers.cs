@@ -409,7 +409,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // the matching id column or the cast throws.
                 bufType = (NavigatorItemType) bufNode["TYPE"];
                 bufArchived = (bool) bufNode["ARCHIVED"];
-                if (bufType == NavigatorItemType.ReportStream)
+                if (bufType == NavigatorItemType.OneReportStream)
                 {
                     bufItemId = (Guid) bufNode["REPORT_STREAM_ID"];
                 }
@@ -422,19 +422,19 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
             else if (SelectedReportStream != null)
             {
-                bufType = NavigatorItemType.ReportStream;
+                bufType = NavigatorItemType.OneReportStream;
                 bufArchived = SelectedReportStream.Archived;
                 bufItemId = SelectedReportStream.Id;
             }
             else if (SelectedTaxPayer != null)
             {
-                bufType = NavigatorItemType.TaxPayer;
+                bufType = NavigatorItemType.OneTaxPayer;
                 bufArchived = SelectedTaxPayer.Archived;
                 bufItemId = SelectedTaxPayer.Id;
             }
             else if (SelectedBranch != null)
             {
-                bufType = NavigatorItemType.BranchOffice;
+                bufType = NavigatorItemType.OneBranch;
                 bufArchived = SelectedBranch.Archived;
                 // A branch office is archived by its taxpayer id, the same id a taxpayer uses.
                 bufItemId = SelectedBranch.TaxPayerId;
@@ -445,13 +445,13 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (bufArchived.Value == false)
             {
                 string bufMessage;
-                if (bufType.Value == NavigatorItemType.TaxPayer)
+                if (bufType.Value == NavigatorItemType.OneTaxPayer)
                 {
                     bufMessage = "Помеченные налогоплательщики в режиме " + Environment.NewLine +
                                  "\"Скрывать помеченное признаком Архивный\" будут не видны." + Environment.NewLine +
                                  "Пометить налогоплательщика как \"Архивного\"?";
                 }
-                else if (bufType.Value == NavigatorItemType.BranchOffice)
+                else if (bufType.Value == NavigatorItemType.OneBranch)
                 {
                     bufMessage = "Помеченные обособленные подразделения в режиме " + Environment.NewLine +
                                  "\"Скрывать помеченное признаком Архивный\" будут не видны." + Environment.NewLine +
@@ -545,7 +545,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // The focused tree node takes priority over the selected report set in the details
                 // panel, and each path asks for its own confirmation.
                 if (NavigationTree.Focused && NavigationTree.FocusedNode != null &&
-                    (NavigatorItemType) NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStream)
+                    (NavigatorItemType) NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream)
                 {
                     if (XtraMessageBox.Show("Вы уверены, что хотите удалить выбранный комплект отчетности?",
                                             "Вопрос", MessageBoxButtons.YesNo, MessageBoxIcon.Question) ==

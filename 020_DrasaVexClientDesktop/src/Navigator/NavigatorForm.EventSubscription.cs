@@ -220,7 +220,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         break;
                     // Other item types fall through the switch and leave the focus unchanged, but
                     // the flags are still set and cleared.
-                    case NavigatorItemType.TaxPayer:
+                    case NavigatorItemType.OneTaxPayer:
                         NavigationTree.FocusedNode = NavigationTree.FindNode(n => n["ID"].ToString() == args.TaxPayerId.ToString());
                         break;
                 }

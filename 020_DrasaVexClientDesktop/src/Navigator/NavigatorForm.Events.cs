@@ -155,7 +155,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         break;
 
                     case NavigatorItemType.Folder: // a folder row of a period's list (ReportSlotListViewModel gives its name)
-                    case NavigatorItemType.ReportPeriod:
+                    case NavigatorItemType.Navigation:
                         // Matching on the label separates period folders that share the same
                         // stream and period ids.
                         TreeListNode folderNode = NavigationTree.FindNode(n =>
@@ -459,7 +459,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                 switch (args.Type)
                 {
-                    case NavigatorItemType.Address:
+                    case NavigatorItemType.Navigation:
                         if (NavigationTree.FocusedNode != null && InGlobalReportsSubTree(NavigationTree.FocusedNode.ParentNode))
                         {
                             var navigationNode = NavigationTree.FindNode(n =>
@@ -511,7 +511,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                 switch (args.Type)
                 {
-                    case NavigatorItemType.ReportStream:
+                    case NavigatorItemType.OneReportStream:
                         if (NavigationTree.FocusedNode != null && InGlobalReportsSubTree(NavigationTree.FocusedNode.ParentNode))
                         {
                             // A global report stream node is expanded before the search, so its

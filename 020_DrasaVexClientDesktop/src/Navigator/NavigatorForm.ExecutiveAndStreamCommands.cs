@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Casting the "TYPE" cell assumes every node stores a NavigatorItemType there; a
                 // node without it throws instead of disabling the command.
                 var itemType = (NavigatorItemType)execNode["TYPE"];
-                if (itemType == NavigatorItemType.Executive)
+                if (itemType == NavigatorItemType.AllExecutive)
                 {
                     TreeListNode taxPayerNode = NavigationTree.GetParentTaxPayerNode(execNode);
                     if (taxPayerNode != null)
@@ -70,13 +70,13 @@ namespace DrasaVex.Client.Desktop.Navigator
                         // any other parent type leaves result false.
                         switch ((NavigatorItemType)taxPayerNode["TYPE"])
                         {
-                            case NavigatorItemType.Taxpayer:
+                            case NavigatorItemType.OneTaxPayer:
                                 // Permission is checked against the owning taxpayer's
                                 // "TAX_PAYER_ID", not the id of the executive node itself.
                                 result = User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.EditExecutives,
                                     (Guid)taxPayerNode["TAX_PAYER_ID"]);
                                 break;
-                            case NavigatorItemType.BranchOffice:
+                            case NavigatorItemType.OneBranch:
                                 result = User.SC.Obj.IsGrantForTaxPayer(BranchPermissions.EditExecutives,
                                     (Guid)taxPayerNode["TAX_PAYER_ID"]);
                                 break;
@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
             else if (SelectedTaxPayerDetails != null)
             {
-                if (SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.Executive)
+                if (SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.AllExecutive)
                 {
                     if (SelectedTaxPayerDetails.IsBranch)
                     {
@@ -142,7 +142,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                             // The focused node is read again after the dialog closes, so the list
                             // refresh follows whatever node is focused at that point.
                             if ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] ==
-                                NavigatorItemType.Executive)
+                                NavigatorItemType.AllExecutive)
                             {
                                 RefreshExecOrEnvoyListViewModel();
                             }
@@ -152,7 +152,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         var e = ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>();
                         e.Publish(new B2NodeChildRefreshEventArgs()
                         {
-                            ItemType = NavigatorItemType.Executive
+                            ItemType = NavigatorItemType.AllExecutive
                         });
                     }
                     finally
@@ -223,7 +223,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             var e = ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>();
             e.Publish(new B2NodeChildRefreshEventArgs()
             {
-                ItemType = NavigatorItemType.Executive
+                ItemType = NavigatorItemType.AllExecutive
             });
         }
 
@@ -274,7 +274,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     var e = ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>();
                     e.Publish(new B2NodeChildRefreshEventArgs()
                     {
-                        ItemType = NavigatorItemType.Executive
+                        ItemType = NavigatorItemType.AllExecutive
                     });
                 }
             }
@@ -291,7 +291,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // permissions.
             if (IsNotGrRS())
             { 
-                if (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStream)
+                if (NavigationTree.Focused && NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream)
                 {
                     TreeListNode taxPayerNode = NavigationTree.GetParentTaxPayerNode(NavigationTree.FocusedNode);
                     if (taxPayerNode == null)
@@ -302,10 +302,10 @@ namespace DrasaVex.Client.Desktop.Navigator
                     {
                         switch ((NavigatorItemType)taxPayerNode["TYPE"])
                         {
-                            case NavigatorItemType.Taxpayer:
+                            case NavigatorItemType.OneTaxPayer:
                                 result = User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.Edit, (Guid)taxPayerNode["TAX_PAYER_ID"]);
                                 break;
-                            case NavigatorItemType.BranchOffice:
+                            case NavigatorItemType.OneBranch:
                                 result = User.SC.Obj.IsGrantForTaxPayer(BranchPermissions.Edit, (Guid)taxPayerNode["TAX_PAYER_ID"]);
                                 break;
                         }
@@ -338,11 +338,11 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (NavigationTree.Focused && NavigationTree.FocusedNode != null)
             {
                 var itemType = (NavigatorItemType)NavigationTree.FocusedNode["TYPE"];
-                if (itemType == NavigatorItemType.ReportStreamFolder || itemType == NavigatorItemType.Taxpayer || itemType == NavigatorItemType.BranchOffice)
+                if (itemType == NavigatorItemType.AllReportStreams || itemType == NavigatorItemType.OneTaxPayer || itemType == NavigatorItemType.OneBranch)
                 {
                     TreeListNode taxPayerNode = null;
 
-                    if (itemType == NavigatorItemType.ReportStreamFolder)
+                    if (itemType == NavigatorItemType.AllReportStreams)
                     {
                         taxPayerNode = NavigationTree.GetParentTaxPayerNode(NavigationTree.FocusedNode);
                     }
@@ -359,10 +359,10 @@ namespace DrasaVex.Client.Desktop.Navigator
                     {
                         switch ((NavigatorItemType)taxPayerNode["TYPE"])
                         {
-                            case NavigatorItemType.Taxpayer:
+                            case NavigatorItemType.OneTaxPayer:
                                 result = User.SC.Obj.IsGrantForTaxPayer(TaxPayerPermissions.Edit, (Guid)taxPayerNode["TAX_PAYER_ID"]);
                                 break;
-                            case NavigatorItemType.BranchOffice:
+                            case NavigatorItemType.OneBranch:
                                 result = User.SC.Obj.IsGrantForTaxPayer(BranchPermissions.Edit, (Guid)taxPayerNode["TAX_PAYER_ID"]);
                                 break;
                         }
@@ -375,7 +375,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
             else if (SelectedTaxPayerDetails != null)
             {
-                if (SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.ReportStreamFolder)
+                if (SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.AllReportStreams)
                 {
                     if (SelectedTaxPayerDetails.IsBranch)
                     {
@@ -412,7 +412,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 {
                     TreeListNode taxPayerNode;
 
-                    if ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStreamFolder)
+                    if ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllReportStreams)
                     {
                         taxPayerNode = NavigationTree.GetParentTaxPayerNode(NavigationTree.FocusedNode);
                     }
@@ -439,7 +439,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 else
                 {
                     Guid taxPayerId = Guid.Empty;
-                    if (SelectedTaxPayerDetails != null && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.ReportStreamFolder)
+                    if (SelectedTaxPayerDetails != null && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.AllReportStreams)
                     {
                         taxPayerId = SelectedTaxPayerDetails.TaxPayerId;
                     }
@@ -513,7 +513,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                 if (NavigationTree.Focused && NavigationTree.FocusedNode != null)
                 {
-                    if ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStreamFolder)
+                    if ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.AllReportStreams)
                     {
                         taxPayerNode = NavigationTree.GetParentTaxPayerNode(NavigationTree.FocusedNode);
                     }
@@ -530,7 +530,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 }
                 else
                 {
-                    if (SelectedTaxPayerDetails != null && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.ReportStreamFolder)
+                    if (SelectedTaxPayerDetails != null && SelectedTaxPayerDetails.ItemTypeInfo == NavigatorItemType.AllReportStreams)
                     {
                         taxPayerId = SelectedTaxPayerDetails.TaxPayerId;
                     }
@@ -589,7 +589,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
-                if (NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStream)
+                if (NavigationTree.FocusedNode != null && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream)
                 {
                     TreeListNode currentNode = NavigationTree.FocusedNode;
                     if (currentNode != null)
@@ -656,7 +656,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             return (NavigationTree.Focused
                     && NavigationTree.FocusedNode != null
-                    && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStream) ||
+                    && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream) ||
                    (SelectedReportStream != null && SelectedReportStream.ItemTypeInfo != NavigatorItemType.EnvelopeWarning)
                 ;
         }
@@ -667,8 +667,8 @@ namespace DrasaVex.Client.Desktop.Navigator
             if (IsNotGrBranch())
             { 
                 if ((NavigationTree.Focused && NavigationTree.FocusedNode != null
-                    && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Taxpayer ||
-                    (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.BranchOffice))
+                    && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer ||
+                    (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneBranch))
                     || (!NavigationTree.Focused && SelectedTaxPayer != null)
                     || (!NavigationTree.Focused && SelectedBranch != null && SelectedBranch.ItemTypeInfo != NavigatorItemType.EnvelopeWarning)
                     )
@@ -691,7 +691,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Unlike the CanExecute check, tree focus is not required here; any focused
                 // taxpayer or branch node takes priority over the details selection.
                 if (NavigationTree.FocusedNode != null
-                    && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.Taxpayer || (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.BranchOffice))
+                    && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer || (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneBranch))
                 {
                     if (TaxPayerEditFormLoader.ShowEditForm((Guid)NavigationTree.FocusedNode["ID"],
                         (TaxPayerTypeEnum)NavigationTree.FocusedNode["TAX_PAYER_TYPE"], false))

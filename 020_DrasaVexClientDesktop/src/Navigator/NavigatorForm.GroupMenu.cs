@@ -45,7 +45,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Exactly one sort menu is made visible, chosen by the node type: taxpayers for
                 // the taxpayer list, report streams for consolidated, branch and global stream
                 // nodes, and branch offices for the operation lists.
-                if (itemType == NavigatorItemType.TpList)
+                if (itemType == NavigatorItemType.GlobalTaxPayers)
                 {
                     biSortingTaxPayer.Enabled = true;
                     biSortingTaxPayer.Visibility = BarItemVisibility.Always;
@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Both the consolidated and branch taxpayer nodes and the global report stream
                 // nodes share the report stream sort menu.
                 if (itemType == NavigatorItemType.TpCons ||
-                    itemType == NavigatorItemType.TpBranchs ||
+                    itemType == NavigatorItemType.AllBranches ||
                     EnumUtils<NavigatorItemType>.IsGlobalReportStreams(itemType))
                 {
                     biSortingTaxPayer.Enabled = false;

@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>().Publish(new B2NodeChildRefreshEventArgs()
             {
-                ItemType = NavigatorItemType.Doc,
+                ItemType = NavigatorItemType.Documents,
                 Details = new StructSlotDetailsRefresh
                 {
                     documentID = SelectedReportSlot?.DocumentId ?? new Guid(),
@@ -464,7 +464,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                 ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>().Publish(new B2NodeChildRefreshEventArgs()
                 {
-                    ItemType = NavigatorItemType.Doc
+                    ItemType = NavigatorItemType.Documents
                 });
             }
             catch (Exception ex)
@@ -565,7 +565,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
             ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>().Publish(new B2NodeChildRefreshEventArgs()
             {
-                ItemType = NavigatorItemType.ExecutiveOrEnvoy
+                ItemType = NavigatorItemType.OneExecutive
             });
         }
 
@@ -708,7 +708,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                 ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>().Publish(new B2NodeChildRefreshEventArgs()
                 {
-                    ItemType = NavigatorItemType.Doc
+                    ItemType = NavigatorItemType.Documents
                 });
             }
         }

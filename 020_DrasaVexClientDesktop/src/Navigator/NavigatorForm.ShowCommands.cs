@@ -39,7 +39,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // a GUID string.
                 var type = (NavigatorItemType)node["TYPE"];
                 var curId = Guid.Parse(node["ID"].ToString());
-                if (type == NavigatorItemType.TaxPayerRoot || type == NavigatorItemType.TaxPayer)
+                if (type == NavigatorItemType.GlobalTaxPayers || type == NavigatorItemType.OneTaxPayer)
                 {
                     // The third character of NavigatorFilter is read as an on/off flag. The string
                     // must be at least three characters long.
@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         new NavTaxPayerSearchForm(criteria, _navigatorId);
                     searchForm.ShowDialog(this);
                 }
-                else if (type == NavigatorItemType.ReportStream)
+                else if (type == NavigatorItemType.OneReportStream)
                 {
                     // A report stream search is scoped to its owning taxpayer. If no taxpayer node
                     // is found above the stream, no search window opens.
@@ -68,13 +68,13 @@ namespace DrasaVex.Client.Desktop.Navigator
                           Guid.Parse(NavigationTree.FocusedNode["ID"].ToString()),
                           IsDoubleClickFromNavigatorDetails, IsBackNavigation,
                           LocalSettings.Instance.NavigatorFilter[2] == '1',
-                          NavigatorItemType.TaxPayerInfo, SortTypeRs, SortByAscRs, true);
+                          NavigatorItemType.AllReportStreams, SortTypeRs, SortByAscRs, true);
 
                         NavReportStreamSearchForm searchForm = new NavReportStreamSearchForm(criteria, _navigatorId);
                         searchForm.ShowDialog(this);
                     }
                 }
-                else if (type == NavigatorItemType.Slot)
+                else if (type == NavigatorItemType.ReportSlot)
                 {
                     if (node.ParentNode != null)
                     {
@@ -82,11 +82,11 @@ namespace DrasaVex.Client.Desktop.Navigator
                         Guid parentId = default(Guid);
                         // A slot is searchable only under a report stream or a global report
                         // stream node. Under any other parent, nothing happens.
-                        if (parentType == NavigatorItemType.ReportStream || IsOneOfGlobalReportStreamNodeType(parentType))
+                        if (parentType == NavigatorItemType.OneReportStream || IsOneOfGlobalReportStreamNodeType(parentType))
                         {
                             // Only a regular report stream supplies a taxpayer id. For global
                             // stream parents, parentId stays default(Guid).
-                            if (parentType == NavigatorItemType.ReportStream)
+                            if (parentType == NavigatorItemType.OneReportStream)
                             {
                                 TreeListNode taxPayerNode = TreeListHelper.GetParentTaxPayerNode(NavigationTree, node);
                                 parentId = Guid.Parse(taxPayerNode["ID"].ToString());
@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         }
                     }
                 }
-                else if (type == NavigatorItemType.BranchOfficeRoot 
+                else if (type == NavigatorItemType.AllBranches 
                     || type == NavigatorItemType.BranchOfficeSZV6 
                     || type == NavigatorItemType.BranchOfficeSZV_TEK)
                 {
@@ -269,7 +269,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Report nodes are refreshed only when the change reports success, so the tree
                 // shows the new form versions.
                 var publishEvent = ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>();
-                publishEvent.Publish(new B2NodeChildRefreshEventArgs { ItemType = NavigatorItemType.Reports });
+                publishEvent.Publish(new B2NodeChildRefreshEventArgs { ItemType = NavigatorItemType.ReportSlot });
 
             }
         }
@@ -333,7 +333,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
             // The refresh is published even when no document was created.
             var publishEvent = ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>();
-            publishEvent.Publish(new B2NodeChildRefreshEventArgs { ItemType = NavigatorItemType.Reports });
+            publishEvent.Publish(new B2NodeChildRefreshEventArgs { ItemType = NavigatorItemType.ReportSlot });
         }
 
         private bool OperationGroupCommandCanExecute(OperationGroupTypeEnum? type)
@@ -375,7 +375,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             return IsNotGrOp()
                 && NavigationTree.Focused && NavigationTree.FocusedNode != null
-                && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.TaxPayer ||
+                && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer ||
                     (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.BranchOfficeSZV6);
         }
 
@@ -399,7 +399,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             return IsNotGrOp()
                 && NavigationTree.Focused && NavigationTree.FocusedNode != null
-                && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.TaxPayer ||
+                && ((NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneTaxPayer ||
                     (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.BranchOfficeSZV6);
         }
 
@@ -489,7 +489,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             return IsNotGrOp()
                 && NavigationTree.Focused && NavigationTree.FocusedNode != null
-                && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.ReportStream;
+                && (NavigatorItemType)NavigationTree.FocusedNode["TYPE"] == NavigatorItemType.OneReportStream;
         }
 
         private void OnShowReportStreamDocs()

@@ -85,7 +85,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     // all four items explicitly, so none keeps its old visibility.
                     sbiTaxPayerInnKpp.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
 
-                    sbiTaxPayerInnKpp.ImageOptions.Image = NavHelper.GetImageByNodeType(NavigationTreeListImages, NavigatorItemType.TaxPayer, SelectedTaxPayer.TaxPayerTypeValue);
+                    sbiTaxPayerInnKpp.ImageOptions.Image = NavHelper.GetImageByNodeType(NavigationTreeListImages, NavigatorItemType.OneTaxPayer, SelectedTaxPayer.TaxPayerTypeValue);
                     // The caption is shown as "INN - KPP", or INN alone when KPP is empty or
                     // whitespace. For example, Inn "7701000000" and Kpp "770101001" give
                     // "7701000000 - 770101001".
@@ -127,7 +127,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                         sbiReportStreamReceiver.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                         sbiReportStreamReceiver.ImageOptions.Image = NavHelper.GetImageByNodeType(NavigationTreeListImages,
-                                                              NavigatorItemType.ReportStream, TaxPayerTypeEnum.Tax, SelectedReportStream.IsClosed, Guid.Empty, Guid.Empty, ReportStreamType: SelectedReportStream.ReportStreamType);
+                                                              NavigatorItemType.OneReportStream, TaxPayerTypeEnum.Tax, SelectedReportStream.IsClosed, Guid.Empty, Guid.Empty, ReportStreamType: SelectedReportStream.ReportStreamType);
                         // First throws if ReportStreamTypes has no entry for this stream type.
                         sbiReportStreamReceiver.Caption = String.Format("{0} {1}", ReportStreamTypes.First(t => t.TypeEnum == SelectedReportStream.ReportStreamType).ShortName, SelectedReportStream.StateAgencyOfficeCode);
                         sbiNodeLabel.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
@@ -271,7 +271,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             // These node types get a label made from their own LABEL plus the parent's LABEL.
             // PeriodLevel is the exception and shows only its own label. Every type except
             // PeriodLevel reads node.ParentNode, so it must have a parent.
-            if (nodeType == NavigatorItemType.PeriodLevel || nodeType == NavigatorItemType.Calendar || nodeType == NavigatorItemType.CalendarLevel || nodeType == NavigatorItemType.Report || nodeType == NavigatorItemType.ReportSlot || nodeType == NavigatorItemType.DocList || nodeType == NavigatorItemType.Doc || nodeType == NavigatorItemType.ReportGroup)
+            if (nodeType == NavigatorItemType.PeriodLevel || nodeType == NavigatorItemType.Calendar || nodeType == NavigatorItemType.CalendarLevel || nodeType == NavigatorItemType.Report || nodeType == NavigatorItemType.ReportSlot || nodeType == NavigatorItemType.DocList || nodeType == NavigatorItemType.Documents || nodeType == NavigatorItemType.ReportGroup)
             {
                 sbiNodeLabel.Visibility = DevExpress.XtraBars.BarItemVisibility.Always;
                 sbiNodeLabel.ImageOptions.Image = NavHelper.GetImageByNodeType(NavigationTreeListImages, nodeType, (TaxPayerTypeEnum) taxPayer["TAX_PAYER_TYPE"], false, (Guid) node["REPORT_STREAM_ID"], (Guid) node["ID"], (SolvPower) node["LIC_DECOR"]);

@@ -69,23 +69,23 @@ namespace DrasaVex.Client.Desktop.Navigator
                     case NavigatorItemType.Back:
                         NavigationTree.FocusedNode = NavigationTree.FocusedNode.ParentNode;
                         break;
-                    case NavigatorItemType.ReportStreamList:
+                    case NavigatorItemType.AllReportStreams:
                         // Находим ветку нашего НП
                         TreeListNode node = NavigationTree.FindNode(n => n["ID"].ToString() == args.TaxPayerId.ToString());
                         // Ветка ТП
-                        NavigationTree.FocusedNode = node.Nodes.First(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.ReportStreamList);
+                        NavigationTree.FocusedNode = node.Nodes.First(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.AllReportStreams);
                         break;
-                    case NavigatorItemType.ExecutiveList:
+                    case NavigatorItemType.AllExecutive:
                         // Находим ветку нашего НП
                         TreeListNode nodeExecutive = NavigationTree.FindNode(n => n["ID"].ToString() == args.TaxPayerId.ToString());
                         // Ветка ТП
-                        NavigationTree.FocusedNode = nodeExecutive.Nodes.First(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.ExecutiveList);
+                        NavigationTree.FocusedNode = nodeExecutive.Nodes.First(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.AllExecutive);
                         break;
-                    case NavigatorItemType.BranchOfficeList:
+                    case NavigatorItemType.AllBranches:
                         // Находим ветку нашего НП
                         TreeListNode nodeBr = NavigationTree.FindNode(n => n["ID"].ToString() == args.TaxPayerId.ToString());
                         // Ветка ТП
-                        NavigationTree.FocusedNode = nodeBr.Nodes.First(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.BranchOfficeList);
+                        NavigationTree.FocusedNode = nodeBr.Nodes.First(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.AllBranches);
                         break;
                     case NavigatorItemType.BranchOfficeDetailsList:
                         // Находим ветку нашего НП
@@ -95,7 +95,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         break;
                     // Nothing moves here; the flags are still set and then cleared below, so the
                     // current view is left as it is.
-                    case NavigatorItemType.ReportStreamDetails:
+                    case NavigatorItemType.OneReportStream:
                         break;
                 }
             }
@@ -146,7 +146,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 Cursor.Current = Cursors.WaitCursor;
 
-                if (type == NavigatorItemType.ReportStreamDetails)
+                if (type == NavigatorItemType.OneReportStream)
                 {
                     // The parent type stays null for a root node and is passed to the loader as
                     // is.
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
             switch (type)
             {
-                case NavigatorItemType.TaxPayerList: // Плательщики - список плательщиков
+                case NavigatorItemType.GlobalTaxPayers: // Плательщики - список плательщиков
                     {
                         NavTreeDefaultCriteria criteria = new NavTreeDefaultCriteria(
                             default(Guid), PrevSelectedIdInNavigatorDetails,
@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         vm = new TaxPayerListViewModel(criteria, _navigatorId, popupMenu, NavigationTree.FocusedNode);
                         break;
                     }
-                case NavigatorItemType.TaxPayerDetails: // Карточка плательщика
+                case NavigatorItemType.OneTaxPayer: // Карточка плательщика
                     {
                         // UnsubscribeFromEvents has already run above the switch; this second call
                         // repeats it for the card views.
@@ -324,7 +324,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         vm = new TaxPayerDetailsViewModel(criteria, _navigatorId, popupMenu, NavigationTree.FocusedNode);
                         break;
                     }
-                case NavigatorItemType.ReportStreamList: // Отчетные системы - список экземпляров отчетных систем
+                case NavigatorItemType.AllReportStreams: // Отчетные системы - список экземпляров отчетных систем
                     {
                         // parent -> ТП
                         NavigatorReportStreamCriteria criteria = new NavigatorReportStreamCriteria(
@@ -336,7 +336,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         vm = new ReportStreamListViewModel(criteria, _navigatorId, popupMenu, NavigationTree.FocusedNode);
                         break;
                     }
-                case NavigatorItemType.ReportStreamDetails: // Карточка отчетной системы
+                case NavigatorItemType.OneReportStream: // Карточка отчетной системы
                     {
                         NavigatorReportStreamDetailsCriteria criteria = new NavigatorReportStreamDetailsCriteria(
                             id,
@@ -350,7 +350,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         vm = new ReportStreamDetailsViewModel(criteria, _navigatorId, popupMenu, NavigationTree.FocusedNode);
                         break;
                     }
-                case NavigatorItemType.ReportPeriodList: // Отчётные периоды - список регламентированных слотов
+                case NavigatorItemType.Navigation: // Отчётные периоды - список регламентированных слотов
                     {
                         // The report stream is taken from the nearest ancestor of that kind, and
                         // the period list is keyed by the TAG of this node converted to an
@@ -413,7 +413,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         vm = new ReportSlotListViewModel(criteria, _navigatorId, popupMenu);
                         break;
                     }
-                case NavigatorItemType.ExecutiveList:   // НСО - Контактная информация
+                case NavigatorItemType.AllExecutive:   // НСО - Контактная информация
                     {
                         ExecutiveOrEnvoyByTaxPayerCriteria criteria = new ExecutiveOrEnvoyByTaxPayerCriteria(
                             Guid.Parse(item.ParentNode["ID"].ToString()), IsDoubleClickFromNavigatorDetails,
@@ -423,7 +423,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         vm = new ExecutiveOrEnvoyListViewModel(criteria, _navigatorId, popupMenu);
                         break;
                     }
-                case NavigatorItemType.BranchOfficeList:
+                case NavigatorItemType.AllBranches:
                 // Both branch list types share one view and are told apart by the type passed in
                 // the criteria.
                 case NavigatorItemType.BranchOfficeDetailsList:

@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             }
             innKppNode.Expanded = true;//Раскроем дерево после ноды ИНН КПП
             //Ищем нод списка потоков
-            TreeListNode rptrStmNode = innKppNode.Nodes.FirstOrDefault(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.ToReportStream);
+            TreeListNode rptrStmNode = innKppNode.Nodes.FirstOrDefault(n => (NavigatorItemType)n["TYPE"] == NavigatorItemType.AllReportStreams);
             if (rptrStmNode == null)
             {
                 return ;
@@ -808,7 +808,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 item.ReportStreamId,
                 item.TaxPayerId,
                 item.TreeName,
-                item.ItemType == NavigatorItemType.ReportStream ? item.RSArvived : item.TPArchived,
+                item.ItemType == NavigatorItemType.OneReportStream ? item.RSArvived : item.TPArchived,
                 item.HeadTaxPayerId,
                 item.IsClosed,
                 item.LicDecor

@@ -84,14 +84,14 @@ namespace DrasaVex.Client.Desktop.Navigator
                     // leave e.Value unset, so the row shows no icon.
                     switch (item.ItemType)
                     {
-                        case NavigatorItemType.RootPeriod:
+                        case NavigatorItemType.Navigation:
                             // Image values are positions in ColumnImages as filled in
                             // InitializeComponent; the combo items map value N to image N (0..12),
                             // so reordering that collection changes every icon here.
                             e.Value = 0; // ArrowUp
                             break;
 
-                        case NavigatorItemType.PeriodQuaterReal:
+                        case NavigatorItemType.Quarter:
                             switch (item.LicDecor)
                             {
                                 // Licence state picks the icon variant: Fatal uses the _E image,
@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                             }
                             break;
 
-                        case NavigatorItemType.PeriodMonth:
+                        case NavigatorItemType.Month:
                             switch (item.LicDecor)
                             {
                                 case SolvPower.Fatal:
@@ -132,7 +132,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                             }
                             break;
 
-                        case NavigatorItemType.PeriodElse:
+                        case NavigatorItemType.Else:
                             switch (item.LicDecor)
                             {
                                 case SolvPower.Fatal:
@@ -190,13 +190,13 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             // Refreshes only for period, archive and root/child period item types; refresh events
             // for other node types are ignored by this list.
-            if (args.ItemType == NavigatorItemType.PeriodQuaterReal ||
-                args.ItemType == NavigatorItemType.PeriodElse ||
+            if (args.ItemType == NavigatorItemType.Quarter ||
+                args.ItemType == NavigatorItemType.Else ||
                 args.ItemType == NavigatorItemType.PeriodMonthChild ||
                 args.ItemType == NavigatorItemType.PeriodElseRoot ||
                 args.ItemType == NavigatorItemType.PeriodMonthRoot ||
                 args.ItemType == NavigatorItemType.PeriodQuaterRoot ||
-                args.ItemType == NavigatorItemType.PeriodMonth ||
+                args.ItemType == NavigatorItemType.Month ||
                 args.ItemType == NavigatorItemType.Archive)
             {
                 RefreshData();
@@ -268,7 +268,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 {
                     // Backspace navigates up by opening the RootPeriod row of the current list;
                     // lists without such a row ignore the key.
-                    NavigatorReportPeriodInfo selectedItem = ((NavigatorReportPeriodInfoList)bindingSource.DataSource).FirstOrDefault(o => o.ItemType == NavigatorItemType.RootPeriod);
+                    NavigatorReportPeriodInfo selectedItem = ((NavigatorReportPeriodInfoList)bindingSource.DataSource).FirstOrDefault(o => o.ItemType == NavigatorItemType.Navigation);
                     if (selectedItem == null)
                         return;
 

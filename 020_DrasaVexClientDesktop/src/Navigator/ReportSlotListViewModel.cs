@@ -225,7 +225,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             {
                 args.FolderName = _criteria.NavigationBackFolder;
             }
-            else if (item.ItemType == NavigatorItemType.RosstatFolder)
+            else if (item.ItemType == NavigatorItemType.RosstatReports)
             {
                 args.FolderName = "Rosstat";
             }

@@ -106,7 +106,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         private void RefreshDataEventHandler(B2NodeChildRefreshEventArgs args)
         {
             // Only these item types reload the list; any other refresh event is ignored.
-            if (args.ItemType == NavigatorItemType.RepDoc
+            if (args.ItemType == NavigatorItemType.Documents
                 || args.ItemType == NavigatorItemType.LogicCheckReport || args.ItemType == NavigatorItemType.ReportActionUpdate || args.ItemType == NavigatorItemType.Signature || args.ItemType == NavigatorItemType.Reason || args.ItemType == NavigatorItemType.Recipient || args.ItemType == NavigatorItemType.Sender || args.ItemType == NavigatorItemType.ConfirmationRec)
             {
                 RefreshData();

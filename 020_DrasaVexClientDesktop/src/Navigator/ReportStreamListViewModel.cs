@@ -183,7 +183,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 				// Backspace opens the first row whose type is RsList. When no such row exists,
 				// nothing happens.
 				NavigatorReportStreamInfo repPac =
-					((NavigatorReportStreamInfoList) bindingSource.DataSource).FirstOrDefault(o => o.ItemTypeInfo == NavigatorItemType.RsList);
+					((NavigatorReportStreamInfoList) bindingSource.DataSource).FirstOrDefault(o => o.ItemTypeInfo == NavigatorItemType.AllReportStreams);
 				if (repPac == null) return;
 
 				var eventAggregator = ServiceLocator.Current.GetInstance<EventAggregator>();

@@ -59,7 +59,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             // Refresh events are shared by every navigator, so only those for taxpayer details
             // reload this list.
-            if (args.ItemType == AppDomain.TaxPayerDetails)
+            if (args.ItemType == AppDomain.OneTaxPayer)
             {
                 RefreshData();
             }
@@ -136,7 +136,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     // the key does nothing.
                     var item =
                         ((NavigatorTaxPayerDetailsInfoList)bindingSource.DataSource).FirstOrDefault(
-                           o => o.ItemTypeInfo == AppDomain.TaxPayer);
+                           o => o.ItemTypeInfo == AppDomain.OneTaxPayer);
 
                     if (item == null) return;
 

@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Desktop.Navigator
         {
             // The refresh event is shared by all navigator item kinds; only taxpayer refreshes
             // reload this list.
-            if (args.ItemType == NavigatorItemType.TaxPayerItem)
+            if (args.ItemType == NavigatorItemType.OneTaxPayer)
             {
                 RefreshData();
             }

@@ -215,7 +215,7 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                         processPage.Text = "......   Идет процесс переноса документов    .......";
                         ucB2WImportDoc1.SetComp(logBox, progressBar);
                         ucB2WImportDoc1.Start(list.Where(s => s.NeedImport
-                              && (s.ItemType == NavigatorItemType.НП_налогоплательщик_2 || s.ItemType == NavigatorItemType.ОП_обособленное_подразделение_18)).ToList());
+                              && (s.ItemType == NavigatorItemType.OneTaxPayer || s.ItemType == NavigatorItemType.OneBranch)).ToList());
 
                     }
                     #endregion
@@ -273,7 +273,7 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
             // The total and the progress bar maximum count only ticked taxpayers. Branches,
             // officials and report sets never advance the bar, so with 3 taxpayers the bar moves
             // in thirds.
-            _totalCount = list.Where(l => l.NeedImport && l.ItemType == NavigatorItemType.НП_налогоплательщик_2).Count();
+            _totalCount = list.Where(l => l.NeedImport && l.ItemType == NavigatorItemType.OneTaxPayer).Count();
             _successCount = 0;
             _errorCount = 0;
             _warningCount = 0;
@@ -306,7 +306,7 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
             progressBar.Properties.Maximum = _totalCount;
             progressBar.Position = 0;
             bool isExist = false;
-            foreach (var item in list.Where(l => l.NeedImport && l.ItemType == NavigatorItemType.НП_налогоплательщик_2))
+            foreach (var item in list.Where(l => l.NeedImport && l.ItemType == NavigatorItemType.OneTaxPayer))
             {
                 // Status for the current taxpayer and everything under it. It starts as success
                 // and can only get worse.
@@ -353,10 +353,10 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                     #region Обособленные подразделения.
                     // Branch totals are added per taxpayer, so _totalCountOP covers only the
                     // branches under ticked taxpayers.
-                    int totalCountOP = list.Where(l => l.ParentB2WId == item.B2wId && l.NeedImport && l.ItemType == NavigatorItemType.ОП_обособленное_подразделение_18).Count();
+                    int totalCountOP = list.Where(l => l.ParentB2WId == item.B2wId && l.NeedImport && l.ItemType == NavigatorItemType.OneBranch).Count();
                     _totalCountOP += totalCountOP;
                     int j = 0;
-                    foreach (var index in list.Where(l => l.ParentB2WId == item.B2wId && l.NeedImport && l.ItemType == NavigatorItemType.ОП_обособленное_подразделение_18))
+                    foreach (var index in list.Where(l => l.ParentB2WId == item.B2wId && l.NeedImport && l.ItemType == NavigatorItemType.OneBranch))
                     {
                         WriteToLog(" ", Color.Black, true);
                         WriteToLog($"Обособленное подразделение {++j} из {totalCountOP}  - {index.Label}", Color.Blue, true);
@@ -468,10 +468,10 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
         /// </summary>
         private void ImportExecutiveOrEnvoy(B2WNavigationTreeItemEditList list, int parentB2WId, ref B2WImportResultEnum status)
         {
-            int total = list.Where(l => l.ParentB2WId == parentB2WId && l.NeedImport && l.ItemType == NavigatorItemType.ДЛ_ОП_16).Count();
+            int total = list.Where(l => l.ParentB2WId == parentB2WId && l.NeedImport && l.ItemType == NavigatorItemType.OneExecutive).Count();
             _totalCountEMP += total;
             int i = 0;
-            foreach (var index in list.Where(l => l.ParentB2WId == parentB2WId && l.NeedImport && l.ItemType == NavigatorItemType.ДЛ_ОП_16))
+            foreach (var index in list.Where(l => l.ParentB2WId == parentB2WId && l.NeedImport && l.ItemType == NavigatorItemType.OneExecutive))
             {
                 WriteToLog(" ", Color.Black, true);
                 WriteToLog($"{ GetText(index, true) } {++i} из {total}  - {index.Label}", Color.Blue, true);
@@ -515,10 +515,10 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
         /// </summary>
         private void ImportReportStream(B2WNavigationTreeItemEditList list, int parentB2WId, ref B2WImportResultEnum status)
         {
-            int total = list.Where(l => l.ParentB2WId == parentB2WId && l.NeedImport && l.ItemType == NavigatorItemType.РС_комплект_отчётности_4).Count();
+            int total = list.Where(l => l.ParentB2WId == parentB2WId && l.NeedImport && l.ItemType == NavigatorItemType.OneReportStream).Count();
             _totalCountRS += total;
             int i = 0;
-            foreach (var index in list.Where(l => l.ParentB2WId == parentB2WId && l.NeedImport && l.ItemType == NavigatorItemType.РС_комплект_отчётности_4))
+            foreach (var index in list.Where(l => l.ParentB2WId == parentB2WId && l.NeedImport && l.ItemType == NavigatorItemType.OneReportStream))
             {
                 WriteToLog(" ", Color.Black, true);
                 WriteToLog($"Комплект отчётности {++i} из {total}  - {index.Label}", Color.Blue, true);
@@ -620,10 +620,10 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
                 if (item.Id.Equals(nodeId) && item.NeedImport != isChecked)
                 {
                     // These grouping node types are never changed by upward propagation.
-                    if ((item.ItemType != NavigatorItemType.Общая_форма_6)
-                        && (item.ItemType != NavigatorItemType.Отчётность_5)
-                        && (item.ItemType != NavigatorItemType.Финансирование_3)
-                        && (item.ItemType != NavigatorItemType.Информация_о_фирме_1))
+                    if ((item.ItemType != NavigatorItemType.AllBranches)
+                        && (item.ItemType != NavigatorItemType.AllExecutive)
+                        && (item.ItemType != NavigatorItemType.AllReportStreams)
+                        && (item.ItemType != NavigatorItemType.GlobalTaxPayers))
                         item.NeedImport = isChecked;
                     CheckParent(item.ParentId, isChecked);
                 }

@@ -180,7 +180,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
                     eawc.Publish(new B2NodeChildRefreshEventArgs
                     {
-                        ItemType = NavigatorItemType.LawsuitInjunction,
+                        ItemType = NavigatorItemType.ReportSlot,
                         ShowKrutilka = true,
                         NavigatorId = navigatorId ?? Guid.Empty
                     });
@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
                 eawc.Publish(new B2NodeChildRefreshEventArgs
                 {
-                    ItemType = NavigatorItemType.LawsuitInjunction,
+                    ItemType = NavigatorItemType.ReportSlot,
                     ShowKrutilka = true
                 });
 

@@ -283,7 +283,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                     box?.Show();
                     
                     var childRefreshEvent = ea.GetEvent<B2NodeChildRefreshEvent>();
-                    childRefreshEvent.Publish(new B2NodeChildRefreshEventArgs {ItemType = NavigatorItemType.DocumentReportSlot });
+                    childRefreshEvent.Publish(new B2NodeChildRefreshEventArgs {ItemType = NavigatorItemType.ReportSlot });
                 }
                 catch (B2CancelByUserException)
                 {
@@ -311,7 +311,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             if (result)
             {
                 var childRefreshEvent = ea.GetEvent<B2NodeChildRefreshEvent>();
-                childRefreshEvent.Publish(new B2NodeChildRefreshEventArgs { ItemType = NavigatorItemType.DocumentReportSlot, NavigatorId = _navigator });
+                childRefreshEvent.Publish(new B2NodeChildRefreshEventArgs { ItemType = NavigatorItemType.ReportSlot, NavigatorId = _navigator });
             }
         }
         

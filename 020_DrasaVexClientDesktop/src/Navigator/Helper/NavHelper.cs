@@ -86,17 +86,17 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
 
             switch (type)
             {
-                case NavigatorItemType.TaxPayer:
+                case NavigatorItemType.OneTaxPayer:
                     taxPayerType = (TaxPayerTypeEnum)node["TAX_PAYER_TYPE"];
                     break;
-                case NavigatorItemType.ReportStream:
+                case NavigatorItemType.OneReportStream:
                     isClosed = (bool)node["IS_CLOSED"];
                     rs = (ReportStreamType)node["REPORT_STREAM_TYPE"];
                     break;
-                case NavigatorItemType.ExchangeDocument:
-                case NavigatorItemType.OuterDocument:
+                case NavigatorItemType.Month:
+                case NavigatorItemType.Else:
                 case NavigatorItemType.Letter:
-                case NavigatorItemType.UniformInformer:
+                case NavigatorItemType.Quarter:
                     // For period-level nodes the ID column holds the period id, and LIC_DECOR
                     // holds the license level that picks the icon variant.
                     reportStreamId = (Guid)node["REPORT_STREAM_ID"];
@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
                 case NavigatorItemType.Tag:
                     return 3;
 
-                case NavigatorItemType.TaxPayer:
+                case NavigatorItemType.OneTaxPayer:
                     // Taxpayers of type IpUl get their own icon, 15; every other taxpayer type
                     // gets 2.
                     if (taxPayerType == TaxPayerTypeEnum.IpUl) return 15;
@@ -165,7 +165,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
                 case NavigatorItemType.Empty:
                     return 3;
 
-                case NavigatorItemType.ReportStream:
+                case NavigatorItemType.OneReportStream:
                     // A closed campaign always shows icon 27, whatever its report stream type.
                     if (isClosed) return 27;
                     switch (rs)
@@ -198,7 +198,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
                 case NavigatorItemType.Act4EOneCompanyMonth:
                     return 5;
 
-                case NavigatorItemType.UniformInformer:
+                case NavigatorItemType.Quarter:
                     // A null license level is treated as Obligatory, so UniformInformer shows 6
                     // and ExchangeDocument shows 7 in that case.
                     switch(solvPower ?? SolvPower.Obligatory) 
@@ -213,7 +213,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
                             return 6;
                     }
 
-                case NavigatorItemType.ExchangeDocument:
+                case NavigatorItemType.Month:
                     switch(solvPower ?? SolvPower.Obligatory) 
                     {
                         case SolvPower.None:
@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
 
                 // Here a null license level falls through both comparisons and gives 16, the same
                 // icon as Obligatory.
-                case NavigatorItemType.OuterDocument:
+                case NavigatorItemType.Else:
                     if (solvPower == SolvPower.None)
                         return 30;
                     else

@@ -76,7 +76,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
             target[14] = source.TreeName;
             // Column 15 holds the archived flag: the campaign flag for report stream nodes and the
             // taxpayer flag for every other kind.
-            target[15] = source.ItemType == NavigatorItemType.ReportStream ? source.RSArvived : source.TPArchived;
+            target[15] = source.ItemType == NavigatorItemType.OneReportStream ? source.RSArvived : source.TPArchived;
             target[16] = source.HeadTaxPayerId;
             target[17] = source.IsClosed;
 
@@ -111,7 +111,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
         public static TreeListNode GetParentReportStreamNodeInt(TreeListNode startNode)
         {
             // если это узел отчетной компании, возвращаем его
-            if ((NavigatorItemType)startNode["TYPE"] == NavigatorItemType.ReportStream)
+            if ((NavigatorItemType)startNode["TYPE"] == NavigatorItemType.OneReportStream)
                 return startNode;
             else
                 // иначе выполняем поиск среди родителей (если их нет - null)
@@ -147,7 +147,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
         public static TreeListNode GetParentTaxPayerNodeInt(TreeListNode startNode)
         {
             // если это узел налогоплательщика или пометки, возвращаем его
-            if ((NavigatorItemType)startNode["TYPE"] == NavigatorItemType.TaxPayer ||
+            if ((NavigatorItemType)startNode["TYPE"] == NavigatorItemType.OneTaxPayer ||
                 (NavigatorItemType)startNode["TYPE"] == NavigatorItemType.Note)
                 return startNode;
             else
@@ -171,10 +171,10 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
             NavigatorItemType itemType = (NavigatorItemType)startNode["TYPE"];
 
             // если это узел отчетного периода, возвращаем его
-            if (itemType == NavigatorItemType.ExchangeDocument ||
-                itemType == NavigatorItemType.UniformInformer ||
+            if (itemType == NavigatorItemType.Month ||
+                itemType == NavigatorItemType.Quarter ||
                 itemType == NavigatorItemType.OuterDocumentConfirm ||
-                itemType == NavigatorItemType.OuterDocument ||
+                itemType == NavigatorItemType.Else ||
                 itemType == NavigatorItemType.Letter ||
                 // the other level kinds (b2n_report_level.level_type) a period row is typed by
                 itemType == NavigatorItemType.Semester || itemType == NavigatorItemType.Year || itemType == NavigatorItemType.Others ||

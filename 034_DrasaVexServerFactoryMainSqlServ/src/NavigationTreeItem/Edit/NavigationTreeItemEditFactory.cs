@@ -211,7 +211,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
         {
             NavigationTreeItemEdit rt = new NavigationTreeItemEdit();
             LoadProperty(rt, NavigationTreeItemEdit.IdProperty, dto.Id);
-            LoadProperty(rt, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.ReportStream);
+            LoadProperty(rt, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.OneReportStream);
             LoadProperty(rt, NavigationTreeItemEdit.IsDynamicLoadChildsProperty, true);
             LoadProperty(rt, NavigationTreeItemEdit.ReportStreamTypeValueProperty,
                             (DrasaVex.Domain.Enums.ReportStreamType)dto.B2NReportStreamType.Code);
@@ -260,7 +260,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
             LoadProperty(rt, NavigationTreeItemEdit.IdProperty, dto.Id);
             // Guid.Empty as head id means a standalone taxpayer. Any other value makes the node a
             // branch pointing to its head.
-            LoadProperty(rt, NavigationTreeItemEdit.ItemTypeProperty, headTaxPayerId == Guid.Empty ? NavigatorItemType.TaxPayer : NavigatorItemType.TaxPayerBranch);
+            LoadProperty(rt, NavigationTreeItemEdit.ItemTypeProperty, headTaxPayerId == Guid.Empty ? NavigatorItemType.OneTaxPayer : NavigatorItemType.TaxPayerBranch);
             LoadProperty(rt, NavigationTreeItemEdit.InnProperty, dto.B2NSubject.Inn);
             LoadProperty(rt, NavigationTreeItemEdit.KppProperty, dto.B2NSubject.Kpp);
             LoadProperty(rt, NavigationTreeItemEdit.TaxPayerTypeProperty, dto.TaxPayerType);

@@ -236,13 +236,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
                             case NavigatorItemType.Year:
                                 LoadProperty(currYearEntity, Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.Year);
                                 break;
-                            case NavigatorItemType.HalfYear:
+                            case NavigatorItemType.Semester:
                             case NavigatorItemType.Quarter:
                             case NavigatorItemType.Month:
                             case NavigatorItemType.Day:
                             case NavigatorItemType.Decade:
                             case NavigatorItemType.Calendar:
-                                LoadProperty(currYearEntity, Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.HalfYear);
+                                LoadProperty(currYearEntity, Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.Semester);
                                 break;
                         }
                         LoadProperty(currYearEntity, Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.LabelProperty, dto.PeriodAlias);
@@ -514,14 +514,14 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
 
             // Each agency group gets a fixed Id and node type; the B2B and powers of attorney
             // groups share one Id and differ only by type.
-            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("76AE0D08-6B20-48CE-AF83-72F699AA0F35", NavigatorItemType.FnsReportsGroup, "Отчетность в ФНС", "Все комплекты ФНС", withoutArchive));
-            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("54120AA3-D2DF-4943-86BA-88A4D2E00AD4", NavigatorItemType.PfrReportsGroup, "РСВ, НДФЛ и отчетность в ПФР", "Все комплекты РСВ, НДФЛ, ПФР", withoutArchive));
-            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("0D869F74-BB8A-4118-8C4F-7B877FABC46B", NavigatorItemType.RosstatReportsGroup, "Отчетность в Росстат", "Все комплекты Росстат", withoutArchive));
-            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("BF324788-5B03-49F8-8C39-1E193BE5F4C4", NavigatorItemType.RosalkoReportsGroup, "Отчетность в Росалкогольрегулирование", "Все комплекты ФСРАР", withoutArchive));
-            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3", NavigatorItemType.FinancialReportsGroup, "Отчетность организаций финансового рынка", "Все комплекты ОФР", withoutArchive));
-            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.DocumentsB2BGroup, "Документы B2B", "Все комплекты B2B", withoutArchive));
-            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.PowersOfAttorneyGroup, "Доверенности (МЧД)", "Все комплекты доверенностей", withoutArchive));
-            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("7339B194-5E29-4DA6-ABAE-845B4D0C8989", NavigatorItemType.FssReportsGroup, "Страховые взносы в ФСС", "Все комплекты ФСС", withoutArchive));
+            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("76AE0D08-6B20-48CE-AF83-72F699AA0F35", NavigatorItemType.FnsReports, "Отчетность в ФНС", "Все комплекты ФНС", withoutArchive));
+            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("54120AA3-D2DF-4943-86BA-88A4D2E00AD4", NavigatorItemType.PfrReports, "РСВ, НДФЛ и отчетность в ПФР", "Все комплекты РСВ, НДФЛ, ПФР", withoutArchive));
+            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("0D869F74-BB8A-4118-8C4F-7B877FABC46B", NavigatorItemType.RosstatReports, "Отчетность в Росстат", "Все комплекты Росстат", withoutArchive));
+            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("BF324788-5B03-49F8-8C39-1E193BE5F4C4", NavigatorItemType.FsrarReports, "Отчетность в Росалкогольрегулирование", "Все комплекты ФСРАР", withoutArchive));
+            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3", NavigatorItemType.OfrReports, "Отчетность организаций финансового рынка", "Все комплекты ОФР", withoutArchive));
+            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.B2BReports, "Документы B2B", "Все комплекты B2B", withoutArchive));
+            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.TrustMcdReports, "Доверенности (МЧД)", "Все комплекты доверенностей", withoutArchive));
+            listGetModels.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("7339B194-5E29-4DA6-ABAE-845B4D0C8989", NavigatorItemType.FssReports, "Страховые взносы в ФСС", "Все комплекты ФСС", withoutArchive));
 
             listGetModels.RaiseListChangedEvents = true;
 

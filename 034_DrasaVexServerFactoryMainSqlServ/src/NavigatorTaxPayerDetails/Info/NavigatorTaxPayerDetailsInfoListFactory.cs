@@ -59,7 +59,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayerDetails.Info
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.IdProperty, Guid.Parse("C2C1018D-A286-47A3-AEDC-3DAC2D6D62D5"));
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemNameProperty, "Комплекты документов/отчетности");
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 1);
-            LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemTypeProperty, NavigatorItemType.Packages);
+            LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemTypeProperty, NavigatorItemType.AllReportStreams);
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.IsBranchProperty, isBranch);
@@ -69,7 +69,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayerDetails.Info
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.IdProperty, Guid.Parse("B4531CA7-0D6D-4BF3-891B-3AFB03A1E79E"));
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemNameProperty, "Должностные лица и представители");
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 2);
-            LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemTypeProperty, NavigatorItemType.Signers);
+            LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemTypeProperty, NavigatorItemType.AllExecutive);
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
             LoadProperty(info, NavigatorTaxPayerDetailsInfo.IsBranchProperty, isBranch);
@@ -81,7 +81,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayerDetails.Info
                 LoadProperty(info, NavigatorTaxPayerDetailsInfo.IdProperty, Guid.Parse("8C3F5AF6-8648-4AA6-ADEE-3DE46B1BCBB0"));
                 LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemNameProperty, "Обособленные подразделения / Филиалы");
                 LoadProperty(info, NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 3);
-                LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemTypeProperty, NavigatorItemType.Branches);
+                LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemTypeProperty, NavigatorItemType.AllBranches);
                 LoadProperty(info, NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
                 LoadProperty(info, NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
                 LoadProperty(info, NavigatorTaxPayerDetailsInfo.IsBranchProperty, isBranch);
@@ -94,7 +94,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayerDetails.Info
                     LoadProperty(info, NavigatorTaxPayerDetailsInfo.IdProperty, Guid.Parse("FC86B599-4855-4634-9C75-40DB5B3EBD2D"));
                     LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemNameProperty, "Закрытые обособленные подразделения / филиалы");
                     LoadProperty(info, NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 4);
-                    LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemTypeProperty, NavigatorItemType.BranchesClosed);
+                    LoadProperty(info, NavigatorTaxPayerDetailsInfo.ItemTypeProperty, NavigatorItemType.AllClosedBranches);
                     LoadProperty(info, NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
                     LoadProperty(info, NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
                     LoadProperty(info, NavigatorTaxPayerDetailsInfo.IsBranchProperty, isBranch);

@@ -110,7 +110,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             // This fixed Guid is the identity of the taxpayers root node; changing it gives the
             // node a new identity on every client.
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.IdProperty, System.Guid.Parse("C059A14B-29AC-431D-8E40-6507C03E4E1C"));
-            LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.GlobalTaxPayersRoot);
+            LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.GlobalTaxPayers);
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.LabelProperty, "Налогоплательщики, сдающие отчетность");
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.IsExpandedProperty, true);
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.TreeNameProperty, "Все налогоплательщики");
@@ -132,7 +132,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             // This fixed Guid is the identity of the report-streams root node, distinct from the
             // taxpayers root.
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.IdProperty, System.Guid.Parse("4FFF7318-0792-48FC-BD40-F5C0B6FD0430"));
-            LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.GlobalReportStreamsRoot);
+            LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.GlobalReportStreams);
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.LabelProperty, "Все комплекты отчетности");
             // The children of this root are not loaded on demand, unlike the child folders built
             // below, which set this flag true.
@@ -215,7 +215,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             
             var result = new DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit();
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.IdProperty, dto.Id);
-            LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.ReportStream);
+            LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.OneReportStream);
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.IsDynamicLoadChildsProperty, true);
             // The stream type code is cast straight to ReportStreamType, so a code with no enum
             // member still yields a value without an error.
@@ -264,7 +264,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             // An empty head Id marks an ordinary taxpayer, and any other value marks a branch
             // linked to that head.
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.ItemTypeProperty, headTaxPayerId == System.Guid.Empty ?
-                NavigatorItemType.TaxPayer :
+                NavigatorItemType.OneTaxPayer :
                 NavigatorItemType.LinkTaxPayer);
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.InnProperty, subj.Inn);
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.KppProperty, subj.Kpp);

@@ -247,11 +247,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
                             // the catalogue's levels (b2n_report_level.level_type, PeriodType names): the year node opens its period list
                             case NavigatorItemType.Month: case NavigatorItemType.Quarter: case NavigatorItemType.Semester: case NavigatorItemType.Year:
                             case NavigatorItemType.Others: case NavigatorItemType.Else: case NavigatorItemType.RequestsAndLetters: case NavigatorItemType.Documents:
-                            case NavigatorItemType.ОтчетныйПериод:
-                                LoadProperty(levelDto, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.ОтчетныйПериод);
+                            case NavigatorItemType.Navigation:
+                                LoadProperty(levelDto, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.Navigation);
                                 break;
                             case NavigatorItemType.НалоговыйПериод:
-                            case NavigatorItemType.Филиал:
+                            case NavigatorItemType.OneBranch:
                             case NavigatorItemType.ЭтапФормированияОтчета:
                             case NavigatorItemType.ОбособленноеПодразделение:
                             case NavigatorItemType.СтраховательПерсонифЗЛ:
@@ -334,7 +334,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             {
                 var headReports = new NavigationTreeItemEdit();
                 LoadProperty(headReports, NavigationTreeItemEdit.IdProperty, Guid.Parse("C2C1018D-A286-47A3-AEDC-3DAC2D6D62D5"));
-                LoadProperty(headReports, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.Отчеты);
+                LoadProperty(headReports, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.AllReportStreams);
                 LoadProperty(headReports, NavigationTreeItemEdit.LabelProperty, "Комплекты отчетности");
                 LoadProperty(headReports, NavigationTreeItemEdit.TaxPayerIdProperty, resultTaxPayer.Id);
                 LoadProperty(headReports, NavigationTreeItemEdit.TreeNameProperty, $"{resultTaxPayer.Id}_KOОП");
@@ -454,7 +454,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
         {
             var father = new NavigationTreeItemEdit();
             LoadProperty(father, NavigationTreeItemEdit.IdProperty, Guid.Parse("FC86B599-4855-4634-9C75-40DB5B3EBD2D"));
-            LoadProperty(father, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.ЗакрытыеФилиалы);
+            LoadProperty(father, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.AllClosedBranches);
             LoadProperty(father, NavigationTreeItemEdit.LabelProperty, "Закрытые обособленные подразделения / филиалы");
             LoadProperty(father, NavigationTreeItemEdit.TaxPayerIdProperty, dto.Id);
             LoadProperty(father, NavigationTreeItemEdit.InnProperty, dto.B2NSubject.Inn);
@@ -478,14 +478,14 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
 
             // Each group node carries a fixed Id and an item type, which the navigator uses to
             // identify it.
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("76AE0D08-6B20-48CE-AF83-72F699AA0F35", NavigatorItemType.КомплектОтчетовФНС1, "Отчетность в ФНС", "Все комплекты ФНС", withoutArchive));
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("54120AA3-D2DF-4943-86BA-88A4D2E00AD4", NavigatorItemType.КомплектОтчетовФНС2, "РСВ, НДФЛ и отчетность в ПФР", "Все комплекты РСВ, НДФЛ, ПФР", withoutArchive));
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("0D869F74-BB8A-4118-8C4F-7B877FABC46B", NavigatorItemType.КомплектОтчетовРоссстат, "Отчетность в Росстат", "Все комплекты Росстат", withoutArchive));
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("BF324788-5B03-49F8-8C39-1E193BE5F4C4", NavigatorItemType.КомплектОтчетовФСРАР, "Отчетность в Росалкогольрегулирование", "Все комплекты ФСРАР", withoutArchive));
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3", NavigatorItemType.КомплектОтчетовОФР, "Отчетность организаций финансового рынка", "Все комплекты ОФР", withoutArchive));
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.ЭлектронныйДокументооборот, "Документы B2B", "Все комплекты B2B", withoutArchive));
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.Доверенности, "Доверенности (МЧД)", "Все комплекты доверенностей", withoutArchive));
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("7339B194-5E29-4DA6-ABAE-845B4D0C8989", NavigatorItemType.КомплектОтчетовФСС, "Страховые взносы в ФСС", "Все комплекты ФСС", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("76AE0D08-6B20-48CE-AF83-72F699AA0F35", NavigatorItemType.FnsReports, "Отчетность в ФНС", "Все комплекты ФНС", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("54120AA3-D2DF-4943-86BA-88A4D2E00AD4", NavigatorItemType.PfrReports, "РСВ, НДФЛ и отчетность в ПФР", "Все комплекты РСВ, НДФЛ, ПФР", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("0D869F74-BB8A-4118-8C4F-7B877FABC46B", NavigatorItemType.RosstatReports, "Отчетность в Росстат", "Все комплекты Росстат", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("BF324788-5B03-49F8-8C39-1E193BE5F4C4", NavigatorItemType.FsrarReports, "Отчетность в Росалкогольрегулирование", "Все комплекты ФСРАР", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3", NavigatorItemType.OfrReports, "Отчетность организаций финансового рынка", "Все комплекты ОФР", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.B2BReports, "Документы B2B", "Все комплекты B2B", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.TrustMcdReports, "Доверенности (МЧД)", "Все комплекты доверенностей", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("7339B194-5E29-4DA6-ABAE-845B4D0C8989", NavigatorItemType.FssReports, "Страховые взносы в ФСС", "Все комплекты ФСС", withoutArchive));
 
             result.RaiseListChangedEvents = true;
             // The list itself is marked as a child, because it is loaded as the Childs property of
@@ -505,7 +505,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
         {
             var father = new NavigationTreeItemEdit();
             LoadProperty(father, NavigationTreeItemEdit.IdProperty, Guid.Parse("C2C1018D-A286-47A3-AEDC-3DAC2D6D62D5"));
-            LoadProperty(father, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.Отчеты);
+            LoadProperty(father, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.AllReportStreams);
             LoadProperty(father, NavigationTreeItemEdit.LabelProperty, "Комплекты отчетности");
             LoadProperty(father, NavigationTreeItemEdit.TaxPayerIdProperty, dto.Id);
             // Branch packages use a different key suffix, so the same fixed Id can appear under
@@ -589,7 +589,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
         {
             var father = new NavigationTreeItemEdit();
             LoadProperty(father, NavigationTreeItemEdit.IdProperty, Guid.Parse("8C3F5AF6-8648-4AA6-ADEE-3DE46B1BCBB0"));
-            LoadProperty(father, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.Филиалы);
+            LoadProperty(father, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.AllBranches);
             LoadProperty(father, NavigationTreeItemEdit.LabelProperty, "Обособленные подразделения / Филиалы");
             LoadProperty(father, NavigationTreeItemEdit.TaxPayerIdProperty, dto.Id);
             LoadProperty(father, NavigationTreeItemEdit.InnProperty, dto.B2NSubject.Inn);
@@ -675,7 +675,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             // Only the header node is created here. No officials are loaded as children.
             var father = new NavigationTreeItemEdit();
             LoadProperty(father, NavigationTreeItemEdit.IdProperty, Guid.Parse("B4531CA7-0D6D-4BF3-891B-3AFB03A1E79E"));
-            LoadProperty(father, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.ДЛиПредставители);
+            LoadProperty(father, NavigationTreeItemEdit.ItemTypeProperty, NavigatorItemType.AllExecutive);
             LoadProperty(father, NavigationTreeItemEdit.LabelProperty, "Должностные лица и представители");
             LoadProperty(father, NavigationTreeItemEdit.TaxPayerIdProperty, dto.Id);
             // The ДЛОП suffix keeps a branch's officials node distinct from the one of its head

@@ -51,7 +51,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorBranchOffice.Info
                 if (criteria.ShowClosedBranches)
                 {
                     // Для ФНС показывать только отделения, все потоки отчетности которых закрыты.
-                    if (criteria.NavItemType == NavigatorItemType.Fns)
+                    if (criteria.NavItemType == NavigatorItemType.FnsReports)
                     {
                         // A branch qualifies only when every taxpayer of its subject has streams
                         // and all of them are closed. DefaultIfEmpty turns a taxpayer with no
@@ -108,7 +108,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorBranchOffice.Info
                     LoadProperty(item, NavigatorBranchOfficeInfo.IdProperty, Guid.NewGuid());
                     LoadProperty(item, NavigatorBranchOfficeInfo.BranchOfficeNameProperty, "..");
                     LoadProperty(item, NavigatorBranchOfficeInfo.ImageIndexProperty, 0);
-                    LoadProperty(item, NavigatorBranchOfficeInfo.ItemTypeProperty, NavigatorItemType.Branch);
+                    LoadProperty(item, NavigatorBranchOfficeInfo.ItemTypeProperty, NavigatorItemType.OneBranch);
                     contentList.Add(item);
                 }
 

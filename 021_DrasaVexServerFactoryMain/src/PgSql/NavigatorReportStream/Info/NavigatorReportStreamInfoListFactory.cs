@@ -44,7 +44,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStream.Info
                 // A TaxPayerInfo item lists every channel of one taxpayer. Any other item type is
                 // mapped to one channel type and lists that type across all taxpayers. Both
                 // branches drop archived channels only when WithoutArchive is set.
-                if (criteria.ItemType == Domain.Enums.NavigatorItemType.TaxPayerInfo)
+                if (criteria.ItemType == Domain.Enums.NavigatorItemType.AllReportStreams)
                 {
                     repstreams = repstreams.Where(rs => rs.B2NTaxPayer.Id == criteria.TaxPayerId &&
                         (!criteria.WithoutArchive || !rs.Archived));
@@ -131,7 +131,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStream.Info
 
                         LoadProperty(info, NavigatorReportStreamInfo.ReportStreamTypeProperty,
                             Domain.Util.B2NConvert.StateAgencyStringToEnum(rs.Receiver.B2NStateAgency.Alias));
-                        LoadProperty(info, NavigatorReportStreamInfo.ItemTypeProperty, Domain.Enums.NavigatorItemType.ReportStreamInfo);
+                        LoadProperty(info, NavigatorReportStreamInfo.ItemTypeProperty, Domain.Enums.NavigatorItemType.OneReportStream);
 
                         LoadProperty(info, NavigatorReportStreamInfo.TaxPayerInnProperty, rs.B2NTaxPayer.B2NSubject.Inn);
                         LoadProperty(info, NavigatorReportStreamInfo.TaxPayerKppProperty, rs.B2NTaxPayer.B2NSubject.Kpp);

@@ -88,9 +88,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportStreamDetails.Info
                             // the catalogue's levels (b2n_report_level.level_type, PeriodType names): the first of a period index is its year's row
                             case NavigatorItemType.Month: case NavigatorItemType.Quarter: case NavigatorItemType.Semester: case NavigatorItemType.Year:
                             case NavigatorItemType.Others: case NavigatorItemType.Else: case NavigatorItemType.RequestsAndLetters: case NavigatorItemType.Documents:
-                            case NavigatorItemType.ReportPeriod:
+                            case NavigatorItemType.Navigation:
 
-                                LoadProperty(dto, NavigatorReportStreamDetailsInfo.ItemTypeProperty, NavigatorItemType.ReportPeriod);
+                                LoadProperty(dto, NavigatorReportStreamDetailsInfo.ItemTypeProperty, NavigatorItemType.Navigation);
                                 LoadProperty(dto, NavigatorReportStreamDetailsInfo.ImageIndexProperty, NavigatorReportStreamDetailsImage.List);
                                 break;
                             case NavigatorItemType.PfuEmployeeChildren:

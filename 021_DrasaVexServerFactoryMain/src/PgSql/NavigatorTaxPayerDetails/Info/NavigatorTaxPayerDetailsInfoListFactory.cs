@@ -59,7 +59,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorTaxPayerDetails.Info
       // The ".." node comes first and leads back to the taxpayer details.
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemNameProperty, "..");
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 0);
-      LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.TaxPayerDetails);
+      LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.OneTaxPayer);
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
       // Every node carries the same existsBrunch, TaxPayerId and Inn, so a node handler can read
@@ -71,7 +71,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorTaxPayerDetails.Info
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.IdProperty, new Guid("c2c1018d-a286-47a3-aedc-3dac2d6d62d5"));
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemNameProperty, "Комплекты документов/отчетности");
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 1);
-      LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.AggregatedInfo);
+      LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.AllReportStreams);
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.IsBranchProperty, existsBrunch);
@@ -81,7 +81,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorTaxPayerDetails.Info
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.IdProperty, new Guid("b4531ca7-0d6d-4bf3-891b-3afb03a1e79e"));
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemNameProperty, "Должностные лица и представители");
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 2);
-      LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.PersonDetails);
+      LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.AllExecutive);
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
       LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.IsBranchProperty, existsBrunch);
@@ -96,7 +96,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorTaxPayerDetails.Info
           LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.IdProperty, new Guid("8c3f5af6-8648-4aa6-adee-3de46b1bcbb0"));
           LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemNameProperty, "Обособленные подразделения / Филиалы");
           LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 3);
-          LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.BranchOfficeList);
+          LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.AllBranches);
           LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
           LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
           LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.IsBranchProperty, existsBrunch);
@@ -110,7 +110,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorTaxPayerDetails.Info
               LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.IdProperty, new Guid("fc86b599-4855-4634-9c75-40db5b3ebd2d"));
               LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemNameProperty, "Закрытые обособленные подразделения / филиалы");
               LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ImageIndexProperty, 4);
-              LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.ClosedBranchOfficeList);
+              LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.ItemTypeProperty, DrasaVex.Domain.Enums.NavigatorItemType.AllClosedBranches);
               LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxPayerIdProperty, criteria.TaxPayerId);
               LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.TaxpayerInnProperty, taxPayerInn);
               LoadProperty(item, Info.NavigatorTaxPayerDetailsInfo.IsBranchProperty, existsBrunch);

@@ -195,7 +195,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ExportBranchProp.
                 case NavigatorItemType.QuaterF:
                     image = NavigatorReportPeriodImage.QuaterF;
                     break;
-                case NavigatorItemType.HalfYear:
+                case NavigatorItemType.Semester:
                     image = NavigatorReportPeriodImage.HalfYear;
                     break;
                 case NavigatorItemType.HalfYearF:

@@ -378,13 +378,13 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
                 case NavigatorItemType.Quarter:
                     image = NavigatorReportPeriodImage.QuarterSlot;
                     break;
-                case NavigatorItemType.HalfYear:
+                case NavigatorItemType.Semester:
                     image = NavigatorReportPeriodImage.HalfYearSlot;
                     break;
                 case NavigatorItemType.ThreeQuarters:
                     image = NavigatorReportPeriodImage.NineMonthSlot;
                     break;
-                case NavigatorItemType.CalendarYear:
+                case NavigatorItemType.Year:
                     image = NavigatorReportPeriodImage.YearSlot;
                     break;
 

@@ -200,10 +200,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ExportBranchProp.Edit
             Enums.NavigatorReportPeriodImage picType = Enums.NavigatorReportPeriodImage.Default;
             switch (itVal)
             {
-                case Enums.NavigatorItemType.QuarterPeriod:
+                case Enums.NavigatorItemType.Quarter:
                     picType = Enums.NavigatorReportPeriodImage.Quarter;
                     break;
-                case Enums.NavigatorItemType.YearPeriod:
+                case Enums.NavigatorItemType.Year:
                     picType = Enums.NavigatorReportPeriodImage.Year;
                     break;
                 case Enums.NavigatorItemType.Month:

@@ -24,37 +24,37 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Navigator.GlobalReportStreams.Info
             // Items are added in display order; the list keeps insertion order.
             list.Add(this.GetInfo(
                 "76AE0D08-6B20-48CE-AF83-72F699AA0F35",
-                NavigatorItemType.Fns,
+                NavigatorItemType.FnsReports,
                 "Отчетность в ФНС",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.FnsReports));
 
             list.Add(this.GetInfo(
                 "54120AA3-D2DF-4943-86BA-88A4D2E00AD4",
-                NavigatorItemType.Sfr,
+                NavigatorItemType.PfrReports,
                 "РСВ, НДФЛ и отчетность в СФР",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.PfrReports));
 
             list.Add(this.GetInfo(
                 "0D869F74-BB8A-4118-8C4F-7B877FABC46B",
-                NavigatorItemType.Rosstat,
+                NavigatorItemType.RosstatReports,
                 "Отчетность в Росстат",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.RosstatReports));
 
             list.Add(this.GetInfo(
                 "BF324788-5B03-49F8-8C39-1E193BE5F4C4",
-                NavigatorItemType.Fsrar,
+                NavigatorItemType.FsrarReports,
                 "Отчетность в Росалкогольрегулирование",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.FsrarReports));
 
             list.Add(this.GetInfo(
                 "2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3",
-                NavigatorItemType.FinancialMarketOrganizationReporting,
+                NavigatorItemType.OfrReports,
                 "Отчетность организаций финансового рынка",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.OfrReports));
 
             list.Add(this.GetInfo(
                 "90E42BB3-2B04-4ADA-8E81-8FB065D86AB0",
-                NavigatorItemType.B2bDocNavigator,
+                NavigatorItemType.B2BReports,
                 "Документы B2B",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.ImageGlobalRsB2B));
 
@@ -62,13 +62,13 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Navigator.GlobalReportStreams.Info
             // list carry an equal Id.
             list.Add(this.GetInfo(
                 "90E42BB3-2B04-4ADA-8E81-8FB065D86AB0",
-                NavigatorItemType.Mchd,
+                NavigatorItemType.TrustMcdReports,
                 "Доверенности (МЧД)",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.TrustMcdReports));
 
             list.Add(this.GetInfo(
                 "7339B194-5E29-4DA6-ABAE-845B4D0C8989",
-                NavigatorItemType.Fss,
+                NavigatorItemType.FssReports,
                 "Страховые взносы в ФСС",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.FssReports));
 

@@ -220,13 +220,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ImportBranchProp.
       var image = NavigatorReportPeriodImage.New;
       switch (nt)
       {
-        case NavigatorItemType.TaxPayer:
+        case NavigatorItemType.OneTaxPayer:
           image = NavigatorReportPeriodImage.TaxPayer;
           break;
         case NavigatorItemType.AccountCompany:
           image = NavigatorReportPeriodImage.AccountCompany;
           break;
-        case NavigatorItemType.Branch:
+        case NavigatorItemType.OneBranch:
           image = NavigatorReportPeriodImage.Branch;
           break;
         case NavigatorItemType.AccountBranch:

@@ -253,7 +253,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
                 case NavigatorItemType.Quarter:
                     img = NavigatorReportPeriodImage.Quarter;
                     break;
-                case NavigatorItemType.Half:
+                case NavigatorItemType.Semester:
                     img = NavigatorReportPeriodImage.Half;
                     break;
                 case NavigatorItemType.OnQuarter:
