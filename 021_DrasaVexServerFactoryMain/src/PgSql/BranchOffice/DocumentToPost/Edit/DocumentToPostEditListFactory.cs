@@ -373,10 +373,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
             switch (levelNavType)
             {
                 case NavigatorItemType.Month:
-                    image = NavigatorReportPeriodImage.MonthSlot;
+                    image = NavigatorReportPeriodImage.Month;
                     break;
                 case NavigatorItemType.Quarter:
-                    image = NavigatorReportPeriodImage.QuarterSlot;
+                    image = NavigatorReportPeriodImage.Quarter;
                     break;
                 case NavigatorItemType.Semester:
                     image = NavigatorReportPeriodImage.HalfYearSlot;
@@ -385,11 +385,11 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
                     image = NavigatorReportPeriodImage.NineMonthSlot;
                     break;
                 case NavigatorItemType.Year:
-                    image = NavigatorReportPeriodImage.YearSlot;
+                    image = NavigatorReportPeriodImage.Year;
                     break;
 
                 default:
-                    image = NavigatorReportPeriodImage.QuarterSlot;
+                    image = NavigatorReportPeriodImage.Quarter;
                     break;
             }
             return image;
