@@ -30,7 +30,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportSlot.Info
                 case DocumentStatus.Accepted:
                     return NavigatorReportSlotImage.Accepted;
                 case DocumentStatus.Passed:
-                    return NavigatorReportSlotImage.Sent;
+                    return NavigatorReportSlotImage.FormalizeDocumentPassed;
                 case DocumentStatus.Error:
                     return NavigatorReportSlotImage.Error;
                 case DocumentStatus.NotExist:

@@ -110,7 +110,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info {
                 case DocumentStatus.FLCCorrect:
                     return NavigatorReportSlotImage.Approved;
                 case DocumentStatus.Passed:
-                    return NavigatorReportSlotImage.Send;
+                    return NavigatorReportSlotImage.FormalizeDocumentPassed;
                 case DocumentStatus.FLCError:
                     return NavigatorReportSlotImage.Error;
                 default:

@@ -92,7 +92,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info
             switch (status)
             {
                 case DocumentStatus.InProgress:
-                    return NavigatorReportSlotImage.Draft;
+                    return NavigatorReportSlotImage.FormalizeDocumentInProgress;
                 case DocumentStatus.NotAccepted:
                     return NavigatorReportSlotImage.NotAccepted;
                 case DocumentStatus.SendingAccepted:
@@ -100,7 +100,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info
                 case DocumentStatus.AccountantControl:
                     return NavigatorReportSlotImage.AccountantControl;
                 case DocumentStatus.Ready:
-                    return NavigatorReportSlotImage.ReadyToSend;
+                    return NavigatorReportSlotImage.FormalizeDocumentReady;
                 default:
                     // Any status without its own icon fails here, so each new status needs a case.
                     throw new ArgumentOutOfRangeException(nameof(status), status, null);

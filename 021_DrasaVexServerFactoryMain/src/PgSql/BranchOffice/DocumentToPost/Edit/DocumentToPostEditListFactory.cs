@@ -348,7 +348,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
                     return NavigatorReportSlotImage.WasNotSentEditParent;
 
                 case DocumentStatus.Passed:
-                    return NavigatorReportSlotImage.Sent;
+                    return NavigatorReportSlotImage.FormalizeDocumentPassed;
 
                 case DocumentStatus.Confirmed:
                     return NavigatorReportSlotImage.Confirmed;

@@ -168,10 +168,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ExportBranchProp.Edit
             switch (status)
             {
                 case Enums.DocumentStatus.Ready:
-                    return Enums.NavigatorReportSlotImage.SlotReadyToSend;
+                    return Enums.NavigatorReportSlotImage.FormalizeDocumentReady;
 
                 case Enums.DocumentStatus.Passed:
-                    return Enums.NavigatorReportSlotImage.SlotSent;
+                    return Enums.NavigatorReportSlotImage.FormalizeDocumentPassed;
 
                 case Enums.DocumentStatus.Acknowledged:
                     return Enums.NavigatorReportSlotImage.SlotAcknowledged;

@@ -220,7 +220,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
                 case DocumentStatus.NotExist:   // a slot without a document, where the wizard creates one
                     return NavigatorReportSlotImage.EmptySlotFormalizeDocument;
                 case DocumentStatus.InProgress:
-                    return NavigatorReportSlotImage.ReportSlotDraft;
+                    return NavigatorReportSlotImage.FormalizeDocumentInProgress;
                 case DocumentStatus.Ready:
                     return NavigatorReportSlotImage.ReportSlotSigned;
                 case DocumentStatus.Accepted:
