@@ -1051,7 +1051,7 @@ namespace DrasaVex.Client.Main.Controller
         var dlg = obsoleteDocFormService.CreateAndShowDialog(owner, slot.DocFormTypeId, slot.DocFormId, slot.PeriodId, out action);
         if (dlg == DialogResult.OK)
         {
-          if (action == ObsoleteDocFormActions.Ignore)
+          if (action == ObsoleteDocFormActions.NoChange)
             return result;
 
           LockDocumentCommand tryLock = LockDocumentCommand.Execute(slot.DocumentId.Value, LockDocumentCommand.LockDocumentType.ExclusiveWrite);
