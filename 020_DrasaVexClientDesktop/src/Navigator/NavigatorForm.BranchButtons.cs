@@ -157,8 +157,8 @@ namespace DrasaVex.Client.Desktop.Navigator {
         private async void ChangeStatusToReadyAsync() {
             // Same precedence as the in-progress change: a group Ready transition, if allowed,
             // replaces the per-document ReadyStatusCommand.
-            if (this.OperationGroupCommandCanExecute(OperationGroupTypeEnum.Ready)) { // Založena > Připravena
-                await this.OperationGroupCommand.Execute(OperationGroupTypeEnum.Ready);
+            if (this.OperationGroupCommandCanExecute(OperationGroupTypeEnum.ChangeStatusReady)) { // Založena > Připravena
+                await this.OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusReady);
             }
             else if (this.ReadyStatusCommand.CanExecute()) { // Ready
                 await this.ReadyStatusCommand.Execute();

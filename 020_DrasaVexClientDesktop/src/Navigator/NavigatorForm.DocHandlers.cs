@@ -502,7 +502,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // single-document viewer.
                 if (SelectedReportSlots.Count > 1)
                 {
-                    OperationGroupCommand.Execute(OperationGroupTypeEnum.PrintDoc);
+                    OperationGroupCommand.Execute(OperationGroupTypeEnum.Print);
                 }
                 else
                 {

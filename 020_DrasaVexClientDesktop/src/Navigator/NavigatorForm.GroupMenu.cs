@@ -103,21 +103,21 @@ namespace DrasaVex.Client.Desktop.Navigator
         private void InitGroupContextMenu()
         {
             //Печать
-            var opGroupTypeEnum = OperationGroupTypeEnum.PrintingGroup;
+            var opGroupTypeEnum = OperationGroupTypeEnum.Print;
             // Each group-menu item is hidden rather than disabled when its operation cannot run,
             // so the menu shows only the operations that apply to the current selection.
             var available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biGroupPrint.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             //Изменение статуса на "Сформирован"
-            opGroupTypeEnum = OperationGroupTypeEnum.ChangeStatusMakedGroup;
+            opGroupTypeEnum = OperationGroupTypeEnum.ChangeStatusReady;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biGroupChangeReady.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             //Изменение статуса на "В работе"
-            opGroupTypeEnum = OperationGroupTypeEnum.ChangeStatusUnFinishedGroup;
+            opGroupTypeEnum = OperationGroupTypeEnum.ChangeStatusWork;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biGroupChangeWork.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             //Изменение статуса на "Передан"
-            opGroupTypeEnum = OperationGroupTypeEnum.ChangeStatusToSendGroup;
+            opGroupTypeEnum = OperationGroupTypeEnum.ChangeStatusSend;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biGroupChangeSend.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             //Экспорт документов
@@ -125,11 +125,11 @@ namespace DrasaVex.Client.Desktop.Navigator
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biGroupExportDocs.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             //Создание консолидированной отчетности FATCA
-            opGroupTypeEnum = OperationGroupTypeEnum.CreateFatcaDoc;
+            opGroupTypeEnum = OperationGroupTypeEnum.CreateConsolidatedFatca;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biCreateFatcaConsolidated.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             //Проверка по контрольным соотношениям
-            opGroupTypeEnum = OperationGroupTypeEnum.Verification_KS;
+            opGroupTypeEnum = OperationGroupTypeEnum.VerifyToKs;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?) opGroupTypeEnum);
             biGroupVerifyKS.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             // The caption switches to plural only when more than one report slot is selected. A
@@ -138,7 +138,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     ? "Проверить документы по контрольным соотношениям"
                     : "Проверить документ по контрольным соотношениям";
             //Проверка по КСРД
-            opGroupTypeEnum = OperationGroupTypeEnum.Verification_KSRD;
+            opGroupTypeEnum = OperationGroupTypeEnum.VerifyToXsd;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biGroupVerifyXSD.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             // The same singular or plural rule applies to the format-logical check caption.
@@ -146,15 +146,15 @@ namespace DrasaVex.Client.Desktop.Navigator
                         ? "Форматно-логический контроль документов"
                         : "Форматно-логический контроль документа";
             //Контроль режима "Лайт"
-            opGroupTypeEnum = OperationGroupTypeEnum.VerificationLiteKS;
+            opGroupTypeEnum = OperationGroupTypeEnum.VerifyToKLite;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biGroupVerifyKLite.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             //Передача документов в Федеральный план ИОВ ("Лайт")
-            opGroupTypeEnum = OperationGroupTypeEnum.SendToFPIOVLite;
+            opGroupTypeEnum = OperationGroupTypeEnum.SendToKLite;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biGroupSendKLite.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
             //Удаление документов
-            opGroupTypeEnum = OperationGroupTypeEnum.DeleteDocsGroup;
+            opGroupTypeEnum = OperationGroupTypeEnum.DeleteDocs;
             available = OperationGroupCommand.CanExecute((OperationGroupTypeEnum?)opGroupTypeEnum);
             biDeleteDocs.Visibility = available ? BarItemVisibility.Always : BarItemVisibility.Never;
         }
@@ -194,25 +194,25 @@ namespace DrasaVex.Client.Desktop.Navigator
         private async void biGroupPrint_ItemClick(object sender, ItemClickEventArgs e)
         {           
             // Each group-menu handler runs the operation InitGroupContextMenu checks for its item.
-            await OperationGroupCommand.Execute(OperationGroupTypeEnum.PrintingGroup);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.Print);
         }
 
         //Контекстное меню - 'Перевести в статус "В работе"'
         private async void biGroupChangeWork_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusUnFinishedGroup);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusWork);
         }
 
         //Контекстное меню - 'Перевести в статус "Сформирован"'
         private async void biGroupChangeReady_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusMakedGroup);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusReady);
         }
 
         //Контекстное меню - 'Перевести в статус "Передан"
         private async void biGroupChangeSend_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusToSendGroup);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusSend);
         }
 
         //Контекстное меню - 'Экспорт документов'
@@ -224,25 +224,25 @@ namespace DrasaVex.Client.Desktop.Navigator
         //Контекстное меню - 'Проверка по контрольным соотношениям'
         private async void biGroupVerifyKS_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute(OperationGroupTypeEnum.Verification_KS);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.VerifyToKs);
         }
 
         //Контекстное меню - 'Форматно-логический контроль документов'
         private async void biGroupVerifyXSD_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute(OperationGroupTypeEnum.Verification_KSRD);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.VerifyToXsd);
         }
 
         //Контекстное меню - 'Проверка в режиме "Лайт"'
         private async void biGroupVerifyKLite_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute(OperationGroupTypeEnum.VerificationLiteKS);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.VerifyToKLite);
         }
 
         //Контекстное меню - 'Передать в ФПИОВ в режиме "Лайт"'
         private async void biGroupSendKLite_ItemClick(object sender, ItemClickEventArgs e)
         {
-            await OperationGroupCommand.Execute(OperationGroupTypeEnum.SendToFPIOVLite);
+            await OperationGroupCommand.Execute(OperationGroupTypeEnum.SendToKLite);
         }
 
         //Контекстное меню - 'Изменение номер формы документа'
@@ -419,7 +419,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     // A message appears only when neither single-document printing nor group
                     // printing is available. The key is not consumed here, so the base handler
                     // still processes Ctrl+P either way.
-                    if (!PrintDocCanExecute() && !OperationGroupCommandCanExecute(OperationGroupTypeEnum.PrintingGroup))
+                    if (!PrintDocCanExecute() && !OperationGroupCommandCanExecute(OperationGroupTypeEnum.Print))
                     {
                         XtraMessageBox.Show("Не найдено подходящих для выполнения операций документов.", "Печать",
                            MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -9,8 +9,8 @@ namespace DrasaVex.Client.Desktop.Navigator {
 		private async void RunPassedOperation() {
 			// The group operation takes priority. The single-document status change runs only when
 			// the group command is unavailable, and at most one of them runs.
-			if (OperationGroupCommandCanExecute(OperationGroupTypeEnum.Passed))
-				await OperationGroupCommand.Execute(OperationGroupTypeEnum.Passed);
+			if (OperationGroupCommandCanExecute(OperationGroupTypeEnum.ChangeStatusSend))
+				await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusSend);
 			else if (PassedStatusCommand.CanExecute())
 				await PassedStatusCommand.Execute();
 		}
@@ -31,8 +31,8 @@ namespace DrasaVex.Client.Desktop.Navigator {
 
 		/// <summary>Групповая операция отправки.</summary>
 		private async void RunSendOperation() {
-			if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.Send))
-				await OperationGroupCommand.Execute(OperationGroupTypeEnum.Send);
+			if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ChangeStatusSend))
+				await OperationGroupCommand.Execute(OperationGroupTypeEnum.ChangeStatusSend);
 		}
 
 		/// <summary>Проверка внешним тестером.</summary>
@@ -51,8 +51,8 @@ namespace DrasaVex.Client.Desktop.Navigator {
 		private async void RunExportOperation() {
 			// Same precedence as "Passed": a group export wins, and exporting the single document
 			// is the fallback.
-			if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.Export))
-				await OperationGroupCommand.Execute(OperationGroupTypeEnum.Export);
+			if (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ExportToDisk))
+				await OperationGroupCommand.Execute(OperationGroupTypeEnum.ExportToDisk);
 			else if (ExportDocCommand.CanExecute())
 				await ExportDocCommand.Execute();
 		}

@@ -290,7 +290,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     if (!KELite.ke_outer_call(false)) { return; }
                 }
             }
-            else if (type == OperationGroupTypeEnum.CreateFatcaConsolidatedDoc)
+            else if (type == OperationGroupTypeEnum.CreateConsolidatedFatca)
             {
                 // The FATCA consolidated document is built directly. It never goes through
                 // GroupOperationShow.
@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         && !TemplateUtils.IsOfrAll(SelectedReportSlot.DocFormNum)
                         && !TemplateUtils.IsOfrfatcaAll(SelectedReportSlot.DocFormNum);
                 }
-                else if (type == OperationGroupTypeEnum.CreateFatcaConsolidatedDoc)
+                else if (type == OperationGroupTypeEnum.CreateConsolidatedFatca)
                 {
                     canExecute = canExecute && Exporter.CanCreateFatcaConsolidated(
                         SelectedReportSlots.Where(x =>

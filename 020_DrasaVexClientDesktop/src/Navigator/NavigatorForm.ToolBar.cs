@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 bbDel.Enabled = true;
             }
             // Удаление нескольких документов
-            else if (OperationGroupCommandCanExecute(OperationGroupTypeEnum.RemoveDoc))
+            else if (OperationGroupCommandCanExecute(OperationGroupTypeEnum.DeleteDocs))
             {
                 bbDel.Hint = "Удалить несколько документов";
                 bbDel.Enabled = true;
@@ -208,21 +208,21 @@ namespace DrasaVex.Client.Desktop.Navigator
             // ...", is plural only when more than one slot is selected.
             string count = SelectedReportSlots != null && SelectedReportSlots.Count > 1 ? " документы " : " документ ";
             // Обновление статуса "В работе"
-            if (InProgressStatusCommand.CanExecute() || (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.InProcess)))
+            if (InProgressStatusCommand.CanExecute() || (OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ChangeStatusWork)))
             {
                 bbWork.Hint = "Перевести" + count + "в состояние \"В работе\"";
                 bbWork.Enabled = true;
             }
 
             // Обновление статуса "Готов к сдаче"
-            if (ReadyStatusCommand.CanExecute() || OperationGroupCommand.CanExecute(OperationGroupTypeEnum.Ready))
+            if (ReadyStatusCommand.CanExecute() || OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ChangeStatusReady))
             {
                 bbReady.Hint = "Перевести" + count + "в состояние \"Готов к сдаче\"";
                 bbReady.Enabled = true;
             }
 
             // Обновление статуса "Сдан"
-            if (PassedStatusCommand.CanExecute() || OperationGroupCommand.CanExecute(OperationGroupTypeEnum.Passed))
+            if (PassedStatusCommand.CanExecute() || OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ChangeStatusSend))
             {
                 bbSend.Hint = "Перевести" + count + "в состояние \"Сдан\"";
                 bbSend.Enabled = true;
@@ -273,13 +273,13 @@ namespace DrasaVex.Client.Desktop.Navigator
             bbExportXml.Enabled = false;
             bbExportXml.Hint = "Выгрузить...";
 
-            if (ExportDocCommand.CanExecute() || OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ExportDoc))
+            if (ExportDocCommand.CanExecute() || OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ExportToDisk))
             {
                 bbExportXml.Enabled = true;
                 // The group export is tested again so that a multi-document selection gets the
                 // plural hint. If only the single-document command can run, the singular hint is
                 // shown.
-                bbExportXml.Hint = OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ExportDoc)
+                bbExportXml.Hint = OperationGroupCommand.CanExecute(OperationGroupTypeEnum.ExportToDisk)
                     ? "Выгрузить документы на диск"
                     : "Выгрузить документ на диск";
             }

@@ -702,7 +702,7 @@ namespace DrasaVex.Client.Desktop.Search
                 return;
             if (SelectedSlotInfos.Count > 1)
             {
-                showMultiline(OperationGroupTypeEnum.ToInProgress);
+                showMultiline(OperationGroupTypeEnum.ChangeStatusWork);
             }
             else
             {
@@ -760,7 +760,7 @@ namespace DrasaVex.Client.Desktop.Search
                 return;
             if (SelectedSlotInfos.Count > 1)
             {
-                showMultiline(OperationGroupTypeEnum.ToReady);
+                showMultiline(OperationGroupTypeEnum.ChangeStatusReady);
             }
             else
             {
@@ -828,7 +828,7 @@ namespace DrasaVex.Client.Desktop.Search
                 return;
             if (SelectedSlotInfos.Count > 1)
             {
-                showMultiline(OperationGroupTypeEnum.ToPassed);
+                showMultiline(OperationGroupTypeEnum.ChangeStatusSend);
             }
             else
             {
@@ -954,7 +954,7 @@ namespace DrasaVex.Client.Desktop.Search
 
                 // The options are built inside the using block, so the splash closes before the
                 // modal dialog opens.
-                opt = new OperationGroupOptions(OperationGroupTypeEnum.KSCheck,
+                opt = new OperationGroupOptions(OperationGroupTypeEnum.VerifyToKs,
                             docsList,
                             docsList.Select(l2 => l2.DocumentId.Value).ToList());
             }
@@ -1269,7 +1269,7 @@ namespace DrasaVex.Client.Desktop.Search
 
         void OnConturCheck()
         {
-            showMultiline(OperationGroupTypeEnum.ConturCheck);
+            showMultiline(OperationGroupTypeEnum.SendToKLite);
         }
 
         #endregion

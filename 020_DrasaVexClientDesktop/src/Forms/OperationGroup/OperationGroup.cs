@@ -130,8 +130,8 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                     }
                     break;
                 // Check and Delete never show the signer panel.
-                case OperationGroupTypeEnum.Check:
-                case OperationGroupTypeEnum.Delete:
+                case OperationGroupTypeEnum.VerifyToKs:
+                case OperationGroupTypeEnum.DeleteDocs:
                     {
                         var hgt = pnlChangeStatus.Height;
                         pnlChangeStatus.Visible = false;
@@ -139,7 +139,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                         this.Height -= hgt;
                     }
                     break;
-                case OperationGroupTypeEnum.Save:
+                case OperationGroupTypeEnum.ExportToDisk:
                 case OperationGroupTypeEnum.Print:
                     break;
             }
@@ -231,13 +231,13 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                 case OperationGroupTypeEnum.ChangeStatusReady:
                     rez = elem.DocStatus == DocumentStatus.InProgress;
                     break;
-                case OperationGroupTypeEnum.Check:
+                case OperationGroupTypeEnum.VerifyToKs:
                     rez = (elem.DocStatus != DocumentStatus.Passed);
                     break;
-                case OperationGroupTypeEnum.Delete:
+                case OperationGroupTypeEnum.DeleteDocs:
                     rez = (elem.DocStatus != DocumentStatus.Corrected && elem.DocStatus != DocumentStatus.Passed);
                     break;
-                case OperationGroupTypeEnum.Save:
+                case OperationGroupTypeEnum.ExportToDisk:
                     break;
                 case OperationGroupTypeEnum.Print:
                     break;
@@ -410,18 +410,18 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                     ChangeStatus();
                     _result = true;
                     break;
-                case OperationGroupTypeEnum.Check:
+                case OperationGroupTypeEnum.VerifyToKs:
                     VerifyToKs();
                     _result = true;
                     break;
-                case OperationGroupTypeEnum.Delete :
+                case OperationGroupTypeEnum.DeleteDocs :
                     if (OiDialogs.YesNoMsgBox("Подтвердите операцию удаления документов.", Text, System.Windows.Forms.MessageBoxDefaultButton.Button1))
                     {
                         DeleteDocs();
                         _result = true;
                     }
                     break;
-                case OperationGroupTypeEnum.Save:
+                case OperationGroupTypeEnum.ExportToDisk:
                     OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.StartExportGroup, null, _listDoc.Where(d => d.IsSelected).Select(d => d.DocumentId.Value).ToList());
                     break;
                 case OperationGroupTypeEnum.VerifyToXsd:
@@ -855,25 +855,25 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                 case OperationGroupTypeEnum.ChangeStatusWork:
                     rez = "Перевод документов в состояние <В работе>";
                     break;
-                case OperationGroupTypeEnum.Check:
+                case OperationGroupTypeEnum.VerifyToKs:
                     rez = "Проверка документов по контрольным соотношениям";
                     break;
-                case OperationGroupTypeEnum.Save:
+                case OperationGroupTypeEnum.ExportToDisk:
                     rez = "Сохранение документов на диск";
                     break;
                 case OperationGroupTypeEnum.Print:
                     rez = "Печать документов";
                     break;
-                case OperationGroupTypeEnum.LogicalCheck:
+                case OperationGroupTypeEnum.VerifyToXsd:
                     rez = "Форматно-логический документов";
                     break;
-                case OperationGroupTypeEnum.KonturExternCheck:
+                case OperationGroupTypeEnum.VerifyToKLite:
                     rez = "Проверка документов на сервере Контур.Экстерн";
                     break;
-                case OperationGroupTypeEnum.KonturExtern:
+                case OperationGroupTypeEnum.SendToKLite:
                     rez = "Отправка документов через сервер Контур.Экстерн";
                     break;
-                case OperationGroupTypeEnum.Delete:
+                case OperationGroupTypeEnum.DeleteDocs:
                     rez = "Удаление группы документов";
                     break;
             }

@@ -53,7 +53,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
             // Documents with an undefined status never take part. KeLite and DeKeLite additionally
             // need at least one document in PlAccepted status; otherwise the user gets the
             // "nothing suitable" message instead.
-            if (docStsCompiled.Any() && ((otype != OperationGroupTypeEnum.KeLite &&
+            if (docStsCompiled.Any() && ((otype != OperationGroupTypeEnum.SendToKLite &&
                                 otype != OperationGroupTypeEnum.DeKeLite) || docIdStsAccepted.Count > 0))
             {
 
@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
                     case OperationGroupTypeEnum.CreateGroupDoc:
                     case OperationGroupTypeEnum.ExportToAces:
                     case OperationGroupTypeEnum.SetAccepted:
-                    case OperationGroupTypeEnum.Delete:
+                    case OperationGroupTypeEnum.DeleteDocs:
                     case OperationGroupTypeEnum.AddForTransportation:
                     case OperationGroupTypeEnum.ChangeStatusWork:
                     case OperationGroupTypeEnum.ChangeStatusReady:
@@ -145,7 +145,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
 
                     // KeLite and DeKeLite act only on PlAccepted documents. The flag passed to
                     // Execute selects the direction: true here, false for DeKeLite.
-                    case OperationGroupTypeEnum.KeLite:
+                    case OperationGroupTypeEnum.SendToKLite:
                         KELite_Group ke_g = new KELite_Group();
                         ke_g.Execute(docIdStsAccepted, true);
                         res = true;

@@ -151,7 +151,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
             // Every group command saves the grid selection before opening the operation dialog and
             // restores it afterwards, because the dialog may refresh the grid.
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyKS, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyToKs, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
@@ -203,14 +203,14 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void VerifyKE()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyKE, null, GetSelectedDocIDs(x => x.DocStatus == DocumentStatus.Ready), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SendToKLite, null, GetSelectedDocIDs(x => x.DocStatus == DocumentStatus.Ready), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
         private void SaveWorkflowKE()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SaveWorkflowKE, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.SaveWorkflow, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 
@@ -429,7 +429,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnExportCommand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.Export, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist));
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.ExportToDisk, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist));
             RestoreSelected();
         }
 
@@ -439,7 +439,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
         private void OnXsdCheckCommand()
         {
             SaveSelected();
-            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.XsdCheck, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
+            OperationGroupManager.GroupOperationShow(OperationGroupTypeEnum.VerifyToXsd, null, GetSelectedDocIDs(x => x.DocStatus != DocumentStatus.NotExist), _navigator, TreeContainerNodeTypes.None);
             RestoreSelected();
         }
 

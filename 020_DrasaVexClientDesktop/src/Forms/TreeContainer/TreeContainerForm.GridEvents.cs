@@ -136,7 +136,7 @@ namespace DrasaVex.Client.Desktop.Forms.TreeContainer
                 case DocumentStatus.Ready:
                     return OperationGroupTypeEnum.ChangeStatusReady;
                 case DocumentStatus.Passed:
-                    return OperationGroupTypeEnum.Send;
+                    return OperationGroupTypeEnum.ChangeStatusSend;
               
             }
             return null;
