@@ -1091,24 +1091,24 @@ namespace DrasaVex.Client.Desktop.WizardImportB2W
             ReportPeriodInfo rep;
             if (month < 13)
             {
-                rep = _periods.FirstOrDefault(p => p.ReportLevelType == PeriodType.Месяц && p.BeginDate == new DateTime(year, month, 1));
+                rep = _periods.FirstOrDefault(p => p.ReportLevelType == PeriodType.Month && p.BeginDate == new DateTime(year, month, 1));
             }
             else if (month < 17)
             {
                 // Quarter code to its first month: (month - 12) * 3 - 2, so 13 gives January, 14
                 // gives April, 15 gives July and 16 gives October.
-                rep = _periods.FirstOrDefault(p => p.ReportLevelType == PeriodType.Квартал && p.BeginDate == new DateTime(year, ((month - 12) * 3) - 2, 1));
+                rep = _periods.FirstOrDefault(p => p.ReportLevelType == PeriodType.Quarter && p.BeginDate == new DateTime(year, ((month - 12) * 3) - 2, 1));
             }
             else if (month == 17)
             {
                 // The half-year is matched by its start on January 1 of the given year.
-                rep = _periods.FirstOrDefault(p => p.ReportLevelType == PeriodType.Полугодие && p.BeginDate == new DateTime(year, 1, 1));
+                rep = _periods.FirstOrDefault(p => p.ReportLevelType == PeriodType.Semester && p.BeginDate == new DateTime(year, 1, 1));
             }
             else if (month == 24)
             {
                 // The year period also starts on January 1; the match is told apart from the
                 // half-year only by ReportLevelType.
-                rep = _periods.FirstOrDefault(p => p.ReportLevelType == PeriodType.Год && p.BeginDate == new DateTime(year, 1, 1));
+                rep = _periods.FirstOrDefault(p => p.ReportLevelType == PeriodType.Year && p.BeginDate == new DateTime(year, 1, 1));
             }
             else
             {

@@ -589,7 +589,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                     rosStatPeriodCod = "04" + ((int)(reportPeriod.BeginDate.Value.Month - 1) / 3 + 1).ToString().PadLeft(2, '0');
                 else if (templateCode == "012")
                     rosStatPeriodCod = "12" + reportPeriod.BeginDate.Value.ToString("MM");
-                else if (reportPeriod.ReportLevelType == DrasaVex.Domain.Enums.PeriodType.QUARTER)
+                else if (reportPeriod.ReportLevelType == DrasaVex.Domain.Enums.PeriodType.Quarter)
                     rosStatPeriodCod = "04" + ((int)(reportPeriod.BeginDate.Value.Month - 1) / 3 + 1).ToString().PadLeft(2, '0');
                 else
                     rosStatPeriodCod = "12" + reportPeriod.BeginDate.Value.ToString("MM");

@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.PreviosCopy
             string repId = "";
 
             var period = Csla.DataPortal.Fetch<DrasaVex.Domain.ReportPeriod.Info.ReportPeriodInfo>(new DrasaVex.Domain.ReportPeriod.Criteria.ReportPeriodByID(_rep.PeriodId));
-            if (period.ReportLevelType == Domain.Enums.PeriodType.Halfyearly || period.ReportLevelType == Domain.Enums.PeriodType.Monthly || period.ReportLevelType == Domain.Enums.PeriodType.Quarterly || period.ReportLevelType == Domain.Enums.PeriodType.Adj)
+            if (period.ReportLevelType == Domain.Enums.PeriodType.Semester || period.ReportLevelType == Domain.Enums.PeriodType.Month || period.ReportLevelType == Domain.Enums.PeriodType.Quarter || period.ReportLevelType == Domain.Enums.PeriodType.Year)
             {
                 return null;
             }
