@@ -446,23 +446,23 @@ namespace DrasaVex.Client.Desktop
                 switch (ft)
                 {
                     case 1:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte1M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.January);
                     case 2:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte2M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.February);
                     case 3:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte3M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.March);
                     case 4:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte4M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.April);
                     case 5:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte5M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.May);
                     case 6:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte6M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.June);
                     case 7:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte9M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.September);
                     case 8:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte10M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.October);
                     case 9:
-                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte11M);
+                        return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.November);
                     case 10:
                         return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte13M);
                     case 11:
@@ -475,13 +475,13 @@ namespace DrasaVex.Client.Desktop
                     switch (ft)
                     {
                         case 1:
-                            return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte_3M);
+                            return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.Quarter1);
                         case 4:
-                            return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte_6M);
+                            return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.FirstSemester);
                         case 7:
-                            return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte_9M);
+                            return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.Quarter3);
                         default:
-                            return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.pte_12M);
+                            return EnumUtils<PeriodTypeEx>.PeriodTypeExToStr(PeriodTypeEx.Year);
                     }
             // Any other combination falls back to the "all" name.
             return EnumUtils<PeriodType>.PeriodTypeToStr(PeriodType.ptAll);
