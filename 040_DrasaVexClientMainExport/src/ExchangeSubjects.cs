@@ -67,11 +67,11 @@ namespace DrasaVex.Client.Main.Export {
 			// The taxpayer kind is inferred only when still undefined and an INN is present: a
 			// 10-character INN means an organization, 12 means an individual; any other length
 			// leaves it undefined.
-			if (Tp.Nature == PersonNature.Undefined && Stuff.NotNullOrEmpty(Tp.Inn)) {
+			if (Tp.Nature == PersonNature.None && Stuff.NotNullOrEmpty(Tp.Inn)) {
 				if (Tp.Inn.Length == 10)
-					Tp.Nature = PersonNature.Org;
+					Tp.Nature = PersonNature.LegalPerson;
 				else if (Tp.Inn.Length == 12)
-					Tp.Nature = PersonNature.Fiz;
+					Tp.Nature = PersonNature.PrivatePerson;
 			}
 		}
 
@@ -117,7 +117,7 @@ namespace DrasaVex.Client.Main.Export {
 			ReportStream rStream = aDoc.Stream;
 			aTp.Nature = rPerson.Nature;
 			// Для налогоплательщиков-организаций
-			if (aTp.Nature == PersonNature.Org) {
+			if (aTp.Nature == PersonNature.LegalPerson) {
 				aTp.Inn = rPerson.Inn;
 				aTp.Kpp = rStream.Kpp;						// Задано в потоке - бывает при подаче собственного отчета обособленным подразделением юр. лица
 				aTp.FullName = rPerson.FullName;
@@ -211,7 +211,7 @@ namespace DrasaVex.Client.Main.Export {
 				}
 			}
 			// Для налогоплательщика - индивидуального предпринимателя
-			else if (aTp.Nature == PersonNature.Fiz) {
+			else if (aTp.Nature == PersonNature.PrivatePerson) {
 				aTp.Inn = rPerson.Inn;
 				aTp.Kpp = "";
 				aTp.Fio.Surname = rPerson.Surname;
@@ -326,10 +326,10 @@ namespace DrasaVex.Client.Main.Export {
 			if (aDoc.IsEnvoySigned) {
 				// aSigner.Worker.Nature определяет, кто именно действует от имени ИП или организации
 				switch (aDoc.EnvoySigner.Worker.Nature) {
-					case PersonNature.Org:
+					case PersonNature.LegalPerson:
 						LoadFromReport_AddSigner(KprSignType.PresentOrg, aDoc.EnvoySigner, aSigners, EnSignSlot.Envoy, aDoc.EnvoyWarrant, aSender);
 						break;
-					case PersonNature.Fiz:
+					case PersonNature.PrivatePerson:
 						LoadFromReport_AddSigner(KprSignType.PresentFL, aDoc.EnvoySigner, aSigners, EnSignSlot.Envoy, aDoc.EnvoyWarrant, aSender);
 						break;
 				}
@@ -339,7 +339,7 @@ namespace DrasaVex.Client.Main.Export {
 			}
 			// Placeholder head data is added only on request, only when no real signer was found,
 			// and only for an organization taxpayer, so exported templates still get a head block.
-			if (aImitateSignersIfAbsent && aSigners.Count == 0 && aDoc.Stream.Sender.Nature == PersonNature.Org) {	// Имитируем данные генерального директора
+			if (aImitateSignersIfAbsent && aSigners.Count == 0 && aDoc.Stream.Sender.Nature == PersonNature.LegalPerson) {	// Имитируем данные генерального директора
 				ImitateSignature(KprSignType.Boss, aSigners);
 			}
 		}
@@ -356,10 +356,10 @@ namespace DrasaVex.Client.Main.Export {
 			vDocSign.SignerType = aType;
 			vDocSign.Nature = vPerson.Nature;
 			switch(vPerson.Nature) {
-				case PersonNature.Org:
+				case PersonNature.LegalPerson:
 					vDocSign.PresentOrgName = vPerson.FullName;
 					break;
-				case PersonNature.Fiz:
+				case PersonNature.PrivatePerson:
 					vDocSign.Fio.Surname = vPerson.Surname;
 					vDocSign.Fio.Name = vPerson.Name;
 					vDocSign.Fio.Patronymic = vPerson.Patronymic;
@@ -421,7 +421,7 @@ namespace DrasaVex.Client.Main.Export {
 
 				// For an organization representative the agent named in the warrant is copied both
 				// into the agent fields and into the FIO, so FIO-based lookups see the agent.
-				if (vPerson.Nature == PersonNature.Org) {	// аналогично коду выше:  aSigner.Worker.Nature, определяет, кто именно действует от имени ИП или организации
+				if (vPerson.Nature == PersonNature.LegalPerson) {	// аналогично коду выше:  aSigner.Worker.Nature, определяет, кто именно действует от имени ИП или организации
 					vDocSign.NAgent.Surname = vWarrant.NAgent.Surname;
 					vDocSign.NAgent.Name = vWarrant.NAgent.Name;
 					vDocSign.NAgent.Patronymic = vWarrant.NAgent.Patronymic;
@@ -449,7 +449,7 @@ namespace DrasaVex.Client.Main.Export {
 			vSigner.SignerType = aType;
 			switch (aType) {
 				case KprSignType.Boss:
-					vSigner.Nature = PersonNature.Fiz;
+					vSigner.Nature = PersonNature.PrivatePerson;
 					vSigner.Fio.Surname = "Подписантский";
 					vSigner.Fio.Name = "Подписант";
 					vSigner.Fio.Patronymic = "Подписантович";
@@ -582,7 +582,7 @@ namespace DrasaVex.Client.Main.Export {
 				aFormStr = aFormStr + " Период отчетности: " + DrasaVex.Client.Main.Common.Records.Period.YearAndMonthToString(Doc.Period.Year, Doc.Period.Month, YearAndMonthToStringOptions.None);
 			}
 
-			if (Tp.Nature != PersonNature.Undefined) {
+			if (Tp.Nature != PersonNature.None) {
 				aContractorStr = "Налогоплательщик: " + Tp.Caption();
 			} else if (Tp.OfrGiin.NotNullOrEmpty()) {
 				aContractorStr = "Налогоплательщик: " + Tp.Caption();
@@ -630,7 +630,7 @@ namespace DrasaVex.Client.Main.Export {
 				rRes = rRes.Combine("; ", aAgenciesCode);
 			}
 
-			if (Tp.Nature != PersonNature.Undefined) {
+			if (Tp.Nature != PersonNature.None) {
 				rRes = rRes.Combine("; ", Tp.Caption());
 			}
 
@@ -699,7 +699,7 @@ namespace DrasaVex.Client.Main.Export {
 			/// </summary>
 			public int AisTpCategory {
 				get {
-					if (Nature == PersonNature.Org) {
+					if (Nature == PersonNature.LegalPerson) {
 						switch (TaxpayerType) {
 							case TaxPayerTypeEnum.Ul: return 1;
 							case TaxPayerTypeEnum.OpGovEnu: return 2;
@@ -710,7 +710,7 @@ namespace DrasaVex.Client.Main.Export {
 							case TaxPayerTypeEnum.OpGovNew: return 11;
 							case TaxPayerTypeEnum.SvoPr: return 12;
 						}
-					} else if (Nature == PersonNature.Fiz)
+					} else if (Nature == PersonNature.PrivatePerson)
 						return 7;
 					return 0;
 				}
@@ -718,7 +718,7 @@ namespace DrasaVex.Client.Main.Export {
 				// value leave the type unchanged, so 7 read back for an individual does not
 				// round-trip through an organization.
 				set {
-					if (Nature != PersonNature.Fiz) {
+					if (Nature != PersonNature.PrivatePerson) {
 						switch (value) {
 							case 1: TaxpayerType = TaxPayerTypeEnum.Ul; return;
 							case 2: TaxpayerType = TaxPayerTypeEnum.OpGovEnu; return;
@@ -772,14 +772,14 @@ namespace DrasaVex.Client.Main.Export {
 			/// and TrySet treat as a handled empty value.
 			/// </summary>
 			public IdentityDoc KprIdentityCard() {
-				if (Nature == PersonNature.Org)
+				if (Nature == PersonNature.LegalPerson)
 					return null;
 				else
 					return Passport;
 			}
 
 			public Address KprAddress() {
-				if (Nature == PersonNature.Org) {
+				if (Nature == PersonNature.LegalPerson) {
 					return PhysicalAddress;
 				} else {
 					return HomeAddress;
@@ -787,7 +787,7 @@ namespace DrasaVex.Client.Main.Export {
 			}
 
 			public Address KprAddressP() {
-				if (Nature == PersonNature.Org) {
+				if (Nature == PersonNature.LegalPerson) {
 					return PhysicalAddress;
 				} else {
 					return HomeAddress;
@@ -795,7 +795,7 @@ namespace DrasaVex.Client.Main.Export {
 			}
 
 			public Address KprAddressU() {
-				if (Nature == PersonNature.Org) {
+				if (Nature == PersonNature.LegalPerson) {
 					return LegalAddress;
 				} else {
 					return HomeAddress;
@@ -803,7 +803,7 @@ namespace DrasaVex.Client.Main.Export {
 			}
 
 			public FIO KprBossFIO() {
-				if (Nature == PersonNature.Org) {
+				if (Nature == PersonNature.LegalPerson) {
 					return FirstLeader;
 				} else {
 					return Fio;
@@ -840,7 +840,7 @@ namespace DrasaVex.Client.Main.Export {
 			public string Name {
 				// The setter always writes FullName, even for an individual, whose read value
 				// comes from the FIO instead.
-				get => Nature == PersonNature.Org ? FullName.CaseNullOrEmpty(ShortName) : Fio.Fio;
+				get => Nature == PersonNature.LegalPerson ? FullName.CaseNullOrEmpty(ShortName) : Fio.Fio;
 				set => FullName = value;
 			}
 
@@ -856,36 +856,36 @@ namespace DrasaVex.Client.Main.Export {
 				string vLowerLasme = aName.XToLowerInvariant();
 				switch (vLowerLasme) {
 					// Organization is "0"; anything else, including undefined, is "1".
-					case "taxpayertype": rValue = Nature== PersonNature.Org ? "0" : "1"; return true;
+					case "taxpayertype": rValue = Nature== PersonNature.LegalPerson ? "0" : "1"; return true;
 					case "inn": rValue = Inn; return true;
-					case "kpp": rValue = Nature == PersonNature.Org ? Kpp : ""; return true;
+					case "kpp": rValue = Nature == PersonNature.LegalPerson ? Kpp : ""; return true;
 					case "ogrn": rValue = OGRN; return true;
 					case "okato": rValue = OKATO; return true;
 					case "oktmo": rValue = OKTMO; return true;
 					case "namefull":
 					case "name":
-						rValue = Nature == PersonNature.Org ? FullName.CaseNullOrEmpty(ShortName) : Fio.Fio;
+						rValue = Nature == PersonNature.LegalPerson ? FullName.CaseNullOrEmpty(ShortName) : Fio.Fio;
 						return true;
 					case "nameshort":
-						rValue = Nature == PersonNature.Org ? ShortName : Fio.FamIO;
+						rValue = Nature == PersonNature.LegalPerson ? ShortName : Fio.FamIO;
 						return true;
 					case "bossfio.surname": rValue = KprBossFIO().Surname; return true;
 					case "bossfio.namen": rValue = KprBossFIO().Name; return true;
 					case "bossfio.patronymic": rValue = KprBossFIO().Patronymic; return true;
-					case "birthday": rValue = Nature == PersonNature.Org ? "" : BirthDate.DateToStr(); return true;
-					case "birthplace": rValue = Nature == PersonNature.Org ? "" : BirthPlace; return true;
-					case "regionid": rValue = Nature== PersonNature.Org ? LegalAddress.RegionCode : HomeAddress.RegionCode; return true;
+					case "birthday": rValue = Nature == PersonNature.LegalPerson ? "" : BirthDate.DateToStr(); return true;
+					case "birthplace": rValue = Nature == PersonNature.LegalPerson ? "" : BirthPlace; return true;
+					case "regionid": rValue = Nature== PersonNature.LegalPerson ? LegalAddress.RegionCode : HomeAddress.RegionCode; return true;
 
-					case "kpphigh": rValue = Nature == PersonNature.Org ? ParentKpp : ""; return true;
-					case "namefullhigh": rValue = Nature == PersonNature.Org ? ParentFullName : ""; return true;
-					case "nameshorthigh": rValue = Nature == PersonNature.Org ? ParentShortName : ""; return true;
+					case "kpphigh": rValue = Nature == PersonNature.LegalPerson ? ParentKpp : ""; return true;
+					case "namefullhigh": rValue = Nature == PersonNature.LegalPerson ? ParentFullName : ""; return true;
+					case "nameshorthigh": rValue = Nature == PersonNature.LegalPerson ? ParentShortName : ""; return true;
 
 					case "phone": rValue = Phone; return true;
 					case "fax": rValue = Fax; return true;
 					case "email": rValue = Email; return true;
 
 					case "okved": rValue = OKVED; return true;
-					case "issameaddress": rValue = Nature == PersonNature.Org ? (IsSameAddress ? "1" : "0") : "0"; return true;
+					case "issameaddress": rValue = Nature == PersonNature.LegalPerson ? (IsSameAddress ? "1" : "0") : "0"; return true;
 					case "okopf": rValue = OKOPF; return true;
 					case "okfs": rValue = OKFS; return true;
 					case "okpo": rValue = OKPO; return true;
@@ -895,7 +895,7 @@ namespace DrasaVex.Client.Main.Export {
 					case "category": rValue = Fatness.StableToString(); return true;
 					case "categoryname": rValue = FatnessName; return true;
 
-					case "branchsign": rValue = Nature == PersonNature.Org && IsBranch ? "1" : "0"; return true;
+					case "branchsign": rValue = Nature == PersonNature.LegalPerson && IsBranch ? "1" : "0"; return true;
 
 					case "regnumko": rValue = RegNumKO; return true;
 					case "ordnumko": rValue = OrdNumKO; return true;
@@ -974,7 +974,7 @@ namespace DrasaVex.Client.Main.Export {
 				switch (aName.XToLowerInvariant()) {
 					// Only "1" gives an individual; any other value, including empty, makes the
 					// taxpayer an organization.
-					case "taxpayertype": Nature = aValue == "1" ? PersonNature.Fiz : PersonNature.Org; return true;
+					case "taxpayertype": Nature = aValue == "1" ? PersonNature.PrivatePerson : PersonNature.LegalPerson; return true;
 					case "inn": Inn = aValue; return true;
 					case "kpp": Kpp = aValue; return true;
 					case "ogrn": OGRN = aValue; return true;
@@ -1049,8 +1049,8 @@ namespace DrasaVex.Client.Main.Export {
 						OfrGiin = aValue;
 						// A GIIN marks an undefined taxpayer as an organization, so a foreign
 						// organization imported only by GIIN still gets a kind.
-						if (OfrGiin.NotNullOrEmpty() && Nature == PersonNature.Undefined) {
-							Nature = PersonNature.Org;
+						if (OfrGiin.NotNullOrEmpty() && Nature == PersonNature.None) {
+							Nature = PersonNature.LegalPerson;
 						}
 						return true;
 					case "ofrforeignname": OfrForeignName = aValue; return true;
@@ -1104,7 +1104,7 @@ namespace DrasaVex.Client.Main.Export {
 			/// </summary>
 			public string Caption() {
 				switch (Nature) {
-					case PersonNature.Org:
+					case PersonNature.LegalPerson:
 						return string.Join(", ", new[] {
 							ShortName.NotNullOrEmpty() ? ShortName : FullName,
 							Inn.NotNullOrEmpty() ? "ИНН " + Inn : null,
@@ -1113,7 +1113,7 @@ namespace DrasaVex.Client.Main.Export {
 							OfrGiin.NotNullOrEmpty() ? "GIIN " + OfrGiin : null,
 							RfmIdentifier.NotNullOrEmpty() ? "Идентификатор Росфинмониторинга " + RfmIdentifier : null
 						}.Where(v => !v.IsNullOrWhiteSpace()));
-					case PersonNature.Fiz:
+					case PersonNature.PrivatePerson:
 						return string.Join(", ", new[] {
 							Fio.Fio,
 							Inn.NotNullOrEmpty() ? "ИНН " + Inn : null,
@@ -1121,7 +1121,7 @@ namespace DrasaVex.Client.Main.Export {
 							OfrGiin.NotNullOrEmpty() ? "GIIN " + OfrGiin : null,
 							RfmIdentifier.NotNullOrEmpty() ? "Идентификатор Росфинмониторинга " + RfmIdentifier : null
 						}.Where(v => !v.IsNullOrWhiteSpace()));
-					case PersonNature.Undefined:
+					case PersonNature.None:
 						return "";
 					default:
 						return "???";
@@ -1191,7 +1191,7 @@ namespace DrasaVex.Client.Main.Export {
 			public bool TryGet(string aName, out string rValue) {
 				string aCatalog, aPropName;
 				switch (Nature) {
-					case PersonNature.Org:
+					case PersonNature.LegalPerson:
 						switch (aName.XToLowerInvariant()) {
 							case "signtype": rValue = ((int)SignerType).ToString(); return true;
 							case "presentorgname": rValue = PresentOrgName; return true;
@@ -1207,7 +1207,7 @@ namespace DrasaVex.Client.Main.Export {
 							case "warrantguid": rValue = WarrantGUID; return true;
 						}
 						break;
-					case PersonNature.Fiz:
+					case PersonNature.PrivatePerson:
 						switch (aName.XToLowerInvariant()) {
 							case "signtype": rValue = ((int)SignerType).ToString(); return true;
 							case "presentorgname": rValue = null; return true;
@@ -1245,13 +1245,13 @@ namespace DrasaVex.Client.Main.Export {
 						case "address":
 							// Address and passport are exported only for individual signers; for
 							// others these names are answered with null.
-							if (Nature == PersonNature.Fiz) {
+							if (Nature == PersonNature.PrivatePerson) {
 								return HomeAddress.TryGet(aPropName, out rValue);
 							}
 							rValue = null;
 							return true;
 						case "passportdata":
-							if (Nature == PersonNature.Fiz) {
+							if (Nature == PersonNature.PrivatePerson) {
 								return Passport.TryGet(aPropName, out rValue);
 							}
 							rValue = null;
@@ -1269,7 +1269,7 @@ namespace DrasaVex.Client.Main.Export {
 			/// </summary>
 			public bool TrySet(string aName, string aValue) {
 				switch (Nature) {
-					case PersonNature.Org:
+					case PersonNature.LegalPerson:
 						switch (aName.XToLowerInvariant()) {
 							case "signtype": SignerType = (KprSignType)aValue.StableToInt(0); return true;
 							case "presentorgname": PresentOrgName = aValue; return true;
@@ -1284,7 +1284,7 @@ namespace DrasaVex.Client.Main.Export {
 							case "warrantguid": WarrantGUID = aValue; return true;
 							default: return false;
 						}
-					case PersonNature.Fiz:
+					case PersonNature.PrivatePerson:
 						switch (aName.XToLowerInvariant()) {
 							case "signtype": SignerType = (KprSignType)aValue.StableToInt(0); return true;
 							case "presentorgname": PresentOrgName = aValue; return true;
@@ -1649,9 +1649,9 @@ namespace DrasaVex.Client.Main.Export {
 			/// </summary>
 			public string GetSenderInn() {
 				switch (SenderNature) {
-					case PersonNature.Org:
+					case PersonNature.LegalPerson:
 						return SenderInn.CaseNullOrEmpty("0000000000");
-					case PersonNature.Fiz:
+					case PersonNature.PrivatePerson:
 						return SenderInn.CaseNullOrEmpty("000000000000");
 					default:
 						return "0000000000";
@@ -1664,9 +1664,9 @@ namespace DrasaVex.Client.Main.Export {
 			/// </summary>
 			public string GetSenderKpp() {
 				switch (SenderNature) {
-					case PersonNature.Org:
+					case PersonNature.LegalPerson:
 						return SenderKpp.CaseNullOrEmpty("000000000");
-					case PersonNature.Fiz:
+					case PersonNature.PrivatePerson:
 						return "";
 					default:
 						return "000000000";

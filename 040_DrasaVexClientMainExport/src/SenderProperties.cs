@@ -89,7 +89,7 @@ namespace DrasaVex.Client.Main.Export
 			// is not enough.
 			bool lIsEnvoySigned = aDoc.IsEnvoySigned && !aDoc.EnvoySigner.ID.IsEmpty();
 			bool lIsOrgAsWorkerByEnvoySigned = false;
-			if (lSenderNature == PersonNature.Physical) {
+			if (lSenderNature == PersonNature.PrivatePerson) {
 				// For a physical-person sender the organisation goes into the signer field exactly
 				// when no envoy signed; for an organisation it needs a boss signer with a
 				// non-empty ID.
@@ -114,11 +114,11 @@ namespace DrasaVex.Client.Main.Export
 
 			switch (aResData.Nature)
 			{
-				case PersonNature.Organization:
+				case PersonNature.LegalPerson:
 				aResData.Inn = aDoc.Stream.Sender.Inn;
 				aResData.Kpp = aDoc.Stream.Sender.Kpp;
 				break;
-				case PersonNature.Physical:
+				case PersonNature.PrivatePerson:
 				aResData.Inn = aDoc.Stream.Sender.Inn;
 				aResData.Kpp = null;
 				break;
@@ -129,7 +129,7 @@ namespace DrasaVex.Client.Main.Export
 			}
 
 			Person lMainOrgPerson = null;
-			if (lSenderNature == PersonNature.Organization && aDoc.Stream.Sender.IsBranch()) {
+			if (lSenderNature == PersonNature.LegalPerson && aDoc.Stream.Sender.IsBranch()) {
 				lMainOrgPerson = aDoc.Stream.Sender.ParentOrg;
 				// Assumes ParentOrg is never null for a branch; only an empty ID turns it into "no
 				// main organisation".
@@ -143,12 +143,12 @@ namespace DrasaVex.Client.Main.Export
 			// MegaKpp takes precedence over SenderInnKppRule, and it counts as a set rule even for
 			// a non-organisation sender, where the KPP is left unchanged.
 			if (IsMegaKpp && Stuff.NotNullOrEmpty(MegaKpp)) {
-				if (lSenderNature == PersonNature.Organization) {
+				if (lSenderNature == PersonNature.LegalPerson) {
 					aResData.Kpp = MegaKpp;
 				}
 				lIsInnKppByRuleSetted = true;
 			} else if (SenderInnKppRule == EnSenderInnKppRule.MainOrg) {
-				if (lSenderNature == PersonNature.Organization && lMainOrgPerson != null) {
+				if (lSenderNature == PersonNature.LegalPerson && lMainOrgPerson != null) {
 					aResData.Inn = lMainOrgPerson.Inn;
 					aResData.Kpp = lMainOrgPerson.Kpp;
 				}
@@ -158,7 +158,7 @@ namespace DrasaVex.Client.Main.Export
 				// blocks later overrides from the main organisation or the power of attorney.
 				lIsInnKppByRuleSetted = true;
 			} else if (SenderInnKppRule == EnSenderInnKppRule.AccStream) {
-				if (lSenderNature == PersonNature.Organization) {
+				if (lSenderNature == PersonNature.LegalPerson) {
 					aResData.Inn = aDoc.Stream.Sender.Inn;
 					// INN comes from the stream's sender while KPP comes from the stream itself,
 					// so the pair may mix two sources.
@@ -172,7 +172,7 @@ namespace DrasaVex.Client.Main.Export
 
 				// Требуется для ФЛ, подписанного от ЮЛ. Доверенность для ЮЛ кладётся в doc, но не выгружается.
 				// Для ЮЛ никогда не бывает установленной этой роли (заглушка в ExchangeSubjects.CreateFromDocSlot).
-				if (!lIsInnKppByRuleSetted && lSenderNature == PersonNature.Organization && lMainOrgPerson != null) {
+				if (!lIsInnKppByRuleSetted && lSenderNature == PersonNature.LegalPerson && lMainOrgPerson != null) {
 					aResData.Inn = lMainOrgPerson.Inn;
 					aResData.Kpp = lMainOrgPerson.Kpp;
 				}
@@ -186,23 +186,23 @@ namespace DrasaVex.Client.Main.Export
 					if (!lIsInnKppByRuleSetted) {
 						switch (lWarrant.AgentType) {
 							case WarrantAgentType.NObligorChiefObligor:
-							if (lSenderNature == PersonNature.Organization) {
-								aResData.Nature = PersonNature.Organization;
+							if (lSenderNature == PersonNature.LegalPerson) {
+								aResData.Nature = PersonNature.LegalPerson;
 								aResData.Inn = lWarrant.LRepresent.Inn;
 								aResData.Kpp = lWarrant.LRepresent.Kpp;
-							} else if (lSenderNature == PersonNature.Physical) {
-								aResData.Nature = PersonNature.Physical;
+							} else if (lSenderNature == PersonNature.PrivatePerson) {
+								aResData.Nature = PersonNature.PrivatePerson;
 								aResData.Inn = lWarrant.NRepresent.Inn;
 								aResData.Kpp = null;
 							}
 							break;
 							case WarrantAgentType.NObligorLerson:
-							aResData.Nature = PersonNature.Organization;
+							aResData.Nature = PersonNature.LegalPerson;
 							aResData.Inn = lWarrant.LAgent.Inn;
 							aResData.Kpp = lWarrant.LAgent.Kpp;
 							break;
 							case WarrantAgentType.Physical:
-							aResData.Nature = PersonNature.Physical;
+							aResData.Nature = PersonNature.PrivatePerson;
 							aResData.Inn = lWarrant.NAgent.Inn;
 							// An empty KPP here is turned into null by the final physical-person
 							// normalisation.
@@ -243,11 +243,11 @@ namespace DrasaVex.Client.Main.Export
 			// of the required length (12 digits INN for a person; 10 INN and 9 KPP for an
 			// organisation), and a person never keeps a KPP. Other natures are left as computed.
 			switch (aResData.Nature) {
-				case PersonNature.Physical:
+				case PersonNature.PrivatePerson:
 				if (Stuff.IsNullOrEmpty(aResData.Inn)) { aResData.Inn = "000000000000" ; }
 				if (!Stuff.IsNullOrEmpty(aResData.Kpp)) { aResData.Kpp = null; }
 				break;
-				case PersonNature.Organization:
+				case PersonNature.LegalPerson:
 				if (Stuff.IsNullOrEmpty(aResData.Inn)) { aResData.Inn = "0000000000"; }
 				if (Stuff.IsNullOrEmpty(aResData.Kpp)) { aResData.Kpp = "000000000"; }
 				break;
@@ -277,11 +277,11 @@ namespace DrasaVex.Client.Main.Export
 			PersonNature lSenderNature = lDocOwner.Nature;
 
 			switch (aResData.Nature) {
-				case PersonNature.Organization:
+				case PersonNature.LegalPerson:
 				aResData.Inn = lDocOwner.Inn;
 				aResData.Kpp = lDocOwner.Kpp;
 				break;
-				case PersonNature.Physical:
+				case PersonNature.PrivatePerson:
 				aResData.Inn = lDocOwner.Inn;
 				aResData.Kpp = null;
 				break;
@@ -293,7 +293,7 @@ namespace DrasaVex.Client.Main.Export
 
 			// The main organisation is computed but not read again in this method.
 			Person lMainOrgPerson = null;
-			if (lSenderNature == PersonNature.Organization && lDocOwner.IsBranch()) {
+			if (lSenderNature == PersonNature.LegalPerson && lDocOwner.IsBranch()) {
 				lMainOrgPerson = lDocOwner.ParentOrg;
 				if (lMainOrgPerson.ID.IsEmpty()) {
 					lMainOrgPerson = null;
@@ -302,23 +302,23 @@ namespace DrasaVex.Client.Main.Export
 
 			switch (aWarrant.AgentType) {
 				case WarrantAgentType.NObligorChiefObligor:
-				if (lSenderNature == PersonNature.Organization) {
-					aResData.Nature = PersonNature.Organization;
+				if (lSenderNature == PersonNature.LegalPerson) {
+					aResData.Nature = PersonNature.LegalPerson;
 					aResData.Inn = aWarrant.LRepresent.Inn;
 					aResData.Kpp = aWarrant.LRepresent.Kpp;
-				} else if (lSenderNature == PersonNature.Physical) {
-					aResData.Nature = PersonNature.Physical;
+				} else if (lSenderNature == PersonNature.PrivatePerson) {
+					aResData.Nature = PersonNature.PrivatePerson;
 					aResData.Inn = aWarrant.NRepresent.Inn;
 					aResData.Kpp = null;
 				}
 				break;
 				case WarrantAgentType.NObligorLerson:
-				aResData.Nature = PersonNature.Organization;
+				aResData.Nature = PersonNature.LegalPerson;
 				aResData.Inn = aWarrant.LAgent.Inn;
 				aResData.Kpp = aWarrant.LAgent.Kpp;
 				break;
 				case WarrantAgentType.Physical:
-				aResData.Nature = PersonNature.Physical;
+				aResData.Nature = PersonNature.PrivatePerson;
 				aResData.Inn = aWarrant.NAgent.Inn;
 				aResData.Kpp = "";
 				break;
@@ -332,11 +332,11 @@ namespace DrasaVex.Client.Main.Export
 			aResWorker.Email = null;
 			
 			switch (aResData.Nature) {
-				case PersonNature.Physical:
+				case PersonNature.PrivatePerson:
 				if (Stuff.IsNullOrEmpty(aResData.Inn)) { aResData.Inn = "000000000000" ; }
 				if (!Stuff.IsNullOrEmpty(aResData.Kpp)) { aResData.Kpp = null; }
 				break;
-				case PersonNature.Organization:
+				case PersonNature.LegalPerson:
 				if (Stuff.IsNullOrEmpty(aResData.Inn)) { aResData.Inn = "0000000000"; }
 				if (Stuff.IsNullOrEmpty(aResData.Kpp)) { aResData.Kpp = "000000000"; }
 				break;

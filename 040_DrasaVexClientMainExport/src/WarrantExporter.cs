@@ -351,7 +351,7 @@ namespace DrasaVex.Client.Main.Export
       //------- отправитель - юрлицо или ип (Статья 3 Приложения 3)
       switch (fSenderProps.IntSenderData.Nature)
       {
-        case PersonNature.Juridical:
+        case PersonNature.LegalPerson:
           if (fSenderProps.IntSenderData.Inn.IsNullOrEmpty())
           {
             AddError(ErrorLevel.Critical, "В сведениях об отправителе не указан ИНН. Выгрузка доверенности невозможна.");
@@ -367,7 +367,7 @@ namespace DrasaVex.Client.Main.Export
           result += "_" + fSenderProps.IntSenderData.Inn
                     + fSenderProps.IntSenderData.Kpp;
           break;
-        case PersonNature.Natural:
+        case PersonNature.PrivatePerson:
           if (fSenderProps.IntSenderData.Inn.NotNullOrEmpty())
             result += "_" + fSenderProps.IntSenderData.Inn;
           else
@@ -401,11 +401,11 @@ namespace DrasaVex.Client.Main.Export
 
       switch (fTaxpayer.Nature)
       {
-        case PersonNature.Juridical:
+        case PersonNature.LegalPerson:
           result += "_" + Stuff.CaseNullOrEmpty(fTaxpayer.Inn, "0000000000")
                     + Stuff.CaseNullOrEmpty(fTaxpayer.Kpp, "000000000");
           break;
-        case PersonNature.Natural:
+        case PersonNature.PrivatePerson:
           result += "_" + Stuff.CaseNullOrEmpty(fTaxpayer.Inn, "000000000000");
           break;
         default:
@@ -486,12 +486,12 @@ namespace DrasaVex.Client.Main.Export
       IntWarSubject subj = null;
       switch (fTaxpayer.Nature)
       {
-        case PersonNature.Juridical:
+        case PersonNature.LegalPerson:
           subj = IntWarSubject.CreateFromWarrantSubjectRecord(fWarrant.LRepresent);
           BuildLPDataNode("НПЮЛ", subj);
           break;
 
-        case PersonNature.Natural:
+        case PersonNature.PrivatePerson:
           subj = IntWarSubject.CreateFromWarrantSubjectRecord(fWarrant.NRepresent);
           BuildNPDataNode("НПФЛ", subj);
           break;
@@ -533,7 +533,7 @@ namespace DrasaVex.Client.Main.Export
         fXml.OpenNode("СвЮЛФЛ");
         switch (pNature)
         {
-          case PersonNature.Juridical:
+          case PersonNature.LegalPerson:
             BuildLPDataNode("ЮЛ", intLPrincipal);
             // For a juridical principal, the ФЛ node is added only when at least one of surname,
             // name, patronymic or INN is filled.
@@ -541,7 +541,7 @@ namespace DrasaVex.Client.Main.Export
               BuildNPDataNode("ФЛ", intNPrincipal);
             break;
 
-          case PersonNature.Natural:
+          case PersonNature.PrivatePerson:
             BuildNPDataNode("ФЛ", intNPrincipal);
             break;
         }
@@ -586,7 +586,7 @@ namespace DrasaVex.Client.Main.Export
           // With WarrantDriven and a juridical taxpayer, the representing organisation itself is
           // written as the agent organisation. For a natural taxpayer, only the СведФизЛ node
           // below is written.
-          if (fTaxpayer.Nature == PersonNature.Juridical)
+          if (fTaxpayer.Nature == PersonNature.LegalPerson)
           {
             fXml.OpenNode("СвОрг");
 

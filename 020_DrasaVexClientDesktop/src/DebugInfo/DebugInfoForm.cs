@@ -167,12 +167,12 @@ namespace DrasaVex.Client.Desktop.DebugInfo
 			// Only legal and natural persons get name rows; any other nature shows just the common
 			// fields.
 			switch (aRec.Nature) {
-				case DrasaVex.Domain.Enums.PersonNature.jurPerson:
+				case DrasaVex.Domain.Enums.PersonNature.LegalPerson:
 					dGrid.AddRow("Kpp", aRec.Kpp);
 					dGrid.AddRow("ShortName", aRec.ShortName);
 					dGrid.AddRow("FullName", aRec.FullName);
 					break;
-				case DrasaVex.Domain.Enums.PersonNature.physPerson:
+				case DrasaVex.Domain.Enums.PersonNature.PrivatePerson:
 					dGrid.AddRow("Surname", aRec.Surname);
 					dGrid.AddRow("Name", aRec.Name);
 					dGrid.AddRow("Patronymic", aRec.Patronymic);

@@ -434,14 +434,14 @@ namespace DrasaVex.Client.Main.Common.Records
                     switch (lSubjectInfo.Type)
                     {
                         case SubjectType.JuridicalPerson:
-                            lNature = PersonNature.LegallPerson;
+                            lNature = PersonNature.LegalPerson;
                             // For a juridical subject, the legal-person record is looked up by the
                             // subject ID, not by its own ID.
                             lLegalPersonInfo = DataPortal.Fetch<LegalPersonInfo>(new LegalPersonBySubjectID(aID.ID));
                             break;
 
                         case SubjectType.PhysicalPerson:
-                            lNature = PersonNature.IndividualPerson;
+                            lNature = PersonNature.PrivatePerson;
                             lPrivatePersonInfo = DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonBySubjectID(aID.ID));
                             break;
 
@@ -449,7 +449,7 @@ namespace DrasaVex.Client.Main.Common.Records
                         // subject record is used. No LegalPersonInfo is loaded for it, and the
                         // branch path further down depends on that.
                         case SubjectType.Branch:
-                            lNature = PersonNature.LegallPerson;
+                            lNature = PersonNature.LegalPerson;
                             break;
 
                         // A subject of any other type gives a record with no fields set, because
@@ -466,7 +466,7 @@ namespace DrasaVex.Client.Main.Common.Records
                     switch (lTaxpayerInfo.SubjectType)
                     {
                         case SubjectType.JuridicalPerson:
-                            lNature = PersonNature.LegallPerson;
+                            lNature = PersonNature.LegalPerson;
                             // The subject is read by the taxpayer's SubjectId, so SubjectID and
                             // SubjType match the taxpayer's subject.
                             lSubjectInfo = DataPortal.Fetch<SubjectInfo>(lTaxpayerInfo.SubjectId);
@@ -477,7 +477,7 @@ namespace DrasaVex.Client.Main.Common.Records
                             }
                             break;
                         case SubjectType.PhysicalPerson:
-                            lNature = PersonNature.IndividualPerson;
+                            lNature = PersonNature.PrivatePerson;
                             lSubjectInfo = DataPortal.Fetch<SubjectInfo>(lTaxpayerInfo.SubjectId);
                             lPrivatePersonInfo = DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonBySubjectID(lTaxpayerInfo.SubjectId));
                             if (lSubjectInfo != null)
@@ -492,7 +492,7 @@ namespace DrasaVex.Client.Main.Common.Records
                     break;
 
                 case EnPersonOrigin.LegalPerson:
-                    lNature = PersonNature.LegallPerson;
+                    lNature = PersonNature.LegalPerson;
                     // Here the ID is the legal-person ID itself, so the subject is reached through
                     // its SubjectId.
                     lLegalPersonInfo = DataPortal.Fetch<LegalPersonInfo>(new LegalPersonByID(aID.ID));
@@ -504,7 +504,7 @@ namespace DrasaVex.Client.Main.Common.Records
                     break;
 
                 case EnPersonOrigin.PrivatePerson:
-                    lNature = PersonNature.IndividualPerson;
+                    lNature = PersonNature.PrivatePerson;
                     // Here the ID is the private-person ID, and it is passed directly.
                     lPrivatePersonInfo = DataPortal.Fetch<PrivatePersonInfo>(aID.ID);
                     // Only the private-person and legal-person branches look up the subject
@@ -529,7 +529,7 @@ namespace DrasaVex.Client.Main.Common.Records
             // before anything is stored.
             switch (lNature)
             {
-                case PersonNature.LegallPerson:
+                case PersonNature.LegalPerson:
                     // A branch is loaded from the subject alone, and no legal-person record is
                     // fetched for it, so lLegalPersonInfo is still null here. The short path below
                     // therefore reads INN, KPP and names from the subject record and leaves the
@@ -542,7 +542,7 @@ namespace DrasaVex.Client.Main.Common.Records
                         // Denull turns a missing Domain ID into a plain value. This way the
                         // property and the sub-record keys always hold a value and never null.
                         aData.Set(PTaxpayerID, lLegalPersonInfo.TaxpayerId.Denull());
-                        aData.Set(PNature, PersonNature.LegallPerson);
+                        aData.Set(PNature, PersonNature.LegalPerson);
                         aData.Set(PTaxpayerType, lLegalPersonInfo.TaxpayerType);
                         aData.Set(PInn, lLegalPersonInfo.Inn);
                         aData.Set(PKpp, lLegalPersonInfo.Kpp);
@@ -606,7 +606,7 @@ namespace DrasaVex.Client.Main.Common.Records
                         // branch. LegalPersonID, TaxpayerID and the addresses keep their default
                         // values.
                         aData.Set(PSubjectID, lSubjectInfo.Id);
-                        aData.Set(PNature, PersonNature.LegallPerson);
+                        aData.Set(PNature, PersonNature.LegalPerson);
                         aData.Set(PInn, lSubjectInfo.Inn);
                         aData.Set(PKpp, lSubjectInfo.Kpp);
                         aData.Set(PShortName, lSubjectInfo.ShortName);
@@ -617,14 +617,14 @@ namespace DrasaVex.Client.Main.Common.Records
                     }
                     break;
 
-                case PersonNature.IndividualPerson:
+                case PersonNature.PrivatePerson:
                     // The legal-person ID is cleared so that an individual is never mistaken for
                     // an organisation.
                     aData.Set(PSubjectID, lSubjectInfo.Id);
                     aData.Set(PLegalPersonID, Guid.Empty);
                     aData.Set(PPrivatePersonID, lPrivatePersonInfo.Id);
                     aData.Set(PTaxpayerID, lPrivatePersonInfo.TaxPayerId.Denull());
-                    aData.Set(PNature, PersonNature.IndividualPerson);
+                    aData.Set(PNature, PersonNature.PrivatePerson);
                     // Private persons always get the FizJiloeLizo taxpayer type, whatever the
                     // stored taxpayer says. KPP and the organisation names are cleared so that
                     // InnKpp and the captions treat the record as a person.
@@ -733,7 +733,7 @@ namespace DrasaVex.Client.Main.Common.Records
             // alone, the result is the INN alone.
             switch (Nature)
             {
-                case PersonNature.LegallPerson:
+                case PersonNature.LegalPerson:
                     if (!Stuff.IsNullOrEmpty(Inn) && !Stuff.IsNullOrEmpty(Kpp))
                     {
                         return Inn + aDelimiter + Kpp;
@@ -751,7 +751,7 @@ namespace DrasaVex.Client.Main.Common.Records
                     }
                     return "";
 
-                case PersonNature.IndividualPerson:
+                case PersonNature.PrivatePerson:
                     // Individuals have no KPP, so only the INN is returned. It may be null or
                     // empty.
                     return Inn;
@@ -790,7 +790,7 @@ namespace DrasaVex.Client.Main.Common.Records
 
             switch (Nature)
             {
-                case PersonNature.LegallPerson:
+                case PersonNature.LegalPerson:
                     lShort = ShortName;
                     lFull = FullName;
 
@@ -808,7 +808,7 @@ namespace DrasaVex.Client.Main.Common.Records
                     lCaption = (aType == CaptionType.Long) ? lFull : lShort;
                     break;
 
-                case PersonNature.IndividualPerson:
+                case PersonNature.PrivatePerson:
                     lCaption =
                         (aType == CaptionType.Short) ? Stuff.FamIO(Surname, Name, Patronymic) : Stuff.Fio(Surname, Name, Patronymic);
                     break;
@@ -870,7 +870,7 @@ namespace DrasaVex.Client.Main.Common.Records
         {
             // Legal entities return an empty string here, because their surname, name and
             // patronymic were cleared at load.
-            if (Nature == PersonNature.IndividualPerson)
+            if (Nature == PersonNature.PrivatePerson)
             {
                 return Stuff.Fio(Surname, Name, Patronymic);
             }
@@ -879,7 +879,7 @@ namespace DrasaVex.Client.Main.Common.Records
 
         public string FamIO()
         {
-            if (Nature == PersonNature.IndividualPerson)
+            if (Nature == PersonNature.PrivatePerson)
             {
                 return Stuff.FamIO(Surname, Name, Patronymic);
             }

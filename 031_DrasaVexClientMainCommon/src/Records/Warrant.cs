@@ -82,11 +82,11 @@ namespace DrasaVex.Client.Main.Common.Records
 			{
 				case WarrantPrincipalType.LawIndividualEntrepreneur :
 				case WarrantPrincipalType.IndividualEntrepreneur :
-					return PersonNature.Private;
+					return PersonNature.PrivatePerson;
 
 				case WarrantPrincipalType.LawLegalEntity :
 				case WarrantPrincipalType.LegalEntity :
-					return PersonNature.Legal;
+					return PersonNature.LegalPerson;
 
 				default :
 					return PersonNature.None;

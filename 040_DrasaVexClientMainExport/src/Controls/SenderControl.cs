@@ -169,8 +169,8 @@ namespace DrasaVex.Client.Main.Export.Controls
             PersonNature X = fDoc.Stream.Sender.Nature;
             bool B = fDoc.Stream.Sender.IsBranch();
 
-            fHasLP = X == PersonNature.UL;
-            fHasNP = X == PersonNature.FL;
+            fHasLP = X == PersonNature.LegalPerson;
+            fHasNP = X == PersonNature.PrivatePerson;
             fHasBranches = B;
             fIsSenderInnKppNeed = fDoc.IsSenderInnKppAllowedByDocForm();
             fIsMegaKppAllowed = fIsSenderInnKppNeed && fHasLP;
@@ -236,8 +236,8 @@ namespace DrasaVex.Client.Main.Export.Controls
                 bool B = X.Stream.Sender.IsBranch();
 
 
-                if (Y == PersonNature.UL) fHasLP = true;
-                if (Y == PersonNature.FL) fHasNP = true;
+                if (Y == PersonNature.LegalPerson) fHasLP = true;
+                if (Y == PersonNature.PrivatePerson) fHasNP = true;
                 if (B) fHasBranches = true;
                 if (X.IsSenderInnKppAllowedByDocForm()) fIsSenderInnKppNeed = true;
                 if (IsSuitableForIntermediator(X)) fIsIntermediatorAllowed = true;

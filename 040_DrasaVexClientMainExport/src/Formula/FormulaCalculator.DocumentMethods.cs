@@ -943,12 +943,12 @@ namespace DrasaVex.Client.Main.Export.Formula
                 // Legal entities read as 1; individuals and any other nature read as 0.
                 switch (aThis.Subjects.Tp.Nature)
                 {
-                    case PersonNature.Jur:
+                    case PersonNature.LegalPerson:
                         {
                             aResult.AssignInt(1);
                             break;
                         }
-                    case PersonNature.Phis:
+                    case PersonNature.PrivatePerson:
                     default:
                         {
                             aResult.AssignInt(0);
@@ -966,12 +966,12 @@ namespace DrasaVex.Client.Main.Export.Formula
             {
                 case 0:
                     {
-                        aThis.Subjects.Tp.Nature = PersonNature.Phis;
+                        aThis.Subjects.Tp.Nature = PersonNature.PrivatePerson;
                         break;
                     }
                 case 1:
                     {
-                        aThis.Subjects.Tp.Nature = PersonNature.Jur;
+                        aThis.Subjects.Tp.Nature = PersonNature.LegalPerson;
                         break;
                     }
             }

@@ -568,7 +568,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			rInn = vReportStream.Sender.Inn;
 			// A KPP is returned only when the sender is an organisation; for anyone else it is
 			// null.
-			rKpp = vReportStream.Sender.Nature == PersonNature.Org ? vReportStream.Kpp : null;
+			rKpp = vReportStream.Sender.Nature == PersonNature.LegalPerson ? vReportStream.Kpp : null;
 		}
 
 		//------------------------------------------------------------------------------------

@@ -194,7 +194,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport
 				var res = _exportData.expParams.Sender.IntSenderData.Inn;
 				//9. В КНО – ИФНС или другие ФО (инспекция ФСС, ПФР, ТО ФСС): 
 				//ИНН – для юр.лица или компании с представительством филиалами, для ИП/НЧ и компании без представительства филиалов в файл попадает значение ‘000000000000’
-				if (string.IsNullOrEmpty(res) && _exportData.expParams.Sender.IntSenderData.Nature == Domain.Enums.PersonNature.PhysicalPerson) res = "000000000000";
+				if (string.IsNullOrEmpty(res) && _exportData.expParams.Sender.IntSenderData.Nature == Domain.Enums.PersonNature.PrivatePerson) res = "000000000000";
 				return res;
 			}
 		}

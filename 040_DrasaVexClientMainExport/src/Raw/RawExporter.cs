@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Main.Export.Raw
           fXml.AddAttribute("full_name",  lTaxpayer.FullName);
         } break;
 
-        case PersonNature.NaturalPerson:
+        case PersonNature.PrivatePerson:
         {
           fXml.AddAttribute("inn",      lTaxpayer.Inn);
           fXml.AddAttribute("surname",    lTaxpayer.Surname);
@@ -216,7 +216,7 @@ namespace DrasaVex.Client.Main.Export.Raw
               fXml.AddAttribute("full_name", lParentOrg.FullName);
             } break;
 
-          case PersonNature.NaturalPerson:
+          case PersonNature.PrivatePerson:
             {
               fXml.AddAttribute("inn", lParentOrg.Inn);
               fXml.AddAttribute("surname", lParentOrg.Surname);
@@ -343,7 +343,7 @@ namespace DrasaVex.Client.Main.Export.Raw
       switch (aValue)
       {
         case PersonNature.LegalPerson:  return "lp";
-        case PersonNature.NaturalPerson: return "np";
+        case PersonNature.PrivatePerson: return "np";
       }
       return null;
     }

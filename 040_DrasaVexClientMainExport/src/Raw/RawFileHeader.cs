@@ -64,7 +64,7 @@ namespace DrasaVex.Client.Main.Export.Raw
       switch (Taxpayer.NatureStr)
       {
         case "lp":  Taxpayer.Nature = PersonNature.LegalPerson;  break;
-        case "np":  Taxpayer.Nature = PersonNature.NaturalPerson;  break;
+        case "np":  Taxpayer.Nature = PersonNature.PrivatePerson;  break;
         default:    Taxpayer.Nature = PersonNature.None;  break;
       }//switch
 

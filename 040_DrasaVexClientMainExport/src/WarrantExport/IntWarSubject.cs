@@ -73,13 +73,13 @@ namespace DrasaVex.Client.Main.Export.WarrantExport
 		{
 			IntWarSubject res = new IntWarSubject()
 			{
-				PersonType = aSrc.Nature == PersonNature.Organization ? WarrantSubjectType.Organization : WarrantSubjectType.Natural,
+				PersonType = aSrc.Nature == PersonNature.LegalPerson ? WarrantSubjectType.Organization : WarrantSubjectType.Natural,
 				//org
 				FullName = aSrc.FullName,
 				Inn = aSrc.Inn,
 				Kpp = aSrc.Kpp,
 				Ogrn = aSrc.Ogrn,
-                Address = aSrc.Nature == PersonNature.Organization ? (aSrc.IsBranch() ? aSrc.PostAddress : aSrc.RegAddress) : aSrc.HomeAddress,
+                Address = aSrc.Nature == PersonNature.LegalPerson ? (aSrc.IsBranch() ? aSrc.PostAddress : aSrc.RegAddress) : aSrc.HomeAddress,
 				//nat
 				Surname = aSrc.Surname,
 				Name = aSrc.Name,

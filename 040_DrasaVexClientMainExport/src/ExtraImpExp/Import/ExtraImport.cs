@@ -94,7 +94,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Import {
             if (!String.IsNullOrEmpty(impDoc.Subjects.Tp.Inn)) {
                 // A 12-character ИНН marks a physical person; any other length is treated as a
                 // legal entity.
-                impDoc.Subjects.Tp.Nature = 12 == impDoc.Subjects.Tp.Inn.Length ? Domain.Enums.PersonNature.PhysicalPerson : Domain.Enums.PersonNature.LegalEntity;
+                impDoc.Subjects.Tp.Nature = 12 == impDoc.Subjects.Tp.Inn.Length ? Domain.Enums.PersonNature.PrivatePerson : Domain.Enums.PersonNature.LegalPerson;
             }
 
             impDoc.Subjects.Receiver.AgencyCode_Imns = IdPol;
