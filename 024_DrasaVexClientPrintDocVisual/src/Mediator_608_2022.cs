@@ -136,7 +136,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
           = fPFRDocWrapper.GetCount(
               xIndexRecord - 1,
               xIndexРабДоп - 1,
-              PfrKey._580_ПОЛУЧАТЕЛИ_ВЫЧЕТЫ
+              PfrKey.NdflShIncomeDeductsCount
               );
           for (int xIndexВычет = 1; xIndexВычет <= xItemCountДоходВЫЧЕТЫ; xIndexВычет++)
           {
@@ -146,7 +146,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 xIndexRecord - 1,
                 xIndexРабДоп - 1,
                 xIndexВычет - 1,
-                PfrKey._581_ПОЛУЧАТЕЛИ_ВЫЧЕТ_КОД
+                PfrKey.NdflShMDeductDeductID
                 );
             decimal
             xВычетСумма
@@ -154,7 +154,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 xIndexRecord - 1,
                 xIndexРабДоп - 1,
                 xIndexВычет - 1,
-                PfrKey._582_ПОЛУЧАТЕЛИ_ВЫЧЕТ_СУММА
+                PfrKey.NdflShMDeductSum
                 );
             var
             xItemВЫЧЕТ
@@ -237,7 +237,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         xItemСведение.Сумма4
         += fPFRDocWrapper.GetValue(
               xIndexRecord - 1,
-              PfrKey._713_СУММЫ_ВЫЧЕТЫ_ИМУЩЕСТВЕННЫЕ_ПРЕД
+              PfrKey.NdflShProfitTaxCredit
               );
         xItemСведение.Сумма5
         += fPFRDocWrapper.GetValue(
@@ -257,7 +257,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
         // The same variable is reused for the second corrective sum, which goes into Сумма6z, not
         // Сумма6.
         xValue706
-        = fPFRDocWrapper.GetValue(xIndexRecord - 1, PfrKey._714_СУММЫ_КОРРЕКТИРОВОЧНЫЕ_ДОХОДЫ17N);
+        = fPFRDocWrapper.GetValue(xIndexRecord - 1, PfrKey.NdflShForeignTax);
         if (xValue706 != null)
         {
           xItemСведение.Сумма6z
@@ -349,7 +349,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             xResult = xItem.Сумма3;
             break;
           }
-        case PfrKey._713_СУММЫ_ВЫЧЕТЫ_ИМУЩЕСТВЕННЫЕ_ПРЕД:
+        case PfrKey.NdflShProfitTaxCredit:
           {
             Сведение
             xItem = СВЕДЕНИЯ[aIndex1 - 1];
@@ -370,7 +370,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
             xResult = xItem.Сумма6;
             break;
           }
-        case PfrKey._714_СУММЫ_КОРРЕКТИРОВОЧНЫЕ_ДОХОДЫ17N:
+        case PfrKey.NdflShForeignTax:
           {
             Сведение
             xItem = СВЕДЕНИЯ[aIndex1 - 1];
@@ -529,7 +529,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
           {
             switch (aPfrKey)
             {
-            case PfrKey._581_ПОЛУЧАТЕЛИ_ВЫЧЕТ_КОД:
+            case PfrKey.NdflShMDeductDeductID:
               { //значение
                 Сведение
                 xItem = СВЕДЕНИЯ[aIndex1 - 1];
@@ -540,7 +540,7 @@ namespace DrasaVex.Client.PrintDoc.Visual
                 xResult = xItemВычет.Код;
                 break;
               }
-            case PfrKey._582_ПОЛУЧАТЕЛИ_ВЫЧЕТ_СУММА:
+            case PfrKey.NdflShMDeductSum:
               { //значение
                 xResult = СВЕДЕНИЯ[aIndex1 - 1].ДОХОДЫ[aIndex2 - 1].ВЫЧЕТЫ[aIndex3 - 1].Сумма;
                 break;

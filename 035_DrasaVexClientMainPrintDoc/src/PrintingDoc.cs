@@ -272,31 +272,31 @@ namespace DrasaVex.Client.Main.PrintDoc
             int n = ndflprov.GetSubdocCount();
 
             var Sur = ndflprov.GetValue("Фамилия");
-            var innppl = ndflprov.GetValue(PfrKey.ИНН);
+            var innppl = ndflprov.GetValue(PfrKey.NdflInn);
             var ppm = st.ElapsedMilliseconds;
 
             ndflprov.SetSubdoc(0);
             Sur = ndflprov.GetValue("Фамилия");
-            innppl = ndflprov.GetValue(PfrKey.ИНН);
+            innppl = ndflprov.GetValue(PfrKey.NdflInn);
             ppm = st.ElapsedMilliseconds;
 
             ndflprov.SetSubdoc(1);
             Sur = ndflprov.GetValue("Фамилия");
-            innppl = ndflprov.GetValue(PfrKey.ИНН);
+            innppl = ndflprov.GetValue(PfrKey.NdflInn);
             ppm = st.ElapsedMilliseconds;
 
             ndflprov.SetSubdoc(2);
             Sur = ndflprov.GetValue("Фамилия");
-            innppl = ndflprov.GetValue(PfrKey.ИНН);
+            innppl = ndflprov.GetValue(PfrKey.NdflInn);
 
             if (ndflprov.SetSubdoc(0))
             {
                 // Reads with the birth date key paired with the keys 0 to 4, inclusive.
                 for (int i = 0; i <= 4; i++)
-                    ndflprov.GetValue(PfrKey.ДатаРождения, (PfrKey)i);
+                    ndflprov.GetValue(PfrKey.NdflBirthDate, (PfrKey)i);
 
                 ndflprov.GetScalarValue(PfrKey.ТипЗаписиПризнак);
-                ndflprov.GetScalarValue(PfrKey.ИНН);
+                ndflprov.GetScalarValue(PfrKey.NdflInn);
                 ndflprov.GetScalarValue(PfrKey.СтатусЗастрахованного);
                 ndflprov.GetScalarValue(PfrKey.КоличествоСуммСтажаЗаЯнварьФевраль);
                 ndflprov.GetScalarValue(PfrKey.КоличествоСуммСтажаЗаМартАпрель);

@@ -130,7 +130,7 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
             object rez = null;
             // These three keys are checkboxes kept in the static section, not on the person. A
             // value that will not parse as a bool becomes false, not null.
-            if (key == PfrKey.РСВ_Christmastree_2_1 || key == PfrKey.РСВ_Christmastree_2_2 || key == PfrKey.РСВ_Christmastree_2_3)
+            if (key == PfrKey.RsvActiveOPS || key == PfrKey.RsvActiveOMS || key == PfrKey.RsvActiveOSS)
             {
                 
                 var staticCell = StaticCells.FirstOrDefault(f => f.Key == (int) key);
@@ -147,32 +147,32 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
                 if (RootProvider.PfrPerson == null)
                     return null;
 
-                if (key == PfrKey.PersonSNILS)
+                if (key == PfrKey.RsvSnils)
                 {
                     rez = RootProvider.PfrPerson.Snils;
                 }
-                else if (key == PfrKey.PersonINN)
+                else if (key == PfrKey.RsvInn)
                 {
                     rez = RootProvider.PfrPerson.Inn;
                 }
-                else if (key == PfrKey.PersonBirthdate)
+                else if (key == PfrKey.RsvBirthDate)
                 {
                     rez = RootProvider.PfrPerson.BirthDate;
                 }
-                else if (key == PfrKey.PersonCitizenshipCode)
+                else if (key == PfrKey.RsvCitizenshipID)
                 {
                     // With no citizenship set the result is null.
                     rez = RootProvider.PfrPerson.Citizenship?.NumberCode;
                 }
-                else if (key == PfrKey.PersonGender)
+                else if (key == PfrKey.RsvGender)
                 {
                     rez = RootProvider.PfrPerson.Gender;
                 }
-                else if (key == PfrKey.PersonDocType)
+                else if (key == PfrKey.RsvCertType)
                 {
                     rez = RootProvider.PfrPerson.Passport?.CertificateCode;
                 }
-                else if (key == PfrKey.PersonDocNumber)
+                else if (key == PfrKey.RsvSeriesNumber)
                 {
                     // Series and number are joined with a single space, for example "4510 123456".
                     // With no passport the result is null.
@@ -228,7 +228,7 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
             // The result is dynamic, so the comparison in the cert-type lookup below binds at run
             // time against whatever type the cell holds.
             dynamic rez = GetTableValue(key);
-            if (key == PfrKey.PersonCitizenshipCode)
+            if (key == PfrKey.RsvCitizenshipID)
             {
                 // The stored value is a country Id. It is replaced by the country's numeric code,
                 // for example Id 5 becomes that country's NumberCode. If no country matches, the
@@ -240,7 +240,7 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
                     rez = countryInfo.NumberCode;
                 }
             }
-            else if (key == PfrKey.PersonDocType)
+            else if (key == PfrKey.RsvCertType)
             {
                 // A code is kept only if it matches a known certificate type. Either way the
                 // result is the same code string.

@@ -122,13 +122,13 @@ namespace DrasaVex.Client.Main.PrintDoc.RnpDataProvider
             }
             else if (key == "СуммаВыплат")
             {
-                rez = GetValue(PfrKey.PersonSumIncome);
+                rez = GetValue(PfrKey.SzvMIncome);
             }
             else if (key == "ПризнакАннулирования")
             {
                 // This is the raw cell value for PersonCorrType, not the mapped "1"/"0" that the
                 // contribution report produces.
-                rez = GetValue(PfrKey.PersonCorrType);
+                rez = GetValue(PfrKey.SzvMIsCancelling);
             }
             else
                 rez = string.Empty;

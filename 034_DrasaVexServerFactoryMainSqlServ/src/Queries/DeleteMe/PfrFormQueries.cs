@@ -129,7 +129,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 				}
 
 				string nSql = "SELECT a.[ID], a.[PFR_PERSON_ID], a.[SUBDOC_TYPE], a.[SURNAME], a.[NAME], a.[PATRONYMIC], a.[CorrType] AS CorrNum, a.[Num] AS SheetNum, "
-					+ CellSubQuery(PfrKey.Str201, "Inn", dbName) + ", " + CellSubQuery(PfrKey.Str202, "BirthDate", dbName) + ", " + CellSubQuery(PfrKey.Str210, "PCertType", dbName) + ", " + CellSubQuery(PfrKey.Str211, "PSeries", dbName) + ", " + CellSubQuery(PfrKey.Str212, "PNumber", dbName) + ", " + CellSubQuery(PfrKey.Str403, "PaymentFlag", dbName)
+					+ CellSubQuery(PfrKey.Str201, "Inn", dbName) + ", " + CellSubQuery(PfrKey.Str202, "BirthDate", dbName) + ", " + CellSubQuery(PfrKey.Str210, "PCertType", dbName) + ", " + CellSubQuery(PfrKey.Str211, "PSeries", dbName) + ", " + CellSubQuery(PfrKey.NdflPassportNumber, "PNumber", dbName) + ", " + CellSubQuery(PfrKey.NdflPaymentIndicator, "PaymentFlag", dbName)
 					+ " FROM " + SqlUtils.SqlDbPrefix(dbName) + "[dbo].[B2N_PFR_SUBDOC] as a where a.[VOLUME_ID] = @VolumeID and a.[SUBDOC_TYPE] = @SubDocType;";
 				using (SqlCommand cmd = ServerUtils.CreateTextSqlCommand(man, nSql))
 				{
@@ -283,10 +283,10 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 					PfrRsvPersonPastSums.TMainItem target = Rsv2017_CalcPersonPastSums_FindOrCreate(aResult, tCodePodrazd);
 					// Each total is the sum of three cells per row; a missing cell counts as 0, so
 					// partly filled rows still add up.
-					target.Fees += (su.GetMoney(PfrKey.Dec502, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.Dec503, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.Dec504, i, 0, 0, 0.0M));
-					target.Base += (su.GetMoney(PfrKey.Dec505, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.Dec506, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.Dec507, i, 0, 0, 0.0M));
-					target.CivilBase += (su.GetMoney(PfrKey.Dec508, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.Dec509, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.Dec510, i, 0, 0, 0.0M));
-					target.Tax += (su.GetMoney(PfrKey.Dec511, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.Dec512, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.Dec513, i, 0, 0, 0.0M));
+					target.Fees += (su.GetMoney(PfrKey.Dec502, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.RsvMainFees2, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.RsvMainFees3, i, 0, 0, 0.0M));
+					target.Base += (su.GetMoney(PfrKey.RsvMainBase1, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.RsvMainBase2, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.RsvMainBase3, i, 0, 0, 0.0M));
+					target.CivilBase += (su.GetMoney(PfrKey.RsvMainCivilBase1, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.RsvMainCivilBase2, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.RsvMainCivilBase3, i, 0, 0, 0.0M));
+					target.Tax += (su.GetMoney(PfrKey.RsvMainTax1, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.RsvMainTax2, i, 0, 0, 0.0M) + su.GetMoney(PfrKey.RsvMainTax3, i, 0, 0, 0.0M));
 				}
 			}
 		}

@@ -58,7 +58,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries.PfrUtils
 		}
 
 
-		static readonly PfrKey[] cAllKeys = {PfrKey.All};
+		static readonly PfrKey[] cAllKeys = {PfrKey.__AllKeys};
 
 
 		void Load(IOiDbManager aMan, string aDbName, long aSubDocID, bool aNeedExFields, IReadOnlyList<PfrKey> aNeedKeys)
@@ -66,7 +66,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries.PfrUtils
 			var isNeedAnyKeys = aNeedKeys != null && aNeedKeys.Count > 0;
 			// All counts only when it is the sole requested key; mixed with other keys it is
 			// placed in the IN list like the rest.
-			var isNeedAllKeys = isNeedAnyKeys && aNeedKeys.Count == 1 && aNeedKeys[0] == PfrKey.All;
+			var isNeedAllKeys = isNeedAnyKeys && aNeedKeys.Count == 1 && aNeedKeys[0] == PfrKey.__AllKeys;
 			// A null or empty schema leaves table names unqualified.
 			var scheme = aDbName.NotNullOrEmpty() ? aDbName + "." : "";
 			var sql = "";

@@ -20,7 +20,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.PfrUtils.DeleteMe {
         /// <summary>
         /// A single __All entry means loading every cell without a key filter.
         /// </summary>
-        private static readonly PfrKey[] cAllKeys = new [] { PfrKey.__All };
+        private static readonly PfrKey[] cAllKeys = new [] { PfrKey.__AllKeys };
 
         public static SubDocContent LoadSubDoc( OiDbManager aMan, string aDbName, long aSubDocID
                                               , bool aNeedExFields, IReadOnlyList<PfrKey> aNeedKeys) {
@@ -40,7 +40,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.PfrUtils.DeleteMe {
         {
             // A null or empty key list means no cells are loaded and Cells stays null.
             var vNeedProcessing = (aNeedKeys != null && aNeedKeys.Count > 0); 
-            var vNeedAll = (vNeedProcessing && aNeedKeys.Count == 1 && aNeedKeys[0] == PfrKey.__All);
+            var vNeedAll = (vNeedProcessing && aNeedKeys.Count == 1 && aNeedKeys[0] == PfrKey.__AllKeys);
             // The database name is bracket-quoted with "]" doubled, so "a]b" becomes "[a]]b].".
             var vDbName = aDbName.NotNullOrEmpty()? $"[{aDbName.Replace("]", "]]")}]." : "";
             var vSql = "";
