@@ -26,15 +26,15 @@ namespace DrasaVex.Client.Main.Common.Dicts {
 		private static readonly Dictionary<PfrResidentStatus, DictItem> fItemsByID = new Dictionary<PfrResidentStatus, DictItem> {
 			// @formatter:off
 			{ PfrResidentStatus.Resident                     , new DictItem { ID = PfrResidentStatus.Resident                     , Name = "резидент"                                                   } },
-			{ PfrResidentStatus.NotResident                  , new DictItem { ID = PfrResidentStatus.NotResident                  , Name = "нерезидент"                                                 } },
-			{ PfrResidentStatus.NotResidentSpecialist        , new DictItem { ID = PfrResidentStatus.NotResidentSpecialist        , Name = "нерезидент - специалист"                                    } },
-			{ PfrResidentStatus.NotResidentAssistant         , new DictItem { ID = PfrResidentStatus.NotResidentAssistant         , Name = "нерезидент - участник программы содействия"                 } },
-			{ PfrResidentStatus.NotResidentRefugee           , new DictItem { ID = PfrResidentStatus.NotResidentRefugee           , Name = "нерезидент - беженец"                                       } },
-			{ PfrResidentStatus.NotResidentPatent            , new DictItem { ID = PfrResidentStatus.NotResidentPatent            , Name = "иностранный гражданин, работающий по патенту"               } },
-			{ PfrResidentStatus.ResidentHighQualifiedSpecialist, new DictItem { ID = PfrResidentStatus.ResidentHighQualifiedSpecialist, Name = "резидент - высококвалифицированный специалист"              } },
-			{ PfrResidentStatus.NotResidentRemoteWorker      , new DictItem { ID = PfrResidentStatus.NotResidentRemoteWorker      , Name = "нерезидент – дистанционный работник / работы в сети Интернет" } },
-			{ PfrResidentStatus.NotResidentEAEU              , new DictItem { ID = PfrResidentStatus.NotResidentEAEU              , Name = "нерезидент – гражданин ЕАЭС"                                } },
-			{ PfrResidentStatus.ForeignAgent                 , new DictItem { ID = PfrResidentStatus.ForeignAgent                 , Name = "иностранный агент"                                          } },
+			{ PfrResidentStatus.NonResident                  , new DictItem { ID = PfrResidentStatus.NonResident                  , Name = "нерезидент"                                                 } },
+			{ PfrResidentStatus.NRSpecialist                 , new DictItem { ID = PfrResidentStatus.NRSpecialist                 , Name = "нерезидент - специалист"                                    } },
+			{ PfrResidentStatus.NRAssistant                  , new DictItem { ID = PfrResidentStatus.NRAssistant                  , Name = "нерезидент - участник программы содействия"                 } },
+			{ PfrResidentStatus.NRRefugee                    , new DictItem { ID = PfrResidentStatus.NRRefugee                    , Name = "нерезидент - беженец"                                       } },
+			{ PfrResidentStatus.Patent                       , new DictItem { ID = PfrResidentStatus.Patent                       , Name = "иностранный гражданин, работающий по патенту"               } },
+			{ PfrResidentStatus.ResSpecialist, new DictItem { ID = PfrResidentStatus.ResSpecialist, Name = "резидент - высококвалифицированный специалист"              } },
+			{ PfrResidentStatus.Remote                       , new DictItem { ID = PfrResidentStatus.Remote                       , Name = "нерезидент – дистанционный работник / работы в сети Интернет" } },
+			{ PfrResidentStatus.NREaes                       , new DictItem { ID = PfrResidentStatus.NREaes                       , Name = "нерезидент – гражданин ЕАЭС"                                } },
+			{ PfrResidentStatus.ForAgent                     , new DictItem { ID = PfrResidentStatus.ForAgent                     , Name = "иностранный агент"                                          } },
 			// @formatter:on
 		};
 
