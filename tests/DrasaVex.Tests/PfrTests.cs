@@ -171,9 +171,9 @@ namespace DrasaVex.Tests
             public void SzvMTitle(Guid docId, int year, int month)
             {
                 var ctx = PfrDocContextProvider.GetDocContext(docId);
-                var title = (Client.Main.Pfr.Concrete.SzvM.SzvMOpt_2016.RootRec)ctx.GetSpecialSubdocForEditing("static", PfrSubDocType.SzvMSpVyp);
+                var title = (Client.Main.Pfr.Concrete.SzvM.SzvMOpt_2016.RootRec)ctx.GetSpecialSubdocForEditing("static", PfrSubDocType.SzvMHeader);
                 title.CorrType = PfrCorrType.Additional; title.CorrYear = year; title.CorrMonth = month;
-                ctx.SetSpecialSubdoc("static", PfrSubDocType.SzvMSpVyp, title);
+                ctx.SetSpecialSubdoc("static", PfrSubDocType.SzvMHeader, title);
             }
 
             /// <summary>The columns the person dictionary's dialog (PfrPersonsListForm2) reads from the tax payer's person list.</summary>

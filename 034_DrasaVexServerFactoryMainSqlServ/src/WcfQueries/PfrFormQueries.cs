@@ -406,7 +406,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
 
       string _sql =
         "select max ([NUM]) as x from " + _sqlDb + "[dbo].[B2N_PFR_SUBDOC] where [VOLUME_ID] = @VolumeId and [SUBDOC_TYPE] = " +
-          ((int)PfrSubDocType.Ndfl2015DataRecord_v17).StableToString() + " and " +
+          ((int)PfrSubDocType.Ndfl2Data2015).StableToString() + " and " +
             " [CORRTYPE] = " + ((int)PfrSubDocCorrType.Original).StableToString() + "; ";
 
       using (IOiDbManager _man = aCtx.GetDbManager())
@@ -468,7 +468,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
 
         using (SqlCommand _cmd = _iMan.CreateTextSqlCommand(_sql)
           .AddInputParam("@VolumeID", _nVolumeID, SqlDbType.Int)
-          .AddInputParam("@SubDocType", ((int)PfrSubDocType.Ndfl2015DataRecord_v17), SqlDbType.Int)
+          .AddInputParam("@SubDocType", ((int)PfrSubDocType.Ndfl2Data2015), SqlDbType.Int)
           )
         {
           using (SqlDataReader _reader = _cmd.ExecuteReader(CommandBehavior.SingleResult))
@@ -492,9 +492,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
       return IntNdfl2021_GetMaxSheetNum(aCtx, aDocID, cNdfl2021DataSubDocTypes);
     }
 
-    private static readonly int[] cNdfl2021DataSubDocTypes = new int[] { (int)PfrSubDocType.Ndfl2021DataRecord_v1 };
-    private static readonly int[] cNdfl2022DataSubDocTypes = new int[] { (int)PfrSubDocType.Ndfl2022DataRecord_v1 };
-    private static readonly int[] cNdfl2024DataSubDocTypes = new int[] { (int)PfrSubDocType.Ndfl2024DataRecord_v1_3 };
+    private static readonly int[] cNdfl2021DataSubDocTypes = new int[] { (int)PfrSubDocType.Ndfl6Data2021 };
+    private static readonly int[] cNdfl2022DataSubDocTypes = new int[] { (int)PfrSubDocType.Ndfl6Data2022 };
+    private static readonly int[] cNdfl2024DataSubDocTypes = new int[] { (int)PfrSubDocType.Ndfl6Data2024 };
 
     private static int IntNdfl2021_GetMaxSheetNum(IWcfQueryContext aCtx, Guid aDocID, IReadOnlyList<int> aSubDocTypes)
     {
@@ -1011,7 +1011,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
               int _nVolumeID = PfrDocQueries.SrvFindVolume(_iMan, _docItem.DocID, _docItem.DbNo, cStdPfrMainVolumeCode);
               if (_nVolumeID != 0)
               {
-                long _nSubDocID = PfrDocQueries.SrvGetFirstSubdocWithPersonAndType(_iMan, _docItem.DbNo, _nVolumeID, aPfrPersonID, PfrSubDocType.Rsv2017DataRecord_v6);
+                long _nSubDocID = PfrDocQueries.SrvGetFirstSubdocWithPersonAndType(_iMan, _docItem.DbNo, _nVolumeID, aPfrPersonID, PfrSubDocType.RsvData2017);
                 if (_nSubDocID != 0)
                 {
                   SubDocContent _content = SubDocContent.LoadSubDoc(_iMan, _docItem.DbNo, _nSubDocID, false, true);
@@ -1193,7 +1193,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
             using (SqlCommand _cmd = _man.CreateTextSqlCommand(_sql)
               .AddInputParam("@VolumeID", _nVolumeID, SqlDbType.Int)
               .AddInputParam("@PfrPersonID", aPfrPersonID, SqlDbType.UniqueIdentifier)
-              .AddInputParam("@SubDocType", (int)PfrSubDocType.Rsv2017DataRecord_v6, SqlDbType.Int)
+              .AddInputParam("@SubDocType", (int)PfrSubDocType.RsvData2017, SqlDbType.Int)
               )
             {
               _cmd.QueryFirstOrDefault(out _founded, out _subDocID, out _num, out _data, 0, 0L, 0, null);
@@ -1228,7 +1228,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
                 _result.SrcVolumeID = _nVolumeID;
 
                 _result.SrcSubDocID = _subDocID;
-                _result.SrcSubDocType = PfrSubDocType.Rsv2017DataRecord_v6;
+                _result.SrcSubDocType = PfrSubDocType.RsvData2017;
               }
             }
           }
@@ -1308,7 +1308,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
       int _nResult = 0;
       using (SqlCommand _cmd = aMan.CreateTextSqlCommand(_sql)
         .AddInputParam("@VolumeID", _volumeID, SqlDbType.Int)
-        .AddInputParam("@SubDocType", (int)PfrSubDocType.Rsv2017DataRecord_v6, SqlDbType.Int)
+        .AddInputParam("@SubDocType", (int)PfrSubDocType.RsvData2017, SqlDbType.Int)
         )
       {
         // Rsv sheets are counted regardless of correction type, unlike the Ndfl maximum, which
@@ -1351,7 +1351,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
 
             using (SqlCommand _cmd = _man.CreateTextSqlCommand(_sql)
               .AddInputParam("@VolumeID", _nVolumeID, SqlDbType.Int)
-              .AddInputParam("@SubDocType", (int)PfrSubDocType.Rsv2017DataRecord_v6, SqlDbType.Int)
+              .AddInputParam("@SubDocType", (int)PfrSubDocType.RsvData2017, SqlDbType.Int)
               )
             {
               using (SqlDataReader _reader = _cmd.ExecuteReader(CommandBehavior.SingleResult))
@@ -1460,7 +1460,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
       YearDocCorrections aCachedCorrectionsInfo)
     {
       return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx,
-        PfrSubDocType.Rsv2020DataRecord_v1,
+        PfrSubDocType.RsvData2020,
         aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode,
         aCachedCorrectionsInfo);
     }
@@ -1468,13 +1468,13 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
 
     public static OiDataTable Rsv2020_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
     {
-      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2020DataRecord_v1, aDocID, aSortByFio);
+      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2020, aDocID, aSortByFio);
     }
 
     public static PreceededSubDocInfo Rsv2020_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx,
       Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
     {
-      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2020DataRecord_v1,
+      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2020,
         aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
     }    
 
@@ -1483,20 +1483,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
       YearDocCorrections aCachedCorrectionsInfo)
     {
       return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx,
-        PfrSubDocType.Rsv2022DataRecord_v1,
+        PfrSubDocType.RsvData2022,
         aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode,
         aCachedCorrectionsInfo);
     }
 
     public static OiDataTable Rsv2022_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
     {
-      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2022DataRecord_v1, aDocID, aSortByFio);
+      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2022, aDocID, aSortByFio);
     }
 
     public static PreceededSubDocInfo Rsv2022_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx,
       Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
     {
-      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2022DataRecord_v1,
+      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2022,
         aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
     }
 
@@ -1505,27 +1505,27 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
       YearDocCorrections aCachedCorrectionsInfo)
     {
       return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx,
-        PfrSubDocType.Rsv2023DataRecord_v1_8,
+        PfrSubDocType.RsvData2023,
         aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode,
         aCachedCorrectionsInfo);
     }
 
     public static OiDataTable Rsv2023_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
     {
-      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2023DataRecord_v1_8, aDocID, aSortByFio);
+      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2023, aDocID, aSortByFio);
     }
 
     public static OiDataTable Rsv2023_GetRsvAllActualSubDocs_InPeriodForPersons(IWcfQueryContext aCtx,
       Guid aAccStreamID, Guid aPeriodID, List<Guid> aPfrPersonIDs)
     {
       return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID, 
-        B2DocForms.Rsv.Type_Guid, PfrSubDocType.Rsv2023DataRecord_v1_8, aPfrPersonIDs);
+        B2DocForms.Rsv.Type_Guid, PfrSubDocType.RsvData2023, aPfrPersonIDs);
     }
 
     public static PreceededSubDocInfo Rsv2023_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx,
       Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
     {
-      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2023DataRecord_v1_8,
+      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2023,
         aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
     }
 
@@ -1535,27 +1535,27 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
       YearDocCorrections aCachedCorrectionsInfo)
     {
       return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx,
-        PfrSubDocType.Rsv2025DataRecord_v1_0,
+        PfrSubDocType.RsvData2025,
         aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode,
         aCachedCorrectionsInfo);
     }
 
     public static OiDataTable Rsv2025_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
     {
-      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2025DataRecord_v1_0, aDocID, aSortByFio);
+      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2025, aDocID, aSortByFio);
     }
 
     public static OiDataTable Rsv2025_GetRsvAllActualSubDocs_InPeriodForPersons(IWcfQueryContext aCtx,
       Guid aAccStreamID, Guid aPeriodID, List<Guid> aPfrPersonIDs)
     {
       return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID,
-        B2DocForms.Rsv.Type_Guid, PfrSubDocType.Rsv2025DataRecord_v1_0, aPfrPersonIDs);
+        B2DocForms.Rsv.Type_Guid, PfrSubDocType.RsvData2025, aPfrPersonIDs);
     }
 
     public static PreceededSubDocInfo Rsv2025_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx,
       Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
     {
-      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2025DataRecord_v1_0,
+      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2025,
         aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
     }
 
@@ -1564,27 +1564,27 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
       YearDocCorrections aCachedCorrectionsInfo)
     {
       return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx,
-        PfrSubDocType.Rsv2026DataRecord_v1_0,
+        PfrSubDocType.RsvData2026,
         aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode,
         aCachedCorrectionsInfo);
     }
 
     public static OiDataTable Rsv2026_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
     {
-      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2026DataRecord_v1_0, aDocID, aSortByFio);
+      return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2026, aDocID, aSortByFio);
     }
 
     public static OiDataTable Rsv2026_GetRsvAllActualSubDocs_InPeriodForPersons(IWcfQueryContext aCtx,
       Guid aAccStreamID, Guid aPeriodID, List<Guid> aPfrPersonIDs)
     {
       return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID,
-        B2DocForms.Rsv.Type_Guid, PfrSubDocType.Rsv2026DataRecord_v1_0, aPfrPersonIDs);
+        B2DocForms.Rsv.Type_Guid, PfrSubDocType.RsvData2026, aPfrPersonIDs);
     }
 
     public static PreceededSubDocInfo Rsv2026_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx,
       Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
     {
-      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2026DataRecord_v1_0,
+      return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2026,
         aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
     }
 

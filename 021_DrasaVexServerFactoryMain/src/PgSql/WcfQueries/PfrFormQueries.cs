@@ -945,7 +945,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 						int volumeID = PfrDocQueries.SrvFindVolume(db, doc.DocID, doc.DbNo, cStdPfrMainVolumeCode);
 						if (volumeID == 0) continue;
 
-						long subDocID = PfrDocQueries.SrvGetFirstSubdocWithPersonAndType(db, doc.DbNo, volumeID, aPfrPersonID, PfrSubDocType.Rsv2017_MainSheet);
+						long subDocID = PfrDocQueries.SrvGetFirstSubdocWithPersonAndType(db, doc.DbNo, volumeID, aPfrPersonID, PfrSubDocType.RsvData2017);
 						if (subDocID == 0) continue; //subdoc not found in the document
 
 						var subDocContent = PfrUtils.SubDocContent.LoadSubDoc(db, doc.DbNo, subDocID, false, true);
@@ -1104,7 +1104,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 					using (var cmdGetCurSheetNum = ServerUtils.CreateTextSqlCommand(db, sqlPer)) {
 						ServerUtils.AddInputParam(cmdGetCurSheetNum, "VolumeID", volumeID, NpgsqlDbType.Integer);
 						ServerUtils.AddInputParam(cmdGetCurSheetNum, "PfrPersonID", aPfrPersonID, NpgsqlDbType.Uuid);
-						ServerUtils.AddInputParam(cmdGetCurSheetNum, "SubDocType", (int)PfrSubDocType.Rsv2017_MainSheet, NpgsqlDbType.Integer);
+						ServerUtils.AddInputParam(cmdGetCurSheetNum, "SubDocType", (int)PfrSubDocType.RsvData2017, NpgsqlDbType.Integer);
 						ServerUtils.QueryFirstOrDefault(cmdGetCurSheetNum, out rNonZeroFlag, out srcSubDoc, out curSheetNum, out corrDataNum, 0, 0L, 0, (string)null);
 					}
 
@@ -1129,7 +1129,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 							resPack.SrcDbName = sourceDoc.DbNo;
 							resPack.SrcVolumeID = volumeID;
 							resPack.SrcSubDocID = srcSubDoc;
-							resPack.SrcSubDocType = PfrSubDocType.Rsv2017_MainSheet;
+							resPack.SrcSubDocType = PfrSubDocType.RsvData2017;
 						}
 					}
 				}
@@ -1212,7 +1212,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 			int rMax = 0;
 			using (var cmdGetCurSheetNum = ServerUtils.CreateTextSqlCommand(aMan, sql)) {
 				ServerUtils.AddInputParam(cmdGetCurSheetNum, "VolumeID", volumeID, NpgsqlDbType.Integer);
-				ServerUtils.AddInputParam(cmdGetCurSheetNum, "SubDocType", (int) PfrSubDocType.Rsv2017_MainSheet, NpgsqlDbType.Integer);
+				ServerUtils.AddInputParam(cmdGetCurSheetNum, "SubDocType", (int) PfrSubDocType.RsvData2017, NpgsqlDbType.Integer);
 				ServerUtils.QueryFirstOrDefault(cmdGetCurSheetNum, out rMax, 0);
 			}
 
@@ -1247,7 +1247,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 					string sqlSubDocs = "select ID, PFR_PERSON_ID as PersonID, SUBDOC_TYPE as SubdocType, SURNAME, NAME, PATRONYMIC from " + SqlUtils.SqlDbPrefix(sourceDoc.DbNo) + "B2N_PFR_SUBDOC where VOLUME_ID = @VolumeID and SUBDOC_TYPE = @SubDocType;";
 					using (var cmdQuery = ServerUtils.CreateTextSqlCommand(db, sqlSubDocs)) {
 						ServerUtils.AddInputParam(cmdQuery, "VolumeID", volumeID, NpgsqlDbType.Integer);
-						ServerUtils.AddInputParam(cmdQuery, "SubDocType", (int)PfrSubDocType.Rsv2017_MainSheet, NpgsqlDbType.Integer);
+						ServerUtils.AddInputParam(cmdQuery, "SubDocType", (int)PfrSubDocType.RsvData2017, NpgsqlDbType.Integer);
 						using (var reader = ServerUtils.XExecuteReader(cmdQuery, CommandBehavior.SingleResult)) {
 							while (reader.Read()) {
 								var personID = ServerUtils.XGetGuid(reader, 1);
@@ -1303,17 +1303,17 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 
 		public static PfrRsvPersonPastSums Rsv2020_CalcPersonPastSums(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, string aMainCode, string aAddCode, YearDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.Rsv2020_MainSheet, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.RsvData2020, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
 		}
 
 		public static OiDataTable Rsv2020_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
 		{
-			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2020_MainSheet, aDocID, aSortByFio);
+			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2020, aDocID, aSortByFio);
 		}
 
 		public static PreceededSubDocInfo Rsv2020_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx, Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2020_MainSheet, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2020, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
 		}
 
 
@@ -1322,16 +1322,16 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 
 		public static PfrRsvPersonPastSums Rsv2022_CalcPersonPastSums(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, string aMainCode, string aAddCode, YearDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.Rsv2022_MainSheet, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.RsvData2022, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
 		}
 
 		public static OiDataTable Rsv2022_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
 		{
-			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2022_MainSheet, aDocID, aSortByFio);
+			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2022, aDocID, aSortByFio);
 		}
 		public static PreceededSubDocInfo Rsv2022_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx, Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2022_MainSheet, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2022, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
 		}
 
 		//-------------------------------------------------------
@@ -1339,22 +1339,22 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 
 		public static PfrRsvPersonPastSums Rsv2023_CalcPersonPastSums(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, string aMainCode, string aAddCode, YearDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.Rsv2023_MainSheet, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.RsvData2023, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
 		}
 
 		public static OiDataTable Rsv2023_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
 		{
-			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2023_MainSheet, aDocID, aSortByFio);
+			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2023, aDocID, aSortByFio);
 		}
 
 		public static OiDataTable Rsv2023_GetRsvAllActualSubDocs_InPeriodForPersons(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, List<Guid> aPfrPersonIDs)
 		{
-			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID, B2DocForms.Rsv.Type_Guid, PfrSubDocType.Rsv2023_MainSheet, aPfrPersonIDs);
+			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID, B2DocForms.Rsv.Type_Guid, PfrSubDocType.RsvData2023, aPfrPersonIDs);
 		}
 
 		public static PreceededSubDocInfo Rsv2023_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx, Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2023_MainSheet, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2023, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
 		}
 
 
@@ -1364,22 +1364,22 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 
 		public static PfrRsvPersonPastSums Rsv2025_CalcPersonPastSums(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, string aMainCode, string aAddCode, YearDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.Rsv2025_MainSheet, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.RsvData2025, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
 		}
 
 		public static OiDataTable Rsv2025_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
 		{
-		    return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2025_MainSheet, aDocID, aSortByFio);
+		    return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2025, aDocID, aSortByFio);
 		}
 
 		public static OiDataTable Rsv2025_GetRsvAllActualSubDocs_InPeriodForPersons(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, List<Guid> aPfrPersonIDs)
 		{
-			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID, B2DocForms.Rsv.Type_Guid, PfrSubDocType.Rsv2025_MainSheet, aPfrPersonIDs);
+			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID, B2DocForms.Rsv.Type_Guid, PfrSubDocType.RsvData2025, aPfrPersonIDs);
 		}
 
 		public static PreceededSubDocInfo Rsv2025_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx, Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2025_MainSheet, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2025, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
 		}
 
 
@@ -1388,22 +1388,22 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
 
 		public static PfrRsvPersonPastSums Rsv2026_CalcPersonPastSums(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, string aMainCode, string aAddCode, YearDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.Rsv2026_MainSheet, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.CalcPersonPastSums(aCtx, PfrSubDocType.RsvData2026, aAccStreamID, aPeriodID, aPfrPersonID, aMainCode, aAddCode, aCachedCorrectionsInfo);
 		}
 
 		public static OiDataTable Rsv2026_GetRsvAllActualSubDocs(IWcfQueryContext aCtx, Guid aDocID, bool aSortByFio)
 		{
-			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.Rsv2026_MainSheet, aDocID, aSortByFio);
+			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs(aCtx, PfrSubDocType.RsvData2026, aDocID, aSortByFio);
 		}
 
 		public static OiDataTable Rsv2026_GetRsvAllActualSubDocs_InPeriodForPersons(IWcfQueryContext aCtx, Guid aAccStreamID, Guid aPeriodID, List<Guid> aPfrPersonIDs)
 		{
-			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID, B2DocForms.Rsv.Type_Guid, PfrSubDocType.Rsv2026_MainSheet, aPfrPersonIDs);
+			return Rsv_Common_2020_2023.GetRsvAllActualSubDocs_InPeriodForPersons(aCtx, aAccStreamID, aPeriodID, B2DocForms.Rsv.Type_Guid, PfrSubDocType.RsvData2026, aPfrPersonIDs);
 		}
 
 		public static PreceededSubDocInfo Rsv2026_GetPreceededCorrectedSubDoc(IWcfQueryContext aCtx, Guid aDocID, Guid aAccStreamID, Guid aPeriodID, Guid aPfrPersonID, PeriodDocCorrections aCachedCorrectionsInfo)
 		{
-			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.Rsv2026_MainSheet, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
+			return Rsv_Common_2020_2023.GetPreceededCorrectedSubDoc(aCtx, PfrSubDocType.RsvData2026, aDocID, aAccStreamID, aPeriodID, aPfrPersonID, aCachedCorrectionsInfo);
 		}
 
 

@@ -95,7 +95,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 			// Only the headers of uncorrected 2016 2-NDFL documents are counted; corrections do
 			// not raise the maximum.
 			string nSql = "select max ([NUM]) as x from " + dbPrefix + "[dbo].[B2N_PFR_SUBDOC] where [VOLUME_ID] = @VolumeId "
-				+ "and [SUBDOC_TYPE] = " + Stable.StableToString((int)PfrSubDocType.Type_ndfl2_1_2016_ForDocument_p1) + " and " // Заголовок документа 2НДФЛ (2016 г.)
+				+ "and [SUBDOC_TYPE] = " + Stable.StableToString((int)PfrSubDocType.Ndfl2Data2015) + " and " // Заголовок документа 2НДФЛ (2016 г.)
 				+ " [CORRTYPE] = " + Stable.StableToString((int)PfrSubDocCorrType.NotCorr) + "; ";
 
 			using (var man = ServerUtils.GetConnManager())
@@ -134,7 +134,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 				using (SqlCommand cmd = ServerUtils.CreateTextSqlCommand(man, nSql))
 				{
 					ServerUtils.AddInputParam(cmd, "@VolumeID", volumeID, SqlDbType.Int);
-					ServerUtils.AddInputParam(cmd, "@SubDocType", (int)PfrSubDocType.Type_ndfl2_1_2016_ForDocument_p1, SqlDbType.Int);
+					ServerUtils.AddInputParam(cmd, "@SubDocType", (int)PfrSubDocType.Ndfl2Data2015, SqlDbType.Int);
 					using (SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.SingleResult))
 					{
 						while (rdr.Read())
@@ -199,7 +199,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 						{
 							continue;
 						}
-						long subDocID = PfrDocQueries.SrvGetFirstSubdocWithPersonAndType(man, cdi.DbNo, volumeID, aPfrPersonID, PfrSubDocType.Type_rsv_main);
+						long subDocID = PfrDocQueries.SrvGetFirstSubdocWithPersonAndType(man, cdi.DbNo, volumeID, aPfrPersonID, PfrSubDocType.RsvData2017);
 						if (subDocID == 0L)
 						{
 							continue;
@@ -370,7 +370,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 						{
 							ServerUtils.AddInputParam(cmd, "@VolumeID", volumeID, SqlDbType.Int);
 							ServerUtils.AddInputParam(cmd, "@PfrPersonID", aPfrPersonID, SqlDbType.UniqueIdentifier);
-							ServerUtils.AddInputParam(cmd, "@SubDocType", (int)PfrSubDocType.Type_rsv_main, SqlDbType.Int);
+							ServerUtils.AddInputParam(cmd, "@SubDocType", (int)PfrSubDocType.RsvData2017, SqlDbType.Int);
 							ServerUtils.QueryFirstOrDefault(cmd, out xExists, out foundSubDocID, out nextLine, out tCorrNumStr);
 						}
 						
@@ -403,7 +403,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 								res.SrcDbName = cdi.DbNo;
 								res.SrcVolumeID = volumeID;
 								res.SrcSubDocID = foundSubDocID;
-								res.SrcSubDocType = PfrSubDocType.Type_rsv_main;
+								res.SrcSubDocType = PfrSubDocType.RsvData2017;
 							}
 						}
 					}
@@ -495,7 +495,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 			using (var cmd = ServerUtils.CreateTextSqlCommand(aMan, tSql))
 			{
 				ServerUtils.AddInputParam(cmd, "@VolumeID", tVolumeID, SqlDbType.Int);
-				ServerUtils.AddInputParam(cmd, "@SubDocType", (int)PfrSubDocType.Type_rsv_main, SqlDbType.Int);
+				ServerUtils.AddInputParam(cmd, "@SubDocType", (int)PfrSubDocType.RsvData2017, SqlDbType.Int);
 				ServerUtils.QueryFirstOrDefault(cmd, out maxLine, 0);
 			}
 
@@ -503,7 +503,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 		}
 
 		/// <summary>
-		/// Получение списка актуальных подчиненных документов типа PfrSubDocType.Type_rsv_main по всем предшествующим документам периода.
+		/// Получение списка актуальных подчиненных документов типа PfrSubDocType.RsvData2017 по всем предшествующим документам периода.
 		/// </summary>
 		public static OiDataTable Rsv2017_GetRsvAllActualSubDocs(Guid aDocID, bool aSortByFio)
 		{
@@ -538,7 +538,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.DeleteMe
 					using (var cmd = ServerUtils.CreateTextSqlCommand(man, nSql))
 					{
 						ServerUtils.AddInputParam(cmd, "@VolumeID", volumeID, SqlDbType.Int);
-						ServerUtils.AddInputParam(cmd, "@SubDocType", (int)PfrSubDocType.Type_rsv_main, SqlDbType.Int);
+						ServerUtils.AddInputParam(cmd, "@SubDocType", (int)PfrSubDocType.RsvData2017, SqlDbType.Int);
 						using (SqlDataReader rdr = cmd.ExecuteReader(CommandBehavior.SingleResult))
 						{
 							while (rdr.Read())

@@ -88,7 +88,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Queries.PfrUtils.DeleteMe {
                             SubDocType          = (PfrSubDocType)vReader.XGetInt16(10, 0);
                             PfrPersonID         = vReader.XGetGuid(11);
                         } else {
-                            SubDocType = PfrSubDocType.Unknown;
+                            SubDocType = PfrSubDocType.None;
                             PfrPersonID = Guid.Empty;
                         }
                     }
