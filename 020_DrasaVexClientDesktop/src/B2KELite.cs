@@ -340,7 +340,7 @@ namespace DrasaVex.Client.Desktop
             string Service_Text = "";
             Service_Text = "ФНС";
             KELite.ke_rosstat = false;
-            if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.Statistica)
+            if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.RosStat)
             {
                 isRosstat = true;
                 KELite.ke_rosstat = true;
@@ -440,7 +440,7 @@ namespace DrasaVex.Client.Desktop
                     // get_long_docflow.
                     draft_id = KELite.json_get_value(KELite.ke_answer, "task-result:id", true);
                     UpdateDocKonGUIDCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), KELite.ke_account_id + "_" + draft_id);
-                    if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.Statistica)
+                    if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.RosStat)
                     {
                         UpdateDocKonStatusCommand.Execute(Doc_Slot.DocumentId.GetValueOrDefault(), Doc_Slot.DocKonStatus, DocumentKonStatus.Sent_Rosstat);
                     }

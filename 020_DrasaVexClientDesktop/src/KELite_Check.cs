@@ -100,7 +100,7 @@ namespace DrasaVex.Client.Desktop
 
             Doc_Slot = Doc_Slot_;
             // Only Release11 reports use the Rosstat path.
-            if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.Release11)
+            if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.RosStat)
                 KELite.ke_rosstat = true;
 
             use_system_warrant_chk.Checked = false;

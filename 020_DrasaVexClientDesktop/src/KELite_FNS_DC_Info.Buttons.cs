@@ -22,7 +22,7 @@ namespace DrasaVex.Client.Desktop {
             string rsname = "ИФНС";
             // The recipient name defaults to the tax inspectorate and is replaced only for the
             // Rosstat stream. All status texts below insert this name.
-            if (Doc_Slot.ReportStreamTypeValue == DrasaVex.Domain.Enums.ReportStreamType.Rosstat)
+            if (Doc_Slot.ReportStreamTypeValue == DrasaVex.Domain.Enums.ReportStreamType.RosStat)
                 rsname = "Росстат";
             switch (KonStatus) {
                 case Domain.Enums.DocumentKonStatus.NotExist:
@@ -54,7 +54,7 @@ namespace DrasaVex.Client.Desktop {
                     // Only three cases skip the "notice of entry received" sentence: the 2NDFL
                     // form, the sfr flag, and the Rosstat stream. Every other report gets it
                     // before the closing phrase.
-                    return "Документ обработан в " + rsname + ". Отчет принят. " + (Doc_Slot.DocFormTypeName == "2NDFL" || sfr || Doc_Slot.ReportStreamTypeValue == DrasaVex.Domain.Enums.ReportStreamType.Rosstat ? "" :"Получено извещение о вводе. ") + "Документооборот успешно завершен.";
+                    return "Документ обработан в " + rsname + ". Отчет принят. " + (Doc_Slot.DocFormTypeName == "2NDFL" || sfr || Doc_Slot.ReportStreamTypeValue == DrasaVex.Domain.Enums.ReportStreamType.RosStat ? "" :"Получено извещение о вводе. ") + "Документооборот успешно завершен.";
                 // Any status not listed here gives an empty description, not an error.
                 default:
                     return "";

@@ -112,7 +112,7 @@ namespace DrasaVex.Client.Desktop
                 labelControl8.Text = "Результаты окончательного принятия отчета в ИФНС:";
             }
             // Rosstat wording is applied after the ИФНС/СФР texts, so it overrides them.
-            if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.Rosstat)
+            if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.RosStat)
             {
                 labelControl5.Text = "Документ был заверен налогоплательщиком и отправлен в Росстат.";
                 labelControl6.Text = "Документ был получен в Росстат.";
@@ -241,7 +241,7 @@ namespace DrasaVex.Client.Desktop
                             {
                                 string onlyfilename = System.IO.Path.GetFileName(fileEntries[i]);
                                 string filename = folder3 + "\\" + onlyfilename;
-                                if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.Rosstat)
+                                if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.RosStat)
                                 {
                                     // A Rosstat report file is recognised by a "060" or "061"
                                     // prefix, "_" at position 8 and an "xml" ending. The check is
@@ -543,7 +543,7 @@ namespace DrasaVex.Client.Desktop
                 else IFNS_Info_Tab.TabPages[5].PageVisible = true;
                 if (memoEdit6.Text == "") IFNS_Info_Tab.TabPages[6].PageVisible = false;
                 else IFNS_Info_Tab.TabPages[6].PageVisible = true;
-                if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.Rosstat)
+                if (Doc_Slot.ReportStreamTypeValue == ReportStreamType.RosStat)
                 {
                     IFNS_Info_Tab.TabPages[4].Text = "Получение в Росстат";
                 }

@@ -188,7 +188,7 @@ namespace DrasaVex.Client.Desktop
 	                // A row is offered only if it is a report stream or a listed extra FNS form,
 	                // has an export format, sits in no folder or the named folder, and its form is
 	                // not prohibited.
-	                if (Doc.ReportStreamTypeValue == ReportStreamType.Report || KELite.for_fns_dop.Contains(Doc.DocFormNum))
+	                if (Doc.ReportStreamTypeValue == ReportStreamType.Fns || KELite.for_fns_dop.Contains(Doc.DocFormNum))
 	                {
 		                if (Doc.ExportFormatType != null)
 		                {

@@ -43,7 +43,7 @@ namespace DrasaVex.Client.Desktop
                 SelectedReportSlot.ItemType != NavigatorItemType.Document &&
                 SelectedReportSlot.DocKonGuid != "" &&
                 SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist)
-                if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Report || 
+                if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns || 
                     KELite.for_pfr.Contains(SelectedReportSlot.DocFormNum) ||
                     KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum))
                     if (!KELite.prohibited.Contains(SelectedReportSlot.DocFormNum))

@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Desktop
         {
             return s.DocumentId.HasValue && !KELite.prohibited.Contains(s.DocFormNum)
                    && (s.DocStatus == DocumentStatus.Ready || s.DocStatus == DocumentStatus.Accepted || s.DocStatus == DocumentStatus.Rejected)
-                   && (((s.ReportStreamTypeValue == ReportStreamType.Base || KELite.for_fns_dop.Contains(s.DocFormNum)) && !string.IsNullOrEmpty(s.KndCode))
+                   && (((s.ReportStreamTypeValue == ReportStreamType.Fns || KELite.for_fns_dop.Contains(s.DocFormNum)) && !string.IsNullOrEmpty(s.KndCode))
                        || KELite.for_sfr_link.Contains(s.DocFormNum));
         }
 

@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Desktop {
             // A slot is listed only if it is a regular report or its form is in the extra list,
             // has an export format, has no folder name, is not prohibited, has a document GUID,
             // and its status is neither the acceptance-result nor the rejected one.
-            if( doc.ReportStreamTypeValue == ReportStreamType.Regular || KELite.for_fns_dop.Contains( doc.DocFormNum ) ) {
+            if( doc.ReportStreamTypeValue == ReportStreamType.Fns || KELite.for_fns_dop.Contains( doc.DocFormNum ) ) {
                if( !String.IsNullOrWhiteSpace( doc.ExportFormatType ) && String.IsNullOrWhiteSpace( doc.FolderName ) && !KELite.prohibited.Contains( doc.DocFormNum ) && doc.DocKonGuid != "" ) {
                   if( doc.DocKonStatus != DocumentKonStatus.Результаты_приема && doc.DocKonStatus != DocumentKonStatus.Документ_отвергнут ) {
                      goodtype = true;

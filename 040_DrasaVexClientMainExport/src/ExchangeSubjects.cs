@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Export {
 				aTp.OfrForeignName = rStream.OfrForeignName;
 
 				aTp.ForeignLocCountryCode = rPerson.LegalEx.ForeignLocCountry.NumberCode;
-				if (rStream.Type == DrasaVex.Domain.Enums.ReportStreamType.Imns) {
+				if (rStream.Type == DrasaVex.Domain.Enums.ReportStreamType.Fns) {
 					aTp.PropCodeImns = rStream.Receiver2.Code;		// Код имущественного отделения
 				}
 			}
@@ -291,7 +291,7 @@ namespace DrasaVex.Client.Main.Export {
 				aTp.OfrNationalBic = "";
 				aTp.OfrGiin = "";
 
-				if (rStream.Type == ReportStreamType.Imns) {
+				if (rStream.Type == ReportStreamType.Fns) {
 					aTp.PropCodeImns = rStream.Receiver2.Code;		// Код имущественного отделения
 				}
 			}
@@ -497,11 +497,11 @@ namespace DrasaVex.Client.Main.Export {
 			// The receiving agency code and name go into the slot matching the stream type. Stream
 			// types not listed leave all agency fields empty.
 			switch (aDoc.Stream.Type) {
-				case ReportStreamType.Imns:			// Получатель, контора - Налоговая
+				case ReportStreamType.Fns:			// Получатель, контора - Налоговая
 					aReceiver.AgencyCode_Imns = rContora.Code;
 					aReceiver.AgencyName_Imns = rContora.Name;
 					break;
-				case ReportStreamType.Omsu:
+				case ReportStreamType.Pfr:
 					// For this stream type the agency slot is chosen by the agency's own type; a
 					// second agency, when present with a non-empty ID, is added the same way and
 					// overwrites the first if both have the same type.
@@ -533,11 +533,11 @@ namespace DrasaVex.Client.Main.Export {
 					aReceiver.AgencyCode_Fss = rContora.Code;
 					aReceiver.AgencyName_Fss = rContora.Name;
 					break;
-				case ReportStreamType.Rosstat:
+				case ReportStreamType.RosStat:
 					aReceiver.AgencyCode_Rosstat = rContora.Code;
 					aReceiver.AgencyName_Rosstat = rContora.Name;
 					break;
-				case ReportStreamType.Alco:
+				case ReportStreamType.FsRar:
 					aReceiver.AgencyCode_Alco = rContora.Code;
 					aReceiver.AgencyName_Alco = rContora.Name;
 					break;
@@ -546,7 +546,7 @@ namespace DrasaVex.Client.Main.Export {
 					aReceiver.AgencyName_Rpn = rContora.Name;
 					break;
 				// This stream type is stored in the tax office slot.
-				case ReportStreamType.Ofr:
+				case ReportStreamType.FinMarket:
 					aReceiver.AgencyCode_Imns = rContora.Code;
 					aReceiver.AgencyName_Imns = rContora.Name;
 					break;

@@ -455,7 +455,7 @@ namespace DrasaVex.Tests
             /// The same for the notifications the navigator's wizards create by form id (020 CreateFatcaN, CreateNewPayerNotification),
             /// and for the plain forms of the FSS and FsRar streams, whose slots offer the FSS send and the alcohol regulator's signing.
             /// </summary>
-            public string ConsolidatedFatcaDocument(string inn, string num = "1028", Guid? form = null, ReportStreamType type = ReportStreamType.Ofr)
+            public string ConsolidatedFatcaDocument(string inn, string num = "1028", Guid? form = null, ReportStreamType type = ReportStreamType.FinMarket)
             {
                 var ids = MakeStream(inn, type);
                 Guid doc = Guid.Empty;
@@ -488,7 +488,7 @@ namespace DrasaVex.Tests
             {
                 var ids = Seed(inn);
                 var rs = ReportStreamEdit.NewReportStream(ids[0]);
-                rs.ReportStreamTypeValue = ReportStreamType.BS;
+                rs.ReportStreamTypeValue = ReportStreamType.Fns;
                 rs.DeliveryKpp = "775543001";
                 rs.ReceiverId = ids[1];
                 rs.ReportStreamShortName = "Филиал " + inn;

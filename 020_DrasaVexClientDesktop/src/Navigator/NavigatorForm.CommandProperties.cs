@@ -805,7 +805,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 // Linking needs either a base report stream or a form listed for FNS supplements,
                 // together with a non-empty KND code. Forms in the SFR link list qualify on their
                 // own, with no KND check.
-                if (((SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Base
+                if (((SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns
                     || KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum))
                         && SelectedReportSlot.KndCode != "" && SelectedReportSlot.KndCode != null)
                         || KELite.for_sfr_link.Contains(SelectedReportSlot.DocFormNum))
@@ -842,8 +842,8 @@ namespace DrasaVex.Client.Desktop.Navigator
                     || SelectedReportSlot.DocKonStatus == DocumentKonStatus.CheckedErrors
                     || SelectedReportSlot.DocKonStatus == DocumentKonStatus.Created)
                     if (SelectedReportSlot.DocStatus == DocumentStatus.Ready)
-                        if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Base
-                            || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Consolidated
+                        if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns
+                            || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns
                             || KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum))
                             if (SelectedReportSlot.DocumentId != null)
                                 if (!KELite.prohibited.Contains(SelectedReportSlot.DocFormNum))

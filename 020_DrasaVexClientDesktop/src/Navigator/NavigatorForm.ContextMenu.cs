@@ -235,7 +235,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             string targetRegulator = "ФНС";
             if (SelectedReportSlot != null)
             {
-                if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.STATISTIC)
+                if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.RosStat)
                 {
                     targetRegulator = "Росстат";
                 }
@@ -287,7 +287,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             bool isAlcoPacketCanExecute = IsNotGrOp() && SelectedReportSlot != null &&
                                                           (SelectedReportSlot.DocumentId.HasValue
                                                             && (SelectedReportSlot.DocStatus == DocumentStatus.Ready)
-                                                            && (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.PHARMACEUTICAL));
+                                                            && (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.FsRar));
             biAlcoPacket.Enabled = (isAlcoPacketCanExecute);
             biAlcoPacket.Visibility = isAlcoPacketCanExecute ? BarItemVisibility.Always : BarItemVisibility.Never;
 
@@ -316,7 +316,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             bool isFssSendCanExecute = IsNotGrOp() && SelectedReportSlot != null
                                                    && (SelectedReportSlot.DocumentId.HasValue
                                                      && SelectedReportSlot.DocStatus == DocumentStatus.Ready
-                                                     && SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.FSS
+                                                     && SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fss
                                                      && SelectedReportSlot.DocFssStatus == DocumentFssStatus.NotSent
                                                      && User.SC.Obj.IsGrantForDoc(DocPermissions.FSSExport, SelectedReportSlot.DocumentId.Value));
             biFssSend.Enabled = isFssSendCanExecute;
@@ -335,7 +335,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
             // FSS information needs an existing document in an FSS stream, whatever its status.
             bool isFssInfoCanExecute = IsNotGrOp() && SelectedReportSlot != null && (SelectedReportSlot.DocumentId.HasValue)
-                                       && SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.FSS;
+                                       && SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fss;
             biFssInfo.Enabled = isFssInfoCanExecute;
             biFssInfo.Visibility = isFssInfoCanExecute ? BarItemVisibility.Always : BarItemVisibility.Never;
             isFssInfoCanExecute = false;

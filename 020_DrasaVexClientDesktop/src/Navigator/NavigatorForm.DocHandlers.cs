@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                 if (SelectedReportSlot != null && SelectedReportSlot.DocumentId.HasValue &&
                     (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Ifr ||
-                     SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Ofr))
+                     SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.FinMarket))
                 {
                     return true;
                 }

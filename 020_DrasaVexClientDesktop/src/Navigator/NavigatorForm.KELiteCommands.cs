@@ -68,7 +68,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                     SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist &&
                     !TemplateUtils.IsOfrAll(SelectedReportSlot.DocFormNum) &&
                     !TemplateUtils.IsOfrfatcaAll(SelectedReportSlot.DocFormNum) &&
-                    (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses ||
+                    (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns ||
                     KELite.for_pfr.Contains(SelectedReportSlot.DocFormNum) ||
                     KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum)
                     ))
@@ -86,7 +86,7 @@ namespace DrasaVex.Client.Desktop.Navigator
             return IsNotGrOp() && KELite.installed && SelectedReportSlot != null &&
                 SelectedReportSlot.ItemType == NavigatorItemType.ReportSlot &&
                 SelectedReportSlot.DocKonGuid != "" && SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist &&     //был отправлен
-                (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.External || 
+                (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns || 
                     KELite.for_pfr.Contains(SelectedReportSlot.DocFormNum) ||  
                     KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum) || 
                     KELite.for_sfr.Contains(SelectedReportSlot.DocFormNum));               
@@ -257,7 +257,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                 SelectedReportSlot.DocKonStatus != DocumentKonStatus.NotExist
                 )
             {
-                if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses ||
+                if (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns ||
                     KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum)
                     )
                 {
@@ -294,8 +294,8 @@ namespace DrasaVex.Client.Desktop.Navigator
                       SelectedReportSlot.DocKonStatus == DocumentKonStatus.NotExist || 
                       SelectedReportSlot.DocKonStatus == DocumentKonStatus.BrokenDc
                     ) &&
-                     (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Expenses ||
-                     SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.External ||
+                     (SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns ||
+                     SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Fns ||
                      KELite.for_fns_dop.Contains(SelectedReportSlot.DocFormNum)) &&
                     SelectedReportSlot.ExportFormatType != null &&
                     SelectedReportSlot.DocumentId != null &&

@@ -322,7 +322,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         // instr performs a substring search over the comma-separated text, so any
                         // DocFormNum that occurs inside the list also matches.
                         return "614, 615, 616, 617, 716, 730, 777, 607, 780, 827, 828, 829, 830".instr(SelectedReportSlot.DocFormNum) > 0
-                            || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.FFOMS;
+                            || SelectedReportSlot.ReportStreamTypeValue == ReportStreamType.Pfr;
                     }
                 }
             }

@@ -367,21 +367,21 @@ namespace DrasaVex.Client.Desktop.ReportFormsDict
                     return "Отчетность в ФНС";
                 case ReportStreamType.Fss:
                     return "Страховые взносы в ФСС";
-                case ReportStreamType.Pf:
+                case ReportStreamType.Pfr:
                     return "Отчетность в ПФР и НДФЛ";
-                case ReportStreamType.Ros:
+                case ReportStreamType.RosStat:
                     return "Отчетность в Росстат";
-                case ReportStreamType.Roup:
+                case ReportStreamType.Rpn:
                     return "Отчетность в Росприроднадзор";
-                case ReportStreamType.Fsrar:
+                case ReportStreamType.FsRar:
                     return "Отчетность в Росалкогольрегулирование";
-                case ReportStreamType.Mon:
+                case ReportStreamType.FinMarket:
                     return "Отчетность организаций финансового рынка (ОФР)";
-                case ReportStreamType.FinMon:
+                case ReportStreamType.RosFinMon:
                     return "Сообщение в Росфинмониторинг";
-                case ReportStreamType.InternalDocOrRegister:
+                case ReportStreamType.B2B:
                     return "Документы B2B";
-                case ReportStreamType.ePowerAttorney:
+                case ReportStreamType.TrustMcd:
                     return "Доверенности (МЧД)";
                 default:
                     return "Вид отчетности не определен";

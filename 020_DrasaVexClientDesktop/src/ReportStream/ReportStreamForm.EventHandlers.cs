@@ -91,7 +91,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
                 return;
             }
 
-            if (_entity.ReportStreamTypeValue != null && _entity.ReportStreamTypeValue.Value == ReportStreamType.Rosfinim)
+            if (_entity.ReportStreamTypeValue != null && _entity.ReportStreamTypeValue.Value == ReportStreamType.RosFinMon)
             {
                 // Text.Any() is false only for an empty string, so whitespace alone passes this
                 // check.
@@ -105,7 +105,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
                 }
             }
 
-            if (_entity.ReportStreamTypeValue != null && _entity.ReportStreamTypeValue.Value == ReportStreamType.OfrSigned)
+            if (_entity.ReportStreamTypeValue != null && _entity.ReportStreamTypeValue.Value == ReportStreamType.FinMarket)
             {
                 // The fixed GIIN value skips both the FATCA lookup and the blank-GIIN prompt.
                 // btnNullGIIN_Click fills in the same value.
@@ -200,7 +200,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
 
             // For PfrExch, the save is refused only when a PFR field is blank and no first
             // receiver is set either. One authority is enough.
-            if (_entity.ReportStreamTypeValue.Value == ReportStreamType.PfrExch && (string.IsNullOrWhiteSpace(pfrCode.Text) || string.IsNullOrWhiteSpace(pfrName.Text)))
+            if (_entity.ReportStreamTypeValue.Value == ReportStreamType.Pfr && (string.IsNullOrWhiteSpace(pfrCode.Text) || string.IsNullOrWhiteSpace(pfrName.Text)))
             {
                 if (_entity.ReceiverId == Guid.Empty)
                 {
@@ -212,7 +212,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
             }
 
             //Сохраняем ПФР как доп поле
-            if (_entity.ReportStreamTypeValue.Value == ReportStreamType.PfrExch)
+            if (_entity.ReportStreamTypeValue.Value == ReportStreamType.Pfr)
             {
                 // The PFR office is stored as the second receiver only when a code was typed. An
                 // empty code clears all three second-receiver fields.

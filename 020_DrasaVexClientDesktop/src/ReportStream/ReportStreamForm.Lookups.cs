@@ -48,7 +48,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
             {
                 if (_entity.ReportStreamTypeValue != null &&
                     (_entity.ReportStreamTypeValue == ReportStreamType.Fns ||
-                     _entity.ReportStreamTypeValue == ReportStreamType.Ofr))
+                     _entity.ReportStreamTypeValue == ReportStreamType.FinMarket))
                 {
                     // Any lookup failure below ends in empty code and name rather than stale
                     // values from the previous office.
@@ -192,7 +192,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
                 // The abonent code, declarant type, SWIFT, national BIC and foreign tax code are
                 // only shown on the Ofr tab pages, so they are emptied for every other known type.
                 if (_entity.ReportStreamTypeValue != null &&
-                    _entity.ReportStreamTypeValue != ReportStreamType.Ofr)
+                    _entity.ReportStreamTypeValue != ReportStreamType.FinMarket)
                 {
                     AbonentCodeEdit.EditValue = null;
                     DeclarantTypeLookUp.EditValue = null;
@@ -348,7 +348,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
 
             // For Ofr the first office found is chosen and locked, and the second receiver is
             // hidden; with an empty list no receiver is set, but the lookup stays locked.
-            if (FnsLookup_Stream_Type == ReportStreamType.Ofr)
+            if (FnsLookup_Stream_Type == ReportStreamType.FinMarket)
             {
                 if (lookupData.Any())
                 {
@@ -390,17 +390,17 @@ namespace DrasaVex.Client.Desktop.ReportStream
             // so it always comes last.
             var reportTypesVisible =
                 reportTypes.Where(rt =>
-                        (rt.TypeEnum != ReportStreamType.RosAlko 
+                        (rt.TypeEnum != ReportStreamType.FsRar 
                         &&
                         rt.TypeEnum != ReportStreamType.RosFinMon
-                        && rt.TypeEnum != ReportStreamType.Fss2
+                        && rt.TypeEnum != ReportStreamType.Fss
                         )
                         ).ToList()
                     ;
 
             // When the fetched list has no Fss2 entry, FirstOrDefault returns null and that null
             // is added as an item.
-            reportTypesVisible.Add(reportTypes.FirstOrDefault(rt => rt.TypeEnum == ReportStreamType.Fss2));
+            reportTypesVisible.Add(reportTypes.FirstOrDefault(rt => rt.TypeEnum == ReportStreamType.Fss));
             ReportStreamTypeLookup.Properties.DataSource = reportTypesVisible;
             ReportStreamTypeLookup.Properties.DisplayMember = "Name";
             // The lookup value is the enum, matching the entity's ReportStreamTypeValue.
@@ -434,10 +434,10 @@ namespace DrasaVex.Client.Desktop.ReportStream
                     FnsLookup.ReadOnly = false;
                     break;
                 }
-                case ReportStreamType.Ofr:
+                case ReportStreamType.FinMarket:
                 {
                     if (FnsLookup.Properties.DataSource == null ||
-                        !ReportStreamType.Ofr.Equals(FnsLookup_Stream_Type))
+                        !ReportStreamType.FinMarket.Equals(FnsLookup_Stream_Type))
                     {
                         if (!_entity.IsNew)
                             InitFnsLookup(curComplectType);
@@ -458,7 +458,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
                         // Pfr reloads when nothing is bound or the "9965"-filtered Ofr list is
                         // bound, so it reuses only a list loaded for Fns or Pfr.
                         if (FnsLookup.Properties.DataSource == null ||
-                            ReportStreamType.Ofr.Equals(FnsLookup_Stream_Type))
+                            ReportStreamType.FinMarket.Equals(FnsLookup_Stream_Type))
                         {
                             if (!_entity.IsNew)
                                 InitFnsLookup(curComplectType);
@@ -468,19 +468,19 @@ namespace DrasaVex.Client.Desktop.ReportStream
                         InitOfficeLookupAsync(curComplectType);
                         break;
                 }
-                case ReportStreamType.Fss2:
+                case ReportStreamType.Fss:
                 {
                     OfficeLabel.Text = "Отделение ФСС";
                     InitOfficeLookupAsync(curComplectType);
                     break;
                 }
-                case ReportStreamType.Rst:
+                case ReportStreamType.RosStat:
                 {
                     OfficeLabel.Text = "Отделение Росстата (заполняется, если необходимо)";
                     InitOfficeLookupAsync(curComplectType);
                     break;
                 }
-                case ReportStreamType.RosAlko:
+                case ReportStreamType.FsRar:
                 {
                     OfficeLabel.Text = "Отделение Росалкогольрегулирования";
                     InitOfficeLookupAsync(curComplectType);
@@ -497,23 +497,23 @@ namespace DrasaVex.Client.Desktop.ReportStream
 
             // The FSS subcode and TFOMS fields are shown only for Fss2.
             FssSubCodeLabel.Visible = FssSubCodeTextEdit.Visible = TfomsLabel.Visible = TfomsTextEdit.Visible =
-                      curComplectType == ReportStreamType.Fss2;
+                      curComplectType == ReportStreamType.Fss;
 
             // Delivery KPP is hidden only for an entrepreneur, who has no KPP.
             DeliveryKppLabel.Visible = DeliveryKppTextEdit.Visible = !EditObject.TaxPayerTypeValue.Equals(TaxPayerTypeEnum.CompanyWithManyLocalOfficeSelfOffice);
 
             TfomsSelfLabel.Visible = TfomsSelfEdit.Visible = _entity.TaxPayerTypeValue == TaxPayerTypeEnum.CompanyWithManyLocalOfficeSelfOffice 
-                                                            && curComplectType == ReportStreamType.Fss2;
+                                                            && curComplectType == ReportStreamType.Fss;
 
-            FnsPanel.Visible = curComplectType == ReportStreamType.Fns || curComplectType == ReportStreamType.Ofr;
+            FnsPanel.Visible = curComplectType == ReportStreamType.Fns || curComplectType == ReportStreamType.FinMarket;
             PfrControl.Visible = curComplectType == ReportStreamType.Pfr;
-            StateAgencyPanel.Visible = curComplectType == ReportStreamType.Fss2 ||
-                                       curComplectType == ReportStreamType.Rst ||
-                                       curComplectType == ReportStreamType.RosAlko ||
+            StateAgencyPanel.Visible = curComplectType == ReportStreamType.Fss ||
+                                       curComplectType == ReportStreamType.RosStat ||
+                                       curComplectType == ReportStreamType.FsRar ||
                                        curComplectType == ReportStreamType.RosFinMon;
 
-            OfrTabPage.PageVisible = curComplectType == ReportStreamType.Ofr;
-            IrsTabPage.PageVisible = curComplectType == ReportStreamType.Ofr;
+            OfrTabPage.PageVisible = curComplectType == ReportStreamType.FinMarket;
+            IrsTabPage.PageVisible = curComplectType == ReportStreamType.FinMarket;
 
             // "9965" is the receiver-code prefix InitFnsLookup filters on for Ofr and
             // auto-selects, so a receiver already set from that list survives a type change; any
@@ -527,7 +527,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
                 _entity.ReceiverName = string.Empty;
                 _entity.ReceiverName2 = string.Empty;
             }
-            else if (curComplectType == ReportStreamType.Fss2)
+            else if (curComplectType == ReportStreamType.Fss)
             {
                 var receiver2 = _entity.ReceiverId2;
                 if (receiver2 != null)

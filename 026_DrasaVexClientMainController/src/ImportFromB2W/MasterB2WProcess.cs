@@ -847,7 +847,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
             // OfrSubject streams always go to the office fetched by a fixed code, and the old
             // stream's own office ids are ignored. If that office does not exist in the new
             // system, the lookup result is dereferenced without a null check.
-            if (type == ReportStreamType.OfrSubject)
+            if (type == ReportStreamType.FinMarket)
             {
                 StateAgencyOfficeInfo contoraB2N = StateAgencyOfficeInfo.GetStateAgencyOfficeInfoByCode("9965");
                 contoraOneId = contoraB2N.Id;
@@ -987,7 +987,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
                 newStream.TfomsNumberSelf = oldStream.TfomsNumberForSelf;
                
             }
-            if (type == ReportStreamType.OfrSubject)
+            if (type == ReportStreamType.FinMarket)
             {
                 newStream.OfrAbonentCode = oldStream.OfrAbonentCode;
                 if (!String.IsNullOrWhiteSpace(oldStream.OfrDeclarantType))

@@ -48,38 +48,38 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.FormInspector
         {
             var lst = new ReportStreamTypeEditList();
             var item = new ReportStreamTypeEdit();
-            item.SetObject(Domain.Enums.ReportStreamType.FNS, "Отчетность в ФНС", "ФНС");
+            item.SetObject(Domain.Enums.ReportStreamType.Fns, "Отчетность в ФНС", "ФНС");
             MarkOld(item);
             MarkAsChild(item);
             lst.Add(item);
 
             item = new ReportStreamTypeEdit();
-            item.SetObject(Domain.Enums.ReportStreamType.Rosstat, "Отчетность в Росстат", "Росстат");
+            item.SetObject(Domain.Enums.ReportStreamType.RosStat, "Отчетность в Росстат", "Росстат");
             MarkOld(item);
             MarkAsChild(item);
             lst.Add(item);
 
             item = new ReportStreamTypeEdit();
-            item.SetObject(Domain.Enums.ReportStreamType.OSS, "Страховые взносы в ФСС", "ФСС");
+            item.SetObject(Domain.Enums.ReportStreamType.Fss, "Страховые взносы в ФСС", "ФСС");
             MarkOld(item);
             MarkAsChild(item);
             lst.Add(item);
 
             item = new ReportStreamTypeEdit();
-            item.SetObject(Domain.Enums.ReportStreamType.OFR, "Отчетность организаций финансового рынка (ОФР)", "ОФР, ИФНС");
+            item.SetObject(Domain.Enums.ReportStreamType.FinMarket, "Отчетность организаций финансового рынка (ОФР)", "ОФР, ИФНС");
             MarkOld(item);
             MarkAsChild(item);
             lst.Add(item);
 
             // These last two items are marked old and child, like the four above.
             item = new ReportStreamTypeEdit();
-            item.SetObject(Domain.Enums.ReportStreamType.EDO_B2B, "Документы ЭДО B2B (между контрагентами)", "Документы ЭДО B2B");
+            item.SetObject(Domain.Enums.ReportStreamType.B2B, "Документы ЭДО B2B (между контрагентами)", "Документы ЭДО B2B");
             MarkOld(item);
             MarkAsChild(item);
             lst.Add(item);
 
             item = new ReportStreamTypeEdit();
-            item.SetObject(Domain.Enums.ReportStreamType.MCHD, "Доверенности (МЧД)", "Доверенности");
+            item.SetObject(Domain.Enums.ReportStreamType.TrustMcd, "Доверенности (МЧД)", "Доверенности");
             MarkOld(item);
             MarkAsChild(item);
             lst.Add(item);

@@ -78,7 +78,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.WcfQueries
         {
             // Only the Undefined type uses the Receiver2-aware search. Any other type goes to the
             // plain lookup, and aPropImnsCode is ignored.
-            if (aType != DrasaVex.Domain.Enums.ReportStreamType.Undefined)
+            if (aType != DrasaVex.Domain.Enums.ReportStreamType.None)
             {
                 return FindExistingReportStream(aCtx, aType, aInn, aKpp, aReceiverCode);
             }

@@ -27,19 +27,19 @@ namespace DrasaVex.Client.Main.Export.Dicts
         {
             switch (aValue)
             {
-                case B2WAccStreamType.Imns: return ReportStreamType.Nalogovaya;
-                case B2WAccStreamType.PfrFss: return ReportStreamType.FSSSvoda;
-                case B2WAccStreamType.IndNdfl: return ReportStreamType.PFRSvoda;
-                case B2WAccStreamType.RosStat: return ReportStreamType.Statistika;
-                case B2WAccStreamType.RosTech: return ReportStreamType.Pribrodnadzor;
-                case B2WAccStreamType.Alcohol: return ReportStreamType.Alcocontrol;
-                case B2WAccStreamType.Ofr: return ReportStreamType.Ofr;
+                case B2WAccStreamType.Imns: return ReportStreamType.Fns;
+                case B2WAccStreamType.PfrFss: return ReportStreamType.Fss;
+                case B2WAccStreamType.IndNdfl: return ReportStreamType.Pfr;
+                case B2WAccStreamType.RosStat: return ReportStreamType.RosStat;
+                case B2WAccStreamType.RosTech: return ReportStreamType.Rpn;
+                case B2WAccStreamType.Alcohol: return ReportStreamType.FsRar;
+                case B2WAccStreamType.Ofr: return ReportStreamType.FinMarket;
 
-                case B2WAccStreamType.HuntHub: return ReportStreamType.Edo;
-                case B2WAccStreamType.TaxMon: return ReportStreamType.TnoMonitoring;
+                case B2WAccStreamType.HuntHub: return ReportStreamType.RosFinMon;
+                case B2WAccStreamType.TaxMon: return ReportStreamType.TaxMon;
 
-                case B2WAccStreamType.B2B: return ReportStreamType.B2BDoc;
-                case B2WAccStreamType.Warrants: return ReportStreamType.MChDoc;
+                case B2WAccStreamType.B2B: return ReportStreamType.B2B;
+                case B2WAccStreamType.Warrants: return ReportStreamType.TrustMcd;
 
 
                 // Registraciya and None have no stream type here and fall to -1. So the round trip
@@ -53,18 +53,18 @@ namespace DrasaVex.Client.Main.Export.Dicts
         {
             switch (aValue)
             {
-                case ReportStreamType.Nalogovaya: return B2WAccStreamType.Imns;
-                case ReportStreamType.FSSSvoda: return B2WAccStreamType.PfrFss;
-                case ReportStreamType.PFRSvoda: return B2WAccStreamType.IndNdfl;
-                case ReportStreamType.Statistika: return B2WAccStreamType.RosStat;
-                case ReportStreamType.Pribrodnadzor: return B2WAccStreamType.RosTech;
-                case ReportStreamType.Alcocontrol: return B2WAccStreamType.Alcohol;
-                case ReportStreamType.Ofr: return B2WAccStreamType.Ofr;
+                case ReportStreamType.Fns: return B2WAccStreamType.Imns;
+                case ReportStreamType.Fss: return B2WAccStreamType.PfrFss;
+                case ReportStreamType.Pfr: return B2WAccStreamType.IndNdfl;
+                case ReportStreamType.RosStat: return B2WAccStreamType.RosStat;
+                case ReportStreamType.Rpn: return B2WAccStreamType.RosTech;
+                case ReportStreamType.FsRar: return B2WAccStreamType.Alcohol;
+                case ReportStreamType.FinMarket: return B2WAccStreamType.Ofr;
 
-                case ReportStreamType.Edo: return B2WAccStreamType.HuntHub;
-                case ReportStreamType.TnoMonitoring: return B2WAccStreamType.TaxMon;
-                case ReportStreamType.B2BDoc: return B2WAccStreamType.B2B;
-                case ReportStreamType.MChDoc: return B2WAccStreamType.Warrants;
+                case ReportStreamType.RosFinMon: return B2WAccStreamType.HuntHub;
+                case ReportStreamType.TaxMon: return B2WAccStreamType.TaxMon;
+                case ReportStreamType.B2B: return B2WAccStreamType.B2B;
+                case ReportStreamType.TrustMcd: return B2WAccStreamType.Warrants;
 
 
                 default: return B2WAccStreamType.None;

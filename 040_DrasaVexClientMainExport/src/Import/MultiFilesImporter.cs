@@ -916,7 +916,7 @@ namespace DrasaVex.Client.Main.Export.Import {
 			vTaxpayer = fImUnit.Doc.Subjects.Tp;
 
 			//-- тип отчетности фиксированный
-			accStreamEdit.ReportStreamTypeValue = ReportStreamType.ImnsReporting;
+			accStreamEdit.ReportStreamTypeValue = ReportStreamType.Fns;
 
 			//-- для ОРГАНИЗАЦИЙ (т.е. для ИНН с длиной 10) пишем КПП
 			if (aInn.XLength() == 10) {

@@ -369,13 +369,13 @@ namespace DrasaVex.Client.Main.Export.Raw
       switch (aValue)
       {
         // The reader maps these same strings back; "#n" values read back as AccStreamUnknown.
-        case ReportStreamType.Imns:     return "imns";
+        case ReportStreamType.Fns:     return "imns";
         case ReportStreamType.Fss:      return "fss";
-        case ReportStreamType.Ind:      return "ind";
-        case ReportStreamType.Rosstat:  return "rosstat";
+        case ReportStreamType.Pfr:      return "ind";
+        case ReportStreamType.RosStat:  return "rosstat";
         case ReportStreamType.Rpn:      return "rpn";
-        case ReportStreamType.Alco:     return "alco";
-        case ReportStreamType.Ofr:      return "ofr";
+        case ReportStreamType.FsRar:     return "alco";
+        case ReportStreamType.FinMarket:      return "ofr";
       }
       return "#" + ((int)aValue).StableToString();
     }

@@ -82,14 +82,14 @@ namespace DrasaVex.Client.Main.Export.Raw
       AccStream.Contora2 = lNodeX.StringAttribute("contora2", "");
       switch (AccStream.AccStreamTypeStr)
       {
-        case "imns":    AccStream.AccStreamType = ReportStreamType.Imns; break;
-        case "ind":     AccStream.AccStreamType = ReportStreamType.Ind; break;
-        case "rosstat": AccStream.AccStreamType = ReportStreamType.Rosstat; break;
+        case "imns":    AccStream.AccStreamType = ReportStreamType.Fns; break;
+        case "ind":     AccStream.AccStreamType = ReportStreamType.Pfr; break;
+        case "rosstat": AccStream.AccStreamType = ReportStreamType.RosStat; break;
         case "fss":     AccStream.AccStreamType = ReportStreamType.Fss; break;
-        case "alco":    AccStream.AccStreamType = ReportStreamType.Alco; break;
+        case "alco":    AccStream.AccStreamType = ReportStreamType.FsRar; break;
         case "rpn":     AccStream.AccStreamType = ReportStreamType.Rpn; break;
-        case "ofr":     AccStream.AccStreamType = ReportStreamType.Ofr; break;
-        default:        AccStream.AccStreamType = ReportStreamType.AccStreamUnknown;    break;
+        case "ofr":     AccStream.AccStreamType = ReportStreamType.FinMarket; break;
+        default:        AccStream.AccStreamType = ReportStreamType.None;    break;
       }//switch
 
       lNodeX = FindNode(aXml, "Template", true, out rErrorMessage);
@@ -175,7 +175,7 @@ namespace DrasaVex.Client.Main.Export.Raw
     public class TAccStream
     {
       public string ID;
-      public ReportStreamType AccStreamType = ReportStreamType.AccStreamUnknown;
+      public ReportStreamType AccStreamType = ReportStreamType.None;
       public string AccStreamTypeStr;
       public string Name;
       public string Kpp;

@@ -55,7 +55,7 @@ namespace DrasaVex.Client.Main.Export.Tests
 		{
 			// Queries every stream type, first with false and then with true, so each type is
 			// requested with both flag values.
-			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.Undefined, false);
+			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.None, false);
 			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.Diadoc, false);
 			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.DiadocWithSigner, false);
 			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.ExAuth, false);
@@ -67,7 +67,7 @@ namespace DrasaVex.Client.Main.Export.Tests
 			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.B2BGateway, false);
 			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.B2BGatewayWithSigner, false);
 
-			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.Undefined, true);
+			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.None, true);
 			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.Diadoc, true);
 			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.DiadocWithSigner, true);
 			WcfReportStreamQueries.GetReportStreamsWithType_Solo(ReportStreamType.ExAuth, true);

@@ -331,7 +331,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             try
             {
                 var newStream = ReportStreamEdit.NewReportStream(_taxPayerId);
-                newStream.ReportStreamTypeValue = ReportStreamType.BS;
+                newStream.ReportStreamTypeValue = ReportStreamType.Fns;
                 newStream.DeliveryKpp = item.NewBranchKpp;
                 // Lookups use the cached _receivers list rather than querying the directory. A
                 // missing code counts as an error, and nothing is saved.

@@ -412,13 +412,13 @@ namespace DrasaVex.Client.Desktop.Workflow.Utils
                                 // A parse failure leaves TimeStamp unset.
                                 if (DateTime.TryParseExact(sdate, "dd.MM.yyyy.HH.mm.ss", B2Culture.ClientCulture, DateTimeStyles.None, out newDate)) one.TimeStamp = newDate;
                             }
-                            if (_rsType == ReportStreamType.FSS)
+                            if (_rsType == ReportStreamType.Fss)
                             {
                                 // For the ФСС stream the report/@code value replaces the КНД read
                                 // above.
                                 knd = doc.CreateNavigator().SelectSingleNode("//report/@code");
                                 if (knd != null) one.Knd_Code = knd.Value;
-                            }else if(_rsType == ReportStreamType.PFR)
+                            }else if(_rsType == ReportStreamType.Pfr)
                             {
                                 one.WorkflowCode = "СФ";
                                 XDocument xml;

@@ -53,24 +53,24 @@ namespace DrasaVex.Server.Factory.Main.PgSql.FormInspector
         {
             var lst = new ReportStreamTypeEditList();
             var typeEdit = new ReportStreamTypeEdit();
-            typeEdit.SetObject(ReportStreamType.FNS, "Отчетность в ФНС", "ИФНС");
+            typeEdit.SetObject(ReportStreamType.Fns, "Отчетность в ФНС", "ИФНС");
             MarkOld(typeEdit);
             MarkAsChild(typeEdit);
             lst.Add(typeEdit);
             typeEdit = new ReportStreamTypeEdit();
-            typeEdit.SetObject(ReportStreamType.ROSSTAT, "Отчетность в Росстат", "Росстат");
+            typeEdit.SetObject(ReportStreamType.RosStat, "Отчетность в Росстат", "Росстат");
             MarkOld(typeEdit);
             MarkAsChild(typeEdit);
             lst.Add(typeEdit);
 
             typeEdit = new ReportStreamTypeEdit();
-            typeEdit.SetObject(ReportStreamType.FSS, "Страховые взносы в ФСС", "ФСС");
+            typeEdit.SetObject(ReportStreamType.Fss, "Страховые взносы в ФСС", "ФСС");
             MarkOld(typeEdit);
             MarkAsChild(typeEdit);
             lst.Add(typeEdit);
             typeEdit = new ReportStreamTypeEdit();
             // This type lists two receivers in one display string.
-            typeEdit.SetObject(ReportStreamType.FINMARK, "Отчетность организаций финансового рынка (ОФР)",
+            typeEdit.SetObject(ReportStreamType.FinMarket, "Отчетность организаций финансового рынка (ОФР)",
                 "ОФР, ИФНС");
             MarkOld(typeEdit);
             MarkAsChild(typeEdit);

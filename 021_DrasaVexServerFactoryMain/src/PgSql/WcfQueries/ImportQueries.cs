@@ -63,7 +63,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.WcfQueries
         {
             // Any defined stream type goes to the plain lookup, so aPropImnsCode is ignored there;
             // only NotDefined reaches the receiver-2 logic below.
-            if (aType != ReportStreamType.NotDefined)
+            if (aType != ReportStreamType.None)
                 return FindExistingReportStream(aCtx, aType, aInn, aKpp, aReceiverCode);
 
             OiDataTable sRes = new OiDataTable("ID", typeof(Guid));

@@ -57,42 +57,42 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportStreamType.Info
             SetIsReadOnly(list, false);
 
             var obj = new ReportStreamTypeInfo();
-            obj.SetObject(ReportStreamType.FNS, "Отчетность в ФНС", "ФНС");
+            obj.SetObject(ReportStreamType.Fns, "Отчетность в ФНС", "ФНС");
             list.Add(obj);
 
             obj = new ReportStreamTypeInfo();
             // The first letter of the short name "CФР" is a Latin C, not Cyrillic, so an exact
             // text comparison against "СФР" with a Cyrillic С will not match.
-            obj.SetObject(ReportStreamType.NDFL_WITH_PFR, "РСВ, НДФЛ и отчетность в СФР", "CФР и НДФЛ");
+            obj.SetObject(ReportStreamType.Pfr, "РСВ, НДФЛ и отчетность в СФР", "CФР и НДФЛ");
             list.Add(obj);
             
             obj = new ReportStreamTypeInfo();
-            obj.SetObject(ReportStreamType.ROSSTAT, "Отчетность в Росстат", "Росстат");
+            obj.SetObject(ReportStreamType.RosStat, "Отчетность в Росстат", "Росстат");
             list.Add(obj);
 
             obj = new ReportStreamTypeInfo();
-            obj.SetObject(ReportStreamType.FSS, "Страховые взносы в ФСС", "ФСС");
+            obj.SetObject(ReportStreamType.Fss, "Страховые взносы в ФСС", "ФСС");
             list.Add(obj);
 
             obj = new ReportStreamTypeInfo();
-            obj.SetObject(ReportStreamType.ROSALKOGOLREGULIROVANIE, "Отчетность в Росалкогольрегулирование", "Росалкогольрегулирование");
+            obj.SetObject(ReportStreamType.FsRar, "Отчетность в Росалкогольрегулирование", "Росалкогольрегулирование");
             list.Add(obj);
 
             obj = new ReportStreamTypeInfo();
-            obj.SetObject(ReportStreamType.OFR_FTS, "Отчетность организаций финансового рынка (ОФР)", "ОФР, ИФНС");
+            obj.SetObject(ReportStreamType.FinMarket, "Отчетность организаций финансового рынка (ОФР)", "ОФР, ИФНС");
             list.Add(obj);
 
             obj = new ReportStreamTypeInfo();
-            obj.SetObject(ReportStreamType.ROSFINMONITORING, "Сообщение в Росфинмониторинг", "Росфинмониторинг");
+            obj.SetObject(ReportStreamType.RosFinMon, "Сообщение в Росфинмониторинг", "Росфинмониторинг");
             list.Add(obj);
 
             obj = new ReportStreamTypeInfo();
-            obj.SetObject(ReportStreamType.EDO, "Документы ЭДО B2B (между контрагентами)", "Документы ЭДО B2B");
+            obj.SetObject(ReportStreamType.B2B, "Документы ЭДО B2B (между контрагентами)", "Документы ЭДО B2B");
             list.Add(obj);
             // Adding a new stream direction here does not add it to the database-backed Fetch
             // overloads; each list has to be kept in step by hand.
             obj = new ReportStreamTypeInfo();
-            obj.SetObject(ReportStreamType.POWERS_OF_ATTORNEY, "Доверенности (МЧД)", "Доверенности");
+            obj.SetObject(ReportStreamType.TrustMcd, "Доверенности (МЧД)", "Доверенности");
             list.Add(obj);
 
             SetIsReadOnly(list, true);
