@@ -273,12 +273,12 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                         if (index >= 1)
                             WriteToLog(" ", Color.Black, true);
                         WriteToLog($"Документ {++index} из {_totalCount} ", Color.Blue);
-                        // Rows with ScatterAction.DoNothing match no case. They still count toward
+                        // Rows with ScatterAction.NoScatter match no case. They still count toward
                         // the total and advance the progress bar, but they change neither the
                         // success nor the error counter.
                         switch (item.ScatterActionValue)
                         {
-                            case ScatterAction.CreateNew:
+                            case ScatterAction.Create:
                                 {
                                     await DoCreate(item, parser);
                                     break;
@@ -846,7 +846,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                     var item = DataPortal.CreateChild<ImportBranchPropDocEdit>();
                     item.PeriodImageIdx = -1;
                     item.StatusImageIdx = -1;
-                    item.ScatterActionValue = ScatterAction.DoNothing;
+                    item.ScatterActionValue = ScatterAction.NoScatter;
                     item.Checked = false;
                     item.BranchKpp = stream.Kpp ?? string.Empty;
                     // When the file gives no receiver code, the first four characters of the KPP
@@ -886,7 +886,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                             s => s.BranchKpp == item.BranchKpp && s.ReceiverCode == item.ReceiverCode && s.ReceiverByLocationCode == item.ReceiverByLocationCode);
                         if (slotItem == null)
                         {
-                            item.ScatterActionValue = ScatterAction.DoNothing;
+                            item.ScatterActionValue = ScatterAction.NoScatter;
                             item.Action = "Нет комплекта отчетности";
                             item.DocId = Guid.Empty;
                             item.DocStatus = DocumentStatus.NotExist;
@@ -962,7 +962,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             {
                 foreach (var item in ds)
                 {
-                    if (item.ScatterActionValue != ScatterAction.DoNothing)
+                    if (item.ScatterActionValue != ScatterAction.NoScatter)
                     {
                         item.Checked = isCheck;
                         item.Action = GetActionString(item);
@@ -980,13 +980,13 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             string descr;
             switch (obj.ScatterActionValue)
             {
-                case ScatterAction.DoNothing:
+                case ScatterAction.NoScatter:
                     // An empty ReportStreamId means no matching report stream was found. Otherwise
                     // the stream exists but the document cannot be written to.
                     descr = (obj.ReportStreamId == Guid.Empty) ? "Нет комплекта отчетности" : "Невозможно перезаписать документ";
                     break;
 
-                case ScatterAction.CreateNew:
+                case ScatterAction.Create:
                     descr = (obj.Checked) ? "Создать новый документ" : "НЕ создавать новый документ";
                     break;
 
@@ -1025,7 +1025,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             if (e.Column == colAction)
             {
                 ImportBranchPropDocEdit stateObj = GetObjectFromDs(e.RowHandle);
-                if (stateObj.ScatterActionValue == ScatterAction.DoNothing)
+                if (stateObj.ScatterActionValue == ScatterAction.NoScatter)
                 {
                     e.Appearance.ForeColor = Color.DarkRed;
                 }
@@ -1050,7 +1050,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             // DoNothing rows cannot be edited at all, which keeps their checkbox off.
             ScatterAction scatterActionValue =
                 (ScatterAction)gridView.GetFocusedRowCellValue(colScatterActionValue);
-            if (scatterActionValue == ScatterAction.DoNothing)
+            if (scatterActionValue == ScatterAction.NoScatter)
             {
                 e.Cancel = true;        // Отменяем редактирование ячейки
             }
@@ -1079,7 +1079,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
             string text = string.Empty;
             switch (obj.ScatterActionValue)
             {
-                case ScatterAction.CreateNew:
+                case ScatterAction.Create:
                     text = "Будет создан новый документ в соответствующем комплекте отчетности. Если Вы не желаете создавать документ в этом комплекте, уберите флажок в нужной строке в списке выше.";
                     break;
 
@@ -1094,7 +1094,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp
                     }
                     break;
 
-                case ScatterAction.DoNothing:
+                case ScatterAction.NoScatter:
                     if (obj.DocId == Guid.Empty)
                     {
                         text = "Эти данные из исходного файла не удалось связать ни с одним из имеющихся комплектов отчетности.";

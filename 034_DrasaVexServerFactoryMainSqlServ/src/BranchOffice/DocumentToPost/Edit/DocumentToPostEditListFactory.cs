@@ -193,20 +193,20 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                                 (DocumentKonStatus) (int) branchInfo.KonStatus);
                             // New documents are overwritten. Accepted ones are left alone and
                             // unchecked. Imperfect ones stay checked but get
-                            // ScatterAction.Nothing, as the text asks for a new correction. Any
+                            // ScatterAction.NoScatter, as the text asks for a new correction. Any
                             // other status cannot be overwritten and is unchecked.
                             switch ((DocumentStatus)branchInfo.DocStatus)
                             {
                                 case DocumentStatus.InProgress:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Перезаписать документ");
                                     LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty,
-                                        ScatterAction.Rewrite);
+                                        ScatterAction.Replace);
 
                                     break;
                                 case DocumentStatus.Accepted:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Не предпринимать никаких действий");
                                     LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty,
-                                        ScatterAction.Nothing);
+                                        ScatterAction.NoScatter);
                                     LoadProperty(obj, DocumentToPostEdit.CheckedProperty, false);
 
                                     break;
@@ -214,7 +214,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty,
                                         "Создать новое уточнение");
                                     LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty,
-                                        ScatterAction.Nothing);
+                                        ScatterAction.NoScatter);
 
                                     break;
                                 default:

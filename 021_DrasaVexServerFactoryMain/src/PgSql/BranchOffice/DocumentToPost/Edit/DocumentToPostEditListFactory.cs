@@ -252,18 +252,18 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
                             {
                                 case DocumentStatus.InProgress:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Перезаписать документ");
-                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.Rewrite);
+                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.Replace);
                                     break;
 
                                 case DocumentStatus.Passed:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Не предпринимать никаких действий");
-                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.NoAction);
+                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
                                     LoadProperty(obj, DocumentToPostEdit.CheckedProperty, false);
                                     break;
 
                                 case DocumentStatus.Confirmed:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Создать новое уточнение");
-                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.NoAction);
+                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
                                     break;
 
                                 default:

@@ -161,12 +161,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ImportBranchProp.
                     break;
                   case DocumentStatus.Correctable:
                     LoadProperty(item, ImportBranchPropDocEdit.ActionProperty, "Не предпринимать никаких действий");
-                    LoadProperty(item, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoAction);
+                    LoadProperty(item, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
                     LoadProperty(item, ImportBranchPropDocEdit.CheckedProperty, false);
                     break;
                   case DocumentStatus.RefinementCreating:
                     LoadProperty(item, ImportBranchPropDocEdit.ActionProperty, "Создать новое уточнение");
-                    LoadProperty(item, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoAction);
+                    LoadProperty(item, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
                     break;
                   default:
                     LoadProperty(item, ImportBranchPropDocEdit.ActionProperty, "Невозможно перезаписать документ");

@@ -165,21 +165,21 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
                             {
                                 case DocumentStatus.Ready:
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.ActionProperty, "Перезаписать документ");
-                                    LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.Overwrite);
+                                    LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.Replace);
                                     break;
                                 // Accepted documents are left alone and unchecked, so by default
                                 // they are not selected for import.
                                 case DocumentStatus.Accepted:
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.ActionProperty, "Не предпринимать никаких действий");
-                                    LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.Nothing);
+                                    LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.CheckedProperty, false);
                                     break;
                                 // A paid document is shown as "create a new correction" but keeps
-                                // ScatterAction.Nothing, so the action text and the action value
+                                // ScatterAction.NoScatter, so the action text and the action value
                                 // differ for this status.
                                 case DocumentStatus.Paid:
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.ActionProperty, "Создать новое уточнение");
-                                    LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.Nothing);
+                                    LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
                                     break;
                                 // Any other status, such as Draft or Rejected, is marked Incorrect
                                 // and unchecked.
@@ -193,7 +193,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
                         else
                         {
                             LoadProperty(docEdit, ImportBranchPropDocEdit.ActionProperty, "Создать новый документ");
-                            LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.New);
+                            LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.Create);
                         }
 
                         // MarkOld and MarkAsChild make each item a loaded child of the list, so it
