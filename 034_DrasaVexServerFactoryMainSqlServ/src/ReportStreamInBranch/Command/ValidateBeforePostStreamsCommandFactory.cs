@@ -94,7 +94,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                         // page without one is never counted here.
                         switch (methodType)
                         {
-                            case ScatterMainOrgMethod.ByFormBasic:
+                            case ScatterMainOrgMethod.KppCompare:
                                 isSameKppRow = page.CalcFlag != null && page.CalcFlag.Value == "1";
                                 break;
                             default:

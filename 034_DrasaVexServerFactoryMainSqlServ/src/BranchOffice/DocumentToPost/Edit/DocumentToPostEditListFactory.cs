@@ -81,9 +81,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                         // ByCalcFlag that is a page whose calc flag is "1"; with any other method
                         // it is a page whose KPP equals the head's KPP. Pages with no KPP are
                         // never excluded here.
-                        if ((criteria.MainOrgMethod == ScatterMainOrgMethod.ByCalcFlag &&
+                        if ((criteria.MainOrgMethod == ScatterMainOrgMethod.CalcCode &&
                              page.CalcFlag != null && page.CalcFlag.Value == "1") ||
-                            criteria.MainOrgMethod != ScatterMainOrgMethod.ByCalcFlag && page.Kpp.Value == headInfo.Kpp)
+                            criteria.MainOrgMethod != ScatterMainOrgMethod.CalcCode && page.Kpp.Value == headInfo.Kpp)
                         {
                             continue;
                         }
