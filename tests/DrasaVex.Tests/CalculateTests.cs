@@ -520,7 +520,7 @@ namespace DrasaVex.Tests
                     var offered = ValidateBeforePostStreamsCommand.Execute(sc).Result;
                     var pc = new PostProfitToBranchCriteria(Guid.Parse(docId), "748", type, ids[1]) { ReportPartKeyTmpl = sc.ReportPartKeyTmpl,
                         BranchKppKeyTmpl = sc.BranchKppKeyTmpl, BranchNameKeyTmpl = sc.BranchNameKeyTmpl, ReceiverCodeKeyTmpl = sc.ReceiverCodeKeyTmpl, CalcFlag = "" };
-                    return new[] { string.Join("|", offered.Select(l => l.NewBranchKpp + ":" + l.EffectiveReceiverCode + ":" + l.NewBranchName + ":" + (l.Action == ScatterStreamAction.CreateNew))),
+                    return new[] { string.Join("|", offered.Select(l => l.NewBranchKpp + ":" + l.EffectiveReceiverCode + ":" + l.NewBranchName + ":" + (l.Action == ScatterStreamAction.Create))),
                         string.Join("|", DocumentToPostEditEditList.GetList(pc).Select(r => r.BranchKpp + ":" + (r.ScatterActionValue == ScatterAction.Unknown))) };
                 }
                 finally

@@ -145,7 +145,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                         LoadProperty(obj, ReportStreamInBranchEdit.CheckedProperty, false);
                         LoadProperty(obj,
                                      ReportStreamInBranchEdit.ActionProperty,
-                                     ScatterStreamAction.NoReceiverCode);
+                                     ScatterStreamAction.UnknownCode);
 
                     }
                     else
@@ -158,7 +158,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                             LoadProperty(obj, ReportStreamInBranchEdit.CheckedProperty, false);
                             LoadProperty(obj,
                                          ReportStreamInBranchEdit.ActionProperty,
-                                         ScatterStreamAction.NoStateAgencyOfficeCodeInDictionary);
+                                         ScatterStreamAction.IncorrectCode);
                         }
                         else
                         {
@@ -185,7 +185,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                                     LoadProperty(obj, ReportStreamInBranchEdit.CheckedProperty, true);
                                     LoadProperty(obj,
                                                  ReportStreamInBranchEdit.ActionProperty,
-                                                 ScatterStreamAction.AddNewStream);
+                                                 ScatterStreamAction.Create);
                                     LoadProperty(obj, ReportStreamInBranchEdit.ReportStreamNameProperty, string.Empty);
                                     LoadProperty(obj, ReportStreamInBranchEdit.OktmoStreamProperty, string.Empty);
                                     LoadProperty(obj, ReportStreamInBranchEdit.ReportStreamIdProperty, Guid.Empty);
@@ -201,7 +201,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                                     LoadProperty(obj, ReportStreamInBranchEdit.CheckedProperty, false);
                                     LoadProperty(obj,
                                                  ReportStreamInBranchEdit.ActionProperty,
-                                                 ScatterStreamAction.UseExistingStream);
+                                                 ScatterStreamAction.Replace);
                                     LoadProperty(obj,
                                                  ReportStreamInBranchEdit.ReportStreamNameProperty,
                                                  foundStreams.Name);
@@ -235,7 +235,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                                 LoadProperty(obj, ReportStreamInBranchEdit.CheckedProperty, false);
                                 LoadProperty(obj,
                                              ReportStreamInBranchEdit.ActionProperty,
-                                             ScatterStreamAction.NoKppOrReceiverCode);
+                                             ScatterStreamAction.InsufficientData);
                             }
                         }
                     }
@@ -245,7 +245,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                     // show the effective branch name, all other actions the name from the page.
                     switch (obj.Action)
                     {
-                        case ScatterStreamAction.AddNewStream:
+                        case ScatterStreamAction.Create:
                             obj.DisplayReceiverCode = obj.EffectiveReceiverCode +
                                                       (String.IsNullOrEmpty(obj.NewReceiverCode)
                                                            ? " (?)"
@@ -253,7 +253,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                             obj.DisplayBranchName = obj.EffectiveBranchName;
                             break;
 
-                        case ScatterStreamAction.UseExistingStream:
+                        case ScatterStreamAction.Replace:
                             obj.DisplayReceiverCode = obj.EffectiveReceiverCode +
                                                       (String.IsNullOrEmpty(obj.NewReceiverCode)
                                                            ? " (?)"
@@ -262,9 +262,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportStreamInBranch.Command {
                             break;
 
 
-                        case ScatterStreamAction.NoReceiverCode:
-                        case ScatterStreamAction.NoStateAgencyOfficeCodeInDictionary:
-                        case ScatterStreamAction.NoKppOrReceiverCode:
+                        case ScatterStreamAction.UnknownCode:
+                        case ScatterStreamAction.IncorrectCode:
+                        case ScatterStreamAction.InsufficientData:
                             obj.DisplayReceiverCode = obj.EffectiveReceiverCode +
                                                       (String.IsNullOrEmpty(obj.NewReceiverCode)
                                                            ? " (?)"

@@ -156,7 +156,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportStreamInBranch.Command
                                 {
                                     LoadProperty(line, ReportStreamInBranchEdit.CheckedProperty, true);
                                     LoadProperty(line, ReportStreamInBranchEdit.ActionProperty,
-                                        ScatterStreamAction.CreateNew);
+                                        ScatterStreamAction.Create);
                                     LoadProperty(line, ReportStreamInBranchEdit.ReportStreamNameProperty, string.Empty);
                                     LoadProperty(line, ReportStreamInBranchEdit.OktmoStreamProperty, string.Empty);
                                     LoadProperty(line, ReportStreamInBranchEdit.ReportStreamIdProperty, Guid.Empty);
@@ -210,7 +210,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportStreamInBranch.Command
                     }
                     switch (line.Action)
                     {
-                        case ScatterStreamAction.CreateNew:
+                        case ScatterStreamAction.Create:
                             // " (?)" marks a receiver code the page did not supply itself, i.e.
                             // when NewReceiverCode is empty but EffectiveReceiverCode has a value.
                             line.DisplayReceiverCode = line.EffectiveReceiverCode +

@@ -59,7 +59,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ImportBranchProp.
                     LoadProperty(tmpStream, ImpBranchPropStreamEdit.CheckedProperty, false);
                     // Every row starts unchecked and set to import as new; the caller decides
                     // later which rows to act on.
-                    LoadProperty(tmpStream, ImpBranchPropStreamEdit.ActionProperty, ScatterStreamAction.ImportNew);
+                    LoadProperty(tmpStream, ImpBranchPropStreamEdit.ActionProperty, ScatterStreamAction.Create);
                     LoadProperty(tmpStream, ImpBranchPropStreamEdit.ReportStreamNameProperty, rs.Name);
                     LoadProperty(tmpStream, ImpBranchPropStreamEdit.OktmoStreamProperty, rs.Oktmo);
                     LoadProperty(tmpStream, ImpBranchPropStreamEdit.ReportStreamIdProperty, rs.Id);
