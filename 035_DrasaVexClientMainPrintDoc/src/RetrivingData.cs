@@ -65,7 +65,7 @@ namespace DrasaVex.Client.Main.PrintDoc
             {
                 retValue = "0";
                 if (PrintingDoc.DocPrintInfo.DocumentSigner.Envoy != null && PrintingDoc.DocPrintInfo.DocumentSigner.Envoy.Subject != null)
-                    retValue = (PrintingDoc.DocPrintInfo.DocumentSigner.Envoy.Subject.Type == SubjectType.LawDirector) ? "1" : "0";
+                    retValue = (PrintingDoc.DocPrintInfo.DocumentSigner.Envoy.Subject.Type == SubjectType.LegalPerson) ? "1" : "0";
             }
             if (tag == "Подр") //Признак Подразделения
                 retValue = PrintingDoc.DocPrintInfo.HeadLp != null ? "1" : "0";

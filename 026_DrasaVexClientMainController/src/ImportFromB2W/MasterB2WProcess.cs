@@ -703,7 +703,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
             subj.Inn = legalPerson.Inn;
             subj.Kpp = legalPerson.Kpp;
             subj.Name = legalPerson.FullName;
-            subj.Type = Domain.Enums.SubjectType.JPerson;
+            subj.Type = Domain.Enums.SubjectType.LegalPerson;
             EnvoyEdit envoy = new EnvoyEdit();
             envoy.Id = item.Id;
             envoy.ShowInBranches = personel.ShowInBranches == 1;

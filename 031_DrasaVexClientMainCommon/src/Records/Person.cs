@@ -433,14 +433,14 @@ namespace DrasaVex.Client.Main.Common.Records
                     lType = lSubjectInfo.Type;
                     switch (lSubjectInfo.Type)
                     {
-                        case SubjectType.JuridicalPerson:
+                        case SubjectType.LegalPerson:
                             lNature = PersonNature.LegalPerson;
                             // For a juridical subject, the legal-person record is looked up by the
                             // subject ID, not by its own ID.
                             lLegalPersonInfo = DataPortal.Fetch<LegalPersonInfo>(new LegalPersonBySubjectID(aID.ID));
                             break;
 
-                        case SubjectType.PhysicalPerson:
+                        case SubjectType.PrivatePerson:
                             lNature = PersonNature.PrivatePerson;
                             lPrivatePersonInfo = DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonBySubjectID(aID.ID));
                             break;
@@ -465,7 +465,7 @@ namespace DrasaVex.Client.Main.Common.Records
                     // fetched again by SubjectId so that SubjType can be filled in.
                     switch (lTaxpayerInfo.SubjectType)
                     {
-                        case SubjectType.JuridicalPerson:
+                        case SubjectType.LegalPerson:
                             lNature = PersonNature.LegalPerson;
                             // The subject is read by the taxpayer's SubjectId, so SubjectID and
                             // SubjType match the taxpayer's subject.
@@ -476,7 +476,7 @@ namespace DrasaVex.Client.Main.Common.Records
                                 lType = lSubjectInfo.Type;
                             }
                             break;
-                        case SubjectType.PhysicalPerson:
+                        case SubjectType.PrivatePerson:
                             lNature = PersonNature.PrivatePerson;
                             lSubjectInfo = DataPortal.Fetch<SubjectInfo>(lTaxpayerInfo.SubjectId);
                             lPrivatePersonInfo = DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonBySubjectID(lTaxpayerInfo.SubjectId));

@@ -574,67 +574,67 @@ namespace DrasaVex.Client.Main.Export.Word
 
         /// <summary>
         /// The origin* helpers return LegalRepresent data only when the origin subject's type is
-        /// SubjectType.H, a legal person. For any other type they return an empty string.
+        /// SubjectType.LegalPerson, a legal person. For any other type they return an empty string.
         /// </summary>
         protected string originLeaderINN()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return warrant.LegalRepresent.LeaderInn;
             return string.Empty;
         }
 
         protected string originLeaderFIO()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return leaderFIO(warrant.LegalRepresent);
             return string.Empty;
         }
         
         protected string originLeaderPost()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return warrant.LegalRepresent.LeaderPost;
             return string.Empty;
         }
 
         protected string originAddress()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return addrToStr(warrant.LegalRepresent.Address);
             return string.Empty;
         }
 
         protected string originFullName()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return warrant.LegalRepresent.FullName;
             return string.Empty;
         }
         
         protected string originOgrn()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return warrant.LegalRepresent.Ogrn;
             return string.Empty;
         }
         
         protected string originInn()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return warrant.LegalRepresent.Inn;
             return string.Empty;
         }
         
         protected string originKpp()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return warrant.LegalRepresent.Kpp;
             return string.Empty;
         }
 
         protected string originCiizenshipCode()
         {
-            if (DrasaVex.Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (DrasaVex.Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
             {
                 var С = getCountryInfo(warrant.LegalRepresent.CitizenshipId);
                 if (С != null)
@@ -645,7 +645,7 @@ namespace DrasaVex.Client.Main.Export.Word
 
         protected string originBirthDate()
         {
-            if (Domain.Enums.SubjectType.H == warrant.OriginSubjectInfo.Type)
+            if (Domain.Enums.SubjectType.LegalPerson == warrant.OriginSubjectInfo.Type)
                 return dateToStr(warrant.LegalRepresent.BirthDate);
             return string.Empty;
         }

@@ -400,32 +400,32 @@ namespace DrasaVex.Client.Main.Export.Word
         /// </summary>
         protected string fizFIO()
         {
-            return (SubjectType.Физ == warrant.OriginSubjectInfo.Type) ? warrant.PrivateRepresent.FullName : string.Empty;
+            return (SubjectType.PrivatePerson == warrant.OriginSubjectInfo.Type) ? warrant.PrivateRepresent.FullName : string.Empty;
         }
 
         protected string fizINN()
         {
-            return (SubjectType.Физ == warrant.OriginSubjectInfo.Type) ? warrant.PrivateRepresent.Inn : string.Empty;
+            return (SubjectType.PrivatePerson == warrant.OriginSubjectInfo.Type) ? warrant.PrivateRepresent.Inn : string.Empty;
         }
 
         protected string fizOgrnIP()
         {
-            return (SubjectType.Физ == warrant.OriginSubjectInfo.Type) ? warrant.PrivateRepresent.Ogrn : string.Empty;
+            return (SubjectType.PrivatePerson == warrant.OriginSubjectInfo.Type) ? warrant.PrivateRepresent.Ogrn : string.Empty;
         }
 
         protected string fizAddress()
         {
-            return (SubjectType.Физ == warrant.OriginSubjectInfo.Type) ? wsubjAddress(warrant.PrivateRepresent) : string.Empty;
+            return (SubjectType.PrivatePerson == warrant.OriginSubjectInfo.Type) ? wsubjAddress(warrant.PrivateRepresent) : string.Empty;
         }
 
         protected string fizCiizenshipCode()
         {
-            return (SubjectType.Физ == warrant.OriginSubjectInfo.Type) ? wsubjCitizenshipCode(warrant.PrivateRepresent) : string.Empty;
+            return (SubjectType.PrivatePerson == warrant.OriginSubjectInfo.Type) ? wsubjCitizenshipCode(warrant.PrivateRepresent) : string.Empty;
         }
 
         protected string fizBirthDate()
         {
-            return (SubjectType.Физ == warrant.OriginSubjectInfo.Type) ? wsubjBirthDate(warrant.PrivateRepresent) : string.Empty;
+            return (SubjectType.PrivatePerson == warrant.OriginSubjectInfo.Type) ? wsubjBirthDate(warrant.PrivateRepresent) : string.Empty;
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace DrasaVex.Client.Main.Export.Word
 
         protected string fizPassport()
         {
-            return (SubjectType.Физ == warrant.OriginSubjectInfo.Type) ? wsubjPassport(warrant.PrivateRepresent) : string.Empty;
+            return (SubjectType.PrivatePerson == warrant.OriginSubjectInfo.Type) ? wsubjPassport(warrant.PrivateRepresent) : string.Empty;
         }
     }
 }

@@ -73,7 +73,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Envoy.Edit
                     cmd.Parameters.Add("@SHORT_NAME", SqlDbType.VarChar, 500).Value = obj.Subject.Name;
                     // Representatives are always created as private entrepreneurs regardless of
                     // the subject's type.
-                    cmd.Parameters.Add("@Type", SqlDbType.SmallInt).Value = SubjectType.PrivateEntrepreneur;
+                    cmd.Parameters.Add("@Type", SqlDbType.SmallInt).Value = SubjectType.Envoy;
                     // The same name is used for both short and full name.
                     cmd.Parameters.Add("@FULL_NAME", SqlDbType.VarChar, 500).Value = obj.Subject.Name;
                     

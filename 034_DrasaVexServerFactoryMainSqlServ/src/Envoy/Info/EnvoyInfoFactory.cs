@@ -155,7 +155,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Envoy.Info
                     var lSuject = DataPortal.Fetch<SubjectInfo>(lEnvoyDTO.SubjectId);
                     LoadProperty(lNew, EnvoyInfo.SubjectProperty, lSuject);
 
-                    if (lSuject.Type == SubjectType.Person)
+                    if (lSuject.Type == SubjectType.PrivatePerson)
                     {
                         LoadProperty(lNew, EnvoyInfo.IsLegalProperty, false);
                         LoadProperty(lNew, EnvoyInfo.PrivatePersonProperty, DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonBySubjectID(lEnvoyDTO.SubjectId.Value)));
@@ -186,7 +186,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Envoy.Info
 
                         #endregion
                     }
-                    else if (lSuject.Type == SubjectType.LawEntity)
+                    else if (lSuject.Type == SubjectType.LegalPerson)
                     {
                         LoadProperty(lNew, EnvoyInfo.IsLegalProperty, true);
                         // For a legal entity the person is taken from the first loaded warrant

@@ -53,7 +53,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorExecutiveOrEnvoy.Info
 					.Include(e => e.B2NSubject_PrincipalId.B2NTaxPayer)
 					.Include(e => e.B2NSubject_SubjectId)
 					.Where(e => e.B2NSubject_PrincipalId.B2NTaxPayer.Any(t => t.Id == criteria.TaxPayerId)
-						&& e.B2NSubject_SubjectId.Type == (int)global::DrasaVex.Domain.Enums.SubjectType.LegalEntity)
+						&& e.B2NSubject_SubjectId.Type == (int)global::DrasaVex.Domain.Enums.SubjectType.LegalPerson)
 					.ToList();
 				// True when the taxpayer's subject has at least one child branch office; false
 				// also when no taxpayer has this id. The same value is copied to the back entry

@@ -101,7 +101,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayer.Info
                     LoadProperty(info, NavigatorTaxPayerInfo.OgrnProperty, ogrnString);
                     LoadProperty(info, NavigatorTaxPayerInfo.AddressProperty, address);
 
-                    LoadProperty(info, NavigatorTaxPayerInfo.TaxPayerNameProperty, item.B2NSubject.Type == (int)TaxPayerKind.Person
+                    LoadProperty(info, NavigatorTaxPayerInfo.TaxPayerNameProperty, item.B2NSubject.Type == (int)TaxPayerKind.PrivatePerson
                         ? "ИП " + item.B2NSubject.FullName
                         : string.IsNullOrWhiteSpace(item.B2NSubject.ShortName)
                             ? item.B2NSubject.FullName

@@ -323,9 +323,9 @@ namespace DrasaVex.Client.Main.Export.CustomXmlFormerExport.Exp1078
 
             _form.OpenNode("СвНП");
 
-            _form.AddAttributeN("Тлф", _tp.SubjectType == SubjectType.UL ? _legal.Phone : _private.WorkPhone ?? _private.HomePhone);
+            _form.AddAttributeN("Тлф", _tp.SubjectType == SubjectType.LegalPerson ? _legal.Phone : _private.WorkPhone ?? _private.HomePhone);
 
-            if (_tp.SubjectType == SubjectType.UL)
+            if (_tp.SubjectType == SubjectType.LegalPerson)
             {
                 _form.OpenNode("НПЮЛ");
                 _form.AddAttribute("НаимОрг", _tp.TaxPayerFullName ?? _tp.TaxPayerShortName);
@@ -447,7 +447,7 @@ namespace DrasaVex.Client.Main.Export.CustomXmlFormerExport.Exp1078
                 _tp = DataPortal.Fetch<TaxPayerInfo>(doc.Stream.Sender.TaxpayerID);
                 _stateAgencyOffice = DataPortal.Fetch<StateAgencyOfficeInfo>(_rs.ReceiverId);
                 _period = DataPortal.Fetch<ReportPeriodInfo>(new ReportPeriodByID(doc.Period.ID));
-                if (_tp.SubjectType == DrasaVex.Domain.Enums.SubjectType.UL)
+                if (_tp.SubjectType == DrasaVex.Domain.Enums.SubjectType.LegalPerson)
                     _legal = DataPortal.Fetch<LegalPersonInfo>(_tp.Id);
                 else
                     _private = DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonByTaxPayerIdCriteria(_tp.Id));

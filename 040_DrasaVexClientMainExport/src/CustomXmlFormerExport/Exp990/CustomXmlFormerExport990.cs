@@ -138,7 +138,7 @@
                     _period = DataPortal.Fetch<ReportPeriodInfo>(new ReportPeriodByID(doc.Period.ID));
 
                     // получаем юрлицо или физлицо
-                    if (_tp.SubjectType == SubjectType.TypeLegalPerson)
+                    if (_tp.SubjectType == SubjectType.LegalPerson)
                         _legal = DataPortal.Fetch<LegalPersonInfo>(_tp.Id);
                     else
                         _private = DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonByTaxPayerIdCriteria(_tp.Id));
@@ -502,8 +502,8 @@
                 _form.AddAttribute("ПоМесту", _bk.GetValue2("600061000002", 0, 0));
                 _form.OpenNode("СвНП");
                 // For a private person, the work phone is used and the home phone is the fallback.
-                _form.AddAttributeN("Тлф", _tp.SubjectType == SubjectType.TypeLegalPerson ? _legal.Phone : _private.WorkPhone ?? _private.HomePhone);
-                if (_tp.SubjectType == SubjectType.TypeLegalPerson)
+                _form.AddAttributeN("Тлф", _tp.SubjectType == SubjectType.LegalPerson ? _legal.Phone : _private.WorkPhone ?? _private.HomePhone);
+                if (_tp.SubjectType == SubjectType.LegalPerson)
                 {
                     _form.OpenNode("НПЮЛ");
                     _form.AddAttribute("НаимОрг", _tp.TaxPayerFullName ?? _tp.TaxPayerShortName);

@@ -45,7 +45,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export {
             #endregion
             DataDoc = DateTime.Now.Date.ToString("dd.MM.yyyy");
             Person ZPerson = rstr.Sender;
-            taxPayerIsIndividual = ZPerson.SubjType.Equals(SubjectType.Person);
+            taxPayerIsIndividual = ZPerson.SubjType.Equals(SubjectType.PrivatePerson);
 
 
             Boss = new human(((null != vrsFst.DOC_HEAD_SIGN_SUBJECT_ID) && vrsFst.IS_HEAD_SIGN) ? vrsFst.DOC_HEAD_SIGN_SUBJECT_ID.Value : System.Guid.Empty );
@@ -103,7 +103,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export {
             // For an envoy acting under a personal warrant, the envoy's INN replaces the sender
             // INN in the file ID and file name.
             if(senderIsEnvoy && Envoy.isPhisycalPerson()) senderINN = EnvoyINN();
-            senderIsIndividual = NTaxPayerPerson.SubjType.Equals(SubjectType.Person);
+            senderIsIndividual = NTaxPayerPerson.SubjType.Equals(SubjectType.PrivatePerson);
             if(senderIsIndividual) NaimOtpr = string.Format("{0},{1},{2}", NTaxPayerPerson.Surname, NTaxPayerPerson.Name, NTaxPayerPerson.Patronymic).ToUpper();
             if (this is Export291) {
                 KPPOP = ZPerson.Kpp.Trim();

@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export {
 
             private Warrant findWarrant(Guid principalSubjectID) {
                 // Only individual subjects are looked up.
-                if ((null == _subject) || !SubjectType.Individual.Equals(_subject.Type)) return null; 
+                if ((null == _subject) || !SubjectType.PrivatePerson.Equals(_subject.Type)) return null; 
 
                 Guid? warrantID = WcfWarrantQueries.GetActiveWarrant_Solo(principalSubjectID, _subject.Id);
                 if (warrantID == null) return null;
@@ -126,15 +126,15 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export {
                 if (Guid.Empty != humanSubjectId) _subject = new SubjectInfo() { Id = humanSubjectId };
                 if ((null != _subject) && (Guid.Empty != _subject.Id)) {
                     // Personal data is loaded only for a person without a KPP.
-                    if ((Domain.Enums.SubjectType.Person == _subject.Type) && Stuff.IsNullOrEmpty(_subject.Kpp)) {
+                    if ((Domain.Enums.SubjectType.PrivatePerson == _subject.Type) && Stuff.IsNullOrEmpty(_subject.Kpp)) {
                         PrivatePersonInfo _ppi = getPrivatePersonInfo();
                         if ((null != _ppi) && (Guid.Empty != _ppi.Id)) fillPPInfo(_ppi);
                     }
                     // The warrant is looked up only when an organisation is given, and its agent
                     // name then overrides the FIO.
                     if(orgSubjectId.HasValue) {
-                        if (Domain.Enums.SubjectType.Person.Equals(_subject.Type) ||
-                            Domain.Enums.SubjectType.Individual.Equals(_subject.Type)) {
+                        if (Domain.Enums.SubjectType.PrivatePerson.Equals(_subject.Type) ||
+                            Domain.Enums.SubjectType.PrivatePerson.Equals(_subject.Type)) {
                             warrant = loadWarrant();
                             if (null != warrant) {
                                 fillPPInfo(warrant);
@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export {
                 if(null != _subject) {
                     rINN = this._subject.Inn.ToUpper();
                     // An individual without an INN takes the INN of the warrant's agent.
-                    if(string.IsNullOrEmpty(rINN) && (SubjectType.Individual.Equals(_subject.Type)) && (warrant != null)) {
+                    if(string.IsNullOrEmpty(rINN) && (SubjectType.PrivatePerson.Equals(_subject.Type)) && (warrant != null)) {
                         rINN = this.warrant.NAgent.Inn;
                     }
                 }

@@ -148,7 +148,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BudgetTaxPayer.Edit
         {
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
-                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.org);
+                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson);
                 // Category is forced to BudgetOrg on every save so the legal person stays
                 // classified as a budget organisation.
                 LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Budget);
@@ -176,7 +176,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BudgetTaxPayer.Edit
         {
             using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
             {
-                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.org);
+                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson);
 
                    var taxPayerEnt = new B2NTaxPayer();
                     // Guards objects whose id was never assigned; ids from Create are already set.

@@ -82,7 +82,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentLight.Edit
                     
                     LoadProperty(result, DocumentLightEdit.SignExecProperty, docFromDb.B2NDocForm.SignExec);
                     LoadProperty(result, DocumentLightEdit.DocFormNumProperty, docFromDb.B2NDocForm.DocFormNum);
-                    LoadProperty(result, DocumentLightEdit.IsNotFizikProperty, !(docFromDb.B2NTaxPayer.B2NSubject.Type == (byte)SubjectTypeEnum.Fizik));                        
+                    LoadProperty(result, DocumentLightEdit.IsNotFizikProperty, !(docFromDb.B2NTaxPayer.B2NSubject.Type == (byte)SubjectTypeEnum.PrivatePerson));                        
 
                     // When none of the four signer flags is set on the document, the signers are
                     // taken from the report stream instead. This lets a document that was never

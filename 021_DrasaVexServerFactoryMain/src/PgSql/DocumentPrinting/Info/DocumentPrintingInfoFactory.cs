@@ -45,7 +45,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentPrinting.Info
 
             // Only juridical persons and persons get subject details; any other subject type
             // leaves those properties unset.
-            if (info.TaxPayer.SubjectType == SubjectType.JuridicalPerson)
+            if (info.TaxPayer.SubjectType == SubjectType.LegalPerson)
             {
                 LoadProperty(info, DocumentPrintingInfo.LegalPersonProperty,
                     DataPortal.Fetch<LegalPersonInfo>(
@@ -64,7 +64,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentPrinting.Info
                 LoadProperty(info, DocumentPrintingInfo.HeadLpProperty,
                     branch != null ? branch.HeadLp : null);
             }
-            else if (info.TaxPayer.SubjectType == SubjectType.Person)
+            else if (info.TaxPayer.SubjectType == SubjectType.PrivatePerson)
             {
                 LoadProperty(info, DocumentPrintingInfo.PrivatePersonProperty,
                     DataPortal.Fetch<PrivatePersonInfo>(

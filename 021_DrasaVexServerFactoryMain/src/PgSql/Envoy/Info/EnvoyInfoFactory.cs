@@ -166,7 +166,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Info
 
                     }
 
-                    else if (baseNagent.Type == SubjectType.IndividualPerson)
+                    else if (baseNagent.Type == SubjectType.PrivatePerson)
                     {
                         LoadProperty(res, EnvoyInfo.IsLegalProperty, true);
                         

@@ -147,7 +147,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ForeignOrgRepTaxPayer.Edit
             {
                 // The subject row is updated before the legal person is saved, and the category is
                 // forced before saving so it is stored with that value.
-                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.F);
+                SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.PrivatePerson);
                 LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.V);
                 // Save returns a new instance, which must replace the old one in the parent.
                 LoadProperty(obj, ForeignOrgRepTaxPayerEdit.LegalPersonProperty, obj.LegalPerson.Save());
@@ -175,7 +175,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ForeignOrgRepTaxPayer.Edit
             {
                 // The subject and taxpayer rows are created first; the representative row then
                 // links to the saved legal person's id.
-                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.F);
+                SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.PrivatePerson);
                 B2NTaxPayer tp = new B2NTaxPayer();
                 // Keeps an id set by Create and generates one only when it is empty.
                 if (obj.Id == Guid.Empty) obj.Id = Guid.NewGuid();

@@ -136,7 +136,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.OsnoTaxPayer.Edit
     {
       using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
       {
-        SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.TaxPayer);
+        SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson);
         // Category is reset to None before every save of the legal person by this factory, so any
         // category set on the client is discarded.
         LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.None);
@@ -157,7 +157,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.OsnoTaxPayer.Edit
       {
         // The subject row is created first because the taxpayer row added below points to it
         // through SubjectId.
-        SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.TaxPayer);
+        SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson, SubjectType.LegalPerson);
         var tp = new B2NTaxPayer();
         // Create assigns an id, but an object built another way may still hold Guid.Empty, so one
         // is generated here before it goes into the row.

@@ -127,7 +127,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.UsnoTaxPayer.Edit
 			using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
 			{
 			   DrasaVex.Server.Factory.Main.PgSql.Subject.Edit.SubjectEditFactory.UpdateSubject(obj.SubjectId, obj.LegalPerson,
-									 DrasaVex.Domain.Enums.SubjectType.TaxPayer);
+									 DrasaVex.Domain.Enums.SubjectType.LegalPerson);
                 // The category is forced to RUP on every save, whatever value the client sent.
                 LoadProperty(obj.LegalPerson, DrasaVex.Domain.LegalPerson.Edit.LegalPersonEdit.CategoryProperty, DrasaVex.Domain.Enums.LegalPersonCategory.RUP);
                 // Save returns a new instance, so the property is reloaded with the returned
@@ -145,7 +145,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.UsnoTaxPayer.Edit
 			using (var ctx = DbContextManager<B2PgDbContext>.GetManager("B2PgDbContext"))
 			{
 			   DrasaVex.Server.Factory.Main.PgSql.Subject.Edit.SubjectEditFactory.CreateSubject(obj.SubjectId, obj.LegalPerson,
-									 DrasaVex.Domain.Enums.SubjectType.TaxPayer);
+									 DrasaVex.Domain.Enums.SubjectType.LegalPerson);
 				// The subject is created before the taxpayer row so that the SubjectId it
 				// references is already tracked in the same context.
 				B2NTaxPayer taxPayer = new B2NTaxPayer();

@@ -34,16 +34,16 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Security.TaxPayer.Info
             LoadProperty<Guid>(info, TaxPayerInfo.IdProperty, dto.Id);
 
             string shortName = 
-                dto.B2NSubject.Type == (int)SubjectTypeEnum.NaturalPerson ?
+                dto.B2NSubject.Type == (int)SubjectTypeEnum.PrivatePerson ?
                 dto.B2NSubject.FullName :
                     string.IsNullOrWhiteSpace(dto.B2NSubject.ShortName) ?
                     dto.B2NSubject.FullName :
                     dto.B2NSubject.ShortName;
 
             string complexName;
-            if(dto.B2NSubject.Type == (int)SubjectTypeEnum.NaturalPerson)
+            if(dto.B2NSubject.Type == (int)SubjectTypeEnum.PrivatePerson)
                 complexName = string.Format("[{0}] {1}", dto.B2NSubject.Inn, shortName);
-            else if(dto.B2NSubject.Type == (int)SubjectTypeEnum.LegalEntity)
+            else if(dto.B2NSubject.Type == (int)SubjectTypeEnum.LegalPerson)
                 complexName = string.Format("[{0}/{1}] {2}", dto.B2NSubject.Inn, dto.B2NSubject.Kpp, shortName);
             else
                 complexName = "Неизвестный налогоплательщик";

@@ -57,7 +57,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.TaxPayer.Info
 
          // A person always shows the full name; other subjects show the short name, falling back
          // to the full name when the short name is blank.
-         string name = dto.B2NSubject.Type == (int)SubjectType.Person
+         string name = dto.B2NSubject.Type == (int)SubjectType.PrivatePerson
                               ? dto.B2NSubject.FullName
                               : (string.IsNullOrWhiteSpace(dto.B2NSubject.ShortName)
                                     ? dto.B2NSubject.FullName
@@ -66,13 +66,13 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Security.TaxPayer.Info
          // Загружаем ComplexTPName по заданым данным
          string complexName;
 
-         if (dto.B2NSubject.Type == (int)SubjectType.JurSubject)
+         if (dto.B2NSubject.Type == (int)SubjectType.LegalPerson)
          {
             // A legal entity's label holds both INN and KPP, e.g. "[INN/KPP] Name"; a person's
             // holds only the INN.
             complexName = string.Format("[{0}/{1}] {2}", dto.B2NSubject.Inn, dto.B2NSubject.Kpp, name);
          }
-         else if (dto.B2NSubject.Type == (int)SubjectType.Person)
+         else if (dto.B2NSubject.Type == (int)SubjectType.PrivatePerson)
          {
             complexName = string.Format("[{0}] {1}", dto.B2NSubject.Inn, name);
          }
