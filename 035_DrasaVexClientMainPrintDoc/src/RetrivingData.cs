@@ -50,7 +50,7 @@ namespace DrasaVex.Client.Main.PrintDoc
             object retValue = null;
 
             if (tag == "ПБОЮЛ")
-                retValue = PrintingDoc.DocPrintInfo.TaxPayer.Type == TaxPayerTypeEnum.PersonalEntrepreneurs ? "1" : "0";
+                retValue = PrintingDoc.DocPrintInfo.TaxPayer.Type == TaxPayerTypeEnum.Individual ? "1" : "0";
             if (tag == "ЮЛ")
                 retValue = PrintingDoc.DocPrintInfo.TaxPayer.SubjectType == SubjectType.LegalPerson ? "1" : "0";
             if (tag == "ПодписьРук")

@@ -718,7 +718,7 @@ namespace DrasaVex.Client.Security.Admin
 						TaxPayerInfo taxPayer = _taxPayers.FirstOrDefault(t => t.Id == data.ObjectId);
 						if (taxPayer != null)
 						{
-							e.Value = taxPayer.TaxPayerTypeValue == TaxPayerTypeEnum.Person ? Resources.people : Resources.building;
+							e.Value = taxPayer.TaxPayerTypeValue == TaxPayerTypeEnum.Individual ? Resources.people : Resources.building;
 						}
 					}
 				}

@@ -229,7 +229,7 @@ namespace DrasaVex.Client.Main.Export {
 
 				// Every individual taxpayer is marked with the simplified-system entrepreneur type
 				// regardless of the source record.
-				aTp.TaxpayerType = TaxPayerTypeEnum.IpUsn;
+				aTp.TaxpayerType = TaxPayerTypeEnum.Individual;
 				aTp.OGRN = rPerson.Ogrn;
 				aTp.OKATO = rStream.Okato.CaseNullOrEmpty(rPerson.Okato);
 				aTp.OKTMO = rStream.Oktmo.CaseNullOrEmpty(rPerson.Oktmo);
@@ -701,11 +701,11 @@ namespace DrasaVex.Client.Main.Export {
 				get {
 					if (Nature == PersonNature.LegalPerson) {
 						switch (TaxpayerType) {
-							case TaxPayerTypeEnum.Ul: return 1;
-							case TaxPayerTypeEnum.OpGovEnu: return 2;
+							case TaxPayerTypeEnum.Osno: return 1;
+							case TaxPayerTypeEnum.Budget: return 2;
 							case TaxPayerTypeEnum.PodrUr: return 3;
-							case TaxPayerTypeEnum.IpUsn: return 7;
-							case TaxPayerTypeEnum.UlUsn: return 9;
+							case TaxPayerTypeEnum.Individual: return 7;
+							case TaxPayerTypeEnum.Usno: return 9;
 							case TaxPayerTypeEnum.PodrUrWithUsn: return 10;
 							case TaxPayerTypeEnum.OpGovNew: return 11;
 							case TaxPayerTypeEnum.SvoPr: return 12;
@@ -720,15 +720,15 @@ namespace DrasaVex.Client.Main.Export {
 				set {
 					if (Nature != PersonNature.PrivatePerson) {
 						switch (value) {
-							case 1: TaxpayerType = TaxPayerTypeEnum.Ul; return;
-							case 2: TaxpayerType = TaxPayerTypeEnum.OpGovEnu; return;
+							case 1: TaxpayerType = TaxPayerTypeEnum.Osno; return;
+							case 2: TaxpayerType = TaxPayerTypeEnum.Budget; return;
 							case 3: TaxpayerType = TaxPayerTypeEnum.PodrUr; return;
 							case 4: return;
 							case 5: return;
 							case 6: return;
 							case 7: return;
 							case 8: return;
-							case 9: TaxpayerType = TaxPayerTypeEnum.UlUsn; return;
+							case 9: TaxpayerType = TaxPayerTypeEnum.Usno; return;
 							case 10: TaxpayerType = TaxPayerTypeEnum.PodrUrWithUsn; return;
 							case 11: TaxpayerType = TaxPayerTypeEnum.OpGovNew; return;
 							case 12: TaxpayerType = TaxPayerTypeEnum.SvoPr; return;

@@ -335,7 +335,7 @@ namespace DrasaVex.Tests
                 {
                     db.B2NSubject.Add(new B2NSubject { Id = sub, Inn = inn + "01", ShortName = "Иванов И.", FullName = "Иванов Иван", Type = 0 });
                     db.B2NPrivatePerson.Add(new B2NPrivatePerson { Id = pp, SubjectId = sub, LastName = "Иванов", FirstName = "Иван" });
-                    db.B2NTaxPayer.Add(new B2NTaxPayer { Id = ip, SubjectId = sub, TaxPayerType = (short)TaxPayerTypeEnum.SelfEmployed });
+                    db.B2NTaxPayer.Add(new B2NTaxPayer { Id = ip, SubjectId = sub, TaxPayerType = (short)TaxPayerTypeEnum.Individual });
                     db.B2NSelfEmployed.Add(new B2NSelfEmployed { Id = Guid.NewGuid(), PrivatePersonId = pp, Ogrnip = "304500116000157" });
                     db.SaveChanges();
                 }

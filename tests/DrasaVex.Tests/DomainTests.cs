@@ -70,7 +70,7 @@ namespace DrasaVex.Tests
             var s = new ReportStreamEdit { TaxPayerTypeValue = TaxPayerTypeEnum.Osno };
             s.CheckBusinessRules();                                   // as the stream form's save does
             Assert.Contains(s.GetBrokenRules(), r => r.Property == "DeliveryKpp");
-            s.TaxPayerTypeValue = TaxPayerTypeEnum.SelfEmployed;      // the wizard's choice, as 021 stores it
+            s.TaxPayerTypeValue = TaxPayerTypeEnum.Individual;      // the wizard's choice, as 021 stores it
             s.CheckBusinessRules();
             Assert.DoesNotContain(s.GetBrokenRules(), r => r.Property == "DeliveryKpp");
         }

@@ -126,7 +126,7 @@ namespace DrasaVex.Client.Desktop.Navigator
                         // Private persons are looked up by taxpayer id through a criteria object;
                         // every other taxpayer type is fetched as a legal person directly by
                         // taxpayer id.
-                        if (taxPayerType == TaxPayerTypeEnum.PrivatePerson)
+                        if (taxPayerType == TaxPayerTypeEnum.Individual)
                         {
                             var privatePerson = DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonByTaxPayerIdCriteria(taxPayerId));
                             subjectId = privatePerson.SubjectId;

@@ -217,7 +217,7 @@ namespace DrasaVex.Client.Desktop.ReportStream
 
             // For an entrepreneur the TFOMS number is the one as employer (the other is his own), so the label says
             // so.
-            if (_entity.TaxPayerTypeValue == TaxPayerTypeEnum.CompanyWithManyLocalOfficeSelfOffice)
+            if (_entity.TaxPayerTypeValue == TaxPayerTypeEnum.Individual)
             {
                 TfomsLabel.Text = "Рег. номер в ТФОМС (работодатель)";
             }
@@ -500,9 +500,9 @@ namespace DrasaVex.Client.Desktop.ReportStream
                       curComplectType == ReportStreamType.Fss;
 
             // Delivery KPP is hidden only for an entrepreneur, who has no KPP.
-            DeliveryKppLabel.Visible = DeliveryKppTextEdit.Visible = !EditObject.TaxPayerTypeValue.Equals(TaxPayerTypeEnum.CompanyWithManyLocalOfficeSelfOffice);
+            DeliveryKppLabel.Visible = DeliveryKppTextEdit.Visible = !EditObject.TaxPayerTypeValue.Equals(TaxPayerTypeEnum.Individual);
 
-            TfomsSelfLabel.Visible = TfomsSelfEdit.Visible = _entity.TaxPayerTypeValue == TaxPayerTypeEnum.CompanyWithManyLocalOfficeSelfOffice 
+            TfomsSelfLabel.Visible = TfomsSelfEdit.Visible = _entity.TaxPayerTypeValue == TaxPayerTypeEnum.Individual 
                                                             && curComplectType == ReportStreamType.Fss;
 
             FnsPanel.Visible = curComplectType == ReportStreamType.Fns || curComplectType == ReportStreamType.FinMarket;

@@ -136,7 +136,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 case TaxPayerTypeEnum.Osno:
                     newTaxPayer = OsnoTaxPayerEdit.CreateTaxPayer();
                     break;
-                case TaxPayerTypeEnum.Bank:
+                case TaxPayerTypeEnum.Credit:
                     var bankTaxPayer = BankTaxPayerEdit.CreateTaxPayer();
                     bankTaxPayer.RegNumber = tedBankRegNumber.Text;
                     bankTaxPayer.Bik = tedBik.Text;

@@ -262,7 +262,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer {
                 // Entrepreneur is not preselected as its own value; the radio group gets 1
                 // instead, and every other type is written as its int value. If no head taxpayer
                 // is found, the designer default is kept.
-                if (taxPayer.Type == Domain.Enums.TaxPayerTypeEnum.SelfEmployed) {
+                if (taxPayer.Type == Domain.Enums.TaxPayerTypeEnum.Individual) {
                     rgTaxPayerType.EditValue = 1;
                 }
                 else {
@@ -343,7 +343,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer {
                 // string, throws InvalidCastException. Types not listed here show only the common
                 // tabs.
                 switch ((Domain.Enums.TaxPayerTypeEnum)rgTaxPayerType.EditValue) {
-                    case Domain.Enums.TaxPayerTypeEnum.Bank: //Банк
+                    case Domain.Enums.TaxPayerTypeEnum.Credit: //Банк
                         BankPropertiesPage.PageVisible = true;
                         break;
                     case Domain.Enums.TaxPayerTypeEnum.Insurance: //Страхова кампанія
@@ -352,7 +352,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer {
                     case Domain.Enums.TaxPayerTypeEnum.Budget: //Бюджетна установа
                         BudgetOrgPage.PageVisible = true;
                         break;
-                    case Domain.Enums.TaxPayerTypeEnum.ForeignRepresentation: //Представництво іноземної організації
+                    case Domain.Enums.TaxPayerTypeEnum.ForeignOrgRep: //Представництво іноземної організації
                         ForeignOrgRepPage.PageVisible = true;
                         // InitCountrySearchLookUpEdit preselects the first country, overriding the
                         // nulls set in Load. Each forward pass into this type therefore replaces

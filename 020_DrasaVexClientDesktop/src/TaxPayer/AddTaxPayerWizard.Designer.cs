@@ -690,12 +690,12 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             this.rgTaxPayerType.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
             new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.Osno, "Организация, применяющая общую систему налогообложения"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.Usno, "Организация, применяющая упрощенную систему налогообложения"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.Bank, "Кредитная организация"),
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.Credit, "Кредитная организация"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.Insurance, "Страховая организация"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.Budget, "Бюджетная организация"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.ForeignOrgRep, "Представительство иностранной организации"),
             new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.NongovPf, "Негосударственный пенсионный фонд"),
-            new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.SelfEmployed, "Физическое лицо и индивидуальный предприниматель")});
+            new DevExpress.XtraEditors.Controls.RadioGroupItem(DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual, "Физическое лицо и индивидуальный предприниматель")});
             this.rgTaxPayerType.EditValue = DrasaVex.Domain.Enums.TaxPayerTypeEnum.Osno;
             this.rgTaxPayerType.Size = new System.Drawing.Size(427, 220);
             this.rgTaxPayerType.TabIndex = 0;

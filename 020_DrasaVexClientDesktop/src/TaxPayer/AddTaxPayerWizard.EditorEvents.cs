@@ -28,7 +28,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 // page. The taxpayer-type radio group decides which pair of editors gets the row.
                 // The cast needs EditValue to hold a TaxPayerTypeEnum, so a null value throws
                 // here.
-                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.SelfEmployed)
+                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.Individual)
                 {
                     // The name goes to the popup editor and the code to its companion text field.
                     // ToString throws if the cell holds null.
@@ -61,7 +61,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             // so the popup stays open.
             if (info.InRow || info.InRowCell)
             {
-                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.SelfEmployed)
+                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.Individual)
                 {
                     // Uses the hit-tested row rather than the focused one, so a click picks the
                     // row under the cursor.
@@ -87,7 +87,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 
             if (info.InRow || info.InRowCell)
             {
-                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.SelfEmployed)
+                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.Individual)
                 {
                     SEOkopfNamePopup.EditValue = view.GetRowCellValue(info.RowHandle, view.Columns["Name"]).ToString();
                     SEOkopfTextEdit.EditValue = view.GetRowCellValue(info.RowHandle, view.Columns["Code"]).ToString();
@@ -107,7 +107,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             if (e.KeyCode == Keys.Return)
             {
                 var view = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
-                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.SelfEmployed)
+                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.Individual)
                 {
                     SEOkopfNamePopup.EditValue = view.GetRowCellValue(view.FocusedRowHandle, view.Columns["Name"]).ToString();
                     SEOkopfTextEdit.EditValue = view.GetRowCellValue(view.FocusedRowHandle, view.Columns["Code"]).ToString();

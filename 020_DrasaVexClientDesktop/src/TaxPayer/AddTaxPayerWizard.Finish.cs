@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 case TaxPayerTypeEnum.Osno:
                     newTaxPayer = OsnoTaxPayerEdit.CreateTaxPayer();
                     break;
-                case TaxPayerTypeEnum.Bank:
+                case TaxPayerTypeEnum.Credit:
                     // The bank-specific numbers are set here. Its INN, names and addresses are
                     // filled later in the shared legal-person block.
                     var newBankTaxPayer = BankTaxPayerEdit.CreateTaxPayer();
@@ -196,10 +196,10 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 case TaxPayerTypeEnum.Usno:
                     newTaxPayer = UsnoTaxPayerEdit.CreateTaxPayer();
                     break;
-                case TaxPayerTypeEnum.Nongov:
+                case TaxPayerTypeEnum.NongovPf:
                     newTaxPayer = NongovPfTaxPayerEdit.CreateTaxPayer();
                     break;
-                case TaxPayerTypeEnum.SelfEmployed:
+                case TaxPayerTypeEnum.Individual:
                     var selfEmployedTaxPayer = SelfEmployedTaxPayerEdit.CreateTaxPayer();
                     selfEmployedTaxPayer.Ogrnip = OgrnipTextEdit.Text;
                     selfEmployedTaxPayer.PfrRegnum = PfrRegnumTextEdit.Text;
@@ -412,7 +412,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 var gridView = (GridView)sender;
                 // One OKVED grid feeds either the self-employed editors or the legal-person ones.
                 // Which one is decided by the payer type chosen on the first page.
-                if((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.SelfEmployed)
+                if((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.Individual)
                 {
                     // An empty grid or an empty Name or Code cell gives null here, and ToString
                     // then throws.
@@ -452,7 +452,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             // nothing.
             if (info.InRow || info.InRowCell)
             {
-                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.SelfEmployed)
+                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.Individual)
                 {
                     SEActivityNamePopup.EditValue = gridView.GetRowCellValue(info.RowHandle, gridView.Columns["Name"]).ToString();
                     SEActivityCodeTextEdit.EditValue = gridView.GetRowCellValue(info.RowHandle, gridView.Columns["Code"]).ToString();

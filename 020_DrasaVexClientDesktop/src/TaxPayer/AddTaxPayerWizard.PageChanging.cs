@@ -60,22 +60,22 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 // Определить страницу, которая будет следующей в зависимости от выбранного типа
                 switch ((TaxPayerTypeEnum)rgTaxPayerType.EditValue)
                 {
-                    case TaxPayerTypeEnum.Bank:
+                    case TaxPayerTypeEnum.Credit:
                         BankPropertiesPage.PageVisible = true;
                         break;
                     case TaxPayerTypeEnum.Insurance:
                         InsurancePropertiesPage.PageVisible = true;
                         break;
-                    case TaxPayerTypeEnum.BudgetOrg:
+                    case TaxPayerTypeEnum.Budget:
                         BudgetOrgPage.PageVisible = true;
                         break;
-                    case TaxPayerTypeEnum.ForeignOrg:
+                    case TaxPayerTypeEnum.ForeignOrgRep:
                         // иностранная компания
                         ForeignOrgRepPage.PageVisible = true;
                         InitCountrySearchLookUpEdit(RegCountryLookup, _countries);
                         InitCountrySearchLookUpEdit(LocCountryLookup, _countries);
                         break;
-                    case TaxPayerTypeEnum.SelfEmployed:
+                    case TaxPayerTypeEnum.Individual:
                         // индивидуальный предприниматель
                         SEActivityNamePopup.Properties.PopupControl = ActivityPopupContainer;
                         SEOkfsNamePopup.Properties.PopupControl = OkfsPopupContainer;
@@ -100,7 +100,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 
 
                 // Опредялем страницу, с которой будет имитация выбора 1-ой страницы
-                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.SelfEmployed)
+                if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue == TaxPayerTypeEnum.Individual)
                 {
                     // если выбрали "Физическое лицо и ИП" ("Индивидуальный предприниматель"), переходим на страницу для ИП
                     e.Page = SelfEmployedWizardPage;
@@ -127,7 +127,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             if (e.PrevPage == wzpLastChance && e.Direction == DevExpress.XtraWizard.Direction.Backward)
             {
                 // Определить, какую страницу предоставить для просмотра
-                e.Page = (TaxPayerTypeEnum)rgTaxPayerType.EditValue != TaxPayerTypeEnum.SelfEmployed
+                e.Page = (TaxPayerTypeEnum)rgTaxPayerType.EditValue != TaxPayerTypeEnum.Individual
                     ? wpOrganizationInfo
                     : SelfEmployedWizardPage;
             }
@@ -489,11 +489,11 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             var validator = _container.Resolve<IInnValidator>();
             // The flag is true for every type except SelfEmployed. The INN rules for each type
             // come from IInnValidator.
-            var validationResult = validator.InnMaskValidate(inn, taxPayerTypeEnum != TaxPayerTypeEnum.SelfEmployed);
+            var validationResult = validator.InnMaskValidate(inn, taxPayerTypeEnum != TaxPayerTypeEnum.Individual);
 
             // The result is shown on the INN error label of the page that belongs to the current
             // type.
-            if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue != TaxPayerTypeEnum.SelfEmployed)
+            if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue != TaxPayerTypeEnum.Individual)
             {
                 lciInnError.Visibility = validationResult.IsValid ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                 lblInnError.Text = validationResult.ErrorMessage;
@@ -519,7 +519,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             var validator = _container.Resolve<IInnValidator>();
             var validationResult = validator.InnCrcValidate(inn);
 
-            if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue != TaxPayerTypeEnum.SelfEmployed)
+            if ((TaxPayerTypeEnum)rgTaxPayerType.EditValue != TaxPayerTypeEnum.Individual)
             {
                 lciInnError.Visibility = validationResult.IsValid ? DevExpress.XtraLayout.Utils.LayoutVisibility.Never : DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
                 lblInnError.Text = validationResult.ErrorMessage;

@@ -148,7 +148,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             ITaxPayer taxPayer;
             switch (head.Type)
             {
-                case TaxPayerTypeEnum.Bank: taxPayer = Domain.BankTaxPayer.Edit.BankTaxPayerEdit.CreateTaxPayer(); break;
+                case TaxPayerTypeEnum.Credit: taxPayer = Domain.BankTaxPayer.Edit.BankTaxPayerEdit.CreateTaxPayer(); break;
                 case TaxPayerTypeEnum.Insurance: taxPayer = Domain.InsuranceTaxPayer.Edit.InsuranceTaxPayerEdit.CreateTaxPayer(); break;
                 case TaxPayerTypeEnum.Budget: taxPayer = Domain.BudgetTaxPayer.Edit.BudgetTaxPayerEdit.CreateTaxPayer(); break;
                 case TaxPayerTypeEnum.ForeignOrgRep: taxPayer = Domain.ForeignOrgRepTaxPayer.Edit.ForeignOrgRepTaxPayerEdit.CreateTaxPayer(); break;

@@ -81,7 +81,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
             ((BusinessBase)_taxPayer).BeginEdit();
 
             //специальный случай: индивидуальный предприниматель
-            if(_taxPayer.TaxPayerType == TaxPayerTypeEnum.IndividualEntrepreneur)
+            if(_taxPayer.TaxPayerType == TaxPayerTypeEnum.Individual)
             {
                 // For an individual entrepreneur the title is fixed, and TaxPayerTypeName is not
                 // set.
@@ -157,7 +157,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 
                 //ограничиваем список типов налогоплательщиков типами юр.лиц
                 slue.Properties.DataSource = TaxPayerTypeInfoList.GetReadOnlyList(_taxPayer.IsBranchOffice)
-                    .Where(w => w.Id < (byte)TaxPayerTypeEnum.IndividualEntrepreneur).ToList();
+                    .Where(w => w.Id < (byte)TaxPayerTypeEnum.Individual).ToList();
 
                 // BindUi runs in Load before slue_EditValueChanged is subscribed, so this first
                 // assignment does not fire that handler.
@@ -433,13 +433,13 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 UnbindBindingSource(legalPersonEditBindingSource, saveObject, _taxPayer.TaxPayerType == TaxPayerTypeEnum.FederalGovCountry
                                                                                || _taxPayer.TaxPayerType == TaxPayerTypeEnum.RegionalGov
                                                                                || _taxPayer.TaxPayerType == TaxPayerTypeEnum.LocalGov);
-                UnbindBindingSource(bankTaxPayerEditBindingSource, saveObject, _taxPayer.TaxPayerType == TaxPayerTypeEnum.Bank);
+                UnbindBindingSource(bankTaxPayerEditBindingSource, saveObject, _taxPayer.TaxPayerType == TaxPayerTypeEnum.Credit);
                 UnbindBindingSource(insuranceTaxPayerEditBindingSource, saveObject, _taxPayer.TaxPayerType == TaxPayerTypeEnum.Insurance);
                 UnbindBindingSource(budgetTaxPayerEditBindingSource, saveObject, _taxPayer.TaxPayerType == TaxPayerTypeEnum.Budget);
                 UnbindBindingSource(foreignOrgRepTaxPayerEditBindingSource, saveObject,
                                                         _taxPayer.TaxPayerType == TaxPayerTypeEnum.ForeignOrgRep);
                 UnbindBindingSource(selfEmployedTaxPayerEditBindingSource, saveObject,
-                                                            _taxPayer.TaxPayerType == TaxPayerTypeEnum.IndividualEntrepreneur);
+                                                            _taxPayer.TaxPayerType == TaxPayerTypeEnum.Individual);
                 
                 if (saveObject)
                 {

@@ -34,7 +34,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 			{
 				GridView gv = (GridView)sender;
 
-				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.CampaignOfFarmers) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
+				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
 				{
 					SEOkfsNamePopup.EditValue = (gv.GetRowCellValue(gv.FocusedRowHandle, gv.Columns["Name"])).ToString();
 					SEOkfsCodeTextEdit.EditValue = (gv.GetRowCellValue(gv.FocusedRowHandle, gv.Columns["Code"])).ToString();
@@ -67,7 +67,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 				// The same grid feeds two editor pairs. A farmer household fills the SE* pair, and
 				// every other category fills the other pair. The row must have non-null Name and
 				// Code values, or ToString throws.
-				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.CampaignOfFarmers) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
+				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
 				{
 					SEOkfsNamePopup.EditValue = gv.GetRowCellValue(info.RowHandle, gv.Columns["Name"]).ToString();
 					SEOkfsCodeTextEdit.EditValue = (gv.GetRowCellValue(info.RowHandle, gv.Columns["Code"])).ToString();
@@ -92,7 +92,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 
 			if (info.InRow || info.InRowCell)
 			{
-				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.CampaignOfFarmers) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
+				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
 				{
 					SEOkopfNamePopup.EditValue = gv.GetRowCellValue(info.RowHandle, gv.Columns["Name"]).ToString();
 					SEOkopfTextEdit.EditValue = (gv.GetRowCellValue(info.RowHandle, gv.Columns["Code"])).ToString();
@@ -114,7 +114,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 			{
 				GridView gv = (GridView)sender;
 
-				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.CampaignOfFarmers) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
+				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
 				{
 					SEOkopfNamePopup.EditValue = (gv.GetRowCellValue(gv.FocusedRowHandle, gv.Columns["Name"])).ToString();
 					SEOkopfTextEdit.EditValue = (gv.GetRowCellValue(gv.FocusedRowHandle, gv.Columns["Code"])).ToString();
@@ -136,7 +136,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 			{
 				GridView gv = (GridView)sender;
 
-				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.CampaignOfFarmers) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
+				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
 				{
 					SEActivityNamePopup.EditValue = (gv.GetRowCellValue(gv.FocusedRowHandle, gv.Columns["Name"])).ToString();
 					SEActivityCodeTextEdit.EditValue = (gv.GetRowCellValue(gv.FocusedRowHandle, gv.Columns["Code"])).ToString();
@@ -161,7 +161,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 
 			if (info.InRow || info.InRowCell)
 			{
-				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.CampaignOfFarmers) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
+				if (_taxPayer.TaxPayerType == DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual) // крестьянское хозяйство - тоже индивидуальный предприниматель, пока так
 				{
 					SEActivityNamePopup.EditValue = gv.GetRowCellValue(info.RowHandle, gv.Columns["Name"]).ToString();
 					SEActivityCodeTextEdit.EditValue = (gv.GetRowCellValue(info.RowHandle, gv.Columns["Code"])).ToString();
@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
 				{
 					_taxPayer = OsnoTaxPayerEdit.GetTaxPayerEdit(id);
 				}
-				else if (tp == DrasaVex.Domain.Enums.TaxPayerTypeEnum.Bank)
+				else if (tp == DrasaVex.Domain.Enums.TaxPayerTypeEnum.Credit)
 				{
 					_taxPayer = BankTaxPayerEdit.GetTaxPayerEdit(id);
 				}

@@ -38,7 +38,7 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 case TaxPayerTypeEnum.Osno:
                     taxPayer = OsnoTaxPayerEdit.GetTaxPayerEdit(taxPayerId);
                     break;
-                case TaxPayerTypeEnum.Bank:
+                case TaxPayerTypeEnum.Credit:
                     taxPayer = BankTaxPayerEdit.GetTaxPayerEdit(taxPayerId);
                     break;
                 case TaxPayerTypeEnum.Insurance:
@@ -47,16 +47,16 @@ namespace DrasaVex.Client.Desktop.TaxPayer
                 case TaxPayerTypeEnum.Budget:
                     taxPayer = BudgetTaxPayerEdit.GetTaxPayerEdit(taxPayerId);
                     break;
-                case TaxPayerTypeEnum.ForeignOrg:
+                case TaxPayerTypeEnum.ForeignOrgRep:
                     taxPayer = ForeignOrgRepTaxPayerEdit.GetTaxPayerEdit(taxPayerId);
                     break;
-                case TaxPayerTypeEnum.Usn:
+                case TaxPayerTypeEnum.Usno:
                     taxPayer = UsnoTaxPayerEdit.GetTaxPayerEdit(taxPayerId);
                     break;
-                case TaxPayerTypeEnum.Nongov:
+                case TaxPayerTypeEnum.NongovPf:
                     taxPayer = NongovPfTaxPayerEdit.GetTaxPayerEdit(taxPayerId);
                     break;
-                case TaxPayerTypeEnum.SelfEmployed:
+                case TaxPayerTypeEnum.Individual:
                     taxPayer = SelfEmployedTaxPayerEdit.GetTaxPayerEdit(taxPayerId);
                     break;
                 default:

@@ -162,7 +162,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
             // other value is treated as a legal person whose category decides the taxpayer type.
             if (item.B2WType == 1)
             {
-                type = TaxPayerTypeEnum.SelfEmployed;
+                type = TaxPayerTypeEnum.Individual;
                
                 naturalPerson = B2WNaturalPersonInfo.GetB2WNaturalPersonInfo(item.B2wPersonId, Guid.Empty, null, 0, false);
                  
@@ -202,7 +202,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
                 case TaxPayerTypeEnum.Osno:
                     taxPayer = DrasaVex.Domain.OsnoTaxPayer.Edit.OsnoTaxPayerEdit.CreateTaxPayer();
                     break;
-                case TaxPayerTypeEnum.Bank:
+                case TaxPayerTypeEnum.Credit:
                     BankTaxPayerEdit BankTaxPayer = BankTaxPayerEdit.CreateTaxPayer();
                     BankTaxPayer.RegNumber = legalPerson.BankRegNumber;
                     BankTaxPayer.Bik = legalPerson.BankBIC;
@@ -210,12 +210,12 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
                     BankTaxPayer.ReportReceiver = legalPerson.BankReceiver;
                     taxPayer = BankTaxPayer;
                     break;
-                case TaxPayerTypeEnum.InsuranceOrg:
+                case TaxPayerTypeEnum.Insurance:
                     InsuranceTaxPayerEdit InsuranceTaxPayer = InsuranceTaxPayerEdit.CreateTaxPayer();
                     InsuranceTaxPayer.RegNumber = legalPerson.EGRSSDCode;
                     taxPayer = InsuranceTaxPayer;
                     break;
-                case TaxPayerTypeEnum.FinBudgetOrg:
+                case TaxPayerTypeEnum.Budget:
                     BudgetTaxPayerEdit BudgetTaxPayer = BudgetTaxPayerEdit.CreateTaxPayer();
                     BudgetTaxPayer.RbsCode = legalPerson.BudgMasterPPP;
                     BudgetTaxPayer.RbsName = legalPerson.BudgMasterName;
@@ -247,7 +247,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
                 case TaxPayerTypeEnum.NongovPf:
                     taxPayer = NongovPfTaxPayerEdit.CreateTaxPayer();
                     break;
-                case TaxPayerTypeEnum.SelfEmployed:
+                case TaxPayerTypeEnum.Individual:
                     SelfEmployedTaxPayerEdit selfEmployedTaxPayer = SelfEmployedTaxPayerEdit.CreateTaxPayer();
                     selfEmployedTaxPayer.Ogrnip = naturalPerson.OGRNIP;
                     selfEmployedTaxPayer.PfrRegnum = FormatPFRNum(naturalPerson.PFRNumber);
@@ -480,7 +480,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
                 case TaxPayerTypeEnum.Osno:
                     taxPayer = DrasaVex.Domain.OsnoTaxPayer.Edit.OsnoTaxPayerEdit.CreateTaxPayer();
                     break;
-                case TaxPayerTypeEnum.Bank:
+                case TaxPayerTypeEnum.Credit:
                     BankTaxPayerEdit BankTaxPayer = BankTaxPayerEdit.CreateTaxPayer();
                     BankTaxPayer.RegNumber = legalPerson.BankRegNumber;
                     BankTaxPayer.Bik = legalPerson.BankBIC;
@@ -488,12 +488,12 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
                     BankTaxPayer.ReportReceiver = legalPerson.BankReceiver;
                     taxPayer = BankTaxPayer;
                     break;
-                case TaxPayerTypeEnum.InsuranceOrg:
+                case TaxPayerTypeEnum.Insurance:
                     InsuranceTaxPayerEdit InsuranceTaxPayer = InsuranceTaxPayerEdit.CreateTaxPayer();
                     InsuranceTaxPayer.RegNumber = legalPerson.EGRSSDCode;
                     taxPayer = InsuranceTaxPayer;
                     break;
-                case TaxPayerTypeEnum.FinBudgetOrg:
+                case TaxPayerTypeEnum.Budget:
                     BudgetTaxPayerEdit BudgetTaxPayer = BudgetTaxPayerEdit.CreateTaxPayer();
                     BudgetTaxPayer.RbsCode = legalPerson.BudgMasterPPP;
                     BudgetTaxPayer.RbsName = legalPerson.BudgMasterName;

@@ -628,7 +628,7 @@ namespace DrasaVex.Client.Main.Common.Records
                     // Private persons always get the FizJiloeLizo taxpayer type, whatever the
                     // stored taxpayer says. KPP and the organisation names are cleared so that
                     // InnKpp and the captions treat the record as a person.
-                    aData.Set(PTaxpayerType, TaxPayerTypeEnum.FizJiloeLizo);
+                    aData.Set(PTaxpayerType, TaxPayerTypeEnum.Individual);
                     aData.Set(PInn, lPrivatePersonInfo.Inn);
                     aData.Set(PKpp, "");
                     aData.Set(PShortName, "");

@@ -33,13 +33,13 @@ namespace DrasaVex.Client.Main.Common.Records
 			// unknown types fall to None, which IsEmpty treats as empty.
 			switch (aTaxpayerType)
 			{
-				case TaxPayerTypeEnum.BaseTaxPayer:
+				case TaxPayerTypeEnum.Credit:
 					Origin = EnLegalPersonExOrigin.Bank;
 					break;
 				case TaxPayerTypeEnum.Insurance:
 					Origin = EnLegalPersonExOrigin.Insurance;
 					break;
-				case TaxPayerTypeEnum.Foreign:
+				case TaxPayerTypeEnum.ForeignOrgRep:
 					Origin = EnLegalPersonExOrigin.Foreign;
 					break;
 				case TaxPayerTypeEnum.Budget:

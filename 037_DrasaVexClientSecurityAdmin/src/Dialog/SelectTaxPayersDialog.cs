@@ -96,7 +96,7 @@ namespace DrasaVex.Client.Security.Admin.Dialog
                 var taxPayerData = e.Row as TaxPayerData;
                 if (taxPayerData != null)
                 {
-                    e.Value = taxPayerData.TaxPayerType == TaxPayerTypeEnum.Person ? Resources.people : Resources.building;
+                    e.Value = taxPayerData.TaxPayerType == TaxPayerTypeEnum.Individual ? Resources.people : Resources.building;
                 }
             }
         }

@@ -779,7 +779,7 @@ namespace DrasaVex.Client.Main.Export.NonXMLExport
         public Boolean этоФизлицо()
         {
             // True only when the sender's taxpayer type equals the PrivatePerson enum value.
-            return (TaxPayerTypeEnum.PrivatePerson).Equals(slot.Stream.Sender.TaxpayerType);
+            return (TaxPayerTypeEnum.Individual).Equals(slot.Stream.Sender.TaxpayerType);
         }
 
         /// <summary>

@@ -351,14 +351,14 @@ namespace DrasaVex.Client.Main.Export.Raw
     {
       switch (aValue)
       {
-        case TaxPayerTypeEnum.Normal:    return "normal";
-        case TaxPayerTypeEnum.Bank:      return "bank";
+        case TaxPayerTypeEnum.Osno:    return "normal";
+        case TaxPayerTypeEnum.Credit:      return "bank";
         case TaxPayerTypeEnum.Insurance: return "insurance";
-        case TaxPayerTypeEnum.Budgetary: return "budgetary";
-        case TaxPayerTypeEnum.Foreign:   return "foreign";
-        case TaxPayerTypeEnum.USNO:      return "usno";
-        case TaxPayerTypeEnum.PPF:       return "ppf";
-        case TaxPayerTypeEnum.PBOUL:     return "pboul";
+        case TaxPayerTypeEnum.Budget: return "budgetary";
+        case TaxPayerTypeEnum.ForeignOrgRep:   return "foreign";
+        case TaxPayerTypeEnum.Usno:      return "usno";
+        case TaxPayerTypeEnum.NongovPf:       return "ppf";
+        case TaxPayerTypeEnum.Individual:     return "pboul";
       }
       // Unknown categories are written as "#" plus the numeric value, e.g. "#12", so the value is
       // kept rather than lost.

@@ -160,7 +160,7 @@ namespace DrasaVex.Client.Desktop.Navigator.Helper
                 case NavigatorItemType.OneTaxPayer:
                     // Taxpayers of type IpUl get their own icon, 15; every other taxpayer type
                     // gets 2.
-                    if (taxPayerType == TaxPayerTypeEnum.IpUl) return 15;
+                    if (taxPayerType == TaxPayerTypeEnum.Individual) return 15;
                     return 2;
                 case NavigatorItemType.Empty:
                     return 3;

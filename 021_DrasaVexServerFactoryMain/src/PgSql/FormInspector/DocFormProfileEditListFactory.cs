@@ -48,7 +48,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.FormInspector
                     foreach (TaxPayerTypeEnum tp in Enum.GetValues(typeof(TaxPayerTypeEnum)))
                     {
                         // The Empty taxpayer type is not a real choice and gets no row.
-                        if (tp == TaxPayerTypeEnum.Empty)
+                        if (tp == TaxPayerTypeEnum.None)
                             continue;
                         tmp.ReportStreamTypeName = rst.TypeName;
                         tmp.AllowedBranch = false;

@@ -206,7 +206,7 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Context
             }
 
             AddressInfo taxpayerAddress;
-            if (taxPayer.Type.Equals(TaxPayerTypeEnum.LegalPerson))
+            if (taxPayer.Type.Equals(TaxPayerTypeEnum.Osno))
             {
                 if (taxPayer.LegalPersonId != null)
                 {
@@ -514,19 +514,19 @@ namespace DrasaVex.Client.Main.Controller.Calculate.Context
             {
                 switch (tPt)
                 {
-                    case TaxPayerTypeEnum.IndividualEntrepreneur:
+                    case TaxPayerTypeEnum.Individual:
                         return "10";
-                    case TaxPayerTypeEnum.LegalPerson:
+                    case TaxPayerTypeEnum.Osno:
                         return "1";
                     case TaxPayerTypeEnum.SeparateDivision:
                         return "3";
-                    case TaxPayerTypeEnum.Undefined:
+                    case TaxPayerTypeEnum.None:
                         return "0";
                     case TaxPayerTypeEnum.ForeignIndividualEntrepreneur:
                         return "10";
                     case TaxPayerTypeEnum.NaturalPerson:
                         return "11";
-                    case TaxPayerTypeEnum.ForeignLegalPerson:
+                    case TaxPayerTypeEnum.ForeignOrgRep:
                         return "12";
                     case TaxPayerTypeEnum.InPassingWithoutBranch:
                         return "7";

@@ -42,7 +42,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.Command
                     var headOsnoTaxPayerEdit = OsnoTaxPayerEdit.GetTaxPayerEdit(cmd.HeadTpId);
                     result = OsnoTaxPayerEdit.CreateLikeTaxPayer(headOsnoTaxPayerEdit);
                     break;
-                case TaxPayerTypeEnum.Bank:
+                case TaxPayerTypeEnum.Credit:
                     var headBankTaxPayerEdit = BankTaxPayerEdit.GetTaxPayerEdit(cmd.HeadTpId);
                     result = BankTaxPayerEdit.CreateLikeTaxPayer(headBankTaxPayerEdit);
                     break;
@@ -62,7 +62,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.Command
                     var headUsnoTaxPayerEdit = UsnoTaxPayerEdit.GetTaxPayerEdit(cmd.HeadTpId);
                     result = UsnoTaxPayerEdit.CreateLikeTaxPayer(headUsnoTaxPayerEdit);
                     break;
-                case TaxPayerTypeEnum.Nongov:
+                case TaxPayerTypeEnum.NongovPf:
                     var headNongovPfTaxPayerEdit = NongovPfTaxPayerEdit.GetTaxPayerEdit(cmd.HeadTpId);
                     result = NongovPfTaxPayerEdit.CreateLikeTaxPayer(headNongovPfTaxPayerEdit);
                     break;

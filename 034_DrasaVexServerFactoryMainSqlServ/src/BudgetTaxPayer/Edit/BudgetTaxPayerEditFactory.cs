@@ -180,7 +180,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BudgetTaxPayer.Edit
 					sqlCommand.Parameters.Add("@ID", System.Data.SqlDbType.UniqueIdentifier).Value = obj.Id;
 					sqlCommand.Parameters.Add("@SUBJECT_ID", System.Data.SqlDbType.UniqueIdentifier).Value = obj.SubjectId;
 
-					sqlCommand.Parameters.Add("@TAX_PAYER_TYPE", System.Data.SqlDbType.SmallInt).Value = TaxPayerTypeEnum.BudgetOrg;
+					sqlCommand.Parameters.Add("@TAX_PAYER_TYPE", System.Data.SqlDbType.SmallInt).Value = TaxPayerTypeEnum.Budget;
 
 
 					sqlCommand.ExecuteNonQuery();

@@ -225,7 +225,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.DocumentGroup.Info
                 {
                     // This reads objDoc.TaxPayerType, so the property must be loaded above first.
                     // Individual entrepreneurs get the "ИП " prefix.
-                    if (objDoc.TaxPayerType == TaxPayerTypeEnum.Ip)
+                    if (objDoc.TaxPayerType == TaxPayerTypeEnum.Individual)
                     {
                         periodName = "ИП " + periodName;
                     }

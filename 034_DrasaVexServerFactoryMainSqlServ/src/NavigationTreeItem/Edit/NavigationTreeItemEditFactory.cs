@@ -274,7 +274,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigationTreeItem.Edit
 
             // Individual entrepreneurs are prefixed "ИП " with the full name. Other taxpayers use
             // ShortName, falling back to FullName when it is empty.
-            string shortName = rt.TaxPayerType == TaxPayerTypeEnum.Ip ? 
+            string shortName = rt.TaxPayerType == TaxPayerTypeEnum.Individual ? 
                 "ИП " + dto.B2NSubject.FullName
                 : string.IsNullOrEmpty(dto.B2NSubject.ShortName) ? dto.B2NSubject.FullName : dto.B2NSubject.ShortName;
             LoadProperty(rt, NavigationTreeItemEdit.ShortNameProperty, shortName);

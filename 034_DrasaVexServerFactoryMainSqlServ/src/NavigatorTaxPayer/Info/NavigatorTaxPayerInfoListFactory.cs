@@ -65,7 +65,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayer.Info
 
                     var ogrnString = string.Empty;
                     var address = string.Empty;
-                    if (item.TaxPayerType == (short)TaxPayerTypeEnum.SelfEmployed && item.B2NSubject.B2NPrivatePerson.Any())
+                    if (item.TaxPayerType == (short)TaxPayerTypeEnum.Individual && item.B2NSubject.B2NPrivatePerson.Any())
                     {
                         var privatePerson = item.B2NSubject.B2NPrivatePerson.FirstOrDefault();
                         if (privatePerson != null && privatePerson.HomeAdressId != null)

@@ -34,7 +34,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorTaxPayerDetails.Info
                     ctx.DbContext.B2NTaxPayer.Include(t => t.B2NSubject)
                         .First(t => t.Id == criteria.TaxPayerId);
                 taxPayerInn = taxPayer.B2NSubject.Inn;
-                bool isTaxPayer = taxPayer.TaxPayerType.Value == (int)TaxPayerTypeEnum.SelfEmployed;
+                bool isTaxPayer = taxPayer.TaxPayerType.Value == (int)TaxPayerTypeEnum.Individual;
                 if (!isTaxPayer)
                 {
                     isBranch = ctx.DbContext.B2NTaxPayer.Include(t => t.B2NSubject.B2NBranchOffice_ChildId).Any(t => t.Id == criteria.TaxPayerId && t.B2NSubject.B2NBranchOffice_ChildId.Count > 0);

@@ -175,7 +175,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NongovPfTaxPayer.Edit
 
                     command.Parameters.Add("@ID", SqlDbType.UniqueIdentifier).Value = obj.Id;
                     command.Parameters.Add("@SUBJECT_ID", SqlDbType.UniqueIdentifier).Value = obj.SubjectId;
-                    command.Parameters.Add("@TAX_PAYER_TYPE", SqlDbType.SmallInt).Value = TaxPayerTypeEnum.NonGovPensionFund;
+                    command.Parameters.Add("@TAX_PAYER_TYPE", SqlDbType.SmallInt).Value = TaxPayerTypeEnum.NongovPf;
                     command.ExecuteNonQuery();
                 }
 

@@ -155,7 +155,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.SelfEmployedTaxPayer.Edit
                         obj.Id = Guid.NewGuid();
                     cmd.Parameters.Add("@ID", SqlDbType.UniqueIdentifier).Value = obj.Id;
                     cmd.Parameters.Add("@SUBJECT_ID", SqlDbType.UniqueIdentifier).Value = obj.SubjectId;
-                    cmd.Parameters.Add("@TAX_PAYER_TYPE", SqlDbType.SmallInt).Value = TaxPayerTypeEnum.SelfEmployed;
+                    cmd.Parameters.Add("@TAX_PAYER_TYPE", SqlDbType.SmallInt).Value = TaxPayerTypeEnum.Individual;
                     cmd.ExecuteNonQuery();
                 }
 

@@ -30,7 +30,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Command
                 // Each branch inserts the organisation row only when none exists for this legal
                 // person, so repeating the command adds no duplicates. Any other type only changes
                 // the type column.
-                if (obj.Type == TaxPayerTypeEnum.ForeignOrgRepresentation)
+                if (obj.Type == TaxPayerTypeEnum.ForeignOrgRep)
                 {
                     bool exists = ctx.DbContext.B2NForeignOrgRep.Any(a => a.LegalPersonId == legalperson.Id);
                     if (!exists)
@@ -44,7 +44,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Command
                         ctx.DbContext.B2NForeignOrgRep.Add(dto);
                     }
                 }
-                else if (obj.Type == TaxPayerTypeEnum.BudgetOrg)
+                else if (obj.Type == TaxPayerTypeEnum.Budget)
                 {
                     bool exists = ctx.DbContext.B2NBudgetOrg.Any(a => a.LegalPersonId == legalperson.Id);
                     if (!exists)
@@ -58,7 +58,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Command
                         ctx.DbContext.B2NBudgetOrg.Add(dto);
                     }
                 }
-                else if (obj.Type == TaxPayerTypeEnum.InsuranceOrg)
+                else if (obj.Type == TaxPayerTypeEnum.Insurance)
                 {
                     bool exists = ctx.DbContext.B2NInsurance.Any(a => a.LegalPersonId == legalperson.Id);
                     if (!exists)
@@ -72,7 +72,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.TaxPayer.Command
                         ctx.DbContext.B2NInsurance.Add(dto);
                     }
                 }
-                else if (obj.Type == TaxPayerTypeEnum.Bank)
+                else if (obj.Type == TaxPayerTypeEnum.Credit)
                 {
                     bool exists = ctx.DbContext.B2NBank.Any(a => a.LegalPersonId == legalperson.Id);
                     if (!exists)

@@ -170,7 +170,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BankTaxPayer.Edit
                 if (obj.Id == Guid.Empty) obj.Id = System.Guid.NewGuid();
                 newBankTP.Id = obj.Id;
                 newBankTP.SubjectId = obj.SubjectId;
-                newBankTP.TaxPayerType = (Int16)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Bank;
+                newBankTP.TaxPayerType = (Int16)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Credit;
                 dbContext.DbContext.B2NTaxPayer.Add(newBankTP);
 
                 LoadProperty(obj.LegalPerson, LegalPersonEdit.CategoryProperty, LegalPersonCategory.Credit);

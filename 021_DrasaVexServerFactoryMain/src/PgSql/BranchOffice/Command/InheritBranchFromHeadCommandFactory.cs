@@ -34,7 +34,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.Command
                                     headEdit);
                                 break;
                             }
-                        case DrasaVex.Domain.Enums.TaxPayerTypeEnum.Bank:
+                        case DrasaVex.Domain.Enums.TaxPayerTypeEnum.Credit:
                             {
                                 var headEdit = DrasaVex.Domain.BankTaxPayer.Edit.BankTaxPayerEdit
                                     .GetTaxPayerEdit(cmd.HeadTpId);
@@ -76,7 +76,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.Command
                             }
 
                         //Добавление НПФ
-                        case DrasaVex.Domain.Enums.TaxPayerTypeEnum.NonGovernmentPensionFund:
+                        case DrasaVex.Domain.Enums.TaxPayerTypeEnum.NongovPf:
                             {
                                 var headEdit = DrasaVex.Domain.NongovPfTaxPayer.Edit.NongovPfTaxPayerEdit
                                 .GetTaxPayerEdit(cmd.HeadTpId);

@@ -213,7 +213,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.DocumentGroup.Info
             var name = string.IsNullOrWhiteSpace(tp.TaxPayerShortName) ? tp.TaxPayerFullName : tp.TaxPayerShortName;
             // The check reads objDoc.TaxPayerType, which was loaded just above. This line must
             // stay after that load.
-            if (dto.TaxPayerType != null && objDoc.TaxPayerType == TaxPayerTypeEnum.IP)
+            if (dto.TaxPayerType != null && objDoc.TaxPayerType == TaxPayerTypeEnum.Individual)
                 name = "ИП " + name;
 
             LoadProperty(objDoc, DocumentGroupInfo.PayerNameProperty, name);

@@ -278,7 +278,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             LoadProperty(result, DrasaVex.Domain.NavigationTreeItem.Edit.NavigationTreeItemEdit.LicDecorProperty, SolvPower.Full);
             // An individual entrepreneur is always labelled "ИП " plus the full name; otherwise
             // the short name is used, or the full name when it is empty.
-            string taxPayerShortName = result.TaxPayerType == TaxPayerTypeEnum.PhysicalPersonBusinessman ?
+            string taxPayerShortName = result.TaxPayerType == TaxPayerTypeEnum.Individual ?
                                        "ИП " + subj.FullName :
                                        (string.IsNullOrEmpty(subj.ShortName) ? subj.FullName : subj.ShortName);
             

@@ -85,7 +85,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorTaxPayer.Info
 
                     // A physical-person taxpayer with no private-person row falls through to the
                     // legal-person branch; if neither exists, OGRN and address stay empty strings.
-                    if (tp.TaxPayerType == (int)TaxPayerTypeEnum.SelfEmployed && tp.B2NSubject.B2NPrivatePerson.Any())
+                    if (tp.TaxPayerType == (int)TaxPayerTypeEnum.Individual && tp.B2NSubject.B2NPrivatePerson.Any())
                     {
                         B2NPrivatePerson privatePerson = tp.B2NSubject.B2NPrivatePerson.FirstOrDefault();
                         if (privatePerson != null && privatePerson.HomeAdressId != null)

@@ -138,7 +138,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.SelfEmployedTaxPayer.Edit
 				if (obj.Id == Guid.Empty) obj.Id = Guid.NewGuid();
 				taxPayer.Id = obj.Id;
 				taxPayer.SubjectId = obj.PrivatePerson.SubjectId;
-				taxPayer.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.SelfEmployed;
+				taxPayer.TaxPayerType = (short)DrasaVex.Domain.Enums.TaxPayerTypeEnum.Individual;
 				ctx.DbContext.B2NTaxPayer.Add(taxPayer);
 
 				var selfEmployed = new B2NSelfEmployed

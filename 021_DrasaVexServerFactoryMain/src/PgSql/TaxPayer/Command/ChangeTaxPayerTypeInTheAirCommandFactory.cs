@@ -44,7 +44,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.TaxPayer.Command
 
                 // Only these four kinds get an extra record; any other kind changes just the type
                 // field on the taxpayer.
-                if (obj.Type == TaxPayerTypeEnum.ForeignOrgRepresent)
+                if (obj.Type == TaxPayerTypeEnum.ForeignOrgRep)
                 {
                     var exist = dbContextManager.DbContext.B2NForeignOrgRep.Any(a => a.LegalPersonId == legalperson.Id);
                     // The existence check keeps at most one foreign-representation record per
@@ -59,7 +59,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.TaxPayer.Command
                         dbContextManager.DbContext.B2NForeignOrgRep.Add(b);
                     }
                 }
-                else if (obj.Type == TaxPayerTypeEnum.BudgetOrganization)
+                else if (obj.Type == TaxPayerTypeEnum.Budget)
                 {
                     // Changing to another kind leaves records of earlier kinds in place; only the
                     // record for the new kind is added when missing.
@@ -87,7 +87,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.TaxPayer.Command
                         dbContextManager.DbContext.B2NInsurance.Add(b);
                     }
                 }
-                else if (obj.Type == TaxPayerTypeEnum.Bank)
+                else if (obj.Type == TaxPayerTypeEnum.Credit)
                 {
                     var exist = dbContextManager.DbContext.B2NBank.Any(a => a.LegalPersonId == legalperson.Id);
                     if (!exist)
