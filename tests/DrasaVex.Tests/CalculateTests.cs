@@ -643,7 +643,7 @@ namespace DrasaVex.Tests
                     timer.Start();
                     foreach (var op in new[] { OperationGroupTypeEnum.ChangeStatusReady, OperationGroupTypeEnum.ChangeStatusSend, OperationGroupTypeEnum.Print })
                     {
-                        manager.GetMethod("GroupOperationShow").Invoke(null, new object[] { op, null, group.ToList(), null, TreeContainerNodeTypes._Undefined });
+                        manager.GetMethod("GroupOperationShow").Invoke(null, new object[] { op, null, group.ToList(), null, TreeContainerNodeTypes.None });
                         using (var db = new B2PgDbContext())
                             r.Add(string.Join(",", group.Select(g => db.B2NDocument.Find(g)).Select(g => g.Status + (g.SigningDate.HasValue ? "+date" : ""))));
                     }

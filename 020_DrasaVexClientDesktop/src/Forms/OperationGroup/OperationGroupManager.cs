@@ -25,7 +25,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
         /// <summary>
         /// Метод вызова формы групповых операций
         /// </summary>
-        public static void GroupOperationShow(OperationGroupTypeEnum otype, List<NavigatorReportSlotInfo> list = null, List<Guid> listGuid = null, Guid? navigatorId = null, TreeContainerNodeTypes formType = TreeContainerNodeTypes._Undefined)
+        public static void GroupOperationShow(OperationGroupTypeEnum otype, List<NavigatorReportSlotInfo> list = null, List<Guid> listGuid = null, Guid? navigatorId = null, TreeContainerNodeTypes formType = TreeContainerNodeTypes.None)
         {
 
             // When no slot list is passed, listGuid must be non-null, because each id is fetched
@@ -246,7 +246,7 @@ namespace DrasaVex.Client.Desktop.Forms.OperationGroup
         public List<Guid> DocIdList { get; set; }
         public TreeContainerNodeTypes FormType { get; set; }
 
-        public OperationGroupOptions(OperationGroupTypeEnum operType, List<DocumentGroupInfo> docList, List<Guid> docIdList = null, TreeContainerNodeTypes formType = TreeContainerNodeTypes._Undefined)
+        public OperationGroupOptions(OperationGroupTypeEnum operType, List<DocumentGroupInfo> docList, List<Guid> docIdList = null, TreeContainerNodeTypes formType = TreeContainerNodeTypes.None)
         {
             OperType = operType;
             DocList = docList;
