@@ -83,10 +83,10 @@ namespace DrasaVex.Client.Desktop
         {
             switch (LocalSettings.Instance.UpdateModeVal)
             {
-                case Domain.Enums.UpdateMode.Web:
+                case Domain.Enums.UpdateMode.WebUpd:
                     clientUpdater.CheckWebUpdate();
                     break;
-                case Domain.Enums.UpdateMode.Dir:
+                case Domain.Enums.UpdateMode.LocalNetUpd:
                     clientUpdater.CheckUpdateFromDir(false);
                     break;
             }

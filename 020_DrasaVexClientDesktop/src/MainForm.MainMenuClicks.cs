@@ -190,14 +190,14 @@ namespace DrasaVex.Client.Desktop
       ClientUpdater updater = new ClientUpdater(true);
       // Values not listed here do nothing; None only tells the user to pick an update source.
       switch (LocalSettings.Instance.UpdateModeVal) {
-        case Domain.Enums.UpdateMode.None:
+        case Domain.Enums.UpdateMode.DoNotUpd:
           int num = (int) XtraMessageBox.Show("Для поиска необходимо выбрать источник обновления в настройках программы.",
                                               "Обновление программы", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           break;
-        case Domain.Enums.UpdateMode.WebSite:
+        case Domain.Enums.UpdateMode.WebUpd:
           updater.CheckWebUpdate();
           break;
-        case Domain.Enums.UpdateMode.CommonDirectory:
+        case Domain.Enums.UpdateMode.LocalNetUpd:
           updater.CheckUpdateFromDir(true);
           break;
       }

@@ -30,7 +30,7 @@ namespace DrasaVex.Tests
         {
             var stored = LocalSettings.GetValue("UpdateMode");
             LocalSettings.SetValue("UpdateMode", "");
-            try { Assert.Equal(UpdateMode.WebSite, LocalSettings.Instance.UpdateModeVal); }
+            try { Assert.Equal(UpdateMode.WebUpd, LocalSettings.Instance.UpdateModeVal); }
             finally { LocalSettings.SetValue("UpdateMode", stored ?? ""); }
         }
 

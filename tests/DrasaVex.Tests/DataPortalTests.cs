@@ -611,7 +611,7 @@ namespace DrasaVex.Tests
                 var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
                 var s = LocalSettings.Instance;
                 var (filter, dir, mode) = (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal);
-                (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal) = ("100001", "", UpdateMode.WebSite);
+                (s.NavigatorFilter, s.SetupDirectory, s.UpdateModeVal) = ("100001", "", UpdateMode.WebUpd);
                 try
                 {
                     using (var f = (System.Windows.Forms.Form)Activator.CreateInstance(form))

@@ -80,13 +80,13 @@ namespace DrasaVex.Client.Desktop.Options
 
             switch (_lUpdateMode)
             {
-                case UpdateMode.None:
+                case UpdateMode.DoNotUpd:
                     ceDoNotUpd.Checked = true;
                     break;
-                case UpdateMode.Local:
+                case UpdateMode.LocalNetUpd:
                     ceLocalNetUpd.Checked = true;
                     break;
-                case UpdateMode.WWW:
+                case UpdateMode.WebUpd:
                     ceInternetUpd.Checked = true;
                     break;
                 default:
@@ -173,15 +173,15 @@ namespace DrasaVex.Client.Desktop.Options
             // checked, UpdateModeVal is left unchanged.
             if (ceDoNotUpd.Checked)
             {
-                LocalSettings.Instance.UpdateModeVal = UpdateMode.None;
+                LocalSettings.Instance.UpdateModeVal = UpdateMode.DoNotUpd;
             }
             else if (ceLocalNetUpd.Checked)
             {
-                LocalSettings.Instance.UpdateModeVal = UpdateMode.Local;
+                LocalSettings.Instance.UpdateModeVal = UpdateMode.LocalNetUpd;
             }
             else if (ceInternetUpd.Checked)
             {
-                LocalSettings.Instance.UpdateModeVal = UpdateMode.WWW;
+                LocalSettings.Instance.UpdateModeVal = UpdateMode.WebUpd;
             }
 
             // The status-check flag is stored as the string "1" or "0". LoadData treats anything

@@ -187,7 +187,7 @@ namespace DrasaVex.Client.Desktop.Module.Interface.LocalSettings
                 {
                     _logger.Error(ex, @"Ошибка при попытке получить директорию для поиска обновлений.");
                 }
-                return UpdateMode.ForceStart;
+                return UpdateMode.WebUpd;
             }
             set { SetValue("UpdateMode", Convert.ToString((int)value)); }
         }

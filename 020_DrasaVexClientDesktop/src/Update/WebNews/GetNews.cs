@@ -22,7 +22,7 @@ namespace DrasaVex.Client.Desktop.Update.WebNews
             await Task.Run(() =>
                                {
                                    var usi = UpdateChecker.Check();
-                                   if (usi.Success && LocalSettings.Instance.UpdateModeVal == UpdateMode.Web)
+                                   if (usi.Success && LocalSettings.Instance.UpdateModeVal == UpdateMode.WebUpd)
                                    {
                                        var cl = new ClientUpdater(false);
                                        var webV = Convert.ToInt32(usi.Version.Split('.').LastOrDefault());
@@ -168,7 +168,7 @@ namespace DrasaVex.Client.Desktop.Update.WebNews
 
                 var wuNewsSpacingRequired = false;
                 var usi = UpdateChecker.Check();
-                if (usi.Success && LocalSettings.Instance.UpdateModeVal == UpdateMode.Web)
+                if (usi.Success && LocalSettings.Instance.UpdateModeVal == UpdateMode.WebUpd)
                 {
                     var cl = new ClientUpdater(false);
                     var webV = Convert.ToInt32(usi.Version.Split('.').LastOrDefault());
