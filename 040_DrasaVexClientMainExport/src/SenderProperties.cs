@@ -185,7 +185,7 @@ namespace DrasaVex.Client.Main.Export
 				if (lWarrant != null) {
 					if (!lIsInnKppByRuleSetted) {
 						switch (lWarrant.AgentType) {
-							case WarrantAgentType.NObligorChiefObligor:
+							case WarrantAgentType.NativeWorker:
 							if (lSenderNature == PersonNature.LegalPerson) {
 								aResData.Nature = PersonNature.LegalPerson;
 								aResData.Inn = lWarrant.LRepresent.Inn;
@@ -196,12 +196,12 @@ namespace DrasaVex.Client.Main.Export
 								aResData.Kpp = null;
 							}
 							break;
-							case WarrantAgentType.NObligorLerson:
+							case WarrantAgentType.LAgent:
 							aResData.Nature = PersonNature.LegalPerson;
 							aResData.Inn = lWarrant.LAgent.Inn;
 							aResData.Kpp = lWarrant.LAgent.Kpp;
 							break;
-							case WarrantAgentType.Physical:
+							case WarrantAgentType.NAgent:
 							aResData.Nature = PersonNature.PrivatePerson;
 							aResData.Inn = lWarrant.NAgent.Inn;
 							// An empty KPP here is turned into null by the final physical-person
@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Main.Export
 			}
 
 			switch (aWarrant.AgentType) {
-				case WarrantAgentType.NObligorChiefObligor:
+				case WarrantAgentType.NativeWorker:
 				if (lSenderNature == PersonNature.LegalPerson) {
 					aResData.Nature = PersonNature.LegalPerson;
 					aResData.Inn = aWarrant.LRepresent.Inn;
@@ -312,12 +312,12 @@ namespace DrasaVex.Client.Main.Export
 					aResData.Kpp = null;
 				}
 				break;
-				case WarrantAgentType.NObligorLerson:
+				case WarrantAgentType.LAgent:
 				aResData.Nature = PersonNature.LegalPerson;
 				aResData.Inn = aWarrant.LAgent.Inn;
 				aResData.Kpp = aWarrant.LAgent.Kpp;
 				break;
-				case WarrantAgentType.Physical:
+				case WarrantAgentType.NAgent:
 				aResData.Nature = PersonNature.PrivatePerson;
 				aResData.Inn = aWarrant.NAgent.Inn;
 				aResData.Kpp = "";

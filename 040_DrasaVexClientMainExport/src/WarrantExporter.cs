@@ -568,7 +568,7 @@ namespace DrasaVex.Client.Main.Export
 
       switch (fWarrant.AgentType)
       {
-        case WarrantAgentType.ForLP:
+        case WarrantAgentType.LAgent:
           fXml.OpenNode("СвОрг");
 
           fXml.AddAttribute("НаимОрг", fWarrant.LAgent.FullName);
@@ -599,7 +599,7 @@ namespace DrasaVex.Client.Main.Export
           }
           break;
 
-        case WarrantAgentType.ForNP:
+        case WarrantAgentType.NAgent:
           break;
       }
 

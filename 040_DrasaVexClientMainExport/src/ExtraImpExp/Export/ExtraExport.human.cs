@@ -105,11 +105,11 @@ namespace DrasaVex.Client.Main.Export.ExtraImpExp.Export {
             }
             //------------------------------------------------------------------
             public bool isPhisycalPerson() {
-                return (null != warrant) && WarrantAgentType.Person.Equals(warrant.AgentType);
+                return (null != warrant) && WarrantAgentType.NAgent.Equals(warrant.AgentType);
             }
             public bool isEmployeeOf(Guid employerSubjectID) {
                 // The employer ID is not checked; any employee-type warrant counts.
-                return (null != warrant) && WarrantAgentType.Employee.Equals(warrant.AgentType);
+                return (null != warrant) && WarrantAgentType.NativeWorker.Equals(warrant.AgentType);
             }
             #endregion
             //------------------------------------------------------------------
