@@ -301,7 +301,7 @@ namespace DrasaVex.Client.Desktop.Executive
             // Runs after RebindUi has saved the employee, so _employee.Id here is the Id returned
             // by Save.
             war.EmployeeId = _employee.Id;
-            war.ContoraType = WarrantContoraType.Employee;
+            war.ContoraType = WarrantContoraType.None;
 
             war.OriginSubjectId = _subjectEmployerId;
             war.SubjectId = _employee.PrivatePerson.SubjectId;

@@ -268,7 +268,7 @@ namespace DrasaVex.Client.Desktop.Navigator
 
                     // The SFR choice (Man) opens the SFR list; any other value, including null, the FNS list (Subject).
                     WarrantListForm form = new WarrantListForm(SelectedExecOrEnvoy.SubjectId.Value, taxPayer.SubjectId, executiveId,
-                        warrantContoraType == WarrantContoraType.Man ? WarrantContoraType.Man : WarrantContoraType.Subject);
+                        warrantContoraType == WarrantContoraType.Sfr ? WarrantContoraType.Sfr : WarrantContoraType.Fns);
                     form.ShowDialog();
                     RefreshExecOrEnvoyListViewModel(SelectedExecOrEnvoy.Id);
                     var e = ServiceLocator.Current.GetInstance<EventAggregator>().GetEvent<B2NodeChildRefreshEvent>();

@@ -93,7 +93,7 @@ namespace DrasaVex.Client.Desktop.Warrant
 			sbMCD.Visible = B2LocalContext.IsDebug;
 
 			// For SFR warrants only the SFR tab is shown, and every other page is hidden.
-			if (_warrant.ContoraType == WarrantContoraType.SFR)
+			if (_warrant.ContoraType == WarrantContoraType.Sfr)
 			{
 				foreach (var p in xtcWitness.TabPages.ToList())
 				{
@@ -548,7 +548,7 @@ namespace DrasaVex.Client.Desktop.Warrant
 
 			#region подпись 2
 
-			if (_warrant.ContoraType != WarrantContoraType.SFR)
+			if (_warrant.ContoraType != WarrantContoraType.Sfr)
 			{
 				if (_employee != null)
 				{

@@ -44,7 +44,7 @@ namespace DrasaVex.Client.Desktop.Warrant
             var ok = new SimpleButton { Text = "ОК" };
             var warrants = new SimpleButton { Text = "Доверенности...", Width = 110, Enabled = _envoy.SubjectId.HasValue && _envoy.PrincipalId.HasValue };
             ok.Click += (s, e) => Save();
-            warrants.Click += (s, e) => new WarrantListForm(_envoy.SubjectId.Value, _envoy.PrincipalId.Value, null, WarrantContoraType.Subject).ShowDialog(this);
+            warrants.Click += (s, e) => new WarrantListForm(_envoy.SubjectId.Value, _envoy.PrincipalId.Value, null, WarrantContoraType.Fns).ShowDialog(this);
             buttons.Controls.AddRange(new Control[] { cancel, ok, warrants });
             CancelButton = cancel;
             Controls.Add(grid);

@@ -492,10 +492,10 @@ namespace DrasaVex.Client.Desktop.Warrant
 			}
 			_cType = cType;
 
-			Text += (_cType == WarrantContoraType.Fts ? " в ФНС" : " в СФР") + " " + _taxPayer.GetTaxPayerLabel() + " на " + (_employeeId.HasValue ? _employee.FullName : _org.FullName);
+			Text += (_cType == WarrantContoraType.Fns ? " в ФНС" : " в СФР") + " " + _taxPayer.GetTaxPayerLabel() + " на " + (_employeeId.HasValue ? _employee.FullName : _org.FullName);
 			// For the social fund, print, info, import, XSD check and XML export buttons are
 			// hidden. The commands behind them are still wired.
-			if (_cType == WarrantContoraType.Pfr)
+			if (_cType == WarrantContoraType.Sfr)
 			{
 				Print.Visibility = BarItemVisibility.Never;
 				Info.Visibility = BarItemVisibility.Never;

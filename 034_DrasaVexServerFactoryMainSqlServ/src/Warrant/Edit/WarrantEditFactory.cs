@@ -141,7 +141,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
                                AgentType = (short)obj.AgentType,
                                WitnessType = (short) obj.WitnessType,
                                WarrantGuid = obj.WarrantGuid,
-                               ContoraType = obj.ContoraType == Domain.Enums.WarrantContoraType.Empty ? (byte)Domain.Enums.WarrantContoraType.None : (byte)obj.ContoraType,
+                               ContoraType = obj.ContoraType == Domain.Enums.WarrantContoraType.None ? (byte)Domain.Enums.WarrantContoraType.None : (byte)obj.ContoraType,
                                FormatVersion = (short)obj.FormatVersion
                            };
 
