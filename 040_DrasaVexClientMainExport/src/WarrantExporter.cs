@@ -514,18 +514,18 @@ namespace DrasaVex.Client.Main.Export
 
       // An unknown principal type writes ПрДов=1 with no СвЮЛФЛ node. Any other type writes the
       // node. A type not listed in the switch still opens СвЮЛФЛ but gets no ПрДов attribute.
-      if (princType == WarrantPrincipalType.Unknown)
+      if (princType == WarrantPrincipalType.NoPrincipal)
         fXml.AddAttribute("ПрДов", "1");
       else
       {
         switch (princType)
         {
-          case WarrantPrincipalType.ByDefault:
-          case WarrantPrincipalType.ByRecord:
+          case WarrantPrincipalType.LHolderOfPower:
+          case WarrantPrincipalType.NHolderOfPower:
             fXml.AddAttribute("ПрДов", "2");
             break;
-          case WarrantPrincipalType.ByRecordUpper:
-          case WarrantPrincipalType.ByRegulationUpper:
+          case WarrantPrincipalType.LGeneralAgent:
+          case WarrantPrincipalType.NGeneralAgent:
             fXml.AddAttribute("ПрДов", "3");
             break;
         }

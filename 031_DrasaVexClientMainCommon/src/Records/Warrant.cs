@@ -80,12 +80,12 @@ namespace DrasaVex.Client.Main.Common.Records
 		{
 			switch ( this.PrincipalType )
 			{
-				case WarrantPrincipalType.LawIndividualEntrepreneur :
-				case WarrantPrincipalType.IndividualEntrepreneur :
+				case WarrantPrincipalType.NGeneralAgent :
+				case WarrantPrincipalType.NHolderOfPower :
 					return PersonNature.PrivatePerson;
 
-				case WarrantPrincipalType.LawLegalEntity :
-				case WarrantPrincipalType.LegalEntity :
+				case WarrantPrincipalType.LGeneralAgent :
+				case WarrantPrincipalType.LHolderOfPower :
 					return PersonNature.LegalPerson;
 
 				default :
