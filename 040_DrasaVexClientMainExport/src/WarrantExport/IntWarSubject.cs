@@ -73,7 +73,7 @@ namespace DrasaVex.Client.Main.Export.WarrantExport
 		{
 			IntWarSubject res = new IntWarSubject()
 			{
-				PersonType = aSrc.Nature == PersonNature.LegalPerson ? WarrantSubjectType.Organization : WarrantSubjectType.Natural,
+				PersonType = aSrc.Nature == PersonNature.LegalPerson ? WarrantSubjectType.RepresentedPerson : WarrantSubjectType.PrincipalLowLegal,
 				//org
 				FullName = aSrc.FullName,
 				Inn = aSrc.Inn,

@@ -57,11 +57,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Info
                     LoadProperty(info, WarrantInfo.EndDateProperty, sEndDate);
 
                     // Principal types outside UL, BR, FL and IP leave PrincipalProperty unset.
-                    if (warrant.PrincipalType == (byte)WarrantSubjectType.UL || warrant.PrincipalType == (byte)WarrantSubjectType.BR)
+                    if (warrant.PrincipalType == (byte)WarrantSubjectType.RepresentedPerson || warrant.PrincipalType == (byte)WarrantSubjectType.PrincipalLowPerson)
                     {
                         var sLPrincipal = context.DbContext.B2NWrntSubject.FirstOrDefault(f => f.Id == warrant.PrincipalLegalId);
                         LoadProperty(info, WarrantInfo.PrincipalProperty, LegalSubject(sLPrincipal));
-                    } else if (warrant.PrincipalType == (byte)WarrantSubjectType.FL || warrant.PrincipalType == (byte)WarrantSubjectType.IP)
+                    } else if (warrant.PrincipalType == (byte)WarrantSubjectType.PrincipalLowLegal || warrant.PrincipalType == (byte)WarrantSubjectType.PrincipalAuthorizedLegal)
                     {
                         var sPrincipal = context.DbContext.B2NWrntSubject.FirstOrDefault(f => f.Id == warrant.PrincipalPrivateId);
                         LoadProperty(info, WarrantInfo.PrincipalProperty, PersonSubject(sPrincipal));
@@ -79,12 +79,12 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Info
                         LoadProperty(info, WarrantInfo.AgentProperty, LegalSubject(sLegal));
                     }
 
-                    if (warrant.WitnessType == (byte)WarrantSubjectType.UL)
+                    if (warrant.WitnessType == (byte)WarrantSubjectType.RepresentedPerson)
                     {
                         var sLWitness = context.DbContext.B2NWrntSubject.FirstOrDefault(f => f.Id == warrant.LWitnessSubjectId);
                         LoadProperty(info, WarrantInfo.WitnessProperty, LegalSubject(sLWitness));
                     }
-                    else if (warrant.WitnessType == (byte)WarrantSubjectType.FL)
+                    else if (warrant.WitnessType == (byte)WarrantSubjectType.PrincipalLowLegal)
                     {
                         var sPWitness = context.DbContext.B2NWrntSubject.FirstOrDefault(f => f.Id == warrant.NWitnessSubjectId);
                         LoadProperty(info, WarrantInfo.WitnessProperty, PersonSubject(sPWitness));
