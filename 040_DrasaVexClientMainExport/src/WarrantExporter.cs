@@ -453,7 +453,7 @@ namespace DrasaVex.Client.Main.Export
       BuildPrincipalNode();
       BuildAgentNode();
       // The Удостов node is written only when a witness type is set.
-      if (fWarrant.WitnessType != WarrantWitnessType.None)
+      if (fWarrant.WitnessType != WarrantWitnessType.Absent)
         BuildWitnessNode();
 
       fXml.CloseNode();
@@ -634,7 +634,7 @@ namespace DrasaVex.Client.Main.Export
     {
       fXml.OpenNode("Удостов");
 
-      if (fWarrant.WitnessType == WarrantWitnessType.LP)
+      if (fWarrant.WitnessType == WarrantWitnessType.LegalPerson)
       {
         fXml.OpenNode("СвОрган");
 
