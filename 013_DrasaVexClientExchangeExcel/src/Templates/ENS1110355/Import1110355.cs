@@ -42,7 +42,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.ENS1110355
             IList<ExchangeError> errs = new List<ExchangeError>();
             // Starting with LoadNoCheck means every file is checked until the user picks another
             // option.
-            var loadOption = enumExcelLoadOptions.LoadNoCheck;
+            var loadOption = enumExcelLoadOptions.enLoadThis;
 
             foreach (var fn in Rp.fileNames)
             {
@@ -61,12 +61,12 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.ENS1110355
                                 // Once the user picks LoadNoMatter, every later file loads without
                                 // a check and no further prompt appears.
                                 var modeLoadNoMatter
-                                    = (enumExcelLoadOptions.LoadNoMatter == loadOption);
+                                    = (enumExcelLoadOptions.enLoadAll == loadOption);
                                 var formatisValid = (modeLoadNoMatter || imp.formatIsValid());
                                 
                                 // After SkipAll, invalid files are rejected without asking again.
                                 if ((false == formatisValid) && (!modeLoadNoMatter)
-                                    && (enumExcelLoadOptions.SkipAll != loadOption))
+                                    && (enumExcelLoadOptions.enNoLoadAll != loadOption))
                                 {
                                     //иные трансформы здесь типа (return FileLoadOptionKdU.LoadTransform;)...
                                     loadOption = whenExcelNoValid(fn);
@@ -74,8 +74,8 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.ENS1110355
                                     // LoadNoMatter or LoadNoCheck; Skip, SkipAll and Cancel leave
                                     // the file unloaded.
                                     formatisValid
-                                        = (enumExcelLoadOptions.LoadNoMatter == loadOption) ||
-                                        (enumExcelLoadOptions.LoadNoCheck == loadOption);
+                                        = (enumExcelLoadOptions.enLoadAll == loadOption) ||
+                                        (enumExcelLoadOptions.enLoadThis == loadOption);
                                 };
 
 
@@ -101,7 +101,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.ENS1110355
                                 // Cancel is checked after the current file's outcome is recorded,
                                 // so its format error is listed before the cancel message and no
                                 // further files are read.
-                                if (enumExcelLoadOptions.Cancel == loadOption)
+                                if (enumExcelLoadOptions.enAbort == loadOption)
                                 {
                                     errs.Add(new ExchangeError { ErrorMsg = string.Format("Загрузка прервана пользователем ") });
                                     break;
