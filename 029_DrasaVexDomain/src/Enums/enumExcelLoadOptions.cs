@@ -10,7 +10,6 @@ namespace DrasaVex.Domain.Enums
         enLoadThis,
         enLoadAll,
         enNoLoadThis,
-        enNoLoadAll,
-        Cancel = enAbort, LoadNoCheck = enLoadThis, LoadNoMatter = enLoadAll, SkipAll = enNoLoadAll
+        enNoLoadAll
     }
 }
