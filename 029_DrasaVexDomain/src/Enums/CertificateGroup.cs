@@ -20,8 +20,6 @@ namespace DrasaVex.Domain.Enums
 		/// <summary>
 		/// Документ
 		/// </summary>
-		UnspecifiedDocument = 4,
-		// names the desktop client (020) uses
-		Identity = IdentityDocument,
+		UnspecifiedDocument = 4
 	}
 }
