@@ -7,8 +7,6 @@ namespace DrasaVex.Domain.Enums
 		/// </summary>
 		None,
 		Xml,
-		Txt,
-		Kpr = Xml,
-		Text = Txt,
+		Txt
 	}
 }
