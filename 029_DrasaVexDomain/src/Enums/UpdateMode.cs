@@ -6,16 +6,7 @@ namespace DrasaVex.Domain.Enums
     public enum UpdateMode
     {
         DoNotUpd = 0,
-        None = DoNotUpd,
         LocalNetUpd = 1,
-        Dir = LocalNetUpd,
-        Local = LocalNetUpd,
-        CommonDirectory = LocalNetUpd,
         WebUpd = 2,
-        Web = WebUpd,
-        WWW = WebUpd,
-        WebSite = WebUpd,
-        // no source stored yet (the settings' default): the web, as the options form shows it
-        ForceStart = WebUpd,
     }
 }
