@@ -14,6 +14,6 @@ namespace DrasaVex.Domain.Enums
 		RosTech = 6, // 2] 05.03.2017
 		Registar = 7, // 5] 28.07.2017
 		HuntHub = 8, // 6] 14.08.2017
-		FNS = Imns, FSS = Fss, FSSRAseson = 20, PF = Pfr, Rosstat = RosStat, Rosprirodnadzor = RosTech, Fsrar = Alcohol, FinmonitoringRussia = HuntHub,
+		FSSRAseson = 20,
 	}
 }
