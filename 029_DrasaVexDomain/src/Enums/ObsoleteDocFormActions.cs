@@ -11,6 +11,5 @@ namespace DrasaVex.Domain.Enums
         NoChangeNoAsk,
         HasObsoleted = 100,
         Protect = 3,
-        Ignore = NoChange,
     }
 }
