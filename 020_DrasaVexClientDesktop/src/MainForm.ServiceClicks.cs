@@ -270,7 +270,7 @@ namespace DrasaVex.Client.Desktop
             // writes the setting for the opposite mode.
             if (OiDialogs.YesNoMsgBox("Текущее значение:" + (v == BigDataDbType.ManyDataBase ? " один документ - одна база" : " все документы в одной базе") + " Сменить?"))
             {
-                // "1" is written when the current mode is OneBaseEveryDoc, "2" otherwise, so each
+                // "1" is written when the current mode is ManyDataBase, "2" otherwise, so each
                 // click toggles between the two modes.
                 UpdateValue.Execute("BigDataWorkMode", v == BigDataDbType.ManyDataBase ? "1" : "2");
                 // Run again after writing so the mode held by the command matches the stored

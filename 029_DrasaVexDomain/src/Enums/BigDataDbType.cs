@@ -12,7 +12,5 @@ namespace DrasaVex.Domain.Enums
 		Table = 102,
 		Sqlite = 104,
 		BigData_BDNO = 103,
-		// names the desktop client (020) uses
-		OneBaseEveryDoc = ManyDataBase,
 	}
 }
