@@ -15,13 +15,9 @@ namespace DrasaVex.Domain.Enums
 		ClearPart = 6,
 		DeleteChildRows = 7,
 		ClearEmptyRow = 8,
-		InsertRow = AddRow,
-		UpdateCell = UpdateValue,
 		UpdateRow = 100,
 		// names the controller (026) uses
-		Save = UpdateValue, SaveNewRow = AddRow, RemoveRow = DeleteRow, ClearRowData = ClearRow, RemovePart = ClearPart, PartClear = ClearPart,
-		RemoveEmptyRow = ClearEmptyRow, WriteRows = UpdateRow, DeleteCell = DeleteChildRows, GetFilterData = 103, ExportToBookAndImportFromBook = 104,
-		Delete = DeleteRow, DynSheetClear = ClearPart,
-		DeleteChildRecords = DeleteChildRows, ClearEmptyPart = 101, RecreateChildRow = 102,
+		WriteRows = UpdateRow, GetFilterData = 103, ExportToBookAndImportFromBook = 104,
+		ClearEmptyPart = 101, RecreateChildRow = 102,
 	}
 }
