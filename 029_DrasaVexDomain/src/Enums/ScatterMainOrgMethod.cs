@@ -17,6 +17,5 @@ namespace DrasaVex.Domain.Enums
         CalcCode = 2,
         Auto = 100,
         ScaningInSpravkaObObyazannostiNalogoplatelshika = 101,
-        ByCalcFlag = CalcCode, ByFormBasic = KppCompare,
     }
 }
