@@ -314,6 +314,31 @@ namespace DrasaVex.Tests
             Assert.False(Asks(104));   // a standard deduction
         }
 
+        /// <summary>The NDFL sheet's incomes (StructuredIncomes, whose OnChanged the sheet and its incomes list follow) tell a listener that takes and
+        /// releases their update lock itself once per change.</summary>
+        [Fact]
+        public void NdflIncomesTellAListenerThatTakesTheirLockOnce()
+        {
+            int Told(Action<EventHandler> listen, Action begin, Action end, Action sort)
+            {
+                var told = 0;
+                listen((s, e) => { if (++told <= 3) { begin(); end(); } });   // bounded: the notice that comes again would go on until the stack overflows
+                sort();
+                return told;
+            }
+            var y2015 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015.StructuredIncomes();
+            var y2021 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021.StructuredIncomes();
+            var y2022 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022.StructuredIncomes();
+            var y2024 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024.StructuredIncomes();
+            Assert.Equal(new[] { 1, 1, 1, 1 }, new[]
+            {
+                Told(h => y2015.OnChanged += h, y2015.BeginUpdate, y2015.EndUpdate, y2015.Sort),
+                Told(h => y2021.OnChanged += h, y2021.BeginUpdate, y2021.EndUpdate, y2021.Sort),
+                Told(h => y2022.OnChanged += h, y2022.BeginUpdate, y2022.EndUpdate, y2022.Sort),
+                Told(h => y2024.OnChanged += h, y2024.BeginUpdate, y2024.EndUpdate, y2024.Sort),
+            });
+        }
+
         /// <summary>The editor's lists tell their own listeners (the NDFL sheet recalculates its taxes on OnOiListChanged) of a batch change too.</summary>
         [Fact]
         public void ABatchRemovalFromAListTellsItsListeners()

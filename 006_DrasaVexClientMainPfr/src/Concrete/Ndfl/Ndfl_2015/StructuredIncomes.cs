@@ -204,8 +204,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
             // pending changes never fire.
             if (fUpdateLockCount == 0 && fPendingChangedNotificationNeed)
             {
-                RaiseOnChanged();
                 fPendingChangedNotificationNeed = false;
+                RaiseOnChanged();
             }
         }
         public void Changed()

@@ -167,12 +167,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
 		public void EndUpdate()
 		{
 			fUpdateLockCount--;
-			// The event is raised before the pending flag is reset, so a handler that calls
-			// Changed() again has that request dropped.
+			// The pending flag is reset before the event is raised, so a handler that takes and
+			// releases the lock itself does not raise it again.
 			if (fUpdateLockCount == 0 && fPendingChangedNotificationNeed)
 			{
-				RaiseOnChanged();
 				fPendingChangedNotificationNeed = false;
+				RaiseOnChanged();
 			}
 		}
 

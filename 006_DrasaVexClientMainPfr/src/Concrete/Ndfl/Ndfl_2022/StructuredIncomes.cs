@@ -165,13 +165,13 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022 {
         }
 
         public void EndUpdate() {
-            // The pending flag is cleared after raising, so a handler that calls Changed() while
-            // this runs has its request dropped.
+            // The pending flag is cleared before raising, so a handler that takes and releases
+            // the lock itself does not raise the event again.
             fUpdateLockCount--;
             if (fUpdateLockCount == 0) {
                 if (fPendingChangedNotificationNeed) {
-                    RaiseOnChanged();
                     fPendingChangedNotificationNeed = false;
+                    RaiseOnChanged();
                 }
             }
         }

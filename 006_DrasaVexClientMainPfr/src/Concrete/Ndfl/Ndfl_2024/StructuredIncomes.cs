@@ -205,8 +205,8 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
             fUpdateLockCount--;
             if ((fUpdateLockCount == 0) && fPendingChangedNotificationNeed)
             {
-                RaiseOnChanged();
                 fPendingChangedNotificationNeed = false;
+                RaiseOnChanged();
             }
         }
 
