@@ -124,6 +124,22 @@ namespace DrasaVex.Tests
             Assert.Equal("мой файл", File.ReadAllText(Path.Combine(dir, "1.txt")));
         }
 
+        /// <summary>
+        /// The 2026 VAT return's sales book sheets (sections 9 and 9.1, NDS_1083): no two columns go to one field, so an intermediary's
+        /// name in J does not land on the unit code of AD.
+        /// </summary>
+        [Theory]
+        [InlineData("NdsBookHelper_9")]
+        [InlineData("NdsBookHelper_9_1")]
+        public void NdsSalesBookColumnsGoToFieldsOfTheirOwn(string helper)
+        {
+            var bh = (DrasaVex.Client.Exchange.Excel.Books.Helpers.BookHelper)System.Activator.CreateInstance(
+                typeof(ExcelRepParams).Assembly.GetType("DrasaVex.Client.Exchange.Excel.Books._2026.NDS.Helpers." + helper), true);
+            var shared = bh.bookInfos[0].crts.SelectMany(c => c.cellKey.Split(';').Select(k => new { k, c.colRef }))
+                .GroupBy(x => x.k).Where(g => g.Count() > 1).Select(g => g.Key + ": " + string.Join(",", g.Select(x => x.colRef)));
+            Assert.Empty(shared);
+        }
+
         [Fact]
         public void ReportToAFolderThatIsNotThereFails()
         {

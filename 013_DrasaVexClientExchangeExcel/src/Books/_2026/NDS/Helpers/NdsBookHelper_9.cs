@@ -112,7 +112,6 @@ namespace DrasaVex.Client.Exchange.Excel.Books._2026.NDS.Helpers
                 xlSheetDescriptor.crt("F", "120000400007;120000400008","", "", numDat),
                 xlSheetDescriptor.crt("G", "120000400009;120000400010","", "", numDat),
                 xlSheetDescriptor.crt("I", "120000400011;120000400012","", "", innKpp),
-                xlSheetDescriptor.crt("J", "120000400031"),
                 xlSheetDescriptor.crt("K", "120000400013;120000400014","", "",innKpp),
                 xlSheetDescriptor.crt("L", "120000400015;120000400016","", "",multNumDat),
                 xlSheetDescriptor.crt("M", "120000400038;120000400039","", "",multNumDat),

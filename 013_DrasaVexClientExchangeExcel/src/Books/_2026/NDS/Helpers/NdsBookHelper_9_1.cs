@@ -98,7 +98,6 @@ namespace DrasaVex.Client.Exchange.Excel.Books._2026.NDS.Helpers
                 xlSheetDescriptor.crt("F", "130000400007;130000400008","", "", numDat),
                 xlSheetDescriptor.crt("G", "130000400009;130000400010","", "", numDat),
                 xlSheetDescriptor.crt("I", "130000400011;130000400012","", "", innKpp),
-                xlSheetDescriptor.crt("J", "130000400031"),
                 xlSheetDescriptor.crt("K", "130000400013;130000400014","", "",innKpp),
                 xlSheetDescriptor.crt("L", "130000400015;130000400016","", "",multNumDat),
                 xlSheetDescriptor.crt("M", "130000400038;130000400039","", "",multNumDat),
