@@ -59,13 +59,13 @@ namespace DrasaVex.Tests
                     "<package><main_templates><main_template link_key='010000000000' name='Отчет об операциях'/></main_templates><masters/></package>");
             }
 
-            static Guid Document(Guid tp, Guid stream)
+            static Guid Document(Guid tp, Guid stream, string formNum = Form)
             {
                 using (var db = new B2PgDbContext())
                 {
                     Guid type = Guid.NewGuid(), form = Guid.NewGuid(), level = Guid.NewGuid(), period = Guid.NewGuid(), doc = Guid.NewGuid();
                     db.B2NDocType.Add(new B2NDocType { Id = type, TypeName = "Отчет об операциях", Description = "Отчет об операциях" });
-                    db.B2NDocForm.Add(new B2NDocForm { Id = form, DocTypeId = type, BeginDate = new DateTime(2024, 1, 1), DocFormNum = Form });
+                    db.B2NDocForm.Add(new B2NDocForm { Id = form, DocTypeId = type, BeginDate = new DateTime(2024, 1, 1), DocFormNum = formNum });
                     db.B2NReportLevel.Add(new B2NReportLevel { Id = level, Name = "Квартал", Alias = "quarter", LevelType = "Quarter", Visible = true });
                     db.B2NReportPeriod.Add(new B2NReportPeriod { Id = period, ReportLevelId = level, PeriodIndex = 1, PeriodAlias = "2025", BeginDate = new DateTime(2025, 1, 1), EndDate = new DateTime(2025, 3, 31) });
                     db.B2NDocument.Add(new B2NDocument { Id = doc, DocTypeId = type, Status = 1, TaxPayerId = tp, DocNumber = 1, DocVersion = DateTime.Now, KondcGuid = "",
@@ -179,6 +179,44 @@ namespace DrasaVex.Tests
                 catch (Exception e) { return new[] { e.ToString() }; }
             }
 
+            /// <summary>
+            /// The «Раздел 3» rows of KND 1151056 (2025) as Report1151056_2025 takes them from a document (simpleData1151056_2025), for a
+            /// document with one part-31 page and two part-34 rows, on the plainest templates those parts need; gives each row's part-34 cells.
+            /// </summary>
+            public string[] Section3Rows()
+            {
+                try
+                {
+                    const string form = "1056";
+                    Desktop();
+                    string dir = Path.Combine(System.Windows.Forms.Application.StartupPath, "Templates");
+                    Directory.CreateDirectory(Path.Combine(dir, "B2N"));
+                    File.WriteAllText(Path.Combine(dir, form + ".xml"),
+                        "<package><templates><template key='070000000000' name='Раздел 3.1' type='dynamic'><columns/><rows>" +
+                        string.Concat(new[] { 4, 6, 7, 16, 9, 8, 10, 13, 14, 12 }.Select(r => $"<row key='07000{r:00}00000'><cell key='07000{r:00}00003' value_type='S'/></row>")) +
+                        "</rows></template><template key='140000000000' name='Раздел 3.4'><columns/><rows><row key='140000200000' type='dynamic'>" +
+                        string.Concat(Enumerable.Range(1, 11).Select(i => $"<cell key='1400002{i:00000}' value_type='S'/>")) + "</row></rows></template></templates></package>");
+                    File.WriteAllText(Path.Combine(dir, "B2N", form + "_B2N.xml"),
+                        "<package><main_templates><main_template link_key='070000000000' name='Раздел 3.1'/><main_template link_key='140000000000' name='Раздел 3.4'/></main_templates><masters/></package>");
+                    var ids = Stream();
+                    var docId = Document(ids[0], ids[1], form);
+                    var dm = new DocMan(docId);
+                    var page = dm.getDynamicPagesIndexes("070000000000").DefaultIfEmpty(-1).First();
+                    if (page < 0) page = dm.appendDynaSheet("070000000000");
+                    dm.SetCellValue("ORG-1", "070000400003", page);
+                    foreach (var name in new[] { "ТОВАР-1", "ТОВАР-2" })
+                        dm.SetCellValue(name, "140000200001", 0, dm.appendDynaRow("140000200000", 0).GetDynamicsList().Last());
+                    dm.saveImport();
+
+                    var type = typeof(ExcelRepParams).Assembly.GetType("DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023.simpleData1151056_2025");
+                    var data = Activator.CreateInstance(type, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null,
+                        new object[] { new ExcelRepParams { docFormNum = form, docID = docId }, false }, null);
+                    var rows = (IEnumerable<string[]>)type.GetMethod("getRowProducer3", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(data, null);
+                    return rows.Select(r => r[0] + "|" + string.Join("|", r.Skip(59))).ToArray();
+                }
+                catch (Exception e) { return new[] { e.ToString() }; }
+            }
+
             /// <summary>A CRS sheet stored with a correction reference of its own, read back through SelectCrsDocCommand: its CorrRefId.</summary>
             public string CrsSheetCorrRef()
             {
@@ -227,6 +265,16 @@ namespace DrasaVex.Tests
             Assert.True(rows.Length == 1, string.Join("\n", rows));
             Assert.StartsWith("1|", rows[0]);                          // the row number, then the account's cells
             Assert.Contains("|40817810000000000001", rows[0]);
+        }
+
+        /// <summary>Part-34 rows beyond the part-31 pages still reach the «Раздел 3» sheet, after the joined rows.</summary>
+        [Fact]
+        public void EveryPart34RowOfKnd1151056ReachesSection3()
+        {
+            var rows = Server.Value.Section3Rows();
+            Assert.True(rows.Any(r => r.StartsWith("ORG-1|")), string.Join("\n", rows));
+            Assert.Contains(rows, r => r.Contains("|ТОВАР-1|"));
+            Assert.Contains(rows, r => r.Contains("|ТОВАР-2|"));
         }
 
         [Fact]

@@ -84,7 +84,7 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
 
             // Part-34 rows are paired by position in the joined sequence, not by key. Rows past
             // lst34.Count get no part-34 cells at all, so they come out shorter than the earlier
-            // rows.
+            // rows. Part-34 rows past the joined rows follow, with the part-31 to part-33 cells empty.
             return g.Select((q, idx) => (idx < lst34.Count) ?
                                                            q.i31.dataRow
                                                                .Concat((q.a == null ? P32.Empty : q.a.dataRow).Skip(1)
@@ -93,7 +93,8 @@ namespace DrasaVex.Client.Exchange.Excel.Templates.KND1151053_2023
                                                              :
                                                            q.i31.dataRow
                                                                .Concat((q.a == null ? P32.Empty : q.a.dataRow).Skip(1)
-                                                                                                    .Concat(q.b == null ? new string[] { } : q.b.dataRow.Skip(2))).ToArray());
+                                                                                                    .Concat(q.b == null ? new string[] { } : q.b.dataRow.Skip(2))).ToArray())
+                    .Concat(lst34.Skip(g.Count()).Select(p34 => Enumerable.Repeat(string.Empty, P31.cells.Length + P32.cells.Length - 1 + P33.cells.Length - 2).Concat(p34.dataRow).ToArray()));
         }
 
         private class P42 : dataPart
