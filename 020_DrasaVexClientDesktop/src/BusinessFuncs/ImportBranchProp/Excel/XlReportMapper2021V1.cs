@@ -77,7 +77,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.Excel
 
         /// <summary>
         /// Section 2 is SheetDynamic: sheet 3, data from row 6, and it may repeat per sheet rather
-        /// than per row. 44 fields take positions 3 to 46.
+        /// than per row. 43 fields take positions 3 to 45.
         /// </summary>
         private void FillPart2()
         {

@@ -63,7 +63,7 @@ namespace DrasaVex.Client.Desktop.BusinessFuncs.ImportBranchProp.Excel
         }
 
         /// <summary>
-        /// Identical to Section 2 in the 2021 mapper: 44 fields at positions 3 to 46 on sheet 3
+        /// Identical to Section 2 in the 2021 mapper: 43 fields at positions 3 to 45 on sheet 3
         /// from row 6. A change to either list should be weighed against the other.
         /// </summary>
         private void FillPart2()
