@@ -339,6 +339,46 @@ namespace DrasaVex.Tests
             });
         }
 
+        /// <summary>«Изменить» on the NDFL sheet's incomes list (NdflIncomesControl.EditSelectedIncome): the user picks another month, clears the
+        /// sum, presses OK, is told the sum is missing and cancels; the dialog answers false and the income it was given stays as it was.</summary>
+        [Fact]
+        public void NdflIncomeDialogCancelledAfterARefusedOkLeavesTheIncome()
+        {
+            string Edit(Func<bool> execute, Func<string> income)
+            {
+                var refused = false;
+                var pressed = false;
+                using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        var open = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.Visible).ToList();
+                        var dialog = open.FirstOrDefault(f => f.GetType().Name == "EditIncomeForm");
+                        var box = open.FirstOrDefault(f => f.Modal && f != dialog);
+                        if (box != null) { refused = true; box.DialogResult = System.Windows.Forms.DialogResult.OK; }
+                        else if (dialog != null && !pressed)
+                        {
+                            pressed = true;
+                            ((DevExpress.XtraEditors.BaseEdit)dialog.Controls.Find("theMonth", true)[0]).EditValue = 5;
+                            ((DevExpress.XtraEditors.BaseEdit)dialog.Controls.Find("theIncomeSum", true)[0]).EditValue = null;
+                            var ok = (DevExpress.XtraEditors.SimpleButton)dialog.Controls.Find("theOK", true)[0];
+                            dialog.BeginInvoke(new Action(ok.PerformClick));   // after this tick: Mono fires no tick while one runs
+                        }
+                        else if (dialog != null) dialog.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                    };
+                    timer.Start();
+                    var answer = execute();
+                    return answer + " " + refused + " " + income();
+                }
+            }
+            var p2015 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015.EditIncomeParams
+                { Residentship = PfrResidentStatus.Resident, Rate = 13, Date = new DateTime(2015, 1, 1), Month = 3, IncomeID = 2000, IncomeSum = 1000 };
+            Assert.Equal("False True 3 1000", Edit(() => Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015.EditIncomeForm.Execute(p2015), () => p2015.Month + " " + p2015.IncomeSum));
+            var p2021 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021.EditIncomeParams
+                { Residentship = PfrResidentStatus.Resident, Rate = 13, Date = new DateTime(2021, 1, 1), Month = 3, IncomeID = 2000, IncomeSum = 1000 };
+            Assert.Equal("False True 3 1000", Edit(() => Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021.EditIncomeForm.Execute(p2021), () => p2021.Month + " " + p2021.IncomeSum));
+        }
+
         /// <summary>The editor's lists tell their own listeners (the NDFL sheet recalculates its taxes on OnOiListChanged) of a batch change too.</summary>
         [Fact]
         public void ABatchRemovalFromAListTellsItsListeners()

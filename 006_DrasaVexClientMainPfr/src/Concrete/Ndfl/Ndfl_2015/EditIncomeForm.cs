@@ -226,11 +226,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2015
 
         private void theOK_Click(object sender, EventArgs e)
         {
-            // This writes the values to Record even when validation then fails and the dialog
-            // stays open.
-            AssembleValues(); // Собираем значения для проверки.
+            // Validation reads the editors; the values are written to Record only once it passes.
             if (ValidateForm())
             {
+                AssembleValues(); // Собираем значения.
                 DialogResult = System.Windows.Forms.DialogResult.OK;
                 Close();
             }

@@ -237,12 +237,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021
         /// </summary>
         private void theOK_Click(object sender, EventArgs e)
         {
-            // Assembling before validation writes the edited month, code and sum into Record even
-            // when validation then fails and the dialog stays open.
-            AssembleValues();
-
+            // Validation reads the editors, so the edited month, code and sum reach Record only
+            // once it passes; a failed OK followed by Cancel leaves Record as it was.
             if (ValidateForm())
             {
+                AssembleValues();
                 DialogResult = DialogResult.OK;
                 Close();
             }
