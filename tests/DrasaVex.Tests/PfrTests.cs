@@ -377,6 +377,9 @@ namespace DrasaVex.Tests
             var p2021 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021.EditIncomeParams
                 { Residentship = PfrResidentStatus.Resident, Rate = 13, Date = new DateTime(2021, 1, 1), Month = 3, IncomeID = 2000, IncomeSum = 1000 };
             Assert.Equal("False True 3 1000", Edit(() => Client.Main.Pfr.Concrete.Ndfl.Ndfl_2021.EditIncomeForm.Execute(p2021), () => p2021.Month + " " + p2021.IncomeSum));
+            var p2022 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022.EditIncomeParams
+                { Residentship = PfrResidentStatus.Resident, Rate = 13, Date = new DateTime(2022, 1, 1), Month = 3, IncomeID = 2000, IncomeSum = 1000 };
+            Assert.Equal("False True 3 1000", Edit(() => Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022.EditIncomeForm.Execute(p2022), () => p2022.Month + " " + p2022.IncomeSum));
         }
 
         /// <summary>The editor's lists tell their own listeners (the NDFL sheet recalculates its taxes on OnOiListChanged) of a batch change too.</summary>

@@ -158,12 +158,12 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022
 
         private void theOK_Click(object sender, EventArgs e)
         {
-            // Values are copied into Record before validation. The deduction rows are checked from
-            // Record.Deducts, which the grid edits directly. The other fields are read from the
-            // editors.
-            AssembleValues();
+            // Values are copied into Record only after validation passes. The deduction rows are
+            // checked from Record.Deducts, which the grid edits directly. The other fields are
+            // read from the editors.
             if (ValidateForm())
             {
+                AssembleValues();
                 DialogResult = System.Windows.Forms.DialogResult.OK;
                 Close();
             }
