@@ -380,6 +380,9 @@ namespace DrasaVex.Tests
             var p2022 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022.EditIncomeParams
                 { Residentship = PfrResidentStatus.Resident, Rate = 13, Date = new DateTime(2022, 1, 1), Month = 3, IncomeID = 2000, IncomeSum = 1000 };
             Assert.Equal("False True 3 1000", Edit(() => Client.Main.Pfr.Concrete.Ndfl.Ndfl_2022.EditIncomeForm.Execute(p2022), () => p2022.Month + " " + p2022.IncomeSum));
+            var p2024 = new Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024.EditIncomeParams
+                { Residentship = PfrResidentStatus.Resident, Rate = 13, Date = new DateTime(2024, 1, 1), Month = 3, IncomeID = 2000, IncomeSum = 1000 };
+            Assert.Equal("False True 3 1000", Edit(() => Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024.EditIncomeForm.Execute(p2024), () => p2024.Month + " " + p2024.IncomeSum));
         }
 
         /// <summary>The editor's lists tell their own listeners (the NDFL sheet recalculates its taxes on OnOiListChanged) of a batch change too.</summary>

@@ -191,12 +191,11 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Ndfl.Ndfl_2024
 
     private void theOK_Click(object sender, EventArgs e)
     {
-      // Values are copied into Record before they are checked, so Record holds the edited values
-      // even when validation fails. Deduct rows are read straight from Record.Deducts, which the
-      // grid edits directly.
-      AssembleValues();
+      // Values are copied into Record only after they pass the check, which reads the editors.
+      // Deduct rows are read straight from Record.Deducts, which the grid edits directly.
       if (ValidateForm())
       {
+        AssembleValues();
         DialogResult = DialogResult.OK;
         Close();
       }
