@@ -176,6 +176,21 @@ namespace DrasaVex.Tests
                 ctx.SetSpecialSubdoc("static", PfrSubDocType.SzvMHeader, title);
             }
 
+            /// <summary>
+            /// EFS-1's payment orders as its export (and the orders box's "recalculate") brings them up to date from the persons'
+            /// entries: an order whose sums were counted before, then the recalculation; gives worker|employer|count|sum.
+            /// </summary>
+            public string DsvOrderAfterRecalc(Guid docId)
+            {
+                var ctx = PfrDocContextProvider.GetDocContext(docId);
+                var orders = (Client.Main.Pfr.Concrete.Efs.Efs_2023.DsvOrdersRootRec)ctx.GetSpecialSubdoc("static", PfrSubDocType.Efs2023_Orders, false);
+                orders.Orders.Add(new Client.Main.Pfr.Concrete.Efs.Efs_2023.DsvOrderRec { OrderID = Guid.NewGuid().ToString(), Number = "15",
+                    WorkerSum = 100m, EmployerSum = 50m, PersonsCount = 2, Sum = 150m });
+                orders.RecalcTotalSumsByPersonalEntries(ctx.DocId, ctx.DbName);
+                var o = orders.Orders[0];
+                return o.WorkerSum + "|" + o.EmployerSum + "|" + o.PersonsCount + "|" + o.Sum;
+            }
+
             /// <summary>The columns the person dictionary's dialog (PfrPersonsListForm2) reads from the tax payer's person list.</summary>
             public string PersonListColumns() =>
                 string.Join("|", DrasaVex.Domain.Queries.WcfPfrPersonQueries.GetPfrPersonsInfoList_Solo(Guid.NewGuid()).Columns.Select(c => c.Name));
@@ -268,6 +283,14 @@ namespace DrasaVex.Tests
             var errors = d.Client.Check(id);
             Assert.True(errors.Length == 1, string.Join("\n", errors));
             Assert.Contains("Месяц отчетного периода должен быть в пределах от 1 до 12.", errors[0]);
+        }
+
+        [Fact]
+        public void EfsOrdersOfADocumentWithoutPersonalEntriesAreRecalculatedToNothing()
+        {
+            var seed = d.Server.SeedPfr("963", 2026, 13);
+            var id = d.Client.MakeDoc(seed);
+            Assert.Equal("||0|0", d.Client.DsvOrderAfterRecalc(id));
         }
 
         [Fact]

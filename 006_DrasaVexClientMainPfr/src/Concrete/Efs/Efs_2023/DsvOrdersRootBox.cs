@@ -199,10 +199,10 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 			theRecalcSums.Enabled = false;
 			theRecalcSums.Refresh();
 			
-			// A null or empty result leaves every order's sums untouched. Only a non-empty result
-			// resets orders that are absent from it.
+			// A null result leaves every order's sums untouched. Orders absent from the result (all
+			// of them when it is empty) are reset.
 			var dtTotals = WcfPfrFormQueries.Efs2023_GetDsvOrdersTotalSums(Volume.DocContext.DocId, Volume.DocContext.DbName);
-			if (dtTotals.NotNullOrEmpty()) {
+			if (dtTotals != null) {
 				foreach (var dOrder in Record.Orders) {
 					var dOrderTotal = dtTotals.Find(x => x.OrderID == dOrder.OrderID);
 					

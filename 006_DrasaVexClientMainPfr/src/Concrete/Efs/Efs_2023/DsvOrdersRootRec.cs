@@ -61,9 +61,9 @@ namespace DrasaVex.Client.Main.Pfr.Concrete.Efs.Efs_2023
 					aDocID
 					, aDbName);
 
-			// With no totals returned, every order keeps its current values; the reset branch
-			// below runs only when at least one total exists.
-			if (dOrderTotals.NotNullOrEmpty())
+			// No result (the document's main volume is not found) leaves every order as it is; an
+			// empty one (no personal entries) resets every order below.
+			if (dOrderTotals != null)
 			{
 				foreach (var dOrder in this.Orders)
 				{
