@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
 using System.Xml;
 
 namespace DrasaVex.Backup_Restore {
@@ -207,7 +209,7 @@ namespace DrasaVex.Backup_Restore {
 						} else if (cPassword.Equals(r.Name)) {
 							string val = readText(r);
 							if (!val.Equals(string.Empty)) {
-								db.password = val;
+								db.password = unprotect(val);
 							}
 						} else if (cFile.Equals(r.Name)) {
 							string val = readText(r);
@@ -268,11 +270,30 @@ namespace DrasaVex.Backup_Restore {
 			w.WriteStartElement(cDataBase);
 			wrElementStr(w, cName, db.name);
 			wrElementStr(w, cUser, db.user);
-			wrElementStr(w, cPassword, db.password);
+			wrElementStr(w, cPassword, protect(db.password));
 			wrElementStr(w, cFile, db.backupFile);
 			wrElementStr(w, cDirectory, db.dbDirectory);
 			w.WriteEndElement();
 			w.Flush();
+		}
+
+		// The password is written encrypted for the current Windows user (DPAPI); one written in plain text
+		// by an earlier version is read as it stands.
+		private static string protect(string value) {
+			if (string.IsNullOrEmpty(value)) {
+				return value;
+			}
+			return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
+		}
+
+		private static string unprotect(string value) {
+			try {
+				return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+			} catch (FormatException) {
+				return value;
+			} catch (CryptographicException) {
+				return value;
+			}
 		}
 
 		private void wrElementStr(XmlWriter w, string name, string value) {

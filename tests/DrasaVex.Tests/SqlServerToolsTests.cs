@@ -68,6 +68,31 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void BackupStateKeepsTheDatabasePasswordOutOfTheFileAndReadsItBack()
+        {
+            // 011's Settings saved with a database that has a password, then opened again as -state reads it.
+            var file = Path.GetTempFileName();
+            var type = Assembly.LoadFrom(Path.Combine(Programs.Bin, "DrasaVex.Backup_Restore.exe")).GetType("DrasaVex.Backup_Restore.Settings");
+            object Get(object o, string name) => o.GetType().GetProperty(name).GetValue(o);
+            object First(object o, string name) => ((System.Collections.IList)Get(o, name))[0];
+            var saved = Activator.CreateInstance(type, file, true);
+            var server = Activator.CreateInstance(type.GetNestedType("Server"));
+            var service = Activator.CreateInstance(type.GetNestedType("Server").GetNestedType("Service"));
+            var db = Activator.CreateInstance(type.GetNestedType("Server").GetNestedType("Service").GetNestedType("DataBase"));
+            db.GetType().GetProperty("name").SetValue(db, "Balance2N");
+            db.GetType().GetProperty("password").SetValue(db, "Pa55word");
+            ((System.Collections.IList)Get(service, "dataBase")).Add(db);
+            ((System.Collections.IList)Get(server, "services")).Add(service);
+            ((System.Collections.IList)Get(saved, "servers")).Add(server);
+            type.GetMethod("save", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(saved, null);
+            type.GetField("forSave").SetValue(saved, false);
+            var text = File.ReadAllText(file);
+            Assert.Contains("Balance2N", text);
+            Assert.DoesNotContain("Pa55word", text);
+            Assert.Equal("Pa55word", Get(First(First(First(Activator.CreateInstance(type, file, false), "servers"), "services"), "dataBase"), "password"));
+        }
+
+        [Fact]
         public void MappingFormClosesOnItsCloseButton()
         {
             // 011 -mapping: Program.ShowMapping shows the form; its «Закрыть» (btnClose) only sets the dialog result.
