@@ -142,9 +142,9 @@ namespace DrasaVex.Client.Main.ViewModel
         /// Создает клон текущего контрола
         /// </summary>
         /// <returns></returns>
-        public B2ButtonEdit Clone()
+        public B2DateEdit Clone()
         {
-            var control = (B2ButtonEdit)MemberwiseClone();
+            var control = (B2DateEdit)MemberwiseClone();
             control.Properties = Properties.Clone();
             control.DictProperties = DictProperties.Clone();
 

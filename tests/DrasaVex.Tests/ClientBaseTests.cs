@@ -9,7 +9,7 @@ using Xunit;
 
 namespace DrasaVex.Tests
 {
-    /// <summary>The client's base parts: user settings (028), address rules (031), the licence viewer (025).</summary>
+    /// <summary>The client's base parts: user settings (028), address rules (031), a report control's clone (001), the licence viewer (025).</summary>
     public class ClientBaseTests
     {
         [Fact]
@@ -59,6 +59,15 @@ namespace DrasaVex.Tests
             Assert.Equal(("Ленина", "ул"), (name, abbrev));
             Assert.False(AddrUtils.SplitAddressItem("город", out name, out abbrev));
             Assert.Equal("влд.", AddrUtils.GetCanonicalKladrAbbrev("ВЛД"));
+        }
+
+        [Fact]
+        public void ADateEditClonesIntoADateEditWithPropertiesOfItsOwn()
+        {
+            var edit = new DrasaVex.Client.Main.ViewModel.B2DateEdit { Value = "01.02.2024" };
+            var clone = edit.Clone();
+            Assert.Equal("01.02.2024", clone.Value);
+            Assert.NotSame(edit.Properties, clone.Properties);
         }
 
         public class GridRow { public string Inn { get; set; } public decimal Sum { get; set; } }
