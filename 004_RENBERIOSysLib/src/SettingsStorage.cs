@@ -233,18 +233,36 @@ namespace RENBERIO.SysLib {
       return new SettingsStorage("Settings", aStoreSubName);
     }
 
-    private static SettingsStorage LastFolderStorage(String aSettingName) {
-      // Last-folder entries are spread over ten files, s0 to s9, by the hash of the name.
-      var vIndex = Math.Abs(aSettingName.GetHashCode()) % 10;
+    private static SettingsStorage LastFolderStorage(String aSettingName, Boolean aEarlierFile = false) {
+      // Last-folder entries are spread over ten files, s0 to s9, by a hash of the name that is the
+      // same in every process and runtime. aEarlierFile gives the file earlier versions chose by
+      // String.GetHashCode, which differs between runtimes.
+      var vHash = 0;
+      if (aEarlierFile) {
+        vHash = aSettingName.GetHashCode();
+      }
+      else {
+        foreach (Char vChar in aSettingName) {
+          vHash = unchecked(vHash * 31 + vChar);
+        }
+      }
+      var vIndex = Math.Abs(vHash % 10);
       return new SettingsStorage("LastFolders", "s" + Stable.IntToStr(vIndex));
     }
 
     public static String GetLastFolder(String aName, String aDefault) {
+      String vValue;
       if (String.IsNullOrEmpty(aName)) {
         return aDefault;
       }
 
       using (var vStore = SettingsStorage.LastFolderStorage(aName)) {
+        if (vStore.TryGetValue(aName, out vValue)) {
+          return vValue;
+        }
+      }
+      // A folder last saved by an earlier version is read from the file that version chose.
+      using (var vStore = SettingsStorage.LastFolderStorage(aName, true)) {
         return vStore.GetString(aName, aDefault);
       }
     }

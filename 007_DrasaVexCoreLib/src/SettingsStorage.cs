@@ -365,20 +365,33 @@ namespace DrasaVex.CoreLib
 			return new SettingsStorage("DontShowAgain", aFormName);
 		}
 		/// <summary>
-		/// Last folders are spread over ten files, s0 to s9, picked by the name's hash modulo 10.
-		/// Because string hashes are not guaranteed stable across runtimes, a name may map to a
-		/// different file later and its stored value would not be found.
+		/// Last folders are spread over ten files, s0 to s9, picked by a hash of the name modulo 10
+		/// that is the same in every process and runtime. aEarlierFile gives the file earlier
+		/// versions picked by the string's GetHashCode, which differs between runtimes.
 		/// </summary>
-		private static SettingsStorage LastFolderStorage(string aSettingName)
+		private static SettingsStorage LastFolderStorage(string aSettingName, bool aEarlierFile = false)
 		{
-			var hash = Math.Abs((aSettingName).GetHashCode()) % 10;
+			var hash = 0;
+			if (aEarlierFile)
+				hash = aSettingName.GetHashCode();
+			else
+				foreach (var ch in aSettingName)
+					hash = unchecked(hash * 31 + ch);
+			hash = Math.Abs(hash % 10);
 			return new SettingsStorage("LastFolders", "s" + hash.IntToStr());
 		}
 		public static string GetLastFolder(string aName, string aDefault)
 		{
 			if (aName.IsNullOrEmpty())
 				return aDefault;
+			string value;
 			using (var storage = LastFolderStorage(aName))
+			{
+				if (storage.TryGetValue(aName, out value))
+					return value;
+			}
+			// A folder last saved by an earlier version is read from the file that version chose.
+			using (var storage = LastFolderStorage(aName, true))
 			{
 				return storage.GetString(aName, aDefault);
 			}
