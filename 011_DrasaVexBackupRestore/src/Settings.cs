@@ -131,11 +131,12 @@ namespace DrasaVex.Backup_Restore {
 			XmlReaderSettings settings = new XmlReaderSettings();
 			using (XmlReader reader = XmlReader.Create(fileName, settings)) {
 				reader.ReadStartElement(cState);
-				while (reader.Read()) {
+				// ReadStartElement already stands on the first child, so it is looked at before the next Read.
+				do {
 					if ((reader.NodeType == XmlNodeType.Element) && (cServer.Equals(reader.Name))) {
 						servers.Add(parceElement(reader) as Server);
 					}
-				}
+				} while (reader.Read());
 			}
 		}
 

@@ -68,6 +68,18 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void BackupStateWrittenOnOneLineKeepsItsServer()
+        {
+            // A state file for -state without line breaks: its first server stands right after <state>.
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, "<state><Server><name>srv</name><Service><name>SQLEXPRESS</name><DataBase><name>Balance2N</name></DataBase></Service></Server></state>");
+            var type = Assembly.LoadFrom(Path.Combine(Programs.Bin, "DrasaVex.Backup_Restore.exe")).GetType("DrasaVex.Backup_Restore.Settings");
+            var servers = (System.Collections.IList)type.GetProperty("servers").GetValue(Activator.CreateInstance(type, file, false));
+            Assert.Equal(1, servers.Count);
+            Assert.Equal("srv", servers[0].ToString());
+        }
+
+        [Fact]
         public void BackupStateKeepsTheDatabasePasswordOutOfTheFileAndReadsItBack()
         {
             // 011's Settings saved with a database that has a password, then opened again as -state reads it.
