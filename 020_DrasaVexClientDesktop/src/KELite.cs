@@ -902,16 +902,16 @@ namespace DrasaVex.Client.Desktop
 				if (!ke_command("check_task", false, false)) return false;
 				if (json_get_value(ke_answer, "task-state") != "running") break;
 			}
-			// json_value holds the state read last. Any state other than "succeed" fails, but only
-			// when the server sent no error message does it return false here.
+			// json_value holds the state read last. Any state other than "succeed" fails, with the
+			// server's error message or, when it sent none, a text of our own.
 			if (json_value == "failed" || json_value != "succeed")
 			{
 				ke_error = json_get_value(ke_answer, "error:message");
 				if (ke_error == "")
 				{
 					ke_error = "Сервер вернул неудачный статус проверки.";
-					return false;
 				}
+				return false;
 			}
 			return true;
 		}

@@ -71,6 +71,40 @@ namespace DrasaVex.Tests
             Assert.Equal("3600", kelite.GetMethod("json_auth_value").Invoke(null, new object[] { "{\"access_token\":\"abc\",\"expires_in\":3600}", "expires_in" }));
         }
 
+        /// <summary>The e-filing report check (KELite.ke_check_draft) fails when its task ends "failed", also when the server says why.</summary>
+        [Fact]
+        public void KeReportCheckFailsWhenTheTaskFailsWithAMessage()
+        {
+            var kelite = Assembly.LoadFrom(Path.Combine(Programs.Bin, "Balance-2N.exe")).GetType("DrasaVex.Client.Desktop.KELite", true);
+            kelite.GetField("auto_cert_vkl").SetValue(null, false);
+            kelite.GetField("ke_token_expired").SetValue(null, DateTime.Now.AddHours(1));
+            WebRequest.RegisterPrefix("https://127.0.0.1:8093/", new ToHttp());   // the e-filing host of the settings, served over http
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:19954/");
+            listener.Start();
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                foreach (var answer in new[] { "{\r\n  \"id\": \"t1\",\r\n}", "{\r\n  \"task-state\": \"failed\",\r\n  \"error\": {\r\n    \"message\": \"Bad report\"\r\n  }\r\n}" })
+                {
+                    var ctx = listener.GetContext();
+                    var body = Encoding.UTF8.GetBytes(answer);
+                    ctx.Response.OutputStream.Write(body, 0, body.Length);
+                    ctx.Response.Close();
+                }
+            });
+            try
+            {
+                Assert.False((bool)kelite.GetMethod("ke_check_draft").Invoke(null, new object[] { true, false }));
+                Assert.Equal("Bad report", kelite.GetField("ke_error").GetValue(null));
+            }
+            finally { listener.Stop(); }
+        }
+
+        class ToHttp : IWebRequestCreate
+        {
+            public WebRequest Create(Uri uri) => WebRequest.Create("http://127.0.0.1:19954" + uri.PathAndQuery);
+        }
+
         /// <summary>The INN check of the taxpayer wizard (InnValidatorService) answers "invalid" for a letter typed among the digits.</summary>
         [Fact]
         public void InnCheckAnswersInvalidForALetterAmongTheDigits()
