@@ -486,12 +486,13 @@ namespace DrasaVex.Tests
             /// <summary>
             /// The property tax's branches: a head document whose two sheets of section 2 name two branches (saved as the desktop's first save),
             /// read by 748's group_operations/scattering as the branch wizards read it: the branch streams the stream wizard offers to create, and
-            /// the branches the posting wizard lists (before their streams exist).
+            /// the branches the posting wizard lists (before their streams exist; or with the first one's stream holding a document in the given state).
             /// </summary>
-            public string[] Branches()
+            public string[] Branches(DocumentStatus? branchStatus = null)
             {
                 var ids = Seed();
                 string docId = null;
+                Guid[] branch = null;
                 try
                 {
                     Guid stream = ids[0], period, form, type;
@@ -520,11 +521,25 @@ namespace DrasaVex.Tests
                     var offered = ValidateBeforePostStreamsCommand.Execute(sc).Result;
                     var pc = new PostProfitToBranchCriteria(Guid.Parse(docId), "748", type, ids[1]) { ReportPartKeyTmpl = sc.ReportPartKeyTmpl,
                         BranchKppKeyTmpl = sc.BranchKppKeyTmpl, BranchNameKeyTmpl = sc.BranchNameKeyTmpl, ReceiverCodeKeyTmpl = sc.ReceiverCodeKeyTmpl, CalcFlag = "" };
+                    if (branchStatus != null)
+                    {
+                        branch = services.MakeStream("75" + (DateTime.Now.Ticks % 100000000).ToString("D8"));
+                        var b = B2StandardReport.GetItem(docs.CreateNewDocument(branch[0], period, form, branch[1], "748", type).ToString());
+                        b.SaveReport(false, false, false, false, false);
+                        B2StandardReport.ClearReport(b.ReportId);
+                        using (var db = new B2PgDbContext())
+                            db.Database.ExecuteSqlCommand("update b2n_report_stream set kpp = '770102001' where id = @p0; update b2n_subject set kpp = '770102001' where id = @p1; " +
+                                "insert into b2n_branch_office (id, parent_id, child_id) values (@p2, @p3, @p1); update b2n_document set status = @p4 where id = @p5", branch[0],
+                                db.B2NTaxPayer.Find(branch[1]).SubjectId, Guid.NewGuid(), db.B2NTaxPayer.Find(ids[1]).SubjectId, (short)branchStatus, Guid.Parse(b.ReportPar.DocId));
+                    }
+                    var rows = DocumentToPostEditEditList.GetList(pc);
                     return new[] { string.Join("|", offered.Select(l => l.NewBranchKpp + ":" + l.EffectiveReceiverCode + ":" + l.NewBranchName + ":" + (l.Action == ScatterStreamAction.Create))),
-                        string.Join("|", DocumentToPostEditEditList.GetList(pc).Select(r => r.BranchKpp + ":" + (r.ScatterActionValue == ScatterAction.Unknown))) };
+                        string.Join("|", rows.Select(r => r.BranchKpp + ":" + (r.ScatterActionValue == ScatterAction.Unknown))),
+                        string.Join("|", rows.Where(r => r.DocId != Guid.Empty).Select(r => r.BranchKpp + ":" + (r.ScatterActionValue == ScatterAction.CreateCorrectAndReplace) + ":" + r.Checked)) };
                 }
                 finally
                 {
+                    if (branch != null) services.DropStream(branch);   // its branch link and document with it
                     Drop(ids, docId);
                 }
             }
@@ -1330,6 +1345,12 @@ namespace DrasaVex.Tests
             var r = d.Server.Branches();
             Assert.Equal("770102001:7701:ОП 0:True|770103001:7701:ОП 1:True", r[0]);   // both sheets of section 2 stored and read
             Assert.Equal("770102001:True|770103001:True", r[1]);   // no branch stream yet to post to
+        }
+
+        [Fact]
+        public void APostingWizardRowThatOffersACorrectionOfAConfirmedBranchDocumentCreatesIt()
+        {
+            Assert.Equal("770102001:True:True", d.Server.Branches(DocumentStatus.Confirmed)[2]);   // checked, but its action was to do nothing
         }
 
         [Fact]

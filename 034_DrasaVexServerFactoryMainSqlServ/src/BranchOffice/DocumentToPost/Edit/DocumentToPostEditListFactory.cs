@@ -192,8 +192,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                             LoadProperty(obj, DocumentToPostEdit.DocKonStatusProperty,
                                 (DocumentKonStatus) (int) branchInfo.KonStatus);
                             // New documents are overwritten. Accepted ones are left alone and
-                            // unchecked. Imperfect ones stay checked but get
-                            // ScatterAction.NoScatter, as the text asks for a new correction. Any
+                            // unchecked. Imperfect ones stay checked and get a new correction. Any
                             // other status cannot be overwritten and is unchecked.
                             switch ((DocumentStatus)branchInfo.DocStatus)
                             {
@@ -214,7 +213,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty,
                                         "Создать новое уточнение");
                                     LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty,
-                                        ScatterAction.NoScatter);
+                                        ScatterAction.CreateCorrectAndReplace);
 
                                     break;
                                 default:

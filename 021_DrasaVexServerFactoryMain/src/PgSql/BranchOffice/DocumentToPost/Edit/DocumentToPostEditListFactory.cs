@@ -263,7 +263,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
 
                                 case DocumentStatus.Confirmed:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Создать новое уточнение");
-                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
+                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.CreateCorrectAndReplace);
                                     break;
 
                                 default:

@@ -150,9 +150,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ImportBranchProp.
                 // Calling .Value on a null would throw InvalidOperationException and abort the
                 // whole fetch.
                 LoadProperty(item, ImportBranchPropDocEdit.DocKonStatusProperty, (DocumentKonStatus) slot.slt.KonStatus.Value);
-                // Only Accepted gets a real overwrite action (ChangeStatus). Correctable and
-                // RefinementCreating both get NoAction, and Correctable and all other statuses
-                // start unchecked, so they are left out of the import by default.
+                // Only Accepted gets a real overwrite action (ChangeStatus). Correctable gets
+                // NoAction, RefinementCreating a new correction, and Correctable and all other
+                // statuses start unchecked, so they are left out of the import by default.
                 switch ((DocumentStatus) slot.slt.DocStatus.Value)
                 {
                   case DocumentStatus.Accepted:
@@ -166,7 +166,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BusinessFuncs.ImportBranchProp.
                     break;
                   case DocumentStatus.RefinementCreating:
                     LoadProperty(item, ImportBranchPropDocEdit.ActionProperty, "Создать новое уточнение");
-                    LoadProperty(item, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
+                    LoadProperty(item, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.CorrectAndReplace);
                     break;
                   default:
                     LoadProperty(item, ImportBranchPropDocEdit.ActionProperty, "Невозможно перезаписать документ");

@@ -174,12 +174,10 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BusinessFuncs.ImportBranchProp.ImpB
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.CheckedProperty, false);
                                     break;
-                                // A paid document is shown as "create a new correction" but keeps
-                                // ScatterAction.NoScatter, so the action text and the action value
-                                // differ for this status.
+                                // A paid document gets a new correction.
                                 case DocumentStatus.Paid:
                                     LoadProperty(docEdit, ImportBranchPropDocEdit.ActionProperty, "Создать новое уточнение");
-                                    LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
+                                    LoadProperty(docEdit, ImportBranchPropDocEdit.ScatterActionValueProperty, ScatterAction.CorrectAndReplace);
                                     break;
                                 // Any other status, such as Draft or Rejected, is marked Incorrect
                                 // and unchecked.
