@@ -528,6 +528,23 @@ namespace DrasaVex.Tests
                 (DataPortal.Fetch<DrasaVex.Domain.PrivatePerson.Edit.PrivatePersonEdit>(new DrasaVex.Domain.PrivatePerson.Criteria.PrivatePersonBySubjectID(Guid.NewGuid())) == null)
                 + "|" + (DrasaVex.Domain.PrivatePerson.Edit.PrivatePersonEdit.GetPrivatePersonEdit(Guid.NewGuid()) == null);
 
+            /// <summary>An envoy that is an organisation (020's signers): whether its info says it is legal.</summary>
+            public string EnvoyOrganisationIsLegal(string inn)
+            {
+                Guid sub = Guid.NewGuid(), envoy = Guid.NewGuid();
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NSubject.Add(new B2NSubject { Id = sub, Inn = inn, Kpp = "770101001", ShortName = "ООО Представитель " + inn, Type = (short)SubjectType.LegalPerson });
+                    db.B2NEnvoy.Add(new B2NEnvoy { Id = envoy, SubjectId = sub });
+                    db.SaveChanges();
+                }
+                try { return DataPortal.Fetch<DrasaVex.Domain.Envoy.Info.EnvoyInfo>(new DrasaVex.Domain.Envoy.Criteria.EnvoyByIdCriteria(envoy)).IsLegal.ToString(); }
+                finally
+                {
+                    using (var db = new B2PgDbContext()) { db.B2NEnvoy.Remove(db.B2NEnvoy.Find(envoy)); db.B2NSubject.Remove(db.B2NSubject.Find(sub)); db.SaveChanges(); }
+                }
+            }
+
             /// <summary>The form catalogue's fetches (F12, ReportFormDictionary.InitData): the forms, and without criteria the levels, profiles and their periods.</summary>
             public string[] FormCatalogue()
             {
@@ -663,6 +680,12 @@ namespace DrasaVex.Tests
         public void APersonFetchThatFindsNoneGivesNull()
         {
             Assert.Equal("True|True", d.Server.MissingPrivatePerson());   // the factory marked the null result old and threw
+        }
+
+        [Fact]
+        public void AnEnvoyThatIsAnOrganisationIsLegal()
+        {
+            Assert.Equal("True", d.Server.EnvoyOrganisationIsLegal("57" + (DateTime.Now.Ticks % 100000000).ToString("D8")));   // the flag was inverted
         }
 
         [Fact]

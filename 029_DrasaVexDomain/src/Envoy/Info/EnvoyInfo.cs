@@ -6,6 +6,7 @@ namespace DrasaVex.Domain.Envoy.Info
 #if (!SILVERLIGHT)
     [Serializable]
 #endif
+    [Csla.Server.ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.Envoy.Info.EnvoyInfoFactory, DrasaVex.Server.Factory.Main.SqlServer")]
     public class EnvoyInfo : Csla.ReadOnlyBase<EnvoyInfo>
     {
         #region Business methods

@@ -142,9 +142,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Info
                     var baseNagent = DataPortal.Fetch<SubjectInfo>(dDto.SubjectId);
                     LoadProperty(res, EnvoyInfo.SubjectProperty, baseNagent);
 
-                    // IsLegal is set to false for LegalPerson and to true for IndividualPerson;
-                    // this mapping is reversed relative to the names.
-                    if (baseNagent.Type == SubjectType.LegalPerson)
+                    // A private person is not legal: its person and position are loaded. A legal
+                    // person is: the person acting for it comes from the warrant.
+                    if (baseNagent.Type == SubjectType.PrivatePerson)
                     {
                         LoadProperty(res, EnvoyInfo.IsLegalProperty, false);
                         LoadProperty(res, EnvoyInfo.PrivatePersonProperty,  DataPortal.Fetch<PrivatePersonInfo>(new PrivatePersonBySubjectID(dDto.SubjectId.Value)));
@@ -166,7 +166,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Envoy.Info
 
                     }
 
-                    else if (baseNagent.Type == SubjectType.PrivatePerson)
+                    else if (baseNagent.Type == SubjectType.LegalPerson)
                     {
                         LoadProperty(res, EnvoyInfo.IsLegalProperty, true);
                         
