@@ -545,6 +545,14 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>The navigator's global report streams (GlobalReportStreamsViewModel finds a row by its id): their count and their distinct ids.</summary>
+            public string GlobalReportStreamIds()
+            {
+                var list = DrasaVex.Domain.Navigator.GlobalReportStreams.Info.GlobalReportStreamsInfoList.GetList(
+                    new DrasaVex.Domain.Navigator.GlobalReportStreams.Criteria.GlobalReportStreamsCriteria(Guid.Empty, Guid.Empty, Guid.Empty, false, false));
+                return list.Count + "|" + list.Select(i => i.Id).Distinct().Count();
+            }
+
             /// <summary>The form catalogue's fetches (F12, ReportFormDictionary.InitData): the forms, and without criteria the levels, profiles and their periods.</summary>
             public string[] FormCatalogue()
             {
@@ -686,6 +694,12 @@ namespace DrasaVex.Tests
         public void AnEnvoyThatIsAnOrganisationIsLegal()
         {
             Assert.Equal("True", d.Server.EnvoyOrganisationIsLegal("57" + (DateTime.Now.Ticks % 100000000).ToString("D8")));   // the flag was inverted
+        }
+
+        [Fact]
+        public void EachGlobalReportStreamHasItsOwnId()
+        {
+            Assert.Equal("8|8", d.Server.GlobalReportStreamIds());   // the warrants' row had the B2B row's id
         }
 
         [Fact]

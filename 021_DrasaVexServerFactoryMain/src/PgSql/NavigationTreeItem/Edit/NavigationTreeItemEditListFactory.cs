@@ -484,7 +484,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigationTreeItem.Edit
             result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("BF324788-5B03-49F8-8C39-1E193BE5F4C4", NavigatorItemType.FsrarReports, "Отчетность в Росалкогольрегулирование", "Все комплекты ФСРАР", withoutArchive));
             result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3", NavigatorItemType.OfrReports, "Отчетность организаций финансового рынка", "Все комплекты ОФР", withoutArchive));
             result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.B2BReports, "Документы B2B", "Все комплекты B2B", withoutArchive));
-            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.TrustMcdReports, "Доверенности (МЧД)", "Все комплекты доверенностей", withoutArchive));
+            result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("7C8DADFF-694B-4DE6-9AB5-61023C71A967", NavigatorItemType.TrustMcdReports, "Доверенности (МЧД)", "Все комплекты доверенностей", withoutArchive));
             result.Add(NavigationTreeItemEditFactory.GetGlobReportsChild("7339B194-5E29-4DA6-ABAE-845B4D0C8989", NavigatorItemType.FssReports, "Страховые взносы в ФСС", "Все комплекты ФСС", withoutArchive));
 
             result.RaiseListChangedEvents = true;

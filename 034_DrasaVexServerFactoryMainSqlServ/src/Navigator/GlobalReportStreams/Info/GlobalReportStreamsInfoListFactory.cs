@@ -37,7 +37,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Navigator.GlobalReportStreams.I
                     result.Add(GetInfo("BF324788-5B03-49F8-8C39-1E193BE5F4C4", NavigatorItemType.GlobalReportStreamsFsrar, "Отчетность в Росалкогольрегулирование", GlobalReportStreamsImage.FsrarReports));
                     result.Add(GetInfo("2C13B6B0-9494-4AAC-A6D2-84D0A6D832A3", NavigatorItemType.GlobalReportStreamsCbr, "Отчетность организаций финансового рынка", GlobalReportStreamsImage.OfrReports));
                     result.Add(GetInfo("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.GlobalReportStreamsCBC, "Документы B2B", GlobalReportStreamsImage.NonReports));
-                    result.Add(GetInfo("90E42BB3-2B04-4ADA-8E81-8FB065D86AB0", NavigatorItemType.GlobalReportStreamsCBCver2, "Доверенности (МЧД)", GlobalReportStreamsImage.CBCver2));
+                    result.Add(GetInfo("7C8DADFF-694B-4DE6-9AB5-61023C71A967", NavigatorItemType.GlobalReportStreamsCBCver2, "Доверенности (МЧД)", GlobalReportStreamsImage.CBCver2));
                     result.Add(GetInfo("7339B194-5E29-4DA6-ABAE-845B4D0C8989", NavigatorItemType.GlobalReportStreamsFssInsurance, "Страховые взносы в ФСС", GlobalReportStreamsImage.FssInsurance));
                 
                 #endregion

@@ -58,10 +58,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Navigator.GlobalReportStreams.Info
                 "Документы B2B",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.ImageGlobalRsB2B));
 
-            // This entry reuses the same id string as the B2B documents entry, so two items in the
-            // list carry an equal Id.
+            // Each entry has an id of its own: the list and the navigator's tree find an item by it.
             list.Add(this.GetInfo(
-                "90E42BB3-2B04-4ADA-8E81-8FB065D86AB0",
+                "7C8DADFF-694B-4DE6-9AB5-61023C71A967",
                 NavigatorItemType.TrustMcdReports,
                 "Доверенности (МЧД)",
                 Domain.Enums.Navigator.GlobalReportStreamsImage.TrustMcdReports));
