@@ -553,6 +553,31 @@ namespace DrasaVex.Tests
                 return list.Count + "|" + list.Select(i => i.Id).Distinct().Count();
             }
 
+            /// <summary>A form of a stream's period profiled for the head office only: how often a branch's and the head office's slot lists show it.</summary>
+            public string HeadOnlyFormInSlotLists(string inn)
+            {
+                var ids = MakeStream(inn);
+                B2NVNavReportSlotOk slot;
+                using (var db = new B2PgDbContext())
+                {
+                    var stream = ids[0];
+                    slot = db.B2NVNavReportSlotOk.First(s => s.ReportStreamId == stream && s.DocFormNum != null);
+                    db.B2NDocFormProfile.Add(new B2NDocFormProfile { DocFormId = slot.DocFormId.Value, TaxPayerType = (short)TaxPayerTypeEnum.Osno, AllowedHead = true, AllowedBranch = false });
+                    db.SaveChanges();
+                }
+                try
+                {
+                    int Count(bool branch) => NavigatorReportSlotShortInfoList.GetList(new NavigatorReportSlotCriteria(ids[0], slot.ReportPeriodId.Value, folderName: slot.FolderName, isBranch: branch))
+                        .Count(s => s.DocFormNum == slot.DocFormNum);
+                    return Count(true) + "|" + Count(false);
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext()) db.Database.ExecuteSqlCommand("delete from b2n_doc_form_profile where doc_form_id = @p0", slot.DocFormId.Value);
+                    DropStream(ids);
+                }
+            }
+
             /// <summary>The form catalogue's fetches (F12, ReportFormDictionary.InitData): the forms, and without criteria the levels, profiles and their periods.</summary>
             public string[] FormCatalogue()
             {
@@ -700,6 +725,12 @@ namespace DrasaVex.Tests
         public void EachGlobalReportStreamHasItsOwnId()
         {
             Assert.Equal("8|8", d.Server.GlobalReportStreamIds());   // the warrants' row had the B2B row's id
+        }
+
+        [Fact]
+        public void AHeadOfficeOnlyFormIsListedForTheHeadOfficeNotForABranch()
+        {
+            Assert.Equal("0|1", d.Server.HeadOnlyFormInSlotLists("55" + (DateTime.Now.Ticks % 100000000).ToString("D8")));   // the two flags were swapped
         }
 
         [Fact]

@@ -19,7 +19,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.NavigatorReportSlot.Info
             {
                 var folder = criteria.FolderName ?? "";
                 var slots = ctx.DbContext.B2NVNavReportSlotOk.Where(s => s.ReportPeriodId == criteria.PeriodId && s.ReportStreamId == criteria.ReportStreamId
-                    && (s.AllowedBranch == true || criteria.IsBranch) && (s.AllowedHead == true || !criteria.IsBranch) && folder == (s.FolderName ?? ""));
+                    && (s.AllowedBranch == true || !criteria.IsBranch) && (s.AllowedHead == true || criteria.IsBranch) && folder == (s.FolderName ?? ""));
                 var all = slots.Select(s => new { s.SlotName, s.DocFormNum, s.DocTypeId, s.FolderName, s.CanCorrect, s.CanInstantiate, s.OrderNum }).Distinct().ToList();
                 all = criteria.SortType == NavigatorSlotSortTypeEnum.UserDefined ? all.OrderBy(o => o.OrderNum).ToList() : all.OrderBy(o => o.SlotName).ToList();
                 foreach (var dto in all)

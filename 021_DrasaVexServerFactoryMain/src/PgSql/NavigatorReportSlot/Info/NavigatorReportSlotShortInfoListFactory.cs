@@ -29,9 +29,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.NavigatorReportSlot.Info
                                             s.ReportPeriodId == criteria.PeriodId
                                             && s.ReportStreamId == criteria.ReportStreamId
                                             && ((s.AllowedBranch.HasValue && s.AllowedBranch.Value)
-                                                    || criteria.IsBranch)
-                                            && ((s.AllowedHead.HasValue && s.AllowedHead.Value)
                                                     || !criteria.IsBranch)
+                                            && ((s.AllowedHead.HasValue && s.AllowedHead.Value)
+                                                    || criteria.IsBranch)
                                             && ((criteria.FolderName ?? "") == (s.FolderName ?? "")));
                                 // The projection leaves out DocId, so Distinct collapses the
                                 // one-row-per-document shape into one entry per slot; without it a
