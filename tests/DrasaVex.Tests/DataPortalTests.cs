@@ -528,6 +528,26 @@ namespace DrasaVex.Tests
                 (DataPortal.Fetch<DrasaVex.Domain.PrivatePerson.Edit.PrivatePersonEdit>(new DrasaVex.Domain.PrivatePerson.Criteria.PrivatePersonBySubjectID(Guid.NewGuid())) == null)
                 + "|" + (DrasaVex.Domain.PrivatePerson.Edit.PrivatePersonEdit.GetPrivatePersonEdit(Guid.NewGuid()) == null);
 
+            /// <summary>A person with a SNILS, a passport and an address but no entrepreneur's row (a private tax payer, 035's «СНИЛС»): the SNILS of the person's additional info.</summary>
+            public string SnilsWithoutSelfEmployedRow(string inn)
+            {
+                Guid sub = Guid.NewGuid(), pp = Guid.NewGuid(), card = Guid.NewGuid(), home = Guid.NewGuid();
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NSubject.Add(new B2NSubject { Id = sub, Inn = inn, ShortName = "Сидоров С.", Type = (short)SubjectType.PrivatePerson });
+                    db.B2NCertificate.Add(new B2NCertificate { Id = card, Number = "123456" });
+                    db.B2NAddress.Add(new B2NAddress { Id = home, City = "Москва" });
+                    db.B2NPrivatePerson.Add(new B2NPrivatePerson { Id = pp, SubjectId = sub, LastName = "Сидоров", FirstName = "Сидор", Snils = "112-233-445 95", IdentityCardId = card, HomeAdressId = home });
+                    db.SaveChanges();
+                }
+                try { return DataPortal.Fetch<DrasaVex.Domain.PrivatePerson.Info.PrivatePersonAddInfo>(new DrasaVex.Domain.PrivatePerson.Criteria.PrivatePersonBySubjectID(sub)).Snils; }
+                finally
+                {
+                    using (var db = new B2PgDbContext()) db.Database.ExecuteSqlCommand("delete from b2n_private_person where id = @p0; delete from b2n_subject where id = @p1; " +
+                        "delete from b2n_certificate where id = @p2; delete from b2n_address where id = @p3", pp, sub, card, home);
+                }
+            }
+
             /// <summary>An envoy that is an organisation (020's signers): whether its info says it is legal.</summary>
             public string EnvoyOrganisationIsLegal(string inn)
             {
@@ -713,6 +733,12 @@ namespace DrasaVex.Tests
         public void APersonFetchThatFindsNoneGivesNull()
         {
             Assert.Equal("True|True", d.Server.MissingPrivatePerson());   // the factory marked the null result old and threw
+        }
+
+        [Fact]
+        public void APersonsSnilsIsReadWithoutAnEntrepreneursRow()
+        {
+            Assert.Equal("112-233-445 95", d.Server.SnilsWithoutSelfEmployedRow("58" + (DateTime.Now.Ticks % 10000000000).ToString("D10")));   // it was read only with one
         }
 
         [Fact]

@@ -47,6 +47,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Info
         // separately from the included entities.
         LoadProperty(personInfo, PrivatePersonAddInfo.CertificateProperty, Csla.DataPortal.Fetch<DrasaVex.Domain.Certificate.Info.CertificateInfo>( b2npp.IdentityCardId));
         LoadProperty(personInfo, PrivatePersonAddInfo.AddressProperty, Csla.DataPortal.Fetch<DrasaVex.Domain.Address.Info.AddressInfo>(b2npp.HomeAdressId));
+        // SNILS is the person's own, with or without a self-employed row.
+        LoadProperty(personInfo, PrivatePersonAddInfo.SnilsProperty, b2npp.Snils);
         // Only the first self-employed row is used, and any others are ignored.
         B2NSelfEmployed b2nSE = b2npp.B2NSelfEmployed.FirstOrDefault();
         if (b2nSE != null)
@@ -54,9 +56,6 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PrivatePerson.Info
           LoadProperty(personInfo, PrivatePersonAddInfo.OgrnipProperty, b2nSE.Ogrnip);
           LoadProperty(personInfo, PrivatePersonAddInfo.PfrRegnumProperty, b2nSE.PfrRegnum);
           LoadProperty(personInfo, PrivatePersonAddInfo.PfrRegnumSelfProperty, b2nSE.PfrRegnumSelf);
-          // SNILS is filled only when a self-employed row exists. Otherwise it stays unset even if
-          // the person has one.
-          LoadProperty(personInfo, PrivatePersonAddInfo.SnilsProperty, b2npp.Snils);
           LoadProperty(personInfo, PrivatePersonAddInfo.FssRegnumProperty, b2nSE.FssRegnum);
           LoadProperty(personInfo, PrivatePersonAddInfo.FssRegnumselfProperty, b2nSE.FssRegnumSelf);
           LoadProperty(personInfo, PrivatePersonAddInfo.OkvedCodeProperty, b2nSE.OkvedCode);

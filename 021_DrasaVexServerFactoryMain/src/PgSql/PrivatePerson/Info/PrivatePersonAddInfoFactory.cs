@@ -55,6 +55,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Info
 
 					LoadProperty(result, Domain.PrivatePerson.Info.PrivatePersonAddInfo.AddressProperty, DataPortal.Fetch<Domain.Address.Info.AddressInfo>(person.HomeAdressId));
 
+					// SNILS is the person's own, with or without a self-employed record.
+					LoadProperty(result, Domain.PrivatePerson.Info.PrivatePersonAddInfo.SnilsProperty, person.Snils);
+
 					// Only the first self-employed record is used; if there are several, which one
 					// comes first depends on the database order.
 					var selfEmployed = person.B2NSelfEmployed.FirstOrDefault();
@@ -64,9 +67,6 @@ namespace DrasaVex.Server.Factory.Main.PgSql.PrivatePerson.Info
 						LoadProperty(result, Domain.PrivatePerson.Info.PrivatePersonAddInfo.OgrnipProperty, selfEmployed.Ogrnip);
 						LoadProperty(result, Domain.PrivatePerson.Info.PrivatePersonAddInfo.PfrRegnumProperty, selfEmployed.PfrRegnum);
 						LoadProperty(result, Domain.PrivatePerson.Info.PrivatePersonAddInfo.PfrRegnumSelfProperty, selfEmployed.PfrRegnumSelf);
-						// SNILS is read from the person, not the self-employed record, yet it is
-						// only filled when a self-employed record exists.
-						LoadProperty(result, Domain.PrivatePerson.Info.PrivatePersonAddInfo.SnilsProperty, person.Snils);
 						LoadProperty(result, Domain.PrivatePerson.Info.PrivatePersonAddInfo.FssRegnumProperty, selfEmployed.FssRegnum);
 						LoadProperty(result, Domain.PrivatePerson.Info.PrivatePersonAddInfo.FssRegnumselfProperty, selfEmployed.FssRegnumSelf);
 
