@@ -565,6 +565,24 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>A warrant row without a format version (b2n_warrant.format_version allows null): the version its edit object reads.</summary>
+            public string WarrantWithoutFormatVersion(string inn)
+            {
+                Guid sub = Guid.NewGuid(), w = Guid.NewGuid();
+                using (var db = new B2PgDbContext())
+                {
+                    db.B2NSubject.Add(new B2NSubject { Id = sub, Inn = inn, Kpp = "770101001", ShortName = "ООО Доверитель " + inn, Type = (short)SubjectType.LegalPerson });
+                    db.SaveChanges();
+                    db.Database.ExecuteSqlCommand("insert into b2n_warrant (id, subjectid, show_in_branch, is_active, auto_caption, smart_branch_data, smart_kpp_susbst, " +
+                        "warrant_type, principal_type, agent_type, witness_type, contora_type) values (@p0, @p1, false, false, false, false, false, 0, 0, 0, 0, 1)", w, sub);
+                }
+                try { return DataPortal.Fetch<DrasaVex.Domain.Warrant.Edit.WarrantEdit>(w).FormatVersion.ToString(); }
+                finally
+                {
+                    using (var db = new B2PgDbContext()) db.Database.ExecuteSqlCommand("delete from b2n_warrant where id = @p0; delete from b2n_subject where id = @p1", w, sub);
+                }
+            }
+
             /// <summary>The navigator's global report streams (GlobalReportStreamsViewModel finds a row by its id): their count and their distinct ids.</summary>
             public string GlobalReportStreamIds()
             {
@@ -745,6 +763,12 @@ namespace DrasaVex.Tests
         public void AnEnvoyThatIsAnOrganisationIsLegal()
         {
             Assert.Equal("True", d.Server.EnvoyOrganisationIsLegal("57" + (DateTime.Now.Ticks % 100000000).ToString("D8")));   // the flag was inverted
+        }
+
+        [Fact]
+        public void AWarrantWithoutAFormatVersionIsRead()
+        {
+            Assert.Equal(nameof(DrasaVex.Domain.Enums.WarrantFormatVersion.Empty), d.Server.WarrantWithoutFormatVersion("56" + (DateTime.Now.Ticks % 100000000).ToString("D8")));
         }
 
         [Fact]

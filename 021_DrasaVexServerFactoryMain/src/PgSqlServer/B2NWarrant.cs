@@ -36,7 +36,7 @@ namespace DrasaVex.Server.Factory.Main.PgSqlServer
         public Nullable<System.Guid> EmployeeId { get; set; }
         public string WarrantGuid { get; set; }
         public short ContoraType { get; set; }
-        public short FormatVersion { get; set; }
+        public short? FormatVersion { get; set; }
     
         /// <summary>
         /// Two separate collections because a document can point at a warrant through two different

@@ -269,8 +269,8 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Warrant.Edit
                 this.LoadProperty(obj, WarrantEdit.WarrantGuidProperty, warr.WarrantGuid);
                 // A stored 0 is read back as None, mirroring the insert mapping of Empty to None.
                 this.LoadProperty(obj, WarrantEdit.ContoraTypeProperty, (Domain.Enums.WarrantContoraType)(warr.ContoraType == 0 ? (int)Domain.Enums.WarrantContoraType.None : warr.ContoraType));
-                // FormatVersion is nullable in storage; a null value makes .Value throw here.
-                this.LoadProperty(obj, WarrantEdit.FormatVersionProperty, (Domain.Enums.WarrantFormatVersion)warr.FormatVersion.Value);
+                // FormatVersion is nullable in storage; a row stored without one reads as Empty («Не определен»).
+                this.LoadProperty(obj, WarrantEdit.FormatVersionProperty, (Domain.Enums.WarrantFormatVersion)(warr.FormatVersion ?? (short)Domain.Enums.WarrantFormatVersion.Empty));
 
                 MarkOld(obj);
             }

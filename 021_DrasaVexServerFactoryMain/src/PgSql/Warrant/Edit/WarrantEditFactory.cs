@@ -274,7 +274,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.Warrant.Edit
                     // A stored ContoraType of 0 loads as 1, and insert writes 1 for
                     // WarrantContoraType.None, so both paths map the empty value to 1.
                     LoadProperty(result, WarrantEdit.ContoraTypeProperty, (WarrantContoraType)(data.ContoraType == 0 ? 1 : data.ContoraType));
-                    LoadProperty(result, WarrantEdit.FormatVersionProperty, (WarrantFormatVersion)data.FormatVersion);
+                    // A row stored without a format version reads as Empty («Не определен»).
+                    LoadProperty(result, WarrantEdit.FormatVersionProperty, (WarrantFormatVersion)(data.FormatVersion ?? (short)WarrantFormatVersion.Empty));
                     MarkOld(result);
                 }
             }
