@@ -1354,6 +1354,13 @@ namespace DrasaVex.Tests
         }
 
         [Fact]
+        public void APostingWizardListsABranchDocumentReadyToSubmitAndOffersASubmittedOnesCorrection()
+        {
+            Assert.Equal("770102001:False:False", d.Server.Branches(DocumentStatus.Ready)[2]);    // its status image threw: the list failed
+            Assert.Equal("770102001:True:False", d.Server.Branches(DocumentStatus.Passed)[2]);   // unticked; ticking its unknown action threw
+        }
+
+        [Fact]
         public void DeletingASheetLeavesTheRowsOfAnotherOpenDocument()
         {
             Assert.Equal(2, d.Server.RowsLeftInTheOtherDocumentAfterASheetIsDeleted());   // its rows on that sheet were dropped with the first's

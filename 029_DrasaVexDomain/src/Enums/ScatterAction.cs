@@ -29,6 +29,6 @@ namespace DrasaVex.Domain.Enums
         CreateCorrectAndReplace = 1001,
         CreateNew = Create,
         DoNothing = NoScatter,
-        Error = 1004,
+        Error = Unknown,
     }
 }

@@ -191,9 +191,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                             // expected to always carry it.
                             LoadProperty(obj, DocumentToPostEdit.DocKonStatusProperty,
                                 (DocumentKonStatus) (int) branchInfo.KonStatus);
-                            // New documents are overwritten. Accepted ones are left alone and
-                            // unchecked. Imperfect ones stay checked and get a new correction. Any
-                            // other status cannot be overwritten and is unchecked.
+                            // New documents are overwritten. Accepted ones are unchecked: ticked,
+                            // they get a new correction. Imperfect ones stay checked and get a new
+                            // correction. Any other status cannot be overwritten and is unchecked.
                             switch ((DocumentStatus)branchInfo.DocStatus)
                             {
                                 case DocumentStatus.InProgress:
@@ -205,7 +205,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BranchOffice.DocumentToPost.Edi
                                 case DocumentStatus.Accepted:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Не предпринимать никаких действий");
                                     LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty,
-                                        ScatterAction.NoScatter);
+                                        ScatterAction.CreateCorrectAndReplace);
                                     LoadProperty(obj, DocumentToPostEdit.CheckedProperty, false);
 
                                     break;

@@ -246,8 +246,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
                             LoadProperty(obj, DocumentToPostEdit.DocKonStatusProperty,
                                 (DocumentKonStatus)docObj.KonStatus.Value);
                             // The action follows the existing document's status. An edited one is
-                            // rewritten. A sent one is left alone and unchecked. Any unlisted
-                            // status is marked Unknown and unchecked.
+                            // rewritten. A sent one is unchecked: ticked, it gets a new correction.
+                            // Any unlisted status is marked Unknown and unchecked.
                             switch ((DocumentStatus)docObj.DocStatus.Value)
                             {
                                 case DocumentStatus.InProgress:
@@ -257,7 +257,7 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
 
                                 case DocumentStatus.Passed:
                                     LoadProperty(obj, DocumentToPostEdit.ActionProperty, "Не предпринимать никаких действий");
-                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.NoScatter);
+                                    LoadProperty(obj, DocumentToPostEdit.ScatterActionValueProperty, ScatterAction.CreateCorrectAndReplace);
                                     LoadProperty(obj, DocumentToPostEdit.CheckedProperty, false);
                                     break;
 
@@ -346,6 +346,12 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BranchOffice.DocumentToPost.Edit
 
                 case DocumentStatus.InProgress:
                     return NavigatorReportSlotImage.WasNotSentEditParent;
+
+                case DocumentStatus.Ready:
+                    return NavigatorReportSlotImage.FormalizeDocumentReady;
+
+                case DocumentStatus.Corrected:
+                    return NavigatorReportSlotImage.FormalizeDocumentUpdated;
 
                 case DocumentStatus.Passed:
                     return NavigatorReportSlotImage.FormalizeDocumentPassed;
