@@ -131,6 +131,9 @@ namespace DevExpress.XtraGrid
             Dgv.KeyDown += (s, e) => { if (e.Control && e.KeyCode == Keys.F && MainView is ColumnView cv) cv.ShowFindPanel(); };
             // Drops on the hosted grid are the control's own, as the real grid is one control.
             Dgv.DragEnter += (s, e) => OnDragEnter(e); Dgv.DragOver += (s, e) => OnDragOver(e); Dgv.DragDrop += (s, e) => OnDragDrop(e); Dgv.DragLeave += (s, e) => OnDragLeave(e);
+            // So is its focus: a click on a cell gives the control GotFocus, another control LostFocus. The real grid's LostFocus
+            // comes before its cell editor's Enter, Mono's after it: focus going into the cell editor raises none here.
+            Dgv.GotFocus += (s, e) => OnGotFocus(e); Dgv.LostFocus += (s, e) => { if (!Dgv.ContainsFocus) OnLostFocus(e); };
             Controls.Add(Dgv);
             Controls.Add(FindPanel);
             Controls.Add(Footer);
