@@ -10,6 +10,7 @@ using DrasaVex.Domain.BigData;
 using DrasaVex.Domain.DocumentLight.Edit;
 using DrasaVex.Domain.Enums;
 using DrasaVex.Domain.PrivatePerson.Edit;
+using DrasaVex.Domain.QueryRecords.TrRecords;
 using DrasaVex.Domain.ReportStream.Edit;
 using DrasaVex.Domain.SelfEmployedTaxPayer.Edit;
 using DrasaVex.Domain.Util;
@@ -94,6 +95,13 @@ namespace DrasaVex.Tests
             Assert.Equal("", B2NConvert.TksStatusToString(0));
             Assert.Equal(StateAgencyType.Pfr, B2NConvert.StateAgencyStringToEnum(B2NConvert.StateAgencyEnumToString(StateAgencyType.Pfr)));
             Assert.Throws<ArgumentException>(() => B2NConvert.StateAgencyStringToEnum("fns"));
+        }
+
+        [Fact]
+        public void PersonRecordWithoutAPreviousCopyIsSentOnlyWhenNew()
+        {
+            Assert.True(new TrPfrPerson().MarkChanges(null));                       // no id yet: sent, not a NullReferenceException
+            Assert.False(new TrPfrPerson { Id = Guid.NewGuid() }.MarkChanges(null));
         }
 
         [Fact]

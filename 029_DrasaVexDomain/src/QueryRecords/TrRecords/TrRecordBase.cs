@@ -72,7 +72,8 @@ namespace DrasaVex.Domain.QueryRecords.TrRecords
 	/// <summary>
 	/// Returns true when the record must be sent: it changed, it has no id yet (new), or a
 	/// sub-record needs sending. IsChanged is reset first, so a stale flag never survives. With
-	/// aPrev null the id check is skipped; HasChanges still gets null.
+	/// aPrev null there is nothing to compare with: no check runs, and only a record without an id
+	/// is sent.
 	/// </summary>
 	public bool MarkChanges (TRec aPrev)
 		{
@@ -82,7 +83,7 @@ namespace DrasaVex.Domain.QueryRecords.TrRecords
 			{
 			IsChanged = true;
 			}
-		if (HasChanges (aPrev))
+		if (aPrev != null && HasChanges (aPrev))
 			{
 			IsChanged = true;
 			}
@@ -95,7 +96,7 @@ namespace DrasaVex.Domain.QueryRecords.TrRecords
 			{
 			xNeedForceSend = true;
 			}
-		if (DoMarkChangesOnSubRecords (aPrev))
+		if (aPrev != null && DoMarkChangesOnSubRecords (aPrev))
 			{
 			xNeedForceSend = true;
 			}
