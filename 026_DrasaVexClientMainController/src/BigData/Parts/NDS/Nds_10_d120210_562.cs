@@ -92,8 +92,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 }
             });
 
-            // This date column is bound to the same FieldDictName as the invoice number column;
-            // only Type and editor, set to Date, tell them apart.
+            // The date column carries the invoice date's FieldDictName, as in the 656/752 grid.
             grid.BandColumns.Add(new B2BigGridBandColumn
             {
                 Caption = "140",
@@ -104,7 +103,7 @@ namespace DrasaVex.Client.Main.Controller.BigData.Parts.NDS
                 RowCount = 1,
                 Visible = true,
                 Width = 200,
-                FieldDictName = BDFieldDict.NDS10_d1_ОснованиеНомСчФакт,
+                FieldDictName = BDFieldDict.PurchTransInvcDate,
                 Properties = new B2BigColProperties
                 {
                     Type = CellTypeEnum.Date,
