@@ -755,8 +755,8 @@ namespace DrasaVex.Client.Main.Controller.Bindings
             bool rezl = false;
             while (B2ControlHelper.GetNextEditorControl(currUi, out nextUi))
             {
-                // Steps over controls that cannot take focus: grids that FilterGrid rejects, lists
-                // and scrolling tables.
+                // Steps over grids that FilterGrid rejects; stops at a button editor, a date editor
+                // or a grid with a cell to fill, as the Enter loops of those editors do.
                 if (!((nextUi.Type != ControlTypeEnum.DataGrid
                     || (nextUi.Type == ControlTypeEnum.DataGrid && !B2BindingContainer.FilterGrid((B2Grid)nextUi, includeCalcCell)))
                     &&
