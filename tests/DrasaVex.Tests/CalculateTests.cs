@@ -1090,6 +1090,38 @@ namespace DrasaVex.Tests
                 return new[] { part9.Controls.OfType<DrasaVex.Client.Main.ViewModel.BigData.B2BigGrid>().Single().BandColumns.Count.ToString(), line180.CellId.ToString() };
             }
 
+            /// <summary>The VAT return's check of section 9's total (B2BaseFunctions.V078_752) with a line of code 06 in section 9 (100 + 10)
+            /// and one in section 9.1 (5): the right side it gives.</summary>
+            public string VatSectionNineTotal()
+            {
+                var ids = Seed();
+                var report = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], ids[5], ids[6], ids[1], Form, ids[7]).ToString());
+                var doc = Guid.Parse(report.ReportPar.DocId);
+                try
+                {
+                    var bf = report.Bc.Bp.Bf;
+                    using (var db = new B2PgDbContext())
+                    {
+                        report.ReportPar.DbName = db.Database.SqlQuery<string>("select current_schema()").Single();
+                        int Part(string code, string cells) => db.Database.SqlQuery<int>("with p as (insert into b2n_big_data_part (code, document_id) values (@p0, @p1) returning id), " +
+                            "r as (insert into b2n_big_data_row (part_id) select id from p returning id, part_id), " +
+                            "c as (insert into b2n_big_data_cell (row_id, col_num, cell_value) select r.id, v.n, v.v from r, (values " + cells + ") v(n, v)) select part_id from r", code, doc).Single();
+                        bf.Id9 = Part("9", "(2, '06'), (22, '100'), (23, '10')");
+                        bf.Id91 = Part("9.1", "(2, '06'), (27, '5')");
+                    }
+                    bf.V078_752(new B2Checkup { ExpressL = "0" }, out var left, out var right);
+                    B2StandardReport.ClearReport(report.ReportId);
+                    return right;
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                        db.Database.ExecuteSqlCommand("delete from b2n_big_data_cell where row_id in (select r.id from b2n_big_data_row r join b2n_big_data_part p on p.id = r.part_id where p.document_id = @p0); " +
+                            "delete from b2n_big_data_row where part_id in (select id from b2n_big_data_part where document_id = @p0); delete from b2n_big_data_part where document_id = @p0", doc);
+                    Drop(ids, null);
+                }
+            }
+
             /// <summary>Ctrl+V in a child grid's dialog on its one amount row, of two copied lines whose second is no number: the amounts after it.</summary>
             public string ChildGridPastedPastItsLastRow()
             {
@@ -1556,6 +1588,12 @@ namespace DrasaVex.Tests
         public void AChildGridAnsweredNoToLosingItsChangeStaysOpenWithIt()
         {
             Assert.Equal("True:b", d.Server.ChildGridClosedAnsweringNo());   // the question came once the form had closed: «Нет» lost the change
+        }
+
+        [Fact]
+        public void TheVatReturnsSectionNineTotalAddsSection91()
+        {
+            Assert.Equal("115", d.Server.VatSectionNineTotal());   // 100 + 10 of section 9 and 5 of section 9.1
         }
 
         [Fact]

@@ -546,15 +546,15 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions {
                 "GetSumManyCol", new List<string> { "22", "23", "27" }, Id91, null, null, null, Convert.ToInt16(30),
                 Convert.ToInt16(2), new List<string> { "2", "06" });
 
-            // Results are appended after the part 9 list, and only the first element is parsed
-            // below, so the part 9.1 value is used only when the part 9 list is empty.
+            // Results are appended after the part 9 list, and the part 9 and part 9.1 totals are
+            // added below.
             sumData.AddRange(sumData1 as List<string>);
 
             decimal sumParam;
-            if (sumData.Any() && decimal.TryParse(sumData[0], out sumParam))
+            if (sumData.Any() && sumData.All(s => decimal.TryParse(s, out sumParam)))
             {
                 // Rounded to whole units with halves going to even. Example: 500.5 gives "500".
-                rezR = Math.Round(sumParam).ToString(B2Culture.ClientCulture);
+                rezR = Math.Round(sumData.Sum(s => decimal.Parse(s))).ToString(B2Culture.ClientCulture);
             }
 
             return true;

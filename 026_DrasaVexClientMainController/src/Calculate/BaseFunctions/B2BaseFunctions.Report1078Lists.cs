@@ -39,15 +39,13 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
             var rez1 = DrasaVex.Domain.BigData.Command.CalculateCommand.Execute(new Guid(RepPar.DocId), RepPar.DbName,
                 RepPar.TableNo, "GetSumManyCol", new List<string> { "22", "23", "27" }, Id91, null, null, null, 30, 2, new List<string>{"2","06"});
             var rr = rez as List<string>;
-            // The second result is appended after the first, so when both queries return rows,
-            // rr[0] always comes from the Id9 query.
+            // The second result is appended after the first, so rr holds the Id9 total and then
+            // the Id91 total.
             rr.AddRange(rez1 as List<string>);
             decimal t;
-            // Only the first value of the combined list is shown, so the second result only counts
-            // when the first query returned nothing; it is rounded to a whole number in the client
-            // culture.
-            if (rr.Any() && decimal.TryParse(rr[0], out t))
-                rezL = Math.Round(t).ToString(B2Culture.ClientCulture);
+            // The two totals are added and rounded to a whole number in the client culture.
+            if (rr.Any() && rr.All(s => decimal.TryParse(s, out t)))
+                rezL = Math.Round(rr.Sum(s => decimal.Parse(s))).ToString(B2Culture.ClientCulture);
 
             // The right side is always reported as zero, so the check compares the left sum
             // against zero.

@@ -136,17 +136,16 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 new List<string>(new[] { "22", "23", "27" }), Id91);
             //объединим
             var listRezValues = listValues1 as List<string>;
-            // Result lists from both the Id9 and Id91 tables are joined here, but only element 0,
-            // the first value from the Id9 query, is read further down. Values appended from Id91
-            // are used only when the first query returns an empty list.
+            // Result lists from both the Id9 and Id91 tables are joined here, and their totals
+            // are added further down.
             listRezValues.AddRange(listValues2 as List<string>);
             if (listRezValues != null && listRezValues.Any())
             {
                 decimal val;
-                if (decimal.TryParse(listRezValues[0], out val))
+                if (listRezValues.All(s => decimal.TryParse(s, out val)))
                 {
-                    // Only the first returned value is used, rounded to a whole number.
-                    rezL = Math.Round(val).ToString(DrasaVex.Core.B2Culture.ClientCulture);
+                    // The Id9 and Id91 totals are added, rounded to a whole number.
+                    rezL = Math.Round(listRezValues.Sum(s => decimal.Parse(s))).ToString(DrasaVex.Core.B2Culture.ClientCulture);
                 }
             }
             //значение в любом случае устанавливаем 0 - так как разница была сформирована ранее
@@ -174,15 +173,14 @@ namespace DrasaVex.Client.Main.Controller.Calculate.BaseFunctions
                 new List<string>(new[] { "22", "23", "27" }), Id91);
             //объединим
             var listRezValues = listValues1 as List<string>;
-            // As in V079_1054, only the first element of the combined list is read, so the Id91
-            // results matter only when the Id9 query returns nothing.
+            // As in V079_1054, the Id9 and Id91 totals of the combined list are added.
             listRezValues.AddRange(listValues2 as List<string>);
             if (listRezValues != null && listRezValues.Any())
             {
                 decimal val;
-                if (decimal.TryParse(listRezValues[0], out val))
+                if (listRezValues.All(s => decimal.TryParse(s, out val)))
                 {
-                    rezR = Math.Round(val).ToString(DrasaVex.Core.B2Culture.ClientCulture);
+                    rezR = Math.Round(listRezValues.Sum(s => decimal.Parse(s))).ToString(DrasaVex.Core.B2Culture.ClientCulture);
                 }
             }
 
