@@ -1122,6 +1122,22 @@ namespace DrasaVex.Tests
                 }
             }
 
+            /// <summary>The CRS rules of a control person (CrsConverterF8Rules.VerifyAccControlPerson) on a new contract's account whose
+            /// person has the TIN XX for each reason given: whether rule 7.32 refuses it.</summary>
+            public bool[] CrsRule732(params string[] reasons)
+            {
+                // Its constructor reads an open CRS report's cells; the rules read only the report's id and its dictionaries (none here).
+                var rules = (DrasaVex.Client.Main.Controller.Crs.CrsConverterF8Rules)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DrasaVex.Client.Main.Controller.Crs.CrsConverterF8Rules));
+                var others = new DrasaVex.Client.Main.Controller.Crs.CrsOthers();
+                others.InitCrs("crs", B2DictionaryContainer.Instance);
+                void Set(string field, object value) => rules.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(rules, value);
+                Set("_rp", new ReportParams { ReportId = "crs" });
+                Set("_crsOthers", others);
+                return reasons.Select(reason => rules.VerifyAccControlPerson(1, new DrasaVex.Domain.CrsDocument.Edit.CrsSheetEdit { CategoryAcc = "2.0",
+                    ControlPersons = new DrasaVex.Domain.CrsDocument.Edit.CrsControlPersonEditList { new DrasaVex.Domain.CrsDocument.Edit.CrsControlPersonEdit { Id = "DE/XX", ReasonNoId = reason } } })
+                    .Any(e => e[0] == "7.32")).ToArray();
+            }
+
             /// <summary>Ctrl+V in a child grid's dialog on its one amount row, of two copied lines whose second is no number: the amounts after it.</summary>
             public string ChildGridPastedPastItsLastRow()
             {
@@ -1594,6 +1610,12 @@ namespace DrasaVex.Tests
         public void TheVatReturnsSectionNineTotalAddsSection91()
         {
             Assert.Equal("115", d.Server.VatSectionNineTotal());   // 100 + 10 of section 9 and 5 of section 9.1
+        }
+
+        [Fact]
+        public void ACrsControlPersonsNewContractRefusesTheParagraph13ReasonForTinXX()
+        {
+            Assert.Equal(new[] { true, false }, d.Server.CrsRule732("22", "01"));   // 22 «Согласно пункту 13 Положения № 693», as rules 4.09 and 7.05.0
         }
 
         [Fact]

@@ -1976,7 +1976,7 @@ namespace DrasaVex.Client.Main.Controller.Crs
                     {
                         if ((acc.CategoryAcc ?? "") == "2.0")
                         {
-                            if ((accCp.ReasonNoId ?? "") == "01")
+                            if ((accCp.ReasonNoId ?? "") == "22")
                             {
                                 res.Add(new[] { "7.32", $"{GetRowHeader()}При значении номера XX для новых договоров Причина непредставления номера не должно быть Согласно пункту 13 Положения № 693)", $"{nameof(CrsSheetEdit.ControlPersons)}.ReasonNoIdText.{i.ToString()}", _err });
                             }
