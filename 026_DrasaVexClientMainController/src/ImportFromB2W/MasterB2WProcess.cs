@@ -954,7 +954,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
             }
             if (oldStream.ELS_IsSigned == 1)
             {
-                link = ImportB2WCash.GetLink(oldStream.ELS_IsSigned, B2WObjectType.Envoy, item.Context);
+                link = ImportB2WCash.GetLink(oldStream.ELS_SignerID, B2WObjectType.Envoy, item.Context);
                 if (link != null)
                 {
                     newStream.EnvoySignId = link.B2NId;
@@ -963,7 +963,7 @@ namespace DrasaVex.Client.Main.Controller.ImportFromB2W
             }
             if (oldStream.Exec_IsSigned == 1)
             {
-                link = ImportB2WCash.GetLink(oldStream.Exec_IsSigned, B2WObjectType.Employe, item.Context);
+                link = ImportB2WCash.GetLink(oldStream.ExecutorID, B2WObjectType.Employe, item.Context);
                 if (link != null)
                 {
                     newStream.ExecutorSignId = link.B2NId;
