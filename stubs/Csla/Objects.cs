@@ -80,14 +80,15 @@ namespace Csla.Core
         protected Rules.BusinessRules BusinessRules => _rules ?? (_rules = new Rules.BusinessRules(this));
         protected internal virtual void AddBusinessRules() { }
 
-        public virtual bool IsNew => _isNew;
-        public virtual bool IsDeleted => _isDeleted;
-        public bool IsChild => _isChild;
-        public virtual bool IsSelfDirty => _isDirty;
-        public virtual bool IsDirty => _isDirty || Children.Any(c => c.IsDirty);
-        public virtual bool IsSelfValid => BusinessRules.GetBrokenRules().ErrorCount == 0;
-        public virtual bool IsValid => IsSelfValid && Children.All(c => c.IsValid);
-        public virtual bool IsSavable => IsDirty && IsValid;
+        // Hidden from grids and designers as CSLA's are; the CRS editables' cell binding reads this first attribute's argument and skips them.
+        [Browsable(false)] public virtual bool IsNew => _isNew;
+        [Browsable(false)] public virtual bool IsDeleted => _isDeleted;
+        [Browsable(false)] public bool IsChild => _isChild;
+        [Browsable(false)] public virtual bool IsSelfDirty => _isDirty;
+        [Browsable(false)] public virtual bool IsDirty => _isDirty || Children.Any(c => c.IsDirty);
+        [Browsable(false)] public virtual bool IsSelfValid => BusinessRules.GetBrokenRules().ErrorCount == 0;
+        [Browsable(false)] public virtual bool IsValid => IsSelfValid && Children.All(c => c.IsValid);
+        [Browsable(false)] public virtual bool IsSavable => IsDirty && IsValid;
         private IEnumerable<ITrackStatus> Children => FieldValues.OfType<ITrackStatus>();
 
         protected void MarkNew() { _isNew = true; _isDeleted = false; MarkDirty(); }
