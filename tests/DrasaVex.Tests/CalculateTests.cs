@@ -1126,16 +1126,16 @@ namespace DrasaVex.Tests
             /// person has the TIN XX for each reason given: whether rule 7.32 refuses it.</summary>
             public bool[] CrsRule732(params string[] reasons)
             {
-                // Its constructor reads an open CRS report's cells; the rules read only the report's id and its dictionaries (none here).
-                var rules = (DrasaVex.Client.Main.Controller.Crs.CrsConverterF8Rules)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(DrasaVex.Client.Main.Controller.Crs.CrsConverterF8Rules));
-                var others = new DrasaVex.Client.Main.Controller.Crs.CrsOthers();
-                others.InitCrs("crs", B2DictionaryContainer.Instance);
-                void Set(string field, object value) => rules.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(rules, value);
-                Set("_rp", new ReportParams { ReportId = "crs" });
-                Set("_crsOthers", others);
-                return reasons.Select(reason => rules.VerifyAccControlPerson(1, new DrasaVex.Domain.CrsDocument.Edit.CrsSheetEdit { CategoryAcc = "2.0",
-                    ControlPersons = new DrasaVex.Domain.CrsDocument.Edit.CrsControlPersonEditList { new DrasaVex.Domain.CrsDocument.Edit.CrsControlPersonEdit { Id = "DE/XX", ReasonNoId = reason } } })
-                    .Any(e => e[0] == "7.32")).ToArray();
+                var ids = Seed();   // a new 716 (2025) of the stream, as ExcelImportTests.CrsExport's; its rules built as the document's check builds them
+                var report = B2StandardReport.GetItem(docs.CreateNewDocument(ids[0], new Guid("00000000-0000-0000-0002-202500000016"), new Guid("8E2CEBF7-3D28-468F-BD6B-AAC5A13F5A43"), ids[1], "716", new Guid("639365BC-9DBB-4F81-ACA1-27B02760AE29")).ToString());
+                try
+                {
+                    var rules = new DrasaVex.Client.Main.Controller.Crs.CrsConverterF8Rules(report.ReportPar);
+                    return reasons.Select(reason => rules.VerifyAccControlPerson(1, new DrasaVex.Domain.CrsDocument.Edit.CrsSheetEdit { CategoryAcc = "2.0",
+                        ControlPersons = new DrasaVex.Domain.CrsDocument.Edit.CrsControlPersonEditList { new DrasaVex.Domain.CrsDocument.Edit.CrsControlPersonEdit { Id = "DE/XX", ReasonNoId = reason } } })
+                        .Any(e => e[0] == "7.32")).ToArray();
+                }
+                finally { B2StandardReport.ClearReport(report.ReportId); Drop(ids, null); }
             }
 
             /// <summary>Ctrl+V in a child grid's dialog on its one amount row, of two copied lines whose second is no number: the amounts after it.</summary>
