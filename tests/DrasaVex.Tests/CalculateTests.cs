@@ -1103,11 +1103,11 @@ namespace DrasaVex.Tests
                     using (var db = new B2PgDbContext())
                     {
                         report.ReportPar.DbName = db.Database.SqlQuery<string>("select current_schema()").Single();
-                        int Part(string code, string cells) => db.Database.SqlQuery<int>("with p as (insert into b2n_big_data_part (code, document_id) values (@p0, @p1) returning id), " +
+                        int Part(string code, short[] cols, string[] cells) => db.Database.SqlQuery<int>("with p as (insert into b2n_big_data_part (code, document_id) values (@p0, @p1) returning id), " +
                             "r as (insert into b2n_big_data_row (part_id) select id from p returning id, part_id), " +
-                            "c as (insert into b2n_big_data_cell (row_id, col_num, cell_value) select r.id, v.n, v.v from r, (values " + cells + ") v(n, v)) select part_id from r", code, doc).Single();
-                        bf.Id9 = Part("9", "(2, '06'), (22, '100'), (23, '10')");
-                        bf.Id91 = Part("9.1", "(2, '06'), (27, '5')");
+                            "c as (insert into b2n_big_data_cell (row_id, col_num, cell_value) select r.id, v.n, v.v from r, unnest(@p2, @p3) v(n, v)) select part_id from r", code, doc, cols, cells).Single();
+                        bf.Id9 = Part("9", new short[] { 2, 22, 23 }, new[] { "06", "100", "10" });
+                        bf.Id91 = Part("9.1", new short[] { 2, 27 }, new[] { "06", "5" });
                     }
                     bf.V078_752(new B2Checkup { ExpressL = "0" }, out var left, out var right);
                     B2StandardReport.ClearReport(report.ReportId);
