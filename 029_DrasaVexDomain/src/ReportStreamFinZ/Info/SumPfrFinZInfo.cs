@@ -18,16 +18,16 @@ namespace DrasaVex.Domain.ReportStreamFinZ.Info
     {
       get { return this.GetProperty(DocIDProperty); }
     }
-    public static readonly Csla.PropertyInfo<float> DocSummProperty = RegisterProperty<float>(c => c.DocSum);
+    public static readonly Csla.PropertyInfo<decimal> DocSummProperty = RegisterProperty<decimal>(c => c.DocSum);
     /// <summary>
     /// Сумма для ПФР
     /// </summary>
-    public float DocSum
+    public decimal DocSum
     {
       get { return this.GetProperty(DocSummProperty); }
     }
 
-    public SumPfrFinZInfo(Guid docID, float docSum)
+    public SumPfrFinZInfo(Guid docID, decimal docSum)
     { 
       this.LoadProperty(DocIDProperty, docID);
       this.LoadProperty(DocSummProperty, docSum);
