@@ -5,11 +5,11 @@ using Csla.Server;
 namespace DrasaVex.Domain.WarrantPerson.Info
 {
     /// <summary>
-    /// Коллекция лиц
+    /// Коллекция полномочий
     /// </summary>
     [Serializable]
     [ObjectFactory("DrasaVex.Server.Factory.Main.SqlServer.WarrantPerson.Info.WarrantPowerInfoListFactory, DrasaVex.Server.Factory.Main.SqlServer")]
-    public class WarrantPowerInfoList : ReadOnlyListBase<WarrantPowerInfoList, WarrantPersonInfo>
+    public class WarrantPowerInfoList : ReadOnlyListBase<WarrantPowerInfoList, WarrantPowerInfo>
     {
 
     }
