@@ -32,6 +32,16 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.Certificate.Info
         }
 
         /// <summary>
+        /// Builds the info from a row the caller has already read, with its type, from whichever
+        /// database it names.
+        /// </summary>
+        [RunLocal]
+        public CertificateInfo Fetch(B2NCertificate aDto)
+        {
+            return LoadFromDto(aDto);
+        }
+
+        /// <summary>
         /// Unlike the certificate type factory, a missing row gives null rather than an empty
         /// object.
         /// </summary>

@@ -33,7 +33,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PfrPerson.Info
                 var query = ctx.DbContext.B2NPfrPersons
                         .Include(p => p.B2NPfrAddress_RegAddressId)
                         .Include(p => p.B2NPfrAddress_ActualAddressId)
-                        .Include(p => p.B2NCertificate)
+                        .Include(p => p.B2NCertificate.B2NCertificateType)
                         .Where(f => f.Id == criteria.DocumentId);
 
                 // FirstOrDefault yields null when no person has this id, and LoadFromDto then
@@ -113,11 +113,11 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.PfrPerson.Info
                 LoadProperty(person, PfrPersonInfo.ActualAddressProperty, actAddr);
             }
 
-            // The certificate fetch passes only the id, with no database name, unlike the address
-            // fetches above.
+            // The certificate is built from the row read with the person (and its type), so it
+            // comes from the same database as the person, like the addresses above.
             if (dto.B2NCertificate != null)
             {
-                var cert = DataPortal.Fetch<CertificateInfo>(dto.B2NCertificate.Id);
+                var cert = DataPortal.Fetch<CertificateInfo>(dto.B2NCertificate);
 
                 LoadProperty(person, PfrPersonInfo.PassportProperty, cert);
             }
