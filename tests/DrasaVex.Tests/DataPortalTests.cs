@@ -631,6 +631,10 @@ namespace DrasaVex.Tests
             public string MissingProfileDetails() => DataPortal.Fetch<ReportProfileDetailsInfo>(new ReportProfileDetailsCriteria
                 { DocFormID = new Guid("00000000-0000-0000-0004-000000099026"), ReportPeriodID = new Guid("00000000-0000-0000-0002-202500000017") }).FullPath ?? "";
 
+            /// <summary>021 SearchReportPeriodCommandFactory from the first quarter of 2025: two quarters on, and a year back (no period there).</summary>
+            public string PeriodSearch() => DrasaVex.Domain.ReportPeriod.Command.SearchReportPeriodCommand.Execute(new Guid("00000000-0000-0000-0002-202500000013"), "2") + "|"
+                + DrasaVex.Domain.ReportPeriod.Command.SearchReportPeriodCommand.Execute(new Guid("00000000-0000-0000-0002-202500000013"), null, "-1");
+
             /// <summary>The form catalogue's window (020 ReportFormDictionary) shown: its form list's first image cell, its value and the text its grid gives it.</summary>
             public string FormCatalogueImageCell()
             {
@@ -859,6 +863,12 @@ namespace DrasaVex.Tests
         public void AFormsBlanksForAPeriodWithoutDetailsAreNone()
         {
             Assert.Equal("", d.Server.MissingProfileDetails());   // 99026 is quarterly, the year 2025 has no row: the fetch threw
+        }
+
+        [Fact]
+        public void APeriodSearchThatFindsNoneGivesAnEmptyId()
+        {
+            Assert.Equal("00000000-0000-0000-0002-202500000014|" + Guid.Empty, d.Server.PeriodSearch());   // the factory threw on the missing period
         }
 
         [Fact]

@@ -109,8 +109,9 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.ReportPeriod.Command
                 }
             }
 
-            // Throws when no period matches the computed date and level type.
-            obj.Result = _endPeriod.Id;
+            // When no period matches the computed date and level type, Result stays Guid.Empty.
+            if (_endPeriod != null)
+                obj.Result = _endPeriod.Id;
 
 
             return obj;

@@ -106,7 +106,8 @@ namespace DrasaVex.Server.Factory.Main.PgSql.ReportPeriod.Command
           itogDto = reportPeriods.FirstOrDefault();
       }
 
-      obj.Result = itogDto.Id;
+      if (itogDto != null)
+        obj.Result = itogDto.Id;
 
       return obj;
     }
