@@ -322,6 +322,26 @@ namespace DrasaVex.Tests
                 return list.Count + "|" + got;
             }
 
+            /// <summary>Two documents in one big-data table set, a cell of the first marked edited: ExistEditedBigDataCommand for each.</summary>
+            public string EditedBigDataOfOtherDocument()
+            {
+                var tb = DrasaVex.Domain.BigData.Command.TableBigDataCommand.Execute();
+                Guid a = Guid.NewGuid(), b = Guid.NewGuid();
+                try
+                {
+                    using (var db = new B2PgDbContext())
+                        db.Database.ExecuteSqlCommand(string.Format("with p as (insert into b2n_big_data_part_{0} (code, document_id) values ('1', @p0), ('1', @p1) returning id, document_id), " +
+                            "r as (insert into b2n_big_data_row_{0} (part_id) select id from p returning id, part_id) " +
+                            "insert into b2n_big_data_cell_{0} (row_id, col_num, cell_value, isedited) select r.id, 1, 'x', p.document_id = @p0 from r join p on p.id = r.part_id", tb), a, b);
+                    return DrasaVex.Domain.BigData.Command.ExistEditedBigDataCommand.Execute(a, null, tb) + "|" + DrasaVex.Domain.BigData.Command.ExistEditedBigDataCommand.Execute(b, null, tb);
+                }
+                finally
+                {
+                    using (var db = new B2PgDbContext())
+                        db.Database.ExecuteSqlCommand(string.Format("drop table b2n_big_data_cell_{0}, b2n_big_data_row_{0}, b2n_big_data_part_{0}, b2n_big_data_calculate_{0}", tb));
+                }
+            }
+
             /// <summary>
             /// The navigator's jobs through their business objects: a tax office found by code (021 includes its
             /// subject), an entrepreneur listed with the OGRNIP of its self-employed row, a favourite made without criteria and
@@ -834,6 +854,12 @@ namespace DrasaVex.Tests
         public void AnExportsRowsOfABigDataPartComeBackWithoutTheRowsBetweenThem()
         {
             Assert.Equal("3001|3001", d.Server.LinearStructOfGappedRows());
+        }
+
+        [Fact]
+        public void EditedBigDataOfAnotherDocumentInTheSameTablesIsNotCounted()
+        {
+            Assert.Equal("True|False", d.Server.EditedBigDataOfOtherDocument());
         }
 
         [Fact]

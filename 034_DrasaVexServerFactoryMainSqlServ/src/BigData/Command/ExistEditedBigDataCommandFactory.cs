@@ -31,7 +31,7 @@ namespace DrasaVex.Server.Factory.Main.SqlServer.BigData.Command
                 {
                     cmd.CommandType = CommandType.Text;
                     cmd.CommandTimeout = 0;
-                    cmd.CommandText = "select top 1 @rez = cell.id from " + BigDataControlClass.GetTableCellName(dbname, tablnum) + " cell where cell.ISEDITED = 1";
+                    cmd.CommandText = "select top 1 @rez = cell.id from " + BigDataControlClass.GetTablePartName(dbname, tablnum) + " prt join " + BigDataControlClass.GetTableRowName(dbname, tablnum) + " grow on prt.ID = grow.PART_ID join " + BigDataControlClass.GetTableCellName(dbname, tablnum) + " cell on cell.ROW_ID = grow.ID where prt.DOCUMENT_ID = @docId and cell.ISEDITED = 1";
                     cmd.Parameters.Add("@docId", SqlDbType.UniqueIdentifier).Value = ebdc.DocumentId;
                     cmd.Parameters.Add("@rez", SqlDbType.BigInt).Direction = ParameterDirection.Output;
                     cmd.ExecuteNonQuery();

@@ -24,8 +24,9 @@ namespace DrasaVex.Server.Factory.Main.PgSql.BigData.Command
                     cmd.CommandType = CommandType.Text;
                     cmd.CommandTimeout = 0;
 
-                    cmd.CommandText = "select  cell.id from " + BigDataControlClass.GetTableCellName(dbName, tbName) + " cell" +
-                                        " where cell.ISEDITED limit 1;";
+                    cmd.CommandText = "select  cell.id from " + BigDataControlClass.GetTablePartName(dbName, tbName) + " prt join " + BigDataControlClass.GetTableRowName(dbName, tbName) +
+                                        " grow on prt.ID = grow.PART_ID join " + BigDataControlClass.GetTableCellName(dbName, tbName) + " cell on cell.ROW_ID = grow.ID" +
+                                        " where prt.DOCUMENT_ID = @docId and cell.ISEDITED limit 1;";
 
                     cmd.Parameters.Add("docId", NpgsqlDbType.Uuid).Value = ebdc.DocumentId;
                     cmd.Parameters.Add("rez", NpgsqlDbType.Bigint).Direction = ParameterDirection.InputOutput;
